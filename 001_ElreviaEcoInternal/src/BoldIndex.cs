@@ -1,0 +1,530 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
+using System.Security.Permissions;
+using Elrevia.Eco.Logging;
+using Elrevia.Delphi;
+using Elrevia.Eco.Internal.Units;
+
+namespace Elrevia.Eco.Internal {
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldIndex")]
+	public partial class TBoldHashIndexItemEntry {
+		
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		[System.CLSCompliantAttribute(false)]
+		public partial class HashIndexItemEntryFactory : DelphiClassRef {
+			
+			/// <summary>
+			/// The factory records which type it creates, so the class helpers can resolve names
+			/// and parents from it.
+			/// </summary>
+			public HashIndexItemEntryFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldHashIndexItemEntry).TypeHandle;
+			}
+			/// <summary>
+			/// The shared factory is stored before the class's static constructor is forced to run.
+			/// Code started from that constructor can therefore already see the factory.
+			/// </summary>
+			static HashIndexItemEntryFactory() {
+				HashIndexItemEntryFactory.bfq = new TBoldHashIndexItemEntry.HashIndexItemEntryFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldHashIndexItemEntry).TypeHandle);
+			}
+			public virtual System.Object CreateInstance(System.Object Item) {
+				object instance;
+				instance = new TBoldHashIndexItemEntry(Item);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldIndex")]
+	public abstract partial class TBoldIndexTraverser {
+		
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class IndexTraverserFactory : DelphiClassRef {
+			
+			public IndexTraverserFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldIndexTraverser).TypeHandle;
+			}
+			static IndexTraverserFactory() {
+				IndexTraverserFactory.bfr = new TBoldIndexTraverser.IndexTraverserFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldIndexTraverser).TypeHandle);
+			}
+			/// <summary>
+			/// The class is abstract, so this call does not succeed at run time. Descendant
+			/// factories that override it produce usable objects.
+			/// </summary>
+			public virtual System.Object CreateInstance() {
+				object instance;
+				instance = Activator.CreateInstance(typeof(TBoldIndexTraverser), true);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldIndex")]
+	public abstract partial class TBoldIndex {
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class IndexFactory : DelphiClassRef {
+			
+			public IndexFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldIndex).TypeHandle;
+			}
+			static IndexFactory() {
+				IndexFactory.bfs = new TBoldIndex.IndexFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldIndex).TypeHandle);
+			}
+			public virtual System.Object CreateInstance() {
+				object instance;
+				instance = Activator.CreateInstance(typeof(TBoldIndex), true);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldIndex")]
+	public partial class TBoldIntegerIndex : TBoldIndex, System.IDisposable {
+		
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		[System.CLSCompliantAttribute(false)]
+		public partial class IntegerIndexFactory : TBoldIndex.IndexFactory {
+			
+			/// <summary>
+			/// Setting FClassParent to the base factory links the class-reference chain, so checks
+			/// such as InheritsFrom and ClassParent follow the .NET hierarchy.
+			/// </summary>
+			public IntegerIndexFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldIntegerIndex).TypeHandle;
+				// This depends on the base factory's static field, which the runtime fills in by
+				// running the base static constructor before this value is read.
+				this.FClassParent = IndexFactory.bfs;
+			}
+			static IntegerIndexFactory() {
+				IntegerIndexFactory.bft = new TBoldIntegerIndex.IntegerIndexFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldIntegerIndex).TypeHandle);
+			}
+			public override System.Object CreateInstance() {
+				object instance;
+				instance = new TBoldIntegerIndex();
+				return instance;
+			}
+		}
+	}
+	
+	/* Elrevia.Eco.Internal.BoldPortTemp.TBoxedCardinal */
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPortTemp")]
+	public partial class TBoxedCardinal : TBoxed {
+		
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class BoxedCardinalFactory : TBoxed.BoxedFactory {
+			
+			/// <summary>
+			/// Links this reference to the base boxed factory, so it counts as a descendant for
+			/// inheritance checks.
+			/// </summary>
+			public BoxedCardinalFactory() {
+				this.FInstanceTypeHandle = typeof(TBoxedCardinal).TypeHandle;
+				this.FClassParent = BoxedFactory.bfv;
+			}
+			static BoxedCardinalFactory() {
+				BoxedCardinalFactory.bfu = new TBoxedCardinal.BoxedCardinalFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoxedCardinal).TypeHandle);
+			}
+			public override System.Object CreateInstance() {
+				object instance;
+				instance = new TBoxedCardinal();
+				return instance;
+			}
+		}
+	}
+	
+	/* Elrevia.Eco.Internal.BoldPortTemp.TBoxed */
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPortTemp")]
+	public partial class TBoxed {
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		[System.CLSCompliantAttribute(false)]
+		public partial class BoxedFactory : DelphiClassRef {
+			
+			/// <summary>
+			/// The base boxed factory has no parent set, so the chain of boxed types ends here.
+			/// </summary>
+			public BoxedFactory() {
+				this.FInstanceTypeHandle = typeof(TBoxed).TypeHandle;
+			}
+			static BoxedFactory() {
+				BoxedFactory.bfv = new TBoxed.BoxedFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoxed).TypeHandle);
+			}
+			public virtual System.Object CreateInstance() {
+				object instance;
+				instance = new TBoxed();
+				return instance;
+			}
+		}
+	}
+	
+	[Serializable()]
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldDefs")]
+	public partial class EcoException : Elrevia.Eco.Exceptions.EcoException {
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		[System.CLSCompliantAttribute(false)]
+		public partial class EcoExceptionFactory : DelphiClassRef {
+			
+			public EcoExceptionFactory() {
+				this.FInstanceTypeHandle = typeof(EcoException).TypeHandle;
+			}
+			static EcoExceptionFactory() {
+				EcoExceptionFactory.bfw = new EcoException.EcoExceptionFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(EcoException).TypeHandle);
+			}
+			/// <summary>
+			/// This is used when an exception is rebuilt from serialized data. The info and context
+			/// are passed on unchanged.
+			/// </summary>
+			protected internal virtual System.Object CreateFromSerialization(SerializationInfo info, StreamingContext context) {
+				object instance;
+				instance = new EcoException(info, context);
+				return instance;
+			}
+			public virtual System.Object CreateWithMessage(System.String msg) {
+				object instance;
+				instance = new EcoException(msg);
+				return instance;
+			}
+			/// <summary>
+			/// When no flags are supplied, the default enumeration value is used.
+			/// </summary>
+			public virtual System.Object CreateWithMessageArgs([System.Runtime.InteropServices.InAttribute()] System.String msg, System.Object[] args, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.DefaultParameterValueAttribute(default(EcoExceptionFlags))] EcoExceptionFlags flags) {
+				object instance;
+				instance = new EcoException(msg, args, flags);
+				return instance;
+			}
+			public virtual System.Object CreateDefault() {
+				object instance;
+				instance = new EcoException();
+				return instance;
+			}
+			public virtual System.Object CreateWithInner(System.String message, System.Exception inner) {
+				object instance;
+				instance = new EcoException(message, inner);
+				return instance;
+			}
+		}
+	}
+	
+	/* Elrevia.Eco.Internal.BoldPortTemp.TBoxedString */
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPortTemp")]
+	public partial class TBoxedString : TBoxed {
+		
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class BoxedStringFactory : TBoxed.BoxedFactory {
+			
+			public BoxedStringFactory() {
+				this.FInstanceTypeHandle = typeof(TBoxedString).TypeHandle;
+				this.FClassParent = BoxedFactory.bfv;
+			}
+			static BoxedStringFactory() {
+				BoxedStringFactory.bfx = new TBoxedString.BoxedStringFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoxedString).TypeHandle);
+			}
+			public override System.Object CreateInstance() {
+				object instance;
+				instance = new TBoxedString();
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldIndex")]
+	public partial class TBoldHashIndexTraverser : TBoldIndexTraverser, System.IDisposable {
+		
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class HashIndexTraverserFactory : TBoldIndexTraverser.IndexTraverserFactory {
+			
+			public HashIndexTraverserFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldHashIndexTraverser).TypeHandle;
+				this.FClassParent = IndexTraverserFactory.bfr;
+			}
+			static HashIndexTraverserFactory() {
+				HashIndexTraverserFactory.bfy = new TBoldHashIndexTraverser.HashIndexTraverserFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldHashIndexTraverser).TypeHandle);
+			}
+			/// <summary>
+			/// This overload needs an index, so it adds to the parameterless inherited
+			/// CreateInstance rather than replacing it.
+			/// </summary>
+			public virtual System.Object CreateInstance(TBoldHashIndex HashIndex) {
+				object instance;
+				instance = new TBoldHashIndexTraverser(HashIndex);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldIndex")]
+	public abstract partial class TBoldHashIndex : TBoldIndex, System.IDisposable {
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		[System.CLSCompliantAttribute(false)]
+		public partial class HashIndexFactory : TBoldIndex.IndexFactory {
+			
+			public HashIndexFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldHashIndex).TypeHandle;
+				this.FClassParent = IndexFactory.bfs;
+			}
+			static HashIndexFactory() {
+				HashIndexFactory.bfz = new TBoldHashIndex.HashIndexFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldHashIndex).TypeHandle);
+			}
+			/// <summary>
+			/// The type is abstract, so only descendant factories can create usable instances.
+			/// </summary>
+			public override System.Object CreateInstance() {
+				object instance;
+				instance = Activator.CreateInstance(typeof(TBoldHashIndex), true);
+				return instance;
+			}
+		}
+	}
+	
+	/* Elrevia.Eco.Internal.CompilerInsight.CompilerSettings */
+	[TUnitNameAttribute("Elrevia.Eco.Internal.CompilerInsight")]
+	public partial class CompilerSettings {
+		
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class CompilerSettingsFactory : DelphiClassRef {
+			
+			public CompilerSettingsFactory() {
+				this.FInstanceTypeHandle = typeof(CompilerSettings).TypeHandle;
+			}
+			static CompilerSettingsFactory() {
+				CompilerSettingsFactory.bga = new CompilerSettings.CompilerSettingsFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(CompilerSettings).TypeHandle);
+			}
+			public virtual System.Object CreateInstance() {
+				object instance;
+				instance = new CompilerSettings();
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldLogHandler")]
+	public partial class TBoldLogHandler : ILogger {
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		[System.CLSCompliantAttribute(false)]
+		public partial class LogHandlerFactory : DelphiClassRef {
+			
+			public LogHandlerFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldLogHandler).TypeHandle;
+			}
+			static LogHandlerFactory() {
+				LogHandlerFactory.bgb = new TBoldLogHandler.LogHandlerFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldLogHandler).TypeHandle);
+			}
+			public virtual System.Object CreateInstance() {
+				object instance;
+				instance = new TBoldLogHandler();
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldDbStructureValidator")]
+	public partial class TBoldDbStructureValidator : TBoldDbValidator {
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		[System.CLSCompliantAttribute(false)]
+		public partial class DbStructureValidatorFactory : TBoldDbValidator.DbValidatorFactory {
+			
+			public DbStructureValidatorFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldDbStructureValidator).TypeHandle;
+				// This links to the abstract validator's factory, so class checks follow the .NET
+				// inheritance.
+				this.FClassParent = DbValidatorFactory.bgd;
+			}
+			static DbStructureValidatorFactory() {
+				DbStructureValidatorFactory.bgc = new TBoldDbStructureValidator.DbStructureValidatorFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldDbStructureValidator).TypeHandle);
+			}
+			/// <summary>
+			/// This overrides the base method with the same two arguments, so code that holds the
+			/// base reference creates the concrete validator.
+			/// </summary>
+			public override System.Object CreateInstance(Elrevia.Eco.Persistence.Connection.IDatabase Database, TBoldSystemPersistenceMapper Mapper) {
+				object instance;
+				instance = new TBoldDbStructureValidator(Database, Mapper);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldDbValidator")]
+	public abstract partial class TBoldDbValidator {
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class DbValidatorFactory : DelphiClassRef {
+			
+			public DbValidatorFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldDbValidator).TypeHandle;
+			}
+			static DbValidatorFactory() {
+				DbValidatorFactory.bgd = new TBoldDbValidator.DbValidatorFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldDbValidator).TypeHandle);
+			}
+			public virtual System.Object CreateInstance(Elrevia.Eco.Persistence.Connection.IDatabase Database, TBoldSystemPersistenceMapper Mapper) {
+				object instance;
+				// The arguments are passed by position to the matching constructor of the abstract
+				// type. That type cannot be instantiated directly, so concrete factories must
+				// override this method.
+				instance = Activator.CreateInstance(typeof(TBoldDbValidator), Database, Mapper);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPMappers")]
+	public partial class TBoldSystemPersistenceMapper {
+		
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class ClassReference : DelphiClassRef {
+			
+			public ClassReference() {
+				this.FInstanceTypeHandle = typeof(TBoldSystemPersistenceMapper).TypeHandle;
+			}
+			static ClassReference() {
+				ClassReference.bge = new TBoldSystemPersistenceMapper.ClassReference();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldSystemPersistenceMapper).TypeHandle);
+			}
+			/// <summary>
+			/// The mapper is built from the type system, the mapping definition and the database
+			/// configuration, in that order.
+			/// </summary>
+			public virtual System.Object CreateInstance(Elrevia.Eco.Services.ITypeSystemService TypeSystemService, Elrevia.Eco.Persistence.ORMapping.ORMappingDefinition Mapping, Elrevia.Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig) {
+				object instance;
+				instance = new TBoldSystemPersistenceMapper(TypeSystemService, Mapping, SQLDatabaseConfig);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPSDescriptionsSQL")]
+	public partial class TBoldSQLColumnDescription : TBoldSQLDescriptionElement {
+		
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class SQLColumnDescriptionFactory : TBoldSQLDescriptionElement.SQLDescriptionElementFactory {
+			
+			public SQLColumnDescriptionFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldSQLColumnDescription).TypeHandle;
+				// Column and table descriptions share the description-element factory as their
+				// parent, so both pass InheritsFrom checks against it.
+				this.FClassParent = SQLDescriptionElementFactory.bgg;
+			}
+			static SQLColumnDescriptionFactory() {
+				SQLColumnDescriptionFactory.bgf = new TBoldSQLColumnDescription.SQLColumnDescriptionFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLColumnDescription).TypeHandle);
+			}
+			public virtual System.Object CreateInstance(TBoldSQLTableDescription aOwner, System.String ColumnName) {
+				object instance;
+				instance = new TBoldSQLColumnDescription(aOwner, ColumnName);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPSDescriptionsSQL")]
+	public abstract partial class TBoldSQLDescriptionElement {
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class SQLDescriptionElementFactory : DelphiClassRef {
+			
+			public SQLDescriptionElementFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldSQLDescriptionElement).TypeHandle;
+			}
+			static SQLDescriptionElementFactory() {
+				SQLDescriptionElementFactory.bgg = new TBoldSQLDescriptionElement.SQLDescriptionElementFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLDescriptionElement).TypeHandle);
+			}
+			public virtual System.Object CreateInstance() {
+				object instance;
+				// The true argument allows a non-public constructor to be used. The type is still
+				// abstract, so the call cannot produce an instance.
+				instance = Activator.CreateInstance(typeof(TBoldSQLDescriptionElement), true);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPSDescriptionsSQL")]
+	public partial class TBoldSQLSystemDescription {
+		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		[System.CLSCompliantAttribute(false)]
+		public partial class SQLSystemDescriptionFactory : DelphiClassRef {
+			
+			public SQLSystemDescriptionFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldSQLSystemDescription).TypeHandle;
+			}
+			static SQLSystemDescriptionFactory() {
+				SQLSystemDescriptionFactory.bgh = new TBoldSQLSystemDescription.SQLSystemDescriptionFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLSystemDescription).TypeHandle);
+			}
+			public virtual System.Object CreateInstance(Elrevia.Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig) {
+				object instance;
+				instance = new TBoldSQLSystemDescription(SQLDatabaseConfig);
+				return instance;
+			}
+		}
+	}
+	
+	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPSDescriptionsSQL")]
+	public partial class TBoldSQLTableDescription : TBoldSQLDescriptionElement, System.IDisposable {
+		
+		
+		[System.CLSCompliantAttribute(false)]
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public partial class SQLTableDescriptionFactory : TBoldSQLDescriptionElement.SQLDescriptionElementFactory {
+			
+			public SQLTableDescriptionFactory() {
+				this.FInstanceTypeHandle = typeof(TBoldSQLTableDescription).TypeHandle;
+				this.FClassParent = SQLDescriptionElementFactory.bgg;
+			}
+			static SQLTableDescriptionFactory() {
+				SQLTableDescriptionFactory.bgi = new TBoldSQLTableDescription.SQLTableDescriptionFactory();
+				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLTableDescription).TypeHandle);
+			}
+			/// <summary>
+			/// The owner is passed to the new table description together with the table name.
+			/// </summary>
+			public virtual System.Object CreateInstance(TBoldSQLSystemDescription aOwner, System.String TableName) {
+				object instance;
+				instance = new TBoldSQLTableDescription(aOwner, TableName);
+				return instance;
+			}
+		}
+	}
+}

@@ -1,0 +1,141 @@
+using System.Collections.Specialized;
+using System.ComponentModel;
+
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Internal;
+
+namespace Elrevia.Eco.Internal
+{
+    /// <summary>
+    /// Base list for SQL descriptions, reachable by position or through a hash index keyed on each
+    /// element's SQLName.
+    /// </summary>
+    public class TBoldSQLDescriptionList : TBoldIndexableList
+    {
+
+		internal TBoldSQLDescriptionElement ElementByIndex(int index)
+		{
+            // Yields null when the item at this position is not a TBoldSQLDescriptionElement.
+            TBoldSQLDescriptionElement Result = base[index] as TBoldSQLDescriptionElement;
+			return Result;
+		}
+
+        [System.Runtime.CompilerServices.IndexerName("Items")]
+        [System.ComponentModel.Browsable(false)]
+        public TBoldSQLDescriptionElement this[int index]
+		{
+			get
+			{
+				TBoldSQLDescriptionElement Result = ElementByIndex(index);
+				return Result;
+			}
+		}
+
+		internal TBoldSQLDescriptionElement ElementBySqlName(string SQLName)
+		{
+            // Looks the name up in the index whose slot number the constructor stored in
+            // BoldPSDescriptionsSQL.a, and yields null when the found item is not a description
+            // element.
+            TBoldSQLDescriptionElement Result = ((object)base[Elrevia.Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLDescriptionElement;
+			return Result;
+		}
+        [System.Runtime.CompilerServices.SpecialName]
+        public TBoldSQLDescriptionElement get_ItemsBySQLName(string SQLName)
+		{
+			TBoldSQLDescriptionElement Result = ElementBySqlName(SQLName);
+			return Result;
+		}
+
+        internal TBoldSQLSystemDescription SystemDescription;
+
+		public TBoldSQLDescriptionList(TBoldSQLSystemDescription SystemDescription) : base()
+        {
+			// The index slot is reserved before AddIndex is called, so the slot number can be
+			// recorded in the shared variable.
+			SetIndexCapacity(1);
+			Elrevia.Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Elrevia.Eco.Internal.Units.BoldPSDescriptionsSQL.a,AddIndex(new SqlNameIndex()));
+            this.SystemDescription = SystemDescription;
+		}
+    }
+
+    /// <summary>
+    /// Hashes elements by their SQLName, so names that collide as keys cannot be told apart by
+    /// ElementBySqlName.
+    /// </summary>
+    internal class SqlNameIndex : TBoldStringHashIndex
+    {
+		protected internal override string ItemAsKeyString(object Item)
+		{
+            // Every item added must be a TBoldSQLDescriptionElement, or this dereference throws.
+            string Result = (Item as TBoldSQLDescriptionElement).SQLName;
+			return Result;
+		}
+
+		public SqlNameIndex()
+		{
+		}
+    }
+
+
+    public class TBoldSQLTableDescriptionList : TBoldSQLDescriptionList
+    {
+
+        internal new TBoldSQLTableDescription ElementByIndex(int index)
+		{
+            // Yields null when the entry at this position is not a table description.
+            TBoldSQLTableDescription Result = (object)base[index] as TBoldSQLTableDescription;
+			return Result;
+		}
+
+		[System.Runtime.CompilerServices.IndexerName("Items")]
+        [System.ComponentModel.Browsable(false)]
+		public new TBoldSQLTableDescription this[int index]
+		{
+			get
+			{
+				TBoldSQLTableDescription Result = ElementByIndex(index);
+				return Result;
+			}
+		}
+
+		internal new TBoldSQLTableDescription ElementBySqlName(string SQLName)
+		{
+            // Uses the same index slot as the base class and casts the hit to a table description.
+            TBoldSQLTableDescription Result = ((object)((TBoldUnOrderedIndexableList)(this))[Elrevia.Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLTableDescription;
+			return Result;
+		}
+        [System.Runtime.CompilerServices.SpecialName]
+        public new TBoldSQLTableDescription get_ItemsBySQLName(string SQLName)
+		{
+			TBoldSQLTableDescription Result = ElementBySqlName(SQLName);
+			return Result;
+		}
+
+		/// <summary>
+		/// Returns the names in list order; an empty list gives an empty collection.
+		/// </summary>
+		public StringCollection AsStringCollection()
+		{
+			int TempInt;
+			TempInt = Count - 1;
+			int i = 0;
+            StringCollection Result = new StringCollection();
+			if (TempInt >= i)
+			{
+				// Makes TempInt equal to Count, so the loop runs for i from 0 to Count - 1.
+				TempInt++;
+				do
+				{
+					Result.Add(this[i].SQLName);
+					i++;
+				}
+				while (!(i == TempInt));
+			}
+			return Result;
+		}
+
+		public TBoldSQLTableDescriptionList(TBoldSQLSystemDescription SystemDescription) : base(SystemDescription)
+		{
+		}
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using Elrevia.Eco.Internal.Units;
+using Elrevia.Eco.Internal;
+using Elrevia.Delphi;
+using Elrevia.Eco.Interfaces;
+using System.Runtime.InteropServices;
+namespace Elrevia.Eco.Internal {
+	using Elrevia.Eco.Interfaces;
+	[Serializable]
+	[TUnitName("Elrevia.Eco.Internal.BoldDefs")]
+	public class EcoException : Elrevia.Eco.Exceptions.EcoException {
+		/// <summary>
+		/// Lets serialization rebuild the exception from stored data.
+		/// </summary>
+		protected internal EcoException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : 
+				base(info, context) {
+		}
+		public EcoException(string msg) : 
+				base(msg) {
+		}
+		/// <summary>
+		/// The message is built by filling msg's placeholders from args.
+		/// </summary>
+		[TIdentifier("CreateFmt")]
+		public EcoException([In()] string msg, object[] args, [In()][DefaultParameterValue(default(EcoExceptionFlags))]     EcoExceptionFlags a) : 
+				base(Elrevia.Eco.Internal.Units.BoldUtils.Format(msg, args)) {
+		}
+		static EcoException() {
+			// Forces the BoldDefs unit's static initializer to run before any instance of this
+			// type exists.
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldDefs).TypeHandle);
+		}
+		public EcoException() {
+		}
+		public EcoException(string message, System.Exception inner) : 
+				base(message, inner) {
+		}
+	}
+}

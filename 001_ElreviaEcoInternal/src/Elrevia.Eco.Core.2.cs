@@ -1,0 +1,271 @@
+using System;
+using Elrevia.Delphi;
+using Elrevia.Eco;
+using Elrevia.Eco.Cache;
+using Elrevia.Eco.ObjectRepresentation;
+using Elrevia.Eco.Subscription;
+using Elrevia.Eco.UmlRt;
+
+namespace Elrevia.Eco.Internal
+{
+  /// <summary>
+  /// Adapter for a single-valued object reference. When no object is referenced, most members
+  /// return 0, false or a null-object value instead of throwing. Properties is the exception.
+  /// </summary>
+  [TUnitName("Elrevia.Eco.Internal.ObjectReferencePropertyAdapter")]
+  public class TBoldObjectReferencePropertyAdapter : TBoldMemberPropertyAdapter, IObject
+  {
+    public override void set_AsObject(object Value)
+    {
+      // Ends that lead to a link object are written through the owning class's member policy
+      // rather than the base setter.
+      if (((IAssociationEnd)fRtInfo).AssociationEndKind == AssociationEndKind.ToLinkObject)
+        fBoldObjectLocator.GetClassFrontsidePolicy().GetMemberPolicy(fRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures).ApplyMemberValue(fBoldObjectLocator, Value);
+      else
+        base.set_AsObject(Value);
+    }
+
+    public override Elrevia.Eco.ObjectRepresentation.ContentType get_ContentType()
+    {
+      return global::Elrevia.Eco.ObjectRepresentation.ContentType.Object;
+    }
+
+    public override IClassifier get_UMLType()
+    {
+      return get_UMLClass();
+    }
+
+    public override IElementCollection GetAsCollection()
+    {
+      global::Elrevia.Eco.ObjectRepresentation.IObject instance;
+      object[] dynamicInstance = new object[1];
+
+      instance = GetLocator();
+      if (instance != null)
+        return instance.GetAsCollection();
+      else
+        return new global::Elrevia.Eco.ObjectRepresentation.Impl.ObjectCollectionConstantImpl(fRtInfo.Type_.CollectionType.CollectionKinds.OrderedSetType, dynamicInstance);
+    }
+
+    public override bool IsEqual(IElement Element)
+    {
+      DefaultFrontsideLocator Locator;
+
+      Locator = GetLocator();
+      // An empty reference equals any object element whose Count is 0. Elements that are not
+      // objects never compare equal to it.
+      if (Locator != null)
+        return Locator.IsEqual(Element);
+      else if (Element is IObject)
+        return ((IObjectContainer)Element).Count == 0;
+      else
+        return false;
+    }
+
+    /// <summary>
+    /// Every empty reference hashes to 0, which matches IsEqual treating any two empty references
+    /// as equal.
+    /// </summary>
+    public override int GetIsEqualHashCode()
+    {
+      DefaultFrontsideLocator Locator;
+
+      Locator = GetLocator();
+      if (Locator != null)
+        return Locator.GetHashCode();
+      else
+        return 0;
+    }
+
+    public override void Assign(IElement Element)
+    {
+    }
+
+    /// <summary>
+    /// When empty, a null-object reference from the class's type system stands in for the value. A
+    /// read-only clone returns that object directly, while a writable clone wraps it in a new
+    /// variable bound to this class.
+    /// </summary>
+    public override IElement CloneValue(bool ReadOnly)
+    {
+      IObject instance;
+
+      instance = GetLocator();
+      if (instance == null)
+        instance = new global::Elrevia.Eco.ObjectRepresentation.Impl.ObjectRefNullImpl(((global::Elrevia.Eco.UmlRt.IClassifier)get_UMLClass()).EcoClassifier.TypeSystem);
+      if (ReadOnly)
+        return instance;
+      else
+        return new global::Elrevia.Eco.ObjectRepresentation.Impl.ObjectRefVariableImpl(get_UMLClass(), instance);
+    }
+
+    // IObject
+    public IPropertyCollection get_Properties()
+    {
+      // Reading Properties of an empty reference throws, passing this adapter's runtime type name
+      // as the message argument.
+      global::Elrevia.Eco.ObjectRepresentation.IPropertyCollection result = GetLocator();
+      if (result == null)
+      {
+        string message = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectNotAssigned");
+        object[] dynamicInstance = new object[1];
+
+        dynamicInstance[0] = base.GetType().Name;
+        throw new EcoException(message, dynamicInstance, default(EcoExceptionFlags));
+      }
+      return result;
+    }
+
+    IClass Elrevia.Eco.ObjectRepresentation.IObjectContainer.UmlClass
+    {
+      get
+      {
+        DefaultFrontsideLocator Locator;
+
+        Locator = GetLocator();
+        if (Locator != null)
+          return Locator.get_UMLClass();
+        else
+          return fBoldObjectLocator.Policy.TypeSystem.PredefinedTypes.NullType;
+      }
+    }
+
+    /// <summary>
+    /// Count is 1 when an object is referenced and 0 otherwise.
+    /// </summary>
+    public int get_Count()
+    {
+      DefaultFrontsideLocator result = GetLocator();
+      if (result != null)
+        return 1;
+      else
+        return 0;
+    }
+
+    public IEcoServiceProvider get_ServiceProvider()
+    {
+      return fBoldObjectLocator.Policy.ServiceProvider;
+    }
+
+    public bool get_Deleted()
+    {
+      DefaultFrontsideLocator Locator;
+
+      Locator = GetLocator();
+      if (Locator != null)
+        return Locator.get_Deleted();
+      else
+        return false;
+    }
+
+    public bool get_IsDeletable()
+    {
+      DefaultFrontsideLocator Locator;
+
+      Locator = GetLocator();
+      if (Locator != null)
+        return Locator.get_IsDeletable();
+      else
+        return false;
+    }
+
+    /// <summary>
+    /// Clearing stores null through set_AsObject, so a link-object end also goes through the member
+    /// policy.
+    /// </summary>
+    public void Clear()
+    {
+      set_AsObject(null);
+    }
+
+    public void Delete()
+    {
+      DefaultFrontsideLocator Locator;
+
+      Locator = GetLocator();
+      if (Locator != null)
+        Locator.Delete();
+    }
+
+    /// <summary>
+    /// Every member resolves the current value here on each call. A null result is handled as an
+    /// empty reference throughout.
+    /// </summary>
+    internal DefaultFrontsideLocator GetLocator()
+    {
+      return fBoldObjectLocator.Policy.GetLocatorFromFrontendObject(get_AsObject());
+    }
+
+    /// <summary>
+    /// Runs the unit type's class constructor before this type is used, so the unit's setup happens
+    /// first.
+    /// </summary>
+    static TBoldObjectReferencePropertyAdapter()
+    {
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.ObjectReferencePropertyAdapter).TypeHandle);
+    }
+
+    public TBoldObjectReferencePropertyAdapter(Locator Locator, IStructuralFeature RtInfo)
+      : base(Locator, RtInfo)
+    {
+    }
+
+    public new void SubscribeToValue(ISubscriber Subscriber)
+    {
+      base.SubscribeToValue(Subscriber);
+    }
+
+    public new bool get_Mutable()
+    {
+      return base.get_Mutable();
+    }
+
+    public new bool get_ReadOnly()
+    {
+      return base.get_ReadOnly();
+    }
+
+    public new bool get_IsProperty()
+    {
+      return base.get_IsProperty();
+    }
+
+    public override object get_AsObject()
+    {
+      return base.get_AsObject();
+    }
+
+    /// <summary>
+    /// The factory for TBoldObjectReferencePropertyAdapter.
+    /// </summary>
+    [global::System.CLSCompliantAttribute(false)]
+    [global::System.Runtime.InteropServices.ComVisibleAttribute(false)]
+    public class ObjectReferenceAdapterFactory : TBoldMemberPropertyAdapter.MemberAdapterFactoryBase
+    {
+      /// <summary>
+      /// Assigned once by the static constructor and shared by all callers.
+      /// </summary>
+      public static ObjectReferenceAdapterFactory Instance;
+
+      public ObjectReferenceAdapterFactory()
+        : base()
+      {
+        FInstanceTypeHandle = typeof(TBoldObjectReferencePropertyAdapter).TypeHandle;
+        FClassParent = TBoldMemberPropertyAdapter.MemberAdapterFactoryBase.ccf;
+      }
+
+      static ObjectReferenceAdapterFactory()
+      {
+        Instance = new ObjectReferenceAdapterFactory();
+        // The shared Instance is created first, then the adapter type's static setup is forced to
+        // run.
+        System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBoldObjectReferencePropertyAdapter).TypeHandle);
+      }
+
+      public override object CreateInstance(global::Elrevia.Eco.Cache.Locator Locator, global::Elrevia.Eco.UmlRt.IStructuralFeature RtInfo)
+      {
+        return new TBoldObjectReferencePropertyAdapter(Locator, RtInfo);
+      }
+    }
+  }
+}

@@ -1,0 +1,420 @@
+namespace Elrevia.Eco.Internal
+{
+    using Elrevia.Eco.Cache;
+    using Elrevia.Eco.DataRepresentation;
+    using Elrevia.Eco.Internal.CoreGate;
+    using Elrevia.Eco.UmlRt;
+    using System;
+
+    internal partial class ObjectCache : ICache
+    {
+        /// <summary>
+        /// BoldSystem is the store behind ProxedSystem; every member here reaches the object system
+        /// through it, so it must be set before any ICache call.
+        /// </summary>
+        internal TBoldSystem BoldSystem;
+
+        /// <summary>
+        /// Returns a snapshot array of every locator the system holds at call time; later additions
+        /// or removals do not touch the returned array.
+        /// </summary>
+        public Locator[] GetAllLocators()
+        {
+            Locator[] array;
+            System.Collections.ICollection locators = ProxedSystem.Locators.GetLocators();
+            int count = locators.Count;
+            int length = count;
+            // A negative Count is clamped to zero so the array allocation cannot throw; an empty
+            // system gives an empty array.
+            if (count < 0)
+            {
+                length = 0;
+            }
+            array = new Locator[length];
+            locators.CopyTo(array, 0);
+            return array;
+        }
+
+        /// <summary>
+        /// Remaps every known old id to its new id, then passes the same list to the undo handler
+        /// and the old-value store so all three agree on ids.
+        /// </summary>
+        public void ApplyTranslationList(IdTranslationList IdTranslationList)
+        {
+            System.Collections.IEnumerator enumerator = IdTranslationList.OldIds.GetEnumerator();
+            while (enumerator.MoveNext())
+            {
+                ObjectId id = enumerator.Current as ObjectId;
+                IDefaultCacheLocatorInternal defaultCacheLocator = ProxedSystem.Locators[id];
+                // Old ids with no locator in this cache are skipped rather than treated as errors.
+                if (defaultCacheLocator != null)
+                {
+                    ProxedSystem.Locators.UpdateID(defaultCacheLocator, IdTranslationList.TranslateToNewId(id), false);
+                }
+            }
+            // These two run after the locator loop, so they see the locators already under their
+            // new ids.
+            ProxedSystem.UndoHandler.ApplytranslationList(IdTranslationList);
+            ProxedSystem.OldValueHandler.OldValues.ApplyTranslationList(IdTranslationList);
+        }
+        /// <summary>
+        /// Reports the exact runtime class of the object behind the locator.
+        /// </summary>
+        public Elrevia.Eco.UmlRt.IClass GetUmlClass(Locator locator)
+        {
+            Elrevia.Eco.UmlRt.IClass boldType = TLocatorHelper.GetExactBoldType((IDefaultCacheLocatorInternal)locator);
+            return boldType;
+        }
+
+        /// <summary>
+        /// The object is resolved without fetching, so setting state never triggers a load.
+        /// </summary>
+        public void SetExistenceState(Locator locator, ExistenceState value)
+        {
+            TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).a(value);
+        }
+
+        public ExistenceState GetExistenceState(Locator locator)
+        {
+            ExistenceState get_BoldExistenceState = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldExistenceState;
+            return get_BoldExistenceState;
+        }
+
+        public void SetPersistenceState(Locator locator, PersistenceState value)
+        {
+            TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).SetBoldPersistenceState(value);
+        }
+
+        public PersistenceState GetPersistenceState(Locator locator)
+        {
+            PersistenceState get_BoldPersistenceState = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistenceState;
+            return get_BoldPersistenceState;
+        }
+
+        /// <summary>
+        /// Destruction is handed to the system; the object is resolved without fetching first.
+        /// </summary>
+        public void DestroyObject(Locator locator)
+        {
+            ProxedSystem.b(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator));
+        }
+
+        /// <summary>
+        /// memberIndex selects from the object's member list; an index outside that list fails in
+        /// get_BoldMembers.
+        /// </summary>
+        public void SetCurrentValue(Locator locator, int memberIndex, object value)
+        {
+            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
+            member.SetCurrentValue_cache(ensuredBoldObjectWithoutFetching, value);
+        }
+
+        public object GetCurrentValue(Locator locator, int memberIndex)
+        {
+            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
+            object currentValue_cache = member.GetCurrentValue_cache(ensuredBoldObjectWithoutFetching);
+            return currentValue_cache;
+        }
+
+        public PersistenceState GetMemberPersistenceState(Locator locator, int memberIndex)
+        {
+            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
+            PersistenceState boldPersistenceState = member.GetBoldPersistenceState(ensuredBoldObjectWithoutFetching);
+            return boldPersistenceState;
+        }
+
+        public void SetMemberPersistenceState(Locator locator, int memberIndex, PersistenceState value)
+        {
+            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
+            member.SetBoldPersistenceState(ensuredBoldObjectWithoutFetching, value);
+        }
+
+        /// <summary>
+        /// Builds a fresh object of the given class in this system and returns its locator; the
+        /// class must be a TBoldClassTypeInfo or the cast throws.
+        /// </summary>
+        public Locator CreateNewObject(Elrevia.Eco.UmlRt.IClass class_)
+        {
+            TBoldObject obj2 = new TBoldObject((TBoldClassTypeInfo)class_, ProxedSystem, true, 0);
+            Locator boldObjectLocator = (Locator)obj2.BoldObjectLocator;
+            return boldObjectLocator;
+        }
+
+        /// <summary>
+        /// Order numbers exist only on single references; any other member kind throws
+        /// InvalidOperationException. This sets the current order number only.
+        /// </summary>
+        public void SetCurrentOrderNo(Locator locator, int memberIndex, int orderNo)
+        {
+            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
+            if (!(member is TBoldObjectReference))
+            {
+                throw new System.InvalidOperationException(Elrevia.Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
+            }
+            ((member as TBoldObjectReference).a()).SetOrderNo_fcache(orderNo, ensuredBoldObjectWithoutFetching);
+        }
+
+        /// <summary>
+        /// Same precondition as SetCurrentOrderNo, but sets both the current and the fetched order
+        /// number.
+        /// </summary>
+        public void SetCurrentAndFetchedOrderNo(Locator locator, int memberIndex, int orderNo)
+        {
+            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
+            if (!(member is TBoldObjectReference))
+            {
+                throw new System.InvalidOperationException(Elrevia.Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
+            }
+            ((member as TBoldObjectReference).a()).SetOrderNo_cache(orderNo, ensuredBoldObjectWithoutFetching);
+        }
+
+        /// <summary>
+        /// Throws for non-reference members, using the same message as the setters.
+        /// </summary>
+        public int GetCurrentOrderNo(Locator locator, int memberIndex)
+        {
+            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
+            if (!(member is TBoldObjectReference))
+            {
+                throw new System.InvalidOperationException(Elrevia.Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
+            }
+            int orderNo_fcache = ((member as TBoldObjectReference).a()).GetOrderNo_fcache(ensuredBoldObjectWithoutFetching);
+            return orderNo_fcache;
+        }
+
+        /// <summary>
+        /// Event accessors forward to the system, which holds the handler lists; add and remove
+        /// must receive the same delegate instance.
+        /// </summary>
+        public void add_ValueChanged(ValueChangedDelegate value)
+        {
+            ProxedSystem.b(value);
+        }
+
+        public void remove_ValueChanged(ValueChangedDelegate value)
+        {
+            ProxedSystem.c(value);
+        }
+
+        public void add_ExistenceChanged(ExistenceChangedDelegate value)
+        {
+            ProxedSystem.b(value);
+        }
+
+        public void remove_ExistenceChanged(ExistenceChangedDelegate value)
+        {
+            ProxedSystem.c(value);
+        }
+
+        /// <summary>
+        /// Unlike GetLocatorById, this goes through the system indexer, which is used to ensure a
+        /// locator for the id.
+        /// </summary>
+        public Locator GetEnsuredLocatorById(ObjectId objectId)
+        {
+            Locator locator = (Locator)ProxedSystem[objectId];
+            return locator;
+        }
+
+        /// <summary>
+        /// Looks the id up in the locator table only and may return null when the id is unknown.
+        /// </summary>
+        public Locator GetLocatorById(ObjectId objectId)
+        {
+            Locator locator = (Locator)ProxedSystem.Locators[objectId];
+            return locator;
+        }
+
+        public ObjectId GetIdByLocator(Locator locator)
+        {
+            ObjectId boldObjectId = TLocatorHelper.GetBoldObjectId((IDefaultCacheLocatorInternal)locator);
+            return boldObjectId;
+        }
+
+        public bool IsPersistent(Locator locator)
+        {
+            bool boldPersistent = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistent;
+            return boldPersistent;
+        }
+
+        /// <summary>
+        /// Returns false rather than throwing for a locator of a foreign type or one not registered
+        /// in this system, so it is safe to call with any locator.
+        /// </summary>
+        public bool Contains(Locator locator)
+        {
+            int containerTitle;
+            if ((!(locator is IDefaultCacheLocatorInternal)) || (!BoldSystem.Locators.Contains((IDefaultCacheLocatorInternal)locator)))
+            {
+                containerTitle = 0;
+            }
+            else
+            {
+                containerTitle = 1;
+            }
+            bool flag = containerTitle != 0;
+            return flag;
+        }
+
+        /// <summary>
+        /// The timestamp is read straight from the object without fetching.
+        /// </summary>
+        public int GetTimestamp(Locator locator)
+        {
+            int czs = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).czs();
+            return czs;
+        }
+
+        public void SetTimestamp(Locator locator, int value)
+        {
+            TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).czt(value);
+        }
+
+        /// <summary>
+        /// Sets the current value and the fetched value together, so the member afterwards holds no
+        /// pending change.
+        /// </summary>
+        public void SetCurrentAndFetchedValue(Locator locator, int index, object value)
+        {
+            IDefaultCacheLocatorInternal internal3 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internal3);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(index);
+            member.SetCurrentAndFetchedValue(value, ensuredBoldObjectWithoutFetching);
+        }
+
+        /// <summary>
+        /// Without a recorded old value the member is unchanged, so the current value doubles as
+        /// the fetched one.
+        /// </summary>
+        public object GetFetchedValue(Locator locator, int index)
+        {
+            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(index);
+            object fetchedValue;
+            if (member.GetHasOldValue(ensuredBoldObjectWithoutFetching))
+            {
+                fetchedValue = member.GetFetchedValue(ensuredBoldObjectWithoutFetching);
+            }
+            else
+            {
+                fetchedValue = member.GetCurrentValue_cache(ensuredBoldObjectWithoutFetching);
+            }
+            return fetchedValue;
+        }
+
+        /// <summary>
+        /// Changes only the fetched value and leaves the current value as it is.
+        /// </summary>
+        public void SetFetchedValue(Locator locator, int index, object value)
+        {
+            IDefaultCacheLocatorInternal internal3 = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internal3);
+            TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(index);
+            member.SetFetchedValue(ensuredBoldObjectWithoutFetching, value);
+        }
+        /// <summary>
+        /// ProxedSystem is the same reference as the BoldSystem field; they are two names for one
+        /// system.
+        /// </summary>
+        protected internal TBoldSystem ProxedSystem
+        {
+            get
+            {
+                TBoldSystem proxedSystem = this.BoldSystem;
+                return proxedSystem;
+            }
+        }
+
+        public ObjectCache(TBoldSystem ProxedSystem)
+        {
+            this.BoldSystem = ProxedSystem;
+        }
+
+        public void Free()
+        {
+            Elrevia.Delphi.TObjectHelper.Free(this);
+        }
+
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.DelphiClassRef))]
+        public Elrevia.Delphi.DelphiClassRef ClassType()
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassType(this);
+        }
+
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static string ClassName(ObjectCache.CacheClassType Self)
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassName(Self);
+        }
+
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static bool ClassNameIs(ObjectCache.CacheClassType Self, [System.Runtime.InteropServices.In] string Name)
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
+        }
+
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        [return: Elrevia.Delphi.TAliasTypeAttribute(typeof(Elrevia.Delphi.DelphiClassRef))]
+        public static Elrevia.Delphi.DelphiClassRef ClassParent(ObjectCache.CacheClassType Self)
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
+        }
+
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static System.Type ClassInfo(ObjectCache.CacheClassType Self)
+        {
+            return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
+        }
+
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static bool InheritsFrom(ObjectCache.CacheClassType Self, Elrevia.Delphi.DelphiClassRef AClass)
+        {
+            return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
+        }
+
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static System.Reflection.MemberInfo MethodAddress(ObjectCache.CacheClassType Self, [System.Runtime.InteropServices.In] string AName)
+        {
+            return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
+        }
+
+        [Elrevia.Delphi.TMethodAttribute(4u)]
+        public static string MethodName(ObjectCache.CacheClassType Self, System.Reflection.MemberInfo ACode)
+        {
+            return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);
+        }
+
+        public object FieldAddress([System.Runtime.InteropServices.In] string AName)
+        {
+            return Elrevia.Delphi.TObjectHelper.FieldAddress(this, AName);
+        }
+
+        public void Dispatch(ref object Message)
+        {
+            Elrevia.Delphi.TObjectHelper.Dispatch(this, ref Message);
+        }
+
+        /// <summary>
+        /// Runs the BoldSystem unit's static setup before any member of this class is used.
+        /// </summary>
+        static ObjectCache()
+        {
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+        }
+    }
+}

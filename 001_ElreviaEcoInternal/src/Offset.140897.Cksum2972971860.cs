@@ -1,0 +1,56 @@
+namespace Elrevia.Eco.Internal {
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.UserInterface;
+using Elrevia.Eco.AbstractInterfaces;
+
+  internal class ProxiedLinkValue : ProxiedObjectValue {
+    public override object get_BoxedContent() {
+      object O;
+      Elrevia.Eco.DataRepresentation.ObjectIdList L;
+      int T, I;
+      L = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+      I = 0;
+      {
+        T = DirectMultiLinkController.GetCount(OwningObject) - 1;
+        if (I <= T) {
+          T = T + 1;
+          do {
+            L.Add(TLocatorHelper.GetBoldObjectId(DirectMultiLinkController.a()[I]));
+            I = I + 1;
+          } while (!(I == T));
+        }
+      }
+      O = new Elrevia.Eco.DataRepresentation.MultiAssociationEnd(L);
+      return O;
+    }
+    public override void set_BoxedContent(object Value) {
+      {
+        TBoldDomainElementProxyMode V = Mode;
+        // Only content mode can write the association; every other mode goes to UnsupportedMode.
+        if (V == TBoldDomainElementProxyMode.bdepContents) {
+          DirectMultiLinkController.SetFromIdList(((Elrevia.Eco.DataRepresentation.MultiAssociationEnd)(Value)).List, Mode, OwningObject);
+        } else {
+          UnsupportedMode(Mode, "SetFromIdList");
+        }
+      }
+    }
+    public override System.Type get_BoxedType() {
+      return typeof(Elrevia.Eco.DataRepresentation.MultiAssociationEnd);
+    }
+    private TBoldDirectMultiLinkController GetDirectMultiLinkController() {
+      return ((TBoldDirectMultiLinkController)(this.ProxedController));
+    }
+    protected internal TBoldDirectMultiLinkController DirectMultiLinkController {
+      get {
+        return GetDirectMultiLinkController();
+      }
+    }
+    static ProxiedLinkValue() {
+      // Forces the BoldLinks class constructor to run before this type is used.
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+    }
+    public ProxiedLinkValue(TBoldObject OwningObject, TBoldObjectList ProxedObjectList, TBoldDomainElementProxyMode Mode)
+       : base(OwningObject, ProxedObjectList, Mode) {
+    }
+  }
+}

@@ -1,0 +1,73 @@
+using System;
+using Elrevia.Eco.Internal.Units;
+using Elrevia.Eco.DataRepresentation;
+namespace Elrevia.Eco.Internal
+{
+    internal class ProxiedListValue : ProxiedObjectValue
+    {
+        static ProxiedListValue()
+        {
+            // Forces the static constructor of BoldLinks to run before this class is first used.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+        }
+
+        public ProxiedListValue(TBoldObject OwningObject, TBoldObjectList ProxedObjectList, TBoldDomainElementProxyMode Mode) : base(OwningObject, ProxedObjectList, Mode)
+        {
+        }
+
+        public override object get_BoxedContent() 
+        {
+            int i;
+            ObjectIdList v1;
+            ObjectIdList v2;
+
+            v1 = new ObjectIdList();
+            v2 = new ObjectIdList();
+            // Entry i of both lists comes from the same index, so link id and far-end id stay
+            // paired by position. A count of zero gives two empty lists.
+            for (i = 0; i <= (InDirectMultiLinkController.GetCount(OwningObject) - 1); i += 1)
+            {
+                v1.Add(TLocatorHelper.GetBoldObjectId(InDirectMultiLinkController.LinkLocatorList()[i]));
+                v2.Add(TLocatorHelper.GetBoldObjectId(InDirectMultiLinkController.OtherEndLocatorList()[i]));
+            }
+            return new IndirectMultiAssociationEnd(v1, v2);
+        }
+        
+        public override void set_BoxedContent(object Value) 
+        {
+            switch (Mode) 
+            {
+                case TBoldDomainElementProxyMode.bdepContents :
+                {
+                    // Value must be an IndirectMultiAssociationEnd. Any other type throws
+                    // InvalidCastException, and null throws NullReferenceException.
+                    InDirectMultiLinkController.SetFromIDLists(((IndirectMultiAssociationEnd)Value).List1, ((IndirectMultiAssociationEnd)Value).List2, Mode, OwningObject);
+                    return ;
+                }
+                default :
+                {
+                    UnsupportedMode(Mode, "SetFromIdList");
+                    return ;
+                }
+            }
+        }
+        
+        public override Type get_BoxedType() 
+        {
+            return typeof(Elrevia.Eco.DataRepresentation.IndirectMultiAssociationEnd);
+        }
+        private TBoldIndirectMultiLinkController ProxedObjectList() 
+        {
+            // Throws InvalidCastException if the controller is of another type.
+            return ((TBoldIndirectMultiLinkController)(ProxedController));
+        }
+        
+        protected internal TBoldIndirectMultiLinkController InDirectMultiLinkController 
+        {
+            get 
+            {
+                return this.ProxedObjectList();
+            }
+        }
+    }
+}

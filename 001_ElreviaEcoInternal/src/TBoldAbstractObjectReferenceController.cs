@@ -1,0 +1,98 @@
+namespace Elrevia.Eco.Internal
+{
+	using System.ComponentModel;
+	using Elrevia.Eco.Internal.CoreGate;
+	using Elrevia.Eco.Internal.Units;
+	using Elrevia.Eco.Interfaces;
+
+	using Elrevia.Delphi.System;
+
+
+[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystem")]
+public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbstractController {
+  /// <summary>
+  /// Mode selects which proxy view of the reference is returned for the given owning object.
+  /// </summary>
+  protected internal abstract IBoldValue GetProxyObject(TBoldObject OwningObject, TBoldDomainElementProxyMode Mode);
+  public abstract IDefaultCacheLocatorInternal GetLocator(TBoldObject OwningObject);
+
+  public abstract void SetLocator_fcache(IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject);
+
+  /// <summary>
+  /// The owning member of this controller is always the object reference passed to the constructor.
+  /// </summary>
+  protected internal override TBoldMember GetOwningMember() {
+    TBoldMember result = OwningReference;
+    return  result;
+  }
+
+  // Gets the controller for the objectreference at the other end of the link object
+  protected internal TBoldAbstractObjectReferenceController OtherEndControllerForLinkObject(TBoldObject Obj, TBoldObject OwningObject) {
+    TBoldMember _Member1113;
+    // The cast assumes the member at OtherIndexInLinkClass on the link object is always an object
+    // reference.
+    _Member1113 = Obj.get_BoldMembers(OwningReference.BoldRoleRTInfo.OtherIndexInLinkClass);
+    TBoldAbstractObjectReferenceController result;
+    result = ((TBoldObjectReference)(_Member1113)).get_Controller();
+    return  result;
+  }
+
+  // Gets the controller for the link role.
+  protected internal TBoldAbstractObjectReferenceController ControllerForLinkRole(TBoldObject OwningObject) {
+    TBoldMember _Member1114;
+    // The link role member is assumed to sit directly after this role in the owning object's
+    // member list, at role index plus one.
+    _Member1114 = OwningObject.get_BoldMembers((OwningReference.BoldRoleRTInfo.index + 1));
+    TBoldAbstractObjectReferenceController result;
+    result = ((TBoldObjectReference)(_Member1114)).get_Controller();
+    return  result;
+  }
+
+  // Gets the controller for the main role.
+  protected internal TBoldAbstractObjectReferenceController ControllerForMainRole(TBoldObject OwningObject) {
+    TBoldMember _Member1115;
+    _Member1115 = OwningObject.get_BoldMembers(OwningReference.BoldRoleRTInfo.IndexOfMainRole);
+    TBoldAbstractObjectReferenceController result;
+    result = ((TBoldObjectReference)(_Member1115)).get_Controller();
+    return  result;
+  }
+
+  public TBoldAbstractObjectReferenceController(TBoldObjectReference Owner) : base() {
+    fOwner = Owner;
+  }
+
+  public virtual void SetOrderNo_fcache(int orderNo, TBoldObject OwningObject) {
+    // default is to do nothing
+  }
+
+  public virtual void SetOrderNo_cache(int orderNo, TBoldObject OwningObject) {
+    // default is to do nothing
+  }
+
+  /// <summary>
+  /// Returns -1 to mean no order number; subclasses that keep ordering override this and the two
+  /// setters.
+  /// </summary>
+  public virtual int GetOrderNo_fcache(TBoldObject OwningObject) {
+    int result;
+    result =  -1;
+    return  result;
+  }
+
+  [BrowsableAttribute(false)]
+  public TBoldObjectReference OwningReference { get {
+    TBoldObjectReference result;
+    result = fOwner;
+    return  result;
+  } }
+
+  /// <summary>
+  /// The base class constructor does not run the unit's initialization, so the BoldSystem unit's
+  /// static constructor is forced here before any controller is used.
+  /// </summary>
+  static TBoldAbstractObjectReferenceController() {
+    // Force the unit's static constructor to run.
+    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+  }
+}
+}

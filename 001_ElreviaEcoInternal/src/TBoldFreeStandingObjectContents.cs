@@ -1,0 +1,282 @@
+namespace Elrevia.Eco.Internal {
+    using System;
+    using System.Runtime.CompilerServices;
+
+
+    [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldFreeStandingValues")]
+    public class TBoldFreeStandingObjectContents : IBoldObjectContents {
+        
+        private Elrevia.Eco.Cache.ExistenceState existenceState;
+        
+        private Elrevia.Eco.Cache.PersistenceState persistenceState;
+        
+        private string globalId;
+        
+        private bool isReadOnly;
+        
+        /// <summary>
+        /// Indexed by member index; the array grows on demand and may contain null slots for
+        /// members never set.
+        /// </summary>
+        private TBoldFreeStandingValue[] memberValues;
+        
+        private int timeStamp;
+        
+        internal Elrevia.Eco.DataRepresentation.ObjectId ownerId;
+        
+        public Elrevia.Eco.DataRepresentation.ObjectId get_ObjectId() {
+            return ownerId;
+        }
+
+        public int get_BoldMemberCount() {
+            TBoldFreeStandingValue[] values;
+            values = memberValues;
+            // A null array counts as zero members.
+            return ((values == null) ? 0 : (values.Length - 0));
+        }
+        
+        public string get_GlobalId() {
+            return globalId;
+        }
+        
+        public bool get_IsModified() {
+            // Always reports modified, whatever has been applied.
+            return true;
+        }
+
+        public bool get_IsReadOnly() {
+            return isReadOnly;
+        }
+        
+        public void set_GlobalId([System.Runtime.InteropServices.InAttribute()] string NewValue) {
+            this.globalId = NewValue;
+        }
+        
+        public void set_IsReadOnly(bool NewValue) {
+            this.isReadOnly = NewValue;
+        }
+
+        public void set_TimeStamp(int NewValue) {
+            this.timeStamp = NewValue;
+        }
+        
+        public int get_TimeStamp() {
+            return timeStamp;
+        }
+        
+        internal void ApplyTranslationList(Elrevia.Eco.DataRepresentation.IdTranslationList translationList) {
+            int limit;
+            int i;
+            i = 0;
+            limit = (((memberValues == null) ? 0 : (memberValues.Length - 0)) - 1);
+            if ((i <= limit)) {
+                limit = (limit + 1);
+                do {
+                    if ((memberValues[i] != null)) {
+                        memberValues[i].ApplyTranslationList2(translationList);
+                    }
+
+                    i = (i + 1);
+                } while ((i != limit));
+            }
+
+        }
+        
+        /// <summary>
+        /// New contents start as Existing with timeStamp -1; the persistence state keeps the enum
+        /// default.
+        /// </summary>
+        public TBoldFreeStandingObjectContents() {
+            existenceState = Elrevia.Eco.Cache.ExistenceState.Existing;
+            timeStamp = -1;
+        }
+        
+        /// <summary>
+        /// Grows the array to exactly Index + 1, keeping existing entries; for example with 3
+        /// members, Index 5 gives length 6 with slots 3 and 4 null.
+        /// </summary>
+        public IBoldValue EnsureMemberByType(int Index, System.Type BoxedType) {
+            if ((Index >= MemberCount)) {
+                TBoldFreeStandingValue[] newValues = new Elrevia.Eco.Internal.TBoldFreeStandingValue[(Index + 1)];
+                if ((memberValues != null)) {
+                    Array.Copy(memberValues, newValues, Math.Min(memberValues.Length, newValues.Length));
+                }
+
+                this.memberValues = newValues;
+            }
+
+            // An existing value is returned as is, even if its BoxedType differs from the one
+            // asked for.
+            if ((memberValues[Index] == null)) {
+                memberValues[Index] = new Elrevia.Eco.Internal.TBoldFreeStandingValue(BoxedType);
+            }
+
+            return memberValues[Index];
+        }
+        
+        public void ApplyObjectContents(IBoldObjectContents ObjectContents, [System.Runtime.InteropServices.InAttribute()] bool ApplyValues, [System.Runtime.InteropServices.InAttribute()] bool IgnorePersistenceState) {
+            // Object-level states are taken over before values, even when ApplyValues is false.
+            this.BoldExistenceState = ObjectContents.BoldExistenceState;
+            this.BoldPersistenceState = ObjectContents.BoldPersistenceState;
+            if (ApplyValues) {
+                int limit;
+                int i;
+                i = 0;
+                limit = (ObjectContents.BoldMemberCount - 1);
+                if ((i <= limit)) {
+                    limit = (limit + 1);
+                    do {
+                        IBoldValue nv = ObjectContents[i];
+                        // Null source members are skipped, so local values at those indexes are
+                        // kept.
+                        if ((nv != null)) {
+                            IBoldValue ov = EnsureMemberByType(i, nv.BoxedType);
+                            if (IgnorePersistenceState) {
+                                ov.BoxedContent = nv.BoxedContent;
+                            }
+                            else {
+                                ov.AssignContent(nv);
+                            }
+
+                        }
+
+                        i = (i + 1);
+                    } while ((i != limit));
+                }
+
+            }
+
+        }
+        
+        /// <summary>
+        /// Reads from the live cache by locator; member index i is the position in the class's
+        /// AllStructuralFeatures list.
+        /// </summary>
+        public void ApplyCacheObjectContents(Elrevia.Eco.Cache.ICache Cache, Elrevia.Eco.Cache.Locator locator, [System.Runtime.InteropServices.InAttribute()] bool ApplyValues, [System.Runtime.InteropServices.InAttribute()] bool IgnorePersistenceState) {
+            this.BoldExistenceState = Cache.GetExistenceState(locator);
+            this.BoldPersistenceState = Cache.GetPersistenceState(locator);
+            int limit;
+            int i;
+            object value;
+            Elrevia.Eco.DataRepresentation.ObjectId id;
+            IBoldValue v;
+            Elrevia.Eco.UmlRt.IStructuralFeatureCollection flist = Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures;
+            if (ApplyValues) {
+                i = 0;
+                limit = (flist.Count - 1);
+                if ((i <= limit)) {
+                    limit = (limit + 1);
+                    do {
+                        Elrevia.Eco.UmlRt.IStructuralFeature f = flist[i];
+                        // Features not stored in the object are skipped and their local slots are
+                        // not touched.
+                        if (f.EcoStructuralFeature.IsStoredInObject) {
+                            value = Cache.GetCurrentValue(locator, i);
+                            // Single association ends hold a locator in the cache; it is turned
+                            // into an ObjectId and wrapped with its order number so the stored
+                            // value does not depend on cache locators.
+                            if (((f.FeatureType 
+                                        == Elrevia.Eco.UmlRt.FeatureType.AssociationEnd) 
+                                        && f.Multiplicity.IsSingle)) {
+                                if ((value != null)) {
+                                    id = Cache.GetIdByLocator(((Elrevia.Eco.Cache.Locator)(value)));
+                                }
+                                else {
+                                    id = null;
+                                }
+
+                                value = new Elrevia.Eco.DataRepresentation.SingleAssociationEnd(id, Cache.GetCurrentOrderNo(locator, i));
+                            }
+
+                            // The slot type is the feature's StreamType, so the boxed value must
+                            // match it exactly or set_BoxedContent throws.
+                            v = EnsureMemberByType(i, f.EcoStructuralFeature.StreamType);
+                            v.BoxedContent = value;
+                            // When ignored, the member's persistence state stays as it was, which
+                            // is Invalid for a freshly created slot.
+                            if (!IgnorePersistenceState) {
+                                v.BoldPersistenceState = Cache.GetMemberPersistenceState(locator, i);
+                            }
+
+                        }
+
+                        i = (i + 1);
+                    } while ((i != limit));
+                }
+
+            }
+
+        }
+        
+        /// <summary>
+        /// Only members present on both sides are copied; no new slots are created and the member
+        /// count never changes.
+        /// </summary>
+        public void UpdateObjectContentsFrom(IBoldObjectContents ObjectContents) {
+            this.BoldExistenceState = ObjectContents.BoldExistenceState;
+            this.BoldPersistenceState = ObjectContents.BoldPersistenceState;
+            int limit;
+            int i;
+            i = 0;
+            limit = (MemberCount - 1);
+            if ((i <= limit)) {
+                limit = (limit + 1);
+                do {
+                    IBoldValue thisValue = get_ValueByIndex(i);
+                    IBoldValue otherValue = ObjectContents[i];
+                    if (((thisValue != null) 
+                                && (otherValue != null))) {
+                        thisValue.AssignContent(otherValue);
+                    }
+
+                    i = (i + 1);
+                } while ((i != limit));
+            }
+
+        }
+        
+        [System.Runtime.CompilerServices.SpecialName]
+        public Elrevia.Eco.Cache.ExistenceState get_BoldExistenceState() {
+            return existenceState;
+        }
+        
+        [System.Runtime.CompilerServices.SpecialName]
+        public Elrevia.Eco.Cache.PersistenceState get_BoldPersistenceState() {
+            return persistenceState;
+        }
+        
+        [System.Runtime.CompilerServices.SpecialName]
+        public IBoldValue get_ValueByIndex(int I) {
+            IBoldValue result;
+            int d = I;
+            TBoldFreeStandingValue[] values;
+            values = memberValues;
+            // Indexes past the end give null instead of throwing; a negative index is not guarded.
+            if ((d < ((values == null) ? 0 : (values.Length - 0)))) {
+                result = memberValues[I];
+            }
+            else {
+                result = null;
+            }
+
+            return result;
+        }
+        
+        [System.Runtime.CompilerServices.SpecialName]
+        public void set_BoldExistenceState(Elrevia.Eco.Cache.ExistenceState Value) {
+            existenceState = Value;
+        }
+        
+        [System.Runtime.CompilerServices.SpecialName]
+        public void set_BoldPersistenceState(Elrevia.Eco.Cache.PersistenceState Value) {
+            persistenceState = Value;
+        }
+
+        [System.ComponentModel.Browsable(false)]
+        public int MemberCount {
+            get {
+                return this.get_BoldMemberCount();
+            }
+        }
+    }
+}

@@ -1,0 +1,103 @@
+namespace Elrevia.Eco.Internal {
+    using System;
+    using System.Runtime.CompilerServices;
+
+
+    [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldFreeStandingValues")]
+    public class TBoldFreeStandingValue : IBoldValue {
+        
+        /// <summary>
+        /// Shared single instance returned by NilIdValue; callers get the same object, so changing
+        /// it affects all of them.
+        /// </summary>
+        private static TBoldFreeStandingValue nilIdValue;
+        
+        private Elrevia.Eco.Cache.PersistenceState valuePersistenceState;
+        
+        private System.Type valueType;
+        
+        private object valueContent;
+        
+        public object get_BoxedContent() {
+            return valueContent;
+        }
+        
+        public System.Type get_BoxedType() {
+            return valueType;
+        }
+        
+        /// <summary>
+        /// Requires an exact runtime type match; a subclass or a value needing conversion is
+        /// rejected, while null is always accepted.
+        /// </summary>
+        public void set_BoxedContent(object Value) {
+            if (((Value == null) 
+                        || ReferenceEquals(Value.GetType(), get_BoxedType()))) {
+                this.valueContent = Value;
+            }
+            else {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BoldFreeStandingValuesConst), "Elrevia.Eco.Internal.BoldFreeStandingValuesConst:sFreestandingTypeError"), new object[] {
+                            this.GetType().Name,
+                            Value.GetType().Name,
+                            get_BoxedType().FullName}, EcoExceptionFlags.None);
+            }
+        }
+        
+        [System.Runtime.CompilerServices.SpecialName]
+        public Elrevia.Eco.Cache.PersistenceState get_BoldPersistenceState() {
+            return valuePersistenceState;
+        }
+        
+        [System.Runtime.CompilerServices.SpecialName]
+        public void set_BoldPersistenceState(Elrevia.Eco.Cache.PersistenceState Value) {
+            valuePersistenceState = Value;
+        }
+        
+        static TBoldFreeStandingValue() {
+            // Forces the unit's class constructor to run first so whatever it sets up exists
+            // before nilIdValue is built.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldFreeStandingValues).TypeHandle);
+            nilIdValue = Elrevia.Eco.Internal.TBoldFreeStandingValue.CreateFSObjectId();
+            nilIdValue.BoldPersistenceState = Elrevia.Eco.Cache.PersistenceState.Current;
+            // A single association end with a null id and order number -1, marked Current.
+            nilIdValue.set_BoxedContent(new Elrevia.Eco.DataRepresentation.SingleAssociationEnd(null, -1));
+        }
+        
+        internal void ApplyTranslationList2(Elrevia.Eco.DataRepresentation.IdTranslationList translationList) {
+            // Only association-end content holds ids, so other values are left unchanged.
+            if (((valueContent != null) 
+                        && (valueContent is Elrevia.Eco.DataRepresentation.AssociationEnd))) {
+                ((Elrevia.Eco.DataRepresentation.AssociationEnd)(valueContent)).ApplyTranslationList(translationList);
+            }
+
+        }
+        
+        public TBoldFreeStandingValue(System.Type BoxedType) : 
+                base() {
+            valueType = BoxedType;
+            // New values start Invalid until content and a state are assigned.
+            BoldPersistenceState = Elrevia.Eco.Cache.PersistenceState.Invalid;
+        }
+        
+        public static TBoldFreeStandingValue CreateFSObjectId() {
+            TBoldFreeStandingValue result;
+            result = new TBoldFreeStandingValue(typeof(Elrevia.Eco.DataRepresentation.SingleAssociationEnd));
+            return result;
+        }
+        
+        public static TBoldFreeStandingValue NilIdValue() {
+            TBoldFreeStandingValue result;
+            result = nilIdValue;
+            return result;
+        }
+        
+        /// <summary>
+        /// Content goes through the type check first, so on a mismatch the persistence state is not
+        /// copied.
+        /// </summary>
+        public void AssignContent(IBoldValue Source) {
+            set_BoxedContent(Source.BoxedContent);
+            BoldPersistenceState = Source.BoldPersistenceState;
+        }
+    }
+}

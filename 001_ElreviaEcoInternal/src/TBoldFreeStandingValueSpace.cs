@@ -1,0 +1,193 @@
+namespace Elrevia.Eco.Internal {
+    using System;
+    using System.Collections;
+    using System.Runtime.CompilerServices;
+
+
+    /// <summary>
+    /// Represents a value space with locally stored contents.
+    /// </summary>
+    [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldFreeStandingValues")]
+    public class TBoldFreeStandingValueSpace : IBoldValueSpace {
+        
+        /// <summary>
+        /// Keyed by ObjectId; each entry's ownerId must match its key, which ApplytranslationList
+        /// keeps true when re-keying.
+        /// </summary>
+        private Hashtable contentsById;
+        
+        IBoldObjectContents IBoldValueSpace.get_ObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+            return GetFSObjectContentsByObjectId(ObjectId);
+        }
+        
+        public TBoldFreeStandingValueSpace() {
+            contentsById = new Hashtable();
+        }
+        
+        public TBoldFreeStandingObjectContents GetFSObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+            TBoldFreeStandingObjectContents result = (contentsById[ObjectId] as TBoldFreeStandingObjectContents);
+            return result;
+        }
+        
+        public void RemoveFSObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+            contentsById.Remove(ObjectId);
+        }
+        
+        /// <summary>
+        /// Copies every object id from the source, creating local contents for ids not yet held, so
+        /// afterwards this space covers all of the source's ids.
+        /// </summary>
+        public void ApplyValueSpace(IBoldValueSpace ValueSpace, bool IgnorePersistenceState) {
+            Elrevia.Eco.DataRepresentation.ObjectId oId;
+            TBoldFreeStandingObjectContents lContents;
+            int limit;
+            int i;
+            Elrevia.Eco.DataRepresentation.ObjectIdList idList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+            ValueSpace.AllObjectIds(idList, true);
+            i = 0;
+            limit = (idList.Count - 1);
+            if ((i <= limit)) {
+                limit = (limit + 1);
+                do {
+                    oId = idList[i];
+                    lContents = GetFSObjectContentsByObjectId(oId);
+                    if ((lContents == null)) {
+                        EnsureObjectContents(oId);
+                        lContents = GetFSObjectContentsByObjectId(oId);
+                    }
+
+                    // Values are always applied; IgnorePersistenceState picks raw content copy
+                    // over AssignContent, which also copies member persistence state.
+                    lContents.ApplyObjectContents(ValueSpace.get_ObjectContentsByObjectId(oId), true, IgnorePersistenceState);
+                    i = (i + 1);
+                } while ((i != limit));
+            }
+
+        }
+        
+        /// <summary>
+        /// OnlyLoaded is ignored: every held id is added, and resultList is appended to, not
+        /// cleared.
+        /// </summary>
+        public void AllObjectIds(Elrevia.Eco.DataRepresentation.ObjectIdList resultList, bool OnlyLoaded) {
+            IDictionaryEnumerator i;
+            Elrevia.Eco.DataRepresentation.ObjectId oId;
+            i = contentsById.GetEnumerator();
+            {
+                while (i.MoveNext()) {
+                    oId = (i.Key as Elrevia.Eco.DataRepresentation.ObjectId);
+                    resultList.Add(oId);
+                }
+            }
+
+        }
+        
+        /// <summary>
+        /// Only refreshes ids already held here; ids present only in ValueSpace are not added, and
+        /// ids missing there are left as they are.
+        /// </summary>
+        public void UpdateOwnValuesFrom(IBoldValueSpace ValueSpace) {
+            Elrevia.Eco.DataRepresentation.ObjectId lId;
+            int limit;
+            int i;
+            Elrevia.Eco.DataRepresentation.ObjectIdList vObjList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+            try  {
+                AllObjectIds(vObjList, true);
+                i = 0;
+                limit = (vObjList.Count - 1);
+                if ((i <= limit)) {
+                    limit = (limit + 1);
+                    do {
+                        lId = vObjList[i];
+                        {
+                            TBoldFreeStandingObjectContents lCurrent = GetFSObjectContentsByObjectId(lId);
+                            IBoldObjectContents lNew = ValueSpace.get_ObjectContentsByObjectId(lId);
+                            if ((lNew != null)) {
+                                lCurrent.UpdateObjectContentsFrom(lNew);
+                            }
+
+                        }
+                        i = (i + 1);
+                    } while ((i != limit));
+                }
+
+            }
+            finally {
+                Elrevia.Delphi.TObjectHelper.Free(vObjList);
+            }
+        }
+        
+        /// <summary>
+        /// Ids are snapshotted first because entries are removed and re-added under new keys during
+        /// the loop, which would break a live Hashtable enumeration.
+        /// </summary>
+        public void ApplytranslationList(Elrevia.Eco.DataRepresentation.IdTranslationList IdTranslationList) {
+            Elrevia.Eco.DataRepresentation.ObjectId oId;
+            Elrevia.Eco.DataRepresentation.ObjectId newOID;
+            TBoldFreeStandingObjectContents contents;
+            Elrevia.Eco.DataRepresentation.ObjectIdList ids = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+            AllObjectIds(ids, true);
+            foreach (object item in ((IEnumerable)ids)) {
+                oId = (item as Elrevia.Eco.DataRepresentation.ObjectId);
+                contents = GetFSObjectContentsByObjectId(oId);
+                newOID = IdTranslationList.TranslateToNewId(oId);
+                // A null or unchanged translation leaves the key alone, but member references are
+                // still translated below.
+                if (((newOID != null) 
+                            && !newOID.Equals(oId))) {
+                    contentsById.Remove(oId);
+                    // Remove before storing under the new id so the old key no longer finds these
+                    // contents; ownerId is updated to keep it matching the key.
+                    contents.ownerId = newOID;
+                    contentsById[newOID] = contents;
+                }
+
+                contents.ApplyTranslationList(IdTranslationList);
+            }
+
+        }
+        
+        public void ExactifyIDs(Elrevia.Eco.DataRepresentation.IdTranslationList TranslationList) {
+        }
+        
+        public bool get_HasContentsForId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+            return (((IBoldValueSpace)this).get_ObjectContentsByObjectId(ObjectId) != null);
+        }
+        
+        public void EnsureObjectContents(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+            GetEnsuredFSObjectContentsByObjectId(ObjectId);
+        }
+        
+        public IBoldObjectContents get_EnsuredObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+            return GetEnsuredFSObjectContentsByObjectId(ObjectId);
+        }
+        
+        /// <summary>
+        /// Creates and registers empty contents on first request, so repeated calls for one id
+        /// return the same instance.
+        /// </summary>
+        public TBoldFreeStandingObjectContents GetEnsuredFSObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+            TBoldFreeStandingObjectContents result = GetFSObjectContentsByObjectId(ObjectId);
+            if ((result == null)) {
+                result = new TBoldFreeStandingObjectContents();
+                result.ownerId = ObjectId;
+                contentsById[ObjectId] = result;
+            }
+
+            return result;
+        }
+        
+        /// <summary>
+        /// Returns null both for an unknown id and for a member index beyond the stored values.
+        /// </summary>
+        public IBoldValue GetValueForIdAndMemberIndex(Elrevia.Eco.DataRepresentation.ObjectId Id, int MemberIndex) {
+            TBoldFreeStandingObjectContents cnts = GetFSObjectContentsByObjectId(Id);
+            IBoldValue result = default(IBoldValue);
+            if ((cnts != null)) {
+                result = cnts.get_ValueByIndex(MemberIndex);
+            }
+
+            return result;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace Elrevia.Eco.Internal
+{
+  using Elrevia.Eco.Internal.Units;
+  using Elrevia.Eco.Internal.Units.BoldXMLRequests;
+  using System.Runtime.CompilerServices;
+[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystemRT")]
+public class TBoldMemberTypeInfo : TModelElementWithSystem {
+  /// <summary>
+  /// Performs no checks of its own; both arguments pass unchanged to the base constructor.
+  /// </summary>
+  public TBoldMemberTypeInfo(string ExpressionName, TBoldSystemTypeInfo SystemTypeInfo) : 
+      base(ExpressionName, SystemTypeInfo) {
+  }
+}
+}

@@ -1,0 +1,53 @@
+using System.ComponentModel;
+
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Internal;
+
+namespace Elrevia.Eco.Internal
+{
+    /// <summary>
+    /// Holds object persistence mappers, reachable by position or through a mapper index keyed by
+    /// expression name.
+    /// </summary>
+    public class TBoldObjectPersistenceMapperList : TBoldIndexableList
+    {
+		private TBoldObjectPersistenceMapper get_ItemsByIndex(int index)
+		{
+			TBoldObjectPersistenceMapper Result = base[index] as TBoldObjectPersistenceMapper;
+			return Result;
+		}
+
+		[System.Runtime.CompilerServices.IndexerName("Items")]
+        [System.ComponentModel.Browsable(false)]
+		public TBoldObjectPersistenceMapper this[int index]
+		{
+			get
+			{
+				TBoldObjectPersistenceMapper Result = get_ItemsByIndex(index);
+				return Result;
+			}
+		}
+
+		private TBoldObjectPersistenceMapper FindMapperByExpressionName(string ExpressionName)
+		{
+            // The hard cast throws an InvalidCastException when the index finds an entry that is
+            // not a TBoldObjectPersistenceMapper.
+            TBoldObjectPersistenceMapper Result = (TBoldObjectPersistenceMapper)(((TBoldObjectMapperIndex)(object)base[Elrevia.Eco.Internal.Units.BoldPMappers.b]).FindByString(ExpressionName)); 
+			return Result;
+		}
+        [System.Runtime.CompilerServices.SpecialName]
+        public TBoldObjectPersistenceMapper get_MapperByExpressionName(string ExpressionName)
+		{
+			TBoldObjectPersistenceMapper Result = FindMapperByExpressionName(ExpressionName);
+			return Result;
+		}
+
+		public TBoldObjectPersistenceMapperList() : base()
+		{
+			// Capacity for one index must be set before AddIndex, whose slot number is kept in a
+			// shared variable.
+			SetIndexCapacity(1);
+			Elrevia.Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Elrevia.Eco.Internal.Units.BoldPMappers.a,AddIndex(new TBoldObjectMapperIndex()));
+		}
+    }
+}

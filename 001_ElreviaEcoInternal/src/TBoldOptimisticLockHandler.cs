@@ -1,0 +1,589 @@
+using System;
+using System.Collections;
+using Elrevia.Eco.Internal.CoreGate;
+using Elrevia.Eco.Internal.Units;
+using Elrevia.Eco.ObjectRepresentation;
+using Elrevia.Delphi;
+
+using IDataDefaultCacheLocatorInternal = Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal;
+
+namespace Elrevia.Eco.Internal
+{
+    /// <summary>
+    /// Default optimistic lock handler: writes member values or timestamps into the precondition
+    /// datablock, and locks regions touched by the saved objects.
+    /// </summary>
+    [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldOptimisticLockingSupport")]
+    public class TBoldOptimisticLockHandler : TBoldAbstractOptimisticLockHandler {
+        /// <summary>
+        /// Extracts the referenced id from a stored association end value; returns null for any
+        /// other kind of end, which callers treat as no old link.
+        /// </summary>
+        internal global::Elrevia.Eco.DataRepresentation.ObjectId GetOldAssociationEndId(global::Elrevia.Eco.DataRepresentation.AssociationEnd associationEnd)
+        {
+            global::Elrevia.Eco.DataRepresentation.ObjectId id = null;
+            if (associationEnd is global::Elrevia.Eco.DataRepresentation.SingleAssociationEnd)
+            {
+                id = ((global::Elrevia.Eco.DataRepresentation.SingleAssociationEnd)associationEnd).Id;
+            }
+            else if (associationEnd is global::Elrevia.Eco.DataRepresentation.IndirectSingleAssociationEnd)
+            {
+                id = ((global::Elrevia.Eco.DataRepresentation.IndirectSingleAssociationEnd)associationEnd).Id2;
+            }
+            return id;
+        }
+        
+        /// <summary>
+        /// A changed single link also changes the opposite object's end, so the opposite object's
+        /// regions for that end are added; nothing happens when the id is null or the object is not
+        /// loaded.
+        /// </summary>
+        internal void AddOppositeRegions(global::Elrevia.Eco.DataRepresentation.ObjectId id, TBoldRegionLookup lookup, global::Elrevia.Eco.UmlRt.IAssociationEnd associationEnd)
+        {
+            if (id != null)
+            {
+                TBoldObject opposite = TLocatorHelper.GetBoldObject(BoldSystem[id]);
+                if (opposite != null)
+                {
+                    TBoldMember member;
+                    // For a main end the opposite member is read through the main end of the
+                    // opposite end, otherwise directly by the opposite end's index.
+                    if (associationEnd.AssociationEndKind == global::Elrevia.Eco.UmlRt.AssociationEndKind.aekMain)
+                    {
+                        member = opposite.get_BoldMembers(associationEnd.OppositeEnd.EcoAssociationEnd.MainAssociationEnd.EcoAssociationEnd.IndexInAllStructuralFeatures);
+                    }
+                    else
+                    {
+                        member = opposite.get_BoldMembers(associationEnd.OppositeEnd.EcoAssociationEnd.IndexInAllStructuralFeatures);
+                    }
+                    // Members never loaded hold no value to lock, so their regions are left out.
+                    if (member.GetBoldPersistenceState(opposite) != global::Elrevia.Eco.Cache.PersistenceState.Absent)
+                    {
+                        AddMemberRegions(opposite, associationEnd.OppositeEnd, lookup);
+                    }
+                }
+            }
+        }
+        
+        /// <summary>
+        /// For each dirty single-valued reference, adds the opposite regions both of the object
+        /// linked before the change and of the object linked now, since both sides are affected.
+        /// </summary>
+        internal void CollectReferenceRegions(global::Elrevia.Eco.ObjectRepresentation.IObjectList objects, TBoldRegionLookup lookup)
+        {
+            int firstObject = 0;
+            TBoldObject obj;
+            int memberIndex;
+            int memberLimit;
+            TBoldMember member;
+            int objectIndex;
+            TBoldObjectReference reference;
+            global::Elrevia.Eco.DataRepresentation.ObjectId oldId;
+            int objectLimit = ((global::Elrevia.Eco.ObjectRepresentation.IObjectContainer)objects).Count - 1;
+            objectIndex = firstObject;
+            // The limit is incremented after this check so the do-while runs over indexes 0
+            // through Count-1 and is skipped entirely for an empty list.
+            if (objectLimit >= objectIndex)
+            {
+                objectLimit++;
+                do
+                {
+                    obj = TLocatorHelper.GetBoldObject((IDataDefaultCacheLocatorInternal)BoldSystem.ObjectRepresentationProvider.LocatorForIObject(objects[objectIndex]));
+                    {
+                        int firstMember = 0;
+                        memberLimit = obj.BoldMemberCount - 1;
+                        memberIndex = firstMember;
+                        if (memberLimit >= memberIndex)
+                        {
+                            memberLimit++;
+                            do
+                            {
+                                // The indexer tells whether the member is instantiated;
+                                // uninstantiated members cannot be dirty and are skipped before
+                                // get_BoldMembers.
+                                if (obj[memberIndex])
+                                {
+                                    member = obj.get_BoldMembers(memberIndex);
+                                    if ((member.StructuralFeature).FeatureType == global::Elrevia.Eco.UmlRt.FeatureType.ftAssociation && member.StructuralFeature.Multiplicity.IsSingle && (bool)member.GetBoldDirty(obj) && member is TBoldObjectReference)
+                                    {
+                                        reference = (TBoldObjectReference)member;
+                                        if (reference.GetHasOldValue(obj))
+                                        {
+                                            oldId = GetOldAssociationEndId((global::Elrevia.Eco.DataRepresentation.AssociationEnd)reference.GetOldBoxedValue(obj));
+                                            AddOppositeRegions(oldId, lookup, reference.AssociationEnd);
+                                        }
+                                        if (reference.GetLocator(obj) != null)
+                                        {
+                                            AddOppositeRegions(TLocatorHelper.GetBoldObjectId(reference.GetLocator(obj)), lookup, reference.AssociationEnd);
+                                        }
+                                    }
+                                }
+                                memberIndex++;
+                            }
+                            while (memberIndex != memberLimit);
+                        }
+                    }
+                    objectIndex++;
+                }
+                while (objectIndex != objectLimit);
+            }
+        }
+        
+        /// <summary>
+        /// Fills the precondition datablock per object according to its class's locking mode; new
+        /// objects get no member or timestamp entries because the database has no row to compare.
+        /// </summary>
+        internal void WriteOptimisticLockData(global::Elrevia.Eco.ObjectRepresentation.IObjectList objects, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition precondition)
+        {
+            int firstObject = 0;
+            TBoldObject obj;
+            int memberIndex;
+            int memberLimit;
+            object value;
+            int objectIndex;
+            global::Elrevia.Eco.DataRepresentation.ObjectContents oppositeContents;
+            global::Elrevia.Eco.DataRepresentation.ObjectContents contents;
+            global::Elrevia.Eco.DataRepresentation.ObjectContents oldContents;
+            global::Elrevia.Eco.DataRepresentation.ObjectId id;
+            TBoldOptimisticLockingMode lockingMode;
+            global::Elrevia.Eco.UmlRt.IStructuralFeature feature;
+            global::Elrevia.Eco.UmlRt.IAssociationEnd associationEnd;
+            TBoldObject opposite;
+            TBoldObjectReference reference;
+            int objectLimit = ((global::Elrevia.Eco.ObjectRepresentation.IObjectContainer)objects).Count - 1;
+            objectIndex = firstObject;
+            if (objectLimit >= objectIndex)
+            {
+                objectLimit++;
+                do
+                {
+                    obj = TLocatorHelper.GetBoldObject((IDataDefaultCacheLocatorInternal)BoldSystem.ObjectRepresentationProvider.LocatorForIObject(objects[objectIndex]));
+                    lockingMode = obj.BoldClassTypeInfo.OptimisticLocking;
+                    contents = (global::Elrevia.Eco.DataRepresentation.ObjectContents)null;
+                    id = TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator);
+                    // Old values are looked up by the object's id; null when none were recorded,
+                    // in which case current values may be used instead.
+                    oldContents = OldValues.GetObjectContents(id);
+                    {
+                        int firstMember = 0;
+                        memberLimit = obj.BoldMemberCount - 1;
+                        memberIndex = firstMember;
+                        if (memberLimit >= memberIndex)
+                        {
+                            memberLimit++;
+                            do
+                            {
+                                feature = obj.BoldClassTypeInfo.AllMembers[memberIndex];
+                                if (feature is global::Elrevia.Eco.UmlRt.IAssociationEnd)
+                                {
+                                    associationEnd = (global::Elrevia.Eco.UmlRt.IAssociationEnd)feature;
+                                    // A dirty stored reference to an existing object still ensures
+                                    // an entry for the referenced id, so the referenced row takes
+                                    // part in the precondition even without members.
+                                    if (associationEnd.Multiplicity.IsSingle && associationEnd.EcoAssociationEnd.Persistent && associationEnd.EcoAssociationEnd.IsStoredInObject && obj[memberIndex] && (bool)obj.get_BoldMembers(memberIndex).GetBoldDirty(obj))
+                                    {
+                                        reference = (TBoldObjectReference)obj.get_BoldMembers(memberIndex);
+                                        if (reference.GetLocator(obj) != null && !reference.GetBoldObject(obj).BoldObjectIsNew)
+                                        {
+                                            global::Elrevia.Eco.DataRepresentation.ObjectId referencedId = TLocatorHelper.GetBoldObjectId(reference.GetLocator(obj));
+                                            precondition.Datablock.GetEnsuredObjectContents(referencedId);
+                                        }
+                                    }
+                                }
+                                memberIndex++;
+                            }
+                            while (memberIndex != memberLimit);
+                        }}
+                    // Only modes with numeric values 2, 3 and 4 lock member values or timestamps;
+                    // other modes skip this block.
+                    if (!obj.BoldObjectIsNew && (byte)lockingMode >= 2 && (byte)lockingMode < 5)
+                    {
+                        {
+                            int firstLockedMember = 0;
+                            int lockedMemberLimit = obj.BoldMemberCount - 1;
+                            memberIndex = firstLockedMember;
+                            if (lockedMemberLimit >= memberIndex)
+                            {
+                                lockedMemberLimit++;
+                                do
+                                {
+                                    feature = obj.BoldClassTypeInfo.AllMembers[memberIndex];
+                                    if (feature.EcoStructuralFeature.CanHaveOldValue)
+                                    {
+                                        value = (object)null;
+                                        if (oldContents != (global::Elrevia.Eco.DataRepresentation.ObjectContents)null)
+                                        {
+                                            // Modes 2 and 3 take recorded old values; in mode 4
+                                            // only features marked for locking on delete use them.
+                                            if ((byte)lockingMode >= 2 && (byte)lockingMode < 4 || (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly)
+                                            {
+                                                if (oldContents.IsMemberAssigned(memberIndex))
+                                                {
+                                                    value = oldContents.GetMember(memberIndex);
+                                                }
+                                            }
+                                        }
+                                        // Without an old value, the current content is used only
+                                        // when loaded and unchanged, and only for all-members
+                                        // mode, deletes in modified-members mode, or delete-only
+                                        // features.
+                                        if (value == null && obj[memberIndex] && obj.get_BoldMembers(memberIndex).GetBoldPersistenceState(obj) == global::Elrevia.Eco.Cache.PersistenceState.Current)
+                                        {
+                                            if (lockingMode == TBoldOptimisticLockingMode.bolmModifiedMembers && obj.BoldObjectIsDeleted || (lockingMode == TBoldOptimisticLockingMode.bolmAllMembers || (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly))
+                                            {
+                                                value = obj.get_BoldMemberIValue(memberIndex, TBoldDomainElementProxyMode.bdepContents).BoxedContent;
+                                            }
+                                        }
+                                        // Features marked for locking on delete only are compared
+                                        // only when the object is being deleted.
+                                        if (value != null && (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly && !obj.BoldObjectIsDeleted)
+                                        {
+                                            value = null;
+                                        }
+                                        // A single main end value is not stored; it only ensures
+                                        // the object has an entry in the datablock.
+                                        if (value != null && (feature.FeatureType == global::Elrevia.Eco.UmlRt.FeatureType.ftAssociation && feature.Multiplicity.IsSingle && ((global::Elrevia.Eco.UmlRt.IAssociationEnd)feature).AssociationEndKind == global::Elrevia.Eco.UmlRt.AssociationEndKind.aekMain))
+                                        {
+                                            contents = precondition.Datablock.GetEnsuredObjectContents(id);
+                                            value = null;
+                                        }
+                                        if (!obj.BoldObjectIsNew && value != null)
+                                        {
+                                            if (contents == (global::Elrevia.Eco.DataRepresentation.ObjectContents)null)
+                                            {
+                                                contents = precondition.Datablock.GetEnsuredObjectContents(id);
+                                            }
+                                            contents.SetMember(memberIndex, value);
+                                        }
+                                        // When this object's dirty other end points to an existing
+                                        // object, the opposite object's old end value is also
+                                        // locked if that end is single and not stored in the
+                                        // object.
+                                        if (feature.FeatureType == global::Elrevia.Eco.UmlRt.FeatureType.ftAssociation && feature.Multiplicity.IsSingle && (bool)feature.EcoStructuralFeature.IsStoredInObject)
+                                        {
+                                            associationEnd = (global::Elrevia.Eco.UmlRt.IAssociationEnd)feature;
+                                            if (associationEnd.AssociationEndKind == global::Elrevia.Eco.UmlRt.AssociationEndKind.aekOther && obj[memberIndex] && (bool)obj.get_BoldMembers(memberIndex).GetBoldDirty(obj))
+                                            {
+                                                opposite = ((TBoldObjectReference)obj.get_BoldMembers(memberIndex)).GetBoldObject(obj);
+                                                if (opposite != (TBoldObject)null && !opposite.BoldObjectIsNew)
+                                                {
+                                                    oppositeContents = precondition.Datablock.GetEnsuredObjectContents(TLocatorHelper.GetBoldObjectId(opposite.BoldObjectLocator));
+                                                    if (associationEnd.OppositeEnd.Multiplicity.IsSingle && !associationEnd.OppositeEnd.EcoAssociationEnd.IsStoredInObject && opposite.get_BoldMembers(associationEnd.OppositeEnd.EcoAssociationEnd.IndexInAllStructuralFeatures).GetHasOldValue(opposite))
+                                                    {
+                                                        value = opposite.get_BoldMembers(associationEnd.OppositeEnd.EcoAssociationEnd.IndexInAllStructuralFeatures).GetOldBoxedValue(opposite);
+                                                        oppositeContents.SetMember(associationEnd.OppositeEnd.EcoAssociationEnd.IndexInAllStructuralFeatures, value);
+                                                    }
+                                                }
+                                            }
+                                        }}
+                                    memberIndex++;
+                                }
+                                while (memberIndex != lockedMemberLimit);
+                            }
+                        }
+                        // In timestamp mode the loaded timestamp is recorded, so the row must be
+                        // unchanged since it was read.
+                        if (!obj.BoldObjectIsNew && lockingMode == TBoldOptimisticLockingMode.bolmTimeStamp)
+                        {
+                            if (contents == (global::Elrevia.Eco.DataRepresentation.ObjectContents)null)
+                            {
+                                contents = precondition.Datablock.GetEnsuredObjectContents(id);
+                            }
+                            contents.Timestamp = obj.get_AsIBoldObjectContents(TBoldDomainElementProxyMode.bdepContents).TimeStamp;
+                        }
+                    }
+                    objectIndex++;
+                }
+                while (objectIndex != objectLimit);
+            }
+        }
+        
+        /// <summary>
+        /// Adds the regions of obj to lookup, skipping regions whose AsString is already present so
+        /// each region is kept once.
+        /// </summary>
+        internal void AddObjectRegions(TBoldObject obj, TBoldRegionLookup lookup)
+        {
+            int index;
+            int limit;
+            System.Collections.ArrayList regions = new System.Collections.ArrayList();
+            BoldSystem.RegionFactory.GetRegionsForObject(obj, regions);
+            int first = 0;
+            limit = regions.Count - 1;
+            index = first;
+            if (limit >= index)
+            {
+                limit++;
+                do
+                {
+                    TBoldRegion region = regions[index] as TBoldRegion;
+                    if (lookup.FindByID(region.AsString) == null)
+                    {
+                        lookup.Add(regions[index]);
+                    }
+                    index++;
+                }
+                while (index != limit);
+            }
+        }
+        
+        /// <summary>
+        /// Same deduplication by AsString as AddObjectRegions, for the regions a single member
+        /// belongs to.
+        /// </summary>
+        internal void AddMemberRegions(TBoldObject obj, global::Elrevia.Eco.UmlRt.IStructuralFeature feature, TBoldRegionLookup lookup)
+        {
+            TBoldRegion region;
+            int limit;
+            int index;
+            System.Collections.ArrayList regions = BoldSystem.RegionFactory.GetRegionsForMember(obj, feature);
+            int first = 0;
+            limit = regions.Count - 1;
+            index = first;
+            if (limit >= index)
+            {
+                limit++;
+                do
+                {
+                    region = (TBoldRegion)regions[index];
+                    if (lookup.FindByID(region.AsString) == null)
+                    {
+                        lookup.Add(region);
+                    }
+                    index++;
+                }
+                while (index != limit);
+            }
+        }
+        
+        internal void CollectObjectListRegions(global::Elrevia.Eco.ObjectRepresentation.IObjectList objects, TBoldRegionLookup lookup)
+        {
+            int first = 0;
+            int limit = ((global::Elrevia.Eco.ObjectRepresentation.IObjectContainer)objects).Count - 1;
+            int index = first;
+            if (limit >= index)
+            {
+                limit++;
+                do
+                {
+                    CollectDirtyRegions(TLocatorHelper.GetBoldObject((IDataDefaultCacheLocatorInternal)BoldSystem.ObjectRepresentationProvider.LocatorForIObject(objects[index])), lookup);
+                    index++;
+                }
+                while (index != limit);
+            }
+        }
+        
+        /// <summary>
+        /// New objects and objects with a new member contribute their object regions; the lookup's
+        /// deduplication keeps repeated adds from duplicating entries.
+        /// </summary>
+        internal void CollectDirtyRegions(TBoldObject obj, TBoldRegionLookup lookup)
+        {
+            if (obj.BoldPersistenceState == global::Elrevia.Eco.Cache.PersistenceState.New)
+            {
+                AddObjectRegions(obj, lookup);
+            }
+            int first = 0;
+            int index;
+            int limit = obj.BoldMemberCount - 1;
+            index = first;
+            if (limit >= index)
+            {
+                limit++;
+                do
+                {
+                    if (obj[index])
+                    {
+                        TBoldMember member = obj.get_BoldMembers(index);
+                        if (member.GetBoldPersistenceState(obj) == global::Elrevia.Eco.Cache.PersistenceState.New)
+                        {
+                            AddObjectRegions(obj, lookup);
+                        }
+                    }
+                    index++;
+                }
+                while (index != limit);
+            }
+        }
+        
+        /// <summary>
+        /// Traverses every collected region and locks its elements; the traverser is disconnected
+        /// when done.
+        /// </summary>
+        internal void LockRegions(TBoldRegionLookup lookup, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition precondition)
+        {
+            TBoldIndexableListTraverser traverser = lookup.CreateTraverser();
+            while (!traverser.EndOfList)
+            {
+                LockRegionElements((TBoldRegion)traverser.Item, precondition);
+                traverser.Next();
+            }
+            traverser.DisconnectTraverser();
+        }
+        
+        /// <summary>
+        /// For each element object, ensures an entry for existing objects, then records a
+        /// timestamp, old value or current value per loaded member that can have an old value.
+        /// </summary>
+        internal void LockRegionElements(TBoldRegion region, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition precondition)
+        {
+            uint featureIndex;
+            TBoldObject obj;
+            TBoldMember member;
+            uint elementIndex;
+            TRegionElement element;
+            global::Elrevia.Eco.UmlRt.IStructuralFeature feature;
+            global::Elrevia.Eco.DataRepresentation.ObjectId id;
+            TRegionElement[] elements = region.GetRegionElements();
+            for (elementIndex = 0; (int)elementIndex < (elements != null ? elements.Length : 0); elementIndex++)
+            {
+                element = elements[(int)elementIndex];
+                obj = element.BoldObject;
+                if (!obj.BoldObjectIsNew)
+                {
+                    {
+                        precondition.Datablock.GetEnsuredObjectContents(TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator));
+                    }
+                }
+                global::Elrevia.Eco.UmlRt.IStructuralFeature[] features = element.Members;
+                for (featureIndex = 0; (int)featureIndex < (features != null ? features.Length : 0); featureIndex++)
+                {
+                    feature = features[(int)featureIndex];
+                    member = obj.get_BoldMembers(feature.EcoStructuralFeature.IndexInAllStructuralFeatures);
+                    if (!obj.BoldObjectIsNew && feature.EcoStructuralFeature.CanHaveOldValue && member.GetBoldPersistenceState(obj) != global::Elrevia.Eco.Cache.PersistenceState.Absent)
+                    {
+                        id = TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator);
+                        // A member stored in the object of a timestamp-locked class is covered by
+                        // the row timestamp, so no value is written for it.
+                        if (feature.EcoStructuralFeature.IsStoredInObject && obj.BoldClassTypeInfo.OptimisticLocking == TBoldOptimisticLockingMode.bolmTimeStamp)
+                        {
+                            precondition.Datablock.GetEnsuredObjectContents(id).Timestamp = obj.get_AsIBoldObjectContents(TBoldDomainElementProxyMode.bdepContents).TimeStamp;
+                        }
+                        else if (member.GetHasOldValue(obj))
+                        {
+                            precondition.Datablock.GetEnsuredObjectContents(id).SetMember(feature.EcoStructuralFeature.IndexInAllStructuralFeatures, member.GetOldBoxedValue(obj));
+                        }
+                        else if (member.GetBoldPersistenceState(obj) == global::Elrevia.Eco.Cache.PersistenceState.Current)
+                        {
+                            precondition.Datablock.GetEnsuredObjectContents(id).SetMember(feature.EcoStructuralFeature.IndexInAllStructuralFeatures, member.GetBoxedContent(obj));
+                        }
+                    }}
+                features = null;
+            }
+            elements = null;
+        }
+        
+        /// <summary>
+        /// Order matters: reference and dirty regions are collected first, the lookup is then
+        /// expanded, and only the expanded set is locked.
+        /// </summary>
+        internal void AddRegionLocks(global::Elrevia.Eco.ObjectRepresentation.IObjectList objects, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition precondition)
+        {
+            TBoldRegionLookup lookup = new TBoldRegionLookup(BoldSystem.get_TypeSystem());
+            TBoldRegionExpander expander = new TBoldRegionExpander(BoldSystem.get_TypeSystem());
+            CollectReferenceRegions(objects, lookup);
+            CollectObjectListRegions(objects, lookup);
+            expander.ExpandRegionEnclosure(lookup, BoldSystem);
+            LockRegions(lookup, precondition);
+        }
+        
+        /// <summary>
+        /// Makes sure every dirty object of the region is in the enclosure.
+        /// </summary>
+        internal void EnsureRegionEnclosure(TBoldRegion region, global::Elrevia.Eco.ObjectRepresentation.IObjectList enclosure, bool validateOnly, ref bool listIsEnclosure)
+        {
+            EnclosureContext context = new EnclosureContext();
+            context.ValidateOnly = validateOnly;
+            context.Enclosure = enclosure;
+            context.Region = region;
+            uint index;
+            TRegionElement element;
+            TRegionElement[] elements = context.Region.GetRegionElements();
+            index = 0;
+            while ((int)index < (elements != null ? elements.Length : 0))
+            {
+                element = elements[(int)index];
+                EnsureObjectEnclosed(ref listIsEnclosure, ref context, element.BoldObject);
+            index++;
+            }
+            elements = null;
+        }
+        
+        internal void EnsureRegionsEnclosure(TBoldRegionLookup lookup, global::Elrevia.Eco.ObjectRepresentation.IObjectList enclosure, bool validateOnly, ref bool listIsEnclosure)
+        {
+            TBoldIndexableListTraverser traverser = lookup.CreateTraverser();
+            while (!traverser.EndOfList)
+            {
+                EnsureRegionEnclosure((TBoldRegion)traverser.Item, enclosure, validateOnly, ref listIsEnclosure);
+                traverser.Next();
+            }
+            traverser.DisconnectTraverser();
+        }
+        
+        internal TBoldRegionFactory GetRegionFactory()
+        {
+            TBoldRegionFactory factory = (TBoldRegionFactory)BoldSystem.RegionFactory;
+            return factory;
+        }
+        
+        public override void AddOptimisticLocks(global::Elrevia.Eco.ObjectRepresentation.IObjectList ObjectList, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition PreCondition)
+        {
+            WriteOptimisticLockData(ObjectList, PreCondition);
+            if (BoldSystem.RegionFactory != (TBoldAbstractRegionFactory)null)
+            {
+                AddRegionLocks(ObjectList, PreCondition);
+            }
+        }
+        
+        /// <summary>
+        /// Regions only apply when a region factory exists; parent regions of obj's dirty regions
+        /// and their subregions are expanded, then their dirty objects are pulled into the
+        /// enclosure.
+        /// </summary>
+        public override void EnsureEnclosure(TBoldObject Obj, global::Elrevia.Eco.ObjectRepresentation.IObjectList Enclosure, bool ValidateOnly, ref bool ListIsEnclosure)
+        {
+            if (RegionFactory != (TBoldAbstractRegionFactory)null)
+            {
+                TBoldRegionExpander expander = new TBoldRegionExpander(BoldSystem.get_TypeSystem());
+                TBoldRegionLookup dirtyRegions = new TBoldRegionLookup(BoldSystem.get_TypeSystem());
+                TBoldRegionLookup knownRegions = new TBoldRegionLookup(BoldSystem.get_TypeSystem());
+                CollectDirtyRegions(Obj, dirtyRegions);
+                expander.ExpandParentRegions(dirtyRegions, knownRegions, knownRegions, BoldSystem);
+                expander.ExpandSubregions(expander.NewParentRegions, knownRegions, BoldSystem);
+                EnsureRegionsEnclosure(expander.NewParentRegions, Enclosure, ValidateOnly, ref ListIsEnclosure);
+                EnsureRegionsEnclosure(expander.NewSubRegions, Enclosure, ValidateOnly, ref ListIsEnclosure);
+            }
+        }
+        
+        [System.ComponentModel.Browsable(false)]
+        public TBoldRegionFactory RegionFactory
+        {
+            get
+            {
+                TBoldRegionFactory factory = GetRegionFactory();
+                return factory;
+            }
+        }
+
+        public TBoldOptimisticLockHandler(TBoldSystem System) : base(System)
+        {
+        }
+
+        /// <summary>
+        /// With ValidateOnly the enclosure is left unchanged and only listIsEnclosure reports that
+        /// a dirty object was missing.
+        /// </summary>
+        private static void EnsureObjectEnclosed(ref bool listIsEnclosure, ref EnclosureContext context, TBoldObject boldObject)
+        {
+            IObject element = context.Region.Factory.ObjectRepresentationProvider.IObjectForLocator((global::Elrevia.Eco.Cache.Locator)boldObject.BoldObjectLocator);
+            if (boldObject.BoldDirty && !context.Enclosure.Contains(element))
+            {
+                if (!context.ValidateOnly)
+                {
+                    context.Enclosure.Add(element);
+                }
+                listIsEnclosure = false;
+            }
+        }
+    }
+}

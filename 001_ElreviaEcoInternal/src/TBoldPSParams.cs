@@ -1,0 +1,44 @@
+using System.ComponentModel;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Persistence.Connection;
+
+namespace Elrevia.Eco.Internal
+{
+    /// <summary>
+    /// Groups the database connection and the clean-up configurer handed to the persistence layer.
+    /// </summary>
+    public class TBoldPSParams
+    {
+		/// <summary>
+		/// Both values are stored as given, and either may be null.
+		/// </summary>
+		public TBoldPSParams(IDatabase Database, IConfigureCleanPS ConfigureCleanPS)
+		{
+			DatabaseConnection = Database;
+			CleanPSConfigurer = ConfigureCleanPS;
+		}
+
+		[Browsable(false)]
+		public IDatabase Database
+		{
+			get
+			{
+				IDatabase Result = DatabaseConnection;
+				return Result;
+			}
+		}
+
+		[Browsable(false)]
+		public IConfigureCleanPS ConfigureCleanPS
+		{
+			get
+			{
+				IConfigureCleanPS Result = CleanPSConfigurer;
+				return Result;
+			}
+		}
+
+		internal IDatabase DatabaseConnection;
+		internal IConfigureCleanPS CleanPSConfigurer;
+    }
+}

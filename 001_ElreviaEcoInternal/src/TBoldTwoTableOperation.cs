@@ -1,0 +1,46 @@
+using System.ComponentModel;
+using Elrevia.Delphi;
+using Elrevia.Eco.Internal.Units;
+using Elrevia.Eco.Persistence.ORMapping;
+
+namespace Elrevia.Eco.Internal
+{
+  /// <summary>
+  /// Base for operations that read from one table alias and write into another; it only holds the
+  /// two aliases.
+  /// </summary>
+  [TUnitName("Elrevia.Eco.Internal.BoldDbEvolutorScript")]
+  public class TBoldTwoTableOperation: TBoldScriptOperation
+  {
+    private AliasDefinition fSourceAlias;
+    private AliasDefinition fTargetAlias;
+    
+    public TBoldTwoTableOperation(TBoldDataBaseEvolutorScript Script, AliasDefinition SourceAlias, AliasDefinition TargetAlias) : base(Script)
+    {
+      fSourceAlias = SourceAlias;
+      fTargetAlias = TargetAlias;
+    }
+
+    [Browsable(false)]
+    public AliasDefinition SourceAlias
+    {
+      get
+      {
+        AliasDefinition result;
+        result = fSourceAlias;
+        return result;
+      }
+    }
+
+    [Browsable(false)]
+    public AliasDefinition TargetAlias
+    {
+      get
+      {
+        AliasDefinition result;
+        result = fTargetAlias;
+        return result;
+      }
+    }
+  }
+}

@@ -1,0 +1,72 @@
+using Elrevia.Delphi.Units;
+using System.Runtime.CompilerServices;
+namespace Elrevia.Eco.Internal.Units
+{
+    public sealed class BoldLockRegions
+    {
+        public const byte breNone = 0;
+        public const byte breParentsChanged = 1;
+        public const byte breSubregionsChanged = 2;
+        public static TBoldLogHandler BoldRegionExpansionDebugLogHandler;
+        internal static int lockRegionLevel;
+        internal static int lockRegionSerial;
+        /// <summary>
+        /// Returns the list held by the association end's property on obj. Returns null when obj's
+        /// class fails IsA against the end's owner. A non-null subscriber is subscribed to that
+        /// property's value. No subscription is made when null is returned.
+        /// </summary>
+        internal static Elrevia.Eco.ObjectRepresentation.IObjectList GetAssociatedObjectList(Elrevia.Eco.ObjectRepresentation.IObject obj, Elrevia.Eco.UmlRt.IAssociationEnd associationEnd, Elrevia.Eco.Subscription.ISubscriber subscriber)
+        {
+            Elrevia.Eco.ObjectRepresentation.IObjectList result;
+            if (((Elrevia.Eco.UmlRt.IEcoClassifier)((Elrevia.Eco.ObjectRepresentation.IObjectContainer)obj).UmlClass.EcoClass).IsA(((Elrevia.Eco.UmlRt.IFeature)associationEnd).Owner))
+            {
+                Elrevia.Eco.ObjectRepresentation.IProperty property = ((Elrevia.Eco.ObjectRepresentation.IFeatured)obj).Properties[(Elrevia.Eco.UmlRt.IStructuralFeature)associationEnd];
+                // The cast assumes the property's collection is an IObjectList. Any other
+                // collection type throws InvalidCastException here.
+                result = (Elrevia.Eco.ObjectRepresentation.IObjectList)(object)((Elrevia.Eco.ObjectRepresentation.IElement)property).GetAsCollection();
+                if ((object)subscriber != null)
+                {
+                    ((Elrevia.Eco.ObjectRepresentation.IElement)property).SubscribeToValue(subscriber);
+                }
+            }
+            else
+            {
+                result = null;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Same result and subscription behaviour as GetAssociatedObjectList, including null for a
+        /// non-matching class.
+        /// </summary>
+        internal static Elrevia.Eco.ObjectRepresentation.IObjectList GetAssociatedObjects(Elrevia.Eco.ObjectRepresentation.IObject obj, Elrevia.Eco.UmlRt.IAssociationEnd associationEnd, Elrevia.Eco.Subscription.ISubscriber subscriber)
+        {
+            Elrevia.Eco.ObjectRepresentation.IObjectList result = GetAssociatedObjectList(obj, associationEnd, subscriber);
+            return result;
+        }
+        public static void InitializeLockRegions()
+        {
+        }
+        static BoldLockRegions()
+        {
+            BoldRegionExpansionDebugLogHandler = null;
+            // Both counters start at -1, not the default 0. They are set before the dependency
+            // constructors below run.
+            lockRegionLevel = -1;
+            lockRegionSerial = -1;
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldSystem).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldDefs).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldRegionDefinitions).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldLogHandler).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldIndexableList).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldUtils).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldIndex).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldValueInterfaces).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldHashIndexes).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BORepresentationConst).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(BoldSystemRT).TypeHandle);
+            InitializeLockRegions();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Elrevia.Eco.Internal.Units {
+    using Elrevia.Delphi;
+    using Elrevia.Eco.ObjectRepresentation;
+    using Elrevia.Eco.Ocl;
+    using System.Runtime.CompilerServices;
+    
+    
+    /// <summary>
+    /// No members are declared; the class is sealed and only groups this unit.
+    /// </summary>
+    public sealed class BoldOclLightWeightNodes {
+    }
+}

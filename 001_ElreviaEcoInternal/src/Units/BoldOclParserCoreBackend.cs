@@ -1,0 +1,12 @@
+namespace Elrevia.Eco.Internal.Units {
+    using Elrevia.Delphi;
+    using Elrevia.Eco.Ocl;
+    using System.Runtime.CompilerServices;
+    
+    
+    /// <summary>
+    /// No members are declared; the class is sealed and only groups this unit.
+    /// </summary>
+    public sealed class BoldOclParserCoreBackend {
+    }
+}

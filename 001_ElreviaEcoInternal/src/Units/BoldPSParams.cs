@@ -1,0 +1,12 @@
+namespace Elrevia.Eco.Internal.Units {
+    using Elrevia.Delphi;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.Serialization.Formatters.Soap;
+    
+    
+    /// <summary>
+    /// No members are declared; the class is sealed and only groups this unit.
+    /// </summary>
+    public sealed class BoldPSParams {
+    }
+}

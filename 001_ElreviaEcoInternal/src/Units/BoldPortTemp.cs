@@ -1,0 +1,26 @@
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Runtime.Versioning;
+
+using Elrevia.Delphi;
+using Elrevia.Eco.Internal.Units;
+
+namespace Elrevia.Eco.Internal.Units { 
+/// <summary>
+/// Initializations for unit BoldPortTemp.
+/// </summary>
+public sealed class BoldPortTemp {
+  /// <summary>
+  /// Runs BoldDefs and then BoldCommonConst before InitializePortTemp, so both are ready whenever
+  /// this unit is touched.
+  /// </summary>
+  static BoldPortTemp() {
+    RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof(BoldDefs).TypeHandle);
+    RuntimeHelpers.RunClassConstructor(typeof(BoldCommonConst).TypeHandle);
+    InitializePortTemp();
+  }
+  public static void InitializePortTemp() {
+  }
+} // class
+} // Elrevia.Eco.Internal.Units

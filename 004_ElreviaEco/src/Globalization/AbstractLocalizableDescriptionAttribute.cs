@@ -1,0 +1,31 @@
+using System;
+using System.ComponentModel;
+using Elrevia.Eco.Globalization;
+
+namespace Elrevia.Eco.Globalization
+{
+	/// <summary>
+	/// Looks up the description text through ResManager the first time it is read, then caches it.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.All)]
+	public abstract class AbstractLocalizableDescriptionAttribute : DescriptionAttribute
+	{
+		private bool localized = false;
+
+		public AbstractLocalizableDescriptionAttribute(string description) :
+			base(description)
+		{ }
+		
+		public override string Description {
+			get {
+				if (!localized) {
+					// The stored value is the resource key until this first read replaces it with
+					// the localized text.
+					base.DescriptionValue = ResManager.GetString(this, base.DescriptionValue);
+					localized = true;
+				}
+				return base.DescriptionValue;
+			}
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Elrevia.Eco.Persistence.Configuration
+{
+	/// <summary>
+	/// Gives this assembly its own subclass so ResManager resolves keys against this attribute's
+	/// type.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.All)]
+	internal sealed class LocalizableDescriptionAttribute : Elrevia.Eco.Globalization.AbstractLocalizableDescriptionAttribute
+	{
+		public LocalizableDescriptionAttribute(string description) : 
+			base(description) 
+		{ }
+	}
+}

@@ -1,0 +1,9 @@
+namespace Elrevia.Eco.Persistence.Configuration {
+	/// <summary>
+	/// Holds no members; it only exists as a type.
+	/// </summary>
+	internal sealed class StringLiterals {
+		public StringLiterals() {
+		}
+	}
+}

@@ -1,0 +1,336 @@
+namespace Elrevia.Eco.Persistence.Connection {
+	using System;
+	using System.Collections;
+	using System.Collections.Specialized;
+	using System.Data;
+	using Elrevia.Eco.Globalization;
+
+	[global::System.Serializable]
+	public class DatabaseOperationFailedException : Exception {
+		public DatabaseOperationFailedException(string message, Exception innerException) 
+			: base(message, innerException) {}
+	}
+
+	/// <summary>
+	/// Base adapter that keeps at most one transaction at a time, either explicit or implicit, and
+	/// counts queries so Close can report leaks.
+	/// </summary>
+	public abstract class AbstractIDatabaseImpl : IDatabase {
+		internal int openQueriesCount = 0;
+		internal int closedQueriesCount = 0;
+		internal int numCommandsExecuted = 0;
+		private int allocatedQueries = 0, releasedQueries = 0;
+		private IDbTransaction explicitTransaction = null;
+		internal IDbTransaction _implicitTransaction = null;
+		private int _startCount = 0, _commitCount = 0, _rollbackCount = 0;
+		private System.DateTime _opensince;
+
+		public abstract StringCollection AllTableNames(string pattern, bool systemTables);
+		public abstract bool SupportsDefaultColumnValues { get; }
+		public abstract string GetPrimaryIndexColumnsForTable(string tableName);
+		public abstract DataTable GetIndexDefsForTable(string tableName);
+		public abstract IDbConnection DbConnection {
+			get;
+		}
+		protected abstract AbstractIQueryImpl CreateCommand();
+		internal abstract string HandleCommandParameters(string commandText, IDataParameterCollection parameters);
+		private bool _disposed = false;
+
+		protected AbstractIDatabaseImpl() {
+		}
+
+		protected void EnsureConnected() {
+			if (!Connected)
+				throw new InvalidOperationException(ResManager.GetString(this, "sNotConnected"));
+		}
+
+		/// <summary>
+		/// An explicit transaction cannot start while an implicit read transaction is open, so any
+		/// query opened in implicit mode must be closed first.
+		/// </summary>
+		void IDatabase.StartTransaction() {
+			EnsureConnected();
+			if (_implicitTransaction != null)
+				throw new InvalidOperationException(ResManager.GetString(this, "sImplicitReadTransactionInProgress"));
+			if (explicitTransaction != null)
+				throw new InvalidOperationException(ResManager.GetString(this, "sTransactionInProgress"));
+			explicitTransaction = DbConnection.BeginTransaction();
+			_startCount++;
+		}
+
+		void IDatabase.Commit() {
+			EnsureConnected();
+			if (explicitTransaction == null)
+				throw new InvalidOperationException(ResManager.GetString(this, "sNoTransactionToCommit"));
+
+			explicitTransaction.Commit();
+			explicitTransaction = null;
+			_commitCount++;
+		}
+
+		void IDatabase.RollBack() {
+			EnsureConnected();
+			if (explicitTransaction == null)
+				throw new InvalidOperationException(ResManager.GetString(this, "sNoTransactionToRollback"));
+
+			explicitTransaction.Rollback();
+			explicitTransaction = null;
+			_rollbackCount++;
+		}
+
+		void IDatabase.Open() {
+			if (Connected)
+				return;
+			DbConnection.Open();
+			_opensince = System.DateTime.Now;
+		}
+
+		System.DateTime IDatabase.OpenSince {
+			get {
+				return _opensince;
+			}
+		}
+
+		/// <summary>
+		/// Commits any leftover implicit transaction and resets all counters before throwing, so
+		/// the connection is already closed when the leak report reaches the caller.
+		/// </summary>
+		public void Close() {
+			if (!Connected)
+				return;
+
+			string s = "";
+			if (allocatedQueries != releasedQueries)
+				s += string.Format("Allocated queries: {0} returned: {1} ", allocatedQueries, releasedQueries);
+			if (openQueriesCount != closedQueriesCount)
+				s += string.Format("Opened queries: {0} Closed: {1}", openQueriesCount, closedQueriesCount);
+			// Commit rather than rollback here: the implicit transaction only wraps reads, so
+			// committing discards nothing.
+			if (_implicitTransaction != null) {
+				_implicitTransaction.Commit();
+			    _implicitTransaction = null;
+				s += "Uncommited implicit transactions active";
+			}
+			DbConnection.Close();
+			allocatedQueries = 0;
+			releasedQueries = 0;
+			openQueriesCount = 0;
+			numCommandsExecuted = 0;
+			closedQueriesCount = 0;
+			// The message concatenates each mismatch found, for example "Allocated queries: 3
+			// returned: 2 " when one query was never released.
+			if (s.Length > 0)
+				throw new Exception(s);
+		}
+
+		public IQuery GetQuery() {
+			EnsureConnected();
+			allocatedQueries++;
+			return CreateCommand();
+		}
+
+		public void ReleaseQuery(IQuery Query) {
+			EnsureConnected();
+			((AbstractIQueryImpl)Query).ReleaseCommand();
+			releasedQueries++;
+		}
+
+		/// <summary>
+		/// Safe to call twice; after the first call Connected reports false and nothing else runs.
+		/// </summary>
+		public void DisposeConnection() {
+			if (_disposed)
+				return;
+			if (Connected)
+				Close();
+			this.DbConnection.Dispose();
+			_disposed = true;
+		}
+
+		IExecQuery IDatabase.GetExecQuery() {
+			EnsureConnected();
+			allocatedQueries++;
+			return CreateCommand();
+		}
+
+		void IDatabase.ReleaseExecQuery(IExecQuery Query) {
+			EnsureConnected();
+			((AbstractIQueryImpl)Query).ReleaseCommand();
+			releasedQueries++;
+		}
+
+		void IDatabase.ReleaseCachedObjects() {
+			throw new NotImplementedException();
+		}
+
+		bool IDatabase.TableExists(string tableName) {
+			return AllTableNames("", false).Contains(tableName);
+		}
+
+		public bool Connected {
+			get {
+				if (_disposed)
+					return false;
+				return DbConnection.State == ConnectionState.Open;
+			}
+		}
+
+		bool IDatabase.InTransaction {
+			get {
+				return (explicitTransaction != null);
+			}
+		}
+
+		/// <summary>
+		/// A parameter is a colon followed by letters, digits or underscores; for "a=:p_1+1" this
+		/// yields pre "a=", name "p_1", remainder "+1". A bare colon gives an empty name.
+		/// </summary>
+		private bool FindParameter(string commandText, out string pre, out string parameterName, out string remainder) {
+			int index = commandText.IndexOf(':');
+			if (index == -1) {
+				pre = "";
+				parameterName = "";
+				remainder = commandText;
+				return false;
+			}
+			int nameEnd = index + 1;
+			int endIndex = commandText.Length;
+			while (nameEnd < endIndex && ((char.IsLetterOrDigit(commandText[nameEnd])) || commandText[nameEnd] == '_'))
+				nameEnd++;
+
+			pre = commandText.Substring(0, index);
+			parameterName = commandText.Substring(index + 1, nameEnd - index - 1);
+			remainder = commandText.Substring(nameEnd);
+			return true;
+		}
+
+		/// <summary>
+		/// Strings and date/time values are quoted with embedded quotes doubled; every other type
+		/// is inserted with ToString. A parameter name missing from the collection fails on the
+		/// cast result.
+		/// </summary>
+		protected string ConvertParametersToLiterals(string commandText, IDataParameterCollection parameters) {
+			string s = commandText;
+			string prefix, param;
+			string res = "";
+			while (FindParameter(s, out prefix, out param, out s)) {
+				string paramValue;
+				IDataParameter p = (IDataParameter)parameters[param];
+				if ((p.DbType == DbType.AnsiString) || (p.DbType == DbType.String))
+					paramValue = "'" + p.Value.ToString().Replace("'", "''") + "'";
+				else if ((p.DbType == DbType.Time) || (p.DbType == DbType.Date) || (p.DbType == DbType.DateTime))
+					paramValue = "'" + p.Value.ToString().Replace("'", "''") + "'";
+				else
+					paramValue = p.Value.ToString();
+				res += prefix + paramValue;
+			}
+			return res + s;
+		}
+
+		/// <summary>
+		/// Renames each matched parameter in place, so a name used twice in the text gets "@"
+		/// prepended twice and running the same collection through again would add another prefix.
+		/// </summary>
+		protected string ConvertParametersToAtPrefix(string commandText, IDataParameterCollection parameters) {
+			string s = commandText;
+			string prefix, param;
+			string res = "";
+			while (FindParameter(s, out prefix, out param, out s)) {
+				IDataParameter p = (IDataParameter)parameters[param];
+				p.ParameterName = "@" + p.ParameterName;
+				res += prefix + "@" + param;
+			}
+			return res + s;
+		}
+
+		/// <summary>
+		/// Positional providers bind by order, so the collection is reordered to match the order of
+		/// appearance. For "x=:b and y=:a" with [a, b], b moves to index 0 and the text becomes
+		/// "x=? and y=?".
+		/// </summary>
+		protected string ConvertParametersToQuestionMarks(string commandText, IDataParameterCollection parameters) {
+			string s = commandText;
+			string prefix, param;
+			string res = "";
+			IList list = parameters;
+			int additions = 0;
+			while (FindParameter(s, out prefix, out param, out s)) {
+				int index = parameters.IndexOf(param);
+				if (index == -1)
+					throw new Exception(String.Format("Unable to find parameter {0} in the paramlist", param));
+				// An index below the count already placed means the name appeared earlier, and a
+				// single positional slot cannot serve two places.
+				if (index != additions) {
+					if (index < additions)
+						throw new Exception(String.Format("Parameter reused {0}", param));
+					IDataParameter temp = (IDataParameter)list[index];
+					list.RemoveAt(index);
+					parameters.Insert(additions, temp);
+				}
+				additions++;
+				res += prefix + '?';
+			}
+			return res + s;
+		}
+
+		protected IDbTransaction CurrentTransaction {
+			get {
+				return explicitTransaction;
+			}
+		}
+
+		protected IDbTransaction ImplicitTransaction {
+			get {
+				return _implicitTransaction;
+			}
+		}
+
+		/// <summary>
+		/// Starts an internal transaction to ensure atomic reads in the present of updates.
+		/// Called from AbstractIQueryImpl.Open().
+		/// </summary>
+		internal IDbTransaction StartImplicitTransaction() {
+			EnsureConnected();
+			if (_implicitTransaction != null)
+				throw new InvalidOperationException(ResManager.GetString(this, "sImplicitReadTransactionInProgress"));
+			if (explicitTransaction != null)
+				throw new InvalidOperationException(ResManager.GetString(this, "sTransactionInProgress"));
+			_implicitTransaction = DbConnection.BeginTransaction();
+			return _implicitTransaction;
+		}
+
+		/// <summary>
+		/// Commits the internal transaction.
+		/// Called from AbstractIQueryImpl.Close();
+		/// </summary>
+		internal void EndImplicitTransaction() {
+			EnsureConnected();
+			_implicitTransaction.Commit();
+			_implicitTransaction = null;
+		}
+
+
+		public bool InTransaction {
+			get {
+				return (explicitTransaction != null);
+			}
+		}
+
+		public bool InImplicitTransaction {
+			get {
+				return (_implicitTransaction != null);
+			}
+		}
+
+		/// <summary>
+		/// Subclasses return true to wrap every read in its own implicit transaction when no
+		/// explicit one exists.
+		/// </summary>
+		public virtual bool AlwaysReadInTransactions {
+			get {
+				return false;
+			}
+		}
+
+	}
+}

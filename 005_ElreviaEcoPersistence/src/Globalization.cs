@@ -1,0 +1,23 @@
+using System;
+
+namespace Elrevia.Eco.Persistence {
+	using Elrevia.Eco.Globalization;
+	
+    /// <summary>
+    /// Passes a resource key to the base attribute, which resolves the localized description text.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All)]
+	internal sealed class LocalizableDescriptionAttribute: AbstractLocalizableDescriptionAttribute {
+		public LocalizableDescriptionAttribute(string description): base(description) {}
+	}
+
+    /// <summary>
+    /// The argument is a resource key for the property grid category, resolved by the base
+    /// attribute.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.All)]
+	internal sealed class LocalizableCategoryAttribute: AbstractLocalizableCategoryAttribute {
+	
+		public LocalizableCategoryAttribute(string key) : base(key) {}
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Drawing.Design;
+using System.ComponentModel.Design;
+
+using Elrevia.Eco.UmlRt;
+using Elrevia.Eco.Persistence;
+using Elrevia.Eco.Base.Expressions;
+using Elrevia.Eco.System;
+using Elrevia.Eco.Persistence.Connection;
+
+namespace Elrevia.Eco.Persistence {
+	using Elrevia.Eco.Persistence.Connection;
+	using System;
+    /// <summary>
+    /// Declares use of a remote persistence mapper.
+    /// </summary>
+    /// <remarks>
+    /// Derive from MarshalByRefObject to achieve out-of-process persistence mapper construction.
+    /// </remarks>
+    public interface IRemotePersistenceMapperProvider {
+        /// <summary>
+        /// Receives a hash of the type system as an int and returns a persistence mapper for it.
+        /// Any matching of the hash is left to the implementer.
+        /// </summary>
+        IPersistenceMapper GetPersistenceMapper(int typeSystemHash);
+    }
+
+}

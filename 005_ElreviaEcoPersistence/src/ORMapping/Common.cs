@@ -1,0 +1,71 @@
+namespace Elrevia.Eco.Persistence.ORMapping
+{
+	using Elrevia.Eco.Persistence.Configuration;
+	using Elrevia.Eco.UmlRt;
+	using System;
+	using System.Text;
+
+	abstract class Common
+	{
+		//Methods
+		internal static string TranslateName(
+			string rawString,
+			string className,
+			SqlDatabaseConfig config,
+			string combinedDbIdentifier)
+		{
+			string result = rawString;
+			result = result.Replace("<Name>", className);
+
+			// add combinedDbIdentifier to avoid reserved word conflict
+			if (config.ReservedWordsHash.ContainsKey(result.ToUpper()))
+				result += combinedDbIdentifier;
+	
+			if (config.MaxDbIdentifierLength != -1 && result.Length > config.MaxDbIdentifierLength)
+			{
+				StringBuilder sb = new StringBuilder();
+				// 3 characters are reserved for appended charcters 
+				// to hold unique identifier
+				sb.Append(result.Substring(0, config.MaxDbIdentifierLength - 3));
+				// create hash of identifier to keep truncated names distinct
+				ushort hash = 0;
+				foreach(char temp in result)
+				{
+					hash ^= temp;
+					hash = (ushort)(((hash << 3) & 0xffff) | (hash >> 13));
+				}
+				int tmp = hash;
+				while (tmp > 0 && sb.Length < config.MaxDbIdentifierLength)
+				{
+					int reminder;
+					tmp = Math.DivRem(tmp, 37, out reminder);
+					sb.Append("ABCDEFGHIJKLMNOPQRSTUVXYZ01234567890_".Substring(reminder, 1)); 
+				}
+				result = sb.ToString();
+			}
+			return result;
+		}
+
+		internal static string ReadTaggedValue(
+			IModelElement elem,
+			string tag)
+		{
+			ITaggedValue tv = elem.TaggedValues.GetItemByTag("Eco." + tag);
+			if (tv == null)
+				return "";
+			return tv.Value;
+		}
+
+		internal static IClass FindSuperClassInMapping(IClass forClass)
+		{
+			IClass result = null;
+			for(int i = 0; i < forClass.SuperTypes.Count; i++)
+			{
+				if (forClass.SuperTypes[i] is IClass)
+					result = forClass.SuperTypes[i] as IClass;
+			}
+
+			return result;
+		}
+	}
+}

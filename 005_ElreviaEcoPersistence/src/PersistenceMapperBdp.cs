@@ -1,0 +1,143 @@
+namespace Elrevia.Eco.Persistence
+{
+	using System;
+	using System.ComponentModel;
+	using System.ComponentModel.Design;
+	using System.Data;
+	using System.Drawing;
+	using Elrevia.Data.Common;
+	using Elrevia.Data.Provider;
+	using Elrevia.Eco.DataRepresentation;
+	using Elrevia.Eco.DesignTimeAttributes;
+	using Elrevia.Eco.Globalization;
+	using Elrevia.Eco.Persistence;
+	using Elrevia.Eco.Persistence.Connection;
+	using Elrevia.Eco.Services;
+
+	/// <summary>
+	///    Component that stores datablock in a relational datastore.
+	/// </summary>
+	/// <remarks>
+	///     This class is a descendant of <a href="Elrevia.Eco.Persistence.PersistenceMapperDb.html">PersistenceMapperDb</a>,
+	///     and the documentation for this class includes a more thorough description of the overridden Db methods. 
+	/// </remarks>
+	[ToolboxBitmap(typeof(PersistenceMapperBdp), "Elrevia.Eco.Persistence.PersistenceMapperBdp.bmp")]
+	[ToolboxItem(true)]
+	[Designer("Elrevia.Eco.Persistence.Design.BdpPersistenceHandleDesigner, Elrevia.Eco.Handles.Design", typeof(IDesigner))]
+	[ComponentHelp("Elrevia.Eco.Persistence.Design.PersistenceMapperBdpInspector", "Elrevia.Eco.Handles.Design")]
+	public sealed class PersistenceMapperBdp : PersistenceMapperDb
+	{
+		private BdpConnection connection = null;
+		private bool destroyingConnection = false;
+		private bool databaseCreated = false;
+
+		/// <summary>
+		/// Initializes an instance of PersistenceMapperBdp.
+		/// </summary>
+		public PersistenceMapperBdp()
+		{
+		}
+
+		/// <summary>
+		///    The database connection object. 
+		/// </summary>
+		/// <value>
+		///     An open or closed connection object.
+		/// </value>
+		/// <remarks>
+		///     The connection is owned by the program, not
+		///     by the component.
+		/// </remarks>
+		/// <exception cref="InvalidOperationException">if component is in active state</exception>
+		[DefaultValue(null)]
+		[LocalizableDescription("sPropertyConnection")]
+		[LocalizableCategory("sCategoryPersistence")]
+		public BdpConnection Connection
+		{
+			get
+			{
+				return this.connection;
+			}
+
+			set
+			{
+				this.EnsureNotActive();
+				if (this.connection != null)
+				{
+					this.connection.Disposed -= new EventHandler(this.CloseConnection);
+				}
+
+				this.connection = value;
+				if (this.connection != null)
+				{
+					this.connection.Disposed += new EventHandler(this.CloseConnection);
+				}
+
+				this.destroyingConnection = false;
+			}
+		}
+
+		/// <summary>
+		///     Listens for the Disposed event of the connection and notes
+		///     that the connection is being destroyed.
+		/// </summary>
+		private void CloseConnection(object sender, EventArgs ea)
+		{
+			if (sender == this.Connection)
+			{
+				this.destroyingConnection = true;
+			}
+		}
+
+
+		/// <summary>
+		///     Retrieves a connection to the database. If exists returns it else it
+		///     is created.
+		/// </summary>
+		/// <returns>IDatabase instance based on a open connection.</returns>
+		/// <remarks>Checks if connection was created and creates it if not.</remarks>
+		/// <exception cref="System.InvalidOperationException">Connection was not set.</exception>
+		internal override IDatabase MakeDatabase()
+		{
+			if (this.Connection == null)
+			{
+				throw new System.InvalidOperationException(ResManager.GetString(this, "sConnectionNotSet"));
+			}
+			lock (this.Connection)
+			{
+				if (this.databaseCreated)
+				{
+					return new BdpIDatabaseImpl((BdpConnection)((ICloneable)this.Connection).Clone());
+				}
+				else
+				{
+					this.databaseCreated = true;
+					return new BdpIDatabaseImpl(this.Connection);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Handles the returning of the active connection upon which the server operated.
+		/// </summary>
+		/// <param name="database">Database to return.</param>
+		/// <remarks>
+		/// Disposes the database connection if it is not the one set. 
+		/// Otherwise, unless the connection is being disposed, closes it and resets the databaseCreated flag.
+		/// </remarks>
+		internal override void ReturnDatabase(IDatabase database)
+		{
+			if (database.DbConnection != this.Connection)
+			{
+				database.DisposeConnection();
+				return;
+			}
+			
+			if (!this.destroyingConnection)
+			{
+				this.Connection.Close();
+				this.databaseCreated = false;
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace com.quavavio.starteam
+{
+    /// <summary>
+    /// Factory identified by the GUID of the component it makes.
+    /// </summary>
+    internal interface ItemFactory
+    {
+        com.quavavio.util.GUID getComponentGUID();
+    }
+}

@@ -1,0 +1,183 @@
+using System;
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+using com.quavavio.starteam.vts.comm;
+
+namespace com.quavavio.starteam
+{
+	[JavaFlags(32)]
+	internal partial class NotifyMethods
+	{
+		 ////////////////////////////////////////////////
+		// inner class NotifyMethods.bc
+		////////////////////////////////////////////////
+		[Inner, JavaFlags(32)]
+		internal class bc : NotifyCommand
+		{
+			/// <summary>
+			/// Sends a list of item IDs with one read flag to the server and expects no reply data.
+			/// </summary>
+			private NotifyMethods m_outer;
+			private int[] m_ids;
+			private bool m_isRead;
+
+			[JavaFlags(4)]
+			protected internal override bool isRetrySupported()
+			{
+				return true;
+			}
+
+			[JavaFlags(4), JavaThrownExceptions("1;java/io/IOException;")]
+			protected internal override void push(Command cmd)
+			{
+				// The ID array goes before the flag; the server reads fields in this order, so the
+				// two writes must not be swapped.
+				cmd.writeIntArray(this.m_ids);
+				cmd.writeBoolean(this.m_isRead);
+			}
+
+			[JavaFlags(4), JavaThrownExceptions("1;java/io/IOException;")]
+			protected internal override void pop(Command cmd)
+			{
+			}
+
+			public override int getCommandID()
+			{
+				return 1014;
+			}
+
+			public override string getCommandName()
+			{
+				return "PROJ_CMD_LIST_SET_READ";
+			}
+
+			/// <summary>
+			/// The IDs array is kept by reference, so changes the caller makes before the command
+			/// runs are what gets sent.
+			/// </summary>
+			public bc(NotifyMethods _super, Type type, int[] ids, bool isRead) : base(_super, type)
+			{
+				NotifyMethods outer = (NotifyMethods) _super;
+				this.m_outer = (NotifyMethods) outer;
+				ObjectImpl.getClass(_super);
+				this.m_ids = ids;
+				this.m_isRead = isRead;
+			}
+		}
+		////////////////////////////////////////////////
+		// inner class NotifyMethods.bd
+		////////////////////////////////////////////////
+		[Inner, JavaFlags(32)]
+		internal class bd : NotifyCommand
+		{
+			/// <summary>
+			/// Asks the server whether any new items exist and returns the answer through the
+			/// caller's one-element array.
+			/// </summary>
+			private NotifyMethods m_outer;
+			private bool[] m_result;
+
+			[JavaFlags(4)]
+			protected internal override bool isRetrySupported()
+			{
+				return true;
+			}
+
+			[JavaFlags(4), JavaThrownExceptions("1;java/io/IOException;")]
+			protected internal override void push(Command cmd)
+			{
+			}
+
+			[JavaFlags(4), JavaThrownExceptions("1;java/io/IOException;")]
+			protected internal override void pop(Command cmd)
+			{
+				// Writes into slot 0 of the caller's array, so the caller must pass an array of
+				// length at least one.
+				this.m_result[0] = cmd.readBoolean();
+			}
+
+			public override int getCommandID()
+			{
+				return 1020;
+			}
+
+			public override string getCommandName()
+			{
+				return "PROJ_CMD_LIST_ANY_NEWITEMS";
+			}
+
+			public bd(NotifyMethods _super, Type type, bool[] result) : base(_super, type)
+			{
+				NotifyMethods outer = (NotifyMethods) _super;
+				this.m_outer = (NotifyMethods) outer;
+				ObjectImpl.getClass(_super);
+				this.m_result = result;
+			}
+		}
+		////////////////////////////////////////////////
+		// inner class NotifyMethods.be
+		////////////////////////////////////////////////
+		[Inner, JavaFlags(32)]
+		internal class be : NotifyCommand
+		{
+			/// <summary>
+			/// Fetches new items as three parallel arrays and builds one NotificationItem per ID.
+			/// </summary>
+			private NotifyMethods m_outer;
+			private NotificationItem[][] m_result;
+
+			[JavaFlags(4)]
+			protected internal override bool isRetrySupported()
+			{
+				// Retry depends on the edit-command rule rather than always being allowed as in
+				// the other two commands.
+				return this.isRetrySupportedForEditCommand();
+			}
+
+			[JavaFlags(4), JavaThrownExceptions("1;java/io/IOException;")]
+			protected internal override void push(Command cmd)
+			{
+			}
+
+			[JavaFlags(4), JavaThrownExceptions("1;java/io/IOException;")]
+			protected internal override void pop(Command cmd)
+			{
+				// The three arrays are read in the order the server writes them: IDs, then latest
+				// values, then actions.
+				int[] allIDs = cmd.readIntArray();
+				int[] crLatest = cmd.readIntArray();
+				int[] action = cmd.readIntArray();
+				// The length comes from the ID array alone; the other two arrays must be at least
+				// as long, or indexing throws.
+				int length = allIDs.Length;
+			    NotificationItem[] items = new NotificationItem[length];
+			
+				for (int i = 0; i < items.Length; i++)
+				{
+                    NotificationItem newItem = new NotificationItem(this.m_outer.m_view, getType(), allIDs[i], crLatest[i], action[i]);
+			        items[i] = newItem;
+				}
+				// The result goes into slot 0 of the caller's array; an empty ID list yields an
+				// empty item array, not null.
+				this.m_result[0] = items;
+			}
+
+			public override int getCommandID()
+			{
+				return 1021;
+			}
+
+			  public override string getCommandName()
+			  {
+				return "PROJ_CMD_LIST_GET_NEWITEMS";
+			  }
+			  public be(NotifyMethods _super, Type type, NotificationItem[][] result) : base(_super, type)
+			  {
+				NotifyMethods outer = (NotifyMethods) _super;
+				this.m_outer = (NotifyMethods) outer;
+				ObjectImpl.getClass(_super);
+				this.m_result = result;
+			  }
+		}
+	}
+}

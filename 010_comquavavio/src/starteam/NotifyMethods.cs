@@ -1,0 +1,98 @@
+using System;
+using com.quavavio.starteam.vts.comm;
+
+namespace com.quavavio.starteam
+{
+	
+	/// <summary> Internal use.
+	/// </summary>
+	[com.ms.vjsharp.cor.JavaFlags(32)]
+	internal partial class NotifyMethods
+	{
+		[com.ms.vjsharp.cor.JavaFlags(0)]
+		internal NotifyMethods(View context)
+		{
+			m_view = context;
+		}
+		
+        	private NotifyMethods()
+		{
+		}
+		
+		
+		[com.ms.vjsharp.cor.JavaFlags(0)]
+		internal virtual void  listSetRead(int[] itemIDs, bool readStatus, Type type)
+		{
+            // A null list is treated as an internal error rather than an empty request.
+            if (itemIDs == null)
+                com.quavavio.util.Assert.internalError("NotifyMethods.listSetRead()");
+
+            NotifyCommand cmd = new bc(this, type, itemIDs, readStatus);
+
+			cmd.invokeCommand();
+
+        }
+		
+		[com.ms.vjsharp.cor.JavaFlags(0)]
+		internal virtual bool listAnyNewItems(Type type)
+		{
+			// A one-element array lets the command write its result back into this method.
+			bool[] anyNew = new bool[]{false};
+
+            NotifyCommand cmd = new bd(this, type, anyNew);
+
+			cmd.invokeCommand();
+			
+			return anyNew[0];
+
+        }
+		
+        [com.ms.vjsharp.cor.JavaFlags(1058)]
+		private abstract partial class NotifyCommand : CommandMacro
+		{
+			private NotifyMethods outerInstance;
+
+            [com.ms.vjsharp.cor.JavaFlags(1028)]
+			abstract protected internal override int getCommandID();
+            [com.ms.vjsharp.cor.JavaFlags(1028)]
+			abstract protected internal override System.String getCommandName();
+			[com.ms.vjsharp.cor.JavaFlags(4)]
+			protected internal override Type getType()
+			{
+				return m_type;
+			}
+			
+			public override void  invokeCommand()
+			{
+				// Runs on the view's server connection with the server session, the view's own
+				// session and the item type's class ID.
+				this.execute(outerInstance.m_view.getServer().useConnection(), outerInstance.m_view.getServer().getSession().getID(), outerInstance.m_view.getServer().getViewSession(outerInstance.m_view).getID(), m_type.getClassID());
+			}
+			
+			[com.ms.vjsharp.cor.JavaFlags(4)]
+            [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
+			protected internal override void  push(Command cmd)
+			{
+			}
+			[com.ms.vjsharp.cor.JavaFlags(4)]
+            [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
+			protected internal override void  pop(Command cmd)
+			{
+			}
+			[com.ms.vjsharp.cor.JavaFlags(4)]
+			internal override CommandRoute getCommandRoute()
+			{
+				// Routes the command by the subclass's own ID and name.
+				return new CommandRoute(System.Int32.MinValue, 65536, this.getCommandID(), this.getCommandName());
+			}
+			
+            [com.ms.vjsharp.cor.JavaFlags(32770)]
+            [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
+			private void  initFields()
+			{
+				m_type = null;
+			}
+		}
+		
+	}
+}

@@ -1,0 +1,902 @@
+using System.ComponentModel;
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+using com.quavavio.util;
+using com.quavavio.starteam.names;
+using enum_t = com.quavavio.starteam.vts.pickle.Enum;
+namespace com.quavavio.starteam {
+
+    //////////////////////////////////////////////////////
+    // class Property extends CacheRef
+    //////////////////////////////////////////////////////
+    public partial class Property : CacheRef
+    {
+        /// <summary>
+        /// Wraps existing property data; mt() resets fields before the owner is assigned.
+        /// </summary>
+        [JavaFlags(0)]
+		internal Property(Type owner, Property_Data data) : base(data)
+		{
+			// The base class handles storing the object.
+			Property property = this;
+			property.mt();
+			this.m_type = owner;
+		}
+
+		/// <summary>
+		/// Builds property data from separate values with a size of 0, so getMaxLength returns 0
+		/// for properties made this way.
+		/// </summary>
+		[JavaFlags(0)]
+		internal Property(Type owner, int id, int flags, string name, Translations trans, int typeCode, int classID, com.quavavio.starteam.vts.pickle.Variant defaultValue, enum_t[] enums) : base(null)
+		{
+			Property property = this;
+			property.mt();
+			this.m_type = owner;
+			com.quavavio.starteam.vts.pickle.PropertyInfo2 info2 = new com.quavavio.starteam.vts.pickle.PropertyInfo2();
+			info2.m_ID = id;
+			info2.m_flags = flags;
+			info2.m_internalName = name;
+			info2.setTranslationCache(new com.quavavio.starteam.vts.pickle.TranslationCache(trans));
+			info2.m_eType = typeCode;
+			info2.m_classID = classID;
+			info2.m_default = defaultValue;
+			info2.m_rawEnums = enums;
+			info2.m_nSize = 0;
+			this.setCachedObject(new Property_Data(info2));
+		}
+
+		[JavaFlags(0)]
+		internal override Property_Data getData()
+		{
+			return (Property_Data) this.getCachedObject();
+		}
+
+		[JavaFlags(0)]
+		internal override void refreshFrom(Property newProp)
+		{
+			// Refresh only swaps the cached data; identity fields must match or an internal error
+			// is reported.
+			if (this.getID() != newProp.getID())
+			{
+				Assert.internalError("Property.refreshFrom(), getID()=" + this.getID() + ", newProp.getID()" + newProp.getID());
+			}
+			if (!StringImpl.equals(this.getName(), newProp.getName()))
+			{
+				Assert.internalError("Property.refreshFrom(), getName()=" + this.getName() + ", newProp.getName()" + newProp.getName());
+			}
+			if (this.getTypeCode() != newProp.getTypeCode())
+			{
+				Assert.internalError("Property.refreshFrom(), getTypeCode()=" + this.getTypeCode() + ", newProp.getTypeCode()" + newProp.getTypeCode());
+			}
+			if (this.getClassIDOfValue() != newProp.getClassIDOfValue())
+			{
+				Assert.internalError("Property.refreshFrom(), getClassIDOfValue()=" + this.getClassIDOfValue() + ", newProp.getClassIDOfValue()" + newProp.getClassIDOfValue());
+			}
+			// The data object is shared with newProp rather than copied.
+			this.setCachedObject(newProp.getCachedObject());
+		}
+
+		[JavaFlags(0)]
+		internal override com.quavavio.starteam.vts.pickle.PropertyInfo2 getRawImplementation()
+		{
+			return this.getData().getData();
+		}
+
+		public override Type getType()
+		{
+			return this.m_type;
+		}
+
+		[JavaFlags(0)]
+		internal override void setType(Type owner)
+		{
+			this.m_type = owner;
+		}
+
+		/// <summary>
+		/// Throws IllegalArgumentException for an unknown code; getEnumForCode itself throws if the
+		/// property is not an enum.
+		/// </summary>
+		public override string getEnumDisplayName(int code)
+		{
+			Property property = this;
+			enum_t enum_t_0 = this.getEnumForCode(code);
+			if (enum_t_0 != null)
+			{
+				// Translations are filled in before the display name is read, so the name can come
+				// from them.
+				property.cacheOldTranslationsIfNeeded();
+				return enum_t_0.getDisplayName();
+			}
+			string text = ResIDs.INVALID_ENUM_CODE_FMT;
+			object[] array = new object[2];
+			array[0] = new java.lang.Integer(code);
+			array[1] = this.getName();
+			throw new java.lang.IllegalArgumentException(Res.formatKey(text, array));
+		}
+
+		public override Translations getEnumTranslations(int code)
+		{
+			Property property = this;
+			// The first lookup only checks the code; it is looked up again after caching because
+			// caching may replace the enum entries.
+			enum_t enum_t_0 = this.getEnumForCode(code);
+			if (enum_t_0 != null)
+			{
+				property.cacheTranslationsIfNeeded();
+				enum_t_0 = this.getEnumForCode(code);
+				if (enum_t_0 != null)
+				{
+					Translations translations_0 = enum_t_0.getTranslationCache().getTranslations();
+					// A null translation set gives null; otherwise the caller gets a copy and
+					// cannot change the cache.
+					return translations_0?.copy();
+				}
+			}
+			string text = ResIDs.INVALID_ENUM_CODE_FMT;
+			object[] array = new object[2];
+			array[0] = new java.lang.Integer(code);
+			array[1] = this.getName();
+			throw new java.lang.IllegalArgumentException(Res.formatKey(text, array));
+		}
+
+		public override bool getEnumDisabled(int code)
+		{
+			enum_t enum_t_0 = this.getEnumForCode(code);
+			if (enum_t_0 != null)
+			{
+				return enum_t_0.isDisabled();
+			}
+			string text = ResIDs.INVALID_ENUM_CODE_FMT;
+			object[] array = new object[2];
+			array[0] = new java.lang.Integer(code);
+			array[1] = this.getName();
+			throw new java.lang.IllegalArgumentException(Res.formatKey(text, array));
+		}
+
+		[JavaFlags(0)]
+		internal override enum_t getEnumForCode(int code)
+		{
+			// Type code 2 marks an enumerated property; any other type throws instead of returning
+			// null.
+			if (this.getTypeCode() == 2)
+			{
+				enum_t[] enums = this.getData().getEnums();
+				int len = enums.Length;
+				for (int i = 0; i < len; i++)
+				{
+					enum_t enum_0 = enums[i];
+					if (code == enum_0.m_code)
+					{
+						return enum_0;
+					}
+				}
+			}
+			else
+			{
+				string text = ResIDs.INVALID_ENUM_PROPERTY_FMT;
+				object[] array = new object[1];
+				array[0] = this.getName();
+				throw new java.lang.RuntimeException(Res.formatKey(text, array));
+			}
+			// Null means the property is an enum but has no entry for this code.
+			return null;
+		}
+
+		public override int[] getEnumValues()
+		{
+			if (this.getTypeCode() != 2)
+			{
+				string text = ResIDs.INVALID_ENUM_PROPERTY_FMT;
+				object[] array = new object[1];
+				array[0] = this.getName();
+				throw new java.lang.RuntimeException(Res.formatKey(text, array));
+			}
+			enum_t[] enums = this.getData().getEnums();
+			int count = enums.Length;
+			int[] array2 = new int[count];
+			for (int i = 0; i < count; i++)
+			{
+				array2[i] = enums[i].m_code;
+			}
+			return array2;
+		}
+
+		public override EnumeratedValue[] getEnumeratedValues()
+		{
+			// XOR with true inverts the flag, so enabled is the opposite of disabled.
+			bool flag = true;
+			Property property = this;
+			if (this.getTypeCode() != 2)
+			{
+				string text = ResIDs.INVALID_ENUM_PROPERTY_FMT;
+				object[] array = new object[1];
+				array[0] = this.getName();
+				throw new java.lang.RuntimeException(Res.formatKey(text, array));
+			}
+			property.cacheTranslationsIfNeeded();
+			enum_t[] enums = this.getData().getEnums();
+			int count = enums.Length;
+			EnumeratedValue[] array2 = new EnumeratedValue[count];
+			for (int i = 0; i < count; i++)
+			{
+				enum_t enum_t_0 = enums[i];
+				// Translations are cached first so that getTranslations is not null here.
+				Translations translations_0 = enum_t_0.getTranslationCache().getTranslations().copy();
+				array2[i] = new EnumeratedValue(enum_t_0.m_code, translations_0);
+				array2[i].setEnabled(enum_t_0.isDisabled() ^ flag);
+			}
+			return array2;
+		}
+
+		public override int getID()
+		{
+			return this.getData().getID();
+		}
+
+		public override string getName()
+		{
+			return this.getData().getInternalName();
+		}
+
+		public override string getDisplayName()
+		{
+			Property property = this;
+			property.cacheOldTranslationsIfNeeded();
+			return this.getData().getDisplayName();
+		}
+
+		[JavaFlags(0)]
+		internal override bool hasCachedTranslations()
+		{
+			if (this.getData().getTranslations() == null)
+			{
+				return false;
+			}
+			return true;
+		}
+
+		private bool serverHasCustomTranslations()
+		{
+			return this.getType().getServer().getSupportedFeatures().hasCustomTranslations();
+		}
+
+		private void cacheTranslationsIfNeeded()
+		{
+			Property property = this;
+			// Servers with custom translations get them from the owning type; older servers use
+			// locally derived names.
+			if (property.serverHasCustomTranslations())
+			{
+				this.getType().cacheTranslationsIfNeeded(this);
+			}
+			else
+			{
+				property.cacheOldTranslationsIfNeeded();
+			}
+		}
+
+		private void cacheOldTranslationsIfNeeded()
+		{
+			Property property = this;
+			if (!property.serverHasCustomTranslations())
+			{
+				if (!this.hasCachedTranslations())
+				{
+					// The current display name is passed along as the source for the localized
+					// name.
+					string displayName = this.getData().getDisplayName();
+					Translations translations = NameUtils.getLocalizedPropertyName(this, displayName);
+					this.getData().getData().setTranslationCache(new com.quavavio.starteam.vts.pickle.TranslationCache(translations));
+				}
+				// Enum names are localized only for enums that are not computed on the client, and
+				// only entries still lacking translations.
+				if (!this.isClientCalculated() && this.getTypeCode() == 2)
+				{
+					enum_t[] enums = this.getData().getEnums();
+					int len = enums.Length;
+					for (int i = 0; i < len; i++)
+					{
+						enum_t enum_0 = enums[i];
+						if (enum_0.getTranslationCache().getTranslations() == null)
+						{
+							int num = enum_0.m_code;
+							// The fallback text is used when no localized name exists for the
+							// code.
+							string fallBack = enum_0.getTranslationCache().getFallBack();
+							Translations translations2 = NameUtils.getLocalizedEnumName(this, num, fallBack);
+							enum_0.setTranslationCache(new com.quavavio.starteam.vts.pickle.TranslationCache(translations2));
+						}
+					}
+				}
+			}
+		}
+
+		public override Translations getTranslations()
+		{
+			Property property = this;
+			// Client-computed properties skip caching and copy their translations as they already
+			// are.
+			if (this.isClientCalculated())
+			{
+				return this.getData().getTranslations().copy();
+			}
+			property.cacheTranslationsIfNeeded();
+			return this.getData().getTranslations().copy();
+		}
+
+		public override int getTypeCode()
+		{
+			return this.getData().getType();
+		}
+
+		public override int getClassIDOfValue()
+		{
+			return this.getData().getClassID();
+		}
+
+		public override int getMaxLength()
+		{
+			return this.getData().getSize();
+		}
+
+		public override object getDefaultValue()
+		{
+			return this.getData().getDefault().getData();
+		}
+
+		public override bool isStored()
+		{
+			return this.getData().isStored();
+		}
+
+		public override bool isCalculated()
+		{
+			return this.getData().isCalculated();
+		}
+
+		public override bool isHeader()
+		{
+			return this.getData().isHeader();
+		}
+
+		public override bool isSysDefined()
+		{
+			return this.getData().isSysDefined();
+		}
+
+		public override bool isUserDefined()
+		{
+			return this.getData().isUserDefined();
+		}
+
+		public override bool isClientCalculated()
+		{
+			return this.getData().isClientCalculated();
+		}
+
+		public override bool isServerCalculated()
+		{
+			return this.getData().isServerCalculated();
+		}
+
+		public override bool isGenericCalculated()
+		{
+			return this.getData().isGenericCalculated();
+		}
+
+		public override bool isPrimaryDescriptor()
+		{
+			return this.getData().isPrimaryDescriptor();
+		}
+
+		public override bool isDescriptor()
+		{
+			return this.getData().isDescriptor();
+		}
+
+		public override bool isUserModifiable()
+		{
+			return this.getData().isUserModifiable();
+		}
+
+		public override bool isAdvanced()
+		{
+			return this.getData().isAdvanced();
+		}
+
+		public override bool isDisabled()
+		{
+			return this.getData().isDisabled();
+		}
+
+		public override bool isRestricted()
+		{
+			return this.getData().isRestricted();
+		}
+
+		public override bool isUserCustomized()
+		{
+			return this.getData().isUserCustomized();
+		}
+
+		public override bool isRequired()
+		{
+			return this.getData().isRequired();
+		}
+
+		public override bool isTimeTruncated()
+		{
+			return this.getData().isTimeTruncated();
+		}
+
+		public override bool isViewSpecific()
+		{
+			return this.getData().isViewSpecific();
+		}
+
+		public override bool isRevisionIndependent()
+		{
+			return this.getData().isRevisionIndependent();
+		}
+
+		public override bool isInstance(object @object)
+		{
+			// Uses the type code as an index, so the code must lie within the bounds of
+			// PROPERTY_TYPE_CLASSES.
+			return PROPERTY_TYPE_CLASSES[this.getTypeCode()].isInstance(@object);
+		}
+
+		[JavaFlags(0)]
+		internal override void setDependentProperties(Property[] props)
+		{
+			// Null is stored as an empty array so later callers can read Length without a null
+			// check.
+			if (props == null)
+			{
+				Property property = this;
+				property.m_dependents = new Property[0];
+			}
+			else
+			{
+				this.m_dependents = props;
+			}
+		}
+
+		public override Property[] getDependentProperties()
+		{
+			int length = this.m_dependents.Length;
+			Property[] array = new Property[length];
+			// Callers get a copy, so changing the returned array leaves the dependents as they
+			// are.
+			java.lang.System.arraycopy(this.m_dependents, 0, array, 0, this.m_dependents.Length);
+			return array;
+		}
+
+		/// <summary>
+		/// Flattens the properties and all dependents transitively, depth first, with no
+		/// duplicates; for A depending on B, the input {A} gives [A, B].
+		/// </summary>
+		public static Property[] resolveAllDependencies(Property[] props)
+		{
+			java.util.Hashtable hashtable = new java.util.Hashtable();
+			java.util.Vector vector = new java.util.Vector();
+			Property.resolveDependencies(hashtable, vector, props);
+			int count = vector.size();
+			Property[] array = new Property[count];
+			vector.copyInto(array);
+			return array;
+		}
+
+		private static void resolveDependencies(java.util.Hashtable seen, java.util.Vector result, Property[] props)
+		{
+			for (int i = 0; i < props.Length; i++)
+			{
+				Property property = props[i];
+				// The seen table breaks cycles: a property already visited is not walked again.
+				if (seen.get(property) == null)
+				{
+					seen.put(property, property);
+					result.addElement(property);
+					Property.resolveDependencies(seen, result, property.m_dependents);
+				}
+			}
+		}
+
+		[JavaThrownExceptions("1;java/lang/ClassCastException;")]
+		public override object coerce(object value)
+		{
+			string name = this.getName();
+			java.lang.Class clazz = PROPERTY_TYPE_CLASSES[this.getTypeCode()];
+			return Property.coerce(name, value, clazz);
+		}
+
+		[JavaFlags(8)]
+		[JavaThrownExceptions("1;java/lang/ClassCastException;")]
+		internal static object coerce(string strName, object value, java.lang.Class desired)
+		{
+			// Null has no type to convert, so it is reported as a null argument.
+			if (value == null)
+			{
+				Assert.nullArgument("Object");
+			}
+			if (desired.isInstance(value))
+			{
+				return value;
+			}
+			// Only widening conversions are supported: Byte or Short to Integer, any Number to
+			// Double, Date to OLEDate, and int[] to or from sbyte[].
+			if (desired == java.lang.Class.FromType(typeof(java.lang.Integer)))
+			{
+				if (value is java.lang.Byte)
+				{
+					return new java.lang.Integer(((java.lang.Byte)value).intValue());
+				}
+				if (value is java.lang.Short)
+				{
+					return new java.lang.Integer(((java.lang.Short)value).intValue());
+				}
+			}
+			else if (desired == java.lang.Class.FromType(typeof(java.lang.Double)))
+			{
+				if (value is java.lang.Number)
+				{
+					return new java.lang.Double(((java.lang.Number)value).doubleValue());
+				}
+			}
+			else if (desired == java.lang.Class.FromType(typeof(OLEDate)))
+			{
+				if (value is java.util.Date)
+				{
+					return new OLEDate((java.util.Date)value);
+				}
+			}
+			else if (desired == java.lang.Class.FromType(typeof(sbyte[])))
+			{
+				if (value is int[])
+				{
+					return ByteOrder.intArrayToByteArray((int[])value);
+				}
+			}
+			else if (desired == java.lang.Class.FromType(typeof(int[])) && value is sbyte[])
+			{
+				return ByteOrder.byteArrayToIntArray((sbyte[])value);
+			}
+			// Any other pairing throws ClassCastException naming the property, the source class
+			// and the target class.
+			string text = ResIDs.PROPERTY_CANNOT_CONVERT_VALUE_OF_TYPE_FMT;
+			object[] array = new object[3];
+			array[0] = strName;
+			array[1] = ObjectImpl.getClass(value).getName();
+			array[2] = desired.getName();
+			throw new java.lang.ClassCastException(Res.formatKey(text, array));
+		}
+
+		public override string ToString()
+		{
+			return this.getName();
+		}
+
+		public override string toDebugString()
+		{
+			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
+			string text = java.lang.System.getProperty("line.separator");
+			stringBuffer.append("Property:");
+			stringBuffer.append(text + "   id: " + this.getID());
+			stringBuffer.append(text + "   name: " + this.getName());
+			stringBuffer.append(text + "   display name: " + this.getDisplayName());
+			stringBuffer.append(text + "   type: " + this.getTypeCode());
+			stringBuffer.append(text + "   class ID: " + this.getClassIDOfValue());
+			stringBuffer.append(text + "   default: " + this.getData().getDefault());
+			stringBuffer.append(text);
+			return stringBuffer.ToString();
+		}
+
+		[JavaFlags(0)]
+		internal override void setMethod(java.lang.reflect.Method m)
+		{
+			this.m_clientMethod = m;
+		}
+
+		public override Property copy()
+		{
+			// The copy shares the cached data with this property but has its own dependents array.
+			Property property = new Property(this.m_type, this.getData());
+			property.m_clientMethod = this.m_clientMethod;
+			property.m_dependents = this.getDependentProperties();
+			return property;
+		}
+
+		public override bool isEqualTo(Property property)
+		{
+			bool result = false;
+			if (property == null)
+			{
+				return false;
+			}
+			if (property.getType().getClassID() != this.getType().getClassID())
+			{
+				return false;
+			}
+			// Translations are loaded on both sides first so the data comparison also covers
+			// translations.
+			this.getTranslations();
+			property.getTranslations();
+			if (!property.getData().isEqualTo(this.getData()))
+			{
+				return false;
+			}
+			if ((property.m_dependents == null) != (this.m_dependents == null))
+			{
+				return false;
+			}
+			if (property.m_dependents.Length != this.m_dependents.Length)
+			{
+				return false;
+			}
+			// Dependents are compared as sets of IDs, so order does not matter. Both lengths are
+			// already equal, so each ID must appear in this list.
+			for (int i = 0; i < property.m_dependents.Length; i++)
+			{
+				int id = property.m_dependents[i].getID();
+				result = false;
+				for (int j = 0; j < this.m_dependents.Length; j++)
+				{
+					if (this.m_dependents[j].getID() == id)
+					{
+						result = true;
+						break;
+					}
+				}
+				if (!result)
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		[JavaFlags(0)]
+		internal override int getCacheIndex()
+		{
+			return this.getData().getCacheIndex();
+		}
+
+		[JavaFlags(0)]
+		internal override void setCacheIndex(int index)
+		{
+			this.getData().setCacheIndex(index);
+		}
+
+		public static bool areValuesEqual(object v1, object v2)
+		{
+			bool ok1 = false;
+			if (v1 == null)
+				ok1 = true;
+			bool flag3 = false;
+			if (v2 == null)
+				flag3 = true;
+			if (ok1 != flag3)
+			{
+				return false;
+			}
+			// Both values are null here, which counts as equal.
+			if (ok1 == true)
+			{
+				return true;
+			}
+			// Arrays are compared by element, since Equals on arrays only compares references.
+			if (v1 is int[] && v2 is int[])
+			{
+				return Property.areValuesEqual((int[])v1, (int[])v2);
+			}
+			if (v1 is sbyte[] && v2 is sbyte[])
+			{
+				return Property.areValuesEqual((sbyte[])v1, (sbyte[])v2);
+			}
+			return v1.Equals(v2);
+		}
+
+		private static bool areValuesEqual(int[] v1, int[] v2)
+		{
+			if (v1.Length != v2.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < v1.Length; i++)
+			{
+				if (v1[i] != v2[i])
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		private static bool areValuesEqual(sbyte[] v1, sbyte[] v2)
+		{
+			if (v1.Length != v2.Length)
+			{
+				return false;
+			}
+			for (int i = 0; i < v1.Length; i++)
+			{
+				if (v1[i] != v2[i])
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		public override string getDisplayValue(object value)
+		{
+			Property property = this;
+			// The value is converted first, so unconvertible input throws ClassCastException
+			// before any display logic runs.
+			value = this.coerce(value);
+			Server server = this.getType().getServer();
+			int typeCode = this.getTypeCode();
+			switch (typeCode)
+			{
+				case 3:
+				{
+					int user = ((java.lang.Integer)value).intValue();
+					string result = "";
+					// -1 means no user and shows as an empty string.
+					if (user != -1)
+					{
+						string userTypeName = server.getTypeNames().USER;
+						result = ObjectImpl.toString(server.typeForName(userTypeName).getCatalog().getPrimaryDescriptor(user));
+					}
+					return result;
+				}
+				case 4:
+				{
+					int num = ((java.lang.Integer)value).intValue();
+					// The value -2 on a property pointing to labels shows a text resource instead
+					// of a catalog lookup.
+					if (num == -2 && this.getClassIDOfValue() == server.typeForName(server.getTypeNames().LABEL).getClassID())
+					{
+						return Res.getString(ResIDs.NEXT_BUILD);
+					}
+					string result2 = "";
+					if (num != -1)
+					{
+						Type t = server.typeForClassID(this.getClassIDOfValue());
+						Catalog catalog = t.getCatalog();
+						// A missing ID is fetched into the catalog before its primary descriptor
+						// is read.
+						if (!catalog.hasID(num))
+						{
+							Catalog catalog_ = catalog;
+							int[] array = new int[1];
+							array[0] = num;
+							catalog_.refreshIDs(array);
+						}
+						Property prop = property.getPrimaryDescriptor(t);
+						if (prop == null)
+						{
+							Assert.internalError("Property.getDisplayValue(), primary=null, typecode=" + typeCode);
+						}
+						else
+						{
+							object display = catalog.getPrimaryDescriptor(num);
+							// Recurses so the referenced object is shown using its own primary
+							// descriptor property's format.
+							return prop.getDisplayValue(display);
+						}
+					}
+					return result2;
+				}
+				case 10:
+				{
+					int num2 = ((java.lang.Integer)value).intValue();
+					string result3 = "";
+					if (num2 != -1)
+					{
+						string viewTypeName = server.getTypeNames().VIEW;
+						result3 = ObjectImpl.toString(server.typeForName(viewTypeName).getCatalog().getPrimaryDescriptor(num2));
+					}
+					return result3;
+				}
+				case 2:
+				{
+					int code = ((java.lang.Integer)value).intValue();
+					return this.getEnumDisplayName(code);
+				}
+				case 7:
+				{
+					OLEDate date = (OLEDate)value;
+					// An OLE date value of 0.0 means unset and shows as empty.
+					if (date.getDoubleValue() != 0.0)
+					{
+						if (this.isTimeTruncated())
+						{
+							return Property.s_LOCAL_DATE_FORMAT.format(date);
+						}
+						return Property.s_LOCAL_DATE_TIME_FORMAT.format(date);
+					}
+					return "";
+				}
+				case 9:
+				{
+					sbyte[] elts = (sbyte[])value;
+					// About three characters per byte: two hex digits and a space.
+					java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer(elts.Length * 3);
+					stringBuffer.append("[");
+					for (int i = 0; i < elts.Length; i++)
+					{
+						if (i != 0)
+						{
+							stringBuffer.append(" ");
+						}
+						this.appendHex(elts[i], stringBuffer);
+					}
+					stringBuffer.append("]");
+					return stringBuffer.ToString();
+				}
+				case 11:
+				{
+					int[] elts2 = (int[])value;
+					java.lang.StringBuffer stringBuffer2 = new java.lang.StringBuffer(elts2.Length * 4);
+					stringBuffer2.append("[");
+					for (int j = 0; j < elts2.Length; j++)
+					{
+						if (j != 0)
+						{
+							stringBuffer2.append(" ");
+						}
+						stringBuffer2.append(java.lang.Integer.toString(elts2[j]));
+					}
+					stringBuffer2.append("]");
+					return stringBuffer2.ToString();
+				}
+				case 1:
+				case 5:
+				case 6:
+					{
+						string format = "{0}";
+						object[] array2 = new object[1];
+						array2[0] = value;
+						return java.text.MessageFormat.format(format, array2);
+					}
+
+			    case 8:
+			        return ObjectImpl.toString(value);
+			}
+			// Any type code not handled above is reported as an internal error, and the method
+			// returns null.
+			Assert.internalError("Property.getDisplayValue(), typecode=" + typeCode);
+			return null;
+		}
+
+		private Property getPrimaryDescriptor(Type t)
+		{
+			// Returns the first property flagged as primary descriptor, or null if the type has
+			// none.
+			Property[] properties = t.getProperties();
+			for (int i = 0; i < properties.Length; i++)
+			{
+				if (properties[i].isPrimaryDescriptor())
+				{
+					return properties[i];
+				}
+			}
+			return null;
+		}
+
+		[JavaFlags(32770)]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		private void mt()
+		{
+			// Resets the fields so every constructor starts with a non-null, empty dependents
+			// array.
+			this.m_type = null;
+			this.m_clientMethod = null;
+			Property property = this;
+			property.m_dependents = new Property[0];
+		}
+    }
+}

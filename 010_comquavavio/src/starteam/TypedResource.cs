@@ -1,0 +1,307 @@
+namespace com.quavavio.starteam
+{
+	using System;
+	using System.ComponentModel;
+
+	using com.quavavio.starteam.vts.pickle;
+	using com.quavavio.util;
+
+	/// <summary>
+	/// Serves as a base for items on the server belonging to a type.
+	/// </summary>
+	public abstract partial class TypedResource : NamedCacheRef
+	{
+		public TypedResource() : base(null)
+		{
+			fields_init();
+		}
+		[com.ms.vjsharp.cor.JavaFlags(0)]
+		
+		internal TypedResource(Type type, TypedResource_Data data) : base(data)
+		{
+			fields_init();
+			m_type = type;
+		}
+		[com.ms.vjsharp.cor.JavaFlags(0)]
+		
+		internal TypedResource(Type type) : base(null)
+		{
+			fields_init();
+			m_type = type;
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		protected internal override string getRefName()
+		{
+			return getData().getName();
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		protected internal override TypedResource_Data getData()
+		{
+			// Pending edits in m_newData take precedence over the shared cached data, so reads see
+			// uncommitted changes.
+			return m_newData == null?getCacheData():m_newData;
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		protected internal override TypedResource_Data getCacheData()
+		{
+			// The cached data is created on first use, sized from the type's metadata, with every
+			// slot unset.
+			if (this.getCachedObject() == null)
+			{
+				this.setCachedObject(new TypedResource_Data(this.getType().getData()));
+			}
+			return (TypedResource_Data)((System.Object)this.getCachedObject());
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		internal override TypedResource_Data getNewData()
+		{
+			// Copy-on-write: the first edit clones the cached data, so the shared cache stays
+			// untouched until the edits are applied.
+			if (m_newData == null)
+			{
+				m_newData = (TypedResource_Data)getCacheData().copy();
+			}
+			return m_newData;
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
+		public override int getInt(System.String propertyName)
+		{
+			// Property.coerce converts the stored value to the requested class. If the value
+			// cannot be converted, the cast throws ClassCastException.
+			System.Object val = this.get(propertyName);
+			java.lang.Class c = java.lang.Class.FromType(typeof(java.lang.Integer));
+			java.lang.Integer value = (java.lang.Integer)Property.coerce(propertyName, val, c);
+			return value.intValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
+		public override System.String getString(System.String propertyName)
+		{
+			System.Object val = this.get(propertyName);
+			java.lang.Class c = java.lang.Class.FromType(typeof(System.String));
+			return (System.String)com.quavavio.starteam.Property.coerce(propertyName, val, c);
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
+		public override com.quavavio.util.OLEDate getOLEDate(System.String propertyName)
+		{
+			System.Object val = this.get(propertyName);
+			java.lang.Class c = java.lang.Class.FromType(typeof(com.quavavio.util.OLEDate));
+			return (com.quavavio.util.OLEDate)com.quavavio.starteam.Property.coerce(propertyName, val, c);
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
+		public override double getDouble(System.String propertyName)
+		{
+			System.Object val = this.get(propertyName);
+			java.lang.Class c = java.lang.Class.FromType(typeof(java.lang.Double));
+			java.lang.Double value = (java.lang.Double)com.quavavio.starteam.Property.coerce(propertyName, val, c);
+			return value.doubleValue();
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
+		public override sbyte[] getByteArray(System.String propertyName)
+		{
+			System.Object val = this.get(propertyName);
+			java.lang.Class c = java.lang.Class.FromType(typeof(sbyte[]));
+			return (sbyte[])com.quavavio.starteam.Property.coerce(propertyName, val, c);
+		}
+		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
+		public override System.Int32[] getIntArray(System.String propertyName)
+		{
+			System.Object val = this.get(propertyName);
+			java.lang.Class c = java.lang.Class.FromType(typeof(System.Int32[]));
+			return (System.Int32[])com.quavavio.starteam.Property.coerce(propertyName, val, c);
+		}
+		
+		public override PropertyNames getPropertyNames()
+		{
+			// Property and type names come from the owning type's server, not from this resource.
+			return getType().getServer().getPropertyNames();
+		}
+		public override TypeNames getTypeNames()
+		{
+			return getType().getServer().getTypeNames();
+		}
+		
+		public override int[] getPossibleValues(System.String propertyName)
+		{
+			// propertyForName resolves the name against this resource's type.
+			Property prop = getType().propertyForName(propertyName);
+			return prop.getEnumValues();
+		}
+		
+		public override System.String getEnumDisplayName(System.String propertyName, int value)
+		{
+			Property prop = getType().propertyForName(propertyName);
+			return prop.getEnumDisplayName(value);
+		}
+		
+		public override void  addToIntArray(System.String countProperty, System.String dataProperty, int value)
+		{
+			// Appends value and writes both properties, data first. For example, count 2 with data
+			// [4,7] plus 9 gives data [4,7,9] and count 3.
+			int[] cur = getIntArray(countProperty, dataProperty);
+			int len = cur.Length;
+			int[] renamed = new int[len + 1];
+			int i;
+			for (i = 0; i < len; i++)
+			{
+				renamed[i] = cur[i];
+			}
+			renamed[len] = value;
+			put(dataProperty, renamed);
+			put(countProperty, new java.lang.Integer(len + 1));
+		}
+		
+		public override void  removeFromIntArray(System.String countProperty, System.String dataProperty, int value)
+		{
+			// Removes only the first occurrence of value. A missing value leaves both properties
+			// unchanged.
+			int[] cur = getIntArray(countProperty, dataProperty);
+			int len = cur.Length;
+			int found = - 1;
+			int i;
+			for (i = 0; i < len; i++)
+			{
+				if (cur[i] == value)
+				{
+					found = i;
+					break;
+				}
+			}
+			if (found < 0)
+			{
+				return ;
+			}
+			// At least one match was found above, so len - 1 is never negative here.
+			int[] renamed = new int[len - 1];
+			int newIndex = 0;
+			for (i = 0; i < len; i++)
+			{
+				if (i != found)
+				{
+					renamed[newIndex++] = cur[i];
+				}
+			}
+			put(dataProperty, renamed);
+			put(countProperty, new java.lang.Integer(len - 1));
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		protected internal override int getRefID()
+		{
+			// Typed resources have no reference ID, so reaching this is an internal error.
+			com.quavavio.util.Assert.internalError("TypedResource.getRefID()");
+			return - 1;
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		protected internal override void initializeCachedProperty(Property property, System.Object value)
+		{
+			// Writes straight into the cached object, bypassing any pending copy in m_newData. The
+			// cached object must already exist.
+			int ix = property.getCacheIndex();
+			((TypedResource_Data)this.getCachedObject()).put(ix, value);
+		}
+		[com.ms.vjsharp.cor.JavaFlags(0)]
+		
+		internal override System.String[] getStringArray(System.String countProperty, System.String dataProperty, System.String delimiter, bool bTrim)
+		{
+			System.Object tmp = get(countProperty);
+			tmp = get(dataProperty);
+			System.String cur = (tmp == null)?"":(System.String)tmp;
+			// StringTokenizer skips empty tokens, so "a,,b" with delimiter "," yields two entries.
+			// A null data value yields an empty array.
+			java.util.StringTokenizer parser = new java.util.StringTokenizer(cur, delimiter);
+			int len = parser.countTokens();
+			System.String[] renamed = new System.String[len];
+			for (int i = 0; i < len; i++)
+			{
+				renamed[i] = parser.nextToken();
+				if (bTrim)
+				{
+					renamed[i] = com.ms.vjsharp.lang.StringImpl.trim(renamed[i]);
+				}
+			}
+			return renamed;
+		}
+		[com.ms.vjsharp.cor.JavaFlags(0)]
+		
+		internal override int[] getIntArray(System.String countProperty, System.String dataProperty)
+		{
+			// The count property is authoritative. Longer data is cut to count, so data of length
+			// 5 with count 3 returns the first 3. Shorter data is an internal error and returns
+			// null.
+			int[] arr = getIntArray(dataProperty);
+			int len = getInt(countProperty);
+			if (arr.Length == len)
+			{
+				return arr;
+			}
+			if (arr.Length > len)
+			{
+				int[] renamed = new int[len];
+				for (int i = 0; i < len; i++)
+				{
+					renamed[i] = arr[i];
+				}
+				return renamed;
+			}
+			com.quavavio.util.Assert.internalError("TypedResource.getIntArray(), p=" + dataProperty + ", len=" + arr.Length + ", count=" + len);
+			return null;
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		
+		protected internal override void  copyInto(TypedResource r)
+		{
+			r.m_type = this.m_type;
+			// The target shares the same cached data object.
+			r.setCachedObject(getCacheData()); // Okay to share this
+
+			// Pending edits are cloned so that later edits on either resource do not show up in
+			// the other.
+			if (this.m_newData != null)
+			{
+				r.m_newData = (TypedResource_Data) this.m_newData.copy();
+			}
+			else
+			{
+				r.m_newData = null;
+			}
+		}
+		[com.ms.vjsharp.cor.JavaFlags(4)]
+		
+		protected internal override bool isEqualTo(TypedResource r)
+		{
+			// Resources of different classes are never equal. Otherwise every property of the type
+			// is compared through get.
+			if (getType().getClassID() != r.getType().getClassID())
+			{
+				return false;
+			}
+			foreach (Property prop in getType().getProperties())
+			{
+				System.String propName = prop.getName();
+				System.Object val1 = get(propName);
+				System.Object val2 = r.get(propName);
+				if (!Property.areValuesEqual(val1, val2))
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+		
+		/// <summary>
+		/// Returns a <code>String</code> representation of this resource.
+		/// </summary>
+		public override System.String ToString()
+		{
+			return base.ToString();
+		}
+		
+		[com.ms.vjsharp.cor.JavaFlags(32770)]
+		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
+		private void  fields_init()
+		{
+			m_type = null;
+			m_newData = null;
+		}
+	}
+}

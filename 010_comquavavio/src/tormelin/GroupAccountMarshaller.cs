@@ -1,0 +1,53 @@
+namespace com.quavavio.tormelin
+{
+    /// <summary>
+    /// This class defines how information about a GroupAccount
+    /// is marshalled.
+    /// </summary>
+    internal class GroupAccountMarshaller : com.quavavio.tormelin.vts.pickle.GroupMarshaller
+    {
+        //
+        // Constructors
+        //
+
+        public GroupAccountMarshaller(Server server)
+        {
+            m_server = server;
+        }
+
+
+        //
+        // Interface
+        //
+
+        public virtual void setGroupID(int id, GroupAccount acct)
+        {
+            acct.setID(id);
+        }
+
+        /// <summary>
+        /// Builds a new account tied to this marshaller's server and fills it from the command
+        /// data.
+        /// </summary>
+        public virtual GroupAccount readGroupAccount(com.quavavio.tormelin.vts.comm.Command store)
+        {
+            GroupAccount acct = new GroupAccount(m_server);
+            acct.readGroupAccount(store);
+            return acct;
+        }
+
+        /// <summary>
+        /// The account writes its own fields, so the field order is defined by GroupAccount.
+        /// </summary>
+        public virtual void writeGroupAccount(com.quavavio.tormelin.vts.comm.Command store, GroupAccount acct)
+        {
+            acct.writeGroupAccount(store);
+        }
+
+
+        //
+        // Implementation
+        //
+        public Server m_server;
+    }
+}

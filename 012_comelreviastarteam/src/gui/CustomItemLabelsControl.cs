@@ -1,0 +1,29 @@
+using System;
+using System.Windows.Forms;
+using DateTime = System.DateTime;
+using com.ms.vjsharp.cor;
+using com.ms.vjsharp.lang;
+
+namespace com.elrevia.starteam.gui {
+	/// <summary>
+	/// Shows the item's labels as a tree and is read-only.
+	/// </summary>
+	public class CustomItemLabelsControl:CustomControl {
+
+		public CustomItemLabelsControl():base() {
+			setControl(new ItemLabelTree());
+		}
+
+		/// <summary>
+		/// Only reloads after the first load. No item is set on the initial call.
+		/// </summary>
+		public override void setControlValue(com.quavavio.starteam.Item it,bool init) {
+			if (!init)
+				((ItemLabelTree)getControl()).setItem(it);
+		}
+
+		public override bool doUpdateOfValue(com.quavavio.starteam.Item it,bool doChange) {
+			return false;
+		}
+	}
+}

@@ -1,0 +1,30 @@
+namespace com.elrevia.starteam.gui
+{
+
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+public class FormLayoutControl : UserControl, com.elrevia.starteam.gui.SizableComponent
+{
+  private FormLayoutEngine m_layout = null;
+
+  public FormLayoutControl() : base()
+  {
+    m_layout = new FormLayoutEngine();
+  }
+
+  public new void setConstraints(String c)
+  {
+    // Constraints are stored before the engine is enabled, so the first layout it triggers already
+    // sees the rules.
+    m_layout.setConstraints(c);
+    m_layout.SetEnabled(this, true);
+  }
+
+  new public Size getPreferredSize()
+  {
+    return m_layout.getPreferredSize(this);
+  }
+}
+}

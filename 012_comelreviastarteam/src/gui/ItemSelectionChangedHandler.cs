@@ -1,0 +1,3 @@
+namespace com.elrevia.starteam.gui {
+	public delegate void ItemSelectionChangedHandler(object source, ItemSelectionChangedEventArgs e);
+}

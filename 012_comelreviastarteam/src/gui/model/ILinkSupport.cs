@@ -1,0 +1,5 @@
+namespace com.elrevia.starteam.gui.model {
+	public interface ILinkSupport {
+		LinkSupport getLinkSupport();
+	}
+}

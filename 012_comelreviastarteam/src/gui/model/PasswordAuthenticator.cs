@@ -1,0 +1,5 @@
+namespace com.elrevia.starteam.gui.model {
+	public interface PasswordAuthenticator {
+		PasswordAuthentication getPasswordAuthentication(PasswordAuthenticatorContext context);
+	}
+}

@@ -1,0 +1,12 @@
+namespace com.elrevia.starteam.gui.model.action {
+
+    /// <summary>
+    /// Operation with only an identifier; its behavior comes from StubOperation.
+    /// </summary>
+    public class ItemComparePropsOp : StubOperation {
+    
+        public override string getID() {
+            return "starteam.item.compareprops";
+        }
+    }
+}

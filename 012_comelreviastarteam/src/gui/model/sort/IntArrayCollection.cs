@@ -1,0 +1,60 @@
+using com.quavavio.starteam;
+namespace com.elrevia.starteam.gui.model.sort
+{
+    /// <summary>
+    /// Sorts int-array property values through the callbacks the base sort drives.
+    /// </summary>
+    public class IntArrayCollection : PropertySortCollection
+    {
+        private int[][] m_dest;
+        private int[][] m_scratch;
+        private bool m_ascending;
+        
+        public override void  swap(int x, int y)
+        {
+            int[] temp = m_dest[x];
+            m_dest[x] = m_dest[y];
+            m_dest[y] = temp;
+        }
+        
+        public override void  copy(int pos, int len)
+        {
+            java.lang.System.arraycopy(m_scratch, pos, m_dest, pos, len);
+        }
+        
+        public override void  setFrom(int src, int dest)
+        {
+            m_dest[dest] = m_scratch[src];
+        }
+        
+        public override void  saveScratch(int dest, int src)
+        {
+            m_scratch[src] = m_dest[dest];
+        }
+        
+        public override int compareScratch(int x, int y)
+        {
+            if (m_ascending)
+                return compare(m_scratch[x], m_scratch[y]);
+            else
+                return compare(m_scratch[y], m_scratch[x]);
+        }
+        
+        public override int compareDest(int x, int y)
+        {
+            if (m_ascending)
+                return compare(m_dest[x], m_dest[y]);
+            else
+                return compare(m_dest[y], m_dest[x]);
+        }
+        
+        /// <summary>
+        /// Orders by array length alone, so arrays of equal length compare as 0 whatever they
+        /// contain. For example, lengths 2 and 5 give -3.
+        /// </summary>
+        private int compare(int[] x, int[] y)
+        {
+            return x.Length - y.Length;
+        }
+    }
+}

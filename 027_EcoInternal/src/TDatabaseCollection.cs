@@ -1,0 +1,140 @@
+namespace Eco.Internal
+{
+	using System;
+	using System.Collections;
+	using System.Collections.Specialized;
+	using Elrevia.Delphi;
+	using System.Runtime.CompilerServices;
+	using System.ComponentModel;
+	using Eco.Internal.Units;
+	using Eco.Persistence.Connection;
+	
+	
+	/// <summary>
+	/// A snapshot of the named databases taken at construction, so names added to the source later
+	/// are not seen. Enumerating yields TDatabaseRT entries, not IDatabase.
+	/// </summary>
+	[TUnitName("Eco.Internal.BoldPMappers")]
+	public class TDatabaseCollection : IEnumerable
+	{
+		private Hashtable fHashTable;
+		private object fTransactionContext;
+		private IDatabaseCollection fDatabases;
+
+		public TDatabaseCollection(IDatabaseCollection databases)
+		{
+			fDatabases = databases;
+			fHashTable = new Hashtable();
+			System.Collections.Specialized.StringEnumerator _ienumb0;
+			{
+				string ItemName;
+				TDatabaseRT RT;
+				_ienumb0 = databases.GetNames().GetEnumerator();
+				try
+				{
+					while (_ienumb0.MoveNext())
+					{
+						ItemName = _ienumb0.Current;
+						RT = new TDatabaseRT();
+						RT.Name = ItemName;
+						RT.Database = databases.GetDatabase(ItemName);
+						// Indexer assignment, so a repeated name overwrites the earlier entry
+						// instead of throwing.
+						fHashTable[ItemName] = RT;
+					}
+				}
+				finally
+				{
+					if (_ienumb0 is IDisposable) 
+						((IDisposable) _ienumb0).Dispose();
+					_ienumb0 = null;
+				}
+			}
+		}
+
+		public System.Collections.IEnumerator GetEnumerator()
+		{
+			System.Collections.IEnumerator result;
+			result = fHashTable.Values.GetEnumerator();
+			return result;
+		}
+
+		public IDatabase GetDatabase(string name)
+		{
+			IDatabase result;
+			TDatabaseRT tmp;
+			// An unknown name gives null rather than an exception, because the Hashtable indexer
+			// returns null for a missing key.
+			tmp = GetDatabaseRT(name);
+			if (tmp != null) result = tmp.Database;
+			else result = null;
+			return result;
+		}
+
+		public TDatabaseRT GetDatabaseRT(string name)
+		{
+			TDatabaseRT result;
+			result = (TDatabaseRT) fHashTable[name];
+			return result;
+		}
+
+		public StringCollection GetNames()
+		{
+			StringCollection result;
+			string ItemName;
+			System.Collections.IEnumerator _ienumb2;
+			result = new StringCollection();
+			// Names come back in hashtable order, not in the source's order.
+			_ienumb2 = fHashTable.Keys.GetEnumerator();
+			try
+			{
+				while (_ienumb2.MoveNext())
+				{
+					ItemName = _ienumb2.Current as string;
+					result.Add(ItemName);
+				}
+			}
+			finally
+			{
+				if (_ienumb2 is IDisposable) 
+					((IDisposable) _ienumb2).Dispose();
+				_ienumb2 = null;
+			}
+			return result;
+		}
+
+		
+		public int Count()
+		{
+			int result;
+			result = fHashTable.Count;
+			return result;
+		}
+
+		[System.ComponentModel.Browsable(false)]
+		public IDatabaseCollection Databases
+		{
+			get
+			{
+				IDatabaseCollection result;
+				result = fDatabases;
+				return result;
+			}
+		}
+
+		[System.ComponentModel.Browsable(false)]
+		public object TransactionContext
+		{
+			get
+			{
+				object result;
+				result = fTransactionContext;
+				return result;
+			}
+			set
+			{
+				fTransactionContext = value;
+			}
+		}
+	}
+}

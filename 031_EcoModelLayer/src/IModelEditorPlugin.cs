@@ -1,0 +1,11 @@
+namespace Eco.ModelLayer
+{
+    /// <summary>
+    /// Caption names the command; Execute applies it to the given model space.
+    /// </summary>
+    public interface IModelEditorPlugin
+    {
+        void Execute(EcoModelLayerSpace space);
+        string Caption{ get;}
+    }
+}

@@ -1,0 +1,22 @@
+using System.Collections;
+using BraraNia.NPersist.Framework.Mapping;
+
+namespace BraraNia.NPersist.Framework.Persistence.NPath
+{
+    public interface INPathOrderByClause
+    {
+        bool Descending
+        {
+            get;
+            set;
+        }
+        ArrayList Tokens
+        {
+            get;
+            set;
+        }
+        void Parse(ArrayList tokens);
+        string ToSql(IDomainMap domainMap, IClassMap mainClassMap, ref ArrayList additionalTables, ref ArrayList additionalConditions);
+    }
+
+}
