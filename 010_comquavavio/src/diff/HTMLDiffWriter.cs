@@ -48,13 +48,13 @@ namespace com.quavavio.diff
 		private int m_tabs;
 		private static string SPACE;
 		private static string VERT_BAR;
-		private static string NAV_TOP;
-		private static string NAV_BOT;
-		private static string NAV_FIRST;
-		private static string NAV_LAST;
-		private static string NAV_NEXT;
-		private static string NAV_PREV;
-		private static string NAV_NONE;
+		private static string NAV_TOP = "[[";
+		private static string NAV_BOT = "]]";
+		private static string NAV_FIRST = "|&lt;";
+		private static string NAV_LAST = "&gt;|";
+		private static string NAV_NEXT = "&gt;";
+		private static string NAV_PREV = "&lt;";
+		private static string NAV_NONE = " ";
 		private string m_strGotoTopHTML;
 		private string m_strGotoBottomHTML;
 		private string m_strGotoFirstDiffHTML;
@@ -966,7 +966,7 @@ namespace com.quavavio.diff
 		}
 		
 		[JavaThrownExceptions("1;java/io/IOException;")]
-		protected internal override void  write(string str)
+		protected internal virtual void  write(string str)
 		{
 			m_out.write(str);
 		}

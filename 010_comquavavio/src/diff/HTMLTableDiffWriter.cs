@@ -253,7 +253,7 @@ namespace com.quavavio.diff
 			}
 		}
 
-		protected internal override void doUnchangedLine(int iSource, int iTarget)
+		protected internal virtual void doUnchangedLine(int iSource, int iTarget)
 		{
 			string[] sa = {
 				"",								//	0:	reserved for the row image

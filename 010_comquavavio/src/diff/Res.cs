@@ -30,12 +30,14 @@ namespace com.quavavio.diff
 
 		public static String getString( String key )
 		{
-			return getResourceManager().GetString( key );
+			// No resource file holds the texts, so a key resolves to itself.
+			try { return getResourceManager().GetString( key ) ?? key; }
+			catch ( MissingManifestResourceException ) { return key; }
 		}
 
 		public static String formatKey( String key, Object[] args )
 		{
-			// A missing key gives null from GetString, which is then passed on to MessageFormat.
+			// A key without a text resolves to itself, which MessageFormat then fills.
 			return MessageFormat.format( getString( key ), args );
 		}
 	}

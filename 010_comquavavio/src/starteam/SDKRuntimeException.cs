@@ -53,7 +53,7 @@ namespace com.quavavio.starteam
 			m_exception = exception;
 		}
 		
-		public override java.lang.Throwable getException()
+		public virtual java.lang.Throwable getException()
 		{
 			return m_exception;
 		}

@@ -25,7 +25,9 @@ namespace com.quavavio.util
 		}
 		public static string getString(string key)
 		{
-			return Res.getResourceManager().GetString(key);
+			// No resource file holds the texts, so a key resolves to itself.
+			try { return Res.getResourceManager().GetString(key) ?? key; }
+			catch (MissingManifestResourceException) { return key; }
 		}
 		/// <summary>
 		/// Fills the placeholders of the looked-up text from args, for example "{0} of {1}" with

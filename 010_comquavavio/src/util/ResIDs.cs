@@ -10,6 +10,14 @@ namespace com.quavavio.util
     /// </summary>
     public class ResIDs
     {
+    	// The key texts are lost: each key is its field's name.
+    	static ResIDs()
+    	{
+    		foreach (System.Reflection.FieldInfo field in typeof(ResIDs).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+    			if (field.FieldType == typeof(string) && field.GetValue(null) == null)
+    				field.SetValue(null, field.Name);
+    	}
+
 		/// <summary>
 		/// Keys ending in FMT are passed to a formatter with arguments; the others are used as
 		/// plain text.

@@ -1,0 +1,65 @@
+// Stand-in for the J# runtime's java.io.BufferedOutputStream (vjslib).
+namespace java.io
+{
+	public class BufferedOutputStream : OutputStream
+	{
+		private readonly OutputStream @out;
+		private readonly byte[] buf;
+		private int count;
+
+		public BufferedOutputStream(OutputStream @out)
+		{
+			this.@out = @out;
+			buf = new byte[8192];
+		}
+
+		private void flushBuffer()
+		{
+			if (count > 0)
+			{
+				@out.write(buf, 0, count);
+				count = 0;
+			}
+		}
+
+		public override void write(int b)
+		{
+			if (count >= buf.Length)
+				flushBuffer();
+			buf[count++] = (byte)b;
+		}
+
+		public override void write(byte[] b, int off, int len)
+		{
+			if (len >= buf.Length)
+			{
+				flushBuffer();
+				@out.write(b, off, len);
+				return;
+			}
+			if (len > buf.Length - count)
+				flushBuffer();
+			global::System.Array.Copy(b, off, buf, count, len);
+			count += len;
+		}
+
+		public override void flush()
+		{
+			flushBuffer();
+			@out.flush();
+		}
+
+		/// <summary>Flushes, then closes the underlying stream.</summary>
+		public override void close()
+		{
+			try
+			{
+				flush();
+			}
+			catch (IOException)
+			{
+			}
+			@out.close();
+		}
+	}
+}

@@ -1,0 +1,84 @@
+// Stand-in for the J# runtime's java.io.FileOutputStream (vjslib), on System.IO.FileStream.
+using System;
+using System.IO;
+
+namespace java.io
+{
+	/// <summary>Creates or truncates the file. Like Java's, each write goes to the file at once.</summary>
+	public class FileOutputStream : OutputStream
+	{
+		private FileStream stream;
+
+		public FileOutputStream(File file)
+		{
+			string path = file.getPath();
+			if (Directory.Exists(path))
+				throw new FileNotFoundException(path + " (Is a directory)");
+			try
+			{
+				stream = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+			}
+			catch (Exception e) when (e is global::System.IO.IOException || e is UnauthorizedAccessException
+				|| e is ArgumentException || e is NotSupportedException)
+			{
+				throw new FileNotFoundException(path + " (" + e.Message + ")");
+			}
+		}
+
+		private FileStream open()
+		{
+			if (stream == null)
+				throw new IOException("Stream Closed");
+			return stream;
+		}
+
+		public override void write(int b)
+		{
+			try
+			{
+				open().WriteByte((byte)b);
+				stream.Flush();
+			}
+			catch (global::System.IO.IOException e)
+			{
+				throw new IOException(e.Message);
+			}
+		}
+
+		public override void write(byte[] b, int off, int len)
+		{
+			if (b == null)
+				throw new java.lang.NullPointerException();
+			if (off < 0 || len < 0 || off + len > b.Length)
+				throw new java.lang.IndexOutOfBoundsException();
+			try
+			{
+				open().Write(b, off, len);
+				stream.Flush();
+			}
+			catch (global::System.IO.IOException e)
+			{
+				throw new IOException(e.Message);
+			}
+		}
+
+		public override void close()
+		{
+			if (stream != null)
+			{
+				try
+				{
+					stream.Dispose();
+				}
+				catch (global::System.IO.IOException e)
+				{
+					throw new IOException(e.Message);
+				}
+				finally
+				{
+					stream = null;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,21 @@
+// Stand-in for the J# runtime's java.io exception classes (vjslib): IOException and its subclasses.
+namespace java.io
+{
+	public class IOException : java.lang.Exception
+	{
+		public IOException() { }
+		public IOException(string message) : base(message) { }
+	}
+
+	public class FileNotFoundException : IOException
+	{
+		public FileNotFoundException() { }
+		public FileNotFoundException(string message) : base(message) { }
+	}
+
+	public class UnsupportedEncodingException : IOException
+	{
+		public UnsupportedEncodingException() { }
+		public UnsupportedEncodingException(string message) : base(message) { }
+	}
+}

@@ -1,0 +1,27 @@
+// Stand-in for the J# runtime's java.io.OutputStream (vjslib).
+namespace java.io
+{
+	public abstract class OutputStream
+	{
+		/// <summary>Writes the low eight bits of b.</summary>
+		public abstract void write(int b);
+
+		public virtual void write(byte[] b, int off, int len)
+		{
+			if (b == null)
+				throw new java.lang.NullPointerException();
+			if (off < 0 || len < 0 || off + len > b.Length)
+				throw new java.lang.IndexOutOfBoundsException();
+			for (int i = 0; i < len; i++)
+				write(b[off + i]);
+		}
+
+		public virtual void flush()
+		{
+		}
+
+		public virtual void close()
+		{
+		}
+	}
+}

@@ -1,0 +1,50 @@
+// Stand-in for the J# runtime's java.lang.reflect.Method and InvocationTargetException (vjslib), over System.Reflection.
+namespace java.lang.reflect
+{
+	public sealed class Method
+	{
+		private readonly global::System.Reflection.MethodInfo method;
+
+		internal Method(global::System.Reflection.MethodInfo method)
+		{
+			this.method = method;
+		}
+
+		public string getName()
+		{
+			return method.Name;
+		}
+
+		/// <summary>Calls the method; an exception it throws comes back wrapped in InvocationTargetException.</summary>
+		public object invoke(object obj, object[] args)
+		{
+			try
+			{
+				return method.Invoke(obj, args);
+			}
+			catch (global::System.MethodAccessException e)
+			{
+				throw new IllegalAccessException(e.Message);
+			}
+			catch (global::System.Reflection.TargetInvocationException e)
+			{
+				throw new InvocationTargetException(e.InnerException);
+			}
+		}
+	}
+
+	public class InvocationTargetException : Exception
+	{
+		private readonly global::System.Exception target;
+
+		public InvocationTargetException(global::System.Exception target) : base(null)
+		{
+			this.target = target;
+		}
+
+		public global::System.Exception getTargetException()
+		{
+			return target;
+		}
+	}
+}
