@@ -11,6 +11,7 @@ namespace IdeHost
         private static void Main()
         {
             Application.EnableVisualStyles();
+            Elrevia.Studio.Interop.InteropHostApplication.HostApplication = new HostApplication();
             HostWindow window = new HostWindow();
             Packages.LoadAll(window);
             Application.Run(window);
