@@ -1,0 +1,7 @@
+// Stand-in for the Delphi .NET runtime's Elrevia.Delphi.Exceptions namespace: the parts import it and call nothing in it.
+namespace Elrevia.Delphi.Exceptions
+{
+	internal static class Namespace
+	{
+	}
+}

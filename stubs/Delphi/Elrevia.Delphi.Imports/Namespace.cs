@@ -1,0 +1,7 @@
+// Stand-in for the Delphi .NET runtime's Elrevia.Delphi.Imports namespace: the parts import it and call nothing in it.
+namespace Elrevia.Delphi.Imports
+{
+	internal static class Namespace
+	{
+	}
+}
