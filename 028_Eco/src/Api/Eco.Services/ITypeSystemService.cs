@@ -1,0 +1,9 @@
+using Eco.UmlRt;
+
+namespace Eco.Services
+{
+	public interface ITypeSystemService
+	{
+		IEcoTypeSystem TypeSystem { get; }
+	}
+}

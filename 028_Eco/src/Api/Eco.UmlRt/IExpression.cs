@@ -1,0 +1,7 @@
+namespace Eco.UmlRt
+{
+	public interface IExpression
+	{
+		string Body { get; }
+	}
+}
