@@ -15,7 +15,7 @@ namespace com
 					/// <summary>  A SendCommandFile buffers outgoing data and send the data in blocks to the server.</summary>
 					[JavaFlags(0x20)] public class SendCommandFile : starteam.vts.comm.CommandFile
 					{
-						protected internal override void  reset()
+						internal override void  reset()
 						{
 							base.reset();
 							

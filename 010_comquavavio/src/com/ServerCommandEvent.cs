@@ -13,58 +13,58 @@ namespace com
 				{
 					public class ServerCommandEvent:java.util.EventObject
 					{
-						public override int getSessionID()
+						public virtual int getSessionID()
 						{
 							return m_ID;
 						}
 						
-						public override int getCommandCount()
+						public virtual int getCommandCount()
 						{
 							return m_nCommand;
 						}
 						
-						public override int getCommandID()
+						public virtual int getCommandID()
 						{
 							return m_commandID;
 						}
 						
-						public override System.String getCommandName()
+						public virtual System.String getCommandName()
 						{
 							return m_commandName;
 						}
 						
-						public override long getBytesSent()
+						public virtual long getBytesSent()
 						{
 							return m_sent;
 						}
 						
-						public override long getBytesReceived()
+						public virtual long getBytesReceived()
 						{
 							return m_received;
 						}
 						
-						public override long getCommandTime()
+						public virtual long getCommandTime()
 						{
 							return m_time;
 						}
 						
-						public override bool isCommandFinished()
+						public virtual bool isCommandFinished()
 						{
 							return m_bFinished;
 						}
 						
-						public override bool isSuccessful()
+						public virtual bool isSuccessful()
 						{
 							// A command counts as successful exactly when no error was attached.
 							return m_error != null?false:true;
 						}
 						
-						public override java.lang.Throwable getError()
+						public virtual java.lang.Throwable getError()
 						{
 							return m_error;
 						}
 						
-						public override int getPendingCommandCount()
+						public virtual int getPendingCommandCount()
 						{
 							return m_nPending;
 						}

@@ -206,7 +206,7 @@ namespace com
 						static SystemRevisionNumbers()
 						{
 							{
-								m_RevisionString = com.quavavio.util.BuildNumber.FULL_NUMBER;
+								m_RevisionString = com.quavavio.starteam.BuildNumber.getBuildString();
 								m_nRevisionNumber = -1;
 								m_revinfo = new java.util.Hashtable(15);
 								m_apirevinfo = new java.util.Hashtable(17);
@@ -214,6 +214,26 @@ namespace com
 								m_oldestSupported = 80;
 								m_maxRevision = 0;
 							}
+							// The revision table: each protocol revision this client speaks, with
+							// the release it first came with; from REV_FORWARD_COMPATIBILITY on the
+							// newest command API revision is given too (the highest one the
+							// commands test for).
+							addRevision(REV_42, "4.2");
+							addRevision(REV_SECURE_COMMANDS, "4.2");
+							addRevision(REV_PORTABLE_VTS, "4.2");
+							addRevision(REV_SHUTDOWN_SUPPORTED, "4.2");
+							addRevision(REV_MOVE_FOLDER_DELETE_ABANDONS_VIEWS, "5.0");
+							addRevision(REV_SHARE_FLAGS_ADDED, "5.0");
+							addRevision(REV_PROTOCOL_TCPIPXML_SUPPORTED, "5.1");
+							addRevision(REV_SERVER_LICENSE_INFO_SUPPORTED, "5.1");
+							addRevision(REV_GET_SERVER_LOCK, "5.1");
+							addRevision(REV_REPLICATION_SUPPORT, "5.1");
+							addRevision(REV_FIRST_5_2_BUILD, "5.2");
+							addRevision((short) 81, "5.2");
+							addRevision(REV_CORRECTED_REF_MODIFIED_TIME, "5.2");
+							addRevision(REV_MODIFIED_CREATE_LINK, "5.2");
+							addRevision(REV_CONCURRENT_LICENSES_SUPPORTED, "5.2");
+							addRevision(REV_FORWARD_COMPATIBILITY, "5.3+", "1.19");
 						}
 					}
 				}

@@ -9,32 +9,32 @@ namespace com.quavavio.starteam {
     public class Audit : Item {
         internal Audit(Server server, View view) : base(server.getTypeNames().AUDIT, server, view) {
         }
-        public override string getItemDescriptor() {
+        public virtual string getItemDescriptor() {
             Audit audit = this;
             PropertyNames names = getServer().getPropertyNames();
             return audit.getItemDescriptor(names.AUDIT_CLASS_ID, names.AUDIT_OBJECT_ID);
         }
-        public override string getItemClassName() {
+        public virtual string getItemClassName() {
             Audit audit = this;
             PropertyNames names = getServer().getPropertyNames();
             return audit.getItemClassName(names.AUDIT_CLASS_ID);
         }
-        public override string getItemDescriptor2() {
+        public virtual string getItemDescriptor2() {
             Audit audit = this;
             PropertyNames names = getServer().getPropertyNames();
             return audit.getItemDescriptor(names.AUDIT_TARGET_2_CLASS_ID, names.AUDIT_TARGET_2_OBJECT_ID);
         }
-        public override string getItemClass2Name() {
+        public virtual string getItemClass2Name() {
             Audit audit = this;
             PropertyNames names = getServer().getPropertyNames();
             return audit.getItemClassName(names.AUDIT_TARGET_2_CLASS_ID);
         }
-        public override string getItemDescriptor3() {
+        public virtual string getItemDescriptor3() {
             Audit audit = this;
             PropertyNames names = getServer().getPropertyNames();
             return audit.getItemDescriptor(names.AUDIT_TARGET_3_CLASS_ID, names.AUDIT_TARGET_3_OBJECT_ID);
         }
-        public override string getItemClass3Name() {
+        public virtual string getItemClass3Name() {
             Audit audit = this;
             PropertyNames names = getServer().getPropertyNames();
             return audit.getItemClassName(names.AUDIT_TARGET_3_CLASS_ID);

@@ -15,7 +15,7 @@ namespace com.quavavio.starteam
 		}
 
 		// IServerList Implementation
-		public virtual ServerInfo[] load(File file)
+		public virtual ServerInfo[] load(java.io.File file)
 		{
 			InputStream input = null;	
 			ServerInfo[] data = null;
@@ -61,7 +61,7 @@ namespace com.quavavio.starteam
 		}
 
 		// IServerList Implementation
-		public virtual void save(ServerInfo[] servers, File file)
+		public virtual void save(ServerInfo[] servers, java.io.File file)
 		{
 			OutputStream output = null;
 			

@@ -127,6 +127,12 @@ namespace com.quavavio.starteam {
         }
         
         /// <summary>
+        /// Fetches the Cacheable objects with the given IDs from the server, one per id, in the
+        /// order of the ids.
+        /// </summary>
+        protected internal abstract Cacheable[] fetch(object repository, int[] ids);
+        
+        /// <summary>
         /// Gets a cached Cacheable.
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]

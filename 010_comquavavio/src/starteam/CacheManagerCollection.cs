@@ -21,6 +21,15 @@ namespace com.quavavio.starteam {
         
         private static int m_nMaxCaches;
         
+        // The lost static initializer: the shared table, the lock object, and the number of unused
+        // managers kept for later connections.
+        static CacheManagerCollection() {
+            m_cache = new Hashtable();
+            m_classObject = Class.FromType(typeof(CacheManagerCollection));
+            m_timestamp = 0L;
+            m_nMaxCaches = 2;
+        }
+        
         public CacheManagerCollection() {
         }
         

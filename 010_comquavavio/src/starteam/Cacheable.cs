@@ -42,6 +42,25 @@ namespace com.quavavio.starteam
         }
 
 
+        /// <returns> the unique ID of the shared object; the caches key their contents by it
+        /// </returns>
+        [JavaFlags(0x00000000)]
+        internal abstract int getID();
+
+
+        /// <returns> true if this object holds the same values as the passed in object
+        /// </returns>
+        [JavaFlags(0x00000001)]
+        public abstract bool isEqualTo(Cacheable @object);
+
+
+        /// <summary>  Cloneable: the clone of a cached object is its copy. </summary>
+        object ICloneable.Clone()
+        {
+            return copy();
+        }
+
+
         /// <returns> a deep copy of the object
         /// </returns>
         [JavaFlags(0x00000000)]
@@ -150,6 +169,22 @@ namespace com.quavavio.starteam
 
 
 
+        /// <summary>  Cloneable: a clone shares the same cached object. </summary>
+        object ICloneable.Clone()
+        {
+            return MemberwiseClone();
+        }
+
+
+        /// <returns> the unique ID of the shared object this CacheRef refers to, or -1
+        /// when it refers to none
+        /// </returns>
+        public virtual int getID()
+        {
+            return m_cacheable == null ? -1 : m_cacheable.getID();
+        }
+
+
         /// <returns> the shared cache object that this CacheRef refers to
         /// </returns>
         [JavaFlags(0x00000000)]
@@ -232,7 +267,7 @@ namespace com.quavavio.starteam
 
         /// <returns> the shared object's unique ID
         /// </returns>
-        public virtual int getID()
+        internal override int getID()
         {
             return m_objectID;
         }
@@ -241,7 +276,7 @@ namespace com.quavavio.starteam
         /// <returns> true if this object is equal to the passed in object
         /// </returns>
         [JavaFlags(0x0000)]
-        internal virtual bool isEqualTo(Cacheable @object)
+        public override bool isEqualTo(Cacheable @object)
         {
             if (@object != null && @object is DescriptorData)
             {
@@ -573,7 +608,7 @@ namespace com.quavavio.starteam
 
         /// <returns> a server-wide unique INTEGER id number that identifies this group
         /// </returns>
-        public virtual int getID()
+        public override int getID()
         {
             Group self = this;
             return self.getData().getID();

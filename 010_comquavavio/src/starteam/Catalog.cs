@@ -25,7 +25,7 @@ namespace com.quavavio.starteam
 		{
 		}
 		
-		public override void  populate()
+		protected internal override void  populate()
 		{
 			base.populate();
 		}
@@ -33,26 +33,26 @@ namespace com.quavavio.starteam
 		/// <summary> Implements CatalogBase.refreshIDs() to update certain Catalog properties.
 		/// If cache is already populated, then update the information as needed.
 		/// </summary>
-		public override void  refreshIDs(int[] objectIDs)
+		protected internal override void  refreshIDs(int[] objectIDs)
 		{
 			base.refreshIDs(objectIDs);
 		}
 		
 		/// <summary> Get rid of all information that's cached.
 		/// </summary>
-		public override void  discard()
+		protected internal override void  discard()
 		{
 			base.discard();
 		}
 		
 		/// <summary> Refresh any generally cached information.
 		/// </summary>
-		public override void  refresh()
+		protected internal override void  refresh()
 		{
 			base.refresh();
 		}
 		
-		public override int[] getPropertyIDs()
+		protected internal override int[] getPropertyIDs()
 		{
 			return base.getPropertyIDs();
 		}
@@ -61,27 +61,27 @@ namespace com.quavavio.starteam
 		/// Returns whatever CatalogBase has for this object and property; see the base for
 		/// behaviour when the cache is not populated.
 		/// </summary>
-		public override System.Object get(int objectID, int propertyID)
+		protected internal override System.Object get(int objectID, int propertyID)
 		{
 			return base.get(objectID, propertyID);
 		}
 		
-		public override System.Object getPrimaryDescriptor(int objectID)
+		protected internal override System.Object getPrimaryDescriptor(int objectID)
 		{
 			return base.getPrimaryDescriptor(objectID);
 		}
 		
-		public override bool hasID(int id)
+		protected internal override bool hasID(int id)
 		{
 			return base.hasID(id);
 		}
 		
-		public override int[] getAllIDs()
+		protected internal override int[] getAllIDs()
 		{
 			return base.getAllIDs();
 		}
 		
-		public override bool isRefreshRequired()
+		protected internal override bool isRefreshRequired()
 		{
 			return base.isRefreshRequired();
 		}
@@ -89,7 +89,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Delegates to CatalogBase to decide whether the given IDs need refreshIDs before use.
 		/// </summary>
-		public override bool isRefreshIDsRequired(int[] objIDs)
+		protected internal override bool isRefreshIDsRequired(int[] objIDs)
 		{
 			return base.isRefreshIDsRequired(objIDs);
 		}

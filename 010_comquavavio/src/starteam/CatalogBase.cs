@@ -1,6 +1,7 @@
 namespace com.quavavio.starteam
 {
     using com.ms.vjsharp.cor;
+    using com.ms.vjsharp.lang;
     using System;
     using System.ComponentModel;
     
@@ -190,7 +191,7 @@ namespace com.quavavio.starteam
         {
             // Passing null asks for the type's properties without a name filter; the first primary
             // descriptor found wins.
-            PropertyEnumeration properties = this.m_type.propertiesForNames(null);
+            PropertyEnumeration properties = new PropertyEnumeration(this.m_type.propertiesForNames(null));
             while (properties.hasMoreElements())
             {
                 Property property = (Property)properties.nextElement();

@@ -18,11 +18,11 @@ namespace com.quavavio.starteam {
             setParentFolder(parentFolder);
         }
 
-        public override String getExternalReference() {
+        public virtual String getExternalReference() {
             return (String)getCachedValue(getPropertyNames().CR_EXTERNAL_REFERENCE);
         }
 
-        public override void setExternalReference(String reference) {
+        public virtual void setExternalReference(String reference) {
             put(getPropertyNames().CR_EXTERNAL_REFERENCE, reference);
         }
 
@@ -30,7 +30,7 @@ namespace com.quavavio.starteam {
         /// The cached value is cast to Integer and unboxed, so an unset number throws rather than
         /// returning a default.
         /// </summary>
-        public override int getNumber() {
+        public virtual int getNumber() {
             return ((Integer)getCachedValue(getPropertyNames().CR_CHANGE_NUMBER)).intValue();
         }
 
@@ -38,15 +38,15 @@ namespace com.quavavio.starteam {
         /// The number arrives as a string and is parsed by the Integer constructor; non-numeric
         /// text throws a NumberFormatException.
         /// </summary>
-        internal override void setNumber(String number) {
+        internal virtual void setNumber(String number) {
             put(getPropertyNames().CR_CHANGE_NUMBER, new Integer(number));
         }
 
-        public override String getSynopsis() {
+        public virtual String getSynopsis() {
             return (String)getCachedValue(getPropertyNames().CR_SYNOPSIS);
         }
 
-        public override void setSynopsis(String synopsis) {
+        public virtual void setSynopsis(String synopsis) {
             put(getPropertyNames().CR_SYNOPSIS, synopsis);
         }
 
@@ -55,106 +55,106 @@ namespace com.quavavio.starteam {
         /// int code; use getPossible... for the allowed codes and get...DisplayName for readable
         /// text.
         /// </summary>
-        public override int getRequestType() {
+        public virtual int getRequestType() {
             return ((Integer)getCachedValue(getPropertyNames().CR_TYPE)).intValue();
         }
 
-        public override void setRequestType(int type) {
+        public virtual void setRequestType(int type) {
             put(getPropertyNames().CR_TYPE, new Integer(type));
         }
 
-        public override int[] getPossibleRequestType() {
+        public virtual int[] getPossibleRequestType() {
             return getPossibleValues(getPropertyNames().CR_TYPE);
         }
 
-        public override String getRequestTypeDisplayName(int value) {
+        public virtual String getRequestTypeDisplayName(int value) {
             return getEnumDisplayName(getPropertyNames().CR_TYPE, value);
         }
 
-        public override int getStatus() {
+        public virtual int getStatus() {
             return ((Integer)getCachedValue(getPropertyNames().CR_STATUS)).intValue();
         }
 
-        public override void setStatus(int status) {
+        public virtual void setStatus(int status) {
             put(getPropertyNames().CR_STATUS, new Integer(status));
         }
 
-        public override int[] getPossibleStatus() {
+        public virtual int[] getPossibleStatus() {
             return getPossibleValues(getPropertyNames().CR_STATUS);
         }
 
-        public override String getStatusDisplayName(int value) {
+        public virtual String getStatusDisplayName(int value) {
             return getEnumDisplayName(getPropertyNames().CR_STATUS, value);
         }
 
-        public override int getSeverity() {
+        public virtual int getSeverity() {
             return ((Integer)getCachedValue(getPropertyNames().CR_SEVERITY)).intValue();
         }
 
-        public override void setSeverity(int severity) {
+        public virtual void setSeverity(int severity) {
             put(getPropertyNames().CR_SEVERITY, new Integer(severity));
         }
 
-        public override int[] getPossibleSeverity() {
+        public virtual int[] getPossibleSeverity() {
             return getPossibleValues(getPropertyNames().CR_SEVERITY);
         }
 
-        public override String getSeverityDisplayName(int value) {
+        public virtual String getSeverityDisplayName(int value) {
             return getEnumDisplayName(getPropertyNames().CR_SEVERITY, value);
         }
 
         /// <summary>
         /// Holds a label ID, not a label object or name.
         /// </summary>
-        public override int getAddressedIn() {
+        public virtual int getAddressedIn() {
             return ((Integer)getCachedValue(getPropertyNames().CR_ADDRESSED_IN)).intValue();
         }
 
-        public override void setAddressedIn(int labelID) {
+        public virtual void setAddressedIn(int labelID) {
             put(getPropertyNames().CR_ADDRESSED_IN, new Integer(labelID));
         }
 
         /// <summary>
         /// Holds a user ID.
         /// </summary>
-        public override int getAddressedBy() {
+        public virtual int getAddressedBy() {
             return ((Integer)getCachedValue(getPropertyNames().CR_ADDRESSED_BY)).intValue();
         }
 
-        public override void setAddressedBy(int userID) {
+        public virtual void setAddressedBy(int userID) {
             put(getPropertyNames().CR_ADDRESSED_BY, new Integer(userID));
         }
 
         /// <summary>
         /// Holds a view ID.
         /// </summary>
-        public override int getAddressedInView() {
+        public virtual int getAddressedInView() {
             return ((Integer)getCachedValue(getPropertyNames().CR_ADDRESSED_IN_VIEW)).intValue();
         }
 
-        public override void setAddressedInView(int viewID) {
+        public virtual void setAddressedInView(int viewID) {
             put(getPropertyNames().CR_ADDRESSED_IN_VIEW, new Integer(viewID));
         }
 
         /// <summary>
         /// Holds a label ID, like getAddressedIn.
         /// </summary>
-        public override int getLastBuildTested() {
+        public virtual int getLastBuildTested() {
             return ((Integer)getCachedValue(getPropertyNames().CR_LAST_BUILD_TESTED)).intValue();
         }
 
-        public override void setLastBuildTested(int labelID) {
+        public virtual void setLastBuildTested(int labelID) {
             put(getPropertyNames().CR_LAST_BUILD_TESTED, new Integer(labelID));
         }
 
         /// <summary>
         /// Holds a user ID, like getAddressedBy.
         /// </summary>
-        public override int getResponsibility() {
+        public virtual int getResponsibility() {
             return ((Integer)getCachedValue(getPropertyNames().CR_RESPONSIBILITY)).intValue();
         }
 
-        public override void setResponsibility(int userID) {
+        public virtual void setResponsibility(int userID) {
             put(getPropertyNames().CR_RESPONSIBILITY, new Integer(userID));
         }
 
@@ -162,86 +162,86 @@ namespace com.quavavio.starteam {
         /// Reads through getInt, unlike the status and severity getters above, which cast the
         /// cached value directly; the two paths may differ when the value is missing.
         /// </summary>
-        public override int getPriority() {
+        public virtual int getPriority() {
             return getInt(getPropertyNames().CR_PRIORITY);
         }
 
-        public override void setPriority(int priority) {
+        public virtual void setPriority(int priority) {
             put(getPropertyNames().CR_PRIORITY, new Integer(priority));
         }
 
-        public override int[] getPossiblePriority() {
+        public virtual int[] getPossiblePriority() {
             return getPossibleValues(getPropertyNames().CR_PRIORITY);
         }
 
-        public override String getPriorityDisplayName(int value) {
+        public virtual String getPriorityDisplayName(int value) {
             return getEnumDisplayName(getPropertyNames().CR_PRIORITY, value);
         }
 
-        public override String getDescription() {
+        public virtual String getDescription() {
             return (String)getCachedValue(getPropertyNames().CR_DESCRIPTION);
         }
 
-        public override void setDescription(String description) {
+        public virtual void setDescription(String description) {
             put(getPropertyNames().CR_DESCRIPTION, description);
         }
 
         /// <summary>
         /// Read through getInt, like getPriority.
         /// </summary>
-        public override int getPlatform() {
+        public virtual int getPlatform() {
             return getInt(getPropertyNames().CR_PLATFORM);
         }
 
-        public override void setPlatform(int platform) {
+        public virtual void setPlatform(int platform) {
             put(getPropertyNames().CR_PLATFORM, new Integer(platform));
         }
 
-        public override int[] getPossiblePlatform() {
+        public virtual int[] getPossiblePlatform() {
             return getPossibleValues(getPropertyNames().CR_PLATFORM);
         }
 
-        public override String getPlatformDisplayName(int value) {
+        public virtual String getPlatformDisplayName(int value) {
             return getEnumDisplayName(getPropertyNames().CR_PLATFORM, value);
         }
 
-        public override String getCategory() {
+        public virtual String getCategory() {
             return (String)getCachedValue(getPropertyNames().CR_CATEGORY);
         }
 
-        public override void setCategory(String category) {
+        public virtual void setCategory(String category) {
             put(getPropertyNames().CR_CATEGORY, category);
         }
 
-        public override String getComponent() {
+        public virtual String getComponent() {
             return (String)getCachedValue(getPropertyNames().CR_COMPONENT);
         }
 
-        public override void setComponent(String component) {
+        public virtual void setComponent(String component) {
             put(getPropertyNames().CR_COMPONENT, component);
         }
 
-        public override String getTestCommand() {
+        public virtual String getTestCommand() {
             return (String)getCachedValue(getPropertyNames().CR_TEST_COMMAND);
         }
 
-        public override void setTestCommand(String testCommand) {
+        public virtual void setTestCommand(String testCommand) {
             put(getPropertyNames().CR_TEST_COMMAND, testCommand);
         }
 
-        public override String getWorkAround() {
+        public virtual String getWorkAround() {
             return (String)getCachedValue(getPropertyNames().CR_WORK_AROUND);
         }
 
-        public override void setWorkAround(String workAround) {
+        public virtual void setWorkAround(String workAround) {
             put(getPropertyNames().CR_WORK_AROUND, workAround);
         }
 
-        public override String getFix() {
+        public virtual String getFix() {
             return (String)getCachedValue(getPropertyNames().CR_FIX);
         }
 
-        public override void setFix(String fix) {
+        public virtual void setFix(String fix) {
             put(getPropertyNames().CR_FIX, fix);
         }
 
@@ -249,15 +249,15 @@ namespace com.quavavio.starteam {
         /// The three date getters have no setters in this class. The cast returns null when the
         /// value is absent.
         /// </summary>
-        public override OLEDate getClosedOn() {
+        public virtual OLEDate getClosedOn() {
             return (OLEDate)getCachedValue(getPropertyNames().CR_CLOSED_ON);
         }
 
-        public override OLEDate getVerifiedOn() {
+        public virtual OLEDate getVerifiedOn() {
             return (OLEDate)getCachedValue(getPropertyNames().CR_VERIFIED_ON);
         }
 
-        public override OLEDate getResolvedOn() {
+        public virtual OLEDate getResolvedOn() {
             return (OLEDate)getCachedValue(getPropertyNames().CR_RESOLVED_ON);
         }
 

@@ -41,44 +41,44 @@ namespace com.quavavio.starteam
             return this.m_Cmd.read(b, off, len);
         }
 
-        public override double getFileTime()
+        public virtual double getFileTime()
         {
             return this.m_Cmd.getFileTime();
         }
 
-        public override bool getFileExecutable()
+        public virtual bool getFileExecutable()
         {
             return this.m_Cmd.getFileExecutable();
         }
 
-        internal override com.quavavio.starteam.vts.pickle.StStatusData getStatusData()
+        internal virtual com.quavavio.starteam.vts.pickle.StStatusData getStatusData()
         {
             return this.m_Cmd.getStatusData();
         }
 
-        public override com.quavavio.util.MD5 getSyncMD5()
+        public virtual com.quavavio.util.MD5 getSyncMD5()
         {
             return this.m_Cmd.getSyncMD5();
         }
 
         [JavaFlags(0)]
-        internal override int getExclusiveLockerID()
+        internal virtual int getExclusiveLockerID()
         {
             return this.m_Cmd.getExclusiveLockerID();
         }
 
         [JavaFlags(0)]
-        internal override int getMyLockState()
+        internal virtual int getMyLockState()
         {
             return this.m_Cmd.getMyLockState();
         }
 
-        internal override com.quavavio.starteam.vts.pickle.FileRevisionID getFileRevisionID()
+        internal virtual com.quavavio.starteam.vts.pickle.FileRevisionID getFileRevisionID()
         {
             return this.m_Cmd.getFileRevisionID();
         }
 
-        internal override CmdCheckOutInputStream getCommand()
+        internal virtual CmdCheckOutInputStream getCommand()
         {
             return this.m_Cmd;
         }

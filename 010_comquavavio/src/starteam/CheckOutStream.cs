@@ -35,7 +35,7 @@ namespace com.quavavio.starteam
         }
 
         [JavaFlags(0)]
-        internal override bool getTransformsApplied()
+        internal virtual bool getTransformsApplied()
         {
             return this.m_transformsApplied;
         }
@@ -55,46 +55,46 @@ namespace com.quavavio.starteam
             this.init();
         }
 
-        public override double getFileTime()
+        public virtual double getFileTime()
         {
             return this.m_COstream.getFileTime();
         }
 
-        public override bool getFileExecutable()
+        public virtual bool getFileExecutable()
         {
             return this.m_COstream.getFileExecutable();
         }
 
         [JavaFlags(0)]
-        internal override Keywords getKeywords()
+        internal virtual Keywords getKeywords()
         {
             return this.m_keywords;
         }
 
         [JavaFlags(0)]
-        internal override com.quavavio.util.MD5 getSyncMD5()
+        internal virtual com.quavavio.util.MD5 getSyncMD5()
         {
             return this.m_COstream.getSyncMD5();
         }
 
         [JavaFlags(0)]
-        internal override int getExclusiveLockerID()
+        internal virtual int getExclusiveLockerID()
         {
             return this.m_COstream.getExclusiveLockerID();
         }
 
         [JavaFlags(0)]
-        internal override int getMyLockState()
+        internal virtual int getMyLockState()
         {
             return this.m_COstream.getMyLockState();
         }
 
-        internal override StStatusData getStatusData()
+        internal virtual StStatusData getStatusData()
         {
             return this.m_COstream.getStatusData();
         }
 
-        internal override FileRevisionID getFileRevisionID()
+        internal virtual FileRevisionID getFileRevisionID()
         {
             return this.m_COstream.getFileRevisionID();
         }

@@ -7,6 +7,7 @@ namespace com.quavavio.starteam
 	/// <summary>Use the FOLDER_ADD2 command to create a new folder.</summary>
 	internal class CmdAddFolders : CommandMacro
 	{
+		private Folder m_folder;
 		private Vector m_flattenedFolders = new Vector();
 		
 		public CmdAddFolders(Folder folder)

@@ -5,6 +5,10 @@ namespace com.quavavio.starteam
 	[JavaFlags(32)]
 	internal partial class CmdAddGroup : CmdMacroSecureServerCommand
 	{
+		private GroupAccount m_group;
+		private GroupAccountMarshaller m_marshaller;
+		private static com.quavavio.starteam.vts.comm.CommandRoute m_route;
+		private Server m_server;
 		public CmdAddGroup(Server server, GroupAccount group) : base(server, true)
 		{
 			m_server = server;

@@ -6,6 +6,7 @@ namespace com.quavavio.starteam
 	/// <summary>Use the TASK_ADD_DEPENDENCY command to create a new task dependency.</summary>
 	internal class CmdAddTaskDependency : CommandMacro
 	{
+		private TaskDependency m_dependency;
 		private int m_ID;
 
 		public CmdAddTaskDependency(TaskDependency dependency)

@@ -5,6 +5,9 @@ namespace com.quavavio.starteam
 	[JavaFlags(32)]
 	internal partial class CmdAddUser : CmdMacroGlobalServiceCommand
 	{
+		private UserAccount m_User;
+		private UserAccountMarshaller m_marshaller;
+		private static com.quavavio.starteam.vts.comm.CommandRoute m_route;
 		public CmdAddUser(Server server, UserAccount user) : base(server, 0)
 		{
 			m_server = server;

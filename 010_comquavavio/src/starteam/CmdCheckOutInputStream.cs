@@ -6,6 +6,7 @@ namespace com.quavavio.starteam
 {
     internal partial class CmdCheckOutInputStream : CommandMacro
     {
+        private File m_file;
         /// <summary>
         /// Single-byte scratch buffer so read() can reuse the buffered read(sbyte[], int, int)
         /// path.
@@ -31,7 +32,7 @@ namespace com.quavavio.starteam
         private bool m_Done = false;
 
         private KeywordValues m_keywordValues = null;
-        private ItemRevision[] m_history = null;
+        private vts.pickle.ItemRevision[] m_history = null;
         private java.util.Hashtable m_userMap = null;
         private java.util.Hashtable m_viewMap = null;
 
@@ -85,7 +86,7 @@ namespace com.quavavio.starteam
             return this.m_keywordValues;
         }
 
-        public virtual ItemRevision[] getHistory()
+        public virtual vts.pickle.ItemRevision[] getHistory()
         {
             return m_history;
         }

@@ -4,6 +4,7 @@ namespace com.quavavio.starteam
 {
 	internal class CmdConvertArchive : CommandMacro
 	{
+		private Item m_fileItem;
 		private bool m_delta = true;
 		private int m_compression = 0;
 		private static CommandRoute m_route;

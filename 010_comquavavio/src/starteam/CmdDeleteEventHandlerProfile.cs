@@ -13,7 +13,7 @@ namespace com.quavavio.starteam
 		{
 			this.m_handlerName = null;
 			this.m_profileName = null;
-			this.m_route = new CommandRoute(CommandMacro.m_commandRouteFlag, 0, 108, "SRVR_COMMAND_DELETE_EVENT_HANDLER_PROFILE");
+			this.m_route = new CommandRoute(this.m_commandRouteFlag, 0, 108, "SRVR_COMMAND_DELETE_EVENT_HANDLER_PROFILE");
 		}
 		public CmdDeleteEventHandlerProfile(Server server, string handlerName, string profileName) : base(server, 1)
 		{

@@ -7,6 +7,8 @@ namespace com.quavavio.starteam
 {
     internal class CmdFileAdd : CommandMacro
     {
+        private Item m_fileItem;
+        private Property[] m_unsavedProperties;
         private int m_folderID;
         private System.String m_comment;
         private FileStream.Sender m_sender;
@@ -22,7 +24,7 @@ namespace com.quavavio.starteam
 
         private StStatusData m_statusData;
         private KeywordValues m_keywordValues;
-        private ItemRevision[] m_history;
+        private vts.pickle.ItemRevision[] m_history;
         private TypedResource_Marshaler m_marshaler = null;
         private GUID m_serverID;
 
@@ -58,7 +60,7 @@ namespace com.quavavio.starteam
             return m_keywordValues;
         }
 
-        public virtual ItemRevision[] getHistory()
+        public virtual vts.pickle.ItemRevision[] getHistory()
         {
             return m_history;
         }
@@ -155,11 +157,11 @@ namespace com.quavavio.starteam
             {
                 m_keywordValues = KeywordValues.read(cmd);
                 int l = cmd.readInt();
-                m_history = new ItemRevision[l];
+                m_history = new vts.pickle.ItemRevision[l];
 
                 for (int i = 0; i < l; i++)
                 {
-                    m_history[i] = ItemRevision.read(cmd);
+                    m_history[i] = vts.pickle.ItemRevision.read(cmd);
                 }
             }
 

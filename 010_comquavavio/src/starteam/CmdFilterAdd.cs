@@ -6,6 +6,7 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdFilterAdd : CmdMacroComponentServiceCommand
 	{
+		private Filter_Data m_filterData;
 		private static CommandRoute m_route;
 		public CmdFilterAdd(Server server, int componentClassID, Filter_Data filterData) : base(server, null, componentClassID)
 		{

@@ -6,6 +6,7 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdFilterDelete : CmdMacroComponentServiceCommand
 	{
+		private Filter_Data m_filterData;
 		private static CommandRoute m_route;
 		public CmdFilterDelete(Server server, int componentClassID, Filter_Data filterData) : base(server, null, componentClassID)
 		{

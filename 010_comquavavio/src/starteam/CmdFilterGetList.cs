@@ -6,6 +6,7 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdFilterGetList : CmdMacroComponentServiceCommand
 	{
+		private Filter_Data[] m_filterDatas;
 		private static CommandRoute m_route;
 		private bool m_public;
 		public CmdFilterGetList(Server server, int componentClassID, bool pub) : base(server, null, componentClassID)

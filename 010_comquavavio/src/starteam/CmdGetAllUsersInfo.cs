@@ -6,6 +6,7 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdGetAllUsersInfo : CmdMacroSecureServerCommand
 	{
+		private UserAccount_Data[] m_UserAccounts;
 		private static CommandRoute m_route;
 		public CmdGetAllUsersInfo(Server server) : base(server, true)
 		{

@@ -68,6 +68,16 @@ internal partial class CmdGetGroupMemberIDs : CmdMacroSecureServerCommand
 	}
 
 	/// <summary>
+	/// Sizes the three result arrays for m_nSize records.
+	/// </summary>
+	private void initializeIDArrays()
+	{
+		m_IDs = new int[m_nSize];
+		m_parentIDs = new int[m_nSize];
+		m_memberIDs = new int[m_nSize][];
+	}
+
+	/// <summary>
 	/// Each record is laid out as group id, parent id, then the member id array.
 	/// </summary>
 	[JavaThrownExceptions("1;java/io/IOException;")]

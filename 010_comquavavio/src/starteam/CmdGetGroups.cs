@@ -10,6 +10,7 @@ namespace com.quavavio.starteam
 [JavaFlags(32)]
 internal partial class CmdGetGroups : CmdMacroSecureServerCommand
 {
+	private GroupAccount_Data[] m_groups;
 	/// <summary>
 	/// -1 asks for every group, and the reply then starts with a count.
 	/// </summary>

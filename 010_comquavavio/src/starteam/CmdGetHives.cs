@@ -36,7 +36,7 @@ internal class CmdGetHives : CmdMacroServerCommand
 	/// <summary>
 	/// This override is public, unlike the protected overrides in the other commands.
 	/// </summary>
-	public override bool isRetrySupported()
+	protected internal override bool isRetrySupported()
 	{
 		return true;
 	}

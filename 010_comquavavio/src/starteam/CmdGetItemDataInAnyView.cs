@@ -14,6 +14,7 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdGetItemDataInAnyView : CommandMacro
 	{
+		private Item m_item;
 		[JavaFlags(0x1a)]
 		private static CommandRoute m_route;
 		private ItemConfig m_config;

@@ -12,6 +12,7 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdGetItemFromHistory : CommandMacro
 	{
+		private Item m_item;
 		[JavaFlags(0x1a)]
 		private static CommandRoute m_route;
 		private string[] m_propertyNames;

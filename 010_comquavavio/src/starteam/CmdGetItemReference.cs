@@ -13,6 +13,8 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdGetItemReference : CommandMacro
 	{
+		private ItemReference m_itemReference;
+		private Type m_type;
 		[JavaFlags(0x1a)]
 		private static CommandRoute m_route;
 		private int m_itemID;

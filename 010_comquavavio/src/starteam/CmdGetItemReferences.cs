@@ -14,6 +14,7 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdGetItemReferences : CommandMacro
 	{
+		private Type m_type;
 		[JavaFlags(0x1a)]
 		private static CommandRoute m_route;
 		private int m_itemID;

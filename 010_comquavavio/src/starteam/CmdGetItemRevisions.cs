@@ -13,6 +13,8 @@ namespace com.quavavio.starteam
 [JavaFlags(32)]
 internal partial class CmdGetItemRevisions : CmdMacroProjectSpecificCommand
 {
+	private ItemRevision[] m_itemRevisions;
+	private Type m_type;
 		[EditorBrowsableAttribute(EditorBrowsableState.Never)]
 		[JavaFlags(32770)]
 		private void initFields()

@@ -11,6 +11,7 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdGetMailUsers : CommandMacro
 	{
+		private User[] m_users;
 		[JavaFlags(0x1a)]
 		private static CommandRoute m_route;
 		private Server m_server;

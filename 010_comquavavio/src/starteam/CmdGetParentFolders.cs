@@ -8,6 +8,8 @@ namespace com.quavavio.starteam
 	/// </summary>
 	internal class CmdGetParentFolders : CommandMacro
 	{
+		private Item m_item;
+		private Folder m_parentFolder;
 		[JavaFlags(0x1a)]
 		private static CommandRoute m_route;
 

@@ -8,6 +8,7 @@ namespace com.quavavio.starteam
 {
 	internal partial class CmdGetTaskDependencies : CommandMacro
 	{
+		private Task m_task;
 		public const int PREDECESSORS = 0;
 
 		public const int SUCCESSORS = 1;

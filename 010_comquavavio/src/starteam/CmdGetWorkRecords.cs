@@ -7,6 +7,7 @@ namespace com.quavavio.starteam
 {
 	internal partial class CmdGetWorkRecords : CommandMacro
 	{
+		private Task m_task;
 		/// <summary>
 		/// Fetches the work records of one task, sending its object ID and last modified time.
 		/// </summary>

@@ -12,6 +12,9 @@ namespace com.quavavio.starteam
     [JavaFlags(32)]
     internal partial class CmdModifyGroup : CmdMacroSecureServerCommand
     {
+        private GroupAccount m_group;
+        private GroupAccountMarshaller m_marshaller;
+        private com.quavavio.starteam.vts.comm.CommandRoute m_route;
         public CmdModifyGroup(Server server, GroupAccount group) :
             base(server, true)
         {

@@ -12,6 +12,9 @@ namespace com.quavavio.starteam
     [JavaFlags(32)]
     internal partial class CmdModifySpecificUser : CmdMacroGlobalServiceCommand
     {
+        private UserAccount m_User;
+        private UserAccountMarshaller m_marshaller;
+        private com.quavavio.starteam.vts.comm.CommandRoute m_route;
         public CmdModifySpecificUser(Server server, UserAccount user) :
             base(server, 0)
         {

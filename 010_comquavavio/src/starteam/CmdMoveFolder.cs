@@ -6,6 +6,8 @@ namespace com.quavavio.starteam
 {
 	internal partial class CmdMoveFolder : CmdMacroProjectSpecificCommand
 	{
+		private Folder m_folder;
+		private Folder m_newParentFolder;
 		/// <summary>
 		/// The server and view are taken from the new parent folder, so both folders must belong to
 		/// that view.

@@ -7,6 +7,7 @@ namespace com.quavavio.starteam
 {
 	internal partial class CmdMoveItems : CommandMacro
 	{
+		private Folder m_newParent;
 		/// <summary>
 		/// Moves one or more items into a new folder; an empty list is an internal error.
 		/// </summary>

@@ -13,6 +13,11 @@ namespace com.quavavio.starteam
     [JavaFlags(32)]
     internal partial class CmdObjectAccessTest : CmdMacroProjectSpecificCommand
     {
+        private int m_classID;
+        internal bool m_granted;
+        private int m_objectID;
+        private int m_permissions;
+        private com.quavavio.starteam.vts.comm.CommandRoute m_route;
         public CmdObjectAccessTest(Server server, View view, int classID, int objectID, int permissions) :
             base(server, view)
         {

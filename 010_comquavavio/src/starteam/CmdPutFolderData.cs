@@ -7,6 +7,8 @@ namespace com.quavavio.starteam
 	/// <summary>Command macro for putting modified folder data.</summary>
 	internal partial class CmdPutFolderData : CommandMacro
 	{
+		private Item m_item;
+		private Property[] m_unsavedProperties;
 		/// <summary>
 		/// Saves only the item's unsaved properties along with its item ID and view ID.
 		/// </summary>

@@ -3,6 +3,8 @@ namespace com.quavavio.starteam
 	[com.ms.vjsharp.cor.JavaFlags(32)]
 	internal partial class CmdPutItemData : com.quavavio.starteam.vts.comm.CommandMacro
 	{
+		private Item m_item;
+		private Property[] m_unsavedProperties;
 		/// <summary>
 		/// Holds the ID read back by pop; stays 0 until a reply has been read.
 		/// </summary>

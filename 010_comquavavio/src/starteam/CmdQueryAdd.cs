@@ -12,6 +12,8 @@ namespace com.quavavio.starteam
     [JavaFlags(32)]
     internal partial class CmdQueryAdd : CmdMacroComponentServiceCommand
     {
+        private QueryInfo_Data m_infoData;
+        private com.quavavio.starteam.vts.comm.CommandRoute m_route;
         public CmdQueryAdd(Server server, int componentClassID, QueryInfo_Data infoData) :
             base(server, null, componentClassID)
         {

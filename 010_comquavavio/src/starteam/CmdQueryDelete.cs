@@ -12,6 +12,8 @@ namespace com.quavavio.starteam
     [JavaFlags(32)]
     internal partial class CmdQueryDelete : CmdMacroComponentServiceCommand
     {
+        private QueryInfo_Data m_infoData;
+        private com.quavavio.starteam.vts.comm.CommandRoute m_route;
         public CmdQueryDelete(Server server, int componentClassID, QueryInfo_Data infoData) :
             base(server, null, componentClassID)
         {

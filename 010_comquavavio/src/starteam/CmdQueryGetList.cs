@@ -3,6 +3,7 @@ namespace com.quavavio.starteam
 	[com.ms.vjsharp.cor.JavaFlags(32)]
 	internal partial class CmdQueryGetList : CmdMacroComponentServiceCommand
 	{
+		private QueryInfo_Data[] m_result;
 		/// <summary>
 		/// Sent as a boolean that picks public or private stored queries.
 		/// </summary>

@@ -3,6 +3,7 @@ namespace com.quavavio.starteam
 	[com.ms.vjsharp.cor.JavaFlags(32)]
 	internal partial class CmdRefreshPromotionModel : com.quavavio.starteam.vts.comm.CommandMacro
 	{
+		private PromotionModel m_model;
 		[com.ms.vjsharp.cor.JavaFlags(26)]
 		private static com.quavavio.starteam.vts.comm.CommandRoute m_route;
 

@@ -3,6 +3,7 @@ namespace com.quavavio.starteam
 	[com.ms.vjsharp.cor.JavaFlags(32)]
 	internal partial class CmdResyncFile : com.quavavio.starteam.vts.comm.CommandMacro
 	{
+		private Item m_fileItem;
 		/// <summary>
 		/// Two constructors cover the stream-upload and MD5-compare cases; m_sender is non-null
 		/// only in the first.

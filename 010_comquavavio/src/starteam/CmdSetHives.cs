@@ -19,7 +19,7 @@ namespace com.quavavio.starteam
 			this.m_hiveInfos = hiveInfos;
 		}
 
-		public override bool isRetrySupported()
+		protected internal override bool isRetrySupported()
 		{
 			return true;
 		}

@@ -10,6 +10,8 @@ namespace com.quavavio.starteam
     /// </summary>
     internal class CmdShareFolder : CmdMacroProjectSpecificCommand
     {
+        private Folder m_folder;
+        private Folder m_newParentFolder;
         
         private Server m_server;
         

@@ -8,6 +8,7 @@ namespace com.quavavio.starteam
     
     internal partial class CmdUpdatePromotionModel : CommandMacro
     {
+        private PromotionModel m_model;
         
         private static CommandRoute m_route;
         

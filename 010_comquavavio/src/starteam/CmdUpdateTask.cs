@@ -13,6 +13,8 @@ namespace com.quavavio.starteam
 	[JavaFlags(32)]
 	internal class CmdUpdateTask : CommandMacro
 	{
+		private Task m_task;
+		private Property[] m_unsavedProperties;
 		private int m_newVMID;
 		private string m_reason;
 		private WorkRecord[] m_newRecs;
@@ -131,7 +133,7 @@ namespace com.quavavio.starteam
 			}
 			double d = cmd.readTime();
 			this.m_task.setSnapshotTime(new OLEDate(d));
-			int revLevel = cmd.getRevisionLevel();
+			short revLevel = cmd.getRevisionLevel();
 			if (SystemRevisionNumbers.isClientManagedStatus(revLevel))
 			{
 				this.m_marshaler.readItem(this.m_task, cmd);

@@ -12,6 +12,7 @@ namespace com.quavavio.starteam
 	[JavaFlags(32)]
 	internal class CmdUpdateTaskDependency : CommandMacro
 	{
+		private TaskDependency m_dependency;
 		
 		[JavaFlags(26)]
 		private static CommandRoute m_route;

@@ -24,7 +24,7 @@ namespace com.quavavio.starteam
 			this.m_secEventType = secEventType;
 		}
 		
-		public override bool isRetrySupported()
+		protected internal override bool isRetrySupported()
 		{
 			return true;
 		}

@@ -34,14 +34,14 @@ namespace com.quavavio.starteam {
 		private static object CATEGORY_VISIBLE = "visible";
 		private Hashtable m_serverToViewMap;
 		private Hashtable m_serverToFolderMap;
-		private File m_sourceFile;
+		private java.io.File m_sourceFile;
 		private long m_lastModified;
 
 		public DirectoryOverrides() {
 			initFields();
 		}
 
-		public virtual File getSourceFile() {
+		public virtual java.io.File getSourceFile() {
 			return m_sourceFile;
 		}
 
@@ -51,7 +51,7 @@ namespace com.quavavio.starteam {
 		}
 
 		[JavaThrownExceptions("1;java/io/IOException;")]
-		public virtual void load(File iniFile) {
+		public virtual void load(java.io.File iniFile) {
 			if (XMLUtils.isXML(iniFile)) {
 				loadXML(iniFile);
 			} else {
@@ -61,7 +61,7 @@ namespace com.quavavio.starteam {
 
 		[JavaFlags(0)]
 		[JavaThrownExceptions("1;java/io/IOException;")]
-		internal virtual void loadXML(File iniFile) {
+		internal virtual void loadXML(java.io.File iniFile) {
 			// The source file is recorded even when it is missing or null, so a later
 			// reloadIfNeeded can pick it up once it appears. The old maps are kept in that case,
 			// since reset runs only when the file exists.
@@ -82,7 +82,7 @@ namespace com.quavavio.starteam {
 
 		[JavaFlags(0)]
 		[JavaThrownExceptions("1;java/io/IOException;")]
-		internal virtual void loadINI(File iniFile) {
+		internal virtual void loadINI(java.io.File iniFile) {
 			// The reader is closed in finally, so an IOException from processLine or readLine does
 			// not leak the file handle.
 			BufferedReader reader = null;
@@ -300,7 +300,7 @@ namespace com.quavavio.starteam {
 			/// Passes each parsed XML option back to the owning instance, which fills the same maps
 			/// that the INI path uses.
 			/// </summary>
-			public override void handleOption(string cat, string name, string val) {
+			internal override void handleOption(string cat, string name, string val) {
 				m_outer.handleConfigOption(cat, name, val);
 			}
 		}

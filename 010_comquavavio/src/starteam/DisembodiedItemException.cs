@@ -21,7 +21,7 @@ namespace com.quavavio.starteam {
 			m_item = disembodiedItem;
 		}
 
-		public override Item getItem() {
+		public virtual Item getItem() {
 			return m_item;
 		}
 

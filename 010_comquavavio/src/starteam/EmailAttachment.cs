@@ -9,11 +9,11 @@ namespace com.quavavio.starteam {
 	/// stream is requested.
 	/// </summary>
 	public class EmailAttachment {
-		private File m_file;
+		private java.io.File m_file;
 		private string m_name;
 		private string m_contentType;
 
-		public EmailAttachment(File source, string name, string contentType) {
+		public EmailAttachment(java.io.File source, string name, string contentType) {
 			initFields();
 			m_file = source;
 			m_name = name;

@@ -13,7 +13,7 @@ namespace com.quavavio.starteam
 	/// <summary>
 	/// A file in a StarTeam repository.
 	/// </summary>
-    public class File : Item
+    public partial class File : Item
     {
         /// <summary>
         /// Returns the current default file content encoding.
@@ -73,21 +73,21 @@ namespace com.quavavio.starteam
         {
         }
 
-        internal override int getRoutingClassID()
+        internal virtual int getRoutingClassID()
         {
             return getServer().getClassID(getTypeNames().FILE);
         }
 
-        internal override int getRoutingComponentID()
+        internal virtual int getRoutingComponentID()
         {
             return getServer().getComponentID(ServerComponentInfo.FILE);
         }
 
-        internal override void setPVCSProjectID(int id)
+        internal virtual void setPVCSProjectID(int id)
         {
         }
 
-        internal override void setPVCSRevision(System.String revision)
+        internal virtual void setPVCSRevision(System.String revision)
         {
         }
 
@@ -96,7 +96,7 @@ namespace com.quavavio.starteam
 		//  The Item Interface
 		//
 
-		public override System.String getFullName()
+		public virtual System.String getFullName()
 		{
 			verifyNotDisembodied();
 			return getParentFolder().getFilePath(getName());
@@ -118,7 +118,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <param name="name">The new name of the file.
 		/// </param>
-		public override void  setName(System.String name)
+		public virtual void  setName(System.String name)
 		{
 			put(getPropertyNames().FILE_NAME, name);
 		}
@@ -128,7 +128,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns> The file's description.
 		/// </returns>
-		public override System.String getDescription()
+		public virtual System.String getDescription()
 		{
 			return (System.String) getCachedValue(getPropertyNames().FILE_DESCRIPTION);
 		}
@@ -139,7 +139,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <param name="description">The new description of the file.
 		/// </param>
-		public override void  setDescription(System.String description)
+		public virtual void  setDescription(System.String description)
 		{
 			put(getPropertyNames().FILE_DESCRIPTION, description);
 		}
@@ -151,7 +151,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns> The initial Vault revision number.
 		/// </returns>
-		public override int getVaultVersion()
+		public virtual int getVaultVersion()
 		{
 			return ((java.lang.Integer) getCachedValue(getPropertyNames().FILE_VAULT_BRANCH_VERSION)).intValue();
 		}
@@ -163,7 +163,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns> The current content version number.
 		/// </returns>
-		public override int getContentVersion()
+		public virtual int getContentVersion()
 		{
             return ((java.lang.Integer)getCachedValue(getPropertyNames().FILE_CONTENT_REVISION)).intValue();
 		}
@@ -173,7 +173,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns> The OLE encoded time.
 		/// </returns>
-		public override OLEDate getContentModificationTime()
+		public virtual OLEDate getContentModificationTime()
 		{
 			return (OLEDate) getCachedValue(getPropertyNames().FILE_FILE_TIME_AT_CHECKIN);
 		}
@@ -184,7 +184,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <param name="time"> The encoded time.
 		/// </param>
-		public override void  setContentModificationTime(OLEDate time)
+		public virtual void  setContentModificationTime(OLEDate time)
 		{
 			put(getPropertyNames().FILE_FILE_TIME_AT_CHECKIN, time);
 		}
@@ -194,7 +194,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns> The size of the file in bytes.
 		/// </returns>
-		public override int getSize()
+		public virtual int getSize()
 		{
 			return ((java.lang.Integer) getCachedValue(getPropertyNames().FILE_SIZE)).intValue();
 		}
@@ -207,7 +207,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns> The archive type of the file.
 		/// </returns>
-		public override int getArchiveType()
+		public virtual int getArchiveType()
 		{
 			return ((java.lang.Integer) getCachedValue(getPropertyNames().FILE_ARCHIVE_TYPE)).intValue();
 		}
@@ -220,7 +220,7 @@ namespace com.quavavio.starteam
 		/// </returns>
 		/// <seealso cref="File.getArchiveTypeDisplayName"> 
 		/// </seealso>
-		public override int[] getPossibleArchiveType()
+		public virtual int[] getPossibleArchiveType()
 		{
 			return getPossibleValues(getPropertyNames().FILE_ARCHIVE_TYPE);
 		}
@@ -232,7 +232,7 @@ namespace com.quavavio.starteam
 		/// </returns>
 		/// <seealso cref="File.getPossibleArchiveType"> 
 		/// </seealso>
-		public override System.String getArchiveTypeDisplayName(int value)
+		public virtual System.String getArchiveTypeDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().FILE_ARCHIVE_TYPE, value);
 		}
@@ -242,7 +242,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns> The archive format of the file.
 		/// </returns>
-		public override int getArchiveFormat()
+		public virtual int getArchiveFormat()
 		{
 			return ((java.lang.Integer) getCachedValue(getPropertyNames().FILE_ARCHIVE_FORMAT)).intValue();
 		}
@@ -253,7 +253,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns> The name of the archive file on the server.
 		/// </returns>
-		public override System.String getArchiveName()
+		public virtual System.String getArchiveName()
 		{
 			return (System.String) getCachedValue(getPropertyNames().FILE_ARCHIVE_NAME);
 		}
@@ -266,7 +266,7 @@ namespace com.quavavio.starteam
 		/// </returns>
 		/// <seealso cref="File.getArchiveFormatDisplayName"> 
 		/// </seealso>
-		public override int[] getPossibleArchiveFormat()
+		public virtual int[] getPossibleArchiveFormat()
 		{
 			return getPossibleValues(getPropertyNames().FILE_ARCHIVE_FORMAT);
 		}
@@ -278,7 +278,7 @@ namespace com.quavavio.starteam
 		/// </returns>
 		/// <seealso cref="File.getPossibleArchiveFormat"> 
 		/// </seealso>
-		public override System.String getArchiveFormatDisplayName(int value)
+		public virtual System.String getArchiveFormatDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().FILE_ARCHIVE_FORMAT, value);
 		}
@@ -290,7 +290,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns> The character set encoding identifier.
 		/// </returns>
-		public override int getCharset()
+		public virtual int getCharset()
 		{
 			return ((java.lang.Integer) getCachedValue(getPropertyNames().FILE_ENCODING)).intValue();
 		}
@@ -303,7 +303,7 @@ namespace com.quavavio.starteam
 		/// </returns>
 		/// <seealso cref="File.getCharsetDisplayName"> 
 		/// </seealso>
-		public override int[] getPossibleCharset()
+		public virtual int[] getPossibleCharset()
 		{
 			return getPossibleValues(getPropertyNames().FILE_ENCODING);
 		}
@@ -315,7 +315,7 @@ namespace com.quavavio.starteam
 		/// </returns>
 		/// <seealso cref="File.getPossibleCharset"> 
 		/// </seealso>
-		public override System.String getCharsetDisplayName(int value)
+		public virtual System.String getCharsetDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().FILE_ENCODING, value);
 		}
@@ -325,7 +325,7 @@ namespace com.quavavio.starteam
         /// </summary>
         /// <returns> The MD5 signature as a list of 16 digits.
         /// </returns>
-        public override sbyte[] getMD5()
+        public virtual sbyte[] getMD5()
         {
             return (sbyte[])getCachedValue(getPropertyNames().FILE_MD5_CHECKSUM);
         }
@@ -336,7 +336,7 @@ namespace com.quavavio.starteam
         /// <returns> The file storage format of the file, one of
         /// <b>Text</b> or <b>Binary</b>.
         /// </returns>
-        public override int getStorageFormat()
+        public virtual int getStorageFormat()
         {
             return ((java.lang.Integer)getCachedValue(getPropertyNames().FILE_STORAGE_TYPE)).intValue();
         }
@@ -354,7 +354,7 @@ namespace com.quavavio.starteam
         /// </summary>
         /// <param name="storageFormat">The storage format.
         /// </param>
-        public override void setStorageFormat(int storageFormat)
+        public virtual void setStorageFormat(int storageFormat)
         {
             put(getPropertyNames().FILE_STORAGE_TYPE, new java.lang.Integer(storageFormat));
         }
@@ -367,7 +367,7 @@ namespace com.quavavio.starteam
         /// </returns>
         /// <seealso cref="File.getStorageFormatDisplayName"> 
         /// </seealso>
-        public override int[] getPossibleStorageFormat()
+        public virtual int[] getPossibleStorageFormat()
         {
             return getPossibleValues(getPropertyNames().FILE_STORAGE_TYPE);
         }
@@ -379,7 +379,7 @@ namespace com.quavavio.starteam
         /// </returns>
         /// <seealso cref="File.getPossibleStorageFormat"> 
         /// </seealso>
-        public override System.String getStorageFormatDisplayName(int value)
+        public virtual System.String getStorageFormatDisplayName(int value)
         {
             return getEnumDisplayName(getPropertyNames().FILE_STORAGE_TYPE, value);
         }
@@ -389,7 +389,7 @@ namespace com.quavavio.starteam
         /// </summary>
         /// <returns> The compression level of the file.
         /// </returns>
-        public override int getCompression()
+        public virtual int getCompression()
         {
             return ((java.lang.Integer)getCachedValue(getPropertyNames().FILE_COMPRESSION_LEVEL)).intValue();
         }
@@ -409,7 +409,7 @@ namespace com.quavavio.starteam
         /// <LI> PropertyEnums.FileCompressionLevel.Default
         /// <LI> PropertyEnums.FileCompressionLevel.MaximizeCompression
         /// </returns>
-        public override void setCompression(int compressionLevel)
+        public virtual void setCompression(int compressionLevel)
         {
             put(getPropertyNames().FILE_COMPRESSION_LEVEL, new java.lang.Integer(compressionLevel));
         }
@@ -422,7 +422,7 @@ namespace com.quavavio.starteam
         /// </returns>
         /// <seealso cref="File.getCompressionDisplayName"> 
         /// </seealso>
-        public override int[] getPossibleCompression()
+        public virtual int[] getPossibleCompression()
         {
             return getPossibleValues(getPropertyNames().FILE_COMPRESSION_LEVEL);
         }
@@ -434,7 +434,7 @@ namespace com.quavavio.starteam
         /// </returns>
         /// <seealso cref="File.getPossibleCompression"> 
         /// </seealso>
-        public override System.String getCompressionDisplayName(int value)
+        public virtual System.String getCompressionDisplayName(int value)
         {
             return getEnumDisplayName(getPropertyNames().FILE_COMPRESSION_LEVEL, value);
         }
@@ -457,7 +457,7 @@ namespace com.quavavio.starteam
         /// <seealso cref="File.findMergeVersion"> 
         /// </seealso>
         [Obsolete()]
-        public override File findCommonAnscestor(File other)
+        public virtual File findCommonAnscestor(File other)
         {
             return (File)getCommonAncestor(other);
         }
@@ -474,7 +474,7 @@ namespace com.quavavio.starteam
         /// revision number on the path from <i>to</i> to <i>from</i> or null if in
         /// the graph one does not exist.
         /// </returns>
-        public override File findMergeVersion()
+        public virtual File findMergeVersion()
         {
             // Finds the revision in this file's history whose dot notation is the common ancestor
             // of this revision and the revision recorded in the local sync data.
@@ -520,7 +520,7 @@ namespace com.quavavio.starteam
         /// </summary>
         /// <returns> True if the file storage format is <em>Binary</em>.
         /// </returns>
-        public override bool isBinary()
+        public virtual bool isBinary()
         {
             return getCharset() == 0;
         }
@@ -590,7 +590,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <param name="newName"> The new name for the file.
 		/// </param>
-		public override void  rename(System.String newName)
+		public virtual void  rename(System.String newName)
 		{
             File self = this;
 
@@ -694,7 +694,7 @@ namespace com.quavavio.starteam
 		///     <LI> PropertyEnums.FileCompressionLevel.Default
 		///     <LI> PropertyEnums.FileCompressionLevel.MaximizeCompression
 		/// </param>
-		public override void  convertArchive(bool useDeltaStorage, int compressionLevel)
+		public virtual void  convertArchive(bool useDeltaStorage, int compressionLevel)
 		{
 			// A file not yet on the server has no archive to convert.
 			if (isNew())
@@ -728,7 +728,7 @@ namespace com.quavavio.starteam
 		///	true:  Convert to native and delete non-native archives
 		/// false: Convert to native and keep non-native archives
 		/// </param>
-		public override void convertToNativeIIArchive(bool bDeleteOldArchives)
+		public virtual void convertToNativeIIArchive(bool bDeleteOldArchives)
 		{
 			// On servers without NativeII vault support this does nothing and reports nothing.
 			if (getServer().getSupportedFeatures().hasNativeIIVault())
@@ -772,7 +772,7 @@ namespace com.quavavio.starteam
 		/// StarTeam EOL to the OS-specific EOL.
 		/// </param>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "1#")]
-		public override void  add(java.io.File file, System.String name, System.String desc, System.String reason, int lockStatus, bool eol, bool updateStatus)
+		public virtual void  add(java.io.File file, System.String name, System.String desc, System.String reason, int lockStatus, bool eol, bool updateStatus)
 		{
 			verifyNotDisembodied();
             File self = this;
@@ -811,7 +811,7 @@ namespace com.quavavio.starteam
         /// StarTeam EOL to the OS-specific EOL.
         /// </param>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "1#")]
-        public override AddResult addAndReturn(java.io.File file, System.String name, System.String desc, System.String reason, int lockStatus, bool eol, bool updateStatus)
+        public virtual AddResult addAndReturn(java.io.File file, System.String name, System.String desc, System.String reason, int lockStatus, bool eol, bool updateStatus)
         {
             verifyNotDisembodied();
             AddResult result = addCore(file, name, desc != null ? desc : "", reason != null ? reason : "", lockStatus, eol, updateStatus);
@@ -842,7 +842,7 @@ namespace com.quavavio.starteam
 		/// <param name="eol">If true, EOL conversions will be performed on the contents stream
 		/// if the file is not binary.
 		/// </param>
-		public override void  addFromStream(InputStream stream, System.String fileName, System.String description, 
+		public virtual void  addFromStream(InputStream stream, System.String fileName, System.String description, 
 			System.String comment, int lockStatus, bool eol)
 		{
 			// Adds from a stream with no local file, so the timestamp and size are sent as -1, the
@@ -1066,7 +1066,7 @@ namespace com.quavavio.starteam
         /// </param>
         /// <param name="updateStatus"> (Boolean) A value specifying if the file status should be updated.
         /// </param>
-        public override void  checkin(System.String reason, int lockStatus, bool forceCheckin, bool eol, bool updateStatus)
+        public virtual void  checkin(System.String reason, int lockStatus, bool forceCheckin, bool eol, bool updateStatus)
         {
             File self = this;
             verifyNotDisembodied();
@@ -1100,7 +1100,7 @@ namespace com.quavavio.starteam
 		/// <param name="updateStatus"> (Boolean) A value specifying if the file status should be updated.
 		/// </param>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
-		public override void  checkinFrom(java.io.File file, System.String reason, int lockStatus, bool forceCheckin, bool eol, bool updateStatus)
+		public virtual void  checkinFrom(java.io.File file, System.String reason, int lockStatus, bool forceCheckin, bool eol, bool updateStatus)
 		{
             File self = this;
             verifyNotDisembodied();
@@ -1133,7 +1133,7 @@ namespace com.quavavio.starteam
         /// <param name="updateStatus"> (Boolean) A value specifying if the file status should be updated.
         /// </param>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
-        public override CheckInResult checkinFromAndReturn(java.io.File file, System.String reason, int lockStatus, bool forceCheckin, bool eol, bool updateStatus)
+        public virtual CheckInResult checkinFromAndReturn(java.io.File file, System.String reason, int lockStatus, bool forceCheckin, bool eol, bool updateStatus)
         {
             File self = this;
             verifyNotDisembodied();
@@ -1160,7 +1160,7 @@ namespace com.quavavio.starteam
 		/// <param name="eol">If true, non-binary files on the client will be converted from the
 		/// StarTeam EOL to the OS-specific EOL.
 		/// </param>
-		public override void  checkinFromStream(InputStream source, System.String checkinReason, int lockStatus, bool eol)
+		public virtual void  checkinFromStream(InputStream source, System.String checkinReason, int lockStatus, bool eol)
 		{
 			// Checks in from a stream: no local file is read, the content time is 0, and the sync
 			// status is never updated.
@@ -1431,7 +1431,7 @@ namespace com.quavavio.starteam
 		/// </param>
 		/// <param name="updateStatus"> (Boolean) A value specifying if the file status should be updated.
 		/// </param>
-		public override void  checkout(int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
+		public virtual void  checkout(int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
 		{
 			File self = this;
 			verifyNotDisembodied();
@@ -1456,7 +1456,7 @@ namespace com.quavavio.starteam
 		/// </param>
 		/// <param name="updateStatus"> (Boolean) A value specifying if the file status should be updated.
 		/// </param>
-		public override void  checkoutTo(java.io.File checkoutTo, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
+		public virtual void  checkoutTo(java.io.File checkoutTo, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
 		{
 			File self = this;
 			verifyNotDisembodied();
@@ -1481,7 +1481,7 @@ namespace com.quavavio.starteam
         /// </param>
         /// <param name="updateStatus"> (Boolean) A value specifying if the file status should be updated.
         /// </param>
-        public override CheckOutResult checkoutToAndReturn(java.io.File checkoutTo, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
+        public virtual CheckOutResult checkoutToAndReturn(java.io.File checkoutTo, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
         {
             File self = this;
             verifyNotDisembodied();
@@ -1508,7 +1508,7 @@ namespace com.quavavio.starteam
         /// True if a revision of the file was found for that date.
         /// </returns>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
-        public override bool checkoutByDate(java.io.File checkoutTo, OLEDate date, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
+        public virtual bool checkoutByDate(java.io.File checkoutTo, OLEDate date, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
         {
             verifyNotDisembodied();
             // Returns false without touching disk when no revision exists for the date; the found
@@ -1542,7 +1542,7 @@ namespace com.quavavio.starteam
         /// True if a revision of the file was found for that label.
         /// </returns>
         [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
-        public override bool checkoutByLabelID(java.io.File checkoutTo, int labelID, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
+        public virtual bool checkoutByLabelID(java.io.File checkoutTo, int labelID, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
         {
             verifyNotDisembodied();
             File fileRev = (File)getFromHistoryByLabelID(labelID);
@@ -1573,7 +1573,7 @@ namespace com.quavavio.starteam
         /// <returns>
         /// True if a revision of the file was found for that view version.
         /// </returns>
-        public override bool checkoutByVersion(java.io.File checkoutTo, int viewVersion, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
+        public virtual bool checkoutByVersion(java.io.File checkoutTo, int viewVersion, int lockStatus, bool timeStampNow, bool eol, bool updateStatus)
         {
             verifyNotDisembodied();
             File fileRev = (File)getFromHistoryByVersion(viewVersion);
@@ -1597,7 +1597,7 @@ namespace com.quavavio.starteam
 		/// <param name="eol">If true, non-binary files on the client will be converted from the
 		/// StarTeam EOL to the OS-specific EOL.
 		/// </param>
-		public override void  checkoutToStream(OutputStream destination, int lockStatus, bool eol)
+		public virtual void  checkoutToStream(OutputStream destination, int lockStatus, bool eol)
 		{
 			// The item and connection locks match checkoutImpl; binary files never get EOL
 			// conversion. Nothing is written to disk and no status is recorded.
@@ -1887,7 +1887,7 @@ namespace com.quavavio.starteam
 		/// should be used when the file size is the same.
 		/// </param>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
-		public override void  updateStatus(bool eolConversion, bool useMD5)
+		public virtual void  updateStatus(bool eolConversion, bool useMD5)
 		{
 			File self = this;
 			verifyNotDisembodied();
@@ -1993,7 +1993,7 @@ namespace com.quavavio.starteam
 		/// </param>
 		/// <param name="syncTime">The modified time of the file
 		/// </param>
-		public override void  resyncStatus(com.quavavio.util.MD5 compareMD5, int compareSize, com.quavavio.util.MD5 syncMD5,
+		public virtual void  resyncStatus(com.quavavio.util.MD5 compareMD5, int compareSize, com.quavavio.util.MD5 syncMD5,
 			int syncSize, com.quavavio.util.OLEDate syncTime)
 		{
 			StatusDataImpl data = getStatusData(compareMD5, compareSize, syncMD5, syncSize, syncTime);
@@ -2018,7 +2018,7 @@ namespace com.quavavio.starteam
 		/// </param>
 		/// <param name="syncTime">The modified time of the file
 		/// </param>
-		public override FileSyncInfo getFileSyncInfo(com.quavavio.util.MD5 compareMD5, int compareSize, com.quavavio.util.MD5 syncMD5,
+		public virtual FileSyncInfo getFileSyncInfo(com.quavavio.util.MD5 compareMD5, int compareSize, com.quavavio.util.MD5 syncMD5,
 			int syncSize, com.quavavio.util.OLEDate syncTime)
 		{
 			StatusDataImpl data = getStatusData(compareMD5, compareSize, syncMD5, syncSize, syncTime);
@@ -2042,7 +2042,7 @@ namespace com.quavavio.starteam
         /// </param>
         /// <param name="syncTime">The modified time of the file
         /// </param>
-        internal override StatusDataImpl getStatusData(com.quavavio.util.MD5 compareMD5, int compareSize, com.quavavio.util.MD5 syncMD5,
+        internal virtual StatusDataImpl getStatusData(com.quavavio.util.MD5 compareMD5, int compareSize, com.quavavio.util.MD5 syncMD5,
             int syncSize, com.quavavio.util.OLEDate syncTime)
         {
             // Asks the server which revision matches the given digests, without sending any
@@ -2093,7 +2093,7 @@ namespace com.quavavio.starteam
 		/// any locks are automatically removed.  If you want to delete the file
 		/// without removing it from the server, delete the file using using java.io.File.delete() 
 		/// </summary>
-		public override void  removeAndDeleteLocal()
+		public virtual void  removeAndDeleteLocal()
 		{
 			File self = this;
 			verifyNotDisembodied();
@@ -2128,7 +2128,7 @@ namespace com.quavavio.starteam
 		/// <param name="file">The file to delete.
 		/// </param>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
-		public override bool deleteLocalFile(java.io.File file)
+		public virtual bool deleteLocalFile(java.io.File file)
 		{
 			verifyNotDisembodied();
 			// Directories are refused with an IOException rather than deleted.
@@ -2150,7 +2150,7 @@ namespace com.quavavio.starteam
 		/// Removes status information of the file.
 		/// </summary>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
-		public override void deleteSyncInfo(java.io.File file)
+		public virtual void deleteSyncInfo(java.io.File file)
 		{
 			verifyNotDisembodied();
 			Folder parent = getParentFolder();
@@ -2191,7 +2191,7 @@ namespace com.quavavio.starteam
         /// <summary>
         /// Change the local file status to the specified size and last modified date.
         /// </summary>
-        public override void updateStatusFromTime(int size, OLEDate lastModified)
+        public virtual void updateStatusFromTime(int size, OLEDate lastModified)
         {
             verifyNotDisembodied();
             updateStatusInformation(size, lastModified, null);
@@ -2200,7 +2200,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Change the local file status to the specified MD5 signature.
 		/// </summary>
-        public override void updateStatusFromMD5(MD5 signature)
+        public virtual void updateStatusFromMD5(MD5 signature)
         {
             verifyNotDisembodied();
             updateStatusInformation(-1, null, signature);
@@ -2209,7 +2209,7 @@ namespace com.quavavio.starteam
         /// <summary>
         /// Change the local file status as specified.
         /// </summary>
-        public override void updateStatusInformation(int fileSize, OLEDate lastModified, MD5 signature)
+        public virtual void updateStatusInformation(int fileSize, OLEDate lastModified, MD5 signature)
         {
             // Fills any missing size, time or MD5 from the existing sync record before writing. A
             // size below 0, a time of 0 or a null MD5 counts as missing.
@@ -2293,7 +2293,7 @@ namespace com.quavavio.starteam
 			
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "long"), 
 		System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "double")]
-		public override void  updateStatusAfterMerge()
+		public virtual void  updateStatusAfterMerge()
 		{
 			// Records the current revision with size 0, an empty MD5 and time 0, so the next
 			// status check cannot find the file unchanged.
@@ -2354,7 +2354,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Returns the file version number from the manifest that should be on disk.
 		/// </summary>
-		public override int getLastKnownVersionOnDisk()
+		public virtual int getLastKnownVersionOnDisk()
 		{
 			verifyNotDisembodied();
 			Folder parent = getParentFolder();
@@ -2388,7 +2388,7 @@ namespace com.quavavio.starteam
 		/// Calculates the file status by comparing the server status information with the
 		/// attributes of this file (i.e. modification date and file size);
 		/// </summary>
-		public override int getStatus()
+		public virtual int getStatus()
 		{
 			if (isDisembodied())
 				return com.quavavio.starteam.Status.UNKNOWN;
@@ -2403,7 +2403,7 @@ namespace com.quavavio.starteam
 		/// <param name="file">The file to work with.
 		/// </param>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
-        public override int getStatus(java.io.File file)
+        public virtual int getStatus(java.io.File file)
 		{
 			File self = this;
 			lock (this)
@@ -2438,7 +2438,7 @@ namespace com.quavavio.starteam
 		/// must be retrieved from the StarTeam SDK.  This will allow for status 
 		/// caching and therefore more efficient status queries.
 		/// </summary>
-		public override int getSmartStatus()
+		public virtual int getSmartStatus()
 		{
 			if (isDisembodied())
 				return com.quavavio.starteam.Status.UNKNOWN;
@@ -2457,7 +2457,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethod", MessageId = "0#")]
-		public override int getSmartStatus(java.io.File file)
+		public virtual int getSmartStatus(java.io.File file)
 		{
 			// Status by size and time can report MERGE or MODIFIED for a file whose content is
 			// unchanged but whose time moved. When the size still matches the sync record, the MD5
@@ -2512,7 +2512,7 @@ namespace com.quavavio.starteam
 		/// <returns>A value indicating if this item was upgraded.
 		/// </returns>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
-        public override bool upgradeSyncInfo()
+        public virtual bool upgradeSyncInfo()
         {
             File self = this;
 
@@ -2567,7 +2567,7 @@ namespace com.quavavio.starteam
 		/// information is retrieved from the server.   The client is responsible for
 		/// updating the client download time stamps and the current status information.
 		/// </summary>
-		public override int getStatusNow()
+		public virtual int getStatusNow()
 		{
 			if (isDisembodied())
 				return com.quavavio.starteam.Status.UNKNOWN;
@@ -2587,7 +2587,7 @@ namespace com.quavavio.starteam
 		/// </param>
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethods", MessageId = "0#")]
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1062:ValidateArgumentsOfPublicMethod", MessageId = "0#")]
-		internal override int getStatusNow(java.io.File file)
+		internal virtual int getStatusNow(java.io.File file)
 		{
 			// Refuses to run with unsaved edits because discard would lose them; then the item and
 			// the folder's sync info are refreshed from the server before the status is computed.
@@ -2614,7 +2614,7 @@ namespace com.quavavio.starteam
 		/// changed since the last time getStatusNow was
 		/// called.
 		/// </summary>
-		public override int getLastKnownStatus()
+		public virtual int getLastKnownStatus()
 		{
 			File self = this;
 			lock (this)
@@ -2643,7 +2643,7 @@ namespace com.quavavio.starteam
 		/// </param>
 		/// <param name="lastModified">the file's last modified timestamp
 		/// </param>
-		public override int getStatusByTime(int size, OLEDate lastModified)
+		public virtual int getStatusByTime(int size, OLEDate lastModified)
 		{
 			File self = this;
 			lock (this)
@@ -2696,7 +2696,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <param name="md5">the MD5 signature
 		/// </param>
-		public override int getStatusByMD5(MD5 md5)
+		public virtual int getStatusByMD5(MD5 md5)
 		{
 			File self = this;
 			lock (this)
@@ -2769,7 +2769,7 @@ namespace com.quavavio.starteam
 				getServer().getViewSession(getView()).getID(), getRoutingClassID());
 		}
 		
-		public override Keyword[] getBlankKeywords()
+		public virtual Keyword[] getBlankKeywords()
 		{
 			Keywords blank = new Keywords();
 			return blank.getKeywords();
@@ -2786,7 +2786,7 @@ namespace com.quavavio.starteam
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1806:DoNotIgnoreMethodResults", MessageId = "destination.delete")]
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1806:DoNotIgnoreMethodResults", MessageId = "source.delete")]
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Usage", "CA1806:DoNotIgnoreMethodResults", MessageId = "temp.renameTo(java.io.File)")]
-		internal override void expandKeywords(Keyword[] keywords, java.io.File source)
+		internal virtual void expandKeywords(Keyword[] keywords, java.io.File source)
 		{
 			
 			// Rewrites the file through a temporary ".tkw" file beside it. For example, "a.c"
@@ -2834,7 +2834,7 @@ namespace com.quavavio.starteam
 		/// project type for a new file, the archive type otherwise), and the name matches the
 		/// project's extension patterns with the client's case rule.
 		/// </summary>
-		public override bool usesKeywords()
+		public virtual bool usesKeywords()
 		{
 			verifyNotDisembodied();
 			Project project = getView().getProject();
@@ -2872,7 +2872,7 @@ namespace com.quavavio.starteam
 			return getName();
 		}
 
-        public override System.String getExtension()
+        public virtual System.String getExtension()
         {
             String name = getName();
 
@@ -2897,7 +2897,7 @@ namespace com.quavavio.starteam
 		/// <returns>
 		/// True if file status is known for the file.
 		/// </returns>
-		public override bool getStatusKnown()
+		public virtual bool getStatusKnown()
 		{
             File self = this;
 			if (isDisembodied())
@@ -2906,7 +2906,7 @@ namespace com.quavavio.starteam
 			return (fileSync != null);
 		}
 
-		public override bool getLocalFileExists()
+		public virtual bool getLocalFileExists()
 		{
 			if (isDisembodied())
 				return false;
@@ -2920,7 +2920,7 @@ namespace com.quavavio.starteam
 		/// <returns>
 		/// True if file is executable.
 		/// </returns>
-		public override bool getLocalFileExecutable()
+		public virtual bool getLocalFileExecutable()
 		{
 			if (isDisembodied())
 				return false;
@@ -2935,7 +2935,7 @@ namespace com.quavavio.starteam
 		/// <returns>
 		/// The file name as it appears on disk
 		/// </returns>
-		public override System.String getLocalName()
+		public virtual System.String getLocalName()
 		{
 			// The canonical path gives the on-disk spelling, which can differ in case from the
 			// server name.
@@ -2953,7 +2953,7 @@ namespace com.quavavio.starteam
 		/// <returns>
 		/// The file path as it appears on disk
 		/// </returns>
-		public override System.String getLocalPath()
+		public virtual System.String getLocalPath()
 		{
 			if (isDisembodied())
 				return "";
@@ -2968,7 +2968,7 @@ namespace com.quavavio.starteam
 		/// <returns>
 		/// The local timestamp.
 		/// </returns>
-		public override OLEDate getLocalTimeStamp()
+		public virtual OLEDate getLocalTimeStamp()
 		{
 			// An OLEDate of 0 stands for no timestamp: a disembodied item or a missing file.
 			if (isDisembodied())
@@ -2985,7 +2985,7 @@ namespace com.quavavio.starteam
 		/// <returns>
 		/// The local size of the individual file
 		/// </returns>
-		public override int getLocalSize()
+		public virtual int getLocalSize()
 		{
 			// -1 marks a disembodied item or a missing file; sizes over 2 GB do not fit the int
 			// result.
@@ -3002,7 +3002,7 @@ namespace com.quavavio.starteam
 		// File comparison routines
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "long"),
         System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "int")]
-		internal override bool getSyncOnPathToRoot()
+		internal virtual bool getSyncOnPathToRoot()
 		{
             File self = this;
 
@@ -3018,7 +3018,7 @@ namespace com.quavavio.starteam
 
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "long"),
 		System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "int")]
-		internal override int getSyncBranchVersion()
+		internal virtual int getSyncBranchVersion()
 		{
             File self = this;
             
@@ -3032,7 +3032,7 @@ namespace com.quavavio.starteam
 
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "long"),
 		System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "int")]
-		internal override int getSyncContentVersion()
+		internal virtual int getSyncContentVersion()
 		{
             File self = this;
 
@@ -3046,7 +3046,7 @@ namespace com.quavavio.starteam
 
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "long"),
 		System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "int")]
-		internal override int getSyncPathVersion()
+		internal virtual int getSyncPathVersion()
 		{
 			File self = this;
 
@@ -3061,7 +3061,7 @@ namespace com.quavavio.starteam
 
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "long"),
 		System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "int")]
-		internal override int getSyncLocalSize()
+		internal virtual int getSyncLocalSize()
 		{
 			File self = this;
 
@@ -3076,7 +3076,7 @@ namespace com.quavavio.starteam
 
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "long"),
 		System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "int")]
-		internal override OLEDate getSyncTime()
+		internal virtual OLEDate getSyncTime()
 		{
 			File self = this;
 
@@ -3091,7 +3091,7 @@ namespace com.quavavio.starteam
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "long"),
 		System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "int"),
 		System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1720:IdentifiersShouldNotContainTypeNames", MessageId = "double")]
-		internal override MD5 getSyncMD5()
+		internal virtual MD5 getSyncMD5()
 		{
 			File self = this;
 

@@ -20,7 +20,7 @@ namespace com.quavavio.starteam
             this.m_itemID = itemID;
             this.m_mode = mode;
         }
-        public override bool isRetrySupported()
+        protected internal override bool isRetrySupported()
         {
 
             return this.isRetrySupportedForEditCommand();

@@ -20,7 +20,7 @@ namespace com.quavavio.starteam
 		}
 		
 		[JavaFlags(4)]
-		protected internal override void clearNewData()
+		protected internal virtual void clearNewData()
 		{
 			// Dirty is cleared only when a pending copy existed; with no copy the flag is left as
 			// it is.
@@ -81,7 +81,7 @@ namespace com.quavavio.starteam
 			m_type = type;
 		}
 		
-		public override com.quavavio.starteam.Filter copy()
+		public virtual com.quavavio.starteam.Filter copy()
 		{
 			// The new object shares the same cached data but gets its own deep copy of any pending
 			// edits, so changes to one never leak into the other.
@@ -99,7 +99,7 @@ namespace com.quavavio.starteam
 			return obj;
 		}
 		
-		public override bool isEqualTo(com.quavavio.starteam.Filter filter)
+		public virtual bool isEqualTo(com.quavavio.starteam.Filter filter)
 		{
 			if (filter == null)
 			{
@@ -115,22 +115,22 @@ namespace com.quavavio.starteam
 		/// to the server).
 		/// 
 		/// @return true if object is dirty (changes not sent to the server).
-		public override bool isDirty()
+		public virtual bool isDirty()
 		{
 			return m_bDirty;
 		}
 		
-		public override bool isPublic()
+		public virtual bool isPublic()
 		{
 			return getData().isPublic();
 		}
 		
-		public override com.quavavio.starteam.Type getType()
+		public virtual com.quavavio.starteam.Type getType()
 		{
 			return m_type;
 		}
 		
-		public override com.quavavio.starteam.Property[] getProperties()
+		public virtual com.quavavio.starteam.Property[] getProperties()
 		{
 			// Properties are gathered in this order: group/sort, then query, then columns. Each
 			// helper skips duplicates, so a property keeps its first position.
@@ -148,12 +148,12 @@ namespace com.quavavio.starteam
 			return getData().getID();
 		}
 		
-		public override int getUserID()
+		public virtual int getUserID()
 		{
 			return getData().getUserID();
 		}
 		
-		public override void makePublic()
+		public virtual void makePublic()
 		{
 			if (!isPublic())
 			{
@@ -167,7 +167,7 @@ namespace com.quavavio.starteam
 			return getData().getName();
 		}
 		
-		public override void setName(string name)
+		public virtual void setName(string name)
 		{
 			if (name == null)
 			{
@@ -180,12 +180,12 @@ namespace com.quavavio.starteam
 			}
 		}
 		
-		public override int getQueryID()
+		public virtual int getQueryID()
 		{
 			return getData().getQueryID();
 		}
 		
-		public override void setQueryID(int queryID)
+		public virtual void setQueryID(int queryID)
 		{
 			if (getQueryID() != queryID)
 			{
@@ -197,12 +197,12 @@ namespace com.quavavio.starteam
 			}
 		}
 		
-		public override int getContext()
+		public virtual int getContext()
 		{
 			return getData().getContext();
 		}
 		
-		public override void setContext(int context)
+		public virtual void setContext(int context)
 		{
 			verifyContext(context);
 			if (getContext() != context)
@@ -213,7 +213,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		
-		public override com.quavavio.starteam.GroupSortInfo[] getGroupSortInfo()
+		public virtual com.quavavio.starteam.GroupSortInfo[] getGroupSortInfo()
 		{
 			// The pending copy is forced first, so the array handed out belongs to the copy; a
 			// caller changing it in place edits the copy and never the shared cache.
@@ -221,7 +221,7 @@ namespace com.quavavio.starteam
 			return getData().getGroupSortInfo();
 		}
 		
-		public override void setGroupSortInfo(com.quavavio.starteam.GroupSortInfo[] info)
+		public virtual void setGroupSortInfo(com.quavavio.starteam.GroupSortInfo[] info)
 		{
 			// Rejects null, more than four levels, or a group that follows a sort before any
 			// change is made.
@@ -231,7 +231,7 @@ namespace com.quavavio.starteam
 			m_bDirty = true;
 		}
 		
-		public override int getGroupingDepth()
+		public virtual int getGroupingDepth()
 		{
 			// Counts leading group entries only; e.g. [group, group, sort] gives 2. Validation
 			// ensures no group can come after a sort.
@@ -248,13 +248,13 @@ namespace com.quavavio.starteam
 			return groupingDepth;
 		}
 		
-		public override com.quavavio.starteam.ColumnInfo[] getColumnInfo()
+		public virtual com.quavavio.starteam.ColumnInfo[] getColumnInfo()
 		{
 			getNewData();
 			return getData().getColumnInfo();
 		}
 		
-		public override void setColumnInfo(com.quavavio.starteam.ColumnInfo[] info)
+		public virtual void setColumnInfo(com.quavavio.starteam.ColumnInfo[] info)
 		{
 			if (info == null)
 			{
@@ -265,7 +265,7 @@ namespace com.quavavio.starteam
 			m_bDirty = true;
 		}
 		
-		public override void appendColumn(string propertyName, int pixelWidth)
+		public virtual void appendColumn(string propertyName, int pixelWidth)
 		{
 			// The property name is resolved first, so an unknown name fails before any column
 			// change is made.
@@ -284,21 +284,21 @@ namespace com.quavavio.starteam
 			m_bDirty = true;
 		}
 		
-		public override void clearColumns()
+		public virtual void clearColumns()
 		{
 			getNewData().clearColumns();
 			setIlmsDirty(3);
 			m_bDirty = true;
 		}
 		
-		public override void clearGroupSortInfo()
+		public virtual void clearGroupSortInfo()
 		{
 			getNewData().clearGroupSortInfo();
 			setIlmsDirty(0);
 			m_bDirty = true;
 		}
 		
-		public override void appendGroupSortInfo(bool group, string propertyName, bool ascending)
+		public virtual void appendGroupSortInfo(bool group, string propertyName, bool ascending)
 		{
 			com.quavavio.starteam.Property prop = m_type.propertyForName(propertyName);
 			com.quavavio.starteam.GroupSortInfo newInfo = new com.quavavio.starteam.GroupSortInfo(group, prop.getID(), ascending);
@@ -318,17 +318,17 @@ namespace com.quavavio.starteam
 			m_bDirty = true;
 		}
 		
-		public override bool isNew()
+		public virtual bool isNew()
 		{
 			return getData().isNew();
 		}
 		
-		public override bool isDeleted()
+		public virtual bool isDeleted()
 		{
 			return m_deleted;
 		}
 		
-		public override void update()
+		public virtual void update()
 		{
 			if (isDeleted())
 			{
@@ -353,7 +353,7 @@ namespace com.quavavio.starteam
 			m_bDirty = false;
 		}
 		
-		public override void delete()
+		public virtual void delete()
 		{
 			if (!isDeleted())
 			{
@@ -369,7 +369,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		
-		public override com.quavavio.starteam.AclEntry[] getACL()
+		public virtual com.quavavio.starteam.AclEntry[] getACL()
 		{
 			return SecurityAccess.getComponentObjectACL(m_type, m_type.getFilterClassID(), getID());
 		}
@@ -385,14 +385,14 @@ namespace com.quavavio.starteam
 		/// @precondition none
 		/// 
 		/// @postcondition none
-		public override void setACL(com.quavavio.starteam.AclEntry[] acl)
+		public virtual void setACL(com.quavavio.starteam.AclEntry[] acl)
 		{
 			// Access is keyed by the item type, the filter class ID and this view's ID, so a new
 			// view whose ID is still -1 has no ACL of its own yet.
 			SecurityAccess.setComponentObjectACL(m_type, m_type.getFilterClassID(), getID(), true, acl);
 		}
 		
-		public override bool hasPermission(int permissions)
+		public virtual bool hasPermission(int permissions)
 		{
 			return SecurityAccess.componentObjectAccessTest(m_type, m_type.getFilterClassID(), getID(), permissions);
 		}
@@ -419,7 +419,7 @@ namespace com.quavavio.starteam
 		/// @precondition None
 		/// 
 		/// @postcondition Returns a non-null value
-		public override string toDebugString()
+		public virtual string toDebugString()
 		{
 			java.lang.StringBuffer buffer = new java.lang.StringBuffer();
 			string lineSep = java.lang.System.getProperty("line.separator");
@@ -431,13 +431,13 @@ namespace com.quavavio.starteam
 		}
 		
 		[JavaFlags(0)]
-		internal override void markDeleted()
+		internal virtual void markDeleted()
 		{
 			m_deleted = true;
 		}
 		
 		[JavaFlags(0)]
-		internal override void setID(int id)
+		internal virtual void setID(int id)
 		{
 			getNewData().setID(id);
 		}
@@ -516,7 +516,7 @@ namespace com.quavavio.starteam
 		}
 		
 		[JavaFlags(0)]
-		internal override void registerIlm(com.quavavio.starteam.ItemListManager ilm)
+		internal virtual void registerIlm(com.quavavio.starteam.ItemListManager ilm)
 		{
 			// The manager is used as both key and value, so registering the same manager twice
 			// keeps one entry.
@@ -546,7 +546,7 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		public override com.quavavio.starteam.ISecurableContainer getParentContainer ()
+		public virtual com.quavavio.starteam.ISecurableContainer getParentContainer ()
 		{
 			return getType();
 		}

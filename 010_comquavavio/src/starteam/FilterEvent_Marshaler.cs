@@ -58,6 +58,84 @@ namespace com.quavavio.starteam
 		{
 		}
 		
+		/// <summary>
+		/// Runs on this marshaler's queue. Another user's private filter is not reported. The
+		/// filters are reloaded for a new or changed filter; a deleted filter is reported only
+		/// while its instance is still known.
+		/// </summary>
+		public virtual void handleMPXFilterEvent(MPXFilterEvent @event)
+		{
+			System.String verb = @event.getEventVerb();
+			int kind;
+			if (verb.Equals("New"))
+				kind = 0;
+			else if (verb.Equals("Modify"))
+				kind = 1;
+			else if (verb.Equals("Delete"))
+				kind = 2;
+			else
+				return;
+			if (!@event.isPublic() && @event.getUserID() != m_server.getLoggedInUserID())
+				return;
+			int id = @event.getObjectID();
+			com.quavavio.starteam.Filter filter;
+			object[] listeners;
+			lock (this)
+			{
+				if (m_listeners.size() == 0)
+					return;
+				filter = findFilter(id);
+				if (kind != 2)
+				{
+					m_type.refreshFiltersAndQueries();
+					com.quavavio.starteam.Filter current = findFilter(id);
+					if (current != null)
+						filter = current;
+				}
+				listeners = new object[m_listeners.size()];
+				m_listeners.copyInto(listeners);
+			}
+			if (filter == null)
+				return;
+			FilterEvent filterEvent = new FilterEvent(filter);
+			for (int i = 0; i < listeners.Length; i++)
+			{
+				com.quavavio.starteam.FilterListener listener = (com.quavavio.starteam.FilterListener) listeners[i];
+				try
+				{
+					if (kind == 0)
+						listener.filterAdded(filterEvent);
+					else if (kind == 1)
+						listener.filterChanged(filterEvent);
+					else
+						listener.filterDeleted(filterEvent);
+				}
+				catch (java.lang.Throwable ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+				catch (System.Exception ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Returns null when the type has no filter with this ID.
+		/// </summary>
+		private com.quavavio.starteam.Filter findFilter(int id)
+		{
+			try
+			{
+				return m_type.getFilterForID(id);
+			}
+			catch (java.lang.IllegalArgumentException)
+			{
+				return null;
+			}
+		}
+		
 		public virtual void queryAdded(com.quavavio.starteam.QueryEvent @event)
 		{
 		}

@@ -14,7 +14,7 @@ namespace com.quavavio.starteam
 		
 
 		
-		public override object copy()
+		internal override object copy()
 		{
 			// Deep copy: each group/sort and column entry is copied, so editing the copy never
 			// changes the cached original.
@@ -70,18 +70,18 @@ namespace com.quavavio.starteam
             }
 		}
 		
-		public override bool isPublic()
+		public virtual bool isPublic()
 		{
 			// The user ID -1 marks a public view; any other value is the owning user.
 			return (m_userID == - 1);
 		}
 		
-		public override int getID()
+		internal override int getID()
 		{
 			return m_id;
 		}
 		
-		public override int getUserID()
+		public virtual int getUserID()
 		{
 			return m_userID;
 		}
@@ -91,66 +91,66 @@ namespace com.quavavio.starteam
 			return m_name;
 		}
 		
-		public override void setName(string name)
+		public virtual void setName(string name)
 		{
 			m_name = name;
 		}
 		
-		public override int getQueryID()
+		public virtual int getQueryID()
 		{
 			return m_queryID;
 		}
 		
-		public override void setQueryID(int queryID)
+		public virtual void setQueryID(int queryID)
 		{
 			m_queryID = queryID;
 		}
 		
-		public override int getContext()
+		public virtual int getContext()
 		{
 			return m_context;
 		}
 		
-		public override void setContext(int context)
+		public virtual void setContext(int context)
 		{
 			m_context = context;
 		}
 		
-		public override com.quavavio.starteam.GroupSortInfo[] getGroupSortInfo()
+		public virtual com.quavavio.starteam.GroupSortInfo[] getGroupSortInfo()
 		{
 			return m_groupSortInfo;
 		}
 		
-		public override void setGroupSortInfo(com.quavavio.starteam.GroupSortInfo[] info)
+		public virtual void setGroupSortInfo(com.quavavio.starteam.GroupSortInfo[] info)
 		{
 			m_groupSortInfo = info;
 		}
 		
-		public override com.quavavio.starteam.ColumnInfo[] getColumnInfo()
+		public virtual com.quavavio.starteam.ColumnInfo[] getColumnInfo()
 		{
 			return m_columnInfo;
 		}
 		
-		public override void setColumnInfo(com.quavavio.starteam.ColumnInfo[] info)
+		public virtual void setColumnInfo(com.quavavio.starteam.ColumnInfo[] info)
 		{
 			m_columnInfo = info;
 		}
 		
-		public override void clearColumns()
+		public virtual void clearColumns()
 		{
 			{
                 m_columnInfo = new com.quavavio.starteam.ColumnInfo[0];
             }
 		}
 		
-		public override void clearGroupSortInfo()
+		public virtual void clearGroupSortInfo()
 		{
 			{
                 m_groupSortInfo = new com.quavavio.starteam.GroupSortInfo[0];
             }
 		}
 		
-		public override bool isNew()
+		public virtual bool isNew()
 		{
 			// An ID of -1 means the server has not assigned one yet, so update() will send an add.
 			return (m_id == - 1);
@@ -178,7 +178,7 @@ namespace com.quavavio.starteam
 		/// @precondition None
 		/// 
 		/// @postcondition Returns a non-null value
-		public override string toDebugString()
+		public virtual string toDebugString()
 		{
 			java.lang.StringBuffer buffer = new java.lang.StringBuffer();
 			string lineSep = java.lang.System.getProperty("line.separator");
@@ -242,18 +242,18 @@ namespace com.quavavio.starteam
 		}
 		
 		[JavaFlags(0)]
-		internal override void  setID(int id)
+		internal virtual void  setID(int id)
 		{
 			m_id = id;
 		}
 		
-		public override void  makePublic()
+		public virtual void  makePublic()
 		{
 			m_userID = - 1;
 		}
 
 		[JavaFlags(0)][JavaThrownExceptions("1;java/io/IOException;")]
-		internal override void readGuts(com.quavavio.starteam.vts.comm.Command cmd)
+		internal virtual void readGuts(com.quavavio.starteam.vts.comm.Command cmd)
 		{
 			m_name = cmd.readString();
 			m_userID = cmd.readInt();
@@ -289,7 +289,7 @@ namespace com.quavavio.starteam
 		}
 
 		[JavaFlags(0)][JavaThrownExceptions("1;java/io/IOException;")]
-		internal override void writeGuts(com.quavavio.starteam.vts.comm.Command cmd)
+		internal virtual void writeGuts(com.quavavio.starteam.vts.comm.Command cmd)
 		{
 			// Field order must match readGuts exactly: name, user, ID, widths, property IDs,
 			// group/sort, query, context.

@@ -78,12 +78,12 @@ namespace com.quavavio.starteam {
 		return getServer().getRevisionLevel() >= 63 ? base.getDotNotation() : ((Item_Data) getData()).getDotNotation();
 	  }
 
-	  internal override void setDotNotation(string dotNotation)
+	  internal virtual void setDotNotation(string dotNotation)
 	  {
 		((Item_Data) getData()).setDotNotation(dotNotation);
 	  }
 
-	  public override Folder[] getSubFolders()
+	  public virtual Folder[] getSubFolders()
 	  {
 		verifyNotDisembodied();
 		int tmpLen = m_subFolders.Length;
@@ -92,23 +92,23 @@ namespace com.quavavio.starteam {
 		return t;
 	  }
 
-	  public override int getSubFolderCount()
+	  public virtual int getSubFolderCount()
 	  {
 		verifyNotDisembodied();
 		return m_subFolders.Length;
 	  }
 
-	  public override string getDescription()
+	  public virtual string getDescription()
 	  {
 		return (string) getCachedValue(getPropertyNames().FOLDER_DESCRIPTION);
 	  }
 
-	  public override void setDescription(string description)
+	  public virtual void setDescription(string description)
 	  {
 		setCachedValue(getPropertyNames().FOLDER_DESCRIPTION, description);
 	  }
 
-	  public override string getDefaultPathFragment()
+	  public virtual string getDefaultPathFragment()
 	  {
 		// A root folder keeps the path it was given or read; every other folder reads the
 		// working-folder property, which can change.
@@ -126,28 +126,28 @@ namespace com.quavavio.starteam {
 		return path;
 	  }
 
-	  public override void setDefaultPathFragment(string path)
+	  public virtual void setDefaultPathFragment(string path)
 	  {
 		setOriginalPathFragment(path);
 		setCachedValue(getPropertyNames().FOLDER_WORKING_FOLDER, path);
 	  }
 
-	  public override string getAlternatePathFragment()
+	  public virtual string getAlternatePathFragment()
 	  {
 		return m_alternatePathFragment;
 	  }
 
-	  public override void setAlternatePathFragment(string path)
+	  public virtual void setAlternatePathFragment(string path)
 	  {
 		m_alternatePathFragment = path;
 	  }
 
-	  public override string getPathFragment()
+	  public virtual string getPathFragment()
 	  {
 		return getAlternatePathFragment() != null ? getAlternatePathFragment() : getDefaultPathFragment();
 	  }
 
-	  internal override void setOriginalPathFragment(string strPath)
+	  internal virtual void setOriginalPathFragment(string strPath)
 	  {
 		m_originalPathFragment = strPath;
 	  }
@@ -157,7 +157,7 @@ namespace com.quavavio.starteam {
 		return m_originalPathFragment;
 	  }
 
-	  public override string getPath()
+	  public virtual string getPath()
 	  {
 		return getPath(getServer().getClientContext().getFilePathDelimiter());
 	  }
@@ -202,27 +202,27 @@ namespace com.quavavio.starteam {
 		return FileUtils.fullyResolvedPath(buffer.ToString(), pathDelim);
 	  }
 
-	  public override int getExcludeFlags()
+	  public virtual int getExcludeFlags()
 	  {
 		return ((java.lang.Integer) getCachedValue(getPropertyNames().FOLDER_EXCLUDE_FLAGS)).intValue();
 	  }
 
-	  public override void setExcludeFlags(int flag)
+	  public virtual void setExcludeFlags(int flag)
 	  {
 		setCachedValue(getPropertyNames().FOLDER_EXCLUDE_FLAGS, new java.lang.Integer(flag));
 	  }
 
-	  public override string getExcludeList()
+	  public virtual string getExcludeList()
 	  {
 		return (string) getCachedValue(getPropertyNames().FOLDER_EXCLUDE_SPEC);
 	  }
 
-	  public override void setExcludeList(string excludeList)
+	  public virtual void setExcludeList(string excludeList)
 	  {
 		setCachedValue(getPropertyNames().FOLDER_EXCLUDE_SPEC, excludeList);
 	  }
 
-	  public override string getFilePath(string fileName)
+	  public virtual string getFilePath(string fileName)
 	  {
 		return new System.Text.StringBuilder().Append(getPath()).Append(getServer().getClientContext().getFilePathDelimiter()).ToString() + fileName;
 	  }
@@ -235,7 +235,7 @@ namespace com.quavavio.starteam {
 	  /// folder under the current file system scheme
 	  /// </summary>
 	  /// <returns></returns>
-	  public override string getFolderHierarchy()
+	  public virtual string getFolderHierarchy()
 	  {
 		verifyNotDisembodied();
 		System.Text.StringBuilder buffer = new System.Text.StringBuilder();
@@ -251,7 +251,7 @@ namespace com.quavavio.starteam {
 		return buffer.ToString();
 	  }
 
-	  public override bool isExcluded(string filename)
+	  public virtual bool isExcluded(string filename)
 	  {
 		string excludeList = resolveExcludeList();
 		java.io.File f = new java.io.File(filename);
@@ -259,7 +259,7 @@ namespace com.quavavio.starteam {
 		return FileUtils.matchPatternList(name, excludeList, getServer().getClientContext().getCaseSensitiveFileNames());
 	  }
 
-	  public override string resolveExcludeList()
+	  public virtual string resolveExcludeList()
 	  {
 		verifyNotDisembodied();
 		var flag = getExcludeFlags();
@@ -301,7 +301,7 @@ namespace com.quavavio.starteam {
 		return (string) getCachedValue(getPropertyNames().FOLDER_NAME);
 	  }
 
-	  public override void setName(string name)
+	  public virtual void setName(string name)
 	  {
 		setCachedValue(getPropertyNames().FOLDER_NAME, name);
 	  }
@@ -320,7 +320,7 @@ namespace com.quavavio.starteam {
 		return getParentFolderWithoutRetrieval();
 	  }
 
-	  public override bool hasParentFolder()
+	  public virtual bool hasParentFolder()
 	  {
 		verifyNotDisembodied();
 		return getParentFolder() != null;
@@ -332,7 +332,7 @@ namespace com.quavavio.starteam {
 		m_parentFolderCached = true;
 	  }
 
-	  internal override void setChildren(Folder[] folders)
+	  internal virtual void setChildren(Folder[] folders)
 	  {
 		if (folders == null)
 		  Assert.internalError("Folder.setChildren(), folders=null");
@@ -341,7 +341,7 @@ namespace com.quavavio.starteam {
 		  folders[i].setParentFolder(this);
 	  }
 
-	  public override java.util.Enumeration enumerateItems(string typeName)
+	  public virtual java.util.Enumeration enumerateItems(string typeName)
 	  {
 		if (typeName.Equals(getServer().getTypeNames().FOLDER))
 		{
@@ -358,7 +358,7 @@ namespace com.quavavio.starteam {
 		}
 	  }
 
-	  public override string getFileEOL()
+	  public virtual string getFileEOL()
 	  {
 		verifyNotDisembodied();
 		// A value set on this folder wins; otherwise it is taken from the nearest ancestor that
@@ -375,12 +375,12 @@ namespace com.quavavio.starteam {
 		return Platform.getEOL();
 	  }
 
-	  internal override void setFileEOL(string eol)
+	  internal virtual void setFileEOL(string eol)
 	  {
 		m_eol = eol;
 	  }
 
-	  public override bool getCaseSensitiveFileNames()
+	  public virtual bool getCaseSensitiveFileNames()
 	  {
 		verifyNotDisembodied();
 		// Resolved the same way as the line ending: this folder, then its ancestors, then the
@@ -393,12 +393,12 @@ namespace com.quavavio.starteam {
 		return parent != null ? parent.getCaseSensitiveFileNames() : Platform.caseSensitiveFileNames();
 	  }
 
-	  internal override void setCaseSensitiveFileNames(java.lang.Boolean caseSensitive)
+	  internal virtual void setCaseSensitiveFileNames(java.lang.Boolean caseSensitive)
 	  {
 		m_caseSensitive = caseSensitive;
 	  }
 
-	  public override File[] getNotInViewFiles()
+	  public virtual File[] getNotInViewFiles()
 	  {
 		java.util.Vector notInViewVector = new java.util.Vector();
 		java.io.File folder = new java.io.File(getPath());
@@ -565,7 +565,7 @@ namespace com.quavavio.starteam {
 		relocateItems(server, view);
 	  }
 
-	  public override Item add(Item child)
+	  public virtual Item add(Item child)
 	  {
 		verifyNotDisembodied();
 		if (child is Folder)
@@ -603,7 +603,7 @@ namespace com.quavavio.starteam {
 		toFolder.addSubFolder(this);
 	  }
 
-	  internal override void addItem(Item item)
+	  internal virtual void addItem(Item item)
 	  {
 		string typeName= item.getType().getName();
 		Item_CacheRefCollection collection = getItemCollection(typeName);
@@ -615,7 +615,7 @@ namespace com.quavavio.starteam {
 		item.getView().mapItem(item);
 	  }
 
-	  internal override void removeItem(Item item)
+	  internal virtual void removeItem(Item item)
 	  {
 		string typeName = item.getType().getName();
 		Item_CacheRefCollection collection = getItemCollection(typeName);
@@ -627,7 +627,7 @@ namespace com.quavavio.starteam {
 		item.getView().unmapItem(item);
 	  }
 
-	  public override ItemList getList(string typeName)
+	  public virtual ItemList getList(string typeName)
 	  {
 		ItemList list = new ItemList();
 		if (typeName.Equals(getServer().getTypeNames().FOLDER))
@@ -652,7 +652,7 @@ namespace com.quavavio.starteam {
 		return list;
 	  }
 
-	  public override Item[] getItems(string typeName)
+	  public virtual Item[] getItems(string typeName)
 	  {
 		verifyNotDisembodied();
 		Server server = getServer();
@@ -660,7 +660,7 @@ namespace com.quavavio.starteam {
 		return type.getItems(this);
 	  }
 
-	  public override void populateNow(string typeName, string[] propertyNames, int depth)
+	  public virtual void populateNow(string typeName, string[] propertyNames, int depth)
 	  {
 		verifyNotDisembodied();
 		Server server = getServer();
@@ -669,12 +669,12 @@ namespace com.quavavio.starteam {
 	  }
 
 	  [Obsolete]
-	  public override void populateAsNeeded(string typeName, string[] propertyNames, int chunkSize)
+	  public virtual void populateAsNeeded(string typeName, string[] propertyNames, int chunkSize)
 	  {
 		populateNow(typeName, propertyNames, 0);
 	  }
 
-	  public override void populateInBackground(string typeName, string[] propertyNames, int chunkSize)
+	  public virtual void populateInBackground(string typeName, string[] propertyNames, int chunkSize)
 	  {
 		java.lang.Thread thread = new java.lang.Thread(
 			new BackgroundPopulator(this, typeName, propertyNames)
@@ -705,7 +705,7 @@ namespace com.quavavio.starteam {
 		}
 	  }
 
-	  public override bool isRefreshItemsRequired(string typeName, string[] propertyNames, int depth)
+	  public virtual bool isRefreshItemsRequired(string typeName, string[] propertyNames, int depth)
 	  {
 		verifyNotDisembodied();
 		Server server = getServer();
@@ -713,12 +713,12 @@ namespace com.quavavio.starteam {
 		return type.isRefreshRequired(this, propertyNames, depth);
 	  }
 
-	  internal override bool isRefreshFoldersRequired()
+	  internal virtual bool isRefreshFoldersRequired()
 	  {
 		return isRefreshItemsRequired(getType().getName(), null, -1);
 	  }
 
-	  public override void refreshItems(string typeName, string[] propertyNames, int depth)
+	  public virtual void refreshItems(string typeName, string[] propertyNames, int depth)
 	  {
 		verifyNotDisembodied();
 		Server server = getServer();
@@ -726,7 +726,7 @@ namespace com.quavavio.starteam {
 		type.refresh(this, propertyNames, depth);
 	  }
 
-	  public override void discardItems(string typeName, int depth)
+	  public virtual void discardItems(string typeName, int depth)
 	  {
 		verifyNotDisembodied();
 		Server server = getServer();
@@ -734,7 +734,7 @@ namespace com.quavavio.starteam {
 		type.discard(this, depth);
 	  }
 
-	  internal override void discardItems(string typeName)
+	  internal virtual void discardItems(string typeName)
 	  {
 		Item_CacheRefCollection itemCollection = disconnectItemCollection(typeName);
 		if (itemCollection != null)
@@ -750,7 +750,7 @@ namespace com.quavavio.starteam {
 		return getView().getFolderCache();
 	  }
 
-	  internal override void resetItemCollections()
+	  internal virtual void resetItemCollections()
 	  {
 		java.util.Enumeration it = m_itemCollections.elements();
 		while (it.hasMoreElements())
@@ -760,7 +760,7 @@ namespace com.quavavio.starteam {
 		}
 	  }
 
-	  internal override Item_CacheRefCollection getItemCollection(string strTypeName)
+	  internal virtual Item_CacheRefCollection getItemCollection(string strTypeName)
 	  {
 		verifyNotDisembodied();
 		return getItemCollection(strTypeName, true);
@@ -802,19 +802,19 @@ namespace com.quavavio.starteam {
 		return itemCollection;
 	  }
 
-	  internal override bool hasItemCollection(string strTypeName)
+	  internal virtual bool hasItemCollection(string strTypeName)
 	  {
 		return getItemCollection(strTypeName, false) != null;
 	  }
 
-	  internal override java.util.Vector getItemCollections(string strTypeName, int depth)
+	  internal virtual java.util.Vector getItemCollections(string strTypeName, int depth)
 	  {
 		java.util.Vector collections = new java.util.Vector();
 		gatherItemCollections(this, strTypeName, depth, false, collections);
 		return collections;
 	  }
 
-	  internal override java.util.Vector getPopulatedItemCollections(string strTypeName, int depth)
+	  internal virtual java.util.Vector getPopulatedItemCollections(string strTypeName, int depth)
 	  {
 		java.util.Vector collections = new java.util.Vector();
 		gatherItemCollections(this, strTypeName, depth, true, collections);
@@ -919,7 +919,7 @@ namespace com.quavavio.starteam {
 		m_subFolders = newsub;
 	  }
 
-	  internal override void refreshSyncInfo(string name)
+	  internal virtual void refreshSyncInfo(string name)
 	  {
 		// Sync information is loaded only for the file type, only when the server does not store
 		// it locally, and only until it is marked available.
@@ -929,7 +929,7 @@ namespace com.quavavio.starteam {
 		}
 	  }
 
-	  internal override void refreshSyncInfoNow()
+	  internal virtual void refreshSyncInfoNow()
 	  {
 		int tmpLen;
 		tmpLen = 1;
@@ -938,12 +938,12 @@ namespace com.quavavio.starteam {
 		populateNow(getTypeNames().FILE, tmp2, 0);
 	  }
 
-	  internal override void setSyncAvailable(bool val)
+	  internal virtual void setSyncAvailable(bool val)
 	  {
 		m_syncAvailable = val;
 	  }
 
-	  public override bool hasPermission(int permissions, string typeName)
+	  public virtual bool hasPermission(int permissions, string typeName)
 	  {
 		return SecurityAccess.containerAccessTest(getServer(), getView(), 0, getItemID(), typeName, permissions);
 	  }
@@ -960,13 +960,13 @@ namespace com.quavavio.starteam {
 		SecurityAccess.setContainerACL(getServer(), getView(), 0, getItemID(), acl);
 	  }
 
-	  public override AclEntry[] getContainerLevelACL(string typeName)
+	  public virtual AclEntry[] getContainerLevelACL(string typeName)
 	  {
 		verifyNotDisembodied();
 		return SecurityAccess.getContainerLevelACL(getServer(), getView(), 0, getItemID(), typeName);
 	  }
 
-	  public override void setContainerLevelACL(AclEntry[] acl, string typeName)
+	  public virtual void setContainerLevelACL(AclEntry[] acl, string typeName)
 	  {
 		verifyNotDisembodied();
 		SecurityAccess.setContainerLevelACL(getServer(), getView(), 0, getItemID(), typeName, acl);
@@ -1111,17 +1111,17 @@ namespace com.quavavio.starteam {
 		return getName();
 	  }
 
-	  public override bool getUserVisible()
+	  public virtual bool getUserVisible()
 	  {
 		return m_userVisible;
 	  }
 
-	  public override void setUserVisible(bool visible)
+	  public virtual void setUserVisible(bool visible)
 	  {
 		m_userVisible = visible;
 	  }
 
-	  public override bool resolveUserVisible()
+	  public virtual bool resolveUserVisible()
 	  {
 		// A folder is visible only if it and every ancestor up to the root are marked visible.
 		for (Folder folder = this; folder != null; folder = folder.getParentFolder())
@@ -1151,7 +1151,7 @@ namespace com.quavavio.starteam {
 		return folder;
 	  }
 
-	  protected internal override void copyInto(Folder f)
+	  protected internal virtual void copyInto(Folder f)
 	  {
 		base.copyInto((Item) f);
 		// The copy shares this folder's parent and the same subfolder and item-collection objects;
@@ -1214,34 +1214,34 @@ namespace com.quavavio.starteam {
 		return base.isEqualTo(item);
 	  }
 
-	  public override void addFolderListener(IFolderListener listener, int depth)
+	  public virtual void addFolderListener(IFolderListener listener, int depth)
 	  {
 		verifyNotDisembodied();
 		MyFolderScope scope = new MyFolderScope(this, depth);
 		getView().addFolderListener(listener, scope);
 	  }
 
-	  public override void removeFolderListener(IFolderListener listener, int depth)
+	  public virtual void removeFolderListener(IFolderListener listener, int depth)
 	  {
 		MyFolderScope scope = new MyFolderScope(this, depth);
 		getView().removeFolderListener(listener, scope);
 	  }
 
-	  public override void addItemListener(IItemListener listener, Type type, int depth)
+	  public virtual void addItemListener(IItemListener listener, Type type, int depth)
 	  {
 		verifyNotDisembodied();
 		MyItemScope scope = new MyItemScope(this, depth);
 		getView().addItemListener(listener, type, scope);
 	  }
 
-	  public override void addItemListener(IItemListener listener, Type type, string[] propertyNames, int depth)
+	  public virtual void addItemListener(IItemListener listener, Type type, string[] propertyNames, int depth)
 	  {
 		verifyNotDisembodied();
 		MyItemScope scope = new MyItemScope(this, depth);
 		getView().addItemListener(listener, type, propertyNames, scope);
 	  }
 
-	  public override void removeItemListener(IItemListener listener, Type type, int depth)
+	  public virtual void removeItemListener(IItemListener listener, Type type, int depth)
 	  {
 		MyItemScope scope = new MyItemScope(this, depth);
 		getView().removeItemListener(listener, type, scope);

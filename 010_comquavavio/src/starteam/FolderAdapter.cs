@@ -17,6 +17,9 @@ namespace com.quavavio.starteam
 		virtual public void  folderChanged(FolderEvent e)
 		{
 		}
+		virtual public void  folderRemoved(FolderEvent e)
+		{
+		}
 		[JavaFlags(32772)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		new virtual protected internal object  MemberwiseClone()

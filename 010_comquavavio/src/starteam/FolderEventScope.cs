@@ -6,5 +6,6 @@ namespace com.quavavio.starteam
     internal interface FolderEventScope
     {
         bool isEqualTo(FolderEventScope scope);
+        bool isMyEvent(Folder f);
     }
 }

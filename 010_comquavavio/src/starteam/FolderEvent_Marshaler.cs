@@ -379,6 +379,89 @@ namespace com.quavavio.starteam
         }
 
         /// <summary>
+        /// Runs on this marshaler's queue when the folder cache has new properties for an item;
+        /// a folder of the saved tree is reported as changed, any other item is ignored.
+        /// </summary>
+        [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+        public virtual void handleMPXItemEvent(int itemID, Item_Data data)
+        {
+            Folder folder = findFolder(itemID);
+            if (folder != null)
+            {
+                onFolderChanged(folder);
+            }
+        }
+
+        private void onFolderAdded(Folder folder)
+        {
+            fireFolderEvent(ADDED, new FolderEvent(null, folder));
+        }
+
+        private void onFolderRemoved(Folder folder)
+        {
+            // The folder leaves the snapshot, so a later tree with the same ID reports it as added.
+            m_folders.remove(new Integer(folder.getItemID()));
+            if (m_root == folder)
+            {
+                m_root = null;
+            }
+            fireFolderEvent(REMOVED, new FolderEvent(folder, null));
+        }
+
+        private void onFolderMoved(Folder oldFolder, Folder newFolder)
+        {
+            fireFolderEvent(MOVED, new FolderEvent(oldFolder, newFolder));
+        }
+
+        private void onFolderChanged(Folder folder)
+        {
+            fireFolderEvent(CHANGED, new FolderEvent(folder, folder));
+        }
+
+        /// <summary>
+        /// Calls each listener whose scope matches; a listener that throws is reported and the
+        /// others are still called.
+        /// </summary>
+        private void fireFolderEvent(int kind, FolderEvent @event)
+        {
+            Enumeration e = m_listeners.elements();
+            while (e.hasMoreElements())
+            {
+                MyListener l = (MyListener)e.nextElement();
+                if (!l.isListener(@event))
+                {
+                    continue;
+                }
+                try
+                {
+                    switch (kind)
+                    {
+                        case ADDED:
+                            l.m_listener.folderAdded(@event);
+                            break;
+                        case REMOVED:
+                            l.m_listener.folderRemoved(@event);
+                            break;
+                        case MOVED:
+                            l.m_listener.folderMoved(@event);
+                            break;
+                        default:
+                            l.m_listener.folderChanged(@event);
+                            break;
+                    }
+                }
+                catch (java.lang.Throwable ex)
+                {
+                    onUncaughtEventHandlerException(ex);
+                }
+                catch (System.Exception ex)
+                {
+                    onUncaughtEventHandlerException(ex);
+                }
+            }
+        }
+
+        /// <summary>
         /// Refresh the properties of the given folders
         /// </summary>
         /// <param name="folders"></param>

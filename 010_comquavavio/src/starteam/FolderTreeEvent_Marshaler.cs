@@ -134,6 +134,44 @@ namespace com.quavavio.starteam
 			return (Folder) m_folders.get(new java.lang.Integer(itemID));
 		}
 		
+		/// <summary>
+		/// Runs on this marshaler's queue: the tree is reloaded, and every listener whose scope
+		/// holds the changed folder (the root when the folder is no longer in the tree) is told.
+		/// </summary>
+		public virtual void  handleMPXFolderHierarchyEvent(MPXFolderHierarchyEvent @event)
+		{
+			lock (this)
+			{
+				if (m_listeners.size() == 0)
+					return ;
+				refreshFolders();
+				Folder folder = findFolder(@event.getFolderID());
+				if (folder == null)
+					folder = m_root;
+				if (folder == null)
+					return ;
+				FolderTreeEvent treeEvent = new FolderTreeEvent(folder);
+				for (java.util.Enumeration e = m_listeners.elements(); e.hasMoreElements(); )
+				{
+					MyListener li = (MyListener) e.nextElement();
+					if (!li.isListener(treeEvent))
+						continue;
+					try
+					{
+						li.m_listener.folderTreeChanged(treeEvent);
+					}
+					catch (java.lang.Throwable ex)
+					{
+						onUncaughtEventHandlerException(ex);
+					}
+					catch (System.Exception ex)
+					{
+						onUncaughtEventHandlerException(ex);
+					}
+				}
+			}
+		}
+		
 		private void  InitBlock()
 		{
 			m_view = null;

@@ -29,7 +29,7 @@ namespace com.quavavio.starteam
         }
 
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public override bool isRefreshFoldersRequired(Vector folders)
+        public virtual bool isRefreshFoldersRequired(Vector folders)
         {
             // Without MPX there are no change notifications to rely on, so cached data is always
             // treated as stale.
@@ -53,7 +53,7 @@ namespace com.quavavio.starteam
         }
 
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public override bool isRefreshPropertiesRequired(Vector folders, BitSet bits)
+        public virtual bool isRefreshPropertiesRequired(Vector folders, BitSet bits)
         {
             if (!isMPXAvailable())
             {
@@ -104,7 +104,7 @@ namespace com.quavavio.starteam
         /// <param name="propertyNames">an array of strings identifying the properties that should be fresh by the time this method returns. See {@link Item#getPropertyNames(Type)} for a full list of supported property names.</param>
         /// <param name="depth">controls how many levels of descendent folders are included in the operation.  This represents a tradeoff between largeness of result sets and the number of round trips required to obtain all descendent folders.</param>
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public override void refreshSubtree(Folder folder, string[] propertyNames, int depth)
+        public virtual void refreshSubtree(Folder folder, string[] propertyNames, int depth)
         {
             View view = folder.getView();
             Vector folders = new Vector();
@@ -122,7 +122,7 @@ namespace com.quavavio.starteam
         /// <param name="view"></param>
         /// <param name="folders"></param>
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public override void refreshProperties(View view, Vector folders, BitSet bits)
+        public virtual void refreshProperties(View view, Vector folders, BitSet bits)
         {
             Folder_Cache _this = this;
             Item_Cache.Repository repos = _this.getRepository(view);
@@ -167,7 +167,7 @@ namespace com.quavavio.starteam
         /// <param name="view"></param>
         /// <param name="folders"></param>
         /// <param name="propertyNames"></param>
-        public override void refreshProperties(View view, Vector folders, string[] propertyNames)
+        public virtual void refreshProperties(View view, Vector folders, string[] propertyNames)
         {
             // An empty vector is ignored because there is no folder to take the type from.
             if (folders.size() > 0)
@@ -186,7 +186,7 @@ namespace com.quavavio.starteam
         /// empty then all the Folders in the view are obtained.</param>
         /// <returns>returns the time of last modification so the caller knows the cache is up to date as of this time.</returns>
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-        public override long refreshItems(View view, Vector v)
+        public virtual long refreshItems(View view, Vector v)
         {
             Folder_Cache _this = this;
             // An empty vector forces a fetch of every folder in the view; otherwise a fetch

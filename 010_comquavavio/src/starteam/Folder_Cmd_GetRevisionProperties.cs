@@ -13,6 +13,7 @@ namespace com.quavavio.starteam
 	[JavaFlags(32)]
 	internal class Folder_Cmd_GetRevisionProperties : CommandMacro
 	{
+		private Item m_item;
 		private java.util.Hashtable m_pidToProperties;
 		private HistoryInfo m_history;
 		

@@ -14,6 +14,9 @@ namespace com.quavavio.starteam
 	[JavaFlags(32)]
 	internal class Folder_Cmd_GetTipProperties : CommandMacro
 	{
+		private Item_Data m_itemData;
+		private Type m_type;
+		private View m_view;
 		private int m_id;
 		private Server m_server;
 		private HistoryInfo m_history;

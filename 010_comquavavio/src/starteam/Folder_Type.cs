@@ -16,7 +16,7 @@ namespace com.quavavio.starteam
 		{
 		}
 		
-		public override Item[] getItems(Folder folder)
+		internal override Item[] getItems(Folder folder)
 		{
 			return folder.getSubFolders();
 		}

@@ -108,7 +108,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Overridden to delegate to GroupAccount_Data object.
 		/// </summary>
-		public override bool isNew()
+		public virtual bool isNew()
 		{
 			return getData().isNew();
 		}
@@ -116,7 +116,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Overridden to delegate to GroupAccount_Data object.
 		/// </summary>
-		public override bool isDeleted()
+		public virtual bool isDeleted()
 		{
 			return getData().isDeleted();
 		}
@@ -149,7 +149,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Gets the short name for this group account.
 		/// </summary>
-		public override string getName()
+		public virtual string getName()
 		{
 			return getData().getName();
 		}
@@ -157,7 +157,7 @@ namespace com.quavavio.starteam
 		/// <summary>
         /// Sets the short name for this group account.
         /// </summary>
-		public override void  setName(string name)
+		public virtual void  setName(string name)
 		{
 			getNewData().setName(name);
 		}
@@ -165,7 +165,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Gets the full path name for this group account.
 		/// </summary>
-		public override string getFullName()
+		public virtual string getFullName()
 		{
 			string fullName = getName();
 			GroupAccount parentGA = getParent();
@@ -181,7 +181,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Gets the optional textual description for this group account.
 		/// </summary>
-		public override string getDescription()
+		public virtual string getDescription()
 		{
 			return getData().getDescription();
 		}
@@ -189,7 +189,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Sets the optional textual description for this group account.
 		/// </summary>
-		public override void  setDescription(string description)
+		public virtual void  setDescription(string description)
 		{
 			getNewData().setDescription(description);
 		}
@@ -197,7 +197,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Returns true if this group account is the root of the server's group hierarchy; false otherwise.
 		/// </summary>
-		public override bool isRoot()
+		public virtual bool isRoot()
 		{
             return (m_parent == null);
         }
@@ -205,7 +205,7 @@ namespace com.quavavio.starteam
 		/// <summary>
         /// Gets the group account of which this group account is a member.
 		/// </summary>
-		public override GroupAccount getParent()
+		public virtual GroupAccount getParent()
 		{
 			return m_parent;
 		}
@@ -221,7 +221,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Sets the group account of which this group account is a member.
 		/// </summary>
-		public override void  setParent(GroupAccount parent)
+		public virtual void  setParent(GroupAccount parent)
 		{
 			// Setting the same parent again does nothing, which keeps the parent ID in the data
 			// unchanged.
@@ -253,7 +253,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Returns the set of flags indicating what permissions are granted to this group account.
 		/// </summary>
-		public override int getPermissionsFlags()
+		public virtual int getPermissionsFlags()
 		{
 			return getData().getPermissionsFlags();
 		}
@@ -261,7 +261,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Returns true if this group account contains all the permissions specified in the input.
 		/// </summary>
-		public override bool hasPermission(int permission)
+		public virtual bool hasPermission(int permission)
 		{
 			return getData().hasPermission(permission);
 		}
@@ -269,7 +269,7 @@ namespace com.quavavio.starteam
 		/// <summary>
         /// Adds to the set of permission flags specified in the input.
 		/// </summary>
-		public override void  addPermission(int permission)
+		public virtual void  addPermission(int permission)
 		{
 			getNewData().addPermission(permission);
 		}
@@ -277,7 +277,7 @@ namespace com.quavavio.starteam
 		/// <summary>
         /// Removes from the set of permission flags specified in the input.
 		/// </summary>
-		public override void  removePermission(int permission)
+		public virtual void  removePermission(int permission)
 		{
 			getNewData().removePermission(permission);
 		}
@@ -285,7 +285,7 @@ namespace com.quavavio.starteam
 		/// <summary>
         /// Returns the server on which this group exists.
 		/// </summary>
-		public override Server getServer()
+		public virtual Server getServer()
 		{
 			return m_server;
 		}
@@ -293,7 +293,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Gets the group accounts who are direct members of this group account.
 		/// </summary>
-		public override GroupAccount[] getSubGroupAccounts()
+		public virtual GroupAccount[] getSubGroupAccounts()
 		{
 			GroupAccount[] subgroups = new GroupAccount[m_subgroups.size()];
 			int i = 0;
@@ -308,7 +308,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Gets the user accounts who are direct members of this group account.
 		/// </summary>
-		public override UserAccount[] getUserAccounts()
+		public virtual UserAccount[] getUserAccounts()
 		{
 			// A new group has no membership on the server, so loading all accounts is skipped and
 			// only locally added users are returned.
@@ -330,7 +330,7 @@ namespace com.quavavio.starteam
 		/// <summary>
         /// Determines if the user with the specified ID is a member of this group account or any of its subgroup accounts.
 		/// </summary>
-		public override bool isMember(int userID)
+		public virtual bool isMember(int userID)
 		{
 			// Both paths search this group and then its subgroups recursively, so a user in any
 			// descendant counts as a member.
@@ -391,7 +391,7 @@ namespace com.quavavio.starteam
 		/// or modify command based on what the state of the object is.
 		/// </summary>
 		/// <exception cref="IllegalStateException">if the object is new and has no parent group information.</exception>
-		public override void  update()
+		public virtual void  update()
 		{
 			if (!isDirty())
 			{
@@ -427,7 +427,7 @@ namespace com.quavavio.starteam
 		/// Delete this group account and all of its subgroups from the server.
 		/// </summary>
 		/// <exception cref="IllegalStateException">if the object is new or if deleting this group could orphan a user account.</exception>
-		public override void  remove()
+		public virtual void  remove()
 		{
 			if (isNew())
 			{
@@ -481,7 +481,7 @@ namespace com.quavavio.starteam
 		///<summary>
 		/// Determines if this group account can be removed without breaking any user account relationships.
 		///</summary>
-		public override bool canRemove()
+		public virtual bool canRemove()
 		{
 			if (isBuiltin())
 			{
@@ -508,7 +508,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Determines if this is a builtin group account object.
 		/// </summary>
-		public override bool isBuiltin()
+		public virtual bool isBuiltin()
 		{
 			return (getData().isBuiltin());
 		}

@@ -43,7 +43,7 @@ namespace com.quavavio.starteam
 		}
 		
 		
-		internal virtual int getID()
+		internal override int getID()
 		{
 			return m_id;
 		}

@@ -11,7 +11,7 @@ namespace com.quavavio.starteam
 	/// </summary>
 	[JavaFlags(32)] internal partial class Group_Data : Cacheable
 	{
-		internal virtual int getID()
+		internal override int getID()
 		{
 			return m_ID;
 		}

@@ -143,6 +143,38 @@ namespace com.quavavio.starteam
             return - 1;
         }
         
+        /// <summary>
+        /// Dotted IPv4 text, the first number in the high byte: 10.0.0.1 is 0x0A000001.
+        /// </summary>
+        private static int parseIP(string ip)
+        {
+            if (ip == null)
+            {
+                Assert.nullArgument("String");
+            }
+            string[] parts = ip.Trim().Split('.');
+            if (parts.Length != 4)
+            {
+                throw new java.lang.IllegalArgumentException(ip);
+            }
+            int result = 0;
+            for (int i = 0; i < 4; i++)
+            {
+                int part;
+                if (!int.TryParse(parts[i], System.Globalization.NumberStyles.None, System.Globalization.CultureInfo.InvariantCulture, out part) || part > 255)
+                {
+                    throw new java.lang.IllegalArgumentException(ip);
+                }
+                result = (result << 8) | part;
+            }
+            return result;
+        }
+        
+        private static string getAddress(int ip)
+        {
+            return ((ip >> 24) & 0xFF) + "." + ((ip >> 16) & 0xFF) + "." + ((ip >> 8) & 0xFF) + "." + (ip & 0xFF);
+        }
+        
         public override string ToString()
         {
             string result = "[" + getMinIP() + " to " + getMaxIP() + " requires: " + m_alg + "]";

@@ -9,5 +9,6 @@ namespace com.quavavio.starteam
         AclEntry[] getACL();
         void setACL(AclEntry[] acl);
         bool hasPermission(int permissions);
+        Type getType();
     }
 }

@@ -140,6 +140,42 @@ namespace com.quavavio.starteam
 		}
         
 
+		static Implementations()
+		{
+			m_itemImpls = new java.util.Hashtable();
+		}
+
+		/// <summary>
+		/// Finds, for each built-in item class, the constructor that createItem calls: (Server,
+		/// View) for the specific classes, (Type, Server, View) for the generic Item.
+		/// </summary>
+		internal Implementations(Server server)
+		{
+			initFields();
+			m_server = server;
+			TypeNames names = server.getTypeNames();
+			NAME_TO_CLASS = new object[][] {
+				new object[] { names.CHANGEREQUEST, CHANGEREQUEST },
+				new object[] { names.FILE, FILE },
+				new object[] { names.FOLDER, FOLDER },
+				new object[] { names.TOPIC, TOPIC },
+				new object[] { names.TASK, TASK },
+				new object[] { names.AUDIT, AUDIT },
+				new object[] { names.ITEM, ITEM } };
+			Class serverClass = Class.FromType(typeof(Server));
+			Class viewClass = Class.FromType(typeof(View));
+			Class typeClass = Class.FromType(typeof(Type));
+			m_constructorInfo = new ConstructorInfo[NAME_TO_CLASS.Length];
+			for (int i = 0; i < NAME_TO_CLASS.Length; i++)
+			{
+				Class c = (Class)NAME_TO_CLASS[i][1];
+				bool generic = c == ITEM;
+				Constructor ctor = generic ? c.getDeclaredConstructor(new Class[] { typeClass, serverClass, viewClass }) : c.getDeclaredConstructor(new Class[] { serverClass, viewClass });
+				m_constructorInfo[i] = new ConstructorInfo(this, ctor, generic);
+				m_indices.put(NAME_TO_CLASS[i][0], new Integer(i));
+			}
+		}
+
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		private void initFields()
 		{

@@ -168,6 +168,32 @@ namespace com.quavavio.starteam
         }
         
         /// <summary>
+        /// Clears the options and reads the file that save writes: ISO 8859-1 text, one
+        /// key=value line each, with comment and section lines skipped by processLine.
+        /// </summary>
+        public virtual void  load(java.io.File file)
+        {
+            m_data.clear();
+            java.io.BufferedReader in_Renamed = null;
+            try
+            {
+                in_Renamed = new java.io.BufferedReader(new java.io.InputStreamReader(new java.io.BufferedInputStream(new java.io.FileInputStream(file)), "8859_1"));
+                string line;
+                while ((line = in_Renamed.readLine()) != null)
+                {
+                    processLine(line);
+                }
+            }
+            finally
+            {
+                if (in_Renamed != null)
+                {
+                    in_Renamed.close();
+                }
+            }
+        }
+        
+        /// <summary>
         /// A null file saves nothing. The file is fully rewritten under a single [StarTeam] header,
         /// which the reader skips as a section line.
         /// </summary>

@@ -10,17 +10,17 @@ namespace com.quavavio.starteam
    using java.util;
    
    [JavaInterfaces("1;com/quavavio/starteam/ISecurableObject;")]
-   public class Item : SimpleTypedResource, ISecurableObject
+   public partial class Item : SimpleTypedResource, ISecurableObject
    {
       [JavaFlags(0)]
-      internal override OLEDate getSnapshotTime()
+      internal virtual OLEDate getSnapshotTime()
       {
          Item_Data data = (Item_Data) this.getCachedObject();
          return data.getSnapshotTime();
       }
       
       [JavaFlags(0)]
-      internal override void setSnapshotTime(OLEDate d)
+      internal virtual void setSnapshotTime(OLEDate d)
       {
          Item_Data data = (Item_Data) this.getCachedObject();
          data.setSnapshotTime(d);
@@ -43,7 +43,7 @@ namespace com.quavavio.starteam
       /// Copies a best-effort populated snapshot. A server error during populate is ignored, so the
       /// copy may lack values that were never cached.
       /// </summary>
-      public override Item copy()
+      public virtual Item copy()
       {
          try
          {
@@ -61,7 +61,7 @@ namespace com.quavavio.starteam
       /// The dirty bitset is cloned so edits on the copy do not mark the source dirty.
       /// </summary>
       [JavaFlags(4)]
-      protected internal override void copyInto(Item item)
+      protected internal virtual void copyInto(Item item)
       {
          base.copyInto(item);
          item.m_VMID = this.m_VMID;
@@ -75,7 +75,7 @@ namespace com.quavavio.starteam
       /// must either both be null or have equal item IDs. Properties are fetched only when all of
       /// these match.
       /// </summary>
-      public override bool isEqualTo(Item item)
+      public virtual bool isEqualTo(Item item)
       {
          if (item == (Item)null || item.m_VMID != this.m_VMID || item.m_view.getID() != this.m_view.getID() || item.m_bIsNew != this.m_bIsNew || item.m_disembodied != this.m_disembodied || (item.m_parentFolder == (Folder)null) != (this.m_parentFolder == (Folder)null))
          {
@@ -118,12 +118,12 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(0)]
-      internal override void setParentFolder(Folder parent)
+      internal virtual void setParentFolder(Folder parent)
       {
          this.m_parentFolder = parent;
       }
       
-      public override Folder getParentFolder()
+      public virtual Folder getParentFolder()
       {
          this.verifyNotDisembodied();
          if (this.m_parentFolder == (Folder)null)
@@ -134,7 +134,7 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(0)]
-      internal override Folder getParentFolderWithoutRetrieval()
+      internal virtual Folder getParentFolderWithoutRetrieval()
       {
          return this.m_parentFolder;
       }
@@ -144,7 +144,7 @@ namespace com.quavavio.starteam
       /// folder with its old server and view. Afterwards the item is removed from the old folder,
       /// before the parent is replaced, because getParentFolder still resolves the old folder.
       /// </summary>
-      public override void move(Folder toFolder)
+      public virtual void move(Folder toFolder)
       {
          this.verifyNotDisembodied();
          java.util.Vector items = new java.util.Vector();
@@ -161,7 +161,7 @@ namespace com.quavavio.starteam
       /// The item is removed from its parent folder only when embodied, since a disembodied item
       /// has no folder to update.
       /// </summary>
-      public override void remove()
+      public virtual void remove()
       {
          java.util.Vector items = new java.util.Vector();
          items.addElement((object) this);
@@ -172,7 +172,7 @@ namespace com.quavavio.starteam
          }
       }
       
-      public override ItemReference[] getReferences()
+      public virtual ItemReference[] getReferences()
       {
          this.verifyNotDisembodied();
          Server server = this.getServer();
@@ -182,7 +182,7 @@ namespace com.quavavio.starteam
          return (ItemReference[]) references.toArray(new ItemReference[references.size()]);
       }
       
-      public override ItemReference getReference(ViewConfiguration config)
+      public virtual ItemReference getReference(ViewConfiguration config)
       {
          this.verifyNotDisembodied();
          Server server = this.getServer();
@@ -191,7 +191,7 @@ namespace com.quavavio.starteam
          return cmdGetItemReference.getItemReference();
       }
       
-      public override ItemRevision[] getItemRevisions()
+      public virtual ItemRevision[] getItemRevisions()
       {
          this.verifyNotDisembodied();
          return CmdGetItemRevisions.getItemRevisions(this);
@@ -249,13 +249,13 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(0)]
-      internal override void relocate(Server server, View view)
+      internal virtual void relocate(Server server, View view)
       {
          this.setServer(server);
          this.setView(view);
       }
       
-      public override int getItemID()
+      public virtual int getItemID()
       {
          return this.m_VMID;
       }
@@ -265,7 +265,7 @@ namespace com.quavavio.starteam
       /// so the cache keys agree with this item.
       /// </summary>
       [JavaFlags(0)]
-      internal override void setItemID(int vmid)
+      internal virtual void setItemID(int vmid)
       {
          if (vmid != -1)
          {
@@ -276,17 +276,17 @@ namespace com.quavavio.starteam
          data.setItemID(vmid);
       }
       
-      public override int getObjectID()
+      public virtual int getObjectID()
       {
          return ((java.lang.Integer) this.getCachedValue(this.getPropertyNames().OBJECT_ID)).intValue();
       }
       
-      public override bool isBranchable()
+      public virtual bool isBranchable()
       {
          return this.getType().hasPropertyForName(this.getPropertyNames().ROOT_OBJECT_ID);
       }
       
-      public override int getRootObjectID()
+      public virtual int getRootObjectID()
       {
          if (this.isBranchable())
          {
@@ -295,12 +295,12 @@ namespace com.quavavio.starteam
          return this.getObjectID();
       }
       
-      public override int getRevisionNumber()
+      public virtual int getRevisionNumber()
       {
          return ((java.lang.Integer) this.getCachedValue(this.getPropertyNames().REVISION_NUMBER)).intValue();
       }
       
-      public override int getParentRevision()
+      public virtual int getParentRevision()
       {
          if (this.isBranchable())
          {
@@ -309,12 +309,12 @@ namespace com.quavavio.starteam
          return 0;
       }
       
-      public override int getLocker()
+      public virtual int getLocker()
       {
          return ((java.lang.Integer) this.getCachedValue(this.getPropertyNames().EXCLUSIVE_LOCKER)).intValue();
       }
       
-      public override string getComment()
+      public virtual string getComment()
       {
          // Returns whatever the property cache holds or fetches; for a new item this is the
          // property's default value.
@@ -325,32 +325,32 @@ namespace com.quavavio.starteam
       /// Goes through setCachedValue, so the comment is only marked dirty when the coerced value
       /// differs from the replica value; saving happens in update().
       /// </summary>
-      public override void setComment(string comment)
+      public virtual void setComment(string comment)
       {
          this.setCachedValue(this.getPropertyNames().COMMENT, (object) comment);
       }
       
-      public override OLEDate getModifiedTime()
+      public virtual OLEDate getModifiedTime()
       {
          return (OLEDate) this.getCachedValue(this.getPropertyNames().MODIFIED_TIME);
       }
       
-      public override int getModifiedBy()
+      public virtual int getModifiedBy()
       {
          return ((java.lang.Integer) this.getCachedValue(this.getPropertyNames().MODIFIED_USER_ID)).intValue();
       }
       
-      public override OLEDate getCreatedTime()
+      public virtual OLEDate getCreatedTime()
       {
          return (OLEDate) this.getCachedValue(this.getPropertyNames().CREATED_TIME);
       }
       
-      public override int getCreatedBy()
+      public virtual int getCreatedBy()
       {
          return ((java.lang.Integer) this.getCachedValue(this.getPropertyNames().CREATED_USER_ID)).intValue();
       }
       
-      public override string getDotNotation()
+      public virtual string getDotNotation()
       {
          return (string) this.getCachedValue(this.getPropertyNames().DOTNOTATION);
       }
@@ -360,7 +360,7 @@ namespace com.quavavio.starteam
       /// PATH_REVISION 3 and REVISION_NUMBER 2 give 6. Non-branchable items use parent revision 0,
       /// so revision 2 gives 3.
       /// </summary>
-      public override int getViewVersion()
+      public virtual int getViewVersion()
       {
          int parentRevision = this.getParentRevision();
          int revisionNumber = this.getRevisionNumber();
@@ -392,34 +392,34 @@ namespace com.quavavio.starteam
          return java.lang.Integer.parseInt(dotNotation.Substring(lastDot + 1));
       }
       
-      public override Server getServer()
+      public virtual Server getServer()
       {
          return this.m_server;
       }
       
       [JavaFlags(4)]
-      protected internal override void setServer(Server server)
+      protected internal virtual void setServer(Server server)
       {
          this.m_server = server;
       }
       
-      public override View getView()
+      public virtual View getView()
       {
          return this.m_view;
       }
       
       [JavaFlags(0)]
-      internal override void setView(View view)
+      internal virtual void setView(View view)
       {
          this.m_view = view;
       }
       
-      public override void @lock()
+      public virtual void @lock()
       {
          this.putLock(1, false);
       }
       
-      public override void unlock()
+      public virtual void unlock()
       {
          this.putLock(0, false);
       }
@@ -428,7 +428,7 @@ namespace com.quavavio.starteam
       /// After the lock command, the returned locker data is written into the replica, not as
       /// edits, so lock state is current without marking the item dirty.
       /// </summary>
-      public override void putLock(int lockType, bool breakLock)
+      public virtual void putLock(int lockType, bool breakLock)
       {
          CmdLockItem cmdLockItem = new CmdLockItem(this.getItemID(), lockType, breakLock);
          ((com.quavavio.starteam.vts.comm.CommandMacro) cmdLockItem).execute(this.getServer().useConnection(), this.getServer().getSession().getID(), this.getServer().getViewSession(this.getView()).getID(), this.getType().getClassID());
@@ -466,7 +466,7 @@ namespace com.quavavio.starteam
       /// Disembodied items take history from the view by item ID; embodied ones query versions of
       /// this item through the server.
       /// </summary>
-      public override Item[] getHistory()
+      public virtual Item[] getHistory()
       {
          if (this.isDisembodied())
          {
@@ -504,7 +504,7 @@ namespace com.quavavio.starteam
       /// <summary>
       /// Linear search of the full history; returns null if no revision has that view version.
       /// </summary>
-      public override Item getFromHistoryByVersion(int viewVersion)
+      public virtual Item getFromHistoryByVersion(int viewVersion)
       {
          lock (this)
          {
@@ -523,21 +523,21 @@ namespace com.quavavio.starteam
          }
       }
       
-      public override Item getFromHistoryByLabelID(int labelID)
+      public virtual Item getFromHistoryByLabelID(int labelID)
       {
          ItemConfig itemConfig = new ItemConfig();
          itemConfig.setLabel(labelID);
          return this.getFromHistory(itemConfig, (string[])null);
       }
       
-      public override Item getFromHistoryByDate(OLEDate date)
+      public virtual Item getFromHistoryByDate(OLEDate date)
       {
          ItemConfig itemConfig = new ItemConfig();
          itemConfig.setTime(date.getDoubleValue());
          return this.getFromHistory(itemConfig, (string[])null);
       }
       
-      public override Label[] getAttachedLabels()
+      public virtual Label[] getAttachedLabels()
       {
          this.verifyNotDisembodied();
          lock (this)
@@ -547,7 +547,7 @@ namespace com.quavavio.starteam
          }
       }
       
-      public override Label[] getAllLabels()
+      public virtual Label[] getAllLabels()
       {
          this.verifyNotDisembodied();
          lock (this)
@@ -586,7 +586,7 @@ namespace com.quavavio.starteam
       /// with no server call; the item is sent, then added to its folder only if it was new, then
       /// marked clean.
       /// </summary>
-      public override void update()
+      public virtual void update()
       {
          // Captured before putItems, since saving can clear the new flag and the folder insertion
          // below depends on the original state.
@@ -618,7 +618,7 @@ namespace com.quavavio.starteam
          }
       }
       
-      public override string toDebugString()
+      public virtual string toDebugString()
       {
          java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer(200);
          string property = java.lang.System.getProperty("line.separator");
@@ -645,7 +645,7 @@ namespace com.quavavio.starteam
          return stringBuffer.ToString();
       }
       
-      public override bool hasPermission(int permissions)
+      public virtual bool hasPermission(int permissions)
       {
          this.verifyNotDisembodied();
          Server server = this.getServer();
@@ -654,27 +654,27 @@ namespace com.quavavio.starteam
          return SecurityAccess.itemAccessTest(server, view, itemID, permissions);
       }
       
-      public override AclEntry[] getACL()
+      public virtual AclEntry[] getACL()
       {
          this.verifyNotDisembodied();
          return SecurityAccess.getItemACL(this.getServer(), this.getView(), this.getItemID());
       }
       
-      public override void setACL(AclEntry[] acl)
+      public virtual void setACL(AclEntry[] acl)
       {
          this.verifyNotDisembodied();
          SecurityAccess.setItemACL(this.getServer(), this.getView(), this.getItemID(), acl);
       }
       
       [JavaThrownExceptions("1;java/io/IOException;")]
-      public override void getAttachment(int attachmentID, OutputStream @out)
+      public virtual void getAttachment(int attachmentID, OutputStream @out)
       {
          CmdGetAttachment cmdGetAttachment = new CmdGetAttachment(attachmentID, @out);
          ((com.quavavio.starteam.vts.comm.CommandMacro) cmdGetAttachment).execute(this.getServer().useConnection(), this.getServer().getSession().getID(), 0, this.getServer().getClassID(this.getType().getName()));
       }
       
       [JavaThrownExceptions("1;java/io/IOException;")]
-      public override int createAttachment(string name, InputStream source)
+      public virtual int createAttachment(string name, InputStream source)
       {
          CmdCreateAttachment cmdCreateAttachment = new CmdCreateAttachment(name, source);
          ((com.quavavio.starteam.vts.comm.CommandMacro) cmdCreateAttachment).execute(this.getServer().useConnection(), this.getServer().getSession().getID(), 0, this.getServer().getClassID(this.getType().getName()));
@@ -682,7 +682,7 @@ namespace com.quavavio.starteam
       }
       
       [JavaThrownExceptions("1;java/io/IOException;")]
-      public override void getAttachmentToFile(int attachmentID, File outFile)
+      public virtual void getAttachmentToFile(int attachmentID, java.io.File outFile)
       {
          // The stream is closed in finally even when the download fails; a partially written file
          // may remain.
@@ -699,7 +699,7 @@ namespace com.quavavio.starteam
       }
       
       [JavaThrownExceptions("1;java/io/IOException;")]
-      public override int createAttachmentFromFile(string name, File source)
+      public virtual int createAttachmentFromFile(string name, java.io.File source)
       {
          // Any failure while creating the attachment is swallowed and -1 is returned. The stream
          // is always closed.
@@ -720,13 +720,13 @@ namespace com.quavavio.starteam
          return result;
       }
       
-      public override int[] getAttachmentIDs()
+      public virtual int[] getAttachmentIDs()
       {
          com.quavavio.starteam.PropertyNames propertyNames = this.getPropertyNames();
          return this.getIntArray(propertyNames.ATTACHMENT_COUNT, propertyNames.ATTACHMENT_IDS);
       }
       
-      public override string[] getAttachmentNames()
+      public virtual string[] getAttachmentNames()
       {
          com.quavavio.starteam.PropertyNames propertyNames = this.getPropertyNames();
          return this.getStringArray(propertyNames.ATTACHMENT_COUNT, propertyNames.ATTACHMENT_NAMES, "\n", false);
@@ -736,7 +736,7 @@ namespace com.quavavio.starteam
       /// Names are stored joined by newlines, so a name containing a newline is rejected; it would
       /// split into two entries. The first name is stored without a leading separator.
       /// </summary>
-      public override void addAttachment(string name, int attachmentID)
+      public virtual void addAttachment(string name, int attachmentID)
       {
          if (name.IndexOf('\n') != -1)
          {
@@ -763,7 +763,7 @@ namespace com.quavavio.starteam
       /// unsaved edit.
       /// </summary>
       [JavaFlags(4)]
-      protected internal override void removeCachedServerCalculatedProperty(Property prop)
+      protected internal virtual void removeCachedServerCalculatedProperty(Property prop)
       {
          if (!prop.isServerCalculated())
          {
@@ -786,7 +786,7 @@ namespace com.quavavio.starteam
       /// Finds the first position of the ID and rebuilds the newline-joined name list without the
       /// name at that position. IDs and names are kept parallel by index.
       /// </summary>
-      public override void removeAttachment(int attachmentID)
+      public virtual void removeAttachment(int attachmentID)
       {
          int[] attachmentIDs = this.getAttachmentIDs();
          int index = -1;
@@ -886,7 +886,7 @@ namespace com.quavavio.starteam
          return base.getEnumDisplayName(propertyName, value);
       }
       
-      public override MergePoint resolveMergePoint(Item source)
+      public virtual MergePoint resolveMergePoint(Item source)
       {
          this.checkForMergeService(this.getServer());
          this.verifySameTypeAndServer(source);
@@ -905,7 +905,7 @@ namespace com.quavavio.starteam
          }
       }
       
-      public override void recordMergePoint(Item source)
+      public virtual void recordMergePoint(Item source)
       {
          this.checkForMergeService(this.getServer());
          this.verifySameTypeAndServer(source);
@@ -922,7 +922,7 @@ namespace com.quavavio.starteam
          }
       }
       
-      public override void deleteMergePoint(MergePoint mergePoint)
+      public virtual void deleteMergePoint(MergePoint mergePoint)
       {
          this.checkForMergeService(this.getServer());
          CmdMergeDelete cmdMergeDelete = new CmdMergeDelete(this.getType().getClassID(), mergePoint);
@@ -937,7 +937,7 @@ namespace com.quavavio.starteam
          }
       }
       
-      public override MergePoint[] getMergeHistory()
+      public virtual MergePoint[] getMergeHistory()
       {
          this.checkForMergeService(this.getServer());
          return CmdMergeHistory.getMergeHistory(this);
@@ -981,22 +981,22 @@ namespace com.quavavio.starteam
          }
       }
       
-      public override string getParentFolderName()
+      public virtual string getParentFolderName()
       {
          return this.isDisembodied() ? "" : this.getParentFolder().getName();
       }
       
-      public override string getParentFolderPath()
+      public virtual string getParentFolderPath()
       {
          return this.isDisembodied() ? "" : this.getParentFolder().getPath();
       }
       
-      public override string getParentFolderHierarchy()
+      public virtual string getParentFolderHierarchy()
       {
          return this.isDisembodied() ? "" : this.getParentFolder().getFolderHierarchy();
       }
       
-      public override string getDisplayValue(Property prop)
+      public virtual string getDisplayValue(Property prop)
       {
          object value = this.getByProperty(prop);
          return prop.getDisplayValue(value);
@@ -1006,7 +1006,7 @@ namespace com.quavavio.starteam
       /// From revision level 72 the read state is per user: being in the unread-user list means
       /// unread. Earlier levels store a single READ_STATUS value.
       /// </summary>
-      public override int getReadStatus()
+      public virtual int getReadStatus()
       {
          if (this.getServer().getRevisionLevel() >= 72)
          {
@@ -1025,19 +1025,19 @@ namespace com.quavavio.starteam
          return this.getInt(this.getPropertyNames().READ_STATUS);
       }
       
-      public override void modifyReadStatusForUser(bool bSetAsRead)
+      public virtual void modifyReadStatusForUser(bool bSetAsRead)
       {
          int itemID = this.getItemID();
          CmdListSetRead cmdListSetRead = new CmdListSetRead(itemID, bSetAsRead);
          ((com.quavavio.starteam.vts.comm.CommandMacro) cmdListSetRead).execute(this.getServer().useConnection(), this.getServer().getSession().getID(), this.getServer().getViewSession(this.getView()).getID(), this.getType().getClassID());
       }
       
-      public override int[] getPossibleReadStatus()
+      public virtual int[] getPossibleReadStatus()
       {
          return this.getPossibleValues(this.getPropertyNames().READ_STATUS);
       }
       
-      public override string getReadStatusDisplayName(int value)
+      public virtual string getReadStatusDisplayName(int value)
       {
          return this.getEnumDisplayName(this.getPropertyNames().READ_STATUS, value);
       }
@@ -1046,7 +1046,7 @@ namespace com.quavavio.starteam
       /// From revision level 72 a flag is per user: being in the flag-user list means flagged.
       /// Earlier levels read the single FLAG property.
       /// </summary>
-      public override int getFlag()
+      public virtual int getFlag()
       {
          if (this.getServer().getRevisionLevel() >= 72)
          {
@@ -1065,24 +1065,24 @@ namespace com.quavavio.starteam
          return this.getInt(this.getPropertyNames().FLAG);
       }
       
-      public override void modifyFlagForUser(bool setFlagged)
+      public virtual void modifyFlagForUser(bool setFlagged)
       {
          int itemID = this.getItemID();
          CmdSetBookmark cmdSetBookmark = new CmdSetBookmark(itemID, setFlagged);
          ((com.quavavio.starteam.vts.comm.CommandMacro) cmdSetBookmark).execute(this.getServer().useConnection(), this.getServer().getSession().getID(), this.getServer().getViewSession(this.getView()).getID(), this.getType().getClassID());
       }
       
-      public override int[] getPossibleFlag()
+      public virtual int[] getPossibleFlag()
       {
          return this.getPossibleValues(this.getPropertyNames().FLAG);
       }
       
-      public override string getFlagDisplayName(int value)
+      public virtual string getFlagDisplayName(int value)
       {
          return this.getEnumDisplayName(this.getPropertyNames().FLAG, value);
       }
       
-      public override string getNewRevisionComment()
+      public virtual string getNewRevisionComment()
       {
          return "";
       }
@@ -1092,7 +1092,7 @@ namespace com.quavavio.starteam
       /// is an ordinal substring match of the user name within the comma-separated locker list, so
       /// one name contained in another also matches.
       /// </summary>
-      public override int getMyLock()
+      public virtual int getMyLock()
       {
          int exclusiveLocker = this.getInt(this.getPropertyNames().EXCLUSIVE_LOCKER);
          int userID = this.getServer().getSession().getUserID();
@@ -1132,7 +1132,7 @@ namespace com.quavavio.starteam
          cmd.execute(this.getServer().useConnection(), this.getServer().getSession().getID(), this.getServer().getViewSession(this.getView()).getID(), this.getServer().getComponentID(ServerComponentInfo.PROJECT));
       }
       
-      public override ItemBehavior getBehavior()
+      public virtual ItemBehavior getBehavior()
       {
          this.verifyNotDisembodied();
          CmdGetItemBehavior cmdGetItemBehavior = new CmdGetItemBehavior(this.getItemID());
@@ -1143,28 +1143,28 @@ namespace com.quavavio.starteam
       /// <summary>
       /// A null configuration sets floating behaviour, as opposed to a fixed configuration.
       /// </summary>
-      public override void setFloatingConfig()
+      public virtual void setFloatingConfig()
       {
          this.verifyNotDisembodied();
          CmdSetItemBehavior cmdSetItemBehavior = new CmdSetItemBehavior(this.getItemID(), (ViewConfiguration)null);
          this.executeCommand(cmdSetItemBehavior);
       }
       
-      public override void setFixedConfig(ViewConfiguration config)
+      public virtual void setFixedConfig(ViewConfiguration config)
       {
          this.verifyNotDisembodied();
          CmdSetItemBehavior cmdSetItemBehavior = new CmdSetItemBehavior(this.getItemID(), config);
          this.executeCommand(cmdSetItemBehavior);
       }
       
-      public override void setBranchOnChange(bool bBranchOnChange)
+      public virtual void setBranchOnChange(bool bBranchOnChange)
       {
          this.verifyNotDisembodied();
          CmdSetItemBehavior cmdSetItemBehavior = new CmdSetItemBehavior(this.getItemID(), bBranchOnChange);
          this.executeCommand(cmdSetItemBehavior);
       }
       
-      public override void updateRevisionComment(string comment)
+      public virtual void updateRevisionComment(string comment)
       {
          if (comment == (string)null)
          {
@@ -1185,7 +1185,7 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(0)]
-      internal override void setDisembodied(bool value)
+      internal virtual void setDisembodied(bool value)
       {
          this.m_disembodied = value;
       }
@@ -1195,7 +1195,7 @@ namespace com.quavavio.starteam
       /// normal property. It returns "" when the comment is clean, null, or absent from this type.
       /// </summary>
       [JavaFlags(4)]
-      protected internal override string unsetDirtyComment()
+      protected internal virtual string unsetDirtyComment()
       {
          string comment = "";
          try
@@ -1218,13 +1218,13 @@ namespace com.quavavio.starteam
          return comment;
       }
       
-      public override bool isDisembodied()
+      public virtual bool isDisembodied()
       {
          return this.m_disembodied;
       }
       
       [JavaFlags(4)]
-      protected internal override void verifyNotDisembodied()
+      protected internal virtual void verifyNotDisembodied()
       {
          if (this.isDisembodied())
          {
@@ -1233,7 +1233,7 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(4)]
-      protected internal override string getDisembodiedMessage()
+      protected internal virtual string getDisembodiedMessage()
       {
          return Res.getString(ResIDs.DISEMBODIED_ITEM_OPERATION);
       }
@@ -1242,7 +1242,7 @@ namespace com.quavavio.starteam
       /// Setting a null parent leaves the disembodied flag as it is, so it never embodies an item.
       /// </summary>
       [JavaFlags(0)]
-      internal override void makeEmbodied(Folder parent)
+      internal virtual void makeEmbodied(Folder parent)
       {
          this.setParentFolder(parent);
          if (parent != (Folder)null)
@@ -1264,14 +1264,14 @@ namespace com.quavavio.starteam
       }
       
       [JavaThrownExceptions("1;com/quavavio/starteam/NoSuchPropertyException;")]
-      public override object getByPropertyID(int propertyID)
+      public virtual object getByPropertyID(int propertyID)
       {
          Property property = this.getType().propertyForPID(propertyID);
          return property.isClientCalculated() ? property.calculate((Item) this) : this.getCachedValue(property);
       }
       
       [JavaThrownExceptions("1;com/quavavio/starteam/NoSuchPropertyException;")]
-      public override object getByProperty(Property property)
+      public virtual object getByProperty(Property property)
       {
          return property.isClientCalculated() ? property.calculate((Item) this) : this.getCachedValue(property);
       }
@@ -1304,7 +1304,7 @@ namespace com.quavavio.starteam
       /// A null or empty list means all cacheable properties must be present. Names of properties
       /// with a negative cache index are treated as always present.
       /// </summary>
-      public override bool hasValues(string[] propertyNames)
+      public virtual bool hasValues(string[] propertyNames)
       {
          if (propertyNames == null || propertyNames.Length == 0)
          {
@@ -1325,7 +1325,7 @@ namespace com.quavavio.starteam
       /// A new item is always dirty, so update() always sends it. Otherwise only the first
       /// getCacheablePropertyCount bits are examined.
       /// </summary>
-      public override bool isDirty()
+      public virtual bool isDirty()
       {
          if (this.isNew())
          {
@@ -1342,7 +1342,7 @@ namespace com.quavavio.starteam
          return false;
       }
       
-      public override bool isNew()
+      public virtual bool isNew()
       {
          return this.m_bIsNew;
       }
@@ -1351,7 +1351,7 @@ namespace com.quavavio.starteam
       /// Removes the item from the shared cache when embodied, then drops its own cache object and
       /// pending edits.
       /// </summary>
-      public override void discard()
+      public virtual void discard()
       {
          if (!this.isDisembodied())
          {
@@ -1365,7 +1365,7 @@ namespace com.quavavio.starteam
       /// Embodied items populate through the shared folder cache; disembodied ones fetch directly
       /// from the server. Passing null for the names requests all properties.
       /// </summary>
-      public override void populate()
+      public virtual void populate()
       {
          java.util.Vector items = new java.util.Vector();
          items.addElement((object) this);
@@ -1384,7 +1384,7 @@ namespace com.quavavio.starteam
       /// A disembodied item has no cache to compare against, so it always reports that a refresh is
       /// required.
       /// </summary>
-      public override bool isRefreshRequired()
+      public virtual bool isRefreshRequired()
       {
          if (!this.isDisembodied())
          {
@@ -1395,7 +1395,7 @@ namespace com.quavavio.starteam
          return true;
       }
       
-      public override void refresh()
+      public virtual void refresh()
       {
          if (this.isRefreshRequired())
          {
@@ -1420,7 +1420,7 @@ namespace com.quavavio.starteam
       /// the last revision they share before they diverge. Returns null when even the oldest
       /// revisions differ. Only the receiver is checked for being branchable.
       /// </summary>
-      public override Item getCommonAncestor(Item other)
+      public virtual Item getCommonAncestor(Item other)
       {
          if (this.getType().getClassID() != other.getType().getClassID())
          {
@@ -1507,7 +1507,7 @@ namespace com.quavavio.starteam
       /// and reaching here with one is an internal error.
       /// </summary>
       [JavaFlags(4)]
-      protected internal override Item_Cache getCache()
+      protected internal virtual Item_Cache getCache()
       {
          if (this.isDisembodied())
          {
@@ -1539,7 +1539,7 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(4)]
-      internal override void setNewData(TypedResource_Data newData)
+      internal virtual void setNewData(TypedResource_Data newData)
       {
          this.m_newData = newData;
       }
@@ -1549,7 +1549,7 @@ namespace com.quavavio.starteam
       /// cacheable property count.
       /// </summary>
       [JavaFlags(4)]
-      protected internal override void markClean()
+      protected internal virtual void markClean()
       {
          this.setNewData((TypedResource_Data)null);
          this.m_dirtyProperties = new java.util.BitSet(this.getType().getCacheablePropertyCount());
@@ -1575,7 +1575,7 @@ namespace com.quavavio.starteam
       /// redefined type before anything is read or written.
       /// </summary>
       [JavaFlags(4)]
-      internal override TypedResource_Data getReplica()
+      internal virtual TypedResource_Data getReplica()
       {
          Type_Data typeData = this.getType().getData();
          TypedResource_Data cacheData = this.getCacheData();
@@ -1599,7 +1599,7 @@ namespace com.quavavio.starteam
       /// server-supplied value therefore turns a new item into an existing one.
       /// </summary>
       [JavaFlags(0)]
-      internal override void initializeReplicaValue(string propertyName, object value)
+      internal virtual void initializeReplicaValue(string propertyName, object value)
       {
          int index = this.indexForName(propertyName);
          this.getReplica().put(index, value);
@@ -1610,7 +1610,7 @@ namespace com.quavavio.starteam
       /// Same as the name-based overload, but takes the cache index from the property itself.
       /// </summary>
       [JavaFlags(0)]
-      internal override void initializeReplicaValue(Property p, object value)
+      internal virtual void initializeReplicaValue(Property p, object value)
       {
          int cacheIndex = p.getCacheIndex();
          this.getReplica().put(cacheIndex, value);
@@ -1624,7 +1624,7 @@ namespace com.quavavio.starteam
       /// </summary>
       [JavaFlags(4)]
       [JavaThrownExceptions("2;java/lang/ClassCastException;com/quavavio/starteam/NoSuchPropertyException;")]
-      protected internal override void validateForPut(string propertyName, Property property)
+      protected internal virtual void validateForPut(string propertyName, Property property)
       {
          if (property.isClientCalculated())
          {
@@ -1646,7 +1646,7 @@ namespace com.quavavio.starteam
       /// property, always counts as absent.
       /// </summary>
       [JavaFlags(4)]
-      protected internal override bool hasValue(int index)
+      protected internal virtual bool hasValue(int index)
       {
          bool result = false;
          if (this.isNew())
@@ -1665,13 +1665,13 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(4)]
-      protected internal override bool hasNewValue(int index)
+      protected internal virtual bool hasNewValue(int index)
       {
          return (this.m_newData != (TypedResource_Data)null) ? this.getNewData().hasValue(index) : false;
       }
       
       [JavaFlags(4)]
-      protected internal override bool hasReplicatedValue(int index)
+      protected internal virtual bool hasReplicatedValue(int index)
       {
          // Checks getCachedObject first, but getCachedObject itself creates an Item_Data when none
          // exists, so this test does not fail on a missing cache object.
@@ -1679,25 +1679,25 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(0)]
-      internal override bool isDirty(string propertyName)
+      internal virtual bool isDirty(string propertyName)
       {
          return this.isDirty(this.indexForName(propertyName));
       }
       
       [JavaFlags(4)]
-      protected internal override bool isDirty(int index)
+      protected internal virtual bool isDirty(int index)
       {
          return this.m_dirtyProperties.get(index);
       }
       
       [JavaFlags(4)]
-      protected internal override void setDirty(string propertyName, bool bDirty)
+      protected internal virtual void setDirty(string propertyName, bool bDirty)
       {
          this.setDirty(this.indexForName(propertyName), bDirty);
       }
       
       [JavaFlags(4)]
-      protected internal override void setDirty(int index, bool bDirty)
+      protected internal virtual void setDirty(int index, bool bDirty)
       {
          if (bDirty)
          {
@@ -1710,20 +1710,20 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(4)]
-      protected internal override void setNew(bool bIsNew)
+      protected internal virtual void setNew(bool bIsNew)
       {
          this.m_bIsNew = bIsNew;
       }
       
       [JavaThrownExceptions("1;com/quavavio/starteam/NoSuchPropertyException;")]
       [JavaFlags(0)]
-      internal override int indexForName(string propertyName)
+      internal virtual int indexForName(string propertyName)
       {
          return this.getType().propertyForName(propertyName).getCacheIndex();
       }
       
       [JavaFlags(4)]
-      protected internal override void discardCachedValue(int index)
+      protected internal virtual void discardCachedValue(int index)
       {
          if (this.getCachedObject() != (Cacheable)null)
          {
@@ -1733,7 +1733,7 @@ namespace com.quavavio.starteam
       
       [JavaFlags(4)]
       [JavaThrownExceptions("1;com/quavavio/starteam/NoSuchPropertyException;")]
-      protected internal override object getCachedValue(string propertyName)
+      protected internal virtual object getCachedValue(string propertyName)
       {
          return this.getCachedValue(this.getType().propertyForName(propertyName));
       }
@@ -1744,7 +1744,7 @@ namespace com.quavavio.starteam
       /// values, so a single get() on an unpopulated item costs a full round trip.
       /// </summary>
       [JavaFlags(4)]
-      protected internal override object getReplicaValue(Property property)
+      protected internal virtual object getReplicaValue(Property property)
       {
          int cacheIndex = property.getCacheIndex();
          if (!this.getReplica().hasValue(cacheIndex))
@@ -1769,7 +1769,7 @@ namespace com.quavavio.starteam
       /// only when no pending value exists for the cache index.
       /// </summary>
       [JavaFlags(4)]
-      protected internal override object getCachedValue(Property property)
+      protected internal virtual object getCachedValue(Property property)
       {
          int cacheIndex = property.getCacheIndex();
          return !this.hasNewValue(cacheIndex) ? this.getReplicaValue(property) : this.getNewData().get(cacheIndex);
@@ -1781,7 +1781,7 @@ namespace com.quavavio.starteam
       /// here.
       /// </summary>
       [JavaFlags(0)]
-      internal override Property[] getDirtyProperties()
+      internal virtual Property[] getDirtyProperties()
       {
          Property[] properties = this.getType().getProperties();
          int num = properties.Length;
@@ -1798,7 +1798,7 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(4)]
-      protected internal override void retrieveReplicatedData()
+      protected internal virtual void retrieveReplicatedData()
       {
          java.util.Vector items = new java.util.Vector();
          items.addElement((object) this);
@@ -1806,7 +1806,7 @@ namespace com.quavavio.starteam
       }
       
       [JavaFlags(4)]
-      protected internal override object setCachedValue(string propertyName, object value)
+      protected internal virtual object setCachedValue(string propertyName, object value)
       {
          return this.setCachedValue(this.getType().propertyForName(propertyName), value);
       }
@@ -1817,7 +1817,7 @@ namespace com.quavavio.starteam
       /// clears its dirty bit even though the pending entry stays.
       /// </summary>
       [JavaFlags(4)]
-      protected internal override object setCachedValue(Property property, object value)
+      protected internal virtual object setCachedValue(Property property, object value)
       {
          // The replica value is read before coercing, which may trigger a server fetch for an item
          // that is not new and has no cached value yet. For a new item it seeds the replica with
@@ -1849,17 +1849,17 @@ namespace com.quavavio.starteam
          return true;
       }
       
-      public override int getOwner()
+      public virtual int getOwner()
       {
          return SecurityAccess.getItemOwner(this.m_server, this.getView(), this.getItemID());
       }
       
-      public override void acquireOwnership()
+      public virtual void acquireOwnership()
       {
          SecurityAccess.acquireItemOwnership(this.m_server, this.getView(), this.getItemID());
       }
       
-      public override ISecurableContainer getParentContainer()
+      public virtual ISecurableContainer getParentContainer()
       {
          return this.getParentFolder();
       }

@@ -53,6 +53,17 @@ namespace com.quavavio.starteam
 		}
 		
 		/// <summary>
+		/// Debug text shared by the item events: the prefix, then the item's type and ID, e.g.
+		/// ItemEvent(File, 42).
+		/// </summary>
+		internal static System.String toString(System.String prefix, Item item)
+		{
+			if (item == null)
+				return prefix + "(null)";
+			return prefix + "(" + item.getType().getDisplayName() + ", " + item.getItemID() + ")";
+		}
+		
+		/// <summary>
 		/// The event source is the new item, or the old item when there is no new one, so the
 		/// source is the one that is not null.
 		/// </summary>

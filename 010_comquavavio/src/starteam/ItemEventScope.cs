@@ -6,5 +6,6 @@ namespace com.quavavio.starteam
     internal interface ItemEventScope
     {
         bool isEqualTo(ItemEventScope scope);
+        bool isMyEvent(Folder parent, Item item);
     }
 }

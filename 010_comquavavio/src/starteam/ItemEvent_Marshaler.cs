@@ -236,6 +236,73 @@ namespace com.quavavio.starteam
 			return copy;
 		}
 
+		/// <summary>
+		/// Runs on this marshaler's queue when the item cache has new properties for an item; an
+		/// item this marshaler follows is reported as changed, any other is ignored.
+		/// </summary>
+		public virtual void  handleMPXItemEvent(int itemID, Item_Data data)
+		{
+			lock (this)
+			{
+				Item item = findItem(itemID);
+				if (item != null)
+					onItemChanged(item);
+			}
+		}
+		
+		private void  onItemAdded(Item item)
+		{
+			fireItemEvent(ADDED, new ItemEvent(null, makeItemForEvent(item)));
+		}
+		
+		private void  onItemMoved(Item oldItem, Item newItem)
+		{
+			fireItemEvent(MOVED, new ItemEvent(makeItemForEvent(oldItem), makeItemForEvent(newItem)));
+		}
+		
+		private void  onItemChanged(Item item)
+		{
+			fireItemEvent(CHANGED, new ItemEvent(makeItemForEvent(item), makeItemForEvent(item)));
+		}
+		
+		private void  onItemRemoved(Item item)
+		{
+			fireItemEvent(REMOVED, new ItemEvent(makeItemForEvent(item), null));
+		}
+		
+		/// <summary>
+		/// Calls each listener whose scope matches; a listener that throws is reported and the
+		/// others are still called.
+		/// </summary>
+		private void  fireItemEvent(int kind, ItemEvent @event)
+		{
+			for (Enumeration e = m_listeners.elements(); e.hasMoreElements(); )
+			{
+				MyListener li = (MyListener) e.nextElement();
+				if (!li.isListener(@event))
+					continue;
+				try
+				{
+					if (kind == ADDED)
+						li.m_listener.itemAdded(@event);
+					else if (kind == MOVED)
+						li.m_listener.itemMoved(@event);
+					else if (kind == REMOVED)
+						li.m_listener.itemRemoved(@event);
+					else
+						li.m_listener.itemChanged(@event);
+				}
+				catch (java.lang.Throwable ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+				catch (System.Exception ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+			}
+		}
+
 		public virtual void  folderAdded(FolderEvent @event)
 		{
 			lock (this)

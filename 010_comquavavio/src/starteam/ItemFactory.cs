@@ -6,5 +6,7 @@ namespace com.quavavio.starteam
     internal interface ItemFactory
     {
         com.quavavio.util.GUID getComponentGUID();
+        Item createItem(Type type, View view);
+        void initClientProperties(Type type);
     }
 }

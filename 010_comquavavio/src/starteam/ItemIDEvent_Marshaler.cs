@@ -4,7 +4,6 @@ using com.ms.vjsharp.cor;
 
 namespace com.quavavio.starteam
 {
-	using CoreUtils = com.quavavio.kernel.CoreUtils;
 	using Command = com.quavavio.starteam.vts.comm.Command;
 	
 	internal partial class ItemIDEvent_Marshaler:MPXEventMarshalerImpl, ItemListListener, MPXItemEvent_Marshaler, FolderListener
@@ -54,7 +53,7 @@ namespace com.quavavio.starteam
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public virtual void  removeListener(ItemListener listener, ItemEventScope scope)
+		public virtual void  removeListener(IItemListener listener, ItemEventScope scope)
 		{
 			// Nothing is registered, so there is nothing to unhook. This also keeps a second call
 			// after removeAll from stopping the queue twice.
@@ -206,6 +205,69 @@ namespace com.quavavio.starteam
 			
 			// update cache
 			setItemIDs(folder, newIDs);
+		}
+		
+		/// <summary>
+		/// Runs on this marshaler's queue when the item cache has new properties for an item; an
+		/// item in one of the followed folders is reported as changed.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public virtual void  handleMPXItemEvent(int itemID, Item_Data data)
+		{
+			Folder folder = getFolderForItemID(itemID);
+			if (folder != null)
+			{
+				onItemChanged(folder, itemID);
+			}
+		}
+		
+		private void  onItemAdded(Folder folder, int itemID)
+		{
+			fireItemIDEvent(ADDED, folder, new ItemIDEvent(itemID));
+		}
+		
+		private void  onItemChanged(Folder folder, int itemID)
+		{
+			fireItemIDEvent(CHANGED, folder, new ItemIDEvent(itemID));
+		}
+		
+		private void  onItemRemoved(Folder folder, int itemID)
+		{
+			fireItemIDEvent(REMOVED, folder, new ItemIDEvent(itemID));
+		}
+		
+		/// <summary>
+		/// Calls each listener whose scope holds the folder; a listener that throws is reported
+		/// and the others are still called.
+		/// </summary>
+		private void  fireItemIDEvent(int kind, Folder folder, ItemIDEvent event_Renamed)
+		{
+			java.util.Enumeration enum_Renamed_Local = m_listeners.elements();
+			while (enum_Renamed_Local.hasMoreElements())
+			{
+				MyListener ml = (MyListener) enum_Renamed_Local.nextElement();
+				if (!ml.isListener(folder, event_Renamed))
+				{
+					continue;
+				}
+				try
+				{
+					if (kind == ADDED)
+						ml.m_listener.itemAdded(event_Renamed);
+					else if (kind == REMOVED)
+						ml.m_listener.itemRemoved(event_Renamed);
+					else
+						ml.m_listener.itemChanged(event_Renamed);
+				}
+				catch (java.lang.Throwable ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+				catch (System.Exception ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+			}
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -4,8 +4,6 @@ using com.ms.vjsharp.cor;
 
 namespace com.quavavio.starteam
 {
-	using CoreUtils = com.quavavio.kernel.CoreUtils;
-	using MPXUtils = com.quavavio.kernel.mpx.MPXUtils;
 	using Command = com.quavavio.starteam.vts.comm.Command;
 	
 	internal partial class ItemListEvent_Marshaler:MPXEventMarshalerImpl, MPXFolderContentEvent_Marshaler, FolderTreeListener
@@ -104,6 +102,46 @@ namespace com.quavavio.starteam
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public virtual void  folderTreeChanged(FolderTreeEvent e)
 		{
+		}
+		
+		/// <summary>
+		/// Runs on this marshaler's queue: a content change of this item type in a folder of the
+		/// view's tree is reported to each listener whose scope holds that folder.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.Synchronized)]
+		public virtual void  handleMPXFolderContentEvent(MPXFolderContentEvent event_Renamed)
+		{
+			if (event_Renamed.getClassID() != m_type.getClassID())
+			{
+				return ;
+			}
+			Folder folder = findFolder(event_Renamed.getFolderID());
+			if (folder == null)
+			{
+				return ;
+			}
+			ItemListEvent listEvent = new ItemListEvent(folder, m_type);
+			java.util.Enumeration enum_Renamed = m_listeners.elements();
+			while (enum_Renamed.hasMoreElements())
+			{
+				MyListener ml = (MyListener) enum_Renamed.nextElement();
+				if (!ml.isListener(listEvent))
+				{
+					continue;
+				}
+				try
+				{
+					ml.m_listener.itemsChanged(listEvent);
+				}
+				catch (java.lang.Throwable ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+				catch (System.Exception ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+			}
 		}
 		
 		public virtual Folder getRootFolder()

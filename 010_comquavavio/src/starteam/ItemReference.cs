@@ -26,50 +26,50 @@ namespace  com.quavavio.starteam {
 			return -1;
 		}
 		/// <summary> Returns the folder id</summary>
-		public override int getFolderItemID() {
+		public virtual int getFolderItemID() {
 			// The property value is cast to java.lang.Integer and unboxed, so a missing (null)
 			// value or one of another type throws instead of giving a default.
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_FOLDER_ITEM_ID)).intValue();
 		}
 		/// <summary> Returns the folder path</summary>
-		public override System.String getFolderPath() {
+		public virtual System.String getFolderPath() {
 			return (System.String) get(getType().getServer().getPropertyNames().REF_FOLDER_PATH);
 		}
 		/// <summary> Returns true if this item's view has been deleted</summary>
-		public override bool isViewDeleted() {
+		public virtual bool isViewDeleted() {
 			// Bit 0 of the flags (mask 1); for flags 3 this is true, for flags 2 it is false.
 			return((getFlags() & 1) == 0)?false:true;
 		}
 		/// <summary> Returns true if this item has been deleted</summary>
-		public override bool isDeleted() {
+		public virtual bool isDeleted() {
 			// Bit 1 of the flags (mask 2); for flags 18 this and isRelated are both true while
 			// isViewDeleted is false.
 			return((getFlags() & 2) == 0)?false:true;
 		}
 		/// <summary> Returns true if this item is a related item</summary>
-		public override bool isRelated() {
+		public virtual bool isRelated() {
 			// Bit 4 of the flags (mask 16); the three flag tests are independent and any mix may
 			// be set.
 			return((getFlags() & 16) == 0)?false:true;
 		}
 		/// <summary> Returns the path of this item in its given view</summary>
-		public override System.String getViewPath() {
+		public virtual System.String getViewPath() {
 			return (System.String) get(getType().getServer().getPropertyNames().REF_VIEW_PATH);
 		}
 		/// <summary> Returns the project id of the project containing items OID.</summary>
-		public override int getProjectID() {
+		public virtual int getProjectID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_PROJECT_ID)).intValue();
 		}
 		/// <summary> Returns the folders derived count</summary>
-		public override int getDerivedCount() {
+		public virtual int getDerivedCount() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_DERIVED_COUNT)).intValue();
 		}
 		/// <summary> Returns the object id (OID) of this item</summary>
-		public override int getObjectID() {
+		public virtual int getObjectID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_ITEM_OBJECT_ID)).intValue();
 		}
 		/// <summary> Returns the project name containing items OID.</summary>
-		public override System.String getProjectName() {
+		public virtual System.String getProjectName() {
 			return (System.String) get(getType().getServer().getPropertyNames().REF_PROJECT_NAME);
 		}
 		/// <summary> Returns the dot notation value of the revision that this reference refers to.
@@ -77,15 +77,15 @@ namespace  com.quavavio.starteam {
 		/// </summary>
 		/// <returns> the dot notation String.
 		/// </returns>
-		public override System.String getDotNotation() {
+		public virtual System.String getDotNotation() {
 			return (System.String) get(getType().getServer().getPropertyNames().REF_ITEM_REVISION);
 		}
 		/// <summary> Returns the item id from the reference</summary>
-		public override int getItemID() {
+		public virtual int getItemID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_ITEM_ID)).intValue();
 		}
 		/// <summary> Returns the view id from the reference</summary>
-		public override int getViewID() {
+		public virtual int getViewID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_VIEW_ID)).intValue();
 		}
 		/// <summary> Returns a string representation of the item reference</summary>
@@ -105,36 +105,36 @@ namespace  com.quavavio.starteam {
 			return s;
 		}
 		/// <summary> Returns the created time</summary>
-		public override com.quavavio.util.OLEDate getCreatedTime() {
+		public virtual com.quavavio.util.OLEDate getCreatedTime() {
 			return getOLEDate(getType().getServer().getPropertyNames().REF_CREATED_TIME);
 		}
 		/// <summary> Returns the created user id</summary>
-		public override int getCreatedUserID() {
+		public virtual int getCreatedUserID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_CREATED_USER_ID)).intValue();
 		}
 		/// <summary> Returns the modified time</summary>
-		public override com.quavavio.util.OLEDate getModifiedTime() {
+		public virtual com.quavavio.util.OLEDate getModifiedTime() {
 			return getOLEDate(getType().getServer().getPropertyNames().REF_MODIFIED_TIME);
 		}
 		/// <summary> Returns the end modified time</summary>
-		public override com.quavavio.util.OLEDate getEndModifiedTime() {
+		public virtual com.quavavio.util.OLEDate getEndModifiedTime() {
 			return getOLEDate(getType().getServer().getPropertyNames().REF_END_MODIFIED_TIME);
 		}
 		/// <summary> Returns the modified user id</summary>
-		public override int getModifiedUserID() {
+		public virtual int getModifiedUserID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_MODIFIED_USER_ID)).intValue();
 		}
 		/// <summary> Returns the deleted time</summary>
-		public override com.quavavio.util.OLEDate getDeletedTime() {
+		public virtual com.quavavio.util.OLEDate getDeletedTime() {
 			return getOLEDate(getType().getServer().getPropertyNames().REF_DELETED_TIME);
 		}
 		/// <summary> Returns the deleted user id</summary>
-		public override int getDeletedUserID() {
+		public virtual int getDeletedUserID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_DELETED_USER_ID)).intValue();
 		}
 		/// <summary> Returns the item reference flags</summary>
 		[JavaFlags(0)]
-		internal override int getFlags() {
+		internal virtual int getFlags() {
 			// Every isXxx flag test reads this one integer, so all of them throw if the flags
 			// value is missing or not an Integer.
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REF_FLAGS)).intValue();

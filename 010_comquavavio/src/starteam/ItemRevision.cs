@@ -25,48 +25,48 @@ namespace  com.quavavio.starteam {
 			return -1;
 		}
 		/// <summary> Returns the parent items ID.</summary>
-		public override int getParentItemID() {
+		public virtual int getParentItemID() {
 			// Integer getters cast and unbox the stored value, so a null or non-Integer value
 			// throws instead of yielding a default.
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REV_PARENT_ITEM_ID)).intValue();
 		}
 		/// <summary> Returns the project id for identifying the source properties.</summary>
-		public override int getProjectID() {
+		public virtual int getProjectID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REV_PROJECT_ID)).intValue();
 		}
 		/// <summary> Returns the object id for identifying the source properties.</summary>
-		public override int getObjectID() {
+		public virtual int getObjectID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REV_OBJECT_ID)).intValue();
 		}
 		/// <summary> Returns the user id by which the revision was created.
 		/// </summary>
-		public override int getUserID() {
+		public virtual int getUserID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REV_USER_ID)).intValue();
 		}
 		/// <summary> Returns the view id of the given history element.</summary>
-		public override int getViewID() {
+		public virtual int getViewID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REV_VIEW_ID)).intValue();
 		}
 		/// <summary> Returns the time based upon the object identification properties</summary>
-		public override com.quavavio.util.OLEDate getObjectTime() {
+		public virtual com.quavavio.util.OLEDate getObjectTime() {
 			return getOLEDate(getType().getServer().getPropertyNames().REV_OBJECT_TIME);
 		}
 		/// <summary> Returns the time attribute of this revision.</summary>
-		public override com.quavavio.util.OLEDate getTime() {
+		public virtual com.quavavio.util.OLEDate getTime() {
 			return getOLEDate(getType().getServer().getPropertyNames().REV_TIME);
 		}
 		/// <summary> Returns the Item ID this revision of the object existed "under".
 		/// </summary>
-		public override int getLocationItemID() {
+		public virtual int getLocationItemID() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REV_LOCATION_ITEM_ID)).intValue();
 		}
 		/// <summary> Returns the branch flag.</summary>
-		public override int getBranchFlag() {
+		public virtual int getBranchFlag() {
 			// Returned as the raw stored integer, with no decoding of individual bits.
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REV_BRANCH_FLAG)).intValue();
 		}
 		/// <summary> Returns the branch state.</summary>
-		public override int getBranchState() {
+		public virtual int getBranchState() {
 			return ((java.lang.Integer) get(getType().getServer().getPropertyNames().REV_BRANCH_STATE)).intValue();
 		}
 		/// <summary> Returns a string representation of the item.</summary>

@@ -37,7 +37,7 @@ namespace com.quavavio.starteam
 		/// <param name="items">The items to pull</param>
 		/// <param name="bits">A bitfield specifying which values in the objects are needed.</param>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override void populate(View view, java.util.Vector items, java.util.BitSet bits)
+		public virtual void populate(View view, java.util.Vector items, java.util.BitSet bits)
 		{
 			// Unlike refresh, populate ignores the dirty flag. It only fetches items that lack a
 			// requested value, so dirty entries that already hold those values are served as they
@@ -71,7 +71,7 @@ namespace com.quavavio.starteam
 		/// <param name="view">The view</param>
 		/// <param name="items">The items to pull</param>
 		/// <param name="propertyNames">The names of the properties that are needed.</param>
-		public override void populate(View view, java.util.Vector items, System.String[] propertyNames)
+		public virtual void populate(View view, java.util.Vector items, System.String[] propertyNames)
 		{
 			// The property-to-bit mapping is taken from the first item's type, so every item in
 			// the vector is taken to share that type. An empty vector does nothing.
@@ -91,7 +91,7 @@ namespace com.quavavio.starteam
 		/// <param name="bits">A bitfield specifying which values in the objects need to be fetched.</param>
 		/// <remarks>Access Level: public.</remarks>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override bool isRefreshRequired(java.util.Vector items, java.util.BitSet bits)
+		public virtual bool isRefreshRequired(java.util.Vector items, java.util.BitSet bits)
 		{
 			if (!isMPXAvailable())
 			{
@@ -107,7 +107,7 @@ namespace com.quavavio.starteam
 		/// <param name="items">The Item Vector to check</param>
 		/// <param name="propertyNames">An array of strings for properties you are interested in fetching.</param>
 		/// <remarks>Access Level: public.</remarks>
-		public override bool isRefreshRequired(java.util.Vector items, System.String[] propertyNames)
+		public virtual bool isRefreshRequired(java.util.Vector items, System.String[] propertyNames)
 		{
 			// An empty vector never needs a refresh, even when MPX is unavailable.
 			if (items.size() > 0)
@@ -129,7 +129,7 @@ namespace com.quavavio.starteam
 		/// <param name="items">The items to refresh</param>
 		/// <param name="bits">A bitfield specifying which values in the objects need to be fetched.</param>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override void refresh(View view, java.util.Vector items, java.util.BitSet bits)
+		public virtual void refresh(View view, java.util.Vector items, java.util.BitSet bits)
 		{
 			java.util.Vector refreshThese = null;
 			// Without MPX the cache gets no change notices, so every item is refetched whatever
@@ -161,7 +161,7 @@ namespace com.quavavio.starteam
 		/// <param name="view">The view</param>
 		/// <param name="items">The items to refresh</param>
 		/// <param name="propertyNames">The names of the properties that need to be fetched.</param>
-		public override void refresh(View view, java.util.Vector items, System.String[] propertyNames)
+		public virtual void refresh(View view, java.util.Vector items, System.String[] propertyNames)
 		{
 			if (items.size() > 0)
 			{
@@ -177,7 +177,7 @@ namespace com.quavavio.starteam
 		/// <remarks>
 		/// Access Level: public.
 		/// </remarks>
-		public override Server_CacheManager getServerCacheManager()
+		public virtual Server_CacheManager getServerCacheManager()
 		{
 			return m_mgr.getServerCacheManager();
 		}
@@ -188,12 +188,12 @@ namespace com.quavavio.starteam
 		/// <remarks>
 		/// Access Level: public.
 		/// </remarks>
-		public override ViewConfiguration_CacheManager getViewConfigCacheManager()
+		public virtual ViewConfiguration_CacheManager getViewConfigCacheManager()
 		{
 			return m_mgr.getViewConfigCacheManager();
 		}
 
-		public override PropertyNames getPropertyNames()
+		public virtual PropertyNames getPropertyNames()
 		{
 			if (m_propertyNames == null)
 			{
@@ -206,7 +206,7 @@ namespace com.quavavio.starteam
 		/// When refreshThese is null this stops at the first stale item and returns true. Otherwise
 		/// it scans every item, collects the stale ones and returns whether any were found.
 		/// </summary>
-		public override System.Boolean checkRefresh(java.util.Vector items, java.util.BitSet bits, java.util.Vector refreshThese)
+		public virtual System.Boolean checkRefresh(java.util.Vector items, java.util.BitSet bits, java.util.Vector refreshThese)
 		{
 			java.util.Enumeration e = items.elements();
 			while (e.hasMoreElements())
@@ -387,7 +387,7 @@ namespace com.quavavio.starteam
 			m_ObjectIDsToItemIDs.clear();
 		}
 		
-		internal override java.util.BitSet getBitsForPropertyNames(Type type, System.String[] names)
+		internal virtual java.util.BitSet getBitsForPropertyNames(Type type, System.String[] names)
 		{
 			Item_Cache __Delegate = this;
 			__Delegate.refreshTypeInfo(type);
@@ -504,7 +504,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Is a bit set (subset) a subset of another (set)?
 		/// </summary>
-		internal override bool isSubsetOf(java.util.BitSet subset, java.util.BitSet set)
+		internal virtual bool isSubsetOf(java.util.BitSet subset, java.util.BitSet set)
 		{
 			// Only the first m_nCacheableProperties bits are compared. A null set contains only a
 			// null subset.
@@ -526,7 +526,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Get the item id(s) for the specified object id.
 		/// </summary>
-		protected internal override int[] getItemIDsForObjectID(int objectID)
+		protected internal virtual int[] getItemIDsForObjectID(int objectID)
 		{
 			java.lang.Integer key = new java.lang.Integer(objectID);
 			return (int[]) m_ObjectIDsToItemIDs.get(key);
@@ -627,12 +627,12 @@ namespace com.quavavio.starteam
 			return -1;
 		}
 
-		internal override int getItemID(Item_Data data)
+		internal virtual int getItemID(Item_Data data)
 		{
 			return data.getID();
 		}
 		
-		internal override int getObjectID(Item_Data data)
+		internal virtual int getObjectID(Item_Data data)
 		{
 			// Returns -1 when the entry has no object ID value, which addItemIDForObjectID treats
 			// as not mappable.
@@ -640,7 +640,7 @@ namespace com.quavavio.starteam
 			return (id != null)?id.intValue():-1;
 		}
 		
-		internal override com.quavavio.util.OLEDate getConfigurationTime(Item_Data data)
+		internal virtual com.quavavio.util.OLEDate getConfigurationTime(Item_Data data)
 		{
 			if (CONFIGURATION_TIME_INDEX < 0)
 			{
@@ -649,13 +649,13 @@ namespace com.quavavio.starteam
 			return (com.quavavio.util.OLEDate) data.get(CONFIGURATION_TIME_INDEX);
 		}
 		
-		internal override int getRevisionNumber(Item_Data data)
+		internal virtual int getRevisionNumber(Item_Data data)
 		{
 			java.lang.Integer result = (java.lang.Integer) data.get(REVISION_NUMBER_INDEX);
 			return (result != null)?result.intValue():-1;
 		}
 		
-		internal override int getRevisionNumber(MPXPropertiesEvent event_Renamed)
+		internal virtual int getRevisionNumber(MPXPropertiesEvent event_Renamed)
 		{
 			java.lang.Integer result = (java.lang.Integer) event_Renamed.getValue(REVISION_NUMBER);
 			return (result != null)?result.intValue():-1;
@@ -685,7 +685,7 @@ namespace com.quavavio.starteam
 		/// Handle MPX Object Event
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		internal override void  handleMPXObjectEvent(MPXObjectEvent event_Renamed)
+		internal virtual void  handleMPXObjectEvent(MPXObjectEvent event_Renamed)
 		{
 			// Verbs are matched exactly. Any verb other than New, Modify or ModifyRevision only
 			// marks the object dirty.
@@ -711,7 +711,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Object added callback.
 		/// </summary>
-		protected internal override void  OnObjectAdded(MPXObjectEvent event_Renamed)
+		protected internal virtual void  OnObjectAdded(MPXObjectEvent event_Renamed)
 		{
 		}
 
@@ -719,7 +719,7 @@ namespace com.quavavio.starteam
 		/// One object ID can map to several cached item IDs. Each of them is dirtied, and listeners
 		/// get a null data payload, meaning the values are unknown and must be refetched.
 		/// </summary>
-		internal override void setAllItemsDirty(int objectID)
+		internal virtual void setAllItemsDirty(int objectID)
 		{
 			Item_Cache __Delegate = this;
 			int[] itemIDs = getItemIDsForObjectID(objectID);
@@ -738,7 +738,7 @@ namespace com.quavavio.starteam
 		/// Handle MPX Item Event
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		internal override void  handleMPXItemEvent(MPXItemEvent event_Renamed)
+		internal virtual void  handleMPXItemEvent(MPXItemEvent event_Renamed)
 		{
 			Item_Cache __Delegate = this;
 			System.String verb = event_Renamed.getEventVerb();
@@ -773,7 +773,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Update the cached data
 		/// </summary>
-		protected internal override void  updateCachedProperties(int itemID, MPXPropertiesEvent event_Renamed, bool bRevisionIndependentOnly)
+		protected internal virtual void  updateCachedProperties(int itemID, MPXPropertiesEvent event_Renamed, bool bRevisionIndependentOnly)
 		{
 			Item_Cache __Delegate = this;
 			Type_Data typeData = this.getTypeData();
@@ -806,7 +806,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Mark a particular item as dirty
 		/// </summary>
-		protected internal override void  setItemDirty(int itemID)
+		protected internal virtual void  setItemDirty(int itemID)
 		{
 			Item_Data data = (Item_Data) getCached(itemID);
 			if (data != null)
@@ -856,7 +856,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Add an MPX item event marshaler
 		/// </summary>
-		public override void  addMPXItemEventMarshaler(MPXItemEvent_Marshaler m)
+		public virtual void  addMPXItemEventMarshaler(MPXItemEvent_Marshaler m)
 		{
 			lock (m_MPXItemEventMarshalers)
 			{
@@ -867,7 +867,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Remove an MPX item event marshaler
 		/// </summary>
-		public override void  removeMPXItemEventMarshaler(MPXItemEvent_Marshaler m)
+		public virtual void  removeMPXItemEventMarshaler(MPXItemEvent_Marshaler m)
 		{
 			lock (m_MPXItemEventMarshalers)
 			{

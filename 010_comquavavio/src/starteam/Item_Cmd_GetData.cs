@@ -9,6 +9,12 @@ namespace com.quavavio.starteam
 	
 	internal partial class Item_Cmd_GetData:CmdMacroComponentServiceCommand
 	{
+		private java.util.Hashtable m_IDsToData;
+		private java.util.BitSet m_bits;
+		private int[] m_itemIDs;
+		private Item_Data[] m_result;
+		private static com.quavavio.starteam.vts.comm.CommandRoute m_route;
+		private Type m_type;
 		
 		/// <summary>
 		/// Fetches the data in batches of at most 500 IDs per server command. For example, 1200 IDs
@@ -28,6 +34,22 @@ namespace com.quavavio.starteam
 			}
 			Item_Data[] result = new Item_Data[resultVector.size()];
 			resultVector.copyInto(result);
+			return result;
+		}
+		
+		/// <summary>
+		/// Splits ids into pieces of at most size IDs, in order; the last piece may be shorter.
+		/// </summary>
+		private static int[][] chunk(int[] ids, int size)
+		{
+			int n = (ids.Length + size - 1) / size;
+			int[][] result = new int[n][];
+			for (int i = 0; i < n; i++)
+			{
+				int len = System.Math.Min(size, ids.Length - i * size);
+				result[i] = new int[len];
+				System.Array.Copy(ids, i * size, result[i], 0, len);
+			}
 			return result;
 		}
 		

@@ -9,6 +9,9 @@ namespace com.quavavio.starteam
 	
 	internal partial class Item_Cmd_GetVMIDs:CmdMacroComponentServiceCommand
 	{
+		private java.util.Hashtable m_VMIDsToCollection;
+		private java.util.Vector m_collections;
+		private static com.quavavio.starteam.vts.comm.CommandRoute m_route;
 		
 		/// <summary>
 		/// Fills each collection with the item IDs of its folder in a single round trip.

@@ -31,27 +31,27 @@ namespace com.quavavio.starteam
 			return m_nItemID;
 		}
 		
-		internal override void  setItemID(int id)
+		internal virtual void  setItemID(int id)
 		{
 			m_nItemID = id;
 		}
 		
-		internal override OLEDate getSnapshotTime()
+		internal virtual OLEDate getSnapshotTime()
 		{
 			return m_snapshotTime;
 		}
 		
-		internal override void  setSnapshotTime(OLEDate d)
+		internal virtual void  setSnapshotTime(OLEDate d)
 		{
 			m_snapshotTime = d;
 		}
 		
-		internal override System.String getDotNotation()
+		internal virtual System.String getDotNotation()
 		{
 			return m_dotNotation;
 		}
 		
-		internal override void  setDotNotation(System.String dotNotation)
+		internal virtual void  setDotNotation(System.String dotNotation)
 		{
 			m_dotNotation = dotNotation;
 		}

@@ -8,7 +8,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// InitAlias clears the field first, so the time passed here is the value that remains.
 		/// </summary>
-		public Item_VariantMatrix_Marshaler(System.Type type, java.util.Hashtable IDsToData, com.quavavio.util.OLEDate updateTime):base(type, IDsToData)
+		public Item_VariantMatrix_Marshaler(Type type, java.util.Hashtable IDsToData, com.quavavio.util.OLEDate updateTime):base(type, IDsToData)
 		{
 			InitAlias();
 			m_updateTime = updateTime;

@@ -1,10 +1,11 @@
 namespace com.quavavio.starteam
 {
     /// <summary>
-    /// Collection exposing only its element count.
+    /// Collection exposing its element count and its elements by index.
     /// </summary>
     public interface Items
     {
         int size();
+        Item getAt(int index);
     }
 }

@@ -22,7 +22,7 @@ namespace com.quavavio.starteam
         /// <exception cref="IOException">if an I/O error occurs.</exception>
         internal virtual void setFrom(File fileItem,
                                       KeywordValues serverValues,
-                                      ItemRevision[] history,
+                                      com.quavavio.starteam.vts.pickle.ItemRevision[] history,
                                       View[] views)
         {
             Hashtable viewlist = new Hashtable();
@@ -55,7 +55,7 @@ namespace com.quavavio.starteam
         /// <exception cref="IOException">if an I/O error occurs.</exception>
         internal virtual void setFrom(File fileItem,
                                       KeywordValues serverValues,
-                                      ItemRevision[] history,
+                                      com.quavavio.starteam.vts.pickle.ItemRevision[] history,
                                       Hashtable userNames,
                                       Hashtable viewNames)
         {
@@ -106,7 +106,7 @@ namespace com.quavavio.starteam
             Vector historyVec = new Vector();
             for (int i = 0; i < history.Length; i++)
             {
-                ItemRevision ver = history[i];
+                com.quavavio.starteam.vts.pickle.ItemRevision ver = history[i];
                 // Only revisions at or below the checked-out revision go into the log. Later
                 // history is left out, so the log matches the file's content.
                 if (revision >= ver.m_pathRevision)
@@ -138,7 +138,7 @@ namespace com.quavavio.starteam
             System.String dotnotation = "";
             for (int i = 0; i < history.Length; i++)
             {
-                ItemRevision ver = history[i];
+                com.quavavio.starteam.vts.pickle.ItemRevision ver = history[i];
                 // There is no break, so if several entries share this revision, the last one wins.
                 if (revision == ver.m_pathRevision)
                 {

@@ -119,7 +119,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Creates and returns a copy of this label.
 	///
 	
-	public override Label copy()
+	public virtual Label copy()
 	{
 		// The copy gets its own data object, so edits on either label do not show on the other;
 		// the LabelMethods instance is shared.
@@ -136,7 +136,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Determines whether another object is equal to this label.
 	///
 	
-	public override bool isEqualTo(Label label)
+	public virtual bool isEqualTo(Label label)
 	{
 		if (label == null)
 			return false;
@@ -161,7 +161,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Gets the view associated with this label object.
 	///
 	
-	public override View getView()
+	public virtual View getView()
 	{
 		return m_view;
 	}
@@ -175,7 +175,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	}
 	
 	
-	public override int getOwningProjectID()
+	public virtual int getOwningProjectID()
 	{
 		return m_owningProjectID;
 	}
@@ -183,7 +183,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// @see #getOwningProjectID
 	///
 	
-	public override int getOwningViewID()
+	public virtual int getOwningViewID()
 	{
 		return m_owningViewID;
 	}
@@ -191,7 +191,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Determines whether this label has been modified since last parsed from the server.
 	///
 	
-	public override bool isModified()
+	public virtual bool isModified()
 	{
 		return getData().isModified();
 	}
@@ -201,7 +201,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	// a new UID during the insert.
 	//
 	
-	public override bool isNew()
+	public virtual bool isNew()
 	{
 		return getData().isNew();
 	}
@@ -209,7 +209,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Gets this label's name.
 	///
 	
-	public override System.String getName()
+	public virtual System.String getName()
 	{
 		return getData().getName();
 	}
@@ -218,7 +218,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// @param name the name of the label
 	///
 	
-	public override void  setName(System.String name)
+	public virtual void  setName(System.String name)
 	{
 		getNewData().setName(name);
 	}
@@ -226,7 +226,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Gets this label's description.
 	///
 	
-	public override System.String getDescription()
+	public virtual System.String getDescription()
 	{
 		return getData().getDescription();
 	}
@@ -234,7 +234,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Sets this label's description.
 	///
 	
-	public override void  setDescription(System.String description)
+	public virtual void  setDescription(System.String description)
 	{
 		getNewData().setDescription(description);
 	}
@@ -242,7 +242,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Gets whether this label is a build label.
 	///
 	
-	public override bool isBuildLabel()
+	public virtual bool isBuildLabel()
 	{
 		return getData().isBuildLabel();
 	}
@@ -250,7 +250,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Gets this label's creation time.
 	///
 	
-	public override com.quavavio.util.OLEDate getTime()
+	public virtual com.quavavio.util.OLEDate getTime()
 	{
 		return getData().getTime();
 	}
@@ -258,7 +258,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Sets this label's creation time.
 	///
 	
-	public override void  setTime(com.quavavio.util.OLEDate time)
+	public virtual void  setTime(com.quavavio.util.OLEDate time)
 	{
 		getNewData().setTime(time);
 	}
@@ -270,7 +270,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// For backwards compatibility, this value is 0 for Older Server (Rev. < 27) or View (Rev. <30).
 	///
 	
-	public override com.quavavio.util.OLEDate getRevisionTime()
+	public virtual com.quavavio.util.OLEDate getRevisionTime()
 	{
 		return getData().getRevisionTime();
 	}
@@ -278,7 +278,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Gets whether this label is a view label, that is, not a revision label.
 	///
 	
-	public override bool isViewLabel()
+	public virtual bool isViewLabel()
 	{
 		bool b = true;
 		// XOR with true negates the revision flag, so every label is exactly one of view label or
@@ -289,7 +289,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Gets whether this label is a revision label.
 	///
 	
-	public override bool isRevisionLabel()
+	public virtual bool isRevisionLabel()
 	{
 		return  getData().isRevisionLabel();
 	}
@@ -297,7 +297,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Gets whether this label is deleted.
 	///
 	
-	public override bool isDeleted()
+	public virtual bool isDeleted()
 	{
 		return getData().isDeleted();
 	}
@@ -305,12 +305,12 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Gets whether this label is locked.
 	///
 	
-	public override bool isLocked()
+	public virtual bool isLocked()
 	{
 		return getData().isLocked();
 	}
 	
-	public override void  setLocked(bool isLocked)
+	public virtual void  setLocked(bool isLocked)
 	{
 		// Throws when the server lacks label locking, before the pending data is touched.
 		m_view.getServer().getSupportedFeatures().verifyHasLabelLocking();
@@ -319,7 +319,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	}
 	
 	[Obsolete]
-	public override void attachItem(Item item, int objectID, com.quavavio.util.OLEDate revisionTime, bool recurse)
+	public virtual void attachItem(Item item, int objectID, com.quavavio.util.OLEDate revisionTime, bool recurse)
 	{
 		// The given object ID and revision time must match the item's current revision, so this
 		// overload cannot attach to an older revision.
@@ -361,7 +361,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	///
 	
 	[Obsolete]
-	public override void attachItem(Item item, bool recurse)
+	public virtual void attachItem(Item item, bool recurse)
 	{
 		// The label has to exist on the server before it can be attached, so a new label is
 		// created first.
@@ -380,7 +380,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// <param name="item">The item or folder to attach to this build label</param>
 	///
 	
-	public override void attachToItem(Item item)
+	public virtual void attachToItem(Item item)
 	{
 		createIfNeeded();
 		
@@ -393,7 +393,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	///
 	
 	
-	public override void attachToItems(int[] itemIDs, ViewConfiguration configuration)
+	public virtual void attachToItems(int[] itemIDs, ViewConfiguration configuration)
 	{
 		createIfNeeded();
 		
@@ -404,7 +404,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Currently needed for internal purposes only.
 	///
 	
-	public override void detachFromItems(int[] itemIDs)
+	public virtual void detachFromItems(int[] itemIDs)
 	{
 		// Unlike the attach methods this never creates the label, so on a new label it sends the
 		// unassigned ID -1.
@@ -416,7 +416,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// The label usage table will be updated to reflect the attachments.
 	///
 	
-	public override void attachToFolder(Folder folder, int scope)
+	public virtual void attachToFolder(Folder folder, int scope)
 	{
 		createIfNeeded();
 		
@@ -477,7 +477,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// label and moves it to the new location.
 	///
 	
-	public override void  moveItem(Item item, int objectID, com.quavavio.util.OLEDate revisionTime)
+	public virtual void  moveItem(Item item, int objectID, com.quavavio.util.OLEDate revisionTime)
 	{
 		createIfNeeded();
 		
@@ -500,7 +500,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// label and moves it to the new location.
 	///
 	
-	public override void  moveItem(Item item)
+	public virtual void  moveItem(Item item)
 	{
 		createIfNeeded();
 		
@@ -519,7 +519,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// This is a "non-recursive/root only" detach from label.
 	///
 	
-	public override void  detachItem(Item item)
+	public virtual void  detachItem(Item item)
 	{
 		// Detach never creates the label, so on a new label it sends the ID -1.
 		if (m_view.getServer().getRevisionLevel() < 53)
@@ -535,7 +535,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Detach from a folder, as described by "Detach from Folder" methods in the indicated scope (SCOPE_XXX).
 	///
 	
-	public override void  detachFromFolder(Folder item, int scope)
+	public virtual void  detachFromFolder(Folder item, int scope)
 	{
 		if (m_view.getServer().getRevisionLevel() < 53)
 		{
@@ -551,7 +551,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// array if preexisting empty array is passed in.
 	///
 	
-	public override int[] getLabeledItemIDs(int[] itemIDs)
+	public virtual int[] getLabeledItemIDs(int[] itemIDs)
 	{
 		// Returns null when none of the items carry the label, and an empty array when an empty
 		// array is passed in.
@@ -563,7 +563,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Update the label and all its component contents.
 	///
 	
-	public override void  update()
+	public virtual void  update()
 	{
 		LabelMethods labelMethods = getLabelMethods();
 		
@@ -608,7 +608,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// Returns a detailed debug string including the label's state.
 	///
 	
-	public override System.String toDebugString()
+	public virtual System.String toDebugString()
 	{
 		java.lang.StringBuffer sb = new java.lang.StringBuffer();
 		System.String s = java.lang.System.getProperty("line.separator");
@@ -677,7 +677,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	/// the same handle may be safely recreated and reused.
 	///
 	
-	public override void  remove()
+	public virtual void  remove()
 	{
 		getLabelMethods().deleteLabel(getID());
 		// Marks the handle deleted only locally, in pending data, after the server delete call
@@ -713,49 +713,49 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setDeleted(bool bDeleted)
+	internal virtual void  setDeleted(bool bDeleted)
 	{
 		getNewData().setDeleted(bDeleted);
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setID(int id)
+	internal virtual void  setID(int id)
 	{
 		getNewData().setID(id);
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setOwningProjectID(int id)
+	internal virtual void  setOwningProjectID(int id)
 	{
 		m_owningProjectID = id;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setOwningViewID(int id)
+	internal virtual void  setOwningViewID(int id)
 	{
 		m_owningViewID = id;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setBuildLabel(bool bBuildLabel)
+	internal virtual void  setBuildLabel(bool bBuildLabel)
 	{
 		getNewData().setBuildLabel(bBuildLabel);
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setRevisionLabel(bool bRevisionLabel)
+	internal virtual void  setRevisionLabel(bool bRevisionLabel)
 	{
 		getNewData().setRevisionLabel(bRevisionLabel);
 	}
 	
 	[JavaFlags(0), JavaThrownExceptions("1;java/io/IOException;")]
-	internal override void  readGuts(Command store)
+	internal virtual void  readGuts(Command store)
 	{
 		getData().readGuts(store);
 	}
 	
 	[JavaFlags(0), JavaThrownExceptions("1;java/io/IOException;")]
-	internal override void  writeGuts(Command store)
+	internal virtual void  writeGuts(Command store)
 	{
 		getData().writeGuts(store);
 	}

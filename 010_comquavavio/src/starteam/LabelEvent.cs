@@ -10,7 +10,7 @@ public class LabelEvent : java.util.EventObject
 	{
 	}
 	
-	public override Label getLabel()
+	public virtual Label getLabel()
 	{
 		// The source is always the Label passed in, so this cast cannot fail.
 		return (Label) getSource();

@@ -3,7 +3,6 @@ using com.ms.vjsharp.cor;
 
 namespace com.quavavio.starteam
 {
-	using MPXUtils = com.quavavio.kernel.mpx.MPXUtils;
 	
 	internal partial class LabelEvent_Marshaler:MPXEventMarshalerImpl, MPXLabelEvent_Marshaler
 	{
@@ -69,6 +68,54 @@ namespace com.quavavio.starteam
 			}
 		}
 
+		/// <summary>
+		/// Runs on this marshaler's queue with the label data the cache decoded; the verb picks
+		/// the callback, and an unknown verb reports nothing.
+		/// </summary>
+		public virtual void  handleMPXLabelEvent(MPXObjectEvent event_Renamed, Label_Data data)
+		{
+			System.String verb = event_Renamed.getEventVerb();
+			int kind;
+			if (verb.Equals("New"))
+				kind = 0;
+			else if (verb.Equals("Modify"))
+				kind = 1;
+			else if (verb.Equals("Delete"))
+				kind = 2;
+			else
+				return ;
+			object[] listeners;
+			lock (this)
+			{
+				listeners = new object[m_listeners.size()];
+				m_listeners.copyInto(listeners);
+			}
+			if (listeners.Length == 0 || data == null)
+				return ;
+			LabelEvent labelEvent = new LabelEvent(new Label(m_view, data));
+			for (int i = 0; i < listeners.Length; i++)
+			{
+				LabelListener listener = (LabelListener) listeners[i];
+				try
+				{
+					if (kind == 0)
+						listener.labelAdded(labelEvent);
+					else if (kind == 1)
+						listener.labelChanged(labelEvent);
+					else
+						listener.labelDeleted(labelEvent);
+				}
+				catch (java.lang.Throwable ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+				catch (System.Exception ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+			}
+		}
+		
         [MethodImpl(MethodImplOptions.Synchronized)]
 		private void  removeAll()
 		{

@@ -36,14 +36,14 @@ internal partial class LabelMethods
 			m_label.readGuts(cmd);
 		}
 		
-		public override int getCommandID()
+		protected internal override int getCommandID()
 		{
 			// Command IDs 10202 (get) and 10203 (set) must match what the server expects for these
 			// command names.
 			return 10202;
 		}
 		
-		public override string getCommandName()
+		protected internal override string getCommandName()
 		{
 			return "PROJ_CMD_LABEL_GET_PROPERTIES";
 		}
@@ -77,12 +77,12 @@ internal partial class LabelMethods
 			m_label.writeGuts(cmd);
 		}
 		
-		public override int getCommandID()
+		protected internal override int getCommandID()
 		{
 			return 10203;
 		}
 		
-		public override string getCommandName()
+		protected internal override string getCommandName()
 		{
 			return "PROJ_CMD_LABEL_SET_PROPERTIES";
 		}

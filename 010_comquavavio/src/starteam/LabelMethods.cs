@@ -758,6 +758,14 @@ namespace com.quavavio.starteam
                 this.label = label;
             }
 
+            /// <summary>
+            /// A read-only query: retrying it keeps server state the same.
+            /// </summary>
+            protected internal override bool isRetrySupported()
+            {
+                return true;
+            }
+
             protected internal override void push(Command cmd)
             {
                 // -1 fills the ReportProto slot; the reply starts with the server's protocol
@@ -808,13 +816,18 @@ namespace com.quavavio.starteam
                 this.label = label;
             }
 
+            protected internal override bool isRetrySupported()
+            {
+                return isRetrySupportedForEditCommand();
+            }
+
             protected internal override void push(Command cmd)
             {
                 // Field order is id, description, build flag, name. Name comes last, after the
                 // description, which is not the order used when creating a label.
                 cmd.writeInt(label.getID());
                 cmd.writeString(label.getDescription());
-                cmd.writeBoolean(label.isBuild());
+                cmd.writeBoolean(label.isBuildLabel());
                 cmd.writeString(label.getName());
             }
 
@@ -1193,15 +1206,15 @@ namespace com.quavavio.starteam
         }
 
         [InnerAttribute, JavaFlags(0x422)]
-        private abstract partial class LabelCommand : CmdMacroProjectSpecificCommand
+        internal abstract partial class LabelCommand : CmdMacroProjectSpecificCommand
         {
             private LabelMethods m_labelMethods;
 
             [JavaFlags(0x404)]
-            protected internal abstract override int getCommandID();
+            protected internal abstract int getCommandID();
 
             [JavaFlags(0x404)]
-            protected internal abstract override string getCommandName();
+            protected internal abstract string getCommandName();
 
             /// <summary>
             /// Empty by default, so a command with no arguments or no reply needs to override only

@@ -38,25 +38,25 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setID(int id)
+	internal virtual void  setID(int id)
 	{
 		m_id = id;
 	}
 	
-	public override bool isNew()
+	public virtual bool isNew()
 	{
 		// An ID of -1 means the server has not yet assigned one.
 		return (m_id == - 1);
 	}
 	
 	[JavaFlags(0)]
-	internal override System.String getName()
+	internal virtual System.String getName()
 	{
 		return m_name;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setName(System.String name)
+	internal virtual void  setName(System.String name)
 	{
 		m_name = name;
 
@@ -66,13 +66,13 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 
 	[JavaFlags(0)]
-	internal override System.String getDescription()
+	internal virtual System.String getDescription()
 	{
 		return m_description;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setDescription(System.String description)
+	internal virtual void  setDescription(System.String description)
 	{
 		m_description = description;
 		
@@ -80,13 +80,13 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 	
 	[JavaFlags(0)]
-	internal override bool isBuildLabel()
+	internal virtual bool isBuildLabel()
 	{
 		return m_bBuildLabel;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setBuildLabel(bool bBuildLabel)
+	internal virtual void  setBuildLabel(bool bBuildLabel)
 	{
 		m_bBuildLabel = bBuildLabel;
 		
@@ -94,13 +94,13 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 	
 	[JavaFlags(0)]
-	internal override com.quavavio.util.OLEDate getTime()
+	internal virtual com.quavavio.util.OLEDate getTime()
 	{
 		return m_time;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setTime(com.quavavio.util.OLEDate time)
+	internal virtual void  setTime(com.quavavio.util.OLEDate time)
 	{
 		m_time = time;
 		
@@ -108,26 +108,26 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 	
 	[JavaFlags(0)]
-	internal override com.quavavio.util.OLEDate getRevisionTime()
+	internal virtual com.quavavio.util.OLEDate getRevisionTime()
 	{
 		return m_revTime;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setRevisionTime(com.quavavio.util.OLEDate revTime)
+	internal virtual void  setRevisionTime(com.quavavio.util.OLEDate revTime)
 	{
 		// Does not mark the data modified; revision time comes only from the server.
 		m_revTime = revTime;
 	}
 	
 	[JavaFlags(0)]
-	internal override bool isRevisionLabel()
+	internal virtual bool isRevisionLabel()
 	{
 		return m_bRevisionLabel;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setRevisionLabel(bool bRevisionLabel)
+	internal virtual void  setRevisionLabel(bool bRevisionLabel)
 	{
 		m_bRevisionLabel = bRevisionLabel;
 		
@@ -135,13 +135,13 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 	
 	[JavaFlags(0)]
-	internal override bool isDeleted()
+	internal virtual bool isDeleted()
 	{
 		return m_bDeleted;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setDeleted(bool bDeleted)
+	internal virtual void  setDeleted(bool bDeleted)
 	{
 		// Not recorded in the modified mask, so marking a label deleted does not make isModified
 		// true.
@@ -149,13 +149,13 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 	
 	[JavaFlags(0)]
-	internal override bool isLocked()
+	internal virtual bool isLocked()
 	{
 		return m_bLocked;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  setLocked(bool bLocked)
+	internal virtual void  setLocked(bool bLocked)
 	{
 		m_bLocked = bLocked;
 		
@@ -163,25 +163,25 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 	
 	[JavaFlags(0)]
-	internal override bool isModified()
+	internal virtual bool isModified()
 	{
 		return  m_modifiedMask != 0;
 	}
 	
 	[JavaFlags(0)]
-	internal override void  clearModifiedMask()
+	internal virtual void  clearModifiedMask()
 	{
 		m_modifiedMask = 0;
 	}
 	
 	[JavaFlags(0), JavaThrownExceptions("1;java/io/IOException;")]
-	internal override void  readGuts(Command store)
+	internal virtual void  readGuts(Command store)
 	{
 		readGuts(store, NON_ITEM);
 	}
 	
 	[JavaFlags(0), JavaThrownExceptions("1;java/io/IOException;")]
-	internal override void  readGuts(Command store, int mask)
+	internal virtual void  readGuts(Command store, int mask)
 	{
 		// Field order on the wire is fixed; reading must follow the same order as writeGuts.
 		if ((mask & 1) != 0)
@@ -214,13 +214,13 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 	
 	[JavaFlags(0), JavaThrownExceptions("1;java/io/IOException;")]
-	internal override void  writeGuts(Command store)
+	internal virtual void  writeGuts(Command store)
 	{
 		writeGuts(store, NON_ITEM);
 	}
 	
 	[JavaFlags(0), JavaThrownExceptions("1;java/io/IOException;")]
-	internal override void  writeGuts(Command store, int mask)
+	internal virtual void  writeGuts(Command store, int mask)
 	{
 		if ((mask & 1) != 0)
 			store.writeInt(getID());

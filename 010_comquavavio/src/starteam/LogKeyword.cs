@@ -57,6 +57,28 @@ namespace com.quavavio.starteam
 			return s.ToString();
 		}
 
+		/// <summary>
+		/// The text between the name and the ':' or '$' is empty, or "[n]" with n the most log
+		/// lines to expand, which is kept for expand.
+		/// </summary>
+		private bool isValidLength(string text)
+		{
+			if (text.Length == 0)
+				return true;
+			if (text.Length < 3 || text[0] != '[' || text[text.Length - 1] != ']')
+				return false;
+			try
+			{
+				m_max = java.lang.Integer.parseInt(text.Substring(1, text.Length - 2));
+			}
+			catch (java.lang.NumberFormatException)
+			{
+				return false;
+			}
+			m_hasMax = true;
+			return true;
+		}
+
 		public override bool matches(string line, int start, int[] endPos)
 		{
 			m_hasMax = false;

@@ -86,7 +86,7 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		public override bool isUserNameValid()
+		public virtual bool isUserNameValid()
 		{
 			return m_bIsUserNameValid;
 		}

@@ -3,6 +3,7 @@ using System;
 using com.quavavio.util;
 using com.quavavio.starteam.vts.pickle;
 using com.elrevia.starteam.xml;
+using jlc = com.quavavio.starteam;
 
 namespace com.quavavio.starteam
 {
@@ -189,6 +190,30 @@ namespace com.quavavio.starteam
         /// <summary>
         /// Boxed values come from the shared IntegerFactory instead of fresh Integer objects.
         /// </summary>
+        /// <summary>Integers ("long" values, sizes, IDs) are written as decimal text.</summary>
+        protected internal static int getIntValue(XMLElement node)
+        {
+            return parseInt(getStringValue(node), node.getName());
+        }
+        protected internal static long getLongValue(XMLElement node)
+        {
+            string text = getStringValue(node);
+            long value = 0;
+            if (text == null || !long.TryParse(text.Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out value))
+                throwParseException("MPXEvent.getLongValue(), node=" + node.getName() + ", text=" + text);
+            return value;
+        }
+        protected internal static int getRequiredIntAttribute(XMLElement node, string name)
+        {
+            return parseInt(getRequiredStringAttribute(node, name), node.getName() + "@" + name);
+        }
+        private static int parseInt(string text, string strContext)
+        {
+            int value = 0;
+            if (text == null || !int.TryParse(text.Trim(), System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out value))
+                throwParseException("MPXEvent.parseInt(), node=" + strContext + ", text=" + text);
+            return value;
+        }
         protected internal static java.lang.Integer getIntegerValue(XMLElement node)
         {
             var value = getIntValue(node);

@@ -163,6 +163,27 @@ namespace com.quavavio.starteam
 				return r;
 			}
 
+			/// <summary>
+			/// Runs the posted events in order until the queue is killed; a failing event is
+			/// reported and does not end the thread.
+			/// </summary>
+			public override void run()
+			{
+				java.lang.Runnable r;
+				while ((r = getEvent()) != null)
+				{
+					try
+					{
+						r.run();
+					}
+					catch (System.Exception ex)
+					{
+						java.lang.System.@out.println(Res.getString(ResIDs.UNCAUGHT_EXCEPTION_IN_EVENT_HANDLER));
+						java.lang.System.@out.println(ex.Message);
+					}
+				}
+			}
+
 			internal EventThread(MPXEventQueue a)
 			{
 				enclosingInstance = a;

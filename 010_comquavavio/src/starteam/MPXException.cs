@@ -207,7 +207,7 @@ namespace com.quavavio.starteam
 			return base.getMessage();
 		}
 		
-		public override int getErrorCode()
+		public virtual int getErrorCode()
 		{
 			return m_nError;
 		}

@@ -4,7 +4,6 @@ namespace com.quavavio.starteam
 	
 	using com.quavavio.util;
 	
-	using MPX4NET;
 	
 	using System;
 	

@@ -59,6 +59,54 @@ internal class MPXStatus_Marshaler : MPXEventMarshalerImpl, MPXStatusEvent_Marsh
 		}
 	}
 	
+	/// <summary>
+	/// Runs on this marshaler's queue: the status type picks the callback, and the exception
+	/// goes with EXCEPTION.
+	/// </summary>
+	public virtual void handleMPXStatusEvent(int type, MPXException ex)
+	{
+		object[] listeners;
+		lock (this)
+		{
+			listeners = new object[m_listeners.size()];
+			m_listeners.copyInto(listeners);
+		}
+		MPXStatusEvent statusEvent = new MPXStatusEvent(m_server, ex);
+		for (int i = 0; i < listeners.Length; i++)
+		{
+			MPXStatusListener listener = (MPXStatusListener) listeners[i];
+			try
+			{
+				switch (type)
+				{
+					case MPXStatusEvent_Marshaler.EXCEPTION:
+						listener.exception(statusEvent);
+						break;
+					case MPXStatusEvent_Marshaler.ENABLED:
+						listener.enabled(statusEvent);
+						break;
+					case MPXStatusEvent_Marshaler.DISABLED:
+						listener.disabled(statusEvent);
+						break;
+					case MPXStatusEvent_Marshaler.ONLINE:
+						listener.online(statusEvent);
+						break;
+					case MPXStatusEvent_Marshaler.OFFLINE:
+						listener.offline(statusEvent);
+						break;
+				}
+			}
+			catch (java.lang.Throwable t)
+			{
+				onUncaughtEventHandlerException(t);
+			}
+			catch (System.Exception t)
+			{
+				onUncaughtEventHandlerException(t);
+			}
+		}
+	}
+	
 	[EditorBrowsableAttribute(EditorBrowsableState.Advanced), JavaFlags(32770)] 
 	private void  initFields()
 	{

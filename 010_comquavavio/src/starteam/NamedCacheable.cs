@@ -10,5 +10,10 @@ namespace com.quavavio.starteam
 		internal NamedCacheable()
 		{
 		}
+
+		/// <summary>
+		/// The name of the cached object.
+		/// </summary>
+		public abstract string getName();
 	}
 }

@@ -35,6 +35,24 @@ namespace com.quavavio.starteam
             self.initFields();
 
         }
+        /// <summary>
+        /// The type has no property of that name.
+        /// </summary>
+        public NoSuchPropertyException(System.String typeName, System.String propertyName):base(Res.formatKey("NO_SUCH_PROPERTY_FMT", new object[]{typeName, propertyName}))
+        {
+            this.initFields();
+            m_name = propertyName;
+        }
+
+        /// <summary>
+        /// The type has no property of that ID.
+        /// </summary>
+        public NoSuchPropertyException(System.String typeName, int propertyID):base(Res.formatKey("NO_SUCH_PROPERTY_ID_FMT", new object[]{typeName, new java.lang.Integer(propertyID)}))
+        {
+            this.initFields();
+            m_nID = propertyID;
+        }
+
         [com.ms.vjsharp.cor.JavaFlags(32770)]
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
 

@@ -10,7 +10,7 @@ public class NotificationEvent : java.util.EventObject
 	{
 	}
 	
-	public override Item getItem()
+	public virtual Item getItem()
 	{
 		// The source is always the Item passed to the constructor, so this cast cannot fail.
 		return (Item) getSource();

@@ -214,6 +214,34 @@ namespace com.quavavio.starteam
 			return item;
 		}
 		
+		/// <summary>
+		/// Calls each listener whose scope holds the item; a listener that throws is reported and
+		/// the others are still called.
+		/// </summary>
+		private void  notify(NotificationEvent e)
+		{
+			Item item = e.getItem();
+			java.util.Enumeration iter = m_listeners.elements();
+			while (iter.hasMoreElements())
+			{
+				MyListener ml = (MyListener) iter.nextElement();
+				if (!ml.isListener(item))
+					continue;
+				try
+				{
+					ml.m_listener.notify(e);
+				}
+				catch (java.lang.Throwable ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+				catch (System.Exception ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+			}
+		}
+		
 		public /*synchronized*/ virtual void  folderTreeChanged(FolderTreeEvent e)
 		{
 			lock(this)
@@ -252,7 +280,7 @@ namespace com.quavavio.starteam
 		private Server_CacheManager m_source;
 		private java.util.Vector m_listeners = new java.util.Vector();
 		private Type m_type;
-		private FolderTreeEventMarshaler m_folders;
+		private FolderTreeEvent_Marshaler m_folders;
 		private System.Collections.Hashtable m_notifications = new System.Collections.Hashtable();
 
 		////////////////////////////////////////////////////////////////////////////

@@ -5,7 +5,6 @@ using com.quavavio.starteam.vts.comm;
 
 namespace com.quavavio.starteam
 {
-	[JavaFlags(32)]
 	internal partial class NotifyMethods
 	{
 		 ////////////////////////////////////////////////

@@ -47,22 +47,47 @@ namespace com.quavavio.starteam
 
         }
 		
+		/// <summary>
+		/// The new items of this type for the logged-in user, one NotificationItem each; an empty
+		/// array when there are none.
+		/// </summary>
+		[com.ms.vjsharp.cor.JavaFlags(0)]
+		internal virtual NotificationItem[] listGetNewItems(Type type)
+		{
+			// A one-element array lets the command write its result back into this method.
+			NotificationItem[][] result = new NotificationItem[1][];
+
+            NotifyCommand cmd = new be(this, type, result);
+
+			cmd.invokeCommand();
+
+			return result[0] != null ? result[0] : new NotificationItem[0];
+		}
+		
         [com.ms.vjsharp.cor.JavaFlags(1058)]
-		private abstract partial class NotifyCommand : CommandMacro
+		internal abstract partial class NotifyCommand : CommandMacro
 		{
 			private NotifyMethods outerInstance;
 
+			[com.ms.vjsharp.cor.JavaFlags(0)]
+			internal NotifyCommand(NotifyMethods outer, Type type)
+			{
+				initFields();
+				outerInstance = outer;
+				m_type = type;
+			}
+
             [com.ms.vjsharp.cor.JavaFlags(1028)]
-			abstract protected internal override int getCommandID();
+			public abstract int getCommandID();
             [com.ms.vjsharp.cor.JavaFlags(1028)]
-			abstract protected internal override System.String getCommandName();
+			public abstract System.String getCommandName();
 			[com.ms.vjsharp.cor.JavaFlags(4)]
-			protected internal override Type getType()
+			protected internal virtual Type getType()
 			{
 				return m_type;
 			}
 			
-			public override void  invokeCommand()
+			public virtual void  invokeCommand()
 			{
 				// Runs on the view's server connection with the server session, the view's own
 				// session and the item type's class ID.

@@ -16,7 +16,7 @@ namespace com.quavavio.starteam
 		}
 
 		[JavaFlags(0)]
-		internal override DescriptorData getData()
+		internal virtual DescriptorData getData()
 		{
 			// Each call reads the cached object again, so results follow any replacement of the
 			// cache.
@@ -24,13 +24,13 @@ namespace com.quavavio.starteam
 		}
 
 		[JavaFlags(0)]
-		internal override object getDescriptor(int nIndex)
+		internal virtual object getDescriptor(int nIndex)
 		{
 			return this.getData().getDescriptor(nIndex);
 		}
 
 		[JavaFlags(0)]
-		internal override object[] getDescriptors()
+		internal virtual object[] getDescriptors()
 		{
 			return this.getData().getDescriptors();
 		}

@@ -119,12 +119,12 @@ namespace com.quavavio.starteam
         /// <summary>
         /// Project events go through the server-wide marshaler, keyed to this project.
         /// </summary>
-        public override void addProjectListener(ProjectListener listener)
+        public virtual void addProjectListener(ProjectListener listener)
         {
             this.getProjectEventMarshaler().addListener(listener, this);
         }
 
-        public override void removeProjectListener(ProjectListener listener)
+        public virtual void removeProjectListener(ProjectListener listener)
         {
             this.getProjectEventMarshaler().removeListener(listener, this);
         }
@@ -132,12 +132,12 @@ namespace com.quavavio.starteam
         /// <summary>
         /// View listeners are registered with no specific view.
         /// </summary>
-        public override void addViewListener(ViewListener listener)
+        public virtual void addViewListener(ViewListener listener)
         {
             this.getViewEventMarshaler().addListener(listener, null);
         }
 
-        public override void removeViewListener(ViewListener listener)
+        public virtual void removeViewListener(ViewListener listener)
         {
             this.getViewEventMarshaler().removeListener(listener, (View) null);
         }
@@ -145,7 +145,7 @@ namespace com.quavavio.starteam
         /// <summary>
         /// Double-checked creation, so concurrent callers end up sharing one marshaler.
         /// </summary>
-        internal override ViewEvent_Marshaler getViewEventMarshaler()
+        internal virtual ViewEvent_Marshaler getViewEventMarshaler()
         {
             if (this.m_viewEventMarshaler == null)
             {
@@ -163,7 +163,7 @@ namespace com.quavavio.starteam
         /// <summary>
         /// Scope 3 includes bit 2, so the source is populated before copying.
         /// </summary>
-        public override Project copy()
+        public virtual Project copy()
         {
             return this.copy(3);
         }
@@ -173,7 +173,7 @@ namespace com.quavavio.starteam
         /// folder tree, view collection and accessible view with the source, but it gets its own
         /// buffer of unsaved properties.
         /// </summary>
-        internal override Project copy(int scope)
+        internal virtual Project copy(int scope)
         {
             if ((scope & 2) != 0)
             {
@@ -210,7 +210,7 @@ namespace com.quavavio.starteam
             return project;
         }
 
-        public override bool isEqualTo(Project project)
+        public virtual bool isEqualTo(Project project)
         {
             if (project == null)
             {
@@ -282,7 +282,7 @@ namespace com.quavavio.starteam
         /// project stays identifiable and can reload itself later. m_bDiscarded makes the next
         /// get() fetch from the server again.
         /// </summary>
-        public override void discard()
+        public virtual void discard()
         {
             int id = this.getID();
             string name = this.getName();
@@ -302,7 +302,7 @@ namespace com.quavavio.starteam
         /// before the first update was buffered by put() and is sent by a second SetProperties
         /// call.
         /// </summary>
-        public override void update()
+        public virtual void update()
         {
             if (this.isNew())
             {
@@ -335,12 +335,12 @@ namespace com.quavavio.starteam
         /// The ACL is read at project level through the accessible view. This needs at least one
         /// accessible view.
         /// </summary>
-        public override AclEntry[] getACL()
+        public virtual AclEntry[] getACL()
         {
             return SecurityAccess.getContainerACL(this.getServer(), this.getAccessibleView(), 2, -1);
         }
 
-        public override void setACL(AclEntry[] acl)
+        public virtual void setACL(AclEntry[] acl)
         {
             SecurityAccess.setContainerACL(this.getServer(), this.getAccessibleView(), 2, -1, acl);
         }
@@ -348,7 +348,7 @@ namespace com.quavavio.starteam
         /// <summary>
         /// The accessible view is found lazily. If no view passes the access check, it stays null.
         /// </summary>
-        internal override View getAccessibleView()
+        internal virtual View getAccessibleView()
         {
             if (this.m_accessibleView == null)
             {
@@ -360,7 +360,7 @@ namespace com.quavavio.starteam
         /// <summary>
         /// -1 marks that no view session has been found yet.
         /// </summary>
-        internal override int getViewSessionID()
+        internal virtual int getViewSessionID()
         {
             if (this.m_viewSessionID == -1)
             {
@@ -369,7 +369,7 @@ namespace com.quavavio.starteam
             return this.m_viewSessionID;
         }
 
-        internal override void setViewSessionID(int connectID)
+        internal virtual void setViewSessionID(int connectID)
         {
             this.m_viewSessionID = connectID;
         }
@@ -378,7 +378,7 @@ namespace com.quavavio.starteam
         /// The list is refreshed from the server on every call. Views that fail the access check,
         /// with an ID of -1, are left out. The caller gets copies at scope 1, not the cached views.
         /// </summary>
-        public override View[] getAccessibleViews()
+        public virtual View[] getAccessibleViews()
         {
             View_CacheRefCollection viewCollection = this.getViewCollection();
             viewCollection.refreshViews();
@@ -405,22 +405,22 @@ namespace com.quavavio.starteam
             return list;
         }
 
-        public override string getConfigSource1()
+        public virtual string getConfigSource1()
         {
             return this.getString(this.getPropertyNames().PROJECT_CONFIGSOURCE1);
         }
 
-        public override string getConfigSource2()
+        public virtual string getConfigSource2()
         {
             return this.getString(this.getPropertyNames().PROJECT_CONFIGSOURCE2);
         }
 
-        public override int getCreatedBy()
+        public virtual int getCreatedBy()
         {
             return this.getInt(this.getPropertyNames().CREATED_USER_ID);
         }
 
-        public override OLEDate getCreatedTime()
+        public virtual OLEDate getCreatedTime()
         {
             return this.getOLEDate(this.getPropertyNames().CREATED_TIME);
         }
@@ -429,7 +429,7 @@ namespace com.quavavio.starteam
         /// The first view from the server counts as the default view. An empty list is reported as
         /// an internal error.
         /// </summary>
-        public override View getDefaultView()
+        public virtual View getDefaultView()
         {
             View[] views = this.getViews();
             if (views.Length <= 0)
@@ -439,42 +439,42 @@ namespace com.quavavio.starteam
             return views[0];
         }
 
-        public override string getDescription()
+        public virtual string getDescription()
         {
             return this.getString(this.getPropertyNames().PROJECT_DESCRIPTION);
         }
 
-        public override void setDescription(string description)
+        public virtual void setDescription(string description)
         {
             this.put(this.getPropertyNames().PROJECT_DESCRIPTION, description);
         }
 
-        public override bool isExpandKeywords()
+        public virtual bool isExpandKeywords()
         {
             return this.getInt(this.getPropertyNames().PROJECT_USE_KEYWORDS) == 1;
         }
 
-        public override void setExpandKeywords(bool bExpand)
+        public virtual void setExpandKeywords(bool bExpand)
         {
             this.put(this.getPropertyNames().PROJECT_USE_KEYWORDS, new java.lang.Integer(bExpand ? 1 : 0));
         }
 
-        public override bool isRequireLockForCheckin()
+        public virtual bool isRequireLockForCheckin()
         {
             return this.getInt(this.getPropertyNames().PROJECT_REQUIRE_LOCK_FOR_CHECKIN) == 1;
         }
 
-        public override void setRequireLockForCheckin(bool bRequireLock)
+        public virtual void setRequireLockForCheckin(bool bRequireLock)
         {
             this.put(this.getPropertyNames().PROJECT_REQUIRE_LOCK_FOR_CHECKIN, new java.lang.Integer(bRequireLock ? 1 : 0));
         }
 
-        public override bool isForceCheckinReason()
+        public virtual bool isForceCheckinReason()
         {
             return this.getInt(this.getPropertyNames().PROJECT_FORCE_CHECKIN_REASON) == 1;
         }
 
-        public override void setForceCheckinReason(bool bForceComment)
+        public virtual void setForceCheckinReason(bool bForceComment)
         {
             this.put(this.getPropertyNames().PROJECT_FORCE_CHECKIN_REASON, new java.lang.Integer(bForceComment ? 1 : 0));
         }
@@ -484,17 +484,17 @@ namespace com.quavavio.starteam
             return ((java.lang.Integer) this.get(this.getPropertyNames().OBJECT_ID)).intValue();
         }
 
-        public override string getKeywordExpansionFileExtensions()
+        public virtual string getKeywordExpansionFileExtensions()
         {
             return this.getString(this.getPropertyNames().PROJECT_KEYWORD_EXTENSIONS);
         }
 
-        public override void setKeywordExpansionFileExtensions(string fileExtensions)
+        public virtual void setKeywordExpansionFileExtensions(string fileExtensions)
         {
             this.put(this.getPropertyNames().PROJECT_KEYWORD_EXTENSIONS, fileExtensions);
         }
 
-        public override bool isMailUsed()
+        public virtual bool isMailUsed()
         {
             return this.getInt(this.getPropertyNames().PROJECT_MAIL) == 1;
         }
@@ -504,37 +504,37 @@ namespace com.quavavio.starteam
             return this.getString(this.getPropertyNames().PROJECT_NAME);
         }
 
-        public override void setName(string name)
+        public virtual void setName(string name)
         {
             this.put(this.getPropertyNames().PROJECT_NAME, name);
         }
 
-        public override ISecurableContainer getParentContainer()
+        public virtual ISecurableContainer getParentContainer()
         {
             return null;
         }
 
-        public override int getProjectType()
+        public virtual int getProjectType()
         {
             return this.getInt(this.getPropertyNames().PROJECT_TYPE);
         }
 
-        internal override ProjectEvent_Marshaler getProjectEventMarshaler()
+        internal virtual ProjectEvent_Marshaler getProjectEventMarshaler()
         {
             return this.getServer().getProjectEventMarshaler();
         }
 
-        public override AclEntry[] getContainerLevelACL(string typeName)
+        public virtual AclEntry[] getContainerLevelACL(string typeName)
         {
             return SecurityAccess.getContainerLevelACL(this.getServer(), this.getAccessibleView(), 2, -1, typeName);
         }
 
-        public override void setContainerLevelACL(AclEntry[] acl, string typeName)
+        public virtual void setContainerLevelACL(AclEntry[] acl, string typeName)
         {
             SecurityAccess.setContainerLevelACL(this.getServer(), this.getAccessibleView(), 2, -1, typeName, acl);
         }
 
-        public override Server getServer()
+        public virtual Server getServer()
         {
             return this.m_server;
         }
@@ -543,7 +543,7 @@ namespace com.quavavio.starteam
         /// Every view is returned, not only accessible ones. As a side effect, this records the
         /// first accessible view for later security and command calls.
         /// </summary>
-        public override View[] getViews()
+        public virtual View[] getViews()
         {
             View_CacheRefCollection viewCollection = this.getViewCollection();
             viewCollection.refreshViews();
@@ -570,12 +570,12 @@ namespace com.quavavio.starteam
             return list;
         }
 
-        public override void acquireOwnership()
+        public virtual void acquireOwnership()
         {
             SecurityAccess.acquireObjectOwnership(this.m_server, this.getAccessibleView(), this.getType().getClassID(), this.getID());
         }
 
-        public override void populate()
+        public virtual void populate()
         {
             if (!this.m_bPopulated)
             {
@@ -587,7 +587,7 @@ namespace com.quavavio.starteam
         /// A new project has nothing on the server to compare with. A project that was never loaded
         /// always needs a refresh.
         /// </summary>
-        public override bool isRefreshRequired()
+        public virtual bool isRefreshRequired()
         {
             if (this.isNew())
             {
@@ -602,7 +602,7 @@ namespace com.quavavio.starteam
             return this.getCache().isRefreshRequired(projects);
         }
 
-        public override void refresh()
+        public virtual void refresh()
         {
             if (this.isRefreshRequired())
             {
@@ -614,7 +614,7 @@ namespace com.quavavio.starteam
         /// The delete runs in the session of the accessible view. The project is then marked
         /// deleted, and the cache is told that its ID set has changed.
         /// </summary>
-        public override void @remove()
+        public virtual void @remove()
         {
             Project_Cmd_Delete cmd = new Project_Cmd_Delete();
             Server server = this.getServer();
@@ -624,22 +624,22 @@ namespace com.quavavio.starteam
             this.getCache().setIDsModified();
         }
 
-        public override int getOwner()
+        public virtual int getOwner()
         {
             return SecurityAccess.getObjectOwner(this.m_server, this.getAccessibleView(), this.getType().getClassID(), this.getID());
         }
 
-        internal override void markDeleted()
+        internal virtual void markDeleted()
         {
             this.m_isDeleted = true;
         }
 
-        public override bool isDeleted()
+        public virtual bool isDeleted()
         {
             return this.m_isDeleted;
         }
 
-        public override bool isNew()
+        public virtual bool isNew()
         {
             return this.m_isNew;
         }
@@ -659,12 +659,12 @@ namespace com.quavavio.starteam
             return buffer.ToString();
         }
 
-        public override bool hasPermission(int permissions)
+        public virtual bool hasPermission(int permissions)
         {
             return SecurityAccess.objectAccessTest(this.getServer(), this.getAccessibleView(), this.getType().getClassID(), this.getID(), permissions);
         }
 
-        public override bool hasPermission(int permissions, string typeName)
+        public virtual bool hasPermission(int permissions, string typeName)
         {
             return SecurityAccess.containerAccessTest(this.getServer(), this.getAccessibleView(), 2, -1, typeName, permissions);
         }

@@ -104,6 +104,76 @@ namespace com.quavavio.starteam
         {
         }
 
+        /// <summary>
+        /// Runs on this marshaler's queue with the project data the cache decoded. The project
+        /// list is reloaded for a new or changed project; a deleted project is reported with the
+        /// instance known before, or one made from the event's data.
+        /// </summary>
+        public virtual void handleMPXProjectEvent(MPXObjectEvent @event, TypedResource_Data data)
+        {
+            System.String verb = @event.getEventVerb();
+            int kind;
+            if (verb.Equals("New"))
+                kind = 0;
+            else if (verb.Equals("Modify"))
+                kind = 1;
+            else if (verb.Equals("Delete"))
+                kind = 2;
+            else
+                return;
+            int id = @event.getObjectID();
+            Project project;
+            Vector targets = new Vector();
+            lock (this)
+            {
+                if (m_listeners.size() == 0)
+                    return;
+                project = findProject(m_projects, id);
+                if (kind != 2)
+                {
+                    m_projects.refreshProjects();
+                    Project current = findProject(m_projects, id);
+                    if (current != null)
+                        project = current;
+                }
+                Enumeration listeners = m_listeners.elements();
+                while (listeners.hasMoreElements())
+                {
+                    MyListener entry = (MyListener) listeners.nextElement();
+                    if (entry.isListener(id))
+                        targets.addElement(entry.m_listener);
+                }
+            }
+            if (project == null)
+            {
+                if (data == null)
+                    return;
+                project = new Project(m_server, data);
+            }
+            ProjectEvent projectEvent = new ProjectEvent(project);
+            for (int i = 0; i < targets.size(); i++)
+            {
+                ProjectListener listener = (ProjectListener) targets.elementAt(i);
+                try
+                {
+                    if (kind == 0)
+                        listener.projectAdded(projectEvent);
+                    else if (kind == 1)
+                        listener.projectChanged(projectEvent);
+                    else
+                        listener.projectDeleted(projectEvent);
+                }
+                catch (java.lang.Throwable ex)
+                {
+                    onUncaughtEventHandlerException(ex);
+                }
+                catch (System.Exception ex)
+                {
+                    onUncaughtEventHandlerException(ex);
+                }
+            }
+        }
+
         private Project findProject(Project_CacheRefCollection projects, int id)
         {
             Enumeration refs = projects.getRefs().elements();

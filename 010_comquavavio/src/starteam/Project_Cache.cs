@@ -73,7 +73,7 @@ namespace com.quavavio.starteam
 		/// The cache is updated before the event is posted, so marshalers running later on their
 		/// queues read data that already reflects the event.
 		/// </summary>
-		public override void handleMPXProjectEvent(MPXObjectEvent @event)
+		public virtual void handleMPXProjectEvent(MPXObjectEvent @event)
 		{
 			lock (this) {
 				String eventVerb = @event.getEventVerb();
@@ -103,7 +103,7 @@ namespace com.quavavio.starteam
 		/// With MPX down, cached state cannot be trusted and every given project is refreshed. With
 		/// MPX up, only dirty or partly filled projects are, and nothing happens if none qualify.
 		/// </summary>
-		public override void refresh(Server server, Vector projects)
+		public virtual void refresh(Server server, Vector projects)
 		{
 			lock (this) {
 				Vector refreshThese = null;
@@ -128,7 +128,7 @@ namespace com.quavavio.starteam
 		/// The ID list must be fetched again when the caller's copy is older than the last add or
 		/// delete seen here. Equal timestamps count as current.
 		/// </summary>
-		public override bool isRefreshIDsRequired(long timestampIDs)
+		public virtual bool isRefreshIDsRequired(long timestampIDs)
 		{
 			return (timestampIDs < base.getIDsLastModified());
 		}
@@ -137,7 +137,7 @@ namespace com.quavavio.starteam
 		/// first one found. A non-null vector collects every such project and true is returned only
 		/// if at least one was added.
 		/// </summary>
-		public override bool checkRefresh(Vector projects, Vector refreshThese)
+		public virtual bool checkRefresh(Vector projects, Vector refreshThese)
 		{
 			Enumeration e = projects.elements();
 			while (e.hasMoreElements())
@@ -179,7 +179,7 @@ namespace com.quavavio.starteam
 		/// from the type at construction, so a count of zero makes every record count as fully
 		/// populated.
 		/// </summary>
-		protected internal override bool isFullyPopulated(TypedResource_Data data)
+		protected internal virtual bool isFullyPopulated(TypedResource_Data data)
 		{
 			for (int index = 0; (index < this.m_nCacheablePropertyCount); index++)
 			{
@@ -241,13 +241,13 @@ namespace com.quavavio.starteam
 				}
 			}
 		}
-		public override void addMPXProjectEventMarshaler(MPXProjectEvent_Marshaler m)
+		public virtual void addMPXProjectEventMarshaler(MPXProjectEvent_Marshaler m)
 		{
 			lock (this.m_MPXProjectEventMarshalers) {
 				this.m_MPXProjectEventMarshalers.addElement(m);
 			}
 		}
-		public override void removeMPXProjectEventMarshaler(MPXProjectEvent_Marshaler m)
+		public virtual void removeMPXProjectEventMarshaler(MPXProjectEvent_Marshaler m)
 		{
 			lock (this.m_MPXProjectEventMarshalers) {
 				this.m_MPXProjectEventMarshalers.removeElement(m);
@@ -329,7 +329,7 @@ namespace com.quavavio.starteam
 		/// Get the owning view.
 		/// </summary>
 		/// <returns>The View that contains this promotion model.</returns>
-		public override View getView()
+		public virtual View getView()
 		{
 			return  this.m_view;
 		}
@@ -337,7 +337,7 @@ namespace com.quavavio.starteam
 		/// Returns the object ID (database ID) of the promotion model.
 		/// </summary>
 		/// <returns>The object ID of the promotion model.</returns>
-		public override int getObjectID()
+		public virtual int getObjectID()
 		{
 			return this.getInt(this.getPropertyNames().OBJECT_ID);
 		}
@@ -362,7 +362,7 @@ namespace com.quavavio.starteam
 		/// Sets the name of the promotion model.
 		/// </summary>
 		/// <param name="name">The new name of the promotion model.</param>
-		public override void setName(String name)
+		public virtual void setName(String name)
 		{
 			this.put(this.getPropertyNames().PROMOTIONMODEL_NAME, name);
 		}
@@ -370,7 +370,7 @@ namespace com.quavavio.starteam
 		/// Gets the description of the promotion model.
 		/// </summary>
 		/// <returns>The description of the promotion model.</returns>
-		public override String getDescription()
+		public virtual String getDescription()
 		{
 			return (((String) this.getString(this.getPropertyNames().PROMOTIONMODEL_DESCRIPTION)));
 		}
@@ -378,7 +378,7 @@ namespace com.quavavio.starteam
 		/// Sets the description of the promotion model.
 		/// </summary>
 		/// <param name="description">The new description of the promotion model.</param>
-		public override void setDescription(String description)
+		public virtual void setDescription(String description)
 		{
 			this.put(this.getPropertyNames().PROMOTIONMODEL_DESCRIPTION, description);
 		}
@@ -386,7 +386,7 @@ namespace com.quavavio.starteam
 		/// Gets the date/time this promotion model was created.
 		/// </summary>
 		/// <returns>The date and time this promotion model was created.</returns>
-		public override OLEDate getCreatedOn()
+		public virtual OLEDate getCreatedOn()
 		{
 			return (((OLEDate) this.getOLEDate(this.getPropertyNames().CREATED_TIME)));
 		}
@@ -394,7 +394,7 @@ namespace com.quavavio.starteam
 		/// Gets the user ID of the user that created this promotion model.
 		/// </summary>
 		/// <returns>The user ID of the user that created this promotion model.</returns>
-		public override int getCreatedBy()
+		public virtual int getCreatedBy()
 		{
 			return this.getInt(this.getPropertyNames().CREATED_USER_ID);
 		}
@@ -404,7 +404,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns>The date and time this promotion model was deleted, or <code>null</code>
 		/// if the promotion model is not deleted.</returns>
-		public override OLEDate getDeletedOn()
+		public virtual OLEDate getDeletedOn()
 		{
 			return (((OLEDate) this.getOLEDate(this.getPropertyNames().DELETED_TIME)));
 		}
@@ -414,7 +414,7 @@ namespace com.quavavio.starteam
 		/// the user name.
 		/// </summary>
 		/// <returns>The user ID of the user that deleted this promotion model.</returns>
-		public override int getDeletedBy()
+		public virtual int getDeletedBy()
 		{
 			return this.getInt(this.getPropertyNames().DELETED_USER_ID);
 		}
@@ -422,7 +422,7 @@ namespace com.quavavio.starteam
 		/// Gets the down-level promotion states defined for this model.
 		/// </summary>
 		/// <returns>The down-level states defined for this model.</returns>
-		public override PromotionState[] getPromotionStates()
+		public virtual PromotionState[] getPromotionStates()
 		{
 			return this.m_states;
 		}
@@ -431,7 +431,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <param name="states">The new down-level states for 
 		/// this model.</param>
-		public override void setPromotionStates(PromotionState[] states)
+		public virtual void setPromotionStates(PromotionState[] states)
 		{
 			// Stores the caller's array as given; a null here makes toDebugString fail when it
 			// reads states.Length.
@@ -441,14 +441,14 @@ namespace com.quavavio.starteam
 		/// Updates the server by adding this model if it is new or this is 
 		/// a new version of the model.
 		/// </summary>
-		public override void update()
+		public virtual void update()
 		{
 			// Sent as a one-element list through the server's bulk put.
 			Vector models = new Vector();
 			models.addElement(this);
 			this.getView().getServer().putItems(models);
 		}
-		public override String toDebugString()
+		public virtual String toDebugString()
 		{
 			java.lang.StringBuffer sb = new java.lang.StringBuffer();
 			String nl = (String) java.lang.System.getProperty("line.separator");
@@ -525,7 +525,7 @@ namespace com.quavavio.starteam
 		/// Get the owning PromotionModel.
 		/// </summary>
 		/// <returns>The PromotionModel that contains this state.</returns>
-		public override PromotionModel getPromotionModel()
+		public virtual PromotionModel getPromotionModel()
 		{
 			return  this.m_model;
 		}
@@ -533,7 +533,7 @@ namespace com.quavavio.starteam
 		/// Returns the object ID (database ID) of the promotion state.
 		/// </summary>
 		/// <returns>The object ID of the promotion state.</returns>
-		public override int getObjectID()
+		public virtual int getObjectID()
 		{
 			return this.getInt(this.getPropertyNames().OBJECT_ID);
 		}
@@ -558,7 +558,7 @@ namespace com.quavavio.starteam
 		/// Sets the name of the promotion state.
 		/// </summary>
 		/// <param name="name">The new name of the promotion state.</param>
-		public override void setName(String name)
+		public virtual void setName(String name)
 		{
 			this.put(this.getPropertyNames().PROMOTIONSTATE_NAME, name);
 		}
@@ -566,7 +566,7 @@ namespace com.quavavio.starteam
 		/// Gets the description of the promotion state.
 		/// </summary>
 		/// <returns>The description of the promotion state.</returns>
-		public override String getDescription()
+		public virtual String getDescription()
 		{
 			return (((String) this.getString(this.getPropertyNames().PROMOTIONSTATE_DESCRIPTION)));
 		}
@@ -574,7 +574,7 @@ namespace com.quavavio.starteam
 		/// Sets the description of the promotion state.
 		/// </summary>
 		/// <param name="description">The new description of the promotion state.</param>
-		public override void setDescription(String description)
+		public virtual void setDescription(String description)
 		{
 			this.put(this.getPropertyNames().PROMOTIONSTATE_DESCRIPTION, description);
 		}
@@ -582,7 +582,7 @@ namespace com.quavavio.starteam
 		/// Gets the label ID of the label representing the promotion state.
 		/// </summary>
 		/// <returns>The Label ID of the label representing the promotion state.</returns>
-		public override int getLabelID()
+		public virtual int getLabelID()
 		{
 			return this.getInt(this.getPropertyNames().PROMOTIONSTATE_LABEL_ID);
 		}
@@ -591,7 +591,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <param name="labelID">The Label ID of the label representing the 
 		/// promotion state.</param>
-		public override void setLabelID(int labelID)
+		public virtual void setLabelID(int labelID)
 		{
 			this.put(this.getPropertyNames().PROMOTIONSTATE_LABEL_ID, new java.lang.Integer(labelID));
 		}
@@ -599,7 +599,7 @@ namespace com.quavavio.starteam
 		/// Gets the date/time this promotion state was created.
 		/// </summary>
 		/// <returns>The date and time this promotion state was created.</returns>
-		public override OLEDate getCreatedOn()
+		public virtual OLEDate getCreatedOn()
 		{
 			return (((OLEDate) this.getOLEDate(this.getPropertyNames().CREATED_TIME)));
 		}
@@ -607,7 +607,7 @@ namespace com.quavavio.starteam
 		/// Gets the user ID of the user that created this promotion state.
 		/// </summary>
 		/// <returns>The user ID of the user that created this promotion state.</returns>
-		public override int getCreatedBy()
+		public virtual int getCreatedBy()
 		{
 			return this.getInt(this.getPropertyNames().CREATED_USER_ID);
 		}
@@ -617,7 +617,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <returns>The date and time this promotion state was deleted, or <code>null</code>
 		/// if the promotion state is not deleted.</returns>
-		public override OLEDate getDeletedOn()
+		public virtual OLEDate getDeletedOn()
 		{
 			return (((OLEDate) this.getOLEDate(this.getPropertyNames().DELETED_TIME)));
 		}
@@ -627,7 +627,7 @@ namespace com.quavavio.starteam
 		/// the user name.
 		/// </summary>
 		/// <returns>The user ID of the user that deleted this promotion state.</returns>
-		public override int getDeletedBy()
+		public virtual int getDeletedBy()
 		{
 			return this.getInt(this.getPropertyNames().DELETED_USER_ID);
 		}
@@ -635,7 +635,7 @@ namespace com.quavavio.starteam
 		/// Retrieves the Access Control List for security on this promotion  
 		/// state object.
 		/// </summary>
-		public override AclEntry[] getACL()
+		public virtual AclEntry[] getACL()
 		{
 			// A state with no model has no view to check against, so it yields a null ACL and
 			// setACL does nothing. The owner and permission methods below have no such check and
@@ -653,7 +653,7 @@ namespace com.quavavio.starteam
 		/// object.
 		/// </summary>
 		/// <param name="acl">The new ACL for this object</param>
-		public override void setACL(AclEntry[] acl)
+		public virtual void setACL(AclEntry[] acl)
 		{
 			if ((this.m_model != null))
 			{
@@ -665,7 +665,7 @@ namespace com.quavavio.starteam
 		/// Retrieves the User Id of the user that owns this Security Object
 		/// </summary>
 		/// <returns>User ID of the owner of this object</returns>
-		public override int getOwner()
+		public virtual int getOwner()
 		{
 			return SecurityAccess.getObjectOwner(this.getType().getServer(), this.m_model.getView(), this.getType().getClassID(), this.getObjectID());
 		}
@@ -673,7 +673,7 @@ namespace com.quavavio.starteam
 		/// Acquires ownership of this object by setting the object's owner property 
 		/// to the current user's user id.
 		/// </summary>
-		public override void acquireOwnership()
+		public virtual void acquireOwnership()
 		{
 			SecurityAccess.acquireObjectOwnership(this.getType().getServer(), this.m_model.getView(), this.getType().getClassID(), this.getObjectID());
 		}
@@ -681,7 +681,7 @@ namespace com.quavavio.starteam
 		/// Retrieves the container that holds this object
 		/// </summary>
 		/// <returns>ISecurableContainer object that is the parent of this object.</returns>
-		public override ISecurableContainer getParentContainer()
+		public virtual ISecurableContainer getParentContainer()
 		{
 			return  this.m_model.getView();
 		}
@@ -690,7 +690,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <param name="permissions">bitfield of ACL permissions that we wish to test the user for.</param>
 		/// <returns>true if the user has the requested permissions, false if not.</returns>
-		public override bool hasPermission(int permissions)
+		public virtual bool hasPermission(int permissions)
 		{
 			return SecurityAccess.objectAccessTest(this.getType().getServer(), this.m_model.getView(), this.getType().getClassID(), this.getObjectID(), permissions);
 		}

@@ -27,6 +27,7 @@ namespace com.quavavio.starteam {
 
     [com.ms.vjsharp.cor.JavaFlags(32)]
     internal partial class Project_Cmd_Create : CommandMacro {
+        private Folder m_FolderTree;
         /// <summary>
         /// Command that asks the server to create a project with a first view, sending the settings
         /// and the whole initial folder tree, and reading back the new connection, component GUIDs

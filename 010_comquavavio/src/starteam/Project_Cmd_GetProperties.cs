@@ -27,6 +27,7 @@ namespace com.quavavio.starteam {
 
     [com.ms.vjsharp.cor.JavaFlags(32)]
     internal partial class Project_Cmd_GetProperties : CommandMacro {
+        private TypedResource_Data m_data;
         /// <summary>
         /// Command that reads the properties of one project and fills them into the caller's
         /// existing data object instead of a new one.

@@ -27,6 +27,7 @@ namespace com.quavavio.starteam {
 
     [com.ms.vjsharp.cor.JavaFlags(32)]
     internal partial class Project_Cmd_GetViews : CommandMacro {
+        private Project m_project;
         /// <summary>
         /// Command that lists all views of a project in pre-order, each with its child count, then
         /// builds full slash-separated names and, if asked, the parent and child links.
@@ -34,9 +35,9 @@ namespace com.quavavio.starteam {
         [com.ms.vjsharp.cor.JavaFlags(26)]
         private static string DELIMITER;
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static CommandRoute m_routePublic;
+        private static CommandRoute m_routePublic = new CommandRoute(Command.CMDFLAG_PUBLIC_SERVER_COMMAND, 0, com.quavavio.starteam.vts.commands.ServerCommands.SRVR_CMD_GET_PROJECT_VIEWS, "SRVR_CMD_GET_PROJECT_VIEWS");
         [com.ms.vjsharp.cor.JavaFlags(26)]
-        private static CommandRoute m_routeSecure;
+        private static CommandRoute m_routeSecure = new CommandRoute(Command.CMDFLAG_SECURE_SERVER_COMMAND, 0, com.quavavio.starteam.vts.commands.ServerCommands.SRVR_CMD_GET_PROJECT_VIEWS, "SRVR_CMD_GET_PROJECT_VIEWS");
         private bool m_bUseSecureCommand;
         private View_CacheRefCollection m_views;
         private bool m_bUpdateCache;

@@ -6,6 +6,7 @@ namespace com.quavavio.starteam
 	/// <exclude> </exclude>
 	class Project_Cmd_SetProperties : CmdMacroProjectSpecificCommand
 	{
+		private static com.quavavio.starteam.vts.comm.CommandRoute m_route;
 		public static void  execute(Server s, Project p, View v)
 		{
 			Project_Cmd_SetProperties cmd = new Project_Cmd_SetProperties(s, p, v);

@@ -47,13 +47,13 @@ namespace com.quavavio.starteam {
 		}
 
 		[JavaFlags(0)]
-		internal override Property_Data getData()
+		internal virtual Property_Data getData()
 		{
 			return (Property_Data) this.getCachedObject();
 		}
 
 		[JavaFlags(0)]
-		internal override void refreshFrom(Property newProp)
+		internal virtual void refreshFrom(Property newProp)
 		{
 			// Refresh only swaps the cached data; identity fields must match or an internal error
 			// is reported.
@@ -78,18 +78,18 @@ namespace com.quavavio.starteam {
 		}
 
 		[JavaFlags(0)]
-		internal override com.quavavio.starteam.vts.pickle.PropertyInfo2 getRawImplementation()
+		internal virtual com.quavavio.starteam.vts.pickle.PropertyInfo2 getRawImplementation()
 		{
 			return this.getData().getData();
 		}
 
-		public override Type getType()
+		public virtual Type getType()
 		{
 			return this.m_type;
 		}
 
 		[JavaFlags(0)]
-		internal override void setType(Type owner)
+		internal virtual void setType(Type owner)
 		{
 			this.m_type = owner;
 		}
@@ -98,7 +98,7 @@ namespace com.quavavio.starteam {
 		/// Throws IllegalArgumentException for an unknown code; getEnumForCode itself throws if the
 		/// property is not an enum.
 		/// </summary>
-		public override string getEnumDisplayName(int code)
+		public virtual string getEnumDisplayName(int code)
 		{
 			Property property = this;
 			enum_t enum_t_0 = this.getEnumForCode(code);
@@ -116,7 +116,7 @@ namespace com.quavavio.starteam {
 			throw new java.lang.IllegalArgumentException(Res.formatKey(text, array));
 		}
 
-		public override Translations getEnumTranslations(int code)
+		public virtual Translations getEnumTranslations(int code)
 		{
 			Property property = this;
 			// The first lookup only checks the code; it is looked up again after caching because
@@ -141,7 +141,7 @@ namespace com.quavavio.starteam {
 			throw new java.lang.IllegalArgumentException(Res.formatKey(text, array));
 		}
 
-		public override bool getEnumDisabled(int code)
+		public virtual bool getEnumDisabled(int code)
 		{
 			enum_t enum_t_0 = this.getEnumForCode(code);
 			if (enum_t_0 != null)
@@ -156,7 +156,7 @@ namespace com.quavavio.starteam {
 		}
 
 		[JavaFlags(0)]
-		internal override enum_t getEnumForCode(int code)
+		internal virtual enum_t getEnumForCode(int code)
 		{
 			// Type code 2 marks an enumerated property; any other type throws instead of returning
 			// null.
@@ -184,7 +184,7 @@ namespace com.quavavio.starteam {
 			return null;
 		}
 
-		public override int[] getEnumValues()
+		public virtual int[] getEnumValues()
 		{
 			if (this.getTypeCode() != 2)
 			{
@@ -203,7 +203,7 @@ namespace com.quavavio.starteam {
 			return array2;
 		}
 
-		public override EnumeratedValue[] getEnumeratedValues()
+		public virtual EnumeratedValue[] getEnumeratedValues()
 		{
 			// XOR with true inverts the flag, so enabled is the opposite of disabled.
 			bool flag = true;
@@ -235,12 +235,12 @@ namespace com.quavavio.starteam {
 			return this.getData().getID();
 		}
 
-		public override string getName()
+		public virtual string getName()
 		{
 			return this.getData().getInternalName();
 		}
 
-		public override string getDisplayName()
+		public virtual string getDisplayName()
 		{
 			Property property = this;
 			property.cacheOldTranslationsIfNeeded();
@@ -248,7 +248,7 @@ namespace com.quavavio.starteam {
 		}
 
 		[JavaFlags(0)]
-		internal override bool hasCachedTranslations()
+		internal virtual bool hasCachedTranslations()
 		{
 			if (this.getData().getTranslations() == null)
 			{
@@ -313,7 +313,7 @@ namespace com.quavavio.starteam {
 			}
 		}
 
-		public override Translations getTranslations()
+		public virtual Translations getTranslations()
 		{
 			Property property = this;
 			// Client-computed properties skip caching and copy their translations as they already
@@ -326,122 +326,122 @@ namespace com.quavavio.starteam {
 			return this.getData().getTranslations().copy();
 		}
 
-		public override int getTypeCode()
+		public virtual int getTypeCode()
 		{
 			return this.getData().getType();
 		}
 
-		public override int getClassIDOfValue()
+		public virtual int getClassIDOfValue()
 		{
 			return this.getData().getClassID();
 		}
 
-		public override int getMaxLength()
+		public virtual int getMaxLength()
 		{
 			return this.getData().getSize();
 		}
 
-		public override object getDefaultValue()
+		public virtual object getDefaultValue()
 		{
 			return this.getData().getDefault().getData();
 		}
 
-		public override bool isStored()
+		public virtual bool isStored()
 		{
 			return this.getData().isStored();
 		}
 
-		public override bool isCalculated()
+		public virtual bool isCalculated()
 		{
 			return this.getData().isCalculated();
 		}
 
-		public override bool isHeader()
+		public virtual bool isHeader()
 		{
 			return this.getData().isHeader();
 		}
 
-		public override bool isSysDefined()
+		public virtual bool isSysDefined()
 		{
 			return this.getData().isSysDefined();
 		}
 
-		public override bool isUserDefined()
+		public virtual bool isUserDefined()
 		{
 			return this.getData().isUserDefined();
 		}
 
-		public override bool isClientCalculated()
+		public virtual bool isClientCalculated()
 		{
 			return this.getData().isClientCalculated();
 		}
 
-		public override bool isServerCalculated()
+		public virtual bool isServerCalculated()
 		{
 			return this.getData().isServerCalculated();
 		}
 
-		public override bool isGenericCalculated()
+		public virtual bool isGenericCalculated()
 		{
 			return this.getData().isGenericCalculated();
 		}
 
-		public override bool isPrimaryDescriptor()
+		public virtual bool isPrimaryDescriptor()
 		{
 			return this.getData().isPrimaryDescriptor();
 		}
 
-		public override bool isDescriptor()
+		public virtual bool isDescriptor()
 		{
 			return this.getData().isDescriptor();
 		}
 
-		public override bool isUserModifiable()
+		public virtual bool isUserModifiable()
 		{
 			return this.getData().isUserModifiable();
 		}
 
-		public override bool isAdvanced()
+		public virtual bool isAdvanced()
 		{
 			return this.getData().isAdvanced();
 		}
 
-		public override bool isDisabled()
+		public virtual bool isDisabled()
 		{
 			return this.getData().isDisabled();
 		}
 
-		public override bool isRestricted()
+		public virtual bool isRestricted()
 		{
 			return this.getData().isRestricted();
 		}
 
-		public override bool isUserCustomized()
+		public virtual bool isUserCustomized()
 		{
 			return this.getData().isUserCustomized();
 		}
 
-		public override bool isRequired()
+		public virtual bool isRequired()
 		{
 			return this.getData().isRequired();
 		}
 
-		public override bool isTimeTruncated()
+		public virtual bool isTimeTruncated()
 		{
 			return this.getData().isTimeTruncated();
 		}
 
-		public override bool isViewSpecific()
+		public virtual bool isViewSpecific()
 		{
 			return this.getData().isViewSpecific();
 		}
 
-		public override bool isRevisionIndependent()
+		public virtual bool isRevisionIndependent()
 		{
 			return this.getData().isRevisionIndependent();
 		}
 
-		public override bool isInstance(object @object)
+		public virtual bool isInstance(object @object)
 		{
 			// Uses the type code as an index, so the code must lie within the bounds of
 			// PROPERTY_TYPE_CLASSES.
@@ -449,7 +449,7 @@ namespace com.quavavio.starteam {
 		}
 
 		[JavaFlags(0)]
-		internal override void setDependentProperties(Property[] props)
+		internal virtual void setDependentProperties(Property[] props)
 		{
 			// Null is stored as an empty array so later callers can read Length without a null
 			// check.
@@ -464,7 +464,7 @@ namespace com.quavavio.starteam {
 			}
 		}
 
-		public override Property[] getDependentProperties()
+		public virtual Property[] getDependentProperties()
 		{
 			int length = this.m_dependents.Length;
 			Property[] array = new Property[length];
@@ -505,7 +505,7 @@ namespace com.quavavio.starteam {
 		}
 
 		[JavaThrownExceptions("1;java/lang/ClassCastException;")]
-		public override object coerce(object value)
+		public virtual object coerce(object value)
 		{
 			string name = this.getName();
 			java.lang.Class clazz = PROPERTY_TYPE_CLASSES[this.getTypeCode()];
@@ -578,7 +578,7 @@ namespace com.quavavio.starteam {
 			return this.getName();
 		}
 
-		public override string toDebugString()
+		public virtual string toDebugString()
 		{
 			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
 			string text = java.lang.System.getProperty("line.separator");
@@ -594,12 +594,12 @@ namespace com.quavavio.starteam {
 		}
 
 		[JavaFlags(0)]
-		internal override void setMethod(java.lang.reflect.Method m)
+		internal virtual void setMethod(java.lang.reflect.Method m)
 		{
 			this.m_clientMethod = m;
 		}
 
-		public override Property copy()
+		public virtual Property copy()
 		{
 			// The copy shares the cached data with this property but has its own dependents array.
 			Property property = new Property(this.m_type, this.getData());
@@ -608,7 +608,7 @@ namespace com.quavavio.starteam {
 			return property;
 		}
 
-		public override bool isEqualTo(Property property)
+		public virtual bool isEqualTo(Property property)
 		{
 			bool result = false;
 			if (property == null)
@@ -658,13 +658,13 @@ namespace com.quavavio.starteam {
 		}
 
 		[JavaFlags(0)]
-		internal override int getCacheIndex()
+		internal virtual int getCacheIndex()
 		{
 			return this.getData().getCacheIndex();
 		}
 
 		[JavaFlags(0)]
-		internal override void setCacheIndex(int index)
+		internal virtual void setCacheIndex(int index)
 		{
 			this.getData().setCacheIndex(index);
 		}
@@ -730,7 +730,7 @@ namespace com.quavavio.starteam {
 			return true;
 		}
 
-		public override string getDisplayValue(object value)
+		public virtual string getDisplayValue(object value)
 		{
 			Property property = this;
 			// The value is converted first, so unconvertible input throws ClassCastException

@@ -13,13 +13,13 @@ namespace com.quavavio.starteam
 		/// Deep copy: the clone gets its own PropertyInfo2, so changing the copy's data leaves the
 		/// cached original alone.
 		/// </summary>
-		public override Object copy()
+		internal override Object copy()
 		{
 			Property_Data newProperty = (Property_Data) base.copy();
 			newProperty.m_data = (com.quavavio.starteam.vts.pickle.PropertyInfo2) m_data.copy();
 			return newProperty;
 		}
-		public override int getID()
+		internal override int getID()
 		{
 			return m_data.m_ID;
 		}
@@ -35,139 +35,139 @@ namespace com.quavavio.starteam
 			}
 			return false;
 		}
-		public override bool isStored()
+		public virtual bool isStored()
 		{
 			// Flag tests OR the ID with the stored flags, so a bit set in either one counts.
 			// Stored and calculated test the same bit and are always opposite.
 			return((getID() | getFlags()) & 1048576) == 0;
 		}
-		public override bool isCalculated()
+		public virtual bool isCalculated()
 		{
 			return((getID() | getFlags()) & 1048576) != 0;
 		}
-		public override bool isHeader()
+		public virtual bool isHeader()
 		{
 			return((getID() | getFlags()) & 65536) != 0;
 		}
-		public override bool isSysDefined()
+		public virtual bool isSysDefined()
 		{
 			return((getID() | getFlags()) & 131072) != 0;
 		}
-		public override bool isUserDefined()
+		public virtual bool isUserDefined()
 		{
 			return((getID() | getFlags()) & 262144) != 0;
 		}
-		public override bool isClientCalculated()
+		public virtual bool isClientCalculated()
 		{
 			// Mask 3145728 is 1048576 + 2097152, so a client-calculated property is also always
 			// calculated.
 			return((getID() | getFlags()) & 3145728) == 3145728;
 		}
-		public override bool isServerCalculated()
+		public virtual bool isServerCalculated()
 		{
 			// Mask 5242880 is 1048576 + 4194304, so a server-calculated property is also always
 			// calculated.
 			return((getID() | getFlags()) & 5242880) == 5242880;
 		}
-		public override bool isGenericCalculated()
+		public virtual bool isGenericCalculated()
 		{
 			return((getID() | getFlags()) & 8388608) == 8388608;
 		}
-		public override bool isPrimaryDescriptor()
+		public virtual bool isPrimaryDescriptor()
 		{
 			return((getID() | getFlags()) & 16777216) == 16777216;
 		}
-		public override bool isDescriptor()
+		public virtual bool isDescriptor()
 		{
 			return((getID() | getFlags()) & 33554432) == 33554432;
 		}
-		public override bool isUserModifiable()
+		public virtual bool isUserModifiable()
 		{
 			return((getID() | getFlags()) & 67108864) == 67108864;
 		}
-		public override bool isAdvanced()
+		public virtual bool isAdvanced()
 		{
 			return((getID() | getFlags()) & 134217728) == 134217728;
 		}
-		public override bool isDisabled()
+		public virtual bool isDisabled()
 		{
 			return((getID() | getFlags()) & 536870912) == 536870912;
 		}
-		public override bool isRestricted()
+		public virtual bool isRestricted()
 		{
 			return((getID() | getFlags()) & 1073741824) == 1073741824;
 		}
-		public override bool isUserCustomized()
+		public virtual bool isUserCustomized()
 		{
 			// int.MinValue is the sign bit, so this is true whenever the combined value is
 			// negative.
 			return((getID() | getFlags()) & int.MinValue) == int.MinValue;
 		}
-		public override bool isRequired()
+		public virtual bool isRequired()
 		{
 			return((getID() | getFlags()) & 256) == 256;
 		}
-		public override bool isTimeTruncated()
+		public virtual bool isTimeTruncated()
 		{
 			return((getID() | getFlags()) & 268435456) == 268435456;
 		}
-		public override bool isViewSpecific()
+		public virtual bool isViewSpecific()
 		{
 			return((getID() | getFlags()) & 512) == 512;
 		}
-		public override bool isRevisionIndependent()
+		public virtual bool isRevisionIndependent()
 		{
 			return((getID() | getFlags()) & 1024) == 1024;
 		}
-		internal override com.quavavio.starteam.vts.pickle.PropertyInfo2 getData()
+		internal virtual com.quavavio.starteam.vts.pickle.PropertyInfo2 getData()
 		{
 			return m_data;
 		}
-		internal override void  setData(com.quavavio.starteam.vts.pickle.PropertyInfo2 data)
+		internal virtual void  setData(com.quavavio.starteam.vts.pickle.PropertyInfo2 data)
 		{
 			m_data = data;
 		}
-		internal override void  setCacheIndex(int i)
+		internal virtual void  setCacheIndex(int i)
 		{
 			m_cacheIndex = i;
 		}
-		public override int getType()
+		public virtual int getType()
 		{
 			return m_data.m_eType;
 		}
-		public override String getDisplayName()
+		public virtual String getDisplayName()
 		{
 			return m_data.getDisplayName();
 		}
-		public override Translations getTranslations()
+		public virtual Translations getTranslations()
 		{
 			return m_data.getTranslationCache().getTranslations();
 		}
-		public override String getInternalName()
+		public virtual String getInternalName()
 		{
 			return m_data.m_internalName;
 		}
-		public override int getClassID()
+		public virtual int getClassID()
 		{
 			return m_data.m_classID;
 		}
-		internal override com.quavavio.starteam.vts.pickle.Variant getDefault()
+		internal virtual com.quavavio.starteam.vts.pickle.Variant getDefault()
 		{
 			return m_data.m_default;
 		}
-		public override int getFlags()
+		public virtual int getFlags()
 		{
 			return m_data.m_flags;
 		}
-		public override com.quavavio.starteam.vts.pickle.Enum[] getEnums()
+		public virtual com.quavavio.starteam.vts.pickle.Enum[] getEnums()
 		{
 			return m_data.m_rawEnums;
 		}
-		public override int getSize()
+		public virtual int getSize()
 		{
 			return m_data.m_nSize;
 		}
-		public override int getCacheIndex()
+		public virtual int getCacheIndex()
 		{
 			return m_cacheIndex;
 		}

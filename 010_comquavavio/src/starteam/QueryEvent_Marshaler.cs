@@ -64,11 +64,89 @@ namespace com.quavavio.starteam
 		{
 			// ignore.
 		}
+		
+		/// <summary>
+		/// Runs on this marshaler's queue. Another user's private query is not reported. The
+		/// queries are reloaded for a new or changed query; a deleted query is reported only while
+		/// its instance is still known.
+		/// </summary>
+		public virtual void  handleMPXQueryEvent(MPXQueryEvent event_Renamed)
+		{
+			System.String verb = event_Renamed.getEventVerb();
+			int kind;
+			if (verb.Equals("New"))
+				kind = 0;
+			else if (verb.Equals("Modify"))
+				kind = 1;
+			else if (verb.Equals("Delete"))
+				kind = 2;
+			else
+				return ;
+			if (!event_Renamed.isPublic() && event_Renamed.getUserID() != m_server.getLoggedInUserID())
+				return ;
+			int id = event_Renamed.getObjectID();
+			QueryInfo query;
+			object[] listeners;
+			lock (this)
+			{
+				if (m_listeners.size() == 0)
+					return ;
+				query = findQuery(id);
+				if (kind != 2)
+				{
+					m_type.refreshFiltersAndQueries();
+					QueryInfo current = findQuery(id);
+					if (current != null)
+						query = current;
+				}
+				listeners = new object[m_listeners.size()];
+				m_listeners.copyInto(listeners);
+			}
+			if (query == null)
+				return ;
+			QueryEvent queryEvent = new QueryEvent(query);
+			for (int i = 0; i < listeners.Length; i++)
+			{
+				QueryListener listener = (QueryListener) listeners[i];
+				try
+				{
+					if (kind == 0)
+						listener.queryAdded(queryEvent);
+					else if (kind == 1)
+						listener.queryChanged(queryEvent);
+					else
+						listener.queryDeleted(queryEvent);
+				}
+				catch (java.lang.Throwable ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+				catch (System.Exception ex)
+				{
+					onUncaughtEventHandlerException(ex);
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Returns null when the type has no query with this ID.
+		/// </summary>
+		private QueryInfo findQuery(int id)
+		{
+			try
+			{
+				return m_type.getQueryForID(id);
+			}
+			catch (java.lang.IllegalArgumentException)
+			{
+				return null;
+			}
+		}
 
 		private Type m_type;
 		private Server m_server;
 		private java.util.Vector m_listeners;
-		private QueryInfoCache m_source;
-		private TypeEventMarshaler m_types;
+		private QueryInfo_Cache m_source;
+		private TypeEvent_Marshaler m_types;
 	}
 }

@@ -4,7 +4,7 @@ namespace com.quavavio.starteam
 {
 	public partial class QueryInfo:NamedCacheRef, ISecurable
 	{
-		protected internal override void  clearNewData()
+		protected internal virtual void  clearNewData()
 		{
 			if (m_newData != null)
 			{
@@ -76,7 +76,7 @@ namespace com.quavavio.starteam
 		/// The copy shares the cached object but gets its own clone of any pending edits, so edits
 		/// on either one stay apart.
 		/// </summary>
-		public override QueryInfo copy()
+		public virtual QueryInfo copy()
 		{
 			QueryInfo queryInfo = new QueryInfo(m_type, (QueryInfo_Data) getCachedObject());
 			if (m_newData != null)
@@ -90,18 +90,18 @@ namespace com.quavavio.starteam
 			queryInfo.m_deleted = m_deleted;
 			return queryInfo;
 		}
-		public override bool isEqualTo(QueryInfo query)
+		public virtual bool isEqualTo(QueryInfo query)
 		{
 			if (query == null)
 				return false;
 			// Equal only when data, deleted state and the type's class ID all match.
 			return (getData().isEqualTo((Cacheable) query.getData()) && isDeleted() == query.isDeleted() && m_type.getClassID() == query.m_type.getClassID());
 		}
-		public override bool isDirty()
+		public virtual bool isDirty()
 		{
 			return m_bDirty;
 		}
-		public override bool isPublic()
+		public virtual bool isPublic()
 		{
 			return getData().isPublic();
 		}
@@ -109,15 +109,15 @@ namespace com.quavavio.starteam
 		{
 			return getData().getID();
 		}
-		public override int getUserID()
+		public virtual int getUserID()
 		{
 			return getData().getUserID();
 		}
-		public override Type getType()
+		public virtual Type getType()
 		{
 			return m_type;
 		}
-		public override void  makePublic()
+		public virtual void  makePublic()
 		{
 			// Nothing is marked dirty when the query is already public.
 			if (!isPublic())
@@ -130,7 +130,7 @@ namespace com.quavavio.starteam
 		{
 			return getData().getName();
 		}
-		public override void  setName(System.String name)
+		public virtual void  setName(System.String name)
 		{
 			if (name == null)
 			{
@@ -143,14 +143,14 @@ namespace com.quavavio.starteam
 				m_bDirty = true;
 			}
 		}
-		public override QueryNode getQueryNode()
+		public virtual QueryNode getQueryNode()
 		{
 			// Forces a private copy first, so the returned node belongs to the pending data and
 			// callers may change it without touching the cache.
 			getNewData();
 			return getData().getQueryNode();
 		}
-		public override void  setQueryNode(QueryNode node)
+		public virtual void  setQueryNode(QueryNode node)
 		{
 			if (node == null)
 			{
@@ -165,7 +165,7 @@ namespace com.quavavio.starteam
 		/// Returns each property ID used anywhere in the condition tree once. Duplicates fold in
 		/// the Hashtable and the order is not defined.
 		/// </summary>
-		public override int[] getPropertyIDs()
+		public virtual int[] getPropertyIDs()
 		{
 			int[] propertyIDs;
 			System.Collections.Hashtable ids = new System.Collections.Hashtable();
@@ -194,15 +194,15 @@ namespace com.quavavio.starteam
 				collectPropIDs(children[i], ids);
 			}
 		}
-		public override bool isNew()
+		public virtual bool isNew()
 		{
 			return getData().isNew();
 		}
-		public override bool isDeleted()
+		public virtual bool isDeleted()
 		{
 			return m_deleted;
 		}
-		public override void  update()
+		public virtual void  update()
 		{
 			if (isDeleted())
 			{
@@ -230,7 +230,7 @@ namespace com.quavavio.starteam
 			// the query dirty.
 			m_bDirty = false;
 		}
-		public override void  delete()
+		public virtual void  delete()
 		{
 			// Deleting twice does nothing. The cache entry and the ID set are invalidated before
 			// the server call.
@@ -245,15 +245,15 @@ namespace com.quavavio.starteam
 				markDeleted();
 			}
 		}
-		public override AclEntry[] getACL()
+		public virtual AclEntry[] getACL()
 		{
 			return SecurityAccess.getComponentObjectACL(m_type, m_type.getQueryClassID(), getID());
 		}
-		public override void  setACL(AclEntry[] acl)
+		public virtual void  setACL(AclEntry[] acl)
 		{
 			SecurityAccess.setComponentObjectACL(m_type, m_type.getQueryClassID(), getID(), true, acl);
 		}
-		public override bool hasPermission(int permissions)
+		public virtual bool hasPermission(int permissions)
 		{
 			return SecurityAccess.componentObjectAccessTest(m_type, m_type.getQueryClassID(), getID(), permissions);
 		}
@@ -261,7 +261,7 @@ namespace com.quavavio.starteam
 		{
 			return getName();
 		}
-		public override System.String toDebugString()
+		public virtual System.String toDebugString()
 		{
 			QueryInfo queryInfo;
 			System.Text.StringBuilder buff = new System.Text.StringBuilder();
@@ -274,15 +274,15 @@ namespace com.quavavio.starteam
 			buff.Append(ls);
 			return buff.ToString();
 		}
-		public override bool evaluate(Item item)
+		public virtual bool evaluate(Item item)
 		{
 			return getQueryNode().evaluate(item);
 		}
-		internal override void  markDeleted()
+		internal virtual void  markDeleted()
 		{
 			m_deleted = true;
 		}
-		internal override void  setID(int id)
+		internal virtual void  setID(int id)
 		{
 			getNewData().setID(id);
 		}
@@ -324,7 +324,7 @@ namespace com.quavavio.starteam
 			}
 			return false;
 		}
-		public override ISecurableContainer getParentContainer()
+		public virtual ISecurableContainer getParentContainer()
 		{
 			return getType();
 		}

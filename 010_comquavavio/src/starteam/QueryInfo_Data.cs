@@ -23,22 +23,22 @@ namespace com.quavavio.starteam
 		/// The clone gets its own QueryNode tree, so edits to the copy's conditions leave the
 		/// original alone.
 		/// </summary>
-		public override Object copy()
+		internal override Object copy()
 		{
 			QueryInfo_Data copy = (QueryInfo_Data) base.copy();
 			copy.m_node = m_node.copyQueryNode();
 			return copy;
 		}
-		public override bool isPublic()
+		public virtual bool isPublic()
 		{
 			// User ID -1 is the sign of a public query, so makePublic just sets it.
 			return (m_userID == - 1);
 		}
-		public override int getID()
+		internal override int getID()
 		{
 			return m_id;
 		}
-		public override int getUserID()
+		public virtual int getUserID()
 		{
 			return m_userID;
 		}
@@ -46,15 +46,15 @@ namespace com.quavavio.starteam
 		{
 			return m_name;
 		}
-		public override void  setName(System.String name)
+		public virtual void  setName(System.String name)
 		{
 			m_name = name;
 		}
-		public override QueryNode getQueryNode()
+		public virtual QueryNode getQueryNode()
 		{
 			return m_node;
 		}
-		public override void  setQueryNode(QueryNode node)
+		public virtual void  setQueryNode(QueryNode node)
 		{
 			if (node == null)
 			{
@@ -62,7 +62,7 @@ namespace com.quavavio.starteam
 			}
 			m_node = node;
 		}
-		public override bool isNew()
+		public virtual bool isNew()
 		{
 			// ID -1, set in InitBlock, means the query has not been added on the server yet.
 			return (m_id == - 1);
@@ -71,7 +71,7 @@ namespace com.quavavio.starteam
 		{
 			return m_name;
 		}
-		public override System.String toDebugString()
+		public virtual System.String toDebugString()
 		{
 			System.Text.StringBuilder buff = new System.Text.StringBuilder();
 			System.String ls = java.lang.System.getProperty("line.separator");
@@ -84,11 +84,11 @@ namespace com.quavavio.starteam
 			buff.Append(ls);
 			return buff.ToString();
 		}
-		internal override void  setID(int id)
+		internal virtual void  setID(int id)
 		{
 			m_id = id;
 		}
-		public override void  makePublic()
+		public virtual void  makePublic()
 		{
 			m_userID = - 1;
 		}
@@ -112,7 +112,7 @@ namespace com.quavavio.starteam
 			m_userID = cmd.readInt();
 			m_node = QueryNode.read(cmd);
 		}
-		internal override void  writeGuts(com.quavavio.starteam.vts.comm.Command cmd)
+		internal virtual void  writeGuts(com.quavavio.starteam.vts.comm.Command cmd)
 		{
 			cmd.writeInt(m_id);
 			cmd.writeString(m_name);

@@ -11,6 +11,12 @@ namespace com.quavavio.starteam
 		[JavaFlags(1028)]
 		protected internal abstract long refreshAll(object repository, java.util.Vector refs, long timestamp);
 		
+		/// <summary>
+		/// Creates the reference through which callers see a cached object.
+		/// </summary>
+		[JavaFlags(1028)]
+		protected internal abstract CacheRef newCacheRef(object repository, Cacheable obj);
+		
 		[JavaFlags(4)]
 		protected internal ReferenceFactoryCache(CacheManager C, int nInitialSize) : base(C, nInitialSize)
 		{

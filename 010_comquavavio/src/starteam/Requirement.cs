@@ -20,7 +20,7 @@ namespace com.quavavio.starteam
 		/// as a dynamic data member of this object.
 		/// </summary>
 		/// <returns>Array of person or persons response for the item.</returns>
-		public override int[] getResponsible()
+		public virtual int[] getResponsible()
 		{
 			return this.getIntArray("ResponsibleCount", "ResponsibleIDs");
 		}
@@ -32,7 +32,7 @@ namespace com.quavavio.starteam
 		/// <returns>1 if the current user is one of the persons marked responsible or
 		/// 0 if the current user is not one of the persons marked responsible.</returns>
 		/// <seealso cref="getResponsible"/>
-		public override int getAmIResponsible()
+		public virtual int getAmIResponsible()
 		{
 			// Servers at revision 72 or later have the answer worked out here from the responsible
 			// IDs; older ones give it as a stored property.
@@ -53,7 +53,7 @@ namespace com.quavavio.starteam
 
 		/// <returns>Zero if this item has no parent requirement, otherwise one.</returns>
 		/// <seealso cref="Item.getChildType"/>
-		public override int getChildType()
+		public virtual int getChildType()
 		{
 			// -1 in ParentRequirementID means no parent requirement.
 			return (this.getInt("ParentRequirementID") == -1) ? 0 : 1;
@@ -62,7 +62,7 @@ namespace com.quavavio.starteam
 		/// <returns>Returns the number of requirements that have a parent
 		/// consistent with this item's object ID.</returns>
 		/// <seealso cref="Item.getChildrenCount"/>
-		public override int getChildrenCount()
+		public virtual int getChildrenCount()
 		{
 			verifyNotDisembodied();
 

@@ -19,7 +19,7 @@ namespace com.quavavio.starteam
 			if ( manager == null )
 			{
 				Res resources = new Res();	// needed to get Type of this class
-				Type type = resources.GetType();
+				System.Type type = resources.GetType();
 				manager = new ResourceManager( "com.quavavio.starteam.Res", type.Assembly );
 			}
 			return manager;
@@ -29,7 +29,9 @@ namespace com.quavavio.starteam
 
 		public static String getString( String key )
 		{
-			return getResourceManager().GetString( key );
+			// No resource file holds the texts, so a key resolves to itself.
+			try { return getResourceManager().GetString( key ) ?? key; }
+			catch ( MissingManifestResourceException ) { return key; }
 		}
 
 		public static String formatKey( String key, Object[] args )

@@ -1,6 +1,7 @@
 namespace com.quavavio.starteam
 {
 	using System;
+	using System = global::System;
 	using System.Runtime.CompilerServices;
 	using System.ComponentModel;
 	using C1.C1Zip;

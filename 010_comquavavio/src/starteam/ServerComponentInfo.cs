@@ -1380,7 +1380,7 @@ namespace com.quavavio.starteam
       /// <summary>
       /// The source passed to the constructor is always a Server, so the cast holds.
       /// </summary>
-      public override Server getServer()
+      public virtual Server getServer()
       {
          return (Server)getSource();
       }
@@ -1447,6 +1447,43 @@ namespace com.quavavio.starteam
          // used in addListener.
          this.getEventQueue().stop();
          m_source.removeMPXServerControlEventMarshaler((MPXServerControlEvent_Marshaler)this);
+      }
+
+      /// <summary>
+      /// Runs on this marshaler's queue: control function 2 (the server is pausing) is reported
+      /// as stopped and 1 as started; other functions are not reported.
+      /// </summary>
+      public virtual void handleMPXServerControlEvent(MPXServerControlEvent controlEvent)
+      {
+         int controlFunction = controlEvent.getControlFunction();
+         if (controlFunction != 1 && controlFunction != 2)
+            return;
+         object[] listeners;
+         lock (this)
+         {
+            listeners = new object[m_listeners.size()];
+            m_listeners.copyInto(listeners);
+         }
+         ServerControlEvent serverEvent = new ServerControlEvent(m_server);
+         for (int i = 0; i < listeners.Length; i++)
+         {
+            ServerControlListener listener = (ServerControlListener)listeners[i];
+            try
+            {
+               if (controlFunction == 2)
+                  listener.serverStopped(serverEvent);
+               else
+                  listener.serverStarted(serverEvent);
+            }
+            catch (java.lang.Throwable ex)
+            {
+               onUncaughtEventHandlerException(ex);
+            }
+            catch (System.Exception ex)
+            {
+               onUncaughtEventHandlerException(ex);
+            }
+         }
       }
    }
 }

@@ -5,7 +5,6 @@ namespace com.quavavio.starteam
 	using Res = com.quavavio.starteam.Res;
 	using com.ms.vjsharp.cor;
 	using com.ms.vjsharp.lang;
-	using ServerUnavailableException = com.quavavio.starteam.names.ServerUnavailableException;
 	using com.ms.win32;
 	///
 	/// <summary>   Represents an exception that occurred on a StarTeam server.
@@ -209,48 +208,48 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		public override string getClassName()
+		public virtual string getClassName()
 		{
 			return m_className;
 		}
 
-		public override string getErrorSource()
+		public virtual string getErrorSource()
 		{
 			return m_errorSource;
 		}
 
-		public override string getErrorMessage()
+		public virtual string getErrorMessage()
 		{
 			return m_errorMessage;
 		}
 
-		public override string getNonLocalizedMessage()
+		public virtual string getNonLocalizedMessage()
 		{
 			return m_englishMessage;
 		}
 
-		public override int getErrorCode()
+		public virtual int getErrorCode()
 		{
 			return m_errorCode;
 		}
 
-		public override bool isLogged()
+		public virtual bool isLogged()
 		{
 			return m_logged;
 		}
 
-		public override com.quavavio.util.OLEDate getTimeLogged()
+		public virtual com.quavavio.util.OLEDate getTimeLogged()
 		{
 			return new com.quavavio.util.OLEDate(m_loggedTime);
 		}
 
-		public override int getLogEntry()
+		public virtual int getLogEntry()
 		{
 
 			return m_logEntry;
 		}
 
-		public override string[] getAuxKeys()
+		public virtual string[] getAuxKeys()
 		{
 			// The array is sized from the count taken before enumerating, so the table must not
 			// change while this runs.
@@ -265,7 +264,7 @@ namespace com.quavavio.starteam
 			return result;
 		}
 
-		public override object getAuxData(string key)
+		public virtual object getAuxData(string key)
 		{
 			return m_auxdata.get(key);
 		}
@@ -313,7 +312,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Replaces only the localized text; getNonLocalizedMessage still returns the original.
 		/// </summary>
-		public override void setErrorMessage(string errorMessage)
+		public virtual void setErrorMessage(string errorMessage)
 		{
 			m_errorMessage = errorMessage;
 		}

@@ -6,7 +6,7 @@ namespace com.quavavio.starteam
 	/// <summary>
 	/// A CacheManager for a StarTeam server that supports MPX.
 	/// </summary>
-	public class Server_CacheManager : CacheManager, MPXServerControlEvent_Source, MPXStatusEvent_Source, MPXNotifyEvent_Source
+	public partial class Server_CacheManager : CacheManager, MPXServerControlEvent_Source, MPXStatusEvent_Source, MPXNotifyEvent_Source
 	{
 		
 		//

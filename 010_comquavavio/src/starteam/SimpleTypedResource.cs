@@ -191,6 +191,15 @@ namespace com.quavavio.starteam
 			return p;
 		}
 		
+		/// <summary>
+		/// Stores a value the server assigned straight into the cached data, bypassing put, so it
+		/// is neither coerced nor counted as an unsaved change.
+		/// </summary>
+		internal virtual void cacheValue(System.String propertyName, System.Object value_Renamed)
+		{
+			getCacheData().putByName(propertyName, value_Renamed);
+		}
+		
 		//UPGRADE_NOTE: The access level of the following method was changed from 'default(package)' to 'internal'. "ms3190"
 		internal override bool hasValue(System.String propertyName)
 		{

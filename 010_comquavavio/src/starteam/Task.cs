@@ -152,84 +152,84 @@ namespace com.quavavio.starteam
 		}
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163503A6
-		public override double getEstimatedHoursVariance()
+		public virtual double getEstimatedHoursVariance()
 		{
 			return getDouble(getPropertyNames().TASK_ESTIMATED_HOURS_VARIANCE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163503B5
-		public override int getEstimatedStartVariance()
+		public virtual int getEstimatedStartVariance()
 		{
 			return getInt(getPropertyNames().TASK_ESTIMATED_START_VARIANCE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163503C4
-		public override int getEstimatedFinishVariance()
+		public virtual int getEstimatedFinishVariance()
 		{
 			return getInt(getPropertyNames().TASK_ESTIMATED_FINISH_VARIANCE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163503D3
-		public override int getParentID()
+		public virtual int getParentID()
 		{
 			return getInt(getPropertyNames().TASK_PARENT_ID);
 		}
 		
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE163503E2
-		internal override void  setParentID(int id)
+		internal virtual void  setParentID(int id)
 		{
 			put(getPropertyNames().TASK_PARENT_ID, new java.lang.Integer(id));
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163503F1
-		public override double getDuration()
+		public virtual double getDuration()
 		{
 			return getDouble(getPropertyNames().TASK_DURATION);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163503F2
-		public override void  setDuration(double Duration)
+		public virtual void  setDuration(double Duration)
 		{
 			put(getPropertyNames().TASK_DURATION, new java.lang.Double(Duration));
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350402
-		public override int getNumber()
+		public virtual int getNumber()
 		{
 			return getInt(getPropertyNames().TASK_NUMBER);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350403
-		public override int getNeedsAttention()
+		public virtual int getNeedsAttention()
 		{
 			return getInt(getPropertyNames().TASK_NEEDS_ATTENTION);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350404
-		public override void  setNeedsAttention(int NeedsAttention)
+		public virtual void  setNeedsAttention(int NeedsAttention)
 		{
 			put(getPropertyNames().TASK_NEEDS_ATTENTION, new java.lang.Integer(NeedsAttention));
 		}
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350405
-		public override int[] getPossibleNeedsAttention()
+		public virtual int[] getPossibleNeedsAttention()
 		{
 			return getPossibleValues(getPropertyNames().TASK_NEEDS_ATTENTION);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350406
-		public override System.String getNeedsAttentionDisplayName(int value)
+		public virtual System.String getNeedsAttentionDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TASK_NEEDS_ATTENTION, value);
 		}
@@ -243,154 +243,154 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350412
-		public override void  setName(System.String Name)
+		public virtual void  setName(System.String Name)
 		{
 			put(getPropertyNames().TASK_NAME, Name);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350413
-		public override System.String getAttentionNotes()
+		public virtual System.String getAttentionNotes()
 		{
 			return getString(getPropertyNames().TASK_ATTENTION_NOTES);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350414
-		public override void  setAttentionNotes(System.String AttentionNotes)
+		public virtual void  setAttentionNotes(System.String AttentionNotes)
 		{
 			put(getPropertyNames().TASK_ATTENTION_NOTES, AttentionNotes);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350420
-		public override System.String getNotes()
+		public virtual System.String getNotes()
 		{
 			return getString(getPropertyNames().TASK_NOTES);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350421
-		public override void  setNotes(System.String Notes)
+		public virtual void  setNotes(System.String Notes)
 		{
 			put(getPropertyNames().TASK_NOTES, Notes);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350422
-		public override int getPercentComplete()
+		public virtual int getPercentComplete()
 		{
 			return getInt(getPropertyNames().TASK_PERCENT_COMPLETE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350423
-		public override void  setPercentComplete(int PercentComplete)
+		public virtual void  setPercentComplete(int PercentComplete)
 		{
 			put(getPropertyNames().TASK_PERCENT_COMPLETE, new java.lang.Integer(PercentComplete));
 		}
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350430
-		public override int getMilestone()
+		public virtual int getMilestone()
 		{
 			return getInt(getPropertyNames().TASK_MILESTONE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350431
-		public override void  setMilestone(int Milestone)
+		public virtual void  setMilestone(int Milestone)
 		{
 			put(getPropertyNames().TASK_MILESTONE, new java.lang.Integer(Milestone));
 		}
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350432
-		public override int[] getPossibleMilestone()
+		public virtual int[] getPossibleMilestone()
 		{
 			return getPossibleValues(getPropertyNames().TASK_MILESTONE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350433
-		public override System.String getMilestoneDisplayName(int value)
+		public virtual System.String getMilestoneDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TASK_MILESTONE, value);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350440
-		public override int getTaskType()
+		public virtual int getTaskType()
 		{
 			return getInt(getPropertyNames().TASK_TYPE);
 		}
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350441
-		public override int[] getPossibleTaskType()
+		public virtual int[] getPossibleTaskType()
 		{
 			return getPossibleValues(getPropertyNames().TASK_TYPE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350442
-		public override System.String getTaskTypeDisplayName(int value)
+		public virtual System.String getTaskTypeDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TASK_TYPE, value);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350443
-		public override int getPriority()
+		public virtual int getPriority()
 		{
 			return getInt(getPropertyNames().TASK_PRIORITY);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350450
-		public override void  setPriority(int Priority)
+		public virtual void  setPriority(int Priority)
 		{
 			put(getPropertyNames().TASK_PRIORITY, new java.lang.Integer(Priority));
 		}
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350451
-		public override int[] getPossiblePriority()
+		public virtual int[] getPossiblePriority()
 		{
 			return getPossibleValues(getPropertyNames().TASK_PRIORITY);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350452
-		public override System.String getPriorityDisplayName(int value)
+		public virtual System.String getPriorityDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TASK_PRIORITY, value);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350453
-		public override int getConstraintType()
+		public virtual int getConstraintType()
 		{
 			return getInt(getPropertyNames().TASK_CONSTRAINT_TYPE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350461
-		public override int[] getPossibleConstraintType()
+		public virtual int[] getPossibleConstraintType()
 		{
 			return getPossibleValues(getPropertyNames().TASK_CONSTRAINT_TYPE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350462
-		public override System.String getConstraintTypeDisplayName(int value)
+		public virtual System.String getConstraintTypeDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TASK_CONSTRAINT_TYPE, value);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350463
-		public override com.quavavio.util.OLEDate getConstraintDate()
+		public virtual com.quavavio.util.OLEDate getConstraintDate()
 		{
 			return getOLEDate(getPropertyNames().TASK_CONSTRAINT_DATE);
 		}
@@ -398,7 +398,7 @@ namespace com.quavavio.starteam
 		// Overridding Item.getOrigin()
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350470
-		public override int getOrigin()
+		public virtual int getOrigin()
 		{
 			return getInt(getPropertyNames().TASK_ORIGIN);
 		}
@@ -406,7 +406,7 @@ namespace com.quavavio.starteam
 		// Overridding Item.getResponsibility()
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350471
-		public override int getResponsibility()
+		public virtual int getResponsibility()
 		{
 			return getInt(getPropertyNames().TASK_RESPONSIBILITY);
 		}
@@ -414,7 +414,7 @@ namespace com.quavavio.starteam
 		// Overridding Item.setResponsibility()
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350472
-		public override void  setResponsibility(int userID)
+		public virtual void  setResponsibility(int userID)
 		{
 			put(getPropertyNames().TASK_RESPONSIBILITY, new java.lang.Integer(userID));
 		}
@@ -422,112 +422,112 @@ namespace com.quavavio.starteam
 		// Overridding Item.getGUID()
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350473
-		public override System.String getGUID()
+		public virtual System.String getGUID()
 		{
 			return getString(getPropertyNames().TASK_GUID);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350480
-		public override double getEstimatedHours()
+		public virtual double getEstimatedHours()
 		{
 			return getDouble(getPropertyNames().TASK_ESTIMATED_HOURS);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350481
-		public override int getUniqueID()
+		public virtual int getUniqueID()
 		{
 			return getInt(getPropertyNames().TASK_UNIQUE_ID);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350482
-		public override com.quavavio.util.OLEDate getEstimatedStart()
+		public virtual com.quavavio.util.OLEDate getEstimatedStart()
 		{
 			return getOLEDate(getPropertyNames().TASK_ESTIMATED_START);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350483
-		public override void  setEstimatedStart(com.quavavio.util.OLEDate EstimatedStart)
+		public virtual void  setEstimatedStart(com.quavavio.util.OLEDate EstimatedStart)
 		{
 			put(getPropertyNames().TASK_ESTIMATED_START, EstimatedStart);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350490
-		public override System.String getWBSCode()
+		public virtual System.String getWBSCode()
 		{
 			return getString(getPropertyNames().TASK_WBS_CODE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350491
-		public override com.quavavio.util.OLEDate getEstimatedFinish()
+		public virtual com.quavavio.util.OLEDate getEstimatedFinish()
 		{
 			return getOLEDate(getPropertyNames().TASK_ESTIMATED_FINISH);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350492
-		public override void  setEstimatedFinish(com.quavavio.util.OLEDate EstimatedFinish)
+		public virtual void  setEstimatedFinish(com.quavavio.util.OLEDate EstimatedFinish)
 		{
 			put(getPropertyNames().TASK_ESTIMATED_FINISH, EstimatedFinish);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350493
-		public override System.String getMSProjectFileName()
+		public virtual System.String getMSProjectFileName()
 		{
 			return getString(getPropertyNames().TASK_MSPROJECT_FILENAME);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163504A1
-		public override double getActualHours()
+		public virtual double getActualHours()
 		{
 			return getDouble(getPropertyNames().TASK_ACTUAL_HOURS);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163504A2
-		public override com.quavavio.util.OLEDate getMSProjectLastUpdate()
+		public virtual com.quavavio.util.OLEDate getMSProjectLastUpdate()
 		{
 			return getOLEDate(getPropertyNames().TASK_MSPROJECT_LAST_UPDATE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163504B2
-		public override com.quavavio.util.OLEDate getActualStart()
+		public virtual com.quavavio.util.OLEDate getActualStart()
 		{
 			return getOLEDate(getPropertyNames().TASK_ACTUAL_START);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163504C0
-		public override com.quavavio.util.OLEDate getActualFinish()
+		public virtual com.quavavio.util.OLEDate getActualFinish()
 		{
 			return getOLEDate(getPropertyNames().TASK_ACTUAL_FINISH);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163504E0
-		public override int getResourceCount()
+		public virtual int getResourceCount()
 		{
 			return getInt(getPropertyNames().TASK_RESOURCE_COUNT);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163504F0
-		public override int[] getResources()
+		public virtual int[] getResources()
 		{
 			return getIntArray(getPropertyNames().TASK_RESOURCE_COUNT, getPropertyNames().TASK_RESOURCE_IDS);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE163504FF
-		public override int getChildrenCount()
+		public virtual int getChildrenCount()
 		{
 			// A disembodied item has no server state to count against, so the check runs first,
 			// before either branch below.
@@ -575,14 +575,14 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350505
-		public override int getWorkRecordCount()
+		public virtual int getWorkRecordCount()
 		{
 			return getInt(getPropertyNames().TASK_WORKRECORD_COUNT);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE1635050F
-		public override System.String[] getResourceNames()
+		public virtual System.String[] getResourceNames()
 		{
 			// grab the people in the responsibility and responsible array
 			int[] iUserIDs = getResources();
@@ -612,7 +612,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE1635051F
-		public override int getIsMyTask()
+		public virtual int getIsMyTask()
 		{
 			// From revision 72 on, the answer is worked out locally by checking whether the
 			// session user is one of the task's resources. The stored TASK_IS_MY_TASK value is
@@ -639,21 +639,21 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350520
-		public override int[] getPossibleIsMyTask()
+		public virtual int[] getPossibleIsMyTask()
 		{
 			return getPossibleValues(getPropertyNames().TASK_IS_MY_TASK);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350521
-		public override System.String getIsMyTaskDisplayName(int value)
+		public virtual System.String getIsMyTaskDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TASK_IS_MY_TASK, value);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350522
-		public override void  setOrigin(int origin)
+		public virtual void  setOrigin(int origin)
 		{
 			PropertyNames names = getPropertyNames();
 			
@@ -694,56 +694,56 @@ namespace com.quavavio.starteam
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350523
-		public override int[] getPossibleOrigin()
+		public virtual int[] getPossibleOrigin()
 		{
 			return getPossibleValues(getPropertyNames().TASK_ORIGIN);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350524
-		public override System.String getOriginDisplayName(int value)
+		public virtual System.String getOriginDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TASK_ORIGIN, value);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350525
-		public override int getStatus()
+		public virtual int getStatus()
 		{
 			return getInt(getPropertyNames().TASK_STATUS);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350530
-		public override void  setStatus(int Status)
+		public virtual void  setStatus(int Status)
 		{
 			put(getPropertyNames().TASK_STATUS, new java.lang.Integer(Status));
 		}
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350531
-		public override int[] getPossibleStatus()
+		public virtual int[] getPossibleStatus()
 		{
 			return getPossibleValues(getPropertyNames().TASK_STATUS);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350532
-		public override System.String getStatusDisplayName(int value)
+		public virtual System.String getStatusDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TASK_STATUS, value);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350534
-		public override com.quavavio.util.OLEDate getDependencyLastUpdate()
+		public virtual com.quavavio.util.OLEDate getDependencyLastUpdate()
 		{
 			return getOLEDate(getPropertyNames().TASK_WORK_DEPENDENCY_LAST_UPDATE);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350540
-		public override WorkRecord[] getWorkRecords()
+		public virtual WorkRecord[] getWorkRecords()
 		{
 			// pre-cache some things for later
 			if (!isNew())
@@ -774,7 +774,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE1635054E
-		public override void  addWorkRecord(WorkRecord record)
+		public virtual void  addWorkRecord(WorkRecord record)
 		{
 			// The record is tracked both in the visible list and as a pending insert. update()
 			// clears only the pending list.
@@ -784,7 +784,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE1635054F
-		public override void  removeWorkRecord(WorkRecord record)
+		public virtual void  removeWorkRecord(WorkRecord record)
 		{
 			if (record == null)
 				com.quavavio.util.Assert.nullArgument("WorkRecord");
@@ -798,7 +798,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350550
-		public override TaskDependency[] getPredecessorLinks()
+		public virtual TaskDependency[] getPredecessorLinks()
 		{
 			if (!m_cachedDependencyLinks)
 				fetchDependencies();
@@ -810,7 +810,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350558
-		public override void  addPredecessorLink(int predecessorID, int lagTime, int depType)
+		public virtual void  addPredecessorLink(int predecessorID, int lagTime, int depType)
 		{
 			// The new link names this task as its successor. For an item that is not yet saved
 			// this id may be unset, so it is read straight from the property.
@@ -825,7 +825,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE1635055F
-		public override void  removeDependency(TaskDependency dependency)
+		public virtual void  removeDependency(TaskDependency dependency)
 		{
 			if (dependency == null)
 				com.quavavio.util.Assert.nullArgument("TaskDependency");
@@ -839,7 +839,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16350567
-		public override TaskDependency[] getSuccessorLinks()
+		public virtual TaskDependency[] getSuccessorLinks()
 		{
 			if (!m_cachedDependencyLinks)
 				fetchDependencies();
@@ -851,14 +851,14 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE1635056E
-		public override void  addResource(int userID)
+		public virtual void  addResource(int userID)
 		{
 			addToIntArray(getPropertyNames().TASK_RESOURCE_COUNT, getPropertyNames().TASK_RESOURCE_IDS, userID);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE1635056F
-		public override void  removeResource(int userID)
+		public virtual void  removeResource(int userID)
 		{
 			removeFromIntArray(getPropertyNames().TASK_RESOURCE_COUNT, getPropertyNames().TASK_RESOURCE_IDS, userID);
 		}
@@ -888,7 +888,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE16350586
-		internal override WorkRecord[] getNewWorkRecords()
+		internal virtual WorkRecord[] getNewWorkRecords()
 		{
 			WorkRecord[] ary = new WorkRecord[m_newRecords.size()];
 			m_newRecords.copyInto(ary);
@@ -897,7 +897,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE1635058F
-		internal override WorkRecord[] getModifiedWorkRecords()
+		internal virtual WorkRecord[] getModifiedWorkRecords()
 		{
 			// first, count
 			java.util.Vector v = new java.util.Vector();
@@ -919,7 +919,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE16350590
-		internal override WorkRecord[] getDeletedWorkRecords()
+		internal virtual WorkRecord[] getDeletedWorkRecords()
 		{
 			WorkRecord[] ary = new WorkRecord[m_deletedRecords.size()];
 			m_deletedRecords.copyInto(ary);
@@ -928,7 +928,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE1635059F
-		internal override bool hasDirtyWorkRecords()
+		internal virtual bool hasDirtyWorkRecords()
 		{
 			// A single record in any of the three lists makes the task dirty.
 			return (getNewWorkRecords().Length > 0 || getDeletedWorkRecords().Length > 0 || getModifiedWorkRecords().Length > 0)?true:false;
@@ -936,7 +936,7 @@ namespace com.quavavio.starteam
 
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE163505B0
-		internal override TaskDependency[] getNewPredecessorLinks()
+		internal virtual TaskDependency[] getNewPredecessorLinks()
 		{
 			TaskDependency[] ary = new TaskDependency[m_newPredecessorLinks.size()];
 			m_newPredecessorLinks.copyInto(ary);
@@ -945,7 +945,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE163505B1
-		internal override TaskDependency[] getModifiedDependencies()
+		internal virtual TaskDependency[] getModifiedDependencies()
 		{
 			// first, count
 			java.util.Vector v = new java.util.Vector();
@@ -976,7 +976,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE163505B2
-		internal override TaskDependency[] getDeletedPredecessorLinks()
+		internal virtual TaskDependency[] getDeletedPredecessorLinks()
 		{
 			TaskDependency[] ary = new TaskDependency[m_deletedPredecessorLinks.size()];
 			m_deletedPredecessorLinks.copyInto(ary);
@@ -985,7 +985,7 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE163505BF
-		internal override bool hasDirtyDependencies()
+		internal virtual bool hasDirtyDependencies()
 		{
 			return (getNewPredecessorLinks().Length > 0 || getDeletedPredecessorLinks().Length > 0 || getModifiedDependencies().Length > 0)?true:false;
 		}
@@ -1061,7 +1061,7 @@ namespace com.quavavio.starteam
         /// </summary>
         //--------------------------------------------------------------------------
         //##ModelId=3DCE163505FF
-        public override bool isReplicated()
+        public virtual bool isReplicated()
         {
             // Replication is not stored as its own flag. It is simply whether the origin equals
             // the Microsoft Project origin.
@@ -1073,7 +1073,7 @@ namespace com.quavavio.starteam
         /// </summary>
         //--------------------------------------------------------------------------
         //##ModelId=3DCE16350609
-        public override void setReplicated(bool replicated)
+        public virtual void setReplicated(bool replicated)
         {
             // Setting this to true goes through setOrigin, so it always throws. Setting it to
             // false makes the origin StarTeam and clears the GUID.

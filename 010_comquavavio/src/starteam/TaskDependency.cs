@@ -25,7 +25,7 @@ namespace com.quavavio.starteam
 			cacheValue(pnames.TASKDEPENDENCY_TYPE, new java.lang.Integer(depType));
 		}
 		
-		public override int getTaskID()
+		public virtual int getTaskID()
 		{
 			return getInt(getPropertyNames().TASKDEPENDENCY_TASK_ID);
 		}
@@ -39,37 +39,37 @@ namespace com.quavavio.starteam
 			return getTaskID();
 		}
 		
-		public override int getPredecessorID()
+		public virtual int getPredecessorID()
 		{
 			return getInt(getPropertyNames().TASKDEPENDENCY_PREDECESSOR_ID);
 		}
 		
-		public override int getLagTime()
+		public virtual int getLagTime()
 		{
 			return getInt(getPropertyNames().TASKDEPENDENCY_LAG_TIME);
 		}
 		
-		public override void  setLagTime(int lagTime)
+		public virtual void  setLagTime(int lagTime)
 		{
 			put(getPropertyNames().TASKDEPENDENCY_LAG_TIME, new java.lang.Integer(lagTime));
 		}
 		
-		public override int getPredecessorType()
+		public virtual int getPredecessorType()
 		{
 			return getInt(getPropertyNames().TASKDEPENDENCY_TYPE);
 		}
 		
-		public override void  setPredecessorType(int Type)
+		public virtual void  setPredecessorType(int Type)
 		{
 			put(getPropertyNames().TASKDEPENDENCY_TYPE, new java.lang.Integer(Type));
 		}
 		
-		public override int[] getPossiblePredecessorType()
+		public virtual int[] getPossiblePredecessorType()
 		{
 			return getPossibleValues(getPropertyNames().TASKDEPENDENCY_TYPE);
 		}
 		
-		public override System.String getPredecessorTypeDisplayName(int value_Renamed)
+		public virtual System.String getPredecessorTypeDisplayName(int value_Renamed)
 		{
 			return getEnumDisplayName(getPropertyNames().TASKDEPENDENCY_TYPE, value_Renamed);
 		}
@@ -86,13 +86,13 @@ namespace com.quavavio.starteam
 			return o;
 		}
 		
-		public override bool isDirty()
+		public virtual bool isDirty()
 		{
 			return m_isDirty;
 		}
 		
 		//UPGRADE_NOTE: The access level of the following method was changed from 'default(package)' to 'internal'. "ms3190"
-		internal override void  markClean()
+		internal virtual void  markClean()
 		{
 			// Resets only the flag; stored values are kept.
 			m_isDirty = false;

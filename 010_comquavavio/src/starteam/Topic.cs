@@ -86,13 +86,13 @@ namespace com.quavavio.starteam
 		}
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE16400197
-		internal override void  setParentTopic(int parentID)
+		internal virtual void  setParentTopic(int parentID)
 		{
 			put(getPropertyNames().TOPIC_PARENT, new java.lang.Integer(parentID));
 		}
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16400182
-		public override int getParentTopic()
+		public virtual int getParentTopic()
 		{
 			return getInt(getPropertyNames().TOPIC_PARENT);
 		}
@@ -107,7 +107,7 @@ namespace com.quavavio.starteam
 		/// </remarks>
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16400192
-		public override System.String getTitle()
+		public virtual System.String getTitle()
 		{
 			// This reads getCachedValue, so the remark above about a null result on unsaved topics
 			// depends on what that method returns.
@@ -116,35 +116,35 @@ namespace com.quavavio.starteam
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16400193
-		public override void  setTitle(System.String title)
+		public virtual void  setTitle(System.String title)
 		{
 			put(getPropertyNames().TOPIC_TITLE, title);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16400194
-		public override System.String getText()
+		public virtual System.String getText()
 		{
 			return (System.String) getCachedValue(getPropertyNames().TOPIC_DESCRIPTION);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16400195
-		public override void  setText(System.String text)
+		public virtual void  setText(System.String text)
 		{
 			put(getPropertyNames().TOPIC_DESCRIPTION, text);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001A2
-		public override int getNumber()
+		public virtual int getNumber()
 		{
 			return getInt(getPropertyNames().TOPIC_NUMBER);
 		}
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001A4
-		public override int getChildrenCount()
+		public virtual int getChildrenCount()
 		{
 			verifyNotDisembodied();
 			//
@@ -187,90 +187,90 @@ namespace com.quavavio.starteam
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001B1
-		public override int getPriority()
+		public virtual int getPriority()
 		{
 			return getInt(getPropertyNames().TOPIC_PRIORITY);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001B2
-		public override void  setPriority(int Priority)
+		public virtual void  setPriority(int Priority)
 		{
 			put(getPropertyNames().TOPIC_PRIORITY, new java.lang.Integer(Priority));
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001B4
-		public override int[] getPossiblePriority()
+		public virtual int[] getPossiblePriority()
 		{
 			return getPossibleValues(getPropertyNames().TOPIC_PRIORITY);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001C0
-		public override System.String getPriorityDisplayName(int value)
+		public virtual System.String getPriorityDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TOPIC_PRIORITY, value);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001C3
-		public override int getStatus()
+		public virtual int getStatus()
 		{
 			return getInt(getPropertyNames().TOPIC_STATUS);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001C4
-		public override void  setStatus(int Status)
+		public virtual void  setStatus(int Status)
 		{
 			put(getPropertyNames().TOPIC_STATUS, new java.lang.Integer(Status));
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001D0
-		public override int[] getPossibleStatus()
+		public virtual int[] getPossibleStatus()
 		{
 			return getPossibleValues(getPropertyNames().TOPIC_STATUS);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001D1
-		public override System.String getStatusDisplayName(int value)
+		public virtual System.String getStatusDisplayName(int value)
 		{
 			return getEnumDisplayName(getPropertyNames().TOPIC_STATUS, value);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001E0
-		public override int getRecipientCount()
+		public virtual int getRecipientCount()
 		{
 			return getInt(getPropertyNames().RECIPIENT_COUNT);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001E2
-		public override int[] getRecipients()
+		public virtual int[] getRecipients()
 		{
 			return getIntArray(getPropertyNames().RECIPIENT_COUNT, getPropertyNames().RECIPIENT_IDS);
 		}
 		
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE164001E3
-		public override void  addRecipient(int userID)
+		public virtual void  addRecipient(int userID)
 		{
 			addToIntArray(getPropertyNames().RECIPIENT_COUNT, getPropertyNames().RECIPIENT_IDS, userID);
 		}
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16400203
-		public override void  removeRecipient(int userID)
+		public virtual void  removeRecipient(int userID)
 		{
 			removeFromIntArray(getPropertyNames().RECIPIENT_COUNT, getPropertyNames().RECIPIENT_IDS, userID);
 		}
 		
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE16400211
-		internal override int getTopicType()
+		internal virtual int getTopicType()
 		{
 			// Returns 0 for a root topic and 1 for a reply, based only on the -1 parent marker.
 			return (getParentTopic() == - 1)?0:1;
@@ -278,7 +278,7 @@ namespace com.quavavio.starteam
 
 		//--------------------------------------------------------------------------
 		//##ModelId=3DCE16400220
-		public override int getAmIRecipient()
+		public virtual int getAmIRecipient()
 		{
 			// From revision 72 on, the answer is worked out from the recipient list. Below that
 			// revision the stored AM_I_RECIPIENT value is used.

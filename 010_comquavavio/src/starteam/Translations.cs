@@ -370,7 +370,7 @@ namespace com.quavavio.starteam
 			return new Translations
 			{
 				m_default = this.m_default,
-				m_values = (java.util.Hashtable) this.m_values.MemberwiseClone()
+				m_values = (java.util.Hashtable) this.m_values.clone()
 			};
 		}
 		

@@ -7,7 +7,6 @@ using java.util;
 using com.quavavio.util;
 using com.quavavio.starteam.vts.pickle;
 using com.quavavio.starteam.vts.comm;
-using com.quavavio.starteam.events;
 using com.quavavio.starteam.names;
 using System.Runtime.CompilerServices;
 using com.quavavio.starteam;
@@ -41,7 +40,7 @@ namespace com.quavavio.starteam
 			refreshPropertyMaps();
 		}
 
-		[JavaFlags(0)] internal override Type_Data getData()
+		[JavaFlags(0)] internal virtual Type_Data getData()
 		{
 			return (Type_Data) getCachedObject();
 		}
@@ -73,7 +72,7 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		[JavaFlags(4)] protected internal override void setCachedObject(Cacheable obj)
+		[JavaFlags(4)] internal override void setCachedObject(Cacheable obj)
 		{
 			base.setCachedObject(obj);
 			// New cached data can carry new or changed properties, so the maps are merged again
@@ -87,7 +86,7 @@ namespace com.quavavio.starteam
 		}
 	
 		// ***** FOR INTERNAL USE ***** //
-		[JavaFlags(0)] internal override void setDirty()
+		[JavaFlags(0)] internal virtual void setDirty()
 		{
 			// The dirty mark is set on the server's type cache entry by class ID, not on this
 			// object.
@@ -98,27 +97,27 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-        public override int pidForIndex(int i)
+        public virtual int pidForIndex(int i)
 		{
 			return getData().pidForIndex(i);
 		}
 
-		[JavaFlags(0)] internal override int indexForPid(int pid)
+		[JavaFlags(0)] internal virtual int indexForPid(int pid)
 		{
 			return getData().indexForPid(pid);
 		}
 
-		[JavaFlags(0)] internal override int indexForName(String name)
+		[JavaFlags(0)] internal virtual int indexForName(String name)
 		{
 			return getData().indexForName(name);
 		}
 
-		[JavaFlags(0)] internal override int getPrimaryDescriptorIndex()
+		[JavaFlags(0)] internal virtual int getPrimaryDescriptorIndex()
 		{
 			return getData().getPrimaryDescriptorIndex();
 		}
 
-		[JavaFlags(0)] internal override Enumeration getCachedPropertyNames()
+		[JavaFlags(0)] internal virtual Enumeration getCachedPropertyNames()
 		{
 			return getData().getCachedPropertyNames();
 		}
@@ -154,7 +153,7 @@ namespace com.quavavio.starteam
 		/// Drops cached filters, queries and the catalog, and forces both class IDs to be fetched
 		/// again on next use. Collections that were never created stay null.
 		/// </summary>
-		[JavaFlags(0)] internal override void clearMembers()
+		[JavaFlags(0)] internal virtual void clearMembers()
 		{
 			if (m_filters != null)
 			{
@@ -178,7 +177,7 @@ namespace com.quavavio.starteam
 		/// Refreshes only collections already created and flagged for refresh. The class-ID flags
 		/// are reset only alongside a refresh. The catalog is refreshed whenever it exists.
 		/// </summary>
-		[JavaFlags(0)] internal override void refreshMembers()
+		[JavaFlags(0)] internal virtual void refreshMembers()
 		{
 			if (m_filters != null && m_filters.isRefreshRequired())
 			{
@@ -196,7 +195,7 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		[JavaFlags(0)] internal override bool isRefreshMembersRequired()
+		[JavaFlags(0)] internal virtual bool isRefreshMembersRequired()
 		{
 			if (m_filters != null && m_filters.isRefreshRequired())
 			{
@@ -216,7 +215,7 @@ namespace com.quavavio.starteam
 		/// <summary>Description copied from <code>Type</code>
 		/// Inherited <code>Type</code> method.
 		/// </summary>
-		public override void discardFiltersAndQueries()
+		public virtual void discardFiltersAndQueries()
 		{
 			if (m_filters != null)
 			{
@@ -228,7 +227,7 @@ namespace com.quavavio.starteam
 				m_queries.discard();
 			}
 		}
-		public override Type copy()
+		public virtual Type copy()
 		{
 			return copy(3);
 		}
@@ -287,7 +286,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override bool isEqualTo(Type type)
+		public virtual bool isEqualTo(Type type)
 		{
             // A null argument compares unequal instead of throwing.
             if (type == null)
@@ -299,7 +298,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override Server getServer()
+		public virtual Server getServer()
 		{
 			return m_server;
 		}
@@ -307,7 +306,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override Catalog getCatalog()
+		public virtual Catalog getCatalog()
 		{
 			if (m_catalog == null)
 			{
@@ -322,7 +321,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override String getDisplayName()
+		public virtual String getDisplayName()
 		{
 			// A localizing server supplies the display name itself. Otherwise the name is
 			// localized on the client from the canonical name.
@@ -354,7 +353,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override String getDBTableName()
+		public virtual String getDBTableName()
 		{
 			return getData().getDBTableName();
 		}
@@ -362,7 +361,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override int getClassID()
+		public virtual int getClassID()
 		{
 			return getData().getID();
 		}
@@ -375,7 +374,7 @@ namespace com.quavavio.starteam
 			return getDisplayName();
 		}
 
-		[JavaFlags(0)] internal override void setComponentInfo(ServerComponentInfo info)
+		[JavaFlags(0)] internal virtual void setComponentInfo(ServerComponentInfo info)
 		{
 			m_componentInfo = info;
 		}
@@ -383,7 +382,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override bool isComponentType()
+		public virtual bool isComponentType()
 		{
 			return m_componentInfo != null;
 		}
@@ -391,7 +390,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override bool isItemType()
+		public virtual bool isItemType()
 		{
 			// Every component type except the project type counts as an item type.
 			return isComponentType() && 
@@ -401,7 +400,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override bool isMPXSupported()
+		public virtual bool isMPXSupported()
 		{
 			// Item types are supported except audit. Of the non-item types, only the listed system
 			// types return true.
@@ -423,7 +422,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override GUID getComponentGUID()
+		public virtual GUID getComponentGUID()
 		{
 			if (m_componentInfo != null)
 			{
@@ -438,7 +437,7 @@ namespace com.quavavio.starteam
 		/// <summary>Description copied from <code>Type</code>
 		/// Inherited <code>Type</code> method.
 		/// </summary>
-		[JavaFlags(0)] internal override void addProperty(Property property)
+		[JavaFlags(0)] internal virtual void addProperty(Property property)
 		{
 			// The three tables are keyed by ID, name and upper-case name. They must always be
 			// updated together so every lookup method sees the same set.
@@ -480,7 +479,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override Property propertyForName(String propertyName)
+		public virtual Property propertyForName(String propertyName)
 			// throws NoSuchPropertyException
 		{
 			Property p = _propertyForName(propertyName);
@@ -493,7 +492,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override bool hasPropertyForName(String propertyName)
+		public virtual bool hasPropertyForName(String propertyName)
 		{
 			return _propertyForName(propertyName) != null;
 		}
@@ -501,7 +500,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override Property propertyForPID(int propertyID)
+		public virtual Property propertyForPID(int propertyID)
 			// throws NoSuchPropertyException
 
 		{
@@ -517,7 +516,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override bool hasPropertyForPID(int propertyID)
+		public virtual bool hasPropertyForPID(int propertyID)
 		{
 			java.lang.Integer boxedPropertyID = new java.lang.Integer(propertyID);
 
@@ -529,7 +528,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override Property[] propertiesForNames(String[] propertyNames)
+		public virtual Property[] propertiesForNames(String[] propertyNames)
 			// throws NoSuchPropertyException
 		{
 			// A null list means all properties. If any one name is unknown,
@@ -554,12 +553,12 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override int getPropertyCount()
+		public virtual int getPropertyCount()
 		{
 			return m_properties.size();
 		}
 
-		[JavaFlags(0)] internal override int getCacheablePropertyCount()
+		[JavaFlags(0)] internal virtual int getCacheablePropertyCount()
 		{
 			return getData().getCacheablePropertyCount();
 		}
@@ -567,7 +566,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override Property[] getProperties()
+		public virtual Property[] getProperties()
 		{
 			// The order follows the Hashtable enumeration, so callers must not rely on any
 			// particular property order.
@@ -587,7 +586,7 @@ namespace com.quavavio.starteam
 		/// for properties A (descriptor), P (primary) and B (descriptor) in enumeration order, the
 		/// result is P, A, B. Properties that are neither are left out.
 		/// </summary>
-		[JavaFlags(0)] internal override Property[] getDescriptors()
+		[JavaFlags(0)] internal virtual Property[] getDescriptors()
 		{
 			Vector v = new Vector();
 			Property[] tmp = getProperties();
@@ -614,7 +613,7 @@ namespace com.quavavio.starteam
 		/// type has no component GUID or its component ID is 0, and no server command is sent in
 		/// that case. clearMembers and refreshMembers reset the flag, so the next call asks again.
 		/// </summary>
-		[JavaFlags(0)] internal override int getFilterClassID() // throws IOException
+		[JavaFlags(0)] internal virtual int getFilterClassID() // throws IOException
 		{
 			if (!m_bFilterClassIDRetrieved)
 			{
@@ -640,7 +639,7 @@ namespace com.quavavio.starteam
 		/// The query counterpart of getFilterClassID. It follows the same rules: cached once per
 		/// flag, and -1 when there is no GUID or the component ID is 0.
 		/// </summary>
-		[JavaFlags(0)] internal override int getQueryClassID() // throws IOException
+		[JavaFlags(0)] internal virtual int getQueryClassID() // throws IOException
 		{
 			if (!m_bQueryClassIDRetrieved)
 			{
@@ -665,7 +664,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override void refreshFiltersAndQueries()
+		public virtual void refreshFiltersAndQueries()
 		{
 			// Calling these getters creates the collections if needed, so this refresh always
 			// reaches the server even when nothing was loaded before.
@@ -673,12 +672,12 @@ namespace com.quavavio.starteam
 			getFilterCacheRefCollection().refresh();
 		}
 
-		[JavaFlags(0)] internal override Filter_Cache getFilterCache() // throws IOException
+		[JavaFlags(0)] internal virtual Filter_Cache getFilterCache() // throws IOException
 		{
 			return getTypeCacheManager().getFilterCache();
 		}
 
-		[JavaFlags(0)] internal override QueryInfo_Cache getQueryInfoCache() // throws IOException
+		[JavaFlags(0)] internal virtual QueryInfo_Cache getQueryInfoCache() // throws IOException
 		{
 			return getTypeCacheManager().getQueryInfoCache();
 		}
@@ -686,7 +685,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override Filter[] getFilters()
+		public virtual Filter[] getFilters()
 		{
 			// Populating may go to the server, so an I/O failure surfaces here.
 			getFilterCacheRefCollection().populate(); // throws IOException
@@ -706,7 +705,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override Filter getFilterForName(String name)
+		public virtual Filter getFilterForName(String name)
 			// throws NoSuchFilterException; IOException
 		{
 			getFilterCacheRefCollection().populate(); // can throw IOException
@@ -722,7 +721,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override Filter getFilterForID(int ID)
+		public virtual Filter getFilterForID(int ID)
 			// throws NoSuchFilterException; IOException
 		{
 			getFilterCacheRefCollection().populate(); // can throw IOException
@@ -738,7 +737,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override QueryInfo[] getQueries()
+		public virtual QueryInfo[] getQueries()
 		{
 			getQueryInfoCacheRefCollection().populate(); // throws IOException
 			Vector queriesVector = getQueryInfoCacheRefCollection().getRefs();
@@ -757,7 +756,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override QueryInfo getQueryForName(String name)
+		public virtual QueryInfo getQueryForName(String name)
 			// throws NoSuchQueryInfoException; IOException
 		{
 			getQueryInfoCacheRefCollection().populate(); // can throw IOException
@@ -771,7 +770,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override QueryInfo getQueryForID(int ID)
+		public virtual QueryInfo getQueryForID(int ID)
 			// throws NoSuchQueryInfoException; IOException
 		{
 			getQueryInfoCacheRefCollection().populate(); // can throw IOException
@@ -785,7 +784,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		[System.Obsolete()] public override AclEntry[] getACL()
+		[System.Obsolete()] public virtual AclEntry[] getACL()
 		{
 			return SecurityAccess.getComponentACL(this);
 		}
@@ -793,7 +792,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override AclEntry[] getComponentACL()
+		public virtual AclEntry[] getComponentACL()
 		{
 			return SecurityAccess.getComponentACL(this);
 		}
@@ -801,7 +800,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		[System.Obsolete()] public override void setACL(AclEntry[] acl)
+		[System.Obsolete()] public virtual void setACL(AclEntry[] acl)
 		{
 			SecurityAccess.setComponentACL(this, true, acl);
 		}
@@ -809,7 +808,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override void setComponentACL(AclEntry[] acl)
+		public virtual void setComponentACL(AclEntry[] acl)
 		{
 			SecurityAccess.setComponentACL(this, true, acl);
 		}
@@ -817,7 +816,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override AclEntry[] getFilterACL()
+		public virtual AclEntry[] getFilterACL()
 		{
 			return SecurityAccess.getComponentLevelACL(this, getFilterClassID());
 		}
@@ -825,7 +824,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override void setFilterACL(AclEntry[] acl)
+		public virtual void setFilterACL(AclEntry[] acl)
 		{
 			SecurityAccess.setComponentLevelACL(this, getFilterClassID(), true, acl);
 		}
@@ -833,7 +832,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override AclEntry[] getQueryACL()
+		public virtual AclEntry[] getQueryACL()
 		{
 			return SecurityAccess.getComponentLevelACL(this, getQueryClassID());
 		}
@@ -841,7 +840,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override void setQueryACL(AclEntry[] acl)
+		public virtual void setQueryACL(AclEntry[] acl)
 		{
 			SecurityAccess.setComponentLevelACL(this, getQueryClassID(), true, acl);
 		}
@@ -849,13 +848,13 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override bool isRefreshFiltersAndQueriesRequired()
+		public virtual bool isRefreshFiltersAndQueriesRequired()
 		{
 			return getFilterCacheRefCollection().isRefreshRequired() ||
 				getQueryInfoCacheRefCollection().isRefreshRequired();
 		}
 
-		[JavaFlags(0)] internal override Item[] getItems(Folder folder)
+		[JavaFlags(0)] internal virtual Item[] getItems(Folder folder)
 		{
 			String name = getName();
 			Item_CacheRefCollection collection =
@@ -864,21 +863,21 @@ namespace com.quavavio.starteam
 			return collection.toArray();
 		}
 
-		[JavaFlags(0)] internal override void populate(Folder folder, String[] propertyNames, int depth)
+		[JavaFlags(0)] internal virtual void populate(Folder folder, String[] propertyNames, int depth)
 		{
 			String name = getName();
 			Vector folders = folder.getItemCollections(name, depth);
 			Item_CacheRefCollection.populate(folders, propertyNames);
 		}
 
-		[JavaFlags(0)] internal override bool isRefreshRequired(Folder folder, String[] propertyNames, int depth)
+		[JavaFlags(0)] internal virtual bool isRefreshRequired(Folder folder, String[] propertyNames, int depth)
 		{
 			String name = getName();
 			Vector folders = folder.getItemCollections(name, depth);
 			return Item_CacheRefCollection.isRefreshRequired(folders, propertyNames);
 		}
 
-		[JavaFlags(0)] internal override void refresh(Folder folder, String[] propertyNames, int depth)
+		[JavaFlags(0)] internal virtual void refresh(Folder folder, String[] propertyNames, int depth)
 		{
 			String name = getName();
 			Vector folders = folder.getItemCollections(name, depth);
@@ -888,7 +887,7 @@ namespace com.quavavio.starteam
 		/// Collects the folder and its subfolders down to the given depth, discards this type's
 		/// items in each, then clears the view-wide item list for the type.
 		/// </summary>
-		[JavaFlags(0)] internal override void discard(Folder folder, int depth) // throws IOException
+		[JavaFlags(0)] internal virtual void discard(Folder folder, int depth) // throws IOException
 		{
 			String name = getName();
 			Vector folders = new Vector();
@@ -905,7 +904,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override void addTypeListener(TypeListener listener)
+		public virtual void addTypeListener(TypeListener listener)
 		{
 			getTypeEventMarshaler().addListener(listener, this);
 		}
@@ -913,12 +912,12 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override void removeTypeListener(TypeListener listener)
+		public virtual void removeTypeListener(TypeListener listener)
 		{
 			getTypeEventMarshaler().removeListener(listener, this);
 		}
 
-		[JavaFlags(0)] internal override TypeEvent_Marshaler getTypeEventMarshaler() // throws IOException
+		[JavaFlags(0)] internal virtual TypeEvent_Marshaler getTypeEventMarshaler() // throws IOException
 		{
 			return getServer().getTypeEventMarshaler();
 		}
@@ -926,7 +925,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override void addFilterQueryListener(IFilterQueryListener listener)
+		public virtual void addFilterQueryListener(IFilterQueryListener listener)
 		{
 			// A listener that implements both interfaces is registered with both marshalers. One
 			// that implements neither is rejected with IllegalArgumentException.
@@ -950,7 +949,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Inherited method.
 		/// </summary>
-		public override void removeFilterQueryListener(IFilterQueryListener listener)
+		public virtual void removeFilterQueryListener(IFilterQueryListener listener)
 		{
 			// Unlike add, a listener of an unrecognized kind is silently ignored here.
 			if (listener is FilterListener)
@@ -968,7 +967,7 @@ namespace com.quavavio.starteam
 		/// server's TypeEvent_Marshaler returns. Listeners added through any copy therefore receive
 		/// the same events. Only that canonical instance creates a new marshaler.
 		/// </summary>
-		[JavaFlags(0)] internal override FilterEvent_Marshaler getFilterEventMarshaler() // throws IOException
+		[JavaFlags(0)] internal virtual FilterEvent_Marshaler getFilterEventMarshaler() // throws IOException
 		{
 			if (m_filterEventMarshaler == null)
 			{
@@ -997,7 +996,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Same sharing rule as the filter marshaler, applied to query events.
 		/// </summary>
-		[JavaFlags(0)] internal override QueryEvent_Marshaler getQueryEventMarshaler() // throws IOException
+		[JavaFlags(0)] internal virtual QueryEvent_Marshaler getQueryEventMarshaler() // throws IOException
 		{
 			if (m_queryEventMarshaler == null)
 			{
@@ -1070,7 +1069,7 @@ namespace com.quavavio.starteam
 		/// the given property lacks cached translations, and reloads translations for every
 		/// property of the type.
 		/// </summary>
-		[JavaFlags(0)] internal override void cacheTranslationsIfNeeded(Property p)
+		[JavaFlags(0)] internal virtual void cacheTranslationsIfNeeded(Property p)
 		{
 			if (getServer().getSupportedFeatures().hasCustomTranslations())
 			{
@@ -1084,7 +1083,7 @@ namespace com.quavavio.starteam
 		/// <summary>Description copied from <code>Type</code>
 		/// Inherited <code>Type</code> method.
 		/// </summary>
-		public override String toDebugString()
+		public virtual String toDebugString()
 		{
 			java.lang.StringBuffer buf = new java.lang.StringBuffer(100);
 			String newLine = java.lang.System.getProperty("line.separator");
@@ -1105,7 +1104,7 @@ namespace com.quavavio.starteam
 			return buf.ToString();
 		}
 
-		public override ISecurableContainer getParentContainer()
+		public virtual ISecurableContainer getParentContainer()
 		{
 			return null;
 		}
@@ -1114,7 +1113,7 @@ namespace com.quavavio.starteam
 		/// typeName must equal this type's canonical name exactly, compared case-sensitively. Any
 		/// other value throws IllegalArgumentException.
 		/// </summary>
-		public override AclEntry[] getContainerLevelACL(String typeName)
+		public virtual AclEntry[] getContainerLevelACL(String typeName)
 		{
 			if (StringImpl.compareTo(getName(), typeName) == 0)
 			{
@@ -1127,7 +1126,7 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		public override void setContainerLevelACL(AclEntry[] acl, String typeName)
+		public virtual void setContainerLevelACL(AclEntry[] acl, String typeName)
 		{
 			if (StringImpl.compareTo(getName(), typeName) == 0)
 			{
@@ -1140,14 +1139,14 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		public override bool hasPermission(int permissions)
+		public virtual bool hasPermission(int permissions)
 		{
 			// Non-item types always return false without asking the security layer.
 			return (isItemType() &&
 				SecurityAccess.componentLevelAccessTest(this, permissions));
 		}
 
-		public override bool hasPermission(int permissions, String typeName)
+		public virtual bool hasPermission(int permissions, String typeName)
 		{
 			if (StringImpl.compareTo(getName(), typeName) == 0)
 			{

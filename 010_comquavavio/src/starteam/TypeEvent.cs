@@ -12,7 +12,7 @@ namespace com.quavavio.starteam
 		{
 		}
 		
-		public override Type getType()
+		public virtual Type getType()
 		{
 			// The event source is always the Type passed to the constructor.
 			return (Type) getSource();

@@ -98,7 +98,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		
-		public override System.Object copy()
+		internal override System.Object copy()
 		{
 			Type_Data copy = (Type_Data) base.copy();
 			// Property data and the translation cache are copied separately from the base copy, so
@@ -113,7 +113,7 @@ namespace com.quavavio.starteam
 			return copy;
 		}
 		
-		public override int getID()
+		internal override int getID()
 		{
 			return m_classID;
 		}
@@ -123,7 +123,7 @@ namespace com.quavavio.starteam
 			return m_canonicalName;
 		}
 		
-		public override System.String getDisplayName()
+		public virtual System.String getDisplayName()
 		{
 			return (m_tcache == null)?null:m_tcache.getDisplayName();
 		}
@@ -158,7 +158,7 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override int getPrimaryDescriptorIndex()
+		internal virtual int getPrimaryDescriptorIndex()
 		{
 			// The index is computed lazily from the first primary-descriptor property. If there is
 			// none, it stays -1 and the search repeats on every call.
@@ -177,20 +177,20 @@ namespace com.quavavio.starteam
 			return m_nPrimaryDescriptorIndex;
 		}
 		
-		public override int pidForIndex(int i)
+		public virtual int pidForIndex(int i)
 		{
 			// i is a cache index, which equals the position in the sorted property vector.
 			return ((Property_Data) m_propertyData.elementAt(i)).getID();
 		}
 		
-		public override int indexForPid(int pid)
+		public virtual int indexForPid(int pid)
 		{
 			java.lang.Integer i = (java.lang.Integer) m_propertyIndexByPid.get(new java.lang.Integer(pid));
 			// Unknown IDs return -1. TypedResource_Data turns this into an exception.
 			return (i != null)?i.intValue():- 1;
 		}
 		
-		public override int indexForName(System.String name)
+		public virtual int indexForName(System.String name)
 		{
 			java.lang.Integer i = (java.lang.Integer) m_propertyIndexByName.get(name);
 			return (i != null)?i.intValue():- 1;
@@ -198,46 +198,46 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override java.util.Enumeration getCachedPropertyNames()
+		internal virtual java.util.Enumeration getCachedPropertyNames()
 		{
 			return m_propertyIndexByName.keys();
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override TranslationCache getTranslationCache()
+		internal virtual TranslationCache getTranslationCache()
 		{
 			return m_tcache;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override void  setTranslationCache(TranslationCache tcache)
+		internal virtual void  setTranslationCache(TranslationCache tcache)
 		{
 			m_tcache = tcache;
 		}
 		
-		public override System.String getDBTableName()
+		public virtual System.String getDBTableName()
 		{
 			return m_DBTableName;
 		}
 		
-		public override System.String getCanonicalName()
+		public virtual System.String getCanonicalName()
 		{
 			return m_canonicalName;
 		}
 
-		public override java.util.Vector getPropertyData()
+		public virtual java.util.Vector getPropertyData()
 		{
 			return m_propertyData;
 		}
 		
-		public override bool isFixedType()
+		public virtual bool isFixedType()
 		{
 			return m_bFixedType;
 		}
 		
-		public override int getCacheablePropertyCount()
+		public virtual int getCacheablePropertyCount()
 		{
 			return m_cacheableCount;
 		}
@@ -273,20 +273,20 @@ namespace com.quavavio.starteam
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		protected internal override long getLastCached()
+		protected internal virtual long getLastCached()
 		{
 			return m_timeCached;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		protected internal override void  setLastCached(long newTimestamp)
+		protected internal virtual void  setLastCached(long newTimestamp)
 		{
 			m_timeCached = newTimestamp;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override bool sameTimestamp(Type_Data a)
+		internal virtual bool sameTimestamp(Type_Data a)
 		{
 			// The result compares only cache timestamps, not contents.
 			return (getLastCached() == a.getLastCached()) ? true : false;

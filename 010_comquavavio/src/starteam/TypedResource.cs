@@ -29,20 +29,42 @@ namespace com.quavavio.starteam
 			fields_init();
 			m_type = type;
 		}
+		/// <summary>
+		/// Returns the value of the named property.
+		/// </summary>
+		public abstract System.Object get(System.String propertyName);
+		/// <summary>
+		/// Sets the value of the named property; returns the previous value.
+		/// </summary>
+		public abstract System.Object put(System.String propertyName, System.Object value_Renamed);
+		/// <summary>
+		/// Sets the value of the property with the given ID; returns the previous value.
+		/// </summary>
+		public abstract System.Object putByPropertyID(int propertyID, System.Object value_Renamed);
+		/// <summary>
+		/// Returns the type this resource belongs to.
+		/// </summary>
+		public abstract Type getType();
+		[com.ms.vjsharp.cor.JavaFlags(1024)]
+		internal abstract void updateType(Type type);
+		[com.ms.vjsharp.cor.JavaFlags(1028)]
+		protected internal abstract Property ensureProperty(System.String propertyName);
+		[com.ms.vjsharp.cor.JavaFlags(1024)]
+		internal abstract bool hasValue(System.String propertyName);
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		protected internal override string getRefName()
 		{
 			return getData().getName();
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		protected internal override TypedResource_Data getData()
+		protected internal virtual TypedResource_Data getData()
 		{
 			// Pending edits in m_newData take precedence over the shared cached data, so reads see
 			// uncommitted changes.
 			return m_newData == null?getCacheData():m_newData;
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		protected internal override TypedResource_Data getCacheData()
+		protected internal virtual TypedResource_Data getCacheData()
 		{
 			// The cached data is created on first use, sized from the type's metadata, with every
 			// slot unset.
@@ -53,7 +75,7 @@ namespace com.quavavio.starteam
 			return (TypedResource_Data)((System.Object)this.getCachedObject());
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		internal override TypedResource_Data getNewData()
+		internal virtual TypedResource_Data getNewData()
 		{
 			// Copy-on-write: the first edit clones the cached data, so the shared cache stays
 			// untouched until the edits are applied.
@@ -64,7 +86,7 @@ namespace com.quavavio.starteam
 			return m_newData;
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
-		public override int getInt(System.String propertyName)
+		public virtual int getInt(System.String propertyName)
 		{
 			// Property.coerce converts the stored value to the requested class. If the value
 			// cannot be converted, the cast throws ClassCastException.
@@ -74,21 +96,21 @@ namespace com.quavavio.starteam
 			return value.intValue();
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
-		public override System.String getString(System.String propertyName)
+		public virtual System.String getString(System.String propertyName)
 		{
 			System.Object val = this.get(propertyName);
 			java.lang.Class c = java.lang.Class.FromType(typeof(System.String));
 			return (System.String)com.quavavio.starteam.Property.coerce(propertyName, val, c);
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
-		public override com.quavavio.util.OLEDate getOLEDate(System.String propertyName)
+		public virtual com.quavavio.util.OLEDate getOLEDate(System.String propertyName)
 		{
 			System.Object val = this.get(propertyName);
 			java.lang.Class c = java.lang.Class.FromType(typeof(com.quavavio.util.OLEDate));
 			return (com.quavavio.util.OLEDate)com.quavavio.starteam.Property.coerce(propertyName, val, c);
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
-		public override double getDouble(System.String propertyName)
+		public virtual double getDouble(System.String propertyName)
 		{
 			System.Object val = this.get(propertyName);
 			java.lang.Class c = java.lang.Class.FromType(typeof(java.lang.Double));
@@ -96,44 +118,44 @@ namespace com.quavavio.starteam
 			return value.doubleValue();
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
-		public override sbyte[] getByteArray(System.String propertyName)
+		public virtual sbyte[] getByteArray(System.String propertyName)
 		{
 			System.Object val = this.get(propertyName);
 			java.lang.Class c = java.lang.Class.FromType(typeof(sbyte[]));
 			return (sbyte[])com.quavavio.starteam.Property.coerce(propertyName, val, c);
 		}
 		[com.ms.vjsharp.cor.JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
-		public override System.Int32[] getIntArray(System.String propertyName)
+		public virtual System.Int32[] getIntArray(System.String propertyName)
 		{
 			System.Object val = this.get(propertyName);
 			java.lang.Class c = java.lang.Class.FromType(typeof(System.Int32[]));
 			return (System.Int32[])com.quavavio.starteam.Property.coerce(propertyName, val, c);
 		}
 		
-		public override PropertyNames getPropertyNames()
+		public virtual PropertyNames getPropertyNames()
 		{
 			// Property and type names come from the owning type's server, not from this resource.
 			return getType().getServer().getPropertyNames();
 		}
-		public override TypeNames getTypeNames()
+		public virtual TypeNames getTypeNames()
 		{
 			return getType().getServer().getTypeNames();
 		}
 		
-		public override int[] getPossibleValues(System.String propertyName)
+		public virtual int[] getPossibleValues(System.String propertyName)
 		{
 			// propertyForName resolves the name against this resource's type.
 			Property prop = getType().propertyForName(propertyName);
 			return prop.getEnumValues();
 		}
 		
-		public override System.String getEnumDisplayName(System.String propertyName, int value)
+		public virtual System.String getEnumDisplayName(System.String propertyName, int value)
 		{
 			Property prop = getType().propertyForName(propertyName);
 			return prop.getEnumDisplayName(value);
 		}
 		
-		public override void  addToIntArray(System.String countProperty, System.String dataProperty, int value)
+		public virtual void  addToIntArray(System.String countProperty, System.String dataProperty, int value)
 		{
 			// Appends value and writes both properties, data first. For example, count 2 with data
 			// [4,7] plus 9 gives data [4,7,9] and count 3.
@@ -150,7 +172,7 @@ namespace com.quavavio.starteam
 			put(countProperty, new java.lang.Integer(len + 1));
 		}
 		
-		public override void  removeFromIntArray(System.String countProperty, System.String dataProperty, int value)
+		public virtual void  removeFromIntArray(System.String countProperty, System.String dataProperty, int value)
 		{
 			// Removes only the first occurrence of value. A missing value leaves both properties
 			// unchanged.
@@ -192,7 +214,7 @@ namespace com.quavavio.starteam
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		protected internal override void initializeCachedProperty(Property property, System.Object value)
+		protected internal virtual void initializeCachedProperty(Property property, System.Object value)
 		{
 			// Writes straight into the cached object, bypassing any pending copy in m_newData. The
 			// cached object must already exist.
@@ -201,7 +223,7 @@ namespace com.quavavio.starteam
 		}
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override System.String[] getStringArray(System.String countProperty, System.String dataProperty, System.String delimiter, bool bTrim)
+		internal virtual System.String[] getStringArray(System.String countProperty, System.String dataProperty, System.String delimiter, bool bTrim)
 		{
 			System.Object tmp = get(countProperty);
 			tmp = get(dataProperty);
@@ -223,7 +245,7 @@ namespace com.quavavio.starteam
 		}
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override int[] getIntArray(System.String countProperty, System.String dataProperty)
+		internal virtual int[] getIntArray(System.String countProperty, System.String dataProperty)
 		{
 			// The count property is authoritative. Longer data is cut to count, so data of length
 			// 5 with count 3 returns the first 3. Shorter data is an internal error and returns
@@ -248,7 +270,7 @@ namespace com.quavavio.starteam
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		
-		protected internal override void  copyInto(TypedResource r)
+		protected internal virtual void  copyInto(TypedResource r)
 		{
 			r.m_type = this.m_type;
 			// The target shares the same cached data object.
@@ -267,7 +289,7 @@ namespace com.quavavio.starteam
 		}
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		
-		protected internal override bool isEqualTo(TypedResource r)
+		protected internal virtual bool isEqualTo(TypedResource r)
 		{
 			// Resources of different classes are never equal. Otherwise every property of the type
 			// is compared through get.

@@ -43,6 +43,26 @@ namespace com.quavavio.starteam
 			return m_typeData.getName();
 		}
 
+		/// <summary>
+		/// The data an MPX object event carries: the object's ID and the property values it
+		/// sent, each in its cache slot; slots the event did not send stay unset.
+		/// </summary>
+		internal virtual TypedResource_Data getData(MPXObjectEvent @event)
+		{
+			TypedResource_Data data = new TypedResource_Data(m_typeData);
+			data.setID(@event.getObjectID());
+			for (java.util.Enumeration e = @event.getPropertyIDs(); e.hasMoreElements(); )
+			{
+				java.lang.Integer pid = (java.lang.Integer) e.nextElement();
+				int index = m_typeData.indexForPid(pid.intValue());
+				if (index >= 0)
+				{
+					data.put(index, @event.getValue(pid));
+				}
+			}
+			return data;
+		}
+
 		protected Type_Data m_typeData;
 	}
 }

@@ -45,7 +45,7 @@ namespace com.quavavio.starteam
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4)]
-		protected internal override void  copyMembersTo(TypedResource_Data copy)
+		protected internal virtual void  copyMembersTo(TypedResource_Data copy)
 		{
 			copy.m_storedValueMap = (java.util.BitSet) m_storedValueMap.MemberwiseClone();
 			copy.m_nSize = this.m_nSize;
@@ -99,7 +99,7 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override void  setID(int id)
+		internal virtual void  setID(int id)
 		{
 			putByName("ID", new java.lang.Integer(id));
 		}
@@ -118,7 +118,7 @@ namespace com.quavavio.starteam
 			return (System.String) get(m_nPrimaryDescriptorIndex);
 		}
 		
-		public override void  remove(int index)
+		public virtual void  remove(int index)
 		{
 			// Clearing the bit makes hasValue false, so a removed slot is distinct from a stored
 			// null.
@@ -126,7 +126,7 @@ namespace com.quavavio.starteam
 			m_storedValueMap.clear(index);
 		}
 		
-		public override void  discard()
+		public virtual void  discard()
 		{
 			// The ID is read before initialize wipes all values, then restored. It is the only
 			// value kept by discard.
@@ -165,7 +165,7 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override void  replaceTypeData(Type_Data typeData)
+		internal virtual void  replaceTypeData(Type_Data typeData)
 		{
 			// The replacement metadata must describe the same type, and a different ID is an
 			// internal error.
@@ -208,7 +208,7 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override int indexForName(System.String name)
+		internal virtual int indexForName(System.String name)
 		{
 			// A name unknown to the type throws NoSuchPropertyException, never returns -1.
 			int i = m_typeData.indexForName(name);
@@ -221,7 +221,7 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override int indexForPid(int pid)
+		internal virtual int indexForPid(int pid)
 		{
 			int i = m_typeData.indexForPid(pid);
 			if (i == - 1)
@@ -233,14 +233,14 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override int size()
+		internal virtual int size()
 		{
 			return m_nSize;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override bool hasValue(int index)
+		internal virtual bool hasValue(int index)
 		{
 			// An index beyond the map's size reports no value instead of throwing.
 			return m_storedValueMap.size() > index && m_storedValueMap.get(index);
@@ -248,21 +248,21 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override bool hasValueForName(System.String name)
+		internal virtual bool hasValueForName(System.String name)
 		{
 			return this.hasValue(this.indexForName(name));
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override bool hasValueForPid(int pid)
+		internal virtual bool hasValueForPid(int pid)
 		{
 			return this.hasValue(this.indexForPid(pid));
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override bool hasValues(java.util.BitSet indices)
+		internal virtual bool hasValues(java.util.BitSet indices)
 		{
 			// Only indices below size() are checked, and an empty set returns true.
 			int len = this.size();
@@ -281,7 +281,7 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override bool hasValuesForNames(System.String[] names)
+		internal virtual bool hasValuesForNames(System.String[] names)
 		{
 			// An empty names array returns true. An unknown name throws from indexForName.
 			int len = names.Length;
@@ -297,7 +297,7 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override System.Object get(int index)
+		internal virtual System.Object get(int index)
 		{
 			this.validateIndex(index);
 			return m_values[index];
@@ -305,21 +305,21 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override System.Object getByName(System.String name)
+		internal virtual System.Object getByName(System.String name)
 		{
 			return this.get(indexForName(name));
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override System.Object getByPid(int pid)
+		internal virtual System.Object getByPid(int pid)
 		{
 			return this.get(indexForPid(pid));
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override System.Object put(int index, System.Object value)
+		internal virtual System.Object put(int index, System.Object value)
 		{
 			this.validateIndex(index);
 			System.Object oldValue = m_values[index];
@@ -331,14 +331,14 @@ namespace com.quavavio.starteam
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override System.Object putByName(System.String name, System.Object value)
+		internal virtual System.Object putByName(System.String name, System.Object value)
 		{
 			return this.put(indexForName(name), value);
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(0)]
 		
-		internal override System.Object putByPid(int pid, System.Object value)
+		internal virtual System.Object putByPid(int pid, System.Object value)
 		{
 			return this.put(indexForPid(pid), value);
 		}

@@ -18,7 +18,7 @@ namespace com.quavavio.starteam
 				int typecode = cmd.readInt();
 				if (property != null)
 				{
-					com.quavavio.starteam.vts.pickle.Variant oIGData = com.quavavio.starteam.vts.pickle.Variant.readData(cmd, typecode);
+					object oIGData = com.quavavio.starteam.vts.pickle.Variant.readData(cmd, typecode);
 					item.initializeCachedProperty(property, oIGData);
 				}
 				else
@@ -41,7 +41,7 @@ namespace com.quavavio.starteam
 				{
 					Property property = type.propertyForPID(cmd.readInt());
 					typecode = cmd.readInt();
-					com.quavavio.starteam.vts.pickle.Variant oIGData = com.quavavio.starteam.vts.pickle.Variant.readData(cmd, typecode);
+					object oIGData = com.quavavio.starteam.vts.pickle.Variant.readData(cmd, typecode);
 					item.initializeCachedProperty(property, oIGData);
 				}
 				catch (NoSuchPropertyException)

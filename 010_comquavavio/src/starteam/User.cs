@@ -23,7 +23,7 @@ namespace com.quavavio.starteam
 		///  Returns a new copy of this user.
 		/// </summary>
 		/// <returns>A copy of this user object.</returns>
-		public override User copy()
+		public virtual User copy()
 		{
 			// The copy has its own data object but the same server.
 			return new User(m_server, (User_Data) this.getData().copy());
@@ -36,7 +36,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		/// <param name="user">The specified user object.</param>
 		/// <returns>True if the users are equivalent, False otherwise.</returns>
-		public override bool isEqualTo(User user)
+		public virtual bool isEqualTo(User user)
 		{
 			if (user == null)
 			{
@@ -50,7 +50,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Gets the server instance that owns this user object.
 		/// </summary>
-		public override Server getServer()
+		public virtual Server getServer()
 		{
 			return m_server;
 		}
@@ -66,7 +66,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Gets the logon name of this user instance.
 		/// </summary>
-		public override System.String getName()
+		public virtual System.String getName()
 		{
 			return this.getData().getName();
 		}
@@ -74,7 +74,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// Determines if this user instance has been deleted.
 		/// </summary>
-		public override bool isDeleted()
+		public virtual bool isDeleted()
 		{
 			return this.getData().isDeleted();
 		}

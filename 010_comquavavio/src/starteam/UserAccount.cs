@@ -117,7 +117,7 @@ namespace com.quavavio.starteam
     /// Get the Id that the system uses to uniquely identify the <code>UserAccount</code>.
     /// </summary>
     /// <returns> Unique identifier for the user</returns>
-    public int getID()
+    public override int getID()
     {
       return getData().getID();
     }

@@ -31,7 +31,7 @@ namespace com.quavavio.starteam
 		/// <p>Copies this object.  Used only by the cache -- rarely called.</p>
 		/// </summary>
 		/// <returns>Copy of the "full" object as a java.lang.Object.</returns>
-		public override object copy()
+		internal override object copy()
 		{
 			UserAccount_Data result = (UserAccount_Data)base.copy();
 
@@ -109,198 +109,198 @@ namespace com.quavavio.starteam
 			return this.m_id;
 		}
 
-		internal override void  setID(int id)
+		internal virtual void  setID(int id)
 		{
 			this.m_id = id;
 		}
 
-		internal override string getName()
+		internal virtual string getName()
 		{
 			return this.m_fullName;
 		}
 
-		internal override void  setName(string name)
+		internal virtual void  setName(string name)
 		{
 			this.m_fullName = name;
 		}
 
-		internal override string getEmailAddress()
+		internal virtual string getEmailAddress()
 		{
 			return this.m_emailAddress;
 		}
 
-		internal override void  setEmailAddress(string emailAddress)
+		internal virtual void  setEmailAddress(string emailAddress)
 		{
 			this.m_emailAddress = emailAddress;
 		}
 
-		internal override string getPostalAddress()
+		internal virtual string getPostalAddress()
 		{
 			return this.m_postalAddress;
 		}
 
-		internal override void  setPostalAddress(string postalAddress)
+		internal virtual void  setPostalAddress(string postalAddress)
 		{
 			this.m_postalAddress = postalAddress;
 		}
 
-		internal override string getFaxNumber()
+		internal virtual string getFaxNumber()
 		{
 			return this.m_faxNumber;
 		}
 
-		internal override void  setFaxNumber(string faxNumber)
+		internal virtual void  setFaxNumber(string faxNumber)
 		{
 			this.m_faxNumber = faxNumber;
 		}
 
-		internal override string getPagerNumber()
+		internal virtual string getPagerNumber()
 		{
 			return this.m_pagerNumber;
 		}
 
-		internal override void  setPagerNumber(string pagerNumber)
+		internal virtual void  setPagerNumber(string pagerNumber)
 		{
 			this.m_pagerNumber = pagerNumber;
 		}
 
-		internal override string getPhoneNumber()
+		internal virtual string getPhoneNumber()
 		{
 			return this.m_phoneNumber;
 		}
 
-		internal override void  setPhoneNumber(string phoneNumber)
+		internal virtual void  setPhoneNumber(string phoneNumber)
 		{
 			this.m_phoneNumber = phoneNumber;
 		}
 
-		internal override string getVoiceMailNumber()
+		internal virtual string getVoiceMailNumber()
 		{
 			return this.m_vmailNumber;
 		}
 
-		internal override void  setVoiceMailNumber(string voiceMailNumber)
+		internal virtual void  setVoiceMailNumber(string voiceMailNumber)
 		{
 			this.m_vmailNumber = voiceMailNumber;
 		}
 
-		internal override string getLogOnName()
+		internal virtual string getLogOnName()
 		{
 			return this.m_logOnName;
 		}
 
-		internal override void  setLogOnName(string logOnName)
+		internal virtual void  setLogOnName(string logOnName)
 		{
 			this.m_logOnName = logOnName;
 		}
 
-		internal override void  setPassword(string password)
+		internal virtual void  setPassword(string password)
 		{
 			this.m_password = manglePassword(password);
 		}
 
-		protected internal override sbyte[] getPassword()
+		protected internal virtual sbyte[] getPassword()
 		{
 			return this.m_password;
 		}
 
-		internal override int getAccountStatus()
+		internal virtual int getAccountStatus()
 		{
 			return this.m_accountStatus;
 		}
 
-		internal override void  setAccountStatus(int status)
+		internal virtual void  setAccountStatus(int status)
 		{
 			this.validAccountStatus(status);
 			this.m_accountStatus = status;
 		}
 
-		internal override int getAccessPolicy()
+		internal virtual int getAccessPolicy()
 		{
 			return this.m_accessPolicyDaysAllowed;
 		}
 
-		internal override void  setAccessPolicy(int policy)
+		internal virtual void  setAccessPolicy(int policy)
 		{
 			this.validPolicy(policy);
 			this.m_accessPolicyDaysAllowed = policy;
 		}
 
-		internal override int getPolicyTimeZoneShift()
+		internal virtual int getPolicyTimeZoneShift()
 		{
 			return this.m_accessPolicyTimeZoneShift;
 		}
 
-		internal override void  setPolicyTimeZoneShift(int shift)
+		internal virtual void  setPolicyTimeZoneShift(int shift)
 		{
 			this.m_accessPolicyTimeZoneShift = shift;
 		}
 
-		internal override int getLogOnCount()
+		internal virtual int getLogOnCount()
 		{
 			return this.m_logOnCount;
 		}
 
-		internal override string[] getWorkstations()
+		internal virtual string[] getWorkstations()
 		{
 			return this.m_workstations;
 		}
 
-		internal override bool getValidateThroughDirectoryService()
+		internal virtual bool getValidateThroughDirectoryService()
 		{
 			return this.m_bValidateThroughDirectoryService;
 		}
 
-		internal override void  setValidateThroughDirectoryService(bool bValidateThroughDirectoryService)
+		internal virtual void  setValidateThroughDirectoryService(bool bValidateThroughDirectoryService)
 		{
 			this.m_bValidateThroughDirectoryService = bValidateThroughDirectoryService;
 		}
 
-		internal override string getDistinguishedName()
+		internal virtual string getDistinguishedName()
 		{
 			return this.m_distinguishedName;
 		}
 
-		internal override void  setDistinguishedName(string distinguishedName)
+		internal virtual void  setDistinguishedName(string distinguishedName)
 		{
 			this.m_distinguishedName = distinguishedName;
 		}
 
-		internal override bool getHasFixedLicense()
+		internal virtual bool getHasFixedLicense()
 		{
 			return this.m_bHasFixedLicense;
 		}
 
-		internal override void  setHasFixedLicense(bool bFixed)
+		internal virtual void  setHasFixedLicense(bool bFixed)
 		{
 			this.m_bHasFixedLicense = bFixed;
 		}
 
-		internal override int getAccessStartTime1(int dayOfWeek)
+		internal virtual int getAccessStartTime1(int dayOfWeek)
 		{
 			this.validDay(dayOfWeek);
 			return this.m_start1[dayOfWeek];
 		}
 
-		internal override int getAccessStartTime2(int dayOfWeek)
+		internal virtual int getAccessStartTime2(int dayOfWeek)
 		{
 			this.validDay(dayOfWeek);
 			return this.m_start2[dayOfWeek];
 		}
 
-		internal override int getAccessEndTime1(int dayOfWeek)
+		internal virtual int getAccessEndTime1(int dayOfWeek)
 		{
 			this.validDay(dayOfWeek);
 			return this.m_end1[dayOfWeek];
 		}
 
-		internal override int getAccessEndTime2(int dayOfWeek)
+		internal virtual int getAccessEndTime2(int dayOfWeek)
 		{
 			this.validDay(dayOfWeek);
 			return this.m_end2[dayOfWeek];
 		}
 
-		internal override void  setAccessTimes(int dayOfWeek, int start1, int end1, int start2, int end2)
+		internal virtual void  setAccessTimes(int dayOfWeek, int start1, int end1, int start2, int end2)
 		{
 			this.validDay(dayOfWeek);
 			short validStart1 = this.validTime(start1);
@@ -385,7 +385,7 @@ namespace com.quavavio.starteam
 		/// back to the server.</summary>
 		/// <returns>true if this is a newly instantiated account.
 		/// </returns>
-		internal override bool isNew()
+		internal virtual bool isNew()
 		{
 			return this.getID() == - 1;
 		}
@@ -455,7 +455,7 @@ namespace com.quavavio.starteam
 		/// <summary>Returns the array of ids of the groups that this person is in.</summary>
 		/// <returns>IDs of the groups this user is in.
 		/// </returns>
-		internal override int[] getGroupIDs()
+		internal virtual int[] getGroupIDs()
 		{
 			return this.m_groupIDs;
 		}
@@ -465,7 +465,7 @@ namespace com.quavavio.starteam
 		/// </returns>
 		/// <param name="groupID">The ID of the group to check.
 		/// </param>
-		internal override bool hasGroup(int groupID)
+		internal virtual bool hasGroup(int groupID)
 		{
 			bool found = false;
 			for (int i = 0; i < this.m_groupIDs.Length; i++)
@@ -482,7 +482,7 @@ namespace com.quavavio.starteam
 		/// <summary>Sets the array of ids of the groups that this person is in.</summary>
 		/// <param name="groupIDs">The IDs of the groups that this user is a member of.
 		/// </param>
-		internal override void  setGroupIDs(int[] groupIDs)
+		internal virtual void  setGroupIDs(int[] groupIDs)
 		{
 			this.m_groupIDs = groupIDs;
 		}
@@ -490,7 +490,7 @@ namespace com.quavavio.starteam
 		/// <summary>Adds a group ID to the array of groups this person is in.</summary>
 		/// <param name="gid">The ID of the group to add.
 		/// </param>
-		internal override void  addGroupID(int gid)
+		internal virtual void  addGroupID(int gid)
 		{
 			int count = this.m_groupIDs.Length;
 			int[] groupIDs = new int[count + 1];
@@ -502,7 +502,7 @@ namespace com.quavavio.starteam
 		/// <summary>Returns a string containing a debug dump of this object.</summary>
 		/// <returns>Returns a bunch of stuff for debugging.
 		/// </returns>
-		internal override string debugDump()
+		internal virtual string debugDump()
 		{
 			string newLine = Environment.NewLine;
 			var buffer = new java.lang.StringBuffer(150);
@@ -544,7 +544,7 @@ namespace com.quavavio.starteam
 		/// <param name="store">Container to read this information from.
 		/// </param>
 		/// <throws>  IOException if Command read routines fail. </throws>
-		internal override void  readUserInfo(com.quavavio.starteam.vts.comm.Command store)
+		internal virtual void  readUserInfo(com.quavavio.starteam.vts.comm.Command store)
 		{
 			this.readSelfUserInfo(store);
 			this.m_accountStatus = store.readInt();
@@ -589,7 +589,7 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		internal override void  readSelfUserInfo(com.quavavio.starteam.vts.comm.Command store)
+		internal virtual void  readSelfUserInfo(com.quavavio.starteam.vts.comm.Command store)
 		{
 			this.setID(store.readInt());
 			this.setName(store.readString());
@@ -609,7 +609,7 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		internal override void  writeSelfUserInfo(com.quavavio.starteam.vts.comm.Command store)
+		internal virtual void  writeSelfUserInfo(com.quavavio.starteam.vts.comm.Command store)
 		{
 			store.writeInt(this.getID());
 			store.writeString(this.getName());
@@ -632,7 +632,7 @@ namespace com.quavavio.starteam
 		/// <param name="store">Container to write this information to.
 		/// </param>
 		/// <throws>  IOException if Command write routines fail. </throws>
-		internal override void  writeUserInfo(com.quavavio.starteam.vts.comm.Command store)
+		internal virtual void  writeUserInfo(com.quavavio.starteam.vts.comm.Command store)
 		{
 			this.writeSelfUserInfo(store);
 			store.writeInt(this.m_accountStatus);
@@ -717,7 +717,7 @@ namespace com.quavavio.starteam
 			return false;
 		}
 
-		protected internal override void  markPasswordClear()
+		protected internal virtual void  markPasswordClear()
 		{
 			this.m_password = UserAccount_Data.NULL_PASSWORD;
 		}
@@ -727,7 +727,7 @@ namespace com.quavavio.starteam
 		/// Returns true if the password is the null password itself, or has the null
 		/// password's length and consists only of zero bytes; otherwise returns false.
 		/// </summary>
-		protected internal override bool isPasswordNull()
+		protected internal virtual bool isPasswordNull()
 		{
 			if (this.m_password == UserAccount_Data.NULL_PASSWORD)
 				return true;

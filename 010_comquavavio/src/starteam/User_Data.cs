@@ -28,12 +28,12 @@ namespace com.quavavio.starteam
             return this.m_ID;
         }
         [JavaFlags(0)]
-        internal override String getName()
+        internal virtual String getName()
         {
             return this.m_name;
         }
         [JavaFlags(0)]
-        internal override bool isDeleted()
+        internal virtual bool isDeleted()
         {
             return this.m_deleted;
         }

@@ -116,6 +116,79 @@ namespace com.quavavio.starteam
         public virtual void typeChanged(TypeEvent @event)
         {
         }
+
+        /// <summary>
+        /// Runs on this marshaler's queue with the view data the cache decoded. Views of other
+        /// projects are ignored. The view list is reloaded for a new or changed view; a deleted
+        /// view is reported with the instance known before, or one made from the event's data.
+        /// </summary>
+        public virtual void handleMPXViewEvent(MPXObjectEvent @event, TypedResource_Data data)
+        {
+            System.String verb = @event.getEventVerb();
+            int kind;
+            if (verb.Equals("New"))
+                kind = 0;
+            else if (verb.Equals("Modify"))
+                kind = 1;
+            else if (verb.Equals("Delete"))
+                kind = 2;
+            else
+                return;
+            object projectID = ((MPXPropertiesEvent) @event).getValue(m_PROJECTID);
+            if (projectID is java.lang.Integer && ((java.lang.Integer) projectID).intValue() != m_project.getID())
+                return;
+            int id = @event.getObjectID();
+            View view;
+            Vector targets = new Vector();
+            lock (this)
+            {
+                if (m_listeners.size() == 0)
+                    return;
+                view = findView(m_views, id);
+                if (kind != 2)
+                {
+                    m_views.refreshViews();
+                    View current = findView(m_views, id);
+                    if (current != null)
+                        view = current;
+                }
+                Enumeration e = m_listeners.elements();
+                while (e.hasMoreElements())
+                {
+                    MyListener l = (MyListener) e.nextElement();
+                    if (l.isListener(id))
+                        targets.addElement(l.m_listener);
+                }
+            }
+            if (view == null)
+            {
+                if (data == null)
+                    return;
+                view = new View(m_project.getServer(), m_project, data);
+            }
+            ViewEvent viewEvent = new ViewEvent(view);
+            for (int i = 0; i < targets.size(); i++)
+            {
+                ViewListener listener = (ViewListener) targets.elementAt(i);
+                try
+                {
+                    if (kind == 0)
+                        listener.viewAdded(viewEvent);
+                    else if (kind == 1)
+                        listener.viewChanged(viewEvent);
+                    else
+                        listener.viewDeleted(viewEvent);
+                }
+                catch (java.lang.Throwable ex)
+                {
+                    onUncaughtEventHandlerException(ex);
+                }
+                catch (System.Exception ex)
+                {
+                    onUncaughtEventHandlerException(ex);
+                }
+            }
+        }
         private View findView(View_CacheRefCollection views, int id)
         {
 

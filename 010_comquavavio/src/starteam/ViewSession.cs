@@ -1,7 +1,6 @@
 namespace com.quavavio.starteam
 {
 	using System;
-	using Res = com.quavavio.util.Res;
 	using com.ms.vjsharp.lang;
 
 	internal class ViewSession

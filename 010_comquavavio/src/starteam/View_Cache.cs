@@ -78,7 +78,7 @@ namespace com.quavavio.starteam
 		/// single one.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override void handleMPXViewEvent(MPXObjectEvent @event)
+		public virtual void handleMPXViewEvent(MPXObjectEvent @event)
 		{
 			View_Cache @object = this;
 			string eventVerb = @event.getEventVerb();
@@ -103,7 +103,7 @@ namespace com.quavavio.starteam
 		/// view passed in is refreshed.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
-		public override void refresh(Project project, java.util.Vector views)
+		public virtual void refresh(Project project, java.util.Vector views)
 		{
 			java.util.Vector vector = null;
 			if (!base.isMPXAvailable())
@@ -122,7 +122,7 @@ namespace com.quavavio.starteam
 		/// <summary>
 		/// The ID list is stale when it was read before the last add or delete of a view.
 		/// </summary>
-		public override bool isRefreshIDsRequired(long timestampIDs)
+		public virtual bool isRefreshIDsRequired(long timestampIDs)
 		{
 			return timestampIDs < this.getIDsLastModified();
 		}
@@ -132,7 +132,7 @@ namespace com.quavavio.starteam
 		/// at the first one found. Otherwise it collects every such view and returns true only if
 		/// at least one was added.
 		/// </summary>
-		public override bool checkRefresh(java.util.Vector views, java.util.Vector refreshThese)
+		public virtual bool checkRefresh(java.util.Vector views, java.util.Vector refreshThese)
 		{
 			java.util.Enumeration enumeration = views.elements();
 			while (enumeration.hasMoreElements())
@@ -160,7 +160,7 @@ namespace com.quavavio.starteam
 		}
 
 		[JavaFlags(4)]
-		protected internal override bool isFullyPopulated(TypedResource_Data data)
+		protected internal virtual bool isFullyPopulated(TypedResource_Data data)
 		{
 			for (int i = 0; i < m_nCacheablePropertyCount; i++)
 				if (!data.hasValue(i))
@@ -220,7 +220,7 @@ namespace com.quavavio.starteam
 		}
 
 
-		public override void addMPXViewEventMarshaler(MPXViewEvent_Marshaler m)
+		public virtual void addMPXViewEventMarshaler(MPXViewEvent_Marshaler m)
 		{
 			lock (m_MPXViewEventMarshalers)
 			{
@@ -228,7 +228,7 @@ namespace com.quavavio.starteam
 			}
 		}
 
-		public override void removeMPXViewEventMarshaler(MPXViewEvent_Marshaler m)
+		public virtual void removeMPXViewEventMarshaler(MPXViewEvent_Marshaler m)
 		{
 			lock (m_MPXViewEventMarshalers)
 			{

@@ -1,4 +1,3 @@
-using SCE = com.quavavio.starteam.vts.comm.StarTeamCommandException;
 using com.quavavio.util;
 namespace com.quavavio.starteam
 {

@@ -5,6 +5,7 @@ namespace com.quavavio.starteam
     [com.ms.vjsharp.cor.JavaFlags(32)]
 	partial class View_Cmd_SetProperties : CmdMacroProjectSpecificCommand
 	{
+		private View m_view;
         [com.ms.vjsharp.cor.JavaFlags(26)]
 		private static com.quavavio.starteam.vts.comm.CommandRoute m_route;
 		

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using com.quavavio.starteam.vts.comm;
-using com.quavavio.starteam.vts.wrappers;
 namespace com.quavavio.starteam
 {
 	/// <summary> A unit of work for a task.  It is defined by the time worked, the

@@ -4,7 +4,6 @@ using System.Collections;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using com.quavavio.starteam.vts.comm;
-using com.quavavio.starteam.vts.wrappers;
 using com.quavavio.util;
 namespace com.quavavio.starteam
 {

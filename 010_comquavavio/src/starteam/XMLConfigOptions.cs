@@ -73,7 +73,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		
-		public override void  handleOption(System.String category, System.String attribute, System.String value_Renamed)
+		internal override void  handleOption(System.String category, System.String attribute, System.String value_Renamed)
 		{
 			setOption(category, attribute, value_Renamed);
 		}

@@ -1,13 +1,15 @@
 using java.lang;
-using com.quavavio.tormelin.vts.comm;
-using com.quavavio.tormelin.vts.pickle;
+using com.quavavio.starteam.vts.comm;
+using com.quavavio.starteam.vts.pickle;
 using com.quavavio.util;
 using java.io;
-namespace com.quavavio.tormelin
+namespace com.quavavio.starteam
 {
 	/// <summary> Class used to check in a file.</summary>
 	internal class CmdFileCheckin:CommandMacro
 	{
+		private Property[] m_UnsavedProperties;
+		private Item m_fileItem;
 		/// <summary> Validates wether a checkin is forced or not (i.e. uncheckout first)</summary>
 		private bool m_forceCheckin = true;
 
@@ -31,7 +33,7 @@ namespace com.quavavio.tormelin
 
 		private StStatusData m_statusData = null;
 		private KeywordValues m_keywordValues = null;
-		private ItemRevision[] m_history = null;
+		private vts.pickle.ItemRevision[] m_history = null;
 
 		private TypedResource_Marshaler m_marshaler = null;
 		private GUID m_serverID = null;
@@ -74,7 +76,7 @@ namespace com.quavavio.tormelin
 			return m_keywordValues;
 		}
 
-		public virtual ItemRevision[] getHistory()
+		public virtual vts.pickle.ItemRevision[] getHistory()
 		{
 			return m_history;
 		}
@@ -158,9 +160,9 @@ namespace com.quavavio.tormelin
 			{
 				m_keywordValues = KeywordValues.read(cmd);
 				int cnt = cmd.readInt();
-				ItemRevision[] rv = new ItemRevision[cnt];
+				vts.pickle.ItemRevision[] rv = new vts.pickle.ItemRevision[cnt];
 				for (int i = 0; i < cnt; i++)
-					rv[i] = ItemRevision.read(cmd);
+					rv[i] = vts.pickle.ItemRevision.read(cmd);
 				m_history = rv;
 			}
 			// The trailing delta must be consumed even though its contents are discarded here.

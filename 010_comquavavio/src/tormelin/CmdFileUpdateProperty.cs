@@ -1,10 +1,12 @@
-using com.quavavio.tormelin.vts.comm;
+using com.quavavio.starteam.vts.comm;
 using com.quavavio.util;
-namespace com.quavavio.tormelin
+namespace com.quavavio.starteam
 {
 	/// <summary> Class used to update the properties of a file.</summary>
 	internal class CmdFileUpdateProperty:CommandMacro
 	{
+		private Item m_item;
+		private Property[] m_unsavedProperties;
 		/// <summary> Vault item ID of the file for which to propertyupdate</summary>
 		private int m_newVMID;
 

@@ -1,9 +1,11 @@
-using com.quavavio.tormelin.vts.comm;
+using com.quavavio.starteam.vts.comm;
 using com.quavavio.util;
-namespace com.quavavio.tormelin
+namespace com.quavavio.starteam
 {
 	internal class CmdFolderToItemLink:CommandMacro
 	{
+		private Folder m_folder;
+		private Item m_item;
 		private int m_newVMID;
 
 		/// <summary> Command route for this command.</summary>

@@ -1,6 +1,6 @@
-using com.quavavio.tormelin.vts.comm;
+using com.quavavio.starteam.vts.comm;
 using com.quavavio.util;
-namespace com.quavavio.tormelin
+namespace com.quavavio.starteam
 {
 	internal class CmdGetComponentList:CommandMacro
 	{

@@ -1,6 +1,6 @@
-using com.quavavio.tormelin.vts.comm;
-using com.quavavio.tormelin.vts.pickle;
-namespace com.quavavio.tormelin
+using com.quavavio.starteam.vts.comm;
+using com.quavavio.starteam.vts.pickle;
+namespace com.quavavio.starteam
 {
 	internal class CmdGetContainerACL:CommandMacro
 	{

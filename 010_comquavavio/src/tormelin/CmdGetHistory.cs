@@ -1,11 +1,11 @@
-using com.quavavio.tormelin.vts.comm;
-using com.quavavio.tormelin.vts.pickle;
-namespace com.quavavio.tormelin
+using com.quavavio.starteam.vts.comm;
+using com.quavavio.starteam.vts.pickle;
+namespace com.quavavio.starteam
 {
 	internal class CmdGetHistory:CommandMacro
 	{
 		/// <summary> File History</summary>
-		private ItemRevision[] m_History;
+		private vts.pickle.ItemRevision[] m_History;
 
 		/// <summary> Item associated with this history</summary>
 		private int m_ItemID;
@@ -15,7 +15,7 @@ namespace com.quavavio.tormelin
 		/// <summary> Command route for this command.</summary>
 		private static CommandRoute m_route = new CommandRoute(CommandSet.FIL_SET, CommandType.FIL_GET_HISTORY);
 		
-		public virtual ItemRevision[] getHistory()
+		public virtual vts.pickle.ItemRevision[] getHistory()
 		{
 			return m_History;
 		}
@@ -49,7 +49,7 @@ namespace com.quavavio.tormelin
 			int itemRevCount = count;
 			if (itemRevCount >= 0)
 			{
-				m_History = new ItemRevision[itemRevCount];
+				m_History = new vts.pickle.ItemRevision[itemRevCount];
 			}
 			else
 			{
@@ -57,7 +57,7 @@ namespace com.quavavio.tormelin
 			}
 			for (i_ItemRevision = 0; i_ItemRevision < count; i_ItemRevision++)
 			{
-				m_History[i_ItemRevision] = ItemRevision.read(cmd);
+				m_History[i_ItemRevision] = vts.pickle.ItemRevision.read(cmd);
 			}
 		}
 

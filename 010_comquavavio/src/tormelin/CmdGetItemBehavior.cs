@@ -1,5 +1,5 @@
-using com.quavavio.tormelin.vts.comm;
-namespace com.quavavio.tormelin
+using com.quavavio.starteam.vts.comm;
+namespace com.quavavio.starteam
 {
 	internal class CmdGetItemBehavior:CommandMacro
 	{

@@ -1,5 +1,5 @@
 using System;
-namespace com.quavavio.tormelin
+namespace com.quavavio.starteam
 {
     /// <summary> This class is used to represent instances of ServerException that report
     /// that a password is required for a foreign PVCS or VSS project or archive
@@ -106,7 +106,7 @@ namespace com.quavavio.tormelin
         /// null. This property will be set for both project-level and
         /// archive-level PVCS and VSS exceptions.
         /// </summary>
-        public override System.String getConfigPath()
+        public virtual System.String getConfigPath()
         {
             return m_configPath;
         }
@@ -116,7 +116,7 @@ namespace com.quavavio.tormelin
         /// </summary>
         /// <seealso cref="PropertyEnums">
         /// </seealso>
-        public override int getProjectType()
+        public virtual int getProjectType()
         {
             return m_projectType;
         }
@@ -124,7 +124,7 @@ namespace com.quavavio.tormelin
         /// <summary> Indicates whether or not this exception was for a foreign PVCS
         /// project or archive.
         /// </summary>
-        public override bool isPVCS()
+        public virtual bool isPVCS()
         {
             return m_bIsPVCS;
         }
@@ -132,7 +132,7 @@ namespace com.quavavio.tormelin
         /// <summary> Indicates whether or not this exception was for a foreign VSS
         /// project or archive.
         /// </summary>
-        public override bool isVSS()
+        public virtual bool isVSS()
         {
             return m_bIsVSS;
         }

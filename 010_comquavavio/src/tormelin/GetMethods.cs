@@ -1,7 +1,8 @@
 using java.util;
 using com.quavavio.util;
+using static com.quavavio.starteam.Query.ParameterKeys;
 
-namespace com.quavavio.tormelin
+namespace com.quavavio.starteam
 {
     /// <summary>
     /// This class is a switchboard for dynamically fetching the methods
@@ -10,7 +11,7 @@ namespace com.quavavio.tormelin
     /// available for the given query an internal error is raised.
     /// </summary>
     /// <seealso cref="Query"/>
-    internal class GetMethods : Query.ParameterKeys
+    internal class GetMethods
     {
         //
         // Interface
@@ -280,11 +281,13 @@ namespace com.quavavio.tormelin
                             server.getSession().getID(),
                             server.getViewSession(item.getView()).getID(),
                             server.getClassID(item.getType().getName()));
-                Vector items = cmd.getHistory();
+                Vector items = new Vector();
+                foreach (object rev in cmd.getHistory())
+                    items.addElement(rev);
                 Enumeration history = items.elements();
                 while (history.hasMoreElements())
                 {
-                    com.quavavio.tormelin.vts.pickle.ItemRevision h = (com.quavavio.tormelin.vts.pickle.ItemRevision)history.nextElement();
+                    com.quavavio.starteam.vts.pickle.ItemRevision h = (com.quavavio.starteam.vts.pickle.ItemRevision)history.nextElement();
                     Item i = null;
                     PropertyNames pn = server.getPropertyNames();
 

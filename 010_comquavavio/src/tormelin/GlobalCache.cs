@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using java.util;
 
-namespace com.quavavio.tormelin
+namespace com.quavavio.starteam
 {
     /// <summary>
     /// This class is the base type for all 'global' caches in the system.

@@ -1,10 +1,10 @@
-namespace com.quavavio.tormelin
+namespace com.quavavio.starteam
 {
     /// <summary>
     /// This class defines how information about a GroupAccount
     /// is marshalled.
     /// </summary>
-    internal class GroupAccountMarshaller : com.quavavio.tormelin.vts.pickle.GroupMarshaller
+    internal class GroupAccountMarshaller : com.quavavio.starteam.vts.pickle.GroupMarshaller
     {
         //
         // Constructors
@@ -29,7 +29,7 @@ namespace com.quavavio.tormelin
         /// Builds a new account tied to this marshaller's server and fills it from the command
         /// data.
         /// </summary>
-        public virtual GroupAccount readGroupAccount(com.quavavio.tormelin.vts.comm.Command store)
+        public virtual GroupAccount readGroupAccount(com.quavavio.starteam.vts.comm.Command store)
         {
             GroupAccount acct = new GroupAccount(m_server);
             acct.readGroupAccount(store);
@@ -39,7 +39,7 @@ namespace com.quavavio.tormelin
         /// <summary>
         /// The account writes its own fields, so the field order is defined by GroupAccount.
         /// </summary>
-        public virtual void writeGroupAccount(com.quavavio.tormelin.vts.comm.Command store, GroupAccount acct)
+        public virtual void writeGroupAccount(com.quavavio.starteam.vts.comm.Command store, GroupAccount acct)
         {
             acct.writeGroupAccount(store);
         }

@@ -57,7 +57,7 @@ namespace com.quavavio.util
 		/// <summary>
 		/// The stream is closed even if decoding throws, which leaves a partly written file behind.
 		/// </summary>
-		public static void decodeToFile(string data, File outFile)
+		public static void decodeToFile(string data, java.io.File outFile)
 		{
 			FileOutputStream fos = new FileOutputStream(outFile);
 			BufferedOutputStream bos = new BufferedOutputStream(fos);

@@ -3,6 +3,43 @@ using com.ms.vjsharp.lang;
 
 namespace com.quavavio.util {
     partial class ByteOrder {
+        // The wire order is little-endian: the lowest byte comes first.
+        [JavaFlags(25)]
+        public static short readShort(sbyte[] aBuf) {
+            return (short) ((aBuf[0] & 0xff) | ((aBuf[1] & 0xff) << 8));
+        }
+
+        [JavaFlags(25)]
+        public static void writeShort(sbyte[] aBuf, short v) {
+            aBuf[0] = (sbyte) v;
+            aBuf[1] = (sbyte) (v >> 8);
+        }
+
+        [JavaFlags(25)]
+        public static int readInt(sbyte[] aBuf) {
+            return (aBuf[0] & 0xff) | ((aBuf[1] & 0xff) << 8) | ((aBuf[2] & 0xff) << 16) | ((aBuf[3] & 0xff) << 24);
+        }
+
+        [JavaFlags(25)]
+        public static void writeInt(sbyte[] aBuf, int v) {
+            for (int i = 0; i < 4; i++)
+                aBuf[i] = (sbyte) (v >> (8 * i));
+        }
+
+        [JavaFlags(25)]
+        public static long readLong(sbyte[] aBuf) {
+            long v = 0L;
+            for (int i = 7; i >= 0; i--)
+                v = (v << 8) | (long) (aBuf[i] & 0xff);
+            return v;
+        }
+
+        [JavaFlags(25)]
+        public static void writeLong(sbyte[] aBuf, long v) {
+            for (int i = 0; i < 8; i++)
+                aBuf[i] = (sbyte) (v >> (8 * i));
+        }
+
         [JavaFlags(25)]
         public static double readDouble(sbyte[] aBuf) {
             return (java.lang.Double.longBitsToDouble(readLong(aBuf)));

@@ -9,14 +9,13 @@ namespace com.quavavio.util
     public sealed class FileUtils
     {
         /// <summary>
-        /// These flag fields are never assigned here, so each holds 0 and every test of one of them
-        /// against flags is false; match therefore behaves as if no flag were set.
+        /// The matcher's flag bits; their values were lost and are those of BSD fnmatch.
         /// </summary>
-        private static int FNM_FILE_NAME;
-        private static int FNM_NOESCAPE;
-        private static int FNM_PERIOD;
-        private static int FNM_LEADING_DIR;
-        private static int FNM_CASEFOLD;
+        private static int FNM_FILE_NAME = 0x02;
+        private static int FNM_NOESCAPE = 0x01;
+        private static int FNM_PERIOD = 0x04;
+        private static int FNM_LEADING_DIR = 0x08;
+        private static int FNM_CASEFOLD = 0x10;
 
         // The constructor is private to prevent anyone from creating instances
         // of this class.
@@ -281,8 +280,6 @@ namespace com.quavavio.util
         /// </returns>
         public static bool match(String pattern, String file, bool caseSensitive)
         {
-            // FNM_FILE_NAME and FNM_CASEFOLD are both 0 here, so flags stays 0 and matching is
-            // always case sensitive, whatever caseSensitive says.
             int flags = FNM_FILE_NAME;
             if (!caseSensitive)
                 flags |= FNM_CASEFOLD;

@@ -17,11 +17,11 @@ namespace com.quavavio.util
 		/// A null os.name is treated as Win32, so an unknown platform takes the Windows path.
 		/// </summary>
 		private static bool m_bIsWin32 = (ONWINDOWSPROP == null || com.ms.vjsharp.lang.StringImpl.toUpperCase(ONWINDOWSPROP).IndexOf("WIN32") >= 0);
-		private static com.quavavio.util.WorkStationOptions m_options = new com.quavavio.util.WorkStationOptions();
-		private static com.quavavio.util.FileAccess m_FileAccess;
+		private static com.quavavio.util.WorkStationOptions m_options = m_bIsWin32 ? (com.quavavio.util.WorkStationOptions) new WintelOptions() : new FileBasedOptions();
+		private static com.quavavio.util.FileAccess m_FileAccess = m_bIsWin32 ? (com.quavavio.util.FileAccess) new NativeFileAccess() : new UnixFileAccess();
 		private static System.String m_optionsErrorMsg = "FATAL ERROR: Unable to create the WorkStationOptions. See WorkStationOptions.getError().";
 		private static bool m_init = false;
-		private static System.Object sync;
+		private static System.Object sync = new System.Object();
 
 		[System.Obsolete]
 		public Platform()

@@ -4,13 +4,20 @@ namespace com.quavavio.starteam.commandline
     
     
     /// <summary>
-    /// Every field below is a public static string with no initializer and no static constructor in
-    /// this class, so each holds null until code elsewhere assigns it. Callers that format or print
-    /// one before that assignment get null, not text. The fields are not readonly, so any code can
-    /// reassign them, and a lookup returns whatever was stored last.
+    /// Every field below is a public static string with no initializer; the static constructor
+    /// sets each one to its own name. The fields are not readonly, so any code can reassign them,
+    /// and a lookup returns whatever was stored last.
     /// </summary>
     public class ResIDs
     {
+        // The key texts are lost: each key is its field's name.
+        static ResIDs()
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(ResIDs).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                if (field.FieldType == typeof(string) && field.GetValue(null) == null)
+                    field.SetValue(null, field.Name);
+        }
+
         /// <summary>
         /// The fields are grouped by command or area through a shared name prefix, such as
         /// ADD_FILE_, CHECK_IN_, CHECK_OUT_ or OPTION_. Keep that prefix when adding an entry so

@@ -1,7 +1,6 @@
 using System;
 namespace com.quavavio.starteam.names{
 using com.quavavio;
-using com.quavavio.starteam.langs;
 using com.quavavio.util;
 using com.quavavio.starteam;
 
@@ -51,7 +50,8 @@ internal class EnumNames {
     if (t == null) {
       return false;
     }
-    return s_requirementGUID.Equals(t.getComponentGUID());
+    // The requirement component's GUID is not known here, so no type is taken for one.
+    return s_requirementGUID != null && s_requirementGUID.Equals(t.getComponentGUID());
   }
 
   /// <summary>

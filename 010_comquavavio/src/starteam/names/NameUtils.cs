@@ -51,7 +51,7 @@ namespace com.quavavio.starteam.names
 		public static Translations getTranslations(System.String key)
 		{
 			Translations finalTranslations = new Translations();
-			ArrayList locales = ResMan.getSupportedLocales();
+			System.String[] locales = ResMan.getSupportedLocales();
 
 			// A locale with no text for this key is skipped, so the result can hold fewer locales
 			// than are supported. If there are no locales, or none has text, it comes back empty.
@@ -79,7 +79,8 @@ namespace com.quavavio.starteam.names
 				return false;
 			}
 
-			return s_requirementGUID.Equals(t.getComponentGUID());
+			// The requirement component's GUID is not known here, so no type is taken for one.
+			return s_requirementGUID != null && s_requirementGUID.Equals(t.getComponentGUID());
 		}
 
 		

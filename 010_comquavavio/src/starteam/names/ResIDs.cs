@@ -4,11 +4,19 @@ namespace com.quavavio.starteam.names
 	
 	/// <summary>
 	/// Holds one static string per server-object property name and per allowed property value.
-	/// Other code uses these to look up localized display text. No field here has an initializer,
-	/// so by C# rules each one stays null until something assigns it.
+	/// Other code uses these to look up localized display text. No field here has an initializer;
+	/// the static constructor sets each one to its own name.
 	/// </summary>
 	public class ResIDs : System.Object
 	{
+		// The key texts are lost: each key is its field's name.
+		static ResIDs()
+		{
+			foreach (System.Reflection.FieldInfo field in typeof(ResIDs).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+				if (field.FieldType == typeof(string) && field.GetValue(null) == null)
+					field.SetValue(null, field.Name);
+		}
+
 		/// <summary>
 		/// Fields are ordered alphabetically by name, not grouped by object type. Keep that order
 		/// when adding an entry so related ids stay easy to find.

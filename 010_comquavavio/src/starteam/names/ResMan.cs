@@ -9,12 +9,23 @@ namespace com.quavavio.starteam.names
 	internal class ResMan
 	{
 		private static System.String BASE_NAME = "StCoreNames";
+
+		/// <summary>
+		/// Culture names of the languages the names are translated to.
+		/// </summary>
+		internal const System.String LANG_ENGLISH = "en";
+		internal const System.String LANG_JAPANESE = "ja";
+		internal const System.String LANG_FRENCH = "fr";
+		internal const System.String LANG_GERMAN = "de";
+		internal const System.String LANG_SWEDISH = "sv";
+		internal const System.String LANG_SIMPCHINESE = "zh-CN";
+		internal const System.String LANG_TRADCHINESE = "zh-TW";
+		internal const System.String LANG_KOREAN = "ko";
 		
 		/// <summary>
-		/// This instance is never assigned here, so the static methods depend on it being set
-		/// elsewhere.
+		/// The one instance, made when the class is first used.
 		/// </summary>
-		private static ResMan RESMAN;
+		private static ResMan RESMAN = new ResMan(BASE_NAME);
 		
 		private System.Resources.ResourceManager m_mgr;
 		private System.Collections.Hashtable m_map;

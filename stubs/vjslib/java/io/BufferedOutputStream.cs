@@ -4,13 +4,19 @@ namespace java.io
 	public class BufferedOutputStream : OutputStream
 	{
 		private readonly OutputStream @out;
-		private readonly byte[] buf;
+		private readonly sbyte[] buf;
 		private int count;
 
-		public BufferedOutputStream(OutputStream @out)
+		public BufferedOutputStream(OutputStream @out) : this(@out, 8192)
 		{
+		}
+
+		public BufferedOutputStream(OutputStream @out, int size)
+		{
+			if (size <= 0)
+				throw new java.lang.IllegalArgumentException("Buffer size <= 0");
 			this.@out = @out;
-			buf = new byte[8192];
+			buf = new sbyte[size];
 		}
 
 		private void flushBuffer()
@@ -26,10 +32,10 @@ namespace java.io
 		{
 			if (count >= buf.Length)
 				flushBuffer();
-			buf[count++] = (byte)b;
+			buf[count++] = unchecked((sbyte)b);
 		}
 
-		public override void write(byte[] b, int off, int len)
+		public override void write(sbyte[] b, int off, int len)
 		{
 			if (len >= buf.Length)
 			{
@@ -39,7 +45,7 @@ namespace java.io
 			}
 			if (len > buf.Length - count)
 				flushBuffer();
-			global::System.Array.Copy(b, off, buf, count, len);
+			global::System.Buffer.BlockCopy(b, off, buf, count, len);
 			count += len;
 		}
 

@@ -72,6 +72,12 @@ namespace java.io
 			nextChar += len;
 		}
 
+		/// <summary>Writes the platform's line separator.</summary>
+		public virtual void newLine()
+		{
+			write(java.lang.System.getProperty("line.separator"));
+		}
+
 		public override void flush()
 		{
 			flushBuffer();

@@ -6,6 +6,14 @@ namespace java.io
 {
 	internal static class Charsets
 	{
+		/// <summary>A real sbyte[] (Java's byte[]) copy of .NET bytes, so that Array.Copy accepts it later.</summary>
+		internal static sbyte[] signed(byte[] bytes)
+		{
+			sbyte[] result = new sbyte[bytes.Length];
+			Buffer.BlockCopy(bytes, 0, result, 0, bytes.Length);
+			return result;
+		}
+
 		/// <summary>The platform's default encoding, used where no encoding is named.</summary>
 		internal static Encoding getDefault()
 		{

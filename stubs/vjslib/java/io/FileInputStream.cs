@@ -8,6 +8,10 @@ namespace java.io
 	{
 		private FileStream stream;
 
+		public FileInputStream(string name) : this(new File(name))
+		{
+		}
+
 		public FileInputStream(File file)
 		{
 			string path = file.getPath();
@@ -43,7 +47,7 @@ namespace java.io
 			}
 		}
 
-		public override int read(byte[] b, int off, int len)
+		public override int read(sbyte[] b, int off, int len)
 		{
 			if (b == null)
 				throw new java.lang.NullPointerException();
@@ -53,13 +57,37 @@ namespace java.io
 				return 0;
 			try
 			{
-				int n = open().Read(b, off, len);
+				int n = open().Read((byte[])(object)b, off, len);
 				return n == 0 ? -1 : n;
 			}
 			catch (global::System.IO.IOException e)
 			{
 				throw new IOException(e.Message);
 			}
+		}
+
+		public override long skip(long n)
+		{
+			if (n <= 0)
+				return 0;
+			try
+			{
+				FileStream s = open();
+				long left = s.Length - s.Position;
+				long skipped = n < left ? n : left;
+				s.Seek(skipped, SeekOrigin.Current);
+				return skipped;
+			}
+			catch (global::System.IO.IOException e)
+			{
+				throw new IOException(e.Message);
+			}
+		}
+
+		public override int available()
+		{
+			FileStream s = open();
+			return (int)global::System.Math.Min(int.MaxValue, global::System.Math.Max(0, s.Length - s.Position));
 		}
 
 		public override void close()

@@ -9,14 +9,27 @@ namespace java.io
 	{
 		private FileStream stream;
 
-		public FileOutputStream(File file)
+		public FileOutputStream(string name) : this(new File(name), false)
+		{
+		}
+
+		/// <summary>With append, writes go to the end of an existing file.</summary>
+		public FileOutputStream(string name, bool append) : this(new File(name), append)
+		{
+		}
+
+		public FileOutputStream(File file) : this(file, false)
+		{
+		}
+
+		public FileOutputStream(File file, bool append)
 		{
 			string path = file.getPath();
 			if (Directory.Exists(path))
 				throw new FileNotFoundException(path + " (Is a directory)");
 			try
 			{
-				stream = new FileStream(path, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
+				stream = new FileStream(path, append ? FileMode.Append : FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
 			}
 			catch (Exception e) when (e is global::System.IO.IOException || e is UnauthorizedAccessException
 				|| e is ArgumentException || e is NotSupportedException)
@@ -45,7 +58,7 @@ namespace java.io
 			}
 		}
 
-		public override void write(byte[] b, int off, int len)
+		public override void write(sbyte[] b, int off, int len)
 		{
 			if (b == null)
 				throw new java.lang.NullPointerException();
@@ -53,7 +66,7 @@ namespace java.io
 				throw new java.lang.IndexOutOfBoundsException();
 			try
 			{
-				open().Write(b, off, len);
+				open().Write((byte[])(object)b, off, len);
 				stream.Flush();
 			}
 			catch (global::System.IO.IOException e)

@@ -18,4 +18,23 @@ namespace java.io
 		public UnsupportedEncodingException() { }
 		public UnsupportedEncodingException(string message) : base(message) { }
 	}
+
+	public class EOFException : IOException
+	{
+		public EOFException() { }
+		public EOFException(string message) : base(message) { }
+	}
+
+	public class InterruptedIOException : IOException
+	{
+		public int bytesTransferred;
+
+		public InterruptedIOException() { }
+		public InterruptedIOException(string message) : base(message) { }
+	}
+
+	public class SyncFailedException : IOException
+	{
+		public SyncFailedException(string message) : base(message) { }
+	}
 }

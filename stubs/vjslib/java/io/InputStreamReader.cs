@@ -7,7 +7,7 @@ namespace java.io
 	{
 		private InputStream @in;
 		private readonly Decoder decoder;
-		private readonly byte[] bytes = new byte[8192];
+		private readonly sbyte[] bytes = new sbyte[8192];
 		private readonly char[] chars;
 		private int charPos, charCount;
 		private bool endOfInput;
@@ -49,10 +49,10 @@ namespace java.io
 				{
 					// End of the bytes: flush a cut-off sequence as a replacement character.
 					endOfInput = true;
-					charCount = decoder.GetChars(bytes, 0, 0, chars, 0, true);
+					charCount = decoder.GetChars((byte[])(object)bytes, 0, 0, chars, 0, true);
 				}
 				else
-					charCount = decoder.GetChars(bytes, 0, n, chars, 0, false);
+					charCount = decoder.GetChars((byte[])(object)bytes, 0, n, chars, 0, false);
 			}
 			int count = global::System.Math.Min(len, charCount - charPos);
 			global::System.Array.Copy(chars, charPos, cbuf, off, count);

@@ -6,7 +6,12 @@ namespace java.io
 		/// <summary>Writes the low eight bits of b.</summary>
 		public abstract void write(int b);
 
-		public virtual void write(byte[] b, int off, int len)
+		public virtual void write(sbyte[] b)
+		{
+			write(b, 0, b.Length);
+		}
+
+		public virtual void write(sbyte[] b, int off, int len)
 		{
 			if (b == null)
 				throw new java.lang.NullPointerException();

@@ -38,8 +38,8 @@ namespace java.io
 		{
 			if (@out == null)
 				throw new IOException("Stream closed");
-			byte[] bytes = new byte[encoder.GetByteCount(cbuf, off, len, last)];
-			int n = encoder.GetBytes(cbuf, off, len, bytes, 0, last);
+			sbyte[] bytes = new sbyte[encoder.GetByteCount(cbuf, off, len, last)];
+			int n = encoder.GetBytes(cbuf, off, len, (byte[])(object)bytes, 0, last);
 			if (n > 0)
 				@out.write(bytes, 0, n);
 		}

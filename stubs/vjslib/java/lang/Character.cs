@@ -1,9 +1,50 @@
 // Stand-in for the J# runtime's java.lang.Character (vjslib), on System.Char.
 namespace java.lang
 {
+	/// <summary>A boxed char, equal and hashed by value, and Java's char classification.</summary>
 	public sealed class Character
 	{
-		private Character() { }
+		public const char MIN_VALUE = '\u0000';
+		public const char MAX_VALUE = '\uFFFF';
+		public const int MIN_RADIX = 2;
+		public const int MAX_RADIX = 36;
+
+		private readonly char value;
+
+		public Character(char value)
+		{
+			this.value = value;
+		}
+
+		public char charValue()
+		{
+			return value;
+		}
+
+		public int compareTo(Character another)
+		{
+			return value - another.value;
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is Character && ((Character)obj).value == value;
+		}
+
+		public override int GetHashCode()
+		{
+			return value;
+		}
+
+		public override string ToString()
+		{
+			return value.ToString();
+		}
+
+		public static string toString(char c)
+		{
+			return c.ToString();
+		}
 
 		public static bool isLowerCase(char ch)
 		{
@@ -41,6 +82,47 @@ namespace java.lang
 		public static char toLowerCase(char ch)
 		{
 			return char.ToLowerInvariant(ch);
+		}
+
+		public static char toUpperCase(char ch)
+		{
+			return char.ToUpperInvariant(ch);
+		}
+
+		public static bool isUpperCase(char ch)
+		{
+			return char.IsUpper(ch);
+		}
+
+		public static bool isLetterOrDigit(char ch)
+		{
+			return char.IsLetterOrDigit(ch);
+		}
+
+		/// <summary>The value of ch as a digit of the radix (ASCII and Unicode decimal digits, Latin letters), or -1.</summary>
+		public static int digit(char ch, int radix)
+		{
+			if (radix < 2 || radix > 36)
+				return -1;
+			int value;
+			if (ch >= '0' && ch <= '9')
+				value = ch - '0';
+			else if (ch >= 'a' && ch <= 'z')
+				value = ch - 'a' + 10;
+			else if (ch >= 'A' && ch <= 'Z')
+				value = ch - 'A' + 10;
+			else if (char.IsDigit(ch))
+				value = (int)char.GetNumericValue(ch);
+			else
+				return -1;
+			return value < radix ? value : -1;
+		}
+
+		public static char forDigit(int digit, int radix)
+		{
+			if (digit < 0 || digit >= radix || radix < 2 || radix > 36)
+				return '\0';
+			return digit < 10 ? (char)('0' + digit) : (char)('a' + digit - 10);
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang exception classes (vjslib): Exception, RuntimeException and its subclasses.
+// Stand-in for the J# runtime's java.lang exception and error classes (vjslib): Exception, RuntimeException, Error and their subclasses.
 namespace java.lang
 {
 	public class Exception : Throwable
@@ -47,11 +47,114 @@ namespace java.lang
 	{
 		public StringIndexOutOfBoundsException() { }
 		public StringIndexOutOfBoundsException(string message) : base(message) { }
+		public StringIndexOutOfBoundsException(int index) : base("String index out of range: " + index) { }
 	}
 
 	public class CloneNotSupportedException : Exception
 	{
 		public CloneNotSupportedException() { }
 		public CloneNotSupportedException(string message) : base(message) { }
+	}
+
+	public class IllegalStateException : RuntimeException
+	{
+		public IllegalStateException() { }
+		public IllegalStateException(string message) : base(message) { }
+	}
+
+	public class NegativeArraySizeException : RuntimeException
+	{
+		public NegativeArraySizeException() { }
+		public NegativeArraySizeException(string message) : base(message) { }
+	}
+
+	public class ClassCastException : RuntimeException
+	{
+		public ClassCastException() { }
+		public ClassCastException(string message) : base(message) { }
+	}
+
+	public class ArrayStoreException : RuntimeException
+	{
+		public ArrayStoreException() { }
+		public ArrayStoreException(string message) : base(message) { }
+	}
+
+	public class ArithmeticException : RuntimeException
+	{
+		public ArithmeticException() { }
+		public ArithmeticException(string message) : base(message) { }
+	}
+
+	public class IllegalThreadStateException : IllegalArgumentException
+	{
+		public IllegalThreadStateException() { }
+		public IllegalThreadStateException(string message) : base(message) { }
+	}
+
+	public class IllegalMonitorStateException : RuntimeException
+	{
+		public IllegalMonitorStateException() { }
+		public IllegalMonitorStateException(string message) : base(message) { }
+	}
+
+	public class UnsupportedOperationException : RuntimeException
+	{
+		public UnsupportedOperationException() { }
+		public UnsupportedOperationException(string message) : base(message) { }
+	}
+
+	public class SecurityException : RuntimeException
+	{
+		public SecurityException() { }
+		public SecurityException(string message) : base(message) { }
+	}
+
+	public class InterruptedException : Exception
+	{
+		public InterruptedException() { }
+		public InterruptedException(string message) : base(message) { }
+	}
+
+	public class InstantiationException : Exception
+	{
+		public InstantiationException() { }
+		public InstantiationException(string message) : base(message) { }
+	}
+
+	public class ClassNotFoundException : Exception
+	{
+		public ClassNotFoundException() { }
+		public ClassNotFoundException(string message) : base(message) { }
+	}
+
+	public class Error : Throwable
+	{
+		public Error() { }
+		public Error(string message) : base(message) { }
+	}
+
+	public class LinkageError : Error
+	{
+		public LinkageError() { }
+		public LinkageError(string message) : base(message) { }
+	}
+
+	public class UnsatisfiedLinkError : LinkageError
+	{
+		public UnsatisfiedLinkError() { }
+		public UnsatisfiedLinkError(string message) : base(message) { }
+	}
+
+	public class InternalError : Error
+	{
+		public InternalError() { }
+		public InternalError(string message) : base(message) { }
+	}
+
+	public class OutOfMemoryError : Error
+	{
+		public OutOfMemoryError() { }
+		public OutOfMemoryError(string message) : base(message) { }
 	}
 }

@@ -25,7 +25,7 @@ namespace com.quavavio.starteam.vts.comm
             this.m_wrappedStream = wrappedStream;
         }
 
-        public override void setBlockSize(int blockSize)
+        public virtual void setBlockSize(int blockSize)
         {
             this.m_blockSize = blockSize;
         }

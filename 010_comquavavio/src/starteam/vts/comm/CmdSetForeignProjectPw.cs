@@ -29,7 +29,7 @@ namespace com.quavavio.starteam.vts.comm
 			m_userName = userName;
 			// The password is unmangled here and held as plain text, since push writes it with
 			// writeString.
-			m_pw = com.quavavio.starteam.Connection.unmangle(mangledPwd);
+			m_pw = Connection.unmangle(mangledPwd);
 			m_projectType = projectType;
         }
 		

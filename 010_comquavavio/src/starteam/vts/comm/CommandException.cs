@@ -46,6 +46,22 @@ namespace com.quavavio.starteam.vts.comm
 				return ce;
 			return new CommandException(e);
 		}
+		/// <summary> The reconnect attempts made for this failure; only a ConnectionException
+		/// records them.</summary>
+		public virtual int getReconnectAttemptCount()
+		{
+			return 0;
+		}
+		
+		public virtual java.io.IOException[] getReconnectExceptions()
+		{
+			return new java.io.IOException[0];
+		}
+		
+		[vjso.JavaFlags(0)]
+		internal virtual void  addReconnectException(java.io.IOException io)
+		{
+		}
 		private java.io.IOException m_exception;
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
 		[vjso.JavaFlags(32770)]

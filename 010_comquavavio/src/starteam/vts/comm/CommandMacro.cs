@@ -62,6 +62,14 @@ namespace com.quavavio.starteam.vts.comm
 			
 			return ;
 		}
+		/// <summary> Execute the command on the connection, session and target its macro base class
+		/// holds; a macro that holds none is executed with execute(conn, clientID, viewstate,
+		/// target).
+		/// </summary>
+		public virtual void  execute()
+		{
+			Assert.internalError("CommandMacro.execute(), no connection for " + GetType().Name);
+		}
 		/// <summary> @exclude Not intended for external use</summary>
 		[vjso.JavaFlags(1028)]
 		[vjso.JavaThrownExceptions("1;java/io/IOException;")]
@@ -91,6 +99,44 @@ namespace com.quavavio.starteam.vts.comm
 				throw CommandException.forError(ioe);
 			}
 		}
+		/// <summary> @exclude Preparation step 1: one round trip of the command. The connection
+		/// is held for the command; the request is prepared and pushed, sent, the reply popped and
+		/// the command terminated. I/O failures reach the caller as CommandException (a
+		/// ConnectionException when the socket failed, which execute may retry); server
+		/// exceptions as they are.
+		/// </summary>
+		[vjso.JavaFlags(20)]
+		internal void  executeOnce(Connection conn, GUID clientID, int viewstate, int target)
+		{
+			Command aCmd = null;
+			lock (conn)
+			{
+				conn.usingCommand(GetType().Name);
+				try
+				{
+					try
+					{
+						aCmd = prepare(conn, clientID, viewstate, target);
+						push(aCmd);
+						conn.execCommand(aCmd);
+						pop(aCmd);
+					}
+					catch (java.io.IOException ioe)
+					{
+						if (aCmd != null)
+							aCmd.onError(ioe);
+						conn.onCommandException((java.lang.Exception) ioe);
+						throw CommandException.forError(ioe);
+					}
+					terminateCommand(conn, aCmd);
+				}
+				finally
+				{
+					conn.commandNotInUse();
+				}
+			}
+		}
+		
 		/// <summary> @exclude Preparation step 2: called by executeOnce</summary>
 		[vjso.JavaFlags(20)]
 		[vjso.JavaThrownExceptions("1;java/io/IOException;")]
@@ -109,7 +155,7 @@ namespace com.quavavio.starteam.vts.comm
 			if (conn.isEncryptionOn())
 				flags|=2;
 			
-			CommandRoute route = getCommandRoute();
+			CommandRoute route = CommandRouting.resolve(this, getCommandRoute());
 			flags |= route.getFlag();
 			
 			// A null client ID is replaced by a new GUID for this command only; the caller's value
@@ -122,7 +168,7 @@ namespace com.quavavio.starteam.vts.comm
 			
 			// The header is pushed only after the command has been started with its route and the
 			// revision level.
-			aCmd.startCommand(getCommandRoute().getCommand(), getCommandRoute().getCommandName(), conn.getRevisionLevel());
+			aCmd.startCommand(route.getCommand(), route.getCommandName(), conn.getRevisionLevel());
 			aCmd.pushCommandHeader();
 			return aCmd;
 		}

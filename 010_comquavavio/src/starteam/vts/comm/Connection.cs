@@ -770,6 +770,30 @@ namespace com.quavavio.starteam.vts.comm
 			return Res.formatKey(formatKey, objects);
 		}
 
+		/// <summary>
+		/// The native CAPI context where its DLL can be loaded; where it cannot (no Windows crypto
+		/// library on this machine), the pass-through NullEncryptContext, so that the key exchange
+		/// still runs and the data goes unencrypted.
+		/// </summary>
+		[JavaFlags(8)]
+		internal static EncryptContext getContext()
+		{
+			try
+			{
+				return new CAPIEncryptContext();
+			}
+			catch (System.DllNotFoundException)
+			{
+			}
+			catch (System.EntryPointNotFoundException)
+			{
+			}
+			catch (System.BadImageFormatException)
+			{
+			}
+			return new NullEncryptContext();
+		}
+
 		[JavaFlags(0)]
 		internal EncryptFactory()
 		{

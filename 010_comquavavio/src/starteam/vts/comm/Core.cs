@@ -355,16 +355,18 @@ namespace com.quavavio.starteam.vts.comm
     [JavaFlags(0x20)]
     public class PacketHeader
     {
+        // The signature and flag values are this build's own choice; both ends of the protocol use
+        // these fields.
         [JavaFlags(8)]
-        internal static int ST_PACKET_SIGNATURE;
+        internal static int ST_PACKET_SIGNATURE = 0x5051434B;
         [JavaFlags(8)]
-        internal static int PKTFLAG_COMPACTED;
+        internal static int PKTFLAG_COMPACTED = 1;
         [JavaFlags(8)]
-        internal static int PKTFLAG_ENCRYPTED;
+        internal static int PKTFLAG_ENCRYPTED = 2;
         [JavaFlags(8)]
-        internal static int PKTFLAG_ENDOFDATA;
+        internal static int PKTFLAG_ENDOFDATA = 4;
         [JavaFlags(8)]
-        internal static int PKTFLAG_EXCEPTION;
+        internal static int PKTFLAG_EXCEPTION = 8;
         [JavaFlags(0)]
         internal int m_signature;
         [JavaFlags(0)]

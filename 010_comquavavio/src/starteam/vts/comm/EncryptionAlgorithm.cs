@@ -12,19 +12,19 @@ namespace com.quavavio.starteam.vts.comm
 		private string m_name;
 
 		[JavaFlags(25)]
-		public static EncryptionAlgorithm NULL;
+		public static EncryptionAlgorithm NULL = new EncryptionAlgorithm(0, "NULL");
 
 		[JavaFlags(25)]
-		public static EncryptionAlgorithm RC4;
+		public static EncryptionAlgorithm RC4 = new EncryptionAlgorithm(1, "RC4");
 
 		[JavaFlags(25)]
-		public static EncryptionAlgorithm RC2_ECB;
+		public static EncryptionAlgorithm RC2_ECB = new EncryptionAlgorithm(2, "RC2 ECB");
 
 		[JavaFlags(25)]
-		public static EncryptionAlgorithm RC2_CBC;
+		public static EncryptionAlgorithm RC2_CBC = new EncryptionAlgorithm(3, "RC2 CBC");
 
 		[JavaFlags(25)]
-		public static EncryptionAlgorithm RC2_CFB;
+		public static EncryptionAlgorithm RC2_CFB = new EncryptionAlgorithm(4, "RC2 CFB");
 
 		private EncryptionAlgorithm(int @enum, string name)
 		{

@@ -19,7 +19,7 @@ namespace com.quavavio.starteam.vts.comm
 			if ( manager == null )
 			{
 				Res resources = new Res();	// needed to get Type of this class
-				Type type = resources.GetType();
+				System.Type type = resources.GetType();
 				manager = new ResourceManager( "com.quavavio.starteam.vts.comm.Res", type.Assembly );
 			}
 			return manager;

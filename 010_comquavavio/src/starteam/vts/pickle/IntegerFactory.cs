@@ -10,6 +10,21 @@ namespace com.quavavio.starteam.vts.pickle
 		/// <summary>
 		/// Defaults to 256 cached values starting at 0. These match DEFAULT_SIZE and DEFAULT_START.
 		/// </summary>
+		private static IntegerFactory s_standard;
+
+		/// <summary>
+		/// The shared factory of the default size.
+		/// </summary>
+		public static IntegerFactory getStandardInstance()
+		{
+			lock (typeof(IntegerFactory))
+			{
+				if (s_standard == null)
+					s_standard = new IntegerFactory();
+				return s_standard;
+			}
+		}
+
 		public IntegerFactory() : this(256)
 		{
 			//EMPTY

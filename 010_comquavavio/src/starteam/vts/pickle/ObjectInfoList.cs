@@ -97,6 +97,21 @@ namespace com.quavavio.starteam.vts.pickle
 			return oil;
 		}//read()
 		
+		/// <summary> Reads what writeGuts writes.</summary>
+		[JavaThrownExceptions("1;java/io/IOException;")]
+		public virtual void  readGuts(Command store)
+		{
+			m_objectIDs = store.readIntArray();
+			m_deleted = store.readIntArray();
+			m_primaryDescriptors = store.readStringArray();
+			int count = store.readInt();
+			m_secondaryDescriptors = new System.String[count][];
+			for (int i = 0; i < count; i++)
+			{
+				m_secondaryDescriptors[i] = store.readStringArray();
+			}//for
+		}//readGuts()
+		
 		[JavaThrownExceptions("1;java/io/IOException;")]
 		public virtual void  writeGuts(Command store)
 		{

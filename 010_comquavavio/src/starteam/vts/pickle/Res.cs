@@ -20,7 +20,7 @@ namespace com.quavavio.starteam.vts.pickle
 			if ( manager == null )
 			{
 				Res resources = new Res();	// needed to get Type of this class
-				Type type = resources.GetType();
+				System.Type type = resources.GetType();
 				manager = new ResourceManager( "com.quavavio.starteam.vts.pickle.Res", type.Assembly );
 			}
 			return manager;

@@ -2,7 +2,7 @@ using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
 using System.Runtime.CompilerServices;
 
-namespace com.quavavio.tormelin.vts.commands
+namespace com.quavavio.starteam.vts.commands
 {
     /// <summary>
     /// Command codes sent to the server, each paired with a static name field. The name fields are

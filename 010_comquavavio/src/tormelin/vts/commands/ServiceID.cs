@@ -1,7 +1,7 @@
 using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
 
-namespace com.quavavio.tormelin.vts.commands
+namespace com.quavavio.starteam.vts.commands
 {
     /// <summary>
     /// Service identifiers are multiples of 65536 (2^16), so the service sits in the upper 16 bits

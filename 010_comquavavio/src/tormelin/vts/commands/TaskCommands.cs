@@ -2,7 +2,7 @@ using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
 using System.Runtime.CompilerServices;
 
-namespace com.quavavio.tormelin.vts.commands
+namespace com.quavavio.starteam.vts.commands
 {
     /// <summary>
     /// Task command codes use the 10400s. The name fields stay null here, as in ServerCommands.

@@ -15,6 +15,25 @@ namespace java.lang.reflect
 			return method.Name;
 		}
 
+		public Class getDeclaringClass()
+		{
+			return Class.FromType(method.DeclaringType);
+		}
+
+		public Class getReturnType()
+		{
+			return Class.FromType(method.ReturnType);
+		}
+
+		public Class[] getParameterTypes()
+		{
+			global::System.Reflection.ParameterInfo[] ps = method.GetParameters();
+			Class[] result = new Class[ps.Length];
+			for (int i = 0; i < ps.Length; i++)
+				result[i] = Class.FromType(ps[i].ParameterType);
+			return result;
+		}
+
 		/// <summary>Calls the method; an exception it throws comes back wrapped in InvocationTargetException.</summary>
 		public object invoke(object obj, object[] args)
 		{
@@ -25,6 +44,10 @@ namespace java.lang.reflect
 			catch (global::System.MethodAccessException e)
 			{
 				throw new IllegalAccessException(e.Message);
+			}
+			catch (global::System.ArgumentException e)
+			{
+				throw new IllegalArgumentException(e.Message);
 			}
 			catch (global::System.Reflection.TargetInvocationException e)
 			{

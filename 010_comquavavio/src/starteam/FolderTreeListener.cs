@@ -1,0 +1,10 @@
+namespace com.quavavio.starteam
+{
+    /// <summary>
+    /// Notified when the folder tree of a view changes.
+    /// </summary>
+    public interface FolderTreeListener : java.util.EventListener
+    {
+        void folderTreeChanged(FolderTreeEvent e);
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for the J# runtime's com.ms.win32.Kernel32 (vjslib): the namespace com.ms.win32, which the code imports; process figures.
+namespace com.ms.win32
+{
+	public sealed class Kernel32
+	{
+		private Kernel32() { }
+
+		/// <summary>The milliseconds since the system started.</summary>
+		public static int GetTickCount()
+		{
+			return global::System.Environment.TickCount;
+		}
+
+		public static int GetCurrentProcessId()
+		{
+			return global::System.Diagnostics.Process.GetCurrentProcess().Id;
+		}
+	}
+}

@@ -1,0 +1,58 @@
+// Stand-in for the J# runtime's java.awt TextComponent, TextField and TextArea (vjslib), on System.Windows.Forms.TextBox.
+using System.Windows.Forms;
+
+namespace java.awt
+{
+	public class TextComponent : Component
+	{
+		internal TextComponent(TextBox box) : base(box)
+		{
+		}
+
+		public virtual void setText(string t)
+		{
+			control.Text = t;
+		}
+
+		public virtual string getText()
+		{
+			return control.Text;
+		}
+
+		public virtual void setEditable(bool b)
+		{
+			((TextBox)control).ReadOnly = !b;
+		}
+	}
+
+	public class TextField : TextComponent
+	{
+		public TextField() : this("")
+		{
+		}
+
+		public TextField(string text) : base(new TextBox())
+		{
+			control.Text = text;
+		}
+	}
+
+	/// <summary>A multi-line text box with scroll bars; rows and columns are the size hint.</summary>
+	public class TextArea : TextComponent
+	{
+		public TextArea() : this(0, 0)
+		{
+		}
+
+		public TextArea(int rows, int columns) : base(new TextBox { Multiline = true, ScrollBars = ScrollBars.Both, WordWrap = false })
+		{
+			if (rows > 0 && columns > 0)
+				control.Size = new System.Drawing.Size(columns * 8, rows * 16);
+		}
+
+		public virtual void append(string str)
+		{
+			((TextBox)control).AppendText(str);
+		}
+	}
+}

@@ -1,0 +1,29 @@
+// Stand-in for the J# runtime's java.io.FileWriter and FileReader (vjslib): files in the platform's default encoding.
+namespace java.io
+{
+	public class FileWriter : OutputStreamWriter
+	{
+		public FileWriter(string fileName) : base(new FileOutputStream(fileName))
+		{
+		}
+
+		public FileWriter(string fileName, bool append) : base(new FileOutputStream(fileName, append))
+		{
+		}
+
+		public FileWriter(File file) : base(new FileOutputStream(file))
+		{
+		}
+	}
+
+	public class FileReader : InputStreamReader
+	{
+		public FileReader(string fileName) : base(new FileInputStream(fileName))
+		{
+		}
+
+		public FileReader(File file) : base(new FileInputStream(file))
+		{
+		}
+	}
+}

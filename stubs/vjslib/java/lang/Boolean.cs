@@ -1,0 +1,72 @@
+// Stand-in for the J# runtime's java.lang.Boolean (vjslib), on System.Boolean.
+namespace java.lang
+{
+	/// <summary>An immutable boxed boolean; equal and hashed by value (1231 / 1237, as in Java).</summary>
+	public sealed class Boolean
+	{
+		public static readonly Boolean TRUE = new Boolean(true);
+		public static readonly Boolean FALSE = new Boolean(false);
+
+		private readonly bool value;
+
+		public Boolean(bool value)
+		{
+			this.value = value;
+		}
+
+		/// <summary>True only for "true", in any case.</summary>
+		public Boolean(string s) : this(toBoolean(s))
+		{
+		}
+
+		public bool booleanValue()
+		{
+			return value;
+		}
+
+		public bool equals(object obj)
+		{
+			return Equals(obj);
+		}
+
+		public override bool Equals(object obj)
+		{
+			return obj is Boolean && ((Boolean)obj).value == value;
+		}
+
+		public int hashCode()
+		{
+			return value ? 1231 : 1237;
+		}
+
+		public override int GetHashCode()
+		{
+			return hashCode();
+		}
+
+		public override string ToString()
+		{
+			return toString(value);
+		}
+
+		public static string toString(bool b)
+		{
+			return b ? "true" : "false";
+		}
+
+		public static Boolean valueOf(string s)
+		{
+			return toBoolean(s) ? TRUE : FALSE;
+		}
+
+		public static Boolean valueOf(bool b)
+		{
+			return b ? TRUE : FALSE;
+		}
+
+		private static bool toBoolean(string s)
+		{
+			return s != null && string.Equals(s, "true", global::System.StringComparison.OrdinalIgnoreCase);
+		}
+	}
+}

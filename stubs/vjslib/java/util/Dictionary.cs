@@ -1,0 +1,20 @@
+// Stand-in for the J# runtime's java.util.Dictionary (vjslib): the abstract base of Hashtable.
+namespace java.util
+{
+	public abstract class Dictionary
+	{
+		public abstract int size();
+
+		public abstract bool isEmpty();
+
+		public abstract Enumeration keys();
+
+		public abstract Enumeration elements();
+
+		public abstract object get(object key);
+
+		public abstract object put(object key, object value);
+
+		public abstract object remove(object key);
+	}
+}

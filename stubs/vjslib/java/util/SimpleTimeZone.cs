@@ -1,0 +1,12 @@
+// Stand-in for the J# runtime's java.util.SimpleTimeZone (vjslib): a fixed offset from UTC, without daylight saving.
+namespace java.util
+{
+	public class SimpleTimeZone : TimeZone
+	{
+		/// <summary>A zone rawOffset milliseconds ahead of UTC.</summary>
+		public SimpleTimeZone(int rawOffset, string ID)
+			: base(global::System.TimeZoneInfo.CreateCustomTimeZone(ID, global::System.TimeSpan.FromMilliseconds(rawOffset), ID, ID), ID)
+		{
+		}
+	}
+}

@@ -1,0 +1,14 @@
+// Stand-in for the J# runtime's javax.swing.tree.TreeNode (vjslib): the namespace javax.swing.tree, which the code imports; a node of a tree.
+namespace javax.swing.tree
+{
+	public interface TreeNode
+	{
+		TreeNode getChildAt(int childIndex);
+
+		int getChildCount();
+
+		TreeNode getParent();
+
+		bool isLeaf();
+	}
+}
