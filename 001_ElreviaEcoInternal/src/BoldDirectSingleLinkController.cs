@@ -1,25 +1,25 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
   using System;
-  using Elrevia.Eco.Impl;
-  using Elrevia.Eco.Internal.Units;
+  using Eco.Impl;
+  using Eco.Internal.Units;
   using Elrevia.Delphi;
   using Elrevia.Delphi.System;
-  using Elrevia.Eco.ObjectRepresentation;
+  using Eco.ObjectRepresentation;
   using Elrevia.Delphi.Classes;
-  using Elrevia.Eco.Cache;
-  using Elrevia.Eco.OCLAbstractSyntaxTree;
-  using Elrevia.Eco.Services.Query;
-  using Elrevia.Eco.Persistence;
-  using Elrevia.Eco.HandleInterfaces;
-  using Elrevia.Eco.BindingAdapters;
+  using Eco.Cache;
+  using Eco.OCLAbstractSyntaxTree;
+  using Eco.Services.Query;
+  using Eco.Persistence;
+  using Eco.HandleInterfaces;
+  using Eco.BindingAdapters;
   using Elrevia.Delphi.ComponentModel;
-  using Elrevia.Eco.Usecases.FastReportCallable;
-  using Elrevia.Eco.Util;
-  using Elrevia.Eco.DataRepresentation;
-  using Elrevia.Eco.BoldValueInterfaces;
-  using Elrevia.Eco.BoldInterfaces;
-  using Elrevia.Eco.Internal.CoreGate;
-  using Elrevia.Eco.UmlRt;
+  using Eco.Usecases.FastReportCallable;
+  using Eco.Util;
+  using Eco.DataRepresentation;
+  using Eco.BoldValueInterfaces;
+  using Eco.BoldInterfaces;
+  using Eco.Internal.CoreGate;
+  using Eco.UmlRt;
   using __System =
     Elrevia.Delphi.System;
   [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldLinks")]
@@ -54,7 +54,7 @@ namespace Elrevia.Eco.Internal {
       bool needsUnlink;
       // An invalid member with no old values was never loaded, so no opposite end can point back
       // at it and the unlink is skipped.
-      needsUnlink = OwningMember.GetBoldPersistenceState(OwningObject) != Elrevia.Eco.Cache.PersistenceState.psInvalid || OwningReference.HasOldValues;
+      needsUnlink = OwningMember.GetBoldPersistenceState(OwningObject) != Eco.Cache.PersistenceState.psInvalid || OwningReference.HasOldValues;
       if (needsUnlink) {
         TBoldAbstractController OtherController;
         TBoldObject OtherEndObject;
@@ -114,7 +114,7 @@ namespace Elrevia.Eco.Internal {
       // Runs when the member is not yet loaded (invalid and no old values), so a first load
       // records a change even if the locator already matches; otherwise it runs only when the
       // locator really changes.
-      if (OwningMember.GetBoldPersistenceState(run.OwningObject) == Elrevia.Eco.Cache.PersistenceState.psInvalid && !OwningReference.HasOldValues || FLocator != run.NewLocator) {
+      if (OwningMember.GetBoldPersistenceState(run.OwningObject) == Eco.Cache.PersistenceState.psInvalid && !OwningReference.HasOldValues || FLocator != run.NewLocator) {
         // Internal initialization skips PreChange, so loading a value records no old value;
         // Changed still fires below.
         if (__System.Delphi.IntegerFromEnum(Mode) != __System.Delphi.IntegerFromEnum(TBoldDomainElementProxyMode.bdepInternalInitialize)) {
@@ -166,7 +166,7 @@ namespace Elrevia.Eco.Internal {
         OtherEndMember = OtherEndObject.get_BoldMembers(OwningReference.BoldRoleRTInfo.IndexOfOtherEnd);
         // An opposite member that is not loaded is left alone; it will be read in consistent
         // later, so no controller is returned for it.
-        if (OtherEndMember.GetBoldPersistenceState(OwningObject) != Elrevia.Eco.Cache.PersistenceState.psInvalid) {
+        if (OtherEndMember.GetBoldPersistenceState(OwningObject) != Eco.Cache.PersistenceState.psInvalid) {
           result = TBoldAbstractController.GetControllerForMember(OtherEndMember);
         }
       }
@@ -218,7 +218,7 @@ namespace Elrevia.Eco.Internal {
         this.AssignLocator(NewLocator, OwningObject);
         // A member that is still invalid is flagged as holding old values, so a later unlink knows
         // the opposite end must still be updated.
-        if (OwningMember.GetBoldPersistenceState(OwningObject) == Elrevia.Eco.Cache.PersistenceState.psInvalid) {
+        if (OwningMember.GetBoldPersistenceState(OwningObject) == Eco.Cache.PersistenceState.psInvalid) {
           OwningReference.HasOldValues = true;
         }
       }
@@ -227,7 +227,7 @@ namespace Elrevia.Eco.Internal {
       if (FLocator != NewLocator) {
         this.UnlinkOtherEnd_cache(OwningObject);
         this.AssignLocator(NewLocator, OwningObject);
-        if (OwningMember.GetBoldPersistenceState(OwningObject) == Elrevia.Eco.Cache.PersistenceState.psInvalid) {
+        if (OwningMember.GetBoldPersistenceState(OwningObject) == Eco.Cache.PersistenceState.psInvalid) {
           OwningReference.HasOldValues = true;
         }
       }
@@ -238,7 +238,7 @@ namespace Elrevia.Eco.Internal {
     /// </summary>
     public override void LinkTo_fcache (IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject) {
       if (FLocator != null) {
-        throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotLinkLinkedSingleLink"));
+        throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.LoadResString(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotLinkLinkedSingleLink"));
       }
       OwningObject.BoldSystem.OldValueHandler.MemberValuePreChange(OwningObject, OwningMember);
       this.FLocator = NewLocator;
@@ -276,7 +276,7 @@ namespace Elrevia.Eco.Internal {
         // An order number is meaningless without a target, so setting one on an empty link throws;
         // setting the same value does nothing, even when empty.
         if (this.FLocator == null) {
-          throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotSetOrderNumOnUnassignedLink"));
+          throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.LoadResString(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotSetOrderNumOnUnassignedLink"));
         }
         _OrderNo = orderNo;
         {
@@ -361,7 +361,7 @@ namespace Elrevia.Eco.Internal {
     /// Makes sure the BoldLinks unit is initialized before this type is used.
     /// </summary>
     static TBoldDirectSingleLinkController() {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Eco.Internal.Units.BoldLinks).TypeHandle);
     }
     public TBoldDirectSingleLinkController (TBoldObjectReference Owner) : base(Owner) {
     }
@@ -421,7 +421,7 @@ namespace Elrevia.Eco.Internal {
       this.FProxedObjectReference = ProxedObjectReference;
     }
     static ObjectReferenceProxy() {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (Eco.Internal.Units.BoldLinks).TypeHandle);
     }
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [CLSCompliant(false)]

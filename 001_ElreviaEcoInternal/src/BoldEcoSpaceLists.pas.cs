@@ -1,12 +1,12 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.CoreGate;
+using Eco.Internal.CoreGate;
 using System.Collections;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 using System.ComponentModel;
 
 [TUnitNameAttribute("Elrevia.Eco.Internal.BoldEcoSpaceLists")]

@@ -3,11 +3,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using Elrevia.Eco.Logging;
+using Eco.Logging;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldIndex")]
 	public partial class TBoldHashIndexItemEntry {
 		
@@ -118,7 +118,7 @@ namespace Elrevia.Eco.Internal {
 		}
 	}
 	
-	/* Elrevia.Eco.Internal.BoldPortTemp.TBoxedCardinal */
+	/* Eco.Internal.BoldPortTemp.TBoxedCardinal */
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPortTemp")]
 	public partial class TBoxedCardinal : TBoxed {
 		
@@ -147,7 +147,7 @@ namespace Elrevia.Eco.Internal {
 		}
 	}
 	
-	/* Elrevia.Eco.Internal.BoldPortTemp.TBoxed */
+	/* Eco.Internal.BoldPortTemp.TBoxed */
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPortTemp")]
 	public partial class TBoxed {
 		
@@ -175,7 +175,7 @@ namespace Elrevia.Eco.Internal {
 	
 	[Serializable()]
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldDefs")]
-	public partial class EcoException : Elrevia.Eco.Exceptions.EcoException {
+	public partial class EcoException : Eco.Exceptions.EcoException {
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
@@ -223,7 +223,7 @@ namespace Elrevia.Eco.Internal {
 		}
 	}
 	
-	/* Elrevia.Eco.Internal.BoldPortTemp.TBoxedString */
+	/* Eco.Internal.BoldPortTemp.TBoxedString */
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPortTemp")]
 	public partial class TBoxedString : TBoxed {
 		
@@ -302,7 +302,7 @@ namespace Elrevia.Eco.Internal {
 		}
 	}
 	
-	/* Elrevia.Eco.Internal.CompilerInsight.CompilerSettings */
+	/* Eco.Internal.CompilerInsight.CompilerSettings */
 	[TUnitNameAttribute("Elrevia.Eco.Internal.CompilerInsight")]
 	public partial class CompilerSettings {
 		
@@ -369,7 +369,7 @@ namespace Elrevia.Eco.Internal {
 			/// This overrides the base method with the same two arguments, so code that holds the
 			/// base reference creates the concrete validator.
 			/// </summary>
-			public override System.Object CreateInstance(Elrevia.Eco.Persistence.Connection.IDatabase Database, TBoldSystemPersistenceMapper Mapper) {
+			public override System.Object CreateInstance(Eco.Persistence.Connection.IDatabase Database, TBoldSystemPersistenceMapper Mapper) {
 				object instance;
 				instance = new TBoldDbStructureValidator(Database, Mapper);
 				return instance;
@@ -391,7 +391,7 @@ namespace Elrevia.Eco.Internal {
 				DbValidatorFactory.bgd = new TBoldDbValidator.DbValidatorFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldDbValidator).TypeHandle);
 			}
-			public virtual System.Object CreateInstance(Elrevia.Eco.Persistence.Connection.IDatabase Database, TBoldSystemPersistenceMapper Mapper) {
+			public virtual System.Object CreateInstance(Eco.Persistence.Connection.IDatabase Database, TBoldSystemPersistenceMapper Mapper) {
 				object instance;
 				// The arguments are passed by position to the matching constructor of the abstract
 				// type. That type cannot be instantiated directly, so concrete factories must
@@ -421,7 +421,7 @@ namespace Elrevia.Eco.Internal {
 			/// The mapper is built from the type system, the mapping definition and the database
 			/// configuration, in that order.
 			/// </summary>
-			public virtual System.Object CreateInstance(Elrevia.Eco.Services.ITypeSystemService TypeSystemService, Elrevia.Eco.Persistence.ORMapping.ORMappingDefinition Mapping, Elrevia.Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig) {
+			public virtual System.Object CreateInstance(Eco.Services.ITypeSystemService TypeSystemService, Eco.Persistence.ORMapping.ORMappingDefinition Mapping, Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig) {
 				object instance;
 				instance = new TBoldSystemPersistenceMapper(TypeSystemService, Mapping, SQLDatabaseConfig);
 				return instance;
@@ -493,7 +493,7 @@ namespace Elrevia.Eco.Internal {
 				SQLSystemDescriptionFactory.bgh = new TBoldSQLSystemDescription.SQLSystemDescriptionFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLSystemDescription).TypeHandle);
 			}
-			public virtual System.Object CreateInstance(Elrevia.Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig) {
+			public virtual System.Object CreateInstance(Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig) {
 				object instance;
 				instance = new TBoldSQLSystemDescription(SQLDatabaseConfig);
 				return instance;

@@ -1,11 +1,11 @@
 using System;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.Internal;
-using Elrevia.Eco;
-using Elrevia.Eco.DataAccess;
+using Eco.UmlRt;
+using Eco.DataRepresentation;
+using Eco.Internal;
+using Eco;
+using Eco.DataAccess;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     // Proxy for a direct single link
     internal class SingleLinkProxy : ObjectReferenceProxy

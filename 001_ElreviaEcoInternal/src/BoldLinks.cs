@@ -1,14 +1,14 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using Elrevia.Delphi;
-    using Elrevia.Eco.Cache;
-    using Elrevia.Eco.DataRepresentation;
-    using Elrevia.Eco.Exceptions;
-    using Elrevia.Eco.Internal.CoreGate;
-    using Elrevia.Eco.Internal.Units;
-    using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Subscription;
-    using Elrevia.Eco.UmlRt;
+    using Eco.Cache;
+    using Eco.DataRepresentation;
+    using Eco.Exceptions;
+    using Eco.Internal.CoreGate;
+    using Eco.Internal.Units;
+    using Eco.ObjectRepresentation;
+    using Eco.Subscription;
+    using Eco.UmlRt;
     using System;
     
     [TUnitName("Elrevia.Eco.Internal.BoldLinks")]

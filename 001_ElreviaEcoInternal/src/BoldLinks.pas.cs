@@ -1,11 +1,11 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 using System;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.CoreGate;
+using Eco.Internal.CoreGate;
 using System.Runtime.CompilerServices;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Internal.Units;
+using Eco.Subscription;
+using Eco.ObjectRepresentation;
+using Eco.Internal.Units;
 
 [TUnitNameAttribute("Elrevia.Eco.Internal.BoldLinks")]
 public class TBoldLinkObjectListController : TBoldAbstractObjectListController

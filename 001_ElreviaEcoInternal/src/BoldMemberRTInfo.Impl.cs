@@ -1,15 +1,15 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
   using System;
   using System.ComponentModel;
 
   using Elrevia.Delphi;
   using Elrevia.Delphi.Units;
-  using Elrevia.Eco;
-  using Elrevia.Eco.Internal;
-  using Elrevia.Eco.Internal.Units;
-  using Elrevia.Eco.Ocl.ExpressionParser;
-  using Elrevia.Eco.UmlRt;
+  using Eco;
+  using Eco.Internal;
+  using Eco.Internal.Units;
+  using Eco.Ocl.ExpressionParser;
+  using Eco.UmlRt;
 
   public abstract class TBoldMemberRTInfo : TBoldFeatureRTInfo, IStructuralFeature, IEcoStructuralFeature, IFeature, IModelElement
   {

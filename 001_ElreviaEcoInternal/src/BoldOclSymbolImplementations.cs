@@ -1,15 +1,15 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Cache;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Expressions;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Internal.Units;
+using Eco.ObjectRepresentation;
+using Eco.Cache;
+using Eco.UmlRt;
+using Eco.Expressions;
+using Eco.Persistence;
+using Eco.Internal.Units;
 using Elrevia.Delphi;
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 	/// <summary>
 	/// Query operation formatDateTime(dateTime, format): formats the first argument with the second
 	/// as a .NET DateTime format string.
@@ -35,7 +35,7 @@ namespace Elrevia.Eco.Internal {
 		/// is used. Every symbol below does the same.
 		/// </summary>
 		static DateTimeFormatSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public DateTimeFormatSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -57,7 +57,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewDateTime(Params.Result, dateTime);
 		}
 		static OclIteratorSymbol2() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public OclIteratorSymbol2(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -79,7 +79,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewDateTime(Params.Result, dateTime);
 		}
 		static OclTypeSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public OclTypeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -103,7 +103,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewTimeSpan(Params.Result, timeSpan);
 		}
 		static OclVariableSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public OclVariableSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -124,7 +124,7 @@ namespace Elrevia.Eco.Internal {
 			Params.Result.SetReferenceElement(this.Help.VersionService.GetVersion(time, Params.Nodes[0].Element));
 		}
 		static ObjectAtTimeSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public ObjectAtTimeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -141,7 +141,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewInteger(Params.Result, this.Help.VersionService.ElementVersion(Params.Nodes[0].Element));
 		}
 		static ObjectTimeStampSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public ObjectTimeStampSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -169,15 +169,15 @@ namespace Elrevia.Eco.Internal {
 					Params.Result.SetReferenceElement(this.Help.VersionService.GetVersion(time, ((IElement)this.Help.ExtentService.AllInstances(umlClass))));
 				}
 				else {
-					throw new EBoldOclRunTimeError(Elrevia.Eco.Internal.Units.BoldOclError.boertCantGetAllInstances);
+					throw new EBoldOclRunTimeError(Eco.Internal.Units.BoldOclError.boertCantGetAllInstances);
 				}
 			}
 			else {
-				throw new EBoldOclRunTimeError(Elrevia.Eco.Internal.Units.BoldOclError.boertAllInstancesAtTimeOnlyOnClasses);
+				throw new EBoldOclRunTimeError(Eco.Internal.Units.BoldOclError.boertAllInstancesAtTimeOnlyOnClasses);
 			}
 		}
 		static AllInstancesAtTimeSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public AllInstancesAtTimeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -195,7 +195,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewBoolean(Params.Result, !((IObject)Params.Nodes[0].Element).Deleted);
 		}
 		static ExistingObjectSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public ExistingObjectSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -236,7 +236,7 @@ namespace Elrevia.Eco.Internal {
 			Params.Result.SetOwnedElement(filtered);
 		}
 		static FilterOnTypeSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public FilterOnTypeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -257,7 +257,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewDateTime(Params.Result, dateTime);
 		}
 		static OclEnumSymbol2() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public OclEnumSymbol2(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -279,7 +279,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewInteger(Params.Result, timeStamp);
 		}
 		static OclStringSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public OclStringSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -295,11 +295,11 @@ namespace Elrevia.Eco.Internal {
 		}
 		public override void Evaluate(TBoldOclSymbolParameters Params) {
 			Regex regex;
-			regex = new Regex(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations.SqlLikeToRegex(this.XString(Params.Nodes[1])));
+			regex = new Regex(Eco.Internal.Units.BoldOclSymbolImplementations.SqlLikeToRegex(this.XString(Params.Nodes[1])));
 			this.Help.MakeNewBoolean(Params.Result, regex.IsMatch(this.XString(Params.Nodes[0])));
 		}
 		static OclNumberSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public OclNumberSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -315,11 +315,11 @@ namespace Elrevia.Eco.Internal {
 		}
 		public override void Evaluate(TBoldOclSymbolParameters Params) {
 			Regex regex;
-			regex = new Regex(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations.SqlLikeToRegex(this.XString(Params.Nodes[1])), RegexOptions.IgnoreCase);
+			regex = new Regex(Eco.Internal.Units.BoldOclSymbolImplementations.SqlLikeToRegex(this.XString(Params.Nodes[1])), RegexOptions.IgnoreCase);
 			this.Help.MakeNewBoolean(Params.Result, regex.IsMatch(this.XString(Params.Nodes[0])));
 		}
 		static OclDateSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public OclDateSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -340,7 +340,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewBoolean(Params.Result, regex.IsMatch(this.XString(Params.Nodes[0])));
 		}
 		static OclBagSymbol2() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public OclBagSymbol2(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -377,7 +377,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewTimeSpan(Params.Result, sum);
 		}
 		static OclSetSymbol2() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public OclSetSymbol2(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -401,7 +401,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewBoolean(Params.Result, value >= lower && value <= upper);
 		}
 		static InDateRangeSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public InDateRangeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -424,7 +424,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewBoolean(Params.Result, value >= lower && value <= upper);
 		}
 		static InTimeRangeSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public InTimeRangeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
@@ -442,7 +442,7 @@ namespace Elrevia.Eco.Internal {
 			this.Help.MakeNewString(Params.Result, this.Help.ExternalIdService.IdForObject((IObject)Params.Nodes[0].Element));
 		}
 		static ExternalIdSymbol() {
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
 		public ExternalIdSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {

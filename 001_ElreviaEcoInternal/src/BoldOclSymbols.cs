@@ -1,12 +1,12 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.UmlRt;
+using Eco.Internal.Units;
+using Eco.ObjectRepresentation;
+using Eco.Services;
+using Eco.UmlRt;
 
 internal class AllSuperTypesSymbol : TBoldOclSymbol {
     protected override void Init() {
@@ -420,15 +420,15 @@ internal class ConstraintsSymbol : TBoldOclSymbol {
 }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.UmlRt;
+using Eco.Internal.Units;
+using Eco.ObjectRepresentation;
+using Eco.Services;
+using Eco.Subscription;
+using Eco.UmlRt;
 
 [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldOclClasses")]
 public class ConstraintCheckElement : DerivedElement, IConstraintCheck, IElement {

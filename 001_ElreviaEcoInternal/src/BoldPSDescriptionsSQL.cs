@@ -1,10 +1,10 @@
 using System.Collections.Specialized;
 using System.ComponentModel;
 
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Internal;
+using Eco.Persistence;
+using Eco.Internal;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     /// <summary>
     /// Base list for SQL descriptions, reachable by position or through a hash index keyed on each
@@ -36,7 +36,7 @@ namespace Elrevia.Eco.Internal
             // Looks the name up in the index whose slot number the constructor stored in
             // BoldPSDescriptionsSQL.a, and yields null when the found item is not a description
             // element.
-            TBoldSQLDescriptionElement Result = ((object)base[Elrevia.Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLDescriptionElement;
+            TBoldSQLDescriptionElement Result = ((object)base[Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLDescriptionElement;
 			return Result;
 		}
         [System.Runtime.CompilerServices.SpecialName]
@@ -53,7 +53,7 @@ namespace Elrevia.Eco.Internal
 			// The index slot is reserved before AddIndex is called, so the slot number can be
 			// recorded in the shared variable.
 			SetIndexCapacity(1);
-			Elrevia.Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Elrevia.Eco.Internal.Units.BoldPSDescriptionsSQL.a,AddIndex(new SqlNameIndex()));
+			Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Eco.Internal.Units.BoldPSDescriptionsSQL.a,AddIndex(new SqlNameIndex()));
             this.SystemDescription = SystemDescription;
 		}
     }
@@ -101,7 +101,7 @@ namespace Elrevia.Eco.Internal
 		internal new TBoldSQLTableDescription ElementBySqlName(string SQLName)
 		{
             // Uses the same index slot as the base class and casts the hit to a table description.
-            TBoldSQLTableDescription Result = ((object)((TBoldUnOrderedIndexableList)(this))[Elrevia.Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLTableDescription;
+            TBoldSQLTableDescription Result = ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLTableDescription;
 			return Result;
 		}
         [System.Runtime.CompilerServices.SpecialName]

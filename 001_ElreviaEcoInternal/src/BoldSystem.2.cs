@@ -2,16 +2,16 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
-using Elrevia.Eco.Cache;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.Internal.CoreGate;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.Subscription;
+using Eco.Cache;
+using Eco.DataRepresentation;
+using Eco.Internal.CoreGate;
+using Eco.ObjectRepresentation;
+using Eco.Services;
+using Eco.Subscription;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     internal class ObjectContentsProxy : IBoldObjectContents
     {
@@ -23,12 +23,12 @@ namespace Elrevia.Eco.Internal
             // Index must lie in 0..BoldMemberCount-1; the check comes before get_BoldMembers so a
             // bad index gives an EcoException naming the index, not a lower-level failure.
             if (Index >= GetProxiedObject().BoldMemberCount)
-                throw new EcoException(Elrevia.Eco.Internal.Units.BORepresentationConst.sNotEnoughMembersInObject, new object[] { this.GetType().Name, Index }, EcoExceptionFlags.None);
+                throw new EcoException(Eco.Internal.Units.BORepresentationConst.sNotEnoughMembersInObject, new object[] { this.GetType().Name, Index }, EcoExceptionFlags.None);
             TBoldMember boldMember = GetProxiedObject().get_BoldMembers(Index);
             // The requested type must equal the member's declared StreamType exactly; a subtype or
             // supertype is rejected.
             if (!(object.Equals(BoxedType, boldMember.StructuralFeature.EcoStructuralFeature.StreamType)))
-                throw new EcoException(Elrevia.Eco.Internal.Units.BORepresentationConst.sStreamTypeMismatch, new object[] { this.GetType().Name, boldMember.GetDisplayName(), BoxedType.FullName, boldMember.StructuralFeature.EcoStructuralFeature.StreamType.Name }, EcoExceptionFlags.None);
+                throw new EcoException(Eco.Internal.Units.BORepresentationConst.sStreamTypeMismatch, new object[] { this.GetType().Name, boldMember.GetDisplayName(), BoxedType.FullName, boldMember.StructuralFeature.EcoStructuralFeature.StreamType.Name }, EcoExceptionFlags.None);
             // Can still return null when the member of a persistent object is not loaded.
             result = get_ValueByIndex(Index);
             return result;

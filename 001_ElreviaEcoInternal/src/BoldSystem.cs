@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using System;
 
@@ -11,15 +11,15 @@ namespace Elrevia.Eco.Internal
     {
         public abstract void Reset();
         public abstract void HandleMember(IBoldObjectContents ObjectContents, int MemberIndex, IBoldValue MemberValue);
-        public abstract void HandleCacheMember(Elrevia.Eco.Cache.ICache Cache, Elrevia.Eco.Cache.Locator locator, int MemberIndex);
+        public abstract void HandleCacheMember(Eco.Cache.ICache Cache, Eco.Cache.Locator locator, int MemberIndex);
         public abstract void HandleObject(IBoldObjectContents Obj, bool RegardAsExisting);
-        public abstract void HandleCacheObject(Elrevia.Eco.Cache.ICache Cache, Elrevia.Eco.Cache.Locator locator, bool RegardAsExisting);
-        public abstract void PrepareUpdate(Elrevia.Eco.ObjectRepresentation.IObjectList ObjectList);
+        public abstract void HandleCacheObject(Eco.Cache.ICache Cache, Eco.Cache.Locator locator, bool RegardAsExisting);
+        public abstract void PrepareUpdate(Eco.ObjectRepresentation.IObjectList ObjectList);
         /// <summary>
         /// Called by ObjectCache.ApplyTranslationList after locators are remapped, so an
         /// implementation can rely on new ids already being in place.
         /// </summary>
-        public abstract void ApplytranslationList(Elrevia.Eco.DataRepresentation.IdTranslationList IdTranslationList);
+        public abstract void ApplytranslationList(Eco.DataRepresentation.IdTranslationList IdTranslationList);
         /// <summary>
         /// Only object references and object lists have controllers; any other member yields null.
         /// </summary>
@@ -46,7 +46,7 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         protected internal void DeleteObject(TBoldObject BoldObject)
         {
-            if (BoldObject.BoldPersistenceState != Elrevia.Eco.Cache.PersistenceState.Modified)
+            if (BoldObject.BoldPersistenceState != Eco.Cache.PersistenceState.Modified)
             {
                 BoldSystem.b(BoldObject);
             }
@@ -59,7 +59,7 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         static TBoldAbstractUndoHandler()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
         }
     }
 
@@ -149,7 +149,7 @@ namespace Elrevia.Eco.Internal
 
         static TBoldSystemExtension()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
         }
     }
 
@@ -168,9 +168,9 @@ namespace Elrevia.Eco.Internal
         /// <summary>
         /// A null id gives a null locator, which stands for an empty association end.
         /// </summary>
-        protected internal Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal LocatorForID(TBoldSystem BoldSystem, Elrevia.Eco.DataRepresentation.ObjectId ObjectId)
+        protected internal Eco.Internal.CoreGate.IDefaultCacheLocatorInternal LocatorForID(TBoldSystem BoldSystem, Eco.DataRepresentation.ObjectId ObjectId)
         {
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal locator;
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal locator;
             if (ObjectId == null)
             {
                 locator = null;
@@ -185,13 +185,13 @@ namespace Elrevia.Eco.Internal
         /// Like LocatorForID, but a null id is an internal error and throws EBoldInternal instead
         /// of returning null.
         /// </summary>
-        protected internal Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal AssertedLocatorForID(TBoldSystem BoldSystem, Elrevia.Eco.DataRepresentation.ObjectId ObjectId)
+        protected internal Eco.Internal.CoreGate.IDefaultCacheLocatorInternal AssertedLocatorForID(TBoldSystem BoldSystem, Eco.DataRepresentation.ObjectId ObjectId)
         {
             if (ObjectId == null)
             {
-                throw new EBoldInternal(Elrevia.Eco.Internal.Units.BORepresentationConst.sIDIsNil);
+                throw new EBoldInternal(Eco.Internal.Units.BORepresentationConst.sIDIsNil);
             }
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal internal2 = LocatorForID(BoldSystem, ObjectId);
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal internal2 = LocatorForID(BoldSystem, ObjectId);
             return internal2;
         }
         /// <summary>
@@ -227,28 +227,28 @@ namespace Elrevia.Eco.Internal
         {
             OwningObject.BoldSystem.OldValueHandler.SetOldValueIfNeeded(OwningObject, OwningMember, NewBoxedValue);
         }
-        public virtual void Unlink(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal OldLocator, TBoldObject OwningObject)
+        public virtual void Unlink(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal OldLocator, TBoldObject OwningObject)
         {
         }
-        public virtual void Unlink_cache(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal OldLocator, TBoldObject OwningObject)
+        public virtual void Unlink_cache(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal OldLocator, TBoldObject OwningObject)
         {
         }
-        public virtual void Unlink_fcache(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal OldLocator, TBoldObject OwningObject)
+        public virtual void Unlink_fcache(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal OldLocator, TBoldObject OwningObject)
         {
         }
-        public virtual void LinkTo(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
+        public virtual void LinkTo(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
         {
         }
-        public virtual void LinkTo_cache(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
+        public virtual void LinkTo_cache(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
         {
         }
-        public virtual void LinkTo_fcache(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
+        public virtual void LinkTo_fcache(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
         {
         }
-        public virtual void AdjustIndirectAdd(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal ReferredLocator, TBoldObject OwningObject)
+        public virtual void AdjustIndirectAdd(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal ReferredLocator, TBoldObject OwningObject)
         {
         }
-        public virtual void AdjustIndirectRemove(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal ReferredLocator, TBoldObject OwningObject)
+        public virtual void AdjustIndirectRemove(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal ReferredLocator, TBoldObject OwningObject)
         {
         }
         /// <summary>
@@ -257,14 +257,14 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         public virtual void SetBoxedContent(object value, TBoldObject OwningObject)
         {
-            throw new System.Exception(Elrevia.Eco.Internal.Units.BORepresentationConst.sCannotSetAssociationEndDirectly);
+            throw new System.Exception(Eco.Internal.Units.BORepresentationConst.sCannotSetAssociationEndDirectly);
         }
         /// <summary>
         /// Throws by default for the same reason as SetBoxedContent.
         /// </summary>
         public virtual void SetCurrentAndFetchedValue(object Value, TBoldObject OwningObject)
         {
-            throw new System.Exception(Elrevia.Eco.Internal.Units.BORepresentationConst.sCannotSetAssociationEndDirectly);
+            throw new System.Exception(Eco.Internal.Units.BORepresentationConst.sCannotSetAssociationEndDirectly);
         }
 
         /// <summary>
@@ -345,7 +345,7 @@ namespace Elrevia.Eco.Internal
         }
         static TBoldAbstractController()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
         }
         public TBoldAbstractController()
         {

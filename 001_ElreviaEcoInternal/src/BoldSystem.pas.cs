@@ -1,10 +1,10 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 using System.Runtime.CompilerServices;
-using Elrevia.Eco.Internal.CoreGate;
+using Eco.Internal.CoreGate;
 using Elrevia.Delphi;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Internal.Units;
+using Eco.Subscription;
+using Eco.ObjectRepresentation;
+using Eco.Internal.Units;
 
 /// <summary>
 /// Base for controllers that serve an object list's content per owning object. Subclasses supply

@@ -6,19 +6,19 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Classes;
 using Elrevia.Delphi.Exceptions;
-using Elrevia.Eco;
-using Elrevia.Eco.Internal;
-using Elrevia.Eco.Internal.Rtl;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.OCL;
-using Elrevia.Eco.OCL.CodeExecution;
-using Elrevia.Eco.RuntimeCodeGeneration;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.Services.Impl;
-using Elrevia.Eco.StartUpCommon.Util;
-using Elrevia.Eco.UmlRt;
-namespace Elrevia.Eco.Internal
+using Eco;
+using Eco.Internal;
+using Eco.Internal.Rtl;
+using Eco.Internal.Units;
+using Eco.ObjectRepresentation;
+using Eco.OCL;
+using Eco.OCL.CodeExecution;
+using Eco.RuntimeCodeGeneration;
+using Eco.Services;
+using Eco.Services.Impl;
+using Eco.StartUpCommon.Util;
+using Eco.UmlRt;
+namespace Eco.Internal
 {
     /// <summary>
     /// Represent a type system, containing all meta information
@@ -208,11 +208,11 @@ namespace Elrevia.Eco.Internal
             // The source type must be primitive because only TBoldPrimitiveTypeInfo holds assign
             // conversions; an unknown name also fails here, since null is not that type.
             if (!(FromType is TBoldPrimitiveTypeInfo)) {
-                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sTypeNotFound"), new object[] { GetType().Name, "InstallAssignConverter", FromExpressionName }, EcoExceptionFlags.None);
+                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sTypeNotFound"), new object[] { GetType().Name, "InstallAssignConverter", FromExpressionName }, EcoExceptionFlags.None);
             }
             ToType = this[ToExpressionName];
             if (ToType == null) {
-                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sTypeNotFound"), new object[] { GetType().Name, "InstallAssignConverter", ToExpressionName }, EcoExceptionFlags.None);
+                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sTypeNotFound"), new object[] { GetType().Name, "InstallAssignConverter", ToExpressionName }, EcoExceptionFlags.None);
             }
             ((TBoldPrimitiveTypeInfo) (FromType)).AddAssignConversion(ToType, Converter);
         }
@@ -222,11 +222,11 @@ namespace Elrevia.Eco.Internal
             TBoldAttributeTypeInfo ToType;
             FromType = this[FromExpressionName];
             if (FromType == null) {
-                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sTypeNotFound"), new object[] { GetType().Name, "InstallConverter", FromExpressionName }, EcoExceptionFlags.None);
+                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sTypeNotFound"), new object[] { GetType().Name, "InstallConverter", FromExpressionName }, EcoExceptionFlags.None);
             }
             ToType = this[ToExpressionName];
             if (ToType == null) {
-                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sTypeNotFound"), new object[] { GetType().Name, "InstallConverter", ToExpressionName }, EcoExceptionFlags.None);
+                throw new EcoException(Elrevia.Delphi.Units.System.LoadResString(typeof(Eco.Internal.Units.RTModelConst), "Elrevia.Eco.Internal.RTModelConst:sTypeNotFound"), new object[] { GetType().Name, "InstallConverter", ToExpressionName }, EcoExceptionFlags.None);
             }
             // Registering A to B again replaces the earlier converter, since the table uses
             // indexer assignment.
@@ -594,7 +594,7 @@ namespace Elrevia.Eco.Internal
         /// A new expression wrapper is created on each call.
         /// </summary>
         public IExpression get_Body() {
-            return new global::Elrevia.Eco.Internal.ConstraintExpression(this);
+            return new global::Eco.Internal.ConstraintExpression(this);
         }
         public TBoldConstraintRTInfo(string ExpressionName, string Expression, string Description)
             : base(ExpressionName) {

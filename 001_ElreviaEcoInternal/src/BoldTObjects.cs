@@ -1,14 +1,14 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using Elrevia.Delphi;
     using System;
     using System.Collections;
     using System.Runtime.InteropServices;
-    using Elrevia.Eco;
-    using Elrevia.Eco.Cache;
-    using Elrevia.Eco.DataRepresentation;
-    using Elrevia.Eco.Internal.CoreGate;
-    using Elrevia.Eco.UmlRt;
+    using Eco;
+    using Eco.Cache;
+    using Eco.DataRepresentation;
+    using Eco.Internal.CoreGate;
+    using Eco.UmlRt;
 
     [TUnitName("Elrevia.Eco.Internal.BoldSystem")]
     public partial class TBoldTimeStampHolder
@@ -223,7 +223,7 @@ namespace Elrevia.Eco.Internal
 
         public virtual bool IsEqualToValue(TBoldObject OwningObject, IBoldValue Value)
         {
-            throw new EcoException(Elrevia.Delphi.Units.System._GetResourceString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sNotImplemented"), new object[] { GetType().Name, "IsEqualToValue" }, default(EcoExceptionFlags));
+            throw new EcoException(Elrevia.Delphi.Units.System._GetResourceString(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sNotImplemented"), new object[] { GetType().Name, "IsEqualToValue" }, default(EcoExceptionFlags));
         }
 
         /// <summary>

@@ -2,34 +2,34 @@ using System;
 using Elrevia.Delphi;
 using System.Collections;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     /// <summary>
     /// Extent service that lists a class's objects either from the persistence layer merged with
     /// unsaved changes, or from the cache alone when nothing is persistent.
     /// </summary>
-    internal class CacheExtentService : global::Elrevia.Eco.Services.Impl.AbstractExtentServiceImpl
+    internal class CacheExtentService : global::Eco.Services.Impl.AbstractExtentServiceImpl
     {
         internal TBoldSystem boldSystem;
-        internal global::Elrevia.Eco.Cache.ICache cache;
-        internal global::Elrevia.Eco.Services.IDirtyListService dirtyListService;
+        internal global::Eco.Cache.ICache cache;
+        internal global::Eco.Services.IDirtyListService dirtyListService;
 
         /// <summary>
         /// Returns every cached locator whose object exists and whose class is umlClass or a
         /// subclass; the result is a new list, never null, and empty when nothing matches.
         /// </summary>
-        internal global::System.Collections.ICollection GetExistingLocators(global::Elrevia.Eco.UmlRt.IClass umlClass)
+        internal global::System.Collections.ICollection GetExistingLocators(global::Eco.UmlRt.IClass umlClass)
         {
-            global::Elrevia.Eco.Cache.Locator locator;
+            global::Eco.Cache.Locator locator;
             global::System.Collections.ArrayList locators = new global::System.Collections.ArrayList();
             global::System.Collections.ICollection result;
             global::System.Collections.ICollection allLocators = cache.GetAllLocators();
             foreach (object item in allLocators)
             {
-                locator = item as global::Elrevia.Eco.Cache.Locator;
+                locator = item as global::Eco.Cache.Locator;
                 // Locators in any other existence state are skipped, so objects known to the cache
                 // but not existing are never listed.
-                if (cache.GetExistenceState(locator) == global::Elrevia.Eco.Cache.ExistenceState.esExists && cache.GetUmlClass(locator).EcoClass.IsA(umlClass))
+                if (cache.GetExistenceState(locator) == global::Eco.Cache.ExistenceState.esExists && cache.GetUmlClass(locator).EcoClass.IsA(umlClass))
                 {
                     locators.Add((object)locator);
                 }
@@ -42,19 +42,19 @@ namespace Elrevia.Eco.Internal
         /// Fetches the stored ids of the class, then overlays the dirty list so the extent reflects
         /// pending edits: deleted objects drop out and new ones are added once.
         /// </summary>
-        internal global::Elrevia.Eco.DataRepresentation.ObjectIdList GetClassObjectIds(global::Elrevia.Eco.UmlRt.IClass umlClass)
+        internal global::Eco.DataRepresentation.ObjectIdList GetClassObjectIds(global::Eco.UmlRt.IClass umlClass)
         {
             int index;
-            global::Elrevia.Eco.Cache.Locator locator;
-            global::Elrevia.Eco.DataRepresentation.ObjectId id;
+            global::Eco.Cache.Locator locator;
+            global::Eco.DataRepresentation.ObjectId id;
             // int.MaxValue is passed as the fetch limit, so the whole stored extent is requested.
-            global::Elrevia.Eco.DataRepresentation.ObjectIdList ids = boldSystem.SystemPersistenceHandler.FetchClass(umlClass, int.MaxValue);
-            global::Elrevia.Eco.ObjectRepresentation.IObjectList dirtyObjects = dirtyListService.AllDirtyObjects();
+            global::Eco.DataRepresentation.ObjectIdList ids = boldSystem.SystemPersistenceHandler.FetchClass(umlClass, int.MaxValue);
+            global::Eco.ObjectRepresentation.IObjectList dirtyObjects = dirtyListService.AllDirtyObjects();
             // Walks the dirty list backwards; the result only depends on membership, so the order
             // does not change the returned ids.
             for (index = dirtyObjects.Count - 1; index >= 0; index--)
             {
-                global::Elrevia.Eco.ObjectRepresentation.IObject obj = dirtyObjects[index];
+                global::Eco.ObjectRepresentation.IObject obj = dirtyObjects[index];
                 locator = boldSystem.ObjectRepresentationProvider.LocatorForIObject(obj);
                 id = cache.GetIdByLocator(locator);
                 if (obj.UmlClass.EcoClass.IsA(umlClass))
@@ -76,7 +76,7 @@ namespace Elrevia.Eco.Internal
         /// Persistent classes in a persistent system are filled from stored ids plus dirty changes;
         /// anything else can only exist in the cache, so the cache is enumerated instead.
         /// </summary>
-        protected override void ExternalFill(global::Elrevia.Eco.Services.Impl.AbstractExtentServiceImpl.ExtentListImpl ec)
+        protected override void ExternalFill(global::Eco.Services.Impl.AbstractExtentServiceImpl.ExtentListImpl ec)
         {
             if (boldSystem.BoldPersistent && ec.UmlClass.EcoClass.Persistent)
             {
@@ -88,7 +88,7 @@ namespace Elrevia.Eco.Internal
             }
         }
 
-        public CacheExtentService(global::Elrevia.Eco.UmlRt.IEcoTypeSystem TypeSystem, TBoldSystem System, global::Elrevia.Eco.Cache.ICache Cache, global::Elrevia.Eco.Services.IDirtyListService DirtyListService, global::Elrevia.Eco.Services.IObjectFactoryService objectFactory)
+        public CacheExtentService(global::Eco.UmlRt.IEcoTypeSystem TypeSystem, TBoldSystem System, global::Eco.Cache.ICache Cache, global::Eco.Services.IDirtyListService DirtyListService, global::Eco.Services.IObjectFactoryService objectFactory)
             : base(TypeSystem, objectFactory)
         {
             boldSystem = System;

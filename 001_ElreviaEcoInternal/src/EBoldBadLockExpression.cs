@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Elrevia.Delphi;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     [TUnitNameAttribute("Elrevia.Eco.Internal.BoldRegionDefinitionParser")]
     public class EBoldBadLockExpression : EcoException
@@ -13,7 +13,7 @@ namespace Elrevia.Eco.Internal
         {
             // Runs the type initializer of the BoldRegionDefinitionParser unit type before this
             // exception is first used; the runtime runs it at most once.
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldRegionDefinitionParser).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldRegionDefinitionParser).TypeHandle);
         }
 
         /// <summary>

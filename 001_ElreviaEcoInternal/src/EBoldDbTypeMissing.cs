@@ -1,9 +1,9 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 	using System;
 	using System.Runtime.InteropServices;
 	using System.Runtime.Remoting;
 	using Elrevia.Delphi;
-	using Elrevia.Eco.Internal.Units ;
+	using Eco.Internal.Units ;
 
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPMappers")]
 	public class EBoldDbTypeMissing : EcoException {
@@ -12,7 +12,7 @@ namespace Elrevia.Eco.Internal {
 		/// before this type is used.
 		/// </summary>
 		static EBoldDbTypeMissing() {
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldPMappers).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldPMappers).TypeHandle);
 		}
 
 		/// <summary>

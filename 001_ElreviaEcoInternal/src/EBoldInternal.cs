@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
@@ -12,7 +12,7 @@ namespace Elrevia.Eco.Internal {
             // Forces the BoldDefs unit's static initialisation to run before this type is first
             // used; RunClassConstructor runs a type initializer at most once, so repeat calls cost
             // nothing.
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldDefs).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldDefs).TypeHandle);
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using System;
     using System.Runtime.InteropServices;
@@ -15,7 +15,7 @@ namespace Elrevia.Eco.Internal
         /// first used.
         /// </summary>
         static EBoldOCLAbort() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclError).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclError).TypeHandle);
         }
         
         /// <summary>

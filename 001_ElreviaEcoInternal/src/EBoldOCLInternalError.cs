@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
 using Elrevia.Delphi;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     [Serializable]
     [TUnitName("Elrevia.Eco.Internal.BoldOclError")]
@@ -18,7 +18,7 @@ namespace Elrevia.Eco.Internal
         {
             // Forces the BoldOclError unit's class constructor to run before this type is first
             // used, so unit-level initialization is in place.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclError).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclError).TypeHandle);
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using System;
     using System.Runtime.InteropServices;
@@ -14,7 +14,7 @@ namespace Elrevia.Eco.Internal
         /// Runs the Units.BoldOclError type initializer before this type is first used.
         /// </summary>
         static EBoldOclRunTimeError() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclError).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclError).TypeHandle);
         }
         
         /// <summary>

@@ -1,14 +1,14 @@
 using System;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.Internal;
+using Eco.Internal.Units;
+using Eco.Internal;
 using Elrevia.Delphi;
-using Elrevia.Eco.Interfaces;
+using Eco.Interfaces;
 using System.Runtime.InteropServices;
-namespace Elrevia.Eco.Internal {
-	using Elrevia.Eco.Interfaces;
+namespace Eco.Internal {
+	using Eco.Interfaces;
 	[Serializable]
 	[TUnitName("Elrevia.Eco.Internal.BoldDefs")]
-	public class EcoException : Elrevia.Eco.Exceptions.EcoException {
+	public class EcoException : Eco.Exceptions.EcoException {
 		/// <summary>
 		/// Lets serialization rebuild the exception from stored data.
 		/// </summary>
@@ -23,12 +23,12 @@ namespace Elrevia.Eco.Internal {
 		/// </summary>
 		[TIdentifier("CreateFmt")]
 		public EcoException([In()] string msg, object[] args, [In()][DefaultParameterValue(default(EcoExceptionFlags))]     EcoExceptionFlags a) : 
-				base(Elrevia.Eco.Internal.Units.BoldUtils.Format(msg, args)) {
+				base(Eco.Internal.Units.BoldUtils.Format(msg, args)) {
 		}
 		static EcoException() {
 			// Forces the BoldDefs unit's static initializer to run before any instance of this
 			// type exists.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldDefs).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldDefs).TypeHandle);
 		}
 		public EcoException() {
 		}

@@ -1,12 +1,12 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Eco;
-using Elrevia.Eco.Cache;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.UmlRt;
+using Eco;
+using Eco.Cache;
+using Eco.ObjectRepresentation;
+using Eco.Subscription;
+using Eco.UmlRt;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
   /// <summary>
   /// Adapter for a single-valued object reference. When no object is referenced, most members
@@ -25,9 +25,9 @@ namespace Elrevia.Eco.Internal
         base.set_AsObject(Value);
     }
 
-    public override Elrevia.Eco.ObjectRepresentation.ContentType get_ContentType()
+    public override Eco.ObjectRepresentation.ContentType get_ContentType()
     {
-      return global::Elrevia.Eco.ObjectRepresentation.ContentType.Object;
+      return global::Eco.ObjectRepresentation.ContentType.Object;
     }
 
     public override IClassifier get_UMLType()
@@ -37,14 +37,14 @@ namespace Elrevia.Eco.Internal
 
     public override IElementCollection GetAsCollection()
     {
-      global::Elrevia.Eco.ObjectRepresentation.IObject instance;
+      global::Eco.ObjectRepresentation.IObject instance;
       object[] dynamicInstance = new object[1];
 
       instance = GetLocator();
       if (instance != null)
         return instance.GetAsCollection();
       else
-        return new global::Elrevia.Eco.ObjectRepresentation.Impl.ObjectCollectionConstantImpl(fRtInfo.Type_.CollectionType.CollectionKinds.OrderedSetType, dynamicInstance);
+        return new global::Eco.ObjectRepresentation.Impl.ObjectCollectionConstantImpl(fRtInfo.Type_.CollectionType.CollectionKinds.OrderedSetType, dynamicInstance);
     }
 
     public override bool IsEqual(IElement Element)
@@ -92,11 +92,11 @@ namespace Elrevia.Eco.Internal
 
       instance = GetLocator();
       if (instance == null)
-        instance = new global::Elrevia.Eco.ObjectRepresentation.Impl.ObjectRefNullImpl(((global::Elrevia.Eco.UmlRt.IClassifier)get_UMLClass()).EcoClassifier.TypeSystem);
+        instance = new global::Eco.ObjectRepresentation.Impl.ObjectRefNullImpl(((global::Eco.UmlRt.IClassifier)get_UMLClass()).EcoClassifier.TypeSystem);
       if (ReadOnly)
         return instance;
       else
-        return new global::Elrevia.Eco.ObjectRepresentation.Impl.ObjectRefVariableImpl(get_UMLClass(), instance);
+        return new global::Eco.ObjectRepresentation.Impl.ObjectRefVariableImpl(get_UMLClass(), instance);
     }
 
     // IObject
@@ -104,10 +104,10 @@ namespace Elrevia.Eco.Internal
     {
       // Reading Properties of an empty reference throws, passing this adapter's runtime type name
       // as the message argument.
-      global::Elrevia.Eco.ObjectRepresentation.IPropertyCollection result = GetLocator();
+      global::Eco.ObjectRepresentation.IPropertyCollection result = GetLocator();
       if (result == null)
       {
-        string message = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectNotAssigned");
+        string message = global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectNotAssigned");
         object[] dynamicInstance = new object[1];
 
         dynamicInstance[0] = base.GetType().Name;
@@ -116,7 +116,7 @@ namespace Elrevia.Eco.Internal
       return result;
     }
 
-    IClass Elrevia.Eco.ObjectRepresentation.IObjectContainer.UmlClass
+    IClass Eco.ObjectRepresentation.IObjectContainer.UmlClass
     {
       get
       {
@@ -202,7 +202,7 @@ namespace Elrevia.Eco.Internal
     /// </summary>
     static TBoldObjectReferencePropertyAdapter()
     {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.ObjectReferencePropertyAdapter).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.ObjectReferencePropertyAdapter).TypeHandle);
     }
 
     public TBoldObjectReferencePropertyAdapter(Locator Locator, IStructuralFeature RtInfo)
@@ -262,7 +262,7 @@ namespace Elrevia.Eco.Internal
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBoldObjectReferencePropertyAdapter).TypeHandle);
       }
 
-      public override object CreateInstance(global::Elrevia.Eco.Cache.Locator Locator, global::Elrevia.Eco.UmlRt.IStructuralFeature RtInfo)
+      public override object CreateInstance(global::Eco.Cache.Locator Locator, global::Eco.UmlRt.IStructuralFeature RtInfo)
       {
         return new TBoldObjectReferencePropertyAdapter(Locator, RtInfo);
       }

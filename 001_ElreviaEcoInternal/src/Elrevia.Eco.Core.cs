@@ -8,13 +8,13 @@ using Elrevia.Delphi;
 using Elrevia.Delphi.System;
 using Elrevia.Delphi.Math;
 using Elrevia.Delphi.SysUtils;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.OclECO2Mapping;
-using Elrevia.Eco.OclECO2Mapping.Model;
-using Elrevia.Eco.OclParser.Core;
-using Elrevia.Eco.Ocl.BoldOclParser;
+using Eco.ObjectRepresentation;
+using Eco.OclECO2Mapping;
+using Eco.OclECO2Mapping.Model;
+using Eco.OclParser.Core;
+using Eco.Ocl.BoldOclParser;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     internal class IncludingSymbol : TBoldOclSymbol // including
     {
@@ -37,7 +37,7 @@ InternalInit("including", argTypes, TBoldOclDeduceMethod.tbodLCC, null, true, 14
 	IElementCollection tmpResult;
 	list = XList(Params.Nodes[0]);
 	tmpResult = ((IElementCollection)(Help.CreateNewVariable(Params.Result.OCLType)));
-	Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(tmpResult));
+	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(tmpResult));
 	if (list != null)
 	{
 	  for (I = 0; I < list.Count; I++)
@@ -55,7 +55,7 @@ InternalInit("including", argTypes, TBoldOclDeduceMethod.tbodLCC, null, true, 14
 {
   // Forces the static setup of BoldOclSymbolImplementations to run before this symbol is used.
   // Every symbol class here repeats this.
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public IncludingSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -87,7 +87,7 @@ InternalInit("excluding", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, tru
 
         static ExcludingSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public ExcludingSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -143,13 +143,13 @@ InternalInit("symmetricDifference", argTypes, TBoldOclDeduceMethod.tbodLCC, null
 	      tmpResult.Add(List2[I]);
 	    }
 	  }
-	  Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(tmpResult));
+	  Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(tmpResult));
 	}
 }
 
         static OclOperationSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclOperationSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -182,7 +182,7 @@ InternalInit("select", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, true, 
 
         static OclIteratorSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclIteratorSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -215,7 +215,7 @@ InternalInit("reject", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, true, 
 
         static OclLetSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclLetSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -260,7 +260,7 @@ InternalInit("collect", argTypes, TBoldOclDeduceMethod.tbodListofArg2, null, tru
 
         static CollectSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public CollectSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -279,7 +279,7 @@ InternalInit("asSequence", argTypes, TBoldOclDeduceMethod.tbodArg1AsSequence, nu
 
         static AsSequenceSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public AsSequenceSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -289,7 +289,7 @@ public AsSequenceSymbol(TBoldOclSymbolHelp Help) : base(Help)
     {
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
-	Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
+	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
 	if (Params.Nodes[0].Element != null)
 	{
 	  Params.Result.Element.Assign(Params.Nodes[0].Element);
@@ -298,7 +298,7 @@ public AsSequenceSymbol(TBoldOclSymbolHelp Help) : base(Help)
 
         static CollectionConversionSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public CollectionConversionSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -317,7 +317,7 @@ InternalInit("asBag", argTypes, TBoldOclDeduceMethod.tbodArg1AsBag, null, true, 
 
         static AsBagSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public AsBagSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -336,7 +336,7 @@ InternalInit("asSet", argTypes, TBoldOclDeduceMethod.tbodArg1AsSet, null, true, 
 
         static AsSetSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public AsSetSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -365,7 +365,7 @@ InternalInit("append", argTypes, TBoldOclDeduceMethod.tbodLCC, null, true, 155, 
 
         static AppendSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public AppendSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -394,7 +394,7 @@ InternalInit("prepend", argTypes, TBoldOclDeduceMethod.tbodLCC, null, true, 156,
 
         static OclIterateSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclIterateSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -425,7 +425,7 @@ InternalInit("subSequence", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, t
 	if (XList(Params.Nodes[0]) == null)
 	{
 	  // Argument 0 and the operation name fill the placeholders of the boeArgrtIsNotList message.
-	  throw new EBoldOclRunTimeError(Elrevia.Eco.Internal.BoldOclError.boeArgrtIsNotList, new object[] { 0, "->subSequence" }, ErrorCode.None);
+	  throw new EBoldOclRunTimeError(Eco.Internal.BoldOclError.boeArgrtIsNotList, new object[] { 0, "->subSequence" }, ErrorCode.None);
 	}
 	List = XList(Params.Nodes[0]);
 	// The language counts positions from 1, so both bounds become 0-based. For example,
@@ -447,12 +447,12 @@ InternalInit("subSequence", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, t
 	{
 	  result.Add(List[I]);
 	}
-	Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(result));
+	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(result));
 }
 
         static OclSelectSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclSelectSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -474,7 +474,7 @@ InternalInit("at", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, true, 
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
 	int Pos;
-	Elrevia.Eco.ObjectRepresentation.IElement Value = null;
+	Eco.ObjectRepresentation.IElement Value = null;
 	IElementCollection list;
 	list = XList(Params.Nodes[0]);
 	if (list == null)
@@ -489,18 +489,18 @@ InternalInit("at", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, true, 
           // three-element list reads index -1, fails, and gives null.
           try
           {
-	    Value = (Elrevia.Eco.ObjectRepresentation.IElement)(list[Pos].CloneValue(false));
+	    Value = (Eco.ObjectRepresentation.IElement)(list[Pos].CloneValue(false));
           }
           catch (Exception)
           {
           }
-	  Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(Value));
+	  Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Value));
 	}
 }
 
         static AtIndexSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public AtIndexSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -519,7 +519,7 @@ InternalInit("first", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, tru
 
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
-	Elrevia.Eco.ObjectRepresentation.IElement element;
+	Eco.ObjectRepresentation.IElement element;
 	IElementCollection list;
 	list = XList(Params.Nodes[0]);
 	if ((list == null) || (list.Count == 0))
@@ -531,7 +531,7 @@ InternalInit("first", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, tru
 	  element = list[0];
 	  if (element != null)
 	  {
-	    Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(element.CloneValue(false)));
+	    Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(element.CloneValue(false)));
 	  }
 	  else
 	  {
@@ -542,7 +542,7 @@ InternalInit("first", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, tru
 
         static FirstSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public FirstSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -561,7 +561,7 @@ InternalInit("last", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, true
 
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
-	Elrevia.Eco.ObjectRepresentation.IElement element;
+	Eco.ObjectRepresentation.IElement element;
 	IElementCollection list;
 	list = XList(Params.Nodes[0]);
 	if ((list == null) || (list.Count == 0))
@@ -573,7 +573,7 @@ InternalInit("last", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, true
 	  element = list[(list.Count - 1)];
 	  if (element != null)
 	  {
-	    Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(element.CloneValue(false)));
+	    Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(element.CloneValue(false)));
 	  }
 	  else
 	  {
@@ -584,7 +584,7 @@ InternalInit("last", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, true
 
         static LastSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public LastSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -604,7 +604,7 @@ InternalInit("orderby", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, true,
 
         static OclForAllSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclForAllSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -618,7 +618,7 @@ public OclForAllSymbol(TBoldOclSymbolHelp Help) : base(Help)
 	// collects that element's sort key into the result list. A null key is replaced by a fresh
 	// variable of the key's type, so the key list always has one entry per element and stays
 	// aligned with the source.
-	Elrevia.Eco.ObjectRepresentation.IElement tmpElement;
+	Eco.ObjectRepresentation.IElement tmpElement;
 	IElementCollection list;
 	list = XList(Params.Result);
 	if (list != null)
@@ -629,7 +629,7 @@ public OclForAllSymbol(TBoldOclSymbolHelp Help) : base(Help)
 	  }
 	  else
 	  {
-	    tmpElement = (Elrevia.Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Nodes[0].OCLType));
+	    tmpElement = (Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Nodes[0].OCLType));
 	    list.Add(tmpElement);
 	  }
 	}
@@ -637,7 +637,7 @@ public OclForAllSymbol(TBoldOclSymbolHelp Help) : base(Help)
 
         static OclSumSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclSumSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -657,7 +657,7 @@ InternalInit("orderdescending", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, nul
 
         static OclSizeSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclSizeSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -681,12 +681,12 @@ InternalInit("asString", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 	string result = null;
 	if (Params.Nodes[0].IsTypeNode)
 	{
-	  result = ((Elrevia.Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name;
+	  result = ((Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name;
 	}
 	else
 	{
 	  object evaluated = null;
-	  Elrevia.Eco.ObjectRepresentation.IElement O = Params.Nodes[0].Element;
+	  Eco.ObjectRepresentation.IElement O = Params.Nodes[0].Element;
 	  if (O == null)
 	  {
 	    result = "";
@@ -699,31 +699,31 @@ InternalInit("asString", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 	  {
 	    switch (O.ContentType)
 	    {
-	      case Elrevia.Eco.ObjectRepresentation.ContentType.Primitive:
+	      case Eco.ObjectRepresentation.ContentType.Primitive:
 	      {
 	        result = ((object)(O.AsObject)).ToString();
 	      }
 	      break;
-	      case Elrevia.Eco.ObjectRepresentation.ContentType.List:
+	      case Eco.ObjectRepresentation.ContentType.List:
 	      {
-	        result = ((Elrevia.Eco.UmlRt.IModelElement)(O.UmlType)).Name + "(" + ((System.Collections.ICollection)(O as Elrevia.Eco.ObjectRepresentation.IElementCollection)).Count.ToString() + ")";
+	        result = ((Eco.UmlRt.IModelElement)(O.UmlType)).Name + "(" + ((System.Collections.ICollection)(O as Eco.ObjectRepresentation.IElementCollection)).Count.ToString() + ")";
 	      }
 	      break;
-	      case Elrevia.Eco.ObjectRepresentation.ContentType.ObjectList:
+	      case Eco.ObjectRepresentation.ContentType.ObjectList:
 	      {
-	        result = ((Elrevia.Eco.UmlRt.IModelElement)(O.UmlType)).Name + "(" + ((Elrevia.Eco.ObjectRepresentation.IObjectContainer)(O as Elrevia.Eco.ObjectRepresentation.IObjectList)).Count.ToString() + ")";
+	        result = ((Eco.UmlRt.IModelElement)(O.UmlType)).Name + "(" + ((Eco.ObjectRepresentation.IObjectContainer)(O as Eco.ObjectRepresentation.IObjectList)).Count.ToString() + ")";
 	      }
 	      break;
-	      case Elrevia.Eco.ObjectRepresentation.ContentType.Tuple:
+	      case Eco.ObjectRepresentation.ContentType.Tuple:
 	      {
 	        result = "No string representation for tuples yet";
 	      }
 	      break;
-	      case Elrevia.Eco.ObjectRepresentation.ContentType.Object:
+	      case Eco.ObjectRepresentation.ContentType.Object:
 	      {
 	        // Objects use their class's default string expression when one is set, and otherwise
 	        // the type name.
-	        string defString = ((Elrevia.Eco.ObjectRepresentation.IObjectContainer)(Elrevia.Eco.ObjectRepresentation.IObject)(O)).UmlClass.EcoClass.DefaultStringRepresentation;
+	        string defString = ((Eco.ObjectRepresentation.IObjectContainer)(Eco.ObjectRepresentation.IObject)(O)).UmlClass.EcoClass.DefaultStringRepresentation;
 	        if (!string.IsNullOrEmpty(defString))
 	        {
 	          // Evaluation goes through the subscriber block, so the text is re-evaluated when the
@@ -742,7 +742,7 @@ InternalInit("asString", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 	        }
 	        else
 	        {
-	          result = ((Elrevia.Eco.UmlRt.IModelElement)(O.UmlType)).Name;
+	          result = ((Eco.UmlRt.IModelElement)(O.UmlType)).Name;
 	        }
 	      }
 	      break;
@@ -755,7 +755,7 @@ InternalInit("asString", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 
         static AsStringSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public AsStringSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -775,16 +775,16 @@ InternalInit("taggedValue", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringTy
 
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
-	Elrevia.Eco.ObjectRepresentation.IObject obj;
+	Eco.ObjectRepresentation.IObject obj;
 	string Tag;
 	string result;
-	if (Params.Nodes[0].Element.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.Object)
+	if (Params.Nodes[0].Element.ContentType == Eco.ObjectRepresentation.ContentType.Object)
 	{
-	  obj = (Elrevia.Eco.ObjectRepresentation.IObject)(Params.Nodes[0].Element);
+	  obj = (Eco.ObjectRepresentation.IObject)(Params.Nodes[0].Element);
 	  Tag = XString(Params.Nodes[1]);
 	  // The tag is looked up on the object's UML class, not on the object itself, so every
 	  // instance of a class gives the same value.
-	  result = ((Elrevia.Eco.UmlRt.IModelElement)(((Elrevia.Eco.ObjectRepresentation.IObjectContainer)(obj)).UmlClass)).TaggedValues.GetItemByTag(Tag).Value;
+	  result = ((Eco.UmlRt.IModelElement)(((Eco.ObjectRepresentation.IObjectContainer)(obj)).UmlClass)).TaggedValues.GetItemByTag(Tag).Value;
 	}
 	else
 	{
@@ -796,7 +796,7 @@ InternalInit("taggedValue", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringTy
 
         static OclLastSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclLastSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -818,7 +818,7 @@ InternalInit("typename", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 	if ((Params.Nodes[0] != null) && (Params.Nodes[0].ClassifierValue != null))
 	{
 	  Help.MakeNewString(Params.Result, 
-	    ((Elrevia.Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name);
+	    ((Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name);
 	}
 	else
 	{
@@ -829,7 +829,7 @@ InternalInit("typename", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 
         static OclUnionSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclUnionSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -849,20 +849,20 @@ InternalInit("attributes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
 	int I;
-	Elrevia.Eco.UmlRt.IClass cls;
-	Elrevia.Eco.UmlRt.IFeature tmpFeature;
-	Elrevia.Eco.ObjectRepresentation.IElement tmpStr;
-	Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
-	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Elrevia.Eco.UmlRt.ClassifierType.Class)
+	Eco.UmlRt.IClass cls;
+	Eco.UmlRt.IFeature tmpFeature;
+	Eco.ObjectRepresentation.IElement tmpStr;
+	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
+	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Eco.UmlRt.ClassifierType.Class)
 	{
-	  cls = (Elrevia.Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
+	  cls = (Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
 	  for (I = 0; I < cls.EcoClass.AllStructuralFeatures.Count; I++)
 	  {
 	    tmpFeature = cls.EcoClass.AllStructuralFeatures[I];
-	    if (tmpFeature.FeatureType == Elrevia.Eco.UmlRt.FeatureType.Attribute)
+	    if (tmpFeature.FeatureType == Eco.UmlRt.FeatureType.Attribute)
 	    {
-	      tmpStr = (Elrevia.Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Help.StringType));
-	      tmpStr.AsObject = TBoxedString.Box(((Elrevia.Eco.UmlRt.IModelElement)(tmpFeature)).Name);
+	      tmpStr = (Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Help.StringType));
+	      tmpStr.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(tmpFeature)).Name);
 	      ((IElementCollection)(Params.Result.Element)).Add(tmpStr);
 	    }
 	  }
@@ -870,13 +870,13 @@ InternalInit("attributes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	else
 	{
 	  // A classifier that is not a class is an error, and its name fills the message placeholder.
-	  throw new EBoldOclRunTimeError(Elrevia.Eco.Internal.BoldOclError.borteNonClassAttribute, new object[] { 0, ((Elrevia.Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name }, ErrorCode.None);
+	  throw new EBoldOclRunTimeError(Eco.Internal.BoldOclError.borteNonClassAttribute, new object[] { 0, ((Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name }, ErrorCode.None);
 	}
 }
 
         static AttributesSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public AttributesSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -896,33 +896,33 @@ InternalInit("associationEnds", argTypes, TBoldOclDeduceMethod.tbodNo, Help.Stri
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
 	int I;
-	Elrevia.Eco.UmlRt.IClass cls;
-	Elrevia.Eco.UmlRt.IFeature tmpFeature;
-	Elrevia.Eco.ObjectRepresentation.IElement tmpStr;
-	Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
-	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Elrevia.Eco.UmlRt.ClassifierType.Class)
+	Eco.UmlRt.IClass cls;
+	Eco.UmlRt.IFeature tmpFeature;
+	Eco.ObjectRepresentation.IElement tmpStr;
+	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
+	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Eco.UmlRt.ClassifierType.Class)
 	{
-	  cls = (Elrevia.Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
+	  cls = (Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
 	  for (I = 0; I < cls.EcoClass.AllStructuralFeatures.Count; I++)
 	  {
 	    tmpFeature = cls.EcoClass.AllStructuralFeatures[I];
-	    if (tmpFeature.FeatureType == Elrevia.Eco.UmlRt.FeatureType.AssociationEnd)
+	    if (tmpFeature.FeatureType == Eco.UmlRt.FeatureType.AssociationEnd)
 	    {
-	      tmpStr = (Elrevia.Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Help.StringType));
-	      tmpStr.AsObject = TBoxedString.Box(((Elrevia.Eco.UmlRt.IModelElement)(tmpFeature)).Name);
+	      tmpStr = (Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Help.StringType));
+	      tmpStr.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(tmpFeature)).Name);
 	      ((IElementCollection)(Params.Result.Element)).Add(tmpStr);
 	    }
 	  }
 	}
 	else
 	{
-	  throw new EBoldOclRunTimeError(Elrevia.Eco.Internal.BoldOclError.borteNonClassAttribute, new object[] { 0, ((Elrevia.Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name }, ErrorCode.None);
+	  throw new EBoldOclRunTimeError(Eco.Internal.BoldOclError.borteNonClassAttribute, new object[] { 0, ((Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name }, ErrorCode.None);
 	}
 }
 
         static AssociationEndsSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public AssociationEndsSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
@@ -943,22 +943,22 @@ InternalInit("superTypes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 {
 	int S;
 	IElementCollection result;
-	Elrevia.Eco.UmlRt.IClassifier classifier;
+	Eco.UmlRt.IClassifier classifier;
 	result = ((IElementCollection)(Help.CreateNewVariable(Help.StringListType)));
-	Params.Result.SetOwnedElement((Elrevia.Eco.ObjectRepresentation.IElement)(result));
+	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(result));
 	classifier = Params.Nodes[0].ClassifierValue;
         if (classifier != null)
         {
 	  for (S = 0; S < classifier.SuperTypes.Count; S++)
 	  {
-	    result.Add(Help.CreateNewConstant(Help.StringType, TBoxedString.Box(((Elrevia.Eco.UmlRt.IModelElement)(classifier.SuperTypes[S])).Name)));
+	    result.Add(Help.CreateNewConstant(Help.StringType, TBoxedString.Box(((Eco.UmlRt.IModelElement)(classifier.SuperTypes[S])).Name)));
 	  }
 	}
 }
 
         static OclIncludingSymbol()
 {
-  RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
+  RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
 public OclIncludingSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {

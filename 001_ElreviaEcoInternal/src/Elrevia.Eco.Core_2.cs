@@ -1,12 +1,12 @@
 using System;
 using System.Collections;
 using Elrevia.Delphi;
-using Elrevia.Eco.Cache;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.UmlRt;
+using Eco.Cache;
+using Eco.ObjectRepresentation;
+using Eco.Subscription;
+using Eco.UmlRt;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
   /// <summary>
   /// Adapter for a multi-valued object member. The member value is an IList of frontend objects:
@@ -58,14 +58,14 @@ namespace Elrevia.Eco.Internal
     public override IElement CloneValue(bool ReadOnly)
     {
       if (ReadOnly)
-        return new global::Elrevia.Eco.ObjectRepresentation.Impl.ObjectCollectionConstantImpl(get_UMLCollectionType(), get_AsObject());
+        return new global::Eco.ObjectRepresentation.Impl.ObjectCollectionConstantImpl(get_UMLCollectionType(), get_AsObject());
       else
-        return new global::Elrevia.Eco.ObjectRepresentation.Impl.ObjectCollectionVariableImpl(get_UMLCollectionType(), get_AsObject());
+        return new global::Eco.ObjectRepresentation.Impl.ObjectCollectionVariableImpl(get_UMLCollectionType(), get_AsObject());
     }
 
     public override ContentType get_ContentType()
     {
-      return global::Elrevia.Eco.ObjectRepresentation.ContentType.List;
+      return global::Eco.ObjectRepresentation.ContentType.List;
     }
 
     public override IElementCollection GetAsCollection()
@@ -75,7 +75,7 @@ namespace Elrevia.Eco.Internal
 
     public override bool IsEqual(IElement Element)
     {
-      throw new EBoldInternal(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sNotImplementedYet"));
+      throw new EBoldInternal(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sNotImplementedYet"));
     }
 
     /// <summary>
@@ -104,7 +104,7 @@ namespace Elrevia.Eco.Internal
       return get_UMLCollectionType();
     }
 
-    IClass Elrevia.Eco.ObjectRepresentation.IObjectContainer.UmlClass
+    IClass Eco.ObjectRepresentation.IObjectContainer.UmlClass
     {
       get
       {
@@ -207,12 +207,12 @@ namespace Elrevia.Eco.Internal
 
       if (count > 0)
       {
-        global::Elrevia.Eco.Cache.Locator[] Prototypes = new global::Elrevia.Eco.Cache.Locator[count];
+        global::Eco.Cache.Locator[] Prototypes = new global::Eco.Cache.Locator[count];
         IList Vals;
 
         Vals = (IList)fBoldObjectLocator.Policy.Cache.GetCurrentValue(fBoldObjectLocator, fRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures);
         for (i = 0; i < count; i++)
-          Prototypes[i] = (global::Elrevia.Eco.Cache.Locator)(Vals[i]);
+          Prototypes[i] = (global::Eco.Cache.Locator)(Vals[i]);
 
         fBoldObjectLocator.Policy.PersistenceHandler.FetchLinksWithObjects(Prototypes, MemberName);
       }
@@ -243,7 +243,7 @@ namespace Elrevia.Eco.Internal
 
     public IElement AddNew()
     {
-      global::Elrevia.Eco.ObjectRepresentation.IObject obj;
+      global::Eco.ObjectRepresentation.IObject obj;
       IElement result;
 
       // The new object is created first and then appended, so it ends up at the last index.
@@ -364,12 +364,12 @@ namespace Elrevia.Eco.Internal
 
       if (Length < 0)
         Length = 0;
-      global::Elrevia.Eco.Cache.Locator[] Prototypes = new global::Elrevia.Eco.Cache.Locator[Length];
+      global::Eco.Cache.Locator[] Prototypes = new global::Eco.Cache.Locator[Length];
       IList Vals;
 
       Vals = (IList)fBoldObjectLocator.Policy.Cache.GetCurrentValue(fBoldObjectLocator, fRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures);
       for (i = FromIndex; i <= ToIndex; i++)
-        Prototypes[i - FromIndex] = (global::Elrevia.Eco.Cache.Locator)(Vals[i]);
+        Prototypes[i - FromIndex] = (global::Eco.Cache.Locator)(Vals[i]);
 
       fBoldObjectLocator.Policy.PersistenceHandler.Fetch(Prototypes);
     }
@@ -386,13 +386,13 @@ namespace Elrevia.Eco.Internal
     internal void EnsureObjectElement(IElement b)
     {
       if (b.ContentType != ContentType.Object)
-        throw new EcoException(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sElementNotObject"));
+        throw new EcoException(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sElementNotObject"));
     }
     #endregion
     static TBoldObjectListPropertyAdapter()
     {
       // Runs the unit type's class constructor before this type is used.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.ObjectListPropertyAdapter).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.ObjectListPropertyAdapter).TypeHandle);
     }
 
     public TBoldObjectListPropertyAdapter(Locator Locator, IStructuralFeature RtInfo)
@@ -454,7 +454,7 @@ namespace Elrevia.Eco.Internal
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBoldObjectListPropertyAdapter).TypeHandle);
       }
 
-      public override object CreateInstance(global::Elrevia.Eco.Cache.Locator Locator, global::Elrevia.Eco.UmlRt.IStructuralFeature RtInfo)
+      public override object CreateInstance(global::Eco.Cache.Locator Locator, global::Eco.UmlRt.IStructuralFeature RtInfo)
       {
         return new TBoldObjectListPropertyAdapter(Locator, RtInfo);
       }

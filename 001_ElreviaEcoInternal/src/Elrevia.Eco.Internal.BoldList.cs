@@ -1,27 +1,27 @@
 using System;
 using System.Collections;
 
-using Elrevia.Eco.Utils;
-using Elrevia.Eco.Ocl;
-using Elrevia.Eco.Streams;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.PersistenceMapper;
-using Elrevia.Eco.PersistenceMapperRdb;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.UmlRt;
+using Eco.Utils;
+using Eco.Ocl;
+using Eco.Streams;
+using Eco.DataRepresentation;
+using Eco.ObjectRepresentation;
+using Eco.PersistenceMapper;
+using Eco.PersistenceMapperRdb;
+using Eco.Subscription;
+using Eco.UmlRt;
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystem")]
 public class TBoldObjectList : TBoldMember {
 		internal TBoldListController listController;
-		public Elrevia.Eco.ObjectRepresentation.IObject GetByQualifierAndSubscribe(
-			Elrevia.Eco.ObjectRepresentation.IElement[] MemberList,
-			Elrevia.Eco.Subscription.SubscriberPair SubscriberBlock,
-			Elrevia.Eco.Internal.TBoldObject OwningObject
+		public Eco.ObjectRepresentation.IObject GetByQualifierAndSubscribe(
+			Eco.ObjectRepresentation.IElement[] MemberList,
+			Eco.Subscription.SubscriberPair SubscriberBlock,
+			Eco.Internal.TBoldObject OwningObject
 			) {
-			Elrevia.Eco.ObjectRepresentation.IObject result;
+			Eco.ObjectRepresentation.IObject result;
 			result = this.MarkDirty().GetLocatorByQualifiersAndSubscribe(MemberList, SubscriberBlock, OwningObject);
 			return result;
 		}
@@ -34,12 +34,12 @@ public class TBoldObjectList : TBoldMember {
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal void SetListController(Elrevia.Eco.Internal.TBoldListController value) {
+		internal void SetListController(Eco.Internal.TBoldListController value) {
 			this.listController = value;
 		}
 
-		internal Elrevia.Eco.Internal.TBoldRoleRTInfo GetRoleRTInfo() {
-			Elrevia.Eco.Internal.TBoldRoleRTInfo result;
+		internal Eco.Internal.TBoldRoleRTInfo GetRoleRTInfo() {
+			Eco.Internal.TBoldRoleRTInfo result;
 			// This is null when the member's runtime info is not role info.
 			result = this.BoldMemberRTInfo as TBoldRoleRTInfo;
 			return result;
@@ -49,22 +49,22 @@ public class TBoldObjectList : TBoldMember {
 		/// The contents are brought current before the locator at Index is looked up, so the index
 		/// refers to up-to-date contents.
 		/// </summary>
-		internal Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal IsStoredOrFlagged(Elrevia.Eco.Internal.TBoldObject Value, int Index) {
-			Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal result;
+		internal Eco.Internal.CoreGate.IDefaultCacheLocatorInternal IsStoredOrFlagged(Eco.Internal.TBoldObject Value, int Index) {
+			Eco.Internal.CoreGate.IDefaultCacheLocatorInternal result;
 			this.EnsureContentsCurrent(Value);
 			result = this.MarkDirty().GetLocator(Index, Value);
 			return result;
 		}
 
-		internal Elrevia.Eco.Internal.TBoldAbstractObjectListController GetObjectListController() {
-			Elrevia.Eco.Internal.TBoldAbstractObjectListController result;
+		internal Eco.Internal.TBoldAbstractObjectListController GetObjectListController() {
+			Eco.Internal.TBoldAbstractObjectListController result;
 			result = this.GetRTInfo() as TBoldAbstractObjectListController;
 			return result;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
-		internal new Elrevia.Eco.Internal.TBoldAbstractObjectListController MarkDirty() {
-			Elrevia.Eco.Internal.TBoldAbstractObjectListController ecoVar0;
+		internal new Eco.Internal.TBoldAbstractObjectListController MarkDirty() {
+			Eco.Internal.TBoldAbstractObjectListController ecoVar0;
 			ecoVar0 = this.GetObjectListController();
 			return ecoVar0;
 		}
@@ -73,21 +73,21 @@ public class TBoldObjectList : TBoldMember {
 		/// The base initialization runs before the controller is chosen. Until this runs,
 		/// listController is null and every call through MarkDirty or GetRTInfo fails.
 		/// </summary>
-		protected internal override void InitializeMember(Elrevia.Eco.Internal.TBoldObject OwningObject) {
+		protected internal override void InitializeMember(Eco.Internal.TBoldObject OwningObject) {
 			base.InitializeMember(OwningObject);
 			// Link-class ends are tested first, so they get the link-object controller even when
 			// IsIndirect is also true.
-			if (this.BoldRoleRTInfo.AssociationEndKind == Elrevia.Eco.UmlRt.AssociationEndKind.aekLinkClass)
-				this.SetListController(new Elrevia.Eco.Internal.TBoldLinkObjectListController(this));
+			if (this.BoldRoleRTInfo.AssociationEndKind == Eco.UmlRt.AssociationEndKind.aekLinkClass)
+				this.SetListController(new Eco.Internal.TBoldLinkObjectListController(this));
 			else
 				if (this.BoldRoleRTInfo.IsIndirect) 
-					this.SetListController(new Elrevia.Eco.Internal.TBoldIndirectMultiLinkController(this));
+					this.SetListController(new Eco.Internal.TBoldIndirectMultiLinkController(this));
 				else
-					this.SetListController(new Elrevia.Eco.Internal.TBoldDirectMultiLinkController(this));
+					this.SetListController(new Eco.Internal.TBoldDirectMultiLinkController(this));
 		}
 
-		protected internal override Elrevia.Eco.DataRepresentation.IBoldValue GetProxyObject(Elrevia.Eco.Internal.TBoldObject OwningObject, Elrevia.Eco.Internal.TBoldDomainElementProxyMode Mode) {
-			Elrevia.Eco.DataRepresentation.IBoldValue result;
+		protected internal override Eco.DataRepresentation.IBoldValue GetProxyObject(Eco.Internal.TBoldObject OwningObject, Eco.Internal.TBoldDomainElementProxyMode Mode) {
+			Eco.DataRepresentation.IBoldValue result;
 			result = this.MarkDirty().GetProxyObject(OwningObject, Mode);
 			return result;
 		}
@@ -98,7 +98,7 @@ public class TBoldObjectList : TBoldMember {
 		/// <summary>
 		/// The cache may not overwrite a multilink's current value. Any attempt throws.
 		/// </summary>
-		protected internal override void SetCurrentValue_cache(Elrevia.Eco.Internal.TBoldObject OwningObject, object value) {
+		protected internal override void SetCurrentValue_cache(Eco.Internal.TBoldObject OwningObject, object value) {
 			throw new System.Exception();
 		}
 
@@ -106,24 +106,24 @@ public class TBoldObjectList : TBoldMember {
 		/// A new adapter is built on every call. Callers get a fresh view over the list each time,
 		/// not a stored copy.
 		/// </summary>
-		protected internal override object GetCurrentValue_cache(Elrevia.Eco.Internal.TBoldObject OwningObject) {
+		protected internal override object GetCurrentValue_cache(Eco.Internal.TBoldObject OwningObject) {
 			object result;
-			result = new Elrevia.Eco.Internal.CacheMultilinkAdapter(OwningObject, this);
+			result = new Eco.Internal.CacheMultilinkAdapter(OwningObject, this);
 			return result;
 		}
 
-		protected internal override void SetBoxedContent(Elrevia.Eco.Internal.TBoldObject OwningObject, object Value) {
+		protected internal override void SetBoxedContent(Eco.Internal.TBoldObject OwningObject, object Value) {
 			this.MarkDirty().SetBoxedContent(Value, OwningObject);
 		}
 
-		protected internal override void SetCurrentAndFetchedValue(object Value, Elrevia.Eco.Internal.TBoldObject OwningObject) {
+		protected internal override void SetCurrentAndFetchedValue(object Value, Eco.Internal.TBoldObject OwningObject) {
 			this.MarkDirty().SetCurrentAndFetchedValue(Value, OwningObject);
 		}
 
 		/// <summary>
 		/// Fetched values are likewise read-only through the cache.
 		/// </summary>
-		protected internal override void SetFetchedValue(Elrevia.Eco.Internal.TBoldObject OwningObject, object Value) {
+		protected internal override void SetFetchedValue(Eco.Internal.TBoldObject OwningObject, object Value) {
 			throw new System.Exception("Multilinks are not modifiable in ICache");
 		}
 
@@ -133,22 +133,22 @@ public class TBoldObjectList : TBoldMember {
 		/// List from a direct end or List2 from an indirect one. Any other value type makes the
 		/// cast throw.
 		/// </summary>
-		protected internal override object GetFetchedValue(Elrevia.Eco.Internal.TBoldObject OwningObject) {
+		protected internal override object GetFetchedValue(Eco.Internal.TBoldObject OwningObject) {
 			object result;
 			DataRepresentation.ObjectIdList TempList;
 			DataRepresentation.IBoldValue TempValue;
 			int TempList_Count;
 			int TempList_AssignCounter;
-			if (AssociationEnd.AssociationEndKind == Elrevia.Eco.UmlRt.AssociationEndKind.aekLinkClass) {
-				TempValue = OwningObject.get_BoldMembers(((Elrevia.Eco.UmlRt.IEcoStructuralFeature)AssociationEnd.EcoAssociationEnd.MainAssociationEnd.EcoAssociationEnd).IndexInAllStructuralFeatures).GetOldBoxedValue(OwningObject);
-				TempList = ((Elrevia.Eco.DataRepresentation.IndirectMultiAssociationEnd)TempValue).List1;
+			if (AssociationEnd.AssociationEndKind == Eco.UmlRt.AssociationEndKind.aekLinkClass) {
+				TempValue = OwningObject.get_BoldMembers(((Eco.UmlRt.IEcoStructuralFeature)AssociationEnd.EcoAssociationEnd.MainAssociationEnd.EcoAssociationEnd).IndexInAllStructuralFeatures).GetOldBoxedValue(OwningObject);
+				TempList = ((Eco.DataRepresentation.IndirectMultiAssociationEnd)TempValue).List1;
 			}
 			else {
 				TempValue = this.GetOldBoxedValue(OwningObject);
-				if (TempValue is Elrevia.Eco.DataRepresentation.MultiAssociationEnd)
-					TempList = ((Elrevia.Eco.DataRepresentation.MultiAssociationEnd)TempValue).List;
+				if (TempValue is Eco.DataRepresentation.MultiAssociationEnd)
+					TempList = ((Eco.DataRepresentation.MultiAssociationEnd)TempValue).List;
 				else
-					TempList = ((Elrevia.Eco.DataRepresentation.IndirectMultiAssociationEnd)TempValue).List2;
+					TempList = ((Eco.DataRepresentation.IndirectMultiAssociationEnd)TempValue).List2;
 			}
 			IList ResultList;
 			ResultList = new System.Collections.ArrayList();
@@ -160,7 +160,7 @@ public class TBoldObjectList : TBoldMember {
 			return result;
 		}
 
-		public override object GetBoxedContent(Elrevia.Eco.Internal.TBoldObject OwningObject) {
+		public override object GetBoxedContent(Eco.Internal.TBoldObject OwningObject) {
 			object result;
 			result = this.MarkDirty().GetBoxedContent(OwningObject);
 			return result;
@@ -169,7 +169,7 @@ public class TBoldObjectList : TBoldMember {
 		/// The contents are brought current before counting, for the same reason as the index
 		/// lookup.
 		/// </summary>
-		public int GetCount(Elrevia.Eco.Internal.TBoldObject OwningObject) {
+		public int GetCount(Eco.Internal.TBoldObject OwningObject) {
 			int result;
 			this.EnsureContentsCurrent(OwningObject);
 			result = this.GetRTInfo().GetCount(OwningObject);
@@ -177,18 +177,18 @@ public class TBoldObjectList : TBoldMember {
 		}
 
 		[System.ComponentModel.BrowsableAttribute(false)]
-		public Elrevia.Eco.Internal.TBoldRoleRTInfo BoldRoleRTInfo {
+		public Eco.Internal.TBoldRoleRTInfo BoldRoleRTInfo {
 			get {
-				Elrevia.Eco.Internal.TBoldRoleRTInfo result;
+				Eco.Internal.TBoldRoleRTInfo result;
 				result = this.GetRoleRTInfo();
 				return result;
 			}
 		}
 
 		[System.ComponentModel.BrowsableAttribute(false)]
-		public Elrevia.Eco.UmlRt.IAssociationEnd AssociationEnd {
+		public Eco.UmlRt.IAssociationEnd AssociationEnd {
 			get {
-				Elrevia.Eco.UmlRt.IAssociationEnd result;
+				Eco.UmlRt.IAssociationEnd result;
 				result = this.BoldRoleRTInfo;
 				return result;
 			}
@@ -197,40 +197,40 @@ public class TBoldObjectList : TBoldMember {
 		/// <summary>
 		/// This returns the same field as GetRTInfo, typed as the base controller.
 		/// </summary>
-		public Elrevia.Eco.Internal.TBoldAbstractController GetController() {
-			Elrevia.Eco.Internal.TBoldAbstractController result;
+		public Eco.Internal.TBoldAbstractController GetController() {
+			Eco.Internal.TBoldAbstractController result;
 			result = this.listController;
 			return result;
 		}
 		/* unit initialization: */
-		static TBoldObjectList() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle); }
+		static TBoldObjectList() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle); }
 
-		public TBoldObjectList(Elrevia.Eco.Internal.TBoldObject OwningObject, Elrevia.Eco.Internal.TBoldMemberRTInfo MemberRTInfo):base(OwningObject, MemberRTInfo) {
+		public TBoldObjectList(Eco.Internal.TBoldObject OwningObject, Eco.Internal.TBoldMemberRTInfo MemberRTInfo):base(OwningObject, MemberRTInfo) {
 		}
 	}
 
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystem")]
 public abstract class TBoldListController : TBoldAbstractController {
 		internal TBoldObjectList owningList;
-		protected internal override Elrevia.Eco.Internal.TBoldMember GetOwningMember() {
-			Elrevia.Eco.Internal.TBoldMember result;
+		protected internal override Eco.Internal.TBoldMember GetOwningMember() {
+			Eco.Internal.TBoldMember result;
 			result = this.OwningList;
 			return result;
 		}
 
-		protected internal Elrevia.Eco.Internal.TBoldObjectList OwningList {
+		protected internal Eco.Internal.TBoldObjectList OwningList {
 			get {
-				Elrevia.Eco.Internal.TBoldObjectList result;
+				Eco.Internal.TBoldObjectList result;
 				result = this.owningList;
 				return result;
 			}
 		}
 
-		public abstract int GetCount(Elrevia.Eco.Internal.TBoldObject OwningObject);
+		public abstract int GetCount(Eco.Internal.TBoldObject OwningObject);
 		/* unit initialization: */
-		static TBoldListController() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle); }
+		static TBoldListController() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle); }
 
-		public TBoldListController(Elrevia.Eco.Internal.TBoldObjectList OwningList) {
+		public TBoldListController(Eco.Internal.TBoldObjectList OwningList) {
 			this.owningList = OwningList;
 		}
 	}

@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
-using Elrevia.Eco.Exceptions;
-namespace Elrevia.Eco.Internal
+using Eco.Exceptions;
+namespace Eco.Internal
 {
   [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldPMappers")]
   public partial class TBoldSystemPersistenceMapper
@@ -12,22 +12,22 @@ namespace Elrevia.Eco.Internal
     private TBoldSQLColumnDescription clockLogLastTimeStampColumn;
     private TBoldSQLColumnDescription clockLogThisClockColumn;
     private TBoldSQLColumnDescription clockLogThisTimeStampColumn;
-    private Elrevia.Eco.Persistence.ISingleColumnAttributemapping dateTimeMapper;
-    private Elrevia.Eco.Persistence.ISingleColumnAttributemapping int16Mapper;
-    private Elrevia.Eco.Persistence.ISingleColumnAttributemapping int32Mapper;
+    private Eco.Persistence.ISingleColumnAttributemapping dateTimeMapper;
+    private Eco.Persistence.ISingleColumnAttributemapping int16Mapper;
+    private Eco.Persistence.ISingleColumnAttributemapping int32Mapper;
     private TBoldSQLColumnDescription lastClockTableLastClockColumn;
     private TBoldSQLColumnDescription lastClockTableLastTimeStampColumn;
     private bool useTimestamp;
     private TBoldObjectPersistenceMapperList objectPersistenceMappers;
-    private Elrevia.Eco.Internal.DefaultImpl.GetDateTimeDelegate onGetCurrentTime;
+    private Eco.Internal.DefaultImpl.GetDateTimeDelegate onGetCurrentTime;
     private TBoldPreInitializeBoldDbType onPreInitializeBoldDbType;
     private TBoldSQLSystemDescription systemDescription;
     private TBoldObjectPersistenceMapper rootClassObjectPersistenceMapper;
-    private Elrevia.Eco.Persistence.Configuration.SqlDatabaseConfig sqlDataBaseConfig;
-    private Elrevia.Eco.Persistence.ISingleColumnAttributemapping stringMapper;
+    private Eco.Persistence.Configuration.SqlDatabaseConfig sqlDataBaseConfig;
+    private Eco.Persistence.ISingleColumnAttributemapping stringMapper;
     private TBoldSQLColumnDescription timeStampTableTimeStampColumn;
     private bool useClockLog;
-    private Elrevia.Eco.Persistence.ORMapping.ORMappingDefinition ormMapping;
+    private Eco.Persistence.ORMapping.ORMappingDefinition ormMapping;
     private TAliasCollection aliases;
     private int maxEquivalenceGeneration;
     private bool hasSecondaryKeyLinks;
@@ -69,14 +69,14 @@ namespace Elrevia.Eco.Internal
     /// The list is copied first, so the caller's idList is not emptied. Grouping is by mapper
     /// rather than by class id, so classes that map to the same mapper go out in one call.
     /// </summary>
-    private void CreateObjects(Elrevia.Eco.Persistence.Connection.IDatabase database, Elrevia.Eco.DataRepresentation.ObjectIdList idList, Elrevia.Eco.DataRepresentation.Datablock valueSpace, Elrevia.Eco.DataRepresentation.IdTranslationList translationList, int timeStamp)
+    private void CreateObjects(Eco.Persistence.Connection.IDatabase database, Eco.DataRepresentation.ObjectIdList idList, Eco.DataRepresentation.Datablock valueSpace, Eco.DataRepresentation.IdTranslationList translationList, int timeStamp)
     {
       int index;
-      Elrevia.Eco.DataRepresentation.ObjectIdList remaining = idList.Clone();
+      Eco.DataRepresentation.ObjectIdList remaining = idList.Clone();
       while (((CollectionBase)remaining).Count > 0)
       {
         TBoldObjectPersistenceMapper objectMapper;
-        Elrevia.Eco.DataRepresentation.ObjectIdList classIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+        Eco.DataRepresentation.ObjectIdList classIds = new Eco.DataRepresentation.ObjectIdList();
         objectMapper = ObjectPersistenceMappers[remaining[0].ClassId];
         index = 0;
         while (index < ((CollectionBase)remaining).Count)
@@ -100,14 +100,14 @@ namespace Elrevia.Eco.Internal
     /// Groups the ids like CreateObjects and calls PMDelete once per mapper. Each group list is
     /// released after its call, even when the call throws.
     /// </summary>
-    private void DeleteObjects(Elrevia.Eco.Persistence.Connection.IDatabase database, Elrevia.Eco.DataRepresentation.ObjectIdList idList, Elrevia.Eco.DataRepresentation.Datablock valueSpace, Elrevia.Eco.DataRepresentation.Datablock syncValueSpace, Elrevia.Eco.DataRepresentation.IdTranslationList translationList, int timeStamp)
+    private void DeleteObjects(Eco.Persistence.Connection.IDatabase database, Eco.DataRepresentation.ObjectIdList idList, Eco.DataRepresentation.Datablock valueSpace, Eco.DataRepresentation.Datablock syncValueSpace, Eco.DataRepresentation.IdTranslationList translationList, int timeStamp)
     {
       int index;
-      Elrevia.Eco.DataRepresentation.ObjectIdList remaining = idList.Clone();
+      Eco.DataRepresentation.ObjectIdList remaining = idList.Clone();
       while (((CollectionBase)remaining).Count > 0)
       {
         TBoldObjectPersistenceMapper objectMapper;
-        Elrevia.Eco.DataRepresentation.ObjectIdList classIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+        Eco.DataRepresentation.ObjectIdList classIds = new Eco.DataRepresentation.ObjectIdList();
         try
         {
           objectMapper = ObjectPersistenceMappers[remaining[0].ClassId];
@@ -135,14 +135,14 @@ namespace Elrevia.Eco.Internal
     /// <summary>
     /// Groups the ids like CreateObjects and calls PMUpdate once per mapper.
     /// </summary>
-    private void UpdateObjects(Elrevia.Eco.Persistence.Connection.IDatabase database, Elrevia.Eco.DataRepresentation.ObjectIdList idList, Elrevia.Eco.DataRepresentation.Datablock valueSpace, Elrevia.Eco.DataRepresentation.Datablock syncValueSpace, Elrevia.Eco.DataRepresentation.IdTranslationList translationList, int timeStamp)
+    private void UpdateObjects(Eco.Persistence.Connection.IDatabase database, Eco.DataRepresentation.ObjectIdList idList, Eco.DataRepresentation.Datablock valueSpace, Eco.DataRepresentation.Datablock syncValueSpace, Eco.DataRepresentation.IdTranslationList translationList, int timeStamp)
     {
       int index;
-      Elrevia.Eco.DataRepresentation.ObjectIdList remaining = idList.Clone();
+      Eco.DataRepresentation.ObjectIdList remaining = idList.Clone();
       while (((CollectionBase)remaining).Count > 0)
       {
         TBoldObjectPersistenceMapper objectMapper;
-        Elrevia.Eco.DataRepresentation.ObjectIdList classIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+        Eco.DataRepresentation.ObjectIdList classIds = new Eco.DataRepresentation.ObjectIdList();
         objectMapper = ObjectPersistenceMappers[remaining[0].ClassId];
         index = 0;
         while (index < ((CollectionBase)remaining).Count)
@@ -171,8 +171,8 @@ namespace Elrevia.Eco.Internal
     {
       TBoldMemberPersistenceMapper memberMapper;
       TKeyImplementation keyImplementation;
-      Elrevia.Eco.Persistence.ORMapping.ClassDefinition classDefinition;
-      Elrevia.Eco.Persistence.ORMapping.StructuralFeatureDefinition feature;
+      Eco.Persistence.ORMapping.ClassDefinition classDefinition;
+      Eco.Persistence.ORMapping.StructuralFeatureDefinition feature;
       TBoldEmbeddedSingleLinkDefaultMapper linkMapper;
       TBoldObjectPersistenceMapper objectMapper;
       TAliasDefinition alias;
@@ -194,11 +194,11 @@ namespace Elrevia.Eco.Internal
         alias = item as TAliasDefinition;
         if ((alias).ContainsStartTime)
         {
-          (alias).StartTimeColumn = new TColumnReference(alias, EnsureColumn((alias).Table, Elrevia.Eco.Internal.Units.BoldPMDefs.TIMESTAMPSTARTCOLUMNNAME, ColumnTypeForInt32(), false, "0"));
+          (alias).StartTimeColumn = new TColumnReference(alias, EnsureColumn((alias).Table, Eco.Internal.Units.BoldPMDefs.TIMESTAMPSTARTCOLUMNNAME, ColumnTypeForInt32(), false, "0"));
         }
         if ((alias).ContainsStopTime)
         {
-          (alias).StopTimeColumn = new TColumnReference(alias, EnsureColumn((alias).Table, Elrevia.Eco.Internal.Units.BoldPMDefs.TIMESTAMPSTOPCOLUMNNAME, ColumnTypeForInt32(), false, "0"));
+          (alias).StopTimeColumn = new TColumnReference(alias, EnsureColumn((alias).Table, Eco.Internal.Units.BoldPMDefs.TIMESTAMPSTOPCOLUMNNAME, ColumnTypeForInt32(), false, "0"));
         }
       }
       for (int mapperIndex = 0; mapperIndex < ObjectPersistenceMappers.Count; mapperIndex++)
@@ -211,8 +211,8 @@ namespace Elrevia.Eco.Internal
           // has one, the class is left unmapped.
           if (((object)classDefinition == null) && (objectMapper.SuperClass != null) && ((object)ormMapping.Classes[objectMapper.SuperClass.ExpressionName] != null))
           {
-            string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_MissingClassDef, (new object[] {objectMapper.ExpressionName}));
-            throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+            string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_MissingClassDef, (new object[] {objectMapper.ExpressionName}));
+            throw new Eco.Exceptions.InvalidMappingException(message);
           }
           membersByColumn = new Hashtable();
           keyColumns = new Hashtable();
@@ -238,8 +238,8 @@ namespace Elrevia.Eco.Internal
           {
             foreach (object featureItem in (IEnumerable)(classDefinition).AllFeatures)
             {
-              feature = featureItem as Elrevia.Eco.Persistence.ORMapping.StructuralFeatureDefinition;
-              memberMapper = ((objectMapper).MemberPersistenceMappers).get_MemberMapperByExpressionName(((Elrevia.Eco.Persistence.ORMapping.NamedDefinition)feature).Name);
+              feature = featureItem as Eco.Persistence.ORMapping.StructuralFeatureDefinition;
+              memberMapper = ((objectMapper).MemberPersistenceMappers).get_MemberMapperByExpressionName(((Eco.Persistence.ORMapping.NamedDefinition)feature).Name);
               if (memberMapper != null)
               {
                 (memberMapper).BuildMappingStructs(feature);
@@ -251,8 +251,8 @@ namespace Elrevia.Eco.Internal
                     // non-key column makes the mapping invalid.
                     if (membersByColumn.ContainsKey(memberMapper.ColumnReferences[columnIndex]))
                     {
-                      string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_TwoMembersStoredInSameColumn, (new object[] {(memberMapper).ExpressionName, ((TBoldMemberPersistenceMapper)membersByColumn[memberMapper.ColumnReferences[columnIndex]]).ExpressionName, objectMapper.ExpressionName, memberMapper.ColumnReferences[columnIndex].Column.SQLName}));
-                      throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+                      string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_TwoMembersStoredInSameColumn, (new object[] {(memberMapper).ExpressionName, ((TBoldMemberPersistenceMapper)membersByColumn[memberMapper.ColumnReferences[columnIndex]]).ExpressionName, objectMapper.ExpressionName, memberMapper.ColumnReferences[columnIndex].Column.SQLName}));
+                      throw new Eco.Exceptions.InvalidMappingException(message);
                     }
                     membersByColumn.Add(memberMapper.ColumnReferences[columnIndex], memberMapper);
                   }
@@ -270,8 +270,8 @@ namespace Elrevia.Eco.Internal
             {
               if ((objectMapper).IsAbstract == false)
               {
-                string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_MappingMissingForConcreteMember, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName}));
-                throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+                string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_MappingMissingForConcreteMember, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName}));
+                throw new Eco.Exceptions.InvalidMappingException(message);
               }
               objectMapper.hasAbstractMembersFlag = true;
             }
@@ -305,22 +305,22 @@ namespace Elrevia.Eco.Internal
                       {
                         if (memberMapper is TBoldGenericSingleColumnAttributeMapper)
                         {
-                          if (((TBoldGenericSingleColumnAttributeMapper)memberMapper).UsesCompatibleMapping((Elrevia.Eco.Persistence.ISingleColumnAttributemapping)keyImplementation.KeyDefinition.KeyMappers[keyColumnIndex]) == false)
+                          if (((TBoldGenericSingleColumnAttributeMapper)memberMapper).UsesCompatibleMapping((Eco.Persistence.ISingleColumnAttributemapping)keyImplementation.KeyDefinition.KeyMappers[keyColumnIndex]) == false)
                           {
-                            string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_IncompatibleAttributeMappingsForKey, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name}));
-                            throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+                            string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_IncompatibleAttributeMappingsForKey, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name}));
+                            throw new Eco.Exceptions.InvalidMappingException(message);
                           }
                         }
                         else
                           if (memberMapper is TBoldEmbeddedSingleLinkDefaultMapper == false)
                           {
-                            string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_MultiColumnAttributesNotSupportedForIdColumns, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name}));
-                            throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+                            string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_MultiColumnAttributesNotSupportedForIdColumns, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name}));
+                            throw new Eco.Exceptions.InvalidMappingException(message);
                           }
                         if ((memberMapper is TBoldAbstractGenericAttributeMapper) && (memberMapper).AllowNull)
                         {
-                          string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_AttributesUsedAsKeysCanNotAllowNull, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name}));
-                          throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+                          string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_AttributesUsedAsKeysCanNotAllowNull, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name}));
+                          throw new Eco.Exceptions.InvalidMappingException(message);
                         }
                         // Every implementation of the key takes this member's column type, so all
                         // tables that hold the key agree on the type.
@@ -338,13 +338,13 @@ namespace Elrevia.Eco.Internal
                         {
                           if ((memberMapper).IsDbAssigned == false)
                           {
-                            AddError(Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_AutoIncMappedMemberIsNotMarkedAsDbAssignedInModel, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name})));
+                            AddError(Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_AutoIncMappedMemberIsNotMarkedAsDbAssignedInModel, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name})));
                           }
                         }
                         else
                           if ((false == (memberMapper).IsFrozen) && (memberMapper is TBoldEmbeddedSingleLinkDefaultMapper == false))
                           {
-                            AddError(Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_AttributeThatIsIdIsNotMarkedAsFreezeInModel, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name})));
+                            AddError(Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_AttributeThatIsIdIsNotMarkedAsFreezeInModel, (new object[] {objectMapper.ExpressionName, (memberMapper).ExpressionName, keyImplementation.Name})));
                           }
                         keyImplementation.ColumnsCoveredByMember = true;
                         if (memberIndexList == null)
@@ -354,7 +354,7 @@ namespace Elrevia.Eco.Internal
                         // Each entry records which member, and which of its columns, supplies this
                         // key column. The entries are added in key-column order, and
                         // NewIdFromAttributes later reads them in that order.
-                        memberIndexList.Add(new Elrevia.Eco.Persistence.MemberIndexColumnIndex((memberMapper).MemberIndex, columnIndex));
+                        memberIndexList.Add(new Eco.Persistence.MemberIndexColumnIndex((memberMapper).MemberIndex, columnIndex));
                       }
                     }
                   }
@@ -366,8 +366,8 @@ namespace Elrevia.Eco.Internal
                 // Otherwise two lists would compete to build the same key.
                 if (objectMapper.memberIndexListsByKey.ContainsKey((keyImplementation).KeyDefinition))
                 {
-                  string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sKeyHasMultipleImplementationsMappedToAttributes, (new object[] {objectMapper.ExpressionName, keyImplementation.Name}));
-                  throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+                  string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sKeyHasMultipleImplementationsMappedToAttributes, (new object[] {objectMapper.ExpressionName, keyImplementation.Name}));
+                  throw new Eco.Exceptions.InvalidMappingException(message);
                 }
                 objectMapper.memberIndexListsByKey.Add((keyImplementation).KeyDefinition, memberIndexList);
               }
@@ -379,12 +379,12 @@ namespace Elrevia.Eco.Internal
             // Keys whose values come from attributes need an attribute mapping. These are the
             // non-id keys that are not auto-increment, and the id key when the id is pre-assigned.
             // The database-generated and post-assigned keys do not need one.
-            if ((((keyDefinition).IsId == false) && ((keyDefinition).IsAutoInc == false)) || (((keyDefinition).IsId) && (((objectMapper).IdMapper).GetIdAllocationMode() == Elrevia.Eco.Persistence.IdAllocationMode.amPreAssigned)))
+            if ((((keyDefinition).IsId == false) && ((keyDefinition).IsAutoInc == false)) || (((keyDefinition).IsId) && (((objectMapper).IdMapper).GetIdAllocationMode() == Eco.Persistence.IdAllocationMode.amPreAssigned)))
             {
               if (objectMapper.memberIndexListsByKey.ContainsKey(keyDefinition) == false)
               {
-                string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sKeyHasNoImplementationMappedToAttributes, (new object[] {(keyDefinition).Name, objectMapper.ExpressionName}));
-                throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+                string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sKeyHasNoImplementationMappedToAttributes, (new object[] {(keyDefinition).Name, objectMapper.ExpressionName}));
+                throw new Eco.Exceptions.InvalidMappingException(message);
               }
             }
           }
@@ -432,20 +432,20 @@ namespace Elrevia.Eco.Internal
               autoIncCount++;
             }
           }
-          if ((objectMapper.IdMapper is Elrevia.Eco.Persistence.IAutoIncIdMapper) && (false == (objectMapper.IdKey).IsAutoInc))
+          if ((objectMapper.IdMapper is Eco.Persistence.IAutoIncIdMapper) && (false == (objectMapper.IdKey).IsAutoInc))
           {
-            string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_ClassWithAutoIncMapperButNoAutoIncKeyImpl, (new object[] {objectMapper.ExpressionName}));
-            throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+            string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_ClassWithAutoIncMapperButNoAutoIncKeyImpl, (new object[] {objectMapper.ExpressionName}));
+            throw new Eco.Exceptions.InvalidMappingException(message);
           }
-          if ((objectMapper.IdMapper is Elrevia.Eco.Persistence.IAutoIncIdMapper) && (autoIncCount > 1))
+          if ((objectMapper.IdMapper is Eco.Persistence.IAutoIncIdMapper) && (autoIncCount > 1))
           {
-            string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_ClassWithAutoIncMapperandMultipleAutoIncKeyImpls, (new object[] {objectMapper.ExpressionName}));
-            throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+            string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_ClassWithAutoIncMapperandMultipleAutoIncKeyImpls, (new object[] {objectMapper.ExpressionName}));
+            throw new Eco.Exceptions.InvalidMappingException(message);
           }
-          if ((false == (objectMapper.IdMapper is Elrevia.Eco.Persistence.IAutoIncIdMapper)) && (autoIncCount > 0))
+          if ((false == (objectMapper.IdMapper is Eco.Persistence.IAutoIncIdMapper)) && (autoIncCount > 0))
           {
-            string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sInvalidMapping_ClassWithAutoIncKeyImplsButNoAutoIncKeyMapper, (new object[] {(objectMapper.IdKey).Name, objectMapper.ExpressionName}));
-            throw new Elrevia.Eco.Exceptions.InvalidMappingException(message);
+            string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sInvalidMapping_ClassWithAutoIncKeyImplsButNoAutoIncKeyMapper, (new object[] {(objectMapper.IdKey).Name, objectMapper.ExpressionName}));
+            throw new Eco.Exceptions.InvalidMappingException(message);
           }
         }
       }
@@ -455,14 +455,14 @@ namespace Elrevia.Eco.Internal
     /// the matching ids into idList, and adds the change points. Ids that are not yet storable
     /// cannot have stored changes, so they are dropped.
     /// </summary>
-    private void ProcessChangePoints(Elrevia.Eco.Persistence.Connection.IDatabase database, Elrevia.Eco.Persistence.ChangePointCondition condition, Elrevia.Eco.DataRepresentation.ObjectIdList idList, int maxResults, int offset)
+    private void ProcessChangePoints(Eco.Persistence.Connection.IDatabase database, Eco.Persistence.ChangePointCondition condition, Eco.DataRepresentation.ObjectIdList idList, int maxResults, int offset)
     {
       int classId;
-      Elrevia.Eco.DataRepresentation.ObjectIdList remaining;
-      Elrevia.Eco.DataRepresentation.ObjectIdList classIds, otherIds;
+      Eco.DataRepresentation.ObjectIdList remaining;
+      Eco.DataRepresentation.ObjectIdList classIds, otherIds;
       TBoldSQLNameSpace nameSpace = new TBoldSQLNameSpace();
-      remaining = new Elrevia.Eco.DataRepresentation.ObjectIdList();
-      Elrevia.Eco.Persistence.Connection.IQuery query;
+      remaining = new Eco.DataRepresentation.ObjectIdList();
+      Eco.Persistence.Connection.IQuery query;
       int objectIdCount = ((CollectionBase)condition.ObjectIds).Count;
       for (int index = 0; index < objectIdCount; index++)
       {
@@ -477,8 +477,8 @@ namespace Elrevia.Eco.Internal
         while (((CollectionBase)remaining).Count > 0)
         {
           classId = remaining[0].ClassId;
-          classIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
-          otherIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+          classIds = new Eco.DataRepresentation.ObjectIdList();
+          otherIds = new Eco.DataRepresentation.ObjectIdList();
           int remainingCount = ((CollectionBase)remaining).Count;
           for (int index = 0; index < remainingCount; index++)
           {
@@ -524,7 +524,7 @@ namespace Elrevia.Eco.Internal
         catch
         {
           object description = systemDescription;
-          Elrevia.Eco.Internal.Units.BoldUtils.FreeAndNil(ref description);
+          Eco.Internal.Units.BoldUtils.FreeAndNil(ref description);
           systemDescription = description as TBoldSQLSystemDescription;
           throw;
         }
@@ -544,19 +544,19 @@ namespace Elrevia.Eco.Internal
     /// each conflicting object is refetched in full into that same block, so the caller can see
     /// what the database now holds.
     /// </summary>
-    private Elrevia.Eco.Persistence.OptimisticLockingResult CheckOptimisticLocking(Elrevia.Eco.Persistence.Connection.IDatabase database, Elrevia.Eco.Persistence.OptimisticLockingPrecondition precondition, Elrevia.Eco.DataRepresentation.IdTranslationList translationList)
+    private Eco.Persistence.OptimisticLockingResult CheckOptimisticLocking(Eco.Persistence.Connection.IDatabase database, Eco.Persistence.OptimisticLockingPrecondition precondition, Eco.DataRepresentation.IdTranslationList translationList)
     {
-      Elrevia.Eco.DataRepresentation.ObjectContents contents;
+      Eco.DataRepresentation.ObjectContents contents;
       ArrayList assignedMembers;
-      Elrevia.Eco.Persistence.OptimisticLockingResult result = new Elrevia.Eco.Persistence.OptimisticLockingResult();
+      Eco.Persistence.OptimisticLockingResult result = new Eco.Persistence.OptimisticLockingResult();
       assignedMembers = new ArrayList();
       int[] memberIds;
-      Elrevia.Eco.DataRepresentation.ObjectIdList singleIdList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
-      Elrevia.Eco.DataRepresentation.ObjectIdList timestampedIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+      Eco.DataRepresentation.ObjectIdList singleIdList = new Eco.DataRepresentation.ObjectIdList();
+      Eco.DataRepresentation.ObjectIdList timestampedIds = new Eco.DataRepresentation.ObjectIdList();
       TBoldObjectPersistenceMapper objectMapper;
       foreach (object item in (IEnumerable)precondition.Datablock)
       {
-        contents = item as Elrevia.Eco.DataRepresentation.ObjectContents;
+        contents = item as Eco.DataRepresentation.ObjectContents;
         if ((object)contents != null)
         {
           assignedMembers.Clear();
@@ -599,7 +599,7 @@ namespace Elrevia.Eco.Internal
       }
       foreach (object item in (IEnumerable)result.Conflicts)
       {
-        contents = item as Elrevia.Eco.DataRepresentation.ObjectContents;
+        contents = item as Eco.DataRepresentation.ObjectContents;
         if ((object)contents != null)
         {
           assignedMembers.Clear();
@@ -621,16 +621,16 @@ namespace Elrevia.Eco.Internal
       }
       return result;
     }
-    private Elrevia.Eco.Persistence.UpdateResult CheckUpdatePrecondition(Elrevia.Eco.Persistence.Connection.IDatabase database, Elrevia.Eco.Persistence.UpdatePrecondition precondition, Elrevia.Eco.DataRepresentation.IdTranslationList translationList)
+    private Eco.Persistence.UpdateResult CheckUpdatePrecondition(Eco.Persistence.Connection.IDatabase database, Eco.Persistence.UpdatePrecondition precondition, Eco.DataRepresentation.IdTranslationList translationList)
     {
-      Elrevia.Eco.Persistence.UpdateResult result;
-      if ((precondition) is Elrevia.Eco.Persistence.OptimisticLockingPrecondition)
+      Eco.Persistence.UpdateResult result;
+      if ((precondition) is Eco.Persistence.OptimisticLockingPrecondition)
       {
-        result = CheckOptimisticLocking(database, (Elrevia.Eco.Persistence.OptimisticLockingPrecondition)precondition, translationList);
+        result = CheckOptimisticLocking(database, (Eco.Persistence.OptimisticLockingPrecondition)precondition, translationList);
       }
       else
       {
-        result = new Elrevia.Eco.Persistence.OkResult();
+        result = new Eco.Persistence.OkResult();
       }
       return result;
     }
@@ -638,27 +638,27 @@ namespace Elrevia.Eco.Internal
     /// Increments the single-row timestamp table and reads back the new value. This must run inside
     /// a transaction so that the increment and the read see the same row.
     /// </summary>
-    private int UpdateTimestamp(Elrevia.Eco.Persistence.Connection.IDatabase database)
+    private int UpdateTimestamp(Eco.Persistence.Connection.IDatabase database)
     {
       int timeStamp, lastTimeStamp;
-      Elrevia.Eco.Persistence.Connection.IQuery query = database.GetQuery();
-      Elrevia.Eco.Persistence.Connection.IExecQuery execQuery = database.GetExecQuery();
+      Eco.Persistence.Connection.IQuery query = database.GetQuery();
+      Eco.Persistence.Connection.IExecQuery execQuery = database.GetExecQuery();
       try
       {
-        (execQuery).AssignSqlText(Elrevia.Eco.Internal.Units.BoldUtils.Format("UPDATE %s SET %s = %s + 1", (new object[] {(PSSystemDescription.TimeStampTable).SQLName, TimeStampTableTimeStampColumn.SQLName, TimeStampTableTimeStampColumn.SQLName})));
+        (execQuery).AssignSqlText(Eco.Internal.Units.BoldUtils.Format("UPDATE %s SET %s = %s + 1", (new object[] {(PSSystemDescription.TimeStampTable).SQLName, TimeStampTableTimeStampColumn.SQLName, TimeStampTableTimeStampColumn.SQLName})));
         (execQuery).ExecSql();
-        (query).AssignSqlText(Elrevia.Eco.Internal.Units.BoldUtils.Format("SELECT %s FROM %s", (new object[] {TimeStampTableTimeStampColumn.SQLName, (PSSystemDescription.TimeStampTable).SQLName})));
+        (query).AssignSqlText(Eco.Internal.Units.BoldUtils.Format("SELECT %s FROM %s", (new object[] {TimeStampTableTimeStampColumn.SQLName, (PSSystemDescription.TimeStampTable).SQLName})));
         (query).Open();
         // Only the first row is read, which assumes the timestamp table holds exactly one row.
         timeStamp = query[0].AsInt32;
-        ((Elrevia.Eco.Persistence.Connection.IDataSet)query).Close();
+        ((Eco.Persistence.Connection.IDataSet)query).Close();
         if (UseClockLog)
         {
-          (query).AssignSqlText(Elrevia.Eco.Internal.Units.BoldUtils.Format("SELECT %s, %s FROM %s", (new object[] {LastClockTableLastTimeStampColumn.SQLName, LastClockTableLastClockColumn.SQLName, (PSSystemDescription.LastClockTable).SQLName})));
+          (query).AssignSqlText(Eco.Internal.Units.BoldUtils.Format("SELECT %s, %s FROM %s", (new object[] {LastClockTableLastTimeStampColumn.SQLName, LastClockTableLastClockColumn.SQLName, (PSSystemDescription.LastClockTable).SQLName})));
           (query).Open();
           lastTimeStamp = query[0].AsInt32;
           System.DateTime lastClock = TBoxedDateTime.UnBox((object)query[1].Value);
-          ((Elrevia.Eco.Persistence.Connection.IDataSet)query).Close();
+          ((Eco.Persistence.Connection.IDataSet)query).Close();
           System.DateTime thisClock = GetCorrectTime();
           // A clock-log row is written only when more than ClockLogGranularity has passed since
           // the last logged clock. For example, with a granularity of 1 minute, commits 20 seconds
@@ -666,11 +666,11 @@ namespace Elrevia.Eco.Internal
           // to the current ones.
           if ((thisClock.Subtract(lastClock)) > ClockLogGranularity)
           {
-            (execQuery).AssignSqlText(Elrevia.Eco.Internal.Units.BoldUtils.Format("UPDATE %s SET %s = :newTimestamp, %s = :newClock", (new object[] {(PSSystemDescription.LastClockTable).SQLName, LastClockTableLastTimeStampColumn.SQLName, LastClockTableLastClockColumn.SQLName})));
+            (execQuery).AssignSqlText(Eco.Internal.Units.BoldUtils.Format("UPDATE %s SET %s = :newTimestamp, %s = :newClock", (new object[] {(PSSystemDescription.LastClockTable).SQLName, LastClockTableLastTimeStampColumn.SQLName, LastClockTableLastClockColumn.SQLName})));
             SetExecParameter(execQuery, "newTimestamp", System.Data.DbType.Int32, TBoxedInteger.Box(timeStamp));
             SetExecParameter(execQuery, "newClock", System.Data.DbType.DateTime, TBoxedDateTime.Box(thisClock));
             (execQuery).ExecSql();
-            (execQuery).AssignSqlText(Elrevia.Eco.Internal.Units.BoldUtils.Format("INSERT INTO %s (%s, %s, %s, %s) VALUES (:lastTimeStamp, :thisTimeStamp, :lastClock, :thisClock)", (new object[] {(PSSystemDescription.ClockLogTable).SQLName, ClockLogTableLastTimeStampColumn.SQLName, ClockLogTableThisTimeStampColumn.SQLName, ClockLogTableLastClockColumn.SQLName, ClockLogTableThisClockColumn.SQLName})));
+            (execQuery).AssignSqlText(Eco.Internal.Units.BoldUtils.Format("INSERT INTO %s (%s, %s, %s, %s) VALUES (:lastTimeStamp, :thisTimeStamp, :lastClock, :thisClock)", (new object[] {(PSSystemDescription.ClockLogTable).SQLName, ClockLogTableLastTimeStampColumn.SQLName, ClockLogTableThisTimeStampColumn.SQLName, ClockLogTableLastClockColumn.SQLName, ClockLogTableThisClockColumn.SQLName})));
             SetExecParameter(execQuery, "lastTimeStamp", System.Data.DbType.Int32, TBoxedInteger.Box(lastTimeStamp));
             SetExecParameter(execQuery, "thisTimeStamp", System.Data.DbType.Int32, TBoxedInteger.Box(timeStamp));
             SetExecParameter(execQuery, "lastClock", System.Data.DbType.DateTime, TBoxedDateTime.Box(lastClock));
@@ -695,23 +695,23 @@ namespace Elrevia.Eco.Internal
     {
       EnsureSingleColumnMappers();
       int stringLength = (SQLDataBaseConfig).DefaultStringLength;
-      (PSSystemDescription).Tabletable = new TBoldSQLTableDescription(PSSystemDescription, Elrevia.Eco.Internal.Units.BoldNameExpander.BoldExpandPrefix(Elrevia.Eco.Internal.Units.BoldPMDefs.TABLETABLE_NAME, "", (SQLDataBaseConfig).SystemTablePrefix, (SQLDataBaseConfig).MaxDbIdentifierLength));
-      ((PSSystemDescription).Tabletable).AddColumn(Elrevia.Eco.Internal.Units.BoldPMDefs.TABLENAMECOLUMN_NAME, ColumnTypeForString(stringLength), false, "");
+      (PSSystemDescription).Tabletable = new TBoldSQLTableDescription(PSSystemDescription, Eco.Internal.Units.BoldNameExpander.BoldExpandPrefix(Eco.Internal.Units.BoldPMDefs.TABLETABLE_NAME, "", (SQLDataBaseConfig).SystemTablePrefix, (SQLDataBaseConfig).MaxDbIdentifierLength));
+      ((PSSystemDescription).Tabletable).AddColumn(Eco.Internal.Units.BoldPMDefs.TABLENAMECOLUMN_NAME, ColumnTypeForString(stringLength), false, "");
       if (UseTimestamp)
       {
-        (PSSystemDescription).TimeStampTable = new TBoldSQLTableDescription(PSSystemDescription, Elrevia.Eco.Internal.Units.BoldNameExpander.BoldExpandPrefix(Elrevia.Eco.Internal.Units.BoldPMDefs.TIMESTAMPTABLE_NAME, "", (SQLDataBaseConfig).SystemTablePrefix, (SQLDataBaseConfig).MaxDbIdentifierLength));
-        timeStampTableTimeStampColumn = (PSSystemDescription).TimeStampTable.AddColumn(Elrevia.Eco.Internal.Units.BoldPMDefs.TIMESTAMPCOLUMN_NAME, ColumnTypeForInt32(), false, "");
+        (PSSystemDescription).TimeStampTable = new TBoldSQLTableDescription(PSSystemDescription, Eco.Internal.Units.BoldNameExpander.BoldExpandPrefix(Eco.Internal.Units.BoldPMDefs.TIMESTAMPTABLE_NAME, "", (SQLDataBaseConfig).SystemTablePrefix, (SQLDataBaseConfig).MaxDbIdentifierLength));
+        timeStampTableTimeStampColumn = (PSSystemDescription).TimeStampTable.AddColumn(Eco.Internal.Units.BoldPMDefs.TIMESTAMPCOLUMN_NAME, ColumnTypeForInt32(), false, "");
       }
       if (UseClockLog)
       {
-        (PSSystemDescription).LastClockTable = new TBoldSQLTableDescription(PSSystemDescription, Elrevia.Eco.Internal.Units.BoldNameExpander.BoldExpandPrefix(Elrevia.Eco.Internal.Units.BoldPMDefs.LASTCLOCKTABLE_NAME, "", (SQLDataBaseConfig).SystemTablePrefix, (SQLDataBaseConfig).MaxDbIdentifierLength));
-        lastClockTableLastTimeStampColumn = (PSSystemDescription).LastClockTable.AddColumn(Elrevia.Eco.Internal.Units.BoldPMDefs.LASTTIMESTAMPCOLUMN_NAME, ColumnTypeForInt32(), false, "");
-        lastClockTableLastClockColumn = (PSSystemDescription).LastClockTable.AddColumn(Elrevia.Eco.Internal.Units.BoldPMDefs.LASTCLOCKCOLUMN_NAME, ColumnTypeForDateTime(), false, "");
-        (PSSystemDescription).ClockLogTable = new TBoldSQLTableDescription(PSSystemDescription, Elrevia.Eco.Internal.Units.BoldNameExpander.BoldExpandPrefix(Elrevia.Eco.Internal.Units.BoldPMDefs.CLOCKLOGTABLE_NAME, "", (SQLDataBaseConfig).SystemTablePrefix, (SQLDataBaseConfig).MaxDbIdentifierLength));
-        clockLogLastTimeStampColumn = (PSSystemDescription).ClockLogTable.AddColumn(Elrevia.Eco.Internal.Units.BoldPMDefs.LASTTIMESTAMPCOLUMN_NAME, ColumnTypeForInt32(), false, "");
-        clockLogThisTimeStampColumn = (PSSystemDescription).ClockLogTable.AddColumn(Elrevia.Eco.Internal.Units.BoldPMDefs.THISTIMESTAMPCOLUMN_NAME, ColumnTypeForInt32(), false, "");
-        clockLogLastClockColumn = (PSSystemDescription).ClockLogTable.AddColumn(Elrevia.Eco.Internal.Units.BoldPMDefs.LASTCLOCKCOLUMN_NAME, ColumnTypeForDateTime(), false, "");
-        clockLogThisClockColumn = (PSSystemDescription).ClockLogTable.AddColumn(Elrevia.Eco.Internal.Units.BoldPMDefs.THISCLOCKCOLUMN_NAME, ColumnTypeForDateTime(), false, "");
+        (PSSystemDescription).LastClockTable = new TBoldSQLTableDescription(PSSystemDescription, Eco.Internal.Units.BoldNameExpander.BoldExpandPrefix(Eco.Internal.Units.BoldPMDefs.LASTCLOCKTABLE_NAME, "", (SQLDataBaseConfig).SystemTablePrefix, (SQLDataBaseConfig).MaxDbIdentifierLength));
+        lastClockTableLastTimeStampColumn = (PSSystemDescription).LastClockTable.AddColumn(Eco.Internal.Units.BoldPMDefs.LASTTIMESTAMPCOLUMN_NAME, ColumnTypeForInt32(), false, "");
+        lastClockTableLastClockColumn = (PSSystemDescription).LastClockTable.AddColumn(Eco.Internal.Units.BoldPMDefs.LASTCLOCKCOLUMN_NAME, ColumnTypeForDateTime(), false, "");
+        (PSSystemDescription).ClockLogTable = new TBoldSQLTableDescription(PSSystemDescription, Eco.Internal.Units.BoldNameExpander.BoldExpandPrefix(Eco.Internal.Units.BoldPMDefs.CLOCKLOGTABLE_NAME, "", (SQLDataBaseConfig).SystemTablePrefix, (SQLDataBaseConfig).MaxDbIdentifierLength));
+        clockLogLastTimeStampColumn = (PSSystemDescription).ClockLogTable.AddColumn(Eco.Internal.Units.BoldPMDefs.LASTTIMESTAMPCOLUMN_NAME, ColumnTypeForInt32(), false, "");
+        clockLogThisTimeStampColumn = (PSSystemDescription).ClockLogTable.AddColumn(Eco.Internal.Units.BoldPMDefs.THISTIMESTAMPCOLUMN_NAME, ColumnTypeForInt32(), false, "");
+        clockLogLastClockColumn = (PSSystemDescription).ClockLogTable.AddColumn(Eco.Internal.Units.BoldPMDefs.LASTCLOCKCOLUMN_NAME, ColumnTypeForDateTime(), false, "");
+        clockLogThisClockColumn = (PSSystemDescription).ClockLogTable.AddColumn(Eco.Internal.Units.BoldPMDefs.THISCLOCKCOLUMN_NAME, ColumnTypeForDateTime(), false, "");
       }
     }
     /// <summary>
@@ -747,12 +747,12 @@ namespace Elrevia.Eco.Internal
     /// an object that is still unassigned in this block. Links to objects outside the block, or to
     /// objects already created, do not hold it back.
     /// </summary>
-    private void SplitByExistence(Elrevia.Eco.DataRepresentation.ObjectIdList idList, Elrevia.Eco.DataRepresentation.ObjectIdList waitingIds, Elrevia.Eco.DataRepresentation.ObjectIdList readyIds, Elrevia.Eco.DataRepresentation.Datablock valueSpace, Elrevia.Eco.DataRepresentation.IdTranslationList translationList)
+    private void SplitByExistence(Eco.DataRepresentation.ObjectIdList idList, Eco.DataRepresentation.ObjectIdList waitingIds, Eco.DataRepresentation.ObjectIdList readyIds, Eco.DataRepresentation.Datablock valueSpace, Eco.DataRepresentation.IdTranslationList translationList)
     {
-      Elrevia.Eco.DataRepresentation.ObjectContents contents;
+      Eco.DataRepresentation.ObjectContents contents;
       object member;
-      Elrevia.Eco.DataRepresentation.ObjectId referencedId;
-      Elrevia.Eco.DataRepresentation.ObjectContents referencedContents;
+      Eco.DataRepresentation.ObjectId referencedId;
+      Eco.DataRepresentation.ObjectContents referencedContents;
       TBoldObjectPersistenceMapper objectMapper;
       bool refersToUnassigned;
       int idCount = ((CollectionBase)idList).Count;
@@ -767,13 +767,13 @@ namespace Elrevia.Eco.Internal
           if (contents.IsMemberAssigned(memberIndex))
           {
             member = contents.GetMember(memberIndex);
-            if (member is Elrevia.Eco.DataRepresentation.SingleAssociationEnd)
+            if (member is Eco.DataRepresentation.SingleAssociationEnd)
             {
-              referencedId = translationList.TranslateToNewId(((Elrevia.Eco.DataRepresentation.SingleAssociationEnd)member).Id);
+              referencedId = translationList.TranslateToNewId(((Eco.DataRepresentation.SingleAssociationEnd)member).Id);
               if ((object)referencedId != null)
               {
                 referencedContents = valueSpace.GetObjectContents(referencedId);
-                if (((object)referencedContents != null) && (referencedContents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.esEmbeddedUnassigned))
+                if (((object)referencedContents != null) && (referencedContents.ExistenceState == Eco.DataRepresentation.ExistenceState.esEmbeddedUnassigned))
                 {
                   refersToUnassigned = true;
                 }
@@ -798,14 +798,14 @@ namespace Elrevia.Eco.Internal
     internal void InitializeMapperLookups()
     {
       System.Type mapperType;
-      Elrevia.Eco.Persistence.Configuration.PersistenceMapperDefinition mapperDefinition;
-      Elrevia.Eco.Persistence.Configuration.KeyMapperDefinition keyMapperDefinition;
+      Eco.Persistence.Configuration.PersistenceMapperDefinition mapperDefinition;
+      Eco.Persistence.Configuration.KeyMapperDefinition keyMapperDefinition;
       object mapper;
       if ((object)mapperByName == null)
       {
         if (((CollectionBase)(SQLDataBaseConfig).PersistenceMappers).Count == 0)
         {
-          throw new EcoException(Elrevia.Eco.Internal.Units.BoldPMConsts.sNoPMapperDefinitionsInSQLDatabaseConfig);
+          throw new EcoException(Eco.Internal.Units.BoldPMConsts.sNoPMapperDefinitionsInSQLDatabaseConfig);
         }
         mapperByName = new Hashtable();
         int mapperCount = ((CollectionBase)(SQLDataBaseConfig).PersistenceMappers).Count;
@@ -819,7 +819,7 @@ namespace Elrevia.Eco.Internal
           }
           else
           {
-            throw new EcoException(Elrevia.Eco.Internal.Units.BoldPMConsts.sNoAttributeMapperFound, (new object[] {mapperDefinition.Name}), EcoExceptionFlags.None);
+            throw new EcoException(Eco.Internal.Units.BoldPMConsts.sNoAttributeMapperFound, (new object[] {mapperDefinition.Name}), EcoExceptionFlags.None);
           }
           mapperByName.Add((mapperDefinition).Name, mapper);
         }
@@ -834,7 +834,7 @@ namespace Elrevia.Eco.Internal
           mapperType = keyMapperDefinition.Mapper;
           if ((object)mapperType == null)
           {
-            throw new EcoException(Elrevia.Eco.Internal.Units.BoldPMConsts.sNoKeyMapperFound, (new object[] {keyMapperDefinition.Name}), EcoExceptionFlags.None);
+            throw new EcoException(Eco.Internal.Units.BoldPMConsts.sNoKeyMapperFound, (new object[] {keyMapperDefinition.Name}), EcoExceptionFlags.None);
           }
           keyMapperByName.Add((keyMapperDefinition).Name, mapperType);
         }
@@ -845,17 +845,17 @@ namespace Elrevia.Eco.Internal
     /// Their key attributes are needed to rewrite those links. Only classes flagged as having
     /// secondary-key links are scanned.
     /// </summary>
-    internal Elrevia.Eco.DataRepresentation.ObjectIdList CollectSecondaryKeyIds(Elrevia.Eco.DataRepresentation.ObjectIdList idList, Elrevia.Eco.DataRepresentation.Datablock valueSpace)
+    internal Eco.DataRepresentation.ObjectIdList CollectSecondaryKeyIds(Eco.DataRepresentation.ObjectIdList idList, Eco.DataRepresentation.Datablock valueSpace)
     {
       TBoldMemberPersistenceMapper memberMapper;
       TBoldObjectPersistenceMapper objectMapper;
-      Elrevia.Eco.DataRepresentation.ObjectIdList result = new Elrevia.Eco.DataRepresentation.ObjectIdList();
-      Elrevia.Eco.DataRepresentation.ObjectContents contents;
+      Eco.DataRepresentation.ObjectIdList result = new Eco.DataRepresentation.ObjectIdList();
+      Eco.DataRepresentation.ObjectContents contents;
       object member;
       TBoldEmbeddedSingleLinkDefaultMapper linkMapper;
-      Elrevia.Eco.DataRepresentation.SingleAssociationEnd associationEnd;
+      Eco.DataRepresentation.SingleAssociationEnd associationEnd;
       Hashtable referencedIds = new Hashtable();
-      Elrevia.Eco.DataRepresentation.ObjectId referencedId;
+      Eco.DataRepresentation.ObjectId referencedId;
       int idCount = ((CollectionBase)idList).Count;
       for (int index = 0; index < idCount; index++)
       {
@@ -873,9 +873,9 @@ namespace Elrevia.Eco.Internal
               if ((false == (linkMapper.Key).IsId) && (contents.IsMemberAssigned(memberMapper.MemberIndex)))
               {
                 member = contents.GetMember(memberMapper.MemberIndex);
-                if (member is Elrevia.Eco.DataRepresentation.SingleAssociationEnd)
+                if (member is Eco.DataRepresentation.SingleAssociationEnd)
                 {
-                  associationEnd = (Elrevia.Eco.DataRepresentation.SingleAssociationEnd)member;
+                  associationEnd = (Eco.DataRepresentation.SingleAssociationEnd)member;
                   if (((object)associationEnd.Id != null) && (referencedIds.ContainsKey(associationEnd.Id) == false))
                   {
                     referencedIds.Add(associationEnd.Id, associationEnd.Id);
@@ -888,7 +888,7 @@ namespace Elrevia.Eco.Internal
       }
       foreach (object key in (IEnumerable)referencedIds.Keys)
       {
-        referencedId = key as Elrevia.Eco.DataRepresentation.ObjectId;
+        referencedId = key as Eco.DataRepresentation.ObjectId;
         result.Add(referencedId);
       }
       return result;
@@ -899,17 +899,17 @@ namespace Elrevia.Eco.Internal
     /// stored there. In that case the prefetched block is used, which may be null if nothing was
     /// prefetched.
     /// </summary>
-    internal void UpdateSecondaryKeyLinks(Elrevia.Eco.DataRepresentation.ObjectIdList idList, Elrevia.Eco.DataRepresentation.Datablock valueSpace, Elrevia.Eco.DataRepresentation.Datablock fetchedValueSpace, Elrevia.Eco.DataRepresentation.IdTranslationList translationList)
+    internal void UpdateSecondaryKeyLinks(Eco.DataRepresentation.ObjectIdList idList, Eco.DataRepresentation.Datablock valueSpace, Eco.DataRepresentation.Datablock fetchedValueSpace, Eco.DataRepresentation.IdTranslationList translationList)
     {
       TBoldMemberPersistenceMapper memberMapper;
       TBoldObjectPersistenceMapper objectMapper;
-      Elrevia.Eco.DataRepresentation.ObjectContents contents, referencedContents;
+      Eco.DataRepresentation.ObjectContents contents, referencedContents;
       object member;
       TBoldEmbeddedSingleLinkDefaultMapper linkMapper;
-      Elrevia.Eco.DataRepresentation.SingleAssociationEnd associationEnd;
-      Elrevia.Eco.Persistence.IKeyMapper keyMapper;
-      Elrevia.Eco.DataRepresentation.ObjectId keyId;
-      Elrevia.Eco.DataRepresentation.IdTranslationList keyTranslation;
+      Eco.DataRepresentation.SingleAssociationEnd associationEnd;
+      Eco.Persistence.IKeyMapper keyMapper;
+      Eco.DataRepresentation.ObjectId keyId;
+      Eco.DataRepresentation.IdTranslationList keyTranslation;
       int idCount = ((CollectionBase)idList).Count;
       for (int index = 0; index < idCount; index++)
       {
@@ -927,20 +927,20 @@ namespace Elrevia.Eco.Internal
               if ((false == (linkMapper.Key).IsId) && (contents.IsMemberAssigned(memberMapper.MemberIndex)))
               {
                 member = contents.GetMember(memberMapper.MemberIndex);
-                if (member is Elrevia.Eco.DataRepresentation.SingleAssociationEnd)
+                if (member is Eco.DataRepresentation.SingleAssociationEnd)
                 {
-                  associationEnd = (Elrevia.Eco.DataRepresentation.SingleAssociationEnd)member;
+                  associationEnd = (Eco.DataRepresentation.SingleAssociationEnd)member;
                   if ((object)associationEnd.Id != null)
                   {
                     keyMapper = (linkMapper.OtherEndObjectMapper).GetKeyMapperForKeyDefinition(linkMapper.Key);
                     referencedContents = valueSpace.GetObjectContents(associationEnd.Id);
-                    if (((object)referencedContents == null) || (referencedContents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.esEmbeddedAssigned))
+                    if (((object)referencedContents == null) || (referencedContents.ExistenceState == Eco.DataRepresentation.ExistenceState.esEmbeddedAssigned))
                     {
                       referencedContents = fetchedValueSpace.GetObjectContents(associationEnd.Id);
                     }
                     if ((object)referencedContents != null)
                     {
-                      keyTranslation = new Elrevia.Eco.DataRepresentation.IdTranslationList();
+                      keyTranslation = new Eco.DataRepresentation.IdTranslationList();
                       // The key id is built from the member and column list recorded for this key
                       // during validation.
                       keyId = keyMapper.NewIdFromAttributes(referencedContents, ((linkMapper.OtherEndObjectMapper).MemberIndexListForKeyDefinition(linkMapper.Key)), translationList);
@@ -964,16 +964,16 @@ namespace Elrevia.Eco.Internal
     /// Then the description and validation run, the collected errors are reported, and equivalence
     /// groups are built last.
     /// </summary>
-    public TBoldSystemPersistenceMapper(Elrevia.Eco.Services.ITypeSystemService TypeSystemService, Elrevia.Eco.Persistence.ORMapping.ORMappingDefinition Mapping, Elrevia.Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig)
+    public TBoldSystemPersistenceMapper(Eco.Services.ITypeSystemService TypeSystemService, Eco.Persistence.ORMapping.ORMappingDefinition Mapping, Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig)
     {
       errorMessages = new StringCollection();
       TMoldClass moldClass;
       TMoldModel moldModel;
       TBoldObjectPersistenceMapper objectMapper;
-      Elrevia.Eco.UmlRt.IClass umlClass;
-      Elrevia.Eco.Persistence.ORMapping.ClassDefinition classDefinition;
-      Elrevia.Eco.UmlRt.IEcoTypeSystem typeSystem = TypeSystemService.TypeSystem;
-      moldModel = ((IMoldModelProvider)Elrevia.Eco.Internal.Units.BoldBase.ObjectForInterface(TypeSystemService)).MoldModel;
+      Eco.UmlRt.IClass umlClass;
+      Eco.Persistence.ORMapping.ClassDefinition classDefinition;
+      Eco.UmlRt.IEcoTypeSystem typeSystem = TypeSystemService.TypeSystem;
+      moldModel = ((IMoldModelProvider)Eco.Internal.Units.BoldBase.ObjectForInterface(TypeSystemService)).MoldModel;
       useTimestamp = (moldModel).HasVersionedClass;
       objectPersistenceMappers = new TBoldObjectPersistenceMapperList();
       sqlDataBaseConfig = SQLDatabaseConfig;
@@ -987,13 +987,13 @@ namespace Elrevia.Eco.Internal
         string errors = "";
         if ((moldModel.IsSane) == false)
         {
-          errors = Elrevia.Eco.Internal.Units.BoldPMConsts.sModelErrors + "\r\n" + Elrevia.Eco.Support.EcoSupport.SeparateStringCollection((moldModel).Errors, "\r\n", "", "");
+          errors = Eco.Internal.Units.BoldPMConsts.sModelErrors + "\r\n" + Eco.Support.EcoSupport.SeparateStringCollection((moldModel).Errors, "\r\n", "", "");
         }
         if ((Mapping).HasErrors)
         {
-          errors = errors + Elrevia.Eco.Internal.Units.BoldPMConsts.sMappingErrors + "\r\n" + Elrevia.Eco.Support.EcoSupport.SeparateStringCollection((Mapping).Messages, "\r\n", "", "");
+          errors = errors + Eco.Internal.Units.BoldPMConsts.sMappingErrors + "\r\n" + Eco.Support.EcoSupport.SeparateStringCollection((Mapping).Messages, "\r\n", "", "");
         }
-        throw new Elrevia.Eco.Exceptions.EcoException(errors);
+        throw new Eco.Exceptions.EcoException(errors);
       }
       EnsureSingleColumnMappers();
       if ((Mapping).IsResolved == false)
@@ -1008,7 +1008,7 @@ namespace Elrevia.Eco.Internal
         classDefinition = (Mapping.Classes)[moldClass.Name];
         // Mold classes and the type system's class list are matched by position, so both lists
         // must be in the same order.
-        umlClass = (Elrevia.Eco.UmlRt.IClass)(object)(typeSystem.AllClasses)[classIndex];
+        umlClass = (Eco.UmlRt.IClass)(object)(typeSystem.AllClasses)[classIndex];
         if (moldClass.EffectivePersistent)
         {
           objectMapper = new TBoldObjectPersistenceMapper(moldClass, umlClass, classDefinition, this);
@@ -1026,21 +1026,21 @@ namespace Elrevia.Eco.Internal
       // member not marked as DB-assigned or frozen, are collected and reported together here.
       if (((errorMessages).Count) > 0)
       {
-        throw new Elrevia.Eco.Exceptions.InvalidMappingException(Elrevia.Eco.Support.EcoSupport.SeparateStringCollection(errorMessages, "\r\n", "", ""));
+        throw new Eco.Exceptions.InvalidMappingException(Eco.Support.EcoSupport.SeparateStringCollection(errorMessages, "\r\n", "", ""));
       }
       BuildEquivalenceGroups();
     }
-    public Elrevia.Eco.Persistence.IAttributemapping AttributeMapperForName(string Name)
+    public Eco.Persistence.IAttributemapping AttributeMapperForName(string Name)
     {
       object mapper = MapperForName(Name);
-      Elrevia.Eco.Persistence.IAttributemapping result;
-      if ((mapper != null) && (mapper is Elrevia.Eco.Persistence.IAttributemapping))
+      Eco.Persistence.IAttributemapping result;
+      if ((mapper != null) && (mapper is Eco.Persistence.IAttributemapping))
       {
-        result = (Elrevia.Eco.Persistence.IAttributemapping)mapper;
+        result = (Eco.Persistence.IAttributemapping)mapper;
       }
       else
       {
-        throw new EcoException(Elrevia.Eco.Internal.Units.BoldPMConsts.sNoAttributeMapperFound, (new object[] {Name}), EcoExceptionFlags.None);
+        throw new EcoException(Eco.Internal.Units.BoldPMConsts.sNoAttributeMapperFound, (new object[] {Name}), EcoExceptionFlags.None);
       }
       return result;
     }
@@ -1053,12 +1053,12 @@ namespace Elrevia.Eco.Internal
     /// Folds the mappers of all ids into their nearest common ancestor. An empty list has no
     /// answer, so it throws.
     /// </summary>
-    public TBoldObjectPersistenceMapper CommonSuperClassObjectMapper(Elrevia.Eco.DataRepresentation.ObjectIdList IdList)
+    public TBoldObjectPersistenceMapper CommonSuperClassObjectMapper(Eco.DataRepresentation.ObjectIdList IdList)
     {
       TBoldObjectPersistenceMapper result;
       if (((CollectionBase)IdList).Count == 0)
       {
-        throw new EcoException(Elrevia.Eco.Internal.Units.BoldPMConsts.sObjectListIsEmpty, (new object[] {base.GetType().Name}), EcoExceptionFlags.None);
+        throw new EcoException(Eco.Internal.Units.BoldPMConsts.sObjectListIsEmpty, (new object[] {base.GetType().Name}), EcoExceptionFlags.None);
       }
       result = ObjectPersistenceMappers[IdList[0].ClassId];
       int idCount = ((CollectionBase)IdList).Count;
@@ -1133,18 +1133,18 @@ namespace Elrevia.Eco.Internal
     /// When Mandatory is false, a missing or non-single-column mapper gives null instead of an
     /// exception.
     /// </summary>
-    public Elrevia.Eco.Persistence.ISingleColumnAttributemapping SingleColumnAttributeMapperForName(string Name, bool Mandatory)
+    public Eco.Persistence.ISingleColumnAttributemapping SingleColumnAttributeMapperForName(string Name, bool Mandatory)
     {
       object mapper = MapperForName(Name);
-      Elrevia.Eco.Persistence.ISingleColumnAttributemapping result;
-      if ((mapper != null) && (mapper is Elrevia.Eco.Persistence.ISingleColumnAttributemapping))
+      Eco.Persistence.ISingleColumnAttributemapping result;
+      if ((mapper != null) && (mapper is Eco.Persistence.ISingleColumnAttributemapping))
       {
-        result = (Elrevia.Eco.Persistence.ISingleColumnAttributemapping)mapper;
+        result = (Eco.Persistence.ISingleColumnAttributemapping)mapper;
       }
       else
         if (Mandatory)
         {
-          throw new EcoException(Elrevia.Eco.Internal.Units.BoldPMConsts.sNoSingleColumnMappingFound, (new object[] {Name}), EcoExceptionFlags.None);
+          throw new EcoException(Eco.Internal.Units.BoldPMConsts.sNoSingleColumnMappingFound, (new object[] {Name}), EcoExceptionFlags.None);
         }
         else
         {
@@ -1153,18 +1153,18 @@ namespace Elrevia.Eco.Internal
       return result;
     }
     [System.ComponentModel.BrowsableAttribute(false)]
-    public Elrevia.Eco.Persistence.Configuration.SqlDatabaseConfig SQLDataBaseConfig
+    public Eco.Persistence.Configuration.SqlDatabaseConfig SQLDataBaseConfig
     {
       get
       {
-        Elrevia.Eco.Persistence.Configuration.SqlDatabaseConfig config = sqlDataBaseConfig;
+        Eco.Persistence.Configuration.SqlDatabaseConfig config = sqlDataBaseConfig;
         return config;
       }
     }
     /// <summary>
     /// System tables are created first, then each persistent class's tables.
     /// </summary>
-    public void CreatePersistentStorage(Elrevia.Eco.Persistence.Connection.IDatabase Database, Elrevia.Eco.Persistence.IConfigureCleanPS configureCleanPS)
+    public void CreatePersistentStorage(Eco.Persistence.Connection.IDatabase Database, Eco.Persistence.IConfigureCleanPS configureCleanPS)
     {
       TBoldPSParams psParams = new TBoldPSParams(Database, configureCleanPS);
       (PSSystemDescription).CreatePersistentStorage(psParams);
@@ -1201,7 +1201,7 @@ namespace Elrevia.Eco.Internal
     /// When the fetch itself opened a transaction on an idle connection, it is committed here, even
     /// if the fetch throws, so that no read transaction is left open.
     /// </summary>
-    public void PMFetch(Elrevia.Eco.Persistence.Connection.IDatabase Database, Elrevia.Eco.DataRepresentation.ObjectIdList IdList, Elrevia.Eco.DataRepresentation.Datablock ValueSpace, int[] MemberIdList, Elrevia.Eco.DataRepresentation.IdTranslationList TranslationList)
+    public void PMFetch(Eco.Persistence.Connection.IDatabase Database, Eco.DataRepresentation.ObjectIdList IdList, Eco.DataRepresentation.Datablock ValueSpace, int[] MemberIdList, Eco.DataRepresentation.IdTranslationList TranslationList)
     {
       bool inTransaction = (Database).InTransaction;
       try
@@ -1220,17 +1220,17 @@ namespace Elrevia.Eco.Internal
     /// Three kinds of condition are accepted: an OCL condition, a change-point condition and an
     /// all-instances condition. Any other kind throws.
     /// </summary>
-    public virtual void PMFetchClassWithCondition(Elrevia.Eco.Persistence.Connection.IDatabase Database, out Elrevia.Eco.DataRepresentation.ObjectIdList IdList, Elrevia.Eco.Persistence.AbstractCondition BoldCondition, int MaxResults, int Offset)
+    public virtual void PMFetchClassWithCondition(Eco.Persistence.Connection.IDatabase Database, out Eco.DataRepresentation.ObjectIdList IdList, Eco.Persistence.AbstractCondition BoldCondition, int MaxResults, int Offset)
     {
-      IdList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
-      Elrevia.Eco.Persistence.ChangePointCondition changePointCondition;
+      IdList = new Eco.DataRepresentation.ObjectIdList();
+      Eco.Persistence.ChangePointCondition changePointCondition;
       if ((BoldCondition) is TBoldOclCondition == false)
       {
-        if ((BoldCondition) is Elrevia.Eco.Persistence.ChangePointCondition == false)
+        if ((BoldCondition) is Eco.Persistence.ChangePointCondition == false)
         {
-          if ((BoldCondition) is Elrevia.Eco.Persistence.AllInstancesCondition == false)
+          if ((BoldCondition) is Eco.Persistence.AllInstancesCondition == false)
           {
-            throw new EcoException(Elrevia.Eco.Internal.Units.BoldPMConsts.sConditionWrongType, (new object[] {base.GetType().Name, ((object)BoldCondition).GetType().Name}), EcoExceptionFlags.None);
+            throw new EcoException(Eco.Internal.Units.BoldPMConsts.sConditionWrongType, (new object[] {base.GetType().Name, ((object)BoldCondition).GetType().Name}), EcoExceptionFlags.None);
           }
           else
           {
@@ -1240,7 +1240,7 @@ namespace Elrevia.Eco.Internal
         }
         else
         {
-          changePointCondition = (Elrevia.Eco.Persistence.ChangePointCondition)BoldCondition;
+          changePointCondition = (Eco.Persistence.ChangePointCondition)BoldCondition;
           ProcessChangePoints(Database, changePointCondition, IdList, MaxResults, Offset);
         }
       }
@@ -1251,7 +1251,7 @@ namespace Elrevia.Eco.Internal
         TBoldSqlNodeResolver nodeResolver = null;
         TBoldSQLNameSpace nameSpace = null;
         TBoldSqlNodeMaker nodeMaker = null;
-        Elrevia.Eco.Persistence.Connection.IQuery query = (Database).GetQuery();
+        Eco.Persistence.Connection.IQuery query = (Database).GetQuery();
         StringCollection sql = new StringCollection();
         conditionHolder.OclCondition = (TBoldOclCondition)BoldCondition;
         try
@@ -1272,8 +1272,8 @@ namespace Elrevia.Eco.Internal
           }
           nodeMaker.RootNode.AcceptVisitor(queryGenerator);
           nodeMaker.RootNode.Query.GenerateSQL(sql);
-          (query).AssignSqlText(Elrevia.Eco.Internal.Units.BoldUtils.StringCollectionToString(sql));
-          Elrevia.Eco.Persistence.Connection.IParameterized parameterized = query;
+          (query).AssignSqlText(Eco.Internal.Units.BoldUtils.StringCollectionToString(sql));
+          Eco.Persistence.Connection.IParameterized parameterized = query;
           nodeMaker.RootNode.Query.Params.TransferParams(parameterized);
           // int.MaxValue is passed here where the change-point fetch passes -1.
           ObjectPersistenceMappers[conditionHolder.OclCondition.ClassId].FetchObjectIds(Database, IdList, query, int.MaxValue, MaxResults, Offset, (TTypeDiscriminatorImplementationCollection)null);
@@ -1293,17 +1293,17 @@ namespace Elrevia.Eco.Internal
     /// it, where the last timestamp is at or below the value and the this timestamp is above it. If
     /// no row covers it, the current time is returned.
     /// </summary>
-    public void PMTimeForTimestamp(Elrevia.Eco.Persistence.Connection.IDatabase Database, int Timestamp, out System.DateTime ClockTime)
+    public void PMTimeForTimestamp(Eco.Persistence.Connection.IDatabase Database, int Timestamp, out System.DateTime ClockTime)
     {
-      Elrevia.Eco.Persistence.Connection.IQuery query = (Database).GetQuery();
+      Eco.Persistence.Connection.IQuery query = (Database).GetQuery();
       try
       {
-        (query).AssignSqlText(Elrevia.Eco.Internal.Units.BoldUtils.Format("SELECT %s FROM %s WHERE :TIME1 >= %s and :TIME2 < %s", (new object[] {(ClockLogTableLastClockColumn).SQLName, (PSSystemDescription.ClockLogTable).SQLName, (ClockLogTableLastTimeStampColumn).SQLName, (ClockLogTableThisTimeStampColumn).SQLName})));
+        (query).AssignSqlText(Eco.Internal.Units.BoldUtils.Format("SELECT %s FROM %s WHERE :TIME1 >= %s and :TIME2 < %s", (new object[] {(ClockLogTableLastClockColumn).SQLName, (PSSystemDescription.ClockLogTable).SQLName, (ClockLogTableLastTimeStampColumn).SQLName, (ClockLogTableThisTimeStampColumn).SQLName})));
         // The same value is bound twice, because each placeholder is a separate named parameter.
         SetQueryParameter(query, "TIME1", System.Data.DbType.Int32, TBoxedInteger.Box(Timestamp));
         SetQueryParameter(query, "TIME2", System.Data.DbType.Int32, TBoxedInteger.Box(Timestamp));
         (query).Open();
-        if ((((Elrevia.Eco.Persistence.Connection.IDataSet)query).Eof) == false)
+        if ((((Eco.Persistence.Connection.IDataSet)query).Eof) == false)
         {
           ClockTime = TBoxedDateTime.UnBox((object)(query)[0].Value);
         }
@@ -1311,7 +1311,7 @@ namespace Elrevia.Eco.Internal
         {
           ClockTime = GetCorrectTime();
         }
-        ((Elrevia.Eco.Persistence.Connection.IDataSet)query).Close();
+        ((Eco.Persistence.Connection.IDataSet)query).Close();
       }
       finally
       {
@@ -1323,16 +1323,16 @@ namespace Elrevia.Eco.Internal
     /// span is open at the start and closed at the end. If there is no such row, int.MaxValue is
     /// returned, which means later than anything logged.
     /// </summary>
-    public void PMTimestampForTime(Elrevia.Eco.Persistence.Connection.IDatabase Database, System.DateTime ClockTime, out int Timestamp)
+    public void PMTimestampForTime(Eco.Persistence.Connection.IDatabase Database, System.DateTime ClockTime, out int Timestamp)
     {
-      Elrevia.Eco.Persistence.Connection.IQuery query = (Database).GetQuery();
+      Eco.Persistence.Connection.IQuery query = (Database).GetQuery();
       try
       {
-        (query).AssignSqlText(Elrevia.Eco.Internal.Units.BoldUtils.Format("SELECT %s FROM %s WHERE :TIME1 > %s and :TIME2 <= %s", (new object[] {(ClockLogTableThisTimeStampColumn).SQLName, (PSSystemDescription.ClockLogTable).SQLName, (ClockLogTableLastClockColumn).SQLName, (ClockLogTableThisClockColumn).SQLName})));
+        (query).AssignSqlText(Eco.Internal.Units.BoldUtils.Format("SELECT %s FROM %s WHERE :TIME1 > %s and :TIME2 <= %s", (new object[] {(ClockLogTableThisTimeStampColumn).SQLName, (PSSystemDescription.ClockLogTable).SQLName, (ClockLogTableLastClockColumn).SQLName, (ClockLogTableThisClockColumn).SQLName})));
         SetQueryTimeParameter(query, "TIME1", System.Data.DbType.DateTime, TBoxedDateTime.Box(ClockTime));
         SetQueryTimeParameter(query, "TIME2", System.Data.DbType.DateTime, TBoxedDateTime.Box(ClockTime));
         (query).Open();
-        if ((((Elrevia.Eco.Persistence.Connection.IDataSet)query).Eof) == false)
+        if ((((Eco.Persistence.Connection.IDataSet)query).Eof) == false)
         {
           Timestamp = query[0].AsInt32;
         }
@@ -1340,7 +1340,7 @@ namespace Elrevia.Eco.Internal
         {
           Timestamp = int.MaxValue;
         }
-        ((Elrevia.Eco.Persistence.Connection.IDataSet)query).Close();
+        ((Eco.Persistence.Connection.IDataSet)query).Close();
       }
       finally
       {
@@ -1352,22 +1352,22 @@ namespace Elrevia.Eco.Internal
     /// follows: secondary-key prefetch, id reservation, timestamp bump, precondition check, creates
     /// by generation, updates, deletes by reverse generation, then commit and sync.
     /// </summary>
-    public void PMUpdate(Elrevia.Eco.Persistence.Connection.IDatabase Database, Elrevia.Eco.DataRepresentation.ObjectIdList IdList, Elrevia.Eco.DataRepresentation.Datablock ValueSpace, Elrevia.Eco.Persistence.UpdatePrecondition Precondition, Elrevia.Eco.DataRepresentation.IdTranslationList TranslationList, ref int TimeStamp, out Elrevia.Eco.Persistence.UpdateResult aResult, out Elrevia.Eco.Persistence.SyncVersion aSyncVersion, Elrevia.Eco.Internal.DefaultImpl.ISyncSink SyncSink)
+    public void PMUpdate(Eco.Persistence.Connection.IDatabase Database, Eco.DataRepresentation.ObjectIdList IdList, Eco.DataRepresentation.Datablock ValueSpace, Eco.Persistence.UpdatePrecondition Precondition, Eco.DataRepresentation.IdTranslationList TranslationList, ref int TimeStamp, out Eco.Persistence.UpdateResult aResult, out Eco.Persistence.SyncVersion aSyncVersion, Eco.Internal.DefaultImpl.ISyncSink SyncSink)
     {
       PersistenceUpdateState state = default(PersistenceUpdateState);
       (state).TranslationList = TranslationList;
-      Elrevia.Eco.DataRepresentation.ObjectIdList readyIds;
-      Elrevia.Eco.DataRepresentation.ObjectIdList cyclicIds;
+      Eco.DataRepresentation.ObjectIdList readyIds;
+      Eco.DataRepresentation.ObjectIdList cyclicIds;
       int index;
-      Elrevia.Eco.DataRepresentation.ObjectContents contents;
-      Elrevia.Eco.DataRepresentation.Datablock syncValueSpace;
+      Eco.DataRepresentation.ObjectContents contents;
+      Eco.DataRepresentation.Datablock syncValueSpace;
       StaticDependencyEquivalenceGroup group;
-      Elrevia.Eco.DataRepresentation.Datablock secondaryKeyValueSpace;
+      Eco.DataRepresentation.Datablock secondaryKeyValueSpace;
       int[] memberIdList;
-      Elrevia.Eco.DataRepresentation.ObjectIdList secondaryKeyIds, acyclicIds, waitingIds;
+      Eco.DataRepresentation.ObjectIdList secondaryKeyIds, acyclicIds, waitingIds;
       int newTimeStamp = 0;
-      aResult = default(Elrevia.Eco.Persistence.UpdateResult);
-      aSyncVersion = default(Elrevia.Eco.Persistence.SyncVersion);
+      aResult = default(Eco.Persistence.UpdateResult);
+      aSyncVersion = default(Eco.Persistence.SyncVersion);
       // An empty id list does nothing at all: no timestamp, no transaction, and aResult and
       // aSyncVersion stay at their defaults.
       if (((CollectionBase)IdList).Count != 0)
@@ -1382,7 +1382,7 @@ namespace Elrevia.Eco.Internal
           secondaryKeyIds = CollectSecondaryKeyIds(IdList, ValueSpace);
           if (((CollectionBase)secondaryKeyIds).Count > 0)
           {
-            secondaryKeyValueSpace = new Elrevia.Eco.DataRepresentation.Datablock();
+            secondaryKeyValueSpace = new Eco.DataRepresentation.Datablock();
             // An empty member list is passed for these fetches.
             memberIdList = new int[0];
             PMFetch(Database, secondaryKeyIds, secondaryKeyValueSpace, memberIdList, (state).TranslationList);
@@ -1394,7 +1394,7 @@ namespace Elrevia.Eco.Internal
         }
         else
         {
-          syncValueSpace = new Elrevia.Eco.DataRepresentation.Datablock();
+          syncValueSpace = new Eco.DataRepresentation.Datablock();
         }
         // Post-assigned ids are reserved and translated before the transaction starts.
         // Pre-assigned ids are built later, per generation, by GenerateNewIds, because they are
@@ -1447,9 +1447,9 @@ namespace Elrevia.Eco.Internal
           }
           else
           {
-            (state).DeletedObjectIDList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
-            (state).NewObjectIDList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
-            (state).ModifiedObjectIDList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+            (state).DeletedObjectIDList = new Eco.DataRepresentation.ObjectIdList();
+            (state).NewObjectIDList = new Eco.DataRepresentation.ObjectIdList();
+            (state).ModifiedObjectIDList = new Eco.DataRepresentation.ObjectIdList();
             try
             {
               // The list is walked backwards, so each of the three lists holds ids in the reverse
@@ -1457,12 +1457,12 @@ namespace Elrevia.Eco.Internal
               for (index = ((CollectionBase)IdList).Count - 1; index >= 0; index--)
               {
                 contents = ValueSpace.GetObjectContents(IdList[index]);
-                if ((contents.ExistenceState) == (Elrevia.Eco.DataRepresentation.ExistenceState.esEmbeddedDeleted))
+                if ((contents.ExistenceState) == (Eco.DataRepresentation.ExistenceState.esEmbeddedDeleted))
                 {
                   ((state).DeletedObjectIDList).Add(IdList[index]);
                 }
                 else
-                  if ((contents.ExistenceState) == (Elrevia.Eco.DataRepresentation.ExistenceState.esEmbeddedUnassigned))
+                  if ((contents.ExistenceState) == (Eco.DataRepresentation.ExistenceState.esEmbeddedUnassigned))
                   {
                     ((state).NewObjectIDList).Add(IdList[index]);
                   }
@@ -1477,8 +1477,8 @@ namespace Elrevia.Eco.Internal
               // rows they refer to.
               for (int generation = 0; generation <= maxEquivalenceGeneration; generation++)
               {
-                acyclicIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
-                cyclicIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+                acyclicIds = new Eco.DataRepresentation.ObjectIdList();
+                cyclicIds = new Eco.DataRepresentation.ObjectIdList();
                 int newCount = ((CollectionBase)state.NewObjectIDList).Count;
                 for (int newIndex = 0; newIndex < newCount; newIndex++)
                 {
@@ -1508,8 +1508,8 @@ namespace Elrevia.Eco.Internal
                 // links no longer point at an object still waiting to be created.
                 while (((CollectionBase)cyclicIds).Count > 0)
                 {
-                  readyIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
-                  waitingIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+                  readyIds = new Eco.DataRepresentation.ObjectIdList();
+                  waitingIds = new Eco.DataRepresentation.ObjectIdList();
                   SplitByExistence(cyclicIds, waitingIds, readyIds, ValueSpace, (state).TranslationList);
                   // If a round finds no ready object, every remaining object waits on another one
                   // in the same set. Looping again would never end, so the update fails instead.
@@ -1533,7 +1533,7 @@ namespace Elrevia.Eco.Internal
               }
               for (int generation = maxEquivalenceGeneration; generation >= 0; generation--)
               {
-                cyclicIds = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+                cyclicIds = new Eco.DataRepresentation.ObjectIdList();
                 int deletedCount = ((CollectionBase)state.DeletedObjectIDList).Count;
                 for (int deletedIndex = 0; deletedIndex < deletedCount; deletedIndex++)
                 {
@@ -1573,7 +1573,7 @@ namespace Elrevia.Eco.Internal
                   (Database).Commit();
                 }
                 (ValueSpace).ApplyTranslationList((state).TranslationList);
-                aSyncVersion = SyncSink.submit(new Elrevia.Eco.Internal.DefaultImpl.CommitBlock(ValueSpace, syncValueSpace));
+                aSyncVersion = SyncSink.submit(new Eco.Internal.DefaultImpl.CommitBlock(ValueSpace, syncValueSpace));
               }
               finally
               {
@@ -1586,7 +1586,7 @@ namespace Elrevia.Eco.Internal
               {
                 (Database).Commit();
               }
-              aSyncVersion = Elrevia.Eco.Persistence.SyncVersion.None;
+              aSyncVersion = Eco.Persistence.SyncVersion.None;
             }
           }
         }
@@ -1605,19 +1605,19 @@ namespace Elrevia.Eco.Internal
     /// only after that are the actual ids taken and translated. Ids that are already storable are
     /// left alone.
     /// </summary>
-    public void ReserveNewIds(Elrevia.Eco.Persistence.Connection.IDatabase Database, Elrevia.Eco.DataRepresentation.Datablock ValueSpace, Elrevia.Eco.DataRepresentation.ObjectIdList IdList, Elrevia.Eco.DataRepresentation.IdTranslationList TranslationList)
+    public void ReserveNewIds(Eco.Persistence.Connection.IDatabase Database, Eco.DataRepresentation.Datablock ValueSpace, Eco.DataRepresentation.ObjectIdList IdList, Eco.DataRepresentation.IdTranslationList TranslationList)
     {
-      Elrevia.Eco.DataRepresentation.ObjectId oldId;
-      Elrevia.Eco.DataRepresentation.ObjectId newId;
+      Eco.DataRepresentation.ObjectId oldId;
+      Eco.DataRepresentation.ObjectId newId;
       TBoldObjectPersistenceMapper objectMapper;
-      Elrevia.Eco.Persistence.IKeyMapper keyMapper;
+      Eco.Persistence.IKeyMapper keyMapper;
       int idCount = ((CollectionBase)IdList).Count;
       for (int index = 0; index < idCount; index++)
       {
         if (((IdList[index]).IsStorable) == false)
         {
           keyMapper = (ObjectPersistenceMappers[(IdList[index]).ClassId]).IdMapper;
-          if ((keyMapper).GetIdAllocationMode() == (Elrevia.Eco.Persistence.IdAllocationMode.amPostAssigned))
+          if ((keyMapper).GetIdAllocationMode() == (Eco.Persistence.IdAllocationMode.amPostAssigned))
           {
             (keyMapper).ReserveId();
           }
@@ -1631,7 +1631,7 @@ namespace Elrevia.Eco.Internal
         {
           objectMapper = ObjectPersistenceMappers[(oldId).ClassId];
           keyMapper = objectMapper.IdMapper;
-          if ((keyMapper).GetIdAllocationMode() == (Elrevia.Eco.Persistence.IdAllocationMode.amPostAssigned))
+          if ((keyMapper).GetIdAllocationMode() == (Eco.Persistence.IdAllocationMode.amPostAssigned))
           {
             newId = keyMapper.NewIdPreUpdate(Database, oldId);
             TranslationList.AddTranslation(oldId, newId);
@@ -1644,9 +1644,9 @@ namespace Elrevia.Eco.Internal
     /// must run after the objects it links to have their new ids, so it is called per generation
     /// from PMUpdate.
     /// </summary>
-    public void GenerateNewIds(Elrevia.Eco.Persistence.Connection.IDatabase Database, Elrevia.Eco.DataRepresentation.Datablock ValueSpace, Elrevia.Eco.DataRepresentation.ObjectIdList IdList, Elrevia.Eco.DataRepresentation.IdTranslationList TranslationList)
+    public void GenerateNewIds(Eco.Persistence.Connection.IDatabase Database, Eco.DataRepresentation.Datablock ValueSpace, Eco.DataRepresentation.ObjectIdList IdList, Eco.DataRepresentation.IdTranslationList TranslationList)
     {
-      Elrevia.Eco.DataRepresentation.ObjectId oldId;
+      Eco.DataRepresentation.ObjectId oldId;
       int idCount = ((CollectionBase)IdList).Count;
       for (int index = 0; index < idCount; index++)
       {
@@ -1654,10 +1654,10 @@ namespace Elrevia.Eco.Internal
         if ((oldId).IsStorable == false)
         {
           TBoldObjectPersistenceMapper objectMapper = ObjectPersistenceMappers[(oldId).ClassId];
-          Elrevia.Eco.DataRepresentation.ObjectId newId;
-          Elrevia.Eco.DataRepresentation.ObjectContents contents;
-          Elrevia.Eco.Persistence.IKeyMapper keyMapper = (objectMapper).IdMapper;
-          if ((keyMapper).GetIdAllocationMode() == (Elrevia.Eco.Persistence.IdAllocationMode.amPreAssigned))
+          Eco.DataRepresentation.ObjectId newId;
+          Eco.DataRepresentation.ObjectContents contents;
+          Eco.Persistence.IKeyMapper keyMapper = (objectMapper).IdMapper;
+          if ((keyMapper).GetIdAllocationMode() == (Eco.Persistence.IdAllocationMode.amPreAssigned))
           {
             contents = ValueSpace.GetObjectContents(oldId);
             newId = keyMapper.NewIdFromAttributes(contents, (objectMapper).MemberIndexListForKeyDefinition(objectMapper.IdKey), TranslationList);
@@ -1670,7 +1670,7 @@ namespace Elrevia.Eco.Internal
     /// Moves ClassId to a more specific class when the discriminator value maps to a class at or
     /// after the current one in topological order. Unknown values leave both arguments unchanged.
     /// </summary>
-    public void DetermineClassId(TTypeDiscriminator TypeDiscriminator, Elrevia.Eco.Persistence.Connection.IField Field, ref int ClassId, ref bool Exact)
+    public void DetermineClassId(TTypeDiscriminator TypeDiscriminator, Eco.Persistence.Connection.IField Field, ref int ClassId, ref bool Exact)
     {
       TTypeCondition typeCondition = TypeDiscriminator.DiscriminatorValues[((object)Field.Value).ToString()];
       if (typeCondition != null)
@@ -1693,11 +1693,11 @@ namespace Elrevia.Eco.Internal
     /// Repeatedly takes the class and key of the first remaining id, after translation. It resolves
     /// all ids that share both in one call, and keeps the rest for the next pass.
     /// </summary>
-    public void Exactify(Elrevia.Eco.Persistence.Connection.IDatabase Database, TInexactIdList IdList, Elrevia.Eco.DataRepresentation.IdTranslationList TranslationList, int TimeStamp)
+    public void Exactify(Eco.Persistence.Connection.IDatabase Database, TInexactIdList IdList, Eco.DataRepresentation.IdTranslationList TranslationList, int TimeStamp)
     {
       TInexactId inexactId;
       int classId;
-      Elrevia.Eco.DataRepresentation.ObjectId translatedId;
+      Eco.DataRepresentation.ObjectId translatedId;
       TKeyDefinition keyDefinition;
       TInexactIdList matchingIds, otherIds;
       while (((IdList).Count) > 0)
@@ -1732,11 +1732,11 @@ namespace Elrevia.Eco.Internal
     /// Like Exactify, but groups by class only and resolves each group by searching the class
     /// extent.
     /// </summary>
-    public void ExactifyByExtent(Elrevia.Eco.Persistence.Connection.IDatabase Database, TInexactIdList IdList, Elrevia.Eco.DataRepresentation.IdTranslationList TranslationList, int TimeStamp)
+    public void ExactifyByExtent(Eco.Persistence.Connection.IDatabase Database, TInexactIdList IdList, Eco.DataRepresentation.IdTranslationList TranslationList, int TimeStamp)
     {
       TInexactId inexactId;
       int classId;
-      Elrevia.Eco.DataRepresentation.ObjectId translatedId;
+      Eco.DataRepresentation.ObjectId translatedId;
       TInexactIdList matchingIds, otherIds;
       while (((IdList).Count) > 0)
       {
@@ -1875,13 +1875,13 @@ namespace Elrevia.Eco.Internal
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public Elrevia.Eco.Internal.DefaultImpl.GetDateTimeDelegate get_OnGetCurrentTime()
+    public Eco.Internal.DefaultImpl.GetDateTimeDelegate get_OnGetCurrentTime()
     {
-      Elrevia.Eco.Internal.DefaultImpl.GetDateTimeDelegate handler = onGetCurrentTime;
+      Eco.Internal.DefaultImpl.GetDateTimeDelegate handler = onGetCurrentTime;
       return handler;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-    public void set_OnGetCurrentTime(Elrevia.Eco.Internal.DefaultImpl.GetDateTimeDelegate Value)
+    public void set_OnGetCurrentTime(Eco.Internal.DefaultImpl.GetDateTimeDelegate Value)
     {
       onGetCurrentTime = Value;
     }
@@ -1890,7 +1890,7 @@ namespace Elrevia.Eco.Internal
     /// it is the current handler.
     /// </summary>
     [System.ComponentModel.BrowsableAttribute(false)]
-    public event Elrevia.Eco.Internal.DefaultImpl.GetDateTimeDelegate OnGetCurrentTime
+    public event Eco.Internal.DefaultImpl.GetDateTimeDelegate OnGetCurrentTime
     {
       [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
       add
@@ -1983,11 +1983,11 @@ namespace Elrevia.Eco.Internal
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
-    public Elrevia.Eco.Persistence.ISingleColumnAttributemapping Int32Mapper
+    public Eco.Persistence.ISingleColumnAttributemapping Int32Mapper
     {
       get
       {
-        Elrevia.Eco.Persistence.ISingleColumnAttributemapping mapper = int32Mapper;
+        Eco.Persistence.ISingleColumnAttributemapping mapper = int32Mapper;
         return mapper;
       }
     }
@@ -2068,7 +2068,7 @@ namespace Elrevia.Eco.Internal
     }
     static TBoldSystemPersistenceMapper()
     {
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldPMappers).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldPMappers).TypeHandle);
     }
     /// <summary>
     /// Walks constrained embedded single links depth first. path holds the chain of mappers
@@ -2141,7 +2141,7 @@ namespace Elrevia.Eco.Internal
     /// Restricting self by id needs the main alias to have a single-column id key, because the
     /// condition is built as one column compared against the id list.
     /// </summary>
-    private static void ApplySelfCondition([System.Runtime.InteropServices.In] ref OclConditionHolder conditionHolder, TBoldSqlVariableBinding binding, Elrevia.Eco.DataRepresentation.ObjectIdList context, TBoldSQLNameSpace nameSpace)
+    private static void ApplySelfCondition([System.Runtime.InteropServices.In] ref OclConditionHolder conditionHolder, TBoldSqlVariableBinding binding, Eco.DataRepresentation.ObjectIdList context, TBoldSQLNameSpace nameSpace)
     {
       if ((binding.VariableName.ToUpper()) == "SELF")
       {
@@ -2150,12 +2150,12 @@ namespace Elrevia.Eco.Internal
         binding.Context = conditionHolder.OclCondition.Context;
         if ((aliasReference.AliasDefinition.HasIdKey()) == false)
         {
-          string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sAliasHasNoIdKey, (new object[] {aliasReference.AliasName}));
+          string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sAliasHasNoIdKey, (new object[] {aliasReference.AliasName}));
           throw new System.InvalidOperationException(message);
         }
         if ((aliasReference.AliasDefinition.IdKey.KeyColumns.Count) > 1)
         {
-          string message = Elrevia.Eco.Internal.Units.BoldUtils.Format(Elrevia.Eco.Internal.Units.BoldPMConsts.sAliasHasCompositeKey, (new object[] {aliasReference.AliasName}));
+          string message = Eco.Internal.Units.BoldUtils.Format(Eco.Internal.Units.BoldPMConsts.sAliasHasCompositeKey, (new object[] {aliasReference.AliasName}));
           throw new System.InvalidOperationException(message);
         }
         binding.Query.AddWCF(TBoldSQLWCFBinaryInfix.CreateWCFForIdList(aliasReference.GetColumnReference(aliasReference.AliasDefinition.IdKey.KeyColumns[0].Column.SQLName), conditionHolder.OclCondition.Context));
@@ -2165,7 +2165,7 @@ namespace Elrevia.Eco.Internal
     /// Walks backwards, so RemoveAt does not shift the entries still to be checked. Deleted ids are
     /// compared in translated form, because the deleted list holds the ids as they are stored.
     /// </summary>
-    private static void MoveDeletedToModified([System.Runtime.InteropServices.In] ref PersistenceUpdateState state, Elrevia.Eco.DataRepresentation.ObjectIdList idList)
+    private static void MoveDeletedToModified([System.Runtime.InteropServices.In] ref PersistenceUpdateState state, Eco.DataRepresentation.ObjectIdList idList)
     {
       for (int index = ((CollectionBase)idList).Count - 1; index >= 0; index--)
       {
@@ -2177,21 +2177,21 @@ namespace Elrevia.Eco.Internal
         }
       }
     }
-    private static void SetExecParameter(Elrevia.Eco.Persistence.Connection.IExecQuery query, string name, System.Data.DbType dbType, object value)
+    private static void SetExecParameter(Eco.Persistence.Connection.IExecQuery query, string name, System.Data.DbType dbType, object value)
     {
-      System.Data.IDataParameter parameter = ((Elrevia.Eco.Persistence.Connection.IParameterized)query).ParamByName(name);
+      System.Data.IDataParameter parameter = ((Eco.Persistence.Connection.IParameterized)query).ParamByName(name);
       parameter.DbType = dbType;
       parameter.Value = value;
     }
-    private static void SetQueryParameter(Elrevia.Eco.Persistence.Connection.IQuery query, string name, System.Data.DbType dbType, object value)
+    private static void SetQueryParameter(Eco.Persistence.Connection.IQuery query, string name, System.Data.DbType dbType, object value)
     {
-      System.Data.IDataParameter parameter = ((Elrevia.Eco.Persistence.Connection.IParameterized)query).ParamByName(name);
+      System.Data.IDataParameter parameter = ((Eco.Persistence.Connection.IParameterized)query).ParamByName(name);
       parameter.DbType = dbType;
       parameter.Value = value;
     }
-    private static void SetQueryTimeParameter(Elrevia.Eco.Persistence.Connection.IQuery query, string name, System.Data.DbType dbType, object value)
+    private static void SetQueryTimeParameter(Eco.Persistence.Connection.IQuery query, string name, System.Data.DbType dbType, object value)
     {
-      System.Data.IDataParameter parameter = ((Elrevia.Eco.Persistence.Connection.IParameterized)query).ParamByName(name);
+      System.Data.IDataParameter parameter = ((Eco.Persistence.Connection.IParameterized)query).ParamByName(name);
       parameter.DbType = dbType;
       parameter.Value = value;
     }

@@ -1,22 +1,22 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using System;
     using Elrevia.Delphi;
-    using Elrevia.Eco.Internal.Units;
-    using Elrevia.Eco;
-    using Elrevia.Eco.TempTypes;
-    using Elrevia.Eco.Ocl;
+    using Eco.Internal.Units;
+    using Eco;
+    using Eco.TempTypes;
+    using Eco.Ocl;
 
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSqlNodes")]
-    public class TBoldSQLWCFVariable : Elrevia.Eco.Internal.TBoldSqlWCF
+    public class TBoldSQLWCFVariable : Eco.Internal.TBoldSqlWCF
     {
-		internal Elrevia.Eco.TBoldSqlQueryParameter QueryParameter;
-		internal Elrevia.Eco.TBoldSqlVariableBinding VariableBinding;
-	    public TBoldSQLWCFVariable(Elrevia.Eco.TBoldSqlVariableBinding VariableBinding)
+		internal Eco.TBoldSqlQueryParameter QueryParameter;
+		internal Eco.TBoldSqlVariableBinding VariableBinding;
+	    public TBoldSQLWCFVariable(Eco.TBoldSqlVariableBinding VariableBinding)
 		{
 			this.VariableBinding = VariableBinding;
 		}
-	    public override string GetAsString(Elrevia.Eco.TBoldSQLQuery Query)
+	    public override string GetAsString(Eco.TBoldSQLQuery Query)
 		{
 			System.String Result;
 			// The parameter is added to the query only on the first call, so reusing this node
@@ -34,7 +34,7 @@ namespace Elrevia.Eco.Internal
 		}
         static TBoldSQLWCFVariable()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSqlNodes).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlNodes).TypeHandle);
         }
     }
 }

@@ -1,16 +1,16 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using System;
     using Elrevia.Delphi;
-    using Elrevia.Eco.Internal.Units;
-    using Elrevia.Eco;
-    using Elrevia.Eco.TempTypes;
-    using Elrevia.Eco.Ocl;
+    using Eco.Internal.Units;
+    using Eco;
+    using Eco.TempTypes;
+    using Eco.Ocl;
 
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSQLQuery")]
-    public class TBoldSQLWCFUnaryPostfix : Elrevia.Eco.Internal.TBoldSQLWCFUnary
+    public class TBoldSQLWCFUnaryPostfix : Eco.Internal.TBoldSQLWCFUnary
     {
-	    public override string GetAsString(Elrevia.Eco.TBoldSQLQuery Query)
+	    public override string GetAsString(Eco.TBoldSQLQuery Query)
 		{
 			System.String Result;
 			// The operand and the whole expression are each put in parentheses, so the operator
@@ -23,10 +23,10 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         static TBoldSQLWCFUnaryPostfix()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSQLQuery).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSQLQuery).TypeHandle);
         }
 
-		public TBoldSQLWCFUnaryPostfix(Elrevia.Eco.Internal.TBoldSqlWCF arg1, System.String Symbol) : 
+		public TBoldSQLWCFUnaryPostfix(Eco.Internal.TBoldSqlWCF arg1, System.String Symbol) : 
 			base(arg1, Symbol)
 		{
 		}

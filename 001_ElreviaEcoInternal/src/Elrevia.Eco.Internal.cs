@@ -1,6 +1,6 @@
 using System;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     internal class RegionDefinitionException : Exception
     {
@@ -8,7 +8,7 @@ namespace Elrevia.Eco.Internal
         {
             // Runs BoldRegionDefinitionParser's static constructor before this exception is first
             // used; does nothing if it already ran.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldRegionDefinitionParser).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldRegionDefinitionParser).TypeHandle);
         }
         public RegionDefinitionException() : base()
         {

@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
 	using System;
 	using System.ComponentModel;
@@ -6,31 +6,31 @@ namespace Elrevia.Eco.Internal
 	using Elrevia.Delphi;
 	using System.Reflection;
 	
-	public partial class TBoldOcl : Elrevia.Eco.Services.IOclService, Elrevia.Eco.Ocl.Support.IOclTypeFactory, Elrevia.Eco.Internal.CoreGate.IDefaultOclService, Elrevia.Eco.Services.IOclTypeService
+	public partial class TBoldOcl : Eco.Services.IOclService, Eco.Ocl.Support.IOclTypeFactory, Eco.Internal.CoreGate.IDefaultOclService, Eco.Services.IOclTypeService
 	{
 		internal System.Collections.Hashtable ValueTable;
 		
 		internal TBoldSymbolDictionary Symbols;
 		
-		internal Elrevia.Eco.UmlRt.IEcoTypeSystem TypeSystem;
+		internal Eco.UmlRt.IEcoTypeSystem TypeSystem;
 		
 		internal TBoldOclEnvironment GlobalEnvironment;
 		
 		internal bool IsEvaluatorFit;
 		
-		internal Elrevia.Eco.Cache.ICache CacheStore;
+		internal Eco.Cache.ICache CacheStore;
 		
-		internal Elrevia.Eco.Framework.IObjectRepresentationProvider RepresentationSource;
-		
-		[ThreadStatic()]
-		internal static Elrevia.Eco.Ocl.ParserCore.SSLexTable LexTableInstance;
+		internal Eco.Framework.IObjectRepresentationProvider RepresentationSource;
 		
 		[ThreadStatic()]
-		internal static Elrevia.Eco.Ocl.ParserCore.SSYaccTable YaccTableInstance;
+		internal static Eco.Ocl.ParserCore.SSLexTable LexTableInstance;
 		
-		public Elrevia.Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Elrevia.Eco.ObjectRepresentation.IElement root, Elrevia.Eco.UmlRt.IClassifier Context, Elrevia.Eco.Services.IExternalVariableList vars, string expression, Elrevia.Eco.Subscription.ISubscriber reevaluateSubscriber, Elrevia.Eco.Subscription.ISubscriber resubscribeSubscriber)
+		[ThreadStatic()]
+		internal static Eco.Ocl.ParserCore.SSYaccTable YaccTableInstance;
+		
+		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, Eco.UmlRt.IClassifier Context, Eco.Services.IExternalVariableList vars, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
-			Elrevia.Eco.ObjectRepresentation.IElement result;
+			Eco.ObjectRepresentation.IElement result;
 			if (string.IsNullOrEmpty(expression))
 			{
 				// With an empty expression the root itself is the result. Only the reevaluate
@@ -43,35 +43,35 @@ namespace Elrevia.Eco.Internal
 			}
 			else
 			{
-				result = Evaluate(expression, root, Context, new Elrevia.Eco.Subscription.SubscriberPair(reevaluateSubscriber, resubscribeSubscriber), vars);
+				result = Evaluate(expression, root, Context, new Eco.Subscription.SubscriberPair(reevaluateSubscriber, resubscribeSubscriber), vars);
 			}
 			return result;
 		}
 		
-		public Elrevia.Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Elrevia.Eco.ObjectRepresentation.IElement root, string expression, Elrevia.Eco.Subscription.ISubscriber reevaluateSubscriber, Elrevia.Eco.Subscription.ISubscriber resubscribeSubscriber)
+		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
-			Elrevia.Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, null, null, expression, reevaluateSubscriber, resubscribeSubscriber);
+			Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, null, null, expression, reevaluateSubscriber, resubscribeSubscriber);
 			return result;
 		}
 		
-		public Elrevia.Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Elrevia.Eco.ObjectRepresentation.IElement root, Elrevia.Eco.Services.IExternalVariableList vars, string expression, Elrevia.Eco.Subscription.ISubscriber reevaluateSubscriber, Elrevia.Eco.Subscription.ISubscriber resubscribeSubscriber)
+		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, Eco.Services.IExternalVariableList vars, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
-			Elrevia.Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, null, vars, expression, reevaluateSubscriber, resubscribeSubscriber);
+			Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, null, vars, expression, reevaluateSubscriber, resubscribeSubscriber);
 			return result;
 		}
 		
-		public Elrevia.Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Elrevia.Eco.ObjectRepresentation.IElement root, Elrevia.Eco.UmlRt.IClassifier Context, string expression, Elrevia.Eco.Subscription.ISubscriber reevaluateSubscriber, Elrevia.Eco.Subscription.ISubscriber resubscribeSubscriber)
+		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, Eco.UmlRt.IClassifier Context, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
-			Elrevia.Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, Context, null, expression, reevaluateSubscriber, resubscribeSubscriber);
+			Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, Context, null, expression, reevaluateSubscriber, resubscribeSubscriber);
 			return result;
 		}
 		
-		public Elrevia.Eco.UmlRt.IClassifier ExpressionType([In] string Expression, Elrevia.Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Elrevia.Eco.Services.IExternalVariableList VariableList)
+		public Eco.UmlRt.IClassifier ExpressionType([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.Services.IExternalVariableList VariableList)
 		{
 			TBoldOclEnvironment env;
 			EBoldOCLAbort abort;
 			EBoldOCLError error;
-			Elrevia.Eco.UmlRt.IClassifier result = null;
+			Eco.UmlRt.IClassifier result = null;
 			TBoldOclEntry te = null;
 			// A whitespace-only expression's type is the context itself. A null Expression throws
 			// on Trim.
@@ -135,24 +135,24 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
-		public Elrevia.Eco.UmlRt.IClassifier ExpressionType([In] string Expression, Elrevia.Eco.UmlRt.IClassifier Context, bool ReRaise)
+		public Eco.UmlRt.IClassifier ExpressionType([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise)
 		{
-			Elrevia.Eco.UmlRt.IClassifier result = ExpressionType(Expression, Context, ReRaise, null);
+			Eco.UmlRt.IClassifier result = ExpressionType(Expression, Context, ReRaise, null);
 			return result;
 		}
 		
-		public Elrevia.Eco.UmlRt.IStructuralFeature ExpressionModelInfo([In] string Expression, Elrevia.Eco.UmlRt.IClassifier Context, bool ReRaise)
+		public Eco.UmlRt.IStructuralFeature ExpressionModelInfo([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise)
 		{
-			Elrevia.Eco.UmlRt.IStructuralFeature result = ExpressionModelInfo(Expression, Context, ReRaise, null);
+			Eco.UmlRt.IStructuralFeature result = ExpressionModelInfo(Expression, Context, ReRaise, null);
 			return result;
 		}
 		
-		public Elrevia.Eco.UmlRt.IStructuralFeature ExpressionModelInfo([In] string Expression, Elrevia.Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Elrevia.Eco.Services.IExternalVariableList VariableList)
+		public Eco.UmlRt.IStructuralFeature ExpressionModelInfo([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.Services.IExternalVariableList VariableList)
 		{
 			TBoldOclEnvironment env;
 			EBoldOCLAbort abort;
 			EBoldOCLError error;
-			Elrevia.Eco.UmlRt.IStructuralFeature result = null;
+			Eco.UmlRt.IStructuralFeature result = null;
 			TBoldOclEntry te = null;
 			if (string.IsNullOrEmpty(Expression.Trim()))
 			{
@@ -210,13 +210,13 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
-		public bool ExpressionIsReadOnly([In] string Expression, Elrevia.Eco.UmlRt.IClassifier Context, bool ReRaise)
+		public bool ExpressionIsReadOnly([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise)
 		{
 			bool result = ExpressionIsReadOnly(Expression, Context, ReRaise, null);
 			return result;
 		}
 		
-		public bool ExpressionIsReadOnly([In] string Expression, Elrevia.Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Elrevia.Eco.Services.IExternalVariableList VariableList)
+		public bool ExpressionIsReadOnly([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.Services.IExternalVariableList VariableList)
 		{
 			bool result = false;
 			TBoldOclEnvironment env;
@@ -279,36 +279,36 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
-		public Elrevia.Eco.ObjectRepresentation.IElement GetDerivedElement(Elrevia.Eco.ObjectRepresentation.IElement root, string expression)
+		public Eco.ObjectRepresentation.IElement GetDerivedElement(Eco.ObjectRepresentation.IElement root, string expression)
 		{
-			Elrevia.Eco.ObjectRepresentation.IElement result = new DerivedElement(root, this, expression);
+			Eco.ObjectRepresentation.IElement result = new DerivedElement(root, this, expression);
 			return result;
 		}
 		
-		public Elrevia.Eco.Ocl.Support.IOclOperationCollection InstalledOclOperations()
+		public Eco.Ocl.Support.IOclOperationCollection InstalledOclOperations()
 		{
-			Elrevia.Eco.Ocl.Support.IOclOperationCollection result = SymbolTable;
+			Eco.Ocl.Support.IOclOperationCollection result = SymbolTable;
 			return result;
 		}
 		
-		public Elrevia.Eco.Persistence.AbstractCondition CreateRetrieveCondition(Elrevia.Eco.ObjectRepresentation.IElement root, Elrevia.Eco.Services.IExternalVariableList vars, string expression)
+		public Eco.Persistence.AbstractCondition CreateRetrieveCondition(Eco.ObjectRepresentation.IElement root, Eco.Services.IExternalVariableList vars, string expression)
 		{
 			if (! IsEvaluatorFit)
 			{
-				throw new EBoldOclRunTimeError(Elrevia.Eco.Internal.Units.BoldOclConst.sEvaluatorUnfitForEvaluation);
+				throw new EBoldOclRunTimeError(Eco.Internal.Units.BoldOclConst.sEvaluatorUnfitForEvaluation);
 			}
-			Elrevia.Eco.Persistence.AbstractCondition result;
+			Eco.Persistence.AbstractCondition result;
 			TBoldOclEnvironment env;
 			EBoldOCLAbort abort;
 			EBoldOCLError error;
-			Elrevia.Eco.UmlRt.IClassifier rootClass;
+			Eco.UmlRt.IClassifier rootClass;
 			TBoldOclEntry te = null;
 			result = null;
 			env = null;
-			Elrevia.Eco.Internal.Units.BoldOcl.BoldOCLLog(expression);
+			Eco.Internal.Units.BoldOcl.BoldOCLLog(expression);
 			try
 			{
-				Elrevia.Eco.Internal.Units.BoldOcl.b = Elrevia.Eco.Internal.Units.BoldOcl.b + 1;
+				Eco.Internal.Units.BoldOcl.b = Eco.Internal.Units.BoldOcl.b + 1;
 				if (((object) root) != null)
 				{
 					rootClass = root.UmlType;
@@ -377,19 +377,19 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
-		public Elrevia.Eco.Ocl.Support.IOclType TypeForClassifier(Elrevia.Eco.UmlRt.IClassifier classifier)
+		public Eco.Ocl.Support.IOclType TypeForClassifier(Eco.UmlRt.IClassifier classifier)
 		{
-			Elrevia.Eco.Ocl.Support.IOclType result = new TOclType(classifier);
+			Eco.Ocl.Support.IOclType result = new TOclType(classifier);
 			return result;
 		}
 		
-		public Elrevia.Eco.Ocl.Support.IOclType get_TypeType()
+		public Eco.Ocl.Support.IOclType get_TypeType()
 		{
-			Elrevia.Eco.Ocl.Support.IOclType result = TOclType.TypeType();
+			Eco.Ocl.Support.IOclType result = TOclType.TypeType();
 			return result;
 		}
 		
-		internal TBoldOclNode ResolveExpression(string Expression, Elrevia.Eco.UmlRt.IClassifier Context, bool forceFirstPass, ref TBoldOclEntry te, TBoldOclEnvironment varNames)
+		internal TBoldOclNode ResolveExpression(string Expression, Eco.UmlRt.IClassifier Context, bool forceFirstPass, ref TBoldOclEntry te, TBoldOclEnvironment varNames)
 		{
 			TBoldOclSemanticsVisitor semanticsVisitor;
 			EBoldOCLAbort abort;
@@ -465,7 +465,7 @@ namespace Elrevia.Eco.Internal
 					varNames.popBinding();
 					if (levelstart != varNames.Count)
 					{
-						throw new EBoldOCLInternalError(Elrevia.Eco.Internal.Units.BoldOclError.boeEnvSizeError, new object[]{(byte) 0, levelstart, varNames.Count}, default(ErrorCode));
+						throw new EBoldOCLInternalError(Eco.Internal.Units.BoldOclError.boeEnvSizeError, new object[]{(byte) 0, levelstart, varNames.Count}, default(ErrorCode));
 					}
 				}
 				// Only cleared after a successful pass, so a failed entry goes through semantic
@@ -491,7 +491,7 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
-		internal Elrevia.Eco.Persistence.AbstractCondition BuildCondition([In] string Expression, Elrevia.Eco.ObjectRepresentation.IElement root, TBoldOclEntry temp, TBoldOclEnvironment varNames)
+		internal Eco.Persistence.AbstractCondition BuildCondition([In] string Expression, Eco.ObjectRepresentation.IElement root, TBoldOclEntry temp, TBoldOclEnvironment varNames)
 		{
 			TBoldOLWNodeMaker nodeMaker = new TBoldOLWNodeMaker(temp.Ocl, varNames, this.SymbolTable.help, this.CacheStore, this.RepresentationSource);
 			temp.Ocl.AcceptVisitor(nodeMaker);
@@ -503,7 +503,7 @@ namespace Elrevia.Eco.Internal
 			}
 			// The condition targets the class of the result's element type. A result whose element
 			// type is not a class fails this cast.
-			result = new TBoldOclCondition(((Elrevia.Eco.UmlRt.IClass) temp.Ocl.OCLType.ElementType().UMLType).EcoClass.InternalIndex);
+			result = new TBoldOclCondition(((Eco.UmlRt.IClass) temp.Ocl.OCLType.ElementType().UMLType).EcoClass.InternalIndex);
 			var loop0ub = nodeMaker.ExternalVarBindings.Count - 1;
 			for (i = 0; i <= loop0ub; i++)
 			{
@@ -518,7 +518,7 @@ namespace Elrevia.Eco.Internal
 			return result;
 		}
 		
-		internal void PushExternalVariables(TBoldOclEnvironment varNames, [In] Elrevia.Eco.Services.IExternalVariableList varList, bool setValue)
+		internal void PushExternalVariables(TBoldOclEnvironment varNames, [In] Eco.Services.IExternalVariableList varList, bool setValue)
 		{
 			if (varList != null)
 			{
@@ -527,7 +527,7 @@ namespace Elrevia.Eco.Internal
 				for (int iIdx = 0; iIdx <= loop1ub; iIdx++)
 				{
 					varBinding = new TBoldOclVariableBinding();
-					Elrevia.Eco.Services.IExternalVariable externalVar = varList[iIdx];
+					Eco.Services.IExternalVariable externalVar = varList[iIdx];
 					varBinding.VariableName = externalVar.Name;
 					if (setValue)
 					{
@@ -535,12 +535,12 @@ namespace Elrevia.Eco.Internal
 						// and leaves the element unset.
 						varBinding.SetReferenceElement(externalVar.Element);
 					}
-					Elrevia.Eco.UmlRt.IClassifier classifier = externalVar.StaticUmlType;
+					Eco.UmlRt.IClassifier classifier = externalVar.StaticUmlType;
 					// Every external variable must carry a static type. An untyped variable aborts
 					// the push partway, leaving earlier bindings in varNames.
 					if (classifier == null)
 					{
-						throw new EBoldOCLError(Elrevia.Eco.Internal.Units.BoldOclConst.sVariablelacksType, new object[]{externalVar.Name}, default(ErrorCode));
+						throw new EBoldOCLError(Eco.Internal.Units.BoldOclConst.sVariablelacksType, new object[]{externalVar.Name}, default(ErrorCode));
 					}
 					varBinding.OCLType = new TOclType(classifier);
 					varNames.pushBinding(varBinding);
@@ -548,11 +548,11 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 		
-		public Elrevia.Eco.Services.IVariableFactoryService VariableFactory
+		public Eco.Services.IVariableFactoryService VariableFactory
 		{
 			get
 			{
-				Elrevia.Eco.Services.IVariableFactoryService result = this.SymbolTable.help.VariableFactory;
+				Eco.Services.IVariableFactoryService result = this.SymbolTable.help.VariableFactory;
 				return result;
 			}
 			set
@@ -560,11 +560,11 @@ namespace Elrevia.Eco.Internal
 				this.SymbolTable.help.VariableFactory = value;
 			}
 		}
-		public Elrevia.Eco.Services.IExternalIdService ExternalIdService
+		public Eco.Services.IExternalIdService ExternalIdService
 		{
 			get
 			{
-				Elrevia.Eco.Services.IExternalIdService result = this.SymbolTable.help.ExternalIdService;
+				Eco.Services.IExternalIdService result = this.SymbolTable.help.ExternalIdService;
 				return result;
 			}
 			set
@@ -572,11 +572,11 @@ namespace Elrevia.Eco.Internal
 				this.SymbolTable.help.ExternalIdService = value;
 			}
 		}
-		public Elrevia.Eco.Services.IExtentService ExtentService
+		public Eco.Services.IExtentService ExtentService
 		{
 			get
 			{
-				Elrevia.Eco.Services.IExtentService result = this.SymbolTable.help.ExtentService;
+				Eco.Services.IExtentService result = this.SymbolTable.help.ExtentService;
 				return result;
 			}
 			set
@@ -584,11 +584,11 @@ namespace Elrevia.Eco.Internal
 				this.SymbolTable.help.ExtentService = value;
 			}
 		}
-		public Elrevia.Eco.Services.IVersionService VersionService
+		public Eco.Services.IVersionService VersionService
 		{
 			get
 			{
-				Elrevia.Eco.Services.IVersionService result = this.SymbolTable.help.VersionService;
+				Eco.Services.IVersionService result = this.SymbolTable.help.VersionService;
 				return result;
 			}
 			set
@@ -596,11 +596,11 @@ namespace Elrevia.Eco.Internal
 				this.SymbolTable.help.VersionService = value;
 			}
 		}
-		public Elrevia.Eco.Cache.ICache Cache
+		public Eco.Cache.ICache Cache
 		{
 			get
 			{
-				Elrevia.Eco.Cache.ICache result = CacheStore;
+				Eco.Cache.ICache result = CacheStore;
 				return result;
 			}
 			set
@@ -608,11 +608,11 @@ namespace Elrevia.Eco.Internal
 				CacheStore = value;
 			}
 		}
-		public Elrevia.Eco.Framework.IObjectRepresentationProvider ObjectRepresentationProvider
+		public Eco.Framework.IObjectRepresentationProvider ObjectRepresentationProvider
 		{
 			get
 			{
-				Elrevia.Eco.Framework.IObjectRepresentationProvider result = RepresentationSource;
+				Eco.Framework.IObjectRepresentationProvider result = RepresentationSource;
 				return result;
 			}
 			set
@@ -620,38 +620,38 @@ namespace Elrevia.Eco.Internal
 				RepresentationSource = value;
 			}
 		}
-		public Elrevia.Eco.Services.IOclService OclService
+		public Eco.Services.IOclService OclService
 		{
 			get
 			{
-				Elrevia.Eco.Services.IOclService result = this;
+				Eco.Services.IOclService result = this;
 				return result;
 			}
 		}
 		
-		internal static Elrevia.Eco.Ocl.ParserCore.SSLexTable GetLexTable()
+		internal static Eco.Ocl.ParserCore.SSLexTable GetLexTable()
 		{
 			// The tables are per thread because of ThreadStatic, so each thread builds its own on
 			// first use. Without that, threads would share parser table state.
 			if (LexTableInstance == null)
 			{
-				LexTableInstance = new Elrevia.Eco.Ocl.ParserCore.BoldOclLexTable();
+				LexTableInstance = new Eco.Ocl.ParserCore.BoldOclLexTable();
 			}
-			Elrevia.Eco.Ocl.ParserCore.SSLexTable result = LexTableInstance;
+			Eco.Ocl.ParserCore.SSLexTable result = LexTableInstance;
 			return result;
 		}
 		
-		internal static Elrevia.Eco.Ocl.ParserCore.SSYaccTable GetYaccTable()
+		internal static Eco.Ocl.ParserCore.SSYaccTable GetYaccTable()
 		{
 			if (YaccTableInstance == null)
 			{
-				YaccTableInstance = new Elrevia.Eco.Ocl.ParserCore.BoldOclYaccTable();
+				YaccTableInstance = new Eco.Ocl.ParserCore.BoldOclYaccTable();
 			}
-			Elrevia.Eco.Ocl.ParserCore.SSYaccTable result = YaccTableInstance;
+			Eco.Ocl.ParserCore.SSYaccTable result = YaccTableInstance;
 			return result;
 		}
 		
-		public TBoldOcl(Elrevia.Eco.UmlRt.IEcoTypeSystem Model)
+		public TBoldOcl(Eco.UmlRt.IEcoTypeSystem Model)
 			: base()
 		{
 			TypeSystem = Model;
@@ -662,11 +662,11 @@ namespace Elrevia.Eco.Internal
 			IsEvaluatorFit = true;
 			Symbols = new TBoldSymbolDictionary(Model, this, ref IsEvaluatorFit);
 			TBoldDefaultOclSymbolFactory.InstallSymbols(Symbols);
-			Elrevia.Eco.ObjectRepresentation.IElement tempElement = new Elrevia.Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Elrevia.Eco.UmlRt.IDataType) Symbols.help.BooleanType.UMLType, TBoxedBoolean.Box(true));
+			Eco.ObjectRepresentation.IElement tempElement = new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Eco.UmlRt.IDataType) Symbols.help.BooleanType.UMLType, TBoxedBoolean.Box(true));
 			DefineVariable("true", tempElement, Symbols.help.BooleanType.UMLType, true);
-			Elrevia.Eco.ObjectRepresentation.IElement tempElement1 = new Elrevia.Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Elrevia.Eco.UmlRt.IDataType) Symbols.help.BooleanType.UMLType, TBoxedBoolean.Box(false));
+			Eco.ObjectRepresentation.IElement tempElement1 = new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Eco.UmlRt.IDataType) Symbols.help.BooleanType.UMLType, TBoxedBoolean.Box(false));
 			DefineVariable("false", tempElement1, Symbols.help.BooleanType.UMLType, true);
-			Elrevia.Eco.ObjectRepresentation.IElement tempElement2 = new Elrevia.Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Elrevia.Eco.UmlRt.IDataType) Symbols.help.IntegerType.UMLType, TBoxedInteger.Box(Int32.MaxValue));
+			Eco.ObjectRepresentation.IElement tempElement2 = new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Eco.UmlRt.IDataType) Symbols.help.IntegerType.UMLType, TBoxedInteger.Box(Int32.MaxValue));
 			// timeStampNow is bound to Int32.MaxValue as a constant owned by the binding.
 			DefineVariable("timeStampNow", tempElement2, Symbols.help.IntegerType.UMLType, true);
 			// nil is typed by the null type with no value. OwnValue does not matter when the value
@@ -684,7 +684,7 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 		
-		public void DefineVariable([In] string VariableName, Elrevia.Eco.ObjectRepresentation.IElement VarValue, Elrevia.Eco.UmlRt.IClassifier VariableType, bool OwnValue)
+		public void DefineVariable([In] string VariableName, Eco.ObjectRepresentation.IElement VarValue, Eco.UmlRt.IClassifier VariableType, bool OwnValue)
 		{
 			if (GlobalEnvironment == null)
 			{
@@ -722,24 +722,24 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 		
-		public Elrevia.Eco.ObjectRepresentation.IElement Evaluate(string Ocl, Elrevia.Eco.ObjectRepresentation.IElement RootElement, Elrevia.Eco.UmlRt.IClassifier Context, Elrevia.Eco.Subscription.SubscriberPair SubscriberBlock, [In] [DefaultParameterValue(null)] Elrevia.Eco.Services.IExternalVariableList VariableList)
+		public Eco.ObjectRepresentation.IElement Evaluate(string Ocl, Eco.ObjectRepresentation.IElement RootElement, Eco.UmlRt.IClassifier Context, Eco.Subscription.SubscriberPair SubscriberBlock, [In] [DefaultParameterValue(null)] Eco.Services.IExternalVariableList VariableList)
 		{
 			if (! IsEvaluatorFit)
 			{
-				throw new EBoldOclRunTimeError(Elrevia.Eco.Internal.Units.BoldOclConst.sEvaluatorUnfitForEvaluation);
+				throw new EBoldOclRunTimeError(Eco.Internal.Units.BoldOclConst.sEvaluatorUnfitForEvaluation);
 			}
-			Elrevia.Eco.ObjectRepresentation.IElement result;
+			Eco.ObjectRepresentation.IElement result;
 			TBoldOclEnvironment env;
 			EBoldOCLAbort abort;
 			EBoldOCLError error;
 			TBoldOclEvaluatorVisitor evaluator;
-			Elrevia.Eco.UmlRt.IClassifier rootClass;
+			Eco.UmlRt.IClassifier rootClass;
 			TBoldOclEntry te = null;
 			env = null;
-			Elrevia.Eco.Internal.Units.BoldOcl.BoldOCLLog(Ocl);
+			Eco.Internal.Units.BoldOcl.BoldOCLLog(Ocl);
 			try
 			{
-				Elrevia.Eco.Internal.Units.BoldOcl.b = Elrevia.Eco.Internal.Units.BoldOcl.b + 1;
+				Eco.Internal.Units.BoldOcl.b = Eco.Internal.Units.BoldOcl.b + 1;
 				if (((object) Context) != null)
 				{
 					rootClass = Context;
@@ -749,9 +749,9 @@ namespace Elrevia.Eco.Internal
 					// An empty object container has no element to take a type from, so the type
 					// comes from the declaring structural feature. This assumes every container
 					// root is also a property.
-					if ((RootElement.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.ctObjectContainer) && ((Elrevia.Eco.ObjectRepresentation.IObjectContainer) RootElement).Count == 0)
+					if ((RootElement.ContentType == Eco.ObjectRepresentation.ContentType.ctObjectContainer) && ((Eco.ObjectRepresentation.IObjectContainer) RootElement).Count == 0)
 					{
-						rootClass = ((Elrevia.Eco.ObjectRepresentation.IProperty) RootElement).StructuralFeature.Type_;
+						rootClass = ((Eco.ObjectRepresentation.IProperty) RootElement).StructuralFeature.Type_;
 					}
 					else
 					{

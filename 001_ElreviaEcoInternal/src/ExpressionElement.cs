@@ -1,9 +1,9 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     using System;
     using System.Runtime.CompilerServices;
 
 
-    internal partial class ExpressionElement : Elrevia.Eco.UmlRt.IExpression {
+    internal partial class ExpressionElement : Eco.UmlRt.IExpression {
         
         /// <summary>
         /// Returns the attribute's initial value text unchanged; the language is always reported as

@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal;
+namespace Eco.Internal;
 
 /// <summary>
 /// One fetched link row: owner, order position, the link-class object and, for indirect links, the
@@ -6,13 +6,13 @@ namespace Elrevia.Eco.Internal;
 /// </summary>
 internal class LinkRecord
 {
-    public Elrevia.Eco.DataRepresentation.ObjectId ObjectId;
+    public Eco.DataRepresentation.ObjectId ObjectId;
 
     public int Ordervalue;
 
-    public Elrevia.Eco.DataRepresentation.ObjectId ClosestId;
+    public Eco.DataRepresentation.ObjectId ClosestId;
 
     public int ClosestClassid;
 
-    public Elrevia.Eco.DataRepresentation.ObjectId RemoteId;
+    public Eco.DataRepresentation.ObjectId RemoteId;
 }

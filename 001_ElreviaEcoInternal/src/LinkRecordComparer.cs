@@ -1,5 +1,5 @@
-using Elrevia.Eco.DataRepresentation;
-namespace Elrevia.Eco.Internal;
+using Eco.DataRepresentation;
+namespace Eco.Internal;
 
 /// <summary>
 /// Orders records by owner, then order value, then remote id, then closest id. A null id on either

@@ -1,9 +1,9 @@
 using System;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.TypeDictionaryInterfaces;
+using Eco.Internal.Units;
+using Eco.ObjectRepresentation;
+using Eco.TypeDictionaryInterfaces;
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclPadLeft : TBoldOclSymbol {
         protected override void Init()
         {
@@ -53,7 +53,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclPadRight : TBoldOclSymbol {
         protected override void Init()
         {
@@ -89,7 +89,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclOr : TBoldOclSymbol {
         protected override void Init()
         {
@@ -110,7 +110,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclAnd : TBoldOclSymbol {
         protected override void Init()
         {
@@ -131,7 +131,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclNot : TBoldOclSymbol {
         protected override void Init()
         {
@@ -150,7 +150,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclSymbolThirtieth : TBoldOclSymbol {
         protected override void Init()
         {
@@ -170,7 +170,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclImplies : TBoldOclSymbol {
         protected override void Init()
         {
@@ -190,7 +190,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclCollectionSymbol : TBoldOclSymbol {
         protected override void Init()
         {
@@ -225,7 +225,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclSetSymbol : TBoldOclSymbol {
         protected override void Init()
         {
@@ -253,7 +253,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclBagSymbol : TBoldOclSymbol {
         protected override void Init()
         {
@@ -286,7 +286,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclCount : TBoldOclSymbol {
         protected override void Init()
         {
@@ -324,7 +324,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclIncludesAll : TBoldOclSymbol {
         protected override void Init()
         {
@@ -368,7 +368,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclIntegerSymbol : TBoldOclSymbol {
         protected override void Init()
         {
@@ -396,7 +396,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclIsNull : TBoldOclSymbol {
         protected override void Init()
         {
@@ -417,7 +417,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclNotEmpty : TBoldOclSymbol {
         protected override void Init()
         {
@@ -445,7 +445,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclBooleanSymbol : TBoldOclSymbol {
         protected override void Init()
         {
@@ -497,7 +497,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclEnumSymbol : TBoldOclSymbol {
         protected override void Init()
         {
@@ -545,7 +545,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclMinValue : TBoldOclSymbol {
         protected override void Init()
         {
@@ -592,7 +592,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclAverage : TBoldOclSymbol {
         protected override void Init()
         {
@@ -634,7 +634,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclAnySymbol : TBoldOclSymbol {
         protected override void Init()
         {
@@ -655,7 +655,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclForAll : TBoldOclSymbol {
         protected override void Init()
         {
@@ -676,7 +676,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclUndefinedSymbol : TBoldOclSymbol {
         protected override void Init()
         {
@@ -746,7 +746,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclIntersection : TBoldOclSymbol {
         protected override void Init()
         {
@@ -803,7 +803,7 @@ namespace Elrevia.Eco.Internal {
     }
 }
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     internal class OclDifference : TBoldOclSymbol {
         protected override void Init()
         {

@@ -1,9 +1,9 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
-    using Elrevia.Eco.Cache;
-    using Elrevia.Eco.DataRepresentation;
-    using Elrevia.Eco.Internal.CoreGate;
-    using Elrevia.Eco.UmlRt;
+    using Eco.Cache;
+    using Eco.DataRepresentation;
+    using Eco.Internal.CoreGate;
+    using Eco.UmlRt;
     using System;
 
     internal partial class ObjectCache : ICache
@@ -60,9 +60,9 @@ namespace Elrevia.Eco.Internal
         /// <summary>
         /// Reports the exact runtime class of the object behind the locator.
         /// </summary>
-        public Elrevia.Eco.UmlRt.IClass GetUmlClass(Locator locator)
+        public Eco.UmlRt.IClass GetUmlClass(Locator locator)
         {
-            Elrevia.Eco.UmlRt.IClass boldType = TLocatorHelper.GetExactBoldType((IDefaultCacheLocatorInternal)locator);
+            Eco.UmlRt.IClass boldType = TLocatorHelper.GetExactBoldType((IDefaultCacheLocatorInternal)locator);
             return boldType;
         }
 
@@ -141,7 +141,7 @@ namespace Elrevia.Eco.Internal
         /// Builds a fresh object of the given class in this system and returns its locator; the
         /// class must be a TBoldClassTypeInfo or the cast throws.
         /// </summary>
-        public Locator CreateNewObject(Elrevia.Eco.UmlRt.IClass class_)
+        public Locator CreateNewObject(Eco.UmlRt.IClass class_)
         {
             TBoldObject obj2 = new TBoldObject((TBoldClassTypeInfo)class_, ProxedSystem, true, 0);
             Locator boldObjectLocator = (Locator)obj2.BoldObjectLocator;
@@ -159,7 +159,7 @@ namespace Elrevia.Eco.Internal
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             if (!(member is TBoldObjectReference))
             {
-                throw new System.InvalidOperationException(Elrevia.Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
+                throw new System.InvalidOperationException(Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
             }
             ((member as TBoldObjectReference).a()).SetOrderNo_fcache(orderNo, ensuredBoldObjectWithoutFetching);
         }
@@ -175,7 +175,7 @@ namespace Elrevia.Eco.Internal
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             if (!(member is TBoldObjectReference))
             {
-                throw new System.InvalidOperationException(Elrevia.Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
+                throw new System.InvalidOperationException(Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
             }
             ((member as TBoldObjectReference).a()).SetOrderNo_cache(orderNo, ensuredBoldObjectWithoutFetching);
         }
@@ -190,7 +190,7 @@ namespace Elrevia.Eco.Internal
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             if (!(member is TBoldObjectReference))
             {
-                throw new System.InvalidOperationException(Elrevia.Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
+                throw new System.InvalidOperationException(Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
             }
             int orderNo_fcache = ((member as TBoldObjectReference).a()).GetOrderNo_fcache(ensuredBoldObjectWithoutFetching);
             return orderNo_fcache;
@@ -414,7 +414,7 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         static ObjectCache()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
         }
     }
 }

@@ -1,14 +1,14 @@
-namespace Elrevia.Eco.Internal {
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.UserInterface;
-using Elrevia.Eco.AbstractInterfaces;
+namespace Eco.Internal {
+using Eco.Persistence;
+using Eco.UserInterface;
+using Eco.AbstractInterfaces;
 
   internal class ProxiedLinkValue : ProxiedObjectValue {
     public override object get_BoxedContent() {
       object O;
-      Elrevia.Eco.DataRepresentation.ObjectIdList L;
+      Eco.DataRepresentation.ObjectIdList L;
       int T, I;
-      L = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+      L = new Eco.DataRepresentation.ObjectIdList();
       I = 0;
       {
         T = DirectMultiLinkController.GetCount(OwningObject) - 1;
@@ -20,7 +20,7 @@ using Elrevia.Eco.AbstractInterfaces;
           } while (!(I == T));
         }
       }
-      O = new Elrevia.Eco.DataRepresentation.MultiAssociationEnd(L);
+      O = new Eco.DataRepresentation.MultiAssociationEnd(L);
       return O;
     }
     public override void set_BoxedContent(object Value) {
@@ -28,14 +28,14 @@ using Elrevia.Eco.AbstractInterfaces;
         TBoldDomainElementProxyMode V = Mode;
         // Only content mode can write the association; every other mode goes to UnsupportedMode.
         if (V == TBoldDomainElementProxyMode.bdepContents) {
-          DirectMultiLinkController.SetFromIdList(((Elrevia.Eco.DataRepresentation.MultiAssociationEnd)(Value)).List, Mode, OwningObject);
+          DirectMultiLinkController.SetFromIdList(((Eco.DataRepresentation.MultiAssociationEnd)(Value)).List, Mode, OwningObject);
         } else {
           UnsupportedMode(Mode, "SetFromIdList");
         }
       }
     }
     public override System.Type get_BoxedType() {
-      return typeof(Elrevia.Eco.DataRepresentation.MultiAssociationEnd);
+      return typeof(Eco.DataRepresentation.MultiAssociationEnd);
     }
     private TBoldDirectMultiLinkController GetDirectMultiLinkController() {
       return ((TBoldDirectMultiLinkController)(this.ProxedController));
@@ -47,7 +47,7 @@ using Elrevia.Eco.AbstractInterfaces;
     }
     static ProxiedLinkValue() {
       // Forces the BoldLinks class constructor to run before this type is used.
-      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+      System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldLinks).TypeHandle);
     }
     public ProxiedLinkValue(TBoldObject OwningObject, TBoldObjectList ProxedObjectList, TBoldDomainElementProxyMode Mode)
        : base(OwningObject, ProxedObjectList, Mode) {

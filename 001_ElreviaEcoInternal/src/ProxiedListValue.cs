@@ -1,14 +1,14 @@
 using System;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.DataRepresentation;
-namespace Elrevia.Eco.Internal
+using Eco.Internal.Units;
+using Eco.DataRepresentation;
+namespace Eco.Internal
 {
     internal class ProxiedListValue : ProxiedObjectValue
     {
         static ProxiedListValue()
         {
             // Forces the static constructor of BoldLinks to run before this class is first used.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldLinks).TypeHandle);
         }
 
         public ProxiedListValue(TBoldObject OwningObject, TBoldObjectList ProxedObjectList, TBoldDomainElementProxyMode Mode) : base(OwningObject, ProxedObjectList, Mode)
@@ -54,7 +54,7 @@ namespace Elrevia.Eco.Internal
         
         public override Type get_BoxedType() 
         {
-            return typeof(Elrevia.Eco.DataRepresentation.IndirectMultiAssociationEnd);
+            return typeof(Eco.DataRepresentation.IndirectMultiAssociationEnd);
         }
         private TBoldIndirectMultiLinkController ProxedObjectList() 
         {

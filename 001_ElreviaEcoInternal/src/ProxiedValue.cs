@@ -1,9 +1,9 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using Elrevia.Delphi;
-    using Elrevia.Eco.Cache;
-    using Elrevia.Eco.DataRepresentation;
-    using Elrevia.Eco.Internal.Units;
+    using Eco.Cache;
+    using Eco.DataRepresentation;
+    using Eco.Internal.Units;
     using System;
     using System.Reflection;
     using System.Runtime.InteropServices;
@@ -33,11 +33,11 @@ namespace Elrevia.Eco.Internal
             this.GetProxedMember().SetBoldPersistenceState(this.OwningObject, Source.BoldPersistenceState);
         }
         
-        public Elrevia.Eco.Cache.PersistenceState BoldPersistenceState
+        public Eco.Cache.PersistenceState BoldPersistenceState
         {
             get
             {
-                Elrevia.Eco.Cache.PersistenceState result = this.GetProxedMember().GetBoldPersistenceState(this.OwningObject);
+                Eco.Cache.PersistenceState result = this.GetProxedMember().GetBoldPersistenceState(this.OwningObject);
                 return result;
             }
             set

@@ -1,9 +1,9 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
 	using System.ComponentModel;
-	using Elrevia.Eco.Internal.CoreGate;
-	using Elrevia.Eco.Internal.Units;
-	using Elrevia.Eco.Interfaces;
+	using Eco.Internal.CoreGate;
+	using Eco.Internal.Units;
+	using Eco.Interfaces;
 
 	using Elrevia.Delphi.System;
 
@@ -92,7 +92,7 @@ public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbst
   /// </summary>
   static TBoldAbstractObjectReferenceController() {
     // Force the unit's static constructor to run.
-    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
   }
 }
 }

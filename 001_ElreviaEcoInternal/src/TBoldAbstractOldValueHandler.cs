@@ -1,9 +1,9 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using Elrevia.Delphi;
-    using Elrevia.Eco.Cache;
-    using Elrevia.Eco.DataRepresentation;
-    using Elrevia.Eco.Internal.Units;
+    using Eco.Cache;
+    using Eco.DataRepresentation;
+    using Eco.Internal.Units;
     using System;
     using System.ComponentModel;
     using System.Reflection;
@@ -27,18 +27,18 @@ namespace Elrevia.Eco.Internal
         /// Called before a member's persistence state changes; NewState is the state about to be
         /// set.
         /// </summary>
-        public abstract void MemberPersistenceStatePreChange(TBoldObject OwningObject, TBoldMember BoldMember, Elrevia.Eco.Cache.PersistenceState NewState);
+        public abstract void MemberPersistenceStatePreChange(TBoldObject OwningObject, TBoldMember BoldMember, Eco.Cache.PersistenceState NewState);
 
         public abstract void SetOldValueIfNeeded(TBoldObject OwningObject, TBoldMember BoldMember, object NewValue);
 
         public abstract void SetOldValue(TBoldObject OwningObject, TBoldMember BoldMember, object NewValue);
         
         [BrowsableAttribute(false)]
-        public global::Elrevia.Eco.DataRepresentation.Datablock OldValues
+        public global::Eco.DataRepresentation.Datablock OldValues
         {
             get
             {
-                global::Elrevia.Eco.DataRepresentation.Datablock result = this.GetOldValues();
+                global::Eco.DataRepresentation.Datablock result = this.GetOldValues();
                 return result;
             }
         }

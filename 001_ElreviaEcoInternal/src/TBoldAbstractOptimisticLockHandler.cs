@@ -1,6 +1,6 @@
 using Elrevia.Delphi;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
 	/// <summary>
 	/// Base for extensions that add optimistic locking preconditions to a save and widen the set of
@@ -13,16 +13,16 @@ namespace Elrevia.Eco.Internal
 		/// Adds to PreCondition the values the database must still hold for the objects in
 		/// ObjectList to be written.
 		/// </summary>
-		public abstract void AddOptimisticLocks(global::Elrevia.Eco.ObjectRepresentation.IObjectList ObjectList, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition PreCondition);
+		public abstract void AddOptimisticLocks(global::Eco.ObjectRepresentation.IObjectList ObjectList, global::Eco.Persistence.OptimisticLockingPrecondition PreCondition);
 		/// <summary>
 		/// Adds to Enclosure the dirty objects that must be saved with Obj; ListIsEnclosure is set
 		/// to false when any were missing.
 		/// </summary>
-		public abstract void EnsureEnclosure(TBoldObject Obj, global::Elrevia.Eco.ObjectRepresentation.IObjectList Enclosure, bool ValidateOnly, ref bool ListIsEnclosure);
+		public abstract void EnsureEnclosure(TBoldObject Obj, global::Eco.ObjectRepresentation.IObjectList Enclosure, bool ValidateOnly, ref bool ListIsEnclosure);
 		
-		private global::Elrevia.Eco.DataRepresentation.Datablock GetOldValuesDatablock()
+		private global::Eco.DataRepresentation.Datablock GetOldValuesDatablock()
 		{
-			global::Elrevia.Eco.DataRepresentation.Datablock oldValues = BoldSystem.OldValueHandler.OldValues;
+			global::Eco.DataRepresentation.Datablock oldValues = BoldSystem.OldValueHandler.OldValues;
 			return oldValues;
 		}
 
@@ -30,11 +30,11 @@ namespace Elrevia.Eco.Internal
 		/// Old values kept by the system's old value handler, read fresh on every access rather
 		/// than cached here.
 		/// </summary>
-		protected global::Elrevia.Eco.DataRepresentation.Datablock OldValues
+		protected global::Eco.DataRepresentation.Datablock OldValues
 		{
 			get
 			{
-				global::Elrevia.Eco.DataRepresentation.Datablock oldValues = GetOldValuesDatablock();
+				global::Eco.DataRepresentation.Datablock oldValues = GetOldValuesDatablock();
 				return oldValues;
 			}
 		}

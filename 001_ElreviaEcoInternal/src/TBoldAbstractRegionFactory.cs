@@ -1,6 +1,6 @@
 using Elrevia.Delphi;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
 	/// <summary>
 	/// Base for factories that map objects and members to the lock regions they belong to.
@@ -11,7 +11,7 @@ namespace Elrevia.Eco.Internal
 		internal TBoldSystem boldSystem;
 		
 		public abstract void GetRegionsForObject(TBoldObject Obj, System.Collections.ArrayList ResultList);
-		public abstract System.Collections.ArrayList GetRegionsForMember(TBoldObject Obj, global::Elrevia.Eco.UmlRt.IStructuralFeature StructuralFeature);
+		public abstract System.Collections.ArrayList GetRegionsForMember(TBoldObject Obj, global::Eco.UmlRt.IStructuralFeature StructuralFeature);
 		
 		/// <summary>
 		/// The system this factory serves, as held in boldSystem.

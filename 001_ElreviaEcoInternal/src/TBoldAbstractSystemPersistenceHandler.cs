@@ -2,17 +2,17 @@ using System;
 using System.ComponentModel;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Elrevia.Eco.Cache;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Framework;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Expressions;
-using Elrevia.Eco.UmlRt;
+using Eco.Cache;
+using Eco.DataRepresentation;
+using Eco.ObjectRepresentation;
+using Eco.Framework;
+using Eco.Persistence;
+using Eco.Expressions;
+using Eco.UmlRt;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 	[TUnitName("Elrevia.Eco.Internal.BoldSystem")]
 	public abstract partial class TBoldAbstractSystemPersistenceHandler : IPersistenceHandler {
 		/// <summary>
@@ -119,7 +119,7 @@ namespace Elrevia.Eco.Internal {
 		/// Runs the BoldSystem unit's class constructor before this type is first used.
 		/// </summary>
 		static TBoldAbstractSystemPersistenceHandler() {
-			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
 		}
 	}
 }

@@ -2,10 +2,10 @@ using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.System;
-using Elrevia.Eco.Cache;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.UmlRt;
-namespace Elrevia.Eco.Internal
+using Eco.Cache;
+using Eco.Internal.Units;
+using Eco.UmlRt;
+namespace Eco.Internal
 {
 	[TUnitName("Elrevia.Eco.Internal.BoldSystem")]
 	public class TBoldAttribute : TBoldMember
@@ -120,7 +120,7 @@ namespace Elrevia.Eco.Internal
 		}
 		static TBoldAttribute()
 		{
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
 		}
 		public TBoldAttribute(TBoldObject OwningObject, TBoldMemberRTInfo MemberRTInfo) : base(OwningObject, MemberRTInfo)
 		{

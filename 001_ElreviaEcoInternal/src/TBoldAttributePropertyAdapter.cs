@@ -1,12 +1,12 @@
 using System;
-using Elrevia.Eco.Cache;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.DataAccess;
+using Eco.Cache;
+using Eco.UmlRt;
+using Eco.DataRepresentation;
+using Eco.ObjectRepresentation;
+using Eco.DataAccess;
 using Elrevia.Delphi;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     public class TBoldAttributePropertyAdapter : TBoldMemberPropertyAdapter, IPrimitive, IElement
     {
@@ -38,23 +38,23 @@ namespace Elrevia.Eco.Internal
         /// Both branches copy the current AsObject at call time; ReadOnly chooses a constant
         /// wrapper, otherwise a variable one.
         /// </summary>
-        public override Elrevia.Eco.ObjectRepresentation.IElement CloneValue(bool ReadOnly)
+        public override Eco.ObjectRepresentation.IElement CloneValue(bool ReadOnly)
         {
             if (ReadOnly)
             {
-                return new Elrevia.Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl(UMLDataType, AsObject);
+                return new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl(UMLDataType, AsObject);
             }
             else
             {
-                return new Elrevia.Eco.ObjectRepresentation.Impl.PrimitiveVariableImpl(UMLDataType, AsObject);
+                return new Eco.ObjectRepresentation.Impl.PrimitiveVariableImpl(UMLDataType, AsObject);
             }
         }
 
-        public override Elrevia.Eco.ObjectRepresentation.ContentType ContentType
+        public override Eco.ObjectRepresentation.ContentType ContentType
         {
             get
             {
-                return Elrevia.Eco.ObjectRepresentation.ContentType.Undefined;
+                return Eco.ObjectRepresentation.ContentType.Undefined;
             }
         }
         #endregion Representation
@@ -88,7 +88,7 @@ namespace Elrevia.Eco.Internal
         {
             object[] values = new object[2];
             values[0] = this.AsObject;
-            return new Elrevia.Eco.ObjectRepresentation.Impl.ElementCollectionConstantImpl(this.UMLType.CollectionType.CollectionKinds.OrderedSetType, values);
+            return new Eco.ObjectRepresentation.Impl.ElementCollectionConstantImpl(this.UMLType.CollectionType.CollectionKinds.OrderedSetType, values);
         }
 
         public override bool IsEqual(IElement Element)
@@ -133,7 +133,7 @@ namespace Elrevia.Eco.Internal
         #endregion
 
         #region Subscription
-        public new void SubscribeToValue(Elrevia.Eco.Subscription.ISubscriber Subscriber)
+        public new void SubscribeToValue(Eco.Subscription.ISubscriber Subscriber)
         {
             base.SubscribeToValue(Subscriber);
         }

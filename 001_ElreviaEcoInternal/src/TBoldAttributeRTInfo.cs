@@ -3,10 +3,10 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     [TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
-    public class TBoldAttributeRTInfo : TBoldMemberRTInfo, Elrevia.Eco.UmlRt.IAttribute, Elrevia.Eco.UmlRt.IEcoAttribute, Elrevia.Eco.UmlRt.IEcoStructuralFeature, Elrevia.Eco.UmlRt.IStructuralFeature, Elrevia.Eco.UmlRt.IFeature, Elrevia.Eco.UmlRt.IModelElement
+    public class TBoldAttributeRTInfo : TBoldMemberRTInfo, Eco.UmlRt.IAttribute, Eco.UmlRt.IEcoAttribute, Eco.UmlRt.IEcoStructuralFeature, Eco.UmlRt.IStructuralFeature, Eco.UmlRt.IFeature, Eco.UmlRt.IModelElement
     {
         private const int SaveCurrentFlag = 16;
         private const int InternalAllowNullFlag = 1024;
@@ -15,24 +15,24 @@ namespace Elrevia.Eco.Internal
         private string FInitialValue;
         private object FInitialValueAsObject;
 
-        Elrevia.Eco.UmlRt.IExpression Elrevia.Eco.UmlRt.IAttribute.InitialValue
+        Eco.UmlRt.IExpression Eco.UmlRt.IAttribute.InitialValue
         {
             get    
             {
-                Elrevia.Eco.UmlRt.IExpression rtnValue__Anonymous = new ExpressionElement(this);
+                Eco.UmlRt.IExpression rtnValue__Anonymous = new ExpressionElement(this);
                 return rtnValue__Anonymous;
             }
         }
         
-        public override Elrevia.Eco.UmlRt.FeatureType get_FeatureType()
+        public override Eco.UmlRt.FeatureType get_FeatureType()
         {
-            Elrevia.Eco.UmlRt.FeatureType rtnValue__Anonymous = Elrevia.Eco.UmlRt.FeatureType.ftAttribute;
+            Eco.UmlRt.FeatureType rtnValue__Anonymous = Eco.UmlRt.FeatureType.ftAttribute;
             return rtnValue__Anonymous;
         }
         
-        public Elrevia.Eco.UmlRt.IEcoAttribute get_EcoAttribute()
+        public Eco.UmlRt.IEcoAttribute get_EcoAttribute()
         {
-            Elrevia.Eco.UmlRt.IEcoAttribute rtnValue__Anonymous = this;
+            Eco.UmlRt.IEcoAttribute rtnValue__Anonymous = this;
             return rtnValue__Anonymous;
         }
         
@@ -54,9 +54,9 @@ namespace Elrevia.Eco.Internal
             return rtnValue__Anonymous;
         }
         
-        protected internal override Elrevia.Eco.UmlRt.IClassifier get_Type_()
+        protected internal override Eco.UmlRt.IClassifier get_Type_()
         {
-            Elrevia.Eco.UmlRt.IClassifier rtnValue__Anonymous = this.BoldType;
+            Eco.UmlRt.IClassifier rtnValue__Anonymous = this.BoldType;
             return rtnValue__Anonymous;
         }
         
@@ -65,7 +65,7 @@ namespace Elrevia.Eco.Internal
         /// ckAddOnly, whatever the model attribute says, and the save-current flag is always set
         /// here.
         /// </summary>
-        protected internal TBoldAttributeRTInfo(TBoldClassTypeInfo ClassTypeInfo, TMoldAttribute MoldAttribute) : base(ClassTypeInfo, MoldAttribute, Elrevia.Eco.UmlRt.ChangeableKind.ckAddOnly)
+        protected internal TBoldAttributeRTInfo(TBoldClassTypeInfo ClassTypeInfo, TMoldAttribute MoldAttribute) : base(ClassTypeInfo, MoldAttribute, Eco.UmlRt.ChangeableKind.ckAddOnly)
         {
             this.SetElementFlag(SaveCurrentFlag, true);
             this.SetElementFlag(InternalAllowNullFlag, MoldAttribute.AllowNull);
@@ -73,7 +73,7 @@ namespace Elrevia.Eco.Internal
             this.FInitialValue = MoldAttribute.InitialValue;
             // The type is resolved before the initial value is parsed, because the parse needs
             // both the classifier kind and the object type.
-            Elrevia.Eco.UmlRt.ISimpleType attributeType = ClassTypeInfo.SystemTypeInfo.GetEnsuredAttributeType(MoldAttribute.EffectiveTypeName, MoldAttribute.BoxedType, null);
+            Eco.UmlRt.ISimpleType attributeType = ClassTypeInfo.SystemTypeInfo.GetEnsuredAttributeType(MoldAttribute.EffectiveTypeName, MoldAttribute.BoxedType, null);
             this.SetBoldType(attributeType);
             // "<NULL>" is matched case-insensitively under the invariant culture, so "<null>" also
             // gives a null initial value. FInitialValue keeps the marker text.
@@ -87,7 +87,7 @@ namespace Elrevia.Eco.Internal
                 // boxing. For example, with literals A, B, C and initial value "B", FInitialValue
                 // becomes "1". A name that matches no literal leaves "0", the first literal, and
                 // no error is raised.
-                if (((Elrevia.Eco.UmlRt.IClassifier)attributeType).ClassifierType == Elrevia.Eco.UmlRt.ClassifierType.ctEnum)
+                if (((Eco.UmlRt.IClassifier)attributeType).ClassifierType == Eco.UmlRt.ClassifierType.ctEnum)
                 {
                     this.FInitialValue = "0";
                     // The loop does not stop at the first match, so if two literals share the
@@ -97,7 +97,7 @@ namespace Elrevia.Eco.Internal
                         // The literal is compared with MoldAttribute.InitialValue, not
                         // FInitialValue, because FInitialValue has already been overwritten with
                         // "0".
-                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((Elrevia.Eco.UmlRt.IModelElement)((TBoldEnumTypeInfo)attributeType).get_Literals()[i]).Name, MoldAttribute.InitialValue) == 0)
+                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((Eco.UmlRt.IModelElement)((TBoldEnumTypeInfo)attributeType).get_Literals()[i]).Name, MoldAttribute.InitialValue) == 0)
                         {
                             this.FInitialValue = i.ToString();
                         }
@@ -105,7 +105,7 @@ namespace Elrevia.Eco.Internal
                 } 
                 // The string is parsed into the attribute's object type. For an enumeration, this
                 // is the index text set above.
-                this.FInitialValueAsObject = TBoxed.CreateBoxedFromString(((Elrevia.Eco.UmlRt.IClassifier)attributeType).ObjectType, this.FInitialValue, false);
+                this.FInitialValueAsObject = TBoxed.CreateBoxedFromString(((Eco.UmlRt.IClassifier)attributeType).ObjectType, this.FInitialValue, false);
             }
             else
             {
@@ -162,11 +162,11 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         static TBoldAttributeRTInfo()
         {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystemRT).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystemRT).TypeHandle);
         }
 
 
-        public bool IsSame(Elrevia.Eco.UmlRt.IModelElement Value)
+        public bool IsSame(Eco.UmlRt.IModelElement Value)
         {
             bool rtnValue = base.IsSame(Value);
             return rtnValue;
@@ -184,54 +184,54 @@ namespace Elrevia.Eco.Internal
             return rtnValue;
         }
         
-        public Elrevia.Eco.UmlRt.IConstraintCollection get_Constraints()
+        public Eco.UmlRt.IConstraintCollection get_Constraints()
         {
-            Elrevia.Eco.UmlRt.IConstraintCollection rtnValue = base.get_Constraints();
+            Eco.UmlRt.IConstraintCollection rtnValue = base.get_Constraints();
             return rtnValue;
         }
         
-        public Elrevia.Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
+        public Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
         {
-            Elrevia.Eco.UmlRt.ITaggedValueCollection rtnValue = base.get_TaggedValues();
+            Eco.UmlRt.ITaggedValueCollection rtnValue = base.get_TaggedValues();
             return rtnValue;
         }
         
-        public Elrevia.Eco.UmlRt.ScopeKind get_OwnerScope()
+        public Eco.UmlRt.ScopeKind get_OwnerScope()
         {
-            Elrevia.Eco.UmlRt.ScopeKind rtnValue = base.get_OwnerScope();
+            Eco.UmlRt.ScopeKind rtnValue = base.get_OwnerScope();
             return rtnValue;
         }
         
-        Elrevia.Eco.UmlRt.VisibilityKind Elrevia.Eco.UmlRt.IFeature.Visibility
+        Eco.UmlRt.VisibilityKind Eco.UmlRt.IFeature.Visibility
         {
             get    
             {
-                Elrevia.Eco.UmlRt.VisibilityKind rtnValue = base.IFeature_get_Visibility();
+                Eco.UmlRt.VisibilityKind rtnValue = base.IFeature_get_Visibility();
                 return rtnValue;
             }
         }
         
-        public Elrevia.Eco.UmlRt.IClassifier get_Owner()
+        public Eco.UmlRt.IClassifier get_Owner()
         {
-            Elrevia.Eco.UmlRt.IClassifier rtnValue = base.get_Owner();
+            Eco.UmlRt.IClassifier rtnValue = base.get_Owner();
             return rtnValue;
         }
         
-       protected internal override Elrevia.Eco.UmlRt.IMultiplicity IStructuralFeature_get_Multiplicity()
+       protected internal override Eco.UmlRt.IMultiplicity IStructuralFeature_get_Multiplicity()
         {
-            Elrevia.Eco.UmlRt.IMultiplicity rtnValue = base.IStructuralFeature_get_Multiplicity();
+            Eco.UmlRt.IMultiplicity rtnValue = base.IStructuralFeature_get_Multiplicity();
             return rtnValue;
         }
         
-        protected internal Elrevia.Eco.UmlRt.ChangeableKind get_Changeability()
+        protected internal Eco.UmlRt.ChangeableKind get_Changeability()
         {
-            Elrevia.Eco.UmlRt.ChangeableKind rtnValue = base.get_Changeability();
+            Eco.UmlRt.ChangeableKind rtnValue = base.get_Changeability();
             return rtnValue;
         }
         
-        public Elrevia.Eco.UmlRt.IEcoStructuralFeature get_EcoStructuralFeature()
+        public Eco.UmlRt.IEcoStructuralFeature get_EcoStructuralFeature()
         {
-            Elrevia.Eco.UmlRt.IEcoStructuralFeature rtnValue = base.get_EcoStructuralFeature();
+            Eco.UmlRt.IEcoStructuralFeature rtnValue = base.get_EcoStructuralFeature();
             return rtnValue;
         }
         
@@ -301,9 +301,9 @@ namespace Elrevia.Eco.Internal
             return rtnValue;
         }
         
-        public Elrevia.Eco.UmlRt.SaveAction get_SaveAction()
+        public Eco.UmlRt.SaveAction get_SaveAction()
         {
-            Elrevia.Eco.UmlRt.SaveAction rtnValue = base.get_SaveAction();
+            Eco.UmlRt.SaveAction rtnValue = base.get_SaveAction();
             return rtnValue;
         }
         
@@ -319,7 +319,7 @@ namespace Elrevia.Eco.Internal
 
             public AttributeRTInfoFactory()
             {
-                FInstanceTypeHandle = typeof(Elrevia.Eco.Internal.TBoldAttributeRTInfo).TypeHandle;
+                FInstanceTypeHandle = typeof(Eco.Internal.TBoldAttributeRTInfo).TypeHandle;
                 FClassParent = TBoldMemberRTInfo.MemberInfoFactory.Instance;
             }
             
@@ -329,8 +329,8 @@ namespace Elrevia.Eco.Internal
             /// </summary>
             static AttributeRTInfoFactory()
             {
-                Instance = new Elrevia.Eco.Internal.TBoldAttributeRTInfo.AttributeRTInfoFactory();
-                RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.TBoldAttributeRTInfo).TypeHandle);
+                Instance = new Eco.Internal.TBoldAttributeRTInfo.AttributeRTInfoFactory();
+                RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.TBoldAttributeRTInfo).TypeHandle);
             }
             
             /// <summary>

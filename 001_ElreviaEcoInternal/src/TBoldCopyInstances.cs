@@ -2,11 +2,11 @@ using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Eco.Collections;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.Persistence.ORMapping;
+using Eco.Collections;
+using Eco.Internal.Units;
+using Eco.Persistence.ORMapping;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
   /// <summary>
   /// Copies rows of one class from a source table into a target table with a single INSERT ...

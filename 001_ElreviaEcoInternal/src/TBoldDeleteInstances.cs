@@ -1,10 +1,10 @@
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Eco.Collections;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.Persistence.ORMapping;
+using Eco.Collections;
+using Eco.Internal.Units;
+using Eco.Persistence.ORMapping;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
   /// <summary>
   /// Deletes every row of a class from one table, selecting rows through the class's type condition

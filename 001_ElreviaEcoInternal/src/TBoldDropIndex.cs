@@ -1,8 +1,8 @@
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
   /// <summary>
   /// Drops one index. The table name is passed along because some databases need it to identify the

@@ -1,7 +1,7 @@
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
   /// <summary>
   /// Drops one table by name; the exact DROP statement comes from the script's mapping info, so

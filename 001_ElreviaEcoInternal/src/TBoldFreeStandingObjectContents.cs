@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     using System;
     using System.Runtime.CompilerServices;
 
@@ -6,9 +6,9 @@ namespace Elrevia.Eco.Internal {
     [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldFreeStandingValues")]
     public class TBoldFreeStandingObjectContents : IBoldObjectContents {
         
-        private Elrevia.Eco.Cache.ExistenceState existenceState;
+        private Eco.Cache.ExistenceState existenceState;
         
-        private Elrevia.Eco.Cache.PersistenceState persistenceState;
+        private Eco.Cache.PersistenceState persistenceState;
         
         private string globalId;
         
@@ -22,9 +22,9 @@ namespace Elrevia.Eco.Internal {
         
         private int timeStamp;
         
-        internal Elrevia.Eco.DataRepresentation.ObjectId ownerId;
+        internal Eco.DataRepresentation.ObjectId ownerId;
         
-        public Elrevia.Eco.DataRepresentation.ObjectId get_ObjectId() {
+        public Eco.DataRepresentation.ObjectId get_ObjectId() {
             return ownerId;
         }
 
@@ -64,7 +64,7 @@ namespace Elrevia.Eco.Internal {
             return timeStamp;
         }
         
-        internal void ApplyTranslationList(Elrevia.Eco.DataRepresentation.IdTranslationList translationList) {
+        internal void ApplyTranslationList(Eco.DataRepresentation.IdTranslationList translationList) {
             int limit;
             int i;
             i = 0;
@@ -87,7 +87,7 @@ namespace Elrevia.Eco.Internal {
         /// default.
         /// </summary>
         public TBoldFreeStandingObjectContents() {
-            existenceState = Elrevia.Eco.Cache.ExistenceState.Existing;
+            existenceState = Eco.Cache.ExistenceState.Existing;
             timeStamp = -1;
         }
         
@@ -97,7 +97,7 @@ namespace Elrevia.Eco.Internal {
         /// </summary>
         public IBoldValue EnsureMemberByType(int Index, System.Type BoxedType) {
             if ((Index >= MemberCount)) {
-                TBoldFreeStandingValue[] newValues = new Elrevia.Eco.Internal.TBoldFreeStandingValue[(Index + 1)];
+                TBoldFreeStandingValue[] newValues = new Eco.Internal.TBoldFreeStandingValue[(Index + 1)];
                 if ((memberValues != null)) {
                     Array.Copy(memberValues, newValues, Math.Min(memberValues.Length, newValues.Length));
                 }
@@ -108,7 +108,7 @@ namespace Elrevia.Eco.Internal {
             // An existing value is returned as is, even if its BoxedType differs from the one
             // asked for.
             if ((memberValues[Index] == null)) {
-                memberValues[Index] = new Elrevia.Eco.Internal.TBoldFreeStandingValue(BoxedType);
+                memberValues[Index] = new Eco.Internal.TBoldFreeStandingValue(BoxedType);
             }
 
             return memberValues[Index];
@@ -152,22 +152,22 @@ namespace Elrevia.Eco.Internal {
         /// Reads from the live cache by locator; member index i is the position in the class's
         /// AllStructuralFeatures list.
         /// </summary>
-        public void ApplyCacheObjectContents(Elrevia.Eco.Cache.ICache Cache, Elrevia.Eco.Cache.Locator locator, [System.Runtime.InteropServices.InAttribute()] bool ApplyValues, [System.Runtime.InteropServices.InAttribute()] bool IgnorePersistenceState) {
+        public void ApplyCacheObjectContents(Eco.Cache.ICache Cache, Eco.Cache.Locator locator, [System.Runtime.InteropServices.InAttribute()] bool ApplyValues, [System.Runtime.InteropServices.InAttribute()] bool IgnorePersistenceState) {
             this.BoldExistenceState = Cache.GetExistenceState(locator);
             this.BoldPersistenceState = Cache.GetPersistenceState(locator);
             int limit;
             int i;
             object value;
-            Elrevia.Eco.DataRepresentation.ObjectId id;
+            Eco.DataRepresentation.ObjectId id;
             IBoldValue v;
-            Elrevia.Eco.UmlRt.IStructuralFeatureCollection flist = Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures;
+            Eco.UmlRt.IStructuralFeatureCollection flist = Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures;
             if (ApplyValues) {
                 i = 0;
                 limit = (flist.Count - 1);
                 if ((i <= limit)) {
                     limit = (limit + 1);
                     do {
-                        Elrevia.Eco.UmlRt.IStructuralFeature f = flist[i];
+                        Eco.UmlRt.IStructuralFeature f = flist[i];
                         // Features not stored in the object are skipped and their local slots are
                         // not touched.
                         if (f.EcoStructuralFeature.IsStoredInObject) {
@@ -176,16 +176,16 @@ namespace Elrevia.Eco.Internal {
                             // into an ObjectId and wrapped with its order number so the stored
                             // value does not depend on cache locators.
                             if (((f.FeatureType 
-                                        == Elrevia.Eco.UmlRt.FeatureType.AssociationEnd) 
+                                        == Eco.UmlRt.FeatureType.AssociationEnd) 
                                         && f.Multiplicity.IsSingle)) {
                                 if ((value != null)) {
-                                    id = Cache.GetIdByLocator(((Elrevia.Eco.Cache.Locator)(value)));
+                                    id = Cache.GetIdByLocator(((Eco.Cache.Locator)(value)));
                                 }
                                 else {
                                     id = null;
                                 }
 
-                                value = new Elrevia.Eco.DataRepresentation.SingleAssociationEnd(id, Cache.GetCurrentOrderNo(locator, i));
+                                value = new Eco.DataRepresentation.SingleAssociationEnd(id, Cache.GetCurrentOrderNo(locator, i));
                             }
 
                             // The slot type is the feature's StreamType, so the boxed value must
@@ -236,12 +236,12 @@ namespace Elrevia.Eco.Internal {
         }
         
         [System.Runtime.CompilerServices.SpecialName]
-        public Elrevia.Eco.Cache.ExistenceState get_BoldExistenceState() {
+        public Eco.Cache.ExistenceState get_BoldExistenceState() {
             return existenceState;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
-        public Elrevia.Eco.Cache.PersistenceState get_BoldPersistenceState() {
+        public Eco.Cache.PersistenceState get_BoldPersistenceState() {
             return persistenceState;
         }
         
@@ -263,12 +263,12 @@ namespace Elrevia.Eco.Internal {
         }
         
         [System.Runtime.CompilerServices.SpecialName]
-        public void set_BoldExistenceState(Elrevia.Eco.Cache.ExistenceState Value) {
+        public void set_BoldExistenceState(Eco.Cache.ExistenceState Value) {
             existenceState = Value;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
-        public void set_BoldPersistenceState(Elrevia.Eco.Cache.PersistenceState Value) {
+        public void set_BoldPersistenceState(Eco.Cache.PersistenceState Value) {
             persistenceState = Value;
         }
 

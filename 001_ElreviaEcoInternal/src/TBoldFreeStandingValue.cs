@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     using System;
     using System.Runtime.CompilerServices;
 
@@ -12,7 +12,7 @@ namespace Elrevia.Eco.Internal {
         /// </summary>
         private static TBoldFreeStandingValue nilIdValue;
         
-        private Elrevia.Eco.Cache.PersistenceState valuePersistenceState;
+        private Eco.Cache.PersistenceState valuePersistenceState;
         
         private System.Type valueType;
         
@@ -36,7 +36,7 @@ namespace Elrevia.Eco.Internal {
                 this.valueContent = Value;
             }
             else {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BoldFreeStandingValuesConst), "Elrevia.Eco.Internal.BoldFreeStandingValuesConst:sFreestandingTypeError"), new object[] {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldFreeStandingValuesConst), "Elrevia.Eco.Internal.BoldFreeStandingValuesConst:sFreestandingTypeError"), new object[] {
                             this.GetType().Name,
                             Value.GetType().Name,
                             get_BoxedType().FullName}, EcoExceptionFlags.None);
@@ -44,30 +44,30 @@ namespace Elrevia.Eco.Internal {
         }
         
         [System.Runtime.CompilerServices.SpecialName]
-        public Elrevia.Eco.Cache.PersistenceState get_BoldPersistenceState() {
+        public Eco.Cache.PersistenceState get_BoldPersistenceState() {
             return valuePersistenceState;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
-        public void set_BoldPersistenceState(Elrevia.Eco.Cache.PersistenceState Value) {
+        public void set_BoldPersistenceState(Eco.Cache.PersistenceState Value) {
             valuePersistenceState = Value;
         }
         
         static TBoldFreeStandingValue() {
             // Forces the unit's class constructor to run first so whatever it sets up exists
             // before nilIdValue is built.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldFreeStandingValues).TypeHandle);
-            nilIdValue = Elrevia.Eco.Internal.TBoldFreeStandingValue.CreateFSObjectId();
-            nilIdValue.BoldPersistenceState = Elrevia.Eco.Cache.PersistenceState.Current;
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldFreeStandingValues).TypeHandle);
+            nilIdValue = Eco.Internal.TBoldFreeStandingValue.CreateFSObjectId();
+            nilIdValue.BoldPersistenceState = Eco.Cache.PersistenceState.Current;
             // A single association end with a null id and order number -1, marked Current.
-            nilIdValue.set_BoxedContent(new Elrevia.Eco.DataRepresentation.SingleAssociationEnd(null, -1));
+            nilIdValue.set_BoxedContent(new Eco.DataRepresentation.SingleAssociationEnd(null, -1));
         }
         
-        internal void ApplyTranslationList2(Elrevia.Eco.DataRepresentation.IdTranslationList translationList) {
+        internal void ApplyTranslationList2(Eco.DataRepresentation.IdTranslationList translationList) {
             // Only association-end content holds ids, so other values are left unchanged.
             if (((valueContent != null) 
-                        && (valueContent is Elrevia.Eco.DataRepresentation.AssociationEnd))) {
-                ((Elrevia.Eco.DataRepresentation.AssociationEnd)(valueContent)).ApplyTranslationList(translationList);
+                        && (valueContent is Eco.DataRepresentation.AssociationEnd))) {
+                ((Eco.DataRepresentation.AssociationEnd)(valueContent)).ApplyTranslationList(translationList);
             }
 
         }
@@ -76,12 +76,12 @@ namespace Elrevia.Eco.Internal {
                 base() {
             valueType = BoxedType;
             // New values start Invalid until content and a state are assigned.
-            BoldPersistenceState = Elrevia.Eco.Cache.PersistenceState.Invalid;
+            BoldPersistenceState = Eco.Cache.PersistenceState.Invalid;
         }
         
         public static TBoldFreeStandingValue CreateFSObjectId() {
             TBoldFreeStandingValue result;
-            result = new TBoldFreeStandingValue(typeof(Elrevia.Eco.DataRepresentation.SingleAssociationEnd));
+            result = new TBoldFreeStandingValue(typeof(Eco.DataRepresentation.SingleAssociationEnd));
             return result;
         }
         

@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     using System;
     using System.Collections;
     using System.Runtime.CompilerServices;
@@ -16,7 +16,7 @@ namespace Elrevia.Eco.Internal {
         /// </summary>
         private Hashtable contentsById;
         
-        IBoldObjectContents IBoldValueSpace.get_ObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+        IBoldObjectContents IBoldValueSpace.get_ObjectContentsByObjectId(Eco.DataRepresentation.ObjectId ObjectId) {
             return GetFSObjectContentsByObjectId(ObjectId);
         }
         
@@ -24,12 +24,12 @@ namespace Elrevia.Eco.Internal {
             contentsById = new Hashtable();
         }
         
-        public TBoldFreeStandingObjectContents GetFSObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+        public TBoldFreeStandingObjectContents GetFSObjectContentsByObjectId(Eco.DataRepresentation.ObjectId ObjectId) {
             TBoldFreeStandingObjectContents result = (contentsById[ObjectId] as TBoldFreeStandingObjectContents);
             return result;
         }
         
-        public void RemoveFSObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+        public void RemoveFSObjectContentsByObjectId(Eco.DataRepresentation.ObjectId ObjectId) {
             contentsById.Remove(ObjectId);
         }
         
@@ -38,11 +38,11 @@ namespace Elrevia.Eco.Internal {
         /// afterwards this space covers all of the source's ids.
         /// </summary>
         public void ApplyValueSpace(IBoldValueSpace ValueSpace, bool IgnorePersistenceState) {
-            Elrevia.Eco.DataRepresentation.ObjectId oId;
+            Eco.DataRepresentation.ObjectId oId;
             TBoldFreeStandingObjectContents lContents;
             int limit;
             int i;
-            Elrevia.Eco.DataRepresentation.ObjectIdList idList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+            Eco.DataRepresentation.ObjectIdList idList = new Eco.DataRepresentation.ObjectIdList();
             ValueSpace.AllObjectIds(idList, true);
             i = 0;
             limit = (idList.Count - 1);
@@ -69,13 +69,13 @@ namespace Elrevia.Eco.Internal {
         /// OnlyLoaded is ignored: every held id is added, and resultList is appended to, not
         /// cleared.
         /// </summary>
-        public void AllObjectIds(Elrevia.Eco.DataRepresentation.ObjectIdList resultList, bool OnlyLoaded) {
+        public void AllObjectIds(Eco.DataRepresentation.ObjectIdList resultList, bool OnlyLoaded) {
             IDictionaryEnumerator i;
-            Elrevia.Eco.DataRepresentation.ObjectId oId;
+            Eco.DataRepresentation.ObjectId oId;
             i = contentsById.GetEnumerator();
             {
                 while (i.MoveNext()) {
-                    oId = (i.Key as Elrevia.Eco.DataRepresentation.ObjectId);
+                    oId = (i.Key as Eco.DataRepresentation.ObjectId);
                     resultList.Add(oId);
                 }
             }
@@ -87,10 +87,10 @@ namespace Elrevia.Eco.Internal {
         /// ids missing there are left as they are.
         /// </summary>
         public void UpdateOwnValuesFrom(IBoldValueSpace ValueSpace) {
-            Elrevia.Eco.DataRepresentation.ObjectId lId;
+            Eco.DataRepresentation.ObjectId lId;
             int limit;
             int i;
-            Elrevia.Eco.DataRepresentation.ObjectIdList vObjList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+            Eco.DataRepresentation.ObjectIdList vObjList = new Eco.DataRepresentation.ObjectIdList();
             try  {
                 AllObjectIds(vObjList, true);
                 i = 0;
@@ -121,14 +121,14 @@ namespace Elrevia.Eco.Internal {
         /// Ids are snapshotted first because entries are removed and re-added under new keys during
         /// the loop, which would break a live Hashtable enumeration.
         /// </summary>
-        public void ApplytranslationList(Elrevia.Eco.DataRepresentation.IdTranslationList IdTranslationList) {
-            Elrevia.Eco.DataRepresentation.ObjectId oId;
-            Elrevia.Eco.DataRepresentation.ObjectId newOID;
+        public void ApplytranslationList(Eco.DataRepresentation.IdTranslationList IdTranslationList) {
+            Eco.DataRepresentation.ObjectId oId;
+            Eco.DataRepresentation.ObjectId newOID;
             TBoldFreeStandingObjectContents contents;
-            Elrevia.Eco.DataRepresentation.ObjectIdList ids = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+            Eco.DataRepresentation.ObjectIdList ids = new Eco.DataRepresentation.ObjectIdList();
             AllObjectIds(ids, true);
             foreach (object item in ((IEnumerable)ids)) {
-                oId = (item as Elrevia.Eco.DataRepresentation.ObjectId);
+                oId = (item as Eco.DataRepresentation.ObjectId);
                 contents = GetFSObjectContentsByObjectId(oId);
                 newOID = IdTranslationList.TranslateToNewId(oId);
                 // A null or unchanged translation leaves the key alone, but member references are
@@ -147,18 +147,18 @@ namespace Elrevia.Eco.Internal {
 
         }
         
-        public void ExactifyIDs(Elrevia.Eco.DataRepresentation.IdTranslationList TranslationList) {
+        public void ExactifyIDs(Eco.DataRepresentation.IdTranslationList TranslationList) {
         }
         
-        public bool get_HasContentsForId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+        public bool get_HasContentsForId(Eco.DataRepresentation.ObjectId ObjectId) {
             return (((IBoldValueSpace)this).get_ObjectContentsByObjectId(ObjectId) != null);
         }
         
-        public void EnsureObjectContents(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+        public void EnsureObjectContents(Eco.DataRepresentation.ObjectId ObjectId) {
             GetEnsuredFSObjectContentsByObjectId(ObjectId);
         }
         
-        public IBoldObjectContents get_EnsuredObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+        public IBoldObjectContents get_EnsuredObjectContentsByObjectId(Eco.DataRepresentation.ObjectId ObjectId) {
             return GetEnsuredFSObjectContentsByObjectId(ObjectId);
         }
         
@@ -166,7 +166,7 @@ namespace Elrevia.Eco.Internal {
         /// Creates and registers empty contents on first request, so repeated calls for one id
         /// return the same instance.
         /// </summary>
-        public TBoldFreeStandingObjectContents GetEnsuredFSObjectContentsByObjectId(Elrevia.Eco.DataRepresentation.ObjectId ObjectId) {
+        public TBoldFreeStandingObjectContents GetEnsuredFSObjectContentsByObjectId(Eco.DataRepresentation.ObjectId ObjectId) {
             TBoldFreeStandingObjectContents result = GetFSObjectContentsByObjectId(ObjectId);
             if ((result == null)) {
                 result = new TBoldFreeStandingObjectContents();
@@ -180,7 +180,7 @@ namespace Elrevia.Eco.Internal {
         /// <summary>
         /// Returns null both for an unknown id and for a member index beyond the stored values.
         /// </summary>
-        public IBoldValue GetValueForIdAndMemberIndex(Elrevia.Eco.DataRepresentation.ObjectId Id, int MemberIndex) {
+        public IBoldValue GetValueForIdAndMemberIndex(Eco.DataRepresentation.ObjectId Id, int MemberIndex) {
             TBoldFreeStandingObjectContents cnts = GetFSObjectContentsByObjectId(Id);
             IBoldValue result = default(IBoldValue);
             if ((cnts != null)) {

@@ -1,10 +1,10 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.OclEngine;
-using Elrevia.Eco.UmlRt;
+using Eco.DataRepresentation;
+using Eco.OclEngine;
+using Eco.UmlRt;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     /// <summary>
     /// Single-link controller for an association end held by a link object. It fills in the other
@@ -30,7 +30,7 @@ namespace Elrevia.Eco.Internal
         /// After loading this end from an id, it completes the opposite end's bookkeeping. Nothing
         /// happens until the other end of the link object is also known.
         /// </summary>
-        protected internal override void SetFromId_cache(Elrevia.Eco.DataRepresentation.ObjectId Id, TBoldObject OwningObject)
+        protected internal override void SetFromId_cache(Eco.DataRepresentation.ObjectId Id, TBoldObject OwningObject)
         {
             base.SetFromId_cache(Id, OwningObject);
             TBoldLinkObjectSingleLinkController otherController = this.OtherLinkController(OwningObject);
@@ -69,7 +69,7 @@ namespace Elrevia.Eco.Internal
                 {
                     // Any controller kind other than indirect multi or single link is treated as
                     // an inconsistent model. The exception names both controller types.
-                    string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnexpectedControllerType");
+                    string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnexpectedControllerType");
                     object[] args = new object[2];
                     args[0] = this.GetType().Name;
                     args[1] = otherEndController.GetType().Name;
@@ -84,7 +84,7 @@ namespace Elrevia.Eco.Internal
         /// return null, for example when the other end is not in memory, and in that case it is
         /// skipped silently.
         /// </summary>
-        protected internal override void SetFromId(Elrevia.Eco.DataRepresentation.ObjectId Id, TBoldDomainElementProxyMode Mode, TBoldObject OwningObject)
+        protected internal override void SetFromId(Eco.DataRepresentation.ObjectId Id, TBoldDomainElementProxyMode Mode, TBoldObject OwningObject)
         {
             base.SetFromId(Id, Mode, OwningObject);
             TBoldLinkObjectSingleLinkController otherController = this.OtherLinkController(OwningObject);
@@ -117,7 +117,7 @@ namespace Elrevia.Eco.Internal
                     }
                     else
                     {
-                        string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnexpectedControllerType");
+                        string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnexpectedControllerType");
                         object[] args = new object[2];
                         args[0] = this.GetType().Name;
                         args[1] = otherEndController.GetType().Name;
@@ -131,13 +131,13 @@ namespace Elrevia.Eco.Internal
         /// <summary>
         /// Reassigning this end also adds or removes the link in the opposite end's indirect list.
         /// </summary>
-        public override void SetLocator_fcache(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
+        public override void SetLocator_fcache(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
         {
             TBoldAbstractController otherEndController;
             // Both locators are read before base.SetLocator_fcache replaces FLocator. The old
             // value is needed for removal.
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal otherLocator = this.OtherLinkController(OwningObject).FLocator;
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal oldLocator = this.FLocator;
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal otherLocator = this.OtherLinkController(OwningObject).FLocator;
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal oldLocator = this.FLocator;
             base.SetLocator_fcache(NewLocator, OwningObject);
             if (otherLocator != null)
             {
@@ -195,7 +195,7 @@ namespace Elrevia.Eco.Internal
                 }
                 else
                 {
-                    string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnexpectedControllerType");
+                    string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnexpectedControllerType");
                     object[] args = new object[2];
                     args[0] = this.GetType().Name;
                     args[1] = otherEndController.GetType().Name;
@@ -210,7 +210,7 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         static TBoldLinkObjectSingleLinkController()
         {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLinks).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldLinks).TypeHandle);
         }
 
 

@@ -1,24 +1,24 @@
 #pragma warning disable 1591
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
 	using System;
 	using System.Reflection;
 	using System.Runtime.InteropServices;
 	using Elrevia.Delphi;
-	using Elrevia.Eco.Logging;
+	using Eco.Logging;
 
 	[global::Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldLogHandler")]
-	public partial class TBoldLoggerAccess : global::Elrevia.Eco.Logging.ILoggerAccess
+	public partial class TBoldLoggerAccess : global::Eco.Logging.ILoggerAccess
 	{
 		/// <summary>
 		/// Hands out the logger held by the BoldLogHandler unit rather than one owned by this
 		/// object, so every caller shares the same logger instance.
 		/// </summary>
-		public global::Elrevia.Eco.Logging.ILogger get_DefaultLogger()
+		public global::Eco.Logging.ILogger get_DefaultLogger()
 		{
-			global::Elrevia.Eco.Logging.ILogger result;
-			result = global::Elrevia.Eco.Internal.Units.BoldLogHandler.BoldLog(  );
+			global::Eco.Logging.ILogger result;
+			result = global::Eco.Internal.Units.BoldLogHandler.BoldLog(  );
 			return result;
 		}
 
@@ -103,7 +103,7 @@ namespace Elrevia.Eco.Internal
 		static TBoldLoggerAccess()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
-							typeof(global::Elrevia.Eco.Internal.Units.BoldLogHandler).TypeHandle );
+							typeof(global::Eco.Internal.Units.BoldLogHandler).TypeHandle );
 		}
 
 		/// <summary>

@@ -1,7 +1,7 @@
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
-  using Elrevia.Eco.Internal.Units;
-  using Elrevia.Eco.Internal.Units.BoldXMLRequests;
+  using Eco.Internal.Units;
+  using Eco.Internal.Units.BoldXMLRequests;
   using System.Runtime.CompilerServices;
 [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystemRT")]
 public class TBoldMemberTypeInfo : TModelElementWithSystem {

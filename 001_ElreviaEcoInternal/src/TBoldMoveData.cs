@@ -3,10 +3,10 @@ using System.Collections;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.Persistence.ORMapping;
+using Eco.Internal.Units;
+using Eco.Persistence.ORMapping;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
   /// <summary>
   /// Moves one or more column values into a target table, chained through AlsoMoveData so several

@@ -1,8 +1,8 @@
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Persistence.Connection;
+using Eco.DataRepresentation;
+using Eco.Persistence;
+using Eco.Persistence.Connection;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     using System;
     using System.Collections;
@@ -10,10 +10,10 @@ namespace Elrevia.Eco.Internal
     using System.Runtime.CompilerServices;
 
     using Elrevia.Delphi;
-    using Elrevia.Eco;
-    using Elrevia.Eco.Internal.Units;
-    using Elrevia.Eco.Logging;
-    using Elrevia.Eco.UmlRt;
+    using Eco;
+    using Eco.Internal.Units;
+    using Eco.Logging;
+    using Eco.UmlRt;
 
 
     /// <summary>

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
 	using System;
 	using System.Collections;
@@ -84,7 +84,7 @@ namespace Elrevia.Eco.Internal
 		static TBoldObjectHashIndex()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
-							typeof(global::Elrevia.Eco.Internal.Units.BoldHashIndexes).TypeHandle );
+							typeof(global::Eco.Internal.Units.BoldHashIndexes).TypeHandle );
 		}
 
 		public TBoldObjectHashIndex()

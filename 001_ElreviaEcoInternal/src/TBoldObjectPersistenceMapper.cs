@@ -6,32 +6,32 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Text;
-using BoldObjectId = Elrevia.Eco.DataRepresentation.ObjectId;
-using BoldObjectIdList = Elrevia.Eco.DataRepresentation.ObjectIdList;
-using BoldIdTranslationList = Elrevia.Eco.DataRepresentation.IdTranslationList;
-using BoldContents = Elrevia.Eco.DataRepresentation.ObjectContents;
-using BoldExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState;
-using Datablock = Elrevia.Eco.DataRepresentation.Datablock;
-using IBoldDatabase = Elrevia.Eco.Persistence.Connection.IDatabase;
-using ClassDefinition = Elrevia.Eco.Persistence.ORMapping.ClassDefinition;
-using AliasDefinition = Elrevia.Eco.Persistence.ORMapping.AliasDefinition;
-using KeyDefinition = Elrevia.Eco.Persistence.ORMapping.KeyDefinition;
-using ConstantColumnDefinition = Elrevia.Eco.Persistence.ORMapping.ConstantColumnDefinition;
-using KeyImplementation = Elrevia.Eco.Persistence.ORMapping.KeyImplementation;
-using TypeDiscriminator = Elrevia.Eco.Persistence.ORMapping.TypeDiscriminator;
-using TypeCondition = Elrevia.Eco.Persistence.ORMapping.TypeCondition;
-using TypeDiscriminatorImplementation = Elrevia.Eco.Persistence.ORMapping.TypeDiscriminatorImplementation;
-using AttributeDefinition = Elrevia.Eco.Persistence.ORMapping.AttributeDefinition;
-using SingleLinkDefinition = Elrevia.Eco.Persistence.ORMapping.SingleLinkDefinition;
+using BoldObjectId = Eco.DataRepresentation.ObjectId;
+using BoldObjectIdList = Eco.DataRepresentation.ObjectIdList;
+using BoldIdTranslationList = Eco.DataRepresentation.IdTranslationList;
+using BoldContents = Eco.DataRepresentation.ObjectContents;
+using BoldExistenceState = Eco.DataRepresentation.ExistenceState;
+using Datablock = Eco.DataRepresentation.Datablock;
+using IBoldDatabase = Eco.Persistence.Connection.IDatabase;
+using ClassDefinition = Eco.Persistence.ORMapping.ClassDefinition;
+using AliasDefinition = Eco.Persistence.ORMapping.AliasDefinition;
+using KeyDefinition = Eco.Persistence.ORMapping.KeyDefinition;
+using ConstantColumnDefinition = Eco.Persistence.ORMapping.ConstantColumnDefinition;
+using KeyImplementation = Eco.Persistence.ORMapping.KeyImplementation;
+using TypeDiscriminator = Eco.Persistence.ORMapping.TypeDiscriminator;
+using TypeCondition = Eco.Persistence.ORMapping.TypeCondition;
+using TypeDiscriminatorImplementation = Eco.Persistence.ORMapping.TypeDiscriminatorImplementation;
+using AttributeDefinition = Eco.Persistence.ORMapping.AttributeDefinition;
+using SingleLinkDefinition = Eco.Persistence.ORMapping.SingleLinkDefinition;
 using BoldMemberIndex = System.Int32;
 using Elrevia.Delphi;
-using Elrevia.Eco.Exceptions;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Persistence.Connection;
-using Elrevia.Eco.UmlRt;
+using Eco.Exceptions;
+using Eco.Internal.Units;
+using Eco.Persistence;
+using Eco.Persistence.Connection;
+using Eco.UmlRt;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
 	/// <summary>base class for the typespecific PMappers</summary>
 	public class TBoldObjectPersistenceMapper : IDisposable
@@ -521,7 +521,7 @@ namespace Elrevia.Eco.Internal
 				{
 					// Each discriminator is added once, and only if it can tell this class apart
 					// from its subclasses.
-					if (!discriminators.Contains((Elrevia.Eco.Collections.IHashBaseElement)(timpl.Discriminator)) && timpl.Discriminator.CanExactifyClass(TopSortedIndex))
+					if (!discriminators.Contains((Eco.Collections.IHashBaseElement)(timpl.Discriminator)) && timpl.Discriminator.CanExactifyClass(TopSortedIndex))
 					{
 						q.AddAlias(t);
 						discriminators.Add(timpl.Discriminator);
@@ -817,7 +817,7 @@ namespace Elrevia.Eco.Internal
 					// True only when every alias this class defines requires a discriminator. A
 					// class with no own aliases stays true.
 					fNeedsTypeDiscriminators = fNeedsTypeDiscriminators && alias.ExtentRequiresDiscriminator;
-					if (SystemPersistenceMapper.Aliases.Contains((Elrevia.Eco.Collections.IHashBaseElement)alias))
+					if (SystemPersistenceMapper.Aliases.Contains((Eco.Collections.IHashBaseElement)alias))
 					{
 						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_DuplicateAliasName, new object[] {alias.Name}));
 					}
@@ -1022,7 +1022,7 @@ namespace Elrevia.Eco.Internal
 									{
 										FailureList.GetEnsuredObjectContents(id);
 										BoldLogHandler.BoldLog().Log(BoldPMConsts.sOptimisticLockingFailedOnTimeStamp);
-										BoldLogHandler.BoldLog().LogFmt(BoldPMConsts.sFailureIDs, new object[] {ExpressionName, id.Key.ToString()}, default(Elrevia.Eco.Logging.LogType));
+										BoldLogHandler.BoldLog().LogFmt(BoldPMConsts.sFailureIDs, new object[] {ExpressionName, id.Key.ToString()}, default(Eco.Logging.LogType));
 									}
 								}
 								else
@@ -1042,12 +1042,12 @@ namespace Elrevia.Eco.Internal
 					if (missingIds.Count > 0)
 					{
 						if (FetchMode == 2)
-							BoldLogHandler.BoldLog().LogFmt(BoldPMConsts.sOptimisticLockingFailedOnMissing, new object[] {ExpressionName}, default(Elrevia.Eco.Logging.LogType));
+							BoldLogHandler.BoldLog().LogFmt(BoldPMConsts.sOptimisticLockingFailedOnMissing, new object[] {ExpressionName}, default(Eco.Logging.LogType));
 						else
 							BoldPMappers.BoldPMLogFmt(BoldPMConsts.sPMLogFetchMissing, new object[] {missingIds.Count, ExpressionName});
 						for (int r = 0; r < missingIds.Count; r++)
 						{
-							BoldLogHandler.BoldLog().LogFmt(BoldPMConsts.sShortFailingIDs, new object[] {missingIds[r].Key.ToString()}, default(Elrevia.Eco.Logging.LogType));
+							BoldLogHandler.BoldLog().LogFmt(BoldPMConsts.sShortFailingIDs, new object[] {missingIds[r].Key.ToString()}, default(Eco.Logging.LogType));
 							BoldContents contents;
 							// A missing row becomes a deleted entry: in FailureList during a mode
 							// 2 check, and otherwise as a read-only entry in ValueSpace.

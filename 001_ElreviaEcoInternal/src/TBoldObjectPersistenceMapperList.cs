@@ -1,9 +1,9 @@
 using System.ComponentModel;
 
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Internal;
+using Eco.Persistence;
+using Eco.Internal;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     /// <summary>
     /// Holds object persistence mappers, reachable by position or through a mapper index keyed by
@@ -32,7 +32,7 @@ namespace Elrevia.Eco.Internal
 		{
             // The hard cast throws an InvalidCastException when the index finds an entry that is
             // not a TBoldObjectPersistenceMapper.
-            TBoldObjectPersistenceMapper Result = (TBoldObjectPersistenceMapper)(((TBoldObjectMapperIndex)(object)base[Elrevia.Eco.Internal.Units.BoldPMappers.b]).FindByString(ExpressionName)); 
+            TBoldObjectPersistenceMapper Result = (TBoldObjectPersistenceMapper)(((TBoldObjectMapperIndex)(object)base[Eco.Internal.Units.BoldPMappers.b]).FindByString(ExpressionName)); 
 			return Result;
 		}
         [System.Runtime.CompilerServices.SpecialName]
@@ -47,7 +47,7 @@ namespace Elrevia.Eco.Internal
 			// Capacity for one index must be set before AddIndex, whose slot number is kept in a
 			// shared variable.
 			SetIndexCapacity(1);
-			Elrevia.Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Elrevia.Eco.Internal.Units.BoldPMappers.a,AddIndex(new TBoldObjectMapperIndex()));
+			Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Eco.Internal.Units.BoldPMappers.a,AddIndex(new TBoldObjectMapperIndex()));
 		}
     }
 }

@@ -1,9 +1,9 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     using System;
     using System.ComponentModel;
-    using Elrevia.Eco.DataRepresentation;
-    using Elrevia.Eco.Internal.CoreGate;
-    using Elrevia.Eco.UmlRt;
+    using Eco.DataRepresentation;
+    using Eco.Internal.CoreGate;
+    using Eco.UmlRt;
     using Elrevia.Delphi;
 
     [
@@ -53,7 +53,7 @@ namespace Elrevia.Eco.Internal {
             }
             else {
                 string lmsg;
-                lmsg = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnknownTypeOfLink");
+                lmsg = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnknownTypeOfLink");
                 throw new EBoldInternal(lmsg, new object[] {
                             self.GetType().Name}, EcoExceptionFlags.NONE);
             }
@@ -76,7 +76,7 @@ namespace Elrevia.Eco.Internal {
             }
             else {
                 string lmsg;
-                lmsg = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnknownTypeOfLink");
+                lmsg = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sUnknownTypeOfLink");
                 throw new EBoldInternal(lmsg, new object[] {
                             self.GetType().Name}, EcoExceptionFlags.NONE);
             }
@@ -304,7 +304,7 @@ namespace Elrevia.Eco.Internal {
                 isislId = (((IndirectSingleAssociationEnd)(Value.BoxedContent)).Id1);
             }
             else {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BoldCommonConst), "Elrevia.Eco.Internal.BoldCommonConst:sInternalError"));
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldCommonConst), "Elrevia.Eco.Internal.BoldCommonConst:sInternalError"));
             }
             bool result;
             // Reading the locator first brings this member's contents current.

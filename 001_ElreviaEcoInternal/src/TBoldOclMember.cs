@@ -2,7 +2,7 @@ using System;
 using Elrevia.Delphi;
 using System.ComponentModel;
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 
   [TUnitNameAttribute(@"Elrevia.Eco.Internal.BoldOclClasses")]
   public class TBoldOclMember : TBoldOclNode {
@@ -19,7 +19,7 @@ namespace Elrevia.Eco.Internal {
     /// Null when the member access has no qualifier; any qualifier makes the member read-only.
     /// </summary>
     public TBoldOclNodeList Qualifier;
-    public Elrevia.Eco.UmlRt.IStructuralFeature MemberMeta;
+    public Eco.UmlRt.IStructuralFeature MemberMeta;
 
     #endregion
     #region Public methods

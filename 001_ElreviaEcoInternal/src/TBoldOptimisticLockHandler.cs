@@ -1,13 +1,13 @@
 using System;
 using System.Collections;
-using Elrevia.Eco.Internal.CoreGate;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.ObjectRepresentation;
+using Eco.Internal.CoreGate;
+using Eco.Internal.Units;
+using Eco.ObjectRepresentation;
 using Elrevia.Delphi;
 
-using IDataDefaultCacheLocatorInternal = Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal;
+using IDataDefaultCacheLocatorInternal = Eco.Internal.CoreGate.IDefaultCacheLocatorInternal;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     /// <summary>
     /// Default optimistic lock handler: writes member values or timestamps into the precondition
@@ -19,16 +19,16 @@ namespace Elrevia.Eco.Internal
         /// Extracts the referenced id from a stored association end value; returns null for any
         /// other kind of end, which callers treat as no old link.
         /// </summary>
-        internal global::Elrevia.Eco.DataRepresentation.ObjectId GetOldAssociationEndId(global::Elrevia.Eco.DataRepresentation.AssociationEnd associationEnd)
+        internal global::Eco.DataRepresentation.ObjectId GetOldAssociationEndId(global::Eco.DataRepresentation.AssociationEnd associationEnd)
         {
-            global::Elrevia.Eco.DataRepresentation.ObjectId id = null;
-            if (associationEnd is global::Elrevia.Eco.DataRepresentation.SingleAssociationEnd)
+            global::Eco.DataRepresentation.ObjectId id = null;
+            if (associationEnd is global::Eco.DataRepresentation.SingleAssociationEnd)
             {
-                id = ((global::Elrevia.Eco.DataRepresentation.SingleAssociationEnd)associationEnd).Id;
+                id = ((global::Eco.DataRepresentation.SingleAssociationEnd)associationEnd).Id;
             }
-            else if (associationEnd is global::Elrevia.Eco.DataRepresentation.IndirectSingleAssociationEnd)
+            else if (associationEnd is global::Eco.DataRepresentation.IndirectSingleAssociationEnd)
             {
-                id = ((global::Elrevia.Eco.DataRepresentation.IndirectSingleAssociationEnd)associationEnd).Id2;
+                id = ((global::Eco.DataRepresentation.IndirectSingleAssociationEnd)associationEnd).Id2;
             }
             return id;
         }
@@ -38,7 +38,7 @@ namespace Elrevia.Eco.Internal
         /// regions for that end are added; nothing happens when the id is null or the object is not
         /// loaded.
         /// </summary>
-        internal void AddOppositeRegions(global::Elrevia.Eco.DataRepresentation.ObjectId id, TBoldRegionLookup lookup, global::Elrevia.Eco.UmlRt.IAssociationEnd associationEnd)
+        internal void AddOppositeRegions(global::Eco.DataRepresentation.ObjectId id, TBoldRegionLookup lookup, global::Eco.UmlRt.IAssociationEnd associationEnd)
         {
             if (id != null)
             {
@@ -48,7 +48,7 @@ namespace Elrevia.Eco.Internal
                     TBoldMember member;
                     // For a main end the opposite member is read through the main end of the
                     // opposite end, otherwise directly by the opposite end's index.
-                    if (associationEnd.AssociationEndKind == global::Elrevia.Eco.UmlRt.AssociationEndKind.aekMain)
+                    if (associationEnd.AssociationEndKind == global::Eco.UmlRt.AssociationEndKind.aekMain)
                     {
                         member = opposite.get_BoldMembers(associationEnd.OppositeEnd.EcoAssociationEnd.MainAssociationEnd.EcoAssociationEnd.IndexInAllStructuralFeatures);
                     }
@@ -57,7 +57,7 @@ namespace Elrevia.Eco.Internal
                         member = opposite.get_BoldMembers(associationEnd.OppositeEnd.EcoAssociationEnd.IndexInAllStructuralFeatures);
                     }
                     // Members never loaded hold no value to lock, so their regions are left out.
-                    if (member.GetBoldPersistenceState(opposite) != global::Elrevia.Eco.Cache.PersistenceState.Absent)
+                    if (member.GetBoldPersistenceState(opposite) != global::Eco.Cache.PersistenceState.Absent)
                     {
                         AddMemberRegions(opposite, associationEnd.OppositeEnd, lookup);
                     }
@@ -69,7 +69,7 @@ namespace Elrevia.Eco.Internal
         /// For each dirty single-valued reference, adds the opposite regions both of the object
         /// linked before the change and of the object linked now, since both sides are affected.
         /// </summary>
-        internal void CollectReferenceRegions(global::Elrevia.Eco.ObjectRepresentation.IObjectList objects, TBoldRegionLookup lookup)
+        internal void CollectReferenceRegions(global::Eco.ObjectRepresentation.IObjectList objects, TBoldRegionLookup lookup)
         {
             int firstObject = 0;
             TBoldObject obj;
@@ -78,8 +78,8 @@ namespace Elrevia.Eco.Internal
             TBoldMember member;
             int objectIndex;
             TBoldObjectReference reference;
-            global::Elrevia.Eco.DataRepresentation.ObjectId oldId;
-            int objectLimit = ((global::Elrevia.Eco.ObjectRepresentation.IObjectContainer)objects).Count - 1;
+            global::Eco.DataRepresentation.ObjectId oldId;
+            int objectLimit = ((global::Eco.ObjectRepresentation.IObjectContainer)objects).Count - 1;
             objectIndex = firstObject;
             // The limit is incremented after this check so the do-while runs over indexes 0
             // through Count-1 and is skipped entirely for an empty list.
@@ -104,12 +104,12 @@ namespace Elrevia.Eco.Internal
                                 if (obj[memberIndex])
                                 {
                                     member = obj.get_BoldMembers(memberIndex);
-                                    if ((member.StructuralFeature).FeatureType == global::Elrevia.Eco.UmlRt.FeatureType.ftAssociation && member.StructuralFeature.Multiplicity.IsSingle && (bool)member.GetBoldDirty(obj) && member is TBoldObjectReference)
+                                    if ((member.StructuralFeature).FeatureType == global::Eco.UmlRt.FeatureType.ftAssociation && member.StructuralFeature.Multiplicity.IsSingle && (bool)member.GetBoldDirty(obj) && member is TBoldObjectReference)
                                     {
                                         reference = (TBoldObjectReference)member;
                                         if (reference.GetHasOldValue(obj))
                                         {
-                                            oldId = GetOldAssociationEndId((global::Elrevia.Eco.DataRepresentation.AssociationEnd)reference.GetOldBoxedValue(obj));
+                                            oldId = GetOldAssociationEndId((global::Eco.DataRepresentation.AssociationEnd)reference.GetOldBoxedValue(obj));
                                             AddOppositeRegions(oldId, lookup, reference.AssociationEnd);
                                         }
                                         if (reference.GetLocator(obj) != null)
@@ -133,7 +133,7 @@ namespace Elrevia.Eco.Internal
         /// Fills the precondition datablock per object according to its class's locking mode; new
         /// objects get no member or timestamp entries because the database has no row to compare.
         /// </summary>
-        internal void WriteOptimisticLockData(global::Elrevia.Eco.ObjectRepresentation.IObjectList objects, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition precondition)
+        internal void WriteOptimisticLockData(global::Eco.ObjectRepresentation.IObjectList objects, global::Eco.Persistence.OptimisticLockingPrecondition precondition)
         {
             int firstObject = 0;
             TBoldObject obj;
@@ -141,16 +141,16 @@ namespace Elrevia.Eco.Internal
             int memberLimit;
             object value;
             int objectIndex;
-            global::Elrevia.Eco.DataRepresentation.ObjectContents oppositeContents;
-            global::Elrevia.Eco.DataRepresentation.ObjectContents contents;
-            global::Elrevia.Eco.DataRepresentation.ObjectContents oldContents;
-            global::Elrevia.Eco.DataRepresentation.ObjectId id;
+            global::Eco.DataRepresentation.ObjectContents oppositeContents;
+            global::Eco.DataRepresentation.ObjectContents contents;
+            global::Eco.DataRepresentation.ObjectContents oldContents;
+            global::Eco.DataRepresentation.ObjectId id;
             TBoldOptimisticLockingMode lockingMode;
-            global::Elrevia.Eco.UmlRt.IStructuralFeature feature;
-            global::Elrevia.Eco.UmlRt.IAssociationEnd associationEnd;
+            global::Eco.UmlRt.IStructuralFeature feature;
+            global::Eco.UmlRt.IAssociationEnd associationEnd;
             TBoldObject opposite;
             TBoldObjectReference reference;
-            int objectLimit = ((global::Elrevia.Eco.ObjectRepresentation.IObjectContainer)objects).Count - 1;
+            int objectLimit = ((global::Eco.ObjectRepresentation.IObjectContainer)objects).Count - 1;
             objectIndex = firstObject;
             if (objectLimit >= objectIndex)
             {
@@ -159,7 +159,7 @@ namespace Elrevia.Eco.Internal
                 {
                     obj = TLocatorHelper.GetBoldObject((IDataDefaultCacheLocatorInternal)BoldSystem.ObjectRepresentationProvider.LocatorForIObject(objects[objectIndex]));
                     lockingMode = obj.BoldClassTypeInfo.OptimisticLocking;
-                    contents = (global::Elrevia.Eco.DataRepresentation.ObjectContents)null;
+                    contents = (global::Eco.DataRepresentation.ObjectContents)null;
                     id = TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator);
                     // Old values are looked up by the object's id; null when none were recorded,
                     // in which case current values may be used instead.
@@ -174,9 +174,9 @@ namespace Elrevia.Eco.Internal
                             do
                             {
                                 feature = obj.BoldClassTypeInfo.AllMembers[memberIndex];
-                                if (feature is global::Elrevia.Eco.UmlRt.IAssociationEnd)
+                                if (feature is global::Eco.UmlRt.IAssociationEnd)
                                 {
-                                    associationEnd = (global::Elrevia.Eco.UmlRt.IAssociationEnd)feature;
+                                    associationEnd = (global::Eco.UmlRt.IAssociationEnd)feature;
                                     // A dirty stored reference to an existing object still ensures
                                     // an entry for the referenced id, so the referenced row takes
                                     // part in the precondition even without members.
@@ -185,7 +185,7 @@ namespace Elrevia.Eco.Internal
                                         reference = (TBoldObjectReference)obj.get_BoldMembers(memberIndex);
                                         if (reference.GetLocator(obj) != null && !reference.GetBoldObject(obj).BoldObjectIsNew)
                                         {
-                                            global::Elrevia.Eco.DataRepresentation.ObjectId referencedId = TLocatorHelper.GetBoldObjectId(reference.GetLocator(obj));
+                                            global::Eco.DataRepresentation.ObjectId referencedId = TLocatorHelper.GetBoldObjectId(reference.GetLocator(obj));
                                             precondition.Datablock.GetEnsuredObjectContents(referencedId);
                                         }
                                     }
@@ -211,7 +211,7 @@ namespace Elrevia.Eco.Internal
                                     if (feature.EcoStructuralFeature.CanHaveOldValue)
                                     {
                                         value = (object)null;
-                                        if (oldContents != (global::Elrevia.Eco.DataRepresentation.ObjectContents)null)
+                                        if (oldContents != (global::Eco.DataRepresentation.ObjectContents)null)
                                         {
                                             // Modes 2 and 3 take recorded old values; in mode 4
                                             // only features marked for locking on delete use them.
@@ -227,7 +227,7 @@ namespace Elrevia.Eco.Internal
                                         // when loaded and unchanged, and only for all-members
                                         // mode, deletes in modified-members mode, or delete-only
                                         // features.
-                                        if (value == null && obj[memberIndex] && obj.get_BoldMembers(memberIndex).GetBoldPersistenceState(obj) == global::Elrevia.Eco.Cache.PersistenceState.Current)
+                                        if (value == null && obj[memberIndex] && obj.get_BoldMembers(memberIndex).GetBoldPersistenceState(obj) == global::Eco.Cache.PersistenceState.Current)
                                         {
                                             if (lockingMode == TBoldOptimisticLockingMode.bolmModifiedMembers && obj.BoldObjectIsDeleted || (lockingMode == TBoldOptimisticLockingMode.bolmAllMembers || (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly))
                                             {
@@ -242,14 +242,14 @@ namespace Elrevia.Eco.Internal
                                         }
                                         // A single main end value is not stored; it only ensures
                                         // the object has an entry in the datablock.
-                                        if (value != null && (feature.FeatureType == global::Elrevia.Eco.UmlRt.FeatureType.ftAssociation && feature.Multiplicity.IsSingle && ((global::Elrevia.Eco.UmlRt.IAssociationEnd)feature).AssociationEndKind == global::Elrevia.Eco.UmlRt.AssociationEndKind.aekMain))
+                                        if (value != null && (feature.FeatureType == global::Eco.UmlRt.FeatureType.ftAssociation && feature.Multiplicity.IsSingle && ((global::Eco.UmlRt.IAssociationEnd)feature).AssociationEndKind == global::Eco.UmlRt.AssociationEndKind.aekMain))
                                         {
                                             contents = precondition.Datablock.GetEnsuredObjectContents(id);
                                             value = null;
                                         }
                                         if (!obj.BoldObjectIsNew && value != null)
                                         {
-                                            if (contents == (global::Elrevia.Eco.DataRepresentation.ObjectContents)null)
+                                            if (contents == (global::Eco.DataRepresentation.ObjectContents)null)
                                             {
                                                 contents = precondition.Datablock.GetEnsuredObjectContents(id);
                                             }
@@ -259,10 +259,10 @@ namespace Elrevia.Eco.Internal
                                         // object, the opposite object's old end value is also
                                         // locked if that end is single and not stored in the
                                         // object.
-                                        if (feature.FeatureType == global::Elrevia.Eco.UmlRt.FeatureType.ftAssociation && feature.Multiplicity.IsSingle && (bool)feature.EcoStructuralFeature.IsStoredInObject)
+                                        if (feature.FeatureType == global::Eco.UmlRt.FeatureType.ftAssociation && feature.Multiplicity.IsSingle && (bool)feature.EcoStructuralFeature.IsStoredInObject)
                                         {
-                                            associationEnd = (global::Elrevia.Eco.UmlRt.IAssociationEnd)feature;
-                                            if (associationEnd.AssociationEndKind == global::Elrevia.Eco.UmlRt.AssociationEndKind.aekOther && obj[memberIndex] && (bool)obj.get_BoldMembers(memberIndex).GetBoldDirty(obj))
+                                            associationEnd = (global::Eco.UmlRt.IAssociationEnd)feature;
+                                            if (associationEnd.AssociationEndKind == global::Eco.UmlRt.AssociationEndKind.aekOther && obj[memberIndex] && (bool)obj.get_BoldMembers(memberIndex).GetBoldDirty(obj))
                                             {
                                                 opposite = ((TBoldObjectReference)obj.get_BoldMembers(memberIndex)).GetBoldObject(obj);
                                                 if (opposite != (TBoldObject)null && !opposite.BoldObjectIsNew)
@@ -285,7 +285,7 @@ namespace Elrevia.Eco.Internal
                         // unchanged since it was read.
                         if (!obj.BoldObjectIsNew && lockingMode == TBoldOptimisticLockingMode.bolmTimeStamp)
                         {
-                            if (contents == (global::Elrevia.Eco.DataRepresentation.ObjectContents)null)
+                            if (contents == (global::Eco.DataRepresentation.ObjectContents)null)
                             {
                                 contents = precondition.Datablock.GetEnsuredObjectContents(id);
                             }
@@ -331,7 +331,7 @@ namespace Elrevia.Eco.Internal
         /// Same deduplication by AsString as AddObjectRegions, for the regions a single member
         /// belongs to.
         /// </summary>
-        internal void AddMemberRegions(TBoldObject obj, global::Elrevia.Eco.UmlRt.IStructuralFeature feature, TBoldRegionLookup lookup)
+        internal void AddMemberRegions(TBoldObject obj, global::Eco.UmlRt.IStructuralFeature feature, TBoldRegionLookup lookup)
         {
             TBoldRegion region;
             int limit;
@@ -356,10 +356,10 @@ namespace Elrevia.Eco.Internal
             }
         }
         
-        internal void CollectObjectListRegions(global::Elrevia.Eco.ObjectRepresentation.IObjectList objects, TBoldRegionLookup lookup)
+        internal void CollectObjectListRegions(global::Eco.ObjectRepresentation.IObjectList objects, TBoldRegionLookup lookup)
         {
             int first = 0;
-            int limit = ((global::Elrevia.Eco.ObjectRepresentation.IObjectContainer)objects).Count - 1;
+            int limit = ((global::Eco.ObjectRepresentation.IObjectContainer)objects).Count - 1;
             int index = first;
             if (limit >= index)
             {
@@ -379,7 +379,7 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         internal void CollectDirtyRegions(TBoldObject obj, TBoldRegionLookup lookup)
         {
-            if (obj.BoldPersistenceState == global::Elrevia.Eco.Cache.PersistenceState.New)
+            if (obj.BoldPersistenceState == global::Eco.Cache.PersistenceState.New)
             {
                 AddObjectRegions(obj, lookup);
             }
@@ -395,7 +395,7 @@ namespace Elrevia.Eco.Internal
                     if (obj[index])
                     {
                         TBoldMember member = obj.get_BoldMembers(index);
-                        if (member.GetBoldPersistenceState(obj) == global::Elrevia.Eco.Cache.PersistenceState.New)
+                        if (member.GetBoldPersistenceState(obj) == global::Eco.Cache.PersistenceState.New)
                         {
                             AddObjectRegions(obj, lookup);
                         }
@@ -410,7 +410,7 @@ namespace Elrevia.Eco.Internal
         /// Traverses every collected region and locks its elements; the traverser is disconnected
         /// when done.
         /// </summary>
-        internal void LockRegions(TBoldRegionLookup lookup, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition precondition)
+        internal void LockRegions(TBoldRegionLookup lookup, global::Eco.Persistence.OptimisticLockingPrecondition precondition)
         {
             TBoldIndexableListTraverser traverser = lookup.CreateTraverser();
             while (!traverser.EndOfList)
@@ -425,15 +425,15 @@ namespace Elrevia.Eco.Internal
         /// For each element object, ensures an entry for existing objects, then records a
         /// timestamp, old value or current value per loaded member that can have an old value.
         /// </summary>
-        internal void LockRegionElements(TBoldRegion region, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition precondition)
+        internal void LockRegionElements(TBoldRegion region, global::Eco.Persistence.OptimisticLockingPrecondition precondition)
         {
             uint featureIndex;
             TBoldObject obj;
             TBoldMember member;
             uint elementIndex;
             TRegionElement element;
-            global::Elrevia.Eco.UmlRt.IStructuralFeature feature;
-            global::Elrevia.Eco.DataRepresentation.ObjectId id;
+            global::Eco.UmlRt.IStructuralFeature feature;
+            global::Eco.DataRepresentation.ObjectId id;
             TRegionElement[] elements = region.GetRegionElements();
             for (elementIndex = 0; (int)elementIndex < (elements != null ? elements.Length : 0); elementIndex++)
             {
@@ -445,12 +445,12 @@ namespace Elrevia.Eco.Internal
                         precondition.Datablock.GetEnsuredObjectContents(TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator));
                     }
                 }
-                global::Elrevia.Eco.UmlRt.IStructuralFeature[] features = element.Members;
+                global::Eco.UmlRt.IStructuralFeature[] features = element.Members;
                 for (featureIndex = 0; (int)featureIndex < (features != null ? features.Length : 0); featureIndex++)
                 {
                     feature = features[(int)featureIndex];
                     member = obj.get_BoldMembers(feature.EcoStructuralFeature.IndexInAllStructuralFeatures);
-                    if (!obj.BoldObjectIsNew && feature.EcoStructuralFeature.CanHaveOldValue && member.GetBoldPersistenceState(obj) != global::Elrevia.Eco.Cache.PersistenceState.Absent)
+                    if (!obj.BoldObjectIsNew && feature.EcoStructuralFeature.CanHaveOldValue && member.GetBoldPersistenceState(obj) != global::Eco.Cache.PersistenceState.Absent)
                     {
                         id = TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator);
                         // A member stored in the object of a timestamp-locked class is covered by
@@ -463,7 +463,7 @@ namespace Elrevia.Eco.Internal
                         {
                             precondition.Datablock.GetEnsuredObjectContents(id).SetMember(feature.EcoStructuralFeature.IndexInAllStructuralFeatures, member.GetOldBoxedValue(obj));
                         }
-                        else if (member.GetBoldPersistenceState(obj) == global::Elrevia.Eco.Cache.PersistenceState.Current)
+                        else if (member.GetBoldPersistenceState(obj) == global::Eco.Cache.PersistenceState.Current)
                         {
                             precondition.Datablock.GetEnsuredObjectContents(id).SetMember(feature.EcoStructuralFeature.IndexInAllStructuralFeatures, member.GetBoxedContent(obj));
                         }
@@ -477,7 +477,7 @@ namespace Elrevia.Eco.Internal
         /// Order matters: reference and dirty regions are collected first, the lookup is then
         /// expanded, and only the expanded set is locked.
         /// </summary>
-        internal void AddRegionLocks(global::Elrevia.Eco.ObjectRepresentation.IObjectList objects, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition precondition)
+        internal void AddRegionLocks(global::Eco.ObjectRepresentation.IObjectList objects, global::Eco.Persistence.OptimisticLockingPrecondition precondition)
         {
             TBoldRegionLookup lookup = new TBoldRegionLookup(BoldSystem.get_TypeSystem());
             TBoldRegionExpander expander = new TBoldRegionExpander(BoldSystem.get_TypeSystem());
@@ -490,7 +490,7 @@ namespace Elrevia.Eco.Internal
         /// <summary>
         /// Makes sure every dirty object of the region is in the enclosure.
         /// </summary>
-        internal void EnsureRegionEnclosure(TBoldRegion region, global::Elrevia.Eco.ObjectRepresentation.IObjectList enclosure, bool validateOnly, ref bool listIsEnclosure)
+        internal void EnsureRegionEnclosure(TBoldRegion region, global::Eco.ObjectRepresentation.IObjectList enclosure, bool validateOnly, ref bool listIsEnclosure)
         {
             EnclosureContext context = new EnclosureContext();
             context.ValidateOnly = validateOnly;
@@ -509,7 +509,7 @@ namespace Elrevia.Eco.Internal
             elements = null;
         }
         
-        internal void EnsureRegionsEnclosure(TBoldRegionLookup lookup, global::Elrevia.Eco.ObjectRepresentation.IObjectList enclosure, bool validateOnly, ref bool listIsEnclosure)
+        internal void EnsureRegionsEnclosure(TBoldRegionLookup lookup, global::Eco.ObjectRepresentation.IObjectList enclosure, bool validateOnly, ref bool listIsEnclosure)
         {
             TBoldIndexableListTraverser traverser = lookup.CreateTraverser();
             while (!traverser.EndOfList)
@@ -526,7 +526,7 @@ namespace Elrevia.Eco.Internal
             return factory;
         }
         
-        public override void AddOptimisticLocks(global::Elrevia.Eco.ObjectRepresentation.IObjectList ObjectList, global::Elrevia.Eco.Persistence.OptimisticLockingPrecondition PreCondition)
+        public override void AddOptimisticLocks(global::Eco.ObjectRepresentation.IObjectList ObjectList, global::Eco.Persistence.OptimisticLockingPrecondition PreCondition)
         {
             WriteOptimisticLockData(ObjectList, PreCondition);
             if (BoldSystem.RegionFactory != (TBoldAbstractRegionFactory)null)
@@ -540,7 +540,7 @@ namespace Elrevia.Eco.Internal
         /// and their subregions are expanded, then their dirty objects are pulled into the
         /// enclosure.
         /// </summary>
-        public override void EnsureEnclosure(TBoldObject Obj, global::Elrevia.Eco.ObjectRepresentation.IObjectList Enclosure, bool ValidateOnly, ref bool ListIsEnclosure)
+        public override void EnsureEnclosure(TBoldObject Obj, global::Eco.ObjectRepresentation.IObjectList Enclosure, bool ValidateOnly, ref bool ListIsEnclosure)
         {
             if (RegionFactory != (TBoldAbstractRegionFactory)null)
             {
@@ -575,7 +575,7 @@ namespace Elrevia.Eco.Internal
         /// </summary>
         private static void EnsureObjectEnclosed(ref bool listIsEnclosure, ref EnclosureContext context, TBoldObject boldObject)
         {
-            IObject element = context.Region.Factory.ObjectRepresentationProvider.IObjectForLocator((global::Elrevia.Eco.Cache.Locator)boldObject.BoldObjectLocator);
+            IObject element = context.Region.Factory.ObjectRepresentationProvider.IObjectForLocator((global::Eco.Cache.Locator)boldObject.BoldObjectLocator);
             if (boldObject.BoldDirty && !context.Enclosure.Contains(element))
             {
                 if (!context.ValidateOnly)

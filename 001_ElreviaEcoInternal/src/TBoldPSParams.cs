@@ -1,8 +1,8 @@
 using System.ComponentModel;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Persistence.Connection;
+using Eco.Persistence;
+using Eco.Persistence.Connection;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     /// <summary>
     /// Groups the database connection and the clean-up configurer handed to the persistence layer.

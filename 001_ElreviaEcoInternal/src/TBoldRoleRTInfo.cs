@@ -1,13 +1,13 @@
 using System;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
-using Elrevia.Eco.Interfaces.Units;
-using Elrevia.Eco.Internal;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Util;
+using Eco.Interfaces.Units;
+using Eco.Internal;
+using Eco.Internal.Units;
+using Eco.UmlRt;
+using Eco.Util;
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystemRT")]
 	public class TBoldRoleRTInfo : TBoldMemberRTInfo, IAssociationEnd, IEcoAssociationEnd, IEcoStructuralFeature, IStructuralFeature, IFeature, IModelElement {
 

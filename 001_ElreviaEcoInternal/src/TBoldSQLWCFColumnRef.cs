@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     using Elrevia.Delphi;
     using System.ComponentModel;
     
@@ -36,7 +36,7 @@ namespace Elrevia.Eco.Internal {
         /// unit's initialization has already happened.
         /// </summary>
         static TBoldSQLWCFColumnRef() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSQLQuery).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSQLQuery).TypeHandle);
         }
     }
 }

@@ -1,7 +1,7 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Eco.Internal.Units ;
+	using Eco.Internal.Units ;
 
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldSQLQuery")]
 	public class TBoldSQLWCFJoin : TBoldSqlWCF {
@@ -10,7 +10,7 @@ namespace Elrevia.Eco.Internal {
 		/// any use of a join.
 		/// </summary>
 		static TBoldSQLWCFJoin() {
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSQLQuery).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSQLQuery).TypeHandle);
 		}
 
 		internal TBoldSQLColumnReference LeftColumn;

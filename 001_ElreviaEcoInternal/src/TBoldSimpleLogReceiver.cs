@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
-using Elrevia.Eco.Logging;
+using Eco.Logging;
 
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
 	using System.Security.Permissions;
 	using Elrevia.Delphi;
-	using Elrevia.Eco.Internal.Units;
+	using Eco.Internal.Units;
 	
 	
-	/* Elrevia.Eco.Internal.BoldLogHandlerSimple.TBoldSimpleLogReceiver */
+	/* Eco.Internal.BoldLogHandlerSimple.TBoldSimpleLogReceiver */
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldLogHandlerSimple")]
 	public partial class TBoldSimpleLogReceiver : ILogReceiver {
 		
@@ -103,7 +103,7 @@ namespace Elrevia.Eco.Internal {
 		/// timestamp and the session name. No line is added when a session ends.
 		/// </summary>
 		public void StartLog(System.String SessionName) {
-			this.LogLines.Add(BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BoldCommonConst), "Elrevia.Eco.Internal.BoldCommonConst:sLogStarting"), new System.Object[] {
+			this.LogLines.Add(BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldCommonConst), "Elrevia.Eco.Internal.BoldCommonConst:sLogStarting"), new System.Object[] {
 						BoldUtils.LongLoggableTimeStamp(),
 						SessionName}));
 		}
@@ -179,7 +179,7 @@ namespace Elrevia.Eco.Internal {
 		/// Forces the unit's static setup to run before this class is used.
 		/// </summary>
 		static TBoldSimpleLogReceiver() {
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLogHandlerSimple).TypeHandle);
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldLogHandlerSimple).TypeHandle);
 		}
 		public TBoldSimpleLogReceiver() {
 		}

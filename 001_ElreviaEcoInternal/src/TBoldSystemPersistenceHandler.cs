@@ -3,19 +3,19 @@ using System.Collections;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Eco.Cache;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.Framework;
-using Elrevia.Eco.Internal.CoreGate;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.PersistenceCoreGate;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.SystemModel2;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.UmlRt.CoreGate;
-using __ObjectRepresentation = Elrevia.Eco.ObjectRepresentation;
+using Eco.Cache;
+using Eco.DataRepresentation;
+using Eco.Framework;
+using Eco.Internal.CoreGate;
+using Eco.Persistence;
+using Eco.PersistenceCoreGate;
+using Eco.Services;
+using Eco.SystemModel2;
+using Eco.UmlRt;
+using Eco.UmlRt.CoreGate;
+using __ObjectRepresentation = Eco.ObjectRepresentation;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
 	/// <summary>
 	/// Persistence handler that connects the object cache to an IPersistenceMapper: it turns cache
@@ -85,7 +85,7 @@ namespace Elrevia.Eco.Internal
 		}
 		
 		[BrowsableAttribute(false)]
-		public Elrevia.Eco.Cache.ICache Cache {
+		public Eco.Cache.ICache Cache {
 			get { return System.AsIEcoCacheSpace; }
 		}
 		
@@ -129,11 +129,11 @@ namespace Elrevia.Eco.Internal
 		/// loaded; delayed-fetch members are ignored, so an object whose only unloaded members are
 		/// delayed counts as fetched.
 		/// </summary>
-		internal bool HasUnfetchedMembers(Elrevia.Eco.Cache.Locator locator)
+		internal bool HasUnfetchedMembers(Eco.Cache.Locator locator)
 		{
 			int i;
-			Elrevia.Eco.UmlRt.IStructuralFeature feature;
-			Elrevia.Eco.UmlRt.IClass Class = Cache.GetUmlClass(locator);
+			Eco.UmlRt.IStructuralFeature feature;
+			Eco.UmlRt.IClass Class = Cache.GetUmlClass(locator);
 			
 			for (i = 0; i <= Class.EcoClass.AllStructuralFeatures.Count - 1; ++i)
 			{
@@ -155,11 +155,11 @@ namespace Elrevia.Eco.Internal
 			Datablock Result = new Datablock();
 			int i, j;
 			ObjectId Id;
-			Elrevia.Eco.Cache.Locator locator;
+			Eco.Cache.Locator locator;
 			ObjectContents Contents;
-			Elrevia.Eco.UmlRt.IStructuralFeatureCollection StructuralFeatures;
-			Elrevia.Eco.UmlRt.IStructuralFeature feature;
-			Elrevia.Eco.Cache.Locator Linked;
+			Eco.UmlRt.IStructuralFeatureCollection StructuralFeatures;
+			Eco.UmlRt.IStructuralFeature feature;
+			Eco.Cache.Locator Linked;
 			ObjectId LinkedId;
 			
 			for (i = 0; i <= IdList.Count - 1; ++i)
@@ -168,13 +168,13 @@ namespace Elrevia.Eco.Internal
 				locator = Cache.GetEnsuredLocatorById(Id);
 				Contents = Result.GetEnsuredObjectContents(Id);
 				if (Cache.GetPersistenceState(locator) == PersistenceState.psModified) {
-					if (Cache.GetExistenceState(locator) == Elrevia.Eco.Cache.ExistenceState.esDeleted) {
-						Contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.esDeleted;
+					if (Cache.GetExistenceState(locator) == Eco.Cache.ExistenceState.esDeleted) {
+						Contents.ExistenceState = Eco.DataRepresentation.ExistenceState.esDeleted;
 					} else {
-						Contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.esNotCreated;
+						Contents.ExistenceState = Eco.DataRepresentation.ExistenceState.esNotCreated;
 					}
 				} else {
-					Contents.ExistenceState = Elrevia.Eco.DataRepresentation.ExistenceState.esExisting;
+					Contents.ExistenceState = Eco.DataRepresentation.ExistenceState.esExisting;
 				}
 				
 				StructuralFeatures = Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures;
@@ -186,11 +186,11 @@ namespace Elrevia.Eco.Internal
 						if (Cache.GetMemberPersistenceState(locator, j) == PersistenceState.psModified || System.UpdateWholeObjects) {
 							// A freeze member is written only when the object is being created, so
 							// after creation it is never updated.
-							if (feature.EcoStructuralFeature.SaveAction != SaveAction.saFreeze || Contents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.esNotCreated) {
+							if (feature.EcoStructuralFeature.SaveAction != SaveAction.saFreeze || Contents.ExistenceState == Eco.DataRepresentation.ExistenceState.esNotCreated) {
 								// A single link is sent as the linked object's id plus order
 								// number; a null link is sent as a null id.
-								if (feature.FeatureType == Elrevia.Eco.UmlRt.FeatureType.TAssociationEndFeature) {
-									Linked = (Elrevia.Eco.Cache.Locator)Cache.GetCurrentValue(locator, j);
+								if (feature.FeatureType == Eco.UmlRt.FeatureType.TAssociationEndFeature) {
+									Linked = (Eco.Cache.Locator)Cache.GetCurrentValue(locator, j);
 									if (Linked != null) {
 										LinkedId = Cache.GetIdByLocator(Linked);
 									}
@@ -217,7 +217,7 @@ namespace Elrevia.Eco.Internal
 			int i, j;
 			ObjectId Id;
 			ObjectContents Contents;
-			Elrevia.Eco.Cache.Locator locator;
+			Eco.Cache.Locator locator;
 			object Value;
 			
 			for (i = 0; i <= IdList.Count - 1; ++i)
@@ -231,10 +231,10 @@ namespace Elrevia.Eco.Internal
 						Cache.SetTimestamp(locator, Contents.Timestamp);
 					}
 					if (Cache.GetPersistenceState(locator) != PersistenceState.psModified) {
-						if (Contents.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.esDeleted) {
-							Cache.SetExistenceState(locator, Elrevia.Eco.Cache.ExistenceState.esDeleted);
+						if (Contents.ExistenceState == Eco.DataRepresentation.ExistenceState.esDeleted) {
+							Cache.SetExistenceState(locator, Eco.Cache.ExistenceState.esDeleted);
 						} else {
-							Cache.SetExistenceState(locator, Elrevia.Eco.Cache.ExistenceState.esExisting);
+							Cache.SetExistenceState(locator, Eco.Cache.ExistenceState.esExisting);
 						}
 					}
 					for (j = 0; j <= Contents.MemberCount - 1; ++j)
@@ -265,11 +265,11 @@ namespace Elrevia.Eco.Internal
 		/// as the order number, then this end is marked clean. Opposite ends that are already
 		/// loaded keep their values.
 		/// </summary>
-		internal void ApplyMultiAssociationEnd(MultiAssociationEnd End, Elrevia.Eco.Cache.Locator locator, int index)
+		internal void ApplyMultiAssociationEnd(MultiAssociationEnd End, Eco.Cache.Locator locator, int index)
 		{
 			int i;
-			Elrevia.Eco.Cache.Locator Linked;
-			Elrevia.Eco.UmlRt.IAssociationEnd OppositeEnd = ((Elrevia.Eco.UmlRt.IAssociationEnd)Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures[index]).OppositeEnd;
+			Eco.Cache.Locator Linked;
+			Eco.UmlRt.IAssociationEnd OppositeEnd = ((Eco.UmlRt.IAssociationEnd)Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures[index]).OppositeEnd;
 			int OtherIndex = OppositeEnd.EcoStructuralFeature.IndexInAllStructuralFeatures;
 			
 			for (i = 0; i <= End.List.Count - 1; ++i)
@@ -284,12 +284,12 @@ namespace Elrevia.Eco.Internal
 		/// List1 holds the link objects and List2 the objects at the far end, matched by position,
 		/// so both lists must be the same length.
 		/// </summary>
-		internal void ApplyIndirectMultiAssociationEnd(IndirectMultiAssociationEnd End, Elrevia.Eco.Cache.Locator locator, int index)
+		internal void ApplyIndirectMultiAssociationEnd(IndirectMultiAssociationEnd End, Eco.Cache.Locator locator, int index)
 		{
 			int i;
-			Elrevia.Eco.Cache.Locator LinkObject;
-			Elrevia.Eco.Cache.Locator Linked;
-			Elrevia.Eco.UmlRt.IAssociationEnd AssociationEnd = (Elrevia.Eco.UmlRt.IAssociationEnd)Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures[index];
+			Eco.Cache.Locator LinkObject;
+			Eco.Cache.Locator Linked;
+			Eco.UmlRt.IAssociationEnd AssociationEnd = (Eco.UmlRt.IAssociationEnd)Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures[index];
 			int HereIndex = AssociationEnd.EcoAssociationEnd.AssociationClassEndPointingHere.EcoStructuralFeature.IndexInAllStructuralFeatures;
 			int AwayIndex = AssociationEnd.EcoAssociationEnd.AssociationClassEndPointingAway.EcoStructuralFeature.IndexInAllStructuralFeatures;
 			
@@ -303,11 +303,11 @@ namespace Elrevia.Eco.Internal
 			Cache.SetMemberPersistenceState(locator, index, PersistenceState.psClean);
 		}
 		
-		internal void ApplyIndirectSingleAssociationEnd(IndirectSingleAssociationEnd End, Elrevia.Eco.Cache.Locator locator, int index)
+		internal void ApplyIndirectSingleAssociationEnd(IndirectSingleAssociationEnd End, Eco.Cache.Locator locator, int index)
 		{
-			Elrevia.Eco.Cache.Locator LinkObject;
-			Elrevia.Eco.Cache.Locator Linked;
-			Elrevia.Eco.UmlRt.IAssociationEnd AssociationEnd = (Elrevia.Eco.UmlRt.IAssociationEnd)Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures[index];
+			Eco.Cache.Locator LinkObject;
+			Eco.Cache.Locator Linked;
+			Eco.UmlRt.IAssociationEnd AssociationEnd = (Eco.UmlRt.IAssociationEnd)Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures[index];
 			int HereIndex = AssociationEnd.EcoAssociationEnd.AssociationClassEndPointingHere.EcoStructuralFeature.IndexInAllStructuralFeatures;
 			int AwayIndex = AssociationEnd.EcoAssociationEnd.AssociationClassEndPointingAway.EcoStructuralFeature.IndexInAllStructuralFeatures;
 			
@@ -322,12 +322,12 @@ namespace Elrevia.Eco.Internal
 			Cache.SetMemberPersistenceState(locator, index, PersistenceState.psClean);
 		}
 		
-		internal void ApplySingleAssociationEnd(SingleAssociationEnd End, Elrevia.Eco.Cache.Locator locator, int index)
+		internal void ApplySingleAssociationEnd(SingleAssociationEnd End, Eco.Cache.Locator locator, int index)
 		{
-			Elrevia.Eco.Cache.Locator Linked;
+			Eco.Cache.Locator Linked;
 			object OtherValue;
-			Elrevia.Eco.UmlRt.IAssociationEnd AssociationEnd = (Elrevia.Eco.UmlRt.IAssociationEnd)Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures[index];
-			Elrevia.Eco.UmlRt.IAssociationEnd OppositeEnd = AssociationEnd.OppositeEnd;
+			Eco.UmlRt.IAssociationEnd AssociationEnd = (Eco.UmlRt.IAssociationEnd)Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures[index];
+			Eco.UmlRt.IAssociationEnd OppositeEnd = AssociationEnd.OppositeEnd;
 			int OtherIndex = OppositeEnd.EcoStructuralFeature.IndexInAllStructuralFeatures;
 			
 			// A link is not accepted when the far object's end already points at a different
@@ -368,7 +368,7 @@ namespace Elrevia.Eco.Internal
 		/// Fills a member only while it is still transient, so a value already loaded or changed is
 		/// never replaced. OrderNo -1 is passed for single ends.
 		/// </summary>
-		internal void RestoreLinkedMember(Elrevia.Eco.Cache.Locator locator, int index, Elrevia.Eco.Cache.Locator Value, int OrderNo)
+		internal void RestoreLinkedMember(Eco.Cache.Locator locator, int index, Eco.Cache.Locator Value, int OrderNo)
 		{
 			if (Cache.GetMemberPersistenceState(locator, index) == PersistenceState.psTransient) {
 				Cache.SetCurrentAndFetchedValue(locator, index, Value);
@@ -385,7 +385,7 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		public override bool EnsureEnclosure(ObjectIdList ObjectList, bool ValidateOnly)
 		{
-			Elrevia.Eco.Cache.Locator Locator;
+			Eco.Cache.Locator Locator;
 			
 			ObjectIdListIsEnclosureStruct ObjectsToEnsure;
 			ObjectsToEnsure.ValidateOnly = ValidateOnly;
@@ -399,14 +399,14 @@ namespace Elrevia.Eco.Internal
 				Locator = Cache.GetLocatorById(ObjectsToEnsure.ObjectList[i]);
 				
 				if(Locator != null) {
-					Elrevia.Eco.UmlRt.IStructuralFeatureCollection StructuralFeatures = Cache.GetUmlClass(Locator).EcoClass.AllStructuralFeatures;
+					Eco.UmlRt.IStructuralFeatureCollection StructuralFeatures = Cache.GetUmlClass(Locator).EcoClass.AllStructuralFeatures;
 					int j;
 					
 					for(j = 0; j <= StructuralFeatures.Count - 1; ++j) {
-						if(StructuralFeatures[j].FeatureType == Elrevia.Eco.UmlRt.FeatureType.TAssociationEndFeature) {
-							Elrevia.Eco.UmlRt.IAssociationEnd AssociationEnd = (Elrevia.Eco.UmlRt.IAssociationEnd)StructuralFeatures[j];
+						if(StructuralFeatures[j].FeatureType == Eco.UmlRt.FeatureType.TAssociationEndFeature) {
+							Eco.UmlRt.IAssociationEnd AssociationEnd = (Eco.UmlRt.IAssociationEnd)StructuralFeatures[j];
 							if ((AssociationEnd.Multiplicity.IsSingle	&& AssociationEnd.EcoStructuralFeature.Persistent	&& AssociationEnd.EcoStructuralFeature.IsStoredInObject	&& (Cache.GetMemberPersistenceState(Locator, j)	== PersistenceState.psModified))) {
-								Elrevia.Eco.Cache.Locator Assoc = (Elrevia.Eco.Cache.Locator)Cache.GetCurrentValue(Locator, j);
+								Eco.Cache.Locator Assoc = (Eco.Cache.Locator)Cache.GetCurrentValue(Locator, j);
 								ObjectId AssocId;
 								
 								if(Assoc != null) {
@@ -430,14 +430,14 @@ namespace Elrevia.Eco.Internal
 										object FetchedLinkedWith = Cache.GetFetchedValue(Assoc, OtherIndex);
 										// FetchedLinkedWith should never be null here since we just checked that the current value is not null.
 										if (FetchedLinkedWith != null) {
-											EnsureClean(ref ObjectsToEnsure, this, Cache.GetIdByLocator((Elrevia.Eco.Cache.Locator)FetchedLinkedWith));
+											EnsureClean(ref ObjectsToEnsure, this, Cache.GetIdByLocator((Eco.Cache.Locator)FetchedLinkedWith));
 										}
 									}
 								}
 							}
 							// Deleting an object changes the stored back-references of its fetched
 							// partners, so those partners join the save.
-							if (Cache.GetExistenceState(Locator) == Elrevia.Eco.Cache.ExistenceState.esDeleted	&& AssociationEnd.EcoStructuralFeature.Persistent) {
+							if (Cache.GetExistenceState(Locator) == Eco.Cache.ExistenceState.esDeleted	&& AssociationEnd.EcoStructuralFeature.Persistent) {
 								EnsureClean(ref ObjectsToEnsure, this, Locator, j, AssociationEnd);
 							}
 						}
@@ -451,7 +451,7 @@ namespace Elrevia.Eco.Internal
 		
 		private static void EnsureClean([In, Out] ref TBoldSystemPersistenceHandler.ObjectIdListIsEnclosureStruct _p, [In] TBoldSystemPersistenceHandler OuterSelf, ObjectId Id)	{
 			if (Id != null) {
-				Elrevia.Eco.Cache.Locator Locator = OuterSelf.Cache.GetLocatorById(Id);
+				Eco.Cache.Locator Locator = OuterSelf.Cache.GetLocatorById(Id);
 				if (OuterSelf.Cache.IsPersistent(Locator)) {
 					if (!_p.ObjectList.Contains(Id)) {
 						if (!_p.ValidateOnly)
@@ -477,19 +477,19 @@ namespace Elrevia.Eco.Internal
 		/// Acts only when the opposite end is stored in the partner's row. It uses the fetched
 		/// value, which is what the database holds now.
 		/// </summary>
-		private static void EnsureClean([In, Out] ref TBoldSystemPersistenceHandler.ObjectIdListIsEnclosureStruct _p, [In] TBoldSystemPersistenceHandler OuterSelf, Elrevia.Eco.Cache.Locator CurrentLocator, int StructuralFeatureIndex, Elrevia.Eco.UmlRt.IAssociationEnd AssociationEnd)	{
+		private static void EnsureClean([In, Out] ref TBoldSystemPersistenceHandler.ObjectIdListIsEnclosureStruct _p, [In] TBoldSystemPersistenceHandler OuterSelf, Eco.Cache.Locator CurrentLocator, int StructuralFeatureIndex, Eco.UmlRt.IAssociationEnd AssociationEnd)	{
 			if (AssociationEnd.OppositeEnd.EcoStructuralFeature.IsStoredInObject) {
-				Elrevia.Eco.Cache.Locator Linked;
+				Eco.Cache.Locator Linked;
 				object CurrentValue = OuterSelf.Cache.GetFetchedValue(CurrentLocator, StructuralFeatureIndex);
 				if (AssociationEnd.Multiplicity.IsSingle) {
-					Linked = (Elrevia.Eco.Cache.Locator)CurrentValue;
+					Linked = (Eco.Cache.Locator)CurrentValue;
 					if (Linked != null) {
 						EnsureClean(ref _p, OuterSelf, OuterSelf.Cache.GetIdByLocator(Linked));
 					}
 				} else {
 					IList List = (IList)CurrentValue;
 					foreach (object iValue in List) {
-						Linked = iValue as Elrevia.Eco.Cache.Locator;
+						Linked = iValue as Eco.Cache.Locator;
 						EnsureClean(ref _p, OuterSelf, OuterSelf.Cache.GetIdByLocator(Linked));
 					}
 				}
@@ -501,16 +501,16 @@ namespace Elrevia.Eco.Internal
 		/// then the linked objects with unloaded members, in batches. The link name is looked up in
 		/// the most specific class common to all the objects.
 		/// </summary>
-		public override void FetchLinksWithObjects(Elrevia.Eco.Cache.Locator[] objects, string LinkName) {
+		public override void FetchLinksWithObjects(Eco.Cache.Locator[] objects, string LinkName) {
 			ObjectIdListStruct FetchList;
 			int i, j, k;
-			Elrevia.Eco.UmlRt.IClass UmlClass;
+			Eco.UmlRt.IClass UmlClass;
 			IList CurrentValue;
-			Elrevia.Eco.Cache.Locator objLocator;
-			Elrevia.Eco.UmlRt.IStructuralFeature StructuralFeature;
-			Elrevia.Eco.UmlRt.IAssociationEnd AssociationEnd;
+			Eco.Cache.Locator objLocator;
+			Eco.UmlRt.IStructuralFeature StructuralFeature;
+			Eco.UmlRt.IAssociationEnd AssociationEnd;
 			int index;
-			Elrevia.Eco.Cache.Locator[] tmpLocator;
+			Eco.Cache.Locator[] tmpLocator;
 			int[] tmpIndices = new int[2];
 			
 			if (System.BoldPersistent) {
@@ -522,7 +522,7 @@ namespace Elrevia.Eco.Internal
 					{
 						// LeastCommonType gives null when two classes have no common type, and the
 						// null check below turns that into an exception.
-						UmlClass = (Elrevia.Eco.UmlRt.IClass)UmlClass.EcoClassifier.LeastCommonType(Cache.GetUmlClass(objects[i]));
+						UmlClass = (Eco.UmlRt.IClass)UmlClass.EcoClassifier.LeastCommonType(Cache.GetUmlClass(objects[i]));
 					}
 					if (UmlClass == null)
 					{
@@ -530,11 +530,11 @@ namespace Elrevia.Eco.Internal
 					}
 					
 					StructuralFeature = UmlClass.EcoClass.AllStructuralFeatures.GetItemByName(LinkName);
-					if (!(StructuralFeature is Elrevia.Eco.UmlRt.IAssociationEnd)) {
+					if (!(StructuralFeature is Eco.UmlRt.IAssociationEnd)) {
 						throw new EcoException(BORepresentationConst.sNoSuchRoleInClass, new object[] { this.GetType().Name, UmlClass.Name, LinkName }, EcoExceptionFlags.None);
 					}
 					
-					AssociationEnd = (Elrevia.Eco.UmlRt.IAssociationEnd)StructuralFeature;
+					AssociationEnd = (Eco.UmlRt.IAssociationEnd)StructuralFeature;
 					index = AssociationEnd.EcoStructuralFeature.IndexInAllStructuralFeatures;
 					if(!AssociationEnd.EcoStructuralFeature.IsStoredInObject) {
 						if(AssociationEnd.EcoStructuralFeature.Persistent) {
@@ -546,7 +546,7 @@ namespace Elrevia.Eco.Internal
 									if(Cache.GetMemberPersistenceState(objects[j], index) == PersistenceState.psTransient) FetchList.FetchList.Add(objects[j]);
 								}
 								if (FetchList.FetchList.Count > 0) {
-									tmpLocator = new Elrevia.Eco.Cache.Locator[FetchList.FetchList.Count];
+									tmpLocator = new Eco.Cache.Locator[FetchList.FetchList.Count];
 									FetchList.FetchList.CopyTo(tmpLocator, 0);
 									tmpIndices[0] = index;
 									Fetch(tmpLocator, tmpIndices);
@@ -563,15 +563,15 @@ namespace Elrevia.Eco.Internal
 							CurrentValue = (IList)Cache.GetCurrentValue(objects[i], index);
 							for (k = 0; k <= CurrentValue.Count - 1; ++k)
 							{
-								EnsureFetched(this, ref FetchList, (Elrevia.Eco.Cache.Locator)CurrentValue[k]);
+								EnsureFetched(this, ref FetchList, (Eco.Cache.Locator)CurrentValue[k]);
 							}
 						} else {
-							objLocator = (Elrevia.Eco.Cache.Locator)Cache.GetCurrentValue(objects[i], index);
+							objLocator = (Eco.Cache.Locator)Cache.GetCurrentValue(objects[i], index);
 							EnsureFetched(this, ref FetchList, objLocator);
 						}
 					}
 					if (FetchList.FetchList.Count > 0) {
-						tmpLocator = new Elrevia.Eco.Cache.Locator[FetchList.FetchList.Count];
+						tmpLocator = new Eco.Cache.Locator[FetchList.FetchList.Count];
 						FetchList.FetchList.CopyTo(tmpLocator, 0);
 						Fetch(tmpLocator);
 					}
@@ -579,7 +579,7 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 		
-		private static void EnsureFetched([In] TBoldSystemPersistenceHandler OuterSelf, [In, Out] ref TBoldSystemPersistenceHandler.ObjectIdListStruct _p, Elrevia.Eco.Cache.Locator obj)	{
+		private static void EnsureFetched([In] TBoldSystemPersistenceHandler OuterSelf, [In, Out] ref TBoldSystemPersistenceHandler.ObjectIdListStruct _p, Eco.Cache.Locator obj)	{
 			if ((obj != null)	&& (!_p.FetchList.Contains(obj))	&& OuterSelf.HasUnfetchedMembers(obj)) {
 				_p.FetchList.Add(obj);
 			}
@@ -590,7 +590,7 @@ namespace Elrevia.Eco.Internal
 		/// Reports every loaded member stored in the row as changed, so readers reload it after
 		/// another user's edit.
 		/// </summary>
-		private void FetchClean(Elrevia.Eco.Cache.Locator locator, Elrevia.Eco.UmlRt.IClass UmlClass)
+		private void FetchClean(Eco.Cache.Locator locator, Eco.UmlRt.IClass UmlClass)
 		{
 			int i;
 			for (i = 0; i <= UmlClass.EcoClass.AllStructuralFeatures.Count - 1; ++i)
@@ -602,7 +602,7 @@ namespace Elrevia.Eco.Internal
 		}
 		
 
-		public override ObjectIdList FetchClass(Elrevia.Eco.UmlRt.IClass UmlClass, int Time) {
+		public override ObjectIdList FetchClass(Eco.UmlRt.IClass UmlClass, int Time) {
 			if (PersistenceMapper == null) {
 				throw new EcoException(BORepresentationConst.sNoPersistenceControllerAvailable);
 			} else {
@@ -614,7 +614,7 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 
-		public override __ObjectRepresentation.IObjectList GetAllWithCondition(Elrevia.Eco.Persistence.AbstractCondition Condition) {
+		public override __ObjectRepresentation.IObjectList GetAllWithCondition(Eco.Persistence.AbstractCondition Condition) {
 			if (PersistenceMapper == null) {
 				throw new EcoException(BORepresentationConst.sNoPersistenceControllerAvailable);
 			}
@@ -626,12 +626,12 @@ namespace Elrevia.Eco.Internal
 			// Walks backwards so RemoveAt does not skip items. Objects deleted locally but not yet
 			// saved are dropped from the result.
 			for(i = Result.Count - 1; i >= 0; i--) {
-				Elrevia.Eco.Cache.Locator Locator = Cache.GetLocatorById(Result[i]);
-				if (Locator != null && Cache.GetExistenceState(Locator) == Elrevia.Eco.Cache.ExistenceState.esDeleted) {
+				Eco.Cache.Locator Locator = Cache.GetLocatorById(Result[i]);
+				if (Locator != null && Cache.GetExistenceState(Locator) == Eco.Cache.ExistenceState.esDeleted) {
 					Result.RemoveAt(i);
 				}
 			}
-			__ObjectRepresentation.IObjectList ObjectList = System.IdListToIObjectList(Result, (Elrevia.Eco.UmlRt.IClass)System.BoldSystemTypeInfo.TopSortedClasses[Condition.ClassId]);
+			__ObjectRepresentation.IObjectList ObjectList = System.IdListToIObjectList(Result, (Eco.UmlRt.IClass)System.BoldSystemTypeInfo.TopSortedClasses[Condition.ClassId]);
 			return ObjectList;
 		}
 
@@ -666,7 +666,7 @@ namespace Elrevia.Eco.Internal
 			
 			System.DelayObjectDestruction();
 			int i;
-			Elrevia.Eco.Cache.Locator Locator;
+			Eco.Cache.Locator Locator;
 			
 			__ObjectRepresentation.IObjectList tmpUpdateList = System.VariableFactoryService.CreateUntypedObjectList(false);
 			try {
@@ -739,12 +739,12 @@ namespace Elrevia.Eco.Internal
 					if ((Result != null) && Result.Failed) {
 						if (Result as OptimisticLockingResult != null) {
 							foreach (object Conflict in (Result as OptimisticLockingResult).Conflicts) {
-								Elrevia.Eco.DataRepresentation.ObjectContents LockingResult = Conflict as Elrevia.Eco.DataRepresentation.ObjectContents;
+								Eco.DataRepresentation.ObjectContents LockingResult = Conflict as Eco.DataRepresentation.ObjectContents;
 								Locator = Cache.GetEnsuredLocatorById(LockingResult.ObjectId);
-								if (LockingResult.ExistenceState == Elrevia.Eco.DataRepresentation.ExistenceState.esDeleted) {
+								if (LockingResult.ExistenceState == Eco.DataRepresentation.ExistenceState.esDeleted) {
 									ChangeHandler.AddObjectDeleted(Locator);
 								} else {
-									Elrevia.Eco.UmlRt.IClass CurrentClass = Cache.GetUmlClass(Locator);
+									Eco.UmlRt.IClass CurrentClass = Cache.GetUmlClass(Locator);
 									for (i = 0; i <= CurrentClass.EcoClass.AllStructuralFeatures.Count - 1; ++i)
 									{
 										if(CurrentClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.Persistent && Cache.GetMemberPersistenceState(Locator, i) != PersistenceState.psTransient)
@@ -797,13 +797,13 @@ namespace Elrevia.Eco.Internal
 
 				SyncVersion[] tmpAllSyncs;
 				DBChange C;
-				Elrevia.Eco.Cache.Locator Locator;
+				Eco.Cache.Locator Locator;
 				int MemberIndex;
 				int j;
 				
 				DBChangeCollection Changes;
 				SyncVersion NewLatestSync;
-				Elrevia.Eco.UmlRt.IClass CurrentClass;
+				Eco.UmlRt.IClass CurrentClass;
 				tmpAllSyncs = new SyncVersion[pendingSyncVersions.Count];
 				pendingSyncVersions.CopyTo(tmpAllSyncs);
 				PersistenceMapper.GetChangesSince(lastSyncVersion, tmpAllSyncs, out Changes, out NewLatestSync);
@@ -812,20 +812,20 @@ namespace Elrevia.Eco.Internal
 				}
 				foreach (object iChanges in Changes)
 				{
-					C = iChanges as Elrevia.Eco.Persistence.DBChange;
+					C = iChanges as Eco.Persistence.DBChange;
 					
 					Locator = Cache.GetLocatorById(C.ObjectId);
 					switch (C.Kind)
 					{
-						case Elrevia.Eco.Persistence.DBChange.ChangeKind.Changed: 
+						case Eco.Persistence.DBChange.ChangeKind.Changed: 
 							if (Locator != null) {
 								CurrentClass = Cache.GetUmlClass(Locator);
 								FetchClean(Locator, CurrentClass);
 							}
 							break;
 						
-						case Elrevia.Eco.Persistence.DBChange.ChangeKind.MemberChanged: 
-						case Elrevia.Eco.Persistence.DBChange.ChangeKind.Created: 
+						case Eco.Persistence.DBChange.ChangeKind.MemberChanged: 
+						case Eco.Persistence.DBChange.ChangeKind.Created: 
 							if (Locator != null) {
 								CurrentClass = Cache.GetUmlClass(Locator);
 								for (j = 0; j < (C.MemberIds == null ? 0 : C.MemberIds.Length); ++j)
@@ -843,13 +843,13 @@ namespace Elrevia.Eco.Internal
 							} else {
 								// A created object that is not in the cache is reported by id,
 								// since there is no locator for it yet.
-								if (C.Kind == Elrevia.Eco.Persistence.DBChange.ChangeKind.Created) {
+								if (C.Kind == Eco.Persistence.DBChange.ChangeKind.Created) {
 									ChangeHandler.AddObjectCreated(C.ObjectId);
 								}
 							}
 							break;
 						
-						case Elrevia.Eco.Persistence.DBChange.ChangeKind.Deleted: 
+						case Eco.Persistence.DBChange.ChangeKind.Deleted: 
 							if (Locator != null) {
 								ChangeHandler.AddObjectDeleted(Locator);
 							}
@@ -874,28 +874,28 @@ namespace Elrevia.Eco.Internal
 		/// </summary>
 		public void EndUpdateForAll(__ObjectRepresentation.IObjectList ObjectList) {
 			int i;
-			Elrevia.Eco.Cache.Locator Locator;
+			Eco.Cache.Locator Locator;
 			for (i = 0; i <= ObjectList.Count - 1; ++i)
 			{
 				Locator = ObjectRepresentationProvider.LocatorForIObject(ObjectList[i]);
 				if(Locator != null) {
 					bool ObjectExisted = false;
 					if(Cache.GetPersistenceState(Locator) == PersistenceState.psModified) {
-						ObjectExisted = (Cache.GetExistenceState(Locator) == Elrevia.Eco.Cache.ExistenceState.esExisting);
+						ObjectExisted = (Cache.GetExistenceState(Locator) == Eco.Cache.ExistenceState.esExisting);
 						Cache.SetPersistenceState(Locator, PersistenceState.psClean);
 					}
 					FetchClean(Locator, ObjectExisted);
-					if(Cache.GetExistenceState(Locator) == Elrevia.Eco.Cache.ExistenceState.esDeleted) {
+					if(Cache.GetExistenceState(Locator) == Eco.Cache.ExistenceState.esDeleted) {
 						Cache.DestroyObject(Locator);
 					}
 				}
 			}
 		}
 		
-		private void FetchClean(Elrevia.Eco.Cache.Locator locator, bool ObjectExisted)	{
+		private void FetchClean(Eco.Cache.Locator locator, bool ObjectExisted)	{
 			int i;
-			Elrevia.Eco.UmlRt.IStructuralFeature feature;
-			Elrevia.Eco.UmlRt.IClass Class = Cache.GetUmlClass(locator);
+			Eco.UmlRt.IStructuralFeature feature;
+			Eco.UmlRt.IClass Class = Cache.GetUmlClass(locator);
 			for (i = 0; i <= Class.EcoClass.AllStructuralFeatures.Count - 1; ++i)
 			{
 				feature = Class.EcoClass.AllStructuralFeatures[i];
@@ -913,10 +913,10 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 
-		public override void Fetch(Elrevia.Eco.Cache.Locator[] objects, params int[] members) {
+		public override void Fetch(Eco.Cache.Locator[] objects, params int[] members) {
 			ObjectIdList IdList = new ObjectIdList();
 			int i, j;
-			Elrevia.Eco.Cache.Locator locator;
+			Eco.Cache.Locator locator;
 			
 			for (i = 0; i <= (objects == null ? 0 : objects.Length) - 1; ++i)
 			{
@@ -951,22 +951,22 @@ namespace Elrevia.Eco.Internal
 			}
 		}
 		
-		public override void Fetch(params Elrevia.Eco.Cache.Locator[] objects) {
+		public override void Fetch(params Eco.Cache.Locator[] objects) {
 			Fetch(objects, new int[0]);
 		}
 		
-		public override void Fetch(Elrevia.Eco.Cache.Locator obj) {
-			Fetch(new Elrevia.Eco.Cache.Locator[1]
+		public override void Fetch(Eco.Cache.Locator obj) {
+			Fetch(new Eco.Cache.Locator[1]
 			{
 				obj
 				},	new int[0]);
 		}
 		
-		public override void Fetch(Elrevia.Eco.Cache.Locator obj, Elrevia.Eco.UmlRt.IStructuralFeature	feature) {
-			Elrevia.Eco.UmlRt.IEcoStructuralFeature ecoFeature;
+		public override void Fetch(Eco.Cache.Locator obj, Eco.UmlRt.IStructuralFeature	feature) {
+			Eco.UmlRt.IEcoStructuralFeature ecoFeature;
 			
 			int[] tmpIndices;
-			Elrevia.Eco.Cache.Locator[] objArray = new Elrevia.Eco.Cache.Locator[1];
+			Eco.Cache.Locator[] objArray = new Eco.Cache.Locator[1];
 			objArray[0] = obj;
 			
 			ecoFeature = feature.EcoStructuralFeature;

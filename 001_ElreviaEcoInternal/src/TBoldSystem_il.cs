@@ -1,17 +1,17 @@
 #pragma warning disable 108
 
-namespace Elrevia.Eco.Internal {
-    using Elrevia.Eco.Cache;
-    using Elrevia.Eco.Services;
-    using Elrevia.Eco.Services.Impl;
-    using Elrevia.Eco.Persistence.Configuration;
+namespace Eco.Internal {
+    using Eco.Cache;
+    using Eco.Services;
+    using Eco.Services.Impl;
+    using Eco.Persistence.Configuration;
     using System.Runtime.CompilerServices;
-    using Elrevia.Eco.UmlRt;
-    using Elrevia.Eco.ObjectRepresentation;
+    using Eco.UmlRt;
+    using Eco.ObjectRepresentation;
     using System.ComponentModel;
-    using Elrevia.Eco.DataRepresentation;
+    using Eco.DataRepresentation;
     using System.Collections.Specialized;
-    using Elrevia.Eco.Framework;
+    using Eco.Framework;
     using System.Collections;
     using Elrevia.Delphi;
     [TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystem")]
@@ -49,19 +49,19 @@ namespace Elrevia.Eco.Internal {
         internal TBoldAbstractSystemPersistenceHandler persistenceHandler;
         internal TBoldAbstractUndoHandler undoHandler;
         internal int versionCounter;
-        internal Elrevia.Eco.Services.IObjectFactoryService objectFactory;
-        internal Elrevia.Eco.Framework.IObjectRepresentationProvider objectRepresentationProvider;
-        internal Elrevia.Eco.Cache.ValueChangedDelegate valueChangedHandler;
-        internal Elrevia.Eco.Cache.ExistenceChangedDelegate existenceChangedHandler;
-        internal Elrevia.Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory locatorFactory;
+        internal Eco.Services.IObjectFactoryService objectFactory;
+        internal Eco.Framework.IObjectRepresentationProvider objectRepresentationProvider;
+        internal Eco.Cache.ValueChangedDelegate valueChangedHandler;
+        internal Eco.Cache.ExistenceChangedDelegate existenceChangedHandler;
+        internal Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory locatorFactory;
         internal bool active;
-        internal Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider ecoServiceProvider;
-        internal Elrevia.Eco.Framework.IChangeHandler changeHandler;
+        internal Eco.ObjectRepresentation.IEcoServiceProvider ecoServiceProvider;
+        internal Eco.Framework.IChangeHandler changeHandler;
 
-        public bool IsDirty(Elrevia.Eco.ObjectRepresentation.IObject obj) {
+        public bool IsDirty(Eco.ObjectRepresentation.IObject obj) {
             bool Result;
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
-            Loc = ((Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(obj)));
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
+            Loc = ((Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(obj)));
             // False when the locator has no loaded object, so an unloaded object never counts as
             // dirty.
             if (((TLocatorHelper.GetBoldObject(Loc) == null) 
@@ -74,13 +74,13 @@ namespace Elrevia.Eco.Internal {
             return Result;
         }
         
-        public bool IsDirty(Elrevia.Eco.ObjectRepresentation.IProperty prop) {
+        public bool IsDirty(Eco.ObjectRepresentation.IProperty prop) {
             bool Result;
             TBoldObject BoldObj;
             int Index;
             // Only properties owned by an object can be dirty; any other owner gives false.
-            if ((prop.Owner.ContentType == Elrevia.Eco.ObjectRepresentation.ContentType.Object)) {
-                BoldObj = TLocatorHelper.GetBoldObject(((Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(((Elrevia.Eco.ObjectRepresentation.IObject)(prop.Owner))))));
+            if ((prop.Owner.ContentType == Eco.ObjectRepresentation.ContentType.Object)) {
+                BoldObj = TLocatorHelper.GetBoldObject(((Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(((Eco.ObjectRepresentation.IObject)(prop.Owner))))));
                 Index = prop.StructuralFeature.EcoStructuralFeature.IndexInAllStructuralFeatures;
                 Result = BoldObj.get_BoldMembers(Index).GetBoldDirty(BoldObj);
             }
@@ -90,16 +90,16 @@ namespace Elrevia.Eco.Internal {
             return Result;
         }
         
-        public bool IsNew(Elrevia.Eco.ObjectRepresentation.IObject obj) {
+        public bool IsNew(Eco.ObjectRepresentation.IObject obj) {
             bool Result;
             TBoldObject BoldObj;
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
-            Loc = ((Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(obj)));
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
+            Loc = ((Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(obj)));
             BoldObj = TLocatorHelper.GetBoldObject(Loc);
             // New means Existing and Modified together. A null object is never new.
             if (((BoldObj != null) 
-                        && ((BoldObj.BoldExistenceState == Elrevia.Eco.Cache.ExistenceState.Existing) 
-                        && (BoldObj.BoldPersistenceState == Elrevia.Eco.Cache.PersistenceState.Modified)))) {
+                        && ((BoldObj.BoldExistenceState == Eco.Cache.ExistenceState.Existing) 
+                        && (BoldObj.BoldPersistenceState == Eco.Cache.PersistenceState.Modified)))) {
                 Result = true;
             }
             else {
@@ -112,14 +112,14 @@ namespace Elrevia.Eco.Internal {
         /// The undo handler is prepared only when it already exists. The field is used here rather
         /// than UndoHandler, which would create one.
         /// </summary>
-        public void UpdateDatabaseWithList(Elrevia.Eco.ObjectRepresentation.IObjectList list) {
+        public void UpdateDatabaseWithList(Eco.ObjectRepresentation.IObjectList list) {
             if ((undoHandler != null)) {
                 undoHandler.PrepareUpdate(list);
             }
             SystemPersistenceHandler.UpdateDatabaseWithList(list);
         }
         
-        public Elrevia.Eco.ObjectRepresentation.IObjectList GetAllWithCondition(Elrevia.Eco.Persistence.AbstractCondition cond) {
+        public Eco.ObjectRepresentation.IObjectList GetAllWithCondition(Eco.Persistence.AbstractCondition cond) {
             return SystemPersistenceHandler.GetAllWithCondition(cond);
         }
         
@@ -134,8 +134,8 @@ namespace Elrevia.Eco.Internal {
         /// iterations, and ApplyAll still runs.
         /// </summary>
         public void Refresh(bool ReadNewValues) {
-            Elrevia.Eco.Services.IChange[] Changes;
-            Elrevia.Eco.Services.IChange AChange;
+            Eco.Services.IChange[] Changes;
+            Eco.Services.IChange AChange;
             System.UInt32 Index;
 
             SystemPersistenceHandler.RetrieveChanges();
@@ -145,10 +145,10 @@ namespace Elrevia.Eco.Internal {
                 AChange = Changes[Index];
                 if (!AChange.IsDirectConflict) {
                     if (ReadNewValues) {
-                        AChange.Action = Elrevia.Eco.Services.ChangeActionKind.acExternalUpdated;
+                        AChange.Action = Eco.Services.ChangeActionKind.acExternalUpdated;
                     }
                     else {
-                        AChange.Action = Elrevia.Eco.Services.ChangeActionKind.acLocalObsolete;
+                        AChange.Action = Eco.Services.ChangeActionKind.acLocalObsolete;
                     }
                 }
             }
@@ -159,7 +159,7 @@ namespace Elrevia.Eco.Internal {
             SystemPersistenceHandler.RetrieveChanges();
         }
         
-        public Elrevia.Eco.Services.IChange[] GetChanges() {
+        public Eco.Services.IChange[] GetChanges() {
             return ChangeHandler.GetChanges();
         }
         
@@ -172,34 +172,34 @@ namespace Elrevia.Eco.Internal {
         /// not already in the list are then appended, and ones that are already present are
         /// skipped. Looking up new ids through the indexer creates their locators.
         /// </summary>
-        public void EnsureEnclosure(Elrevia.Eco.ObjectRepresentation.IObjectList list) {
+        public void EnsureEnclosure(Eco.ObjectRepresentation.IObjectList list) {
             int i;
-            Elrevia.Eco.DataRepresentation.ObjectIdList IdList;
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
-            IdList = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+            Eco.DataRepresentation.ObjectIdList IdList;
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
+            IdList = new Eco.DataRepresentation.ObjectIdList();
             for (i = 0; (i <= (list.Count - 1)); i = (i + 1)) {
-                IdList.Add(TLocatorHelper.GetBoldObjectId(((Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(list[i])))));
+                IdList.Add(TLocatorHelper.GetBoldObjectId(((Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(list[i])))));
             }
             SystemPersistenceHandler.EnsureEnclosure(IdList, false);
             for (i = 0; (i <= (IdList.Count - 1)); i = (i + 1)) {
                 Loc = this[IdList[i]];
-                if (list.Contains(ObjectRepresentationProvider.IObjectForLocator(((Elrevia.Eco.Cache.Locator)(Loc))))) {
+                if (list.Contains(ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(Loc))))) {
                     continue;
                 }
 
-                list.Add(ObjectRepresentationProvider.IObjectForLocator(((Elrevia.Eco.Cache.Locator)(Loc))));
+                list.Add(ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(Loc))));
             }
         }
         
-        public void Unload(Elrevia.Eco.ObjectRepresentation.IObjectList objects) {
+        public void Unload(Eco.ObjectRepresentation.IObjectList objects) {
             int i;
             for (i = 0; (i <= (objects.Count - 1)); i = (i + 1)) {
                 Unload(objects[i]);
             }
         }
         
-        public void Unload(Elrevia.Eco.ObjectRepresentation.IObject obj) {
-            TLocatorHelper.UnloadBoldObject(((Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(obj))));
+        public void Unload(Eco.ObjectRepresentation.IObject obj) {
+            TLocatorHelper.UnloadBoldObject(((Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(obj))));
         }
         
         /// <summary>
@@ -207,48 +207,48 @@ namespace Elrevia.Eco.Internal {
         /// toIndex is below fromIndex the size is clamped to 0, the loop does not run, and an empty
         /// array is fetched.
         /// </summary>
-        public void EnsureRange(Elrevia.Eco.ObjectRepresentation.IObjectList objects, int fromIndex, int toIndex) {
+        public void EnsureRange(Eco.ObjectRepresentation.IObjectList objects, int fromIndex, int toIndex) {
             int i;
-            Elrevia.Eco.Cache.Locator[] Locators;
+            Eco.Cache.Locator[] Locators;
             int Threshold;
             Threshold = ((toIndex - fromIndex) 
                         + 1);
             if ((Threshold < 0)) {
                 Threshold = 0;
             }
-            Locators = new Elrevia.Eco.Cache.Locator[Threshold];
+            Locators = new Eco.Cache.Locator[Threshold];
             for (i = fromIndex; (i <= toIndex); i = (i + 1)) {
                 Locators[(i - fromIndex)] = ObjectRepresentationProvider.LocatorForIObject(objects[i]);
             }
             SystemPersistenceHandler.Fetch(Locators);
         }
         
-        public void EnsureRelatedObjects(Elrevia.Eco.ObjectRepresentation.IObjectList objects, string memberName) {
+        public void EnsureRelatedObjects(Eco.ObjectRepresentation.IObjectList objects, string memberName) {
             int i;
-            Elrevia.Eco.Cache.Locator[] Locators;
+            Eco.Cache.Locator[] Locators;
             int Threshold;
             Threshold = objects.Count;
             if ((Threshold < 0)) {
                 Threshold = 0;
             }
-            Locators = new Elrevia.Eco.Cache.Locator[Threshold];
+            Locators = new Eco.Cache.Locator[Threshold];
             for (i = 0; (i <= (objects.Count - 1)); i = (i + 1)) {
                 Locators[i] = ObjectRepresentationProvider.LocatorForIObject(objects[i]);
             }
             SystemPersistenceHandler.FetchLinksWithObjects(Locators, memberName);
         }
         
-        public Elrevia.Eco.UmlRt.IEcoTypeSystem get_TypeSystem() {
+        public Eco.UmlRt.IEcoTypeSystem get_TypeSystem() {
             return BoldSystemTypeInfo;
         }
         
         /// <summary>
         /// Always adds one message saying a running system cannot be validated, and returns true.
         /// </summary>
-        public bool ValidateModel(StringCollection ModelErrors, Elrevia.Eco.Persistence.Configuration.SqlDatabaseConfig SqlDatabaseConfig) {
+        public bool ValidateModel(StringCollection ModelErrors, Eco.Persistence.Configuration.SqlDatabaseConfig SqlDatabaseConfig) {
             bool Result;
             Result = true;
-            ModelErrors.Add(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotValidateRunningSystem"));
+            ModelErrors.Add(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCannotValidateRunningSystem"));
             return Result;
         }
         
@@ -257,15 +257,15 @@ namespace Elrevia.Eco.Internal {
         /// owner. An object resolves through its locator at that version. Any other element is
         /// returned unchanged.
         /// </summary>
-        public Elrevia.Eco.ObjectRepresentation.IElement GetVersion(int version, Elrevia.Eco.ObjectRepresentation.IElement Element) {
-            Elrevia.Eco.ObjectRepresentation.IElement Result;
+        public Eco.ObjectRepresentation.IElement GetVersion(int version, Eco.ObjectRepresentation.IElement Element) {
+            Eco.ObjectRepresentation.IElement Result;
             if (Element.IsProperty) {
-                return ((Elrevia.Eco.ObjectRepresentation.IFeatured)(GetVersion(version, ((Elrevia.Eco.ObjectRepresentation.IProperty)(Element)).Owner))).Properties[((Elrevia.Eco.ObjectRepresentation.IProperty)(Element)).StructuralFeature];
+                return ((Eco.ObjectRepresentation.IFeatured)(GetVersion(version, ((Eco.ObjectRepresentation.IProperty)(Element)).Owner))).Properties[((Eco.ObjectRepresentation.IProperty)(Element)).StructuralFeature];
             }
-            if ((Element is Elrevia.Eco.ObjectRepresentation.IObject)) {
-                Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
-                Loc = TLocatorHelper.AtTime(((Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(((Elrevia.Eco.ObjectRepresentation.IObject)(Element))))), version);
-                return ObjectRepresentationProvider.IObjectForLocator(((Elrevia.Eco.Cache.Locator)(Loc)));
+            if ((Element is Eco.ObjectRepresentation.IObject)) {
+                Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
+                Loc = TLocatorHelper.AtTime(((Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(((Eco.ObjectRepresentation.IObject)(Element))))), version);
+                return ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(Loc)));
             }
             Result = Element;
             return Result;
@@ -283,13 +283,13 @@ namespace Elrevia.Eco.Internal {
         /// A property reports its owner's version and an object reports the timestamp of its id.
         /// Any other element gives -1.
         /// </summary>
-        public int ElementVersion(Elrevia.Eco.ObjectRepresentation.IElement element) {
+        public int ElementVersion(Eco.ObjectRepresentation.IElement element) {
             int Result;
             if (element.IsProperty) {
-                return ElementVersion(((Elrevia.Eco.ObjectRepresentation.IProperty)(element)).Owner);
+                return ElementVersion(((Eco.ObjectRepresentation.IProperty)(element)).Owner);
             }
-            if ((element is Elrevia.Eco.ObjectRepresentation.IObject)) {
-                return TLocatorHelper.GetBoldObjectId(((Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(((Elrevia.Eco.ObjectRepresentation.IObject)(element)))))).Timestamp;
+            if ((element is Eco.ObjectRepresentation.IObject)) {
+                return TLocatorHelper.GetBoldObjectId(((Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(ObjectRepresentationProvider.LocatorForIObject(((Eco.ObjectRepresentation.IObject)(element)))))).Timestamp;
             }
             Result = -1;
             return Result;
@@ -305,12 +305,12 @@ namespace Elrevia.Eco.Internal {
         }
         
         [MethodImpl(MethodImplOptions.Synchronized)]
-        internal Elrevia.Eco.Cache.ValueChangedDelegate GetValueChangedHandler() {
+        internal Eco.Cache.ValueChangedDelegate GetValueChangedHandler() {
             return valueChangedHandler;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        internal void SetValueChangedHandler(Elrevia.Eco.Cache.ValueChangedDelegate handler) {
+        internal void SetValueChangedHandler(Eco.Cache.ValueChangedDelegate handler) {
             valueChangedHandler = handler;
         }
 
@@ -320,25 +320,25 @@ namespace Elrevia.Eco.Internal {
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]
         [SpecialName]
-        internal void AddValueChanged(Elrevia.Eco.Cache.ValueChangedDelegate handler) {
+        internal void AddValueChanged(Eco.Cache.ValueChangedDelegate handler) {
             this.SetValueChangedHandler(handler);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         [SpecialName]
-        internal void RemoveValueChanged(Elrevia.Eco.Cache.ValueChangedDelegate handler) {
+        internal void RemoveValueChanged(Eco.Cache.ValueChangedDelegate handler) {
             if ((this.GetValueChangedHandler() == handler)) {
                 this.SetValueChangedHandler(null);
             }
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        internal Elrevia.Eco.Cache.ExistenceChangedDelegate GetExistenceChangedHandler() {
+        internal Eco.Cache.ExistenceChangedDelegate GetExistenceChangedHandler() {
             return existenceChangedHandler;
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
-        internal void SetExistenceChangedHandler(Elrevia.Eco.Cache.ExistenceChangedDelegate handler) {
+        internal void SetExistenceChangedHandler(Eco.Cache.ExistenceChangedDelegate handler) {
             existenceChangedHandler = handler;
         }
 
@@ -348,13 +348,13 @@ namespace Elrevia.Eco.Internal {
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]
         [SpecialName]
-        internal void AddExistenceChanged(Elrevia.Eco.Cache.ExistenceChangedDelegate handler) {
+        internal void AddExistenceChanged(Eco.Cache.ExistenceChangedDelegate handler) {
             this.SetExistenceChangedHandler(handler);
         }
 
         [MethodImpl(MethodImplOptions.Synchronized)]
         [SpecialName]
-        internal void RemoveExistenceChanged(Elrevia.Eco.Cache.ExistenceChangedDelegate handler) {
+        internal void RemoveExistenceChanged(Eco.Cache.ExistenceChangedDelegate handler) {
             if ((this.GetExistenceChangedHandler() == handler)) {
                 this.SetExistenceChangedHandler(null);
             }
@@ -380,11 +380,11 @@ namespace Elrevia.Eco.Internal {
                 Index = Member.StructuralFeature.EcoStructuralFeature.IndexInAllStructuralFeatures;
                 TBoldFreeStandingObjectContents OldObj;
                 IBoldValue B;
-                OldObj = Elrevia.Eco.Internal.Units.BoldSystem.GetFreeStandingContents(BoldObj, freeStandingValues);
+                OldObj = Eco.Internal.Units.BoldSystem.GetFreeStandingContents(BoldObj, freeStandingValues);
                 B = OldObj.get_ValueByIndex(Member.StructuralFeature.EcoStructuralFeature.IndexInAllStructuralFeatures);
                 if ((B != null)) {
-                    if ((B.BoldPersistenceState == Elrevia.Eco.Cache.PersistenceState.Invalid)) {
-                        OldObj = Elrevia.Eco.Internal.Units.BoldSystem.GetFreeStandingContents(BoldObj, freeStandingOldValues);
+                    if ((B.BoldPersistenceState == Eco.Cache.PersistenceState.Invalid)) {
+                        OldObj = Eco.Internal.Units.BoldSystem.GetFreeStandingContents(BoldObj, freeStandingOldValues);
                         if ((OldObj.get_ValueByIndex(Index) == null)) {
                             IBoldValue value = BoldObj.get_BoldMemberIValue(Index, TBoldDomainElementProxyMode.bdepContents);
                             OldObj.EnsureMemberByType(Index, value.BoxedType).AssignContent(value);
@@ -401,7 +401,7 @@ namespace Elrevia.Eco.Internal {
         internal void SaveObjectUndo(TBoldObject BoldObj) {
             if (HasRollbackSpace()) {
                 TBoldFreeStandingObjectContents OldObj;
-                OldObj = Elrevia.Eco.Internal.Units.BoldSystem.GetFreeStandingContents(BoldObj, freeStandingValues);
+                OldObj = Eco.Internal.Units.BoldSystem.GetFreeStandingContents(BoldObj, freeStandingValues);
             }
         }
         
@@ -410,9 +410,9 @@ namespace Elrevia.Eco.Internal {
         /// is delayed, the object is queued instead of having its locator removed.
         /// </summary>
         internal void DestroyObject(TBoldObject BoldObj) {
-            if (((BoldObj.BoldPersistenceState == Elrevia.Eco.Cache.PersistenceState.Modified) 
-                        || (BoldObj.BoldExistenceState == Elrevia.Eco.Cache.ExistenceState.Existing))) {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectNotDestroyable"), new object[] {
+            if (((BoldObj.BoldPersistenceState == Eco.Cache.PersistenceState.Modified) 
+                        || (BoldObj.BoldExistenceState == Eco.Cache.ExistenceState.Existing))) {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectNotDestroyable"), new object[] {
                             this.GetType().Name}, EcoExceptionFlags.None);
             }
             // The queue is drained by AllowObjectDestruction once delayDestructionCount returns to
@@ -421,7 +421,7 @@ namespace Elrevia.Eco.Internal {
                 pendingDestructions.Add(BoldObj);
                 return;
             }
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal BoldLocatorInternal;
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal BoldLocatorInternal;
             BoldLocatorInternal = BoldObj.BoldObjectLocator;
             Locators.Remove(BoldLocatorInternal);
         }
@@ -430,12 +430,12 @@ namespace Elrevia.Eco.Internal {
         /// A locator is created only when the id is unknown, and only then is the extent handler
         /// told that an object was created.
         /// </summary>
-        internal Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal GetOrCreateLocator(Elrevia.Eco.DataRepresentation.ObjectId Id) {
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Result;
+        internal Eco.Internal.CoreGate.IDefaultCacheLocatorInternal GetOrCreateLocator(Eco.DataRepresentation.ObjectId Id) {
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Result;
             Result = Locators[Id];
             if ((Result == null)) {
                 Result = TLocatorHelper.CreateWithObjectId(this, Id);
-                extentHandler.ObjectCreated(ObjectRepresentationProvider.IObjectForLocator(((Elrevia.Eco.Cache.Locator)(Result))));
+                extentHandler.ObjectCreated(ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(Result))));
             }
             return Result;
         }
@@ -445,7 +445,7 @@ namespace Elrevia.Eco.Internal {
         /// </summary>
         internal void MarkClean(TBoldObject BoldObj) {
             if ((BoldObj.g() && BoldObj.BoldPersistent)) {
-                dirtyListHandler.RemoveDirtyObject(ObjectRepresentationProvider.IObjectForLocator(((Elrevia.Eco.Cache.Locator)(BoldObj.BoldObjectLocator))));
+                dirtyListHandler.RemoveDirtyObject(ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(BoldObj.BoldObjectLocator))));
                 BoldObj.b(false);
             }
         }
@@ -455,12 +455,12 @@ namespace Elrevia.Eco.Internal {
         /// </summary>
         internal void MarkDirty(TBoldObject BoldObj) {
             if ((BoldObj.BoldPersistent && !BoldObj.g())) {
-                dirtyListHandler.AddDirtyObject(ObjectRepresentationProvider.IObjectForLocator(((Elrevia.Eco.Cache.Locator)(BoldObj.BoldObjectLocator))));
+                dirtyListHandler.AddDirtyObject(ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(BoldObj.BoldObjectLocator))));
                 BoldObj.b(true);
             }
         }
         
-        internal void RemoveDirtyObject(Elrevia.Eco.ObjectRepresentation.IObject obj) {
+        internal void RemoveDirtyObject(Eco.ObjectRepresentation.IObject obj) {
             dirtyListHandler.InvalidateDirtyList(obj);
         }
         
@@ -468,7 +468,7 @@ namespace Elrevia.Eco.Internal {
             return new ProxiedValueSpace(this, Mode);
         }
         
-        internal Elrevia.Eco.Cache.ICache CreateCacheSpace() {
+        internal Eco.Cache.ICache CreateCacheSpace() {
             return new ObjectCache(this);
         }
         
@@ -493,11 +493,11 @@ namespace Elrevia.Eco.Internal {
         /// </summary>
         public void EnsureCanDestroy() {
             if (InTransaction()) {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sSystemDestroyInTransaction"), new object[] {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sSystemDestroyInTransaction"), new object[] {
                             this.GetType().Name, transactionNesting, BoldSystemTypeInfo.ExpressionName}, EcoExceptionFlags.None);
             }
             if (HasRollbackSpace()) {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sSystemDestroyRollbackExists"), new object[] {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sSystemDestroyRollbackExists"), new object[] {
                             this.GetType().Name, BoldSystemTypeInfo.ExpressionName}, EcoExceptionFlags.None);
             }
         }
@@ -511,15 +511,15 @@ namespace Elrevia.Eco.Internal {
             TBoldObject BoldObj;
             int i;
             if ((delayDestructionCount <= 0)) {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sAllowObjectDestructionMatchingCallMissing"), new object[] {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sAllowObjectDestructionMatchingCallMissing"), new object[] {
                             this.GetType().Name}, EcoExceptionFlags.None);
             }
             delayDestructionCount = (delayDestructionCount - 1);
             if ((delayDestructionCount == 0)) {
                 for (i = 0; (i <= (pendingDestructions.Count - 1)); i = (i + 1)) {
-                    BoldObj = ((Elrevia.Eco.Internal.TBoldObject)(pendingDestructions[i]));
-                    if (((BoldObj.BoldPersistenceState != Elrevia.Eco.Cache.PersistenceState.Modified) 
-                                && (BoldObj.BoldExistenceState != Elrevia.Eco.Cache.ExistenceState.Existing))) {
+                    BoldObj = ((Eco.Internal.TBoldObject)(pendingDestructions[i]));
+                    if (((BoldObj.BoldPersistenceState != Eco.Cache.PersistenceState.Modified) 
+                                && (BoldObj.BoldExistenceState != Eco.Cache.ExistenceState.Existing))) {
                         DestroyObject(BoldObj);
                     }
                 }
@@ -529,7 +529,7 @@ namespace Elrevia.Eco.Internal {
         
         public void CommitTransaction() {
             if (!InTransaction()) {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCommitTransactionNotStarted"), new object[] {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCommitTransactionNotStarted"), new object[] {
                             this.GetType().Name}, EcoExceptionFlags.None);
             }
             // Only the outermost commit does real work; an inner commit just decrements the
@@ -552,7 +552,7 @@ namespace Elrevia.Eco.Internal {
                     return;
                 }
 
-                throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sTransactionNotAllowedToCommit"));
+                throw new System.InvalidOperationException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sTransactionNotAllowedToCommit"));
             }
             transactionNesting = (transactionNesting - 1);
         }
@@ -561,11 +561,11 @@ namespace Elrevia.Eco.Internal {
         /// An object that is already loaded for the id is returned as it is. Otherwise it is
         /// recreated from the class found at ClassId in TopSortedClasses.
         /// </summary>
-        public TBoldObject CreateExistingObjectByID(Elrevia.Eco.DataRepresentation.ObjectId BoldObjectID) {
+        public TBoldObject CreateExistingObjectByID(Eco.DataRepresentation.ObjectId BoldObjectID) {
             TBoldClassTypeInfo Cti;
             TBoldObject Result;
             Cti = BoldSystemTypeInfo.TopSortedClasses[BoldObjectID.ClassId];
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Loc;
             Loc = this[BoldObjectID];
             Result = ((TBoldObject)(TLocatorHelper.GetBoldObject(Loc)));
             if ((Result == null)) {
@@ -585,7 +585,7 @@ namespace Elrevia.Eco.Internal {
                 Result = TBoldObject.CreateByTypeInfo(Cti, this, Persistent);
             }
             else {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCreateByExpressionClassNotFound"), new object[] {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sCreateByExpressionClassNotFound"), new object[] {
                             this.GetType().Name, ExpressionName}, EcoExceptionFlags.None);
             }
             return Result;
@@ -602,7 +602,7 @@ namespace Elrevia.Eco.Internal {
         public void RollbackTransaction() {
             TBoldFreeStandingValueSpace Cache;
             if (!InTransaction()) {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sRollbackTransactionNotStarted"), new object[] {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sRollbackTransactionNotStarted"), new object[] {
                             this.GetType().Name}, EcoExceptionFlags.None);
             }
             // Only the outermost rollback restores anything. freeStandingValues is set to null
@@ -658,13 +658,13 @@ namespace Elrevia.Eco.Internal {
         /// RemoveDeletedObjects is false, so deleted objects stay in the result. The indexer
         /// creates locators for ids not seen before.
         /// </summary>
-        public Elrevia.Eco.ObjectRepresentation.IObjectList IdListToIObjectList(Elrevia.Eco.DataRepresentation.ObjectIdList ObjectIdList) {
-            Elrevia.Eco.ObjectRepresentation.IObjectList Result;
+        public Eco.ObjectRepresentation.IObjectList IdListToIObjectList(Eco.DataRepresentation.ObjectIdList ObjectIdList) {
+            Eco.ObjectRepresentation.IObjectList Result;
             int i;
             Result = VariableFactoryService.CreateUntypedObjectList(false);
             Result.RemoveDeletedObjects = false;
             for (i = 0; (i <= (ObjectIdList.Count - 1)); i = (i + 1)) {
-                Result.Add(ObjectRepresentationProvider.IObjectForLocator(((Elrevia.Eco.Cache.Locator)(this[ObjectIdList[i]]))));
+                Result.Add(ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(this[ObjectIdList[i]]))));
             }
             return Result;
         }
@@ -672,24 +672,24 @@ namespace Elrevia.Eco.Internal {
         /// <summary>
         /// Same as the untyped overload, but the list is a sequence of the given class.
         /// </summary>
-        public Elrevia.Eco.ObjectRepresentation.IObjectList IdListToIObjectList(Elrevia.Eco.DataRepresentation.ObjectIdList ObjectIdList, Elrevia.Eco.UmlRt.IClass c) {
-            Elrevia.Eco.ObjectRepresentation.IObjectList Result;
+        public Eco.ObjectRepresentation.IObjectList IdListToIObjectList(Eco.DataRepresentation.ObjectIdList ObjectIdList, Eco.UmlRt.IClass c) {
+            Eco.ObjectRepresentation.IObjectList Result;
             int i;
-            Result = ((Elrevia.Eco.ObjectRepresentation.IObjectList)(VariableFactoryService.CreateVariable(((Elrevia.Eco.UmlRt.IClassifier)(c.CollectionType.CollectionKinds.SequenceType)))));
+            Result = ((Eco.ObjectRepresentation.IObjectList)(VariableFactoryService.CreateVariable(((Eco.UmlRt.IClassifier)(c.CollectionType.CollectionKinds.SequenceType)))));
             Result.RemoveDeletedObjects = false;
             for (i = 0; (i <= (ObjectIdList.Count - 1)); i = (i + 1)) {
-                Result.Add(ObjectRepresentationProvider.IObjectForLocator(((Elrevia.Eco.Cache.Locator)(this[ObjectIdList[i]]))));
+                Result.Add(ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(this[ObjectIdList[i]]))));
             }
             return Result;
         }
         
-        public Elrevia.Eco.ObjectRepresentation.IObjectList LocatorCollectionToIObjectList(ICollection Locators) {
-            Elrevia.Eco.Cache.Locator curLoc;
-            Elrevia.Eco.ObjectRepresentation.IObjectList Result;
+        public Eco.ObjectRepresentation.IObjectList LocatorCollectionToIObjectList(ICollection Locators) {
+            Eco.Cache.Locator curLoc;
+            Eco.ObjectRepresentation.IObjectList Result;
             Result = VariableFactoryService.CreateUntypedObjectList(false);
             Result.RemoveDeletedObjects = false;
             foreach (object curLoc2 in Locators) {
-                curLoc = curLoc2 as Elrevia.Eco.Cache.Locator;
+                curLoc = curLoc2 as Eco.Cache.Locator;
                 Result.Add(ObjectRepresentationProvider.IObjectForLocator(curLoc));
             }
             return Result;
@@ -707,7 +707,7 @@ namespace Elrevia.Eco.Internal {
         
         [IndexerName("EnsuredLocatorByID")]
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal this[Elrevia.Eco.DataRepresentation.ObjectId ObjectID] {
+        public Eco.Internal.CoreGate.IDefaultCacheLocatorInternal this[Eco.DataRepresentation.ObjectId ObjectID] {
             // Creates the locator on first access for an id.
             get {
                 return GetOrCreateLocator(ObjectID);
@@ -748,7 +748,7 @@ namespace Elrevia.Eco.Internal {
         }
         
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.Cache.ICache AsIEcoCacheSpace {
+        public Eco.Cache.ICache AsIEcoCacheSpace {
             // Builds a new cache wrapper on every call.
             get {
                 return CreateCacheSpace();
@@ -771,21 +771,21 @@ namespace Elrevia.Eco.Internal {
         }
         
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.Services.IExtentService ExtentService {
+        public Eco.Services.IExtentService ExtentService {
             get {
                 return ExtentHandler;
             }
         }
         
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.Services.IDirtyListService DirtyListService {
+        public Eco.Services.IDirtyListService DirtyListService {
             get {
                 return dirtyListHandler;
             }
         }
         
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.Services.IVariableFactoryService VariableFactoryService {
+        public Eco.Services.IVariableFactoryService VariableFactoryService {
             get {
                 return BoldSystemTypeInfo.VariableFactoryService;
             }
@@ -841,7 +841,7 @@ namespace Elrevia.Eco.Internal {
         }
         
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.Framework.IObjectRepresentationProvider ObjectRepresentationProvider {
+        public Eco.Framework.IObjectRepresentationProvider ObjectRepresentationProvider {
             get {
                 return objectRepresentationProvider;
             }
@@ -851,7 +851,7 @@ namespace Elrevia.Eco.Internal {
         }
         
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory LocatorFactory {
+        public Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory LocatorFactory {
             get {
                 return locatorFactory;
             }
@@ -874,7 +874,7 @@ namespace Elrevia.Eco.Internal {
         }
         
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.Services.IObjectFactoryService ObjectFactory {
+        public Eco.Services.IObjectFactoryService ObjectFactory {
             get {
                 return objectFactory;
             }
@@ -899,8 +899,8 @@ namespace Elrevia.Eco.Internal {
                     transactionRollbackRequested = false;
                     versionCounter = 0;
                     oldValueHandler = null;
-                    Elrevia.Eco.Services.IUndoService undoService;
-                    undoService = ((Elrevia.Eco.Services.IUndoService)(UndoHandler));
+                    Eco.Services.IUndoService undoService;
+                    undoService = ((Eco.Services.IUndoService)(UndoHandler));
                     while ((undoService.UndoList.Count > 0)) {
                         undoService.UndoLatest();
                     }
@@ -918,7 +918,7 @@ namespace Elrevia.Eco.Internal {
         }
         
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider EcoServiceProvider {
+        public Eco.ObjectRepresentation.IEcoServiceProvider EcoServiceProvider {
             get {
                 return ecoServiceProvider;
             }
@@ -928,7 +928,7 @@ namespace Elrevia.Eco.Internal {
         }
         
         [BrowsableAttribute(false)]
-        public Elrevia.Eco.Framework.IChangeHandler ChangeHandler {
+        public Eco.Framework.IChangeHandler ChangeHandler {
             get {
                 return changeHandler;
             }
@@ -1003,7 +1003,7 @@ namespace Elrevia.Eco.Internal {
         static TBoldSystem() {
             // Runs the class constructor of the BoldSystem unit before this type is used, so the
             // unit's statics are set up first.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
         }
         
         /// <summary>
@@ -1016,11 +1016,11 @@ namespace Elrevia.Eco.Internal {
             TBoldObject BoldObj;
             TBoldFreeStandingObjectContents FsObj;
             IBoldValue ov;
-            Elrevia.Eco.Internal.TBoldMember bm;
+            Eco.Internal.TBoldMember bm;
             bool ObjIsDeleted;
             SingleAssociationEnd BoldSAE;
-            Elrevia.Eco.DataRepresentation.ObjectIdList Ids;
-            Ids = new Elrevia.Eco.DataRepresentation.ObjectIdList();
+            Eco.DataRepresentation.ObjectIdList Ids;
+            Ids = new Eco.DataRepresentation.ObjectIdList();
             BoldSAE = null;
             ASystem.freeStandingValues.AllObjectIds(Ids, false);
             for (j = 0; (j <= (Ids.Count - 1)); j = (j + 1)) {
@@ -1028,11 +1028,11 @@ namespace Elrevia.Eco.Internal {
                 BoldObj = ASystem.Locators.get_ObjectByID(Ids[j]);
                 // The flag is true only when the saved state is NotCreated and the object is now
                 // either Current and Existing or Modified and Deleted.
-                if (((((BoldObj.BoldPersistenceState == Elrevia.Eco.Cache.PersistenceState.Current) 
-                            && (BoldObj.BoldExistenceState == Elrevia.Eco.Cache.ExistenceState.Existing)) 
-                            || ((BoldObj.BoldPersistenceState == Elrevia.Eco.Cache.PersistenceState.Modified) 
-                            && (BoldObj.BoldExistenceState == Elrevia.Eco.Cache.ExistenceState.Deleted))) 
-                            && (FsObj.BoldExistenceState == Elrevia.Eco.Cache.ExistenceState.NotCreated))) {
+                if (((((BoldObj.BoldPersistenceState == Eco.Cache.PersistenceState.Current) 
+                            && (BoldObj.BoldExistenceState == Eco.Cache.ExistenceState.Existing)) 
+                            || ((BoldObj.BoldPersistenceState == Eco.Cache.PersistenceState.Modified) 
+                            && (BoldObj.BoldExistenceState == Eco.Cache.ExistenceState.Deleted))) 
+                            && (FsObj.BoldExistenceState == Eco.Cache.ExistenceState.NotCreated))) {
                     ObjIsDeleted = true;
                 }
                 else {
@@ -1046,13 +1046,13 @@ namespace Elrevia.Eco.Internal {
                         bm = BoldObj.get_BoldMembers(MemberIndex);
                         // An Invalid saved single-link value that names an object is replaced by
                         // the copy SaveMemberUndo kept in freeStandingOldValues.
-                        if ((ov.BoldPersistenceState == Elrevia.Eco.Cache.PersistenceState.Invalid)) {
+                        if ((ov.BoldPersistenceState == Eco.Cache.PersistenceState.Invalid)) {
                             if ((ov.BoxedContent is SingleAssociationEnd)) {
                                 BoldSAE = ((SingleAssociationEnd)(ov.BoxedContent));
                             }
                             if (((BoldSAE != null) 
                                         && (BoldSAE.Id != null))) {
-                                ov = Elrevia.Eco.Internal.Units.BoldSystem.GetBoldValueByObjectId(ASystem.freeStandingOldValues, Ids[j], MemberIndex);
+                                ov = Eco.Internal.Units.BoldSystem.GetBoldValueByObjectId(ASystem.freeStandingOldValues, Ids[j], MemberIndex);
                             }
                         }
                         if ((ov != null)) {
@@ -1068,10 +1068,10 @@ namespace Elrevia.Eco.Internal {
                 }
                 // For a deleted object, every member in the undo set with a non-Invalid state is
                 // recorded, whether or not it changed.
-                if ((BoldObj.BoldExistenceState == Elrevia.Eco.Cache.ExistenceState.Deleted)) {
+                if ((BoldObj.BoldExistenceState == Eco.Cache.ExistenceState.Deleted)) {
                     for (MemberIndex = 0; (MemberIndex <= (BoldObj.BoldMemberCount - 1)); MemberIndex = (MemberIndex + 1)) {
                         if (((BoldObj[MemberIndex] && BoldObj.get_BoldMembers(MemberIndex).StoreInUndo()) 
-                                    && (BoldObj.get_BoldMembers(MemberIndex).GetBoldPersistenceState(BoldObj) != Elrevia.Eco.Cache.PersistenceState.Invalid))) {
+                                    && (BoldObj.get_BoldMembers(MemberIndex).GetBoldPersistenceState(BoldObj) != Eco.Cache.PersistenceState.Invalid))) {
                             IBoldValue value = BoldObj.get_BoldMemberIValue(MemberIndex, TBoldDomainElementProxyMode.bdepContents);
                             ASystem.UndoHandler.HandleMember(FsObj, MemberIndex, value);
                         }

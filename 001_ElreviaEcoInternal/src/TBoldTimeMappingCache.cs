@@ -1,11 +1,11 @@
-namespace Elrevia.Eco.Internal {
+namespace Eco.Internal {
     using System;
 
     public struct TRegionElement {
         private TBoldObject _BoldObject;
-        private Elrevia.Eco.UmlRt.IStructuralFeature[] _Members;
+        private Eco.UmlRt.IStructuralFeature[] _Members;
 
-        public TRegionElement(TBoldObject BoldObject, Elrevia.Eco.UmlRt.IStructuralFeature[] Members) {
+        public TRegionElement(TBoldObject BoldObject, Eco.UmlRt.IStructuralFeature[] Members) {
             this._BoldObject = BoldObject;
             this._Members = Members;
         }
@@ -18,20 +18,20 @@ namespace Elrevia.Eco.Internal {
         }
 
         [System.ComponentModel.Browsable(false)]
-        public Elrevia.Eco.UmlRt.IStructuralFeature[] Members {
+        public Eco.UmlRt.IStructuralFeature[] Members {
             get {
                 return this._Members;
             }
         }
 
         static TRegionElement() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLockRegions).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldLockRegions).TypeHandle);
         }
     }
 
     [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldLockRegions")]
     public partial class TBoldRegionExpander {
-        internal Elrevia.Eco.UmlRt.IEcoTypeSystem typeSystem;
+        internal Eco.UmlRt.IEcoTypeSystem typeSystem;
         internal TBoldRegionLookup newParentRegions;
         internal TBoldRegionLookup newSubRegions;
         internal TBoldOrderedRegionLookup subregionQueue;
@@ -78,7 +78,7 @@ namespace Elrevia.Eco.Internal {
             }
         }
 
-        public TBoldRegionExpander(Elrevia.Eco.UmlRt.IEcoTypeSystem typeSystem) {
+        public TBoldRegionExpander(Eco.UmlRt.IEcoTypeSystem typeSystem) {
             this.typeSystem = typeSystem;
             this.newParentRegions = new TBoldRegionLookup(typeSystem);
             this.newSubRegions = new TBoldRegionLookup(typeSystem);
@@ -93,9 +93,9 @@ namespace Elrevia.Eco.Internal {
             TBoldRegionLookup RegionsToExpandWithSimilarRegions;
             TBoldRegionLookup ExpandedParentRegions;
 
-            if (Elrevia.Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler != null) {
-                Elrevia.Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler.Separator();
-                Elrevia.Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler.Log(Elrevia.Eco.Internal.Units.BORepresentationConst.sRegionLogExpandingParents);
+            if (Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler != null) {
+                Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler.Separator();
+                Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler.Log(Eco.Internal.Units.BORepresentationConst.sRegionLogExpandingParents);
             }
             // Initialize data structures
             parentQueue.AddRegionLookup(RegionsToExpand);
@@ -126,9 +126,9 @@ namespace Elrevia.Eco.Internal {
             TBoldRegionLookup RegionsToExpandWithSimilarRegions;
             TBoldRegionLookup ExpandedSubRegions;
 
-            if (Elrevia.Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler != null) {
-                Elrevia.Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler.Separator();
-                Elrevia.Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler.Log(Elrevia.Eco.Internal.Units.BORepresentationConst.sRegionLogExpandingSubregions);
+            if (Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler != null) {
+                Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler.Separator();
+                Eco.Internal.Units.BoldLockRegions.BoldRegionExpansionDebugLogHandler.Log(Eco.Internal.Units.BORepresentationConst.sRegionLogExpandingSubregions);
             }
 
             // Initialize data structures
@@ -259,7 +259,7 @@ namespace Elrevia.Eco.Internal {
         }
 
         static TBoldRegionExpander() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLockRegions).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldLockRegions).TypeHandle);
         }
 
     }
@@ -270,15 +270,15 @@ namespace Elrevia.Eco.Internal {
             TBoldRegion FirstRegion;
             TBoldRegionLookup Regions;
             Regions = this;
-            FirstRegion = ((TBoldRegion)(((TBoldIntegerIndex)(Regions[Elrevia.Eco.Internal.Units.BoldLockRegions.IndexSeqNum]))[0]));
+            FirstRegion = ((TBoldRegion)(((TBoldIntegerIndex)(Regions[Eco.Internal.Units.BoldLockRegions.IndexSeqNum]))[0]));
             return FirstRegion;
         }
 
-        public TBoldOrderedRegionLookup(Elrevia.Eco.UmlRt.IEcoTypeSystem typeSystem) : 
+        public TBoldOrderedRegionLookup(Eco.UmlRt.IEcoTypeSystem typeSystem) : 
                 base(typeSystem) {
             TBoldIntegerIndex IndexSeqNum;
             IndexSeqNum = new TBoldIntegerIndex();
-            Elrevia.Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Elrevia.Eco.Internal.Units.BoldLockRegions.IndexSeqNum, this.AddIndex(IndexSeqNum));
+            Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Eco.Internal.Units.BoldLockRegions.IndexSeqNum, this.AddIndex(IndexSeqNum));
         }
 
         [System.ComponentModel.Browsable(false)]
@@ -291,7 +291,7 @@ namespace Elrevia.Eco.Internal {
         }
 
         static TBoldOrderedRegionLookup() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldLockRegions).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldLockRegions).TypeHandle);
         }
     }
 
@@ -440,12 +440,12 @@ namespace Elrevia.Eco.Internal {
         }
 
         static TBoldTimeMappingCache() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystemPersistenceHandler).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystemPersistenceHandler).TypeHandle);
         }
     }
 
     [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldSystem")]
-    public class TBoldExternalIdServiceImpl : TBoldSystemExtension, Elrevia.Eco.Services.IExternalIdService {
+    public class TBoldExternalIdServiceImpl : TBoldSystemExtension, Eco.Services.IExternalIdService {
         private System.Collections.ArrayList locators;
         private System.Guid spaceId;
 
@@ -455,21 +455,21 @@ namespace Elrevia.Eco.Internal {
             locators = new System.Collections.ArrayList();
         }
 
-        public string IdForObject(Elrevia.Eco.ObjectRepresentation.IObject obj) {
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal locator;
-            Elrevia.Eco.DataRepresentation.ObjectId id;
+        public string IdForObject(Eco.ObjectRepresentation.IObject obj) {
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal locator;
+            Eco.DataRepresentation.ObjectId id;
             System.Runtime.Serialization.Formatters.Soap.SoapFormatter SoapFormatter_;
             System.IO.MemoryStream stream;
             System.IO.StreamReader streamReader;
             string retval;
 
-            locator = ((Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(BoldSystem.ObjectRepresentationProvider.LocatorForIObject(obj)));
+            locator = ((Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(BoldSystem.ObjectRepresentationProvider.LocatorForIObject(obj)));
             if ((locator == null)) {
                 retval = "<null>";
             }
             else {
                 id = TLocatorHelper.GetBoldObjectId(locator);
-                if ((id is Elrevia.Eco.DataRepresentation.DefaultId)) {
+                if ((id is Eco.DataRepresentation.DefaultId)) {
                     if ((id.Key is int)) {
                         retval = (id.ClassId.ToString() + (":" + ((int)(id.Key)).ToString()));
                     }
@@ -493,14 +493,14 @@ namespace Elrevia.Eco.Internal {
             return retval;
         }
 
-        public Elrevia.Eco.ObjectRepresentation.IObject ObjectForId(string id) {
+        public Eco.ObjectRepresentation.IObject ObjectForId(string id) {
             object boldId;
             System.Runtime.Serialization.Formatters.Soap.SoapFormatter SoapFormatter_;
             System.IO.MemoryStream stream;
             string[] pairs;
-            Elrevia.Eco.DataRepresentation.ObjectId boldObjectId;
-            Elrevia.Eco.Cache.Locator locator;
-            Elrevia.Eco.ObjectRepresentation.IObject retval;
+            Eco.DataRepresentation.ObjectId boldObjectId;
+            Eco.Cache.Locator locator;
+            Eco.ObjectRepresentation.IObject retval;
             System.IO.StreamWriter streamWriter;
             System.Guid tempGuid;
             string[] tempArray;
@@ -524,7 +524,7 @@ namespace Elrevia.Eco.Internal {
                     streamWriter.Flush();
                     stream.Seek(0, System.IO.SeekOrigin.Begin);
                     boldId = SoapFormatter_.Deserialize(stream);
-                    boldObjectId = new Elrevia.Eco.DataRepresentation.DefaultId(boldId, int.Parse(pairs[0]));
+                    boldObjectId = new Eco.DataRepresentation.DefaultId(boldId, int.Parse(pairs[0]));
                     retval = BoldSystem._System.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
                     if ((retval == null)) {
                         locator = BoldSystem.AsIEcoCacheSpace.GetEnsuredLocatorById(boldObjectId);
@@ -537,12 +537,12 @@ namespace Elrevia.Eco.Internal {
                     if (((rawId != null) ? rawId.Length : 0) > 10) {
                         tempGuid = new System.Guid(pairs[0]);
                         if (!(tempGuid.Equals(spaceId))) {
-                            throw new System.ArgumentException(Elrevia.Eco.Internal.Units.BORepresentationConst.sInternalIDFromOtherEcoSpace);
+                            throw new System.ArgumentException(Eco.Internal.Units.BORepresentationConst.sInternalIDFromOtherEcoSpace);
                         }
-                        retval = BoldSystem._System.IObjectForLocator(((Elrevia.Eco.Cache.Locator)(locators[int.Parse(pairs[1])])));
+                        retval = BoldSystem._System.IObjectForLocator(((Eco.Cache.Locator)(locators[int.Parse(pairs[1])])));
                     }
                     else {
-                        boldObjectId = new Elrevia.Eco.DataRepresentation.DefaultId(int.Parse(pairs[1]), int.Parse(pairs[0]));
+                        boldObjectId = new Eco.DataRepresentation.DefaultId(int.Parse(pairs[1]), int.Parse(pairs[0]));
                         retval = BoldSystem._System.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
                         if ((retval == null)) {
                             locator = BoldSystem.AsIEcoCacheSpace.GetEnsuredLocatorById(boldObjectId);
@@ -556,7 +556,7 @@ namespace Elrevia.Eco.Internal {
         }
 
         static TBoldExternalIdServiceImpl() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
         }
     }
 
@@ -581,22 +581,22 @@ namespace Elrevia.Eco.Internal {
         }
 
         static TBoldAbstractTransActionHandler() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
         }
     }
 
     [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.BoldSystem")]
     [System.Serializable()]
     public class EBoldOperationFailedForObjectList : EcoException {
-        internal Elrevia.Eco.ObjectRepresentation.IObjectList failedObjects;
+        internal Eco.ObjectRepresentation.IObjectList failedObjects;
 
-        public EBoldOperationFailedForObjectList(string msg, object[] args, Elrevia.Eco.DataRepresentation.ObjectIdList IdList, TBoldSystem System) : 
+        public EBoldOperationFailedForObjectList(string msg, object[] args, Eco.DataRepresentation.ObjectIdList IdList, TBoldSystem System) : 
                 base(msg, args, default(EcoExceptionFlags)) {
             failedObjects = System.IdListToIObjectList(IdList);
         }
 
         static EBoldOperationFailedForObjectList() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
         }
 
         [Elrevia.Delphi.TIdentifier("CreateFmt")]
@@ -605,9 +605,9 @@ namespace Elrevia.Eco.Internal {
         }
 
         [System.ComponentModel.Browsable(false)]
-        public Elrevia.Eco.ObjectRepresentation.IObjectList ObjectList {
+        public Eco.ObjectRepresentation.IObjectList ObjectList {
             get {
-                Elrevia.Eco.ObjectRepresentation.IObjectList result;
+                Eco.ObjectRepresentation.IObjectList result;
                 result = failedObjects;
                 return result;
             }
@@ -615,11 +615,11 @@ namespace Elrevia.Eco.Internal {
     }
 
     [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.DefaultCacheAndFrontsideLocator")]
-    public class DefaultLocatorFactoryImpl : Elrevia.Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory, Elrevia.Eco.Internal.CoreGate.IDefaultLocatorFactory {
+    public class DefaultLocatorFactoryImpl : Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory, Eco.Internal.CoreGate.IDefaultLocatorFactory {
         internal object locatorOwner;
 
-        public override Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal CreateLocator() {
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal createLocator = new TLocatorImpl(locatorOwner);
+        public override Eco.Internal.CoreGate.IDefaultCacheLocatorInternal CreateLocator() {
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal createLocator = new TLocatorImpl(locatorOwner);
             return createLocator;
         }
 
@@ -633,18 +633,18 @@ namespace Elrevia.Eco.Internal {
             }
         }
 
-        public Elrevia.Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory get_Factory() {
-            Elrevia.Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory returnValue = this;
+        public Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory get_Factory() {
+            Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory returnValue = this;
             return returnValue;
         }
 
         static DefaultLocatorFactoryImpl() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.DefaultCacheAndFrontsideLocator).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.DefaultCacheAndFrontsideLocator).TypeHandle);
         }
     }
 
     [Elrevia.Delphi.TUnitName("Elrevia.Eco.Internal.DefaultCacheAndFrontsideLocator")]
-    public class TLocatorImpl : DefaultFrontsideLocator, Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal {
+    public class TLocatorImpl : DefaultFrontsideLocator, Eco.Internal.CoreGate.IDefaultCacheLocatorInternal {
         internal object system;
         internal object objectRef;
         internal object objectId;
@@ -687,7 +687,7 @@ namespace Elrevia.Eco.Internal {
         }
 
         static TLocatorImpl() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.DefaultCacheAndFrontsideLocator).TypeHandle);
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.DefaultCacheAndFrontsideLocator).TypeHandle);
         }
 
         public TLocatorImpl(object owner) : 

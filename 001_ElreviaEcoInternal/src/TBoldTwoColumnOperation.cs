@@ -1,9 +1,9 @@
 using System.ComponentModel;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.Persistence.ORMapping;
+using Eco.Internal.Units;
+using Eco.Persistence.ORMapping;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
   /// <summary>
   /// Adds a source and a target column name to a two-table operation. Both names are stored exactly

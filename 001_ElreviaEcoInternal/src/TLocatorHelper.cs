@@ -5,30 +5,30 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
-using Elrevia.Eco.Cache;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Internal.Units;
+using Eco.Cache;
+using Eco.DataRepresentation;
+using Eco.UmlRt;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal
+namespace Eco.Internal
 {
     [Delphi.TUnitName("Elrevia.Eco.Internal.BoldSystem")]
     public partial class TLocatorHelper
 	{
-		public static Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal GetEmbeddedSingleLinks(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator, int EmbeddedIndex)
+		public static Eco.Internal.CoreGate.IDefaultCacheLocatorInternal GetEmbeddedSingleLinks(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator, int EmbeddedIndex)
 		{
-			Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Result;
+			Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Result;
             // A missing list, or an index past its end, reads as no link, matching the trimming
             // done in SetEmbeddedSingleLinks.
             if ((Locator.EmbeddedSingleLinks != null) && (EmbeddedIndex < Locator.EmbeddedSingleLinks.Count))
-                Result = (Locator.EmbeddedSingleLinks[EmbeddedIndex] as Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal);
+                Result = (Locator.EmbeddedSingleLinks[EmbeddedIndex] as Eco.Internal.CoreGate.IDefaultCacheLocatorInternal);
 			else
 				Result = null;
 			return Result;
             
         }
 		
-		public static void SetEmbeddedSingleLinks(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator, int EmbeddedIndex, [In] Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Value)
+		public static void SetEmbeddedSingleLinks(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator, int EmbeddedIndex, [In] Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Value)
 		{
             System.Collections.ArrayList DLocalEmbeddedLinks;
             int i;
@@ -59,14 +59,14 @@ namespace Elrevia.Eco.Internal
             }
 		}
 
-		public static bool GetObjectIsPersistent(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+		public static bool GetObjectIsPersistent(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
         {
 			// A locator with no loaded object counts as persistent.
 			bool Result = ((GetBoldObject(Locator) == null) || GetBoldObject(Locator).BoldPersistent);
 			return Result;
         }
 		
-		public static TBoldClassTypeInfo GetExactBoldType(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+		public static TBoldClassTypeInfo GetExactBoldType(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
         {
             // ClassId is used as an index into TopSortedClasses, so it must lie within that list's
             // bounds.
@@ -74,23 +74,23 @@ namespace Elrevia.Eco.Internal
 			return Result;
         }
 
-        public static TBoldSystem GetBoldSystem(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+        public static TBoldSystem GetBoldSystem(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
         {
 			TBoldSystem Result = (TBoldSystem)Locator.System;
 			return Result;
         }
 		
-		public static Elrevia.Eco.DataRepresentation.ObjectId GetBoldObjectId(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+		public static Eco.DataRepresentation.ObjectId GetBoldObjectId(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
 		{
-            Elrevia.Eco.DataRepresentation.ObjectId Result;
+            Eco.DataRepresentation.ObjectId Result;
 #pragma warning disable IDE0004
-            Result = (Elrevia.Eco.DataRepresentation.ObjectId)Locator.ObjectId;
+            Result = (Eco.DataRepresentation.ObjectId)Locator.ObjectId;
 #pragma warning restore IDE0004
 
             return Result;
 		}
 		
-		public static TBoldObject GetBoldObject(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+		public static TBoldObject GetBoldObject(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
         {
 #pragma warning disable IDE0004
             TBoldObject Result = (TBoldObject)Locator.Object_;
@@ -99,7 +99,7 @@ namespace Elrevia.Eco.Internal
             return Result;
         }
 
-        public static void UnloadBoldObject(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+        public static void UnloadBoldObject(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
         {
             TBoldObject Obj = GetBoldObject(Locator);
             if (Obj != null)
@@ -109,7 +109,7 @@ namespace Elrevia.Eco.Internal
                 // Throws rather than unloading an object that reports it cannot unload, so pending
                 // changes are not discarded.
                 if (!Obj.CanUnload())
-                    throw new InvalidOperationException(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Elrevia.Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectIsDirty"));
+                    throw new InvalidOperationException(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectIsDirty"));
                 // Every member is reset to psNew so that it is treated as not loaded and is read
                 // again on next access.
                 for (i = 0; i <= TypeInfo.AllMembersCount - 1; i++)
@@ -117,7 +117,7 @@ namespace Elrevia.Eco.Internal
             }
         }
 		
-		public static TBoldObject GetEnsuredBoldObjectWithoutFetching(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+		public static TBoldObject GetEnsuredBoldObjectWithoutFetching(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
         {
 			TBoldObject Result;
             if (GetBoldObject(Locator) != null)
@@ -131,18 +131,18 @@ namespace Elrevia.Eco.Internal
             return Result;
         }
 		
-		public static Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal AtTime(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator, int Time)
+		public static Eco.Internal.CoreGate.IDefaultCacheLocatorInternal AtTime(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator, int Time)
 		{
-            Elrevia.Eco.DataRepresentation.ObjectId DId;
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal RTLocator;
+            Eco.DataRepresentation.ObjectId DId;
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal RTLocator;
 
 			// A matching timestamp returns this locator itself; only a DefaultId can be cloned to
 			// another time, so any other id type gives null.
 			if (Time == GetBoldObjectId(Locator).Timestamp)
                 RTLocator = Locator;
-            else if (GetBoldObjectId(Locator) is Elrevia.Eco.DataRepresentation.DefaultId)
+            else if (GetBoldObjectId(Locator) is Eco.DataRepresentation.DefaultId)
             {
-                DId = ((Elrevia.Eco.DataRepresentation.DefaultId)GetBoldObjectId(Locator)).CloneWithTimestamp(Time);
+                DId = ((Eco.DataRepresentation.DefaultId)GetBoldObjectId(Locator)).CloneWithTimestamp(Time);
                 // The system's indexer resolves the cloned id to a locator for that time.
                 RTLocator = GetBoldSystem(Locator)[DId];
             }
@@ -153,7 +153,7 @@ namespace Elrevia.Eco.Internal
 		}
 
         
-        public static void FreeEmbeddedSingleLinksOfOtherEnd(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+        public static void FreeEmbeddedSingleLinksOfOtherEnd(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
 		{
             int i, j;
             TBoldObject Obj = GetBoldObject(Locator);
@@ -189,7 +189,7 @@ namespace Elrevia.Eco.Internal
             }
         }
 		
-		public static void EmbeddedSingleLinksFromObject(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+		public static void EmbeddedSingleLinksFromObject(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
 		{
             int i, EmbeddedIndex;
             TBoldRoleRTInfo RoleRTInfo;
@@ -213,7 +213,7 @@ namespace Elrevia.Eco.Internal
             }
         }
 		
-		public static void EmbeddedSingleLinksToObject(Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
+		public static void EmbeddedSingleLinksToObject(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
 		{
             if (Locator.EmbeddedSingleLinks != null)
             {
@@ -244,15 +244,15 @@ namespace Elrevia.Eco.Internal
             }
         }
 		
-		public static Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal CreateWithClassId(TBoldSystem BoldSystem, int TopSortedIndex)
+		public static Eco.Internal.CoreGate.IDefaultCacheLocatorInternal CreateWithClassId(TBoldSystem BoldSystem, int TopSortedIndex)
 		{
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Result = BoldSystem.LocatorFactory.CreateLocator();
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Result = BoldSystem.LocatorFactory.CreateLocator();
 
             Result.System = BoldSystem;
             // The id takes the current NextInternalId before the counter is advanced, so each new
             // locator gets a distinct internal id; for example, 7 is used and the counter becomes
             // 8.
-            Result.ObjectId = new Elrevia.Eco.DataRepresentation.InternalObjectId(BoldSystem.NextInternalId, TopSortedIndex);
+            Result.ObjectId = new Eco.DataRepresentation.InternalObjectId(BoldSystem.NextInternalId, TopSortedIndex);
 
             BoldSystem.NextInternalId++;
             // Every created locator is registered in the system's Locators.
@@ -261,9 +261,9 @@ namespace Elrevia.Eco.Internal
 			return Result;
         }
 		
-        public static Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal CreateWithObjectId(TBoldSystem BoldSystem, Elrevia.Eco.DataRepresentation.ObjectId BoldObjectID)
+        public static Eco.Internal.CoreGate.IDefaultCacheLocatorInternal CreateWithObjectId(TBoldSystem BoldSystem, Eco.DataRepresentation.ObjectId BoldObjectID)
 		{
-            Elrevia.Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Result = BoldSystem.LocatorFactory.CreateLocator();
+            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Result = BoldSystem.LocatorFactory.CreateLocator();
 
             Result.System = BoldSystem;
             // The given id is used as it is and NextInternalId is not changed.
@@ -368,7 +368,7 @@ namespace Elrevia.Eco.Internal
 		{
 			// Runs the BoldSystem unit's class constructor before any helper in this class is
 			// used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Internal.Units.BoldSystem).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle);
 		}
 	}
 }

@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal.Units { 
+namespace Eco.Internal.Units { 
 /// <summary>
 /// Initializations for unit BoldBase.
 /// </summary>
@@ -61,4 +61,4 @@ public sealed class BoldBase {
   public static void InitializeBase() {
   }
 } // class
-} // Elrevia.Eco.Internal.Units
+} // Eco.Internal.Units

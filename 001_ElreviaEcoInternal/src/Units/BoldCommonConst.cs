@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal.Units { 
+namespace Eco.Internal.Units { 
 /// <summary>
 /// Initializations for unit BoldCommonConst.
 /// </summary>
@@ -80,4 +80,4 @@ public sealed class BoldCommonConst {
   public static void InitializeCommonConst() {
   }
 } // class
-} // Elrevia.Eco.Internal.Units
+} // Eco.Internal.Units

@@ -1,6 +1,6 @@
 using Elrevia.Delphi.Units;
 using System.Runtime.CompilerServices;
-namespace Elrevia.Eco.Internal.Units
+namespace Eco.Internal.Units
 {
     public sealed class BoldEcoSpaceLists
     {

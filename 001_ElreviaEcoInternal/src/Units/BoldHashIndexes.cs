@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal.Units { 
+namespace Eco.Internal.Units { 
 /// <summary>
 /// Initializations for unit BoldHashIndexes.
 /// </summary>
@@ -24,4 +24,4 @@ public sealed class BoldHashIndexes {
   public static void InitializeHashIndexes() {
   }
 } // class
-} // Elrevia.Eco.Internal.Units
+} // Eco.Internal.Units

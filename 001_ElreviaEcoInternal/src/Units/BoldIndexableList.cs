@@ -4,9 +4,9 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal.Units { 
+namespace Eco.Internal.Units { 
 /// <summary>
 /// Initializations for unit BoldIndexableList.
 /// </summary>
@@ -35,4 +35,4 @@ public sealed class BoldIndexableList {
   public static void InitializeIndexableList() {
   }
 } // class
-} // Elrevia.Eco.Internal.Units
+} // Eco.Internal.Units

@@ -3,9 +3,9 @@ using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal.Units;
+using Eco.Internal.Units;
 
-namespace Elrevia.Eco.Internal.Units { 
+namespace Eco.Internal.Units { 
 /// <summary>
 /// Initializations for unit BoldIndexableListConsts.
 /// </summary>
@@ -31,4 +31,4 @@ public sealed class BoldIndexableListConsts {
   public static void InitializeIndexableListConsts() {
   }
 } // class
-} // Elrevia.Eco.Internal.Units
+} // Eco.Internal.Units

@@ -1,6 +1,6 @@
 using Elrevia.Delphi.Units;
 using System.Runtime.CompilerServices;
-namespace Elrevia.Eco.Internal.Units
+namespace Eco.Internal.Units
 {
     public sealed class BoldLockRegions
     {
@@ -15,18 +15,18 @@ namespace Elrevia.Eco.Internal.Units
         /// class fails IsA against the end's owner. A non-null subscriber is subscribed to that
         /// property's value. No subscription is made when null is returned.
         /// </summary>
-        internal static Elrevia.Eco.ObjectRepresentation.IObjectList GetAssociatedObjectList(Elrevia.Eco.ObjectRepresentation.IObject obj, Elrevia.Eco.UmlRt.IAssociationEnd associationEnd, Elrevia.Eco.Subscription.ISubscriber subscriber)
+        internal static Eco.ObjectRepresentation.IObjectList GetAssociatedObjectList(Eco.ObjectRepresentation.IObject obj, Eco.UmlRt.IAssociationEnd associationEnd, Eco.Subscription.ISubscriber subscriber)
         {
-            Elrevia.Eco.ObjectRepresentation.IObjectList result;
-            if (((Elrevia.Eco.UmlRt.IEcoClassifier)((Elrevia.Eco.ObjectRepresentation.IObjectContainer)obj).UmlClass.EcoClass).IsA(((Elrevia.Eco.UmlRt.IFeature)associationEnd).Owner))
+            Eco.ObjectRepresentation.IObjectList result;
+            if (((Eco.UmlRt.IEcoClassifier)((Eco.ObjectRepresentation.IObjectContainer)obj).UmlClass.EcoClass).IsA(((Eco.UmlRt.IFeature)associationEnd).Owner))
             {
-                Elrevia.Eco.ObjectRepresentation.IProperty property = ((Elrevia.Eco.ObjectRepresentation.IFeatured)obj).Properties[(Elrevia.Eco.UmlRt.IStructuralFeature)associationEnd];
+                Eco.ObjectRepresentation.IProperty property = ((Eco.ObjectRepresentation.IFeatured)obj).Properties[(Eco.UmlRt.IStructuralFeature)associationEnd];
                 // The cast assumes the property's collection is an IObjectList. Any other
                 // collection type throws InvalidCastException here.
-                result = (Elrevia.Eco.ObjectRepresentation.IObjectList)(object)((Elrevia.Eco.ObjectRepresentation.IElement)property).GetAsCollection();
+                result = (Eco.ObjectRepresentation.IObjectList)(object)((Eco.ObjectRepresentation.IElement)property).GetAsCollection();
                 if ((object)subscriber != null)
                 {
-                    ((Elrevia.Eco.ObjectRepresentation.IElement)property).SubscribeToValue(subscriber);
+                    ((Eco.ObjectRepresentation.IElement)property).SubscribeToValue(subscriber);
                 }
             }
             else
@@ -39,9 +39,9 @@ namespace Elrevia.Eco.Internal.Units
         /// Same result and subscription behaviour as GetAssociatedObjectList, including null for a
         /// non-matching class.
         /// </summary>
-        internal static Elrevia.Eco.ObjectRepresentation.IObjectList GetAssociatedObjects(Elrevia.Eco.ObjectRepresentation.IObject obj, Elrevia.Eco.UmlRt.IAssociationEnd associationEnd, Elrevia.Eco.Subscription.ISubscriber subscriber)
+        internal static Eco.ObjectRepresentation.IObjectList GetAssociatedObjects(Eco.ObjectRepresentation.IObject obj, Eco.UmlRt.IAssociationEnd associationEnd, Eco.Subscription.ISubscriber subscriber)
         {
-            Elrevia.Eco.ObjectRepresentation.IObjectList result = GetAssociatedObjectList(obj, associationEnd, subscriber);
+            Eco.ObjectRepresentation.IObjectList result = GetAssociatedObjectList(obj, associationEnd, subscriber);
             return result;
         }
         public static void InitializeLockRegions()

@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Internal.Units {
+namespace Eco.Internal.Units {
     using Elrevia.Delphi;
     using System;
     using System.Runtime.CompilerServices;

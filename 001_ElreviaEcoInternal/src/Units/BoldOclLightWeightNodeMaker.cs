@@ -1,7 +1,7 @@
-namespace Elrevia.Eco.Internal.Units {
+namespace Eco.Internal.Units {
     using Elrevia.Delphi;
-    using Elrevia.Eco.Ocl;
-    using Elrevia.Eco.UmlRt;
+    using Eco.Ocl;
+    using Eco.UmlRt;
     using System.Runtime.CompilerServices;
     
     

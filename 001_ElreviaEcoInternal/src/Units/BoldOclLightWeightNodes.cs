@@ -1,7 +1,7 @@
-namespace Elrevia.Eco.Internal.Units {
+namespace Eco.Internal.Units {
     using Elrevia.Delphi;
-    using Elrevia.Eco.ObjectRepresentation;
-    using Elrevia.Eco.Ocl;
+    using Eco.ObjectRepresentation;
+    using Eco.Ocl;
     using System.Runtime.CompilerServices;
     
     

@@ -1,6 +1,6 @@
-namespace Elrevia.Eco.Internal.Units {
+namespace Eco.Internal.Units {
     using Elrevia.Delphi;
-    using Elrevia.Eco.Ocl;
+    using Eco.Ocl;
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;

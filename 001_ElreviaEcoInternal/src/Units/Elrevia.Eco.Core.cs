@@ -1,9 +1,9 @@
 using Elrevia.Delphi;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.Internal;
-using Elrevia.Eco.ObjectRepresentation;
+using Eco.DataRepresentation;
+using Eco.Internal;
+using Eco.ObjectRepresentation;
 
-namespace Elrevia.Eco.Internal.Units
+namespace Eco.Internal.Units
 {
     /// <summary>
     /// Each constant is a resource key, not message text. The value is

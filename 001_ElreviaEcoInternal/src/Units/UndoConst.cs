@@ -1,6 +1,6 @@
 using Elrevia.Delphi;
 using System.Runtime.CompilerServices;
-namespace Elrevia.Eco.Internal.Units
+namespace Eco.Internal.Units
 {
     /// <summary>
     /// Resource keys for undo error messages. Each value is this class's qualified name, a colon

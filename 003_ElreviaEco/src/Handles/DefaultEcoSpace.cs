@@ -1,24 +1,24 @@
 using System;
 using System.ComponentModel;
 using System.Data;
-using Elrevia.Eco.Framework;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Handles.Design;
-using Elrevia.Eco.Framework.DefaultImpl;
-using Elrevia.Eco.Globalization;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.DesignTimeAttributes;
-using Elrevia.Eco.ObjectRepresentation;
+using Eco.Framework;
+using Eco.Persistence;
+using Eco.Services;
+using Eco.UmlRt;
+using Eco.Handles.Design;
+using Eco.Framework.DefaultImpl;
+using Eco.Globalization;
+using Eco.Subscription;
+using Eco.DesignTimeAttributes;
+using Eco.ObjectRepresentation;
 using System.ComponentModel.Design;
 
-namespace Elrevia.Eco.Handles
+namespace Eco.Handles
 {
 	[ToolboxItem(false), Designer("Elrevia.Eco.Handles.Design.EcoSpaceDesigner, Elrevia.Eco.Handles.Design", typeof(IRootDesigner)), ComponentHelp("Elrevia.Eco.Handles.Design.EcoSpaceInspector", "Elrevia.Eco.Handles.Design")]
 	public class DefaultEcoSpace : EcoSpace
 	{
-		protected Elrevia.Eco.Framework.DefaultImpl.EcoSpaceImpl EcoSpaceImplementation
+		protected Eco.Framework.DefaultImpl.EcoSpaceImpl EcoSpaceImplementation
 		{
 			get
 			{
@@ -26,7 +26,7 @@ namespace Elrevia.Eco.Handles
 			}
 		}
 
-		protected Elrevia.Eco.Framework.DefaultImpl.FrontsidePolicy FrontsidePolicy
+		protected Eco.Framework.DefaultImpl.FrontsidePolicy FrontsidePolicy
 		{
 			get
 			{
@@ -34,7 +34,7 @@ namespace Elrevia.Eco.Handles
 			}
 		}
 
-		protected Elrevia.Eco.Framework.DefaultImpl.LocatorFactory LocatorFactory
+		protected Eco.Framework.DefaultImpl.LocatorFactory LocatorFactory
 		{
 			get
 			{
@@ -42,7 +42,7 @@ namespace Elrevia.Eco.Handles
 			}
 		}
 
-		protected Elrevia.Eco.Framework.EcoServiceProvider EcoServiceProvider
+		protected Eco.Framework.EcoServiceProvider EcoServiceProvider
 		{
 			get
 			{
@@ -50,7 +50,7 @@ namespace Elrevia.Eco.Handles
 			}
 		}
 
-		protected Elrevia.Eco.Framework.ChangeHandler ChangeHandler
+		protected Eco.Framework.ChangeHandler ChangeHandler
 		{
 			get
 			{
@@ -58,7 +58,7 @@ namespace Elrevia.Eco.Handles
 			}
 		}
 
-		protected Elrevia.Eco.Framework.DefaultImpl.OclServiceImpl OclServiceImpl
+		protected Eco.Framework.DefaultImpl.OclServiceImpl OclServiceImpl
 		{
 			get
 			{
@@ -67,12 +67,12 @@ namespace Elrevia.Eco.Handles
 		}
 
 		private bool m_AllowDeactivateDirty = false;
-		private Elrevia.Eco.Framework.DefaultImpl.EcoSpaceImpl m_ecoSpaceImplementation = new Elrevia.Eco.Framework.DefaultImpl.EcoSpaceImpl();
-		private Elrevia.Eco.Framework.DefaultImpl.FrontsidePolicy m_frontsidePolicy = new Elrevia.Eco.Framework.DefaultImpl.FrontsidePolicy();
-		private Elrevia.Eco.Framework.DefaultImpl.LocatorFactory m_locatorFactory = new Elrevia.Eco.Framework.DefaultImpl.LocatorFactory();
-		private Elrevia.Eco.Framework.EcoServiceProvider m_ecoServiceProvider = new Elrevia.Eco.Framework.EcoServiceProvider();
-		private Elrevia.Eco.Framework.ChangeHandler m_changeHandler = new Elrevia.Eco.Framework.ChangeHandler();
-		private Elrevia.Eco.Framework.DefaultImpl.OclServiceImpl m_oclServiceImpl;
+		private Eco.Framework.DefaultImpl.EcoSpaceImpl m_ecoSpaceImplementation = new Eco.Framework.DefaultImpl.EcoSpaceImpl();
+		private Eco.Framework.DefaultImpl.FrontsidePolicy m_frontsidePolicy = new Eco.Framework.DefaultImpl.FrontsidePolicy();
+		private Eco.Framework.DefaultImpl.LocatorFactory m_locatorFactory = new Eco.Framework.DefaultImpl.LocatorFactory();
+		private Eco.Framework.EcoServiceProvider m_ecoServiceProvider = new Eco.Framework.EcoServiceProvider();
+		private Eco.Framework.ChangeHandler m_changeHandler = new Eco.Framework.ChangeHandler();
+		private Eco.Framework.DefaultImpl.OclServiceImpl m_oclServiceImpl;
 
 		public const string GetTypeSystemServiceName = "GetTypeSystemService";
 
@@ -80,7 +80,7 @@ namespace Elrevia.Eco.Handles
 		/// The type system is built once per process and shared by every DefaultEcoSpace instance;
 		/// the double-checked lock keeps concurrent first callers from building it twice.
 		/// </summary>
-		public static Elrevia.Eco.Services.ITypeSystemService GetTypeSystemService()
+		public static Eco.Services.ITypeSystemService GetTypeSystemService()
 		{
 			if (DefaultEcoSpace.typeSystemProvider == null)
 			{
@@ -98,17 +98,17 @@ namespace Elrevia.Eco.Handles
 			return DefaultEcoSpace.typeSystemProvider;
 		}
 
-		protected static Elrevia.Eco.Services.ITypeSystemService MakeTypeService(object dummy, System.Type ecoSpaceType)
+		protected static Eco.Services.ITypeSystemService MakeTypeService(object dummy, System.Type ecoSpaceType)
 		{
 			return MakeTypeService(ecoSpaceType);
 		}
 
-		protected virtual Elrevia.Eco.Services.ITypeSystemService GetTypeSystemProvider()
+		protected virtual Eco.Services.ITypeSystemService GetTypeSystemProvider()
 		{
 			return DefaultEcoSpace.GetTypeSystemService();
 		}
 
-		public static Elrevia.Eco.Services.ITypeSystemService MakeTypeService(System.Type ecoSpaceType)
+		public static Eco.Services.ITypeSystemService MakeTypeService(System.Type ecoSpaceType)
 		{
 			// A throwaway EcoSpaceImpl is created only to build the type service; it is not wired
 			// to this space.
@@ -132,7 +132,7 @@ namespace Elrevia.Eco.Handles
 			}
 		}
 
-		public override void SubscribeToActive(Elrevia.Eco.Subscription.ISubscriber subscriber)
+		public override void SubscribeToActive(Eco.Subscription.ISubscriber subscriber)
 		{
 			this.m_ecoSpaceImplementation.SubscribeToActive(subscriber);
 		}
@@ -237,7 +237,7 @@ namespace Elrevia.Eco.Handles
 			this.m_oclServiceImpl.Cache = this.m_ecoSpaceImplementation.Cache;
 			this.m_oclServiceImpl.ObjectRepresentationProvider = this.m_frontsidePolicy.ObjectRepresentationProvider;
 			this.m_ecoServiceProvider.RegisterEcoService(typeof(IObjectFactoryService), this.m_frontsidePolicy.ObjectFactoryService);
-			this.m_ecoServiceProvider.RegisterEcoService(typeof(Elrevia.Eco.ObjectImplementation.IInternalObjectContentFactory), this.m_frontsidePolicy.InternalObjectContentFactory);
+			this.m_ecoServiceProvider.RegisterEcoService(typeof(Eco.ObjectImplementation.IInternalObjectContentFactory), this.m_frontsidePolicy.InternalObjectContentFactory);
 			this.m_ecoServiceProvider.RegisterEcoService(typeof(IExternalIdService), this.m_ecoSpaceImplementation.ExternalIdService);
 			this.m_ecoServiceProvider.RegisterEcoService(typeof(IUndoService), this.m_ecoSpaceImplementation.UndoService);
 			this.m_ecoServiceProvider.RegisterEcoService(typeof(IStateService), this.m_ecoSpaceImplementation.StateService);
@@ -275,10 +275,10 @@ namespace Elrevia.Eco.Handles
 			}
 		}
 
-		private Elrevia.Eco.Persistence.PersistenceMapper persistenceMapper;
+		private Eco.Persistence.PersistenceMapper persistenceMapper;
 
 		[DefaultValue(null), LocalizableCategory("sCategoryPersistence"), LocalizableDescription("sPropertyPersistenceMapper")]
-		public Elrevia.Eco.Persistence.PersistenceMapper PersistenceMapper
+		public Eco.Persistence.PersistenceMapper PersistenceMapper
 		{
 			get
 			{

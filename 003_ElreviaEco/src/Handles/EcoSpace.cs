@@ -1,10 +1,10 @@
 using System;
 using System.ComponentModel;
-using Elrevia.Eco.Handles;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.UmlRt;
+using Eco.Handles;
+using Eco.ObjectRepresentation;
+using Eco.UmlRt;
 
-namespace Elrevia.Eco.Handles
+namespace Eco.Handles
 {
 	[ToolboxItem(false)]
 	public abstract class EcoSpace : Component, IEcoServiceProvider
@@ -48,7 +48,7 @@ namespace Elrevia.Eco.Handles
 
 		public abstract IEcoTypeSystem TypeSystem { get; }
 
-		public abstract void SubscribeToActive(Elrevia.Eco.Subscription.ISubscriber subscriber);
+		public abstract void SubscribeToActive(Eco.Subscription.ISubscriber subscriber);
 
 		protected override void Dispose(bool disposing)
 		{

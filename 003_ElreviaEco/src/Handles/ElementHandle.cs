@@ -4,15 +4,15 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Collections;
 
-using Elrevia.Eco.Exceptions;
-using Elrevia.Eco.Globalization;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Support.Deriver;
-using Elrevia.Eco.ObjectRepresentation;
+using Eco.Exceptions;
+using Eco.Globalization;
+using Eco.Services;
+using Eco.Subscription;
+using Eco.UmlRt;
+using Eco.Support.Deriver;
+using Eco.ObjectRepresentation;
 
-namespace Elrevia.Eco.Handles
+namespace Eco.Handles
 {
 	public abstract class ElementHandle : Component, IStaticContext, IEcoServiceProvider, ISubscribableElementProvider, IElementProvider, ITypedList, IBindingList, IList, ICollection, IEnumerable
 	{

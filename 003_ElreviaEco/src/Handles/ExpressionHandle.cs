@@ -1,15 +1,15 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using Elrevia.Eco.Handles.Design;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.Globalization;
-using Elrevia.Eco.Logging;
+using Eco.Handles.Design;
+using Eco.Services;
+using Eco.UmlRt;
+using Eco.ObjectRepresentation;
+using Eco.Subscription;
+using Eco.Globalization;
+using Eco.Logging;
 
-namespace Elrevia.Eco.Handles
+namespace Eco.Handles
 {
     [ToolboxItem(true), ToolboxBitmapAttribute(typeof(ExpressionHandle), "Elrevia.Eco.Handles.ExpressionHandle.bmp")]
     public sealed class ExpressionHandle : RootedHandle, IHasEditableExpression
@@ -29,7 +29,7 @@ namespace Elrevia.Eco.Handles
 		/// and subscribes so later changes can trigger a re-derive. While inactive the element is
 		/// cleared instead.
 		/// </summary>
-		protected override void DeriveAndSubscribe(Elrevia.Eco.Subscription.ISubscriber valueChangeSubscriber, Elrevia.Eco.Subscription.ISubscriber resubscribeSubscriber)
+		protected override void DeriveAndSubscribe(Eco.Subscription.ISubscriber valueChangeSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
 			if (Active)
 			{

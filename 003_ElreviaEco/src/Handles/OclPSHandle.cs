@@ -1,14 +1,14 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
-using Elrevia.Eco.Handles.Design;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.Globalization;
+using Eco.Handles.Design;
+using Eco.UmlRt;
+using Eco.Services;
+using Eco.ObjectRepresentation;
+using Eco.Subscription;
+using Eco.Globalization;
 
-namespace Elrevia.Eco.Handles
+namespace Eco.Handles
 {
 	[ToolboxItem(true), ToolboxBitmapAttribute(typeof(OclPSHandle), "Elrevia.Eco.Handles.OclPSHandle.bmp")]
 	public sealed class OclPSHandle : RootedHandle, IHasEditableExpression
@@ -82,7 +82,7 @@ namespace Elrevia.Eco.Handles
 			IElement element = this.EffectiveRootValue();
 			try
 			{
-				Elrevia.Eco.Persistence.AbstractCondition condition = ((IOclService)GetEcoService(typeof(IOclService))).CreateRetrieveCondition(element, this.EffectiveVariables(), m_Expression);
+				Eco.Persistence.AbstractCondition condition = ((IOclService)GetEcoService(typeof(IOclService))).CreateRetrieveCondition(element, this.EffectiveVariables(), m_Expression);
 				InternalElement = ((IPersistenceService)GetEcoService(typeof(IPersistenceService))).GetAllWithCondition(condition);
 				this.ElementChanged();
 			}

@@ -1,13 +1,13 @@
 using System;
 using System.Text;
 using System.ComponentModel;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Globalization;
+using Eco.Services;
+using Eco.Subscription;
+using Eco.UmlRt;
+using Eco.ObjectRepresentation;
+using Eco.Globalization;
 
-namespace Elrevia.Eco.Handles
+namespace Eco.Handles
 {
 	[TypeConverter("Elrevia.Eco.Handles.Design.OclVariableConverter, Elrevia.Eco.Handles.Design"), Serializable()]
 	public sealed class OclVariable
@@ -18,7 +18,7 @@ namespace Elrevia.Eco.Handles
 		/// </summary>
 		private sealed class VariableDefinition : IExternalVariable
 		{
-			private Elrevia.Eco.Handles.ElementHandle elementHandle;
+			private Eco.Handles.ElementHandle elementHandle;
 			private String variableName;
 
 			IElement IExternalVariable.Element
@@ -65,14 +65,14 @@ namespace Elrevia.Eco.Handles
 				}
 			}
 
-			public VariableDefinition(String aVariableName, Elrevia.Eco.Handles.ElementHandle aHandle)
+			public VariableDefinition(String aVariableName, Eco.Handles.ElementHandle aHandle)
 			{
 				variableName = aVariableName;
 				elementHandle = aHandle;
 			}
 
 
-			public Elrevia.Eco.Handles.ElementHandle ElementHandle
+			public Eco.Handles.ElementHandle ElementHandle
 			{
 				get
 				{
@@ -108,7 +108,7 @@ namespace Elrevia.Eco.Handles
 			SetDefinition("", null);
 		}
 
-		public OclVariable(String variableName, Elrevia.Eco.Handles.ElementHandle elementHandle)
+		public OclVariable(String variableName, Eco.Handles.ElementHandle elementHandle)
 		{
 			SetDefinition(variableName, elementHandle);
 		}
@@ -122,7 +122,7 @@ namespace Elrevia.Eco.Handles
 			variableDefinition = oclVariable.variableDefinition;
 		}
 
-		private void SetDefinition(String variableName, Elrevia.Eco.Handles.ElementHandle elementHandle)
+		private void SetDefinition(String variableName, Eco.Handles.ElementHandle elementHandle)
 		{
 			// Definitions are immutable, so every edit replaces the whole definition and then lets
 			// the owning collection resubscribe.
@@ -132,7 +132,7 @@ namespace Elrevia.Eco.Handles
 		}
 
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		internal Elrevia.Eco.Services.IExternalVariable Variable
+		internal Eco.Services.IExternalVariable Variable
 		{
 			get
 			{

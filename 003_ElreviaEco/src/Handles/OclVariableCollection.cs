@@ -1,16 +1,16 @@
 using System;
 using System.Collections;
 using System.Text;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.Globalization;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.Handles;
+using Eco.Services;
+using Eco.Globalization;
+using Eco.Subscription;
+using Eco.Handles;
 
-namespace Elrevia.Eco.Handles
+namespace Eco.Handles
 {
 	public sealed class OclVariableCollection : CollectionBase, IExternalVariableList
 	{
-		private Elrevia.Eco.Subscription.Publisher publisher = new Elrevia.Eco.Subscription.Publisher();
+		private Eco.Subscription.Publisher publisher = new Eco.Subscription.Publisher();
 
 		void IExternalVariableList.Subscribe(ISubscriber subscriber)
 		{

@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using Elrevia.Eco.Globalization;
+using Eco.Globalization;
 
-namespace Elrevia.Eco.Handles
+namespace Eco.Handles
 {
     [ToolboxBitmapAttribute(typeof(OclVariables), "Elrevia.Eco.Handles.OclVariables.bmp")]
     public sealed class OclVariables : Component

@@ -1,7 +1,7 @@
 using System;
-using Elrevia.Eco.Internal.DefaultImpl;
+using Eco.Internal.DefaultImpl;
 
-namespace Elrevia.Eco.Logging
+namespace Eco.Logging
 {
 	public abstract class LogEngine
 	{

@@ -1,7 +1,7 @@
 using System.ComponentModel;
-using Elrevia.Eco.Services;
+using Eco.Services;
 
-namespace Elrevia.Eco.Persistence
+namespace Eco.Persistence
 {
 	public abstract class PersistenceMapper : Component, IPersistencemapperProvider
 	{

@@ -1,8 +1,8 @@
 using System;
 using System.Collections;
-using Elrevia.Eco.ObjectRepresentation;
+using Eco.ObjectRepresentation;
 
-namespace Elrevia.Eco.Framework
+namespace Eco.Framework
 {
 
 	public class EcoServiceProvider : IEcoServiceProvider

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
-using Elrevia.Eco.Globalization;
+using Eco.Globalization;
 
-namespace Elrevia.Eco.Globalization
+namespace Eco.Globalization
 {
 	/// <summary>
 	/// The constructor argument is a resource key, not the displayed category name.

@@ -1,8 +1,8 @@
 using System;
 using System.ComponentModel;
-using Elrevia.Eco.Globalization;
+using Eco.Globalization;
 
-namespace Elrevia.Eco.Globalization
+namespace Eco.Globalization
 {
 	/// <summary>
 	/// Looks up the description text through ResManager the first time it is read, then caches it.

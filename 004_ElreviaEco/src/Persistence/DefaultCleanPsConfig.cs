@@ -1,6 +1,6 @@
 using System.Collections.Specialized;
 
-namespace Elrevia.Eco.Persistence
+namespace Eco.Persistence
 {
 	public sealed class DefaultCleanPsConfig : IConfigureCleanPS
 	{

@@ -1,12 +1,12 @@
-namespace Elrevia.Eco.Handles
+namespace Eco.Handles
 {
     #region Using directives
   
     using System;
     using System.Collections.Specialized;
     using System.Windows.Forms;
-    using Elrevia.Eco.Globalization;
-    using Elrevia.Eco.Persistence;
+    using Eco.Globalization;
+    using Eco.Persistence;
 
 
     #endregion

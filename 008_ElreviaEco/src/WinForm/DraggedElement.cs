@@ -1,8 +1,8 @@
 using System.Security.Permissions;
 
-using Elrevia.Eco.ObjectRepresentation;
+using Eco.ObjectRepresentation;
 
-namespace Elrevia.Eco.WinForm
+namespace Eco.WinForm
 {
 	/// <summary>
 	/// Wrapper for an <see cref="IElement"/>.

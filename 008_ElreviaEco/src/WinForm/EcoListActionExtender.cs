@@ -6,14 +6,14 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections;
 
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Handles;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.AutoContainers;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Globalization;
+using Eco.Persistence;
+using Eco.Handles;
+using Eco.Services;
+using Eco.AutoContainers;
+using Eco.ObjectRepresentation;
+using Eco.Globalization;
 
-namespace Elrevia.Eco.WinForm
+namespace Eco.WinForm
 {
 	/// <summary>
 	/// Extends a <see cref="Button"/> with functionality to move and

@@ -1,16 +1,16 @@
 using System;
 using System.Windows.Forms;
 using System.Reflection;
-using Elrevia.Eco.Handles;
-using Elrevia.Eco.ObjectRepresentation;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.Persistence;
+using Eco.Handles;
+using Eco.ObjectRepresentation;
+using Eco.Services;
+using Eco.Persistence;
 
-namespace Elrevia.Eco.WinForm
+namespace Eco.WinForm
 {
 	/// <summary>
 	/// Provides a set of common, static helper methods related to
-	/// Windows Forms and Elrevia.Eco.ObjectRepresentation.
+	/// Windows Forms and Eco.ObjectRepresentation.
 	/// </summary>
 	public sealed class EcoWinFormHelper
 	{
@@ -32,7 +32,7 @@ namespace Elrevia.Eco.WinForm
 		}
 
         /// <summary>
-        /// Gets the orginal Elrevia.Eco.ObjectRepresentation.IElement.
+        /// Gets the orginal Eco.ObjectRepresentation.IElement.
         /// </summary>
         /// <param name="e">
         /// <see cref="Elrevia.Eco.ObjectRepresentation.IElement"/> data.

@@ -5,11 +5,11 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal;
-using Elrevia.Eco.Internal.Units;
-using Elrevia.Eco.Persistence.Configuration;
+using Eco.Internal;
+using Eco.Internal.Units;
+using Eco.Persistence.Configuration;
 
-namespace Elrevia.Eco
+namespace Eco
 {
 	[TUnitName("Elrevia.Eco.AbstractModelValidator")]
 	public partial class AbstractModelValidator
@@ -203,7 +203,7 @@ namespace Elrevia.Eco
 		{
 			// Forces the static constructor of the matching unit type to run before this class is
 			// used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Units.AbstractModelValidator).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Units.AbstractModelValidator).TypeHandle);
 		}
 	}
 }

@@ -1,19 +1,19 @@
-namespace Elrevia.Eco
+namespace Eco
 {
 	using System;
 	using System.Collections.Specialized;
 	using System.Reflection;
 	using System.Runtime.InteropServices;
 	using Elrevia.Delphi;
-	using Elrevia.Eco.Internal;
-	using Elrevia.Eco.Persistence.Configuration;
+	using Eco.Internal;
+	using Eco.Persistence.Configuration;
 
-	partial class EcoServiceProvider: global::Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider, global::Elrevia.Eco.Services.ITypeSystemService, global::Elrevia.Eco.IMoldModelProvider
+	partial class EcoServiceProvider: global::Eco.ObjectRepresentation.IEcoServiceProvider, global::Eco.Services.ITypeSystemService, global::Eco.IMoldModelProvider
 	{
 		internal TBoldSystemTypeInfo SystemTypeInfoSource;
 		internal TBoldRegionDefinitions ParsedRegionDefinitions;
 		internal TMoldModel SourceMoldModel;
-		internal global::Elrevia.Eco.Services.IOclTypeService OclTypeService;
+		internal global::Eco.Services.IOclTypeService OclTypeService;
 		/// <summary>
 		/// Answers only three service types and returns null for any other, including services the
 		/// space itself provides.
@@ -21,11 +21,11 @@ namespace Elrevia.Eco
 		public object GetEcoService(System.Type serviceType)
 		{
 			object result;
-			if (global::System.Object.Equals(serviceType, typeof( Elrevia.Eco.Services.ITypeSystemService )))
+			if (global::System.Object.Equals(serviceType, typeof( Eco.Services.ITypeSystemService )))
 				result = this;
-			else if (global::System.Object.Equals(serviceType, typeof( Elrevia.Eco.Services.IOclTypeService )))
+			else if (global::System.Object.Equals(serviceType, typeof( Eco.Services.IOclTypeService )))
 				result = this.OclTypeService;
-			else if (global::System.Object.Equals(serviceType, typeof( Elrevia.Eco.Services.IVariableFactoryService )))
+			else if (global::System.Object.Equals(serviceType, typeof( Eco.Services.IVariableFactoryService )))
 				result = this.SystemTypeInfo.VariableFactoryService;
 			else result = null;
 			return result;
@@ -41,11 +41,11 @@ namespace Elrevia.Eco
 			}
 		}
 
-		public global::Elrevia.Eco.UmlRt.IEcoTypeSystem TypeSystem
+		public global::Eco.UmlRt.IEcoTypeSystem TypeSystem
 		{
 			get
 			{
-				global::Elrevia.Eco.UmlRt.IEcoTypeSystem result;
+				global::Eco.UmlRt.IEcoTypeSystem result;
 				result = this.SystemTypeInfo;
 				return result;
 			}
@@ -153,7 +153,7 @@ namespace Elrevia.Eco
 				this.ParsedRegionDefinitions = new TBoldRegionDefinitions();
 				Parser = new TBoldRegionParser(this.ParsedRegionDefinitions, this.TypeSystem);
 				if (!Parser.Parse(this.SourceMoldModel.RegionDefinitions))
-					throw new global::Elrevia.Eco.Internal.EBoldBadLockExpression(global::Elrevia.Eco.Internal.Units.BoldUtils.StringCollectionToString(Parser.Errors));
+					throw new global::Eco.Internal.EBoldBadLockExpression(global::Eco.Internal.Units.BoldUtils.StringCollectionToString(Parser.Errors));
 			}
 
 			result = ParsedRegionDefinitions;
@@ -167,17 +167,17 @@ namespace Elrevia.Eco
 			string FModelName;
 			object[] Attributes;
 			ReflectionReader EcoSpaceReader;
-			global::Elrevia.Eco.UmlCodeAttributes.EcoSpaceAttribute atr;
+			global::Eco.UmlCodeAttributes.EcoSpaceAttribute atr;
 			// This is the model name used when the space type carries no EcoSpace attribute.
 			FModelName = "BusinessClasses";
-			atr = System.Attribute.GetCustomAttribute(ecoSpaceType, typeof( global::Elrevia.Eco.UmlCodeAttributes.EcoSpaceAttribute )) as global::Elrevia.Eco.UmlCodeAttributes.EcoSpaceAttribute;
+			atr = System.Attribute.GetCustomAttribute(ecoSpaceType, typeof( global::Eco.UmlCodeAttributes.EcoSpaceAttribute )) as global::Eco.UmlCodeAttributes.EcoSpaceAttribute;
 			if (atr != null)
 				FModelName = atr.Name;
 			this.SourceMoldModel = new TMoldModel(FModelName);
 			EcoSpaceReader = new ReflectionReader();
 			// Every package attribute on the space type is read into the same model, in the order
 			// reflection returns them; with no such attributes the model stays empty.
-			Attributes = System.Attribute.GetCustomAttributes(ecoSpaceType, typeof( global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackageAttribute ));
+			Attributes = System.Attribute.GetCustomAttributes(ecoSpaceType, typeof( global::Eco.UmlCodeAttributes.EcoSpacePackageAttribute ));
 			{
 				int _d0 = 0;
 				__loopctr_4_end = ((Attributes != null) ? (Attributes.Length) : (0)) - 1;
@@ -187,7 +187,7 @@ namespace Elrevia.Eco
 					__loopctr_4_end = __loopctr_4_end + 1;
 					do
 					{
-						EcoSpaceReader.ReadPackage(((global::Elrevia.Eco.UmlCodeAttributes.EcoSpacePackageAttribute)Attributes[__loopctr_4_start]).Package, SourceMoldModel);
+						EcoSpaceReader.ReadPackage(((global::Eco.UmlCodeAttributes.EcoSpacePackageAttribute)Attributes[__loopctr_4_start]).Package, SourceMoldModel);
 						System.Math.Max(System.Threading.Interlocked.Increment(ref __loopctr_4_start), __loopctr_4_start - (1));
 					}
 					while (__loopctr_4_start != __loopctr_4_end);
@@ -284,7 +284,7 @@ namespace Elrevia.Eco
 		static EcoServiceProvider()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
-							typeof(global::Elrevia.Eco.Units.AbstractEcoSpace).TypeHandle );
+							typeof(global::Eco.Units.AbstractEcoSpace).TypeHandle );
 		}
 	}
 }

@@ -1,17 +1,17 @@
-namespace Elrevia.Eco
+namespace Eco
 {
 	using System;
 	using System.Reflection;
 	using System.Runtime.InteropServices;
 	using Elrevia.Delphi;
-	using Elrevia.Eco.Internal;
+	using Eco.Internal;
 
 	[global::Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.AbstractEcoSpace")]
-	public partial class EcoSpaceImpl: global::Elrevia.Eco.Internal.CoreGate.IDefaultEcoSpaceImpl
+	public partial class EcoSpaceImpl: global::Eco.Internal.CoreGate.IDefaultEcoSpaceImpl
 	{
-		public global::Elrevia.Eco.Framework.IPersistenceHandler get_PersistenceHandler()
+		public global::Eco.Framework.IPersistenceHandler get_PersistenceHandler()
 		{
-			global::Elrevia.Eco.Framework.IPersistenceHandler result;
+			global::Eco.Framework.IPersistenceHandler result;
 			result = this.FPersistenceHandler;
 			return result;
 		}
@@ -20,21 +20,21 @@ namespace Elrevia.Eco
 		/// Each call builds a new provider, which reads the model from the space type's attributes
 		/// again; the result is not cached here.
 		/// </summary>
-		public global::Elrevia.Eco.Services.ITypeSystemService MakeTypeService(global::System.Type ecoSpaceType)
+		public global::Eco.Services.ITypeSystemService MakeTypeService(global::System.Type ecoSpaceType)
 		{
-			global::Elrevia.Eco.Services.ITypeSystemService result;
-			result = new global::Elrevia.Eco.EcoServiceProvider(ecoSpaceType);
+			global::Eco.Services.ITypeSystemService result;
+			result = new global::Eco.EcoServiceProvider(ecoSpaceType);
 			return result;
 		}
 
 		bool isActive;
 		TBoldSystem boldSystem;
-		global::Elrevia.Eco.Subscription.Publisher activePublisher;
+		global::Eco.Subscription.Publisher activePublisher;
 		bool optimisticLocking;
 		bool updateWholeObjects;
-		global::Elrevia.Eco.Services.IExternalIdService externalIdService;
-		global::Elrevia.Eco.Cache.ICache undoCache;
-		global::Elrevia.Eco.Services.ITypeSystemService typeSystemService;
+		global::Eco.Services.IExternalIdService externalIdService;
+		global::Eco.Cache.ICache undoCache;
+		global::Eco.Services.ITypeSystemService typeSystemService;
 		public bool GetActive()
 		{
 			bool result;
@@ -42,18 +42,18 @@ namespace Elrevia.Eco
 			return result;
 		}
 
-		public void Activate(global::Elrevia.Eco.Persistence.IPersistenceMapper PersistenceMapper)
+		public void Activate(global::Eco.Persistence.IPersistenceMapper PersistenceMapper)
 		{
 			TBoldRegionFactory lRegionFactory;
-			global::Elrevia.Eco.EcoServiceProvider lService;
+			global::Eco.EcoServiceProvider lService;
 			// Refuses to activate when the type system cannot run, and puts the reason into the
 			// exception text.
 			if (!this.typeSystemService.TypeSystem.IsRunnable)
-				throw new global::Elrevia.Eco.Internal.EcoException(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Eco.Internal.Units.BoldHandlesConst), "Elrevia.Eco.Internal.BoldHandlesConst:sInitializationError"), new object[2]{
-						"\n\r", this.typeSystemService.TypeSystem.NonRunnableReason}, global::Elrevia.Eco.Internal.EcoExceptionFlags.None);
+				throw new global::Eco.Internal.EcoException(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldHandlesConst), "Elrevia.Eco.Internal.BoldHandlesConst:sInitializationError"), new object[2]{
+						"\n\r", this.typeSystemService.TypeSystem.NonRunnableReason}, global::Eco.Internal.EcoExceptionFlags.None);
 			// This cast throws when the type system service was supplied as some other
 			// implementation of ITypeSystemService.
-			lService = (global::Elrevia.Eco.EcoServiceProvider)this.typeSystemService;
+			lService = (global::Eco.EcoServiceProvider)this.typeSystemService;
 			// Reading RegionDefinitions parses them on first use, so a malformed region definition
 			// fails activation here, before any state has been changed.
 			lRegionFactory = new TBoldRegionFactory(lService.RegionDefinitions, this.typeSystemService.TypeSystem);
@@ -81,19 +81,19 @@ namespace Elrevia.Eco
 		/// <summary>
 		/// Returns the mapper that was in use, so the caller can pass it back into Activate later.
 		/// </summary>
-		public global::Elrevia.Eco.Persistence.IPersistenceMapper DeActivate()
+		public global::Eco.Persistence.IPersistenceMapper DeActivate()
 		{
-			global::Elrevia.Eco.Persistence.IPersistenceMapper result;
+			global::Eco.Persistence.IPersistenceMapper result;
 			// The mapper is read before teardown and is not cleared from the handler afterwards.
 			result = this.FPersistenceHandler.PersistenceMapper;
-			((TBoldSystem)global::Elrevia.Eco.Internal.Units.BoldBase.ObjectForInterface(boldSystem)).EnsureCanDestroy(  );
+			((TBoldSystem)global::Eco.Internal.Units.BoldBase.ObjectForInterface(boldSystem)).EnsureCanDestroy(  );
 			boldSystem.Active = false;
 			isActive = false;
 			activePublisher.Send(this, global::System.EventArgs.Empty);
 			return result;
 		}
 
-		public void SubscribeToActive(global::Elrevia.Eco.Subscription.ISubscriber subscriber)
+		public void SubscribeToActive(global::Eco.Subscription.ISubscriber subscriber)
 		{
 			activePublisher.AddSubscription(subscriber);
 		}
@@ -136,30 +136,30 @@ namespace Elrevia.Eco
 		/// </summary>
 		public EcoSpaceImpl()
 		{
-			this.activePublisher = new global::Elrevia.Eco.Subscription.Publisher();
+			this.activePublisher = new global::Eco.Subscription.Publisher();
 			FPersistenceHandler = new TBoldSystemPersistenceHandler();
 			boldSystem = new TBoldSystem();
 			externalIdService = new TBoldExternalIdServiceImpl(boldSystem);
 			undoCache = new UndoCacheWrapper(boldSystem.AsIEcoCacheSpace, boldSystem.UndoHandler);
 		}
 
-		public global::Elrevia.Eco.Cache.ICache get_UndoCache()
+		public global::Eco.Cache.ICache get_UndoCache()
 		{
-			global::Elrevia.Eco.Cache.ICache result;
+			global::Eco.Cache.ICache result;
 			result = undoCache;
 			return result;
 		}
 
-		public global::Elrevia.Eco.Cache.ICache get_Cache()
+		public global::Eco.Cache.ICache get_Cache()
 		{
-			global::Elrevia.Eco.Cache.ICache result;
+			global::Eco.Cache.ICache result;
 			result = boldSystem.AsIEcoCacheSpace;
 			return result;
 		}
 
-		public global::Elrevia.Eco.Services.IExternalIdService get_ExternalIdService()
+		public global::Eco.Services.IExternalIdService get_ExternalIdService()
 		{
-			global::Elrevia.Eco.Services.IExternalIdService result;
+			global::Eco.Services.IExternalIdService result;
 			result = externalIdService;
 			return result;
 		}
@@ -167,10 +167,10 @@ namespace Elrevia.Eco
 		/// <summary>
 		/// The cast throws when the system's undo handler does not implement IUndoService.
 		/// </summary>
-		public global::Elrevia.Eco.Services.IUndoService get_UndoService()
+		public global::Eco.Services.IUndoService get_UndoService()
 		{
-			global::Elrevia.Eco.Services.IUndoService result;
-			result = (Elrevia.Eco.Services.IUndoService)boldSystem.UndoHandler;
+			global::Eco.Services.IUndoService result;
+			result = (Eco.Services.IUndoService)boldSystem.UndoHandler;
 			return result;
 		}
 
@@ -178,53 +178,53 @@ namespace Elrevia.Eco
 		/// The same system object supplies the state, persistence and version services, so all
 		/// three share one state.
 		/// </summary>
-		public global::Elrevia.Eco.Services.IStateService get_StateService()
+		public global::Eco.Services.IStateService get_StateService()
 		{
-			global::Elrevia.Eco.Services.IStateService result;
+			global::Eco.Services.IStateService result;
 			result = boldSystem;
 			return result;
 		}
 
-		public global::Elrevia.Eco.Services.IPersistenceService get_PersistenceService()
+		public global::Eco.Services.IPersistenceService get_PersistenceService()
 		{
-			global::Elrevia.Eco.Services.IPersistenceService result;
+			global::Eco.Services.IPersistenceService result;
 			result = boldSystem;
 			return result;
 		}
 
-		public global::Elrevia.Eco.Services.IVersionService get_VersionService()
+		public global::Eco.Services.IVersionService get_VersionService()
 		{
-			global::Elrevia.Eco.Services.IVersionService result;
+			global::Eco.Services.IVersionService result;
 			result = boldSystem;
 			return result;
 		}
 
-		public global::Elrevia.Eco.Services.IDirtyListService get_DirtyListService()
+		public global::Eco.Services.IDirtyListService get_DirtyListService()
 		{
-			global::Elrevia.Eco.Services.IDirtyListService result;
+			global::Eco.Services.IDirtyListService result;
 			result = boldSystem.DirtyListService;
 			return result;
 		}
 
-		public global::Elrevia.Eco.Services.IExtentService get_ExtentService()
+		public global::Eco.Services.IExtentService get_ExtentService()
 		{
-			global::Elrevia.Eco.Services.IExtentService result;
+			global::Eco.Services.IExtentService result;
 			result = boldSystem.ExtentService;
 			return result;
 		}
 
-		public global::Elrevia.Eco.Services.IVariableFactoryService get_VariableFactoryService()
+		public global::Eco.Services.IVariableFactoryService get_VariableFactoryService()
 		{
-			global::Elrevia.Eco.Services.IVariableFactoryService result;
+			global::Eco.Services.IVariableFactoryService result;
 			result = boldSystem.VariableFactoryService;
 			return result;
 		}
 
-		public global::Elrevia.Eco.Framework.IObjectRepresentationProvider ObjectRepresentationProvider
+		public global::Eco.Framework.IObjectRepresentationProvider ObjectRepresentationProvider
 		{
 			get
 			{
-				global::Elrevia.Eco.Framework.IObjectRepresentationProvider result;
+				global::Eco.Framework.IObjectRepresentationProvider result;
 				result = boldSystem.ObjectRepresentationProvider;
 				return result;
 			}
@@ -234,11 +234,11 @@ namespace Elrevia.Eco
 			}
 		}
 
-		public global::Elrevia.Eco.Services.IObjectFactoryService ObjectFactoryService
+		public global::Eco.Services.IObjectFactoryService ObjectFactoryService
 		{
 			get
 			{
-				global::Elrevia.Eco.Services.IObjectFactoryService result;
+				global::Eco.Services.IObjectFactoryService result;
 				result = boldSystem.ObjectFactory;
 				return result;
 			}
@@ -248,11 +248,11 @@ namespace Elrevia.Eco
 			}
 		}
 
-		public global::Elrevia.Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory LocatorFactory
+		public global::Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory LocatorFactory
 		{
 			get
 			{
-				global::Elrevia.Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory result;
+				global::Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory result;
 				result = boldSystem.LocatorFactory;
 				return result;
 			}
@@ -262,11 +262,11 @@ namespace Elrevia.Eco
 			}
 		}
 
-		public global::Elrevia.Eco.Services.ITypeSystemService TypeSystemService
+		public global::Eco.Services.ITypeSystemService TypeSystemService
 		{
 			get
 			{
-				global::Elrevia.Eco.Services.ITypeSystemService result;
+				global::Eco.Services.ITypeSystemService result;
 				result = this.typeSystemService;
 				return result;
 			}
@@ -276,17 +276,17 @@ namespace Elrevia.Eco
 			{
 				this.typeSystemService = value;
 				if (value != null)
-					boldSystem.BoldSystemTypeInfo = ((global::Elrevia.Eco.EcoServiceProvider)value).SystemTypeInfo;
+					boldSystem.BoldSystemTypeInfo = ((global::Eco.EcoServiceProvider)value).SystemTypeInfo;
 				else
 					boldSystem.BoldSystemTypeInfo = null;
 			}
 		}
 
-		public global::Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider EcoServiceProvider
+		public global::Eco.ObjectRepresentation.IEcoServiceProvider EcoServiceProvider
 		{
 			get
 			{
-				global::Elrevia.Eco.ObjectRepresentation.IEcoServiceProvider result;
+				global::Eco.ObjectRepresentation.IEcoServiceProvider result;
 				result = boldSystem.EcoServiceProvider;
 				return result;
 			}
@@ -296,11 +296,11 @@ namespace Elrevia.Eco
 			}
 		}
 
-		public global::Elrevia.Eco.Framework.IChangeHandler ChangeHandler
+		public global::Eco.Framework.IChangeHandler ChangeHandler
 		{
 			get
 			{
-				global::Elrevia.Eco.Framework.IChangeHandler result;
+				global::Eco.Framework.IChangeHandler result;
 				result = boldSystem.ChangeHandler;
 				return result;
 			}
@@ -379,7 +379,7 @@ namespace Elrevia.Eco
 		static EcoSpaceImpl()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(
-							typeof(global::Elrevia.Eco.Units.AbstractEcoSpace).TypeHandle );
+							typeof(global::Eco.Units.AbstractEcoSpace).TypeHandle );
 		}
 	}
 }

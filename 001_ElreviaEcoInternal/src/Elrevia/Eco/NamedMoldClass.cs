@@ -4,9 +4,9 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Eco.Internal;
+using Eco.Internal;
 
-namespace Elrevia.Eco
+namespace Eco
 {
 	internal partial class NamedMoldClass : IComparable
 	{
@@ -116,7 +116,7 @@ namespace Elrevia.Eco
 		{
 			// Forces the static constructor of the matching unit type to run before this class is
 			// used.
-			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Eco.Units.ModelValidator).TypeHandle);
+			RuntimeHelpers.RunClassConstructor(typeof(Eco.Units.ModelValidator).TypeHandle);
 		}
 	}
 }

@@ -1,12 +1,12 @@
 using System;
 
-namespace Elrevia.Eco.Persistence.Configuration
+namespace Eco.Persistence.Configuration
 {
 	/// <summary>
 	/// Binds localized category lookups for this assembly to its own attribute type.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.All)]
-	internal sealed class LocalizableCategoryAttribute : Elrevia.Eco.Globalization.AbstractLocalizableCategoryAttribute
+	internal sealed class LocalizableCategoryAttribute : Eco.Globalization.AbstractLocalizableCategoryAttribute
 	{
 		public LocalizableCategoryAttribute(string key) : 
 			base(key) 

@@ -1,13 +1,13 @@
 using System;
 
-namespace Elrevia.Eco.Persistence.Configuration
+namespace Eco.Persistence.Configuration
 {
 	/// <summary>
 	/// Gives this assembly its own subclass so ResManager resolves keys against this attribute's
 	/// type.
 	/// </summary>
 	[AttributeUsage(AttributeTargets.All)]
-	internal sealed class LocalizableDescriptionAttribute : Elrevia.Eco.Globalization.AbstractLocalizableDescriptionAttribute
+	internal sealed class LocalizableDescriptionAttribute : Eco.Globalization.AbstractLocalizableDescriptionAttribute
 	{
 		public LocalizableDescriptionAttribute(string description) : 
 			base(description) 

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Data.SqlClient;
 using System.Globalization;
 
-namespace Elrevia.Eco.Persistence.Configuration
+namespace Eco.Persistence.Configuration
 {
 	/// <summary>
 	/// Gives the property grid a one-line summary while keeping the config expandable.

@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
-using Elrevia.Eco.Subscription;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.ObjectRepresentation;
+using Eco.Subscription;
+using Eco.UmlRt;
+using Eco.ObjectRepresentation;
 
-namespace Elrevia.Eco.Services.Impl
+namespace Eco.Services.Impl
 {
 	/// <summary>
 	/// Keeps external variables in insertion order and notifies every subscriber after each add or

@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace Elrevia.Eco.UmlRt.Impl
+namespace Eco.UmlRt.Impl
 {
 	public sealed class TaggedValueCollectionImpl : ITaggedValueCollection
 	{
