@@ -9,6 +9,8 @@ namespace Elrevia.Vcl
     public class TDataSetResolver : TCustomResolver {
 
         private const int pfInUpdateFlag = 1;
+        private bool FOpened;
+        private string FBookmark;
         
         private TDataSetProvider GetProvider() { TDataSetProvider result = default;
             result = base.Provider as TDataSetProvider;

@@ -347,7 +347,7 @@ namespace Elrevia.Vcl
     }
 
     [Elrevia.Delphi.TUnitName("Elrevia.Vcl.TConnect")]
-    public class TLocalConnection : TCustomRemoteServer, Elrevia.Vcl.IAppServer, Elrevia.Vcl.ISupportErrorInfo
+    public partial class TLocalConnection : TCustomRemoteServer, Elrevia.Vcl.IAppServer, Elrevia.Vcl.ISupportErrorInfo
     {
         internal Elrevia.Vcl.IAppServer FAppServer;
         internal TList FProviders;
@@ -604,6 +604,7 @@ namespace Elrevia.Vcl
     {
         internal Guid FServerGUID;
         internal string FServerName;
+        internal TCustomObjectBroker FObjectBroker;
 
         /// <summary>
         /// Reports an empty string when the first eight bytes of the GUID are zero, and treats that

@@ -567,7 +567,7 @@ namespace Elrevia.Vcl.Units {
         }
     }
     
-    internal sealed class Windows {
+    internal sealed partial class Windows {
         
         [System.Runtime.InteropServices.DllImportAttribute("advapi32.dll", CharSet=System.Runtime.InteropServices.CharSet.Ansi, EntryPoint="RegCloseKey", SetLastError=true)]
         [System.Security.SuppressUnmanagedCodeSecurityAttribute()]

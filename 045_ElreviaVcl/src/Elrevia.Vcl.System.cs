@@ -17,7 +17,7 @@ namespace Elrevia.Vcl
     /// and mutate the same digits.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct TBcd : IComparable, IConvertible
+    public partial struct TBcd : IComparable, IConvertible
     {
         // Fields
         internal byte FPrecision;
@@ -1800,7 +1800,7 @@ namespace Elrevia.Vcl
                 }
                 catch (Exception)
                 {
-                    result = (TBcd)VariantHelper.op_Implicit(AObject);
+                    result = (TBcd)(double)VariantHelper.op_Implicit(AObject);
                     result.dz();
                 }
             }

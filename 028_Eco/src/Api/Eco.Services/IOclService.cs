@@ -15,6 +15,8 @@ namespace Eco.Services
 		IElement EvaluateAndSubscribe(IElement root, IClassifier context, string expression, ISubscriber reevaluateSubscriber, ISubscriber resubscribeSubscriber);
 		IElement EvaluateAndSubscribe(IElement root, IClassifier context, IExternalVariableList variables, string expression, ISubscriber reevaluateSubscriber, ISubscriber resubscribeSubscriber);
 		IElement GetDerivedElement(IElement root, string expression);
+		/// <summary>The expression as a condition a persistence mapper can run in the database.</summary>
+		Eco.Persistence.AbstractCondition CreateRetrieveCondition(IElement root, IExternalVariableList variables, string expression);
 	}
 
 	/// <summary>Evaluates OCL expressions in the database (as queries) and returns the objects found.</summary>

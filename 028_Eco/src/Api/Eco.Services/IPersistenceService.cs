@@ -16,6 +16,8 @@ namespace Eco.Services
 		void RetrieveChanges();
 		IChange[] GetChanges();
 		void ApplyAllChanges();
+		/// <summary>Fetches the objects the condition selects from the database.</summary>
+		IObjectList GetAllWithCondition(Eco.Persistence.AbstractCondition condition);
 	}
 
 	public enum ChangeActionKind

@@ -638,11 +638,11 @@ namespace com.quavavio.starteam.vts.comm
             bool logged = this.exceptionInt() != 0;
             double loggedTime = BitConverter.Int64BitsToDouble(this.exceptionLong());
             int logEntry = this.exceptionInt();
-            Hashtable auxiliaryData = null;
+            // ServerException reads the table at once, so it is never null.
+            Hashtable auxiliaryData = new Hashtable();
             int n = this.exceptionInt();
             if (n > 0)
             {
-                auxiliaryData = new Hashtable();
                 for (int i = 0; i < n; i++)
                 {
                     string key = this.exceptionString();

@@ -737,7 +737,8 @@ namespace com.quavavio.starteam.vts.comm
             int num2 = 0;
             while (nDestSize != 0)
             {
-                if ((this.getAvailableByteCount() == 0) && (nDestSize != 0))
+                // A new packet is needed only when the unzipper holds no more output of the last one.
+                if ((this.getAvailableByteCount() == 0) && (nDestSize != 0) && (!this.compressingData() || this.m_unzipper.isInputNeeded()))
                 {
                     this.receivePacket();
                     // receivePacket always resets the position to 0; a nonzero value would mean
@@ -855,12 +856,14 @@ namespace com.quavavio.starteam.vts.comm
                 int num2 = nDestSize;
                 nConsumed[0] = 0;
                 // Inflates until the unzipper wants more input or the destination is full.
-                for (nProduced[0] = 0; (!this.m_unzipper.isInputNeeded() && (num2 != 0)); num2 -= nProduced[0])
+                for (nProduced[0] = 0; (!this.m_unzipper.isInputNeeded() && (num2 != 0)); )
                 {
                     int num3 = this.m_unzipper.getTotalBytesOut();
-                    nProduced[0] += this.m_unzipper.unzip(pDest, num, num2);
+                    int num5 = this.m_unzipper.unzip(pDest, num, num2);
+                    nProduced[0] += num5;
                     nConsumed[0] += this.m_unzipper.getTotalBytesOut() - num3;
-                    num += nProduced[0];
+                    num += num5;
+                    num2 -= num5;
                 }
             }
             else

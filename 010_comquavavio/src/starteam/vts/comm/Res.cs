@@ -29,7 +29,9 @@ namespace com.quavavio.starteam.vts.comm
 
 		public static String getString( String key )
 		{
-			return getResourceManager().GetString( key );
+			// No resource file holds the texts, so a key resolves to itself.
+			try { return getResourceManager().GetString( key ) ?? key; }
+			catch ( MissingManifestResourceException ) { return key; }
 		}
 
 		public static String formatKey( String key, Object[] args )

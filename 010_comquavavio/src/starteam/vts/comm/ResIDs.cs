@@ -11,10 +11,14 @@ namespace com.quavavio.starteam.vts.comm
     /// </summary>
     public class ResIDs
     {
-		/// <summary>
-		/// These keys are public static and never assigned here, so each stays null until something
-		/// outside this class sets it.
-		/// </summary>
+    	// The key texts are lost: each key is its field's name.
+    	static ResIDs()
+    	{
+    		foreach (System.Reflection.FieldInfo field in typeof(ResIDs).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+    			if (field.FieldType == typeof(string) && field.GetValue(null) == null)
+    				field.SetValue(null, field.Name);
+    	}
+
 		[JavaFlags(25)]
         public static System.String FOREIGN_PW_REQUIRED_FMT;
 		[JavaFlags(25)]

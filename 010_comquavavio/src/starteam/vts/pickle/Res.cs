@@ -30,7 +30,9 @@ namespace com.quavavio.starteam.vts.pickle
 
 		public static String getString( String key )
 		{
-			return getResourceManager().GetString( key );
+			// No resource file holds the texts, so a key resolves to itself.
+			try { return getResourceManager().GetString( key ) ?? key; }
+			catch ( MissingManifestResourceException ) { return key; }
 		}
 
 		public static String formatKey( String key, Object[] args )

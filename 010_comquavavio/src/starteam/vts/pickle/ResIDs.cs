@@ -10,6 +10,14 @@ namespace com.quavavio.starteam.vts.pickle
     /// </summary>
     public class ResIDs
     {
+    	// The key texts are lost: each key is its field's name.
+    	static ResIDs()
+    	{
+    		foreach (System.Reflection.FieldInfo field in typeof(ResIDs).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+    			if (field.FieldType == typeof(string) && field.GetValue(null) == null)
+    				field.SetValue(null, field.Name);
+    	}
+
 		[JavaFlags(25)]
         public static System.String TYPE_NOT_SUPPORTED_FMT;
 		[JavaFlags(25)]

@@ -30,6 +30,21 @@ namespace com.quavavio.starteam.vts.pickle
 		private int m_eType = 0;
 		private object m_data = null;
 
+		// The lost static initialiser: the shared integer factory, the zero values and the value
+		// classes compare() tells apart.
+		static Variant()
+		{
+			LONG_CLASS = java.lang.Class.FromType(typeof(java.lang.Integer));
+			DOUBLE_CLASS = java.lang.Class.FromType(typeof(java.lang.Double));
+			TIME_CLASS = java.lang.Class.FromType(typeof(OLEDate));
+			TEXT_CLASS = java.lang.Class.FromType(typeof(string));
+			BINARY_CLASS = java.lang.Class.FromType(typeof(sbyte[]));
+			IDARRAY_CLASS = java.lang.Class.FromType(typeof(int[]));
+			m_Integers = IntegerFactory.getStandardInstance();
+			m_zeroDate = new OLEDate(0.0);
+			m_zeroDouble = new java.lang.Double(0.0);
+		}
+
 		public Variant()
 		{
 			this.m_eType = 0;

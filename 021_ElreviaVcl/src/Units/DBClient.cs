@@ -1,0 +1,9 @@
+namespace Elrevia.Vcl.Units
+{
+    /// <summary>
+    /// The DBClient unit.
+    /// </summary>
+    public sealed class DBClient
+    {
+    }
+}

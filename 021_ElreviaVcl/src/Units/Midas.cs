@@ -1,0 +1,9 @@
+namespace Elrevia.Vcl.Units
+{
+    /// <summary>
+    /// The Midas unit: the application server interfaces (IAppServer, IAppServerDisp).
+    /// </summary>
+    public sealed class Midas
+    {
+    }
+}

@@ -1,0 +1,18 @@
+namespace Elrevia.Vcl
+{
+    public partial class TDispatchAppServer
+    {
+        /// <summary>
+        /// The late-bound server every call is handed to.
+        /// </summary>
+        internal IAppServerDisp FAppServer;
+
+        public partial class g
+        {
+            /// <summary>
+            /// The shared class record of TDispatchAppServer.
+            /// </summary>
+            public static g w;
+        }
+    }
+}

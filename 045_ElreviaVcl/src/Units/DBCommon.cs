@@ -1,0 +1,9 @@
+namespace Elrevia.Vcl.Units
+{
+    /// <summary>
+    /// The DBCommon unit (shared helpers of the dataset implementations).
+    /// </summary>
+    public sealed class DBCommon
+    {
+    }
+}

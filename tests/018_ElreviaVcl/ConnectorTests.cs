@@ -1,0 +1,83 @@
+using System.ComponentModel;
+using System.Data;
+using System.Globalization;
+using Elrevia.Vcl;
+using Xunit;
+
+namespace Tests.Vcl
+{
+    public class ConnectorTests
+    {
+        [Fact]
+        public void AdoNetConnectorNavigatesEditsPostsAndCancels()
+        {
+            DataTable table = new DataTable("people");
+            table.Columns.Add("Id", typeof(int));
+            table.Columns.Add("Name", typeof(string)).AllowDBNull = false;
+            table.Rows.Add(1, "Ann");
+            table.Rows.Add(2, "Bob");
+            new DataSet().Tables.Add(table);
+
+            TADONETConnector ds = new TADONETConnector(null);
+            ds.DataTable = table;
+            ds.Open();
+            Assert.Equal(2, ds.RecordCount);
+            ds.Next();
+            Assert.Equal("Bob", ds.FieldByName("Name").AsString);
+
+            ds.Edit();
+            ds.FieldByName("Name").AsString = "Bobby";
+            ds.Post();
+            Assert.Equal("Bobby", table.Rows[1]["Name"]);
+
+            ds.Edit();
+            ds.FieldByName("Name").AsString = "Zed";
+            ds.Cancel();
+            Assert.Equal("Bobby", ds.FieldByName("Name").AsString);
+
+            // A required field left empty is refused, and the record stays in insert.
+            ds.Append();
+            ds.FieldByName("Id").AsInteger = 3;
+            Assert.Throws<EDatabaseError>(() => ds.Post());
+            Assert.Equal(TDataSetState.dsInsert, ds.State);
+            ds.Cancel();
+            Assert.Equal(2, table.Rows.Count);
+        }
+
+        public class Person { public string Name { get; set; } public int Age { get; set; } }
+
+        public class PersonList : BindingList<Person>, ITypedList
+        {
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) { return TypeDescriptor.GetProperties(typeof(Person)); }
+            public string GetListName(PropertyDescriptor[] listAccessors) { return "Person"; }
+        }
+
+        [Fact]
+        public void ListConnectorEditsAndAppendsObjects()
+        {
+            PersonList people = new PersonList { new Person { Name = "Al", Age = 30 }, new Person { Name = "Bea", Age = 40 } };
+            TListConnector ds = new TListConnector(null);
+            ds.DataObject = people;
+            ds.Open();
+            ds.Next();
+            ds.Edit();
+            ds.FieldByName("Age").AsInteger = 41;
+            ds.Post();
+            ds.Append();
+            ds.FieldByName("Name").AsString = "Cy";
+            ds.Post();
+            Assert.Equal(41, people[1].Age);
+            Assert.Equal("Cy", people[2].Name);
+        }
+
+        [Fact]
+        public void BcdArithmeticAndConversions()
+        {
+            TBcd a = TBcd.Parse("12.50", CultureInfo.InvariantCulture);
+            TBcd b = TBcd.Parse("0.25", CultureInfo.InvariantCulture);
+            Assert.Equal("12.75", (a + b).ToString(CultureInfo.InvariantCulture));
+            Assert.Equal("3.125", (a * b).ToString(CultureInfo.InvariantCulture));
+            Assert.Equal(12.5, (double)a);
+        }
+    }
+}
