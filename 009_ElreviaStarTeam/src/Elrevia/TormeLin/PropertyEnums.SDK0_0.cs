@@ -1,7 +1,7 @@
 namespace Elrevia.TormeLin
 {
 	using Elrevia.TormeLin.Util.JSharp;
-	using com.quavavio.tormelin;
+	using com.quavavio.starteam;
 
 	/// <summary>
 	/// Exposes the fixed option values of a Java PropertyEnums object as .NET int properties. It
@@ -47,7 +47,7 @@ namespace Elrevia.TormeLin
 			// Java objects' Equals and not by wrapper identity. Two distinct wrappers around equal
 			// Java objects are therefore equal. This keeps Equals consistent with GetHashCode,
 			// which also uses the Java object.
-			return (box != null && m_impl.Equals((com.quavavio.tormelin.PropertyEnums)box));
+			return (box != null && m_impl.Equals((com.quavavio.starteam.PropertyEnums)box));
 		}
 
 		public override int GetHashCode()
@@ -62,7 +62,7 @@ namespace Elrevia.TormeLin
 		/// unwrap call. A null wrapper converts to null instead of throwing, so callers may pass an
 		/// optional wrapper straight through.
 		/// </summary>
-		public static implicit operator com.quavavio.tormelin.PropertyEnums(
+		public static implicit operator com.quavavio.starteam.PropertyEnums(
 			PropertyEnums arg)
 		{
 			return (arg != null) ? arg.m_impl : null;
@@ -73,20 +73,20 @@ namespace Elrevia.TormeLin
 		/// object for its whole life. Equals and GetHashCode rely on this, because a hash code must
 		/// not change while the wrapper sits in a hashed collection.
 		/// </summary>
-		readonly com.quavavio.tormelin.PropertyEnums m_impl = null;
+		readonly com.quavavio.starteam.PropertyEnums m_impl = null;
 
 		/// <summary>
 		/// The impl argument is stored as given, with no null check. Prefer Wrap when the source
 		/// may be null, because a wrapper holding null fails on every property and on ToString and
 		/// GetHashCode.
 		/// </summary>
-		public PropertyEnums(com.quavavio.tormelin.PropertyEnums impl)
+		public PropertyEnums(com.quavavio.starteam.PropertyEnums impl)
 		{
 			m_impl = impl;
 		}
 
 		public static PropertyEnums Wrap(
-			com.quavavio.tormelin.PropertyEnums impl)
+			com.quavavio.starteam.PropertyEnums impl)
 		{
 			// A null Java object maps to a null wrapper rather than to a wrapper holding null.
 			// This keeps "no object" as null on both sides of the bridge. For example, Wrap(null)

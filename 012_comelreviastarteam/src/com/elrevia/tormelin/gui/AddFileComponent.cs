@@ -30,12 +30,12 @@ namespace com.elrevia.tormelin.gui
         private bool m_convertEOL;
         private bool m_markUnlockedFilesRO;
         private bool m_processRO;
-        private com.quavavio.tormelin.Items m_items;
-        private com.quavavio.tormelin.Server m_server;
-        private com.quavavio.tormelin.View m_view;
-        private com.quavavio.tormelin.Item m_processItem;
-        private com.quavavio.tormelin.Label [] m_revisionLabels;
-        private com.quavavio.tormelin.Label m_revisionLabel;
+        private com.quavavio.starteam.Items m_items;
+        private com.quavavio.starteam.Server m_server;
+        private com.quavavio.starteam.View m_view;
+        private com.quavavio.starteam.Item m_processItem;
+        private com.quavavio.starteam.Label [] m_revisionLabels;
+        private com.quavavio.starteam.Label m_revisionLabel;
         private bool m_processRules;
         private ErrorHandlerImpl m_handler;
         private System.Windows.Forms.CheckBox chkDeleteWorking;
@@ -46,7 +46,7 @@ namespace com.elrevia.tormelin.gui
         private EncodingChooser cmbEncoding;
         private OkCancelDialog advancedDialog;
 		
-		public AddFileComponent(com.quavavio.tormelin.View view) : base()
+		public AddFileComponent(com.quavavio.starteam.View view) : base()
 		{
             // Defaults before anything can throw: status is updated, EOL conversion is on, and
             // there is no process item or label until the setters or isValidInput fill them.
@@ -111,10 +111,10 @@ namespace com.elrevia.tormelin.gui
 			// Unlocked is the default lock choice, which getLockStatus reports as 0.
 			unlockedRadio.Checked = true;
 			
-			com.quavavio.tormelin.TypeNames typeNames = m_server.getTypeNames();
-			com.quavavio.tormelin.Type fileType = m_server.typeForName(typeNames.FILE);
-			com.quavavio.tormelin.PropertyNames propNames = m_server.getPropertyNames();
-			com.quavavio.tormelin.Property fileDescProp = fileType.propertyForName(propNames.FILE_DESCRIPTION);
+			com.quavavio.starteam.TypeNames typeNames = m_server.getTypeNames();
+			com.quavavio.starteam.Type fileType = m_server.typeForName(typeNames.FILE);
+			com.quavavio.starteam.PropertyNames propNames = m_server.getPropertyNames();
+			com.quavavio.starteam.Property fileDescProp = fileType.propertyForName(propNames.FILE_DESCRIPTION);
 			// The description box is capped at the server's maximum length for the file
 			// description property, so the text never exceeds what the server stores.
 			txtDesc.MaxLength = fileDescProp.getMaxLength();
@@ -125,9 +125,9 @@ namespace com.elrevia.tormelin.gui
 
 		/**
 		 * @param processItem
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#setProcessItem(com.quavavio.tormelin.Item)
+		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#setProcessItem(com.quavavio.starteam.Item)
 		 */
-		public virtual void setProcessItem(com.quavavio.tormelin.Item processItem) 
+		public virtual void setProcessItem(com.quavavio.starteam.Item processItem) 
 		{
 			m_processItem = processItem;
 			// Only requirement items are checked for the disabled flag. For other types, and for
@@ -148,9 +148,9 @@ namespace com.elrevia.tormelin.gui
 
 		/**
 		 * @param items
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#setItems(com.quavavio.tormelin.Items)
+		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#setItems(com.quavavio.starteam.Items)
 		 */
-		public virtual void setItems(com.quavavio.tormelin.Items items) 
+		public virtual void setItems(com.quavavio.starteam.Items items) 
 		{
 			m_items = items;
 		} 
@@ -234,7 +234,7 @@ namespace com.elrevia.tormelin.gui
          * @return
          * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getRevisionLabel()
          */
-        public virtual com.quavavio.tormelin.Label getRevisionLabel()
+        public virtual com.quavavio.starteam.Label getRevisionLabel()
         {
             // Stays null until isValidInput runs with a non-empty label. Clearing the combo later
             // does not reset it.
@@ -271,7 +271,7 @@ namespace com.elrevia.tormelin.gui
 		 * @return
 		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getProcessItem()
 		 */
-		public virtual com.quavavio.tormelin.Item getProcessItem() 
+		public virtual com.quavavio.starteam.Item getProcessItem() 
 		{
 			return m_processItem;
 		} 
@@ -556,7 +556,7 @@ namespace com.elrevia.tormelin.gui
 		public virtual bool isValidInput()
 		{
 		    // Validate process item
-		    com.quavavio.tormelin.Item processItem = getProcessItem();
+		    com.quavavio.starteam.Item processItem = getProcessItem();
 			// Checked when the process rules require an item or when the user asked to link one.
 			// The verifier reports errors through m_handler and returns false to keep the dialog
 			// open.
@@ -577,7 +577,7 @@ namespace com.elrevia.tormelin.gui
 			return true;
 		} 
 
-        private bool isRequirementDisabled(com.quavavio.tormelin.Item item)
+        private bool isRequirementDisabled(com.quavavio.starteam.Item item)
 		{	
 			// Only a value of exactly 1 counts as disabled.
 			int disabled = item.getInt(REQ_DISABLED);
@@ -633,7 +633,7 @@ namespace com.elrevia.tormelin.gui
             {
                 try
                 {
-                    com.quavavio.tormelin.Item processItem = processItemComponent.getProcessItem();
+                    com.quavavio.starteam.Item processItem = processItemComponent.getProcessItem();
                     // The chosen item is also handed to ProcessItem.setProcessItem, which is the
                     // call that can raise the IOException caught below.
                     com.elrevia.tormelin.gui.model.ProcessItem.setProcessItem(processItem);

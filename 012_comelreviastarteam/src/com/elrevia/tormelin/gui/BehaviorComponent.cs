@@ -18,9 +18,9 @@ namespace com.elrevia.tormelin.gui
 	{
 		private const string EMPTY = "";
 		
-		private com.quavavio.tormelin.Items m_items = null;
+		private com.quavavio.starteam.Items m_items = null;
 		private bool m_initialBranch = false;
-		private com.quavavio.tormelin.ViewConfiguration m_initialConfig;
+		private com.quavavio.starteam.ViewConfiguration m_initialConfig;
 
 		private System.Windows.Forms.CheckBox m_folderTree;
 		private System.Windows.Forms.CheckBox m_branchItem;
@@ -46,20 +46,20 @@ namespace com.elrevia.tormelin.gui
 		}
 		
 		/* Set the item(s) for which we are to display control options. */
-		public override void setItems(com.quavavio.tormelin.Items items)
+		public override void setItems(com.quavavio.starteam.Items items)
 		{
 			m_items = items;
 			this.redisplayContents();
 		}
 		
 		/* Returns the item(s) being operated upon. */
-		public override com.quavavio.tormelin.Items getItems()
+		public override com.quavavio.starteam.Items getItems()
 		{
 			return m_items;
 		}
 
 		/* Returns the current view configuration. */
-		public override com.quavavio.tormelin.ViewConfiguration getViewConfiguration()
+		public override com.quavavio.starteam.ViewConfiguration getViewConfiguration()
 		{
 			return m_viewConfig.getModel().getViewConfiguration();
 		}
@@ -116,15 +116,15 @@ namespace com.elrevia.tormelin.gui
 			// no view or configuration, floating notes.
 			bool branchPossible = false;
 			bool initialBranchState = false;
-			com.quavavio.tormelin.View view = null;
-			com.quavavio.tormelin.ViewConfiguration config = null;
+			com.quavavio.starteam.View view = null;
+			com.quavavio.starteam.ViewConfiguration config = null;
 			bool fixConfig = false;
 			if (m_items != null && m_items.size() > 0)
 			{
 				// Only the first item decides the branch-in-progress case and the view,
 				// configuration and frozen state shown for the whole selection.
-				com.quavavio.tormelin.ItemBehavior behavior = m_items.getAt(0).getBehavior();
-				if (behavior.getBranchState() == com.quavavio.tormelin.BranchStates.BRANCH_IN_PROGRESS)
+				com.quavavio.starteam.ItemBehavior behavior = m_items.getAt(0).getBehavior();
+				if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.BRANCH_IN_PROGRESS)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.ITEM_DOESNT_SUPPORT_BRANCHING_NOTE);
 					// In-progress branches are not considered Main Branch items.
@@ -137,10 +137,10 @@ namespace com.elrevia.tormelin.gui
 					branchPossible = true;
 					for (int i = 0; i < m_items.size(); i++)
 					{
-						com.quavavio.tormelin.ItemBehavior behavior2 = m_items.getAt(i).getBehavior();
+						com.quavavio.starteam.ItemBehavior behavior2 = m_items.getAt(i).getBehavior();
 						// The box starts checked if any one item would branch on change, even when
 						// the others would not.
-						if (behavior2.getBranchState() == com.quavavio.tormelin.BranchStates.COULD_BRANCH && behavior2.getBranchOnChange())
+						if (behavior2.getBranchState() == com.quavavio.starteam.BranchStates.COULD_BRANCH && behavior2.getBranchOnChange())
 						{
 							initialBranchState = true;
 							// This states that at least one of the items will get
@@ -150,22 +150,22 @@ namespace com.elrevia.tormelin.gui
 						}
 					}
 				}
-				else if (behavior.getBranchState() == com.quavavio.tormelin.BranchStates.COULD_BRANCH)
+				else if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.COULD_BRANCH)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.CHECK_BOX_TO_BRANCH_WHEN_MODIFIED_NOTE);
 					branchPossible = true;
 					initialBranchState = behavior.getBranchOnChange();
 				}
-				else if (behavior.getBranchState() == com.quavavio.tormelin.BranchStates.NO_BRANCH && m_items.getAt(0) is com.quavavio.tormelin.Folder)
+				else if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.NO_BRANCH && m_items.getAt(0) is com.quavavio.starteam.Folder)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.CHECK_BOX_TO_BRANCH_WHEN_MODIFIED_NOTE);
 					branchPossible = true;
 				}
-				else if (behavior.getBranchState() == com.quavavio.tormelin.BranchStates.NO_BRANCH)
+				else if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.NO_BRANCH)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.MAIN_BRANCH_OF_ITEM_NOTE);
 				}
-				else if (behavior.getBranchState() == com.quavavio.tormelin.BranchStates.IS_BRANCH)
+				else if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.IS_BRANCH)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.ITEM_ALREADY_BRANCHED_NOTE);
 				}
@@ -200,7 +200,7 @@ namespace com.elrevia.tormelin.gui
 			m_showFolderRecurse = false;
 			if (m_items != null && m_items.size() > 0)
 			{
-				com.quavavio.tormelin.Type type = m_items.getAt(0).getType();
+				com.quavavio.starteam.Type type = m_items.getAt(0).getType();
 				// Folder detection goes by the server's type name, not the Folder class test used
 				// above.
 				if (type.getName().Equals(type.getServer().getTypeNames().FOLDER))

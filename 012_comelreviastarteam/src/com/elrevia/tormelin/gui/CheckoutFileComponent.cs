@@ -46,7 +46,7 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
         base.Dispose(disposing);
     }
 
-    public CheckoutFileComponent(com.quavavio.tormelin.View view)
+    public CheckoutFileComponent(com.quavavio.starteam.View view)
     {
                     this.m_markUnlockedFilesRO = false;
         this.m_readOnlyView = false;
@@ -254,7 +254,7 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
         return this.chkForce.Checked;
     }
 
-    public virtual com.quavavio.tormelin.ViewConfiguration getViewConfiguration() {
+    public virtual com.quavavio.starteam.ViewConfiguration getViewConfiguration() {
         return this.viewConfig.getModel().getViewConfiguration();
     }
 

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using com.elrevia.tormelin.gui.model;
-using com.quavavio.tormelin;
+using com.quavavio.starteam;
 
 namespace com.elrevia.tormelin.gui
 {

@@ -1,6 +1,6 @@
 using System;
-using com.quavavio.tormelin;
-using Type = com.quavavio.tormelin.Type;
+using com.quavavio.starteam;
+using Type = com.quavavio.starteam.Type;
 
 namespace com.elrevia.tormelin.gui.model
 {

@@ -1,4 +1,4 @@
-using com.quavavio.tormelin;
+using com.quavavio.starteam;
 
 namespace com.elrevia.tormelin.gui.model
 {
@@ -56,7 +56,7 @@ public class ItemTreeNode
 
 	/**
 	**/
-	public virtual void sort(com.quavavio.tormelin.GroupSortInfo[] gsinfo)
+	public virtual void sort(com.quavavio.starteam.GroupSortInfo[] gsinfo)
 	{
 		if(gsinfo == null)
 			return;

@@ -1,6 +1,6 @@
-using com.quavavio.tormelin;
+using com.quavavio.starteam;
 using System;
-using Type = com.quavavio.tormelin.Type;
+using Type = com.quavavio.starteam.Type;
 
 namespace com.elrevia.tormelin.gui.model
 {
@@ -26,7 +26,7 @@ public partial class ItemsManager
 
 	/**
 	**/
-	public virtual com.quavavio.tormelin.Items getItems()
+	public virtual com.quavavio.starteam.Items getItems()
 	{
 		return m_items;
 	}
@@ -145,7 +145,7 @@ public partial class ItemsManager
 			return;
 
 		// First interrogate children.
-		com.quavavio.tormelin.Item[] items = f.getItems(type);
+		com.quavavio.starteam.Item[] items = f.getItems(type);
 		for(int i=0; i<items.Length; i++)
 		{
 			// With a local-only filter no server items are added, but local files and subfolders
@@ -335,8 +335,8 @@ public partial class ItemsManager
 
 		// Gather all the properties from the map and resolve all
 		// dependencies.
-		com.quavavio.tormelin.Property[] props =
-			new com.quavavio.tormelin.Property[cache.size()];
+		com.quavavio.starteam.Property[] props =
+			new com.quavavio.starteam.Property[cache.size()];
 		{
 			int i = 0;
 
@@ -347,7 +347,7 @@ public partial class ItemsManager
 
 		// Dependencies are resolved after merging all sources so dependent properties are fetched
 		// as well.
-		com.quavavio.tormelin.Property[] resolvedProps =
+		com.quavavio.starteam.Property[] resolvedProps =
 			Property.resolveAllDependencies(props);
 
 		java.util.Vector nonCalcedProps = new java.util.Vector();
@@ -392,7 +392,7 @@ public partial class ItemsManager
 				continue;
 			p.addElement(prop);
 		}
-		Property[] props = new com.quavavio.tormelin.Property[p.size()];
+		Property[] props = new com.quavavio.starteam.Property[p.size()];
 		p.copyInto(props);
 
 		// Now categorize all the IDs in the map. Because of the use
@@ -541,7 +541,7 @@ public partial class ItemsManager
 	private com.elrevia.tormelin.gui.model.ItemsManagerContext m_context;
 
 	private com.elrevia.tormelin.gui.model.GroupNode[] m_groupNodes;
-	private com.quavavio.tormelin.Items m_items;
+	private com.quavavio.starteam.Items m_items;
 
 	private static string FILE_TYPE = "Type";
 

@@ -1,6 +1,6 @@
-using com.quavavio.tormelin;
+using com.quavavio.starteam;
 using System;
-using Type = com.quavavio.tormelin.Type;
+using Type = com.quavavio.starteam.Type;
 
 namespace com.elrevia.tormelin.gui.model
 {
@@ -119,7 +119,7 @@ public class ItemsManagerContext
 	/**
 	 * Gets the filter.
 	**/
-	public virtual com.quavavio.tormelin.Filter getFilter()
+	public virtual com.quavavio.starteam.Filter getFilter()
 	{
 		return m_filter;
 	} //getFilter
@@ -127,7 +127,7 @@ public class ItemsManagerContext
 	/**
 	 * Sets the filter.
 	**/
-	public virtual void setFilter(com.quavavio.tormelin.Filter filter)
+	public virtual void setFilter(com.quavavio.starteam.Filter filter)
 	{
 		m_filter = filter;
 	} //setFilter
@@ -138,7 +138,7 @@ public class ItemsManagerContext
 
 	private bool m_fullScope;
 	private Folder m_folder;
-	private com.quavavio.tormelin.Filter m_filter;
+	private com.quavavio.starteam.Filter m_filter;
 	private object m_viewType;
 	private Type m_type;
 

@@ -15,7 +15,7 @@ namespace com.elrevia.tormelin.gui.model.sort
         /// <summary>
         /// Holds items during a merge pass, indexed the same way as the per-column scratch arrays.
         /// </summary>
-        private com.quavavio.tormelin.Item[] m_scratch;
+        private com.quavavio.starteam.Item[] m_scratch;
         private ItemCollection m_source;
         /// <summary>
         /// Set once both collators exist, so they are created only on first use and then shared by
@@ -40,7 +40,7 @@ namespace com.elrevia.tormelin.gui.model.sort
         /// </summary>
         public virtual void swap(int x, int y)
         {
-            com.quavavio.tormelin.Item foo = m_source.getAt(x);
+            com.quavavio.starteam.Item foo = m_source.getAt(x);
             m_source.setAt(x, m_source.getAt(y));
             m_source.setAt(y, foo);
             for (int i = 0; i < m_data.Length; i++)
@@ -93,7 +93,7 @@ namespace com.elrevia.tormelin.gui.model.sort
         /// Builds a comparable cell value for one item's property. The type codes map to the same
         /// cases as createColumn.
         /// </summary>
-        private static CellValue createCellValueImpl(com.quavavio.tormelin.Item item, com.quavavio.tormelin.GroupSortInfo info, com.quavavio.tormelin.Property prop)
+        private static CellValue createCellValueImpl(com.quavavio.starteam.Item item, com.quavavio.starteam.GroupSortInfo info, com.quavavio.starteam.Property prop)
         {
             string display = SDKDisplayNames.getDisplayValue(item, prop);
             int ptype = prop.getTypeCode();
@@ -164,9 +164,9 @@ namespace com.elrevia.tormelin.gui.model.sort
         /// Takes the property type from the first item only, so every item in the list must share
         /// that item's type. The caller must pass a non-empty list.
         /// </summary>
-        private static PropertySortCollection createColumn(ItemCollection source, com.quavavio.tormelin.GroupSortInfo info)
+        private static PropertySortCollection createColumn(ItemCollection source, com.quavavio.starteam.GroupSortInfo info)
         {
-            com.quavavio.tormelin.Property prop = source.getAt(0).getType().propertyForPID(info.getPropertyID());
+            com.quavavio.starteam.Property prop = source.getAt(0).getType().propertyForPID(info.getPropertyID());
             switch (prop.getTypeCode())
             {
                 case 9:
@@ -218,7 +218,7 @@ namespace com.elrevia.tormelin.gui.model.sort
         /// Returns null for a null or empty source, and also when sortInfo does not start with a
         /// grouping entry. m_source is reordered in place.
         /// </summary>
-        public virtual GroupNode[] createGrouping(com.quavavio.tormelin.GroupSortInfo[] sortInfo)
+        public virtual GroupNode[] createGrouping(com.quavavio.starteam.GroupSortInfo[] sortInfo)
         {
             if (m_source == null)
                 return null;
@@ -228,7 +228,7 @@ namespace com.elrevia.tormelin.gui.model.sort
             m_length = length;
             // The scratch array is filled before sorting so that it has the full length the merge
             // indexes into.
-            this.m_scratch = new com.quavavio.tormelin.Item[length];
+            this.m_scratch = new com.quavavio.starteam.Item[length];
             for (int i = 0; i < length; i++)
                 m_scratch[i] = m_source.getAt(i);
             m_data = new PropertySortCollection[sortInfo.Length];
@@ -242,7 +242,7 @@ namespace com.elrevia.tormelin.gui.model.sort
         /// Only the leading run of grouping entries counts as group levels. The first non-grouping
         /// entry ends the run, and any later grouping flags are ignored.
         /// </summary>
-        private GroupNode[] makeNodes(com.quavavio.tormelin.GroupSortInfo[] info)
+        private GroupNode[] makeNodes(com.quavavio.starteam.GroupSortInfo[] info)
         {
             int llen = 0;
             for (int i = 0; i < info.Length; i++)

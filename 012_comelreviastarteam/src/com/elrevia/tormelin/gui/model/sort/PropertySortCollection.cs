@@ -8,10 +8,10 @@ namespace com.elrevia.tormelin.gui.model.sort
     public abstract class PropertySortCollection : MergeSort.MergeSortCollection
     {
         private ItemCollection m_list;
-        private com.quavavio.tormelin.GroupSortInfo m_info;
-        private com.quavavio.tormelin.Property m_prop;
+        private com.quavavio.starteam.GroupSortInfo m_info;
+        private com.quavavio.starteam.Property m_prop;
         private int m_len;
-        public PropertySortCollection(ItemCollection source, com.quavavio.tormelin.GroupSortInfo info, com.quavavio.tormelin.Property prop)
+        public PropertySortCollection(ItemCollection source, com.quavavio.starteam.GroupSortInfo info, com.quavavio.starteam.Property prop)
             : base()
         {
             m_list = source;
@@ -27,12 +27,12 @@ namespace com.elrevia.tormelin.gui.model.sort
             return m_list;
         }
         /* protected */
-        public virtual com.quavavio.tormelin.GroupSortInfo getGroupSortInfo()
+        public virtual com.quavavio.starteam.GroupSortInfo getGroupSortInfo()
         {
             return m_info;
         }
         /* protected */
-        public virtual com.quavavio.tormelin.Property getProperty()
+        public virtual com.quavavio.starteam.Property getProperty()
         {
             return m_prop;
         }
@@ -58,8 +58,8 @@ namespace com.elrevia.tormelin.gui.model.sort
         /* protected */
         public virtual string getValueDisplay(int index)
         {
-            com.quavavio.tormelin.Item item = m_list.getAt(index);
-            return SDKDisplayNames.getDisplayValue((com.quavavio.tormelin.TypedResource)item, m_prop);
+            com.quavavio.starteam.Item item = m_list.getAt(index);
+            return SDKDisplayNames.getDisplayValue((com.quavavio.starteam.TypedResource)item, m_prop);
         }
         /// <summary>
         /// Compares the item with its predecessor, so index must be at least 1. Subclasses may

@@ -9,7 +9,7 @@ namespace com.elrevia.tormelin.gui.model.sort
         private string[] m_scratch;
         private bool m_ascending = true;
         private java.text.Collator m_collator = null;
-        public TextCollection(ItemCollection list, com.quavavio.tormelin.GroupSortInfo info, com.quavavio.tormelin.Property prop)
+        public TextCollection(ItemCollection list, com.quavavio.starteam.GroupSortInfo info, com.quavavio.starteam.Property prop)
             : base(list, info, prop)
         {
             m_collator = L10N.createCollator(info.isCaseSensitive());
@@ -19,7 +19,7 @@ namespace com.elrevia.tormelin.gui.model.sort
             this.m_scratch = new string[length];
             for (int i = 0; i < length; i++)
             {
-                string foo = SDKDisplayNames.getDisplayValue((com.quavavio.tormelin.TypedResource)list.getAt(i), prop);
+                string foo = SDKDisplayNames.getDisplayValue((com.quavavio.starteam.TypedResource)list.getAt(i), prop);
                 // Lowercasing is needed only without a collator. A collator already applies its
                 // own case rule.
                 if ((m_collator == null) && !info.isCaseSensitive())

@@ -10,7 +10,7 @@ namespace com.elrevia.tormelin.gui.model.sort
         private double[] m_scratch;
         private bool m_ascending = true;
         private double m_tz = 0d;
-        public TimeCollection(ItemCollection list, com.quavavio.tormelin.GroupSortInfo info, com.quavavio.tormelin.Property prop)
+        public TimeCollection(ItemCollection list, com.quavavio.starteam.GroupSortInfo info, com.quavavio.starteam.Property prop)
             : base(list, info, prop)
         {
             this.m_ascending = info.isAscending();
