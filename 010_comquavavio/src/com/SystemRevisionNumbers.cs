@@ -162,6 +162,11 @@ namespace com
 						
 						private static System.String findVersion(System.String branch, java.util.StringTokenizer syncToks, java.util.StringTokenizer tipToks)
 						{
+							// A string that ends here ("1" against "1.19") has the branch itself
+							// as the common ancestor.
+							if (!syncToks.hasMoreTokens() || !tipToks.hasMoreTokens())
+								return branch;
+							
 							System.String syncBranch = syncToks.nextToken();
 							System.String tipBranch = tipToks.nextToken();
 							

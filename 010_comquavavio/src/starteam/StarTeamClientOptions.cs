@@ -1391,9 +1391,9 @@ public partial class StarTeamClientOptions
 
     private static string EMPTY = "";
 
-    private static string ID_YES;
+    private static string ID_YES = "Yes";
 
-    private static string ID_NO;
+    private static string ID_NO = "No";
 
     private static string DEFAULT_ID;
 

@@ -10,7 +10,7 @@ namespace com.quavavio.starteam
 		[com.ms.vjsharp.cor.JavaFlags(26)]
 		private static string EMPTY;
 		[com.ms.vjsharp.cor.JavaFlags(26)]
-		private static java.util.Locale INVARIANT;
+		private static java.util.Locale INVARIANT = new java.util.Locale("", "", "");
 		private string m_default;
 		private java.util.Hashtable m_values;
 		

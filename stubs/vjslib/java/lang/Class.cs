@@ -14,9 +14,20 @@ namespace java.lang
 			this.type = type;
 		}
 
+		private static readonly global::System.Collections.Generic.Dictionary<global::System.Type, Class> classes = new global::System.Collections.Generic.Dictionary<global::System.Type, Class>();
+
+		/// <summary>The one Class of a type, as in Java, so that classes compare by reference.</summary>
 		public static Class FromType(global::System.Type type)
 		{
-			return type == null ? null : new Class(type);
+			if (type == null)
+				return null;
+			lock (classes)
+			{
+				Class c;
+				if (!classes.TryGetValue(type, out c))
+					classes[type] = c = new Class(type);
+				return c;
+			}
 		}
 
 		public static global::System.Type ToType(Class c)
@@ -41,7 +52,7 @@ namespace java.lang
 			}
 			if (t == null)
 				throw new ClassNotFoundException(className);
-			return new Class(t);
+			return FromType(t);
 		}
 
 		public string getName()

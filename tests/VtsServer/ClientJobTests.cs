@@ -1,0 +1,200 @@
+using System;
+using System.IO;
+using com.quavavio.starteam;
+using Xunit;
+using File = com.quavavio.starteam.File;
+
+namespace Tests.VtsServer
+{
+    /// <summary>The client's jobs through its public API against the server replacement.</summary>
+    public class ClientJobTests : IClassFixture<VtsServerFixture>
+    {
+        private readonly int port;
+
+        public ClientJobTests(VtsServerFixture server)
+        {
+            port = server.Port;
+        }
+
+        private Server LogOn(string user = "Administrator", string password = "Administrator")
+        {
+            Server server = new Server("127.0.0.1", port);
+            server.connect();
+            server.logOn(user, password);
+            return server;
+        }
+
+        private static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        [Fact]
+        public void LogOnAndBrowse()
+        {
+            LogonException refused = Assert.Throws<LogonException>(() => new Server("127.0.0.1", port).logOn("Administrator", "wrong"));
+            Assert.True(refused.isUserNameValid());
+
+            Server server = LogOn();
+            new Project(server, "Browse", NewDir()).update();
+            Project project = Array.Find(server.getProjects(), p => p.getName() == "Browse");
+            Folder root = project.getViews()[0].getRootFolder();
+            new Folder(root, "src", "src").update();
+            root.refresh();
+            Assert.Equal("src", Assert.Single(root.getSubFolders()).getName());
+            Assert.Empty(root.getSubFolders()[0].getItems("File"));
+            Folder byUrl = StarTeamFinder.openFolder("Administrator:Administrator@127.0.0.1:" + port + "/Browse/Browse/src");
+            Assert.Equal("src", byUrl.getName());
+        }
+
+        [Fact]
+        public void AddCheckOutCheckInLockAndHistory()
+        {
+            Server server = LogOn();
+            string dir = NewDir();
+            Project project = new Project(server, "Files", dir);
+            project.update();
+            Folder root = project.getDefaultView().getRootFolder();
+            string local = Path.Combine(dir, "a.txt");
+            System.IO.File.WriteAllText(local, "one\n");
+            new File(root).add(new java.io.File(local), "a.txt", "a text file", "first", 0, false, true);
+            root.refreshItems("File", null, 0);
+            File file = (File)Assert.Single(root.getItems("File"));
+
+            System.IO.File.Delete(local);
+            file.checkout(1, false, false, true);
+            Assert.Equal("one\n", System.IO.File.ReadAllText(local));
+            System.IO.File.WriteAllText(local, "one\ntwo\n");
+            Assert.Equal(Status.MODIFIED, file.getStatus());
+            file.checkin("second", 0, false, false, true);
+            Assert.Equal(1, file.getRevisionNumber());
+            Assert.Equal(Status.CURRENT, file.getStatus());
+
+            Item[] history = file.getHistory();
+            Assert.Equal(2, history.Length);
+            java.io.ByteArrayOutputStream old = new java.io.ByteArrayOutputStream();
+            ((File)history[history.Length - 1]).checkoutToStream(old, 3, false);
+            Assert.Equal("one\n", old.toString("UTF-8"));
+
+            file.@lock();
+            Assert.Equal(server.getMyUserAccount().getID(), file.getLocker());
+            file.unlock();
+            Assert.Equal(-1, file.getLocker());
+        }
+
+        [Fact]
+        public void WorkItemsQueriesAndFilters()
+        {
+            Server server = LogOn();
+            Project project = new Project(server, "Work", NewDir());
+            project.update();
+            Folder root = project.getDefaultView().getRootFolder();
+            ChangeRequest cr = new ChangeRequest(root);
+            cr.setSynopsis("crash on start");
+            cr.update();
+            cr.setStatus(server.getPropertyEnums().CR_STATUS_OPEN);
+            cr.update();
+            Task task = new Task(root);
+            task.put(server.getPropertyNames().TASK_NAME, "write the fix");
+            task.update();
+            Topic topic = new Topic(root);
+            topic.put(server.getPropertyNames().TOPIC_TITLE, "release plan");
+            topic.update();
+
+            Server other = LogOn();
+            Folder otherRoot = Array.Find(other.getProjects(), p => p.getName() == "Work").getDefaultView().getRootFolder();
+            ChangeRequest readBack = (ChangeRequest)Assert.Single(otherRoot.getItems("ChangeRequest"));
+            Assert.Equal("crash on start", readBack.getSynopsis());
+            Assert.Equal("write the fix", Assert.Single(otherRoot.getItems("Task")).get(other.getPropertyNames().TASK_NAME));
+            Assert.Equal("release plan", Assert.Single(otherRoot.getItems("Topic")).get(other.getPropertyNames().TOPIC_TITLE));
+
+            com.quavavio.starteam.Type crType = other.typeForName("ChangeRequest");
+            QueryNode open = new QueryNode(QueryNode.OP_AND);
+            open.appendQueryPart(new QueryPart(crType.propertyForName("Status").getID(), QueryPart.REL_EQUAL, other.getPropertyEnums().CR_STATUS_OPEN));
+            QueryInfo query = new QueryInfo(crType, true, "open CRs", open);
+            Assert.True(query.evaluate(readBack));
+            QueryNode fresh = new QueryNode(QueryNode.OP_AND);
+            fresh.appendQueryPart(new QueryPart(crType.propertyForName("Status").getID(), QueryPart.REL_EQUAL, other.getPropertyEnums().CR_STATUS_NEW));
+            Assert.False(new QueryInfo(crType, true, "new CRs", fresh).evaluate(readBack));
+            query.update();
+            Assert.Contains(crType.getQueries(), q => q.getName() == "open CRs");
+            new Filter(crType, "my filter", 1, true).update();
+            Assert.Contains(crType.getFilters(), f => f.getName() == "my filter");
+        }
+
+        [Fact]
+        public void LabelsLinksAndPromotionStates()
+        {
+            Server server = LogOn();
+            string dir = NewDir();
+            Project project = new Project(server, "Labels", dir);
+            project.update();
+            View view = project.getDefaultView();
+            Folder root = view.getRootFolder();
+            string local = Path.Combine(dir, "b.txt");
+            System.IO.File.WriteAllText(local, "v1\n");
+            File file = new File(root);
+            file.add(new java.io.File(local), "b.txt", "", "first", 0, false, true);
+
+            Label label = view.createViewLabel("Build 1", "first build", new com.quavavio.util.OLEDate(0.0), true, false);
+            label.attachToItems(new int[] { file.getItemID() }, view.getConfiguration());
+            System.IO.File.WriteAllText(local, "v2\n");
+            file.checkin("second", 0, true, false, true);
+            Assert.Equal("Build 1", Assert.Single(view.getLabels()).getName());
+            java.io.ByteArrayOutputStream labeled = new java.io.ByteArrayOutputStream();
+            ((File)file.getFromHistoryByLabelID(label.getID())).checkoutToStream(labeled, 3, false);
+            Assert.Equal("v1\n", labeled.toString("UTF-8"));
+
+            ChangeRequest cr = new ChangeRequest(root);
+            cr.setSynopsis("needs b.txt");
+            cr.update();
+            new Link(cr, file).update();
+            Assert.Equal(file.getItemID(), Assert.Single(server.findLinks(cr)).getChildEndpoint().getItemID());
+
+            PromotionModel model = view.getPromotionModel();
+            PromotionState state = new PromotionState(model);
+            state.setName("Test");
+            state.setLabelID(label.getID());
+            model.setPromotionStates(new PromotionState[] { state });
+            model.update();
+            view.refreshPromotionModel();
+            PromotionState readBack = Assert.Single(view.getPromotionModel().getPromotionStates());
+            Assert.Equal(label.getID(), readBack.getLabelID());
+        }
+
+        [Fact]
+        public void UsersGroupsRightsAndLicences()
+        {
+            Server server = LogOn();
+            ServerAdministration admin = server.getAdministration();
+            GroupAccount devs = new GroupAccount(server);
+            devs.setName("Developers");
+            devs.setParent(Array.Find(admin.getGroupAccounts(), g => g.getName() == "All Users"));
+            devs.update();
+            UserAccount bob = new UserAccount(server);
+            bob.setName("Bob");
+            bob.setLogOnName("bob");
+            bob.setPassword("secret");
+            bob.addToGroupAccount(devs);
+            bob.update();
+
+            // bob is no administrator: adding a user is refused until his group is granted the right
+            Server bobServer = LogOn("bob", "secret");
+            UserAccount eve = new UserAccount(bobServer);
+            eve.setName("Eve");
+            eve.setLogOnName("eve");
+            eve.setPassword("x");
+            Assert.Throws<ServerException>(() => eve.update());
+            Assert.False(bobServer.getAdministration().hasPermission(Permission.SERVER_ADMIN_USER_ACCOUNTS));
+            AclEntry grant = new AclEntry(devs.getID() | int.MinValue, true);
+            grant.addPermission(Permission.SERVER_ADMIN_USER_ACCOUNTS);
+            admin.setACL(new AclEntry[] { grant });
+            Assert.True(bobServer.getAdministration().hasPermission(Permission.SERVER_ADMIN_USER_ACCOUNTS));
+
+            ServerLicenseInfo licences = admin.getLicenseInformation();
+            Assert.True(licences.getAvailableFloatingLicenses() < licences.getTotalFloatingLicenses());
+        }
+    }
+}
