@@ -1,29 +1,22 @@
 namespace Eco.Internal {
   using System;
-  using Eco.Impl;
   using Eco.Internal.Units;
   using Elrevia.Delphi;
   using Elrevia.Delphi.System;
   using Eco.ObjectRepresentation;
   using Elrevia.Delphi.Classes;
   using Eco.Cache;
-  using Eco.OCLAbstractSyntaxTree;
-  using Eco.Services.Query;
   using Eco.Persistence;
-  using Eco.HandleInterfaces;
-  using Eco.BindingAdapters;
   using Elrevia.Delphi.ComponentModel;
-  using Eco.Usecases.FastReportCallable;
-  using Eco.Util;
   using Eco.DataRepresentation;
-  using Eco.BoldValueInterfaces;
-  using Eco.BoldInterfaces;
   using Eco.Internal.CoreGate;
   using Eco.UmlRt;
   using __System =
     Elrevia.Delphi.System;
   [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldLinks")]
   public partial class TBoldDirectSingleLinkController : TBoldAbstractObjectReferenceController {
+    internal IDefaultCacheLocatorInternal FLocator;
+    internal int _OrderNo = -1;
     private void LinkOtherEnd (TBoldObject OwningObject) {
       TBoldAbstractController OtherController;
       TBoldObject OtherEndObject;
@@ -151,7 +144,7 @@ namespace Eco.Internal {
     }
     protected internal override IBoldValue GetProxyObject (TBoldObject OwningObject, TBoldDomainElementProxyMode Mode) {
       IBoldValue result;
-      result = new ObjectReferenceValue(OwningObject, OwningReference, Mode);
+      result = new SingleLinkProxy(OwningObject, OwningReference, Mode);
       return result;
     }
     public TBoldAbstractController GetOtherEndController (IDefaultCacheLocatorInternal aLocator, TBoldObject OwningObject, out TBoldObject OtherEndObject) {
@@ -389,6 +382,7 @@ namespace Eco.Internal {
     }
   }
   internal abstract partial class ObjectReferenceProxy : ProxiedValue {
+    internal TBoldObjectReference FProxedObjectReference;
     protected TBoldObjectReference ProxedObjectReference {
       get {
         TBoldObjectReference result;
@@ -427,6 +421,8 @@ namespace Eco.Internal {
     [CLSCompliant(false)]
     protected internal class ObjectReferenceProxyFactory : ProxiedValue.ProxiedValueFactory {
       internal static new readonly ObjectReferenceProxy.ObjectReferenceProxyFactory Instance;
+      internal static ObjectReferenceProxy.ObjectReferenceProxyFactory paramClassObject;
+      internal static ObjectReferenceProxy.ObjectReferenceProxyFactory ClassObject { get { return Instance; } }
       public ObjectReferenceProxyFactory () : base() {
         FInstanceTypeHandle = typeof (ObjectReferenceProxy).TypeHandle;
         FClassParent = ProxiedValue.ProxiedValueFactory.Instance;

@@ -1,3 +1,4 @@
+using Eco.Exceptions;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -15,6 +16,7 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class HashIndexItemEntryFactory : DelphiClassRef {
+			internal static HashIndexItemEntryFactory bfq;
 			
 			/// <summary>
 			/// The factory records which type it creates, so the class helpers can resolve names
@@ -46,6 +48,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class IndexTraverserFactory : DelphiClassRef {
+			internal static IndexTraverserFactory bfr;
 			
 			public IndexTraverserFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldIndexTraverser).TypeHandle;
@@ -72,6 +75,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class IndexFactory : DelphiClassRef {
+			internal static IndexFactory bfs;
 			
 			public IndexFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldIndex).TypeHandle;
@@ -95,6 +99,7 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class IntegerIndexFactory : TBoldIndex.IndexFactory {
+			internal static IntegerIndexFactory bft;
 			
 			/// <summary>
 			/// Setting FClassParent to the base factory links the class-reference chain, so checks
@@ -126,6 +131,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class BoxedCardinalFactory : TBoxed.BoxedFactory {
+			internal static BoxedCardinalFactory bfu;
 			
 			/// <summary>
 			/// Links this reference to the base boxed factory, so it counts as a descendant for
@@ -154,6 +160,7 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class BoxedFactory : DelphiClassRef {
+			internal static BoxedFactory bfv;
 			
 			/// <summary>
 			/// The base boxed factory has no parent set, so the chain of boxed types ends here.
@@ -173,13 +180,13 @@ namespace Eco.Internal {
 		}
 	}
 	
-	[Serializable()]
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldDefs")]
 	public partial class EcoException : Eco.Exceptions.EcoException {
 		
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class EcoExceptionFactory : DelphiClassRef {
+			internal static EcoExceptionFactory bfw;
 			
 			public EcoExceptionFactory() {
 				this.FInstanceTypeHandle = typeof(EcoException).TypeHandle;
@@ -231,6 +238,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class BoxedStringFactory : TBoxed.BoxedFactory {
+			internal static BoxedStringFactory bfx;
 			
 			public BoxedStringFactory() {
 				this.FInstanceTypeHandle = typeof(TBoxedString).TypeHandle;
@@ -255,6 +263,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class HashIndexTraverserFactory : TBoldIndexTraverser.IndexTraverserFactory {
+			internal static HashIndexTraverserFactory bfy;
 			
 			public HashIndexTraverserFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldHashIndexTraverser).TypeHandle;
@@ -282,6 +291,7 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class HashIndexFactory : TBoldIndex.IndexFactory {
+			internal static HashIndexFactory bfz;
 			
 			public HashIndexFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldHashIndex).TypeHandle;
@@ -310,6 +320,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class CompilerSettingsFactory : DelphiClassRef {
+			internal static CompilerSettingsFactory bga;
 			
 			public CompilerSettingsFactory() {
 				this.FInstanceTypeHandle = typeof(CompilerSettings).TypeHandle;
@@ -348,87 +359,6 @@ namespace Eco.Internal {
 		}
 	}
 	
-	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldDbStructureValidator")]
-	public partial class TBoldDbStructureValidator : TBoldDbValidator {
-		
-		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		[System.CLSCompliantAttribute(false)]
-		public partial class DbStructureValidatorFactory : TBoldDbValidator.DbValidatorFactory {
-			
-			public DbStructureValidatorFactory() {
-				this.FInstanceTypeHandle = typeof(TBoldDbStructureValidator).TypeHandle;
-				// This links to the abstract validator's factory, so class checks follow the .NET
-				// inheritance.
-				this.FClassParent = DbValidatorFactory.bgd;
-			}
-			static DbStructureValidatorFactory() {
-				DbStructureValidatorFactory.bgc = new TBoldDbStructureValidator.DbStructureValidatorFactory();
-				RuntimeHelpers.RunClassConstructor(typeof(TBoldDbStructureValidator).TypeHandle);
-			}
-			/// <summary>
-			/// This overrides the base method with the same two arguments, so code that holds the
-			/// base reference creates the concrete validator.
-			/// </summary>
-			public override System.Object CreateInstance(Eco.Persistence.Connection.IDatabase Database, TBoldSystemPersistenceMapper Mapper) {
-				object instance;
-				instance = new TBoldDbStructureValidator(Database, Mapper);
-				return instance;
-			}
-		}
-	}
-	
-	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldDbValidator")]
-	public abstract partial class TBoldDbValidator {
-		
-		[System.CLSCompliantAttribute(false)]
-		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public partial class DbValidatorFactory : DelphiClassRef {
-			
-			public DbValidatorFactory() {
-				this.FInstanceTypeHandle = typeof(TBoldDbValidator).TypeHandle;
-			}
-			static DbValidatorFactory() {
-				DbValidatorFactory.bgd = new TBoldDbValidator.DbValidatorFactory();
-				RuntimeHelpers.RunClassConstructor(typeof(TBoldDbValidator).TypeHandle);
-			}
-			public virtual System.Object CreateInstance(Eco.Persistence.Connection.IDatabase Database, TBoldSystemPersistenceMapper Mapper) {
-				object instance;
-				// The arguments are passed by position to the matching constructor of the abstract
-				// type. That type cannot be instantiated directly, so concrete factories must
-				// override this method.
-				instance = Activator.CreateInstance(typeof(TBoldDbValidator), Database, Mapper);
-				return instance;
-			}
-		}
-	}
-	
-	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPMappers")]
-	public partial class TBoldSystemPersistenceMapper {
-		
-		
-		[System.CLSCompliantAttribute(false)]
-		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public partial class ClassReference : DelphiClassRef {
-			
-			public ClassReference() {
-				this.FInstanceTypeHandle = typeof(TBoldSystemPersistenceMapper).TypeHandle;
-			}
-			static ClassReference() {
-				ClassReference.bge = new TBoldSystemPersistenceMapper.ClassReference();
-				RuntimeHelpers.RunClassConstructor(typeof(TBoldSystemPersistenceMapper).TypeHandle);
-			}
-			/// <summary>
-			/// The mapper is built from the type system, the mapping definition and the database
-			/// configuration, in that order.
-			/// </summary>
-			public virtual System.Object CreateInstance(Eco.Services.ITypeSystemService TypeSystemService, Eco.Persistence.ORMapping.ORMappingDefinition Mapping, Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig) {
-				object instance;
-				instance = new TBoldSystemPersistenceMapper(TypeSystemService, Mapping, SQLDatabaseConfig);
-				return instance;
-			}
-		}
-	}
-	
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldPSDescriptionsSQL")]
 	public partial class TBoldSQLColumnDescription : TBoldSQLDescriptionElement {
 		
@@ -436,6 +366,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class SQLColumnDescriptionFactory : TBoldSQLDescriptionElement.SQLDescriptionElementFactory {
+			internal static SQLColumnDescriptionFactory bgf;
 			
 			public SQLColumnDescriptionFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldSQLColumnDescription).TypeHandle;
@@ -461,6 +392,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class SQLDescriptionElementFactory : DelphiClassRef {
+			internal static SQLDescriptionElementFactory bgg;
 			
 			public SQLDescriptionElementFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldSQLDescriptionElement).TypeHandle;
@@ -485,6 +417,7 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class SQLSystemDescriptionFactory : DelphiClassRef {
+			internal static SQLSystemDescriptionFactory bgh;
 			
 			public SQLSystemDescriptionFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldSQLSystemDescription).TypeHandle;
@@ -508,6 +441,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class SQLTableDescriptionFactory : TBoldSQLDescriptionElement.SQLDescriptionElementFactory {
+			internal static SQLTableDescriptionFactory bgi;
 			
 			public SQLTableDescriptionFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldSQLTableDescription).TypeHandle;

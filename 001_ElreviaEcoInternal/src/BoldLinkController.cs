@@ -3,7 +3,6 @@ using Eco.UmlRt;
 using Eco.DataRepresentation;
 using Eco.Internal;
 using Eco;
-using Eco.DataAccess;
 
 namespace Eco.Internal
 {
@@ -16,7 +15,7 @@ namespace Eco.Internal
             {
                 // A missing target locator boxes as a null id instead of failing; the order number
                 // is boxed either way.
-                ObjectId targetId = DirectSingleLInkController.FTargetLocator != null ? TLocatorHelper.GetBoldObjectId(DirectSingleLInkController.FTargetLocator) : null;
+                ObjectId targetId = DirectSingleLInkController.FLocator != null ? TLocatorHelper.GetBoldObjectId(DirectSingleLInkController.FLocator) : null;
                 return new SingleAssociationEnd(targetId, DirectSingleLInkController.OrderNo);
             }
             set
@@ -45,7 +44,7 @@ namespace Eco.Internal
 
         #region ToBoldValueConversion
 
-        protected internal override void AssignContentValue(IBoldValue Source)
+        protected override void AssignContentValue(IBoldValue Source)
         {
             BoxedContent = Source.BoxedContent;
 

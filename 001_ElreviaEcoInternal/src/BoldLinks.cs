@@ -193,8 +193,8 @@ namespace Eco.Internal
             int result = default;
             if (base.OwningObjectList.BoldRoleRTInfo.RoleRTInfoOfOtherEnd.IsSingleRole)
             {
-                int local = this.GetLinkObjectController(TLocatorHelper.GetBoldObject(this.LinkLocatorList()[Index1])).bca;
-                int local_0 = this.GetLinkObjectController(TLocatorHelper.GetBoldObject(this.LinkLocatorList()[Index2])).bca;
+                int local = this.GetLinkObjectController(TLocatorHelper.GetBoldObject(this.LinkLocatorList()[Index1]))._OrderNo;
+                int local_0 = this.GetLinkObjectController(TLocatorHelper.GetBoldObject(this.LinkLocatorList()[Index2]))._OrderNo;
                 result = local - local_0;
             }
             else
@@ -234,7 +234,7 @@ namespace Eco.Internal
                         local_0 = TLocatorHelper.GetBoldObject(this.LinkLocatorList()[local]);
                         if (local_1 != null)
                         {
-                            result = this.GetLinkObjectController(local_1).bca <= this.GetLinkObjectController(local_0).bca;
+                            result = this.GetLinkObjectController(local_1)._OrderNo <= this.GetLinkObjectController(local_0)._OrderNo;
                         }
                     }
                     local = local + 1;
@@ -267,7 +267,7 @@ namespace Eco.Internal
         public override void LinkTo(IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
         {
             base.PreChange(OwningObject);
-            IDefaultCacheLocatorInternal local = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).bcb;
+            IDefaultCacheLocatorInternal local = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).FLocator;
             this.LinkLocatorList().Add(NewLocator);
             this.OtherEndLocatorList().Add(local);
             base.Changed(OwningObject);
@@ -277,7 +277,7 @@ namespace Eco.Internal
         public override void LinkTo_cache(IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
         {
             base.PreChange(OwningObject);
-            IDefaultCacheLocatorInternal local = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).bcb;
+            IDefaultCacheLocatorInternal local = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).FLocator;
             this.LinkLocatorList().Add(NewLocator);
             this.OtherEndLocatorList().Add(local);
             base.Changed(OwningObject);
@@ -292,7 +292,7 @@ namespace Eco.Internal
         {
             OwningObject.BoldSystem.OldValueHandler.MemberValuePreChange(OwningObject, base.OwningMember);
             int local = 0;
-            IDefaultCacheLocatorInternal local_0 = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).bcb;
+            IDefaultCacheLocatorInternal local_0 = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).FLocator;
             if (!this.LinkLocatorList().get_LocatorInList(NewLocator))
             {
                 this.LinkLocatorList().Add(NewLocator);
@@ -314,7 +314,7 @@ namespace Eco.Internal
                 {
                     local = 0;
                 }
-                this.GetLinkObjectController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).bca = local;
+                this.GetLinkObjectController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator))._OrderNo = local;
             }
             base.Changed(OwningObject);
             this.GetLinkObjectListController(OwningObject).Changed(OwningObject);
@@ -352,7 +352,7 @@ namespace Eco.Internal
         {
             OwningObject.BoldSystem.OldValueHandler.MemberValuePreChange(OwningObject, base.OwningMember);
             this.LinkLocatorList().Remove(OldLocator);
-            IDefaultCacheLocatorInternal local = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(OldLocator)).bcb;
+            IDefaultCacheLocatorInternal local = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(OldLocator)).FLocator;
             if (!object.ReferenceEquals(local, null))
             {
                 this.OtherEndLocatorList().Remove(local);

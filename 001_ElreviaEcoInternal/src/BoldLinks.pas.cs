@@ -1,3 +1,4 @@
+using Eco.DataRepresentation;
 namespace Eco.Internal {
 using System;
 using Elrevia.Delphi;
@@ -29,7 +30,7 @@ public class TBoldLinkObjectListController : TBoldAbstractObjectListController
   {
     TBoldIndirectMultiLinkController Result = null;
     TBoldMember member = null;
-    member = ASelf.BoldMembers[OwningObjectList.BoldRoleRTInfo.IndexOfMainRole];
+    member = ASelf.get_BoldMembers(OwningObjectList.BoldRoleRTInfo.IndexOfMainRole);
     Result = ((TBoldIndirectMultiLinkController) TBoldAbstractController.GetControllerForMember(member));
     return Result;
   }

@@ -8,10 +8,10 @@ namespace Eco.Internal
   using Eco;
   using Eco.Internal;
   using Eco.Internal.Units;
-  using Eco.Ocl.ExpressionParser;
+  using Eco.Exceptions;
   using Eco.UmlRt;
 
-  public abstract class TBoldMemberRTInfo : TBoldFeatureRTInfo, IStructuralFeature, IEcoStructuralFeature, IFeature, IModelElement
+  public abstract partial class TBoldMemberRTInfo : TBoldFeatureRTInfo, IStructuralFeature, IEcoStructuralFeature, IFeature, IModelElement
   {
     private ChangeableKind FChangeability;
     private string FStereotype;
@@ -207,12 +207,19 @@ namespace Eco.Internal
     {
       get
       {
-        // Multiplicity is always reported as "1" at this level, whatever the member.
-        return new MultiplicityImpl("1");
+        return IStructuralFeature_get_Multiplicity();
       }
     }
 
-    protected internal virtual IClassifier Type_
+    protected internal virtual IMultiplicity IStructuralFeature_get_Multiplicity()
+    {
+        // Multiplicity is always reported as "1" at this level, whatever the member.
+        return new MultiplicityImpl("1");
+    }
+
+    protected abstract Type GetBoxedContentType();
+
+    public virtual IClassifier Type_
     {
       get
       {
@@ -220,7 +227,7 @@ namespace Eco.Internal
       }
     }
 
-    protected internal ChangeableKind Changeability
+    public ChangeableKind Changeability
     {
       get { return FChangeability; }
     }

@@ -4,7 +4,6 @@ using System.Text.RegularExpressions;
 using Eco.ObjectRepresentation;
 using Eco.Cache;
 using Eco.UmlRt;
-using Eco.Expressions;
 using Eco.Persistence;
 using Eco.Internal.Units;
 using Elrevia.Delphi;
@@ -295,7 +294,7 @@ namespace Eco.Internal {
 		}
 		public override void Evaluate(TBoldOclSymbolParameters Params) {
 			Regex regex;
-			regex = new Regex(Eco.Internal.Units.BoldOclSymbolImplementations.SqlLikeToRegex(this.XString(Params.Nodes[1])));
+			regex = new Regex(Eco.Internal.Units.BoldOclSymbolImplementations.ToLikeRegex(this.XString(Params.Nodes[1])));
 			this.Help.MakeNewBoolean(Params.Result, regex.IsMatch(this.XString(Params.Nodes[0])));
 		}
 		static OclNumberSymbol() {
@@ -315,7 +314,7 @@ namespace Eco.Internal {
 		}
 		public override void Evaluate(TBoldOclSymbolParameters Params) {
 			Regex regex;
-			regex = new Regex(Eco.Internal.Units.BoldOclSymbolImplementations.SqlLikeToRegex(this.XString(Params.Nodes[1])), RegexOptions.IgnoreCase);
+			regex = new Regex(Eco.Internal.Units.BoldOclSymbolImplementations.ToLikeRegex(this.XString(Params.Nodes[1])), RegexOptions.IgnoreCase);
 			this.Help.MakeNewBoolean(Params.Result, regex.IsMatch(this.XString(Params.Nodes[0])));
 		}
 		static OclDateSymbol() {

@@ -36,7 +36,7 @@ namespace Eco.Internal
             // Looks the name up in the index whose slot number the constructor stored in
             // BoldPSDescriptionsSQL.a, and yields null when the found item is not a description
             // element.
-            TBoldSQLDescriptionElement Result = ((object)base[Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLDescriptionElement;
+            TBoldSQLDescriptionElement Result = ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLDescriptionElement;
 			return Result;
 		}
         [System.Runtime.CompilerServices.SpecialName]

@@ -1,3 +1,4 @@
+using Eco.Exceptions;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -10,6 +11,7 @@ using Eco.Services;
 using Eco.Subscription;
 using Elrevia.Delphi;
 using Eco.Internal.Units;
+using ExistenceState = Eco.Cache.ExistenceState;
 
 namespace Eco.Internal
 {
@@ -34,53 +36,72 @@ namespace Eco.Internal
             return result;
         }
 
-        public ExistenceState get_BoldExistenceState()
-        {
+        public ExistenceState BoldExistenceState {
+            get {
             ExistenceState result;
             result = GetProxiedObject().BoldExistenceState;
             return result;
         }
+            set {
+            GetProxiedObject().SetBoldExistenceState(value);
+        }
+        }
 
-        public int get_BoldMemberCount()
-        {
+        public int BoldMemberCount {
+            get {
             int result;
             result = GetProxiedObject().BoldMemberCount;
             return result;
         }
+        }
 
-        public PersistenceState get_BoldPersistenceState()
-        {
+        public PersistenceState BoldPersistenceState {
+            get {
             PersistenceState result;
             result = GetProxiedObject().BoldPersistenceState;
             return result;
         }
+            set {
+            GetProxiedObject().SetBoldPersistenceState(value);
+        }
+        }
 
-        public string get_GlobalId()
-        {
+        public string GlobalId {
+            get {
             string result;
             result = GetProxiedObject().InternalBoldGetGlobalId();
             return result;
         }
+            set {
+            GetProxiedObject().SetGlobalId(value);
+        }
+        }
 
-        public bool get_IsModified()
-        {
+        public bool IsModified {
+            get {
             bool result;
             result = GetProxiedObject().InternalBoldIsModified();
             return result;
         }
+        }
 
-        public bool get_IsReadOnly()
-        {
+        public bool IsReadOnly {
+            get {
             bool result;
             result = GetProxiedObject().GetReadOnly();
             return result;
         }
+            set {
+            GetProxiedObject().SetReadOnly(value);
+        }
+        }
 
-        public ObjectId get_ObjectId()
-        {
+        public ObjectId ObjectId {
+            get {
             ObjectId result;
             result = TLocatorHelper.GetBoldObjectId(GetProxiedObject().BoldObjectLocator);
             return result;
+        }
         }
 
         public IBoldValue get_ValueByIndex(int I)
@@ -96,37 +117,21 @@ namespace Eco.Internal
             return result;
         }
 
-        public int get_TimeStamp()
-        {
+        public int TimeStamp {
+            get {
             int result;
             result = GetProxiedObject().InternalBoldGetTimeStamp();
             return result;
         }
-
-        public void set_BoldExistenceState(ExistenceState Value)
-        {
-            GetProxiedObject().SetBoldExistenceState(Value);
+            set {
+            GetProxiedObject().InternalBoldSetTimeStamp(value);
+        }
         }
 
-        public void set_BoldPersistenceState(PersistenceState Value)
-        {
-            GetProxiedObject().SetBoldPersistenceState(Value);
-        }
 
-        public void set_GlobalId([In] string NewValue)
-        {
-            GetProxiedObject().SetGlobalId(NewValue);
-        }
 
-        public void set_IsReadOnly(bool NewValue)
-        {
-            GetProxiedObject().SetReadOnly(NewValue);
-        }
 
-        public void set_TimeStamp(int NewValue)
-        {
-            GetProxiedObject().InternalBoldSetTimeStamp(NewValue);
-        }
+
 
         private TBoldObject GetProxiedObject()
         {
@@ -208,7 +213,7 @@ namespace Eco.Internal
                 {
                     BoldObject = TLocatorHelper.GetBoldObject((IDefaultCacheLocatorInternal)(boldSystem.ObjectRepresentationProvider.LocatorForIObject((dirtyObjects[I] as IObject))));
                     if (!(BoldObject.BoldDirty))
-                        boldSystem.MarkObjectClean(BoldObject);
+                        boldSystem.MarkClean(BoldObject);
                     else
                         I++;
                 }
@@ -282,17 +287,17 @@ namespace Eco.Internal
     {
         private TBoldAttribute proxiedAttribute;
         private TBoldObject owningObject;
-        public object get_BoxedContent()
-        {
+        public object BoxedContent {
+            get {
             object result;
             result = ProxedAttribute.Content;
             return result;
         }
-
-        public void set_BoxedContent(object Value)
-        {
-            ProxedAttribute.SetBoxedContent(GetOwningObject(), Value);
+            set {
+            ProxedAttribute.SetBoxedContent(GetOwningObject(), value);
         }
+        }
+
 
         /// <summary>
         /// Content is assigned before the persistence state. Setting content may itself change the
@@ -304,24 +309,25 @@ namespace Eco.Internal
             ProxedAttribute.SetBoldPersistenceState(GetOwningObject(), Source.BoldPersistenceState);
         }
 
-        public virtual Type get_BoxedType()
-        {
+        public virtual Type BoxedType {
+            get {
             Type result;
             result = ProxedAttribute.UMLType.ObjectType;
             return result;
         }
+        }
 
-        public PersistenceState get_BoldPersistenceState()
-        {
+        public PersistenceState BoldPersistenceState {
+            get {
             PersistenceState result;
             result = ProxedAttribute.GetBoldPersistenceState(GetOwningObject());
             return result;
         }
-
-        public void set_BoldPersistenceState(PersistenceState Value)
-        {
-            ProxedAttribute.SetBoldPersistenceState(GetOwningObject(), Value);
+            set {
+            ProxedAttribute.SetBoldPersistenceState(GetOwningObject(), value);
         }
+        }
+
 
         /// <summary>
         /// Goes through set_BoxedContent, so the owning object is passed to SetBoxedContent the
@@ -329,7 +335,7 @@ namespace Eco.Internal
         /// </summary>
         protected void AssignContentValue(IBoldValue Source)
         {
-            set_BoxedContent(Source.BoxedContent);
+            BoxedContent = Source.BoxedContent;
         }
 
         private TBoldObject GetOwningObject()
@@ -424,7 +430,7 @@ namespace Eco.Internal
                     ProxedObject = GetProxiedSystem().Locators.get_ObjectByID(ObjectId);
                     if (ProxedObject == null)
                         ProxedObject = GetProxiedSystem().CreateExistingObjectByID(ObjectId);
-                    AssignObjectContents(ProxedObject, ValueSpace.get_ObjectContentsByObjectId(ObjectId));
+                    AssignObjectContents(ProxedObject, ValueSpace.get_ObjectContentsByObjectId(ObjectId), Mode);
                 }
             }
             finally
@@ -511,7 +517,7 @@ namespace Eco.Internal
         /// Existence and persistence state are set before member values, so the member assignments
         /// run against the object's final state.
         /// </summary>
-        private static void AssignObjectContents(TBoldObject ProxedObject, IBoldObjectContents Contents)
+        private static void AssignObjectContents(TBoldObject ProxedObject, IBoldObjectContents Contents, TBoldDomainElementProxyMode Mode)
         {
             ProxedObject.SetBoldExistenceState(Contents.BoldExistenceState);
             ProxedObject.SetBoldPersistenceState(Contents.BoldPersistenceState);
@@ -524,9 +530,9 @@ namespace Eco.Internal
             // it was.
             for (int Member = i; Member <= Member__1; Member++)
             {
-                IBoldValue TmpValue = Contents[Member];
+                IBoldValue TmpValue = Contents.get_ValueByIndex(Member);
                 if (TmpValue != null)
-                    ProxedObject.get_BoldMemberIValue(Member, TBoldDomainElementProxyMode.bdepContents).AssignContent(TmpValue);
+                    ProxedObject.get_BoldMemberIValue(Member, Mode).AssignContent(TmpValue);
             }
         }
     }

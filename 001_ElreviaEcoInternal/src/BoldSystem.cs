@@ -1,3 +1,4 @@
+using Eco.DataRepresentation;
 namespace Eco.Internal
 {
     using System;
@@ -48,7 +49,7 @@ namespace Eco.Internal
         {
             if (BoldObject.BoldPersistenceState != Eco.Cache.PersistenceState.Modified)
             {
-                BoldSystem.b(BoldObject);
+                BoldSystem.DestroyObject(BoldObject);
             }
         }
         public TBoldAbstractUndoHandler(TBoldSystem System) : base(System)

@@ -1,3 +1,5 @@
+using Eco.DataRepresentation;
+using Eco.Exceptions;
 namespace Eco.Internal {
 using System.Runtime.CompilerServices;
 using Eco.Internal.CoreGate;

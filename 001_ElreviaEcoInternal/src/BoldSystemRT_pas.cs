@@ -8,15 +8,11 @@ using Elrevia.Delphi.Classes;
 using Elrevia.Delphi.Exceptions;
 using Eco;
 using Eco.Internal;
-using Eco.Internal.Rtl;
 using Eco.Internal.Units;
 using Eco.ObjectRepresentation;
-using Eco.OCL;
-using Eco.OCL.CodeExecution;
-using Eco.RuntimeCodeGeneration;
 using Eco.Services;
 using Eco.Services.Impl;
-using Eco.StartUpCommon.Util;
+using Eco.Exceptions;
 using Eco.UmlRt;
 namespace Eco.Internal
 {
@@ -147,7 +143,7 @@ namespace Eco.Internal
                     new TBoldClassTypeInfo(this, moldModel.Classes[i], false);
                 }
                 for (int i = 0; i < moldModel.Associations.Count; i++) {
-                    TBoldRoleRTInfo.CreateAssociationRoles(this, moldModel.Associations[i]);
+                    TBoldRoleRTInfo.SetUpAssociation(this, moldModel.Associations[i]);
                 }
                 // Multiplicity constraints are added only when the model tagged value is true, and
                 // only after the roles that they constrain exist.
@@ -161,7 +157,7 @@ namespace Eco.Internal
                 // construction here.
                 classifierByObjectType = new Hashtable(TopSortedClasses.Count + AttributeTypes.Count, 0.5f);
                 for (int i = 0; i < TopSortedClasses.Count; i++) {
-                    Type objectType = TopSortedClasses[i].get_ObjectType();
+                    Type objectType = TopSortedClasses[i].ObjectType;
                     // Classes without a runtime object type are left out of the type index, so
                     // GetClassifierByType returns null for them.
                     if (objectType != null) {
@@ -171,7 +167,7 @@ namespace Eco.Internal
                 for (int i = 0; i < AttributeTypes.Count; i++) {
                     // Attribute types are added without a null check, unlike classes above; each
                     // one is expected to carry an ObjectType.
-                    classifierByObjectType.Add(AttributeTypes.get_Item(i).ObjectType, AttributeTypes.get_Item(i));
+                    classifierByObjectType.Add(AttributeTypes[i].ObjectType, AttributeTypes[i]);
                 }
                 // The name index holds each class, each attribute type, the shared list type and
                 // one collection type per class and per attribute type. Example: 3 classes and 5
@@ -184,16 +180,16 @@ namespace Eco.Internal
                     classifierByName.Add(TopSortedClasses[i].ExpressionName, TopSortedClasses[i]);
                 }
                 for (int i = 0; i < AttributeTypes.Count; i++) {
-                    classifierByName.Add(((IModelElement) AttributeTypes.get_Item(i)).Name, AttributeTypes.get_Item(i));
+                    classifierByName.Add(((IModelElement) AttributeTypes[i]).Name, AttributeTypes[i]);
                 }
                 // The shared untyped list type is registered once, before the per-element
                 // collection types, so its name must differ from all of theirs.
                 classifierByName.Add(listTypeInfo.ExpressionName, listTypeInfo);
                 for (int i = 0; i < TopSortedClasses.Count; i++) {
-                    classifierByName.Add(((IModelElement) TopSortedClasses[i].get_CollectionType()).Name, TopSortedClasses[i].get_CollectionType());
+                    classifierByName.Add(((IModelElement) TopSortedClasses[i].CollectionType).Name, TopSortedClasses[i].CollectionType);
                 }
                 for (int i = 0; i < AttributeTypes.Count; i++) {
-                    classifierByName.Add(((IModelElement) AttributeTypes.get_Item(i).CollectionType).Name, AttributeTypes.get_Item(i).CollectionType);
+                    classifierByName.Add(((IModelElement) AttributeTypes[i].CollectionType).Name, AttributeTypes[i].CollectionType);
                 }
                 // Converters are installed last, after all attribute types exist, because
                 // InstallConverter and InstallAssignConverter throw when either type name is not
@@ -253,7 +249,7 @@ namespace Eco.Internal
                 }
                 // A type added after construction is not put into the name or runtime type
                 // indexes, so GetClassifierByName and GetClassifierByType will not find it.
-                AttributeTypes.Add(tempResult);
+                AttributeTypes.Add((TBoldAttributeTypeInfo) tempResult);
             }
             return tempResult;
         }
@@ -286,19 +282,23 @@ namespace Eco.Internal
                 return GetElementFlag(4);
             }
         }
-        public bool get_IsRunnable() {
+        public bool IsRunnable { get {
             return SystemIsRunnable;
-        }
+        } }
+        /// <summary>The type system can always be browsed (for instance in a designer).</summary>
+        public bool IsBrowsable { get {
+            return true;
+        } }
         [System.ComponentModel.BrowsableAttribute(false)]
         public bool SystemIsRunnable {
             get {
                 return GetElementFlag(8);
             }
         }
-        public string get_NonRunnableReason() {
+        public string NonRunnableReason { get {
             // The text joins every message that was logged while the system was built.
             return BoldUtils.StringCollectionToString(InitializationLog);
-        }
+        } }
         [System.ComponentModel.BrowsableAttribute(false)]
         public string Stereotype {
             get {
@@ -320,7 +320,8 @@ namespace Eco.Internal
         /// </summary>
         public IClassifier GetClassifierByName(string Name) {
             IClassifier tempResult;
-            tempResult = classifierByName[Name] as IClassifier;
+            // A model with errors has no name index, so every name is unknown.
+            tempResult = classifierByName == null ? null : classifierByName[Name] as IClassifier;
             return tempResult;
         }
         public IClassifier GetClassifierByType(Type t) {
@@ -330,17 +331,17 @@ namespace Eco.Internal
             tempResult = GetObjectTypeTable()[t] as IClassifier;
             return tempResult;
         }
-        public IClassifierCollection get_AllClasses() {
+        public IClassCollection AllClasses { get {
             return TopSortedClasses;
-        }
+        } }
         IClassifierCollection IEcoTypeSystem.AllDatatypes {
             get {
                 return AttributeTypes;
             }
         }
-        public IEcoPredefinedTypes get_PredefinedTypes() {
+        public IEcoPredefinedTypes PredefinedTypes { get {
             return predefinedTypes;
-        }
+        } }
         [System.ComponentModel.BrowsableAttribute(false)]
         public IVariableFactoryService VariableFactoryService {
             get {
@@ -349,12 +350,18 @@ namespace Eco.Internal
         }
     }
     [TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
-    public class TBoldClassTypeInfoList : TBoldMetaElementList, IClassifierCollection {
-        public IClassifier get_Item(int Index) {
+    public class TBoldClassTypeInfoList : TBoldMetaElementList, IClassCollection, IClassifierCollection {
+        IClassifier IClassifierCollection.this[int Index] { get {
             return this[Index];
+        } }
+        IClass IClassCollection.this[int Index] { get {
+            return this[Index];
+        } }
+        IClassifier IClassifierCollection.GetItemByName(string Name) {
+            return GetItemByName(Name);
         }
-        public IClassifier GetItemByName(string Name) {
-            IClassifier tempResult;
+        public IClass GetItemByName(string Name) {
+            IClass tempResult;
             tempResult = get_ItemsByExpressionName(Name);
             return tempResult;
         }
@@ -381,17 +388,17 @@ namespace Eco.Internal
         public TBoldClassTypeInfo get_ItemsByExpressionName([In] string ExpressionName) {
             return LookupClassTypeInfo(ExpressionName);
         }
-        public int get_Count() {
-            return Count;
-        }
+        public new int Count { get {
+            return base.Count;
+        } }
     }
     [TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
     public class TBoldAttributeTypeInfoList : TBoldMetaElementList, IClassifierCollection {
-        public IClassifier get_Item(int Index) {
+        public IClassifier this[int Index] { get {
             // This direct cast throws when the item is not an attribute type, while
             // GetAttributeTypeInfoByName returns null instead.
             return (TBoldAttributeTypeInfo) BaseGetItem(Index);
-        }
+        } }
         public IClassifier GetItemByName(string Name) {
             // A missing name gives null, since casting null succeeds.
             return (TBoldAttributeTypeInfo) BaseGetItemByExpressionName(Name);
@@ -399,9 +406,9 @@ namespace Eco.Internal
         public TBoldAttributeTypeInfo GetAttributeTypeInfoByName(string Name) {
             return BaseGetItemByExpressionName(Name) as TBoldAttributeTypeInfo;
         }
-        public int get_Count() {
-            return Count;
-        }
+        public new int Count { get {
+            return base.Count;
+        } }
     }
     [TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
     public abstract class TBoldAttributeTypeInfo : TBoldMemberTypeInfo, IModelElement, IClassifier, IEcoClassifier, IDataType, ISimpleType, IEcoSimpleType {
@@ -409,7 +416,7 @@ namespace Eco.Internal
         private object defaultValue;
         private ICollectionType collectionTypeInfo;
         internal Hashtable conversions;
-        public abstract ClassifierType get_ClassifierType();
+        public abstract ClassifierType ClassifierType { get; }
         public bool IsA(IClassifier aType) {
             return IsSame(aType);
         }
@@ -450,46 +457,46 @@ namespace Eco.Internal
                     }
                 }
                 else {
-                    throw new ArgumentNonConformException(this.get_Name(), toType.Name);
+                    throw new ArgumentNonConformException(this.Name, toType.Name);
                 }
             }
         }
         [System.Runtime.CompilerServices.SpecialName]
-        public object get_DefaultContent() {
+        public object DefaultContent { get {
             return defaultValue;
-        }
+        } }
         /// <summary>
         /// A fresh empty list is returned on each call, because attribute types have no subtypes,
         /// supertypes or features.
         /// </summary>
-        public IClassifierCollection get_SubTypes() {
+        public IClassifierCollection SubTypes { get {
             return new TBoldAttributeTypeInfoList();
-        }
-        public IClassifierCollection get_SuperTypes() {
+        } }
+        public IClassifierCollection SuperTypes { get {
             return new TBoldAttributeTypeInfoList();
-        }
-        public IFeatureCollection get_Features() {
+        } }
+        public IFeatureCollection Features { get {
             return new TBoldFeatureRTInfoList();
-        }
-        public IEcoClassifier get_EcoClassifier() {
+        } }
+        public IEcoClassifier EcoClassifier { get {
             return this;
-        }
-        public IEcoSimpleType get_EcoSimpleType() {
+        } }
+        public IEcoSimpleType EcoSimpleType { get {
             return this;
-        }
+        } }
         [System.Runtime.CompilerServices.SpecialName]
-        public bool get_IsAbstract() {
+        public bool IsAbstract { get {
             return false;
-        }
-        public IEcoTypeSystem get_TypeSystem() {
+        } }
+        public IEcoTypeSystem TypeSystem { get {
             return SystemTypeInfo;
-        }
-        public ICollectionType get_CollectionType() {
+        } }
+        public ICollectionType CollectionType { get {
             return collectionTypeInfo;
-        }
-        public Type get_ObjectType() {
+        } }
+        public Type ObjectType { get {
             return boxedContentType;
-        }
+        } }
         /// <summary>
         /// Returns the wider of two attribute types when one conforms to the other, and null for
         /// unrelated types or anything that is not an attribute type.
@@ -538,16 +545,16 @@ namespace Eco.Internal
     }
     [TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
     public class TBoldFeatureRTInfoList : TBoldMetaElementList, IFeatureCollection {
-        public IFeature get_Item(int Index) {
+        public IFeature this[int Index] { get {
             // Returns null when the item at the index is not a feature.
             return BaseGetItem(Index) as TBoldFeatureRTInfo;
-        }
+        } }
         public IFeature GetItemByName(string Name) {
             return BaseGetItemByExpressionName(Name) as TBoldFeatureRTInfo;
         }
-        public int get_Count() {
-            return Count;
-        }
+        public new int Count { get {
+            return base.Count;
+        } }
     }
     /// <summary>
     /// ELEMENTINFO FEATURE
@@ -557,17 +564,20 @@ namespace Eco.Internal
         private VisibilityKind visibilityKind;
         private TBoldClassTypeInfo ownerClass;
         private ScopeKind scopeKind;
-        public abstract FeatureType get_FeatureType();
-        public ScopeKind get_OwnerScope() {
+        public abstract FeatureType FeatureType { get; }
+        public ScopeKind OwnerScope { get {
             return scopeKind;
-        }
-        public IClassifier get_Owner() {
+        } }
+        public IClassifier Owner { get {
             return ownerClass;
-        }
+        } }
         VisibilityKind IFeature.Visibility {
             get {
                 return visibilityKind;
             }
+        }
+        protected internal VisibilityKind IFeature_get_Visibility() {
+            return visibilityKind;
         }
         /// <summary>
         /// The owner scope is not set here, so it keeps the default value of ScopeKind.
@@ -593,9 +603,9 @@ namespace Eco.Internal
         /// <summary>
         /// A new expression wrapper is created on each call.
         /// </summary>
-        public IExpression get_Body() {
+        public IExpression Body { get {
             return new global::Eco.Internal.ConstraintExpression(this);
-        }
+        } }
         public TBoldConstraintRTInfo(string ExpressionName, string Expression, string Description)
             : base(ExpressionName) {
             expressionText = Expression;

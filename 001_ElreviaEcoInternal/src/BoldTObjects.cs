@@ -1,3 +1,4 @@
+using Eco.Exceptions;
 namespace Eco.Internal
 {
     using Elrevia.Delphi;
@@ -86,6 +87,7 @@ namespace Eco.Internal
     [TUnitName("Elrevia.Eco.Internal.BoldSystem")]
     public abstract partial class TBoldMember : TBoldFlaggedObject
     {
+        internal TBoldMemberRTInfo memberRTInfo;
         [System.ComponentModel.Browsable(false)]
         public IClassifier UMLType
         {

@@ -1,3 +1,4 @@
+using Eco.Exceptions;
 namespace Eco.Internal {
     using System;
     using System.Runtime.CompilerServices;

@@ -1,3 +1,4 @@
+using Eco.Exceptions;
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

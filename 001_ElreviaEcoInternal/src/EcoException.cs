@@ -2,13 +2,13 @@ using System;
 using Eco.Internal.Units;
 using Eco.Internal;
 using Elrevia.Delphi;
-using Eco.Interfaces;
+using Eco.Exceptions;
 using System.Runtime.InteropServices;
 namespace Eco.Internal {
-	using Eco.Interfaces;
+	using Eco.Exceptions;
 	[Serializable]
 	[TUnitName("Elrevia.Eco.Internal.BoldDefs")]
-	public class EcoException : Eco.Exceptions.EcoException {
+	public partial class EcoException : Eco.Exceptions.EcoException {
 		/// <summary>
 		/// Lets serialization rebuild the exception from stored data.
 		/// </summary>

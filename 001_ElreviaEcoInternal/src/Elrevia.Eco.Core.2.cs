@@ -1,3 +1,4 @@
+using Eco.Exceptions;
 using System;
 using Elrevia.Delphi;
 using Eco;
@@ -15,24 +16,17 @@ namespace Eco.Internal
   [TUnitName("Elrevia.Eco.Internal.ObjectReferencePropertyAdapter")]
   public class TBoldObjectReferencePropertyAdapter : TBoldMemberPropertyAdapter, IObject
   {
-    public override void set_AsObject(object Value)
-    {
-      // Ends that lead to a link object are written through the owning class's member policy
-      // rather than the base setter.
-      if (((IAssociationEnd)fRtInfo).AssociationEndKind == AssociationEndKind.ToLinkObject)
-        fBoldObjectLocator.GetClassFrontsidePolicy().GetMemberPolicy(fRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures).ApplyMemberValue(fBoldObjectLocator, Value);
-      else
-        base.set_AsObject(Value);
-    }
 
-    public override Eco.ObjectRepresentation.ContentType get_ContentType()
-    {
+    public override Eco.ObjectRepresentation.ContentType ContentType {
+        get {
       return global::Eco.ObjectRepresentation.ContentType.Object;
     }
+    }
 
-    public override IClassifier get_UMLType()
-    {
+    public override IClassifier UMLType {
+        get {
       return get_UMLClass();
+    }
     }
 
     public override IElementCollection GetAsCollection()
@@ -100,8 +94,22 @@ namespace Eco.Internal
     }
 
     // IObject
-    public IPropertyCollection get_Properties()
+    public IObjectInstance ObjectInstance
     {
+      get { return GetLocator(); }
+    }
+
+    public string DefaultStringRepresentation
+    {
+      get
+      {
+        DefaultFrontsideLocator Locator = GetLocator();
+        return Locator != null ? Locator.DefaultStringRepresentation : string.Empty;
+      }
+    }
+
+    public IPropertyCollection Properties {
+        get {
       // Reading Properties of an empty reference throws, passing this adapter's runtime type name
       // as the message argument.
       global::Eco.ObjectRepresentation.IPropertyCollection result = GetLocator();
@@ -115,6 +123,7 @@ namespace Eco.Internal
       }
       return result;
     }
+    }
 
     IClass Eco.ObjectRepresentation.IObjectContainer.UmlClass
     {
@@ -126,29 +135,31 @@ namespace Eco.Internal
         if (Locator != null)
           return Locator.get_UMLClass();
         else
-          return fBoldObjectLocator.Policy.TypeSystem.PredefinedTypes.NullType;
+          return (IClass)fBoldObjectLocator.Policy.TypeSystem.PredefinedTypes.NullType;
       }
     }
 
     /// <summary>
     /// Count is 1 when an object is referenced and 0 otherwise.
     /// </summary>
-    public int get_Count()
-    {
+    public int Count {
+        get {
       DefaultFrontsideLocator result = GetLocator();
       if (result != null)
         return 1;
       else
         return 0;
     }
-
-    public IEcoServiceProvider get_ServiceProvider()
-    {
-      return fBoldObjectLocator.Policy.ServiceProvider;
     }
 
-    public bool get_Deleted()
-    {
+    public IEcoServiceProvider ServiceProvider {
+        get {
+      return fBoldObjectLocator.Policy.ServiceProvider;
+    }
+    }
+
+    public bool Deleted {
+        get {
       DefaultFrontsideLocator Locator;
 
       Locator = GetLocator();
@@ -157,9 +168,10 @@ namespace Eco.Internal
       else
         return false;
     }
+    }
 
-    public bool get_IsDeletable()
-    {
+    public bool IsDeletable {
+        get {
       DefaultFrontsideLocator Locator;
 
       Locator = GetLocator();
@@ -168,6 +180,7 @@ namespace Eco.Internal
       else
         return false;
     }
+    }
 
     /// <summary>
     /// Clearing stores null through set_AsObject, so a link-object end also goes through the member
@@ -175,7 +188,7 @@ namespace Eco.Internal
     /// </summary>
     public void Clear()
     {
-      set_AsObject(null);
+      AsObject = null;
     }
 
     public void Delete()
@@ -193,7 +206,7 @@ namespace Eco.Internal
     /// </summary>
     internal DefaultFrontsideLocator GetLocator()
     {
-      return fBoldObjectLocator.Policy.GetLocatorFromFrontendObject(get_AsObject());
+      return fBoldObjectLocator.Policy.GetLocatorFromFrontendObject(AsObject);
     }
 
     /// <summary>
@@ -215,24 +228,36 @@ namespace Eco.Internal
       base.SubscribeToValue(Subscriber);
     }
 
-    public new bool get_Mutable()
-    {
-      return base.get_Mutable();
+    public new bool Mutable {
+        get {
+      return base.Mutable;
+    }
     }
 
-    public new bool get_ReadOnly()
-    {
-      return base.get_ReadOnly();
+    public new bool ReadOnly {
+        get {
+      return base.ReadOnly;
+    }
     }
 
-    public new bool get_IsProperty()
-    {
-      return base.get_IsProperty();
+    public new bool IsProperty {
+        get {
+      return base.IsProperty;
+    }
     }
 
-    public override object get_AsObject()
-    {
-      return base.get_AsObject();
+    public override object AsObject {
+        get {
+      return base.AsObject;
+    }
+        set {
+      // Ends that lead to a link object are written through the owning class's member policy
+      // rather than the base setter.
+      if (((IAssociationEnd)fRtInfo).AssociationEndKind == AssociationEndKind.ToLinkObject)
+        fBoldObjectLocator.GetClassFrontsidePolicy().GetMemberPolicy(fRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures).ApplyMemberValue(fBoldObjectLocator, value);
+      else
+        base.AsObject = value;
+    }
     }
 
     /// <summary>

@@ -9,10 +9,6 @@ using Elrevia.Delphi.System;
 using Elrevia.Delphi.Math;
 using Elrevia.Delphi.SysUtils;
 using Eco.ObjectRepresentation;
-using Eco.OclECO2Mapping;
-using Eco.OclECO2Mapping.Model;
-using Eco.OclParser.Core;
-using Eco.Ocl.BoldOclParser;
 
 namespace Eco.Internal
 {
@@ -425,7 +421,7 @@ InternalInit("subSequence", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, t
 	if (XList(Params.Nodes[0]) == null)
 	{
 	  // Argument 0 and the operation name fill the placeholders of the boeArgrtIsNotList message.
-	  throw new EBoldOclRunTimeError(Eco.Internal.BoldOclError.boeArgrtIsNotList, new object[] { 0, "->subSequence" }, ErrorCode.None);
+	  throw new EBoldOclRunTimeError(Eco.Internal.Units.BoldOclError.boeArgrtIsNotList, new object[] { 0, "->subSequence" }, ErrorCode.None);
 	}
 	List = XList(Params.Nodes[0]);
 	// The language counts positions from 1, so both bounds become 0-based. For example,
@@ -870,7 +866,7 @@ InternalInit("attributes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	else
 	{
 	  // A classifier that is not a class is an error, and its name fills the message placeholder.
-	  throw new EBoldOclRunTimeError(Eco.Internal.BoldOclError.borteNonClassAttribute, new object[] { 0, ((Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name }, ErrorCode.None);
+	  throw new EBoldOclRunTimeError(Eco.Internal.Units.BoldOclError.borteNonClassAttribute, new object[] { 0, ((Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name }, ErrorCode.None);
 	}
 }
 
@@ -916,7 +912,7 @@ InternalInit("associationEnds", argTypes, TBoldOclDeduceMethod.tbodNo, Help.Stri
 	}
 	else
 	{
-	  throw new EBoldOclRunTimeError(Eco.Internal.BoldOclError.borteNonClassAttribute, new object[] { 0, ((Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name }, ErrorCode.None);
+	  throw new EBoldOclRunTimeError(Eco.Internal.Units.BoldOclError.borteNonClassAttribute, new object[] { 0, ((Eco.UmlRt.IModelElement)(Params.Nodes[0].ClassifierValue)).Name }, ErrorCode.None);
 	}
 }
 

@@ -21,24 +21,27 @@ namespace Eco.Internal
       return new ElementCollectionEnumerator(this);
     }
 
-    public int get_Count()
-    {
+    public int Count {
+        get {
       return GetList().Count;
     }
+    }
 
-    public bool get_IsSynchronized()
-    {
+    public bool IsSynchronized {
+        get {
       bool result = false;
       return result;
+    }
     }
 
     /// <summary>
     /// The list itself serves as the sync root, and IsSynchronized always reports false.
     /// </summary>
-    public object get_SyncRoot()
-    {
+    public object SyncRoot {
+        get {
       object result = GetList();
       return result;
+    }
     }
 
     /// <summary>
@@ -49,8 +52,8 @@ namespace Eco.Internal
     {
       int i;
 
-      for (i = 0; i < get_Count(); i++)
-        array_.SetValue(get_Item(i), index + i);
+      for (i = 0; i < Count; i++)
+        array_.SetValue(this[i], index + i);
     }
     #endregion
 
@@ -58,14 +61,15 @@ namespace Eco.Internal
     public override IElement CloneValue(bool ReadOnly)
     {
       if (ReadOnly)
-        return new global::Eco.ObjectRepresentation.Impl.ObjectCollectionConstantImpl(get_UMLCollectionType(), get_AsObject());
+        return new global::Eco.ObjectRepresentation.Impl.ObjectCollectionConstantImpl(get_UMLCollectionType(), AsObject);
       else
-        return new global::Eco.ObjectRepresentation.Impl.ObjectCollectionVariableImpl(get_UMLCollectionType(), get_AsObject());
+        return new global::Eco.ObjectRepresentation.Impl.ObjectCollectionVariableImpl(get_UMLCollectionType(), AsObject);
     }
 
-    public override ContentType get_ContentType()
-    {
+    public override ContentType ContentType {
+        get {
       return global::Eco.ObjectRepresentation.ContentType.List;
+    }
     }
 
     public override IElementCollection GetAsCollection()
@@ -87,9 +91,9 @@ namespace Eco.Internal
       int i;
       int result = 0;
 
-      for (i = 0; i <= get_Count() - 1; i++)
+      for (i = 0; i <= Count - 1; i++)
       {
-        result ^= get_Item(i).GetIsEqualHashCode();
+        result ^= this[i].GetIsEqualHashCode();
 
       }
       return result;
@@ -99,9 +103,10 @@ namespace Eco.Internal
     {
     }
 
-    public override IClassifier get_UMLType()
-    {
+    public override IClassifier UMLType {
+        get {
       return get_UMLCollectionType();
+    }
     }
 
     IClass Eco.ObjectRepresentation.IObjectContainer.UmlClass
@@ -129,31 +134,27 @@ namespace Eco.Internal
     #endregion
 
     #region IObjectList members
-    public IObject get_Item(int index)
+    public IObject this[int index]
     {
-      return fBoldObjectLocator.Policy.GetLocatorFromFrontendObject(GetList()[index]);
+      get { return fBoldObjectLocator.Policy.GetLocatorFromFrontendObject(GetList()[index]); }
+      set { GetList()[index] = value.AsObject; }
     }
 
-    public void set_Item(int index, IObject Value)
-    {
-      GetList()[index] = Value.AsObject;
-    }
-
-    public bool get_RemoveDeletedObjects()
-    {
+    public bool RemoveDeletedObjects {
+        get {
       bool result = true;
       return result;
+    }
+        set {
+      if (!value)
+        throw new InvalidOperationException();
+    }
     }
 
     /// <summary>
     /// RemoveDeletedObjects is fixed at true. Setting it to true does nothing, and setting it to
     /// false throws.
     /// </summary>
-    public void set_RemoveDeletedObjects(bool value)
-    {
-      if (!value)
-        throw new InvalidOperationException();
-    }
 
     public void Add(IObject value)
     {
@@ -203,7 +204,7 @@ namespace Eco.Internal
     public void EnsureRelatedObjects(string MemberName)
     {
       int i;
-      int count = get_Count();
+      int count = Count;
 
       if (count > 0)
       {
@@ -220,25 +221,27 @@ namespace Eco.Internal
     #endregion
 
     #region IElementCollection
-    public bool get_SupportsAddNew()
-    {
+    public bool SupportsAddNew {
+        get {
       bool result;
 
       // Adding is offered only for writable lists whose element class is not abstract, because
       // AddNew must create an instance of that class.
-      if (get_ReadOnly() || get_UMLCollectionType().ElementType.EcoClassifier.IsAbstract)
+      if (ReadOnly || get_UMLCollectionType().ElementType.EcoClassifier.IsAbstract)
         result = false;
       else
         result = true; ;
       return result;
     }
+    }
 
-    public bool get_SupportsRemoveAt()
-    {
+    public bool SupportsRemoveAt {
+        get {
       bool result;
 
-      result = !get_ReadOnly();
+      result = !ReadOnly;
       return result;
+    }
     }
 
     public IElement AddNew()
@@ -269,13 +272,8 @@ namespace Eco.Internal
     {
       get
       {
-        IElement value = get_Item(index);
+        IElement value = this[index];
       return value;
-      }
-      set
-      {
-        EnsureObjectElement(value);
-        set_Item(index, (IObject)value);
       }
     }
 
@@ -357,6 +355,11 @@ namespace Eco.Internal
     /// example, 2 to 5 gives Length 4. A reversed range is clamped to length 0, the loop runs no
     /// times, and Fetch gets an empty array.
     /// </summary>
+    public void EnsureObjects()
+    {
+      EnsureRange(0, Count - 1);
+    }
+
     public void EnsureRange(int FromIndex, int ToIndex)
     {
       int i;
@@ -379,7 +382,7 @@ namespace Eco.Internal
     internal IList GetList()
     {
       // The member value must be an IList, otherwise this cast throws.
-      IList result = (IList)get_AsObject();
+      IList result = (IList)AsObject;
       return result;
     }
 
@@ -405,30 +408,33 @@ namespace Eco.Internal
       base.SubscribeToValue(Subscriber);
     }
 
-    public new bool get_Mutable()
-    {
-      return base.get_Mutable();
+    public new bool Mutable {
+        get {
+      return base.Mutable;
+    }
     }
 
-    public new bool get_ReadOnly()
-    {
-      return base.get_ReadOnly();
+    public new bool ReadOnly {
+        get {
+      return base.ReadOnly;
+    }
     }
 
-    public new bool get_IsProperty()
-    {
-      return base.get_IsProperty();
+    public new bool IsProperty {
+        get {
+      return base.IsProperty;
+    }
     }
 
-    public override object get_AsObject()
-    {
-      return base.get_AsObject();
+    public override object AsObject {
+        get {
+      return base.AsObject;
+    }
+        set {
+      base.AsObject = value;
+    }
     }
 
-    public override void set_AsObject(object Value)
-    {
-      base.set_AsObject(Value);
-    }
 
     /// <summary>
     /// The factory for TBoldObjectListPropertyAdapter.

@@ -1,13 +1,8 @@
 using System;
 using System.Collections;
 
-using Eco.Utils;
-using Eco.Ocl;
-using Eco.Streams;
 using Eco.DataRepresentation;
 using Eco.ObjectRepresentation;
-using Eco.PersistenceMapper;
-using Eco.PersistenceMapperRdb;
 using Eco.Subscription;
 using Eco.UmlRt;
 
@@ -136,7 +131,7 @@ public class TBoldObjectList : TBoldMember {
 		protected internal override object GetFetchedValue(Eco.Internal.TBoldObject OwningObject) {
 			object result;
 			DataRepresentation.ObjectIdList TempList;
-			DataRepresentation.IBoldValue TempValue;
+			object TempValue;
 			int TempList_Count;
 			int TempList_AssignCounter;
 			if (AssociationEnd.AssociationEndKind == Eco.UmlRt.AssociationEndKind.aekLinkClass) {
@@ -174,6 +169,20 @@ public class TBoldObjectList : TBoldMember {
 			this.EnsureContentsCurrent(OwningObject);
 			result = this.GetRTInfo().GetCount(OwningObject);
 			return result;
+		}
+
+		/// <summary>
+		/// The locator at Index, with the contents brought current first.
+		/// </summary>
+		public Eco.Internal.CoreGate.IDefaultCacheLocatorInternal GetLocator(Eco.Internal.TBoldObject OwningObject, int Index) {
+			return this.IsStoredOrFlagged(OwningObject, Index);
+		}
+
+		[System.ComponentModel.BrowsableAttribute(false)]
+		public Eco.Internal.TBoldMemberRTInfo BoldMemberRTInfo {
+			get {
+				return base.GetRTInfo();
+			}
 		}
 
 		[System.ComponentModel.BrowsableAttribute(false)]

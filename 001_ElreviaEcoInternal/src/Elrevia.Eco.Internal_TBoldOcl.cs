@@ -28,7 +28,7 @@ namespace Eco.Internal
 		[ThreadStatic()]
 		internal static Eco.Ocl.ParserCore.SSYaccTable YaccTableInstance;
 		
-		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, Eco.UmlRt.IClassifier Context, Eco.Services.IExternalVariableList vars, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
+		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, Eco.UmlRt.IClassifier Context, Eco.ObjectRepresentation.IExternalVariableList vars, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
 			Eco.ObjectRepresentation.IElement result;
 			if (string.IsNullOrEmpty(expression))
@@ -54,7 +54,7 @@ namespace Eco.Internal
 			return result;
 		}
 		
-		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, Eco.Services.IExternalVariableList vars, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
+		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, Eco.ObjectRepresentation.IExternalVariableList vars, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
 			Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, null, vars, expression, reevaluateSubscriber, resubscribeSubscriber);
 			return result;
@@ -66,7 +66,7 @@ namespace Eco.Internal
 			return result;
 		}
 		
-		public Eco.UmlRt.IClassifier ExpressionType([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.Services.IExternalVariableList VariableList)
+		public Eco.UmlRt.IClassifier ExpressionType([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.ObjectRepresentation.IExternalVariableList VariableList)
 		{
 			TBoldOclEnvironment env;
 			EBoldOCLAbort abort;
@@ -147,7 +147,7 @@ namespace Eco.Internal
 			return result;
 		}
 		
-		public Eco.UmlRt.IStructuralFeature ExpressionModelInfo([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.Services.IExternalVariableList VariableList)
+		public Eco.UmlRt.IStructuralFeature ExpressionModelInfo([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.ObjectRepresentation.IExternalVariableList VariableList)
 		{
 			TBoldOclEnvironment env;
 			EBoldOCLAbort abort;
@@ -216,7 +216,7 @@ namespace Eco.Internal
 			return result;
 		}
 		
-		public bool ExpressionIsReadOnly([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.Services.IExternalVariableList VariableList)
+		public bool ExpressionIsReadOnly([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.ObjectRepresentation.IExternalVariableList VariableList)
 		{
 			bool result = false;
 			TBoldOclEnvironment env;
@@ -291,7 +291,7 @@ namespace Eco.Internal
 			return result;
 		}
 		
-		public Eco.Persistence.AbstractCondition CreateRetrieveCondition(Eco.ObjectRepresentation.IElement root, Eco.Services.IExternalVariableList vars, string expression)
+		public Eco.Persistence.AbstractCondition CreateRetrieveCondition(Eco.ObjectRepresentation.IElement root, Eco.ObjectRepresentation.IExternalVariableList vars, string expression)
 		{
 			if (! IsEvaluatorFit)
 			{
@@ -308,7 +308,7 @@ namespace Eco.Internal
 			Eco.Internal.Units.BoldOcl.BoldOCLLog(expression);
 			try
 			{
-				Eco.Internal.Units.BoldOcl.b = Eco.Internal.Units.BoldOcl.b + 1;
+				Eco.Internal.Units.BoldOcl.LogId = Eco.Internal.Units.BoldOcl.LogId + 1;
 				if (((object) root) != null)
 				{
 					rootClass = root.UmlType;
@@ -383,10 +383,12 @@ namespace Eco.Internal
 			return result;
 		}
 		
-		public Eco.Ocl.Support.IOclType get_TypeType()
+		public Eco.Ocl.Support.IOclType TypeType
 		{
+			get {
 			Eco.Ocl.Support.IOclType result = TOclType.TypeType();
 			return result;
+			}
 		}
 		
 		internal TBoldOclNode ResolveExpression(string Expression, Eco.UmlRt.IClassifier Context, bool forceFirstPass, ref TBoldOclEntry te, TBoldOclEnvironment varNames)
@@ -518,7 +520,7 @@ namespace Eco.Internal
 			return result;
 		}
 		
-		internal void PushExternalVariables(TBoldOclEnvironment varNames, [In] Eco.Services.IExternalVariableList varList, bool setValue)
+		internal void PushExternalVariables(TBoldOclEnvironment varNames, [In] Eco.ObjectRepresentation.IExternalVariableList varList, bool setValue)
 		{
 			if (varList != null)
 			{
@@ -527,7 +529,7 @@ namespace Eco.Internal
 				for (int iIdx = 0; iIdx <= loop1ub; iIdx++)
 				{
 					varBinding = new TBoldOclVariableBinding();
-					Eco.Services.IExternalVariable externalVar = varList[iIdx];
+					Eco.ObjectRepresentation.IExternalVariable externalVar = varList[iIdx];
 					varBinding.VariableName = externalVar.Name;
 					if (setValue)
 					{
@@ -722,7 +724,7 @@ namespace Eco.Internal
 			}
 		}
 		
-		public Eco.ObjectRepresentation.IElement Evaluate(string Ocl, Eco.ObjectRepresentation.IElement RootElement, Eco.UmlRt.IClassifier Context, Eco.Subscription.SubscriberPair SubscriberBlock, [In] [DefaultParameterValue(null)] Eco.Services.IExternalVariableList VariableList)
+		public Eco.ObjectRepresentation.IElement Evaluate(string Ocl, Eco.ObjectRepresentation.IElement RootElement, Eco.UmlRt.IClassifier Context, Eco.Subscription.SubscriberPair SubscriberBlock, [In] [DefaultParameterValue(null)] Eco.ObjectRepresentation.IExternalVariableList VariableList)
 		{
 			if (! IsEvaluatorFit)
 			{
@@ -739,7 +741,7 @@ namespace Eco.Internal
 			Eco.Internal.Units.BoldOcl.BoldOCLLog(Ocl);
 			try
 			{
-				Eco.Internal.Units.BoldOcl.b = Eco.Internal.Units.BoldOcl.b + 1;
+				Eco.Internal.Units.BoldOcl.LogId = Eco.Internal.Units.BoldOcl.LogId + 1;
 				if (((object) Context) != null)
 				{
 					rootClass = Context;
@@ -749,7 +751,7 @@ namespace Eco.Internal
 					// An empty object container has no element to take a type from, so the type
 					// comes from the declaring structural feature. This assumes every container
 					// root is also a property.
-					if ((RootElement.ContentType == Eco.ObjectRepresentation.ContentType.ctObjectContainer) && ((Eco.ObjectRepresentation.IObjectContainer) RootElement).Count == 0)
+					if ((RootElement is Eco.ObjectRepresentation.IObjectContainer) && (RootElement is Eco.ObjectRepresentation.IProperty) && ((Eco.ObjectRepresentation.IObjectContainer) RootElement).Count == 0)
 					{
 						rootClass = ((Eco.ObjectRepresentation.IProperty) RootElement).StructuralFeature.Type_;
 					}

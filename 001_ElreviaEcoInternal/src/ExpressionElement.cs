@@ -5,17 +5,19 @@ namespace Eco.Internal {
 
     internal partial class ExpressionElement : Eco.UmlRt.IExpression {
         
+        private TBoldAttributeRTInfo a;
+        
         /// <summary>
         /// Returns the attribute's initial value text unchanged; the language is always reported as
         /// OCL.
         /// </summary>
-        public string get_Body() {
+        public string Body { get {
             return a.InternalInitialValue;
-        }
+        } }
         
-        public string get_Language() {
+        public string Language { get {
             return "OCL";
-        }
+        } }
         
         public ExpressionElement(TBoldAttributeRTInfo Attribute) {
             this.a = Attribute;

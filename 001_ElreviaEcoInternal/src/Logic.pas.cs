@@ -1,7 +1,6 @@
 using System;
 using Eco.Internal.Units;
 using Eco.ObjectRepresentation;
-using Eco.TypeDictionaryInterfaces;
 
 namespace Eco.Internal {
     internal class OclPadLeft : TBoldOclSymbol {

@@ -3,6 +3,7 @@ namespace Eco.Internal
     using Eco.Cache;
     using Eco.DataRepresentation;
     using Eco.Internal.CoreGate;
+    using ExistenceState = Eco.Cache.ExistenceState;
     using Eco.UmlRt;
     using System;
 
@@ -71,7 +72,7 @@ namespace Eco.Internal
         /// </summary>
         public void SetExistenceState(Locator locator, ExistenceState value)
         {
-            TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).a(value);
+            TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).SetBoldExistenceState(value);
         }
 
         public ExistenceState GetExistenceState(Locator locator)
@@ -96,7 +97,7 @@ namespace Eco.Internal
         /// </summary>
         public void DestroyObject(Locator locator)
         {
-            ProxedSystem.b(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator));
+            ProxedSystem.DestroyObject(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator));
         }
 
         /// <summary>
@@ -161,7 +162,7 @@ namespace Eco.Internal
             {
                 throw new System.InvalidOperationException(Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
             }
-            ((member as TBoldObjectReference).a()).SetOrderNo_fcache(orderNo, ensuredBoldObjectWithoutFetching);
+            ((member as TBoldObjectReference).LinkController).SetOrderNo_fcache(orderNo, ensuredBoldObjectWithoutFetching);
         }
 
         /// <summary>
@@ -177,7 +178,7 @@ namespace Eco.Internal
             {
                 throw new System.InvalidOperationException(Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
             }
-            ((member as TBoldObjectReference).a()).SetOrderNo_cache(orderNo, ensuredBoldObjectWithoutFetching);
+            ((member as TBoldObjectReference).LinkController).SetOrderNo_cache(orderNo, ensuredBoldObjectWithoutFetching);
         }
 
         /// <summary>
@@ -192,7 +193,7 @@ namespace Eco.Internal
             {
                 throw new System.InvalidOperationException(Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
             }
-            int orderNo_fcache = ((member as TBoldObjectReference).a()).GetOrderNo_fcache(ensuredBoldObjectWithoutFetching);
+            int orderNo_fcache = ((member as TBoldObjectReference).LinkController).GetOrderNo_fcache(ensuredBoldObjectWithoutFetching);
             return orderNo_fcache;
         }
 
@@ -200,24 +201,28 @@ namespace Eco.Internal
         /// Event accessors forward to the system, which holds the handler lists; add and remove
         /// must receive the same delegate instance.
         /// </summary>
-        public void add_ValueChanged(ValueChangedDelegate value)
+        public event ValueChangedDelegate ValueChanged
         {
-            ProxedSystem.b(value);
+            add
+            {
+                ProxedSystem.AddValueChanged(value);
+            }
+            remove
+            {
+                ProxedSystem.RemoveValueChanged(value);
+            }
         }
 
-        public void remove_ValueChanged(ValueChangedDelegate value)
+        public event ExistenceChangedDelegate ExistenceChanged
         {
-            ProxedSystem.c(value);
-        }
-
-        public void add_ExistenceChanged(ExistenceChangedDelegate value)
-        {
-            ProxedSystem.b(value);
-        }
-
-        public void remove_ExistenceChanged(ExistenceChangedDelegate value)
-        {
-            ProxedSystem.c(value);
+            add
+            {
+                ProxedSystem.AddExistenceChanged(value);
+            }
+            remove
+            {
+                ProxedSystem.RemoveExistenceChanged(value);
+            }
         }
 
         /// <summary>
@@ -275,13 +280,13 @@ namespace Eco.Internal
         /// </summary>
         public int GetTimestamp(Locator locator)
         {
-            int czs = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).czs();
+            int czs = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).InternalBoldGetTimeStamp();
             return czs;
         }
 
         public void SetTimestamp(Locator locator, int value)
         {
-            TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).czt(value);
+            TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).InternalBoldSetTimeStamp(value);
         }
 
         /// <summary>

@@ -1,10 +1,8 @@
 namespace Eco.Internal {
 using Eco.Persistence;
-using Eco.UserInterface;
-using Eco.AbstractInterfaces;
 
   internal class ProxiedLinkValue : ProxiedObjectValue {
-    public override object get_BoxedContent() {
+    public override object BoxedContent { get {
       object O;
       Eco.DataRepresentation.ObjectIdList L;
       int T, I;
@@ -15,7 +13,7 @@ using Eco.AbstractInterfaces;
         if (I <= T) {
           T = T + 1;
           do {
-            L.Add(TLocatorHelper.GetBoldObjectId(DirectMultiLinkController.a()[I]));
+            L.Add(TLocatorHelper.GetBoldObjectId(DirectMultiLinkController.LocatorList()[I]));
             I = I + 1;
           } while (!(I == T));
         }
@@ -23,20 +21,20 @@ using Eco.AbstractInterfaces;
       O = new Eco.DataRepresentation.MultiAssociationEnd(L);
       return O;
     }
-    public override void set_BoxedContent(object Value) {
+    set {
       {
         TBoldDomainElementProxyMode V = Mode;
         // Only content mode can write the association; every other mode goes to UnsupportedMode.
         if (V == TBoldDomainElementProxyMode.bdepContents) {
-          DirectMultiLinkController.SetFromIdList(((Eco.DataRepresentation.MultiAssociationEnd)(Value)).List, Mode, OwningObject);
+          DirectMultiLinkController.SetFromIdList(((Eco.DataRepresentation.MultiAssociationEnd)(value)).List, Mode, OwningObject);
         } else {
           UnsupportedMode(Mode, "SetFromIdList");
         }
       }
-    }
-    public override System.Type get_BoxedType() {
+    } }
+    public override System.Type BoxedType { get {
       return typeof(Eco.DataRepresentation.MultiAssociationEnd);
-    }
+    } }
     private TBoldDirectMultiLinkController GetDirectMultiLinkController() {
       return ((TBoldDirectMultiLinkController)(this.ProxedController));
     }

@@ -15,7 +15,7 @@ namespace Eco.Internal
         {
         }
 
-        public override object get_BoxedContent() 
+        public override object BoxedContent { get 
         {
             int i;
             ObjectIdList v1;
@@ -33,15 +33,14 @@ namespace Eco.Internal
             return new IndirectMultiAssociationEnd(v1, v2);
         }
         
-        public override void set_BoxedContent(object Value) 
-        {
+        set {
             switch (Mode) 
             {
                 case TBoldDomainElementProxyMode.bdepContents :
                 {
                     // Value must be an IndirectMultiAssociationEnd. Any other type throws
                     // InvalidCastException, and null throws NullReferenceException.
-                    InDirectMultiLinkController.SetFromIDLists(((IndirectMultiAssociationEnd)Value).List1, ((IndirectMultiAssociationEnd)Value).List2, Mode, OwningObject);
+                    InDirectMultiLinkController.SetFromIDLists(((IndirectMultiAssociationEnd)value).List1, ((IndirectMultiAssociationEnd)value).List2, Mode, OwningObject);
                     return ;
                 }
                 default :
@@ -50,12 +49,12 @@ namespace Eco.Internal
                     return ;
                 }
             }
-        }
+        } }
         
-        public override Type get_BoxedType() 
+        public override Type BoxedType { get 
         {
             return typeof(Eco.DataRepresentation.IndirectMultiAssociationEnd);
-        }
+        } }
         private TBoldIndirectMultiLinkController ProxedObjectList() 
         {
             // Throws InvalidCastException if the controller is of another type.

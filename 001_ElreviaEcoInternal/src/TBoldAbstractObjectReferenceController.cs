@@ -1,15 +1,17 @@
+using Eco.DataRepresentation;
 namespace Eco.Internal
 {
 	using System.ComponentModel;
 	using Eco.Internal.CoreGate;
 	using Eco.Internal.Units;
-	using Eco.Interfaces;
+	using Eco.Exceptions;
 
 	using Elrevia.Delphi.System;
 
 
 [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystem")]
 public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbstractController {
+  internal TBoldObjectReference fOwner;
   /// <summary>
   /// Mode selects which proxy view of the reference is returned for the given owning object.
   /// </summary>

@@ -7,7 +7,6 @@ using Eco.DataRepresentation;
 using Eco.ObjectRepresentation;
 using Eco.Framework;
 using Eco.Persistence;
-using Eco.Expressions;
 using Eco.UmlRt;
 using Elrevia.Delphi;
 using Eco.Internal.Units;

@@ -1,3 +1,4 @@
+using Eco.DataRepresentation;
 using System;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;

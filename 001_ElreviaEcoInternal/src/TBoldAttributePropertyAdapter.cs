@@ -3,7 +3,6 @@ using Eco.Cache;
 using Eco.UmlRt;
 using Eco.DataRepresentation;
 using Eco.ObjectRepresentation;
-using Eco.DataAccess;
 using Elrevia.Delphi;
 
 namespace Eco.Internal

@@ -24,29 +24,25 @@ namespace Eco.Internal
             }
         }
         
-        public override Eco.UmlRt.FeatureType get_FeatureType()
-        {
+        public override Eco.UmlRt.FeatureType FeatureType { get {
             Eco.UmlRt.FeatureType rtnValue__Anonymous = Eco.UmlRt.FeatureType.ftAttribute;
             return rtnValue__Anonymous;
-        }
+        } }
         
-        public Eco.UmlRt.IEcoAttribute get_EcoAttribute()
-        {
+        public Eco.UmlRt.IEcoAttribute EcoAttribute { get {
             Eco.UmlRt.IEcoAttribute rtnValue__Anonymous = this;
             return rtnValue__Anonymous;
-        }
+        } }
         
-        public bool get_AllowNull()
-        {
+        public bool AllowNull { get {
             bool rtnValue__Anonymous = this.InternalAllowNull;
             return rtnValue__Anonymous;
-        }
+        } }
         
-        public object get_InitialValueAsObject()
-        {
+        public object InitialValueAsObject { get {
             object rtnValue__Anonymous = this.FInitialValueAsObject;
             return rtnValue__Anonymous;
-        }
+        } }
 
         protected override Type GetBoxedContentType()
         {
@@ -54,11 +50,10 @@ namespace Eco.Internal
             return rtnValue__Anonymous;
         }
         
-        protected internal override Eco.UmlRt.IClassifier get_Type_()
-        {
+        public override Eco.UmlRt.IClassifier Type_ { get {
             Eco.UmlRt.IClassifier rtnValue__Anonymous = this.BoldType;
             return rtnValue__Anonymous;
-        }
+        } }
         
         /// <summary>
         /// Builds attribute metadata from a model attribute. Changeability is always passed as
@@ -92,12 +87,12 @@ namespace Eco.Internal
                     this.FInitialValue = "0";
                     // The loop does not stop at the first match, so if two literals share the
                     // name, the last index wins.
-                    for (int i = 0; i < ((TBoldEnumTypeInfo)attributeType).get_Literals().Count; i++)
+                    for (int i = 0; i < ((TBoldEnumTypeInfo)attributeType).Literals.Count; i++)
                     {
                         // The literal is compared with MoldAttribute.InitialValue, not
                         // FInitialValue, because FInitialValue has already been overwritten with
                         // "0".
-                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((Eco.UmlRt.IModelElement)((TBoldEnumTypeInfo)attributeType).get_Literals()[i]).Name, MoldAttribute.InitialValue) == 0)
+                        if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(((Eco.UmlRt.IModelElement)((TBoldEnumTypeInfo)attributeType).Literals[i]).Name, MoldAttribute.InitialValue) == 0)
                         {
                             this.FInitialValue = i.ToString();
                         }
@@ -130,6 +125,18 @@ namespace Eco.Internal
             }
         }
         
+        /// <summary>The value the database gives the column of a new row ("" for none): the DefaultDBValue tag.</summary>
+        public string DefaultDbValue
+        {
+            get { return this.TaggedValue("Eco.DefaultDBValue"); }
+        }
+
+        /// <summary>True when the IsStateAttribute tag says so (the attribute holds a state machine's state).</summary>
+        public bool IsStateAttribute
+        {
+            get { return BoldDefaultTaggedValues.TVIsTrue(this.TaggedValue("Eco.IsStateAttribute")); }
+        }
+
         [BrowsableAttribute(false)]
         public int Length
         {
@@ -178,29 +185,25 @@ namespace Eco.Internal
             return rtnValue;
         }
         
-        public string get_Name()
-        {          
-            string rtnValue = base.get_Name();          
+        public string Name { get {          
+            string rtnValue = base.Name;          
             return rtnValue;
-        }
+        } }
         
-        public Eco.UmlRt.IConstraintCollection get_Constraints()
-        {
-            Eco.UmlRt.IConstraintCollection rtnValue = base.get_Constraints();
+        public Eco.UmlRt.IConstraintCollection Constraints { get {
+            Eco.UmlRt.IConstraintCollection rtnValue = base.Constraints;
             return rtnValue;
-        }
+        } }
         
-        public Eco.UmlRt.ITaggedValueCollection get_TaggedValues()
-        {
-            Eco.UmlRt.ITaggedValueCollection rtnValue = base.get_TaggedValues();
+        public Eco.UmlRt.ITaggedValueCollection TaggedValues { get {
+            Eco.UmlRt.ITaggedValueCollection rtnValue = base.TaggedValues;
             return rtnValue;
-        }
+        } }
         
-        public Eco.UmlRt.ScopeKind get_OwnerScope()
-        {
-            Eco.UmlRt.ScopeKind rtnValue = base.get_OwnerScope();
+        public Eco.UmlRt.ScopeKind OwnerScope { get {
+            Eco.UmlRt.ScopeKind rtnValue = base.OwnerScope;
             return rtnValue;
-        }
+        } }
         
         Eco.UmlRt.VisibilityKind Eco.UmlRt.IFeature.Visibility
         {
@@ -211,11 +214,10 @@ namespace Eco.Internal
             }
         }
         
-        public Eco.UmlRt.IClassifier get_Owner()
-        {
-            Eco.UmlRt.IClassifier rtnValue = base.get_Owner();
+        public Eco.UmlRt.IClassifier Owner { get {
+            Eco.UmlRt.IClassifier rtnValue = base.Owner;
             return rtnValue;
-        }
+        } }
         
        protected internal override Eco.UmlRt.IMultiplicity IStructuralFeature_get_Multiplicity()
         {
@@ -223,89 +225,75 @@ namespace Eco.Internal
             return rtnValue;
         }
         
-        protected internal Eco.UmlRt.ChangeableKind get_Changeability()
-        {
-            Eco.UmlRt.ChangeableKind rtnValue = base.get_Changeability();
+        public Eco.UmlRt.ChangeableKind Changeability { get {
+            Eco.UmlRt.ChangeableKind rtnValue = base.Changeability;
             return rtnValue;
-        }
+        } }
         
-        public Eco.UmlRt.IEcoStructuralFeature get_EcoStructuralFeature()
-        {
-            Eco.UmlRt.IEcoStructuralFeature rtnValue = base.get_EcoStructuralFeature();
+        public Eco.UmlRt.IEcoStructuralFeature EcoStructuralFeature { get {
+            Eco.UmlRt.IEcoStructuralFeature rtnValue = base.EcoStructuralFeature;
             return rtnValue;
-        }
+        } }
         
-        public int get_IndexInAllStructuralFeatures()
-        {
-            int rtnValue = base.get_IndexInAllStructuralFeatures();
+        public int IndexInAllStructuralFeatures { get {
+            int rtnValue = base.IndexInAllStructuralFeatures;
             return rtnValue;
-        }
+        } }
         
-        public bool get_IsStoredInObject()
-        {
+        public bool IsStoredInObject { get {
             bool rtnValue = base.IsStoredInObject;
             return rtnValue;
-        }
+        } }
         
-        public bool get_Persistent()
-        {
+        public bool Persistent { get {
             bool rtnValue = base.Persistent;
             return rtnValue;
-        }
+        } }
         
-        public bool get_IsDerived()
-        {
+        public bool IsDerived { get {
             bool rtnValue = base.IsDerived;
             return rtnValue;
-        }
+        } }
         
-        public bool get_IsReverseDerived()
-        {
+        public bool IsReverseDerived { get {
             bool rtnValue = base.IsReverseDerived;
             return rtnValue;
-        }
+        } }
         
-        public bool get_IsDelayedFetch()
-        {
-            bool rtnValue = base.get_IsDelayedFetch();
+        public bool IsDelayedFetch { get {
+            bool rtnValue = base.IsDelayedFetch;
             return rtnValue;
-        }
+        } }
         
-        public override bool get_CanHaveOldValue()
-        {
-            bool rtnValue = base.get_CanHaveOldValue();
+        public override bool CanHaveOldValue { get {
+            bool rtnValue = base.CanHaveOldValue;
             return rtnValue;
-        }
+        } }
         
-        public override bool get_EncouragesOptimisticLockingOnDeletedOnly()
-        {
-            bool rtnValue = base.get_EncouragesOptimisticLockingOnDeletedOnly();
+        public override bool EncouragesOptimisticLockingOnDeletedOnly { get {
+            bool rtnValue = base.EncouragesOptimisticLockingOnDeletedOnly;
             return rtnValue;
-        }
+        } }
         
-        public string get_DerivationOcl()
-        {
-            string rtnValue = base.get_DerivationOcl();
+        public string DerivationOcl { get {
+            string rtnValue = base.DerivationOcl;
             return rtnValue;
-        }
+        } }
         
-        public int get_LoopbackIndex()
-        {
+        public int LoopbackIndex { get {
             int rtnValue = base.LoopbackIndex;
             return rtnValue;
-        }
+        } }
         
-        public Type get_StreamType()
-        {
-            Type rtnValue = base.get_StreamType();
+        public Type StreamType { get {
+            Type rtnValue = base.StreamType;
             return rtnValue;
-        }
+        } }
         
-        public Eco.UmlRt.SaveAction get_SaveAction()
-        {
-            Eco.UmlRt.SaveAction rtnValue = base.get_SaveAction();
+        public Eco.UmlRt.SaveAction SaveAction { get {
+            Eco.UmlRt.SaveAction rtnValue = base.SaveAction;
             return rtnValue;
-        }
+        } }
         
 
         /// <summary>

@@ -1,3 +1,4 @@
+using Eco.DataRepresentation;
 namespace Eco.Internal {
     using System;
     using System.Runtime.CompilerServices;
@@ -24,44 +25,56 @@ namespace Eco.Internal {
         
         internal Eco.DataRepresentation.ObjectId ownerId;
         
-        public Eco.DataRepresentation.ObjectId get_ObjectId() {
+        public Eco.DataRepresentation.ObjectId ObjectId {
+            get {
             return ownerId;
         }
+        }
 
-        public int get_BoldMemberCount() {
+        public int BoldMemberCount {
+            get {
             TBoldFreeStandingValue[] values;
             values = memberValues;
             // A null array counts as zero members.
             return ((values == null) ? 0 : (values.Length - 0));
         }
-        
-        public string get_GlobalId() {
-            return globalId;
         }
         
-        public bool get_IsModified() {
+        public string GlobalId {
+            get {
+            return globalId;
+        }
+            set {
+            this.globalId = value;
+        }
+        }
+        
+        public bool IsModified {
+            get {
             // Always reports modified, whatever has been applied.
             return true;
         }
+        }
 
-        public bool get_IsReadOnly() {
+        public bool IsReadOnly {
+            get {
             return isReadOnly;
         }
-        
-        public void set_GlobalId([System.Runtime.InteropServices.InAttribute()] string NewValue) {
-            this.globalId = NewValue;
+            set {
+            this.isReadOnly = value;
+        }
         }
         
-        public void set_IsReadOnly(bool NewValue) {
-            this.isReadOnly = NewValue;
-        }
+        
 
-        public void set_TimeStamp(int NewValue) {
-            this.timeStamp = NewValue;
-        }
         
-        public int get_TimeStamp() {
+        public int TimeStamp {
+            get {
             return timeStamp;
+        }
+            set {
+            this.timeStamp = value;
+        }
         }
         
         internal void ApplyTranslationList(Eco.DataRepresentation.IdTranslationList translationList) {
@@ -126,7 +139,7 @@ namespace Eco.Internal {
                 if ((i <= limit)) {
                     limit = (limit + 1);
                     do {
-                        IBoldValue nv = ObjectContents[i];
+                        IBoldValue nv = ObjectContents.get_ValueByIndex(i);
                         // Null source members are skipped, so local values at those indexes are
                         // kept.
                         if ((nv != null)) {
@@ -223,7 +236,7 @@ namespace Eco.Internal {
                 limit = (limit + 1);
                 do {
                     IBoldValue thisValue = get_ValueByIndex(i);
-                    IBoldValue otherValue = ObjectContents[i];
+                    IBoldValue otherValue = ObjectContents.get_ValueByIndex(i);
                     if (((thisValue != null) 
                                 && (otherValue != null))) {
                         thisValue.AssignContent(otherValue);
@@ -235,14 +248,22 @@ namespace Eco.Internal {
 
         }
         
-        [System.Runtime.CompilerServices.SpecialName]
-        public Eco.Cache.ExistenceState get_BoldExistenceState() {
+        public Eco.Cache.ExistenceState BoldExistenceState {
+            get {
             return existenceState;
         }
+            set {
+            existenceState = value;
+        }
+        }
         
-        [System.Runtime.CompilerServices.SpecialName]
-        public Eco.Cache.PersistenceState get_BoldPersistenceState() {
+        public Eco.Cache.PersistenceState BoldPersistenceState {
+            get {
             return persistenceState;
+        }
+            set {
+            persistenceState = value;
+        }
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -262,20 +283,12 @@ namespace Eco.Internal {
             return result;
         }
         
-        [System.Runtime.CompilerServices.SpecialName]
-        public void set_BoldExistenceState(Eco.Cache.ExistenceState Value) {
-            existenceState = Value;
-        }
         
-        [System.Runtime.CompilerServices.SpecialName]
-        public void set_BoldPersistenceState(Eco.Cache.PersistenceState Value) {
-            persistenceState = Value;
-        }
 
         [System.ComponentModel.Browsable(false)]
         public int MemberCount {
             get {
-                return this.get_BoldMemberCount();
+                return this.BoldMemberCount;
             }
         }
     }

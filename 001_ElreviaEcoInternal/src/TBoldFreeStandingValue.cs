@@ -1,3 +1,5 @@
+using Eco.DataRepresentation;
+using Eco.Exceptions;
 namespace Eco.Internal {
     using System;
     using System.Runtime.CompilerServices;
@@ -18,40 +20,44 @@ namespace Eco.Internal {
         
         private object valueContent;
         
-        public object get_BoxedContent() {
+        public object BoxedContent {
+            get {
             return valueContent;
         }
+            set {
+            if (((value == null) 
+                        || ReferenceEquals(value.GetType(), BoxedType))) {
+                this.valueContent = value;
+            }
+            else {
+                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldFreeStandingValuesConst), "Elrevia.Eco.Internal.BoldFreeStandingValuesConst:sFreestandingTypeError"), new object[] {
+                            this.GetType().Name,
+                            value.GetType().Name,
+                            BoxedType.FullName}, EcoExceptionFlags.None);
+            }
+        }
+        }
         
-        public System.Type get_BoxedType() {
+        public System.Type BoxedType {
+            get {
             return valueType;
+        }
         }
         
         /// <summary>
         /// Requires an exact runtime type match; a subclass or a value needing conversion is
         /// rejected, while null is always accepted.
         /// </summary>
-        public void set_BoxedContent(object Value) {
-            if (((Value == null) 
-                        || ReferenceEquals(Value.GetType(), get_BoxedType()))) {
-                this.valueContent = Value;
-            }
-            else {
-                throw new EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldFreeStandingValuesConst), "Elrevia.Eco.Internal.BoldFreeStandingValuesConst:sFreestandingTypeError"), new object[] {
-                            this.GetType().Name,
-                            Value.GetType().Name,
-                            get_BoxedType().FullName}, EcoExceptionFlags.None);
-            }
-        }
         
-        [System.Runtime.CompilerServices.SpecialName]
-        public Eco.Cache.PersistenceState get_BoldPersistenceState() {
+        public Eco.Cache.PersistenceState BoldPersistenceState {
+            get {
             return valuePersistenceState;
         }
-        
-        [System.Runtime.CompilerServices.SpecialName]
-        public void set_BoldPersistenceState(Eco.Cache.PersistenceState Value) {
-            valuePersistenceState = Value;
+            set {
+            valuePersistenceState = value;
         }
+        }
+        
         
         static TBoldFreeStandingValue() {
             // Forces the unit's class constructor to run first so whatever it sets up exists
@@ -60,7 +66,7 @@ namespace Eco.Internal {
             nilIdValue = Eco.Internal.TBoldFreeStandingValue.CreateFSObjectId();
             nilIdValue.BoldPersistenceState = Eco.Cache.PersistenceState.Current;
             // A single association end with a null id and order number -1, marked Current.
-            nilIdValue.set_BoxedContent(new Eco.DataRepresentation.SingleAssociationEnd(null, -1));
+            nilIdValue.BoxedContent = new Eco.DataRepresentation.SingleAssociationEnd(null, -1);
         }
         
         internal void ApplyTranslationList2(Eco.DataRepresentation.IdTranslationList translationList) {
@@ -96,7 +102,7 @@ namespace Eco.Internal {
         /// copied.
         /// </summary>
         public void AssignContent(IBoldValue Source) {
-            set_BoxedContent(Source.BoxedContent);
+            BoxedContent = Source.BoxedContent;
             BoldPersistenceState = Source.BoldPersistenceState;
         }
     }

@@ -1,3 +1,4 @@
+using Eco.DataRepresentation;
 namespace Eco.Internal {
     using System;
     using System.Collections;

@@ -1,7 +1,7 @@
+using Eco.Exceptions;
 using System;
 using Elrevia.Delphi;
 using Eco.DataRepresentation;
-using Eco.OclEngine;
 using Eco.UmlRt;
 
 namespace Eco.Internal

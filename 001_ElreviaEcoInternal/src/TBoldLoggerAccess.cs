@@ -15,11 +15,14 @@ namespace Eco.Internal
 		/// Hands out the logger held by the BoldLogHandler unit rather than one owned by this
 		/// object, so every caller shares the same logger instance.
 		/// </summary>
-		public global::Eco.Logging.ILogger get_DefaultLogger()
+		public global::Eco.Logging.ILogger DefaultLogger
 		{
+			get
+			{
 			global::Eco.Logging.ILogger result;
 			result = global::Eco.Internal.Units.BoldLogHandler.BoldLog(  );
 			return result;
+			}
 		}
 
 		/// <summary>

@@ -1,7 +1,6 @@
 namespace Eco.Internal
 {
   using Eco.Internal.Units;
-  using Eco.Internal.Units.BoldXMLRequests;
   using System.Runtime.CompilerServices;
 [Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystemRT")]
 public class TBoldMemberTypeInfo : TModelElementWithSystem {

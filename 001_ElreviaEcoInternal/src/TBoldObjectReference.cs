@@ -1,3 +1,4 @@
+using Eco.Exceptions;
 namespace Eco.Internal {
     using System;
     using System.ComponentModel;
@@ -9,7 +10,7 @@ namespace Eco.Internal {
     [
     TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystem"),
     ]
-    public class TBoldObjectReference : TBoldMember {
+    public partial class TBoldObjectReference : TBoldMember {
         
         public IAssociationEnd get_AssocationEnd() {
             IAssociationEnd result;

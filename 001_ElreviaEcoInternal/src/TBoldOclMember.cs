@@ -27,7 +27,7 @@ namespace Eco.Internal {
       V.VisitTBoldOclMember(this);
     }
 
-    public override bool get_IsReadOnly() {
+    public override bool IsReadOnly { get {
       // Writable only when the owner is a single object rather than a list, no qualifier is given,
       // and the feature is either stored or reverse-derived. Any list owner, any qualifier, or a
       // plain derived feature makes the member read-only. MemberOf and MemberMeta are dereferenced
@@ -38,7 +38,7 @@ namespace Eco.Internal {
         ((!MemberMeta.EcoStructuralFeature.IsDerived) || MemberMeta.EcoStructuralFeature.IsReverseDerived));
     
       return result;
-    }
+    } }
     #endregion
 
     #region Public properties

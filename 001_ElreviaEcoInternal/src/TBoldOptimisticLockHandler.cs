@@ -57,7 +57,7 @@ namespace Eco.Internal
                         member = opposite.get_BoldMembers(associationEnd.OppositeEnd.EcoAssociationEnd.IndexInAllStructuralFeatures);
                     }
                     // Members never loaded hold no value to lock, so their regions are left out.
-                    if (member.GetBoldPersistenceState(opposite) != global::Eco.Cache.PersistenceState.Absent)
+                    if (member.GetBoldPersistenceState(opposite) != global::Eco.Cache.PersistenceState.Invalid)
                     {
                         AddMemberRegions(opposite, associationEnd.OppositeEnd, lookup);
                     }
@@ -145,7 +145,7 @@ namespace Eco.Internal
             global::Eco.DataRepresentation.ObjectContents contents;
             global::Eco.DataRepresentation.ObjectContents oldContents;
             global::Eco.DataRepresentation.ObjectId id;
-            TBoldOptimisticLockingMode lockingMode;
+            global::Eco.UmlRt.OptimisticLockingMode lockingMode;
             global::Eco.UmlRt.IStructuralFeature feature;
             global::Eco.UmlRt.IAssociationEnd associationEnd;
             TBoldObject opposite;
@@ -194,9 +194,9 @@ namespace Eco.Internal
                             }
                             while (memberIndex != memberLimit);
                         }}
-                    // Only modes with numeric values 2, 3 and 4 lock member values or timestamps;
-                    // other modes skip this block.
-                    if (!obj.BoldObjectIsNew && (byte)lockingMode >= 2 && (byte)lockingMode < 5)
+                    // Only the modified-members, all-members and timestamp modes lock member
+                    // values or timestamps; other modes skip this block.
+                    if (!obj.BoldObjectIsNew && lockingMode != global::Eco.UmlRt.OptimisticLockingMode.Off)
                     {
                         {
                             int firstLockedMember = 0;
@@ -213,9 +213,9 @@ namespace Eco.Internal
                                         value = (object)null;
                                         if (oldContents != (global::Eco.DataRepresentation.ObjectContents)null)
                                         {
-                                            // Modes 2 and 3 take recorded old values; in mode 4
-                                            // only features marked for locking on delete use them.
-                                            if ((byte)lockingMode >= 2 && (byte)lockingMode < 4 || (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly)
+                                            // The member modes take recorded old values; in timestamp
+                                            // mode only features marked for locking on delete use them.
+                                            if ((lockingMode == global::Eco.UmlRt.OptimisticLockingMode.ModifiedMembers || lockingMode == global::Eco.UmlRt.OptimisticLockingMode.AllMembers) || (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly)
                                             {
                                                 if (oldContents.IsMemberAssigned(memberIndex))
                                                 {
@@ -229,7 +229,7 @@ namespace Eco.Internal
                                         // features.
                                         if (value == null && obj[memberIndex] && obj.get_BoldMembers(memberIndex).GetBoldPersistenceState(obj) == global::Eco.Cache.PersistenceState.Current)
                                         {
-                                            if (lockingMode == TBoldOptimisticLockingMode.bolmModifiedMembers && obj.BoldObjectIsDeleted || (lockingMode == TBoldOptimisticLockingMode.bolmAllMembers || (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly))
+                                            if (lockingMode == global::Eco.UmlRt.OptimisticLockingMode.ModifiedMembers && obj.BoldObjectIsDeleted || (lockingMode == global::Eco.UmlRt.OptimisticLockingMode.AllMembers || (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly))
                                             {
                                                 value = obj.get_BoldMemberIValue(memberIndex, TBoldDomainElementProxyMode.bdepContents).BoxedContent;
                                             }
@@ -262,7 +262,7 @@ namespace Eco.Internal
                                         if (feature.FeatureType == global::Eco.UmlRt.FeatureType.ftAssociation && feature.Multiplicity.IsSingle && (bool)feature.EcoStructuralFeature.IsStoredInObject)
                                         {
                                             associationEnd = (global::Eco.UmlRt.IAssociationEnd)feature;
-                                            if (associationEnd.AssociationEndKind == global::Eco.UmlRt.AssociationEndKind.aekOther && obj[memberIndex] && (bool)obj.get_BoldMembers(memberIndex).GetBoldDirty(obj))
+                                            if (associationEnd.AssociationEndKind == global::Eco.UmlRt.AssociationEndKind.Normal && obj[memberIndex] && (bool)obj.get_BoldMembers(memberIndex).GetBoldDirty(obj))
                                             {
                                                 opposite = ((TBoldObjectReference)obj.get_BoldMembers(memberIndex)).GetBoldObject(obj);
                                                 if (opposite != (TBoldObject)null && !opposite.BoldObjectIsNew)
@@ -283,7 +283,7 @@ namespace Eco.Internal
                         }
                         // In timestamp mode the loaded timestamp is recorded, so the row must be
                         // unchanged since it was read.
-                        if (!obj.BoldObjectIsNew && lockingMode == TBoldOptimisticLockingMode.bolmTimeStamp)
+                        if (!obj.BoldObjectIsNew && lockingMode == global::Eco.UmlRt.OptimisticLockingMode.Timestamp)
                         {
                             if (contents == (global::Eco.DataRepresentation.ObjectContents)null)
                             {
@@ -374,12 +374,12 @@ namespace Eco.Internal
         }
         
         /// <summary>
-        /// New objects and objects with a new member contribute their object regions; the lookup's
-        /// deduplication keeps repeated adds from duplicating entries.
+        /// Modified (new or changed) objects and objects with a modified member contribute their
+        /// object regions; the lookup's deduplication keeps repeated adds from duplicating entries.
         /// </summary>
         internal void CollectDirtyRegions(TBoldObject obj, TBoldRegionLookup lookup)
         {
-            if (obj.BoldPersistenceState == global::Eco.Cache.PersistenceState.New)
+            if (obj.BoldPersistenceState == global::Eco.Cache.PersistenceState.Modified)
             {
                 AddObjectRegions(obj, lookup);
             }
@@ -395,7 +395,7 @@ namespace Eco.Internal
                     if (obj[index])
                     {
                         TBoldMember member = obj.get_BoldMembers(index);
-                        if (member.GetBoldPersistenceState(obj) == global::Eco.Cache.PersistenceState.New)
+                        if (member.GetBoldPersistenceState(obj) == global::Eco.Cache.PersistenceState.Modified)
                         {
                             AddObjectRegions(obj, lookup);
                         }
@@ -450,12 +450,12 @@ namespace Eco.Internal
                 {
                     feature = features[(int)featureIndex];
                     member = obj.get_BoldMembers(feature.EcoStructuralFeature.IndexInAllStructuralFeatures);
-                    if (!obj.BoldObjectIsNew && feature.EcoStructuralFeature.CanHaveOldValue && member.GetBoldPersistenceState(obj) != global::Eco.Cache.PersistenceState.Absent)
+                    if (!obj.BoldObjectIsNew && feature.EcoStructuralFeature.CanHaveOldValue && member.GetBoldPersistenceState(obj) != global::Eco.Cache.PersistenceState.Invalid)
                     {
                         id = TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator);
                         // A member stored in the object of a timestamp-locked class is covered by
                         // the row timestamp, so no value is written for it.
-                        if (feature.EcoStructuralFeature.IsStoredInObject && obj.BoldClassTypeInfo.OptimisticLocking == TBoldOptimisticLockingMode.bolmTimeStamp)
+                        if (feature.EcoStructuralFeature.IsStoredInObject && obj.BoldClassTypeInfo.OptimisticLocking == global::Eco.UmlRt.OptimisticLockingMode.Timestamp)
                         {
                             precondition.Datablock.GetEnsuredObjectContents(id).Timestamp = obj.get_AsIBoldObjectContents(TBoldDomainElementProxyMode.bdepContents).TimeStamp;
                         }
@@ -479,8 +479,8 @@ namespace Eco.Internal
         /// </summary>
         internal void AddRegionLocks(global::Eco.ObjectRepresentation.IObjectList objects, global::Eco.Persistence.OptimisticLockingPrecondition precondition)
         {
-            TBoldRegionLookup lookup = new TBoldRegionLookup(BoldSystem.get_TypeSystem());
-            TBoldRegionExpander expander = new TBoldRegionExpander(BoldSystem.get_TypeSystem());
+            TBoldRegionLookup lookup = new TBoldRegionLookup(BoldSystem.TypeSystem);
+            TBoldRegionExpander expander = new TBoldRegionExpander(BoldSystem.TypeSystem);
             CollectReferenceRegions(objects, lookup);
             CollectObjectListRegions(objects, lookup);
             expander.ExpandRegionEnclosure(lookup, BoldSystem);
@@ -544,9 +544,9 @@ namespace Eco.Internal
         {
             if (RegionFactory != (TBoldAbstractRegionFactory)null)
             {
-                TBoldRegionExpander expander = new TBoldRegionExpander(BoldSystem.get_TypeSystem());
-                TBoldRegionLookup dirtyRegions = new TBoldRegionLookup(BoldSystem.get_TypeSystem());
-                TBoldRegionLookup knownRegions = new TBoldRegionLookup(BoldSystem.get_TypeSystem());
+                TBoldRegionExpander expander = new TBoldRegionExpander(BoldSystem.TypeSystem);
+                TBoldRegionLookup dirtyRegions = new TBoldRegionLookup(BoldSystem.TypeSystem);
+                TBoldRegionLookup knownRegions = new TBoldRegionLookup(BoldSystem.TypeSystem);
                 CollectDirtyRegions(Obj, dirtyRegions);
                 expander.ExpandParentRegions(dirtyRegions, knownRegions, knownRegions, BoldSystem);
                 expander.ExpandSubregions(expander.NewParentRegions, knownRegions, BoldSystem);
@@ -567,6 +567,16 @@ namespace Eco.Internal
 
         public TBoldOptimisticLockHandler(TBoldSystem System) : base(System)
         {
+        }
+
+        /// <summary>
+        /// What EnsureObjectEnclosed needs of the region being walked.
+        /// </summary>
+        private struct EnclosureContext
+        {
+            public bool ValidateOnly;
+            public global::Eco.ObjectRepresentation.IObjectList Enclosure;
+            public TBoldRegion Region;
         }
 
         /// <summary>

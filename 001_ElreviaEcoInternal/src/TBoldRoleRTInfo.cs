@@ -1,11 +1,9 @@
 using System;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
-using Eco.Interfaces.Units;
 using Eco.Internal;
 using Eco.Internal.Units;
 using Eco.UmlRt;
-using Eco.Util;
 
 namespace Eco.Internal {
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldSystemRT")]
@@ -29,7 +27,7 @@ namespace Eco.Internal {
 
 		#region IAssociationEnd Members
 
-		public OrderingKind get_Ordering() {
+		public OrderingKind Ordering { get {
 			OrderingKind result;
 			if (IsOrdered) {
 				result = OrderingKind.okOrdered;
@@ -37,14 +35,14 @@ namespace Eco.Internal {
 				result = OrderingKind.okUnordered;
 			}
 			return result;
-		}
+		} }
 
 		/// <summary>
 		/// For a simple-link end the opposite is not the end at IndexOfOtherEnd but the link-object
 		/// role that follows it in the other class. A back-aggregation end with IndexOfOtherEnd -1
 		/// has no opposite, and kinds not listed also give null.
 		/// </summary>
-		public IAssociationEnd get_OppositeEnd() {
+		public IAssociationEnd OppositeEnd { get {
 			TBoldRoleRTInfo tmpRoleRTInfo;
 			IAssociationEnd result = default(IAssociationEnd);
 			switch (AssociationEndKind) {
@@ -64,7 +62,7 @@ namespace Eco.Internal {
 					break;
 			}
 			return result;
-		}
+		} }
 
 		#endregion IAssociationEnd Members
 
@@ -84,28 +82,28 @@ namespace Eco.Internal {
 		/// <summary>
 		/// Returns the class this end leads to, not the class that owns it.
 		/// </summary>
-		public IClass get_Class_() {
+		public IClass Class_ { get {
 			IClass result = ClassTypeInfoOfOtherEnd;
 			return result;
-		}
+		} }
 
 		#endregion IAssociationEnd Members
 
 		#region IFeature Members
 
-		public override FeatureType get_FeatureType() {
+		public override FeatureType FeatureType { get {
 			FeatureType result = FeatureType.ftAssociationEnd;
 			return result;
-		}
+		} }
 
 		#endregion IFeature Members
 
 		#region IEcoAssociationEnd Members
 
-		public IEcoAssociationEnd get_EcoAssociationEnd() {
+		public IEcoAssociationEnd EcoAssociationEnd { get {
 			IEcoAssociationEnd result = this;
 			return result;
-		}
+		} }
 
 		#endregion IEcoAssociationEnd Members
 
@@ -118,10 +116,10 @@ namespace Eco.Internal {
 			}
 		}
 
-		IQualifierCollection IAssociationEnd.Qualifiers {
+		IStructuralFeatureCollection IAssociationEnd.Qualifiers {
 			get {
 				// A new wrapper is built on every read. With no qualifiers it wraps a null list.
-				IQualifierCollection result = new QualifierCollection(FQualifierList, this);
+				IStructuralFeatureCollection result = new QualifierCollection(FQualifierList, this);
 				return result;
 			}
 		}
@@ -130,12 +128,12 @@ namespace Eco.Internal {
 
 		#region IAssociationEnd Members
 
-		public IClass get_AssociationClass() {
+		public IClass AssociationClass { get {
 			IClass result = LinkClassTypeInfo;
 			return result;
-		}
+		} }
 
-		public IAssociationEnd get_AssociationClassEndPointingHere() {
+		public IAssociationEnd AssociationClassEndPointingHere { get {
 			IAssociationEnd result;
 			if (LinkClassTypeInfo != null) {
 				result = (IAssociationEnd)LinkClassTypeInfo.AllMembers[OwnIndexInLinkClass];
@@ -143,9 +141,9 @@ namespace Eco.Internal {
 				result = null;
 			}
 			return result;
-		}
+		} }
 
-		public IAssociationEnd get_AssociationClassEndPointingAway() {
+		public IAssociationEnd AssociationClassEndPointingAway { get {
 			IAssociationEnd result;
 			if (LinkClassTypeInfo != null) {
 				result = (IAssociationEnd)LinkClassTypeInfo.AllMembers[OtherIndexInLinkClass];
@@ -153,9 +151,9 @@ namespace Eco.Internal {
 				result = null;
 			}
 			return result;
-		}
+		} }
 
-		public IAssociationEnd get_EndPointingToAssociationClass() {
+		public IAssociationEnd EndPointingToAssociationClass { get {
 			IAssociationEnd result;
 			if (IndexOfLinkObjectRole != -1) {
 				result = (IAssociationEnd)ClassTypeInfo.AllMembers[IndexOfLinkObjectRole];
@@ -163,17 +161,17 @@ namespace Eco.Internal {
 				result = null;
 			}
 			return result;
-		}
+		} }
 
-		public DeleteAction get_DeleteAction() {
+		public DeleteAction DeleteAction { get {
 			DeleteAction result = FDeleteAction;
 			return result;
-		}
+		} }
 
-		public AssociationEndDefaultRegionMode get_DefaultRegionMode() {
+		public AssociationEndDefaultRegionMode DefaultRegionMode { get {
 			AssociationEndDefaultRegionMode result = FDefaultRegionMode;
 			return result;
-		}
+		} }
 
 		#endregion IAssociationEnd Members
 
@@ -183,8 +181,8 @@ namespace Eco.Internal {
 		/// Only back-aggregation and simple-link ends can keep an old value, and only when the base
 		/// allows it.
 		/// </summary>
-		public override bool get_CanHaveOldValue() {
-			if (base.get_CanHaveOldValue()) {
+		public override bool CanHaveOldValue { get {
+			if (base.CanHaveOldValue) {
 				switch (AssociationEndKind) {
 					case AssociationEndKind.akBackAggregation:
 					case AssociationEndKind.akSimpleLink: {
@@ -193,9 +191,9 @@ namespace Eco.Internal {
 				}
 			}
 			return false;
-		}
+		} }
 
-		public override bool get_EncouragesOptimisticLockingOnDeletedOnly() {
+		public override bool EncouragesOptimisticLockingOnDeletedOnly { get {
 			int tmpInt;
 			// True only for a persistent back-aggregation end that is not stored in the object.
 			if (IsStoredInObject || !Persistent || AssociationEndKind != AssociationEndKind.akBackAggregation) {
@@ -205,14 +203,14 @@ namespace Eco.Internal {
 			}
 			bool result = (tmpInt != 0);
 			return result;
-		}
+		} }
 		#endregion IEcoStructuralFeature Members
 
 		/// <summary>
 		/// An inner-aggregation end sits directly after its main end in AllMembers, so index 5
 		/// gives the main end at 4.
 		/// </summary>
-		public IAssociationEnd get_MainAssociationEnd() {
+		public IAssociationEnd MainAssociationEnd { get {
 			IAssociationEnd result;
 			if (AssociationEndKind == AssociationEndKind.akInnerAggregation) {
 				result = (TBoldRoleRTInfo)ClassTypeInfo.AllMembers[index - 1];
@@ -220,7 +218,7 @@ namespace Eco.Internal {
 				result = null;
 			}
 			return result;
-		}
+		} }
 
 		/// <summary>
 		/// An indirect end is followed directly by its link-object role, so index 5 gives 6. A
@@ -408,7 +406,7 @@ namespace Eco.Internal {
 					RoleRTInfo.FIndexOfOtherEnd = -1;
 				}
 				if (RoleRTInfo.IsMultiRole) {
-					RoleRTInfo.SetBoldType(ClassTypeInfoOfOtherEnd.get_CollectionType());
+					RoleRTInfo.SetBoldType(ClassTypeInfoOfOtherEnd.CollectionType);
 				} else {
 					RoleRTInfo.SetBoldType(ClassTypeInfoOfOtherEnd);
 				}
@@ -588,7 +586,7 @@ namespace Eco.Internal {
 		public bool IsIndirect { get { return GetElementFlag(1024); } }
 		[System.ComponentModel.Browsable(false)]
 		public int EmbeddedLinkIndex { get { return FEmbeddedLinkIndex; } }
-		public bool get_IsNavigable() { return GetElementFlag(2048); }
+		public bool IsNavigable { get { return GetElementFlag(2048); } }
 		[System.ComponentModel.Browsable(false)]
 		public bool IsOrdered { get { return GetElementFlag(4096); } }
 		[System.ComponentModel.Browsable(false)]
@@ -620,25 +618,25 @@ namespace Eco.Internal {
 			return base.GetIsSameHashCode();
 		}
 
-		public string get_Name() {
-			return base.get_Name();
-		}
+		public string Name { get {
+			return base.Name;
+		} }
 
-		public IConstraintCollection get_Constraints() {
-			return base.get_Constraints();
-		}
+		public IConstraintCollection Constraints { get {
+			return base.Constraints;
+		} }
 
-		public ITaggedValueCollection get_TaggedValues() {
-			return base.get_TaggedValues();
-		}
+		public ITaggedValueCollection TaggedValues { get {
+			return base.TaggedValues;
+		} }
 
 		#endregion IModelElement Members
 
 		#region IFeature Members
 
-		public ScopeKind get_OwnerScope() {
-			return base.get_OwnerScope();
-		}
+		public ScopeKind OwnerScope { get {
+			return base.OwnerScope;
+		} }
 
 		#endregion IFeature Members
 
@@ -651,61 +649,61 @@ namespace Eco.Internal {
 			}
 		}
 
-		public IClassifier get_Owner() {
-			return base.get_Owner();
-		}
+		public IClassifier Owner { get {
+			return base.Owner;
+		} }
 
 		#endregion IFeature Members
 
 		#region IStructuralFeature Members
 
-		protected internal ChangeableKind get_Changeability() {
-			return base.get_Changeability();
-		}
+		public ChangeableKind Changeability { get {
+			return base.Changeability;
+		} }
 
-		public IEcoStructuralFeature get_EcoStructuralFeature() {
-			return base.get_EcoStructuralFeature();
-		}
+		public IEcoStructuralFeature EcoStructuralFeature { get {
+			return base.EcoStructuralFeature;
+		} }
 
-		public int get_IndexInAllStructuralFeatures() {
-			return base.get_IndexInAllStructuralFeatures();
-		}
+		public int IndexInAllStructuralFeatures { get {
+			return base.IndexInAllStructuralFeatures;
+		} }
 
-		public bool get_IsStoredInObject() {
+		public bool IsStoredInObject { get {
 			return base.IsStoredInObject;
-		}
+		} }
 
-		public bool get_Persistent() {
+		public bool Persistent { get {
 			return base.Persistent;
-		}
+		} }
 
-		public bool get_IsDerived() {
+		public bool IsDerived { get {
 			return base.IsDerived;
-		}
+		} }
 
-		public bool get_IsReverseDerived() {
+		public bool IsReverseDerived { get {
 			return base.IsReverseDerived;
-		}
+		} }
 
-		public bool get_IsDelayedFetch() {
-			return base.get_IsDelayedFetch();
-		}
+		public bool IsDelayedFetch { get {
+			return base.IsDelayedFetch;
+		} }
 
-		public string get_DerivationOcl() {
-			return base.get_DerivationOcl();
-		}
+		public string DerivationOcl { get {
+			return base.DerivationOcl;
+		} }
 
-		public int get_LoopbackIndex() {
+		public int LoopbackIndex { get {
 			return base.LoopbackIndex;
-		}
+		} }
 
-		public Type get_StreamType() {
-			return base.get_StreamType();
-		}
+		public Type StreamType { get {
+			return base.StreamType;
+		} }
 
-		public SaveAction get_SaveAction() {
-			return base.get_SaveAction();
-		}
+		public SaveAction SaveAction { get {
+			return base.SaveAction;
+		} }
 
 		#endregion IStructuralFeature Members
 
@@ -713,9 +711,9 @@ namespace Eco.Internal {
 			return FBoxedContentType;
 		}
 
-		protected internal override IClassifier get_Type_() {
+		public override IClassifier Type_ { get {
 			return ClassTypeInfoOfOtherEnd;
-		}
+		} }
 
 		protected internal override IMultiplicity IStructuralFeature_get_Multiplicity() {
 			// A new multiplicity object is parsed from the stored string on every read.

@@ -12,11 +12,13 @@ namespace Eco.Internal {
 	/* Eco.Internal.BoldLogHandlerSimple.TBoldSimpleLogReceiver */
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldLogHandlerSimple")]
 	public partial class TBoldSimpleLogReceiver : ILogReceiver {
+		internal StringCollection bey;
 		
 		
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class SimpleLogReceiverFactory : DelphiClassRef {
+			internal static SimpleLogReceiverFactory ccm;
 			
 			/// <summary>
 			/// Each factory object stands for its class as a Delphi class reference, so the
@@ -57,18 +59,18 @@ namespace Eco.Internal {
 		/// This receiver does not show progress, so the progress setters, the interruption hook and
 		/// the display calls are left empty.
 		/// </summary>
-		protected internal void set_Progress(System.Int32 Value) {
-		}
+		public System.Int32 Progress { set {
+		} }
 		
 		/// <summary>
 		/// A header is stored as an ordinary line because Log ignores the log type.
 		/// </summary>
-		protected internal void set_LogHeader(System.String Value) {
-			this.Log(Value, LogType.Header);
-		}
+		public System.String LogHeader { set {
+			this.Log(value, LogType.Header);
+		} }
 		
-		protected internal void set_ProgressMax(System.Int32 Value) {
-		}
+		public System.Int32 ProgressMax { set {
+		} }
 		
 		protected internal void ProcessInterruption() {
 		}

@@ -8,11 +8,10 @@ using Eco.DataRepresentation;
 using Eco.Framework;
 using Eco.Internal.CoreGate;
 using Eco.Persistence;
-using Eco.PersistenceCoreGate;
 using Eco.Services;
-using Eco.SystemModel2;
 using Eco.UmlRt;
-using Eco.UmlRt.CoreGate;
+using Eco.Exceptions;
+using Eco.Internal.Units;
 using __ObjectRepresentation = Eco.ObjectRepresentation;
 
 namespace Eco.Internal
@@ -103,13 +102,13 @@ namespace Eco.Internal
 		/// The answer is computed once and cached; assigning PersistenceMapper after the first call
 		/// does not change it.
 		/// </summary>
-		public override bool get_SupportsSync() {
+		public override bool SupportsSync { get {
 			if (!supportsSyncChecked) {
 				supportsSyncValue = ((PersistenceMapper != null) && PersistenceMapper.SupportsSync);
 				supportsSyncChecked = true;
 			}
 			return supportsSyncValue;
-		}
+		} }
 		
 		/// <summary>
 		/// The two time caches differ in size: 100 entries for timestamp to time, 20 for time to
@@ -138,7 +137,7 @@ namespace Eco.Internal
 			for (i = 0; i <= Class.EcoClass.AllStructuralFeatures.Count - 1; ++i)
 			{
 				feature = Class.EcoClass.AllStructuralFeatures[i];
-				if(!feature.EcoStructuralFeature.IsDelayedFetch	&& feature.EcoStructuralFeature.Persistent	&& Cache.GetMemberPersistenceState( locator, i ) == PersistenceState.psTransient) {
+				if(!feature.EcoStructuralFeature.IsDelayedFetch	&& feature.EcoStructuralFeature.Persistent	&& Cache.GetMemberPersistenceState( locator, i ) == PersistenceState.psInvalid) {
 					return true;
 				}
 			}
@@ -181,7 +180,7 @@ namespace Eco.Internal
 				for (j = 0; j <= StructuralFeatures.Count - 1; ++j)
 				{
 					feature = StructuralFeatures[j];
-					if (feature.EcoStructuralFeature.Persistent	&& feature.EcoStructuralFeature.SaveAction != SaveAction.saTransient	&& feature.EcoStructuralFeature.IsStoredInObject) {
+					if (feature.EcoStructuralFeature.Persistent	&& feature.EcoStructuralFeature.SaveAction != SaveAction.DbAssign	&& feature.EcoStructuralFeature.IsStoredInObject) {
 						// UpdateWholeObjects writes every stored member, not only modified ones.
 						if (Cache.GetMemberPersistenceState(locator, j) == PersistenceState.psModified || System.UpdateWholeObjects) {
 							// A freeze member is written only when the object is being created, so
@@ -241,7 +240,7 @@ namespace Eco.Internal
 					{
 						if (Contents.IsMemberAssigned(j)) {
 							Value = Contents.GetMember(j);
-							if (Cache.GetMemberPersistenceState(locator, j) == PersistenceState.psTransient) {
+							if (Cache.GetMemberPersistenceState(locator, j) == PersistenceState.psInvalid) {
 								if (Value is MultiAssociationEnd) {
 									ApplyMultiAssociationEnd((MultiAssociationEnd)Value, locator, j);
 								} else if (Value is IndirectMultiAssociationEnd) {
@@ -346,7 +345,7 @@ namespace Eco.Internal
 							ChangeHandler.AddLinkConflict(locator, AssociationEnd, Linked);
 							Linked = null;
 						}
-					} else if (Cache.GetMemberPersistenceState(Linked, OtherIndex) != PersistenceState.psTransient) {
+					} else if (Cache.GetMemberPersistenceState(Linked, OtherIndex) != PersistenceState.psInvalid) {
 						OtherValue = Cache.GetCurrentValue(Linked, OtherIndex);
 						if (!(OtherValue as IList).Contains(locator)) {
 							ChangeHandler.AddLinkConflict(locator, AssociationEnd, Linked);
@@ -370,7 +369,7 @@ namespace Eco.Internal
 		/// </summary>
 		internal void RestoreLinkedMember(Eco.Cache.Locator locator, int index, Eco.Cache.Locator Value, int OrderNo)
 		{
-			if (Cache.GetMemberPersistenceState(locator, index) == PersistenceState.psTransient) {
+			if (Cache.GetMemberPersistenceState(locator, index) == PersistenceState.psInvalid) {
 				Cache.SetCurrentAndFetchedValue(locator, index, Value);
 				Cache.SetCurrentAndFetchedOrderNo(locator, index, OrderNo);
 				Cache.SetMemberPersistenceState(locator, index, PersistenceState.psClean);
@@ -543,7 +542,7 @@ namespace Eco.Internal
 							if(AssociationEnd.AssociationEndKind == AssociationEndKind.aekBoldNormal) {
 								for (j = 0; j <= (objects == null ? 0 : objects.Length) - 1; ++j)
 								{
-									if(Cache.GetMemberPersistenceState(objects[j], index) == PersistenceState.psTransient) FetchList.FetchList.Add(objects[j]);
+									if(Cache.GetMemberPersistenceState(objects[j], index) == PersistenceState.psInvalid) FetchList.FetchList.Add(objects[j]);
 								}
 								if (FetchList.FetchList.Count > 0) {
 									tmpLocator = new Eco.Cache.Locator[FetchList.FetchList.Count];
@@ -595,7 +594,7 @@ namespace Eco.Internal
 			int i;
 			for (i = 0; i <= UmlClass.EcoClass.AllStructuralFeatures.Count - 1; ++i)
 			{
-				if(UmlClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.IsStoredInObject	&& UmlClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.Persistent && Cache.GetMemberPersistenceState( locator, i ) != PersistenceState.psTransient) {
+				if(UmlClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.IsStoredInObject	&& UmlClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.Persistent && Cache.GetMemberPersistenceState( locator, i ) != PersistenceState.psInvalid) {
 					ChangeHandler.AddMemberChanged(locator, UmlClass.EcoClass.AllStructuralFeatures[i]);
 				}
 			}
@@ -639,8 +638,10 @@ namespace Eco.Internal
 			DateTime Result = new DateTime();
 			// Try looking up in cache
 			if (!timeForTimestampCache.TimeForTimestamp(Timestamp, ref Result)) {
-				// A miss goes to the database and the answer is cached; the mapper must be
-				// assigned, since this path does not check for null.
+				// A miss goes to the database and the answer is cached; without a mapper there
+				// is no database to ask.
+				if (PersistenceMapper == null)
+					throw new EcoException(BORepresentationConst.sNoPersistenceControllerAvailable);
 				PersistenceMapper.TimeForVersion(Timestamp, out Result); // Query DB
 				timeForTimestampCache.Add(Timestamp, Result);
 			}
@@ -649,6 +650,8 @@ namespace Eco.Internal
 
 		public override int GetTimestampForTime(DateTime ClockTime) {
 			int Result;
+			if (PersistenceMapper == null)
+				throw new EcoException(BORepresentationConst.sNoPersistenceControllerAvailable);
 			PersistenceMapper.VersionForTime(ClockTime, out Result);
 			return Result;
 		}
@@ -687,7 +690,9 @@ namespace Eco.Internal
 					}
 				}
 				if(tmpUpdateList.Count > 0) {
-					
+					// Persistent objects to write but no store to write them to.
+					if (PersistenceMapper == null)
+						throw new EcoException(BORepresentationConst.sNoPersistenceControllerAvailable);
 					ObjectIdList IdList = new ObjectIdList();
 					for (i = 0; i <= tmpUpdateList.Count - 1; ++i)
 					{
@@ -747,7 +752,7 @@ namespace Eco.Internal
 									Eco.UmlRt.IClass CurrentClass = Cache.GetUmlClass(Locator);
 									for (i = 0; i <= CurrentClass.EcoClass.AllStructuralFeatures.Count - 1; ++i)
 									{
-										if(CurrentClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.Persistent && Cache.GetMemberPersistenceState(Locator, i) != PersistenceState.psTransient)
+										if(CurrentClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.Persistent && Cache.GetMemberPersistenceState(Locator, i) != PersistenceState.psInvalid)
 										{
 											ChangeHandler.AddMemberChanged(Locator, CurrentClass.EcoClass.AllStructuralFeatures[i]);
 										}
@@ -780,9 +785,9 @@ namespace Eco.Internal
 			}
 		}
 		
-		public override bool get_Persistent() {
+		public override bool Persistent { get {
 			return PersistenceMapper != null;
-		}
+		} }
 
 		/// <summary>
 		/// Sends lastSyncVersion together with this client's own pending update versions.
@@ -835,7 +840,7 @@ namespace Eco.Internal
 									if(MemberIndex == -1) {
 										FetchClean(Locator, CurrentClass);
 									} else {
-										if(Cache.GetMemberPersistenceState(Locator, MemberIndex) != PersistenceState.psTransient) {
+										if(Cache.GetMemberPersistenceState(Locator, MemberIndex) != PersistenceState.psInvalid) {
 											ChangeHandler.AddMemberChanged(Locator, CurrentClass.EcoClass.AllStructuralFeatures[MemberIndex]);
 										}
 									}
@@ -907,8 +912,8 @@ namespace Eco.Internal
 				}
 				// Transient-save members of objects that already existed go back to unloaded, so
 				// they are read again next time.
-				if (ObjectExisted	&& feature.EcoStructuralFeature.SaveAction == SaveAction.saTransient) {
-					Cache.SetMemberPersistenceState(locator, i, PersistenceState.psTransient);
+				if (ObjectExisted	&& feature.EcoStructuralFeature.SaveAction == SaveAction.DbAssign) {
+					Cache.SetMemberPersistenceState(locator, i, PersistenceState.psInvalid);
 				}
 			}
 		}
@@ -928,7 +933,8 @@ namespace Eco.Internal
 				}
 			}
 			
-			if(IdList.Count != 0) {
+			// Without a mapper there is no store to fetch from: the members stay as they are.
+			if(IdList.Count != 0 && PersistenceMapper != null) {
 				
 				EnsureSyncVersion();
 				

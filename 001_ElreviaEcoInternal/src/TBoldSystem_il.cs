@@ -1,4 +1,5 @@
 #pragma warning disable 108
+using Eco.Exceptions;
 
 namespace Eco.Internal {
     using Eco.Cache;
@@ -123,8 +124,10 @@ namespace Eco.Internal {
             return SystemPersistenceHandler.GetAllWithCondition(cond);
         }
         
-        public bool get_SupportsSync() {
+        public bool SupportsSync {
+            get {
             return SystemPersistenceHandler.SupportsSync;
+        }
         }
         
         /// <summary>
@@ -238,8 +241,10 @@ namespace Eco.Internal {
             SystemPersistenceHandler.FetchLinksWithObjects(Locators, memberName);
         }
         
-        public Eco.UmlRt.IEcoTypeSystem get_TypeSystem() {
+        public Eco.UmlRt.IEcoTypeSystem TypeSystem {
+            get {
             return BoldSystemTypeInfo;
+        }
         }
         
         /// <summary>
@@ -295,13 +300,17 @@ namespace Eco.Internal {
             return Result;
         }
         
-        public int get_CurrentVersion() {
+        public int CurrentVersion {
+            get {
             // Int32.MaxValue is never below any saved version number.
             return System.Int32.MaxValue;
         }
+        }
         
-        public int get_MaxSavedVersion() {
+        public int MaxSavedVersion {
+            get {
             return SystemPersistenceHandler.TimeStampOfLatestUpdate;
+        }
         }
         
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -444,9 +453,9 @@ namespace Eco.Internal {
         /// Only persistent objects are removed from the dirty list here.
         /// </summary>
         internal void MarkClean(TBoldObject BoldObj) {
-            if ((BoldObj.g() && BoldObj.BoldPersistent)) {
+            if ((BoldObj.GetInDirtyList() && BoldObj.BoldPersistent)) {
                 dirtyListHandler.RemoveDirtyObject(ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(BoldObj.BoldObjectLocator))));
-                BoldObj.b(false);
+                BoldObj.SetInDirtyList(false);
             }
         }
         
@@ -454,9 +463,9 @@ namespace Eco.Internal {
         /// Only persistent objects are added to the dirty list.
         /// </summary>
         internal void MarkDirty(TBoldObject BoldObj) {
-            if ((BoldObj.BoldPersistent && !BoldObj.g())) {
+            if ((BoldObj.BoldPersistent && !BoldObj.GetInDirtyList())) {
                 dirtyListHandler.AddDirtyObject(ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(BoldObj.BoldObjectLocator))));
-                BoldObj.b(true);
+                BoldObj.SetInDirtyList(true);
             }
         }
         

@@ -1,3 +1,4 @@
+using Eco.Exceptions;
 namespace Eco.Internal {
     using System;
 
@@ -524,12 +525,12 @@ namespace Eco.Internal {
                     streamWriter.Flush();
                     stream.Seek(0, System.IO.SeekOrigin.Begin);
                     boldId = SoapFormatter_.Deserialize(stream);
-                    boldObjectId = new Eco.DataRepresentation.DefaultId(boldId, int.Parse(pairs[0]));
-                    retval = BoldSystem._System.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
+                    boldObjectId = new Eco.DataRepresentation.DefaultId((int)boldId, int.Parse(pairs[0]));
+                    retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
                     if ((retval == null)) {
                         locator = BoldSystem.AsIEcoCacheSpace.GetEnsuredLocatorById(boldObjectId);
                         BoldSystem.SystemPersistenceHandler.Fetch(locator);
-                        retval = BoldSystem._System.IObjectForLocator(locator);
+                        retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(locator);
                     }
                 }
                 else {
@@ -539,15 +540,15 @@ namespace Eco.Internal {
                         if (!(tempGuid.Equals(spaceId))) {
                             throw new System.ArgumentException(Eco.Internal.Units.BORepresentationConst.sInternalIDFromOtherEcoSpace);
                         }
-                        retval = BoldSystem._System.IObjectForLocator(((Eco.Cache.Locator)(locators[int.Parse(pairs[1])])));
+                        retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(locators[int.Parse(pairs[1])])));
                     }
                     else {
                         boldObjectId = new Eco.DataRepresentation.DefaultId(int.Parse(pairs[1]), int.Parse(pairs[0]));
-                        retval = BoldSystem._System.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
+                        retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
                         if ((retval == null)) {
                             locator = BoldSystem.AsIEcoCacheSpace.GetEnsuredLocatorById(boldObjectId);
                             BoldSystem.SystemPersistenceHandler.Fetch(locator);
-                            retval = BoldSystem._System.IObjectForLocator(locator);
+                            retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(locator);
                         }
                     }
                 }
@@ -633,9 +634,11 @@ namespace Eco.Internal {
             }
         }
 
-        public Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory get_Factory() {
-            Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory returnValue = this;
-            return returnValue;
+        public Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory Factory {
+            get {
+                Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory returnValue = this;
+                return returnValue;
+            }
         }
 
         static DefaultLocatorFactoryImpl() {
@@ -650,44 +653,48 @@ namespace Eco.Internal {
         internal object objectId;
         internal System.Collections.ArrayList embeddedSingleLinks;
 
-        public object get_System() {
-            object returnValue = system;
-            return returnValue;
+        public object System {
+            get {
+                object returnValue = system;
+                return returnValue;
+            }
+            set {
+                system = value;
+            }
         }
 
-        public void set_System(object value) {
-            system = value;
+        public object Object_ {
+            get {
+                object returnValue = objectRef;
+                return returnValue;
+            }
+            set {
+                objectRef = value;
+            }
         }
 
-        public object get_Object_() {
-            object returnValue = objectRef;
-            return returnValue;
+        public object ObjectId {
+            get {
+                object returnValue = objectId;
+                return returnValue;
+            }
+            set {
+                objectId = value;
+            }
         }
 
-        public void set_Object_(object value) {
-            objectRef = value;
-        }
-
-        public object get_ObjectId() {
-            object returnValue = objectId;
-            return returnValue;
-        }
-
-        public void set_ObjectId(object value) {
-            objectId = value;
-        }
-
-        public System.Collections.ArrayList get_EmbeddedSingleLinks() {
-            System.Collections.ArrayList returnValue = embeddedSingleLinks;
-            return returnValue;
-        }
-
-        public void set_EmbeddedSingleLinks(System.Collections.ArrayList value) {
-            embeddedSingleLinks = value;
+        public System.Collections.ArrayList EmbeddedSingleLinks {
+            get {
+                System.Collections.ArrayList returnValue = embeddedSingleLinks;
+                return returnValue;
+            }
+            set {
+                embeddedSingleLinks = value;
+            }
         }
 
         static TLocatorImpl() {
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.DefaultCacheAndFrontsideLocator).TypeHandle);
+            global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.DefaultCacheAndFrontsideLocator).TypeHandle);
         }
 
         public TLocatorImpl(object owner) : 

@@ -12,7 +12,7 @@ using Eco.Internal.Units;
 
 namespace Eco.Internal
 {
-    [Delphi.TUnitName("Elrevia.Eco.Internal.BoldSystem")]
+    [TUnitName("Elrevia.Eco.Internal.BoldSystem")]
     public partial class TLocatorHelper
 	{
 		public static Eco.Internal.CoreGate.IDefaultCacheLocatorInternal GetEmbeddedSingleLinks(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator, int EmbeddedIndex)
@@ -112,7 +112,7 @@ namespace Eco.Internal
                     throw new InvalidOperationException(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectIsDirty"));
                 // Every member is reset to psNew so that it is treated as not loaded and is read
                 // again on next access.
-                for (i = 0; i <= TypeInfo.AllMembersCount - 1; i++)
+                for (i = 0; i <= TypeInfo.AllMembers.Count - 1; i++)
                     Obj.get_BoldMembers(i).SetBoldPersistenceState(Obj, PersistenceState.psNew);
             }
         }
@@ -164,7 +164,7 @@ namespace Eco.Internal
             // single links.
             for (i = 0; i <= ((TBoldMetaElementList)Obj.BoldClassTypeInfo.AllMembers).Count - 1; i++)
             {
-                if (Obj.BoldClassTypeInfo.AllMembers[i].IsRole && ((TBoldRoleRTInfo)(Obj.BoldClassTypeInfo.AllMembers[i])).AssociationEndKind == AssociationEndKind.akPart && (Obj[i] && Obj.get_BoldMembers(i).GetBoldPersistenceState(Obj) == PersistenceState.psTransient))
+                if (Obj.BoldClassTypeInfo.AllMembers[i].IsRole && ((TBoldRoleRTInfo)(Obj.BoldClassTypeInfo.AllMembers[i])).AssociationEndKind == AssociationEndKind.Normal && (Obj[i] && Obj.get_BoldMembers(i).GetBoldPersistenceState(Obj) == PersistenceState.psTransient))
                 {
                     if (Obj.get_BoldMembers(i) is TBoldObjectReference)
                     {

@@ -274,7 +274,7 @@ namespace Elrevia.Vcl
                 TParameter parameter = this.FindParam(Value.get_Items(i).Name);
                 if ((object) parameter != null)
                 {
-                    parameter.Assign((MarshalByRefObject) Value.get_Items(i));
+                    parameter.Assign(Value.get_Items(i));
                 }
             }
         }
@@ -949,7 +949,7 @@ namespace Elrevia.Vcl
     using System.Runtime;
 
     [TUnitName("Elrevia.Vcl.ADOInt")]
-    public class CoConnection
+    public partial class CoConnection
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
@@ -974,7 +974,7 @@ namespace Elrevia.Vcl
     }
 
     [TUnitName("Elrevia.Vcl.ADOInt")]
-    public class CoCommand
+    public partial class CoCommand
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
@@ -999,7 +999,7 @@ namespace Elrevia.Vcl
     }
 
     [TUnitName("Elrevia.Vcl.ADOInt")]
-    public class CoRecordset
+    public partial class CoRecordset
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
@@ -1024,7 +1024,7 @@ namespace Elrevia.Vcl
     }
 
     [TUnitName("Elrevia.Vcl.ADOInt")]
-    public class CoParameter
+    public partial class CoParameter
     {
         [ComVisible(false)]
         [CLSCompliant(false)]

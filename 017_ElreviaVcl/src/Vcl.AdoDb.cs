@@ -288,7 +288,7 @@ namespace Elrevia.Vcl
 
 		internal bool GetPrepared()
 		{
-			bool Result = Command.Prepared != 0;
+			bool Result = Command.Prepared;
 			return Result;
 		}
 
@@ -807,7 +807,7 @@ namespace Elrevia.Vcl
 							int FieldPos = 1;
 							while (FieldPos <= (Result ?? "").Length)
 							{
-								Found = FindField(ExtractFieldName(Result, ref FieldPos)) != null;
+								Found = FindField(Elrevia.Vcl.Units.ADODB.ExtractFieldName(Result, ref FieldPos)) != null;
 								if (Found == false)
 								{
 									break;
@@ -1397,7 +1397,7 @@ namespace Elrevia.Vcl
 			return Result;
 		}
 
-		protected internal override ushort GetRecordSize()
+		protected internal override int GetRecordSize()
 		{
 			ushort Result = (ushort)FRecBufSize;
 			return Result;

@@ -357,7 +357,7 @@ namespace Elrevia.Vcl
 					{
 						dwExStyle |= (uint)Windows.WS_EX_LEFTSCROLLBAR;
 					}
-					dwExStyle |= (uint)i.AlignStyle[UseRightToLeftAlignment() ? 1 : 0, (int)(Value)];
+					dwExStyle |= (uint)DBTextConsts.AlignStyle[UseRightToLeftAlignment() ? 1 : 0, (int)(Value)];
 					// The style is written only when it changed, which avoids a needless window
 					// update on every paint.
 					if (Windows.GetWindowLong(Handle, Windows.GWL_EXSTYLE) != (int)dwExStyle)

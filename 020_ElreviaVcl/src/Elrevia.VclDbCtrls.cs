@@ -5,10 +5,9 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
-using Elrevia.Delphi.Units;
 
 	[TUnitNameAttribute("Elrevia.Vcl.DBCtrls")]
-	public class TFieldDataLink : TDataLink
+	public partial class TFieldDataLink : TDataLink
 	{
 		internal TField FField;
 		internal String FFieldName;
@@ -118,7 +117,7 @@ using Elrevia.Delphi.Units;
 			 SetEditing((base.Editing && CanModify));
 		}
 		
-		protected internal override void FocusControl([In] TField Field)
+		protected internal override void FocusControl(ref TField Field)
 		{
 			if ((Field!=null && Field.Equals(FField) && FControl is TWinControl && (FControl as TWinControl).CanFocus())) {
 				(FControl as TWinControl).SetFocus();
@@ -372,7 +371,7 @@ using Elrevia.Delphi.Units;
 				if (FHandle.FObjInstance!=null) {
 					WinUtils.FreeObjectInstance(FHandle.FObjInstance);
 				}
-				FHandle.FObjInstance = null;
+				FHandle.FObjInstance = IntPtr.Zero;
 			}
 		}
 		[System.ComponentModel.Browsable(false)]

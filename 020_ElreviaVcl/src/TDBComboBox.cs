@@ -237,7 +237,7 @@ namespace Elrevia.Vcl
                 {
                     case Elrevia.Vcl.TComboBoxStyle.csDropDown: 
                         Elrevia.Vcl.Units.Messages.SendTextMessage(FPaintControl.Handle, Elrevia.Vcl.Units.Windows.WM_SETTEXT, 0, S);
-                        Elrevia.Vcl.Units.Windows.SendMessage(FPaintControl.Handle, Elrevia.Vcl.Units.Windows.WM_PAINT, Message.DC.ToInt32(), 0);
+                        Elrevia.Vcl.Units.Windows.SendMessage(FPaintControl.Handle, Elrevia.Vcl.Units.Windows.WM_PAINT, (int)Message.DC, 0);
                         // In the drop-down style, the window created from the "COMBOBOX" class
                         // holds an edit child. Painting the combo alone leaves that child's text
                         // undrawn, so it is painted separately below.
@@ -268,7 +268,7 @@ namespace Elrevia.Vcl
                             // border or button. The rectangle starts at 0,0 because the origin has
                             // already been shifted.
                             Elrevia.Vcl.Units.Windows.IntersectClipRect(Message.DC, 0, 0, R.Right - R.Left, R.Bottom - R.Top);
-                            Elrevia.Vcl.Units.Windows.SendMessage(Parent, Elrevia.Vcl.Units.Windows.WM_PAINT, Message.DC.ToInt32(), 0);
+                            Elrevia.Vcl.Units.Windows.SendMessage(Parent, Elrevia.Vcl.Units.Windows.WM_PAINT, (int)Message.DC, 0);
                         }
                         break;
                     default: 
@@ -283,7 +283,7 @@ namespace Elrevia.Vcl
                             Elrevia.Vcl.Units.Messages.SendTextMessage(FPaintControl.Handle, Elrevia.Vcl.Units.Windows.CB_ADDSTRING, 0, S);
                             Elrevia.Vcl.Units.Windows.SendMessage(FPaintControl.Handle, Elrevia.Vcl.Units.Windows.CB_SETCURSEL, 0, 0);
                         }
-                        Elrevia.Vcl.Units.Windows.SendMessage(FPaintControl.Handle, Elrevia.Vcl.Units.Windows.WM_PAINT, Message.DC.ToInt32(), 0);
+                        Elrevia.Vcl.Units.Windows.SendMessage(FPaintControl.Handle, Elrevia.Vcl.Units.Windows.WM_PAINT, (int)Message.DC, 0);
                         break;
                 }
             }

@@ -15,6 +15,12 @@ namespace Elrevia.Vcl
             SetDataType(TFieldType.ftBlob);
         }
 
+        /// <summary>
+        /// Set while the value written to the blob in the record being edited is not yet
+        /// closed (see TDataSet.FreeFieldBuffers).
+        /// </summary>
+        public bool Modified { get; set; }
+
         public override bool IsBlob()
         {
             return true;

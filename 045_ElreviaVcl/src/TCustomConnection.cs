@@ -37,9 +37,22 @@ namespace Elrevia.Vcl
         [CLSCompliant(false)]
         public class ConnectionFactoryBase : __n74278777c85babf43a4772c2
         {
+            /// <summary>
+            /// The class reference of TCustomConnection (the parent descendants' references name).
+            /// </summary>
+            public static new DelphiClassRef Instance = __nb235c1e93c71e7796b98d39c;
+
+            /// <summary>
+            /// The virtual constructor: a new connection of this class owned by AOwner.
+            /// </summary>
+            public virtual object CreateInstance(Component AOwner)
+            {
+                return __n44d8890f883820620ec58307(AOwner);
+            }
         }
 
         private readonly List<object> FClients = new List<object>();
+        private readonly List<TDataSet> FDataSets = new List<TDataSet>();
         private readonly List<TConnectChangeEvent> FConnectEvents = new List<TConnectChangeEvent>();
         private bool FStreamedConnected;
         private bool FLoginPrompt;
@@ -73,13 +86,14 @@ namespace Elrevia.Vcl
         }
 
         /// <summary>
-        /// The datasets that use this connection; the base connection serves none.
+        /// The datasets that use this connection (the clients that are datasets), in the order
+        /// they registered.
         /// </summary>
-        public virtual int DataSetCount { get { return 0; } }
+        public virtual int DataSetCount { get { return FDataSets.Count; } }
 
         public virtual TDataSet get_DataSets(int Index)
         {
-            throw new ArgumentOutOfRangeException("Index");
+            return FDataSets[Index];
         }
 
         protected internal virtual TDataSet GetDataSet(int Index)
@@ -133,6 +147,7 @@ namespace Elrevia.Vcl
                     BeforeDisconnect(this);
                 }
                 SendConnectEvent(false);
+                CloseDataSets();
                 DoDisconnect();
                 if (AfterDisconnect != null)
                 {
@@ -171,14 +186,43 @@ namespace Elrevia.Vcl
             }
         }
 
+        /// <summary>
+        /// Closes every dataset that uses this connection, the last registered first. A dataset
+        /// that leaves the connection while it closes is skipped.
+        /// </summary>
+        protected internal void CloseDataSets()
+        {
+            for (int i = FDataSets.Count - 1; i >= 0; i--)
+            {
+                if (i < FDataSets.Count && FDataSets[i].Active)
+                {
+                    FDataSets[i].Close();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A client hears of connects and disconnects through Event; a client that is a dataset
+        /// also joins the connection's datasets.
+        /// </summary>
         protected internal virtual void RegisterClient(object Client, TConnectChangeEvent Event = null)
         {
+            TDataSet dataSet = Client as TDataSet;
+            if (dataSet != null && !FDataSets.Contains(dataSet))
+            {
+                FDataSets.Add(dataSet);
+            }
             FClients.Add(Client);
             FConnectEvents.Add(Event);
         }
 
         protected internal virtual void UnRegisterClient(object Client)
         {
+            TDataSet dataSet = Client as TDataSet;
+            if (dataSet != null)
+            {
+                FDataSets.Remove(dataSet);
+            }
             int index = FClients.IndexOf(Client);
             if (index >= 0)
             {

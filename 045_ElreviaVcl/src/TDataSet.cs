@@ -72,12 +72,16 @@ namespace Elrevia.Vcl
         private TFilterOptions FFilterOptions;
         private bool FInternalCalcFields;
         private int FCalcFieldCount;
+        private int FBlobFieldCount;
+        private int FFieldNoOfs = 1;
+        private readonly TCheckConstraints FConstraints;
 
         public TDataSet(Component AOwner) : base(AOwner)
         {
             FFields = new TFields(this);
             FAggFields = new TFields(this);
             FFieldDefs = new TFieldDefs(this);
+            FConstraints = new TCheckConstraints(this);
         }
 
         // ---------------------------------------------------------------- events
@@ -158,6 +162,60 @@ namespace Elrevia.Vcl
         public int RecNo { get { return GetRecNo(); } set { SetRecNo(value); } }
         public int RecordSize { get { return GetRecordSize(); } }
         public bool IsUniDirectional { get; protected set; }
+
+        /// <summary>
+        /// A dataset that only moves forward keeps no records behind the current one.
+        /// </summary>
+        protected internal void SetUniDirectional(bool Value)
+        {
+            IsUniDirectional = Value;
+        }
+
+        /// <summary>
+        /// The record-level checks of the dataset.
+        /// </summary>
+        public TCheckConstraints Constraints
+        {
+            get { return FConstraints; }
+            set { FConstraints.Assign(value); }
+        }
+
+        /// <summary>
+        /// How many bound data fields are blobs; BindFields numbers them 0.. in their Offset.
+        /// </summary>
+        public int BlobFieldCount { get { return FBlobFieldCount; } }
+
+        /// <summary>
+        /// The field number of the dataset's first field (1; a nested dataset counts on from its
+        /// parent's).
+        /// </summary>
+        protected internal int FieldNoOfs
+        {
+            get { return FFieldNoOfs; }
+            set { FFieldNoOfs = value; }
+        }
+
+        /// <summary>
+        /// The class of the datasets CreateNestedDataSet makes for dataset fields; none unless
+        /// the descendant names one.
+        /// </summary>
+        protected internal DelphiClassRef NestedDataSetClass { get; set; }
+
+        /// <summary>
+        /// A new dataset of NestedDataSetClass, owned by this one, for the value of a dataset
+        /// field; null when no nested class is named.
+        /// </summary>
+        protected internal virtual TDataSet CreateNestedDataSet(TDataSetField DataSetField)
+        {
+            if (NestedDataSetClass == null)
+            {
+                return null;
+            }
+            TDataSet result = (TDataSet)Activator.CreateInstance(NestedDataSetClass.InstanceType, (Component)this);
+            result.DataSetField = DataSetField;
+            result.ObjectView = true;
+            return result;
+        }
         public int BufferCount { get { return FBufferCount; } }
         protected internal int ActiveRecord { get { return FActiveRecord; } }
         protected internal int CurrentRecord { get { return FCurrentRecord; } }
@@ -232,6 +290,23 @@ namespace Elrevia.Vcl
         protected internal virtual void ClearCalcFields(IntPtr Buffer) { }
         protected internal virtual void DefChanged(object Sender) { }
         protected internal virtual bool FindRecord(bool Restart, bool GoForward) { return false; }
+        protected internal virtual void UpdateIndexDefs() { }
+
+        /// <summary>
+        /// Lets go of what the descendant holds for a blob field of the record being edited
+        /// once its changes are done with; the base holds nothing.
+        /// </summary>
+        protected internal virtual void CloseBlob(TField Field) { }
+
+        /// <summary>
+        /// Converts text between the character set of the data and the program's; returns the
+        /// length of the result. The base copies it unchanged.
+        /// </summary>
+        public virtual int Translate(string Src, ref string Dest, bool ToOem)
+        {
+            Dest = Src ?? "";
+            return Dest.Length;
+        }
         public virtual bool GetFieldData(TField Field, IntPtr Buffer) { return false; }
         public virtual bool GetFieldData(TField Field, IntPtr Buffer, bool NativeFormat) { return GetFieldData(Field, Buffer); }
         public virtual bool GetFieldData(int FieldNo, IntPtr Buffer) { return GetFieldData(FieldByNumber(FieldNo), Buffer); }
@@ -301,6 +376,11 @@ namespace Elrevia.Vcl
                 finally
                 {
                     stream.Free();
+                }
+                TBlobField blobField = Field as TBlobField;
+                if (blobField != null)
+                {
+                    blobField.Modified = true;
                 }
                 return;
             }
@@ -909,8 +989,20 @@ namespace Elrevia.Vcl
             FCalcFieldCount = 0;
         }
 
+        /// <summary>
+        /// Ends the edit of the record's fields: the blobs written to are closed.
+        /// </summary>
         protected internal virtual void FreeFieldBuffers()
         {
+            for (int i = 0; i < FFields.Count; i++)
+            {
+                TBlobField field = FFields[i] as TBlobField;
+                if (field != null && field.Modified)
+                {
+                    field.Modified = false;
+                    CloseBlob(field);
+                }
+            }
         }
 
         protected internal override void Loaded()
@@ -1137,7 +1229,25 @@ namespace Elrevia.Vcl
             }
         }
 
+        /// <summary>
+        /// Moves to the next record; while blocks of records are read, through BlockReadNext.
+        /// </summary>
         public void Next()
+        {
+            if (FBlockReadSize > 0)
+            {
+                BlockReadNext();
+            }
+            else
+            {
+                MoveBy(1);
+            }
+        }
+
+        /// <summary>
+        /// Moves one record ahead while blocks are read; the base moves as Next does.
+        /// </summary>
+        protected internal virtual void BlockReadNext()
         {
             MoveBy(1);
         }
@@ -1660,6 +1770,7 @@ namespace Elrevia.Vcl
         {
             FCalcFieldCount = 0;
             FCalcFieldsSize = 0;
+            FBlobFieldCount = 0;
             int extraNo = FieldDefs.Count;
             for (int i = 0; i < FFields.Count; i++)
             {
@@ -1679,6 +1790,11 @@ namespace Elrevia.Vcl
                     TFieldDef def = FieldDefs[index];
                     CheckFieldCompatibility(field, def);
                     field.FFieldNo = def.FieldNo;
+                    if (field.IsBlob())
+                    {
+                        field.Offset = FBlobFieldCount;
+                        FBlobFieldCount++;
+                    }
                 }
                 else
                 {
@@ -1819,7 +1935,7 @@ namespace Elrevia.Vcl
             }
         }
 
-        public void InitFieldDefs()
+        protected internal virtual void InitFieldDefs()
         {
             if (IsCursorOpen())
             {
@@ -1834,6 +1950,63 @@ namespace Elrevia.Vcl
                 finally
                 {
                     CloseCursor();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Builds the field definitions from the persistent data fields (when there are none
+        /// yet), the parts of structured fields as child definitions.
+        /// </summary>
+        public void InitFieldDefsFromFields()
+        {
+            if (FieldDefs.Count == 0)
+            {
+                FieldDefs.BeginUpdate();
+                try
+                {
+                    CreateFieldDefs(FFields, FieldDefs);
+                }
+                finally
+                {
+                    FieldDefs.EndUpdate();
+                }
+            }
+        }
+
+        private static void CreateFieldDefs(TFields Fields, TFieldDefs Defs)
+        {
+            for (int i = 0; i < Fields.Count; i++)
+            {
+                TField field = Fields[i];
+                if (field.FieldKind != TFieldKind.fkData && field.FieldKind != TFieldKind.fkInternalCalc)
+                {
+                    continue;
+                }
+                TFieldDef def = Defs.AddFieldDef();
+                def.Name = field.FieldName;
+                def.DataType = field.DataType;
+                def.Size = field.Size;
+                TFieldAttributes attributes = 0;
+                if (field.Required)
+                {
+                    attributes |= TFieldAttributes.faRequired;
+                }
+                if (field.ReadOnly)
+                {
+                    attributes |= TFieldAttributes.faReadonly;
+                }
+                def.Attributes = attributes;
+                def.InternalCalcField = field.FieldKind == TFieldKind.fkInternalCalc;
+                TBCDField bcdField = field as TBCDField;
+                if (bcdField != null)
+                {
+                    def.Precision = bcdField.Precision;
+                }
+                TObjectField objectField = field as TObjectField;
+                if (objectField != null)
+                {
+                    CreateFieldDefs(objectField.Fields, def.ChildDefs);
                 }
             }
         }
@@ -1960,6 +2133,26 @@ namespace Elrevia.Vcl
         internal List<TDataSource> DataSources
         {
             get { return FDataSources; }
+        }
+
+        /// <summary>
+        /// Fills List with the detail datasets linked to this one as their master through a
+        /// data source.
+        /// </summary>
+        protected internal virtual void GetDetailDataSets(TList List)
+        {
+            List.Clear();
+            foreach (TDataSource source in FDataSources)
+            {
+                foreach (TDataLink link in source.DataLinks)
+                {
+                    TMasterDataLink masterLink = link as TMasterDataLink;
+                    if (masterLink != null && masterLink.DetailDataSet != null)
+                    {
+                        List.Add(masterLink.DetailDataSet);
+                    }
+                }
+            }
         }
 
         protected internal override void Notification(Component AComponent, TOperation Operation)

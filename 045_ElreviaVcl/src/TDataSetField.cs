@@ -15,6 +15,23 @@ namespace Elrevia.Vcl
             SetDataType(TFieldType.ftDataSet);
         }
 
-        public TDataSet NestedDataSet { get; set; }
+        private TDataSet FNestedDataSet;
+
+        /// <summary>
+        /// The dataset that shows the field's value; the owning dataset makes it on first use
+        /// (CreateNestedDataSet).
+        /// </summary>
+        public TDataSet NestedDataSet
+        {
+            get
+            {
+                if (FNestedDataSet == null && DataSet != null && (DataSet.ComponentState & TComponentState.csReading) == 0)
+                {
+                    FNestedDataSet = DataSet.CreateNestedDataSet(this);
+                }
+                return FNestedDataSet;
+            }
+            set { FNestedDataSet = value; }
+        }
     }
 }

@@ -135,16 +135,24 @@ namespace Elrevia.Vcl
 
         internal static void FromValue(TField Field, object Value, IntPtr Buffer)
         {
-            object value = Field.ConvertToFieldValue(Value);
-            switch (Field.DataType)
+            FromValue(Field.DataType, Field.Size, Field.ConvertToFieldValue(Value), Buffer);
+        }
+
+        /// <summary>
+        /// Writes a value of DataType in its native layout; Size is the declared size of the
+        /// string and byte types (longer values are cut to it).
+        /// </summary>
+        internal static void FromValue(TFieldType DataType, int Size, object value, IntPtr Buffer)
+        {
+            switch (DataType)
             {
                 case TFieldType.ftString:
                 case TFieldType.ftFixedChar:
                 case TFieldType.ftGuid:
                     {
-                        string text = Field.DataType == TFieldType.ftGuid && value is Guid ? ((Guid)value).ToString("B").ToUpperInvariant() : Convert.ToString(value);
+                        string text = DataType == TFieldType.ftGuid && value is Guid ? ((Guid)value).ToString("B").ToUpperInvariant() : Convert.ToString(value);
                         byte[] bytes = Encoding.Default.GetBytes(text);
-                        int length = Math.Min(bytes.Length, NativeSize(Field.DataType, Field.Size) - 1);
+                        int length = Math.Min(bytes.Length, NativeSize(DataType, Size) - 1);
                         Marshal.Copy(bytes, 0, Buffer, length);
                         Marshal.WriteByte(Buffer, length, 0);
                         break;
@@ -152,9 +160,9 @@ namespace Elrevia.Vcl
                 case TFieldType.ftWideString:
                     {
                         string text = Convert.ToString(value);
-                        if (text.Length > Field.Size)
+                        if (text.Length > Size)
                         {
-                            text = text.Substring(0, Field.Size);
+                            text = text.Substring(0, Size);
                         }
                         char[] chars = (text + "\0").ToCharArray();
                         Marshal.Copy(chars, 0, Buffer, chars.Length);
@@ -203,13 +211,13 @@ namespace Elrevia.Vcl
                 case TFieldType.ftBytes:
                     {
                         byte[] bytes = (byte[])value;
-                        Marshal.Copy(bytes, 0, Buffer, Math.Min(bytes.Length, Field.Size));
+                        Marshal.Copy(bytes, 0, Buffer, Math.Min(bytes.Length, Size));
                         break;
                     }
                 case TFieldType.ftVarBytes:
                     {
                         byte[] bytes = (byte[])value;
-                        int length = Math.Min(bytes.Length, Field.Size);
+                        int length = Math.Min(bytes.Length, Size);
                         Marshal.WriteInt16(Buffer, (short)length);
                         Marshal.Copy(bytes, 0, Buffer + 2, length);
                         break;

@@ -108,6 +108,26 @@ namespace Elrevia.Vcl
             return null;
         }
 
+        /// <summary>
+        /// Fills List with the names of the fields, in their order.
+        /// </summary>
+        public void GetFieldNames(TStrings List)
+        {
+            List.BeginUpdate();
+            try
+            {
+                List.Clear();
+                foreach (TField field in FList)
+                {
+                    List.Add(field.FieldName);
+                }
+            }
+            finally
+            {
+                List.EndUpdate();
+            }
+        }
+
         private void Changed()
         {
             if (FDataSet != null && (FDataSet.ComponentState & TComponentState.csDestroying) == 0)

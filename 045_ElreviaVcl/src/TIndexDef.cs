@@ -28,6 +28,15 @@ namespace Elrevia.Vcl
         public string Expression { get; set; } = "";
         public string Source { get; set; } = "";
         public TIndexOptions Options { get; set; }
+
+        /// <summary>
+        /// What the index is built on: its expression for an expression index, else its key
+        /// fields.
+        /// </summary>
+        public string FieldExpression
+        {
+            get { return (Options & TIndexOptions.ixExpression) != 0 ? Expression : Fields; }
+        }
         public int GroupingLevel { get; set; }
 
         protected internal override string GetDisplayName()

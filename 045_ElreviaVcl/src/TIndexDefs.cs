@@ -13,9 +13,21 @@ namespace Elrevia.Vcl
         {
         }
 
+        private bool FUpdating;
+
         public bool Updated { get; set; }
 
-        public new TIndexDef this[int Index] { get { return (TIndexDef)get_Items(Index); } }
+        /// <summary>
+        /// The dataset whose indexes these are.
+        /// </summary>
+        public TDataSet DataSet { get { return Owner as TDataSet; } }
+
+        public new TIndexDef this[int Index] { get { return get_Items(Index); } }
+
+        public new TIndexDef get_Items(int Index)
+        {
+            return (TIndexDef)base.get_Items(Index);
+        }
 
         public TIndexDef AddIndexDef()
         {
@@ -95,8 +107,24 @@ namespace Elrevia.Vcl
             }
         }
 
+        /// <summary>
+        /// Reads the definitions from the dataset (its UpdateIndexDefs) unless they are up to
+        /// date.
+        /// </summary>
         public void Update()
         {
+            if (!Updated && !FUpdating && DataSet != null)
+            {
+                FUpdating = true;
+                try
+                {
+                    DataSet.UpdateIndexDefs();
+                }
+                finally
+                {
+                    FUpdating = false;
+                }
+            }
             Updated = true;
         }
     }

@@ -1,5 +1,7 @@
 using System;
 using System.Globalization;
+using System.Runtime.InteropServices;
+using System.Text;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 
@@ -32,6 +34,9 @@ namespace Elrevia.Vcl
         public int Precision { get; set; }
         public int NumericScale { get; set; }
         public bool Bound { get; set; }
+        /// <summary>
+        /// The value's text in the form a driver takes it; assigning a value clears it.
+        /// </summary>
         public string NativeStr { get; set; } = "";
 
         public TFieldType DataType
@@ -52,6 +57,7 @@ namespace Elrevia.Vcl
             set
             {
                 FValue = value ?? DBNull.Value;
+                NativeStr = "";
                 if (FDataType == TFieldType.ftUnknown && !IsNull)
                 {
                     FDataType = TypeOf(FValue);
@@ -128,9 +134,119 @@ namespace Elrevia.Vcl
             Value = Buffer;
         }
 
+        /// <summary>
+        /// The size in bytes of the value in its native buffer layout, as GetData(IntPtr) writes
+        /// it: string types count their ANSI bytes and the terminating zero, VarBytes its 2-byte
+        /// length, blobs their bytes; the other types their fixed size.
+        /// </summary>
         public int GetDataSize()
         {
-            return IsNull ? 0 : FValue is string ? ((string)FValue).Length : FValue is byte[] ? ((byte[])FValue).Length : Size;
+            switch (FDataType)
+            {
+                case TFieldType.ftUnknown:
+                    Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.LoadResString(typeof(DBConsts), "Elrevia.Vcl.DBConsts:SUnknownFieldType"), new object[] { Name }, null);
+                    return 0;
+                case TFieldType.ftString:
+                case TFieldType.ftFixedChar:
+                case TFieldType.ftMemo:
+                case TFieldType.ftFmtMemo:
+                    return Encoding.Default.GetByteCount(NativeText()) + 1;
+                case TFieldType.ftWideString:
+                    return (AsString.Length + 1) * 2;
+                case TFieldType.ftBytes:
+                    return ValueBytes().Length;
+                case TFieldType.ftVarBytes:
+                    return ValueBytes().Length + 2;
+                case TFieldType.ftBlob:
+                case TFieldType.ftGraphic:
+                case TFieldType.ftParadoxOle:
+                case TFieldType.ftDBaseOle:
+                case TFieldType.ftTypedBinary:
+                case TFieldType.ftOraBlob:
+                case TFieldType.ftOraClob:
+                    return ValueBytes().Length;
+                default:
+                    return TFieldBuffer.NativeSize(FDataType, Size);
+            }
+        }
+
+        /// <summary>
+        /// Writes the value into Buffer in the native layout of its type (GetDataSize bytes):
+        /// string types write NativeStr when it is set, else the value's text, zero-terminated;
+        /// a null value of a fixed-size type leaves the buffer as it is.
+        /// </summary>
+        public void GetData(IntPtr Buffer)
+        {
+            if (FDataType == TFieldType.ftUnknown)
+            {
+                Db.DatabaseErrorFmt(Elrevia.Delphi.Units.System.LoadResString(typeof(DBConsts), "Elrevia.Vcl.DBConsts:SUnknownFieldType"), new object[] { Name }, null);
+            }
+            if (Buffer == IntPtr.Zero)
+            {
+                return;
+            }
+            switch (FDataType)
+            {
+                case TFieldType.ftString:
+                case TFieldType.ftFixedChar:
+                case TFieldType.ftMemo:
+                case TFieldType.ftFmtMemo:
+                    {
+                        byte[] bytes = Encoding.Default.GetBytes(NativeText());
+                        Marshal.Copy(bytes, 0, Buffer, bytes.Length);
+                        Marshal.WriteByte(Buffer, bytes.Length, 0);
+                        break;
+                    }
+                case TFieldType.ftWideString:
+                    {
+                        char[] chars = (AsString + "\0").ToCharArray();
+                        Marshal.Copy(chars, 0, Buffer, chars.Length);
+                        break;
+                    }
+                case TFieldType.ftVarBytes:
+                    {
+                        byte[] bytes = ValueBytes();
+                        Marshal.WriteInt16(Buffer, (short)bytes.Length);
+                        Marshal.Copy(bytes, 0, Buffer + 2, bytes.Length);
+                        break;
+                    }
+                case TFieldType.ftBytes:
+                case TFieldType.ftBlob:
+                case TFieldType.ftGraphic:
+                case TFieldType.ftParadoxOle:
+                case TFieldType.ftDBaseOle:
+                case TFieldType.ftTypedBinary:
+                case TFieldType.ftOraBlob:
+                case TFieldType.ftOraClob:
+                    {
+                        byte[] bytes = ValueBytes();
+                        Marshal.Copy(bytes, 0, Buffer, bytes.Length);
+                        break;
+                    }
+                default:
+                    if (!IsNull)
+                    {
+                        TFieldBuffer.FromValue(FDataType, Size, FValue, Buffer);
+                    }
+                    break;
+            }
+        }
+
+        private string NativeText()
+        {
+            return string.IsNullOrEmpty(NativeStr) ? AsString : NativeStr;
+        }
+
+        /// <summary>
+        /// The value as bytes: a byte array as it is, anything else as its ANSI text.
+        /// </summary>
+        private byte[] ValueBytes()
+        {
+            if (IsNull)
+            {
+                return new byte[0];
+            }
+            return FValue as byte[] ?? Encoding.Default.GetBytes(AsString);
         }
 
         /// <summary>

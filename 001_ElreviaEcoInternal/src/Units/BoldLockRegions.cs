@@ -8,6 +8,11 @@ namespace Eco.Internal.Units
         public const byte breParentsChanged = 1;
         public const byte breSubregionsChanged = 2;
         public static TBoldLogHandler BoldRegionExpansionDebugLogHandler;
+        /// <summary>
+        /// The position of the sequence-number index in an ordered region lookup (set by the first
+        /// lookup made).
+        /// </summary>
+        public static int IndexSeqNum = -1;
         internal static int lockRegionLevel;
         internal static int lockRegionSerial;
         /// <summary>

@@ -444,7 +444,7 @@ namespace Eco.Internal.Units
 
             IBoldObjectContents RetrievedObjectContents = TheValueSpace.get_ObjectContentsByObjectId(ObjectId);
             if (RetrievedObjectContents != null) 
-                result = RetrievedObjectContents[MemberIndex];
+                result = RetrievedObjectContents.get_ValueByIndex(MemberIndex);
             return result;
         }
     }

@@ -5,7 +5,6 @@ using Eco.Framework;
 using Eco.Persistence;
 using Eco.Services;
 using Eco.UmlRt;
-using Eco.Handles.Design;
 using Eco.Framework.DefaultImpl;
 using Eco.Globalization;
 using Eco.Subscription;

@@ -284,6 +284,16 @@ namespace Eco.Handles
 			get { return GetStaticUmlType(); }
 		}
 
+		IOclPsTypeService IStaticContext.OclPsTypeService
+		{
+			get { return GetEcoService(typeof(IOclPsTypeService)) as IOclPsTypeService; }
+		}
+
+		IActionLanguageTypeService IStaticContext.ActionLanguageTypeService
+		{
+			get { return GetEcoService(typeof(IActionLanguageTypeService)) as IActionLanguageTypeService; }
+		}
+
 		#endregion
 
 
@@ -476,7 +486,7 @@ namespace Eco.Handles
 						m_VariablesChangedAdapter.Deactivate();
 					m_VariablesChangedAdapter = new VariablesChangedAdapter(this);
 					if (value != null)
-						value.OclVariableCollection.Subscribe(m_VariablesChangedAdapter);
+						((IExternalVariableList)value.OclVariableCollection).Subscribe(m_VariablesChangedAdapter);
 				}
 			}
 		}
@@ -763,6 +773,26 @@ namespace Eco.Handles
 				{
 					if (RootContext != null)
 						return RootContext.StaticUmlType;
+					return null;
+				}
+			}
+
+			IOclPsTypeService IStaticContext.OclPsTypeService
+			{
+				get
+				{
+					if (RootContext != null)
+						return RootContext.OclPsTypeService;
+					return null;
+				}
+			}
+
+			IActionLanguageTypeService IStaticContext.ActionLanguageTypeService
+			{
+				get
+				{
+					if (RootContext != null)
+						return RootContext.ActionLanguageTypeService;
 					return null;
 				}
 			}

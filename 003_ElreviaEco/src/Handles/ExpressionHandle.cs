@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using Eco.Handles.Design;
 using Eco.Services;
 using Eco.UmlRt;
 using Eco.ObjectRepresentation;

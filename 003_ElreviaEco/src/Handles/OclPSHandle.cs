@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
-using Eco.Handles.Design;
 using Eco.UmlRt;
 using Eco.Services;
 using Eco.ObjectRepresentation;

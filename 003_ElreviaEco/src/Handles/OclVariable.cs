@@ -132,7 +132,7 @@ namespace Eco.Handles
 		}
 
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		internal Eco.Services.IExternalVariable Variable
+		internal Eco.ObjectRepresentation.IExternalVariable Variable
 		{
 			get
 			{

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Text;
 using Eco.Services;
+using Eco.ObjectRepresentation;
 using Eco.Globalization;
 using Eco.Subscription;
 using Eco.Handles;

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
 namespace Elrevia.Vcl.Units {
-public sealed class ADODB
+public sealed partial class ADODB
 {
 public static object EmptyParam;
 internal static TDBBufferList NativeBuffers;

@@ -3,7 +3,7 @@ namespace Elrevia.Vcl.Units
     /// <summary>
     /// The DBCommon unit (shared helpers of the dataset implementations).
     /// </summary>
-    public sealed class DBCommon
+    public sealed partial class DBCommon
     {
     }
 }

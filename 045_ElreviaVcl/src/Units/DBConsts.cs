@@ -5,7 +5,7 @@ namespace Elrevia.Vcl.Units
     /// "Elrevia.Vcl.DBConsts:Name" with this type as the unit; no file holds the texts, so a
     /// message reads as its key.
     /// </summary>
-    public sealed class DBConsts
+    public sealed partial class DBConsts
     {
     }
 }

@@ -19,7 +19,7 @@ namespace Elrevia.Vcl.Units
     /// </summary>
     public delegate bool TLoginDialogExProc(string DatabaseName, ref string UserName, ref string Password, bool NameReadOnly);
 
-    public sealed class Db
+    public sealed partial class Db
     {
         /// <summary>
         /// The login dialogs a connection shows when LoginPrompt is set. A user interface assigns

@@ -169,7 +169,7 @@ namespace Elrevia.Vcl
 	}
 
 	/// <summary>Delphi TCollectionItem.</summary>
-	public class TCollectionItem : TPersistent
+	public partial class TCollectionItem : TPersistent
 	{
 		private TCollection FCollection;
 		private int FID;
@@ -205,7 +205,7 @@ namespace Elrevia.Vcl
 	}
 
 	/// <summary>Delphi TCollection: an owned list of TCollectionItem of one item class.</summary>
-	public class TCollection : TPersistent, IEnumerable
+	public partial class TCollection : TPersistent, IEnumerable
 	{
 		protected internal TCollectionItem GetItem(int Index) { return get_Items(Index); }
 		protected internal void SetItem(int Index, TCollectionItem Value) { set_Items(Index, Value); }
@@ -302,7 +302,7 @@ namespace Elrevia.Vcl
 	public enum TCollectionNotification { cnAdded, cnExtracting, cnDeleting }
 
 	/// <summary>A TCollection that knows its owner.</summary>
-	public class TOwnedCollection : TCollection
+	public partial class TOwnedCollection : TCollection
 	{
 		private readonly object FOwner;
 

@@ -61,7 +61,7 @@ namespace Elrevia.Vcl
 		public virtual void UpdateTarget(object Target) { }
 	}
 
-	public static class TComponentHelper
+	public static partial class TComponentHelper
 	{
 		private sealed class Data
 		{

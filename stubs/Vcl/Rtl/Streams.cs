@@ -25,7 +25,7 @@ namespace Elrevia.Vcl
 		public virtual void Dispose() { FStream.Dispose(); }
 	}
 
-	public class TMemoryStream : TStream
+	public partial class TMemoryStream : TStream
 	{
 		public TMemoryStream() : base(new MemoryStream()) { }
 

@@ -45,7 +45,7 @@ namespace Elrevia.Vcl
 
 namespace Elrevia.Vcl.Units
 {
-	public static class SysUtils
+	public static partial class SysUtils
 	{
 		public static readonly TFormatSettings FormatSettings = new TFormatSettings();
 

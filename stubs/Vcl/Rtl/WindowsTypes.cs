@@ -72,7 +72,7 @@ namespace Elrevia.Vcl
 	}
 
 	/// <summary>Raised for a failed COM call (ComObj unit EOleException).</summary>
-	public class EOleException : Exception
+	public partial class EOleException : Exception
 	{
 		public EOleException(string message, int errorCode, string source, string helpFile, int helpContext) : base(message)
 		{
@@ -212,8 +212,8 @@ namespace Elrevia.Vcl.Units
 	public static class Registry { }
 
 	/// <summary>The Messages unit.</summary>
-	public static class Messages { }
+	public static partial class Messages { }
 
 	/// <summary>The Types unit.</summary>
-	public static class Types { }
+	public static partial class Types { }
 }

@@ -1,4 +1,4 @@
-namespace Eco
+namespace Eco.Framework.DefaultImpl
 {
 	using System;
 	using System.Reflection;
@@ -9,12 +9,11 @@ namespace Eco
 	[global::Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.AbstractEcoSpace")]
 	public partial class EcoSpaceImpl: global::Eco.Internal.CoreGate.IDefaultEcoSpaceImpl
 	{
-		public global::Eco.Framework.IPersistenceHandler get_PersistenceHandler()
-		{
+		public global::Eco.Framework.IPersistenceHandler PersistenceHandler { get {
 			global::Eco.Framework.IPersistenceHandler result;
 			result = this.FPersistenceHandler;
 			return result;
-		}
+		} }
 
 		/// <summary>
 		/// Each call builds a new provider, which reads the model from the space type's attributes
@@ -50,7 +49,7 @@ namespace Eco
 			// exception text.
 			if (!this.typeSystemService.TypeSystem.IsRunnable)
 				throw new global::Eco.Internal.EcoException(global::Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldHandlesConst), "Elrevia.Eco.Internal.BoldHandlesConst:sInitializationError"), new object[2]{
-						"\n\r", this.typeSystemService.TypeSystem.NonRunnableReason}, global::Eco.Internal.EcoExceptionFlags.None);
+						"\n\r", this.typeSystemService.TypeSystem.NonRunnableReason}, global::Eco.Exceptions.EcoExceptionFlags.None);
 			// This cast throws when the type system service was supplied as some other
 			// implementation of ITypeSystemService.
 			lService = (global::Eco.EcoServiceProvider)this.typeSystemService;
@@ -143,82 +142,72 @@ namespace Eco
 			undoCache = new UndoCacheWrapper(boldSystem.AsIEcoCacheSpace, boldSystem.UndoHandler);
 		}
 
-		public global::Eco.Cache.ICache get_UndoCache()
-		{
+		public global::Eco.Cache.ICache UndoCache { get {
 			global::Eco.Cache.ICache result;
 			result = undoCache;
 			return result;
-		}
+		} }
 
-		public global::Eco.Cache.ICache get_Cache()
-		{
+		public global::Eco.Cache.ICache Cache { get {
 			global::Eco.Cache.ICache result;
 			result = boldSystem.AsIEcoCacheSpace;
 			return result;
-		}
+		} }
 
-		public global::Eco.Services.IExternalIdService get_ExternalIdService()
-		{
+		public global::Eco.Services.IExternalIdService ExternalIdService { get {
 			global::Eco.Services.IExternalIdService result;
 			result = externalIdService;
 			return result;
-		}
+		} }
 
 		/// <summary>
 		/// The cast throws when the system's undo handler does not implement IUndoService.
 		/// </summary>
-		public global::Eco.Services.IUndoService get_UndoService()
-		{
+		public global::Eco.Services.IUndoService UndoService { get {
 			global::Eco.Services.IUndoService result;
 			result = (Eco.Services.IUndoService)boldSystem.UndoHandler;
 			return result;
-		}
+		} }
 
 		/// <summary>
 		/// The same system object supplies the state, persistence and version services, so all
 		/// three share one state.
 		/// </summary>
-		public global::Eco.Services.IStateService get_StateService()
-		{
+		public global::Eco.Services.IStateService StateService { get {
 			global::Eco.Services.IStateService result;
 			result = boldSystem;
 			return result;
-		}
+		} }
 
-		public global::Eco.Services.IPersistenceService get_PersistenceService()
-		{
+		public global::Eco.Services.IPersistenceService PersistenceService { get {
 			global::Eco.Services.IPersistenceService result;
 			result = boldSystem;
 			return result;
-		}
+		} }
 
-		public global::Eco.Services.IVersionService get_VersionService()
-		{
+		public global::Eco.Services.IVersionService VersionService { get {
 			global::Eco.Services.IVersionService result;
 			result = boldSystem;
 			return result;
-		}
+		} }
 
-		public global::Eco.Services.IDirtyListService get_DirtyListService()
-		{
+		public global::Eco.Services.IDirtyListService DirtyListService { get {
 			global::Eco.Services.IDirtyListService result;
 			result = boldSystem.DirtyListService;
 			return result;
-		}
+		} }
 
-		public global::Eco.Services.IExtentService get_ExtentService()
-		{
+		public global::Eco.Services.IExtentService ExtentService { get {
 			global::Eco.Services.IExtentService result;
 			result = boldSystem.ExtentService;
 			return result;
-		}
+		} }
 
-		public global::Eco.Services.IVariableFactoryService get_VariableFactoryService()
-		{
+		public global::Eco.Services.IVariableFactoryService VariableFactoryService { get {
 			global::Eco.Services.IVariableFactoryService result;
 			result = boldSystem.VariableFactoryService;
 			return result;
-		}
+		} }
 
 		public global::Eco.Framework.IObjectRepresentationProvider ObjectRepresentationProvider
 		{

@@ -85,6 +85,16 @@ namespace Eco.UmlRt.Impl
 			}
 		}
 
+		/// <summary>Enumerates the tagged values in the same order as the indexer.</summary>
+		public IEnumerator GetEnumerator()
+		{
+			if (m_Hashtable == null)
+				return new ArrayList().GetEnumerator();
+			if (m_List == null)
+				m_List = new ArrayList(m_Hashtable.Values);
+			return m_List.GetEnumerator();
+		}
+
 		public int Count
 		{
 			get

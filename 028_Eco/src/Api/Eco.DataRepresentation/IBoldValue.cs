@@ -9,6 +9,7 @@ namespace Eco.DataRepresentation
 		object BoxedContent { get; set; }
 		Type BoxedType { get; }
 		PersistenceState BoldPersistenceState { get; set; }
+		void AssignContent(IBoldValue source);
 	}
 
 	/// <summary>An object of the object space seen as data.</summary>
@@ -30,5 +31,6 @@ namespace Eco.DataRepresentation
 	{
 		IBoldObjectContents get_ObjectContentsByObjectId(ObjectId objectId);
 		void AllObjectIds(ObjectIdList resultList, bool onlyLoaded);
+		void ApplyValueSpace(IBoldValueSpace valueSpace, bool ignorePersistenceState);
 	}
 }

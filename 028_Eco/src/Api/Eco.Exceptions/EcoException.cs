@@ -8,7 +8,8 @@ namespace Eco.Exceptions
 	public enum EcoExceptionFlags
 	{
 		None = 0,
-		NONE = None
+		NONE = None,
+		aftNone = None
 	}
 
 	/// <summary>The base of the framework's exceptions.</summary>

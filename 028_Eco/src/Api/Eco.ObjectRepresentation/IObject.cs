@@ -53,6 +53,8 @@ namespace Eco.ObjectRepresentation
 		int IndexOf(IObject value);
 		void Insert(int index, IObject value);
 		void Remove(IObject value);
+		new void RemoveAt(int index);
+		new IElement AddNew();
 		void EnsureObjects();
 		void EnsureRelatedObjects(string memberName);
 	}

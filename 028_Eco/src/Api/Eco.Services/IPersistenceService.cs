@@ -30,7 +30,7 @@ namespace Eco.Services
 	/// <summary>A change another space saved, as reported by the synchronisation.</summary>
 	public interface IChange
 	{
-		ChangeActionKind Action { get; }
+		ChangeActionKind Action { get; set; }
 		bool IsDirectConflict { get; }
 		IObject ChangedObject { get; }
 	}

@@ -1,0 +1,41 @@
+using System;
+using Elrevia.Delphi;
+using Eco.UmlRt;
+
+namespace Eco.Internal
+{
+	/// <summary>A multiplicity read from its text ("0..1", "1", "0..*", "*", "1..5").</summary>
+	[TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
+	public class MultiplicityImpl : IMultiplicity
+	{
+		private int lower;
+		private int upper;
+
+		public MultiplicityImpl(string Multiplicity)
+		{
+			TMoldRole.ParseMultiplicity(Multiplicity, out lower, out upper);
+		}
+
+		public int Lower
+		{
+			get { return lower; }
+		}
+
+		public int Upper
+		{
+			get { return upper; }
+		}
+
+		public bool IsSingle
+		{
+			get { return upper == 1 || upper == 0; }
+		}
+
+		public override string ToString()
+		{
+			if (upper == -1)
+				return lower == 0 ? "0..*" : lower + "..*";
+			return lower == upper ? lower.ToString() : lower + ".." + upper;
+		}
+	}
+}

@@ -1,0 +1,26 @@
+namespace Eco.Internal
+{
+    using System.ComponentModel;
+
+    /// <summary>
+    /// The controller of a single reference, chosen by InitializeMember for the kind of end.
+    /// </summary>
+    public partial class TBoldObjectReference
+    {
+        internal TBoldAbstractObjectReferenceController bbt;
+
+        [Browsable(false)]
+        public TBoldAbstractObjectReferenceController LinkController
+        {
+            get
+            {
+                return this.bbt;
+            }
+        }
+
+        public TBoldAbstractObjectReferenceController get_Controller()
+        {
+            return this.bbt;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Eco.ObjectRepresentation;
+
+namespace Eco.AutoContainers
+{
+	/// <summary>A container (a form) generated for an element: it shows the element's members.</summary>
+	public interface IAutoContainer
+	{
+		IElement Element { get; }
+	}
+}

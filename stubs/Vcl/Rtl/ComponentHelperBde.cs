@@ -1,0 +1,10 @@
+// Stand-in for the VCL.NET runtime's TComponentHelper: the Name accessor under its compiled name, as the BDE session code calls it.
+using System.ComponentModel;
+
+namespace Elrevia.Vcl
+{
+	public static partial class TComponentHelper
+	{
+		public static string get_Name(Component Self) { return GetName(Self); }
+	}
+}
