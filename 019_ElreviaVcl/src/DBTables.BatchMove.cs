@@ -4,6 +4,8 @@ using System.ComponentModel;
 using System;
 using System.ComponentModel.Design.Serialization;
 using System.Runtime.CompilerServices;
+using IDelphiComponent = Elrevia.Vcl.__nee4b568280f14116b953c323;
+using IDelphiPersistent = Elrevia.Vcl.__n529e580687b6b2426e710764;
 
 namespace Elrevia.Vcl
 {

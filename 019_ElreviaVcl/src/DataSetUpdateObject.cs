@@ -4,6 +4,8 @@ using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.ComponentModel.Design.Serialization;
 using Elrevia.Delphi;
+using IDelphiComponent = Elrevia.Vcl.__nee4b568280f14116b953c323;
+using IDelphiPersistent = Elrevia.Vcl.__n529e580687b6b2426e710764;
 namespace Elrevia.Vcl
 {
     [RootDesignerSerializerAttribute((string)null, typeof(DesignerSerializer), false)]

@@ -11,7 +11,7 @@ using LCID = System.UInt32;
 namespace Elrevia.Vcl
 {
   [TUnitName("Elrevia.Vcl.DBTables")]
-  public class EDBEngineError : EDatabaseError, IDisposable
+  public partial class EDBEngineError : EDatabaseError, IDisposable
   {
     internal TList FErrors;
     protected internal bool Disposed_;

@@ -911,7 +911,7 @@ namespace Elrevia.Vcl
 		{
 			global::Elrevia.Vcl.Units.DBCommon.CopyBuffer((global::System.IntPtr)(Buffer.ToInt32() + (int)this.FBookmarkOfs), Data, (uint)this.BookmarkSize);
 		}
-		protected internal override global::Elrevia.Vcl.TBookmarkFlag GetBookmarkFlag(nint Buffer)
+		protected internal override global::Elrevia.Vcl.TBookmarkFlag GetBookmarkFlag(global::System.IntPtr Buffer)
 		{
 			// The byte at offset 5 in TRecInfo holds the bookmark flag. Offset 4 holds the update
 			// status, and offsets 0 to 3 hold the record number.
@@ -1143,7 +1143,7 @@ namespace Elrevia.Vcl
 			// instead of the active record.
 			return global::System.Runtime.InteropServices.Marshal.ReadInt32((this.State == global::Elrevia.Vcl.TDataSetState.dsCalcFields) ? this.CalcBuffer : this.ActiveBuffer(), (int)this.FRecInfoOfs);
 		}
-		protected internal override ushort GetRecordSize()
+		protected internal override int GetRecordSize()
 		{
 			return this.FRecordSize;
 		}
@@ -1303,7 +1303,7 @@ namespace Elrevia.Vcl
 		{
 			global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiSetToBegin(this.FHandle));
 		}
-		protected internal override void InternalGotoBookmark([global::System.Runtime.InteropServices.In] nint Bookmark)
+		protected internal override void InternalGotoBookmark([global::System.Runtime.InteropServices.In] global::System.IntPtr Bookmark)
 		{
 			global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiSetToBookMark(this.FHandle, Bookmark));
 		}
@@ -1841,7 +1841,7 @@ namespace Elrevia.Vcl
 					if (global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr4) != 0)
 					{
 						intPtr5 = (global::System.IntPtr)(intPtr4.ToInt32() + global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)));
-						flag2 = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, intPtr5, (global::System.IntPtr)(intPtr.ToInt32() + this.KeySize)) == 0);
+						flag2 = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, intPtr5, (global::System.IntPtr)((int)intPtr + this.KeySize)) == 0);
 					}
 					else
 					{
@@ -1858,7 +1858,7 @@ namespace Elrevia.Vcl
 						}
 						if (intPtr5 != global::System.IntPtr.Zero)
 						{
-							intPtr5 = (global::System.IntPtr)(intPtr.ToInt32() + this.KeySize);
+							intPtr5 = (global::System.IntPtr)((int)intPtr + this.KeySize);
 						}
 					}
 					// The field count is read from the Int32 at offset 2 of each header.
@@ -1979,13 +1979,13 @@ namespace Elrevia.Vcl
 			}
 			else
 			{
-				intPtr = (global::System.IntPtr)(intPtr.ToInt32() + (int)this.FRecordSize + Field.Offset);
+				intPtr = (global::System.IntPtr)((int)intPtr + (int)this.FRecordSize + Field.Offset);
 				// The leading byte is 1 when a value is present and 0 for null. GetFieldData reads
 				// the same byte.
 				global::System.Runtime.InteropServices.Marshal.WriteByte(intPtr, (byte)((Buffer != (nint)global::System.IntPtr.Zero) ? 1 : 0));
 				if (Buffer != (nint)global::System.IntPtr.Zero)
 				{
-					global::Elrevia.Vcl.Units.DBCommon.CopyBuffer(Buffer, (global::System.IntPtr)(intPtr.ToInt32() + 1), (uint)Field.DataSize);
+					global::Elrevia.Vcl.Units.DBCommon.CopyBuffer(Buffer, (global::System.IntPtr)((int)intPtr + 1), (uint)Field.DataSize);
 				}
 			}
 			global::Elrevia.Vcl.TDataSetState state3 = this.State;
@@ -2681,11 +2681,11 @@ namespace Elrevia.Vcl
 					global::Elrevia.Vcl.TDataSetState state = this.State;
 					if (state >= global::Elrevia.Vcl.TDataSetState.dsBrowse && (state < global::Elrevia.Vcl.TDataSetState.dsSetKey || state == global::Elrevia.Vcl.TDataSetState.dsCalcFields || state == global::Elrevia.Vcl.TDataSetState.dsBlockRead))
 					{
-						intPtr = (global::System.IntPtr)(intPtr.ToInt32() + (int)this.FRecordSize + Field.Offset);
+						intPtr = (global::System.IntPtr)((int)intPtr + (int)this.FRecordSize + Field.Offset);
 						flag = (global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr) != 0);
 						if (flag && Buffer != (nint)global::System.IntPtr.Zero)
 						{
-							global::Elrevia.Vcl.Units.DBCommon.CopyBuffer((global::System.IntPtr)(intPtr.ToInt32() + 1), Buffer, (uint)Field.DataSize);
+							global::Elrevia.Vcl.Units.DBCommon.CopyBuffer((global::System.IntPtr)((int)intPtr + 1), Buffer, (uint)Field.DataSize);
 						}
 					}
 				}
@@ -2695,7 +2695,7 @@ namespace Elrevia.Vcl
 		/// <summary>
 		/// In block-read mode an engine error reads as null instead of raising.
 		/// </summary>
-		public override bool GetFieldData(int FieldNo, nint Buffer)
+		public override bool GetFieldData(int FieldNo, global::System.IntPtr Buffer)
 		{
 			bool result;
 			global::Elrevia.Delphi.LongBool longBool;

@@ -7,6 +7,8 @@ using System.Threading;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
 using DelphiSystem = Elrevia.Delphi.Units.System;
+using IDelphiComponent = Elrevia.Vcl.__nee4b568280f14116b953c323;
+using IDelphiPersistent = Elrevia.Vcl.__n529e580687b6b2426e710764;
 
 namespace Elrevia.Vcl
 {
@@ -361,9 +363,9 @@ namespace Elrevia.Vcl
         /// </summary>
         internal void InitializeBDE()
         {
-            var ScreenSwitch = ((object.Equals(Thread.CurrentThread, DelphiSystem.MainThread())) && (Db.DBScreen.GetCursor() == TDBScreenCursor.crDefault));
+            var ScreenSwitch = ((object.Equals(Thread.CurrentThread, DelphiSystem.MainThread())) && (Db.DBScreen.GetCursor() == TDBScreenCursor.dcrDefault));
             if (ScreenSwitch)
-                Db.DBScreen.SetCursor(TDBScreenCursor.crHourGlass);
+                Db.DBScreen.SetCursor(TDBScreenCursor.dcrHourGlass);
             DBIEnv Env = default(DBIEnv);
             try
             {
@@ -399,8 +401,8 @@ namespace Elrevia.Vcl
             }
             finally
             {
-                if (ScreenSwitch && (Db.DBScreen.GetCursor() == TDBScreenCursor.crHourGlass))
-                    Db.DBScreen.SetCursor(TDBScreenCursor.crDefault);
+                if (ScreenSwitch && (Db.DBScreen.GetCursor() == TDBScreenCursor.dcrHourGlass))
+                    Db.DBScreen.SetCursor(TDBScreenCursor.dcrDefault);
             }
         }
 
@@ -578,8 +580,8 @@ namespace Elrevia.Vcl
                         DBTables.Timer.TimerID = (ushort)Windows.SetTimer(0, 0, DBTables.SQLDelay, DBTables.TimerCallBackDelegate);
                     if (Db.DBScreen != null)
                     {
-                        if (Db.DBScreen.GetCursor() != TDBScreenCursor.crSQLWait)
-                            Db.DBScreen.SetCursor(TDBScreenCursor.crSQLWait);
+                        if (Db.DBScreen.GetCursor() != TDBScreenCursor.dcrSQLWait)
+                            Db.DBScreen.SetCursor(TDBScreenCursor.dcrSQLWait);
                     }
 
                     // The tick count is recorded here, most likely so the timer callback can

@@ -6,6 +6,8 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
 using Elrevia.Vcl.Units;
+using IDelphiComponent = Elrevia.Vcl.__nee4b568280f14116b953c323;
+using IDelphiPersistent = Elrevia.Vcl.__n529e580687b6b2426e710764;
 
 namespace Elrevia.Vcl
 {

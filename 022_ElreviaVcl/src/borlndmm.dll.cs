@@ -513,7 +513,7 @@ namespace Elrevia.Vcl.Units {
         }
     }
     
-    internal sealed class ActiveX {
+    internal sealed partial class ActiveX {
         
         [System.Runtime.InteropServices.DllImportAttribute("ole32.dll", CharSet=System.Runtime.InteropServices.CharSet.Unicode, EntryPoint="IsEqualGUID")]
         [System.Security.SuppressUnmanagedCodeSecurityAttribute()]

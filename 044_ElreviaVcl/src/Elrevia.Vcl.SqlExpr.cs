@@ -568,7 +568,7 @@ namespace Elrevia.Vcl {
 					Elrevia.Vcl.Units.Db.DatabaseError(((string)(typeof(Elrevia.Vcl.Units.DBConsts).GetField("SCircularDataLink").GetValue(null))), ((System.ComponentModel.Component)(this)));
 				}
 			}
-			if((Object.Equals(FDataLink.DataSource, Value) == false)) {
+			if((object.Equals(FDataLink.DataSource, Value) == false)) {
 {
 					FDataLink.DataSource = Value;
 				}
@@ -1211,7 +1211,7 @@ namespace Elrevia.Vcl {
 		/// always closed.
 		/// </summary>
 		protected internal override void PSSetParams(Elrevia.Vcl.TParams AParams) {
-			if((((AParams.Count != 0) && Object.Equals(AParams,Params) == false))) {
+			if((((AParams.Count != 0) && object.Equals(AParams,Params) == false))) {
 {
 					Params.Assign(AParams);
 					if((((Prepared == true)) && (Elrevia.Delphi.Units.System.Pos("?", FNativeCommand) == 0))) {

@@ -293,6 +293,56 @@ namespace Elrevia.Vcl
         protected internal virtual void UpdateIndexDefs() { }
 
         /// <summary>
+        /// A slot a descendant may keep one value of its own in.
+        /// </summary>
+        protected internal object Reserved { get; set; }
+
+        /// <summary>
+        /// Converts a field value between the dataset format a descendant hands over and the
+        /// native record-buffer layout (TFieldBuffer). The dataset format holds dates and times
+        /// as OLE automation dates (a double) and BCD values as OLE currency (an Int64 of
+        /// ten-thousandths); the other types are the same in both and are copied.
+        /// </summary>
+        protected internal virtual void DataConvert(TField Field, IntPtr Source, IntPtr Dest, bool ToNative)
+        {
+            switch (Field.DataType)
+            {
+                case TFieldType.ftDate:
+                case TFieldType.ftTime:
+                case TFieldType.ftDateTime:
+                    if (ToNative)
+                    {
+                        DateTime value = DateTime.FromOADate(BitConverter.Int64BitsToDouble(System.Runtime.InteropServices.Marshal.ReadInt64(Source)));
+                        TFieldBuffer.FromValue(Field.DataType, Field.Size, value, Dest);
+                    }
+                    else
+                    {
+                        DateTime value = (DateTime)TFieldBuffer.ToValue(Field, Source);
+                        System.Runtime.InteropServices.Marshal.WriteInt64(Dest, BitConverter.DoubleToInt64Bits(value.ToOADate()));
+                    }
+                    break;
+                case TFieldType.ftBCD:
+                    if (ToNative)
+                    {
+                        decimal value = decimal.FromOACurrency(System.Runtime.InteropServices.Marshal.ReadInt64(Source));
+                        TFieldBuffer.FromValue(TFieldType.ftBCD, Field.Size, value, Dest);
+                    }
+                    else
+                    {
+                        decimal value = (decimal)TFieldBuffer.ToValue(Field, Source);
+                        System.Runtime.InteropServices.Marshal.WriteInt64(Dest, decimal.ToOACurrency(value));
+                    }
+                    break;
+                default:
+                    for (int i = 0; i < Field.DataSize; i++)
+                    {
+                        System.Runtime.InteropServices.Marshal.WriteByte(Dest, i, System.Runtime.InteropServices.Marshal.ReadByte(Source, i));
+                    }
+                    break;
+            }
+        }
+
+        /// <summary>
         /// Lets go of what the descendant holds for a blob field of the record being edited
         /// once its changes are done with; the base holds nothing.
         /// </summary>
@@ -1071,7 +1121,7 @@ namespace Elrevia.Vcl
             FModified = Value;
         }
 
-        public void CheckActive()
+        protected internal virtual void CheckActive()
         {
             if (FState == TDataSetState.dsInactive)
             {

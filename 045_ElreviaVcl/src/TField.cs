@@ -68,7 +68,7 @@ namespace Elrevia.Vcl
         private string FKeyFields = "";
         private string FEditMask = "";
         private string FOrigin = "";
-        private int FAlignment;
+        private TAlignment FAlignment;
 
         public TFieldNotifyEvent OnChange;
         public TFieldNotifyEvent OnValidate;
@@ -134,8 +134,14 @@ namespace Elrevia.Vcl
         public string KeyFields { get { return FKeyFields; } set { FKeyFields = value ?? ""; } }
         public string EditMask { get { return FEditMask; } set { FEditMask = value ?? ""; } }
         public string Origin { get { return FOrigin; } set { FOrigin = value ?? ""; } }
-        public int Alignment { get { return FAlignment; } set { FAlignment = value; } }
+        public TAlignment Alignment { get { return FAlignment; } set { FAlignment = value; } }
         public virtual bool IsBlob() { return false; }
+
+        /// <summary>
+        /// Whether a typed character may go into the field's text; every character may unless
+        /// the field type narrows it.
+        /// </summary>
+        public virtual bool IsValidChar(char InputChar) { return true; }
         public string ImportedConstraint { get; set; } = "";
         public string CustomConstraint { get; set; } = "";
         public string ConstraintErrorMessage { get; set; } = "";
