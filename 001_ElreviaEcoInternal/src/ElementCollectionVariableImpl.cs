@@ -219,8 +219,9 @@ namespace Eco.ObjectRepresentation.Impl {
       Changed();
     }
 
+    /// <summary>A read-only list may still change under its owner (an extent), so it takes subscribers too.</summary>
     public void SubscribeToValue(ISubscriber subscriber) {
-      if ((subscriber == null) || readOnly)
+      if (subscriber == null)
         return;
       if (publisher == null)
         publisher = new Publisher();

@@ -35,7 +35,7 @@ namespace Eco.Internal
 
         /// <summary>
         /// Makes a new object of the class in the system: a new locator with an internal id, state
-        /// Existing and Modified, and members that start as valid, empty values (Modified when
+        /// Existing and Modified, and members that start as valid, initial values (Modified when
         /// persistent, Transient otherwise).
         /// </summary>
         public TBoldObject(TBoldClassTypeInfo ClassTypeInfo, TBoldSystem System, bool Persistent, int Dummy)
@@ -52,6 +52,12 @@ namespace Eco.Internal
             {
                 TBoldMember member = get_BoldMembers(i);
                 member.SetInternalState(50331648u, 24u, (uint)(member.BoldPersistent ? PersistenceState.Modified : PersistenceState.Transient));
+                // An attribute starts at its initial value (the type's default content when the
+                // model gives none).
+                if (member is TBoldAttribute && !member.StructuralFeature.EcoStructuralFeature.IsDerived)
+                {
+                    ((TBoldAttribute)member).Content = ((Eco.UmlRt.IAttribute)member.StructuralFeature).EcoAttribute.InitialValueAsObject;
+                }
                 if (member.BoldPersistent)
                 {
                     IncDirtyMemberCount();

@@ -58,6 +58,15 @@ namespace Eco.Internal
             {
                 handler((Locator)BoldObj.BoldObjectLocator);
             }
+            // The extents held follow: a deleted object leaves them, one brought back rejoins them.
+            if (extentHandler != null && ObjectRepresentationProvider != null)
+            {
+                Eco.ObjectRepresentation.IObject obj = ObjectRepresentationProvider.IObjectForLocator((Locator)BoldObj.BoldObjectLocator);
+                if (BoldObj.BoldExistenceState == ExistenceState.Existing)
+                    extentHandler.ObjectCreated(obj);
+                else
+                    extentHandler.ObjectDeleted(obj);
+            }
         }
 
         /// <summary>

@@ -110,10 +110,10 @@ namespace Eco.Internal
                 // changes are not discarded.
                 if (!Obj.CanUnload())
                     throw new InvalidOperationException(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Eco.Internal.Units.BORepresentationConst), "Elrevia.Eco.Internal.BORepresentationConst:sObjectIsDirty"));
-                // Every member is reset to psNew so that it is treated as not loaded and is read
-                // again on next access.
+                // Every member is reset to psInvalid so that it is treated as not loaded and is
+                // read again on next access.
                 for (i = 0; i <= TypeInfo.AllMembers.Count - 1; i++)
-                    Obj.get_BoldMembers(i).SetBoldPersistenceState(Obj, PersistenceState.psNew);
+                    Obj.get_BoldMembers(i).SetBoldPersistenceState(Obj, PersistenceState.psInvalid);
             }
         }
 		

@@ -101,7 +101,7 @@ namespace Tests.Eco
             DemoSpace space = new DemoSpace();
             space.Active = true;
             NewPerson(space, "Ann", 40);
-            NewPerson(space, "Bob", 25);
+            IObjectInstance bob = NewPerson(space, "Bob", 25);
             global::Eco.Handles.ReferenceHandle root = new global::Eco.Handles.ReferenceHandle();
             root.EcoSpace = space;
             global::Eco.Handles.ExpressionHandle people = new global::Eco.Handles.ExpressionHandle();
@@ -118,6 +118,12 @@ namespace Tests.Eco
                 System.Windows.Forms.Application.DoEvents();
                 Assert.Equal("Bob", grid.Rows[0].Cells["Name"].Value);
                 Assert.Equal("Ann", grid.Rows[1].Cells["Name"].Value);
+
+                // A deleted object leaves the bound list.
+                bob.Delete();
+                global::Eco.Handles.ElementHandle.EnsureAllBindingLists();
+                Assert.Equal("Ann", grid.Rows[0].Cells["Name"].Value);
+                Assert.Equal(1, ((System.Collections.IList)people).Count);
             }
         }
 

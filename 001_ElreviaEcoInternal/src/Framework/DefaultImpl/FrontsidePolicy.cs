@@ -291,6 +291,12 @@ namespace Eco.Framework.DefaultImpl
         /// </summary>
         public void DeleteObject(DefaultFrontsideLocator locator)
         {
+            // An object known by its id but not loaded yet is fetched first, to learn whether it
+            // exists.
+            if (this.cache.GetExistenceState(locator) == ExistenceState.NotCreated && this.persistenceHandler != null)
+            {
+                this.persistenceHandler.Fetch(locator);
+            }
             if (this.cache.GetExistenceState(locator) != ExistenceState.Existing)
             {
                 return;

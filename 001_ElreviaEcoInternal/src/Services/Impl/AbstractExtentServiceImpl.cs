@@ -2,6 +2,7 @@ namespace Eco.Services.Impl
 {
     using System;
     using System.Collections;
+    using System.Linq;
     using Eco.ObjectRepresentation;
     using Eco.ObjectRepresentation.Impl;
     using Eco.UmlRt;
@@ -123,6 +124,11 @@ namespace Eco.Services.Impl
         /// </summary>
         public void ObjectCreated(IObject obj)
         {
+            FollowExistence(obj, true);
+        }
+
+        private void FollowExistence(IObject obj, bool exists)
+        {
             if (obj == null)
             {
                 return;
@@ -134,11 +140,19 @@ namespace Eco.Services.Impl
                 {
                     this.extents.RemoveAt(i);
                 }
-                else if (obj.UmlClass.EcoClass.IsA(extent.UmlClass) && !extent.Contains(obj))
+                else if (obj.UmlClass.EcoClass.IsA(extent.UmlClass))
                 {
-                    extent.InitialAdd(obj);
+                    extent.Follow(obj, exists);
                 }
             }
+        }
+
+        /// <summary>
+        /// A deleted object leaves the extents held of its class and its superclasses.
+        /// </summary>
+        public void ObjectDeleted(IObject obj)
+        {
+            FollowExistence(obj, false);
         }
 
         /// <summary>
@@ -166,6 +180,7 @@ namespace Eco.Services.Impl
             /// </summary>
             public void MakeLike(IObjectList list)
             {
+                ArrayList old = new ArrayList(Items);
                 Items.Clear();
                 for (int i = 0; i <= list.Count - 1; i++)
                 {
@@ -174,7 +189,32 @@ namespace Eco.Services.Impl
                         Items.Add(list[i]);
                     }
                 }
-                Changed();
+                // The subscribers are told only of a real change, so refilling on each request
+                // does not set off those who evaluate again when told.
+                if (!Items.ToArray().SequenceEqual(old.ToArray()))
+                {
+                    Changed();
+                }
+            }
+
+            /// <summary>
+            /// Takes in an object that exists (or drops one that no longer does) and tells the
+            /// subscribers.
+            /// </summary>
+            internal void Follow(IObject obj, bool exists)
+            {
+                if (exists != Items.Contains(obj))
+                {
+                    if (exists)
+                    {
+                        Items.Add(obj);
+                    }
+                    else
+                    {
+                        Items.Remove(obj);
+                    }
+                    Changed();
+                }
             }
         }
     }
