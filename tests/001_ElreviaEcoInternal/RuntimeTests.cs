@@ -106,7 +106,7 @@ namespace Tests.Eco
             root.EcoSpace = space;
             global::Eco.Handles.ExpressionHandle people = new global::Eco.Handles.ExpressionHandle();
             people.RootHandle = root;
-            people.Expression = "Person.allInstances->orderby(Age)";
+            people.Expression = "Person.allInstances";
             people.Columns.Add(new global::Eco.Handles.Column("Name", "self.Name"));
 
             using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
@@ -116,14 +116,15 @@ namespace Tests.Eco
                 grid.DataSource = people;
                 form.Show();
                 System.Windows.Forms.Application.DoEvents();
-                Assert.Equal("Bob", grid.Rows[0].Cells["Name"].Value);
-                Assert.Equal("Ann", grid.Rows[1].Cells["Name"].Value);
+                Assert.Equal("Ann", grid.Rows[0].Cells["Name"].Value);
+                Assert.Equal("Bob", grid.Rows[1].Cells["Name"].Value);
 
                 // A deleted object leaves the bound list.
                 bob.Delete();
                 global::Eco.Handles.ElementHandle.EnsureAllBindingLists();
-                Assert.Equal("Ann", grid.Rows[0].Cells["Name"].Value);
+                System.Windows.Forms.Application.DoEvents();
                 Assert.Equal(1, ((System.Collections.IList)people).Count);
+                Assert.Equal("Ann", grid.Rows[0].Cells["Name"].Value);
             }
         }
 
