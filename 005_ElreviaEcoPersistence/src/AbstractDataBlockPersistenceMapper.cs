@@ -1,12 +1,14 @@
-namespace Elrevia.Eco.Persistence
+namespace Eco.Persistence
 {
 	using System;
 	using System.ComponentModel;
-	using Elrevia.Eco.DataRepresentation;
-	using Elrevia.Eco.Globalization;
-	using Elrevia.Eco.Services;
-	using Elrevia.Eco.UmlRt;
-	using ObjectId=Elrevia.Eco.DataRepresentation.ObjectId;
+	using System.Collections;
+	using Eco.DataRepresentation;
+	using Eco.Globalization;
+	using Eco.Persistence.Xml;
+	using Eco.Services;
+	using Eco.UmlRt;
+	using ObjectId=Eco.DataRepresentation.ObjectId;
 
 	/// <summary>
 	///    Abstract base class for concrete class implementing Datablock based Persistence Mapper protocol.
@@ -28,6 +30,18 @@ namespace Elrevia.Eco.Persistence
 		/// <summary>The cache datablock. This is the primary in memory version of the datablock.</summary>
 		private Datablock cache;
 
+		/// <summary>Whether the store may be written by others between accesses (then a changed store is re-read).</summary>
+		private bool m_MultiUser = false;
+
+		/// <summary>Key of the counter of object ids in m_AutoIncValues.</summary>
+		protected static readonly object idkey = new object();
+
+		/// <summary>Key of the counter of update versions in m_AutoIncValues.</summary>
+		protected static readonly object versionkey = new object();
+
+		/// <summary>The last value given out per counter: idkey, versionkey or an auto-incremented IAttribute.</summary>
+		protected Hashtable m_AutoIncValues = new Hashtable();
+
 		/// <summary>
 		/// Initializes an instance of AbstractDataBlockPersistenceMapper.
 		/// </summary>
@@ -39,9 +53,8 @@ namespace Elrevia.Eco.Persistence
 		/// <param name="datablock">Datablock to write.</param>
 		protected abstract void WriteDatablock(Datablock datablock);
 
-		/// <summary>Reads the datablock from the underlying data representation.</summary>
-		/// <returns>Datablock read.</returns>
-		protected abstract Datablock ReadDatablock();
+		/// <summary>Makes sure the cache holds the current contents of the store before it is used.</summary>
+		protected abstract void EnsureCacheCurrent();
 
 		/// <summary>Is the persistence mapper active.</summary>
 		private bool Active
@@ -56,6 +69,10 @@ namespace Elrevia.Eco.Persistence
 				if (value && !this.activeField)
 				{
 					this.Activating();
+				}
+				else if (!value && this.activeField)
+				{
+					this.Deactivating();
 				}
 
 				this.activeField = value;
@@ -100,6 +117,15 @@ namespace Elrevia.Eco.Persistence
 		{
 		}
 
+		/// <summary>
+		/// Called when the persistence mapper is returned; the cache is dropped so that the next
+		/// activation reads the store afresh.
+		/// </summary>
+		protected virtual void Deactivating()
+		{
+			this.ClearCache();
+		}
+
 		/// <summary>Method for fetching objects from the underlying datastore.</summary>
 		/// <param name="objectIds">
 		/// The ObjectIdList of specifying the objects to be fetched.
@@ -119,6 +145,12 @@ namespace Elrevia.Eco.Persistence
 		/// </exception>
 		void IPersistenceMapper.Fetch(ObjectIdList objectIds, out Datablock datablock, int[] memberIds)
 		{
+			this.EnsureCacheCurrent();
+			if (memberIds == null)
+			{
+				memberIds = new int[0];
+			}
+
 			foreach (ObjectId oid in objectIds)
 			{
 				if (this.Cache.GetObjectContents(oid) == null)
@@ -151,6 +183,7 @@ namespace Elrevia.Eco.Persistence
 		void IPersistenceMapper.FetchIDListWithCondition(AbstractCondition condition, out ObjectIdList objectIds, int maxResults, int offset)
 		{
 			objectIds = new ObjectIdList();
+			this.EnsureCacheCurrent();
 			if (condition is AllInstancesCondition)
 			{
 				if (maxResults != -1 || offset > 0)
@@ -158,7 +191,7 @@ namespace Elrevia.Eco.Persistence
 					throw new NotSupportedException();
 				}
 
-				IClassifierCollection types = this.TypeSystem.AllClasses;
+				IClassCollection types = this.TypeSystem.AllClasses;
 				IClassifier searchFor = types[condition.ClassId];
 
 				// iterate over all ObjectContents
@@ -198,9 +231,10 @@ namespace Elrevia.Eco.Persistence
 			}
 
 			IdTranslationList it;
+			this.EnsureCacheCurrent();
 			this.Update(datablock, out it);
 			translationList = it;
-			timeStamp = -1;
+			timeStamp = this.AutoIncValue(versionkey);
 			SyncVersion = SyncVersion.None;
 			result = new OkResult();
 		}
@@ -220,6 +254,7 @@ namespace Elrevia.Eco.Persistence
 		protected virtual void Update(Datablock datablock, out IdTranslationList translationList)
 		{
 			translationList = new IdTranslationList();
+			this.NextAutoIncValue(versionkey);
 			this.GenNewIds(datablock, translationList);
 			this.CacheChanges(datablock);
 			this.Cache.ApplyTranslationList(translationList);
@@ -281,7 +316,7 @@ namespace Elrevia.Eco.Persistence
 		}
 
 		/// <summary>Clears the cache.</summary>
-		private void ClearCache()
+		protected void ClearCache()
 		{
 			this.cache = null;
 		}
@@ -300,6 +335,15 @@ namespace Elrevia.Eco.Persistence
 			}
 		}
 
+		/// <summary>Loads the cache if it is not loaded.</summary>
+		protected void EnsureCache()
+		{
+			if (this.cache == null)
+			{
+				this.cache = this.GetCache();
+			}
+		}
+
 		/// <summary>Get data block for cashing. Must be overriden by AbstractDataBlockPersistenceMapper.</summary>
 		/// <returns>Read data block object.</returns>
 		protected virtual Datablock GetCache()
@@ -308,7 +352,7 @@ namespace Elrevia.Eco.Persistence
 		}
 
 		/// <summary>The TypeSystem retrieved from the persistence mapper.</summary>
-		private IEcoTypeSystem TypeSystem
+		protected IEcoTypeSystem TypeSystem
 		{
 			get
 			{
@@ -335,14 +379,46 @@ namespace Elrevia.Eco.Persistence
 					do
 					{
 						// its important that new ids are also distinct from other non-storable objects
-						newId = new DefaultId(rndGen.Next(), oc.ObjectId.ClassId);
+						newId = new DefaultId(this.NextAutoIncValue(idkey), oc.ObjectId.ClassId);
 					}
-					while (datablock.GetObjectContents(newId) != null || index.Contains(newId));
+					while (datablock.GetObjectContents(newId) != null || this.Cache.GetObjectContents(newId) != null || index.Contains(newId));
 
 					translationList.AddTranslation(oc.ObjectId, newId);
 					index.Add(newId);
 				}
 			}
+		}
+
+		/// <summary>The last value given out by the counter <paramref name="key"/> (0 if none yet).</summary>
+		protected int AutoIncValue(object key)
+		{
+			object value = this.m_AutoIncValues[key];
+			return value == null ? 0 : Convert.ToInt32(value);
+		}
+
+		/// <summary>
+		/// Counts the counter <paramref name="key"/> on and returns the new value; an id counter
+		/// that was never set starts after the highest integer key in the store.
+		/// </summary>
+		protected int NextAutoIncValue(object key)
+		{
+			if (key == idkey && !this.m_AutoIncValues.ContainsKey(idkey))
+			{
+				int highest = 0;
+				foreach (ObjectContents oc in this.Cache)
+				{
+					if (oc.ObjectId.Key is int && (int)oc.ObjectId.Key > highest)
+					{
+						highest = (int)oc.ObjectId.Key;
+					}
+				}
+
+				this.m_AutoIncValues[idkey] = highest;
+			}
+
+			int next = this.AutoIncValue(key) + 1;
+			this.m_AutoIncValues[key] = next;
+			return next;
 		}
 
 		/// <summary>Returns the objects corresponding to the objectIds.</summary>
@@ -373,7 +449,9 @@ namespace Elrevia.Eco.Persistence
 						int sfc = ourClass.EcoClass.AllStructuralFeatures.Count;
 						for (int i = 0; i < sfc; ++i)
 						{
-							if (!ourClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.IsDelayedFetch)
+							// The whole store is in memory, so the link ends that are not stored in the object
+							// (fetched later from a database) come with the object: both ends of a link arrive together.
+							if (!ourClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.IsDelayedFetch || !ourClass.EcoClass.AllStructuralFeatures[i].EcoStructuralFeature.IsStoredInObject)
 							{
 								this.PutCachedMemberInReturnValue(target, source, i, ourClass);
 							}
@@ -418,7 +496,7 @@ namespace Elrevia.Eco.Persistence
 		/// <returns>List of ids of the matching objects.</returns>
 		private ObjectIdList OidsOfObjectIn(ObjectId target, IClass c, int memberId)
 		{
-			IClassifierCollection classifiers = this.TypeSystem.AllClasses;
+			IClassCollection classifiers = this.TypeSystem.AllClasses;
 
 			ObjectIdList computed = new ObjectIdList();
 			foreach (ObjectContents oc in this.Cache)
@@ -538,7 +616,7 @@ namespace Elrevia.Eco.Persistence
 			foreach (ObjectContents objectContents in datablock)
 			{
 				ObjectContents cached = this.Cache.GetEnsuredObjectContents(objectContents.ObjectId);
-				cached.ExistenceState = objectContents.ExistenceState;
+				cached.ExistenceState = objectContents.ExistenceState == ExistenceState.Deleted ? ExistenceState.Deleted : ExistenceState.Existing;
 				for (int i = 0; i < objectContents.MemberCount; i++)
 				{
 					if (objectContents.IsMemberAssigned(i))
@@ -550,9 +628,9 @@ namespace Elrevia.Eco.Persistence
 		}
 
 		/// <summary>Gets or sets a value specifying whether objects should be cached in memory.</summary>
-		[LocalizableCategory("sCategoryPersistence")]
+		[Eco.Globalization.LocalizableCategory(typeof(XmlStringRes), "sCategoryPersistence")]
 		[DefaultValue(true)]
-		[LocalizableDescription("sPropertyCacheData")]
+		[Eco.Globalization.LocalizableDescription(typeof(XmlStringRes), "sPropertyCacheData")]
 		public bool CacheData
 		{
 			get 
@@ -563,6 +641,24 @@ namespace Elrevia.Eco.Persistence
 			set 
 			{
 				this.m_cacheData = value;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets whether others may write the store between accesses: a store changed since
+		/// it was read is then read again instead of being refused.
+		/// </summary>
+		[DefaultValue(false)]
+		public bool MultiUser
+		{
+			get
+			{
+				return this.m_MultiUser;
+			}
+
+			set
+			{
+				this.m_MultiUser = value;
 			}
 		}
 	}

@@ -3,7 +3,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Drawing.Design;
 
-using Eco.ObjectStore;
 using Eco.Handles;
 using Eco.DataRepresentation;
 using Eco.Globalization;
@@ -29,9 +28,9 @@ namespace Eco.Persistence
 
 		#region Public parts
 
-		[LocalizableCategory(typeof(HandlesStringRes), "sCategoryPersistence")]
+		[Eco.Globalization.LocalizableCategory(typeof(HandlesStringRes), "sCategoryPersistence")]
 		[DefaultValue("")]
-		[LocalizableDescription(typeof(XmlStringRes), "sPropertyFileName")]
+		[Eco.Globalization.LocalizableDescription(typeof(XmlStringRes), "sPropertyFileName")]
 		[Editor("Eco.Persistence.Xml.Design.NewXmlFileNameEditor, Eco.Persistence.Xml.Design, Version=4.0.0.0, Culture=neutral, PublicKeyToken=46a833be9e90de8c", "System.Drawing.Design.UITypeEditor")]
 		public string FileName
 		{

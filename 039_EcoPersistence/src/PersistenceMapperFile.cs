@@ -4,7 +4,6 @@ using System.Drawing.Design;
 using System.Runtime.Serialization.Formatters;
 using System.Runtime.Serialization.Formatters.Soap;
 
-using Eco.ObjectStore;
 using Eco.Handles;
 using Eco.DataRepresentation;
 using Eco.Globalization;

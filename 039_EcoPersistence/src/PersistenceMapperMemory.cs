@@ -2,10 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 
-using Eco.ObjectStore;
 using Eco.UmlRt;
-using Eco.Handles.Design;
-using Eco.Persistence.Design;
 using Eco.DataRepresentation;
 using Eco.Globalization;
 using Eco.DesignTimeAttributes;

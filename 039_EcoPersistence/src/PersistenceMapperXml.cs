@@ -5,10 +5,7 @@ using System.Text;
 using System.Drawing;
 using System.Drawing.Design;
 
-using Eco.ObjectStore;
 using Eco.UmlRt;
-using Eco.Handles.Design;
-using Eco.Persistence.Design;
 using Eco.DesignTimeAttributes;
 using Eco.DataRepresentation;
 using Eco.Globalization;

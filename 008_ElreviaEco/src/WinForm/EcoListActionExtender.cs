@@ -12,6 +12,8 @@ using Eco.Services;
 using Eco.AutoContainers;
 using Eco.ObjectRepresentation;
 using Eco.Globalization;
+using LocalizableCategoryAttribute = Eco.Handles.LocalizableCategoryAttribute;
+using LocalizableDescriptionAttribute = Eco.Handles.LocalizableDescriptionAttribute;
 
 namespace Eco.WinForm
 {
