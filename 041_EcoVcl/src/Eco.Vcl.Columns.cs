@@ -34,8 +34,8 @@ namespace Eco.Vcl
 		}}
 
 		IStaticContext IHasEditableExpression.StaticContext {get{ return this;}}
-		ExpressionKind IHasEditableExpression.ExpressionKind {get{ return ExpressionKind.EkQuery;}}
-		Eco.UmlRt.IClassifier IHasEditableExpression.ExpectedType {get{ return null;}}
+		public ExpressionKind ExpressionKind {get{ return ExpressionKind.EkQuery;}}
+		public Eco.UmlRt.IClassifier ExpectedType {get{ return null;}}
 		public Eco.Services.IOclTypeService OclTypeService {get{ return CollectionStaticContext().OclTypeService;}}
 		public Eco.Services.IOclPsTypeService OclPsTypeService {get{ return CollectionStaticContext().OclPsTypeService;}}
 		public Eco.Services.IActionLanguageTypeService ActionLanguageTypeService {get{ return CollectionStaticContext().ActionLanguageTypeService;}}
@@ -58,7 +58,7 @@ namespace Eco.Vcl
 			set{
 				if (value != Name)
 				{
-					if (! (((TColumnCollection)(Collection)).ContainsColumnNamed(Name)))
+					if ((((TColumnCollection)(Collection)).ContainsColumnNamed(value)))
 						throw new System.InvalidOperationException( Eco.Handles.HandlesStringRes.sNameNotUnique(value));
 
 					fName = value;

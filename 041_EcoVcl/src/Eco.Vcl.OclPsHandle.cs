@@ -7,11 +7,12 @@ using Eco.ObjectRepresentation;
 using Eco.Subscription;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
+using Eco.Vcl.Units;
 
 namespace Eco.Vcl
 {
 	[ToolboxItem(false)]
-	public class TCustomOclPsHandle : TRootedHandle, IHasEditableExpression
+	public partial class TCustomOclPsHandle : TRootedHandle, IHasEditableExpression
 	{
 		private string FExpression;
 		private int FMaxAnswers;

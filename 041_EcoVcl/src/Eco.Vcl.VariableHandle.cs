@@ -107,7 +107,7 @@ namespace Eco.Vcl
 			}
 		}
 	
-		[DefaultValue(MemberVisibility.VisibilityPublic)]
+		[DefaultValue(MemberVisibility.Public)]
 		[Browsable(true)]
 		public new MemberVisibility MemberVisibility
 		{

@@ -233,7 +233,7 @@ namespace Eco.Vcl
       get { return FOwner; }
     }
 
-    protected internal override void AssignTo(System.MarshalByRefObject Dest)
+    protected internal override void AssignTo(Elrevia.Vcl.TPersistent Dest)
     {
       if (Dest is TOclVariableCollection)
         (Dest as TOclVariableCollection).Assign(this);
@@ -241,9 +241,9 @@ namespace Eco.Vcl
         base.AssignTo(Dest);
     }
 
-    protected internal override System.MarshalByRefObject GetOwner()
+    protected internal override Elrevia.Vcl.TPersistent GetOwner()
     {
-      return FOwner;
+      return base.GetOwner();
     }
 
     /// <summary>

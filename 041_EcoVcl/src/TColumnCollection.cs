@@ -58,7 +58,7 @@ namespace Eco.Vcl
 			
 		}
 		
-		private MarshalByRefObject fOwner;
+		private TPersistent fOwner;
 		
 		private EventHandler fOnChange;
 		
@@ -86,7 +86,7 @@ namespace Eco.Vcl
 			}
 		}
 		
-		protected internal override void AssignTo(MarshalByRefObject Dest)
+		protected internal override void AssignTo(TPersistent Dest)
 		{
 			// Copying into another column collection is done by having the destination assign from
 			// this one; other targets fall back to the base behaviour.
@@ -98,7 +98,7 @@ namespace Eco.Vcl
 				base.AssignTo(Dest);
 		}
 		
-		protected internal override MarshalByRefObject GetOwner()
+		protected internal override TPersistent GetOwner()
 		{
 			return fOwner;
 		}
@@ -109,7 +109,7 @@ namespace Eco.Vcl
 			Changed();
 		}
 		
-		public TColumnCollection(MarshalByRefObject Owner): base(typeof(TColumnCollectionItem))
+		public TColumnCollection(TPersistent Owner): base(typeof(TColumnCollectionItem))
 		{
 			fOwner = Owner;
 		}

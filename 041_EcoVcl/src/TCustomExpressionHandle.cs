@@ -14,7 +14,7 @@ namespace Eco.Vcl
     //This object handles an expression that is evaluated against the root value by the OCL service.
     //</remarks>
     [TUnitNameAttribute("Eco.Vcl.ExpressionHandle")]
-    public class TCustomExpressionHandle : TRootedHandle, Eco.Handles.IHasEditableExpression
+    public partial class TCustomExpressionHandle : TRootedHandle, Eco.Handles.IHasEditableExpression
     {
         private string fExpression;
 

@@ -1,4 +1,4 @@
-using Elrevia.Eco.Handles;
+using Eco.Handles;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 

@@ -93,7 +93,7 @@ namespace Eco.Vcl.Units
 					{
 						BcdValue = (TBcd) (Data);
 						// Normalized before formatting so the text form is the canonical one.
-						BcdValue.Normalize();
+						BcdValue = BcdValue.Normalize(BcdValue.Precision, (ushort) (BcdValue.SignSpecialPlaces & 63));
 						return BcdValue.ToString();
 					}
 					else
@@ -176,6 +176,8 @@ namespace Eco.Vcl
 		void FreeNotification(System.ComponentModel.Component aComp);
 
 		void SubscribeToCurrentElement(Subscription.ISubscriber subscriber);
+
+		bool UsesVariables(TOclVariables Variables);
 	}
 
 	public enum TDeleteMode : byte 
