@@ -4,19 +4,18 @@ namespace Eco.Internal
     using Elrevia.Delphi;
     using Eco.Internal.Units;
     using Eco;
-    using Eco.TempTypes;
     using Eco.Ocl;
 
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSqlNodes")]
     public class TBoldSQLWCFVariable : Eco.Internal.TBoldSqlWCF
     {
-		internal Eco.TBoldSqlQueryParameter QueryParameter;
-		internal Eco.TBoldSqlVariableBinding VariableBinding;
-	    public TBoldSQLWCFVariable(Eco.TBoldSqlVariableBinding VariableBinding)
+		internal Eco.Internal.TBoldSqlQueryParameter QueryParameter;
+		internal Eco.Internal.TBoldSqlVariableBinding VariableBinding;
+	    public TBoldSQLWCFVariable(Eco.Internal.TBoldSqlVariableBinding VariableBinding)
 		{
 			this.VariableBinding = VariableBinding;
 		}
-	    public override string GetAsString(Eco.TBoldSQLQuery Query)
+	    public override string GetAsString(Eco.Internal.TBoldSQLQuery Query)
 		{
 			System.String Result;
 			// The parameter is added to the query only on the first call, so reusing this node

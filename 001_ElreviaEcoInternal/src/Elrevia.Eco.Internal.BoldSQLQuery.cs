@@ -4,18 +4,17 @@ namespace Eco.Internal
     using Elrevia.Delphi;
     using Eco.Internal.Units;
     using Eco;
-    using Eco.TempTypes;
     using Eco.Ocl;
 
 	[Elrevia.Delphi.TUnitNameAttribute("Elrevia.Eco.Internal.BoldSQLQuery")]
     public class TBoldSQLWCFUnaryPostfix : Eco.Internal.TBoldSQLWCFUnary
     {
-	    public override string GetAsString(Eco.TBoldSQLQuery Query)
+	    public override string GetAsString(Eco.Internal.TBoldSQLQuery Query)
 		{
 			System.String Result;
 			// The operand and the whole expression are each put in parentheses, so the operator
 			// binds to the operand alone. With operand x and symbol s the result is "((x) s)".
-			Result = "((" + this.a.GetAsString(Query) + ") " + this.arw + ")";
+			Result = "((" + this.fArg1.GetAsString(Query) + ") " + this.fSymbol + ")";
 			return Result;
 		}
         /// <summary>

@@ -1,10 +1,10 @@
 using System;
 using System.Collections;
 using System.Threading;
-using Elrevia.Eco.Globalization;
-using Elrevia.Eco.Persistence.Connection;
+using Eco.Globalization;
+using Eco.Persistence.Connection;
 
-namespace Elrevia.Eco.Persistence
+namespace Eco.Persistence
 {
     /// <summary>
     /// Open counts connections checked out; the queue holds idle ones ready for reuse. Every method
@@ -35,11 +35,11 @@ namespace Elrevia.Eco.Persistence
         readonly ArrayList openConnections = new ArrayList();
         int waiting = 0;
 
-        public Elrevia.Eco.Persistence.Connection.IDatabase RetrieveDatabaseConnection(bool exclusive)
+        public Eco.Persistence.Connection.IDatabase RetrieveDatabaseConnection(bool exclusive)
         {
             lock (this)
             {
-                Elrevia.Eco.Persistence.Connection.IDatabase result = null;
+                Eco.Persistence.Connection.IDatabase result = null;
                 // An exclusive request needs the whole database to itself, so it fails at once
                 // rather than waiting.
                 if (exclusive && openConnections.Count > 0)
@@ -50,11 +50,11 @@ namespace Elrevia.Eco.Persistence
                 {
                     if (connectionPool.Count > 0)
                     {
-                        result = (Elrevia.Eco.Persistence.Connection.IDatabase)connectionPool.Dequeue();
+                        result = (Eco.Persistence.Connection.IDatabase)connectionPool.Dequeue();
                     }
                     else if (openConnections.Count < this.MaxOpenConnections)
                     {
-                        result = owner.MakeDatabase();
+                        result = owner.PoolMakeDatabase();
                     }
                     else
                     {
@@ -89,7 +89,7 @@ namespace Elrevia.Eco.Persistence
             }
         }
 
-        internal void ReturnDatabaseConnection(Elrevia.Eco.Persistence.Connection.IDatabase database)
+        internal void ReturnDatabaseConnection(Eco.Persistence.Connection.IDatabase database)
         {
             lock (this)
             {
@@ -105,7 +105,7 @@ namespace Elrevia.Eco.Persistence
                 // caller gets an error even though the connection is already released.
                 if (database.InTransaction)
                 {
-                    owner.ReturnDatabase(database);
+                    owner.PoolReturnDatabase(database);
                     throw new ArgumentException(ResManager.GetString(this, "sTransactionNotFinished"));
                 }
 
@@ -116,7 +116,7 @@ namespace Elrevia.Eco.Persistence
                 }
                 else
                 {
-                    owner.ReturnDatabase(database);
+                    owner.PoolReturnDatabase(database);
                 }
                 if (waiting > 0)
                 {
@@ -130,16 +130,16 @@ namespace Elrevia.Eco.Persistence
             {
                 while (connectionPool.Count > 0)
                 {
-                    owner.ReturnDatabase(
-                        (Elrevia.Eco.Persistence.Connection.IDatabase)connectionPool.Dequeue());
+                    owner.PoolReturnDatabase(
+                        (Eco.Persistence.Connection.IDatabase)connectionPool.Dequeue());
                 }
                 // Without force, checked-out connections stay and are pooled or closed when they
                 // come back.
                 if (force)
                 {
-                    foreach (Elrevia.Eco.Persistence.Connection.IDatabase database in openConnections)
+                    foreach (Eco.Persistence.Connection.IDatabase database in openConnections)
                     {
-                        owner.ReturnDatabase(database);
+                        owner.PoolReturnDatabase(database);
                     }
                     openConnections.Clear();
                 }

@@ -1,7 +1,7 @@
 using System;
 
-namespace Elrevia.Eco.Persistence {
-	using Elrevia.Eco.Globalization;
+namespace Eco.Persistence {
+	using Eco.Globalization;
 	
     /// <summary>
     /// Passes a resource key to the base attribute, which resolves the localized description text.
@@ -9,6 +9,9 @@ namespace Elrevia.Eco.Persistence {
     [AttributeUsage(AttributeTargets.All)]
 	internal sealed class LocalizableDescriptionAttribute: AbstractLocalizableDescriptionAttribute {
 		public LocalizableDescriptionAttribute(string description): base(description) {}
+		// The form of the Eco.Globalization attribute that callers in this namespace also write; the
+		// key is looked up the same way.
+		public LocalizableDescriptionAttribute(Type resourceType, string description): base(description) {}
 	}
 
     /// <summary>
@@ -19,5 +22,6 @@ namespace Elrevia.Eco.Persistence {
 	internal sealed class LocalizableCategoryAttribute: AbstractLocalizableCategoryAttribute {
 	
 		public LocalizableCategoryAttribute(string key) : base(key) {}
+		public LocalizableCategoryAttribute(Type resourceType, string key) : base(key) {}
 	}
 }

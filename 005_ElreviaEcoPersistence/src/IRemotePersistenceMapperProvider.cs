@@ -2,14 +2,12 @@ using System;
 using System.Drawing.Design;
 using System.ComponentModel.Design;
 
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Base.Expressions;
-using Elrevia.Eco.System;
-using Elrevia.Eco.Persistence.Connection;
+using Eco.UmlRt;
+using Eco.Persistence;
+using Eco.Persistence.Connection;
 
-namespace Elrevia.Eco.Persistence {
-	using Elrevia.Eco.Persistence.Connection;
+namespace Eco.Persistence {
+	using Eco.Persistence.Connection;
 	using System;
     /// <summary>
     /// Declares use of a remote persistence mapper.

@@ -1,10 +1,10 @@
 using System;
-using Elrevia.Eco.DataRepresentation;
-using Elrevia.Eco.Internal.DefaultImpl;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Persistence.Connection;
+using Eco.DataRepresentation;
+using Eco.Internal.DefaultImpl;
+using Eco.Persistence;
+using Eco.Persistence.Connection;
 
-namespace Elrevia.Eco.Persistence
+namespace Eco.Persistence
 {
     /// <summary>
     /// Lends a pooled connection to the inner mapper for each single call and takes it back
@@ -52,7 +52,7 @@ namespace Elrevia.Eco.Persistence
 
         #region IPersistenceMapper Members
 
-        void IPersistenceMapper.Fetch(Elrevia.Eco.DataRepresentation.ObjectIdList idList, out Elrevia.Eco.DataRepresentation.Datablock datablock, int[] memberIdList)
+        void IPersistenceMapper.Fetch(Eco.DataRepresentation.ObjectIdList idList, out Eco.DataRepresentation.Datablock datablock, int[] memberIdList)
         {
             // Non-exclusive: blocks while the pool is full instead of throwing.
             Persistence.Connection.IDatabase database = RetrieveDatabase();
@@ -118,7 +118,7 @@ namespace Elrevia.Eco.Persistence
             }
         }
 
-        void IPersistenceMapper.Update(Elrevia.Eco.DataRepresentation.Datablock datablock, UpdatePrecondition precondition, out Elrevia.Eco.DataRepresentation.IdTranslationList TranslationList, out int Version, out SyncVersion syncVersion, out UpdateResult result)
+        void IPersistenceMapper.Update(Eco.DataRepresentation.Datablock datablock, UpdatePrecondition precondition, out Eco.DataRepresentation.IdTranslationList TranslationList, out int Version, out SyncVersion syncVersion, out UpdateResult result)
         {
             Persistence.Connection.IDatabase database = RetrieveDatabase();
             try
@@ -145,7 +145,7 @@ namespace Elrevia.Eco.Persistence
         {
             get
             {
-                return _persistenceMapperDb.SyncHandler.CurrentSyncVersion;
+                return _persistenceMapperDb.SyncHandler.CurrentSyncVersion();
             }
         }
 

@@ -5,18 +5,17 @@ using System.Drawing;
 using System.Data;
 using System.Collections;
 using System.Reflection;
-using Elrevia.Eco.Internal.DefaultImpl;
-using Elrevia.Eco.Handles;
-using Elrevia.Eco.Globalization;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.ObjectRepresentation;
+using Eco.Internal.DefaultImpl;
+using Eco.Handles;
+using Eco.Globalization;
+using Eco.Persistence;
+using Eco.Services;
+using Eco.ObjectRepresentation;
 using Elrevia.Data.Schema;
-using Elrevia.Data.Description;
 using Elrevia.Data.Common;
 using Elrevia.Data.Provider;
 
-namespace Elrevia.Eco.Persistence
+namespace Eco.Persistence
 {
     [ToolboxItem(false)]
     [Designer("Elrevia.Eco.Handles.Design.PersistenceMapperProviderDesigner, Elrevia.Eco.Handles.Design",
@@ -282,14 +281,41 @@ namespace Elrevia.Eco.Persistence
 
         //--------------------------------------------------------------------------------------------
 
-        internal abstract Persistence.Connection.IDatabase MakeDatabase();
+        protected abstract Persistence.Connection.IDatabase MakeDatabase();
 
-        internal abstract void ReturnDatabase(Persistence.Connection.IDatabase database);
+        // The connection pool makes and returns the databases through these.
+        internal Persistence.Connection.IDatabase PoolMakeDatabase()
+        {
+            return MakeDatabase();
+        }
+
+        internal void PoolReturnDatabase(Persistence.Connection.IDatabase database)
+        {
+            ReturnDatabase(database);
+        }
+
+        protected abstract void ReturnDatabase(Persistence.Connection.IDatabase database);
 
         internal ITypeSystemService TypeSystemService
         {
             get { return typeSystemService; }
         }
+
+        /// <summary>
+        /// The configuration, connection pool and sync handler live as long as the component; the
+        /// core's database handle does the schema and mapping work.
+        /// </summary>
+        protected PersistenceMapperDb()
+        {
+            _sqlDatabaseConfig = new Persistence.Configuration.SqlDatabaseConfig();
+            connectionPool = new ConnectionPool(this);
+            syncHandler = new SyncHandler();
+            persistenceHandleDb = new PersistenceHandleDbImpl();
+        }
+
+        /// <summary>Whether the component has the connection (or connection settings) it needs to make databases.</summary>
+        [Browsable(false)]
+        public abstract bool HasConnection { get; }
 
         //--------------------------------------------------------------------------------------------
         /// <summary>
@@ -476,7 +502,7 @@ namespace Elrevia.Eco.Persistence
                 // Initialize must run before Mapping is read; the old provider then saves what the
                 // run-time provider computed.
                 EffectiveRunTimeMappingProvider.Initialize(typeSystemService.TypeSystem,
-                    database, SqlDatabaseConfig);
+                    database, SqlDatabaseConfig, false);
                 EffectiveOldMappingProvider.SaveMappingInfo(
                     database, this.SqlDatabaseConfig, EffectiveRunTimeMappingProvider.Mapping);
             }

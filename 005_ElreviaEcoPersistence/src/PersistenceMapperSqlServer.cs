@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Persistence
+namespace Eco.Persistence
 {
 	using System;
 	using System.ComponentModel;
@@ -6,11 +6,11 @@ namespace Elrevia.Eco.Persistence
 	using System.Data.SqlClient;
 	using System.ComponentModel.Design;
 	using System.Drawing;
-	using Elrevia.Eco.DataRepresentation;
-	using Elrevia.Eco.DesignTimeAttributes;
-	using Elrevia.Eco.Globalization;
-	using Elrevia.Eco.Persistence.Connection;
-	using Elrevia.Eco.Services;
+	using Eco.DataRepresentation;
+	using Eco.DesignTimeAttributes;
+	using Eco.Globalization;
+	using Eco.Persistence.Connection;
+	using Eco.Services;
 
 	/// <summary>
 	///    Component that stores datablock in a relational datastore.
@@ -73,6 +73,16 @@ namespace Elrevia.Eco.Persistence
 			}
 		}
 
+		/// <summary>Whether a connection is set.</summary>
+		[Browsable(false)]
+		public override bool HasConnection
+		{
+			get
+			{
+				return this.connection != null;
+			}
+		}
+
 		/// <summary>
 		///     Listens for the Disposed event of the connection and notes
 		///     that the connection is being destroyed.
@@ -92,7 +102,7 @@ namespace Elrevia.Eco.Persistence
 		/// <returns>IDatabase instance based on a open connection.</returns>
 		/// <remarks>Checks if connection was created and creates it if not.</remarks>
 		/// <exception cref="System.InvalidOperationException">Connection was not set.</exception>
-		internal override IDatabase MakeDatabase()
+		protected override IDatabase MakeDatabase()
 		{
 			if (this.Connection == null)
 			{
@@ -120,7 +130,7 @@ namespace Elrevia.Eco.Persistence
 		/// Disposes the database connection if it is not the one set. 
 		/// Otherwise, unless the connection is being disposed, closes it and resets the databaseCreated flag.
 		/// </remarks>
-		internal override void ReturnDatabase(IDatabase database)
+		protected override void ReturnDatabase(IDatabase database)
 		{
 			if (database.DbConnection != this.Connection)
 			{

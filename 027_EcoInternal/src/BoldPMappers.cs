@@ -73,11 +73,11 @@ namespace Eco.Internal
 			fInt32Mapper = c.Config.PersistenceMappers.GetMapperDictionary().FindEnsuredSingleColumnMappingByType(typeof(int));
 		}
 
-		public override bool get_IsPseudoMember()
+		public override bool IsPseudoMember { get
 		{
 			bool c = true;
 			return c;
-		}
+		} }
 
 		/// <summary>
 		/// Always dirty, so every write of the object also writes a new stamp.

@@ -220,7 +220,7 @@ namespace Eco.Internal
       fOtherEndObjectPMIndex = OtherEnd.InternalIndex;
       // The other end counts as exact when its class has no subtypes. ReadLinkedIds relies on this
       // to skip exactification.
-      fOtherEndExact = ((ICollection)((IClassifier)OtherEnd).SubTypes).Count == 0;
+      fOtherEndExact = ((IClassifier)OtherEnd).SubTypes.Count == 0;
       fOtherEndMemberIndex = ((IStructuralFeature)(associationEnd.OppositeEnd)).IndexInAllStructuralFeatures;
     }
 

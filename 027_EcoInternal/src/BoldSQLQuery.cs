@@ -10,24 +10,21 @@ using Elrevia.Delphi;
 using Eco.Persistence;
 using Eco.DataRepresentation;
 using wcf = Eco.Internal.TBoldSqlWCF;
-using pcode = Eco.Ocl.OclCodeGenerator.TOclCodeGenerator;
 using Eco.Ocl;
 using Eco.Ocl.Support;
 using System.Runtime.Versioning;
 
-using Eco.System;
 
 using Eco.Internal.Units;
 using Eco.Persistence.Configuration;
 using Elrevia.Delphi.Units;
 using Eco.Persistence.ORMapping;
-using Eco.DataRepresentation.Units;
 using Eco.Exceptions;
 
 namespace Eco.Internal 
 {
 	[TUnitNameAttribute("Eco.Internal.BoldSQLQuery")]
-	public class TBoldSQLAliasReference 
+	public partial class TBoldSQLAliasReference 
 	{
 		private ArrayList fColumnReferences;
 		private TBoldSQLQuery fQuery;
@@ -133,7 +130,7 @@ namespace Eco.Internal
     
 
 	[TUnitNameAttribute("Eco.Internal.BoldSQLQuery")]
-	public class TBoldSQLColumnReference 
+	public partial class TBoldSQLColumnReference 
 	{
 		private ColumnDefinition fColumnDescription;
 		private TBoldSQLAliasReference fAliasReference;
@@ -188,7 +185,7 @@ namespace Eco.Internal
     
 
 	[TUnitNameAttribute("Eco.Internal.BoldSQLQuery")]
-	public class TBoldSQLJoin 
+	public partial class TBoldSQLJoin 
 	{
 		internal TBoldSQLColumnReference fColumnRef1;
 		internal TBoldSQLColumnReference fColumnRef2;
@@ -239,7 +236,7 @@ namespace Eco.Internal
     
 
 	[TUnitNameAttribute("Eco.Internal.BoldSQLQuery")]
-	public abstract class TBoldSqlWCF 
+	public abstract partial class TBoldSqlWCF
 	{
 		public abstract string GetAsString(TBoldSQLQuery Query);
 	}
@@ -247,7 +244,7 @@ namespace Eco.Internal
 
 
 	[TUnitNameAttribute("Eco.Internal.BoldSQLQuery")]
-	public class TBoldSqlOrderByColumn 
+	public partial class TBoldSqlOrderByColumn 
 	{
 		private OclSortDirection fDirection;
 		private TBoldSQLColumnReference fColumnRef;
@@ -283,7 +280,7 @@ namespace Eco.Internal
     
 
 	[TUnitNameAttribute("Eco.Internal.BoldSQLQuery")]
-	public abstract class TBoldSQLWCFBinary : TBoldSqlWCF 
+	public abstract partial class TBoldSQLWCFBinary : TBoldSqlWCF 
 	{
 		protected TBoldSqlWCF fArg1;
 		protected TBoldSqlWCF fArg2;

@@ -154,7 +154,7 @@ namespace Eco.Internal
                         ChainQuery = InitialQuery;
                     }
                     int[] TempListOfMapperIndices2 = new int[0];
-                    this.OtherEndObjectMapper.BuildMemberFetchLists(TempListOfMapperIndices2, AdditionalMembers, (Eco.Persistence.TSelectQuery)null, FetchMode);
+                    this.OtherEndObjectMapper.BuildMemberFetchLists(TempListOfMapperIndices2, AdditionalMembers, (TBoldMemberPersistenceMapperList)null, FetchMode);
                     TBoldMemberPersistenceMapperList ColMembers = new TBoldMemberPersistenceMapperList();
                     int MemberCount = AdditionalMembers.Count();
                     for (int MemberIndexInList = 0; MemberIndexInList < MemberCount; MemberIndexInList++)

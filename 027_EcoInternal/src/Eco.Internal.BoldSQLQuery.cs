@@ -1,13 +1,9 @@
 using Eco.Ocl.Support;
 using System;
-using Eco.Geometry;
 using Elrevia.Delphi;
 namespace Eco.Internal
 {
   using BoldPMDefs=Eco.Internal.Units.BoldPMDefs;
-  using BoldSQLDefs=Eco.Internal.Units.BoldSQLDefs;
-  using BoldSqlConsts=Eco.Internal.Units.BoldSqlConsts;
-  using BoldSqlDataDictionary=Eco.Internal.Units.BoldSqlDataDictionary;
   using BoldSqlSymbols=Eco.Internal.Units.BoldSqlSymbols;
   [Elrevia.Delphi.TUnitName("Eco.Internal.BoldSQLQuery")]
   public partial class TBoldSqlQueryParameter

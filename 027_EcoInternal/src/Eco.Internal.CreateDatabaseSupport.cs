@@ -1,8 +1,6 @@
 using System;
-using Eco.Geometry;
 namespace Eco.Internal
 {
-  using BoldSqlDataDictionary=Eco.Internal.Units.BoldSqlDataDictionary;
   [Elrevia.Delphi.TUnitName("Eco.Internal.CreateDatabaseSupport")]
   public partial class TBoldCreateDatabaseSupport
   {

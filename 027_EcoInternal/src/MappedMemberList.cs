@@ -1,6 +1,5 @@
 using Elrevia.Delphi;
 using Eco.Internal.Units;
-using Eco.Reflection;
 using System;
 using System.Collections;
 using System.ComponentModel;

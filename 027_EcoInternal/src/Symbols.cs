@@ -2,7 +2,6 @@ namespace Eco.Internal
 {
 	using System;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Units;
 	using Eco.Collections;
 	using Eco.Exceptions;
 	using Eco.Internal.Units;
@@ -196,11 +195,11 @@ namespace Eco.Internal
 		/// <summary>
 		/// Emitted in front of the operand as -x. The name below keeps it apart from binary minus.
 		/// </summary>
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result = "-";
 			return result;
-		}
+		} }
 
 		public override string get_Name()
 		{
@@ -525,7 +524,7 @@ namespace Eco.Internal
 			if (direction == -1)
 			{
 				string message = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldPMConsts), "Eco.Internal.BoldPMConsts:sUnknownSortDirection");
-				throw new System.InvalidOperationException(string.Format((IFormatProvider)System.Globalization.CultureInfo.CurrentCulture, message, this.Name));
+				throw new System.InvalidOperationException(string.Format((IFormatProvider)System.Globalization.CultureInfo.CurrentCulture, message, this.get_Name()));
 			}
 
 			Eco.Ocl.Support.OclSortDirection result = (Eco.Ocl.Support.OclSortDirection)direction;
@@ -605,11 +604,11 @@ namespace Eco.Internal
 		/// <summary>
 		/// Uses the generic binary handling with LIKE as the infix operator.
 		/// </summary>
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result = "LIKE";
 			return result;
-		}
+		} }
 
 		static LikeSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
 		public LikeSymbol() { }
@@ -739,13 +738,13 @@ namespace Eco.Internal
 		{
 			// A group function needs a subquery to aggregate over.
 			if (!OperationNode.Args[0].HasQuery)
-				throw new Eco.Exceptions.EcoInternalErrorException(string.Format("Argument to {0} has no Query", this.Name));
+				throw new Eco.Exceptions.EcoInternalErrorException(string.Format("Argument to {0} has no Query", this.get_Name()));
 
 			TBoldSqlWCF wcf = OperationNode.Args[0].RelinquishWCF();
 			// The aggregate is applied to a single column, so the argument must reduce to a column
 			// reference, for example MIN(col).
 			if (!((object)wcf is TBoldSQLWCFColumnRef))
-				throw new Eco.Exceptions.EcoInternalErrorException(string.Format("Argument to {0} has has no ColumnRef WCF", this.Name));
+				throw new Eco.Exceptions.EcoInternalErrorException(string.Format("Argument to {0} has has no ColumnRef WCF", this.get_Name()));
 
 			// The query is taken after the WCF. Both come from the same argument and end up inside
 			// one group-function fragment.
@@ -774,11 +773,11 @@ namespace Eco.Internal
 		/// <summary>
 		/// Aggregates with AVG through the group-function handling.
 		/// </summary>
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result = "AVG";
 			return result;
-		}
+		} }
 
 		static AverageSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
 		public AverageSymbol() { }
@@ -802,11 +801,11 @@ namespace Eco.Internal
 		/// <summary>
 		/// Aggregates with MIN through the group-function handling.
 		/// </summary>
-		public override string get_SQLName()
+		public override string SQLName { get
 		{
 			string result = "MIN";
 			return result;
-		}
+		} }
 
 		static MinimumSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
 		public MinimumSymbol() { }

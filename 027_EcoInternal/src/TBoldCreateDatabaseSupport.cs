@@ -1,20 +1,7 @@
 using Eco;
-using Eco.Util;
-using Eco.Util.Collections;
-using Eco.Util.Expression;
-using Ah = Eco.Util.AbstractHandles;
-using Eco.Util.Attributes;
-using Eco.Services.ObjectManagement;
 using Eco.Interfaces;
 using Eco.Persistence.ORMapping;
 using Eco.Persistence.Configuration;
-using Fh = Eco.Util.FuncHandles;
-using Ch = Eco.Util.ConstantHandles;
-using Eco.Services.Notification;
-using Eco.Debug.Implementation;
-using Eco.Services.Environment;
-using Eco.Debug;
-using Eco.Debug.BuilderSupport;
 
 using System;
 using System.Reflection;
@@ -26,18 +13,12 @@ using Elrevia.Delphi;
 
 using Eco.Exceptions;
 using Eco.Services;
-using Eco.System;
 
 namespace Eco.Internal
 {
-	using Eco.Persistence.SqlPS;
 	using Eco.Persistence;
 	using Eco.Persistence.Connection;
 	using Eco.Internal.Units;
-	using Eco.Persistence.ORMapping.Mapper;
-	using Eco.Debug.Logging;
-	using Eco.Persistence.ORMapping.MetaSql;
-	using Eco.Persistence.Mapper;
   	using Eco.Persistence.ORMapping;
 	using System.Data;
 
@@ -54,7 +35,7 @@ namespace Eco.Internal
 			TableDefinition tableDef;
 			IExecQuery Query;
 
-			BoldPMDefs.SqlMetaLog( BoldPMConsts.Instance.sLogWritingTableNames );
+			BoldPMDefs.SqlMetaLog( BoldPMConsts.sLogWritingTableNames );
 
 			// The mapper is looked up by the string type so the table name reaches the parameter
 			// in the form the configured mappers use for strings.
@@ -169,7 +150,7 @@ namespace Eco.Internal
 		{
 			if ( db.InTransaction )
 			{
-				BoldPMDefs.SqlMetaLog( BoldPMConsts.Instance.sLogCommitingMetaDataChanges );
+				BoldPMDefs.SqlMetaLog( BoldPMConsts.sLogCommitingMetaDataChanges );
 				db.Commit();
 			}
 		}
@@ -178,7 +159,7 @@ namespace Eco.Internal
 		{
 			if ( db.InTransaction )
 			{
-				BoldPMDefs.SqlMetaLog( BoldPMConsts.Instance.sLogRollBackMetaDataChanges );
+				BoldPMDefs.SqlMetaLog( BoldPMConsts.sLogRollBackMetaDataChanges );
 				db.RollBack();
 			}
 		}
@@ -199,7 +180,7 @@ namespace Eco.Internal
 			TableDefinition tableDef;
 			StringCollection notificationList = new StringCollection();
 			if ( dbDef == null )
-				notificationList.Add( BoldPMConsts.Instance.sNoTablesDefined );
+				notificationList.Add( BoldPMConsts.sNoTablesDefined );
 			else
 			{
 				foreach( TableDefinition tableDef_loopVar in dbDef.Tables )
@@ -209,7 +190,7 @@ namespace Eco.Internal
 					{
 						colDef = colDef_loopVar as ColumnDefinition;
 						if ( String.IsNullOrEmpty( colDef.SqlType ) )
-							notificationList.Add( String.Format( CultureInfo.InvariantCulture, BoldPMConsts.Instance.sColumnHasNoType, tableDef.Name, colDef.Name ) );
+							notificationList.Add( String.Format( CultureInfo.InvariantCulture, BoldPMConsts.sColumnHasNoType, tableDef.Name, colDef.Name ) );
 					}
 				}
 			}
@@ -234,13 +215,13 @@ namespace Eco.Internal
 			IExecQuery Query;
 			TableDefinition tableDef;
 
-			BoldPMDefs.SqlMetaLog( BoldPMConsts.Instance.sLogCleaningPS );
+			BoldPMDefs.SqlMetaLog( BoldPMConsts.sLogCleaningPS );
 
 			// ExistingTables ends up holding the names recorded by an earlier create, which lets
 			// DetermineTablesToDelete tell our tables apart from foreign ones.
 			InitializeKnownSystemtables ( Self, ExistingTables, db, configureCleanPS, dbDef, config, tableTable );
 
-			Tables = db.AllTableNames ( "" );
+			Tables = db.AllTableNames ( "", false );
 			PhysicalTables = new StringCollection();
 
 			TableEnumerator = Tables.GetEnumerator();
@@ -284,7 +265,7 @@ namespace Eco.Internal
 						if ( SourceTablesToDelete.Contains( s1.ToUpper( CultureInfo.InvariantCulture ) ) )
 							DropTable( s2, Query, config );
 						else
-							BoldPMDefs.SqlMetaLog( String.Format( CultureInfo.InvariantCulture, BoldPMConsts.Instance.sLogKeepingTable , s2 ) );
+							BoldPMDefs.SqlMetaLog( String.Format( CultureInfo.InvariantCulture, BoldPMConsts.sLogKeepingTable , s2 ) );
 					}
 				}
 				finally
@@ -397,7 +378,7 @@ namespace Eco.Internal
 			StartMetaDataTransaction( Self, db, config );
 			try
 			{
-				BoldPMDefs.SqlMetaLog( BoldPMConsts.Instance.sLogCreatingTables );
+				BoldPMDefs.SqlMetaLog( BoldPMConsts.sLogCreatingTables );
 				Query = db.GetExecQuery();
 				try
 				{
@@ -418,7 +399,7 @@ namespace Eco.Internal
 				RollBackMetaDataTransaction( Self, db );
 				throw;
 			}
-			BoldPMDefs.SqlMetaLog( BoldPMConsts.Instance.sLogInitializingDefaultPS );
+			BoldPMDefs.SqlMetaLog( BoldPMConsts.sLogInitializingDefaultPS );
 			if ( EffectiveUseTransactions( Self, config ) )
 				db.StartTransaction();
 			try
@@ -433,7 +414,7 @@ namespace Eco.Internal
 				if ( EffectiveUseTransactions( Self, config ) )
 				{
 					BoldPMDefs.SqlMetaLog(Logging.EcoTraceCategories.Separator);
-					BoldPMDefs.SqlMetaLog( BoldPMConsts.Instance.sLogCommittingInitialData );
+					BoldPMDefs.SqlMetaLog( BoldPMConsts.sLogCommittingInitialData );
 					db.Commit();
 				}
 			}
@@ -449,11 +430,11 @@ namespace Eco.Internal
 			try
 			{
 				Query.ExecSql();
-				BoldPMDefs.SqlMetaLog( String.Format(CultureInfo.InvariantCulture, BoldPMConsts.Instance.sLogDeletingTable , tableName) );
+				BoldPMDefs.SqlMetaLog( String.Format(CultureInfo.InvariantCulture, BoldPMConsts.sLogDeletingTable , tableName) );
 			}
 			catch(Exception E)
 			{
-				BoldPMDefs.SqlMetaLog( String.Format(CultureInfo.InvariantCulture, BoldPMConsts.Instance.sLogErrorDeletingTable , tableName, E.ToString()) );
+				BoldPMDefs.SqlMetaLog( String.Format(CultureInfo.InvariantCulture, BoldPMConsts.sLogErrorDeletingTable , tableName, E.ToString()) );
 			}
 		}
 

@@ -156,7 +156,7 @@ namespace Eco.Internal
 			// Open happens before the try, so Close in the finally runs only once the table list
 			// has been read.
 			DataBase.Open();
-			allTables = DataBase.AllTableNames("");
+			allTables = DataBase.AllTableNames("", false);
 			fAllTableNames = new Hashtable();
 			foreach(string s in allTables)
 			{

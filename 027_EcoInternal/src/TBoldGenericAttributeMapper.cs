@@ -99,7 +99,7 @@ namespace Eco.Internal
         /// Empty unless the mapping stores booleans as non-boolean values and supplies its own true
         /// text.
         /// </summary>
-        public override string get_BooleanTrueString()
+        public override string BooleanTrueString { get
         {
             string Result;
 
@@ -113,7 +113,7 @@ namespace Eco.Internal
             }
 
             return Result;
-        }
+        } }
 
         public TBoldGenericAttributeMapper(AttributeDefinition AttributeDef, IClass umlClass, TBoldObjectPersistenceMapper Owner, int MemberIndex, IAttributemapping Mapping, IAttribute attr)
                 : base(umlClass, Owner, MemberIndex, attr)

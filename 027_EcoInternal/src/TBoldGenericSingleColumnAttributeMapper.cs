@@ -72,7 +72,7 @@ namespace Eco.Internal
 			}
 		}
 
-		override public string get_BooleanTrueString()
+		override public string BooleanTrueString { get
 		{
 			string result;
 			// Gives an empty string unless the mapping implements INonBooleanBooleanMapping.
@@ -81,7 +81,7 @@ namespace Eco.Internal
 			else
 				result = "";
 			return result;
-		}
+		} }
 
 		public bool UsesCompatibleMapping(ISingleColumnAttributemapping Mapping)
 		{

@@ -2,11 +2,9 @@ namespace Eco.Internal
 {
     using Elrevia.Delphi;
     using Eco.Collections;
-    using Eco.Configuration;
     using Eco.DataRepresentation;
     using Eco.Exceptions;
     using Eco.Framework;
-    using Eco.Installation;
     using Eco.Interfaces;
     using Eco.Internal.Units;
     using Eco.Persistence;
@@ -143,7 +141,7 @@ namespace Eco.Internal
 
         private void FillInMembers(IClass UmlClass, Eco.Persistence.ORMapping.ClassDefinition classDef, Eco.Persistence.Connection.IDatabase Database)
         {
-            int featureCount = ((System.Collections.ICollection)UmlClass.AllStructuralFeatures).Count;
+            int featureCount = UmlClass.AllStructuralFeatures.Count;
             fMemberMapperIndexByMemberIndex = new int[featureCount];
             PersistenceMapperDictionary mapperDictionary;
             if (Database != null)

@@ -6,7 +6,7 @@ using Eco.Persistence.Connection;
 namespace Eco.Internal
 {
 	[TUnitName("Eco.Internal.BoldSQLQuery")]
-	public class TBoldSQLNameSpace
+	public partial class TBoldSQLNameSpace
 	{
 		private StringCollection fUsedNames;
 

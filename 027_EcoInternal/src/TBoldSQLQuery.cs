@@ -12,7 +12,7 @@ using Eco.Support;
 namespace Eco.Internal
 {
 	[TUnitName("Eco.Internal.BoldSQLQuery")]
-	public class TBoldSQLQuery
+	public partial class TBoldSQLQuery
 	{
 		private TBoldSQLQueryMode fMode;
 

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 namespace Eco.Internal
 {
 	[global::Elrevia.Delphi.TUnitName("Eco.Internal.BoldSQLQuery")]
-	public class TBoldSqlAliasReferenceList : ArrayList
+	public partial class TBoldSqlAliasReferenceList : ArrayList
 	{
 		private TBoldSQLAliasReference Get(int Index)
 		{

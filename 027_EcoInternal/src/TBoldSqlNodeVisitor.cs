@@ -1,7 +1,6 @@
 using Elrevia.Delphi;
 using Eco.Internal;
 using Eco.Internal.Units;
-using Eco.Reflection;
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,15 +1,4 @@
-using Eco.Util;
-using Eco.Util.Collections;
-using Eco.Util.Expression;
-using Ah = Eco.Util.AbstractHandles;
-using Eco.Util.Attributes;
-using Eco.Services.ObjectManagement;
 using Eco.Interfaces;
-using Fh = Eco.Util.FuncHandles;
-using Ch = Eco.Util.ConstantHandles;
-using Eco.Debug.Implementation;
-using Eco.Debug.BuilderSupport;
-using Eco.Debug;
 
 using System;
 using System.ComponentModel;
@@ -20,14 +9,12 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 
 using Eco.Services;
-using Eco.System;
 
 namespace Eco.Internal
 {
 	using Eco.Persistence;
 	using Eco.Persistence.Connection;
 	using Eco.Exceptions;
-	using Eco.Persistence.Mapper;
   	using Eco.Persistence.ORMapping;
 
 	// TBoldSqlQueryParameter encapsules a parameter for an SQLQuery

@@ -8,7 +8,7 @@ using Eco.Persistence.Connection;
 namespace Eco.Internal
 {
 	[TUnitName("Eco.Internal.BoldSQLQuery")]
-	public class TBoldSqlQueryParameterList
+	public partial class TBoldSqlQueryParameterList
 	{
 		private ArrayList fList;
 

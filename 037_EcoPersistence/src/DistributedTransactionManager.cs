@@ -1,5 +1,6 @@
 using System.EnterpriseServices;
 using Eco.Persistence.Connection;
+using Eco.Internal.DefaultImpl;
 
 namespace Eco.Persistence
 {

@@ -21,7 +21,7 @@ namespace Eco.Persistence
   /// are recorded, and can be obtained with GetChangesSince from a given sync version.
   /// </summary>
   [TypeConverter("Eco.Persistence.SyncHandlerConverter, Eco.Persistence.Design, Version=4.0.0.0, Culture=neutral, PublicKeyToken=46a833be9e90de8c")]
-  [ToolboxBitmap(typeof(PersistenceMapperMultiDb), "Eco.Persistence.SyncHandler.bmp")]
+  [ToolboxBitmap(typeof(SyncHandler), "Eco.Persistence.SyncHandler.bmp")]
   [LocalizableCategory(typeof(PersistenceStringRes), "ComponentCategoryPersistence")]
   [ToolboxItem(true)]
   public class SyncHandler : AbstractSyncHandler, ISyncSink

@@ -2,6 +2,7 @@ using System;
 using System.EnterpriseServices;
 using System.Runtime.InteropServices;
 using Eco.Persistence.Connection;
+using Eco.Internal.DefaultImpl;
 
 namespace Eco.Persistence
 {

@@ -74,13 +74,13 @@ namespace Eco.Persistence
 			aConfig.SetPMapper("System.Byte[]", typeof(ByteArrayAsNexusDBBlob));
 			aConfig.SetPMapper("System.Int64", typeof(Int64AsBigInt));
 			aConfig.SetPMapper("System.Single", typeof(SingleAsFloat));
-			aConfig.SetPMapper("System.Decimal", typeof(DecimalAsDecimal));
+			aConfig.SetPMapper("System.Decimal", typeof(Nexus.DecimalAsDecimal));
 			aConfig.SetPMapper("System.Guid", typeof(GuidAsGuid));
 			aConfig.SetPMapper("System.TimeSpan", typeof(TimeSpanAsDateTime));
 			aConfig.SetPMapper("System.Boolean", typeof(BooleanAsBool));
 			// Plain strings map to VARCHAR with the empty-string marker. CLOB storage is available
 			// only through the named StringAsClob and StringAsNClob mappings.
-			aConfig.SetPMapper("System.String", typeof(StringAsVarChar));
+			aConfig.SetPMapper("System.String", typeof(Nexus.StringAsVarChar));
 			aConfig.SetPMapper("AutoInc", typeof(Int32AsAutoInc));
 			aConfig.SetPMapper("GuidAsVarChar32", typeof(GuidAsVarChar32));
 			aConfig.SetPMapper("BooleanAsYN", typeof(BooleanAsYNChar));

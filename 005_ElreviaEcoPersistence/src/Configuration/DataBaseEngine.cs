@@ -3,10 +3,9 @@ using System.ComponentModel.Design;
 using System.Runtime.Serialization.Formatters.Soap;
 using System.Xml.Serialization;
 
-using Elrevia.Eco.System;
-using Elrevia.Eco.Persistence.Connection;
+using Eco.Persistence.Connection;
 
-namespace Elrevia.Eco.Persistence.Configuration {
+namespace Eco.Persistence.Configuration {
     /// <summary>
     /// Only Unknown has an explicit value. The others are numbered in sequence after it, so
     /// inserting or reordering members renumbers every member that follows.
@@ -31,6 +30,23 @@ namespace Elrevia.Eco.Persistence.Configuration {
         SqlServer7MBCSSqlClient,
         OracleMBCS,
         InterbaseSqlDialect3MBCS,
-        DB2MBCS
+        DB2MBCS,
+        SqlServer,
+        SqlServer7,
+        MsSql,
+        Oracle9i,
+        Blackfish,
+        BlackfishSql,
+        Sybase,
+        Mysql,
+        MySql4,
+        MySql5,
+        Interbase,
+        InterbaseXE,
+        Firebird,
+        Db2Udb9,
+        NEXUSDB,
+        Ansi92,
+        Access
     }
 }

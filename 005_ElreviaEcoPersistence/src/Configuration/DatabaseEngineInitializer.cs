@@ -1,21 +1,17 @@
 using System;
 
-using Elrevia.Eco.NameMapper;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.Persistence.OQL;
-using Elrevia.Eco.Persistence.Configuration;
-using Elrevia.Eco.Persistence.Default;
-using Elrevia.Eco.Persistence.Interbase;
-using Elrevia.Eco.Persistence.Oracle;
-using Elrevia.Eco.Persistence.SqlServer;
-using Elrevia.Eco.Persistence.SqlServer.Bdp;
-using Elrevia.Eco.Persistence.SqlServer.SqlClient;
-using Elrevia.Eco.Persistence.Db2;
+using Eco.Persistence;
+using Eco.Persistence.Configuration;
+using Eco.Persistence.Default;
+using Eco.Persistence.Interbase;
+using Eco.Persistence.Oracle;
+using Eco.Persistence.SqlServer;
+using Eco.Persistence.SqlServer.Bdp;
+using Eco.Persistence.SqlServer.SqlClient;
+using Eco.Persistence.Db2;
 
-using Elrevia.Eco.Repository;
-using Elrevia.Eco.Xml;
 
-namespace Elrevia.Eco.Persistence.Configuration
+namespace Eco.Persistence.Configuration
 {	
 	/// <summary>
 	/// Static holder for the per-engine setup; the private constructor keeps it from being
@@ -91,8 +87,88 @@ namespace Elrevia.Eco.Persistence.Configuration
 				case DataBaseEngine.DB2MBCS:
 					InitializeCommonDb2MBCSSettings(sqlDatabaseConfig);
 					break;
+				case DataBaseEngine.SqlServer:
+				case DataBaseEngine.MsSql:
+				case DataBaseEngine.Sybase:
+				case DataBaseEngine.Blackfish:
+				case DataBaseEngine.BlackfishSql:
+					InitializeCommonSqlServerSettings(sqlDatabaseConfig);
+					break;
+				case DataBaseEngine.SqlServer7:
+					InitializeSqlServer7BdpSettings(sqlDatabaseConfig);
+					break;
+				case DataBaseEngine.Oracle9i:
+					InitializeCommonOracleSettings(sqlDatabaseConfig);
+					break;
+				case DataBaseEngine.Interbase:
+				case DataBaseEngine.InterbaseXE:
+				case DataBaseEngine.Firebird:
+					InitializeInterbaseCommon(sqlDatabaseConfig);
+					break;
+				case DataBaseEngine.Db2Udb9:
+					InitializeCommonDb2Settings(sqlDatabaseConfig);
+					break;
+				case DataBaseEngine.Ansi92:
+				case DataBaseEngine.Access:
+				case DataBaseEngine.NEXUSDB:
+					InitializeGenericAnsiSQL92Settings(sqlDatabaseConfig);
+					break;
+				case DataBaseEngine.Mysql:
+				case DataBaseEngine.MySql4:
+				case DataBaseEngine.MySql5:
+					InitializeMySqlSettings(sqlDatabaseConfig);
+					// The mappers registered for MySQL serve every MySQL version.
+					ApplyAttributeMappers(DataBaseEngine.Mysql, sqlDatabaseConfig);
+					break;
+			}
+			// The mappers that the provider assemblies registered for this engine come last, so
+			// they replace the settings above by name.
+			ApplyAttributeMappers(engine, sqlDatabaseConfig);
+		}
+
+		private static readonly System.Collections.Generic.List<MapperDefinition> attributeMapperList = new System.Collections.Generic.List<MapperDefinition>();
+
+		/// <summary>
+		/// The attribute mappers that provider assemblies add for an engine (PersistenceMapperBdp's
+		/// RegisterAttributeMappers, ...); InitializeDbEngineSettings applies those of its engine.
+		/// </summary>
+		public static System.Collections.Generic.List<MapperDefinition> AttributeMapperList {
+			get {
+				return attributeMapperList;
 			}
 		}
+
+		private static void ApplyAttributeMappers(DataBaseEngine engine, SqlDatabaseConfig sqlDatabaseConfig) {
+			lock (attributeMapperList) {
+				foreach (MapperDefinition definition in attributeMapperList) {
+					if (definition.Engine == engine)
+						sqlDatabaseConfig.SetPMapper(definition.Name, definition.MapperType);
+				}
+			}
+		}
+
+		#region Some initialization for MySQL and MariaDB
+
+		/// <summary>
+		/// Names take up to 64 characters; DDL statements commit on their own, so metadata changes
+		/// cannot share a transaction; date and time go into DATETIME columns (TIMESTAMP columns
+		/// only hold 1970 to 2038 and may update themselves).
+		/// </summary>
+		private static void InitializeMySqlSettings(SqlDatabaseConfig sqlDatabaseConfig) {
+			sqlDatabaseConfig.MaxDbIdentifierLength = 64;
+			sqlDatabaseConfig.MaxIndexNameLength = 64;
+			sqlDatabaseConfig.AllowMetadataChangesInTransaction = false;
+			sqlDatabaseConfig.DateTimeFormat = "\"'\"yyyy-MM-dd HH:mm:ss\"'\"";
+			sqlDatabaseConfig.DropColumnTemplate = "ALTER TABLE <TableName> DROP COLUMN <ColumnName>";
+			sqlDatabaseConfig.DropIndexTemplate = "DROP INDEX <IndexName> ON <TableName>";
+
+			sqlDatabaseConfig.SetPMapper("System.DateTime", typeof(Eco.Persistence.SqlServer.DateTimeAsDateTime));
+			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Eco.Persistence.MySql.Int64AsBigInt));
+			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Eco.Persistence.MySql.Bdp.ByteArrayAsBdpBlob));
+			sqlDatabaseConfig.SetPMapper("StringAsText", typeof(Eco.Persistence.MySql.Bdp.StringAsLongText));
+		}
+
+		#endregion
 
 		private static void SetCommonDbSettings(SqlDatabaseConfig sqlDatabaseConfig) {
 			// Resets the basic properties so a config that was set up for another engine earlier
@@ -104,24 +180,24 @@ namespace Elrevia.Eco.Persistence.Configuration
 			sqlDatabaseConfig.PersistenceMappers.Clear();
 			// We set defaults for the most common simple singlecolumnattributemapping classes 
 			// for all databases
-			sqlDatabaseConfig.SetPMapper("System.String", typeof(Elrevia.Eco.Persistence.Default.StringAsVarChar));
-			sqlDatabaseConfig.SetPMapper("System.Boolean", typeof(Elrevia.Eco.Persistence.Default.BooleanAsInteger));
+			sqlDatabaseConfig.SetPMapper("System.String", typeof(Eco.Persistence.Default.StringAsVarChar));
+			sqlDatabaseConfig.SetPMapper("System.Boolean", typeof(Eco.Persistence.Default.BooleanAsInteger));
 			// Registered under a plain name rather than a type name, so a model has to ask for it
 			// by name; System.Boolean still maps to an integer column.
-			sqlDatabaseConfig.SetPMapper("BooleanAsYN", typeof(Elrevia.Eco.Persistence.Default.BooleanAsYNChar));
-			sqlDatabaseConfig.SetPMapper("System.Int32", typeof(Elrevia.Eco.Persistence.Default.Int32AsInteger));
-			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Elrevia.Eco.Persistence.Default.Int64AsLongInteger));
-			sqlDatabaseConfig.SetPMapper("System.Int16", typeof(Elrevia.Eco.Persistence.Default.Int16AsSmallint));
-			sqlDatabaseConfig.SetPMapper("System.Byte", typeof(Elrevia.Eco.Persistence.Default.ByteAsSmallInt));
-			sqlDatabaseConfig.SetPMapper("System.Double", typeof(Elrevia.Eco.Persistence.Default.DoubleAsDouble));
-			sqlDatabaseConfig.SetPMapper("System.Single", typeof(Elrevia.Eco.Persistence.Default.SingleAsSingle));
-			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Elrevia.Eco.Persistence.Default.CharAsChar));
-			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Elrevia.Eco.Persistence.Default.DecimalAsDecimal));
-			sqlDatabaseConfig.SetPMapper("System.DateTime", typeof(Elrevia.Eco.Persistence.Default.DateTimeAsTimeStamp));
-			sqlDatabaseConfig.SetPMapper("System.Guid", typeof(Elrevia.Eco.Persistence.Default.GuidAsVarChar32));
+			sqlDatabaseConfig.SetPMapper("BooleanAsYN", typeof(Eco.Persistence.Default.BooleanAsYNChar));
+			sqlDatabaseConfig.SetPMapper("System.Int32", typeof(Eco.Persistence.Default.Int32AsInteger));
+			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Eco.Persistence.Default.Int64AsLongInteger));
+			sqlDatabaseConfig.SetPMapper("System.Int16", typeof(Eco.Persistence.Default.Int16AsSmallint));
+			sqlDatabaseConfig.SetPMapper("System.Byte", typeof(Eco.Persistence.Default.ByteAsSmallInt));
+			sqlDatabaseConfig.SetPMapper("System.Double", typeof(Eco.Persistence.Default.DoubleAsDouble));
+			sqlDatabaseConfig.SetPMapper("System.Single", typeof(Eco.Persistence.Default.SingleAsSingle));
+			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Eco.Persistence.Default.CharAsChar));
+			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Eco.Persistence.Default.DecimalAsDecimal));
+			sqlDatabaseConfig.SetPMapper("System.DateTime", typeof(Eco.Persistence.Default.DateTimeAsTimeStamp));
+			sqlDatabaseConfig.SetPMapper("System.Guid", typeof(Eco.Persistence.Default.GuidAsVarChar32));
 			
 			// For object references we normally want to have integer columns
-			sqlDatabaseConfig.SetKeyMapper(Elrevia.Eco.Persistence.DefaultEcoIdMapper.DefaultKeyMapperName, typeof(DefaultEcoIdMapper));
+			sqlDatabaseConfig.SetKeyMapper(Eco.Persistence.DefaultEcoIdMapper.DefaultKeyMapperName, typeof(DefaultEcoIdMapper));
 			// Key mappers are looked up by these names; Interbase adds "AutoInc16" on top of this
 			// set.
 			sqlDatabaseConfig.SetKeyMapper("Attribute", typeof(AttributeKeyMapper));
@@ -142,16 +218,16 @@ namespace Elrevia.Eco.Persistence.Configuration
 			
 			// Every SetPMapper with a name already set by SetCommonDbSettings replaces that
 			// default; the last registration for a name wins.
-			sqlDatabaseConfig.SetPMapper("System.DateTime", typeof(Elrevia.Eco.Persistence.SqlServer.DateTimeAsDateTime));
-			sqlDatabaseConfig.SetPMapper("System.TimeSpan", typeof(Elrevia.Eco.Persistence.SqlServer.TimeSpanAsDateTime));
-			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Elrevia.Eco.Persistence.SqlServer.DecimalAsDecimal));
-			sqlDatabaseConfig.SetPMapper("System.Single", typeof(Elrevia.Eco.Persistence.SqlServer.SingleAsReal));
-			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Elrevia.Eco.Persistence.SqlServer.Int64AsLongInteger));
-			sqlDatabaseConfig.SetPMapper("AutoInc", typeof(Elrevia.Eco.Persistence.SqlServer.Int32AsAutoInc));
-			sqlDatabaseConfig.SetPMapper("System.Byte", typeof(Elrevia.Eco.Persistence.SqlServer.ByteAsTinyInt));
-			sqlDatabaseConfig.SetPMapper("System.Boolean", typeof(Elrevia.Eco.Persistence.SqlServer.BooleanAsBit));
+			sqlDatabaseConfig.SetPMapper("System.DateTime", typeof(Eco.Persistence.SqlServer.DateTimeAsDateTime));
+			sqlDatabaseConfig.SetPMapper("System.TimeSpan", typeof(Eco.Persistence.SqlServer.TimeSpanAsDateTime));
+			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Eco.Persistence.SqlServer.DecimalAsDecimal));
+			sqlDatabaseConfig.SetPMapper("System.Single", typeof(Eco.Persistence.SqlServer.SingleAsReal));
+			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Eco.Persistence.SqlServer.Int64AsLongInteger));
+			sqlDatabaseConfig.SetPMapper("AutoInc", typeof(Eco.Persistence.SqlServer.Int32AsAutoInc));
+			sqlDatabaseConfig.SetPMapper("System.Byte", typeof(Eco.Persistence.SqlServer.ByteAsTinyInt));
+			sqlDatabaseConfig.SetPMapper("System.Boolean", typeof(Eco.Persistence.SqlServer.BooleanAsBit));
 			// Keeps the integer boolean reachable by name, since System.Boolean now maps to bit.
-			sqlDatabaseConfig.SetPMapper("BooleanAsInteger", typeof(Elrevia.Eco.Persistence.Default.BooleanAsInteger));
+			sqlDatabaseConfig.SetPMapper("BooleanAsInteger", typeof(Eco.Persistence.Default.BooleanAsInteger));
 		}
 
 		/// <summary>
@@ -161,10 +237,10 @@ namespace Elrevia.Eco.Persistence.Configuration
 		private static void InitializeCommonSqlServerSettingsBdp(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeCommonSqlServerSettings(sqlDatabaseConfig);
 
-			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Elrevia.Eco.Persistence.SqlServer.Bdp.ByteArrayAsImage));
-			sqlDatabaseConfig.SetPMapper("System.Byte", typeof(Elrevia.Eco.Persistence.SqlServer.Bdp.ByteAsTinyInt));
-			sqlDatabaseConfig.SetPMapper("StringAsText", typeof(Elrevia.Eco.Persistence.SqlServer.Bdp.StringAsText));
-			sqlDatabaseConfig.SetPMapper("StringAsNText", typeof(Elrevia.Eco.Persistence.SqlServer.Bdp.StringAsNText));
+			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Eco.Persistence.SqlServer.Bdp.ByteArrayAsImage));
+			sqlDatabaseConfig.SetPMapper("System.Byte", typeof(Eco.Persistence.SqlServer.Bdp.ByteAsTinyInt));
+			sqlDatabaseConfig.SetPMapper("StringAsText", typeof(Eco.Persistence.SqlServer.Bdp.StringAsText));
+			sqlDatabaseConfig.SetPMapper("StringAsNText", typeof(Eco.Persistence.SqlServer.Bdp.StringAsNText));
 		}
 
 		/// <summary>
@@ -173,9 +249,9 @@ namespace Elrevia.Eco.Persistence.Configuration
 		private static void InitializeCommonSqlServerSettingsSqlClient(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeCommonSqlServerSettings(sqlDatabaseConfig);
 
-			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Elrevia.Eco.Persistence.SqlServer.SqlClient.ByteArrayAsImage));
-			sqlDatabaseConfig.SetPMapper("StringAsText", typeof(Elrevia.Eco.Persistence.SqlServer.SqlClient.StringAsText));
-			sqlDatabaseConfig.SetPMapper("StringAsNText", typeof(Elrevia.Eco.Persistence.SqlServer.SqlClient.StringAsNText));
+			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Eco.Persistence.SqlServer.SqlClient.ByteArrayAsImage));
+			sqlDatabaseConfig.SetPMapper("StringAsText", typeof(Eco.Persistence.SqlServer.SqlClient.StringAsText));
+			sqlDatabaseConfig.SetPMapper("StringAsNText", typeof(Eco.Persistence.SqlServer.SqlClient.StringAsNText));
 		}
 
 		/// <summary>
@@ -185,15 +261,15 @@ namespace Elrevia.Eco.Persistence.Configuration
 		private static void InitializeSqlServerMBCSBdpSettings(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeCommonSqlServerSettingsBdp(sqlDatabaseConfig);
 			
-			sqlDatabaseConfig.SetPMapper("System.String", typeof(Elrevia.Eco.Persistence.Default.StringAsNVarChar));
-			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Elrevia.Eco.Persistence.Default.CharAsNChar));
+			sqlDatabaseConfig.SetPMapper("System.String", typeof(Eco.Persistence.Default.StringAsNVarChar));
+			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Eco.Persistence.Default.CharAsNChar));
 		}
 
 		private static void InitializeSqlServerMBCSSqlClientSettings(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeCommonSqlServerSettingsSqlClient(sqlDatabaseConfig);
 			
-			sqlDatabaseConfig.SetPMapper("System.String", typeof(Elrevia.Eco.Persistence.Default.StringAsNVarChar));
-			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Elrevia.Eco.Persistence.Default.CharAsNChar));
+			sqlDatabaseConfig.SetPMapper("System.String", typeof(Eco.Persistence.Default.StringAsNVarChar));
+			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Eco.Persistence.Default.CharAsNChar));
 		}
 
 		/// <summary>
@@ -203,25 +279,25 @@ namespace Elrevia.Eco.Persistence.Configuration
 		private static void InitializeSqlServer7BdpSettings(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeCommonSqlServerSettingsBdp(sqlDatabaseConfig);
 
-			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Elrevia.Eco.Persistence.SqlServer.DecimalAsDecimal28));
+			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Eco.Persistence.SqlServer.DecimalAsDecimal28));
 		}
 
 		private static void InitializeSqlServer7SqlClientSettings(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeCommonSqlServerSettingsSqlClient(sqlDatabaseConfig);
 
-			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Elrevia.Eco.Persistence.SqlServer.DecimalAsDecimal28));
+			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Eco.Persistence.SqlServer.DecimalAsDecimal28));
 		}
 
 		private static void InitializeSqlServer7MBCSBdpSettings(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeSqlServerMBCSBdpSettings(sqlDatabaseConfig);
 
-			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Elrevia.Eco.Persistence.SqlServer.DecimalAsDecimal28));
+			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Eco.Persistence.SqlServer.DecimalAsDecimal28));
 		}
 		
 		private static void InitializeSqlServer7MBCSSqlClientSettings(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeSqlServerMBCSSqlClientSettings(sqlDatabaseConfig);
 
-			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Elrevia.Eco.Persistence.SqlServer.DecimalAsDecimal28));
+			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Eco.Persistence.SqlServer.DecimalAsDecimal28));
 		}
 
 		/// <summary>
@@ -245,13 +321,13 @@ namespace Elrevia.Eco.Persistence.Configuration
 			// '2024-01-31'.
 			sqlDatabaseConfig.DateTimeFormat = "\"'\"yyyy-MM-dd\"'\"";
 
-			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Elrevia.Eco.Persistence.Interbase.ByteArrayAsBdpBlob));
-			sqlDatabaseConfig.SetPMapper("StringAsBlob", typeof(Elrevia.Eco.Persistence.Interbase.StringAsBdpBlob));
-			sqlDatabaseConfig.SetPMapper("System.TimeSpan", typeof(Elrevia.Eco.Persistence.Default.TimeSpanAsTimeStamp));
-			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Elrevia.Eco.Persistence.Interbase.DecimalAsDecimal));
-			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Elrevia.Eco.Persistence.Interbase.Int64AsLongInteger));
-			sqlDatabaseConfig.SetPMapper("AutoInc", typeof(Elrevia.Eco.Persistence.Interbase.Int32AsAutoInc));
-			sqlDatabaseConfig.SetPMapper("AutoInc16", typeof(Elrevia.Eco.Persistence.Interbase.Int16AsAutoInc));
+			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Eco.Persistence.Interbase.ByteArrayAsBdpBlob));
+			sqlDatabaseConfig.SetPMapper("StringAsBlob", typeof(Eco.Persistence.Interbase.StringAsBdpBlob));
+			sqlDatabaseConfig.SetPMapper("System.TimeSpan", typeof(Eco.Persistence.Default.TimeSpanAsTimeStamp));
+			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Eco.Persistence.Interbase.DecimalAsDecimal));
+			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Eco.Persistence.Interbase.Int64AsLongInteger));
+			sqlDatabaseConfig.SetPMapper("AutoInc", typeof(Eco.Persistence.Interbase.Int32AsAutoInc));
+			sqlDatabaseConfig.SetPMapper("AutoInc16", typeof(Eco.Persistence.Interbase.Int16AsAutoInc));
 			
 			
 			// Only Interbase dialect 3 registers this key mapper, alongside the AutoInc16
@@ -262,8 +338,8 @@ namespace Elrevia.Eco.Persistence.Configuration
 		private static void InitializeInterbaseCommonMBCS(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeInterbaseCommon(sqlDatabaseConfig);
 
-			sqlDatabaseConfig.SetPMapper("System.String", typeof(Elrevia.Eco.Persistence.Interbase.StringAsNCharUnicode));
-			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Elrevia.Eco.Persistence.Interbase.CharAsNCharUnicode));
+			sqlDatabaseConfig.SetPMapper("System.String", typeof(Eco.Persistence.Interbase.StringAsNCharUnicode));
+			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Eco.Persistence.Interbase.CharAsNCharUnicode));
 		}
 
 		/// <summary>
@@ -275,8 +351,8 @@ namespace Elrevia.Eco.Persistence.Configuration
 			sqlDatabaseConfig.MaxDbIdentifierLength = 31;
 			sqlDatabaseConfig.AllowMetadataChangesInTransaction = true;
 			
-			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Elrevia.Eco.Persistence.Interbase.ByteArrayAsBdpBlob));
-			sqlDatabaseConfig.SetPMapper("StringAsBlob", typeof(Elrevia.Eco.Persistence.Interbase.StringAsBdpBlob));
+			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Eco.Persistence.Interbase.ByteArrayAsBdpBlob));
+			sqlDatabaseConfig.SetPMapper("StringAsBlob", typeof(Eco.Persistence.Interbase.StringAsBdpBlob));
 		}
 
 		#endregion
@@ -308,25 +384,25 @@ namespace Elrevia.Eco.Persistence.Configuration
 			sqlDatabaseConfig.DropColumnTemplate = "ALTER TABLE <TableName> DROP COLUMN <ColumnName>";
 			sqlDatabaseConfig.MaxIndexNameLength = 30;
 			sqlDatabaseConfig.MaxDbIdentifierLength = 30;
-			sqlDatabaseConfig.SetPMapper("System.String", typeof(Elrevia.Eco.Persistence.Oracle.StringAsVarChar2));
-			sqlDatabaseConfig.SetPMapper("System.Int32", typeof(Elrevia.Eco.Persistence.Oracle.Int32AsNumber));
-			sqlDatabaseConfig.SetPMapper("System.Int16", typeof(Elrevia.Eco.Persistence.Oracle.Int16AsNumber));
-			sqlDatabaseConfig.SetPMapper("System.Byte", typeof(Elrevia.Eco.Persistence.Oracle.ByteAsSmallInt));
-			sqlDatabaseConfig.SetPMapper("System.Double", typeof(Elrevia.Eco.Persistence.Oracle.DoubleAsNumber));
-			sqlDatabaseConfig.SetPMapper("System.Single", typeof(Elrevia.Eco.Persistence.Oracle.SingleAsSingle));
-			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Elrevia.Eco.Persistence.Oracle.ByteArrayAsBlob));
-			sqlDatabaseConfig.SetPMapper("StringAsClob", typeof(Elrevia.Eco.Persistence.Oracle.StringAsClob));
-			sqlDatabaseConfig.SetPMapper("System.DateTime", typeof(Elrevia.Eco.Persistence.Oracle.DateTimeAsDate));
-			sqlDatabaseConfig.SetPMapper("System.Boolean", typeof(Elrevia.Eco.Persistence.Oracle.BooleanAsInteger));
-			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Elrevia.Eco.Persistence.Oracle.DecimalAsDecimal));
-			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Elrevia.Eco.Persistence.Oracle.Int64AsLongInteger));
-			sqlDatabaseConfig.SetPMapper("StringAsNClob", typeof(Elrevia.Eco.Persistence.Oracle.StringAsNClob));
+			sqlDatabaseConfig.SetPMapper("System.String", typeof(Eco.Persistence.Oracle.StringAsVarChar2));
+			sqlDatabaseConfig.SetPMapper("System.Int32", typeof(Eco.Persistence.Oracle.Int32AsNumber));
+			sqlDatabaseConfig.SetPMapper("System.Int16", typeof(Eco.Persistence.Oracle.Int16AsNumber));
+			sqlDatabaseConfig.SetPMapper("System.Byte", typeof(Eco.Persistence.Oracle.ByteAsSmallInt));
+			sqlDatabaseConfig.SetPMapper("System.Double", typeof(Eco.Persistence.Oracle.DoubleAsNumber));
+			sqlDatabaseConfig.SetPMapper("System.Single", typeof(Eco.Persistence.Oracle.SingleAsSingle));
+			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Eco.Persistence.Oracle.ByteArrayAsBlob));
+			sqlDatabaseConfig.SetPMapper("StringAsClob", typeof(Eco.Persistence.Oracle.StringAsClob));
+			sqlDatabaseConfig.SetPMapper("System.DateTime", typeof(Eco.Persistence.Oracle.DateTimeAsDate));
+			sqlDatabaseConfig.SetPMapper("System.Boolean", typeof(Eco.Persistence.Oracle.BooleanAsInteger));
+			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Eco.Persistence.Oracle.DecimalAsDecimal));
+			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Eco.Persistence.Oracle.Int64AsLongInteger));
+			sqlDatabaseConfig.SetPMapper("StringAsNClob", typeof(Eco.Persistence.Oracle.StringAsNClob));
 		}
 
 		private static void InitializeOracleMBCSSettings(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeCommonOracleSettings(sqlDatabaseConfig);
-			sqlDatabaseConfig.SetPMapper("System.String", typeof(Elrevia.Eco.Persistence.Default.StringAsNVarChar));
-			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Elrevia.Eco.Persistence.Default.CharAsNChar));
+			sqlDatabaseConfig.SetPMapper("System.String", typeof(Eco.Persistence.Default.StringAsNVarChar));
+			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Eco.Persistence.Default.CharAsNChar));
 		}
 		#endregion
 
@@ -346,19 +422,19 @@ namespace Elrevia.Eco.Persistence.Configuration
 
 			// DB2 reuses the blob and clob mapper classes from the Oracle namespace for these two
 			// names.
-			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Elrevia.Eco.Persistence.Oracle.ByteArrayAsBlob));
-			sqlDatabaseConfig.SetPMapper("StringAsClob", typeof(Elrevia.Eco.Persistence.Oracle.StringAsClob));
-			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Elrevia.Eco.Persistence.Db2.DecimalAsDecimal));
-			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Elrevia.Eco.Persistence.Db2.Int64AsLongInteger));
-			sqlDatabaseConfig.SetPMapper("System.Single", typeof(Elrevia.Eco.Persistence.Db2.SingleAsFloat));
-			sqlDatabaseConfig.SetPMapper("StringAsDBClob", typeof(Elrevia.Eco.Persistence.Db2.StringAsDbClob));
+			sqlDatabaseConfig.SetPMapper("System.Byte[]", typeof(Eco.Persistence.Oracle.ByteArrayAsBlob));
+			sqlDatabaseConfig.SetPMapper("StringAsClob", typeof(Eco.Persistence.Oracle.StringAsClob));
+			sqlDatabaseConfig.SetPMapper("System.Decimal", typeof(Eco.Persistence.Db2.DecimalAsDecimal));
+			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Eco.Persistence.Db2.Int64AsLongInteger));
+			sqlDatabaseConfig.SetPMapper("System.Single", typeof(Eco.Persistence.Db2.SingleAsFloat));
+			sqlDatabaseConfig.SetPMapper("StringAsDBClob", typeof(Eco.Persistence.Db2.StringAsDbClob));
 		}
 
 		private static void InitializeCommonDb2MBCSSettings(SqlDatabaseConfig sqlDatabaseConfig) {
 			InitializeCommonDb2Settings(sqlDatabaseConfig);
 			
-			sqlDatabaseConfig.SetPMapper("System.String", typeof(Elrevia.Eco.Persistence.Default.StringAsNVarChar));
-			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Elrevia.Eco.Persistence.Default.CharAsNChar));
+			sqlDatabaseConfig.SetPMapper("System.String", typeof(Eco.Persistence.Default.StringAsNVarChar));
+			sqlDatabaseConfig.SetPMapper("System.Char", typeof(Eco.Persistence.Default.CharAsNChar));
 		}
 
 		#endregion

@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Persistence.Configuration {
+namespace Eco.Persistence.Configuration {
 	/// <summary>
 	/// Holds no members; it only exists as a type.
 	/// </summary>

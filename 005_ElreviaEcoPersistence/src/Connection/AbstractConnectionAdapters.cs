@@ -1,9 +1,10 @@
-namespace Elrevia.Eco.Persistence.Connection {
+namespace Eco.Persistence.Connection {
 	using System;
 	using System.Collections;
 	using System.Collections.Specialized;
 	using System.Data;
-	using Elrevia.Eco.Globalization;
+	using Eco.Globalization;
+	using Eco.Persistence.Configuration;
 
 	[global::System.Serializable]
 	public class DatabaseOperationFailedException : Exception {
@@ -25,18 +26,55 @@ namespace Elrevia.Eco.Persistence.Connection {
 		private int _startCount = 0, _commitCount = 0, _rollbackCount = 0;
 		private System.DateTime _opensince;
 
-		public abstract StringCollection AllTableNames(string pattern, bool systemTables);
-		public abstract bool SupportsDefaultColumnValues { get; }
-		public abstract string GetPrimaryIndexColumnsForTable(string tableName);
+		/// <summary>
+		/// Subclasses override one of the two forms: the user tables (and, when systemTables, the
+		/// system tables) whose names match pattern, or only the user tables.
+		/// </summary>
+		public virtual StringCollection AllTableNames(string pattern, bool systemTables) {
+			return AllTableNames(pattern);
+		}
+		public virtual StringCollection AllTableNames(string pattern) {
+			return AllTableNames(pattern, false);
+		}
+		public virtual bool SupportsDefaultColumnValues { get { return true; } }
+		/// <summary>
+		/// The first column of the table's primary key, read from the index definitions (the rows
+		/// with a PKeyName); empty when the table has none.
+		/// </summary>
+		public virtual string GetPrimaryIndexColumnsForTable(string tableName) {
+			DataTable indices = GetIndexDefsForTable(tableName);
+			if (indices != null && indices.Columns.Contains("PKeyName"))
+				foreach (DataRow row in indices.Rows)
+					if (row["PKeyName"].ToString().Length > 0)
+						return row["ColumnName"].ToString();
+			return "";
+		}
 		public abstract DataTable GetIndexDefsForTable(string tableName);
 		public abstract IDbConnection DbConnection {
 			get;
 		}
 		protected abstract AbstractIQueryImpl CreateCommand();
-		internal abstract string HandleCommandParameters(string commandText, IDataParameterCollection parameters);
+		protected abstract string HandleCommandParameters(string commandText, IDataParameterCollection parameters);
+		// The queries of this connection have the text rewritten for the provider through this.
+		internal string HandleParameters(string commandText, IDataParameterCollection parameters) {
+			return HandleCommandParameters(commandText, parameters);
+		}
 		private bool _disposed = false;
 
+		private readonly SqlDatabaseConfig config;
+
 		protected AbstractIDatabaseImpl() {
+		}
+
+		protected AbstractIDatabaseImpl(SqlDatabaseConfig config) {
+			this.config = config;
+		}
+
+		/// <summary>How the framework talks to this database.</summary>
+		public SqlDatabaseConfig Config {
+			get {
+				return config;
+			}
 		}
 
 		protected void EnsureConnected() {
@@ -185,7 +223,7 @@ namespace Elrevia.Eco.Persistence.Connection {
 		/// A parameter is a colon followed by letters, digits or underscores; for "a=:p_1+1" this
 		/// yields pre "a=", name "p_1", remainder "+1". A bare colon gives an empty name.
 		/// </summary>
-		private bool FindParameter(string commandText, out string pre, out string parameterName, out string remainder) {
+		private static bool FindParameter(string commandText, out string pre, out string parameterName, out string remainder) {
 			int index = commandText.IndexOf(':');
 			if (index == -1) {
 				pre = "";
@@ -248,7 +286,7 @@ namespace Elrevia.Eco.Persistence.Connection {
 		/// appearance. For "x=:b and y=:a" with [a, b], b moves to index 0 and the text becomes
 		/// "x=? and y=?".
 		/// </summary>
-		protected string ConvertParametersToQuestionMarks(string commandText, IDataParameterCollection parameters) {
+		protected static string ConvertParametersToQuestionMarks(string commandText, IDataParameterCollection parameters) {
 			string s = commandText;
 			string prefix, param;
 			string res = "";

@@ -1,7 +1,7 @@
-namespace Elrevia.Eco.Persistence.Connection {
+namespace Eco.Persistence.Connection {
 	using System;
 	using System.Data;
-	using Elrevia.Eco.Globalization;
+	using Eco.Globalization;
 
 	/// <summary>
 	/// Wraps one provider command for both reading and executing; one instance is handed out per
@@ -41,14 +41,24 @@ namespace Elrevia.Eco.Persistence.Connection {
 		public virtual void Close() {
 			cadapter.closedQueriesCount++;
 			try {
-				dataReader.Close();
-				ReleaseReader();
-				_command.CommandText = "";
-				_command.Parameters.Clear();
+				InternalClose();
 			} finally {
 				if (ImplicitTransactionStarted)
 					EndImplicitTransaction();
 			}
+		}
+
+		/// <summary>Ends the reading: the reader is closed and the command emptied for its next use.</summary>
+		protected virtual void InternalClose() {
+			dataReader.Close();
+			ReleaseReader();
+			_command.CommandText = "";
+			_command.Parameters.Clear();
+		}
+
+		/// <summary>The type of a parameter as error messages show it.</summary>
+		protected virtual string GetParameterTypeDescription(IDataParameter p) {
+			return p.DbType.ToString();
 		}
 
 		public void Next() {
@@ -118,7 +128,11 @@ namespace Elrevia.Eco.Persistence.Connection {
 			int index = DbCommand.Parameters.IndexOf(value);
 			if (index != -1)
 				return (IDataParameter)DbCommand.Parameters[value];
-			return CreateParam(value);
+			// Providers whose CreateParam only makes the parameter get it added here.
+			IDataParameter param = CreateParam(value);
+			if (!DbCommand.Parameters.Contains(param))
+				DbCommand.Parameters.Add(param);
+			return param;
 		}
 
 		void IQueryBase.AssignSqlText(string sql) {
@@ -146,7 +160,7 @@ namespace Elrevia.Eco.Persistence.Connection {
 		/// </summary>
 		public virtual void ExecSql() {
 			try {
-				_command.CommandText = cadapter.HandleCommandParameters(_sqltext, DbCommand.Parameters);
+				_command.CommandText = cadapter.HandleParameters(_sqltext, DbCommand.Parameters);
 				rowsAffected = _command.ExecuteNonQuery();
 				DbCommand.CommandText = "";
 				DbCommand.Parameters.Clear();
@@ -161,6 +175,7 @@ namespace Elrevia.Eco.Persistence.Connection {
 						exceptionMessage += param.Value.ToString();
 					else
 						exceptionMessage += "null";
+					exceptionMessage += " " + GetParameterTypeDescription(param);
 				}
 				exceptionMessage += "\r\n" + exc.Message;
 				throw new DatabaseOperationFailedException(exceptionMessage, exc);
@@ -253,7 +268,7 @@ namespace Elrevia.Eco.Persistence.Connection {
 
 		protected virtual void CreateReader() {
 			try {
-				DbCommand.CommandText = cadapter.HandleCommandParameters(_sqltext, DbCommand.Parameters);
+				DbCommand.CommandText = cadapter.HandleParameters(_sqltext, DbCommand.Parameters);
 			} catch (Exception exc) {
 				string exceptionMessage = ResManager.GetString(this, "sErrorHandlingSQL", _sqltext);
 				exceptionMessage += "\r\n" + exc.Message;

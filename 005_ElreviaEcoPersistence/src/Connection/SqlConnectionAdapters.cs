@@ -1,4 +1,4 @@
-namespace Elrevia.Eco.Persistence.Connection {
+namespace Eco.Persistence.Connection {
 	using System;
 	using System.Data;
 	using System.Data.SqlClient;
@@ -80,7 +80,7 @@ namespace Elrevia.Eco.Persistence.Connection {
 		/// <summary>
 		/// SqlClient expects named parameters with an "@" prefix.
 		/// </summary>
-		internal override string HandleCommandParameters(string commandText, IDataParameterCollection parameters) {
+		protected override string HandleCommandParameters(string commandText, IDataParameterCollection parameters) {
 			return base.ConvertParametersToAtPrefix(commandText, parameters);
 		}
 	}

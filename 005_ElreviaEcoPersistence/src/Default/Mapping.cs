@@ -2,10 +2,10 @@ using System;
 using System.Data;
 using System.Globalization;
 
-using Elrevia.Eco.Globalization;
-using Elrevia.Eco.Persistence.Configuration;
+using Eco.Globalization;
+using Eco.Persistence.Configuration;
 
-namespace Elrevia.Eco.Persistence.Default
+namespace Eco.Persistence.Default
 {
 	/// <summary>
 	/// Exception class thrown when column is used with invalid datatype.
@@ -130,6 +130,29 @@ namespace Elrevia.Eco.Persistence.Default
 			}
 			// Strictly less: a difference of exactly 2 seconds counts as not equal.
 			return ts < new TimeSpan(0, 0, 2);
+		}
+
+		/// <summary>
+		/// The date that time spans kept in date/time columns count from (a column holds the time
+		/// that far after it).
+		/// </summary>
+		public static readonly DateTime TimeSpanBaseDate = new DateTime(1900, 1, 1);
+
+		/// <summary>
+		/// Two byte arrays are equal when both are null or both hold the same bytes; a value of
+		/// another type is never equal.
+		/// </summary>
+		public static Boolean ByteArraysAreEqual(Object value, Object columnValue) {
+			byte[] a = value as byte[];
+			byte[] b = columnValue as byte[];
+			if (a == null || b == null)
+				return value == null && columnValue == null;
+			if (a.Length != b.Length)
+				return false;
+			for (int i = 0; i < a.Length; i++)
+				if (a[i] != b[i])
+					return false;
+			return true;
 		}
 
 		/// <summary>

@@ -1,11 +1,11 @@
-namespace Elrevia.Eco.Persistence.ORMapping
+namespace Eco.Persistence.ORMapping
 {
-	using Elrevia.Eco.Persistence.Configuration;
-	using Elrevia.Eco.UmlRt;
+	using Eco.Persistence.Configuration;
+	using Eco.UmlRt;
 	using System;
 	using System.Text;
 
-	abstract class Common
+	abstract partial class Common
 	{
 		//Methods
 		internal static string TranslateName(

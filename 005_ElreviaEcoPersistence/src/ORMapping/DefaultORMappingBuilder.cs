@@ -6,14 +6,12 @@ using System.ComponentModel.Design;
 using System.Collections;
 using System.Collections.Specialized;
 
-using Elrevia.Eco.Globalization;
+using Eco.Globalization;
 using Elrevia.Data.Schema;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.Base.Expressions;
-using Elrevia.Eco.System;
-using Elrevia.Eco.Persistence.Connection;
-using Elrevia.Eco.Persistence.Configuration;
-using Elrevia.Eco.Persistence.ORMapping;
+using Eco.UmlRt;
+using Eco.Persistence.Connection;
+using Eco.Persistence.Configuration;
+using Eco.Persistence.ORMapping;
 
 /*
 Tabled inheritance with an even table is done in the following way :
@@ -48,7 +46,7 @@ Aliases
     (uses MyConcretA as alias, as it's the mainalias where the rest of MyConcretA things are)
 */
 
-namespace Elrevia.Eco.Persistence.ORMapping {
+namespace Eco.Persistence.ORMapping {
     /// <summary>A mapping provider that builds a default object-relational mapping from the model.</summary>
     [System.ComponentModel.ToolboxItem(true)]
 	[System.Drawing.ToolboxBitmap(typeof(DefaultORMappingBuilder), "Elrevia.Eco.Persistence.ORMapping.DefaultORMappingBuilder.bmp")]
@@ -204,7 +202,7 @@ namespace Elrevia.Eco.Persistence.ORMapping {
             IdKeyName = "EcoKey";
             IdKeySignature = "System.Int32";
             IdColumnName = "BOLD_ID";
-            IdMapperName = Elrevia.Eco.Persistence.DefaultEcoIdMapper.DefaultKeyMapperName;
+            IdMapperName = Eco.Persistence.DefaultEcoIdMapper.DefaultKeyMapperName;
             
             // Type discriminator
             TypeDiscriminatorName = "EcoType";
@@ -223,7 +221,7 @@ namespace Elrevia.Eco.Persistence.ORMapping {
             IdKeyName = "EcoKey";
             IdKeySignature = "System.Int32";
             IdColumnName = "ECO_ID";
-            IdMapperName = Elrevia.Eco.Persistence.DefaultEcoIdMapper.DefaultKeyMapperName;
+            IdMapperName = Eco.Persistence.DefaultEcoIdMapper.DefaultKeyMapperName;
             
             // Type discriminator
             TypeDiscriminatorName = "EcoType";

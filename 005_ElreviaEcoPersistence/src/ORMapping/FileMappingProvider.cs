@@ -5,20 +5,20 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Xml;
-using Elrevia.Eco.Diagnostics;
-using Elrevia.Eco.Handles;
-using Elrevia.Eco.Globalization;
-using Elrevia.Eco.Persistence.Connection;
-using Elrevia.Eco.Persistence.Configuration;
-using Elrevia.Eco.Persistence;
-using Elrevia.Eco.UmlRt;
-using Elrevia.Eco.UmlRt.Configuration;
-using Elrevia.Eco.UmlRt.Serialization;
-using Elrevia.Eco.UmlRt.UmlUtility;
+using Eco.Diagnostics;
+using Eco.Handles;
+using Eco.Globalization;
+using Eco.Persistence.Connection;
+using Eco.Persistence.Configuration;
+using Eco.Persistence;
+using Eco.UmlRt;
+using Eco.UmlRt.Configuration;
+using Eco.UmlRt.Serialization;
+using Eco.UmlRt.UmlUtility;
 using System.Data.Common;
 using System.ComponentModel.Design.Serialization;
 
-namespace Elrevia.Eco.Persistence.ORMapping
+namespace Eco.Persistence.ORMapping
 {
 	//**************************************************************
 	// Mapping data provider (XML file or database)

@@ -536,9 +536,9 @@ namespace Eco.Persistence.Units {
     /// </summary>
     private static class SelectQueryTypeRefs {
       
-      private static Eco.Persistence.Units.TSelectQuery TSelectQuery;
+      private static Eco.Persistence.TSelectQuery TSelectQuery;
       
-      private static Eco.Persistence.Units.TKeyJoinPair TKeyJoinPair;
+      private static Eco.Persistence.TKeyJoinPair TKeyJoinPair;
     }
   }
 }

@@ -294,7 +294,7 @@ public sealed class AbstractPersistenceHandleDB
 
     private static class PersistenceHandleTypeCache
     {
-        private static Eco.Persistence.Internal.AbstractPersistenceHandleDB AbstractPersistenceHandleDB;
+        private static Eco.Persistence.Internal.Units.AbstractPersistenceHandleDB AbstractPersistenceHandleDB;
     }
 }
 }
@@ -312,7 +312,7 @@ namespace Eco.Internal
     [StructLayoutAttribute(LayoutKind.Auto)]
     internal struct ObjectIdChanges
     {
-        public InternalUtility Owner;
+        public Eco.Internal.DefaultImpl.InternalUtility Owner;
         public Eco.DataRepresentation.ObjectIdCollection DeletedObjectIDList;
         public Eco.DataRepresentation.ObjectIdCollection ModifiedObjectIDList;
         public Eco.DataRepresentation.ObjectIdCollection NewObjectIDList;
@@ -409,7 +409,8 @@ namespace Eco.Internal
         qmSelect = 0,
         qmInsert = 1,
         qmUpdate = 2,
-        qmDelete = 3
+        qmDelete = 3,
+        Select = qmSelect
     }
 
 internal partial class AddSymbol : BinarySymbol

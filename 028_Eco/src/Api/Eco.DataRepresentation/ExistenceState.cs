@@ -12,6 +12,9 @@ namespace Eco.DataRepresentation
 		Created,
 		esNotCreated = NotCreated,
 		esExisting = Existing,
-		esDeleted = Deleted
+		esDeleted = Deleted,
+		esUnassigned = NotCreated,
+		esAssigned = Existing,
+		tlMissing = Deleted
 	}
 }

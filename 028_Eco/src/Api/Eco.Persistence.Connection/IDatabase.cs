@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Data;
 using Eco.Persistence.Configuration;
 
 namespace Eco.Persistence.Connection
@@ -52,5 +53,14 @@ namespace Eco.Persistence.Connection
 
 		/// <summary>How the framework talks to this database (names, reserved words, mappers).</summary>
 		SqlDatabaseConfig Config { get; }
+
+		/// <summary>The provider's connection the database runs on.</summary>
+		IDbConnection DbConnection { get; }
+
+		/// <summary>Closes (if open) and disposes the provider's connection; a second call does nothing.</summary>
+		void DisposeConnection();
+
+		/// <summary>The indices of the table: one row per index column, with (at least) the columns IndexName and ColumnName.</summary>
+		DataTable GetIndexDefsForTable(string tableName);
 	}
 }

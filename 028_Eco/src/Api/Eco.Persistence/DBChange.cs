@@ -61,6 +61,12 @@ namespace Eco.Persistence
 		}
 
 		/// <summary>A deletion outweighs a creation, which outweighs member changes.</summary>
+		/// <summary>The member (index in the class's structural features) changed; the same as AddChangedMember.</summary>
+		public void MemberChanged(int memberId)
+		{
+			AddChangedMember(memberId);
+		}
+
 		public ChangeKind Kind
 		{
 			get

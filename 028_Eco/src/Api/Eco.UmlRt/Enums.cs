@@ -27,7 +27,10 @@ namespace Eco.UmlRt
 		aekLinkClass = ToLinkObject,
 		akBackAggregation = Normal,
 		akInnerAggregation = InnerLink,
-		akSimpleLink = ToLinkObject
+		akSimpleLink = ToLinkObject,
+		ak_composite = Normal,
+		ak_whole = InnerLink,
+		keCompositionPart = InnerLink
 	}
 
 	public enum AggregationKind
@@ -89,7 +92,8 @@ namespace Eco.UmlRt
 		Freeze,
 		DbAssign,
 		saFreeze = Freeze,
-		keFreeze = Freeze
+		keFreeze = Freeze,
+		keWriteOnce = DbAssign
 	}
 
 	public enum ScopeKind

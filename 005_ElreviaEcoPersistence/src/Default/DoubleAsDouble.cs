@@ -1,0 +1,43 @@
+using System;
+using System.Data;
+using System.Globalization;
+using Eco.Persistence.Configuration;
+using Eco.Persistence.Connection;
+using Eco.Persistence.Default;
+
+namespace Eco.Persistence.Default
+{
+	/// <summary>
+	/// A double in a DOUBLE PRECISION column.
+	/// </summary>
+	public sealed class DoubleAsDouble : AbstractNumericSingleColumnAttribute, ISingleColumnAttributemapping
+	{
+		public string ColumnType(int length)
+		{
+			return "DOUBLE PRECISION";
+		}
+
+		public void ValueToParameter(object value, IDataParameter parameter)
+		{
+			EnsureType(value, typeof(Double));
+			parameter.DbType = DbType.Double;
+			if (value == null)
+				parameter.Value = DBNull.Value;
+			else
+				parameter.Value = value;
+		}
+
+		public void StringToParameter(string value, IDataParameter parameter)
+		{
+			ValueToParameter(MappingUtils.ConvertStringToDouble(value), parameter);
+		}
+
+		/// <summary>DBNull gives null; the provider's own type of the column is converted to the attribute type.</summary>
+		public override object ColumnToValue(object columnValue)
+		{
+			if (columnValue == null || DBNull.Value.Equals(columnValue))
+				return null;
+			return Convert.ToDouble(columnValue, CultureInfo.InvariantCulture);
+		}
+	}
+}

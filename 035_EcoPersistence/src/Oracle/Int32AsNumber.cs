@@ -1,0 +1,43 @@
+using System;
+using System.Data;
+using System.Globalization;
+using Eco.Persistence.Configuration;
+using Eco.Persistence.Connection;
+using Eco.Persistence.Default;
+
+namespace Eco.Persistence.Oracle
+{
+	/// <summary>
+	/// An int in a NUMBER(10) column.
+	/// </summary>
+	public sealed class Int32AsNumber : AbstractNumericSingleColumnAttribute, ISingleColumnAttributemapping
+	{
+		public string ColumnType(int length)
+		{
+			return "NUMBER(10)";
+		}
+
+		public void ValueToParameter(object value, IDataParameter parameter)
+		{
+			EnsureType(value, typeof(Int32));
+			parameter.DbType = DbType.Int32;
+			if (value == null)
+				parameter.Value = DBNull.Value;
+			else
+				parameter.Value = value;
+		}
+
+		public void StringToParameter(string value, IDataParameter parameter)
+		{
+			ValueToParameter(MappingUtils.ConvertStringToInt32(value), parameter);
+		}
+
+		/// <summary>DBNull gives null; the provider's own type of the column is converted to the attribute type.</summary>
+		public override object ColumnToValue(object columnValue)
+		{
+			if (columnValue == null || DBNull.Value.Equals(columnValue))
+				return null;
+			return Convert.ToInt32(columnValue, CultureInfo.InvariantCulture);
+		}
+	}
+}
