@@ -67,7 +67,7 @@ namespace Eco.Vcl.Design {
         static TEcoSpaceTypeNameProperty() {
             RuntimeHelpers.RunClassConstructor(typeof(Eco.Vcl.Design.Units.EcoSpaceTypeEditor).TypeHandle);
         }
-        public TEcoSpaceTypeNameProperty([In] IDesigner ADesigner, int APropCount)
+        public TEcoSpaceTypeNameProperty([In] Elrevia.Vcl.Design.IDesigner ADesigner, int APropCount)
             : base(ADesigner, APropCount) {
         }
     }

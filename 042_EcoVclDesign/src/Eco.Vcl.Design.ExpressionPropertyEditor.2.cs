@@ -81,28 +81,28 @@ namespace Eco.Vcl.Design {
 
         public IOclTypeService OclTypeService {
             get {
-                IOclTypeService result = fElementHandle.OclTypeService;
+                IOclTypeService result = ((IStaticContext)fElementHandle).OclTypeService;
                 return result;
             }
         }
 
         public IOclPsTypeService OclPsTypeService {
             get {
-                IOclPsTypeService result = fElementHandle.OclPsTypeService;
+                IOclPsTypeService result = ((IStaticContext)fElementHandle).OclPsTypeService;
                 return result;
             }
         }
 
         public IActionLanguageTypeService ActionLanguageTypeService {
             get {
-                IActionLanguageTypeService result = fElementHandle.ActionLanguageTypeService;
+                IActionLanguageTypeService result = ((IStaticContext)fElementHandle).ActionLanguageTypeService;
                 return result;
             }
         }
 
         public IExternalVariableList VariableList {
             get {
-                IExternalVariableList result = fElementHandle.VariableList;
+                IExternalVariableList result = ((IStaticContext)fElementHandle).VariableList;
                 return result;
             }
         }
@@ -113,7 +113,7 @@ namespace Eco.Vcl.Design {
         /// </summary>
         public IClassifier StaticUmlType {
             get {
-                IClassifier result = fElementHandle.StaticUmlType;
+                IClassifier result = ((IStaticContext)fElementHandle).StaticUmlType;
                 if (result is ICollectionType) {
                     result = ((ICollectionType)result).ElementType;
                 }
@@ -123,7 +123,7 @@ namespace Eco.Vcl.Design {
         static TFilterProperty() {
             RuntimeHelpers.RunClassConstructor(typeof(Eco.Vcl.Design.Units.ExpressionPropertyEditor).TypeHandle);
         }
-        public TFilterProperty([In] IDesigner ADesigner, int APropCount)
+        public TFilterProperty([In] Elrevia.Vcl.Design.IDesigner ADesigner, int APropCount)
             : base(ADesigner, APropCount) {
         }
     }

@@ -33,7 +33,7 @@ namespace Eco.Vcl.Design {
         static TOclProperty() {
             RuntimeHelpers.RunClassConstructor(typeof(Eco.Vcl.Design.Units.ExpressionPropertyEditor).TypeHandle);
         }
-        public TOclProperty([In] IDesigner ADesigner, int APropCount)
+        public TOclProperty([In] Elrevia.Vcl.Design.IDesigner ADesigner, int APropCount)
             : base(ADesigner, APropCount) {
         }
     }

@@ -37,7 +37,7 @@ namespace Eco.Vcl.Design {
             if (num >= num2) {
                 num++;
                 do {
-                    flag = ((flag && ComponentMayBeSetTo(GetComponent(num2), NewValue)) ? 1 : 0) != 0;
+                    flag = ((flag && ComponentMayBeSetTo((MarshalByRefObject)GetComponent(num2), NewValue)) ? 1 : 0) != 0;
                     num2++;
                 } while (num2 != num);
             }

@@ -188,7 +188,7 @@ namespace Eco.Vcl.Design {
     /// holds the chosen name, or an empty string for "none".
     /// </summary>
     [Elrevia.Delphi.TUnitNameAttribute("Eco.Vcl.Design.TypeNameSelector")]
-    public class TTypeNameSelectorForm : Elrevia.Vcl.TForm {
+    public partial class TTypeNameSelectorForm : Elrevia.Vcl.TForm {
         
         /// <summary>
         /// Attached as Data to every tree node, including headers. Selection handling casts Data to
@@ -357,6 +357,7 @@ namespace Eco.Vcl.Design {
         
         public TTypeNameSelectorForm(Eco.UmlRt.IEcoTypeSystem typeSystem, bool IncludeCollections) : 
                 base(((System.ComponentModel.Component)(null))) {
+            this.ReadLayout();
             // "None" goes first, at top level, so that clearing the type is always offered.
             this.nullNode = this.AddNode(null, Elrevia.Delphi.Units.System.LoadResourceString(typeof(Eco.Vcl.Design.Units.Consts), "Eco.Vcl.Design.Consts:sNone"), true, 9);
             this.rootNode = this.AddNode(null, Elrevia.Delphi.Units.System.LoadResourceString(typeof(Eco.Vcl.Design.Units.Consts), "Eco.Vcl.Design.Consts:sTypesInTheSystem"), false, 0);
@@ -383,10 +384,11 @@ namespace Eco.Vcl.Design {
         /// </summary>
         public TTypeNameSelectorForm(System.ComponentModel.Component AOwner) : 
                 base(AOwner) {
+            this.ReadLayout();
         }
         
         [TIdentifierAttribute("CreateNew")]
-        public TTypeNameSelectorForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(((Elrevia.Vcl.TCustomForm.__n0be0df517a220723ab663310)(0)))] Elrevia.Vcl.TCustomForm.__n0be0df517a220723ab663310 e) : 
+        public TTypeNameSelectorForm(System.ComponentModel.Component AOwner, [System.Runtime.InteropServices.DefaultParameterValue(0)] int Dummy, [System.Runtime.InteropServices.In()] [System.Runtime.InteropServices.DefaultParameterValue(((Elrevia.Vcl.__n42ae3995bb5a27f8201ec102)(0)))] Elrevia.Vcl.__n42ae3995bb5a27f8201ec102 e) : 
                 base(AOwner, Dummy, e) {
         }
     }

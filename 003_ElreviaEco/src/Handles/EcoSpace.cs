@@ -7,7 +7,7 @@ using Eco.UmlRt;
 namespace Eco.Handles
 {
 	[ToolboxItem(false)]
-	public abstract class EcoSpace : Component, IEcoServiceProvider
+	public abstract partial class EcoSpace : Component, IEcoServiceProvider
 	{
 		private readonly System.DateTime m_CreateTime = System.DateTime.Now;
 		[Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -1,5 +1,5 @@
 namespace Eco.Vcl.Design.Units {
-    using Eco.Ide.Units;
+    using Eco.Handles.Design;
     
     
     public sealed class ContextCreatorManager {

@@ -42,36 +42,36 @@ namespace Eco.Vcl.Design.Units {
         public static void Initialize() {
             // Each editor is tied to a component class, or to a class and a property name. Calling
             // this method twice registers everything twice.
-            DesignIntf.RegisterComponentEditor(TElementHandle.Type, TElementHandleEditor.Create);
-            DesignIntf.RegisterPropertyEditor(typeof(string), TElementHandle.Type, "Filter", TFilterProperty.Create);
-            DesignIntf.RegisterPropertyEditor(typeof(string), TRootHandle.Type, "EcoSpaceTypeName", TEcoSpaceTypeNameProperty.Create);
-            DesignIntf.RegisterPropertyEditor(typeof(string), TRootHandle.Type, "StaticValueTypeName", TTypeNameProperty.Create);
-            DesignIntf.RegisterComponentEditor(TRootHandle.Type, TRootHandleEditor.Create);
+            DesignIntf.RegisterComponentEditor(typeof(TElementHandle), typeof(TElementHandleEditor));
+            DesignIntf.RegisterPropertyEditor(typeof(string), typeof(TElementHandle), "Filter", typeof(TFilterProperty));
+            DesignIntf.RegisterPropertyEditor(typeof(string), typeof(TRootHandle), "EcoSpaceTypeName", typeof(TEcoSpaceTypeNameProperty));
+            DesignIntf.RegisterPropertyEditor(typeof(string), typeof(TRootHandle), "StaticValueTypeName", typeof(TTypeNameProperty));
+            DesignIntf.RegisterComponentEditor(typeof(TRootHandle), typeof(TRootHandleEditor));
             // This editor covers the RootHandle property on TRootedHandle, and only where that
             // property is typed as TElementHandle.
-            DesignIntf.RegisterPropertyEditor(typeof(TElementHandle), TRootedHandle.Type, "RootHandle", TBoldRootedHandleRootHandlePropertyEditor.Create);
+            DesignIntf.RegisterPropertyEditor(typeof(TElementHandle), typeof(TRootedHandle), "RootHandle", typeof(TBoldRootedHandleRootHandlePropertyEditor));
             // All toolbox entries share one category, read from the resource string each time.
             // Each class is added by its own call. TElementHandle, TRootHandle and TRootedHandle
             // get editors here but are never put on the toolbox.
             Classes.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Eco.Vcl.Design.Consts:sToolboxCategoryECO"), new Elrevia.Delphi.TClass[] {
-                        TReferenceHandle.Type});
+                        typeof(TReferenceHandle)});
             Classes.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Eco.Vcl.Design.Consts:sToolboxCategoryECO"), new Elrevia.Delphi.TClass[] {
-                        TExpressionHandle.Type});
-            DesignIntf.RegisterComponentEditor(TExpressionHandle.Type, TExpressionHandleEditor.Create);
+                        typeof(TExpressionHandle)});
+            DesignIntf.RegisterComponentEditor(typeof(TExpressionHandle), typeof(TExpressionHandleEditor));
             // TExpressionHandle, TOclPsHandle and TColumnCollectionItem all use TOclProperty for
             // their Expression property.
-            DesignIntf.RegisterPropertyEditor(typeof(string), TExpressionHandle.Type, "Expression", TOclProperty.Create);
+            DesignIntf.RegisterPropertyEditor(typeof(string), typeof(TExpressionHandle), "Expression", typeof(TOclProperty));
             Classes.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Eco.Vcl.Design.Consts:sToolboxCategoryECO"), new Elrevia.Delphi.TClass[] {
-                        TOclPsHandle.Type});
-            DesignIntf.RegisterComponentEditor(TOclPsHandle.Type, TOclPsHandleEditor.Create);
-            DesignIntf.RegisterPropertyEditor(typeof(string), TOclPsHandle.Type, "Expression", TOclProperty.Create);
+                        typeof(TOclPsHandle)});
+            DesignIntf.RegisterComponentEditor(typeof(TOclPsHandle), typeof(TOclPsHandleEditor));
+            DesignIntf.RegisterPropertyEditor(typeof(string), typeof(TOclPsHandle), "Expression", typeof(TOclProperty));
             Classes.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Eco.Vcl.Design.Consts:sToolboxCategoryECO"), new Elrevia.Delphi.TClass[] {
-                        TVariableHandle.Type});
+                        typeof(TVariableHandle)});
             Classes.RegisterComponents(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Eco.Vcl.Design.Consts:sToolboxCategoryECO"), new Elrevia.Delphi.TClass[] {
-                        TOclVariables.Type});
-            DesignIntf.RegisterComponentEditor(TOclVariables.Type, TOclVariablesEditor.Create);
-            DesignIntf.RegisterPropertyEditor(typeof(string), TColumnCollectionItem.Type, "TypeName", TTypeNameProperty.Create);
-            DesignIntf.RegisterPropertyEditor(typeof(string), TColumnCollectionItem.Type, "Expression", TOclProperty.Create);
+                        typeof(TOclVariables)});
+            DesignIntf.RegisterComponentEditor(typeof(TOclVariables), typeof(TOclVariablesEditor));
+            DesignIntf.RegisterPropertyEditor(typeof(string), typeof(TColumnCollectionItem), "TypeName", typeof(TTypeNameProperty));
+            DesignIntf.RegisterPropertyEditor(typeof(string), typeof(TColumnCollectionItem), "Expression", typeof(TOclProperty));
             // Categories are matched on property names alone. Any component with a property
             // called, say, "Enabled" or "Active" lands in Presentation.
             DesignIntf.RegisterPropertiesInCategory(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Eco.Vcl.Design.Consts:sCategoryPresentation"), new object[] {

@@ -428,7 +428,7 @@ namespace Elrevia.Vcl.Units
 {
 	public delegate void TExceptionEvent(object Sender);
 
-	public static class Classes
+	public static partial class Classes
 	{
 		/// <summary>Set by the application object; reports an exception raised in an event handler.</summary>
 		public static TExceptionEvent ApplicationHandleException;

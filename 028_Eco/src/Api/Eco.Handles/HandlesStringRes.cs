@@ -17,6 +17,11 @@ namespace Eco.Handles
 			get { return ResManager.GetString(typeof(HandlesStringRes), "sOwnerNotSet"); }
 		}
 
+		public static string sProjectNeedsRebuild
+		{
+			get { return ResManager.GetString(typeof(HandlesStringRes), "sProjectNeedsRebuild"); }
+		}
+
 		public static string sNameNotUnique(string name)
 		{
 			return ResManager.GetString(typeof(HandlesStringRes), "sNameNotUnique", name);

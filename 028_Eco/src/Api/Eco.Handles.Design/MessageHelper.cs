@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+
+namespace Eco.Handles.Design
+{
+	/// <summary>Writes the framework's messages to its tab of the IDE's message view.</summary>
+	public sealed class MessageHelper
+	{
+		private static readonly List<string> messages = new List<string>();
+
+		private MessageHelper()
+		{
+		}
+
+		/// <summary>The messages written so far, oldest first.</summary>
+		public static string[] Messages
+		{
+			get { lock (messages) return messages.ToArray(); }
+		}
+
+		public static void AddMessage(string message)
+		{
+			lock (messages)
+				messages.Add(message);
+			Trace.WriteLine(message, "Eco");
+		}
+	}
+}
