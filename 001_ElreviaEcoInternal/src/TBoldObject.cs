@@ -375,7 +375,9 @@ namespace Eco.Internal
             {
                 for (int i = 0; i <= this.BoldMemberCount - 1; i++)
                 {
-                    EndFetchMember(i);
+                    // A fetch of the whole object brings no delayed member (the multi-links).
+                    if (!((TBoldMemberRTInfo)this.boldClassTypeInfo.AllMembers[i]).DelayedFetch)
+                        EndFetchMember(i);
                 }
             }
             else

@@ -311,6 +311,11 @@ namespace Eco.Persistence
             connectionPool = new ConnectionPool(this);
             syncHandler = new SyncHandler();
             persistenceHandleDb = new PersistenceHandleDbImpl();
+            // What is used when the user sets no provider: the model's default mapping, at run
+            // time and for a new schema, and the mapping kept in the database as the old one.
+            runTimeMappingProvider = new Persistence.ORMapping.DefaultORMappingBuilder();
+            newMappingProvider = runTimeMappingProvider;
+            oldMappingProvider = new Persistence.ORMapping.DbMappingProvider();
         }
 
         /// <summary>Whether the component has the connection (or connection settings) it needs to make databases.</summary>

@@ -552,8 +552,9 @@ namespace Eco.Internal
             {
                 Self.StuffValuesFromLists(OldObject, c.MemberID, c.ListOfClosestEnd, c.ListOfRemoteEnd);
             }
-            c.ListOfClosestEnd.Clear();
-            c.ListOfRemoteEnd.Clear();
+            // New lists rather than cleared ones: the association end just stored keeps them.
+            c.ListOfClosestEnd = new Eco.DataRepresentation.ObjectIdList();
+            c.ListOfRemoteEnd = new Eco.DataRepresentation.ObjectIdList();
             c.UnprocessedObjects.Remove(CurrentObjectId);
         }
 

@@ -319,12 +319,12 @@ namespace Eco.Persistence
 
        #region IPersistenceMapper Members
     
-       void IPersistenceMapper.Fetch(ObjectIdList idList, out Datablock datablock,  int[] memberIdList, FetchStrategy fetchStrategy)
+       void IPersistenceMapper.Fetch(ObjectIdList idList, out Datablock datablock,  int[] memberIdList)
        {
          IDatabaseCollection databases = RetrieveDatabaseConnections();
          try
          {
-           Adaptee.Fetch(databases, idList, out datablock, memberIdList, fetchStrategy);
+           Adaptee.Fetch(databases, idList, out datablock, memberIdList, FetchStrategy.Eager);
            // The datablock is stripped after fetching, before it leaves the adapter.
            datablock.Strip();
          }

@@ -10,6 +10,7 @@ namespace Tests.Eco.Demo
     [UmlElement("Association")] public class PersonCar { }
 
     [UmlElement]
+    [UmlTaggedValue("OptimisticLocking", "ModifiedMembers")]
     public class Person
     {
         [UmlElement] public string Name { get; set; }

@@ -161,6 +161,9 @@ namespace Eco.Persistence.Configuration
 			sqlDatabaseConfig.DateTimeFormat = "\"'\"yyyy-MM-dd HH:mm:ss\"'\"";
 			sqlDatabaseConfig.DropColumnTemplate = "ALTER TABLE <TableName> DROP COLUMN <ColumnName>";
 			sqlDatabaseConfig.DropIndexTemplate = "DROP INDEX <IndexName> ON <TableName>";
+			// Names are quoted with backticks (a double quote starts a string literal here).
+			sqlDatabaseConfig.QuoteLeftBracket = "`";
+			sqlDatabaseConfig.QuoteRightBracket = "`";
 
 			sqlDatabaseConfig.SetPMapper("System.DateTime", typeof(Eco.Persistence.SqlServer.DateTimeAsDateTime));
 			sqlDatabaseConfig.SetPMapper("System.Int64", typeof(Eco.Persistence.MySql.Int64AsBigInt));

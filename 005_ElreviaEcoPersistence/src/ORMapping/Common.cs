@@ -56,6 +56,48 @@ namespace Eco.Persistence.ORMapping
 			return tv.Value;
 		}
 
+		/// <summary>
+		/// The value of the framework's tag (Eco.&lt;tag&gt;, or the tag as written) on the element;
+		/// a tag not set gives its default: "Own" for TableMapping, "&lt;Name&gt;" for TableName
+		/// and ColumnName, an attribute's own AllowNull for AllowNULL, "" for the others.
+		/// </summary>
+		internal static string AttributeValue(IModelElement elem, string tag)
+		{
+			string result = ReadTaggedValue(elem, tag);
+			if (result.Length == 0)
+			{
+				ITaggedValue tv = elem.TaggedValues.GetItemByTag(tag);
+				if (tv != null && tv.Value != null)
+					result = tv.Value;
+			}
+			if (result.Length > 0)
+				return result;
+			switch (tag)
+			{
+				case "TableMapping":
+					return "Own";
+				case "TableName":
+				case "ColumnName":
+					return "<Name>";
+				case "AllowNULL":
+					IAttribute attribute = elem as IAttribute;
+					return attribute != null && attribute.AllowNull ? "True" : "False";
+			}
+			return "";
+		}
+
+		/// <summary>The SQL name of a raw name (a tag value): see TranslateName.</summary>
+		internal static string AttributeValue(string rawString, string name, SqlDatabaseConfig config, string reservedWordSuffix)
+		{
+			return TranslateName(rawString, name, config, reservedWordSuffix);
+		}
+
+		/// <summary>The superclass of the class, or null for a root class.</summary>
+		internal static IClass ToBase(IClass aClass)
+		{
+			return aClass.EcoClass.SuperClass;
+		}
+
 		internal static IClass FindSuperClassInMapping(IClass forClass)
 		{
 			IClass result = null;

@@ -354,7 +354,7 @@ namespace Eco.Persistence.ORMapping {
                 
                 AliasDefinition alias = new AliasDefinition();
 				alias.Name = aliasName;
-				alias.Table = table;
+				alias.TableName = table;
                 if (aClass.EcoClass.Versioned) {
                     alias.ContainsStartTime = true;
                     if (aClass.EcoClass.SuperClass == null || IsSpecifierClass(aClass)) {
@@ -491,7 +491,7 @@ namespace Eco.Persistence.ORMapping {
         void AddFeature(ClassDefinition definition, IAssociationEnd ae, string alias) {
             // Only single-valued source or delegated ends that are persistent and stored in the
             // object get a column. Multi-valued ends are stored elsewhere.
-            if (ae.Multiplicity.Upper == 1 && (ae.AssociationEndKind == AssociationEndKind.Source || ae.AssociationEndKind == AssociationEndKind.Delegated)) {
+            if (ae.Multiplicity.Upper == 1 && (ae.AssociationEndKind == AssociationEndKind.Normal || ae.AssociationEndKind == AssociationEndKind.InnerLink)) {
                 if (ae.EcoAssociationEnd.Persistent && ae.EcoAssociationEnd.IsStoredInObject) {
                     SingleLinkDefinition link = new SingleLinkDefinition();
                     link.Name =  ae.Name;
@@ -506,7 +506,7 @@ namespace Eco.Persistence.ORMapping {
                     if (ae.OppositeEnd.Ordering == OrderingKind.Ordered) {
                         // The order column name is the link column name plus "_O", and it is
                         // created only when the opposite end is ordered.
-                        link.OrderColumn = Common.AttributeValue(
+                        link.OrderColumnName = Common.AttributeValue(
                         	Common.AttributeValue(ae, "ColumnName") + "_O", 
                         	ae.Name, 
                         	Config,
@@ -551,7 +551,7 @@ namespace Eco.Persistence.ORMapping {
         int typeTypeCode;
         #region IORMappingProvider Members
         /// <exclude />
-		public void Initialize(IEcoTypeSystem typeSystem, IDatabase db, SqlDatabaseConfig config) {
+		public void Initialize(IEcoTypeSystem typeSystem, IDatabase db, SqlDatabaseConfig config, bool addMissingTypes) {
             // These reset on each call, but typeNameTypeCodes does not, so codes from earlier
             // calls remain.
             typeTypeCode = -1;
@@ -568,6 +568,11 @@ namespace Eco.Persistence.ORMapping {
                 for (int i = 0; i < typeSystem.AllClasses.Count; i++) {
                     newMapping.Classes.Add(GenerateClassDefinition(typeSystem.AllClasses[i] as IClass));
                 }
+            }
+            // Classes that have no code yet get the next free ones now, so that the mapping is
+            // complete when it is validated; PostCreateDb/PostEvolveDb write them.
+            if (addMissingTypes) {
+                UpdateTypeTableDefinition();
             }
         }
 
@@ -730,8 +735,23 @@ namespace Eco.Persistence.ORMapping {
             }
         }
 
+        /// <summary>
+        /// The statements of PostEvolveDb for an evolution script: the type table emptied and
+        /// filled again with every class's code, new classes getting the next free codes.
+        /// </summary>
+		public void PostEvolveDbScript(IDatabase db, SqlDatabaseConfig sqlDatabaseConfig, ORMappingDefinition newMapping, StringCollection script) {
+            if (db != null && db.Connected) {
+                FindTypeNameTypes(db);
+            }
+            UpdateTypeTableDefinition();
+            script.Add(string.Format("DELETE FROM {0}{1}", this.TypeTableName, sqlDatabaseConfig.SqlScriptTerminator));
+            foreach (DictionaryEntry de in typeNameTypeCodes) {
+                script.Add(string.Format("INSERT INTO {0} ({1}, {2}) VALUES ({3}, '{4}'){5}", this.TypeTableName, this.TypeColumnName, this.ClassNameColumnName, de.Value, QuoteLiteral(de.Key), sqlDatabaseConfig.SqlScriptTerminator));
+            }
+        }
+
         /// <exclude />
-		public StringCollection SystemTableNames() {
+		public StringCollection SystemTableNames(SqlDatabaseConfig config) {
             StringCollection sc = new StringCollection();
             sc.Add(TypeTableName);
             return sc;

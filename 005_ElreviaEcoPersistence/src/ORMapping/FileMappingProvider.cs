@@ -5,16 +5,12 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Xml;
-using Eco.Diagnostics;
 using Eco.Handles;
 using Eco.Globalization;
 using Eco.Persistence.Connection;
 using Eco.Persistence.Configuration;
 using Eco.Persistence;
 using Eco.UmlRt;
-using Eco.UmlRt.Configuration;
-using Eco.UmlRt.Serialization;
-using Eco.UmlRt.UmlUtility;
 using System.Data.Common;
 using System.ComponentModel.Design.Serialization;
 
@@ -82,7 +78,7 @@ namespace Eco.Persistence.ORMapping
 		/// <exception cref="System.Exception">
 		/// Exception of unspecified type
 		/// </exception>
-		public void Initialize(IEcoTypeSystem typeSystem, IDatabase db, SqlDatabaseConfig config) {
+		public void Initialize(IEcoTypeSystem typeSystem, IDatabase db, SqlDatabaseConfig config, bool addMissingTypes) {
 			// Clearing the cache makes the next read of Mapping load FileName again, so a changed
 			// file or file name takes effect.
 			_mapping = null;
@@ -140,13 +136,18 @@ namespace Eco.Persistence.ORMapping
 			// Do nothing
 		}
 
+		/// <summary>Nothing to add to an evolution script: the mapping is kept in the file.</summary>
+		public void PostEvolveDbScript(IDatabase db, SqlDatabaseConfig sqlDatabaseConfig, ORMappingDefinition newMapping, StringCollection script)
+		{
+		}
+
 		/// <summary>
 		/// Implements the SystemTableNames in IORMappingProvider, but since this provider
 		/// stores the information in a file, no system tables are needed - therefore an
 		/// empty StringCollection is returned.
 		/// </summary>
 		/// <returns>StringCollection</returns>
-		public StringCollection SystemTableNames() {
+		public StringCollection SystemTableNames(SqlDatabaseConfig config) {
 			// A new empty collection is returned on every call, because this provider keeps no
 			// tables in the database.
 			return new StringCollection();
@@ -230,7 +231,7 @@ namespace Eco.Persistence.ORMapping
 		/// <param name="typeSystem"></param>
 		/// <param name="db"></param>
 		/// <param name="config"></param>
-		public void Initialize(IEcoTypeSystem typeSystem, IDatabase db, SqlDatabaseConfig config) {
+		public void Initialize(IEcoTypeSystem typeSystem, IDatabase db, SqlDatabaseConfig config, bool addMissingTypes) {
 			// A null database skips the read completely and leaves any earlier mapping in place.
 			if (db != null) {
 				if (!db.Connected)
@@ -383,10 +384,14 @@ namespace Eco.Persistence.ORMapping
 		public void PostEvolveDb(IDatabase db, SqlDatabaseConfig sqlDatabaseConfig, ORMappingDefinition newMapping) {
 		}
 
+		/// <summary>Nothing to add to an evolution script: the evolutor saves the new mapping through SaveMappingInfo.</summary>
+		public void PostEvolveDbScript(IDatabase db, SqlDatabaseConfig sqlDatabaseConfig, ORMappingDefinition newMapping, StringCollection script) {
+		}
+
 		/// <summary>
 		/// Returns the name of the Eco mapping table as the only (system) table owned by this mapping provider.
 		/// </summary>
-		public StringCollection SystemTableNames() {
+		public StringCollection SystemTableNames(SqlDatabaseConfig config) {
 			StringCollection strings = new StringCollection();
 			// The name is read from TableName at call time, so changing the property also changes
 			// what is reported here.

@@ -48,6 +48,8 @@ namespace Eco.Internal.DefaultImpl
 			mapper.CreatePersistentStorage(database, configureCleanPS);
 			newMappingProvider.PostCreateDb(database, sqlDatabaseConfig, mapping);
 			newMappingProvider.SaveMappingInfo(database, sqlDatabaseConfig, mapping);
+			if (oldMappingProvider != null && oldMappingProvider != newMappingProvider)
+				oldMappingProvider.SaveMappingInfo(database, sqlDatabaseConfig, mapping);
 		}
 
 		/// <summary>The schema of the databaseName database of a collection (several databases share one mapping).</summary>
@@ -61,6 +63,8 @@ namespace Eco.Internal.DefaultImpl
 			mapper.CreatePersistentStorage(database, configureCleanPS);
 			newMappingProvider.PostCreateDb(database, database.Config, mapping);
 			newMappingProvider.SaveMappingInfo(database, database.Config, mapping);
+			if (oldMappingProvider != null && oldMappingProvider != newMappingProvider)
+				oldMappingProvider.SaveMappingInfo(database, database.Config, mapping);
 		}
 
 		public IDBEvolutor GetEvolutor(ITypeSystemService typeSystemService, IDatabase database, SqlDatabaseConfig sqlDatabaseConfig, IORMappingProvider newMappingProvider, IORMappingProvider oldMappingProvider)

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using Eco.Handles;
+using Eco.ObjectRepresentation;
+using Eco.Persistence;
+using Eco.Persistence.Configuration;
+using Eco.Services;
+using Eco.UmlRt;
+using Elrevia.Data.Provider;
+using Tests.Eco.Demo;
+using Xunit;
+
+namespace Tests.Eco
+{
+    /// <summary>The framework's persistence on MariaDB (started on 127.0.0.1 by .ci/mariadb).</summary>
+    public class DatabaseTests
+    {
+        private const string Connection = "provider=MySQL;hostname=127.0.0.1;database=ecotest;username=ecotest;password=ecotest";
+
+        public DatabaseTests()
+        {
+            // Each test starts on an empty database.
+            using (MySqlConnector.MySqlConnection con = new MySqlConnector.MySqlConnection("Server=127.0.0.1;Database=ecotest;User ID=ecotest;Password=ecotest"))
+            {
+                con.Open();
+                List<string> tables = new List<string>();
+                using (MySqlConnector.MySqlCommand show = new MySqlConnector.MySqlCommand("SHOW TABLES", con))
+                using (MySqlConnector.MySqlDataReader reader = show.ExecuteReader())
+                    while (reader.Read())
+                        tables.Add(reader.GetString(0));
+                foreach (string table in tables)
+                    using (MySqlConnector.MySqlCommand drop = new MySqlConnector.MySqlCommand("DROP TABLE `" + table + "`", con))
+                        drop.ExecuteNonQuery();
+            }
+        }
+
+        private static PersistenceMapperBdp Mapper()
+        {
+            PersistenceMapperBdp mapper = new PersistenceMapperBdp();
+            mapper.Connection = new BdpConnection(Connection);
+            DatabaseEngineInitializer.InitializeDbEngineSettings(DataBaseEngine.MySql5, mapper.SqlDatabaseConfig);
+            return mapper;
+        }
+
+        private static T Open<T>(PersistenceMapperBdp mapper, bool locking) where T : DefaultEcoSpace, new()
+        {
+            T space = new T();
+            space.PersistenceMapper = mapper;
+            space.OptimisticLocking = locking;
+            space.Active = true;
+            return space;
+        }
+
+        private static IObjectInstance New(IEcoServiceProvider space, string className)
+        {
+            IClass type = (IClass)((ITypeSystemService)space.GetEcoService(typeof(ITypeSystemService))).TypeSystem.GetClassifierByName(className);
+            return ((IObjectFactoryService)space.GetEcoService(typeof(IObjectFactoryService))).CreateNewObject(type);
+        }
+
+        private static void Save(IEcoServiceProvider space)
+        {
+            IObjectList dirty = ((IDirtyListService)space.GetEcoService(typeof(IDirtyListService))).AllDirtyObjects();
+            ((IPersistenceService)space.GetEcoService(typeof(IPersistenceService))).UpdateDatabaseWithList(dirty);
+        }
+
+        private static IElement Eval(IEcoServiceProvider space, string expression)
+        {
+            return ((IOclService)space.GetEcoService(typeof(IOclService))).Evaluate(null, expression);
+        }
+
+        private static IObjectInstance Person(IEcoServiceProvider space, string name)
+        {
+            return (IObjectInstance)Eval(space, "Person.allInstances->select(Name = '" + name + "')").GetAsCollection()[0].AsObject;
+        }
+
+        private static void SaveAnnWithCar(PersistenceMapperBdp mapper)
+        {
+            mapper.CreateDataBaseSchema((ITypeSystemService)new DemoSpace().GetEcoService(typeof(ITypeSystemService)), new DefaultCleanPsConfig(true));
+            DemoSpace space = Open<DemoSpace>(mapper, false);
+            IObjectInstance ann = New(space, "Person");
+            ann.Properties["Name"].AsObject = "Ann";
+            ann.Properties["Age"].AsObject = 40;
+            IObjectInstance bob = New(space, "Person");
+            bob.Properties["Name"].AsObject = "Bob";
+            bob.Properties["Age"].AsObject = 25;
+            IObjectInstance car = New(space, "Car");
+            car.Properties["Make"].AsObject = "Volvo";
+            car.Properties["Owner"].AsObject = ann;
+            Save(space);
+            space.Active = false;
+        }
+
+        [Fact]
+        public void SchemaSaveFetchUpdateDeleteAndOptimisticLocking()
+        {
+            PersistenceMapperBdp mapper = Mapper();
+            SaveAnnWithCar(mapper);
+
+            DemoSpace fetched = Open<DemoSpace>(mapper, false);
+            Assert.Equal("Ann", Eval(fetched, "Car.allInstances->first.Owner.Name").AsObject);
+            Assert.Equal(1, Eval(fetched, "Person.allInstances->select(Name = 'Ann')->first.Cars->size").AsObject);
+            fetched.Active = false;
+
+            DemoSpace first = Open<DemoSpace>(mapper, true);
+            DemoSpace second = Open<DemoSpace>(mapper, true);
+            IObjectInstance annInSecond = Person(second, "Ann");
+            Assert.Equal(40, annInSecond.Properties["Age"].AsObject);
+            Person(first, "Ann").Properties["Age"].AsObject = 41;
+            Save(first);
+            annInSecond.Properties["Age"].AsObject = 50;
+            Assert.Throws<OptimisticLockException>(() => Save(second));
+            Person(first, "Bob").Delete();
+            Save(first);
+            first.Active = false;
+
+            DemoSpace after = Open<DemoSpace>(mapper, false);
+            Assert.Equal(1, Eval(after, "Person.allInstances->size").AsObject);
+            Assert.Equal(41, Person(after, "Ann").Properties["Age"].AsObject);
+            after.Active = false;
+        }
+
+        [Fact]
+        public void OclQueryIsEvaluatedInTheDatabase()
+        {
+            PersistenceMapperBdp mapper = Mapper();
+            SaveAnnWithCar(mapper);
+            DemoSpace space = Open<DemoSpace>(mapper, false);
+            const string query = "Person.allInstances->select(Age > 30)";
+
+            ReferenceHandle root = new ReferenceHandle();
+            root.EcoSpace = space;
+            OclPSHandle inDatabase = new OclPSHandle();
+            inDatabase.RootHandle = root;
+            inDatabase.Expression = query;
+            inDatabase.Execute();
+            IElementCollection found = inDatabase.Element.GetAsCollection();
+            IElementCollection inMemory = Eval(space, query).GetAsCollection();
+            Assert.Equal(inMemory.Count, found.Count);
+            Assert.Equal("Ann", ((IObjectInstance)found[0].AsObject).Properties["Name"].AsObject);
+            space.Active = false;
+        }
+
+        [Fact]
+        public void SchemaIsEvolvedAndValidatedAgainstTheModel()
+        {
+            PersistenceMapperBdp mapper = Mapper();
+            SaveAnnWithCar(mapper);
+            ITypeSystemService evolvedModel = (ITypeSystemService)new Evolved.EvolvedSpace().GetEcoService(typeof(ITypeSystemService));
+            PersistenceMapperBdp evolving = Mapper();
+            Assert.False(Valid(evolving, evolvedModel));
+
+            global::Eco.Internal.DefaultImpl.IDBEvolutor evolutor = evolving.GetEvolutor(evolvedModel);
+            evolutor.CalculateScript();
+            evolutor.ExecuteScript();
+            evolving.ReturnEvolutor(evolutor);
+            Assert.True(Valid(evolving, evolvedModel));
+
+            Evolved.EvolvedSpace space = Open<Evolved.EvolvedSpace>(evolving, false);
+            Assert.Equal("Ann", Eval(space, "Car.allInstances->first.Owner.Name").AsObject);
+            New(space, "Garage").Properties["Name"].AsObject = "Central";
+            Person(space, "Ann").Properties["Email"].AsObject = "ann@example.org";
+            Save(space);
+            space.Active = false;
+            Evolved.EvolvedSpace reread = Open<Evolved.EvolvedSpace>(evolving, false);
+            Assert.Equal("Central", Eval(reread, "Garage.allInstances->first.Name").AsObject);
+            Assert.Equal("ann@example.org", Person(reread, "Ann").Properties["Email"].AsObject);
+            reread.Active = false;
+        }
+
+        private static bool Valid(PersistenceMapperBdp mapper, ITypeSystemService model)
+        {
+            global::Eco.Persistence.Connection.IDatabase db = new global::Eco.Persistence.Connection.BdpIDatabaseImpl(new BdpConnection(Connection), mapper.SqlDatabaseConfig);
+            db.Open();
+            try
+            {
+                global::Eco.Internal.DefaultImpl.PersistenceMapperWithIDatabase pm = (global::Eco.Internal.DefaultImpl.PersistenceMapperWithIDatabase)new global::Eco.Internal.DefaultImpl.PersistenceHandleDbImpl().GetPersistenceMapper(model, db, mapper.SqlDatabaseConfig, mapper.EffectiveRunTimeMappingProvider, TimeSpan.Zero, null);
+                return new global::Eco.Internal.TBoldDbStructureValidator(db, pm.SystemPersistenceMapper).Execute();
+            }
+            finally
+            {
+                db.Close();
+            }
+        }
+    }
+}
