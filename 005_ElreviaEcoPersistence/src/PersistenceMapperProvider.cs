@@ -256,15 +256,12 @@ namespace Eco.Persistence
     /// <summary>
     /// <see cref="PersistenceMapper"/> for ADO.NET
     /// </summary>
-    public abstract class PersistenceMapperDb: PersistenceMapper
+    public abstract class PersistenceMapperDb: AbstractPersistenceMapperDb
     {
         /// <summary>
         /// Number of adapters handed out and not yet returned; while it is above zero the
         /// configuration setters throw.
         /// </summary>
-        int activecount;
-        IPersistenceMapperWithIDatabase persistenceMapperWithIDatabase;
-        ITypeSystemService typeSystemService;
         Persistence.Configuration.SqlDatabaseConfig _sqlDatabaseConfig;
         Persistence.ORMapping.IORMappingProvider runTimeMappingProvider;
         Persistence.ORMapping.IORMappingProvider oldMappingProvider;
@@ -273,11 +270,8 @@ namespace Eco.Persistence
         /// The underscore fields hold what the user set; the plain fields are the fallbacks the
         /// Effective properties return when the user set nothing.
         /// </summary>
-        Persistence.ORMapping.IORMappingProvider _runTimeMappingProvider;
         Persistence.ORMapping.IORMappingProvider _oldMappingProvider;
         Persistence.ORMapping.IORMappingProvider _newMappingProvider;
-        TimeSpan versionGranularity;
-        GetDateTimeDelegate onGetCurrentTime;
 
         //--------------------------------------------------------------------------------------------
 
@@ -296,11 +290,6 @@ namespace Eco.Persistence
 
         protected abstract void ReturnDatabase(Persistence.Connection.IDatabase database);
 
-        internal ITypeSystemService TypeSystemService
-        {
-            get { return typeSystemService; }
-        }
-
         /// <summary>
         /// The configuration, connection pool and sync handler live as long as the component; the
         /// core's database handle does the schema and mapping work.
@@ -310,7 +299,6 @@ namespace Eco.Persistence
             _sqlDatabaseConfig = new Persistence.Configuration.SqlDatabaseConfig();
             connectionPool = new ConnectionPool(this);
             syncHandler = new SyncHandler();
-            persistenceHandleDb = new PersistenceHandleDbImpl();
             // What is used when the user sets no provider: the model's default mapping, at run
             // time and for a new schema, and the mapping kept in the database as the old one.
             runTimeMappingProvider = new Persistence.ORMapping.DefaultORMappingBuilder();
@@ -336,21 +324,6 @@ namespace Eco.Persistence
             }
         }
 
-        IPersistenceHandleDbImpl persistenceHandleDb = null;
-
-        protected IPersistenceHandleDbImpl PersistenceHandleDb
-        {
-            get { return persistenceHandleDb; }
-        }
-
-        protected void EnsureNotActive()
-        {
-            if (activecount > 0)
-            {
-                throw new InvalidOperationException(ResManager.GetString(this, "sNoValueChangeOnActivePersistenceMapper"));
-            }
-        }
-
         //--------------------------------sync
 
         readonly SyncHandler syncHandler;
@@ -370,19 +343,6 @@ namespace Eco.Persistence
 
         //--------------------------------mappings
 
-        [LocalizableCategory("sCategoryMapping")]
-        [LocalizableDescription("sPropertyRunTimeMappingProvider")]
-        [DefaultValue(null)]
-        public Persistence.ORMapping.IORMappingProvider RunTimeMappingProvider
-        {
-            get { return _runTimeMappingProvider; }
-            set
-            {
-                EnsureNotActive();
-                _runTimeMappingProvider = value;
-            }
-        }
-
         /// <summary>
         /// The user-set provider wins; the fallback field is used only when the user left this one
         /// null.
@@ -392,11 +352,11 @@ namespace Eco.Persistence
         {
             get
             {
-                if (_runTimeMappingProvider == null)
+                if (RunTimeMappingProvider == null)
                 {
                     return runTimeMappingProvider;
                 }
-                return _runTimeMappingProvider;
+                return RunTimeMappingProvider;
             }
         }
 
@@ -599,34 +559,6 @@ namespace Eco.Persistence
 
         //-------------
 
-        [LocalizableCategory("sCategoryVersioning")]
-        [DefaultValue(null)]
-        public GetDateTimeDelegate OnGetCurrentTime
-        {
-            get { return onGetCurrentTime; }
-            set
-            {
-                EnsureNotActive();
-                onGetCurrentTime = value;
-            }
-        }
-
-
-        [LocalizableCategory("sCategoryVersioning")]
-        [LocalizableDescription("sPropertyClockLogGranularity")]
-        public TimeSpan VersionGranularity
-        {
-            get
-            {
-                return versionGranularity;
-            }
-            set
-            {
-                EnsureNotActive();
-                versionGranularity = value;
-            }
-        }
-
         [ObsoleteAttribute]
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -713,7 +645,7 @@ namespace Eco.Persistence
             }
         }
 
-        public void CloseConnections(bool force)
+        public override void CloseConnections(bool force)
         {
             connectionPool.CloseConnections(force);
         }
@@ -737,10 +669,10 @@ namespace Eco.Persistence
             {
                 // The inner mapper is rebuilt only on first use or when another type system asks,
                 // and only when no adapter is out; otherwise every caller shares one mapper.
-                if ((persistenceMapperWithIDatabase == null)
-                    || (this.typeSystemService != typeSystemService))
+                if ((PmapperWithDb == null)
+                    || (TypeSystemService != typeSystemService))
                 {
-                    if (activecount > 0)
+                    if (ActiveCount > 0)
                     {
                         throw new InvalidOperationException(
                             ResManager.GetString(this,
@@ -749,17 +681,17 @@ namespace Eco.Persistence
 
                     // Cleared first so that a failure while building leaves no half-made mapper
                     // paired with the old type system, and the next call tries again.
-                    persistenceMapperWithIDatabase = null;
-                    this.typeSystemService = null;
+                    SetPersistenceMapperWithIDatabase(null);
+                    SetTypeSystemService(null);
                     Persistence.Connection.IDatabase database = null;
                     try
                     {
                         database = connectionPool.RetrieveDatabaseConnection(true);
-                        this.typeSystemService = typeSystemService;
-                        persistenceMapperWithIDatabase =
+                        SetTypeSystemService(typeSystemService);
+                        SetPersistenceMapperWithIDatabase(
                             PersistenceHandleDb.GetPersistenceMapper(TypeSystemService, database,
                                 SqlDatabaseConfig, EffectiveRunTimeMappingProvider,
-                                VersionGranularity, OnGetCurrentTime);
+                                VersionGranularity, OnGetCurrentTime));
 
                     }
                     finally
@@ -772,10 +704,10 @@ namespace Eco.Persistence
                         }
                     }
                 }
-                activecount++;
+                ActiveCount++;
                 // A fresh adapter each call, but all adapters share the same inner mapper and
                 // pool.
-                return new PersistenceMapperAdapter(persistenceMapperWithIDatabase, this);
+                return new PersistenceMapperAdapter(PmapperWithDb, this);
             }
         }
         
@@ -785,8 +717,8 @@ namespace Eco.Persistence
             {
                 // When the last adapter comes back, idle pooled connections are closed;
                 // checked-out ones are left alone. Extra returns would push the count below zero.
-                activecount--;
-                if (activecount == 0)
+                ActiveCount--;
+                if (ActiveCount == 0)
                 {
                     connectionPool.CloseConnections(false);
                 }

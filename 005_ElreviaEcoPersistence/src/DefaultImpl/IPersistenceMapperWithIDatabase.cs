@@ -26,5 +26,12 @@ namespace Eco.Internal.DefaultImpl
 		/// its syncVersion.
 		/// </summary>
 		void Update(IDatabase database, Datablock datablock, UpdatePrecondition precondition, out IdTranslationList translationList, out int version, out UpdateResult result, out SyncVersion syncVersion, ISyncSink syncSink);
+
+		/// <summary>Fetch on the databases of a mapping over several (PersistenceMapperMultiDb lends one connection to each).</summary>
+		void Fetch(IDatabaseCollection databases, ObjectIdList idList, out Datablock datablock, int[] memberIdList, Eco.Framework.FetchStrategy fetchStrategy);
+
+		void FetchIDListWithCondition(IDatabaseCollection databases, AbstractCondition condition, out ObjectIdList idList, int maxResults, int offset);
+
+		void Update(IDatabaseCollection databases, Datablock datablock, UpdatePrecondition precondition, out IdTranslationList translationList, out int version, out UpdateResult result, out SyncVersion syncVersion, ISyncSink syncSink);
 	}
 }

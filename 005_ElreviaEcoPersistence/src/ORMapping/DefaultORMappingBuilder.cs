@@ -170,6 +170,14 @@ namespace Eco.Persistence.ORMapping {
             set { this.columnSuffix = value;  }
         }
 
+        string database = string.Empty;
+        /// <summary>The name of the database the mapping's tables are in (the name a PersistenceMapperMultiDb knows it by).</summary>
+        [DefaultValue("")]
+        public string Database {
+            get { return database; }
+            set { database = value ?? string.Empty; }
+        }
+
         ORMappingDefinition newMapping;
         [Browsable(false)]
         public ORMappingDefinition Mapping {
@@ -557,6 +565,9 @@ namespace Eco.Persistence.ORMapping {
             typeTypeCode = -1;
             this.config = config;
             newMapping = new ORMappingDefinition();
+            if (!string.IsNullOrEmpty(database)) {
+                newMapping.Databases.Add(new DatabaseDefinition(database));
+            }
             // With no database, no existing codes are read and every class gets a new code later.
             if (db != null) {
                 if (!db.Connected) {

@@ -158,5 +158,28 @@ namespace Eco.Internal.DefaultImpl
 			if (result == null)
 				result = new OkResult();
 		}
+
+		public void Fetch(IDatabaseCollection databases, ObjectIdList idList, out Datablock datablock, int[] memberIdList, FetchStrategy fetchStrategy)
+		{
+			datablock = new Datablock();
+			m_Mapper.PMFetch(databases, idList, datablock, memberIdList, new IdTranslationList(), fetchStrategy);
+		}
+
+		public void FetchIDListWithCondition(IDatabaseCollection databases, AbstractCondition condition, out ObjectIdList idList, int maxResults, int offset)
+		{
+			m_Mapper.PMFetchClassWithCondition(databases, out idList, condition, maxResults, offset);
+		}
+
+		public void Update(IDatabaseCollection databases, Datablock datablock, UpdatePrecondition precondition, out IdTranslationList translationList, out int version, out UpdateResult result, out SyncVersion syncVersion, ISyncSink syncSink)
+		{
+			translationList = new IdTranslationList();
+			version = -1;
+			ObjectIdList ids = new ObjectIdList();
+			foreach (ObjectContents contents in datablock)
+				ids.Add(contents.ObjectId);
+			m_Mapper.PMUpdate(databases, ids, datablock, precondition, translationList, ref version, out result, out syncVersion, syncSink);
+			if (result == null)
+				result = new OkResult();
+		}
 	}
 }
