@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
-using Elrevia.Eco.Handles;
-using Elrevia.Eco.Globalization;
+using Eco.Handles;
+using Eco.Globalization;
 
-namespace Elrevia.Eco.Web
+namespace Eco.Web
 {
 	internal partial class EcoSpacePool
 	{

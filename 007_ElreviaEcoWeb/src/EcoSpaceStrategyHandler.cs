@@ -1,11 +1,11 @@
 using System;
 using System.Web;
-using Elrevia.Eco.Handles;
-using Elrevia.Eco.Services;
-using Elrevia.Eco.Globalization;
+using Eco.Handles;
+using Eco.Services;
+using Eco.Globalization;
 using System.Web.SessionState;
 
-namespace Elrevia.Eco.Web
+namespace Eco.Web
 {
 	/// <summary>
 	/// Hands each page request an EcoSpace and, on return, keeps it in session, pools it or

@@ -2,7 +2,7 @@ using System;
 using System.Configuration;
 using System.Web;
 
-namespace Elrevia.Eco.Web
+namespace Eco.Web
 {
 	internal class PoolHandler
 	{

@@ -1,12 +1,10 @@
 using System.Collections;
-using Eco.FormsUI.Base;
 using Eco.Globalization;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Data;
 using System.Drawing;
 using Eco.ObjectRepresentation;
-using Eco.Runtime;
 
 namespace ValvoTix.EcoExtensions.Validation
 {

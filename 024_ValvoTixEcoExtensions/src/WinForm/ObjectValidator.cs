@@ -23,7 +23,7 @@ namespace ValvoTix.EcoExtensions.WinForm
 	/// <summary>
 	/// Validates the constraints of the objects modified under a DirtyObjectCatcher.
 	/// </summary>
-	[LocalizableCategory(typeof(HandlesStringRes), "ComponentCategoryValvoTix")]
+	[Eco.Globalization.LocalizableCategory(typeof(HandlesStringRes), "ComponentCategoryValvoTix")]
 	[ToolboxItem(true),
 	ToolboxBitmap(typeof(ObjectValidator),"ValvoTix.EcoExtensions.WinForm.ObjectValidator.bmp")]
 	public class ObjectValidator : Component
