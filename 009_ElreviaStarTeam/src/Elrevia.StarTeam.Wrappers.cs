@@ -272,7 +272,7 @@ namespace Elrevia.StarTeam {
         /// </summary>
         public virtual object Clone() {
             try {
-                return (Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(((com.quavavio.starteam.CacheRef)(m_impl)).Clone()));
+                return (Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(((System.ICloneable)m_impl).Clone()));
             }
             catch (java.lang.Throwable e_1) {
                 throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_1)));

@@ -1,8 +1,6 @@
 using System;
 using com.quavavio.starteam;
-using com.quavavio.net;
 using com.quavavio.util;
-using com.quavavio.starteam.storage;
 
 namespace Elrevia.StarTeam {
 	using Elrevia.StarTeam.Util;
@@ -64,7 +62,7 @@ namespace Elrevia.StarTeam {
 				// Clones through the toolkit's CacheRef, so the wrapped object must be a CacheRef
 				// or the cast throws. The copy is rewrapped, so it comes back as a wrapper type
 				// and not as a toolkit object.
-				return Wrapper.Wrap(((com.quavavio.starteam.CacheRef)m_impl).Clone());
+				return Wrapper.Wrap(((System.ICloneable)m_impl).Clone());
 			}
 			catch(java.lang.Throwable e) {
 				throw (System.Exception) Wrapper.Wrap(e);

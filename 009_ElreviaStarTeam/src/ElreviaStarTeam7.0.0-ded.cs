@@ -1,7 +1,5 @@
 using com.quavavio.starteam;
-using com.quavavio.net;
 using com.quavavio.util;
-using com.quavavio.starteam.storage;
 
 namespace Elrevia.StarTeam {
 	/// <summary>

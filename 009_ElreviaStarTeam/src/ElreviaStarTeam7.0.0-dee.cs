@@ -1,8 +1,6 @@
 using System;
 using com.quavavio.starteam;
-using com.quavavio.net;
 using com.quavavio.util;
-using com.quavavio.starteam.storage;
 
 namespace Elrevia.StarTeam {
 	using Elrevia.StarTeam.Util.JSharp;

@@ -80,7 +80,7 @@ namespace Elrevia.StarTeam
 		{
 			// The .NET file is adapted to a java.io.File; name and content type are passed to the
 			// SDK unchanged.
-			m_impl = new com.quavavio.starteam.EmailAttachment((File)new FileAdapter(source), name, contentType);
+			m_impl = new com.quavavio.starteam.EmailAttachment((java.io.File)new FileAdapter(source), name, contentType);
 		}
 	}
 }

@@ -104,7 +104,7 @@ public class Filter : ISecurable
 	{
 		try
 		{
-			return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(this.m_impl.Clone());
+			return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(((System.ICloneable)this.m_impl).Clone());
 		}
 		catch(java.lang.Throwable e)
 		{

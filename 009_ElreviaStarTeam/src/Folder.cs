@@ -43,7 +43,7 @@ namespace Elrevia.StarTeam
 				string result;
 				try
 				{
-					result = com.quavavio.starteam.Folder.EOL_CRLF;
+					result = com.quavavio.starteam.ClientContext.EOL_CRLF;
 				}
 				catch (Throwable t)
 				{
@@ -60,7 +60,7 @@ namespace Elrevia.StarTeam
 				string result;
 				try
 				{
-					result = com.quavavio.starteam.Folder.EOL_LF;
+					result = com.quavavio.starteam.ClientContext.EOL_LF;
 				}
 				catch (Throwable t)
 				{
@@ -77,7 +77,7 @@ namespace Elrevia.StarTeam
 				string result;
 				try
 				{
-					result = com.quavavio.starteam.Folder.EOL_CR;
+					result = com.quavavio.starteam.ClientContext.EOL_CR;
 				}
 				catch (Throwable t)
 				{

@@ -89,7 +89,7 @@ namespace Elrevia.StarTeam
 		{
 			try
 			{
-				return JSharp.Wrapper.Wrap(((com.quavavio.starteam.CacheRef)m_impl).Clone());
+				return JSharp.Wrapper.Wrap(((System.ICloneable)m_impl).Clone());
 			}
 			catch (java.lang.Throwable thr)
 			{

@@ -391,7 +391,7 @@ namespace Elrevia.StarTeam
         // wrapper.
         get {
           try {
-            return com.quavavio.starteam.HiveInfo.HiveType.UNKNOWN;
+            return com.quavavio.starteam.HiveInfo.HiveType.eUNKNOWN;
           }
           catch(java.lang.Throwable e) {
             throw (Exception) Wrapper.Wrap(e);
@@ -403,7 +403,7 @@ namespace Elrevia.StarTeam
       public static int ePVCS {
         get {
           try {
-            return com.quavavio.starteam.HiveInfo.HiveType.PVCS;
+            return com.quavavio.starteam.HiveInfo.HiveType.ePVCS;
           }
           catch(java.lang.Throwable e) {
             throw (Exception) Wrapper.Wrap(e);
@@ -415,7 +415,7 @@ namespace Elrevia.StarTeam
       public static int eVSS {
         get {
           try {
-            return com.quavavio.starteam.HiveInfo.HiveType.VSS;
+            return com.quavavio.starteam.HiveInfo.HiveType.eVSS;
           }
           catch(java.lang.Throwable e) {
             throw (Exception) Wrapper.Wrap(e);
@@ -427,7 +427,7 @@ namespace Elrevia.StarTeam
       public static int eNativeII {
         get {
           try {
-            return com.quavavio.starteam.HiveInfo.HiveType.NativeII;
+            return com.quavavio.starteam.HiveInfo.HiveType.eNativeII;
           }
           catch(java.lang.Throwable e) {
             throw (Exception) Wrapper.Wrap(e);

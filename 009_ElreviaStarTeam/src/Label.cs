@@ -116,7 +116,7 @@ namespace Elrevia.StarTeam
 		{
 			// Cloning goes through the CacheRef view of the label, and the result is wrapped by
 			// the generic wrapper rather than Label.Wrap.
-			try { return Wrapper.Wrap(((com.quavavio.starteam.CacheRef)m_impl).Clone()); }
+			try { return Wrapper.Wrap(((System.ICloneable)m_impl).Clone()); }
 			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
 		}
 

@@ -46,7 +46,7 @@ namespace Elrevia.StarTeam
 			try {
 				// The clone comes back through Wrapper.Wrap, so its .NET type is whatever wrapper
 				// that maps the toolkit clone to, and it is returned as object.
-				return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (((com.quavavio.starteam.CacheRef) m_impl).Clone());
+				return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (((System.ICloneable)m_impl).Clone());
 			}
 			catch(	java.lang.Throwable _ex) {
 				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);

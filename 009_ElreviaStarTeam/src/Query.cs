@@ -58,7 +58,7 @@ namespace Elrevia.StarTeam
 			{
 				// The underlying Clone result goes through the generic Wrapper, so the returned
 				// object's type is whatever Wrapper maps it to, not necessarily Query.
-				return  Wrapper.Wrap(m_impl.Clone()) ;
+				return  Wrapper.Wrap(((System.ICloneable)m_impl).Clone()) ;
 			}
 			catch (java.lang.Throwable except)
 			{

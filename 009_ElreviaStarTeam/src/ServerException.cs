@@ -167,7 +167,7 @@ namespace Elrevia.StarTeam
 				{
 					// The server hands back the logged time as an OLE automation date number,
 					// which the adapter turns into a DateTime.
-					return (System.DateTime)new Util.OLEDateAdapter((double)m_impl.getTimeLogged());
+					return (System.DateTime)new Util.OLEDateAdapter(m_impl.getTimeLogged());
 				}
 				catch (java.lang.Throwable thr)
 				{

@@ -24,7 +24,7 @@ namespace Elrevia.StarTeam
 		}
 		public override String ToString()
 		{
-			return m_impl.toString();
+			return m_impl.ToString();
 		}
 		/// <summary>
 		/// Equality and hash code both come from the wrapped objects, so two wrappers around equal
@@ -34,11 +34,11 @@ namespace Elrevia.StarTeam
 		{
 			ServerInfo wrapper = (obj as ServerInfo);
 			// The cast uses the implicit operator below to unwrap the other side before comparing.
-			return ((wrapper != null) && m_impl.equals((com.quavavio.starteam.ServerInfo)wrapper));
+			return ((wrapper != null) && m_impl.Equals((com.quavavio.starteam.ServerInfo)wrapper));
 		}
 		public override int GetHashCode()
 		{
-			return m_impl.hashCode();
+			return m_impl.GetHashCode();
 		}
 		/// <summary>
 		/// A null wrapper converts to a null library object instead of throwing.

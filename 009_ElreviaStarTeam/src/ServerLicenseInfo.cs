@@ -23,17 +23,17 @@ namespace Elrevia.StarTeam
 		}
 		public override String ToString()
 		{
-			return m_impl.toString();
+			return m_impl.ToString();
 		}
 		public override bool Equals(object obj)
 		{
 			ServerLicenseInfo wrapper = (obj as ServerLicenseInfo);
 			// Equality and hash code follow the wrapped library object, not the wrapper instance.
-			return ((wrapper != null) && m_impl.equals((com.quavavio.starteam.ServerLicenseInfo)wrapper));
+			return ((wrapper != null) && m_impl.Equals((com.quavavio.starteam.ServerLicenseInfo)wrapper));
 		}
 		public override int GetHashCode()
 		{
-			return m_impl.hashCode();
+			return m_impl.GetHashCode();
 		}
 		/// <summary>
 		/// Converts a null wrapper to null.

@@ -23,16 +23,16 @@ namespace Elrevia.StarTeam
 		}
 		public override String ToString()
 		{
-			return m_impl.toString();
+			return m_impl.ToString();
 		}
 		public override bool Equals(object obj)
 		{
 			ServerList wrapper = (obj as ServerList);
-			return ((wrapper != null) && m_impl.equals((com.quavavio.starteam.ServerList)wrapper));
+			return ((wrapper != null) && m_impl.Equals((com.quavavio.starteam.ServerList)wrapper));
 		}
 		public override int GetHashCode()
 		{
-			return m_impl.hashCode();
+			return m_impl.GetHashCode();
 		}
 		public static implicit operator com.quavavio.starteam.ServerList(ServerList arg)
 		{

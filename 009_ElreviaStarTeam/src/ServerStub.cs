@@ -85,7 +85,8 @@ namespace Elrevia.StarTeam
 		/// </summary>
 		public Server(ServerInfo info)
 		{
-			m_impl = new com.quavavio.starteam.Server((com.quavavio.starteam.ServerInfo)info);
+			com.quavavio.starteam.ServerInfo impl = (com.quavavio.starteam.ServerInfo)info;
+			m_impl = new com.quavavio.starteam.Server(impl.getHost(), java.lang.Integer.parseInt(impl.getEndpoint()), impl.getEncryption(), impl.isCompression(), impl.getConnectionType());
 		}
 
 		public override string ToString() {return m_impl.ToString();}

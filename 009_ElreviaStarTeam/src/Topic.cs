@@ -1,9 +1,6 @@
 using System;
 using Elrevia.StarTeam;
 using Elrevia.StarTeam.Util.JSharp;
-using Elrevia.StarTeam.Events;
-using Elrevia.StarTeam.Events.JSharp;
-using Elrevia.StarTeam.Events.Listeners;
 using com.quavavio.starteam;
 namespace Elrevia.StarTeam
 {

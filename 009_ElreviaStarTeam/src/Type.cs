@@ -2,9 +2,6 @@ using System;
 using Elrevia.StarTeam;
 using Elrevia.StarTeam.Util.JSharp;
 using com.quavavio.starteam;
-using Elrevia.StarTeam.Events;
-using Elrevia.StarTeam.Events.JSharp;
-using Elrevia.StarTeam.Events.Listeners;
 using Elrevia.StarTeam.Util;
 namespace Elrevia.StarTeam
 {
@@ -62,7 +59,7 @@ namespace Elrevia.StarTeam
 #line 146 "SDKWrap.jsl"
             try {
 #line 150 "SDKWrap.jsl"
-                return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(((com.quavavio.starteam.CacheRef) m_impl).Clone());
+                return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(((System.ICloneable)m_impl).Clone());
             }
             catch (java.lang.Throwable jsex) {
 #line 154 "SDKWrap.jsl"

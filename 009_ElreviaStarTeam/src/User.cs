@@ -64,7 +64,7 @@ namespace Elrevia.StarTeam
 			{
 				// Casts through CacheRef to reach Clone, and the result is wrapped by its runtime
 				// type, so callers must cast it back.
-				return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap((object)((com.quavavio.starteam.CacheRef)m_impl).Clone());
+				return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap((object)((System.ICloneable)m_impl).Clone());
 			}
 			catch (java.lang.Throwable e)
 			{

@@ -1,5 +1,7 @@
 namespace Elrevia.StarTeam.Diff {
     using java.lang;
+    using System = global::System;
+    using com.quavavio.diff;
     using Elrevia.StarTeam.Util;
     using Elrevia.StarTeam.Util.JSharp;
 

@@ -1,5 +1,6 @@
 namespace Elrevia.StarTeam.Diff {
     using java.lang;
+    using System = global::System;
     using Elrevia.StarTeam.Util;
     using Elrevia.StarTeam.Util.JSharp;
 

@@ -4,6 +4,7 @@ namespace Elrevia.StarTeam.Diff {
     using java.io;
     using Elrevia.StarTeam.Util;
     using Elrevia.StarTeam.Util.JSharp;
+    using JSharp = Elrevia.StarTeam.Util.JSharp;
     
     /// <summary> A single edit change between a source and a target sequence. </summary>
     public class Edit : IWrapper {

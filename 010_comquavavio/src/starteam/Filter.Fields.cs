@@ -9,5 +9,9 @@ namespace com.quavavio.starteam
 		private bool m_deleted;
 		/// <summary>Item list managers using this filter, each kept as its own key.</summary>
 		private java.util.Hashtable m_ilms;
+		/// <summary>Filter contexts, as verifyContext accepts them and Filter_Data.toDebugString names them.</summary>
+		public const int CONTEXT_SERVER = 1;
+		public const int CONTEXT_LOCAL = 2;
+		public const int CONTEXT_LOCAL_AND_SERVER = 3;
 	}
 }

@@ -6,6 +6,10 @@ namespace com.quavavio.starteam
 
 	public partial class Folder
 	{
+		/// <summary>Values of getExcludeFlags, as resolveExcludeList reads them.</summary>
+		public const int EXCLUDE_NONE = 0;
+		public const int EXCLUDE_LOCAL = 1;
+		public const int EXCLUDE_INHERIT = 2;
 		internal Folder[] m_subFolders;
 		internal bool m_parentFolderCached;
 		internal string m_alternatePathFragment;

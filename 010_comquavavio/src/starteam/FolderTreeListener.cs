@@ -3,7 +3,7 @@ namespace com.quavavio.starteam
     /// <summary>
     /// Notified when the folder tree of a view changes.
     /// </summary>
-    public interface FolderTreeListener : java.util.EventListener
+    public interface FolderTreeListener : IFolderListener
     {
         void folderTreeChanged(FolderTreeEvent e);
     }

@@ -3,7 +3,7 @@ namespace com.quavavio.starteam
     /// <summary>
     /// Notified when the contents of an item list change.
     /// </summary>
-    public interface ItemListListener : java.util.EventListener
+    public interface ItemListListener : IItemListener
     {
         void itemsChanged(ItemListEvent e);
     }

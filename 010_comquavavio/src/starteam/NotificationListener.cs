@@ -3,7 +3,7 @@ namespace com.quavavio.starteam
     /// <summary>
     /// Notified of an MPX update notification.
     /// </summary>
-    public interface NotificationListener : java.util.EventListener
+    public interface NotificationListener : IItemListener
     {
         void notify(NotificationEvent e);
     }

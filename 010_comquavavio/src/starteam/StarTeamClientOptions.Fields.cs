@@ -17,5 +17,25 @@ namespace com.quavavio.starteam
             }
             return result;
         }
+
+        /// <summary>
+        /// The class id of the process item setProcessItem stored for the view, or -1 when none
+        /// is stored (or clearProcessItem reset it).
+        /// </summary>
+        public virtual int getProcessItemClassID(View view)
+        {
+            string key = PROCESS_ITEM_KEY + view.getServer().getRepositoryID().ToString().ToLower() + '\\' + view.getID() + "\\ClassID";
+            return getNumberProp(key, -1);
+        }
+
+        /// <summary>
+        /// The item id of the process item setProcessItem stored for the view, or -1 when none
+        /// is stored (or clearProcessItem reset it).
+        /// </summary>
+        public virtual int getProcessItemID(View view)
+        {
+            string key = PROCESS_ITEM_KEY + view.getServer().getRepositoryID().ToString().ToLower() + '\\' + view.getID() + "\\ItemID";
+            return getNumberProp(key, -1);
+        }
     }
 }

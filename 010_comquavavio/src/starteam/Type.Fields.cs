@@ -15,6 +15,27 @@ namespace com.quavavio.starteam
 			getQueryInfoCacheRefCollection().populate();
 			return getQueryInfoCacheRefCollection().getByID(ID) != null;
 		}
+
+		/// <returns> true if the type has a query with the given name </returns>
+		public virtual bool hasQueryForName(string name)
+		{
+			getQueryInfoCacheRefCollection().populate();
+			return getQueryInfoCacheRefCollection().getByName(name) != null;
+		}
+
+		/// <returns> true if the type has a filter with the given ID </returns>
+		public virtual bool hasFilterForID(int ID)
+		{
+			getFilterCacheRefCollection().populate();
+			return getFilterCacheRefCollection().getByID(ID) != null;
+		}
+
+		/// <returns> true if the type has a filter with the given name </returns>
+		public virtual bool hasFilterForName(string name)
+		{
+			getFilterCacheRefCollection().populate();
+			return getFilterCacheRefCollection().getByName(name) != null;
+		}
 		internal Server m_server;
 		internal string m_name;
 		internal ServerComponentInfo m_componentInfo;

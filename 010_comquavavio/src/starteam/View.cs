@@ -47,6 +47,8 @@ namespace com.quavavio.starteam
         private LabelEvent_Marshaler m_labelEventMarshaler;
         private java.util.Hashtable m_itemEventMarshalers;
         private java.util.Hashtable m_itemListEventMarshalers;
+        private java.util.Hashtable m_itemIDEventMarshalers;
+        private java.util.Hashtable m_notificationEventMarshalers;
         // Creation-only settings, sent by update() when the view is new.
         private Folder m_newRootFolder;
         private ViewConfiguration m_baseConfiguration;
@@ -144,6 +146,8 @@ namespace com.quavavio.starteam
             this.m_itemsByType = new java.util.Hashtable();
             this.m_itemEventMarshalers = new java.util.Hashtable();
             this.m_itemListEventMarshalers = new java.util.Hashtable();
+            this.m_itemIDEventMarshalers = new java.util.Hashtable();
+            this.m_notificationEventMarshalers = new java.util.Hashtable();
             this.m_newRootFolder = null;
             this.m_baseConfiguration = null;
             this.m_bIsFixed = false;
@@ -1203,13 +1207,87 @@ namespace com.quavavio.starteam
             }
         }
 
+        /// <summary>
+        /// The marshaler of item-ID events of a type in this view, made on first use.
+        /// </summary>
+        internal virtual ItemIDEvent_Marshaler getItemIDEventMarshaler(Type type)
+        {
+            lock (this)
+            {
+                ItemIDEvent_Marshaler marshaler = (ItemIDEvent_Marshaler) this.m_itemIDEventMarshalers.get(type.getName());
+                if (marshaler == null)
+                {
+                    marshaler = new ItemIDEvent_Marshaler(this, type);
+                    this.m_itemIDEventMarshalers.put(type.getName(), marshaler);
+                }
+                return marshaler;
+            }
+        }
+
+        /// <summary>
+        /// The marshaler of notification events of a type in this view, made on first use.
+        /// </summary>
+        internal virtual NotificationEvent_Marshaler getNotificationEventMarshaler(Type type)
+        {
+            lock (this)
+            {
+                NotificationEvent_Marshaler marshaler = (NotificationEvent_Marshaler) this.m_notificationEventMarshalers.get(type.getName());
+                if (marshaler == null)
+                {
+                    marshaler = new NotificationEvent_Marshaler(this, type);
+                    this.m_notificationEventMarshalers.put(type.getName(), marshaler);
+                }
+                return marshaler;
+            }
+        }
+
+        /// <summary>Listens to folder events in the whole view.</summary>
+        public virtual void addFolderListener(IFolderListener listener)
+        {
+            this.addFolderListener(listener, (FolderEventScope) null);
+        }
+
+        public virtual void removeFolderListener(IFolderListener listener)
+        {
+            this.removeFolderListener(listener, (FolderEventScope) null);
+        }
+
+        /// <summary>Listens to item events of a type in the whole view.</summary>
+        public virtual void addItemListener(IItemListener listener, Type type)
+        {
+            this.addItemListener(listener, type, null, (ItemEventScope) null);
+        }
+
+        public virtual void addItemListener(IItemListener listener, Type type, string[] propertyNames)
+        {
+            this.addItemListener(listener, type, propertyNames, (ItemEventScope) null);
+        }
+
+        public virtual void removeItemListener(IItemListener listener, Type type)
+        {
+            this.removeItemListener(listener, type, (ItemEventScope) null);
+        }
+
+        // An IFolderListener is a FolderListener or a FolderTreeListener, an IItemListener an
+        // ItemListener, ItemListListener, ItemIDListener or NotificationListener; each goes to the
+        // marshaler of its kind.
         internal virtual void addFolderListener(IFolderListener listener, FolderEventScope scope)
         {
+            if (listener is FolderTreeListener)
+            {
+                this.addFolderTreeListener((FolderTreeListener) listener, scope);
+                return;
+            }
             this.getFolderEventMarshaler().addListener((FolderListener) listener, scope);
         }
 
         internal virtual void removeFolderListener(IFolderListener listener, FolderEventScope scope)
         {
+            if (listener is FolderTreeListener)
+            {
+                this.removeFolderTreeListener((FolderTreeListener) listener, scope);
+                return;
+            }
             this.getFolderEventMarshaler().removeListener((FolderListener) listener, scope);
         }
 
@@ -1230,11 +1308,41 @@ namespace com.quavavio.starteam
 
         internal virtual void addItemListener(IItemListener listener, Type type, string[] propertyNames, ItemEventScope scope)
         {
+            if (listener is ItemListListener)
+            {
+                this.getItemListEventMarshaler(type).addListener((ItemListListener) listener, scope);
+                return;
+            }
+            if (listener is ItemIDListener)
+            {
+                this.getItemIDEventMarshaler(type).addListener((ItemIDListener) listener, scope);
+                return;
+            }
+            if (listener is NotificationListener)
+            {
+                this.getNotificationEventMarshaler(type).addListener((NotificationListener) listener, scope);
+                return;
+            }
             this.getItemEventMarshaler(type).addListener((ItemListener) listener, propertyNames, scope);
         }
 
         internal virtual void removeItemListener(IItemListener listener, Type type, ItemEventScope scope)
         {
+            if (listener is ItemListListener)
+            {
+                this.getItemListEventMarshaler(type).removeListener((ItemListListener) listener, scope);
+                return;
+            }
+            if (listener is ItemIDListener)
+            {
+                this.getItemIDEventMarshaler(type).removeListener(listener, scope);
+                return;
+            }
+            if (listener is NotificationListener)
+            {
+                this.getNotificationEventMarshaler(type).removeListener((NotificationListener) listener, scope);
+                return;
+            }
             this.getItemEventMarshaler(type).removeListener((ItemListener) listener, scope);
         }
 

@@ -1,6 +1,6 @@
-namespace Elrevia.TormeLin
+namespace Elrevia.StarTeam
 {
-	using Elrevia.TormeLin.Util.JSharp;
+	using Elrevia.StarTeam.Util.JSharp;
 	using com.quavavio.starteam;
 
 	/// <summary>
@@ -971,7 +971,7 @@ namespace Elrevia.TormeLin
 			{
 				try
 				{
-					return m_impl.PROJECT_TYPE_TORMELIN;
+					return m_impl.PROJECT_TYPE_STARTEAM;
 				}
 				catch (java.lang.Throwable e)
 				{
@@ -2113,7 +2113,7 @@ namespace Elrevia.TormeLin
 			{
 				try
 				{
-					return m_impl.TASK_ORIGIN_TORMELIN;
+					return m_impl.TASK_ORIGIN_STARTEAM;
 				}
 				catch (java.lang.Throwable e)
 				{

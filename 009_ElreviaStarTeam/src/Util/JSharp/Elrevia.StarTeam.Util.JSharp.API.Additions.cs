@@ -1,6 +1,7 @@
 using System;
 namespace Elrevia.StarTeam.Util.JSharp
 {
+	using Type = System.Type;
 	public interface IWrapper
 	{
 		/// <summary>

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Reflection;
 
 namespace Elrevia.StarTeam.Util.JSharp {
+    using Type = System.Type;
 
     /// <summary>
     /// Registry of adapter conversions found by reflection. A Translation records the source type,

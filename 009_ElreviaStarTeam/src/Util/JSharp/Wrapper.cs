@@ -3,6 +3,7 @@ using System.Collections;
 using System.Reflection;
 
 namespace Elrevia.StarTeam.Util.JSharp {
+    using Type = System.Type;
     
     /// <summary>
     /// Converts values between Java and .NET form, trying in order: the wrapper itself, a boxed
@@ -19,6 +20,15 @@ namespace Elrevia.StarTeam.Util.JSharp {
 
         private static ConstructorInfo NULL_CONSTRUCTOR = new object().GetType().GetConstructors()[0];
         private static Hashtable m_customConstructors = new Hashtable();
+
+        /// <summary>
+        /// For rethrowing: a library throwable comes back as its .NET exception wrapper, or as
+        /// itself when it has none.
+        /// </summary>
+        public static System.Exception Wrap(java.lang.Throwable arg) {
+            System.Exception result = Wrap((object) arg) as System.Exception;
+            return (result != null) ? result : arg;
+        }
 
         public static object Wrap(object arg) {
             if(arg == null) {
