@@ -10,6 +10,8 @@ namespace BraraNia.ObjectMapper.Tools.Db2Eco
 	public class Db2EcoService
 	{
 		private System.Collections.ArrayList m_EventListeners;
+		private string m_Xml;
+		private string m_Src;
 
 		public Db2EcoService()
 		{
@@ -61,6 +63,98 @@ namespace BraraNia.ObjectMapper.Tools.Db2Eco
 			    Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateCall(eventListener, null, "AcceptErrorMessage", oArgs, null, null, aArgs, true);
 			    if (aArgs[0]) message = (string)Microsoft.VisualBasic.CompilerServices.Conversions.ChangeType(oArgs[0], typeof(string));
 			}
+		}
+
+		/// <summary>
+		/// The whole pipeline: checks the input, reads the database's tables, builds the classes
+		/// from them, and keeps the ECO XML mapping (GetXml) and the source code in the target
+		/// language (GetSrc). databaseType and providerType are the enum names ("MSSqlServer",
+		/// "Bdp"). Failures go to the listeners and give false.
+		/// </summary>
+		public bool Db2Eco(string name, string connectionString, string databaseType, string providerType,
+						   string targetLanguage, bool preventIntelliNaming)
+		{
+			m_Xml = "";
+			m_Src = "";
+			try
+			{
+				BraraNia.NPersist.Framework.SourceTypeEnum tSourceType;
+				BraraNia.NPersist.Framework.ProviderTypeEnum tProviderType;
+				try
+				{
+					tSourceType = (BraraNia.NPersist.Framework.SourceTypeEnum) Enum.Parse(typeof(BraraNia.NPersist.Framework.SourceTypeEnum), databaseType, true);
+				}
+				catch (ArgumentException)
+				{
+					PostErrorMessage(Messages.ERR_DBNOSUPPORT);
+					return false;
+				}
+				try
+				{
+					tProviderType = (BraraNia.NPersist.Framework.ProviderTypeEnum) Enum.Parse(typeof(BraraNia.NPersist.Framework.ProviderTypeEnum), providerType, true);
+				}
+				catch (ArgumentException)
+				{
+					PostErrorMessage(Messages.ERR_PROVIDERNOSUPPORT);
+					return false;
+				}
+				if (!VerifyInput(connectionString, tSourceType, tProviderType, targetLanguage)) return false;
+				if (name == null || name.Length == 0) name = Messages.DEFAULT_NAME;
+
+				NPersist.Framework.Mapping.IDomainMap tIDomainMap = CreateDomainMap(name, connectionString, tSourceType, tProviderType);
+				ISourceToTables tISourceToTables = GetSourceToTables(tSourceType, tProviderType);
+				if (tISourceToTables == null) return false;
+				PostLogMessage(Messages.MSG_DBANALYZE + name + Messages.MSG_POINTS);
+				System.Collections.Hashtable tablesForColumnIDs = new System.Collections.Hashtable();
+				tISourceToTables.SourceToTables(tIDomainMap.GetSourceMap(), tIDomainMap, ref tablesForColumnIDs);
+
+				PostLogMessage(Messages.MSG_GENMAP + Messages.MSG_POINTS);
+				TablesToClasses tTablesToClasses = new TablesToClasses();
+				tTablesToClasses.PreventIntelliNaming = preventIntelliNaming;
+				tTablesToClasses.GenerateClassesForSources(tIDomainMap, tIDomainMap, true, new System.Collections.ArrayList());
+				tTablesToClasses.MakeSureNamesAreLegal(tIDomainMap);
+
+				PostLogMessage(Messages.MSG_GENXML + name + Messages.MSG_EXTXML + Messages.MSG_POINTS);
+				System.Collections.Hashtable takenAssociationNames = new System.Collections.Hashtable();
+				BraraNia.ObjectMapper.Tools.Eco.EcoClassList tEcoClassList = new NPersistToEco().ConvertDomainModel(tIDomainMap, ref takenAssociationNames);
+				m_Xml = new EcoToXml().EcoToString(tEcoClassList);
+
+				EcoCodeGenerator tEcoCodeGenerator;
+				if (Microsoft.VisualBasic.Strings.LCase(targetLanguage) == "delphi")
+				{
+					PostLogMessage(Messages.MSG_GENDELPHI + name + Messages.MSG_SUFFIX_DELPHI + Messages.MSG_EXTDELPHI + Messages.MSG_POINTS);
+					tEcoCodeGenerator = new NPersistToEcoCodeDelphi();
+				}
+				else
+				{
+					PostLogMessage(Messages.MSG_GENCS + name + Messages.MSG_EXTCS + Messages.MSG_POINTS);
+					tEcoCodeGenerator = new NPersistToEcoCodeCs();
+				}
+				takenAssociationNames = new System.Collections.Hashtable();
+				m_Src = tEcoCodeGenerator.NPersistToEcoCode(tIDomainMap, ref takenAssociationNames);
+				return true;
+			}
+			catch (Exception tException)
+			{
+				PostErrorMessage(Messages.MSG_FAILED + tException.Message);
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// The ECO XML mapping of the last successful Db2Eco.
+		/// </summary>
+		public string GetXml()
+		{
+			return m_Xml;
+		}
+
+		/// <summary>
+		/// The source code of the last successful Db2Eco.
+		/// </summary>
+		public string GetSrc()
+		{
+			return m_Src;
 		}
 
 		// Verify input
