@@ -27,7 +27,7 @@ namespace BraraNia.ObjectMapper.EcoGui
             IList manyManyClasses = new ArrayList();
             try
             {
-                ecoClassList = xmlToEco.XmlToEco(fileNameXml);
+                ecoClassList = xmlToEco.XmlDocToEco(fileNameXml);
                 if (ecoClassList != null)
                 {
                     // Let's get a name for the domain map that is not the entire path (i.e. fileNameXML after stripping off directory info and the file extension)
@@ -36,7 +36,7 @@ namespace BraraNia.ObjectMapper.EcoGui
                     if (name.Length > 4)
                         if (name.ToLower().Substring(name.Length - 4) == ".xml")
                             name = name.Substring(0, name.Length - 4);
-                    domainMap = etNPersist.EcoToNPersist(null,"", ecoClassList, name,manyManyClasses);
+                    domainMap = etNPersist.Generate(null,"", ecoClassList, name,manyManyClasses);
                     foreach (EcoClass ecoClass in manyManyClasses)
                     {
                         foreach (EcoAlias ecoAlias in ecoClass.EcoAliases)

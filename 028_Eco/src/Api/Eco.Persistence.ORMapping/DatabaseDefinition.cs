@@ -11,12 +11,31 @@ namespace Eco.Persistence.ORMapping
 	public class DatabaseDefinition : NamedDefinition
 	{
 		private readonly TableCollection m_Tables = new TableCollection();
+		private bool m_AllowImplicitDefinitions;
 
 		public DatabaseDefinition() { }
 
 		public DatabaseDefinition(string name)
 		{
 			Name = name;
+		}
+
+		/// <summary>A database of that name, added to the mapping's databases.</summary>
+		public DatabaseDefinition(ORMappingDefinition mapping, string name)
+		{
+			Name = name;
+			if (mapping != null)
+				mapping.Databases.Add(this);
+		}
+
+		/// <summary>
+		/// True when the database's tables take columns they do not define yet: GetColumn then adds
+		/// a column of an unknown name instead of giving null.
+		/// </summary>
+		public bool AllowImplicitDefinitions
+		{
+			get { return m_AllowImplicitDefinitions; }
+			set { m_AllowImplicitDefinitions = value; }
 		}
 
 		public TableCollection Tables
@@ -31,7 +50,8 @@ namespace Eco.Persistence.ORMapping
 			if (result == null)
 			{
 				result = new TableDefinition(this, name);
-				m_Tables.Add(result);
+				if (!m_Tables.Contains(result))
+					m_Tables.Add(result);
 			}
 			return result;
 		}
@@ -50,10 +70,13 @@ namespace Eco.Persistence.ORMapping
 
 		public TableDefinition() { }
 
+		/// <summary>A table of that name, added to the database's tables.</summary>
 		public TableDefinition(DatabaseDefinition database, string name)
 		{
 			m_Database = database;
 			Name = name;
+			if (database != null)
+				database.Tables.Add(this);
 		}
 
 		public DatabaseDefinition Database
@@ -86,8 +109,21 @@ namespace Eco.Persistence.ORMapping
 			if (result == null)
 			{
 				result = new ColumnDefinition(this, name);
-				m_Columns.Add(result);
+				if (!m_Columns.Contains(result))
+					m_Columns.Add(result);
 			}
+			return result;
+		}
+
+		/// <summary>
+		/// The column of that name; when the table has none, a new one if the database allows
+		/// implicit definitions, else null.
+		/// </summary>
+		public ColumnDefinition GetColumn(string name)
+		{
+			ColumnDefinition result = m_Columns[name];
+			if (result == null && m_Database != null && m_Database.AllowImplicitDefinitions)
+				result = EnsureColumn(name);
 			return result;
 		}
 
@@ -141,10 +177,13 @@ namespace Eco.Persistence.ORMapping
 
 		public ColumnDefinition() { }
 
+		/// <summary>A column of that name, added to the table's columns (when a table is given).</summary>
 		public ColumnDefinition(TableDefinition table, string name)
 		{
 			m_Table = table;
 			Name = name;
+			if (table != null)
+				table.Columns.Add(this);
 		}
 
 		public TableDefinition Table

@@ -123,6 +123,13 @@ namespace Eco.Persistence.ORMapping
 		private DiscriminatorDef m_Discriminator;
 		private ColumnReference m_ColumnRef;
 
+		public DiscriminatorImplementation() { }
+
+		public DiscriminatorImplementation(AliasDefinition alias)
+		{
+			m_Alias = alias;
+		}
+
 		public AliasDefinition Alias
 		{
 			get { return m_Alias; }
@@ -149,6 +156,22 @@ namespace Eco.Persistence.ORMapping
 
 	public class DiscriminatorImplementationCollection : NamedDefinitionCollection<DiscriminatorImplementation>
 	{
+		/// <summary>
+		/// Adds the discriminator held in that column of the reference's alias: the alias's own
+		/// implementation on the column when it has one, else a new one on the column (its
+		/// discriminator is found when the mapping is validated).
+		/// </summary>
+		public int Add(ColumnReference columnRef)
+		{
+			AliasDefinition alias = columnRef.Alias;
+			if (alias != null)
+				foreach (DiscriminatorImplementation disc in alias.Discriminators)
+					if (disc.ColumnRef != null && disc.ColumnRef.Column != null && ReferenceEquals(disc.ColumnRef.Column, columnRef.Column))
+						return Add(disc);
+			DiscriminatorImplementation result = new DiscriminatorImplementation(alias);
+			result.ColumnRef = columnRef;
+			return Add(result);
+		}
 	}
 }
 

@@ -207,6 +207,12 @@ namespace Eco.Persistence.ORMapping
 				if (keyImpl.Key.IsId)
 					alias.MarkHasIdKey();
 			}
+			foreach (KeyImplementation keyImpl in alias.Keys)
+				foreach (DiscriminatorImplementation keyDisc in keyImpl.DiscriminatorColumns)
+					if (keyDisc.Discriminator == null && keyDisc.ColumnRef != null)
+						foreach (DiscriminatorImplementation disc in alias.Discriminators)
+							if (disc.ColumnRef != null && ReferenceEquals(disc.ColumnRef.Column, keyDisc.ColumnRef.Column))
+								keyDisc.Discriminator = disc.Discriminator ?? cls.FindDiscriminator(disc.Name);
 			foreach (DiscriminatorImplementation disc in alias.Discriminators)
 			{
 				disc.Alias = alias;
@@ -283,6 +289,18 @@ namespace Eco.Persistence.ORMapping
 					return result;
 			}
 			return null;
+		}
+
+		/// <summary>The key of that name of the class (its own or a superclass's); null when none or no class.</summary>
+		public static KeyDefinition FindKeyDefinition(ClassDefinition cls, string name)
+		{
+			return cls == null ? null : cls.FindKey(name);
+		}
+
+		/// <summary>The discriminator of that name of the class (its own or a superclass's); null when none or no class.</summary>
+		public static DiscriminatorDef FindDiscriminator(ClassDefinition cls, string name)
+		{
+			return cls == null ? null : cls.FindDiscriminator(name);
 		}
 
 		private static KeyDefinition FindIdKey(ClassDefinition cls)

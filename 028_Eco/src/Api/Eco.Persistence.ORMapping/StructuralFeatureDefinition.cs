@@ -134,6 +134,13 @@ namespace Eco.Persistence.ORMapping
 			set { m_ClassName = value; }
 		}
 
+		/// <summary>The other end's class by name, when it is not (yet) in the mapping: the same as ClassName.</summary>
+		public string OtherEndName
+		{
+			get { return ClassName; }
+			set { ClassName = value; }
+		}
+
 		/// <summary>The key of the other end's class by name (resolved when the mapping is validated).</summary>
 		public string KeyName
 		{
