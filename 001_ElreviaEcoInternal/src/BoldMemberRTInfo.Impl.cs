@@ -214,7 +214,7 @@ namespace Eco.Internal
     protected internal virtual IMultiplicity IStructuralFeature_get_Multiplicity()
     {
         // Multiplicity is always reported as "1" at this level, whatever the member.
-        return new MultiplicityImpl("1");
+        return new Eco.UmlRt.Impl.MultiplicityImpl("1");
     }
 
     protected abstract Type GetBoxedContentType();

@@ -2,7 +2,7 @@ using System;
 using Elrevia.Delphi;
 using Eco.UmlRt;
 
-namespace Eco.Internal
+namespace Eco.UmlRt.Impl
 {
 	/// <summary>A multiplicity read from its text ("0..1", "1", "0..*", "*", "1..5").</summary>
 	[TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
@@ -13,7 +13,12 @@ namespace Eco.Internal
 
 		public MultiplicityImpl(string Multiplicity)
 		{
-			TMoldRole.ParseMultiplicity(Multiplicity, out lower, out upper);
+			Eco.Internal.TMoldRole.ParseMultiplicity(Multiplicity, out lower, out upper);
+		}
+
+		public static IMultiplicity GetMultiplicity(string Multiplicity)
+		{
+			return new MultiplicityImpl(Multiplicity);
 		}
 
 		public int Lower

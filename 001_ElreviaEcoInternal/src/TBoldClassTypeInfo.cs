@@ -117,7 +117,7 @@ namespace Eco.Internal
 				TBoldRoleRTInfo role = allMembers[i] as TBoldRoleRTInfo;
 				if (role == null || !role.IsNavigable || role.AssociationEndKind != AssociationEndKind.Normal)
 					continue;
-				MultiplicityImpl m = new MultiplicityImpl(role.InternalMultiplicity);
+				Eco.UmlRt.Impl.MultiplicityImpl m = new Eco.UmlRt.Impl.MultiplicityImpl(role.InternalMultiplicity);
 				if (m.Lower > 0)
 				{
 					string ocl = role.IsMultiRole

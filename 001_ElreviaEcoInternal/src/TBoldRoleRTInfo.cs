@@ -717,7 +717,7 @@ namespace Eco.Internal {
 
 		protected internal override IMultiplicity IStructuralFeature_get_Multiplicity() {
 			// A new multiplicity object is parsed from the stored string on every read.
-			return new MultiplicityImpl(InternalMultiplicity);
+			return new Eco.UmlRt.Impl.MultiplicityImpl(InternalMultiplicity);
 		}
 	}
 }

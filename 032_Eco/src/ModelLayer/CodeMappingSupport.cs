@@ -19,6 +19,7 @@ namespace Eco.ModelLayer
 												 "Eco.ObjectImplementation", 
 												 "Eco.ObjectRepresentation"};
 		static string[] requiredDelphiUses = {};
+		public const string Eco_LoopbackIndicesClassName = "Eco_LoopbackIndices";
 
 
 		/// <summary>

@@ -35,7 +35,7 @@ namespace Eco.ModelLayer.Bds
 		private CodeMemberField					memberCountField = null;
 		private CodeMemberField					eco_ContentField = null;
         private bool                            isCreateNewFile = false;
-        private bool							inheritenceChanged = true;
+        internal bool							inheritenceChanged = true;
         private CodeConstructor                 internalConstructorNoParams = null;
         private CodeConstructor                 internalConstructor = null;
         private CodeConstructor                 publicConstructor = null;

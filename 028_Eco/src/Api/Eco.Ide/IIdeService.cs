@@ -1,0 +1,24 @@
+using System;
+
+namespace Eco.Ide
+{
+	/// <summary>The IDE as the host-neutral ECO tools see it: its projects, files and folders.</summary>
+	public interface IIdeService
+	{
+		/// <summary>The name of the IDE.</summary>
+		string Ide { get; }
+		bool CodeDomSupportsAttributes { get; }
+		IIdeProject GetActiveProject();
+		IIdeProject GetCurrentProject();
+		IIdeProject GetOwningProject(IServiceProvider site);
+		IIdeFile GetCurrentFile(IServiceProvider site);
+		IDomProvider GetCodeDomProvider(IServiceProvider site);
+		IIdeFile OpenFile(string fileName);
+		object GetGlobalService(Type t);
+		/// <summary>The CLR name of a class as the IDE's language spells it.</summary>
+		string ClrName(string className);
+		string GetEcoConfigDir();
+		string GetEcoTemplateDir();
+		event EventHandler ProjectClosed;
+	}
+}

@@ -1,0 +1,10 @@
+namespace Eco.Ide
+{
+	/// <summary>An item of the ECO menu, as its popup handler sees it (the sender).</summary>
+	public interface IMenuItem
+	{
+		string Name { get; }
+		bool Enabled { get; set; }
+		bool Visible { get; set; }
+	}
+}

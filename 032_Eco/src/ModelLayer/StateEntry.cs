@@ -1,0 +1,10 @@
+using Eco.UmlCodeAttributes;
+
+namespace Eco.ModelLayer
+{
+	/// <summary>A state and its entry activity.</summary>
+	[UmlElement("Association")]
+	public class StateEntry
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using Eco.UmlCodeAttributes;
+
+namespace Eco.ModelLayer
+{
+	/// <summary>A state machine and its top regions.</summary>
+	[UmlElement("Association")]
+	public class StateMachineRegion
+	{
+	}
+}

@@ -1,0 +1,145 @@
+using System;
+using System.CodeDom;
+using System.CodeDom.Compiler;
+using System.Collections;
+using System.ComponentModel.Design;
+using System.IO;
+using Eco.Ide;
+using Eco.ModelLayer;
+using Eco.ModelLayer.Bds;
+using Eco.UmlRt;
+using Xunit;
+
+namespace Tests.ModelLayerCode
+{
+	// An in-memory IDE project for the code generator: files keep their CodeDOM and write it as C#.
+	class MemFile : IIdeFile, IDomProvider
+	{
+		public string name; public string content; public CodeCompileUnit unit; public MemProject project;
+		public string Name { get { return name; } set { name = value; } }
+		public IDomProvider GetCodeDomProvider() { return this; }
+		public IIdeProject GetOwningProject() { return project; }
+		public IIdeComponent RootComponent { get { return null; } }
+		public IDesignerHost DesignerHost { get { return null; } }
+		public bool IsDesignable { get { return false; } }
+		public bool DesignerActive { get { return false; } }
+		public bool ShowDesigner() { return false; }
+		public void CloseDesigner() { }
+		public void Show() { }
+		public void Show(int offset) { }
+		public event EventHandler Closed;
+		// No C# parser in the BCL: a new file's DOM is read from its default content (usings and
+		// namespace); afterwards the DOM is kept in memory, and its text is written out.
+		public CodeCompileUnit GetCodeDom()
+		{
+			if (unit == null)
+			{
+				unit = new CodeCompileUnit();
+				CodeNamespace ns = new CodeNamespace();
+				foreach (string line in content.Split('\n'))
+				{
+					string l = line.Trim();
+					if (l.StartsWith("namespace ")) ns.Name = l.Substring(10).Trim();
+				}
+				foreach (string line in content.Split('\n'))
+				{
+					string l = line.Trim();
+					if (l.StartsWith("using ")) ns.Imports.Add(new CodeNamespaceImport(l.Substring(6).TrimEnd(';')));
+				}
+				unit.Namespaces.Add(ns);
+			}
+			return unit;
+		}
+		public void WriteCodeDom()
+		{
+			StringWriter sw = new StringWriter();
+			CodeDomProvider.CreateProvider("CSharp").GenerateCodeFromCompileUnit(unit, sw, new CodeGeneratorOptions());
+			content = sw.ToString();
+		}
+	}
+
+	class MemProject : IIdeProject
+	{
+		public ArrayList files = new ArrayList();
+		public string FileName { get { return @"C:\Proj\Demo.csproj"; } }
+		public string DefaultNamespace { get { return "Demo"; } }
+		public bool IsEcoProject { get { return true; } }
+		public bool IsWinformProject { get { return false; } }
+		public ICollection GetCodeFiles() { return (ArrayList)files.Clone(); }
+		public ICollection GetReferredAssemblies() { return new ArrayList(); }
+		public ITypeResolutionService GetTypeResolutionService() { return null; }
+		public bool ContainsFile(string fileName) { foreach (MemFile f in files) if (f.name == fileName) return true; return false; }
+		public bool ContainsEcopkgFile() { return false; }
+		public IIdeFile AddNewSourceFile(string fileName, string content) { MemFile f = new MemFile(); f.name = fileName; f.content = content; f.project = this; files.Add(f); return f; }
+		public IIdeFile AddNewTextFile(string fileName, string content) { return AddNewSourceFile(fileName, content); }
+		public void AddReferencedAssembly(string assemblyName) { }
+		public bool CompileProject() { return true; }
+	}
+
+	class MemModel : IModel
+	{
+		public MemProject project = new MemProject(); public EcoModelLayerSpace space; public TypeDictionary dict;
+		public IIdeProject IdeProject { get { return project; } }
+		public EcoModelLayerSpace Space { get { return space; } }
+		public TypeDictionary Dictionary { get { return dict; } }
+		public IEcoTypeSystem TypeSystem { get { return null; } }
+		public bool NeedsRegen { get { return false; } }
+		public bool IsRecentlyCompiled { get { return false; } }
+		public void GenerateSource(bool forceAll) { }
+		public bool Validate() { return true; }
+		public void ShowSource(ModelElement modelElement) { }
+		public bool GetContainsEcoCode(IIdeFile ideFile) { return true; }
+		public void SetContainsEcoCode(IIdeFile ideFile, bool value) { }
+		public bool IsReadOnly(ModelElement modelElement) { return false; }
+		public event EventHandler AfterCodeGen;
+	}
+
+	public class CodeGeneratorTests
+	{
+		[Fact]
+		public void ModelIsGeneratedAsCSharpSource()
+		{
+			TypeDictionary dict = new TypeDictionary();
+			TypeDictionaryEntry text = new TypeDictionaryEntry("String", dict);
+			text.Type = typeof(string);
+			dict.AddType(text);
+			MemModel model = new MemModel();
+			model.dict = dict;
+			model.space = new EcoModelLayerSpace(dict, null);
+			model.space.Active = true;
+			EcoModelLayerSpace s = model.space;
+			Package pack = new Package(s);
+			pack.Name = "CorePackage";
+			Class person = new Class(s);
+			person.Name = "Person";
+			person.Package_ = pack;
+			Class car = new Class(s);
+			car.Name = "Car";
+			car.Package_ = pack;
+			global::Eco.ModelLayer.Attribute name = new global::Eco.ModelLayer.Attribute(s);
+			name.Name = "Name";
+			name.AttributeType = "String";
+			name.Owner = person;
+			Association owns = new Association(s);
+			owns.Package_ = pack;
+			AssociationEnd owner = new AssociationEnd(s);
+			owner.Name = "Owner";
+			owner.Association = owns;
+			owner.Participant = person;
+			owner.Multiplicity = "0..1";
+			owner.IsNavigable = true;
+			AssociationEnd cars = new AssociationEnd(s);
+			cars.Name = "Cars";
+			cars.Association = owns;
+			cars.Participant = car;
+			cars.Multiplicity = "0..*";
+			cars.IsNavigable = true;
+
+			new global::Eco.ModelLayer.Bds.CodeGenerator(model, TypeDictionary.CSharp).Generate(true, new object[] { pack }, new object[] { person, car }, new object[0], new object[] { owns }, model.project, false);
+			string source = ((MemFile)Assert.Single(model.project.files)).content;
+			Assert.Contains("class Person", source);
+			Assert.Contains("public string Name", source);
+			Assert.Contains("Cars", source);
+		}
+	}
+}
