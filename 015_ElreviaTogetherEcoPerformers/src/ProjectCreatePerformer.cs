@@ -15,7 +15,6 @@ using Elrevia.SCI;
 
 using Elrevia.Together.EcoDiagram;
 using Elrevia.Together.EcoDiagram.Properties;
-using Elrevia.Together.EcoDiagram.ModelPerformers;
 using Elrevia.Together.EcoSourceModel;
 using Elrevia.Together.EcoPerformers.Basics;
 

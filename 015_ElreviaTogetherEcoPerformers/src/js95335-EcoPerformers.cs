@@ -519,7 +519,7 @@ namespace Elrevia.Together.EcoPerformers
                                 //Changes in the diagram
                                 if (ecoClass.Association != null)
                                 {
-                                    Entity entityAssoc = EcoUtil.FindModelElement(ecoClass.Association);
+                                    Entity entityAssoc = (Entity)EcoUtil.FindModelElement(ecoClass.Association);
                                     entityAssoc.setPropertyValue("$name", value);
                                 }
                                 ecoClass.Name = value;

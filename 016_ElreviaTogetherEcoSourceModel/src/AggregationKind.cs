@@ -7,6 +7,7 @@ namespace Elrevia.Together.EcoSourceModel
     {
         None,
         Aggregate,
-        Composite
+        Composite,
+        Shared = Aggregate
     }
 }

@@ -168,6 +168,83 @@ namespace Elrevia.Together.EcoSourceModel
         {
             get { return (CodeCompileUnit) dom; }
         }
+
+        /// <summary>The member the helper was made for, or null when it was made for a class.</summary>
+        internal CodeTypeMember field
+        {
+            get { return codeTypeMember; }
+        }
+
+        /// <summary>The class the helper was made for (the containing class of a member).</summary>
+        internal CodeTypeDeclaration type
+        {
+            get { return codeTypeDecl; }
+        }
+
+        internal CodeTypeDeclaration Decl()
+        {
+            return codeTypeDecl;
+        }
+
+        internal static CodeTypeDeclaration Decl(EcoClass ec)
+        {
+            return GetCodeTypeDeclaration(ec);
+        }
+
+        internal CodeTypeDeclaration GetMainClass()
+        {
+            return codeTypeDecl;
+        }
+
+        internal CodeTypeDeclaration GetClassDef()
+        {
+            return codeTypeDecl;
+        }
+
+        internal CodeTypeMember GetCodeTypeMember()
+        {
+            return codeTypeMember;
+        }
+
+        internal CodeNamespace Ns()
+        {
+            return codeNamespace;
+        }
+
+        internal CodeNamespace GetNamespace()
+        {
+            return codeNamespace;
+        }
+
+        internal CodeCompileUnit GetCompileUnit()
+        {
+            return (CodeCompileUnit) dom;
+        }
+
+        internal static CodeTypeDeclaration GetDeclarationOf(SciElement se, IProject proj)
+        {
+            return GetCodeTypeDeclaration(se, proj);
+        }
+
+        /// <summary>
+        /// Writes the changed tree back to the source; a helper that found no module has nothing
+        /// to write, so it does nothing.
+        /// </summary>
+        internal void Save()
+        {
+            if (file != null)
+                WriteCode();
+        }
+
+        internal void CommitChanges()
+        {
+            Save();
+        }
+
+        internal void commitChanges()
+        {
+            Save();
+        }
     }
 
     /// <summary>

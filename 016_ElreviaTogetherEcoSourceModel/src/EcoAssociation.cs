@@ -441,6 +441,73 @@ namespace Elrevia.Together.EcoSourceModel {
 			return upperLimit;
 		}
 
+		/// <summary>
+		/// Writes the multiplicity again, so the code of both classes follows a renamed class.
+		/// </summary>
+		internal void ResetMultiplicity() {
+			Multiplicity = Multiplicity;
+		}
+
+		/// <summary>
+		/// Binds a deferred end to the association found for it; null leaves the end as it is.
+		/// </summary>
+		internal void SetOtherAssociationEnd( EcoAssociation assoc ) {
+			if( assoc != null )
+				AssignAssoc( assoc );
+		}
+
+		/// <summary>Type of the generated "_name" member: IList for a multi end.</summary>
+		internal String GetMemberType() {
+			return ReferedLocalType();
+		}
+
+		/// <summary>Type the generated member casts MemberByIndex to.</summary>
+		internal String GetMemberDecl() {
+			return ReferedLocalCreateType();
+		}
+
+		/// <summary>Name of the role to the link object; see QualifiedTypeName.</summary>
+		public String LinkName {
+			get { return QualifiedTypeName(); }
+		}
+
+		/// <summary>Type of the generated "_link" member.</summary>
+		internal String LinkDecl() {
+			return ReferedLocalLinkCreateType();
+		}
+
+		/// <summary>Type the generated link member casts MemberByIndex to.</summary>
+		internal String LinkReturnDecl() {
+			return ReferedQualifiedLocalLinkType();
+		}
+
+		/// <summary>Type of the public link role: the link class or its list.</summary>
+		internal String MemberDecl {
+			get { return ReferedLocalLinkType(); }
+		}
+
+		/// <summary>The list adapter a multi link role is wrapped in.</summary>
+		internal String ListAdapterDecl {
+			get { return ReferedLinkReverseSideAdapterType(); }
+		}
+
+		/// <summary>
+		/// The (single) type of the object at this end's other side, as the setter and the link
+		/// class cast it.
+		/// </summary>
+		internal String AssociationEnd {
+			get {
+				if( HasLinkRole )
+					return ReferedReverseSideLinkType();
+				return ReferedCreateType();
+			}
+		}
+
+		/// <summary>The Delphi type the setter casts the value to.</summary>
+		internal String TClassType() {
+			return AssociationEnd;
+		}
+
 		public bool HasLinkRole {
 			get {
 				return Association != null && Association.LinkClass != null;
@@ -760,6 +827,11 @@ namespace Elrevia.Together.EcoSourceModel {
 				ClientEnd.Class.MaintainAutoCode();   // Update generated source code
 				SupplierEnd.Class.MaintainAutoCode(); // Update generated source code
 			}
+		}
+
+		/// <summary>The link class was renamed: the association takes its name.</summary>
+		internal void SetName( string name ) {
+			AssignName( name );
 		}
 
 		internal void AssignName( string name ) {

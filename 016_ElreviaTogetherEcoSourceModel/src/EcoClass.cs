@@ -402,6 +402,119 @@ namespace Elrevia.Together.EcoSourceModel
         }
 
 
+        /// <summary>The subclasses, kept by the generalizations pointing at this class.</summary>
+        internal ArrayList mFSubClasses
+        {
+            get { return _subClasses; }
+        }
+
+        /// <summary>Registers an end of this class once.</summary>
+        internal void AddEnd(EcoAssociationEnd assocEnd)
+        {
+            if (!_assocEnds.Contains(assocEnd))
+                _assocEnds.Add(assocEnd);
+        }
+
+        /// <summary>
+        /// Registers an end found under another class; the class's generated code then covers
+        /// it.
+        /// </summary>
+        internal void AddAssociationEnd(EcoAssociationEnd assocEnd)
+        {
+            AddEnd(assocEnd);
+            this.MaintainAutoCode();
+        }
+
+        /// <summary>
+        /// Drops ends that were deleted or lost their association, before the package reloads
+        /// its associations.
+        /// </summary>
+        internal void ValidateEnds()
+        {
+            for (int i = _assocEnds.Count - 1; i >= 0; i--)
+            {
+                EcoAssociationEnd end = (EcoAssociationEnd)_assocEnds[i];
+                if (end.Deleted || end.Association == null || end.Association.Deleted)
+                    _assocEnds.RemoveAt(i);
+            }
+        }
+
+        /// <summary>Makes this class the link class of the association, without writing code.</summary>
+        internal void AddAssoc(EcoAssociation assoc)
+        {
+            AddAssociation(assoc);
+        }
+
+        /// <summary>
+        /// Makes this class the link class of the association (null: no longer a link class) and
+        /// writes its generated code again.
+        /// </summary>
+        internal void AssociationCreated(EcoAssociation assoc)
+        {
+            SetAssociation(assoc);
+        }
+
+        /// <summary>
+        /// A property marked UmlElement(moniker) with the given name, type and access; its
+        /// accessors are written later by the model element it backs.
+        /// </summary>
+        internal CodeMemberProperty CreateNewPropertyCodeDom(string name, string type, MemberAttributes attrs, string moniker)
+        {
+            CodeMemberProperty newMember = new CodeMemberProperty();
+            newMember.Name = name;
+            CodeAttributeDeclaration ad = new CodeAttributeDeclaration("UmlElement");
+            if (moniker != null && moniker != "")
+                ad.Arguments.Add(new CodeAttributeArgument(new CodePrimitiveExpression(moniker)));
+            newMember.CustomAttributes.Add(ad);
+            newMember.Type = new CodeTypeReference(type);
+            newMember.Attributes = attrs;
+            return newMember;
+        }
+
+        internal CodeMemberProperty BuildPropertyCodeDom(string name, string type, MemberAttributes attrs, string moniker)
+        {
+            return CreateNewPropertyCodeDom(name, type, attrs, moniker);
+        }
+
+        /// <summary>
+        /// Adds the property to this class's source and returns the SCI member the host made of
+        /// it.
+        /// </summary>
+        internal Elrevia.SCI.SciCompoundMember CreateProperty(CodeMemberProperty property)
+        {
+            DomHelper helper = new DomHelper(this.GetSciClass(), Model.Project);
+            helper.Decl().Members.Add(property);
+            helper.Save();
+            return GetCompoundMemberForCodeMember(property);
+        }
+
+        internal Elrevia.SCI.SciCompoundMember AddProperty(CodeMemberProperty property)
+        {
+            return CreateProperty(property);
+        }
+
+        /// <summary>
+        /// The SCI member of the property of that name, which is written first when the class has
+        /// none yet.
+        /// </summary>
+        internal Elrevia.SCI.SciCompoundMember CreateProperty(string name)
+        {
+            foreach (Elrevia.SCI.SciObject obj in GetSciClass().Members)
+            {
+                if (obj is Elrevia.SCI.SciCompoundMember && obj.Name == name)
+                    return (Elrevia.SCI.SciCompoundMember)obj;
+            }
+            return CreateProperty(CreateNewPropertyCodeDom(name, "System.Object", MemberAttributes.Public | MemberAttributes.Final, "AssociationEnd"));
+        }
+
+        /// <summary>
+        /// A member name that cannot clash with user code: the kind followed by a new GUID.
+        /// </summary>
+        internal static string GetGUIDNameFor(string kind)
+        {
+            return kind + "_" + Guid.NewGuid().ToString("N");
+        }
+
         internal void SuperclassNameChanged(string oldname)
         {
         }

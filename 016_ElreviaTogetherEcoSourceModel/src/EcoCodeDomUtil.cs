@@ -19,6 +19,38 @@ namespace Elrevia.Together.EcoSourceModel
 		}
 		
 		/// <summary>
+		/// Copies the declaration of a property (name, access, type, accessors, attributes and
+		/// comments) into a new one; the statements are left to the caller.
+		/// </summary>
+		internal static void CopyCodeMemberPropertyToCodeMemberProperty(CodeMemberProperty ccFrom, CodeMemberProperty ccTo)
+		{
+			OverwriteCodeMemberProperty(ccFrom, ccTo);
+			ccTo.HasGet = ccFrom.HasGet;
+			ccTo.HasSet = ccFrom.HasSet;
+			ccTo.Parameters.AddRange(ccFrom.Parameters);
+		}
+
+		/// <summary>
+		/// A public class marked as the UML entity of the moniker, e.g. [UmlElement("Package")].
+		/// </summary>
+		internal static CodeTypeDeclaration CreateUmlEntityForClass(string className, string moniker)
+		{
+			CodeTypeDeclaration res = CreateElement(className, moniker);
+			res.Attributes = MemberAttributes.Public;
+			return res;
+		}
+
+		/// <summary>
+		/// An empty public class with its UmlElement attribute, the UML name as moniker when one
+		/// is given.
+		/// </summary>
+		internal static CodeTypeDeclaration CreateEmptyListClass(string className, string umlname)
+		{
+			CodeTypeDeclaration res = CreateUmlEntityForClass(className, umlname);
+			return res;
+		}
+
+		/// <summary>
 		/// Create a class with UmlElement attribute with Moniker.
 		/// Example: [UmlElement("ThisIsTheAssocisteName")]
 		/// </summary>

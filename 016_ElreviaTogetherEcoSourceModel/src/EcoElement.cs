@@ -295,6 +295,42 @@ namespace Elrevia.Together.EcoSourceModel {
 		
 		
 		
+		/// <summary>
+		/// Writes the UmlMetaAttribute name(value[, Index]) to the source, in place of one of the
+		/// same name.
+		/// </summary>
+		internal void AddCustomAttribute(string name, CodeExpression value, CodeExpression index) {
+			SetTaggedValue(name, value, index);
+		}
+
+		internal void AddCustomAttribute(string name, string value) {
+			SetTaggedValue(name, new CodePrimitiveExpression(value), null);
+		}
+
+		internal void RemoveCustomAttribute(string name) {
+			DeleteTaggedValue(name);
+		}
+
+		/// <summary>
+		/// Internal usage only! Moves this element onto another SCI element, which then maps back
+		/// to it.
+		/// </summary>
+		internal void InternalSetSciElement(SciElement el) {
+			SciEl = el;
+			if (el != null) {
+				uName = el.Name;
+				el.UserData["ECO"] = this;
+			}
+		}
+
+		/// <summary>
+		/// Internal usage only! Writes the UML element kind (the UmlElement moniker, e.g.
+		/// "AssociationClass") of the source element; null leaves a bare UmlElement.
+		/// </summary>
+		internal void InternalSetNameSpace(string kind) {
+			SetPseudoStereotype(kind);
+		}
+
 		protected void InternalSetStereotype (string value) {
 			stereotype = value;
 		}
@@ -342,6 +378,14 @@ namespace Elrevia.Together.EcoSourceModel {
 		}
 
 		
+		/// <summary>
+		/// A valid member name from name (dots become '_') that no child uses yet; with
+		/// appendOne the name itself is tried first, then "name_1".
+		/// </summary>
+		internal string MakeFieldName(string name, bool appendOne) {
+			return GenerateUniqueName(MakeValidName(name, false), appendOne);
+		}
+
 		internal virtual Hashtable GetAllOccupiedNames() {
 			return GetAllChildren();
 		}

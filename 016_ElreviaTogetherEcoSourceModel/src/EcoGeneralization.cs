@@ -28,6 +28,15 @@ namespace Elrevia.Together.EcoSourceModel
 			SuperClass.mFSubClasses.Remove(SubClass);
 		}
 
+		/// <summary>
+		/// Moves the generalization onto the SCI inheritance the host made again after a rename
+		/// of the superclass.
+		/// </summary>
+		internal void Update(SciElement inheritance)
+		{
+			SetSciElement(inheritance);
+		}
+
 		public override EcoModel Model
 		{
 			get

@@ -259,6 +259,102 @@ namespace Elrevia.Together.EcoSourceModel
 			return assoc;
 		}
 	
+		/// <summary>
+		/// The association of the given type name (as the "association" meta attribute writes it),
+		/// or null when none is known.
+		/// </summary>
+		internal EcoAssociation GetAssociationForName(string name)
+		{
+			if (name == null || name == "")
+			{
+				return null;
+			}
+			return GetAssociationForIdentifiedLink(name);
+		}
+
+		internal EcoAssociation EcoAssociationFromName(string name)
+		{
+			return GetAssociationForName(name);
+		}
+
+		/// <summary>
+		/// Registers the association under its current type name; the names it was known by
+		/// before are dropped.
+		/// </summary>
+		internal void UpdateAssociationName(EcoAssociation association, string identifier)
+		{
+			ArrayList oldNames = new ArrayList();
+			foreach (DictionaryEntry entry in mAssociations)
+			{
+				if (entry.Value == association)
+				{
+					oldNames.Add(entry.Key);
+				}
+			}
+			foreach (object key in oldNames)
+			{
+				mAssociations.Remove(key);
+			}
+			SetAssociation(association, identifier);
+		}
+
+		/// <summary>
+		/// Inside a transaction, the element is read again from source when the transaction ends.
+		/// </summary>
+		internal void RequestUpdateFromSci(EcoElement element)
+		{
+			QueueForTransactionProcessing(element);
+		}
+
+		internal void ToBeUpdated(EcoElement element)
+		{
+			QueueForTransactionProcessing(element);
+		}
+
+		internal void AddPackageThatNeedsReload(EcoPackage package)
+		{
+			QueueForTransactionProcessing(package);
+		}
+
+		/// <summary>
+		/// Inside a transaction, the element's generated code is written when the transaction
+		/// ends.
+		/// </summary>
+		internal void MaintainAutoCode(EcoElement element)
+		{
+			QueueForProcessing(element);
+		}
+
+		internal EcoPackage EcoPackageFromScisPackage(SciClass pkg)
+		{
+			return EcoPackageForSciPackage(pkg);
+		}
+
+		/// <summary>
+		/// A new package in a unit of its own, owned by a package or by the model.
+		/// </summary>
+		internal EcoPackage FillPackage(string name, object owner)
+		{
+			return AddNewUnitForPackage(name, owner);
+		}
+
+		/// <summary>
+		/// After code was written outside a transaction: the source model is brought in line with
+		/// the files, the packages are rebuilt and the views are refreshed as a whole.
+		/// </summary>
+		internal void FixOpenEditors(IList elementsChanged)
+		{
+			if (Project != null)
+			{
+				Project.SynchronizeModel();
+			}
+			ForceEcoUpdate(elementsChanged);
+			if (mCallback != null)
+			{
+				mCallback(null);
+			}
+		}
+
 		public static EcoModel GetEcoModelForSciProject(SciProject sciproject)
 		{
 			return (EcoModel) sProjectToModelMap[sciproject];

@@ -125,6 +125,75 @@ namespace Elrevia.Together.EcoSourceModel
 			}
 		}
 
+		public SciElement SciElement
+		{
+			get { return this.GetSciElement(); }
+		}
+
+		/// <summary>
+		/// A property of the package class marked UmlElement(moniker): it backs an element that
+		/// owns no code of its own (a standalone association, a non-navigable end).
+		/// </summary>
+		internal SciCompoundMember CreateCompoundMember(string name, string moniker)
+		{
+			DomHelper dh = new DomHelper(this.GetScisPackage(), Model.Project);
+			CodeMemberProperty prop = new CodeMemberProperty();
+			prop.Name = name;
+			prop.Type = new CodeTypeReference("System.Object");
+			prop.Attributes = MemberAttributes.Private | MemberAttributes.Final;
+			CodeAttributeDeclaration att = new CodeAttributeDeclaration("UmlElement");
+			if (moniker != null && moniker != "")
+				att.Arguments.Add(new CodeAttributeArgument(new CodePrimitiveExpression(moniker)));
+			prop.CustomAttributes.Add(att);
+			prop.GetStatements.Add(new CodeMethodReturnStatement(new CodePrimitiveExpression(null)));
+			dh.GetMainClass().Members.Add(prop);
+			dh.Save();
+
+			foreach (SciObject obj in this.GetScisPackage().Members)
+			{
+				if (obj is SciCompoundMember && obj.Name == name)
+					return (SciCompoundMember)obj;
+			}
+			throw new Exception("Internal: Unable to locate a member with the name " + name);
+		}
+
+		/// <summary>
+		/// "Class_1", "Class_2", ...: the first name that neither a child of the package nor a
+		/// class in the package's namespace uses.
+		/// </summary>
+		internal string GetClassNameForNewClass(string baseName)
+		{
+			Hashtable reserved = GetAllOccupiedNames();
+			SciNamespace ns = this.GetScisPackage().ContainingNamespace;
+			if (ns != null)
+				foreach (SciClass cl in ns.Classes)
+					reserved[cl.Name] = cl;
+			foreach (SciClass cl in this.GetScisPackage().Classes)
+				reserved[cl.Name] = cl;
+
+			int cnt = 1;
+			string name = baseName + "_" + cnt;
+			while (reserved[name] != null)
+			{
+				cnt++;
+				name = baseName + "_" + cnt;
+			}
+			return name;
+		}
+
+		/// <summary>The package's meta attribute follows the class's new name.</summary>
+		internal void ClassRenamed(EcoClass element, string oldname)
+		{
+			ResolveMetaAttribute(element, oldname);
+		}
+
+		/// <summary>The class leaves the package and its meta attributes.</summary>
+		internal void ClassDeleted(EcoClass element)
+		{
+			classes.Remove(element);
+			RemoveMetaAttributeOfClass(element);
+		}
+
 		internal SciClass GetScisPackage()
 		{			
 			return (SciClass)this.GetSciElement();			

@@ -5,6 +5,9 @@ namespace Elrevia.Together.EcoSourceModel
 {
 	public class EcoStructuralFeature : EcoFeature {
 		internal int ownedAttributeOrder;
+		// The feature's index among the class's members in the generated MemberByIndex code; -1
+		// when it has none.
+		internal int _firstMemberIndex;
 
 		public EcoStructuralFeature(SciElement el) : base (el) { }
 

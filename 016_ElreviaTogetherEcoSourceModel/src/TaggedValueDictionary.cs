@@ -99,6 +99,28 @@ namespace Elrevia.Together.EcoSourceModel
 		}
 
 		/// <summary>
+		/// Sets a value read from source, without a TaggedValueChanged; a repeated tag keeps the
+		/// last value.
+		/// </summary>
+		internal void SetValue(string tag, string value)
+		{
+			Dictionary[tag] = value;
+		}
+
+		/// <summary>
+		/// Starts a batch of changes; the owner is told once more when the batch ends.
+		/// </summary>
+		public void BeginBatchUpdate()
+		{
+			IncreaseCounter();
+		}
+
+		public void EndBatchUpdate()
+		{
+			DecreaseCounter();
+		}
+
+		/// <summary>
 		/// Set a tagged value - issuing a taggedvaluechanged.
 		/// </summary>
 		public void SetTaggedValue(string tag, string value)

@@ -141,7 +141,7 @@ namespace Elrevia.Together.EcoPerformers.Basics
 			if (ece != null)
 			{
 #if !JBUILDER
-				SciElement sciElement = (SciElement) EcoUtil.FindCodeElement(element);
+				SciElement sciElement = EcoUtil.FindCodeElement(element)?.GetSciElement();
 				if (sciElement != null && SciUtils.AddDocCommentProperty(sciElement, propertyName, propertyValue))
 				{
 						prop = new PropertyAdapter(propertyName, propertyValue, element);

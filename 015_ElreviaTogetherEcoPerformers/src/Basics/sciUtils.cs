@@ -90,6 +90,12 @@ namespace Elrevia.Together.EcoPerformers.Basics
 			return true;
 		}
 				
+		public static bool AddDocCommentProperty(SciElement element, string key, string value)
+		{
+			// Adds the property to the SCI element's documentation comment; false when it has one.
+			return Elrevia.Together.ModelPerformers.Basics.SciUtils.AddDocCommentProperty(element, key, value);
+		}
+
 		public static string GetDocCommentProperty(EcoElement element, string key)
 		{
 			return Elrevia.Together.ModelPerformers.Basics.SciUtils.GetDocCommentPropertyIgnoreCase(element.GetSciElement(), key);

@@ -1,0 +1,33 @@
+using System.IO;
+using Elrevia.Studio.ToolsAPI;
+using Elrevia.Together.EcoSourceModel;
+using Xunit;
+
+namespace Tests.Together
+{
+    public class SourceModelTests
+    {
+        [Fact]
+        public void ModelBuiltInCodeIsWrittenAsSource()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "EcoTaggedValues.xml"), "<TagDefinitions><MetaClasses/></TagDefinitions>");
+            FakeProject host = new FakeProject(Path.Combine(dir, "Shop.bdsproj"), dir);
+            ElreviaIDE.Services = host;
+
+            EcoModel model = new EcoModel(host.Sci, delegate(EcoElement e) { });
+            EcoPackage package = model.AddNewPackage();
+            EcoClass customer = package.AddNewClass();
+            EcoClass order = package.AddNewClass();
+            customer.AddNewAttribute();
+            package.AddNewAssociation(customer, order).SupplierEnd.Multiplicity = "0..*";
+            model.ProcessChanges(true, new System.Collections.ArrayList(), new System.Collections.ArrayList());
+
+            string source = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "*.cs")));
+            Assert.Contains("class " + package.Name, source);
+            Assert.Contains("typeof(" + customer.Name + ")", source);
+            Assert.Contains("\"multiplicity\", \"0..*\"", source);
+        }
+    }
+}
