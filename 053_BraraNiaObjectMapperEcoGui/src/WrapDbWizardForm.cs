@@ -17,7 +17,7 @@ namespace BraraNia.ObjectMapper.EcoGui
 	/// them, 4 a report. Finish turns the checked classes into the OR mapping (Mapping) of the
 	/// package PackageName.
 	/// </summary>
-	public class WrapDbWizardForm : Form
+	public partial class WrapDbWizardForm : Form
 	{
 		/// <summary>
 		/// When set, errors of the wizard's steps are thrown instead of being passed over.
