@@ -9,6 +9,7 @@ using Eco.UmlRt;
 using Eco.Handles;
 using Eco.ObjectRepresentation;
 using Attribute = Eco.ModelLayer.Attribute;
+using VisibilityKind = Eco.ModelLayer.VisibilityKind;
 
 namespace MelviLio.Eco4Modeler.Support
 {
@@ -16,7 +17,7 @@ namespace MelviLio.Eco4Modeler.Support
     /// Does all of its work in the constructor: it loads the data types, imports the XML into a
     /// model-layer space, then converts that space to TypeSystem.
     /// </summary>
-    class XmlToModelSpaceConverter
+    class XmlToModelSpaceConverter : IDisposable
     {
         public EcoModelLayerSpace EcoModelLayerSpace;
         public string TriggerMethodName = "";
@@ -855,7 +856,7 @@ namespace MelviLio.Eco4Modeler.Support
                 TypeDictionaryReader reader = new TypeDictionaryReader();
                 // The data type file is read from the application's base directory; if it is
                 // missing or unreadable the constructor throws.
-                reader.ReadFromFile(AppDomain.CurrentDomain.BaseDirectory + @"EcoDataTypes.xml", TypeDictionary);
+                reader.ReadFromFile(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EcoDataTypes.xml"), TypeDictionary);
 
                 // With a default type, type names not in the dictionary resolve to an entry called
                 // "UnknownType" instead of failing.

@@ -23,6 +23,7 @@ namespace Eco.ModelLayer
 			this.typeDictionary = typeDictionary == null ? new TypeDictionary() : typeDictionary;
 			this.packageGrabber = packageGrabber;
 			RegisterEcoService(typeof(TypeDictionary), this.typeDictionary);
+			AllowDeactivateDirty = true;
 		}
 
 		protected override ITypeSystemService GetTypeSystemProvider()

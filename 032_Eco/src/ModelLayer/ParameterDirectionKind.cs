@@ -7,6 +7,7 @@ namespace Eco.ModelLayer
 		Out,
 		InOut,
 		Return,
+		ReturnParameter = Return,
 		IN = In,
 		OUT = Out,
 		INOUT = InOut

@@ -9,7 +9,7 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A region of a state machine or of a composite state.</summary>
 	[UmlElement]
-	public class Region : ModelElement
+	public partial class Region : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>
 		public Region(IContent content) : base(content) { }

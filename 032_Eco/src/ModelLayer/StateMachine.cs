@@ -9,7 +9,7 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A state machine of a class.</summary>
 	[UmlElement]
-	public class StateMachine : ModelElement
+	public partial class StateMachine : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>
 		public StateMachine(IContent content) : base(content) { }

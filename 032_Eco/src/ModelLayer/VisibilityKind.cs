@@ -7,6 +7,7 @@ namespace Eco.ModelLayer
 		Protected,
 		Private,
 		Package,
+		Internal = Package,
 		PUBLIC = Public,
 		PROTECTED = Protected,
 		PRIVATE = Private,

@@ -16,7 +16,7 @@ namespace RosePropertySupport
 	}
 
     [TUnitName("RosePropertySupport")]
-    public class TRosePropertySupport
+    public partial class TRosePropertySupport
   {
   }
 

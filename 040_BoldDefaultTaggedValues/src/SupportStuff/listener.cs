@@ -4,7 +4,7 @@ namespace SupportStuff {
 	using Elrevia.Delphi;
 
 	[Elrevia.Delphi.TUnitNameAttribute("SupportStuff")]
-	public class listener: System.Diagnostics.TraceListener {
+	public partial class listener: System.Diagnostics.TraceListener {
 		internal System.Windows.Forms.ListBox flb;
 	
 		public override void Write(string msg, string category) {

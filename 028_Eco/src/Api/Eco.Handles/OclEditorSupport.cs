@@ -12,7 +12,7 @@ namespace Eco.Handles
 	/// expression): the expression in a text box, checked against its static context when OK is
 	/// pressed; an accepted expression is written back.
 	/// </summary>
-	public sealed class OclEditorSupport
+	public sealed partial class OclEditorSupport
 	{
 		private OclEditorSupport()
 		{
