@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Together.OpenAPI3.IDECore;
 using Elrevia.Together.OpenAPI3.Resources;
-using Elrevia.Together.OpenAPI3.Resources.ResourcesAccess; 
 
 namespace Elrevia.Together.EcoSourceModel
 {

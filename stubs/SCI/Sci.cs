@@ -76,8 +76,19 @@ namespace Elrevia.SCI
 
 		public virtual SciNamespace ContainingNamespace { get; set; }
 
+		/// <summary>Where the element stands in its file.</summary>
+		public SciPositions Positions { get; } = new SciPositions();
+
 		/// <summary>False when the host cannot rename the element to the given name.</summary>
 		public virtual bool CanSetName(string name) { return name != null && name.Length > 0; }
+	}
+
+	/// <summary>The offsets of an element in its file.</summary>
+	public class SciPositions
+	{
+		public int StartOffset { get; set; }
+
+		public int EndOffset { get; set; }
 	}
 
 	/// <summary>The host's boolean flags of an element.</summary>
@@ -250,6 +261,15 @@ namespace Elrevia.SCI
 	/// <summary>The host's source model of all open projects.</summary>
 	public class SciModel
 	{
+		/// <summary>Raised by the host after it parsed a project's sources again.</summary>
+		public event SciChangeHandler Changed;
+
+		public void OnChanged(SciProject project)
+		{
+			if (Changed != null)
+				Changed(project);
+		}
+
 		private readonly Hashtable mHelpers = new Hashtable();
 
 		public SciLanguageHelper GetLanguageHelper(string language)
@@ -261,9 +281,28 @@ namespace Elrevia.SCI
 		}
 	}
 
+	/// <summary>The host reports the projects whose sources it parsed again.</summary>
+	public delegate void SciChangeHandler(SciProject project);
+
+	public delegate void ModelDelegate(SciModel model);
+
 	/// <summary>The entry to the host's source model.</summary>
 	public static class SciModelAccess
 	{
-		public static SciModel Model { get; set; } = new SciModel();
+		private static SciModel sModel = new SciModel();
+
+		/// <summary>The host's source model; setting it raises ModelSet.</summary>
+		public static SciModel Model
+		{
+			get { return sModel; }
+			set
+			{
+				sModel = value;
+				if (value != null && ModelSet != null)
+					ModelSet(value);
+			}
+		}
+
+		public static event ModelDelegate ModelSet;
 	}
 }

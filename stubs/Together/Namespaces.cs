@@ -265,3 +265,224 @@ namespace Elrevia.Together.Util
 	{
 	}
 }
+
+// Namespaces and units of the host that the ECO diagram module imports and calls nothing in.
+namespace Elrevia.Together.OpenAPI3.Projects
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Projects.Extensibility
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.UI
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.UI.Basics
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.UI.Routers
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.UI.Tabs
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.UI.Controls
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Ui
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.ModelExtension
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Utils
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Utils.Basics
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Preferences
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Exceptions
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Dependencies
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.SciAPINames
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Properties
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.ActivityServices
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Diagram.Final
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Model.Elements.Kernel
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Model.Elements.Collections
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.OpenAPI3.Model.Elements.Types
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.ModelBasics.Storage
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.InternalAPI.UI.Forms
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Together.InternalAPI.UI.Contributions
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Studio.ToolsAPI.Persistence
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Studio.Together.Commands
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Studio.Together.Docking
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Studio.Together.Drawing
+{
+	internal static class Namespace
+	{
+	}
+}
+
+namespace Elrevia.Studio.Together.Core
+{
+	/// <summary>The unit class of the Studio side's core unit.</summary>
+	public static class _Core
+	{
+	}
+}
+
+namespace Elrevia.Studio.Together.Main
+{
+	/// <summary>The unit class of the Studio side's main unit.</summary>
+	public static class _Main
+	{
+	}
+}
+
+namespace Elrevia.Together
+{
+	/// <summary>The unit class of the host's diagram unit.</summary>
+	public static class _Diagram
+	{
+	}
+}

@@ -55,8 +55,9 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
 		public virtual string getUin() { return getMetaclass() + ":" + getName(); }
 	}
 
-	/// <summary>An element of the model: a node, a link, a member.</summary>
-	public class Element : PropertyMap
+	/// <summary>An element of the model: a node, a link, a member. The host reads and writes its properties
+	/// through the property performer registered for its metaclass, and keeps them itself when there is none.</summary>
+	public class Element : PropertyMap, Elrevia.Together.OpenAPI3.Model.Extension.Cache.PropertyCache
 	{
 		private Entity mParent;
 		private bool mDeleted;
@@ -69,12 +70,44 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
 
 		public void setParent(Entity parent) { mParent = parent; }
 
-		public virtual void delete() { mDeleted = true; }
+		internal string Metaclass { get { return UniqueName == null ? null : UniqueName.getMetaclass(); } }
+
+		public override string getPropertyValue(string name)
+		{
+			Elrevia.Together.ModelBasics.BasicPerformers.BasicPropertyPerformer p = ModelHost.FindPropertyPerformer(Metaclass, name);
+			return p == null ? base.getPropertyValue(name) : p.HostGetValue(this, name);
+		}
+
+		public override void setPropertyValue(string name, string value)
+		{
+			Elrevia.Together.ModelBasics.BasicPerformers.BasicPropertyPerformer p = ModelHost.FindPropertyPerformer(Metaclass, name);
+			if (p == null)
+				base.setPropertyValue(name, value);
+			else if (p.HostCanSetValue(this, name, value))
+				p.HostSetValue(this, name, value);
+		}
+
+		public virtual bool canDelete()
+		{
+			Elrevia.Together.ModelBasics.BasicPerformers.BasicDeletePerformer p = ModelHost.FindPerformer(Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerCategory.DELETE, Metaclass, null) as Elrevia.Together.ModelBasics.BasicPerformers.BasicDeletePerformer;
+			return p == null ? !mDeleted : p.HostCanDelete(this as Entity);
+		}
+
+		public virtual void delete()
+		{
+			Elrevia.Together.ModelBasics.BasicPerformers.BasicDeletePerformer p = ModelHost.FindPerformer(Elrevia.Together.OpenAPI3.Model.Extension.Performers.PerformerCategory.DELETE, Metaclass, null) as Elrevia.Together.ModelBasics.BasicPerformers.BasicDeletePerformer;
+			if (p == null || p.HostDelete(this as Entity))
+				mDeleted = true;
+		}
 
 		public virtual bool isDeleted() { return mDeleted; }
+
+		/// <summary>The host reads the values again on the next request; it caches none.</summary>
+		public virtual void ClearPropertyCache(string propertyName, bool recursive) { }
 	}
 
-	/// <summary>An element with children.</summary>
+	/// <summary>An element with children. Children are made by the create performer registered for the
+	/// child's metaclass under the entity's metaclass.</summary>
 	public class Entity : Element
 	{
 		private readonly ArrayList mChildren = new ArrayList();
@@ -82,6 +115,24 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
 		public ArrayList Children { get { return mChildren; } }
 
 		public virtual EntityEnumeration childEntities() { return new EntityEnumeration(mChildren); }
+
+		public virtual EntityEnumeration children() { return childEntities(); }
+
+		public virtual bool canCreateChildEntity(string metaclass, Entity template)
+		{
+			return ModelHost.CanCreate(this, metaclass, template);
+		}
+
+		public virtual Entity createChildEntity(string metaclass, Entity template)
+		{
+			return ModelHost.Create(this, metaclass, template);
+		}
+
+		/// <summary>Diagrams are made by a create performer as well; the host knows no other collection.</summary>
+		public virtual bool canCreateChildReferenceCollection(string metaclass, ReferenceCollection template)
+		{
+			return false;
+		}
 	}
 
 	/// <summary>A link between two entities.</summary>
@@ -90,6 +141,14 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
 		public Entity Source { get; set; }
 
 		public Entity Destination { get; set; }
+	}
+
+	/// <summary>A shortcut of an entity on a diagram.</summary>
+	public class Reference : Element
+	{
+		public Entity Entity { get; set; }
+
+		public virtual Entity getEntity() { return Entity; }
 	}
 
 	/// <summary>A property value handed back by a performer.</summary>
@@ -109,6 +168,9 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
 	/// <summary>A collection of references (diagram shortcuts) of a container.</summary>
 	public class ReferenceCollection : Entity
 	{
+		public ArrayList References { get; } = new ArrayList();
+
+		public virtual ReferenceEnumeration references() { return new ReferenceEnumeration(References); }
 	}
 
 	/// <summary>An entity holding reference collections (a package, a project).</summary>
@@ -145,6 +207,30 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
 
 		/// <summary>Asks the host to read the entity's children and properties again.</summary>
 		public virtual void updateEntity(Entity entity) { }
+
+		public virtual void updateElement(Element element) { }
+
+		/// <summary>Asks the host to read the whole model again.</summary>
+		public virtual void ForceTotalUpdate() { }
+
+		/// <summary>A free entity that carries the properties of an element to be made.</summary>
+		public virtual Entity createEntityTemplate() { return new Entity(); }
+
+		private int mNextId = 1;
+
+		/// <summary>The host gives a new element its id, its parent and its source object, and records it.</summary>
+		public Entity createElement(UniqueNameDescriptor und, Entity parent, bool link)
+		{
+			Entity e = link ? new Link() : new Entity();
+			e.UniqueName = und;
+			und.setID(mNextId++);
+			e.setParent(parent);
+			if (parent != null)
+				parent.Children.Add(e);
+			register(e);
+			Elrevia.Together.Model3.EcoHelper.EcoHelperImpl.BindSourceObject(e, und.getIdentityObject());
+			return e;
+		}
 	}
 
 	/// <summary>The host's metaclass names.</summary>
@@ -165,6 +251,12 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils
 	public static class ModelSearchHelper
 	{
 		/// <summary>The nearest parent (or the entity itself when inclusive) of the metaclass, or null.</summary>
+		/// <summary>The entity behind an element: itself, or the entity a reference stands for.</summary>
+		public static Entity GetEntity(Element element)
+		{
+			return element is Reference ? ((Reference)element).getEntity() : element as Entity;
+		}
+
 		public static Entity FindParentByMetaclass(Entity entity, string metaclass, bool inclusive)
 		{
 			Entity e = inclusive ? entity : (entity == null ? null : entity.getParent());
@@ -217,6 +309,50 @@ namespace Elrevia.Together.OpenAPI3.Model.Enums
 		public Entity next()
 		{
 			Entity e = (Entity)mItems.Current;
+			mHas = mItems.MoveNext();
+			return e;
+		}
+	}
+
+	/// <summary>Java-style enumeration over elements.</summary>
+	public class ElementEnumeration
+	{
+		private readonly IEnumerator mItems;
+		private bool mHas;
+
+		public ElementEnumeration(ICollection items)
+		{
+			mItems = items.GetEnumerator();
+			mHas = mItems.MoveNext();
+		}
+
+		public bool hasMoreElements() { return mHas; }
+
+		public Element next()
+		{
+			Element e = (Element)mItems.Current;
+			mHas = mItems.MoveNext();
+			return e;
+		}
+	}
+
+	/// <summary>Java-style enumeration over references.</summary>
+	public class ReferenceEnumeration
+	{
+		private readonly IEnumerator mItems;
+		private bool mHas;
+
+		public ReferenceEnumeration(ICollection items)
+		{
+			mItems = items.GetEnumerator();
+			mHas = mItems.MoveNext();
+		}
+
+		public bool hasMoreElements() { return mHas; }
+
+		public Reference next()
+		{
+			Reference e = (Reference)mItems.Current;
 			mHas = mItems.MoveNext();
 			return e;
 		}
@@ -376,6 +512,12 @@ namespace Elrevia.Together.OpenAPI3.SCI
 
 		/// <summary>The unique-name string of a source element.</summary>
 		string getUin(SciElement element);
+
+		/// <summary>The full name of the source element behind an entity.</summary>
+		string GetElementFQN(Entity entity);
+
+		/// <summary>The model element of the class of the given full name, seen from the context element; null when none.</summary>
+		Element FindClassByFQName(string name, Element context);
 	}
 
 	public static class SciHelperAccess

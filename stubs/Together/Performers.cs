@@ -26,6 +26,13 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 		protected virtual PropertyEnumeration Properties(Element element, string propertyName) { return null; }
 
 		protected virtual IEnumerator propertyNames() { return new ArrayList().GetEnumerator(); }
+
+		// The host's calls into the performer.
+		internal string HostGetValue(Element element, string propertyName) { return GetValue(element, propertyName); }
+
+		internal bool HostCanSetValue(Element element, string propertyName, string propertyValue) { return CanSetValue(element, propertyName, propertyValue); }
+
+		internal Property HostSetValue(Element element, string propertyName, string propertyValue) { return SetValue(element, propertyName, propertyValue); }
 	}
 
 	/// <summary>Deletes entities.</summary>
@@ -34,6 +41,10 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 		protected virtual bool CanDelete(Entity entity) { return false; }
 
 		protected virtual bool Delete(Entity entity) { return false; }
+
+		internal bool HostCanDelete(Entity entity) { return CanDelete(entity); }
+
+		internal bool HostDelete(Entity entity) { return Delete(entity); }
 	}
 
 	/// <summary>The ends of links.</summary>
@@ -71,6 +82,12 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 		protected virtual UniqueNameDescriptor Create(Entity parent, string childMetaclass, Entity template, Entity source, Entity destination) { return null; }
 
 		protected virtual void bindModelElement(Entity entity) { }
+
+		internal bool HostCanCreate(Entity parent, string childMetaclass, Entity template, Entity source, Entity destination) { return CanCreate(parent, childMetaclass, template, source, destination); }
+
+		internal UniqueNameDescriptor HostCreate(Entity parent, string childMetaclass, Entity template, Entity source, Entity destination) { return Create(parent, childMetaclass, template, source, destination); }
+
+		internal void HostBind(Entity entity) { bindModelElement(entity); }
 	}
 
 	/// <summary>Creates nodes.</summary>
@@ -81,6 +98,12 @@ namespace Elrevia.Together.ModelBasics.BasicPerformers
 		protected virtual UniqueNameDescriptor Create(Entity parent, string childMetaclass, Entity template) { return null; }
 
 		protected virtual void bindModelElement(Entity entity) { }
+
+		internal bool HostCanCreate(Entity parent, string childMetaclass, Entity template) { return CanCreate(parent, childMetaclass, template); }
+
+		internal UniqueNameDescriptor HostCreate(Entity parent, string childMetaclass, Entity template) { return Create(parent, childMetaclass, template); }
+
+		internal void HostBind(Entity entity) { bindModelElement(entity); }
 	}
 }
 

@@ -129,18 +129,21 @@ namespace Elrevia.Together.OpenAPI3.Resources
 	public interface IResProvider
 	{
 		string GetString(string key);
-	}
-}
 
-namespace Elrevia.Together.OpenAPI3.Resources.ResourcesAccess
-{
-	using Elrevia.Together.OpenAPI3.Resources;
+		System.Drawing.Image GetBitmap(string key);
+	}
 
 	/// <summary>The host's resource manager.</summary>
 	public interface IResManager
 	{
 		/// <summary>The resources of the calling add-in.</summary>
 		IResProvider CallerResourceProvider();
+
+		/// <summary>The resources of the host itself.</summary>
+		IResProvider CoreResourceProvider();
+
+		/// <summary>The resources of the given assembly.</summary>
+		IResProvider AssemblyResourceProvider(System.Reflection.Assembly assembly);
 	}
 
 	/// <summary>The entry to the host's resources.</summary>
@@ -148,10 +151,16 @@ namespace Elrevia.Together.OpenAPI3.Resources.ResourcesAccess
 	{
 		private class KeyProvider : IResProvider, IResManager
 		{
-			// No resource file is held here: a string resolves to its key.
+			// No resource file is held here: a string resolves to its key, an image to a blank placeholder.
 			public string GetString(string key) { return key; }
 
+			public System.Drawing.Image GetBitmap(string key) { return new System.Drawing.Bitmap(16, 16); }
+
 			public IResProvider CallerResourceProvider() { return this; }
+
+			public IResProvider CoreResourceProvider() { return this; }
+
+			public IResProvider AssemblyResourceProvider(System.Reflection.Assembly assembly) { return this; }
 		}
 
 		public static IResManager ResManager { get; set; } = new KeyProvider();

@@ -18,10 +18,20 @@ namespace Elrevia.Studio.ToolsAPI
 	}
 
 	/// <summary>A module open in the host: a unit, a form, a project.</summary>
-	public partial interface IOTAModule
+	public partial interface IOTAModule : IOTAServiceProvider
 	{
+		/// <summary>Brings the module's file into view in the editor.</summary>
+		void ShowFileName(string fileName);
+
 		/// <summary>The module that owns this one, e.g. the project of a unit; null when there is none.</summary>
 		IOTAModule GetOwnerModule(int ModuleType);
+	}
+
+	/// <summary>A .NET source module in the editor.</summary>
+	public interface IOTADotNetModule
+	{
+		/// <summary>Moves the editor's caret to the offset.</summary>
+		void ShowCodeOffset(int offset);
 	}
 
 	/// <summary>What the project knows of one of its modules.</summary>

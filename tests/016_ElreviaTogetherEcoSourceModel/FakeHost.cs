@@ -26,6 +26,8 @@ namespace Tests.Together
 		public IOTAModule GetOwnerModule(int t) { return null; }
 		public string ClassName { get { return ""; } }
 		public string FileName { get { return File; } }
+		public object GetService(Type t) { return null; }
+		public void ShowFileName(string f) { }
 	}
 
 	class FakeDomFile : IOTACodeDomFile
@@ -69,6 +71,7 @@ namespace Tests.Together
 
 		// IOTAProject
 		public IOTAModule GetOwnerModule(int t) { return null; }
+		public void ShowFileName(string f) { }
 		public object GetService(Type t) { return t == typeof(IProject) ? this : t == typeof(IOTAModuleServices) ? this : t == typeof(IOTAService) ? (object)this : null; }
 		public int ModuleCount { get { return Files.Count; } }
 		public IOTAModuleInfo GetModuleInfo(int i) { return new FakeModule((string)Files[i]); }

@@ -6,7 +6,7 @@ using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Model.Utils;
-using Elrevia.Together.OpenAPI3.SCI.SciHelperAccess;
+using Elrevia.Together.OpenAPI3.SCI;
 
 namespace Elrevia.Together.EcoDiagram.Actions
 {
