@@ -366,7 +366,7 @@ namespace Elrevia.Together.EcoSourceModel
                 if (newAttrs.Count > 0 || oldAttrCount != _attributes.Count || oldVisibleAssocEndCount != _assocEnds.Count ||
                     oldOperations != this._operations.Count || oldAssocEnds > 0)
                 {
-                    changes.Add(this);
+                    if (changes != null) changes.Add(this);
                     changed = true;
                 }
             }

@@ -520,10 +520,36 @@ namespace Elrevia.Together.OpenAPI3.SCI
 		Element FindClassByFQName(string name, Element context);
 	}
 
+	/// <summary>The host's bridge: a project entity stands for the source project bound to it.</summary>
+	public class SciHelperImpl : ISciHelper
+	{
+		public SciProject FindSciProject(Entity entity)
+		{
+			Entity project = Elrevia.Together.OpenAPI3.Model.Utils.ModelSearchHelper.FindParentByMetaclass(entity, "Project", true);
+			return Elrevia.Together.Model3.EcoHelper.EcoHelperImpl.FindSourceObject(project) as SciProject;
+		}
+
+		public string getUin(SciElement element)
+		{
+			return element == null ? null : "Project:" + (element.QualifiedName ?? element.Name);
+		}
+
+		public string GetElementFQN(Entity entity)
+		{
+			SciElement e = Elrevia.Together.Model3.EcoHelper.EcoHelperImpl.FindSourceObject(entity) as SciElement;
+			return e != null ? e.QualifiedName : (entity == null || entity.getUniqueName() == null ? null : entity.getUniqueName().getName());
+		}
+
+		public Element FindClassByFQName(string name, Element context)
+		{
+			return ModelAccess.getInstance().findElement("ecosource:" + name);
+		}
+	}
+
 	public static class SciHelperAccess
 	{
 		/// <summary>Set by the host.</summary>
-		public static ISciHelper SciHelper { get; set; }
+		public static ISciHelper SciHelper { get; set; } = new SciHelperImpl();
 	}
 }
 

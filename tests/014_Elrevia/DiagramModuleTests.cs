@@ -1,0 +1,111 @@
+using System.Collections;
+using System.IO;
+using Elrevia.SCI;
+using Elrevia.Studio.Together;
+using Elrevia.Studio.ToolsAPI;
+using Elrevia.Together.EcoDiagram;
+using Elrevia.Together.EcoSourceModel;
+using Elrevia.Together.OpenAPI3.Actions;
+using Elrevia.Together.OpenAPI3.Actions.Utils;
+using Elrevia.Together.OpenAPI3.Inspector.Basics;
+using Elrevia.Together.OpenAPI3.Model.Elements;
+using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
+using Xunit;
+
+namespace Tests.Together
+{
+    // The diagram module started as the host starts it (OnLoad once the source model is there), on a
+    // project of the fake host; its actions and inspector properties are those it registered.
+    public class DiagramModuleTests
+    {
+        FakeProject host;
+        DiagramModule module;
+        Entity project;
+
+        public DiagramModuleTests()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "EcoTaggedValues.xml"), "<TagDefinitions><MetaClasses/></TagDefinitions>");
+            host = new FakeProject(Path.Combine(dir, "Shop.bdsproj"), dir);
+            ElreviaIDE.Services = host;
+            SciModelAccess.Model = new SciModel();
+            module = new DiagramModule();
+            module.OnLoad();
+            project = ModelAccess.getInstance().createElement(new UniqueNameDescriptor("Project", host.Sci.Name), null, false);
+            Elrevia.Together.Model3.EcoHelper.EcoHelperImpl.BindSourceObject(project, host.Sci);
+        }
+
+        T Provider<T>(string type) { return (T)((ArrayList)module.ExtensionProviders[type])[((ArrayList)module.ExtensionProviders[type]).Count - 1]; }
+
+        Entity Run(string action, IActionContext context)
+        {
+            Assert.True(Provider<BaseActionExtensionProvider>("Module.ExtType.Action").FindAction(action).Apply(context));
+            return (Entity)context.CreatedElement;
+        }
+
+        EcoElement Eco(Element e) { return Elrevia.Together.EcoPerformers.EcoHelperImpl.FindEcoElement(e); }
+
+        [Fact]
+        public void DiagramActionsMakeAModelTheSourceModelReadsBack()
+        {
+            Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));
+            Entity customer = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Entity order = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Entity attribute = Run("$diagram.class.tbx.create_attribute", new ActionContext(customer, null));
+            Run("diagram.class.tbx.create_association_link", new ActionContext(customer, order, "Class Diagram"));
+            EcoModel.GetEcoModelForSciProject(host.Sci).ProcessChanges(true, new ArrayList(), new ArrayList());
+
+            // The host parses the written sources again and reports the change; a new model reads them.
+            host.SynchronizeModel();
+            SciModelAccess.Model.OnChanged(host.Sci);
+            EcoModel read = new EcoModel(host.Sci, delegate(EcoElement e) { });
+            EcoClass c = read.FindClassByName(Eco(customer).Name, null);
+            Assert.Equal(Eco(package).Name, c.Owner.Name);
+            Assert.Contains(Eco(attribute).Name, Names(c.Attributes));
+            Assert.Contains(Eco(order).Name, Ends(c.AssociationEnds));
+        }
+
+        [Fact]
+        public void EditorsAndConvertersSetTaggedValuesStereotypeVisibilityAndAggregation()
+        {
+            Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));
+            Entity customer = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Entity order = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Entity link = Run("diagram.class.tbx.create_association_link", new ActionContext(customer, order, "Class Diagram"));
+            PropertyExtensionProvider inspector = Provider<PropertyExtensionProvider>("Module.ExtType.Property");
+
+            inspector.CreateProperty("property.Eco.TableName", customer).Value = "T_CUSTOMER";
+            ComboBoxEditor deleteAction = (ComboBoxEditor)inspector.CreateProperty("property.Eco.DeleteAction", customer).Editor;
+            inspector.CreateProperty("property.Eco.DeleteAction", customer).Value = deleteAction.ToValue("$EcoDeleteAction.Cascade");
+            inspector.CreateProperty("property.Eco.Length", customer).Value = "ten";   // the integer editor refuses it
+            EcoClass c = (EcoClass)Eco(customer);
+            Assert.Equal("T_CUSTOMER", c.TaggedValues.GetTaggedValue("Eco.TableName"));
+            Assert.Equal("Cascade", c.TaggedValues.GetTaggedValue("Eco.DeleteAction"));
+            Assert.NotEqual("ten", c.TaggedValues.GetTaggedValue("Eco.Length"));
+
+            var ends = inspector.CreateProperty("property.Eco.AssociationEnd1csharp", link).GetChildProperties();
+            ends[3].Value = (string)new ClassStereotypeTypeConverter().GetStandardValues(null)[8];
+            ends[4].Value = (string)new VisibilityTypeConverter().ConvertFrom("private");
+            inspector.CreateProperty("property.Eco.Aggregation", link).Value = (string)new AggregationKindTypeConverter().ConvertFrom("composite");
+            EcoAssociation a = (EcoAssociation)Eco(link);
+            Assert.Equal("entity", a.ClientEnd.Stereotype);
+            Assert.Equal("4", a.ClientEnd.Visibility);
+            Assert.Equal(AggregationKind.Composite, a.SupplierEnd.Aggregation);
+        }
+
+        static System.Collections.Generic.List<string> Names(IEnumerable elements)
+        {
+            var res = new System.Collections.Generic.List<string>();
+            foreach (EcoElement e in elements) res.Add(e.Name);
+            return res;
+        }
+
+        static System.Collections.Generic.List<string> Ends(IEnumerable ends)
+        {
+            var res = new System.Collections.Generic.List<string>();
+            foreach (EcoAssociationEnd e in ends) res.Add(e.OtherEndClass.Name);
+            return res;
+        }
+    }
+}
