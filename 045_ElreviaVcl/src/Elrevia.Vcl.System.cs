@@ -265,9 +265,8 @@ namespace Elrevia.Vcl
                     carry = checked((byte)(highDigit / 10));
                     highDigit = highDigit % 10;
                 }
-                // A carry out of the top digit is not stored, so a sum that needs one more digit
-                // than the precision loses it; NormalizeBcdPair leaves room for this through the
-                // precision growth above.
+                // A carry out of the top digit is not stored; NormalizeBcdPair leaves room for it
+                // through ExtraDigits.
                 byte packed = checked((byte)(highDigit << 4));
                 packed = (byte)(packed | lowDigit & 15);
                 BcdOut.FFraction[index] = packed;
@@ -1305,8 +1304,8 @@ namespace Elrevia.Vcl
 
         /// <summary>
         /// Brings two values to a common even precision and scale so their fraction bytes line up
-        /// digit by digit for the add, subtract and compare routines. ExtraDigits is accepted but
-        /// not read here.
+        /// digit by digit for the add, subtract and compare routines. ExtraDigits integer digits
+        /// are kept free besides, for the carry of an addition.
         /// </summary>
         private static void NormalizeBcdPair([In()] TBcd BcdIn1, [In()] TBcd BcdIn2, ref TBcd bcdOut1, ref TBcd bcdOut2, [DefaultParameterValue((ushort)0)] ushort ExtraDigits)
         {
@@ -1342,7 +1341,7 @@ namespace Elrevia.Vcl
             // Precision grows in steps of two until both values' integer parts fit at the common
             // scale, capped at 64. Example: 12.5 (p3 s1, even p4) and 0.125 (p4 s3) get scale 3;
             // precision must reach 6 so that two integer digits fit.
-            while (precision < 64 && (precision - scale < bcd1.FPrecision - bcd1.Scale() || precision - scale < bcd2.FPrecision - bcd2.Scale()))
+            while (precision < 64 && (precision - scale < bcd1.FPrecision - bcd1.Scale() + ExtraDigits || precision - scale < bcd2.FPrecision - bcd2.Scale() + ExtraDigits))
             {
                 precision = checked((ushort)(precision + 2));
             }

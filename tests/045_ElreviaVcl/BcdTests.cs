@@ -1,0 +1,16 @@
+using Elrevia.Vcl;
+using Xunit;
+
+namespace Tests.Vcl
+{
+    public class BcdTests
+    {
+        [Fact]
+        public void AdditionCarriesIntoANewIntegerDigit()
+        {
+            Assert.Equal("10", (TBcd.Parse("7.5") + TBcd.Parse("2.5")).ToString());
+            Assert.Equal("10.1", (TBcd.Parse("7.5") + TBcd.Parse("2.6")).ToString());
+            Assert.Equal("10", (TBcd.Parse("9.9") + TBcd.Parse("0.1")).ToString());
+        }
+    }
+}
