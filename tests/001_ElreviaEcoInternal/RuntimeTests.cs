@@ -40,9 +40,9 @@ namespace Tests.Eco
             Assert.Equal("Owner", cars.OppositeEnd.Name);
             Assert.True(good.ValidateModel(new StringCollection(), new global::Eco.Persistence.Configuration.SqlDatabaseConfig()));
 
-            StringCollection errors = new StringCollection();
-            Assert.False(new global::Eco.EcoServiceProvider(typeof(Tests.Eco.Bad.BadSpace)).ValidateModel(errors, new global::Eco.Persistence.Configuration.SqlDatabaseConfig()));
-            Assert.NotEmpty(errors);
+            IEcoTypeSystem bad = global::Eco.Handles.DefaultEcoSpace.MakeTypeService(typeof(Tests.Eco.Bad.BadSpace)).TypeSystem;
+            Assert.False(bad.IsRunnable);
+            Assert.StartsWith("Node.Parent: ", bad.NonRunnableReason);
         }
         [Fact]
         public void ObjectsAssociationsUndoAndDirtyList()
