@@ -37,7 +37,7 @@ namespace Eco.Internal {
     }
 
     private static void Fail(int Position, string Reason) {
-      throw new EBoldOCLError("%d: %s", new object[] { Position, Units.BoldOclConst.sOclSyntaxError + ": " + Reason }, ErrorCode.None);
+      throw new EBoldOCLError("%d: %s", new object[] { Position, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.BoldOclConst), Units.BoldOclConst.sOclSyntaxError) + ": " + Reason }, ErrorCode.None);
     }
 
     private SSLexLexeme Peek {
@@ -74,7 +74,7 @@ namespace Eco.Internal {
     }
 
     private void Unexpected(SSLexLexeme Lexeme, string Expected) {
-      string found = Lexeme.Token == SSLexTable.TokenEnd ? Units.BoldOclConst.sExpressionNotComplete : "'" + Lexeme.Text + "'";
+      string found = Lexeme.Token == SSLexTable.TokenEnd ? Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.BoldOclConst), Units.BoldOclConst.sExpressionNotComplete) : "'" + Lexeme.Text + "'";
       Fail(Lexeme.Position, found + (Expected == null ? "" : " (" + Expected + ")"));
     }
 
@@ -142,7 +142,7 @@ namespace Eco.Internal {
           literal.Position = lexeme.Position;
           int value;
           if (!int.TryParse(lexeme.Text, NumberStyles.None, CultureInfo.InvariantCulture, out value))
-            Fail(lexeme.Position, Units.BoldOclError.boeConversionError + " '" + lexeme.Text + "'");
+            Fail(lexeme.Position, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.BoldOclError), Units.BoldOclError.boeConversionError) + " '" + lexeme.Text + "'");
           literal.IntValue = value;
           literal.FloatValue = value;
           return literal;
@@ -218,7 +218,7 @@ namespace Eco.Internal {
             Next();
             TBoldOclNode inner = ParseExpression(1);
             if (!IsOperator(Peek, ")"))
-              Fail(Peek.Position, Units.BoldOclError.boeUnMatchedParentesis);
+              Fail(Peek.Position, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.BoldOclError), Units.BoldOclError.boeUnMatchedParentesis));
             Next();
             return inner;
           }
@@ -300,7 +300,7 @@ namespace Eco.Internal {
         }
       }
       if (!IsOperator(Peek, ")"))
-        Fail(Peek.Position, Units.BoldOclError.boeUnMatchedParentesis);
+        Fail(Peek.Position, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.BoldOclError), Units.BoldOclError.boeUnMatchedParentesis));
       Next();
       return operation;
     }

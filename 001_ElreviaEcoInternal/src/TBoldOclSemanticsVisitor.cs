@@ -31,7 +31,7 @@ namespace Eco.Internal {
     }
 
     private static void Fail(TBoldOclNode Node, string Message, string Detail) {
-      throw new EBoldOCLError("%d: %s", new object[] { Node.Position, Message + (Detail == null ? "" : ": " + Detail) }, ErrorCode.None);
+      throw new EBoldOCLError("%d: %s", new object[] { Node.Position, Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Units.BoldOclError), Message) + (Detail == null ? "" : ": " + Detail) }, ErrorCode.None);
     }
 
     private TBoldOclNode Resolve(TBoldOclNode Node) {

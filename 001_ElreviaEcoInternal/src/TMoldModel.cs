@@ -114,7 +114,7 @@ namespace Eco.Internal
 				name = member.MoldClass.Name + "." + member.Name;
 			else
 				name = element == null ? "" : element.Name;
-			errors.Add(name + ": " + BoldUtils.Format(message, args));
+			errors.Add(name + ": " + BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), message), args));
 		}
 
 		/// <summary>

@@ -22,10 +22,23 @@ namespace Elrevia.Delphi.Units
 		private static bool exitHooked;
 		[ThreadStatic] private static object exceptObject;
 
-		// ---- resource strings: no file holds the texts, so a resource string resolves to its key ----
+		// ---- resource strings: a key "Unit:name" is read from the resource "Unit.resources" of the unit type's assembly ----
+
+		private static readonly Dictionary<string, global::System.Resources.ResourceManager> unitTexts = new Dictionary<string, global::System.Resources.ResourceManager>();
 
 		/// <summary>The text of a resourcestring of the unit type; without a resource holding it, the key.</summary>
-		public static string LoadResString(Type unit, string key) { return key ?? ""; }
+		public static string LoadResString(Type unit, string key)
+		{
+			int colon = key == null ? -1 : key.IndexOf(':');
+			if (unit == null || colon < 0)
+				return key ?? "";
+			string baseName = key.Substring(0, colon);
+			global::System.Resources.ResourceManager texts;
+			lock (unitTexts)
+				if (!unitTexts.TryGetValue(unit.Assembly.FullName + "|" + baseName, out texts))
+					unitTexts[unit.Assembly.FullName + "|" + baseName] = texts = unit.Assembly.GetManifestResourceInfo(baseName + ".resources") == null ? null : new global::System.Resources.ResourceManager(baseName, unit.Assembly);
+			return (texts == null ? null : texts.GetString(key.Substring(colon + 1))) ?? key;
+		}
 
 		public static string LoadResourceString(Type unit, string key) { return LoadResString(unit, key); }
 

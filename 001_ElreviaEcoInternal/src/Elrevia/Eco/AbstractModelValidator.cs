@@ -107,7 +107,7 @@ namespace Eco
 			b[0] = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationError");
 			// The description is formatted with its own arguments first, so the outer pattern
 			// receives finished text as its second argument.
-			b[1] = BoldUtils.Format(description, args);
+			b[1] = BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), description), args);
 			RecordViolation(BoldUtils.Format(d, b), element);
 		}
 		
@@ -118,7 +118,7 @@ namespace Eco
 			d = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationMessage");
 			b = new object[2];
 			b[0] = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationHint");
-			b[1] = BoldUtils.Format(description, args);
+			b[1] = BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), description), args);
 			RecordViolation(BoldUtils.Format(d, b), element);
 		}
 		
@@ -129,7 +129,7 @@ namespace Eco
 			d = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationMessage");
 			b = new object[2];
 			b[0] = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationWarning");
-			b[1] = BoldUtils.Format(description, args);
+			b[1] = BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), description), args);
 			RecordViolation(BoldUtils.Format(d, b), element);
 		}
 		

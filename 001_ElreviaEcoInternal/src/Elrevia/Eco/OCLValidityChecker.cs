@@ -74,7 +74,7 @@ namespace Eco
 			{
 				IClassifier type = OclTypeService.ExpressionType(Expression, Context, true);
 				if (MustBeBoolean && (type != null) && (type.ObjectType != typeof(bool)))
-					violations.Add(Context.Name + "." + ElementName + ": " + Eco.Internal.Units.BoldOclConst.sBooleanOperatorRequired + ": " + Expression);
+					violations.Add(Context.Name + "." + ElementName + ": " + Elrevia.Delphi.Units.System.LoadResString(typeof(Eco.Internal.Units.BoldOclConst), Eco.Internal.Units.BoldOclConst.sBooleanOperatorRequired) + ": " + Expression);
 			}
 			catch (EBoldOCLError e)
 			{
