@@ -768,6 +768,9 @@ namespace Elrevia.Together.EcoSourceModel
 				EcoAssociationEnd e2 = new EcoAssociationEnd(mem2, meth2, result, end2, 1);
 				e2.MaintainAutoCode();
 	
+				// Each end's accessors name the other end's class, so they are written once both ends exist.
+				e1.PropagateCode();
+				e2.PropagateCode();
 				this.MaintainAutoCode();
 			}
 			finally

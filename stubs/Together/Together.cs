@@ -148,13 +148,23 @@ namespace Elrevia.Together.OpenAPI3.Resources.ResourcesAccess
 	{
 		private class KeyProvider : IResProvider, IResManager
 		{
-			// No resource file is held here: a string resolves to its key.
-			public string GetString(string key) { return key; }
+			private readonly System.Resources.ResourceManager texts;
 
-			public IResProvider CallerResourceProvider() { return this; }
+			public KeyProvider(System.Resources.ResourceManager Texts) { texts = Texts; }
+
+			// A string that the caller's resource does not hold resolves to its key.
+			public string GetString(string key) { return (texts == null ? null : texts.GetString(key)) ?? key; }
+
+			/// <summary>The resource named after the calling class ("Namespace.Class.resources") in its assembly.</summary>
+			public IResProvider CallerResourceProvider()
+			{
+				Type caller = new System.Diagnostics.StackFrame(1).GetMethod().DeclaringType;
+				bool held = caller != null && caller.Assembly.GetManifestResourceInfo(caller.FullName + ".resources") != null;
+				return new KeyProvider(held ? new System.Resources.ResourceManager(caller.FullName, caller.Assembly) : null);
+			}
 		}
 
-		public static IResManager ResManager { get; set; } = new KeyProvider();
+		public static IResManager ResManager { get; set; } = new KeyProvider(null);
 	}
 }
 

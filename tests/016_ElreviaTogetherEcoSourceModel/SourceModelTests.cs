@@ -28,6 +28,10 @@ namespace Tests.Together
             Assert.Contains("class " + package.Name, source);
             Assert.Contains("typeof(" + customer.Name + ")", source);
             Assert.Contains("\"multiplicity\", \"0..*\"", source);
+            // The region markers and the single end's accessors are written as code.
+            Assert.Contains("#region ECO generated code", source);
+            Assert.Contains("#endregion", source);
+            Assert.Matches("public " + order.Name + " " + order.Name + @"\s*\{\s*get\s*\{[^}]*return this\._" + order.Name + @";\s*\}\s*set", source);
         }
     }
 }
