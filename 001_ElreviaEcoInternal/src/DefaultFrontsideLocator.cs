@@ -66,13 +66,23 @@ namespace Eco.Internal
         }
 
         /// <summary>
-        /// Where members with a loopback index are read: the code of the object's class when it
-        /// serves them itself (ILoopBack), else the object's own content.
+        /// Where members with a loopback index are read: the object's own content, which the code
+        /// of the object's class (ILoopBack) reads its members through too.
         /// </summary>
-        public ILoopBack get_LoopBack()
+        public IContent get_LoopBack()
         {
-            ILoopBack result = Policy.GetFrontendObject(this) as ILoopBack;
-            return result != null ? result : this;
+            return this;
+        }
+
+        public void AssertLoopbackUnassigned()
+        {
+            if (frontendObject != null && frontendObject != this)
+                throw new InvalidOperationException(frontendObject.GetType().FullName);
+        }
+
+        // The object of the class was attached when its content was made (FrontsidePolicy.Attach).
+        public void LoopbackValid()
+        {
         }
 
         private int MemberIndexFromLoopbackIndex(int LoopbackIndex)
@@ -240,6 +250,8 @@ namespace Eco.Internal
         {
             return this;
         }
+
+        IObject IObjectProvider.AsIObject() { return this; }
 
         public IEcoServiceProvider ServiceProvider
         {

@@ -96,6 +96,18 @@ namespace Tests.ModelLayerCode
 
 	public class CodeGeneratorTests
 	{
+		const string SpaceSource = @"
+namespace Demo {
+	[Eco.UmlCodeAttributes.EcoSpace]
+	[Eco.UmlCodeAttributes.EcoSpacePackage(typeof(CorePackage))]
+	public class DemoEcoSpace : Eco.Handles.DefaultEcoSpace {
+		static Eco.Services.ITypeSystemService typeSystem;
+		protected override Eco.Services.ITypeSystemService GetTypeSystemProvider() {
+			return typeSystem ?? (typeSystem = MakeTypeService(typeof(DemoEcoSpace)));
+		}
+	}
+}";
+
 		[Fact]
 		public void ModelIsGeneratedAsCSharpSource()
 		{
@@ -140,6 +152,21 @@ namespace Tests.ModelLayerCode
 			Assert.Contains("class Person", source);
 			Assert.Contains("public string Name", source);
 			Assert.Contains("Cars", source);
+
+			// The generated classes compile against the framework and make objects in an EcoSpace.
+			CompilerParameters options = new CompilerParameters(new string[] { "System.dll", typeof(global::Eco.Handles.DefaultEcoSpace).Assembly.Location, typeof(Elrevia.Delphi.TUnitNameAttribute).Assembly.Location });
+			options.GenerateInMemory = true;
+			CompilerResults built = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(options, source, SpaceSource);
+			Assert.False(built.Errors.HasErrors);
+			System.Reflection.Assembly demo = built.CompiledAssembly;
+			global::Eco.Handles.DefaultEcoSpace space = (global::Eco.Handles.DefaultEcoSpace)Activator.CreateInstance(demo.GetType("Demo.DemoEcoSpace"));
+			space.Active = true;
+			object ann = Activator.CreateInstance(demo.GetType("Demo.Person"), space);
+			demo.GetType("Demo.Person").GetProperty("Name").SetValue(ann, "Ann");
+			object volvo = Activator.CreateInstance(demo.GetType("Demo.Car"), space);
+			demo.GetType("Demo.Car").GetProperty("Owner").SetValue(volvo, ann);
+			Assert.Equal("Ann", ((global::Eco.ObjectRepresentation.IObjectProvider)ann).AsIObject().Properties["Name"].AsObject);
+			Assert.Same(volvo, Assert.Single((IEnumerable)demo.GetType("Demo.Person").GetProperty("Cars").GetValue(ann)));
 		}
 	}
 }

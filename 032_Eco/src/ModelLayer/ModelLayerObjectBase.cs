@@ -34,5 +34,7 @@ namespace Eco.ModelLayer
 		{
 			return eco_Content.AsIObject();
 		}
+
+		IObject IObjectProvider.AsIObject() { return AsIObject(); }
 	}
 }

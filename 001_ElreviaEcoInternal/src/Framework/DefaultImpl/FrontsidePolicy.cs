@@ -258,6 +258,19 @@ namespace Eco.Framework.DefaultImpl
             return locator;
         }
 
+        public IContent CreateContent(object frontendObject)
+        {
+            return CreateContentForNewObject(frontendObject);
+        }
+
+        public void CreateContentFailed(IContent content, object frontendObject)
+        {
+            DefaultFrontsideLocator locator = (DefaultFrontsideLocator)content;
+            this.locatorByFrontendObject.Remove(frontendObject);
+            locator.frontendObject = null;
+            DeleteObject(locator);
+        }
+
         // IObjectRepresentationProvider
 
         public Locator LocatorForIObject(IObject obj)

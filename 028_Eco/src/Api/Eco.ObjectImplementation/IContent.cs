@@ -11,18 +11,21 @@ namespace Eco.ObjectImplementation
 	/// </summary>
 	public interface IContent : IObjectProvider
 	{
+		new IObjectInstance AsIObject();
 		object get_MemberByIndex(int index);
 		void set_MemberByIndex(int index, object value);
+		/// <summary>Called by the class's constructor that takes an IContent: the content has no object of the class yet.</summary>
+		void AssertLoopbackUnassigned();
+		/// <summary>Called when a new object of the class has its content.</summary>
+		void LoopbackValid();
 	}
 
 	/// <summary>
-	/// Implemented by the code of a class that serves its members itself: the framework reads a
-	/// member through it by loopback index.
+	/// Implemented by the code of a class declared in code: its object as the framework sees it
+	/// (AsIObject); its members are read through its content by loopback index.
 	/// </summary>
-	public interface ILoopBack
+	public interface ILoopBack : IObjectProvider
 	{
-		object get_MemberByIndex(int index);
-		void set_MemberByIndex(int index, object value);
 	}
 
 	/// <summary>
@@ -34,5 +37,9 @@ namespace Eco.ObjectImplementation
 	{
 		IContent CreateContentForNewObject(object frontendObject);
 		IContent CreateContentForNewObject(object frontendObject, IClass umlClass);
+		/// <summary>The content of a new object of the frontend object's class (its constructor calls this).</summary>
+		IContent CreateContent(object frontendObject);
+		/// <summary>The constructor of the new object failed: the object is taken out of the space again.</summary>
+		void CreateContentFailed(IContent content, object frontendObject);
 	}
 }

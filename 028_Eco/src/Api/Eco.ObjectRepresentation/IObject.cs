@@ -17,7 +17,7 @@ namespace Eco.ObjectRepresentation
 
 	public interface IObjectProvider
 	{
-		IObjectInstance AsIObject();
+		IObject AsIObject();
 	}
 
 	public interface IObject : IObjectContainer, IFeatured
