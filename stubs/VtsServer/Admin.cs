@@ -99,6 +99,14 @@ namespace VtsServer
                 }
             });
             // SRVR_CMD_DROP_USER
+            // SRVR_CMD_GET_USERS_AND_GROUPS: kind 1 the users, else the groups; ids, names, whether each is current.
+            On(0, 2001, (s, q, r) =>
+            {
+                bool users = q.Int() == 1;
+                r.IntArray(users ? s.Store.Users.Select(u => u.ID).ToList() : s.Store.Groups.Select(g => g.ID).ToList());
+                r.StrArray(users ? s.Store.Users.Select(u => u.Name).ToList() : s.Store.Groups.Select(g => g.Name).ToList());
+                r.IntArray(users ? s.Store.Users.Select(u => u.Suspended ? 0 : 1).ToList() : s.Store.Groups.Select(g => 1).ToList());
+            });
             On(0, 2026, (s, q, r) =>
             {
                 s.RequireAdmin();

@@ -28,7 +28,7 @@ namespace VtsServer
         internal Dictionary<string, object> ItemProps(ItemRec item, RevRec rev = null)
         {
             var p = new Dictionary<string, object>((rev ?? item.Tip).Props);
-            p["ID"] = item.ItemID;
+            p["ID"] = item.ObjectID;
             p["ParentObjectID"] = item.ParentFolderID;
             p["ViewID"] = item.ViewID;
             p["ExclusiveLocker"] = item.LockerID;

@@ -104,6 +104,7 @@ namespace VtsServer
                 if (s.Store.Children(folderId, "File").Any(f => string.Equals((string)f.Get("Name"), name, StringComparison.OrdinalIgnoreCase)))
                     throw new VtsError("CStProjectManagerException", 62, "a file named " + name + " exists in the folder");
                 props["Comment"] = comment ?? "";
+                props["Type"] = 0;     // the server's own (native) archive
                 var item = s.Store.NewItem(t, folder.ViewID, folderId, props, s.User.ID);
                 SetContent(item.Tip, content, 0);
                 s.ApplyLock(item, lockStatus);
@@ -178,7 +179,7 @@ namespace VtsServer
                     rev = s.Store.RevisionForPromotionState(item, cfgId) ?? rev;
                 if (lockStatus != 3) s.ApplyLock(item, lockStatus);
                 r.Int(1);
-                if (keywords) s.WriteKeywords(r, item);
+                if (keywords) s.WriteCheckoutKeywords(r, item, rev);
                 r.Stream(rev.Content ?? new byte[0], true);
                 r.Double((double)rev.Props["Modified"]);
                 r.Int(item.LockerID == -1 ? 0 : item.LockerID == s.User.ID ? 1 : 0);
@@ -217,11 +218,44 @@ namespace VtsServer
             }
         }
 
-        internal void WriteKeywords(Reply r, ItemRec item)
+        private string UserName(object id) => Store.Users.FirstOrDefault(u => id is int i && u.ID == i)?.Name ?? "";
+
+        /// <summary>The values keywords expand to for a revision: author, header, locker, file, project, folder, revision, time, log, reason.</summary>
+        internal void WriteKeywords(Reply r, ItemRec item, RevRec rev)
         {
-            throw new VtsError("CStServerException", 3, "keyword expansion is not supported");
+            string name = rev.Props.TryGetValue("Name", out var n) ? n as string ?? "" : "";
+            string author = UserName(rev.Props["ModifiedUserID"]);
+            int revNo = item.Revs.IndexOf(rev);
+            double time = (double)rev.Props["ModifiedTime"];
+            r.Str(author);
+            r.Str(name + ", " + revNo + ", " + DateTime.FromOADate(time).ToString("yyyy-MM-dd HH:mm:ss") + ", " + author);
+            r.Str(item.LockerID == -1 ? "" : UserName(item.LockerID));
+            r.Str(name);
+            var view = Store.Views.FirstOrDefault(v => v.ID == item.ViewID);
+            r.Str(view == null ? "" : Store.Projects.FirstOrDefault(p => p.ID == view.ProjectID)?.Name ?? "");
+            r.Str(Store.ItemOrNull(item.ParentFolderID)?.Get("Name") as string ?? "");
+            r.Int(revNo);
+            r.Double(time);
+            var comments = item.Revs.Take(revNo + 1).Reverse().Select(x => x.Props.TryGetValue("Comment", out var c) ? c as string ?? "" : "").ToList();
+            r.StrArray(comments);
+            r.StrArray(comments.Take(1).ToList());
         }
 
-        internal void WriteKeywordsAndHistory(Reply r, ItemRec item) => WriteKeywords(r, item);
+        /// <summary>After an add or a check-in: the keyword values of the tip, then the revisions.</summary>
+        internal void WriteKeywordsAndHistory(Reply r, ItemRec item)
+        {
+            WriteKeywords(r, item, item.Tip);
+            WriteRevisionList(r, item);
+        }
+
+        /// <summary>Before a checked-out file's contents: its keyword values, the revisions, and the names of the users and views they name.</summary>
+        internal void WriteCheckoutKeywords(Reply r, ItemRec item, RevRec rev)
+        {
+            WriteKeywords(r, item, rev);
+            WriteRevisionList(r, item);
+            r.IntArray(Store.Users.Select(u => u.ID).ToList()).StrArray(Store.Users.Select(u => u.Name).ToList());
+            var views = Store.Views.Where(v => !v.Deleted).ToList();
+            r.IntArray(views.Select(v => v.ID).ToList()).StrArray(views.Select(v => v.Name).ToList());
+        }
     }
 }

@@ -11,6 +11,8 @@ namespace VtsServer
     internal static class Program
     {
         internal static bool Verbose;
+        /// <summary>The editions reported at logon: the standard one unless the start names more.</summary>
+        internal static byte[] ProductCodes = { 31 };
 
         private static int Main(string[] args)
         {
@@ -27,8 +29,9 @@ namespace VtsServer
                     case "--user": user = Next(); break;
                     case "--password": password = Next(); break;
                     case "--verbose": Verbose = true; break;
+                    case "--products": ProductCodes = Array.ConvertAll(Next().Split(','), byte.Parse); break;
                     default:
-                        Console.Error.WriteLine("usage: VtsServer.exe --port N [--data DIR] [--user NAME] [--password PWD] [--verbose]");
+                        Console.Error.WriteLine("usage: VtsServer.exe --port N [--data DIR] [--user NAME] [--password PWD] [--products 31,36,...] [--verbose]");
                         return 2;
                 }
             }
@@ -82,7 +85,9 @@ namespace VtsServer
                             body = new VtsError("CStServerException", 1, e.GetType().Name + ": " + e.Message).Record();
                             flags = Framing.PktException;
                         }
-                        Framing.SendPackets(s, rep, body, flags);
+                        // A compressed request gets a compressed reply; an error goes plain.
+                        bool zip = (req.Flags & Framing.CmdFlagCompacted) != 0 && flags == 0;
+                        Framing.SendPackets(s, rep, zip ? Framing.Zip(body) : body, zip ? Framing.PktCompacted : flags);
                         if (session.Closed) break;
                     }
                 }

@@ -44,6 +44,8 @@ namespace VtsServer
         internal TypeDef Type { get => m_type ?? (m_type = Catalog.ByName(TypeName)); set { m_type = value; TypeName = value?.Name; } }
         internal List<RevRec> Revs = new List<RevRec>();
         internal int LockerID = -1;
+        /// <summary>For a branch: the object it was branched from and the revision it starts after; else -1.</summary>
+        internal int BranchObject = -1, BranchRev = -1;
         internal bool Deleted;
         internal RevRec Tip => Revs[Revs.Count - 1];
         internal object Get(string name) => Tip.Props.TryGetValue(name, out var v) ? v : null;

@@ -44,6 +44,7 @@ namespace VtsServer
             RegisterLinkCommands();
             RegisterPromotionCommands();
             RegisterRightsCommands();
+            RegisterViewCommands();
             RegisterBrowse();
             RegisterFiles();
             RegisterWork();
@@ -130,7 +131,7 @@ namespace VtsServer
                 if (!u.FixedLicense) s.Store.FloatingInUse++;
                 r.Int(u.ID);
                 r.Counted(new byte[] { 0, 0, 0 });
-                r.Counted(s.Store.ProductCodes);
+                r.Counted(Program.ProductCodes);
             });
             // SRVR_CMD_RELEASE_CLIENT
             On(0, 1021, (s, q, r) => { s.End(); });

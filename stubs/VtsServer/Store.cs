@@ -29,7 +29,6 @@ namespace VtsServer
     internal sealed partial class Store
     {
         internal byte[] ServerGuid = Guid.NewGuid().ToByteArray();
-        internal byte[] ProductCodes = { 31, 36, 42 };
         internal int NextLoginId = 1;
         internal int NextUserId = 1, NextGroupId = 1;
         internal readonly List<User> Users = new List<User>();

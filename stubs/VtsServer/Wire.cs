@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.Text;
 
 namespace VtsServer
@@ -64,20 +65,46 @@ namespace VtsServer
             req.KeyId = ReadInt(s);
             ReadInt(s);
             var body = new MemoryStream();
+            bool compacted = false;
             while (true)
             {
                 int sig = ReadInt(s), size = ReadInt(s), dataSize = ReadInt(s), flags = ReadInt(s);
                 if (sig != Signature || size < 0 || size > MaxPacket) throw new IOException("bad packet");
-                if ((flags & (PktCompacted | PktEncrypted)) != 0) throw new IOException("compressed or encrypted packets are not taken");
+                if ((flags & PktEncrypted) != 0) throw new IOException("encrypted packets are not taken (no key exchange is offered)");
+                compacted |= (flags & PktCompacted) != 0;
                 byte[] data = new byte[size];
                 ReadFully(s, data, 0, size);
                 body.Write(data, 0, size);
                 if ((flags & PktEndOfData) != 0) break;
             }
-            req.Data = body.ToArray();
+            req.Data = compacted ? Unzip(body.ToArray()) : body.ToArray();
             req.Checking = (req.Flags & CmdFlagCheckParameters) != 0;
             req.ReadIDs();
             return req;
+        }
+
+        /// <summary>A compressed command body: zlib-wrapped deflate (2-byte header, data, Adler-32), one stream over all its packets.</summary>
+        internal static byte[] Unzip(byte[] z)
+        {
+            using (var d = new DeflateStream(new MemoryStream(z, 2, z.Length - 2), CompressionMode.Decompress))
+            {
+                var o = new MemoryStream();
+                d.CopyTo(o);
+                return o.ToArray();
+            }
+        }
+
+        internal static byte[] Zip(byte[] data)
+        {
+            var o = new MemoryStream();
+            o.WriteByte(0x78);
+            o.WriteByte(0x9C);
+            using (var d = new DeflateStream(o, CompressionLevel.Optimal, true)) d.Write(data, 0, data.Length);
+            uint a = 1, b = 0;
+            foreach (byte x in data) { a = (a + x) % 65521; b = (b + a) % 65521; }
+            uint adler = (b << 16) | a;
+            o.WriteByte((byte)(adler >> 24)); o.WriteByte((byte)(adler >> 16)); o.WriteByte((byte)(adler >> 8)); o.WriteByte((byte)adler);
+            return o.ToArray();
         }
 
         internal static void SendPackets(Stream s, Reply header, byte[] data, int lastFlags)
@@ -95,7 +122,7 @@ namespace VtsServer
                 WriteInt(s, Signature);
                 WriteInt(s, n);
                 WriteInt(s, n);
-                WriteInt(s, last ? (lastFlags | PktEndOfData) : (lastFlags & PktException));
+                WriteInt(s, last ? (lastFlags | PktEndOfData) : (lastFlags & (PktException | PktCompacted)));
                 s.Write(data, pos, n);
                 pos += n;
                 if (last) break;

@@ -196,5 +196,173 @@ namespace Tests.VtsServer
             ServerLicenseInfo licences = admin.getLicenseInformation();
             Assert.True(licences.getAvailableFloatingLicenses() < licences.getTotalFloatingLicenses());
         }
-    }
+    
+        private static File AddFile(Folder folder, string dir, string name, string text)
+        {
+            string local = Path.Combine(dir, name);
+            System.IO.File.WriteAllText(local, text);
+            File file = new File(folder);
+            file.add(new java.io.File(local), name, "", "first", 0, false, true);
+            return file;
+        }
+
+        [Fact]
+        public void ProjectPropertiesFromASecondSession()
+        {
+            Server server = LogOn();
+            Assert.True(server.hasProductCode(ProductCodes.STANDARD));
+            Assert.False(server.hasProductCode(ProductCodes.ENTERPRISE));
+            Project project = new Project(server, "Props", NewDir());
+            project.setDescription("first words");
+            project.update();
+
+            Project other = Array.Find(LogOn().getProjects(), p => p.getName() == "Props");
+            Assert.Equal("first words", other.getDescription());
+            other.setDescription("second words");
+            other.setExpandKeywords(true);
+            other.update();
+            Project third = Array.Find(LogOn().getProjects(), p => p.getName() == "Props");
+            Assert.Equal("second words", third.getDescription());
+            Assert.True(third.isExpandKeywords());
+        }
+
+        [Fact]
+        public void CheckOutFromASecondSessionAndSeeItOutOfDate()
+        {
+            Server server = LogOn();
+            string dir = NewDir();
+            Project project = new Project(server, "Shared", dir);
+            project.update();
+            File mine = AddFile(project.getDefaultView().getRootFolder(), dir, "c.txt", "one\n");
+
+            Folder otherRoot = Array.Find(LogOn().getProjects(), p => p.getName() == "Shared").getDefaultView().getRootFolder();
+            string otherDir = NewDir();
+            otherRoot.setAlternatePathFragment(otherDir);
+            File theirs = (File)Assert.Single(otherRoot.getItems("File"));
+            theirs.checkout(0, false, false, true);
+            Assert.Equal("one\n", System.IO.File.ReadAllText(Path.Combine(otherDir, "c.txt")));
+            Assert.Equal(Status.CURRENT, theirs.getStatus());
+
+            System.IO.File.WriteAllText(Path.Combine(dir, "c.txt"), "one\ntwo\n");
+            mine.checkin("second", 0, false, false, true);
+            theirs.refresh();
+            Assert.Equal(Status.OUTOFDATE, theirs.getStatus());
+        }
+
+        [Fact]
+        public void ChildViewCheckOut()
+        {
+            Server server = LogOn();
+            string dir = NewDir();
+            Project project = new Project(server, "Parent", dir);
+            project.update();
+            View main = project.getDefaultView();
+            AddFile(main.getRootFolder(), dir, "d.txt", "parent text\n");
+
+            new View(main, "Child", "a child view", NewDir()).update();
+            Project other = Array.Find(LogOn().getProjects(), p => p.getName() == "Parent");
+            View child = Array.Find(other.getViews(), v => v.getName() == "Child");
+            Assert.Equal(main.getID(), child.getParentView().getID());
+            File file = (File)Assert.Single(child.getRootFolder().getItems("File"));
+            string target = Path.Combine(NewDir(), "d.txt");
+            file.checkoutTo(new java.io.File(target), 0, false, false, false);
+            Assert.Equal("parent text\n", System.IO.File.ReadAllText(target));
+        }
+
+        [Fact]
+        public void DeleteMoveAndShareItems()
+        {
+            Server server = LogOn();
+            string dir = NewDir();
+            Project project = new Project(server, "Moves", dir);
+            project.update();
+            Folder root = project.getDefaultView().getRootFolder();
+            new Folder(root, "sub", "sub").update();
+            root.refresh();
+            Folder sub = Assert.Single(root.getSubFolders());
+            File gone = AddFile(root, dir, "gone.txt", "x\n");
+            File moved = AddFile(root, dir, "moved.txt", "y\n");
+            File shared = AddFile(root, dir, "shared.txt", "z\n");
+            gone.remove();
+            moved.move(sub);
+            sub.add(shared);
+
+            Folder otherRoot = Array.Find(LogOn().getProjects(), p => p.getName() == "Moves").getDefaultView().getRootFolder();
+            Assert.Equal(new[] { "shared.txt" }, Array.ConvertAll(otherRoot.getItems("File"), i => ((File)i).getName()));
+            string[] inSub = Array.ConvertAll(otherRoot.getSubFolders()[0].getItems("File"), i => ((File)i).getName());
+            Array.Sort(inSub);
+            Assert.Equal(new[] { "moved.txt", "shared.txt" }, inSub);
+        }
+
+        [Fact]
+        public void MergeAChangeFromAChildViewIntoItsParent()
+        {
+            Server server = LogOn();
+            string dir = NewDir();
+            Project project = new Project(server, "Merge", dir);
+            project.update();
+            View main = project.getDefaultView();
+            File target = AddFile(main.getRootFolder(), dir, "m.txt", "a\nb\nc\n");
+            string childDir = NewDir();
+            new View(main, true, false, "Branch", "", null, childDir, null, true).update();
+            project.refresh();
+
+            View child = Array.Find(project.getViews(), v => v.getName() == "Branch");
+            File source = (File)Assert.Single(child.getRootFolder().getItems("File"));
+            source.checkout(0, false, false, true);
+            System.IO.File.WriteAllText(Path.Combine(childDir, "m.txt"), "a\nb\nc\nd\n");
+            source.checkin("child change", 0, false, false, true);
+            System.IO.File.WriteAllText(Path.Combine(dir, "m.txt"), "A\nb\nc\n");
+            target.checkin("parent change", 0, false, false, true);
+
+            MergePoint point = target.resolveMergePoint(source);
+            File common = (File)Array.Find(source.getHistory(), h => h.getRevisionNumber() == point.getSource().getRevision());
+            string work = NewDir();
+            java.io.File mine = new java.io.File(Path.Combine(work, "mine")), @base = new java.io.File(Path.Combine(work, "base")), yours = new java.io.File(Path.Combine(work, "yours"));
+            target.checkoutTo(mine, 0, false, false, false);
+            common.checkoutTo(@base, 0, false, false, false);
+            source.checkoutTo(yours, 0, false, false, false);
+            com.quavavio.diff.StarTeamMerge.mergeToFile(mine, @base, yours, new com.quavavio.diff.BasicCompare(), new java.io.File(Path.Combine(dir, "m.txt")), "mine", "base", "yours", false, false, "\n");
+            Assert.Equal("A\nb\nc\nd\n", System.IO.File.ReadAllText(Path.Combine(dir, "m.txt")));
+            target.checkin("merged from Branch", 0, false, false, true);
+            target.recordMergePoint(source);
+            Assert.Equal(source.getRevisionNumber(), target.resolveMergePoint(source).getSource().getRevision());
+        }
+
+        [Fact]
+        public void CheckOutWithKeywordExpansion()
+        {
+            Server server = LogOn();
+            string dir = NewDir();
+            Project project = new Project(server, "Keywords", dir);
+            project.setExpandKeywords(true);
+            project.setKeywordExpansionFileExtensions("*.txt");
+            project.update();
+            File file = AddFile(project.getDefaultView().getRootFolder(), dir, "k.txt", "name $Workfile$ by $Author$\n");
+            string target = Path.Combine(NewDir(), "k.txt");
+            file.checkoutTo(new java.io.File(target), 0, false, false, false);
+            Assert.Equal("name $Workfile: k.txt $ by $Author: Administrator $\n", System.IO.File.ReadAllText(target));
+        }
+
+        [Fact]
+        public void CompressedSession()
+        {
+            Server server = new Server("127.0.0.1", port, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL, true);
+            server.logOn("Administrator", "Administrator");
+            string dir = NewDir();
+            Project project = new Project(server, "Zipped", dir);
+            project.update();
+            File file = AddFile(project.getDefaultView().getRootFolder(), dir, "z.txt", new string('z', 100000));
+            java.io.ByteArrayOutputStream back = new java.io.ByteArrayOutputStream();
+            file.checkoutToStream(back, 3, false);
+            Assert.Equal(100000, back.size());
+        }
+
+        [Fact]
+        public void EncryptedSessionRefusedWithoutTheNativeLibrary()
+        {
+            Exception refused = Assert.ThrowsAny<Exception>(() => new Server("127.0.0.1", port, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.RC4, false).logOn("Administrator", "Administrator"));
+            Assert.Contains("ENCRYPTION_SUPPORT_NOT_AVAILABLE_FMT", refused.ToString());
+        }
+}
 }

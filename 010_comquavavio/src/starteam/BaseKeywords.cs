@@ -14,6 +14,13 @@ namespace com.quavavio.starteam
 		
 		private static java.text.DateFormat UTC_FORMAT;
 		
+		static BaseKeywords()
+		{
+			LOCAL_FORMAT = com.quavavio.util.OLEDateFormat.getLocalDateTimeInstance();
+			UTC_FORMAT = java.text.DateFormat.getDateTimeInstance();
+			UTC_FORMAT.setTimeZone(java.util.TimeZone.getTimeZone("GMT"));
+		}
+		
 		/// <summary>
 		/// not real keywords.
 		/// </summary>

@@ -7,8 +7,8 @@ namespace com.quavavio.starteam
     /// <summary>
     /// The streaming side of the checkout command: the request goes out on the first read; the
     /// reply is the content mode (an int, CheckoutRequest.CONTENTS or GZIPCOMPRESSEDCONTENTS), the
-    /// keyword values when the request asked for them, the file body as a chunk stream, then the
-    /// trailer that finish() reads.
+    /// keyword values, revisions and user and view names when the request asked for keywords, the
+    /// file body as a chunk stream, then the trailer that finish() reads.
     /// </summary>
     internal partial class CmdCheckOutInputStream
     {
@@ -18,6 +18,12 @@ namespace com.quavavio.starteam
             m_fileStream = null;
             m_Started = false;
             m_Done = false;
+            // With keywords the command starts at once: the keyword values and history come before
+            // the body, and the stream's reader expands with them.
+            if (m_Request.getGetKeywords())
+            {
+                start();
+            }
         }
 
         private void start()
@@ -36,8 +42,28 @@ namespace com.quavavio.starteam
             if (m_Request.getGetKeywords())
             {
                 m_keywordValues = KeywordValues.read(m_Cmd);
+                m_history = new vts.pickle.ItemRevision[m_Cmd.readInt()];
+                for (int i = 0; i < m_history.Length; i++)
+                {
+                    m_history[i] = vts.pickle.ItemRevision.read(m_Cmd);
+                }
+                m_userMap = readNames(m_Cmd);
+                m_viewMap = readNames(m_Cmd);
             }
             m_fileStream = m_Cmd.getChunkStream();
+        }
+
+        /// <summary>The user or view names keywords name, as ids then names.</summary>
+        private static java.util.Hashtable readNames(Command cmd)
+        {
+            int[] ids = cmd.readIntArray();
+            string[] names = cmd.readStringArray();
+            java.util.Hashtable map = new java.util.Hashtable();
+            for (int i = 0; i < ids.Length; i++)
+            {
+                map.put(new java.lang.Integer(ids[i]), names[i]);
+            }
+            return map;
         }
 
         /// <summary>

@@ -771,9 +771,8 @@ namespace com.quavavio.starteam.vts.comm
 		}
 
 		/// <summary>
-		/// The native CAPI context where its DLL can be loaded; where it cannot (no Windows crypto
-		/// library on this machine), the pass-through NullEncryptContext, so that the key exchange
-		/// still runs and the data goes unencrypted.
+		/// The native CAPI context; where its DLL cannot be loaded (no Windows crypto library on
+		/// this machine) encryption cannot be had, and the failure names what is missing.
 		/// </summary>
 		[JavaFlags(8)]
 		internal static EncryptContext getContext()
@@ -782,16 +781,10 @@ namespace com.quavavio.starteam.vts.comm
 			{
 				return new CAPIEncryptContext();
 			}
-			catch (System.DllNotFoundException)
+			catch (System.Exception e) when (e is System.DllNotFoundException || e is System.EntryPointNotFoundException || e is System.BadImageFormatException)
 			{
+				throw new RuntimeException(generateNoEncrytpionMsg(e.Message));
 			}
-			catch (System.EntryPointNotFoundException)
-			{
-			}
-			catch (System.BadImageFormatException)
-			{
-			}
-			return new NullEncryptContext();
 		}
 
 		[JavaFlags(0)]
