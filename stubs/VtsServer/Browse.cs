@@ -32,8 +32,10 @@ namespace VtsServer
             p["ParentObjectID"] = item.ParentFolderID;
             p["ViewID"] = item.ViewID;
             p["ExclusiveLocker"] = item.LockerID;
-            p["ShareState"] = 1;
-            p["BranchState"] = 0;
+            // Items holding the same revisions are shares of one another; the first is the root share.
+            var sharing = Store.Items.Where(i => !i.Deleted && i.Revs == item.Revs).ToList();
+            p["ShareState"] = sharing.Count < 2 ? 1 : sharing[0] == item ? 2 : 3;
+            p["BranchState"] = item.BranchObject == -1 ? 0 : 1;
             return p;
         }
 

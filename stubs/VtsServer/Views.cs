@@ -97,6 +97,14 @@ namespace VtsServer
             return item;
         }
 
+        /// <summary>A folder holds one item of a name and type (the item itself counts unless it is moving).</summary>
+        private void CheckFreeName(ItemRec into, ItemRec item, bool moving = false)
+        {
+            string name = item.Get("Name") as string;
+            if (name != null && Store.Children(into.ItemID, item.Type.Name).Any(x => (!moving || x != item) && string.Equals(x.Get("Name") as string, name, StringComparison.OrdinalIgnoreCase)))
+                throw new VtsError("CStProjectManagerException", 62, "a " + item.Type.Name.ToLowerInvariant() + " named " + name + " exists in the folder");
+        }
+
         /// <summary>Shares a folder and everything under it into another folder; the new folder's id.</summary>
         private int ShareTree(ItemRec folder, ItemRec into)
         {
@@ -250,6 +258,7 @@ namespace VtsServer
                 {
                     var item = s.Store.Item(id);
                     s.CheckRight(item.ViewID, Rights.DeleteItem, s.Store.ItemOrNull(item.ParentFolderID));
+                    s.CheckFreeName(to, item, true);
                     item.ParentFolderID = to.ItemID;
                 }
             });
@@ -265,6 +274,7 @@ namespace VtsServer
                 if (q.Remaining > 0) q.Bool();
                 if (s.Store.Subtree(folder).Contains(to)) throw new VtsError("CStProjectManagerException", 64, "a folder cannot move under itself");
                 s.CheckRight(viewId, Rights.CreateFolder, to);
+                s.CheckFreeName(to, folder, true);
                 folder.ParentFolderID = to.ItemID;
             });
             // PROJ_CMD_FOLDER_TO_ITEM_LINK (target: class id): repository, view, configuration, folder, the items to share there.
@@ -277,7 +287,12 @@ namespace VtsServer
                 s.CheckRight(viewId, Rights.AddItem, to);
                 var ids = q.IntArray();
                 r.Int(ids.Length);
-                foreach (int id in ids) r.Int(s.Store.Copy(s.Store.Item(id), viewId, to.ItemID, false).ItemID);
+                foreach (int id in ids)
+                {
+                    var item = s.Store.Item(id);
+                    s.CheckFreeName(to, item);
+                    r.Int(s.Store.Copy(item, viewId, to.ItemID, false).ItemID);
+                }
             });
             // PROJ_CMD_SHARE_FOLDER: repository, view, configuration, folder, new parent; the new folder's id.
             On(0, 10026, (s, q, r) =>
@@ -289,6 +304,7 @@ namespace VtsServer
                 var to = s.Store.Item(q.Int());
                 if (s.Store.Subtree(folder).Contains(to)) throw new VtsError("CStProjectManagerException", 64, "a folder cannot be shared under itself");
                 s.CheckRight(to.ViewID, Rights.CreateFolder, to);
+                s.CheckFreeName(to, folder);
                 r.Int(s.ShareTree(folder, to));
             });
             // SRVC_CMD_MERGE_RESOLVE: class, source and target revisions (object, revision); the merge point to start from.
