@@ -307,6 +307,33 @@ namespace VtsServer
                 s.CheckFreeName(to, folder);
                 r.Int(s.ShareTree(folder, to));
             });
+            // PROJ_CMD_GET_ITEM_REFERENCES: item, object, revision; every item that holds the object (its shares)
+            // or was branched from it (flag 16), with its place (flag 1: view deleted, 2: item deleted).
+            On(0, 10062, (s, q, r) =>
+            {
+                q.Int();
+                int obj = q.Int();
+                q.Int();
+                var refs = s.Store.Items.Where(i => i.ObjectID == obj || i.BranchObject == obj).ToList();
+                var t = Catalog.ByName("ItemReference");
+                r.Int(refs.Count);
+                foreach (var i in refs)
+                {
+                    var v = s.Store.Views.First(x => x.ID == i.ViewID);
+                    var p = s.Store.Projects.First(x => x.ID == v.ProjectID);
+                    string Path(ItemRec f) => f == null ? "" : Path(s.Store.ItemOrNull(f.ParentFolderID)) + f.Get("Name") + "/";
+                    string ViewPath(ViewRec x) => (x.ParentID == -1 ? "" : ViewPath(s.Store.Views.First(y => y.ID == x.ParentID)) + "/") + x.Name;
+                    WriteProps(r, t, new Dictionary<string, object>
+                    {
+                        { "CreatedTime", i.Revs[0].Props["CreatedTime"] }, { "CreatedUserID", i.Revs[0].Props["CreatedUserID"] },
+                        { "ModifiedTime", i.Tip.Props["ModifiedTime"] }, { "ModifiedUserID", i.Tip.Props["ModifiedUserID"] },
+                        { "Project ID", p.ID }, { "Project Name", p.Name }, { "View ID", v.ID }, { "View Path", ViewPath(v) },
+                        { "Folder Item ID", i.ParentFolderID }, { "Folder Path", Path(s.Store.ItemOrNull(i.ParentFolderID)) },
+                        { "Item ID", i.ItemID }, { "Item Object ID", i.ObjectID }, { "Item Revision", "1." + (i.Revs.Count - 1) },
+                        { "Flags", (v.Deleted ? 1 : 0) | (i.Deleted ? 2 : 0) | (i.ObjectID != obj ? 16 : 0) }, { "Derived Count", 0 },
+                    });
+                }
+            });
             // SRVC_CMD_MERGE_RESOLVE: class, source and target revisions (object, revision); the merge point to start from.
             On(Merge, 1, (s, q, r) =>
             {

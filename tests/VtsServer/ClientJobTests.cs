@@ -286,6 +286,7 @@ namespace Tests.VtsServer
             gone.remove();
             moved.move(sub);
             sub.add(shared);
+            Assert.Contains(shared.getReferences(), x => x.getFolderItemID() == sub.getItemID());
 
             Folder otherRoot = Array.Find(LogOn().getProjects(), p => p.getName() == "Moves").getDefaultView().getRootFolder();
             Assert.Equal(new[] { "shared.txt" }, Array.ConvertAll(otherRoot.getItems("File"), i => ((File)i).getName()));
