@@ -5,10 +5,18 @@ using System.Linq;
 
 namespace VtsServer
 {
+    internal sealed class ViewConfig
+    {
+        internal int Kind, Id;
+        internal double Time;
+    }
+
     internal sealed partial class Session
     {
         /// <summary>View sessions opened on this connection: connect id to view id.</summary>
         internal readonly Dictionary<int, int> ViewSessions = new Dictionary<int, int>();
+        /// <summary>The configuration a view session was opened in, where it is not the tip.</summary>
+        internal readonly Dictionary<int, ViewConfig> SessionConfigs = new Dictionary<int, ViewConfig>();
         private static int s_nextConnectId = 100;
 
         internal int OpenViewSession(int viewId)
@@ -61,13 +69,18 @@ namespace VtsServer
             foreach (var t in Catalog.ComponentList) r.Guid(t.ComponentGuid);
         }
 
-        /// <summary>A view configuration as the client writes it: kind, then a time or an id.</summary>
-        internal static void ReadConfig(Request q)
+        /// <summary>A view configuration as the client writes it: kind (0 tip, 1 time, 3 label, 4 promotion state), then a time or an id.</summary>
+        internal static ViewConfig ReadConfig(Request q)
         {
-            int kind = q.Int();
-            if (kind == 1) q.Double();
-            else if (kind == 3 || kind == 4) q.Int();
+            var c = new ViewConfig { Kind = q.Int() };
+            if (c.Kind == 1) c.Time = q.Double();
+            else if (c.Kind == 3 || c.Kind == 4) c.Id = q.Int();
+            return c;
         }
+
+        /// <summary>The revision of an item that the request's view session sees; null where it has none.</summary>
+        internal RevRec SessionRevision(Request q, ItemRec item) =>
+            SessionConfigs.TryGetValue(q.ConnectId, out var c) ? ConfigRevision(item, c.Kind, c.Time, c.Id) : item.Tip;
 
         static partial void RegisterBrowse()
         {
@@ -160,10 +173,12 @@ namespace VtsServer
                 q.Guid();
                 int projectId = q.Int();
                 int viewId = q.Int();
-                ReadConfig(q);
+                var cfg = ReadConfig(q);
                 var p = s.Store.Project(projectId);
                 var v = s.Store.View(viewId <= 0 ? p.DefaultViewID : viewId);
-                r.Int(s.OpenViewSession(v.ID));
+                int id = s.OpenViewSession(v.ID);
+                if (cfg.Kind != 0) s.SessionConfigs[id] = cfg;
+                r.Int(id);
                 s.WriteComponentGuids(r);
             });
             // PROJ_CMD_GET_FOLDERS: the view's folder tree, each folder then its sub-folders.
@@ -235,7 +250,7 @@ namespace VtsServer
                 r.IntArray(ids);
             });
             // SRVR_CMD_PROJECT_CLOSE
-            On(0, 1053, (s, q, r) => { s.ViewSessions.Remove(q.ConnectId); });
+            On(0, 1053, (s, q, r) => { s.ViewSessions.Remove(q.ConnectId); s.SessionConfigs.Remove(q.ConnectId); });
         }
     }
 }

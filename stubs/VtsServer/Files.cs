@@ -168,7 +168,7 @@ namespace VtsServer
                 bool keywords = q.Bool();
                 q.Bool();
                 var item = s.Store.Item(itemId);
-                RevRec rev = item.Tip;
+                RevRec rev = s.SessionRevision(q, item) ?? item.Tip;
                 if (kind == 1)
                     rev = item.Revs.LastOrDefault(x => (double)x.Props["ModifiedTime"] <= asOf) ?? item.Revs[0];
                 else if (kind == 2 && cfgVersion >= 0 && cfgVersion < item.Revs.Count)

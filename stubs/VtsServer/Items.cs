@@ -78,7 +78,8 @@ namespace VtsServer
                 foreach (int id in ids)
                 {
                     var it = s.Store.ItemOrNull(id);
-                    if (it != null && !it.Deleted) objs.Add(new KeyValuePair<int, Dictionary<string, object>>(id, s.ItemProps(it)));
+                    var rev = it == null || it.Deleted ? null : s.SessionRevision(q, it);
+                    if (rev != null) objs.Add(new KeyValuePair<int, Dictionary<string, object>>(id, s.ItemProps(it, rev)));
                 }
                 Matrix.Write(r, t, objs, props);
             });
@@ -121,7 +122,7 @@ namespace VtsServer
                 r.Int(folders.Length);
                 foreach (int f in folders)
                 {
-                    var ids = s.Store.Children(f, t.Name).Select(i => i.ItemID).ToList();
+                    var ids = s.Store.Children(f, t.Name).Where(i => s.SessionRevision(q, i) != null).Select(i => i.ItemID).ToList();
                     r.Int(f);
                     r.IntArray(ids);
                 }

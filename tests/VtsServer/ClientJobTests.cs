@@ -146,6 +146,10 @@ namespace Tests.VtsServer
             java.io.ByteArrayOutputStream labeled = new java.io.ByteArrayOutputStream();
             ((File)file.getFromHistoryByLabelID(label.getID())).checkoutToStream(labeled, 3, false);
             Assert.Equal("v1\n", labeled.toString("UTF-8"));
+            View asLabeled = new View(view, ViewConfiguration.createFromLabel(label.getID()));
+            java.io.ByteArrayOutputStream rolledBack = new java.io.ByteArrayOutputStream();
+            ((File)Assert.Single(asLabeled.getRootFolder().getItems("File"))).checkoutToStream(rolledBack, 3, false);
+            Assert.Equal("v1\n", rolledBack.toString("UTF-8"));
 
             ChangeRequest cr = new ChangeRequest(root);
             cr.setSynopsis("needs b.txt");
