@@ -12,7 +12,8 @@ namespace VtsServer
     /// (session tag, client timestamp, flags, key id, 0), then packets, each a 16-byte header of
     /// 4 little-endian ints (signature, packet size, data size, flags) and at most 64 KiB of
     /// payload; the last packet carries END-OF-DATA. A reply is framed the same way; an error
-    /// reply is sent in EXCEPTION packets.
+    /// reply is sent in EXCEPTION packets. In a compressed command (COMPACTED packets) the
+    /// payloads of all its packets are one zlib stream.
     /// </summary>
     internal static class Framing
     {

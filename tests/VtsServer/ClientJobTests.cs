@@ -200,7 +200,7 @@ namespace Tests.VtsServer
             ServerLicenseInfo licences = admin.getLicenseInformation();
             Assert.True(licences.getAvailableFloatingLicenses() < licences.getTotalFloatingLicenses());
         }
-    
+
         private static File AddFile(Folder folder, string dir, string name, string text)
         {
             string local = Path.Combine(dir, name);
@@ -369,5 +369,5 @@ namespace Tests.VtsServer
             Exception refused = Assert.ThrowsAny<Exception>(() => new Server("127.0.0.1", port, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.RC4, false).logOn("Administrator", "Administrator"));
             Assert.Contains("ENCRYPTION_SUPPORT_NOT_AVAILABLE_FMT", refused.ToString());
         }
-}
+    }
 }
