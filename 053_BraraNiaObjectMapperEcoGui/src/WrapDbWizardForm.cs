@@ -120,7 +120,8 @@ namespace BraraNia.ObjectMapper.EcoGui
 
 			textName = AddField(pages[0], "Name:", 0);
 			textConnectionString = AddField(pages[0], "Connection string:", 1);
-			comboDatabase = AddCombo(pages[0], "Database:", 2, Enum.GetNames(typeof(SourceTypeEnum)));
+			// The databases the wizard's service (Db2EcoService.GetSourceToTables) reads.
+			comboDatabase = AddCombo(pages[0], "Database:", 2, new string[] { "MSSqlServer", "MSAccess", "Oracle", "InterBase", "DB2", "Sybase" });
 			comboProvider = AddCombo(pages[0], "Provider:", 3, Enum.GetNames(typeof(ProviderTypeEnum)));
 			checkAdaptNames = new CheckBox();
 			checkAdaptNames.Text = "Adapt names";

@@ -70,10 +70,19 @@ namespace Elrevia.Data.Provider
 			get { return m_Connection == null ? ConnectionState.Closed : m_Connection.State; }
 		}
 
+		/// <summary>
+		/// Opens the served connection. For the SQL Server engine (provider=MSSQL) the served database
+		/// runs in its MSSQL mode, which takes that engine's [bracket] quoting.
+		/// </summary>
 		public void Open()
 		{
 			if (State != ConnectionState.Open)
+			{
 				ServedConnection.Open();
+				if (string.Equals(new BdpConnectionString(string.Empty, m_ConnectionString).Provider, "MSSQL", StringComparison.OrdinalIgnoreCase))
+					using (MySqlCommand mode = new MySqlCommand("SET SESSION sql_mode = CONCAT(@@SESSION.sql_mode, ',MSSQL')", m_Connection))
+						mode.ExecuteNonQuery();
+			}
 		}
 
 		public void Close()
