@@ -587,11 +587,11 @@ namespace Elrevia.Together.EcoSourceModel
 			}				
 			nsp.Imports.Add(new CodeNamespaceImport("System.ComponentModel"));
 			nsp.Imports.Add(new CodeNamespaceImport("System.Collections"));
-			nsp.Imports.Add(new CodeNamespaceImport("Elrevia.Eco.Services"));
-			nsp.Imports.Add(new CodeNamespaceImport("Elrevia.Eco.ObjectRepresentation"));
-			nsp.Imports.Add(new CodeNamespaceImport("Elrevia.Eco.ObjectImplementation"));
-			nsp.Imports.Add(new CodeNamespaceImport("Elrevia.Eco.UmlRt"));
-			nsp.Imports.Add(new CodeNamespaceImport("Elrevia.Eco.UmlCodeAttributes"));
+			nsp.Imports.Add(new CodeNamespaceImport("Eco.Services"));
+			nsp.Imports.Add(new CodeNamespaceImport("Eco.ObjectRepresentation"));
+			nsp.Imports.Add(new CodeNamespaceImport("Eco.ObjectImplementation"));
+			nsp.Imports.Add(new CodeNamespaceImport("Eco.UmlRt"));
+			nsp.Imports.Add(new CodeNamespaceImport("Eco.UmlCodeAttributes"));
 			
 			//Add the identifier that we need
 			CodeTypeDeclaration pkg = EcoCodeDomUtil.CreateUmlEntityForClass(namePrefix, "Package");

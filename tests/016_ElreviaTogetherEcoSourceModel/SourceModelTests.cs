@@ -1,3 +1,4 @@
+using System.CodeDom.Compiler;
 using System.IO;
 using Elrevia.Studio.ToolsAPI;
 using Elrevia.Together.EcoSourceModel;
@@ -32,6 +33,11 @@ namespace Tests.Together
             Assert.Contains("#region ECO generated code", source);
             Assert.Contains("#endregion", source);
             Assert.Matches("public " + order.Name + " " + order.Name + @"\s*\{\s*get\s*\{[^}]*return this\._" + order.Name + @";\s*\}\s*set", source);
+            // The written source compiles against the framework.
+            CompilerParameters options = new CompilerParameters(new string[] { "System.dll", typeof(global::Eco.Handles.DefaultEcoSpace).Assembly.Location, typeof(Elrevia.Delphi.TUnitNameAttribute).Assembly.Location });
+            options.GenerateInMemory = true;
+            CompilerResults built = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, source);
+            Assert.False(built.Errors.HasErrors);
         }
     }
 }

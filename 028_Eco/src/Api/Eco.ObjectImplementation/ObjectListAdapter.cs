@@ -54,4 +54,25 @@ namespace Eco.ObjectImplementation
 
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}
+
+	/// <summary>
+	/// The base of the typed list adapters that older generated code declares for each class
+	/// (XListAdapter : ObjectListAdapter, IXList): the end's list in the object's content, which the
+	/// subclass's typed members reach through Adaptee.
+	/// </summary>
+	public class ObjectListAdapter : IEnumerable
+	{
+		private readonly IList adaptee;
+
+		public ObjectListAdapter(IList source)
+		{
+			adaptee = source;
+		}
+
+		protected IList Adaptee { get { return adaptee; } }
+		public int Count { get { return adaptee.Count; } }
+		public void Clear() { adaptee.Clear(); }
+		public void RemoveAt(int index) { adaptee.RemoveAt(index); }
+		public IEnumerator GetEnumerator() { return adaptee.GetEnumerator(); }
+	}
 }

@@ -63,8 +63,8 @@ namespace Eco.UmlCodeAttributes
 		}
 	}
 
-	/// <summary>Marks the generated list class of a model class; the argument is the class.</summary>
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
+	/// <summary>Marks the generated list class or interface of a model class; the argument is the class.</summary>
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface, AllowMultiple = false, Inherited = false)]
 	public sealed class UmlCollectionAttribute : Attribute
 	{
 		private readonly Type m_ElementType;
