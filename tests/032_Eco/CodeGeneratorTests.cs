@@ -74,6 +74,9 @@ namespace Tests.ModelLayerCode
 		public IIdeFile AddNewTextFile(string fileName, string content) { return AddNewSourceFile(fileName, content); }
 		public void AddReferencedAssembly(string assemblyName) { }
 		public bool CompileProject() { return true; }
+		public System.Collections.Generic.IList<Type> GetFilteredTypes(ITypeFilter filter) { return new Type[0]; }
+		public event global::Eco.Ide.RenamedEventHandler FileRenamed;
+		public event NamedEventHandler FileRemoved;
 	}
 
 	class MemModel : IModel

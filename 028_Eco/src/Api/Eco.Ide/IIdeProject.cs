@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel.Design;
 
 namespace Eco.Ide
@@ -21,5 +23,9 @@ namespace Eco.Ide
 		IIdeFile AddNewTextFile(string fileName, string content);
 		void AddReferencedAssembly(string assemblyName);
 		bool CompileProject();
+		/// <summary>The types of the project's modules that the filter accepts.</summary>
+		IList<Type> GetFilteredTypes(ITypeFilter filter);
+		event RenamedEventHandler FileRenamed;
+		event NamedEventHandler FileRemoved;
 	}
 }

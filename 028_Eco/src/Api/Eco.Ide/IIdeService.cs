@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 
 namespace Eco.Ide
 {
@@ -19,6 +20,10 @@ namespace Eco.Ide
 		string ClrName(string className);
 		string GetEcoConfigDir();
 		string GetEcoTemplateDir();
+		/// <summary>The types of the context's project that the filter accepts.</summary>
+		ICollection GetFilteredTypes(IServiceProvider context, ITypeFilter filter);
 		event EventHandler ProjectClosed;
+		/// <summary>Raised after each compile of a project.</summary>
+		event PostCompileEventHandler PostCompile;
 	}
 }
