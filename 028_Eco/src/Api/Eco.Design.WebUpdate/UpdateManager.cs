@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Eco.Design.WebUpdate
@@ -20,6 +21,23 @@ namespace Eco.Design.WebUpdate
 				usage.TryGetValue(feature, out count);
 				usage[feature] = count + 1;
 			}
+		}
+
+		/// <summary>
+		/// Looks for a newer release at the update address set in the IDE options ("UpdateUrl"), which
+		/// answers with the newest version number; no address is set by default, and then nothing is asked.
+		/// </summary>
+		public static void CheckForUpdates(bool reportUpToDate)
+		{
+			string url = Eco.Handles.Design.EcoIdeOptions.GetOption("UpdateUrl");
+			if (url.Length == 0)
+				return;
+			Version newest = new Version(new System.Net.WebClient().DownloadString(url).Trim());
+			Version current = typeof(UpdateManager).Assembly.GetName().Version;
+			if (newest > current)
+				Eco.Handles.Design.MessageHelper.AddMessage("ECO " + newest + " is available (this is " + current + ").");
+			else if (reportUpToDate)
+				Eco.Handles.Design.MessageHelper.AddMessage("ECO " + current + " is up to date.");
 		}
 	}
 }

@@ -50,6 +50,13 @@ namespace Eco.Handles.Design
 			return Options.TryGetValue("DefaultPluralSuffix", out value) ? value : "s";
 		}
 
+		/// <summary>A text option; empty when it is not set.</summary>
+		public static string GetOption(string name)
+		{
+			string value;
+			return Options.TryGetValue(name, out value) ? value : "";
+		}
+
 		public static bool GetOptionBool(string name)
 		{
 			return GetOptionBool(name, false);

@@ -3,7 +3,7 @@ using System.Diagnostics;
 
 namespace Eco.Handles.Design
 {
-	/// <summary>Writes the framework's messages to its tab of the IDE's message view.</summary>
+	/// <summary>Writes the framework's messages to its tab of the IDE's message view (the IMessageService the IDE integration registered).</summary>
 	public sealed class MessageHelper
 	{
 		private static readonly List<string> messages = new List<string>();
@@ -23,6 +23,14 @@ namespace Eco.Handles.Design
 			lock (messages)
 				messages.Add(message);
 			Trace.WriteLine(message, "Eco");
+			Eco.Ide.IMessageService messageService = (Eco.Ide.IMessageService)Eco.Ide.EcoIdeIntegration.GetService(typeof(Eco.Ide.IMessageService));
+			if (messageService != null)
+				messageService.AddMessage(message);
+		}
+
+		public static void AddMessage(System.Exception e)
+		{
+			AddMessage(e.Message);
 		}
 	}
 }
