@@ -5,7 +5,7 @@ using Elrevia.Studio.Interop;
 
 namespace IdeHost
 {
-    internal class HostApplication : IInteropHostApplication, IInteropLicenseServices
+    public class HostApplication : IInteropHostApplication, IInteropLicenseServices
     {
         public IInteropLicenseServices LicenseServices
         {

@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace IdeHost
 {
-    internal static class Packages
+    public static class Packages
     {
         // The packages' registration entries, in the order the host loads them.
         private static readonly string[] Entries =

@@ -57,7 +57,7 @@ namespace Elrevia.Studio.ToolsAPI
 	}
 
 	/// <summary>The host's general services.</summary>
-	public interface IOTAService
+	public partial interface IOTAService
 	{
 		/// <summary>The host's bin directory.</summary>
 		string BinDirectory { get; }

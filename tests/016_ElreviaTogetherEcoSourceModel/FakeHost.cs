@@ -25,7 +25,21 @@ namespace Tests.Together
 		public FakeModule(string f) { File = f; }
 		public IOTAModule GetOwnerModule(int t) { return null; }
 		public string ClassName { get { return ""; } }
-		public string FileName { get { return File; } }
+		public string FileName { get { return File; } set { File = value; } }
+		// members of a module the source model does not use
+		public int OwnerModuleCount { get { return 0; } }
+		public IOTAEditor CurrentEditor { get { return null; } }
+		public void MarkModified() { }
+		public bool Save(bool changeName, bool forceSave) { return true; }
+		public event EventHandler BeforeSave;
+		public IOTAModule OpenModule() { return this; }
+		public object GetService(Type t) { return null; }
+		public void Show() { }
+		public void ShowFileName(string f) { }
+		public int ModuleFileCount { get { return 0; } }
+		public IOTAEditor ModuleFileEditors(int i) { return null; }
+		public bool Close(bool force) { return true; }
+		public event EventHandler Closed;
 	}
 
 	class FakeDomFile : IOTACodeDomFile
@@ -72,9 +86,37 @@ namespace Tests.Together
 		public object GetService(Type t) { return t == typeof(IProject) ? this : t == typeof(IOTAModuleServices) ? this : t == typeof(IOTAService) ? (object)this : null; }
 		public int ModuleCount { get { return Files.Count; } }
 		public IOTAModuleInfo GetModuleInfo(int i) { return new FakeModule((string)Files[i]); }
-		public string FileName { get { return Path; } }
+		public string FileName { get { return Path; } set { Path = value; } }
 		public string Personality { get { return OTAIDEPersonalities.sCSharpPersonality; } }
 		public void AddFile(string f) { if (!Files.Contains(f)) Files.Add(f); }
+		// members of a project the source model does not use
+		public int OwnerModuleCount { get { return 0; } }
+		public IOTAEditor CurrentEditor { get { return null; } }
+		public void MarkModified() { }
+		public bool Save(bool changeName, bool forceSave) { return true; }
+		public event EventHandler BeforeSave;
+		public void Show() { }
+		public void ShowFileName(string f) { }
+		public int ModuleFileCount { get { return 0; } }
+		public IOTAEditor ModuleFileEditors(int i) { return null; }
+		public bool Close(bool force) { return true; }
+		public event EventHandler Closed;
+		public event EventHandler Renamed;
+		public string GetModuleFileName(int i) { return (string)Files[i]; }
+		public void Rename(string oldFile, string newFile) { }
+		public void RemoveFile(string f) { Files.Remove(f); }
+		public void AddFile(string f, string backing) { AddFile(f); }
+		public event ModuleAddedRemovedEventHandler ModuleAdded;
+		public event ModuleAddedRemovedEventHandler ModuleRemoved;
+		public event ModuleRenamedEventHandler ModuleRenamed;
+		public IOTAProjectOptions ProjectOptions { get { return null; } }
+		public IOTAProjectBuilder ProjectBuilder { get { return null; } }
+		public IOTAProject ActiveProject { get { return this; } set { } }
+		public bool SaveAll() { return true; }
+		public string RootDirectory { get { return Bin; } }
+		public event BeforeCompileHandler BeforeCompile;
+		public event AfterCompileHandler AfterCompile;
+		public event FileNotificationHandler FileNotification;
 		// IOTAProjectGroup
 		public int ProjectCount { get { return 1; } }
 		public IOTAProject this[int i] { get { return this; } }
@@ -83,7 +125,6 @@ namespace Tests.Together
 		public IOTAProjectGroup MainProjectGroup { get { return this; } }
 		public IOTAModule OpenModule(string f) { return Units.ContainsKey(f) || System.IO.File.Exists(f) ? new FakeModule(f) : null; }
 		public IOTAModule FindModule(string f) { return OpenModule(f); }
-		public IOTAProject ActiveProject { get { return this; } }
 		public IOTAModule CreateModule(IOTACreator creator) { return null; }
 		// IOTAService
 		public string BinDirectory { get { return Bin; } }

@@ -5,7 +5,7 @@ namespace Eco.Ide.Bds
 	public class EcoWizardRegistration
 	{
 		/// <summary>
-		/// Adds the six wizards to the IDE wizard service, in this order, on every call.
+		/// Adds the seven wizards to the IDE wizard service, in this order, on every call.
 		/// </summary>
 		public static void RegisterWizards()
 		{
@@ -16,6 +16,7 @@ namespace Eco.Ide.Bds
 			WizardService.AddWizard(new EcoWebServiceWizard());
 			WizardService.AddWizard(new EcoWebAutoFormWizard());
 			WizardService.AddWizard(new EcoDelphiProjectWizard());
+			WizardService.AddWizard(new EcoCSharpProjectWizard());
 			}
 	}
 }

@@ -1,7 +1,7 @@
 namespace Eco.Ide.Bds
 {
 	using System;
-	using System.IO;
+
 	using System.Collections;
 	using System.Reflection;
 	using System.ComponentModel.Design;

@@ -1,5 +1,4 @@
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.ToolsAPI.AppBrowser;
 
 namespace Eco.Ide.Bds
 {

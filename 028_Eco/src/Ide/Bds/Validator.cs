@@ -1,8 +1,5 @@
 using System;
 using Elrevia.Studio.ToolsAPI;
-using Elrevia.Studio.ToolsAPI.AppBrowser;
-using Elrevia.Studio.ToolsAPI.ElreviaProject;
-using Elrevia.Studio.ToolsAPI.ProjectModel;
 using Eco.Handles.Design;
 using Eco.Windows.Forms;
 

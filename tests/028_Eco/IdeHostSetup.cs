@@ -1,0 +1,96 @@
+// Starts the IDE host stand-in once with the ECO package's IDE services registered as its loader registers them
+// before the licence check (Eco.Ide.Bds.Registration.IDERegister), and runs a wizard whose dialogs a timer answers.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Eco.Ide.Bds;
+using IdeHost;
+
+namespace Tests.EcoIde
+{
+	static class IdeHostSetup
+	{
+		public static readonly string Root = Path.Combine(Path.GetTempPath(), "ecoide-" + Guid.NewGuid().ToString("N"));
+		static bool registered;
+
+		/// <summary>The host with the package's services, and templates for the wizards in its template folder.</summary>
+		public static void Start()
+		{
+			Host.Start();
+			if (registered)
+				return;
+			registered = true;
+			string templates = Path.Combine(Root, "template", "ECO");
+			Directory.CreateDirectory(templates);
+			Host.Ide.RootDirectory = Root;
+			Template(templates, "PackageTemplate.cs", "namespace $NameSpace$ { public class $PackageName$ { } }");
+			Template(templates, "PackageTemplate.pas", "unit $PackageUnitName$; interface type $ClassNamePrefix$$PackageName$ = class end; implementation end.");
+			Template(templates, "PackageTemplate.ecopkg", "<Package Name=\"$PackageName$\" Id=\"$PackageId$\"/>");
+			Template(templates, "AssemblyInfoTemplate.cs", "[assembly: System.Reflection.AssemblyTitle(\"$ProjectName$\")]");
+			Template(templates, "VclProjectTemplate.pas", "program $ProjectName$; uses $VclFormUnitName$, $EcoSpaceUnitName$; begin end.");
+			Template(templates, "VclFormTemplate.pas", "unit $VclFormUnitName$; type $ClassNamePrefix$$VclFormClassName$ = class(TForm) end; end.");
+			Template(templates, "VclFormTemplateDfm.pas", "object $VclFormClassName$: $ClassNamePrefix$$VclFormClassName$ end");
+			Template(templates, "EcoSpaceTemplate.cs", "namespace $NameSpace$ { public class $EcoSpaceClassName$ : Eco.Handles.DefaultEcoSpace { } }");
+			Template(templates, "EcoSpaceTemplate.pas", "unit $EcoSpaceUnitName$; type $ClassNamePrefix$$EcoSpaceClassName$ = class(TEcoSpace) end; end.");
+			Template(templates, "licenses.licx", "Eco.Handles.EcoSpace, Eco.Handles");
+			Template(templates, "WebFormTemplate.aspx", "<%@ Page Inherits=\"$NameSpace$.$ClassName$\" %>");
+			Template(templates, "WebFormTemplate.cs", "namespace $NameSpace$ { public class $ClassName$ : System.Web.UI.Page { } }");
+			Registration.IDERegister();
+		}
+
+		static void Template(string dir, string name, string text)
+		{
+			File.WriteAllText(Path.Combine(dir, name), text);
+		}
+
+		/// <summary>Runs the action; a timer fills and confirms the wizard's dialog and closes any other window, whose text it returns.</summary>
+		public static List<string> Answering(Action run, Action<ProjectWizardForm> fill)
+		{
+			List<string> others = new List<string>();
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+				{
+					if (f is ProjectWizardForm)
+					{
+						fill((ProjectWizardForm)f);
+						f.DialogResult = DialogResult.OK;
+					}
+					else if (f.Modal)
+					{
+						others.Add(f.Text + ": " + Texts(f));
+						f.Close();
+					}
+				}
+			};
+			timer.Start();
+			try
+			{
+				run();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+			return others;
+		}
+
+		static string Texts(Control c)
+		{
+			string s = c.Text;
+			foreach (Control child in c.Controls)
+				s += " " + Texts(child);
+			return s;
+		}
+
+		static IEnumerable<Form> Cast(this FormCollection forms)
+		{
+			foreach (Form f in forms)
+				yield return f;
+		}
+	}
+}
