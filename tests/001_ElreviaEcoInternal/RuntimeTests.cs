@@ -107,7 +107,7 @@ namespace Tests.Eco
             global::Eco.Handles.ExpressionHandle people = new global::Eco.Handles.ExpressionHandle();
             people.RootHandle = root;
             people.Expression = "Person.allInstances";
-            people.Columns.Add(new global::Eco.Handles.Column("Name", "self.Name"));
+            people.Columns.Add(new global::Eco.Handles.OclColumn("Name", "self.Name"));
 
             using (System.Windows.Forms.Form form = new System.Windows.Forms.Form())
             {

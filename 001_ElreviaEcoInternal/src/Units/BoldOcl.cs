@@ -7,7 +7,7 @@ namespace Eco.Internal.Units {
     
     public sealed class BoldOcl {
         
-        public static bool BoldOCLAllowCapitalMembers = false;
+        public static bool BoldOCLAllowCapitalMembers = true;
         
         public static TBoldLogHandler BoldOCLLogHandler = null;
         

@@ -16,6 +16,8 @@ namespace Eco.Handles
 		private bool m_ReadOnly;
 		private bool m_EventDerived;
 		private ColumnCollection m_Owner;
+		private string m_TypeName = "";
+		private string m_NullElementRepresentation = "";
 
 		internal void SetOwner(ColumnCollection owner)
 		{
@@ -42,6 +44,22 @@ namespace Eco.Handles
 					Changed();
 				}
 			}
+		}
+
+		/// <summary>The name of the value's type as the designer recorded it; the type used is the expression's.</summary>
+		[DefaultValue("")]
+		public string TypeName
+		{
+			get { return m_TypeName; }
+			set { m_TypeName = value == null ? "" : value; }
+		}
+
+		/// <summary>The value shown for the column in the null row of a handle whose NullRowMode is Enabled.</summary>
+		[LocalizableCategory("sCategoryPresentation"), DefaultValue("")]
+		public string NullElementRepresentation
+		{
+			get { return m_NullElementRepresentation; }
+			set { m_NullElementRepresentation = value == null ? "" : value; }
 		}
 
 		/// <summary>The column's value is shown as a child list (a nesting) rather than a plain value.</summary>

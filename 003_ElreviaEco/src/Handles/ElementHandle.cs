@@ -81,7 +81,7 @@ namespace Eco.Handles
 
 		private AbstractColumn MakeNewColumn(IStructuralFeature sf)
 		{
-			Column c = new Column();
+			OclColumn c = new OclColumn();
 			c.Expression = "self." + sf.Name;
 			c.Name = sf.Name;
 			// Association ends are marked as nested, so they appear as child lists rather than
@@ -120,7 +120,7 @@ namespace Eco.Handles
 			else if (ci is IPrimitiveType)
 			{
 				// A list of primitives gets a single column that shows the item itself.
-				Column c = new Column();
+				OclColumn c = new OclColumn();
 				c.Expression = "self";
 				Columns.Add(c);
 			}
@@ -202,6 +202,36 @@ namespace Eco.Handles
 			}
 		}
 		
+		/// <summary>Adds the column "self": the row's element itself (e.g. the value member of a combo box).</summary>
+		[DefaultValue(false), LocalizableCategory("sCategoryPresentation")]
+		public bool AddSelfColumn
+		{
+			get { return m_AddSelfColumn; }
+			set
+			{
+				if (value != m_AddSelfColumn)
+				{
+					m_AddSelfColumn = value;
+					ColumnsOrNestingsChanged(this, EventArgs.Empty);
+				}
+			}
+		}
+
+		/// <summary>Enabled puts a row with no element first in the list (each column shows its NullElementRepresentation).</summary>
+		[DefaultValue(NullRowMode.None), LocalizableCategory("sCategoryPresentation")]
+		public NullRowMode NullRowMode
+		{
+			get { return m_NullRowMode; }
+			set
+			{
+				if (value != m_NullRowMode)
+				{
+					m_NullRowMode = value;
+					ColumnsOrNestingsChanged(this, EventArgs.Empty);
+				}
+			}
+		}
+
 		private void ColumnsOrNestingsChanged(object dummy1, EventArgs dummy2)
 		{
 			// Properties are rebuilt only when a descriptor already exists. Otherwise the first
@@ -361,6 +391,8 @@ namespace Eco.Handles
 		private bool m_AddDefaultProperties = true;
 		private bool m_AddExternalId = false;
 		private bool m_AddDefaultNestings = false;
+		private bool m_AddSelfColumn = false;
+		private NullRowMode m_NullRowMode = NullRowMode.None;
 		
 		protected void ElementChanged()
 		{

@@ -324,6 +324,8 @@ namespace Eco.Handles
 						properties.Add(new SelfPropertyDescriptor(this, itemType));
 					}
 				}
+				if (m_Root == null && m_Adapter.Handle.AddSelfColumn && !names.ContainsKey("self"))
+					properties.Add(new SelfPropertyDescriptor(this, itemType));
 				if (m_AddExternalId && !names.ContainsKey(ExternalIdPropertyDescriptor.ExternalIdName))
 					properties.Add(new ExternalIdPropertyDescriptor(this));
 				return new PropertyDescriptorCollection((PropertyDescriptor[])properties.ToArray(typeof(PropertyDescriptor)));
@@ -523,6 +525,8 @@ namespace Eco.Handles
 			public override object GetValue(object component)
 			{
 				RenderedTuple tuple = Tuple(component);
+				if (tuple != null && tuple.Element == null && !Descriptor.DesignMode && m_Column.NullElementRepresentation.Length > 0)
+					return m_Column.NullElementRepresentation;
 				if (tuple == null || tuple.Element == null || Descriptor.DesignMode)
 					return null;
 				if (m_Column.EventDerived)
@@ -638,7 +642,7 @@ namespace Eco.Handles
 			{
 				get
 				{
-					if (m_Feature.Changeability != ChangeableKind.Changeable)
+					if (m_Feature.Changeability == ChangeableKind.Frozen)
 						return true;
 					IAssociationEnd associationEnd = m_Feature as IAssociationEnd;
 					return associationEnd != null && !associationEnd.Multiplicity.IsSingle;
@@ -1037,6 +1041,8 @@ namespace Eco.Handles
 					ArrayList tuples = new ArrayList();
 					Hashtable cache = new Hashtable(ElementComparer.Instance);
 					IElement element = SourceElement;
+					if (m_IsRoot && m_Adapter.Handle.NullRowMode == NullRowMode.Enabled)
+						tuples.Add(new RenderedTuple(this, null));
 					if (element != null)
 					{
 						element.SubscribeToValue(m_Subscriber);

@@ -16,6 +16,7 @@ namespace Eco.Handles
 		private bool m_AddExternalId;
 		private readonly ColumnCollection m_Columns = new ColumnCollection(null);
 		private NestingCollection m_Owner;
+		private string m_TypeName = "";
 
 		public Nesting()
 		{
@@ -52,6 +53,14 @@ namespace Eco.Handles
 					Changed();
 				}
 			}
+		}
+
+		/// <summary>The name of the rows' type as the designer recorded it; the type used is the nested column's.</summary>
+		[DefaultValue("")]
+		public string TypeName
+		{
+			get { return m_TypeName; }
+			set { m_TypeName = value == null ? "" : value; }
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

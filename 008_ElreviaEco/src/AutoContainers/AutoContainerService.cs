@@ -22,7 +22,7 @@ namespace Eco.AutoContainers
 		/// A form that shows the element: the members of its class for an object, its items for a
 		/// list. Null when there is nothing to show (no element, or no EcoSpace).
 		/// </summary>
-		public IAutoContainer CreateContainer(IElement element, AutoContainerArgs args)
+		public IAutoContainer RetrieveContainer(IElement element, AutoContainerArgs args)
 		{
 			if (element == null || args == null || args.EcoSpace == null)
 				return null;

@@ -46,6 +46,14 @@ namespace Eco.AutoContainers
 			get { return m_Element; }
 		}
 
+		public void Show(AutoContainerArgs args)
+		{
+			if (args != null && args.Modal)
+				ShowDialog();
+			else
+				Show();
+		}
+
 		private void BuildObjectLayout(IClass umlClass, AutoContainerMemberVisibility visibility)
 		{
 			int top = Margin_;
@@ -58,7 +66,7 @@ namespace Eco.AutoContainers
 				IAssociationEnd associationEnd = feature as IAssociationEnd;
 				if (associationEnd != null && !associationEnd.IsNavigable)
 					continue;
-				m_Handle.Columns.Add(new Column(feature.Name, "self." + feature.Name));
+				m_Handle.Columns.Add(new OclColumn(feature.Name, "self." + feature.Name));
 				Label label = new Label();
 				label.Text = feature.Name;
 				label.SetBounds(Margin_, top + 3, LabelWidth, 20);

@@ -6,5 +6,7 @@ namespace Eco.AutoContainers
 	public interface IAutoContainer
 	{
 		IElement Element { get; }
+		/// <summary>Shows the container: as a dialog when the arguments say Modal.</summary>
+		void Show(AutoContainerArgs args);
 	}
 }

@@ -306,7 +306,7 @@ namespace Eco.WinForm
 
         private void ShowAutoForm(EcoSpace effectiveEcoSpace, IElement o)
         {
-			IAutoContainer autocontainer = AutoContainerService.Instance.CreateContainer(o, new AutoContainerArgs(effectiveEcoSpace, false, AutoContainerMemberVisibility.ProtectedOrHigher));
+			IAutoContainer autocontainer = AutoContainerService.Instance.RetrieveContainer(o, new AutoContainerArgs(effectiveEcoSpace, false, AutoContainerMemberVisibility.ProtectedOrHigher));
             if (autocontainer != null)
             {
                 (autocontainer as Control).Show();

@@ -9,7 +9,6 @@ using Elrevia.Studio.ToolsAPI;
 using Eco.Ide;
 using Eco.ModelLayer.Bds;
 using System.IO;
-using Eco.Utils;
 
 namespace Eco.ModelLayer.Debug
 {

@@ -11,7 +11,6 @@ using Eco.AutoContainers;
 using Eco.UmlRt;
 using Eco.ObjectRepresentation;
 using Eco.ModelLayer;
-using Eco.Shapes;
 using Eco.Ide;
 using Attribute = Eco.ModelLayer.Attribute;
 

@@ -87,6 +87,25 @@ namespace Eco.ModelLayer
 			tv.Value = value;
 		}
 
+		/// <summary>Adds each tagged value that the element's kind carries by default (DefaultTaggedValues) and the element lacks, with its default value.</summary>
+		public void ExpandTaggedValues()
+		{
+			foreach (Eco.UmlRt.ITaggedValue def in Eco.UmlRt.DefaultTaggedValues.GetDefaultForUmlClassName(GetType().Name))
+				if (FindTaggedValue(def.Tag) == null)
+					SetTaggedValue(def.Tag, def.Value);
+		}
+
+		/// <summary>Removes the tagged values that hold their default value, the ones ExpandTaggedValues would add back.</summary>
+		public void ShrinkTaggedValues()
+		{
+			foreach (Eco.UmlRt.ITaggedValue def in Eco.UmlRt.DefaultTaggedValues.GetDefaultForUmlClassName(GetType().Name))
+			{
+				TaggedValue tv = FindTaggedValue(def.Tag);
+				if (tv != null && (tv.Value == null ? string.Empty : tv.Value) == def.Value)
+					tv.AsIObject().Delete();
+			}
+		}
+
 		private TaggedValue FindTaggedValue(string tag)
 		{
 			foreach (TaggedValue tv in TaggedValue)

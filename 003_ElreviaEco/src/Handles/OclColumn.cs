@@ -5,15 +5,15 @@ namespace Eco.Handles
 {
 	/// <summary>A column whose value is an OCL expression evaluated on the row's element.</summary>
 	[ToolboxItem(false), DesignTimeVisible(false)]
-	public class Column : AbstractColumn
+	public class OclColumn : AbstractColumn
 	{
 		private string m_Expression = "";
 
-		public Column()
+		public OclColumn()
 		{
 		}
 
-		public Column(string name, string expression)
+		public OclColumn(string name, string expression)
 		{
 			Name = name;
 			Expression = expression;

@@ -1,0 +1,65 @@
+using System;
+using System.Windows.Forms;
+using Eco.ModelEditor;
+using Eco.ModelLayer;
+using Xunit;
+
+namespace Tests.ModelLayerCode
+{
+	public class ModelEditorTests
+	{
+		private static T Find<T>(Control parent, Predicate<T> match) where T : Control
+		{
+			foreach (Control c in parent.Controls)
+			{
+				T t = c as T;
+				if (t != null && match(t))
+					return t;
+				T found = Find(c, match);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		private static TreeNode FindNode(TreeNodeCollection nodes, string text)
+		{
+			foreach (TreeNode n in nodes)
+			{
+				if (n.Text == text)
+					return n;
+				n.Expand();
+				TreeNode found = FindNode(n.Nodes, text);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void TheClassFormWritesToTheModelLayer()
+		{
+			EcoModelLayerSpace space = new EcoModelLayerSpace(null, null);
+			space.Active = true;
+			Package package = new Package(space);
+			package.Name = "Shop";
+			Class person = new Class(space);
+			person.Name = "Person";
+			package.OwnedElement.Add(person);
+
+			using (ClassForm form = new ClassForm(space))
+			{
+				IDetailForm detail = form;
+				detail.SetRoot(person.AsIObject());
+				form.Show();
+				global::Eco.Handles.ElementHandle.EnsureAllBindingLists();
+				Application.DoEvents();
+				TextBox name = Find<TextBox>(detail.GetControl(), delegate(TextBox t) { return t.Name == "textBox1"; });
+				Assert.Equal("Person", name.Text);
+				name.Text = "Customer";
+				name.DataBindings["Text"].WriteValue();
+				Assert.Equal("Customer", person.Name);
+			}
+		}
+	}
+}
