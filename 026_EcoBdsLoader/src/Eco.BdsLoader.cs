@@ -35,6 +35,8 @@ namespace Eco.BdsLoader {
 			// license check can use it.
 			LicenseHandler.RegisterGUI(new LicensingGUI());
 			Eco.Ide.Bds.Registration.IDERegister();
+			// The ECO menu is there before the tools below add their items to it.
+			EcoIdeIntegration.RegisterService(typeof(Eco.Ide.IMenuService), new MenuServiceImpl());
 			RegisterValidator.IDERegister();
 			BDSInstaller.IDERegister();
 
@@ -52,7 +54,6 @@ namespace Eco.BdsLoader {
 			Eco.ModelLayer.Design.PrototypeTool.IDERegister();
 			Eco.Handles.Design.Registration.IDERegister();
 			Db2EcoTool.IDERegister();
-			EcoIdeIntegration.RegisterService(typeof(Eco.Ide.IMenuService), new MenuServiceImpl());
 		}
 	}
 }

@@ -1,11 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Eco.Handles.Design.Bindings;
 using Elrevia.Studio.ToolsAPI;
 using Eco.Ide;
 using System.IO;
-using Eco.Ide.File;
 using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel.Design;
@@ -42,7 +40,13 @@ namespace Eco.Handles.Design
             #endregion
         }
 
-        public static void IDERegister() {}
+        /// <summary>
+        /// Puts the generator into the ECO menu.
+        /// </summary>
+        public static void IDERegister()
+        {
+            C_Instance.RegisterInEcoMenu();
+        }
 
 		/// <summary>
 		/// Registers the plugin in the Eco menu

@@ -19,9 +19,9 @@ namespace Eco.Ide.Bds
 		/// </summary>
 		public Bitmap GetBitmapByName(string name)
     {
-			// Null if no resource matches the name, and the Bitmap constructor then throws.
+			// Null if no resource matches the name (the images are not in these sources): a blank image stands in.
 			Stream ms = GetType().Assembly.GetManifestResourceStream(name);
-			return new Bitmap(ms);
+			return ms == null ? new Bitmap(16, 16) : new Bitmap(ms);
 		}
 
     /// <summary>
