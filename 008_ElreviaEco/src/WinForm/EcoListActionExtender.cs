@@ -30,7 +30,7 @@ namespace Eco.WinForm
 	/// to get hold of a snapshot of the list.
 	/// <br/>3. Set EcoListAction to an action for the button to perform. 
 	/// </remarks>
-	[ToolboxItem(true), ToolboxBitmap(typeof(EcoListActionExtender), "Elrevia.Eco.WinForm.EcoListActionExtender.bmp"), ProvideProperty("EcoListAction", typeof(System.Windows.Forms.Control)), ProvideProperty("RootHandle", typeof(System.Windows.Forms.Control)), ProvideProperty("BindingContext", typeof(System.Windows.Forms.Control)), ToolboxItemFilter("System.Windows.Forms")]
+	[ToolboxItem(true), ToolboxBitmap(typeof(EcoListActionExtender), "Elrevia.Eco.WinForm.EcoListActionExtender.bmp"), ProvideProperty("EcoListAction", typeof(System.Windows.Forms.Control)), ProvideProperty("RootHandle", typeof(System.Windows.Forms.Control)), ProvideProperty("BindingContext", typeof(System.Windows.Forms.Control)), ProvideProperty("ActionExpression", typeof(System.Windows.Forms.Control)), ToolboxItemFilter("System.Windows.Forms")]
 	public sealed class EcoListActionExtender : Component , IExtenderProvider
 	{	    
 		// Hashtables are used to hold the information, each entry is
@@ -49,6 +49,7 @@ namespace Eco.WinForm
 		/// itself.
 		/// </summary>
 		private readonly Hashtable m_BindingContexts	= new Hashtable();
+		private readonly Hashtable m_ActionExpressions = new Hashtable();
         private bool m_Enabled = true;
 
         /// <summary>
@@ -72,6 +73,7 @@ namespace Eco.WinForm
         private string m_CaptionShowAutoForm = ResManager.GetString(typeof(EcoListActionExtender), "sCaptionShowAutoForm");
         private string m_CaptionMoveUp = ResManager.GetString(typeof(EcoListActionExtender), "sCaptionMoveUp");
         private string m_CaptionMoveDown = ResManager.GetString(typeof(EcoListActionExtender), "sCaptionMoveDown");
+        private string m_CaptionExecuteMethod = ResManager.GetString(typeof(EcoListActionExtender), "sCaptionExecuteMethod");
 
         /// <summary>
         /// An empty or null question skips the confirmation dialog and the action runs at once.
@@ -133,6 +135,7 @@ namespace Eco.WinForm
                  control.Text == CaptionReload ||
 				 control.Text == CaptionShowAutoForm ||
                  control.Text == CaptionMoveUp ||
+                 control.Text == CaptionExecuteMethod ||
                  control.Text == CaptionMoveDown);
         }
 
@@ -183,6 +186,37 @@ namespace Eco.WinForm
                     button.ImageIndex = (int)value;
                 }
 			}
+        }
+
+        //----------------------
+
+		/// <summary>The expression an ExecuteMethod button evaluates on the current element.</summary>
+		[LocalizableCategory("sCategoryECOListAction"),
+        DefaultValue(null)]
+		public string GetActionExpression(Control control)
+		{
+			return (string)m_ActionExpressions[control];
+		}
+
+		public void SetActionExpression(Control control, string value)
+		{
+			m_ActionExpressions[control] = value;
+		}
+
+        [LocalizableCategory("sCategoryECOGUI"),
+        LocalizableDescription("sPropertyCaptionExecuteMethod"),
+        DefaultValue("Execute")]
+        public string CaptionExecuteMethod
+        {
+            get
+            {
+                return m_CaptionExecuteMethod;
+            }
+            set
+            {
+                UpdateConnectedComponents(ListAction.ExecuteMethod, m_CaptionExecuteMethod, value);
+                m_CaptionExecuteMethod = value;
+            }
         }
 
         //----------------------
@@ -445,6 +479,10 @@ namespace Eco.WinForm
                 break;
             case ListAction.MoveDown:
                 MoveObject(currencyManager, element, 1);
+                break;
+            case ListAction.ExecuteMethod:
+                if (element != null)
+                    GetEffectiveEcoSpace(m_RootHandles[sender] as ElementHandle).Ocl.Evaluate(element, GetActionExpression((Control)sender));
                 break;
         	}
         }

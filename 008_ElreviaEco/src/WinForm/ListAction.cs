@@ -17,6 +17,8 @@ namespace Eco.WinForm
 		Reload,
 		ShowAutoForm,
 		MoveUp,
-		MoveDown
+		MoveDown,
+		/// <summary>Evaluates the button's ActionExpression on the current element (e.g. "self.Save").</summary>
+		ExecuteMethod
 	}
 }

@@ -21,7 +21,25 @@ namespace Eco.ModelLayer
 		public string AttributeType
 		{
 			get { return (string)eco_Content.get_MemberByIndex(23); }
-			set { eco_Content.set_MemberByIndex(23, value); }
+			set
+			{
+				eco_Content.set_MemberByIndex(23, value);
+				Classifier type = FindClassifier(value);
+				if (type != null)
+					Type = type;
+			}
+		}
+
+		/// <summary>The classifier of the model with the name (the attribute's type), or null when the model has none.</summary>
+		private Classifier FindClassifier(string name)
+		{
+			Eco.Services.IExtentService extents = (Eco.Services.IExtentService)AsIObject().ServiceProvider.GetEcoService(typeof(Eco.Services.IExtentService));
+			if (extents == null || name == null)
+				return null;
+			foreach (IObject o in extents.AllInstances(typeof(Classifier)))
+				if (((Classifier)o.AsObject).Name == name)
+					return (Classifier)o.AsObject;
+			return null;
 		}
 
 		[UmlElement(Index = 24)]

@@ -117,6 +117,9 @@ namespace Eco.Windows.Forms
 				objectGrid.Columns[column].ReadOnly = !(f is IAttribute);
 			}
 			shownObjects = extents.AllInstances(c);
+			// A grid without columns takes no rows: the objects of a class with no members are not listed.
+			if (objectGrid.Columns.Count == 0)
+				return;
 			for (int i = 0; i < shownObjects.Count; i++)
 			{
 				IObject o = shownObjects[i];

@@ -5,7 +5,8 @@ namespace Eco.Handles.Design
 {
 	/// <summary>
 	/// Registers the handles' design-time tools with the IDE: the forms' validation service and the
-	/// AutoForm generator of the ECO menu; and the context agent that follows the IDE's designers.
+	/// AutoForm generator of the ECO menu with its WinForm and ASP.NET factories; and the context agent
+	/// that follows the IDE's designers.
 	/// </summary>
 	public sealed class Registration
 	{
@@ -16,6 +17,8 @@ namespace Eco.Handles.Design
 		public static void IDERegister()
 		{
 			EcoIdeIntegration.RegisterService(typeof(IFormValidationService), new FormValidationService());
+			CodeGenAutoform.RegisterGeneratorFactory(new WinformGeneratorFactory());
+			CodeGenAutoform.RegisterGeneratorFactory(new WebformGeneratorFactory());
 			CodeGenAutoform.IDERegister();
 		}
 
