@@ -1,0 +1,25 @@
+// Stands in for the Visual Studio shell's constants (Microsoft.VisualStudio.VSConstants in the shell framework library), whose package does not compile beside the product.
+namespace Microsoft.VisualStudio
+{
+	/// <summary>Result codes and the special item ids of a hierarchy.</summary>
+	public static class VSConstants
+	{
+		public const int S_OK = 0;
+		public const int S_FALSE = 1;
+		public const int E_NOTIMPL = unchecked((int)0x80004001);
+		public const int E_FAIL = unchecked((int)0x80004005);
+		public const int E_NOINTERFACE = unchecked((int)0x80004002);
+
+		/// <summary>No item: ends a walk of children or siblings.</summary>
+		public const uint VSITEMID_NIL = 0xFFFFFFFF;
+		/// <summary>The hierarchy's own root item.</summary>
+		public const uint VSITEMID_ROOT = 0xFFFFFFFE;
+
+		public enum VSITEMID : uint
+		{
+			Nil = 0xFFFFFFFF,
+			Root = 0xFFFFFFFE,
+			Selection = 0xFFFFFFFD
+		}
+	}
+}
