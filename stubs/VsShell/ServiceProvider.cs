@@ -6,7 +6,9 @@ namespace Microsoft.VisualStudio.Shell
 {
 	/// <summary>
 	/// A .NET service provider over the host's OLE service provider: a service is asked for by the
-	/// GUID of its type, and the host hands back its IUnknown.
+	/// GUID of its type, and the host hands back its IUnknown. A host that is itself a .NET service
+	/// provider is asked directly, without the COM round trip (mono cannot unload an application
+	/// domain that has handed out a COM wrapper of its objects).
 	/// </summary>
 	public class ServiceProvider : IServiceProvider, IDisposable
 	{
@@ -24,6 +26,9 @@ namespace Microsoft.VisualStudio.Shell
 		{
 			if (serviceType == null)
 				throw new ArgumentNullException("serviceType");
+			IServiceProvider managed = serviceProvider as IServiceProvider;
+			if (managed != null)
+				return managed.GetService(serviceType);
 			return GetService(serviceType.GUID);
 		}
 

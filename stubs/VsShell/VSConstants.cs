@@ -9,6 +9,7 @@ namespace Microsoft.VisualStudio
 		public const int E_NOTIMPL = unchecked((int)0x80004001);
 		public const int E_FAIL = unchecked((int)0x80004005);
 		public const int E_NOINTERFACE = unchecked((int)0x80004002);
+		public const int E_INVALIDARG = unchecked((int)0x80070057);
 
 		/// <summary>No item: ends a walk of children or siblings.</summary>
 		public const uint VSITEMID_NIL = 0xFFFFFFFF;

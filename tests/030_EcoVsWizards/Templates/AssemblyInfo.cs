@@ -1,0 +1,1 @@
+// assembly info $safeitemname$ in $rootnamespace$

@@ -1,0 +1,1 @@
+// interfaces $safeitemname$ in $rootnamespace$

@@ -1,0 +1,1 @@
+// package $PackageName$ $safeitemname$ in $rootnamespace$

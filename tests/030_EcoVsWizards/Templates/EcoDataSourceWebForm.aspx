@@ -1,0 +1,1 @@
+<%@ Page CodeBehind="$safeitemname$.aspx.cs" Inherits="$rootnamespace$.$safeitemname$" %>

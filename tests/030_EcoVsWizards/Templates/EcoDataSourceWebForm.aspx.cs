@@ -1,0 +1,1 @@
+// web form using $FullEcoSpaceTypeName$ $safeitemname$ in $rootnamespace$

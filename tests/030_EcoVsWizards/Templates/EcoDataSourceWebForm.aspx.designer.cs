@@ -1,0 +1,1 @@
+// web form designer $safeitemname$ in $rootnamespace$

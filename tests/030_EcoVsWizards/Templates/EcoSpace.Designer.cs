@@ -1,0 +1,1 @@
+// EcoSpace designer $safeitemname$ in $rootnamespace$

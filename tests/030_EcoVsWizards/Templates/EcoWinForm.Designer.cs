@@ -1,0 +1,1 @@
+// form designer $safeitemname$ in $rootnamespace$

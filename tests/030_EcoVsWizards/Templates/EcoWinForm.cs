@@ -1,0 +1,1 @@
+// form using $FullEcoSpaceTypeName$ $safeitemname$ in $rootnamespace$

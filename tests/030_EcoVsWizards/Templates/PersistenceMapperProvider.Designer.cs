@@ -1,0 +1,1 @@
+// mapper designer $safeitemname$ in $rootnamespace$

@@ -1,0 +1,1 @@
+// persistence mapper provider for $FullEcoSpaceTypeName$ $safeitemname$ in $rootnamespace$

@@ -1,0 +1,1 @@
+// auto form $safeitemname$ in $rootnamespace$

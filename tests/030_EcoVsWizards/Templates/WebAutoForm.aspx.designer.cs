@@ -1,0 +1,1 @@
+// auto form designer $safeitemname$ in $rootnamespace$

@@ -1,0 +1,1 @@
+// web service $safeitemname$ in $rootnamespace$

@@ -1,0 +1,1 @@
+// program starting $WinFormClassName$ $safeitemname$ in $rootnamespace$
