@@ -509,11 +509,7 @@ namespace Eco.VsWizards
       const string port = "4242";
       private readonly string serverName;
 
-      /// <summary>
-      /// Note the argument order: serverName comes before pmpClassName, unlike the other server
-      /// handlers.
-      /// </summary>
-      public ConsolePSProjectHandler(SolutionHandler solutionHandler, string rootNameSpace, string serverName, string pmpClassName, string projectName, string targetDir) :
+      public ConsolePSProjectHandler(SolutionHandler solutionHandler, string rootNameSpace, string pmpClassName, string serverName, string projectName, string targetDir) :
       base(solutionHandler, rootNameSpace, pmpClassName, projectName, targetDir)
       {
          this.serverName = serverName;

@@ -130,6 +130,35 @@ namespace Tests.VsWizards
 			}
 		}
 
+		[Fact]
+		public void SolutionWizardWithAConsolePersistenceServer()
+		{
+			using (WhenShown<ProjectWizardForm>(form =>
+			{
+				Check(form, "cbAddModel", false);
+				Check(form, "cbWinform", true);
+				Check(form, "cbASPNet", false);
+				Find<ComboBox>(form, "cmbStorage").SelectedIndex = 2;      // SqlServer
+				Find<ComboBox>(form, "cmbPersistence").SelectedIndex = 2;  // console server
+				Find<Button>(form, "btnOK").PerformClick();
+			}))
+			{
+				HostDte dte = Program.RunSolutionTemplate(Path.Combine(templates, "EcoSolution.vstemplate"), dir, "App");
+
+				// No model; the one front end keeps the bare name; the EcoSpace is the server's client.
+				Assert.False(Directory.Exists(Path.Combine(dir, "App.Model")));
+				Assert.Contains("form using App.AppEcoSpace", Read("App/Form1.cs"));
+				Assert.Contains("persistence PMClient", Read("App.EcoSpace/AppEcoSpace.Designer.cs"));
+				Assert.False(File.Exists(Path.Combine(dir, "App.EcoSpace/AppPMP.cs")));
+
+				// The server holds the mapper provider and serves under its own name.
+				Assert.Contains("persistence mapper provider for App.AppEcoSpace", Read("App.PServerConsole/AppPMP.cs"));
+				Assert.Equal("// program serving App.AppPMP as AppConsoleServer at tcp://localhost:4242/AppConsoleServer\r\n", Read("App.PServerConsole/Program.cs"));
+				Assert.Equal(new[] { "App.EcoSpace", "Eco.Persistence", "Eco.Core.Persistence", "Eco.Persistence.SqlServer" },
+					dte.HostSolution.Projects[2].ReferenceList.List.Select(r => r.RefName));
+			}
+		}
+
 		// The project references the product's assembly, which holds an EcoSpace; the user picks it.
 		private string RunItemWizard(string template, string itemName)
 		{

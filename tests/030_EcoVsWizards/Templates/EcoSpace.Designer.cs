@@ -1,1 +1,1 @@
-// EcoSpace designer $safeitemname$ in $rootnamespace$
+// EcoSpace designer $safeitemname$ in $rootnamespace$, persistence $EcoSpacePersistence$

@@ -1,0 +1,1 @@
+// program serving $FullPMPTypeName$ as $ServerName$ at $ServerUrl$
