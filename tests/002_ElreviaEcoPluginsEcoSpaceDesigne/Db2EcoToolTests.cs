@@ -79,9 +79,13 @@ namespace Tests.Db2Eco
                         command.ExecuteNonQuery();
             }
             CreatedFiles host = new CreatedFiles();
+            // This host offers no message view: the tool's messages stay in MessageHelper. The other tests' host comes back after.
+            IServiceProvider savedHost = ElreviaIDE.Services;
+            object[] saved = { EcoIdeIntegration.GetService(typeof(IIdeService)), EcoIdeIntegration.GetService(typeof(IModelService)), EcoIdeIntegration.GetService(typeof(IMessageService)) };
             ElreviaIDE.Services = host;
             EcoIdeIntegration.RegisterService(typeof(IIdeService), host);
             EcoIdeIntegration.RegisterService(typeof(IModelService), host);
+            EcoIdeIntegration.RegisterService(typeof(IMessageService), null);
             PersistenceMapperBdp mapper = new PersistenceMapperBdp();
             mapper.Connection = new BdpConnection("provider=MSSQL;hostname=127.0.0.1;database=ecotest;username=ecotest;password=ecotest");
 
@@ -132,6 +136,10 @@ namespace Tests.Db2Eco
             {
                 user.Dispose();
                 WrapDbWizardForm.m_Debug = false;
+                ElreviaIDE.Services = savedHost;
+                EcoIdeIntegration.RegisterService(typeof(IIdeService), saved[0]);
+                EcoIdeIntegration.RegisterService(typeof(IModelService), saved[1]);
+                EcoIdeIntegration.RegisterService(typeof(IMessageService), saved[2]);
             }
             Assert.Null(failed);
             // The tables, their column types and keys were read, and the OR mapping written into the project.

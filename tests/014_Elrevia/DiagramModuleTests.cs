@@ -16,9 +16,10 @@ namespace Tests.Together
 {
     // The diagram module started as the host starts it (OnLoad once the source model is there), on a
     // project of the fake host; its actions and inspector properties are those it registered.
-    public class DiagramModuleTests
+    public class DiagramModuleTests : System.IDisposable
     {
         FakeProject host;
+        System.IServiceProvider savedHost;
         DiagramModule module;
         Entity project;
 
@@ -28,6 +29,7 @@ namespace Tests.Together
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "EcoTaggedValues.xml"), "<TagDefinitions><MetaClasses/></TagDefinitions>");
             host = new FakeProject(Path.Combine(dir, "Shop.bdsproj"), dir);
+            savedHost = ElreviaIDE.Services;
             ElreviaIDE.Services = host;
             SciModelAccess.Model = new SciModel();
             module = new DiagramModule();
@@ -35,6 +37,8 @@ namespace Tests.Together
             project = ModelAccess.getInstance().createElement(new UniqueNameDescriptor("Project", host.Sci.Name), null, false);
             Elrevia.Together.Model3.EcoHelper.EcoHelperImpl.BindSourceObject(project, host.Sci);
         }
+
+        public void Dispose() { ElreviaIDE.Services = savedHost; }
 
         T Provider<T>(string type) { return (T)((ArrayList)module.ExtensionProviders[type])[((ArrayList)module.ExtensionProviders[type]).Count - 1]; }
 

@@ -15,6 +15,7 @@ namespace Tests.Together
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "EcoTaggedValues.xml"), "<TagDefinitions><MetaClasses/></TagDefinitions>");
             FakeProject host = new FakeProject(Path.Combine(dir, "Shop.bdsproj"), dir);
+            System.IServiceProvider savedHost = ElreviaIDE.Services;
             ElreviaIDE.Services = host;
 
             EcoModel model = new EcoModel(host.Sci, delegate(EcoElement e) { });
@@ -38,6 +39,7 @@ namespace Tests.Together
             options.GenerateInMemory = true;
             CompilerResults built = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(options, source);
             Assert.False(built.Errors.HasErrors);
+            ElreviaIDE.Services = savedHost;
         }
     }
 }
