@@ -20,7 +20,7 @@ namespace Eco.Ide.VS2005
         private readonly EnvDTE.Project m_Project;
         private readonly EcoVsPackage m_Package;
 
-        EnvDTE.Project Project
+        internal EnvDTE.Project Project
         {
             get { return m_Project; }
         }

@@ -118,6 +118,8 @@ namespace Eco.ModelLayer.Vs
 				string fileName = module.get_FileNames(1);
 				if (File.Exists(fileName)) {
           using (System.IO.StreamReader s = new System.IO.StreamReader(fileName, System.Text.Encoding.Default)) {
+            Package p = reader.ReadPackage(s);
+            packageModules[p] = module;
 					}
 				}
         else {
@@ -131,6 +133,20 @@ namespace Eco.ModelLayer.Vs
 		}
 
 		private void ProjectClosed(object sender, EventArgs args) {
+		}
+
+		/// <summary>
+		/// Each change queues the element's code for generation (packages read from the project's
+		/// files included); changes in referred packages queue nothing.
+		/// </summary>
+		private void ModelChanged(object sender, EcoModelChangeEventArgs e) {
+			isKnownInvalid = false;
+			if (isReadingReferredPackage)
+				return;
+			IObjectInstance obj = (IObjectInstance)e.Property.Owner;
+			Package p = EcoModelLayerSpace.GetOwningPackage(obj);
+			if (p == null || !referredPackages.Contains(p))
+				MarkForCodeGen(obj);
 		}
 
 		private void IdeIdle(object sender, EventArgs args) {

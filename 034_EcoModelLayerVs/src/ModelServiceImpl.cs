@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using Eco.Ide;
+using Eco.Ide.VS2005;
 using Eco.ModelLayer;
 using Eco.ModelLayer.Bds;
 
@@ -7,8 +9,16 @@ namespace Eco.ModelLayer.Vs
 {
   public class ModelServiceImpl : IModelService, IModelCodeCompiledService
   {
-    public ModelServiceImpl()
+    private readonly EcoVsPackage m_Package;
+
+    /// <summary>
+    /// One model a project, by the project's file name, made when it is first asked for.
+    /// </summary>
+    private readonly Hashtable models = new Hashtable();
+
+    public ModelServiceImpl(EcoVsPackage package)
     {
+      m_Package = package;
     }
 
     /// <summary>
@@ -24,7 +34,11 @@ namespace Eco.ModelLayer.Vs
     }
 
     IModel IModelService.GetModelForProject(IIdeProject project) {
-      throw new Exception ("The method or operation is not implemented.");
+      if (project == null)
+        return null;
+      if (!models.Contains(project.FileName))
+        models[project.FileName] = new ModelImpl(((IdeProjectImpl)project).Project, this, m_Package);
+      return (ModelImpl)models[project.FileName];
     }
   }
 }
