@@ -24,8 +24,6 @@ namespace Eco.Ide.VS2005
             // The licence GUI and IDE kind are registered first because the licence check may need
             // them.
             Eco.Licensing.LicenseHandler.CheckLicense();
-            // The model service (the project's model and its code generation) only behind the check.
-            EcoIdeIntegration.RegisterService(typeof(Eco.ModelLayer.Bds.IModelService), new Eco.ModelLayer.Vs.ModelServiceImpl(package));
 
             // The flag is set only after everything succeeds, so an exception here leaves it clear
             // and a later call repeats the whole sequence.
