@@ -26,12 +26,16 @@ namespace Eco.Ide.VS2005
                 Persistence.Design.PMapperValidator.IDERegister();
                 Persistence.Design.ConnectionsCreatorHandler.IDERegister();
 
+#if NOT_IN_SOURCES // the web design assembly is not in the sources
                 // Referenced only to force the web design assembly to load before its registration
                 // runs.
                 var dummy = typeof(Eco.Web.Design.EcoDataSourceDesigner);
+#endif
 
                 Eco.Handles.Design.Registration.IDERegister();
+#if NOT_IN_SOURCES
                 Web.Design.Registration.IDERegister();
+#endif
             }
             catch (Exception ex)
             {

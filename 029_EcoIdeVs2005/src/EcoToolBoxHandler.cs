@@ -65,6 +65,7 @@ namespace Eco.Ide.VS2005
 			type = typeof(Eco.Persistence.PersistenceMapperSqlServer);
 			assembly = type.Assembly;
 			InstallRemoveToolboxItems(assembly, PersistenceCategory, remove, tbxService);
+#if NOT_IN_SOURCES // the Oracle, MySQL and Mimer mappers' assemblies are not in the sources
 			type = typeof(Eco.Persistence.PersistenceMapperOracle);
 			assembly = type.Assembly;
 			InstallRemoveToolboxItems(assembly, PersistenceCategory, remove, tbxService);
@@ -74,7 +75,9 @@ namespace Eco.Ide.VS2005
 			type = typeof(Eco.Persistence.PersistenceMapperMimer);
 			assembly = type.Assembly;
 			InstallRemoveToolboxItems(assembly, PersistenceCategory, remove, tbxService);
+#endif
 
+#if NOT_IN_SOURCES // the WinForms handles' and the web controls' assemblies are not in the sources
 			type = typeof(CurrencyManagerHandle);
 			assembly = type.Assembly;
 			InstallRemoveToolboxItems(assembly, EcoCategory, remove, tbxService);
@@ -82,6 +85,7 @@ namespace Eco.Ide.VS2005
 			type = typeof(Eco.Web.UI.WebControls.EcoDataSource);
 			assembly = type.Assembly;
 			InstallRemoveToolboxItems(assembly, EcoCategory, remove, tbxService);
+#endif
 		}
 
 	}

@@ -36,13 +36,15 @@ namespace Eco.Ide.VS2005
     int IVsEditorFactory.CreateEditorInstance(uint grfCreateDoc, string pszMkDocument, string pszPhysicalView, IVsHierarchy pvHier, uint itemid, IntPtr punkDocDataExisting, out IntPtr ppunkDocView, out IntPtr ppunkDocData, out string pbstrEditorCaption, out Guid pguidCmdUI, out int pgrfCDW)
     {
       UpdateManager.IndicateUsage("EM");
-      package.EmExpert.RunEcoModeler(pszMkDocument);
+      // Without the modeler (its expert could not be made) nothing is opened and the shell is told so.
+      if (package.EmExpert.HasEmExpert)
+        package.EmExpert.RunEcoModeler(pszMkDocument);
       ppunkDocView = IntPtr.Zero;
       ppunkDocData = IntPtr.Zero;
       pguidCmdUI = Guids.EditorFactory_mmcsecoGuid;
       pgrfCDW = 0;
       pbstrEditorCaption = "";
-      return VSConstants.S_OK;
+      return package.EmExpert.HasEmExpert ? VSConstants.S_OK : VSConstants.E_FAIL;
     }
 
     int IVsEditorFactory.MapLogicalView(ref Guid rguidLogicalView, out string pbstrPhysicalView)

@@ -59,16 +59,18 @@ namespace VsHost
 		}
 	}
 
-	/// <summary>The shell: its one tool window is Solution Explorer.</summary>
+	/// <summary>The shell: its tool windows are Solution Explorer and those a package's host adds.</summary>
 	[ComVisible(true)]
 	public partial class HostUIShell
 	{
 		public static readonly Guid SolutionExplorer = new Guid("{3AE79031-E1BC-11D0-8F78-00A0C9110057}");
 		public readonly HostWindowFrame SolutionExplorerFrame = new HostWindowFrame();
+		public readonly Dictionary<Guid, IVsWindowFrame> ToolFrames = new Dictionary<Guid, IVsWindowFrame>();
 
 		int IVsUIShell.FindToolWindow(uint grfFTW, ref Guid rguidPersistenceSlot, out IVsWindowFrame ppWindowFrame)
 		{
-			ppWindowFrame = rguidPersistenceSlot == SolutionExplorer ? SolutionExplorerFrame : null;
+			if (!ToolFrames.TryGetValue(rguidPersistenceSlot, out ppWindowFrame))
+				ppWindowFrame = rguidPersistenceSlot == SolutionExplorer ? SolutionExplorerFrame : null;
 			return ppWindowFrame == null ? VSConstants.E_FAIL : VSConstants.S_OK;
 		}
 	}
@@ -109,6 +111,77 @@ namespace VsHost
 		{
 			HostProject project = hierarchy as HostProject;
 			return project == null ? null : new HostTypeDiscovery(project);
+		}
+
+		public override ITypeResolutionService GetTypeResolutionService(IVsHierarchy hierarchy)
+		{
+			HostProject project = hierarchy as HostProject;
+			return project == null ? null : new HostTypeResolution(project);
+		}
+	}
+
+	/// <summary>Type names resolved in the assemblies the project references by path, then in those loaded.</summary>
+	public class HostTypeResolution : ITypeResolutionService
+	{
+		private readonly HostProject project;
+
+		public HostTypeResolution(HostProject project)
+		{
+			this.project = project;
+		}
+
+		private IEnumerable<Assembly> Assemblies()
+		{
+			foreach (HostReference reference in project.ReferenceList.List)
+				if (File.Exists(reference.RefPath))
+					yield return Assembly.LoadFrom(reference.RefPath);
+			foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
+				yield return assembly;
+		}
+
+		public Assembly GetAssembly(AssemblyName name) { return GetAssembly(name, false); }
+
+		public Assembly GetAssembly(AssemblyName name, bool throwOnError)
+		{
+			foreach (Assembly assembly in Assemblies())
+				if (AssemblyName.ReferenceMatchesDefinition(name, assembly.GetName()))
+					return assembly;
+			if (throwOnError)
+				throw new FileNotFoundException("The project references no assembly " + name);
+			return null;
+		}
+
+		public string GetPathOfAssembly(AssemblyName name)
+		{
+			Assembly assembly = GetAssembly(name);
+			return assembly == null ? null : assembly.Location;
+		}
+
+		public Type GetType(string name) { return GetType(name, false, false); }
+
+		public Type GetType(string name, bool throwOnError) { return GetType(name, throwOnError, false); }
+
+		public Type GetType(string name, bool throwOnError, bool ignoreCase)
+		{
+			Type type = Type.GetType(name, false, ignoreCase);
+			if (type != null)
+				return type;
+			foreach (Assembly assembly in Assemblies())
+			{
+				type = assembly.GetType(name, false, ignoreCase);
+				if (type != null)
+					return type;
+			}
+			if (throwOnError)
+				throw new TypeLoadException("The project sees no type " + name);
+			return null;
+		}
+
+		public void ReferenceAssembly(AssemblyName name)
+		{
+			Assembly assembly = GetAssembly(name);
+			if (assembly != null && !project.ReferenceList.List.Exists(r => r.RefPath == assembly.Location))
+				project.ReferenceList.List.Add(new HostReference(name.Name, assembly.Location));
 		}
 	}
 

@@ -4,6 +4,7 @@
 //
 //   VsHost solution TEMPLATE.vstemplate SOLUTIONDIR NAME
 //   VsHost item TEMPLATE.vstemplate PROJECTDIR ITEMNAME [REFERENCED.dll ...]
+//   VsHost package [PROJECTDIR] [MODEL.mmcseco ...]   (PackageCommand.cs: loads the product's package)
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,15 +16,18 @@ using VSLangProj;
 
 namespace VsHost
 {
-	public static class Program
+	public static partial class Program
 	{
 		[STAThread]
 		public static int Main(string[] args)
 		{
+			if (args.Length >= 1 && args[0] == "package")
+				return RunPackage(args);
 			if (args.Length < 4 || (args[0] != "solution" && args[0] != "item"))
 			{
 				Console.WriteLine("usage: VsHost solution TEMPLATE.vstemplate SOLUTIONDIR NAME");
 				Console.WriteLine("       VsHost item TEMPLATE.vstemplate PROJECTDIR ITEMNAME [REFERENCED.dll ...]");
+				Console.WriteLine("       VsHost package [PROJECTDIR] [MODEL.mmcseco ...]");
 				return 2;
 			}
 			System.Windows.Forms.Application.EnableVisualStyles();

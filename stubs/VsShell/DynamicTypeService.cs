@@ -12,5 +12,8 @@ namespace Microsoft.VisualStudio.Shell.Design
 	{
 		/// <summary>The types the project of that hierarchy can see; null where the host cannot tell.</summary>
 		public abstract ITypeDiscoveryService GetTypeDiscoveryService(IVsHierarchy hierarchy);
+
+		/// <summary>Resolves type names as the project of that hierarchy sees them; null where the host cannot tell.</summary>
+		public abstract ITypeResolutionService GetTypeResolutionService(IVsHierarchy hierarchy);
 	}
 }

@@ -16,6 +16,9 @@ namespace Microsoft.VisualStudio
 		/// <summary>The hierarchy's own root item.</summary>
 		public const uint VSITEMID_ROOT = 0xFFFFFFFE;
 
+		/// <summary>The logical view an editor opens in when no other is asked for.</summary>
+		public static readonly System.Guid LOGVIEWID_Primary = new System.Guid("{7651A700-06E5-11D1-8EBD-00A0C90F26EA}");
+
 		public enum VSITEMID : uint
 		{
 			Nil = 0xFFFFFFFF,

@@ -34,7 +34,7 @@ namespace Eco.Ide.Vs2005.EcoModelerPlugin
         #region IEMVSClient Members
         int EmVsExperts.IEMVSClient.GetMainWindowHandle()
         {
-            return application == null ? 0 : application.MainWindow.HWnd;
+            return application == null ? 0 : application.MainWindow.HWnd.ToInt32();
         }
 
         void EmVsExperts.IEMVSClient.OpenModule(string fileName)

@@ -1,0 +1,120 @@
+// Part of the Visual Studio host's stand-in (VsHost): the `package` command. It loads the product's
+// package as the shell does (sites it with the shell's services, which starts it; stocks the toolbox),
+// starts behind the licence check what the package's start leaves out when the check refuses, opens the
+// model files given with the package's editor factory, and prints what the package registered.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Reflection;
+using Eco.Ide;
+using Eco.Ide.VS2005;
+using EnvDTE;
+using Microsoft.VisualStudio.Shell;
+using Microsoft.VisualStudio.Shell.Interop;
+
+namespace VsHost
+{
+	public static partial class Program
+	{
+		/// <summary>VsHost package [PROJECTDIR] [MODEL.mmcseco ...]</summary>
+		public static int RunPackage(string[] args)
+		{
+			string projectDir = null;
+			List<string> models = new List<string>();
+			for (int i = 1; i < args.Length; i++)
+				if (args[i].EndsWith(".mmcseco", StringComparison.OrdinalIgnoreCase))
+					models.Add(Path.GetFullPath(args[i]));
+				else
+					projectDir = Path.GetFullPath(args[i]);
+			HostDte dte = new HostDte(new HostSolution(projectDir == null ? Directory.GetCurrentDirectory() : Path.GetDirectoryName(projectDir)));
+			if (projectDir != null)
+			{
+				HostProject project = new HostProject(dte.HostSolution, Path.GetFileName(projectDir), Path.Combine(projectDir, Path.GetFileName(projectDir) + ".csproj"));
+				dte.HostSolution.Projects.Add(project);
+				dte.ActiveProjects.Add(project);
+			}
+			HostPackageSite site = new HostPackageSite(dte);
+			EcoVsPackage package = new EcoVsPackage();
+			List<string> messageBoxes = new List<string>();
+			site.Load(package, messageBoxes.Add);
+			Exception failure = StartBehindLicenceCheck();
+			PrintPackage(site, package, messageBoxes);
+			if (failure != null)
+				Console.WriteLine("Behind the licence check, the registrations stopped at: " + FirstLines(failure.ToString(), 2));
+			foreach (string model in models)
+			{
+				messageBoxes.Clear();
+				int hr = 0;
+				site.Answering(delegate { hr = site.Editors.Open(typeof(EditorFactory_mmcseco).GUID, model); }, messageBoxes.Add);
+				Console.WriteLine("Open " + model + ": " + (hr < 0 ? "refused (0x" + hr.ToString("X8") + ")" : "opened"));
+				foreach (string box in messageBoxes)
+					Console.WriteLine("  message box " + box.Replace("\n", " "));
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// What the package's start calls after the licence check (Registration.IDERegister and
+		/// EcoAssemblyInitializer), which the check's refusal skips: tries start behind the check. As in the
+		/// package's start, the first failure ends the registrations; it is given back (the package shows it
+		/// in a message box), null when all went through.
+		/// </summary>
+		public static Exception StartBehindLicenceCheck()
+		{
+			try
+			{
+				Eco.Design.WebUpdate.UpdateManager.CheckForUpdates(false);
+				Eco.Persistence.Design.Initialize.IDERegister();
+				Eco.Persistence.Design.Registration.IDERegister();
+				Eco.Persistence.Design.PMapperCreatorHandlerPMP.IDERegister();
+				Eco.Persistence.Design.PMapperValidator.IDERegister();
+				Eco.Persistence.Design.ConnectionsCreatorHandler.IDERegister();
+				Eco.Handles.Design.Registration.IDERegister();
+				return null;
+			}
+			catch (Exception e)
+			{
+				return e;
+			}
+		}
+
+		private static void PrintPackage(HostPackageSite site, EcoVsPackage package, List<string> messageBoxes)
+		{
+			foreach (string box in messageBoxes)
+				Console.WriteLine("Message box " + FirstLines(box, 2));
+			foreach (HostOutputPane pane in site.OutputWindow.Panes.Values)
+				foreach (string line in pane.Text.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries))
+					Console.WriteLine("Output pane " + pane.Name + ": " + line);
+			foreach (string error in site.ErrorList.Errors)
+				Console.WriteLine("Error list: " + error);
+			Type[] types;
+			try { types = typeof(EcoVsPackage).Assembly.GetTypes(); }
+			catch (ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, t => t != null); }
+			List<string> services = new List<string>();
+			foreach (Type type in types)
+				if (type.IsInterface && type.Namespace != null && type.Namespace.StartsWith("Eco.") && EcoIdeIntegration.GetService(type) != null)
+					services.Add(type.FullName + ": " + EcoIdeIntegration.GetService(type).GetType().FullName);
+			services.Sort(StringComparer.Ordinal);
+			foreach (string service in services)
+				Console.WriteLine("Service " + service);
+			foreach (KeyValuePair<Guid, IVsEditorFactory> factory in site.Editors.Factories.Values)
+				Console.WriteLine("Editor factory {" + factory.Key + "}: " + factory.Value.GetType().FullName);
+			OleMenuCommandService menus = ((IServiceProvider)package).GetService(typeof(IMenuCommandService)) as OleMenuCommandService;
+			if (menus != null)
+				foreach (MenuCommand command in menus.Commands)
+				{
+					int status = command.OleStatus;
+					Console.WriteLine("Menu command {" + command.CommandID.Guid + "}:0x" + command.CommandID.ID.ToString("x") + " " + (command.Enabled ? "enabled" : "disabled"));
+				}
+			foreach (KeyValuePair<string, List<string>> category in site.Toolbox.Categories)
+				Console.WriteLine("Toolbox " + category.Key + ": " + category.Value.Count + " items: " + string.Join(", ", category.Value.ToArray()));
+		}
+
+		private static string FirstLines(string text, int count)
+		{
+			string[] lines = text.Split(new char[] { '\n' }, count + 1);
+			return string.Join("\n  ", lines, 0, Math.Min(count, lines.Length)).TrimEnd() + (lines.Length > count ? " ..." : "");
+		}
+	}
+}
