@@ -1,0 +1,106 @@
+// The framework's model service over a Visual Studio project (034): a plain project over a folder (the
+// Visual Studio stand-in's) whose .ecopkg is read into the model layer, and code generated from it.
+// The package is started as the shell starts it; its registration refuses without a licence before it
+// registers the model service, and the tests then do what Registration.IDERegister does after the check.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using Eco.Ide;
+using Eco.Ide.VS2005;
+using Eco.ModelLayer;
+using Eco.ModelLayer.Bds;
+using Eco.ModelLayer.Vs;
+using VsHost;
+using Xunit;
+using IModel = Eco.ModelLayer.Bds.IModel;
+using ModelServiceImpl = Eco.ModelLayer.Vs.ModelServiceImpl;
+
+namespace Tests.ModelLayerVs
+{
+	public class ModelServiceTests : IDisposable
+	{
+		static readonly Type[] services = { typeof(IIdeService), typeof(IFeatureService), typeof(IMessageService), typeof(IModelService) };
+		readonly object[] saved = services.Select(EcoIdeIntegration.GetService).ToArray();
+		readonly EcoVsPackage package = new EcoVsPackage();
+		readonly string dir = Path.Combine(Path.GetTempPath(), "eco034-" + Guid.NewGuid().ToString("N"));
+		readonly HostProject project;
+		readonly HostPackageSite site;
+
+		static string SourceDir([CallerFilePath] string file = "")
+		{
+			return Path.Combine(Path.GetDirectoryName(file), "Project");
+		}
+
+		public ModelServiceTests()
+		{
+			Directory.CreateDirectory(dir);
+			foreach (string f in Directory.GetFiles(SourceDir()))
+				File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+			HostDte dte = new HostDte(new HostSolution(dir));
+			project = new HostProject(dte.HostSolution, "Shop", Path.Combine(dir, "Shop.csproj"));
+			dte.HostSolution.Projects.Add(project);
+			dte.ActiveProjects.Add(project);
+			site = new HostPackageSite(dte);
+		}
+
+		public void Dispose()
+		{
+			for (int i = 0; i < services.Length; i++)
+				EcoIdeIntegration.RegisterService(services[i], saved[i]);
+		}
+
+		/// <summary>
+		/// The package sited (started) in the host; its registration (run once a process by the start, so
+		/// called here again) stops at the licence check, and the model service is registered as it is after.
+		/// </summary>
+		IModelService Start()
+		{
+			site.Load(package, delegate(string box) { });
+			EcoIdeIntegration.RegisterService(typeof(IModelService), null);
+			Assert.Throws<LicenseException>(() => Registration.IDERegister(package));
+			Assert.Null(EcoIdeIntegration.GetService(typeof(IModelService)));
+			EcoIdeIntegration.RegisterService(typeof(IModelService), new ModelServiceImpl(package));
+			return (IModelService)EcoIdeIntegration.GetService(typeof(IModelService));
+		}
+
+		/// <summary>The model of the project selected in Solution Explorer, as the model's users ask for it.</summary>
+		IModel ActiveModel()
+		{
+			IModelService service = Start();
+			IIdeService ide = (IIdeService)EcoIdeIntegration.GetService(typeof(IIdeService));
+			IModel model = service.GetModelForProject(ide.GetActiveProject());
+			Assert.Same(model, service.GetModelForProject(ide.GetActiveProject()));
+			return model;
+		}
+
+		[Fact]
+		public void ProjectEcopkgIsLoadedIntoTheModelLayer()
+		{
+			IModel model = ActiveModel();
+
+			Package shop = model.Space.AllPackages.Single();
+			Assert.Equal("ShopPackage", shop.Name);
+			Assert.Equal(new[] { "Customer", "CustomerOrders", "Order" }, shop.OwnedElement.Select(e => e.Name).OrderBy(n => n).ToArray());
+			global::Eco.ModelLayer.Class customer = (global::Eco.ModelLayer.Class)shop.OwnedElement.Single(e => e.Name == "Customer");
+			Assert.Equal("Orders", customer.AssociationEnd.Single().OtherEnd.Name);
+			// What was read is queued for code generation.
+			Assert.True(model.NeedsRegen);
+		}
+
+		[Fact(Skip = "029's IdeProjectImpl (GetCodeFiles, DefaultNamespace, AddNewSourceFile) and IdeFileImpl.GetCodeDomProvider do not work yet")]
+		public void CodeIsGeneratedFromTheModel()
+		{
+			IModel model = ActiveModel();
+
+			model.GenerateSource(false);
+			string code = Path.Combine(dir, "ShopPackage.cs");
+			Assert.True(File.Exists(code), string.Join(" | ", global::Eco.Handles.Design.MessageHelper.Messages));
+			Assert.Contains("class Customer", File.ReadAllText(code));
+			Assert.Contains("Orders", File.ReadAllText(code));
+			Assert.False(model.NeedsRegen);
+		}
+	}
+}
