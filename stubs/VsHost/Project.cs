@@ -174,6 +174,8 @@ namespace VsHost
 
 		string ProjectItem.Name { get { return Path.GetFileName(FullPath); } set { throw new NotSupportedException(); } }
 		ProjectItems ProjectItem.ProjectItems { get { return Directory.Exists(FullPath) ? new HostProjectItems(project, FullPath) : null; } }
+		/// <summary>An item here is one file (or folder): each index gives its path.</summary>
+		string ProjectItem.get_FileNames(short index) { return FullPath; }
 
 		Properties ProjectItem.Properties
 		{

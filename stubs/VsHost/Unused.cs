@@ -289,7 +289,6 @@ namespace VsHost
 		global::EnvDTE.Document global::EnvDTE.ProjectItem.Document { get { throw new NotImplementedException(); } }
 		global::EnvDTE.Project global::EnvDTE.ProjectItem.SubProject { get { throw new NotImplementedException(); } }
 		global::EnvDTE.Project global::EnvDTE.ProjectItem.ContainingProject { get { throw new NotImplementedException(); } }
-		string global::EnvDTE.ProjectItem.get_FileNames(short index) { throw new NotImplementedException(); }
 		bool global::EnvDTE.ProjectItem.SaveAs(string NewFileName) { throw new NotImplementedException(); }
 		bool global::EnvDTE.ProjectItem.get_IsOpen(string ViewKind) { throw new NotImplementedException(); }
 		global::EnvDTE.Window global::EnvDTE.ProjectItem.Open(string ViewKind) { throw new NotImplementedException(); }
