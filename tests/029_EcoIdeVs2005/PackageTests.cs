@@ -65,6 +65,18 @@ namespace Tests.VsPackage
 		}
 
 		[Fact]
+		public void TheMessageServicePutsAnErrorOnTheErrorListAndInTheEcoPane()
+		{
+			VsPackageSetup.Load();
+			HostPackageSite site = VsPackageSetup.Site;
+			IMessageService messages = (IMessageService)VsPackageSetup.Services[typeof(IMessageService)];
+			messages.AddErrorMessage("Class Customer has no name");
+			Assert.Contains("Class Customer has no name", site.ErrorList.Errors);
+			Assert.Contains("Class Customer has no name\r\n", site.OutputWindow.Panes.Values.Single(p => p.Name == "ECO").Text);
+			Assert.True(site.OutputFrame.Shown);
+		}
+
+		[Fact]
 		public void TheModelEditorFactoryRefusesWithoutTheModelerAndTheLaunchCommandIsOff()
 		{
 			VsPackageSetup.Load();
