@@ -42,6 +42,8 @@ namespace VsHost
 			PrintPackage(site, package, messageBoxes);
 			if (failure != null)
 				Console.WriteLine("Behind the licence check, the registrations stopped at: " + FirstLines(failure.ToString(), 2));
+			if (projectDir != null)
+				PrintModel(projectDir);
 			foreach (string model in models)
 			{
 				messageBoxes.Clear();
@@ -109,6 +111,42 @@ namespace VsHost
 				}
 			foreach (KeyValuePair<string, List<string>> category in site.Toolbox.Categories)
 				Console.WriteLine("Toolbox " + category.Key + ": " + category.Value.Count + " items: " + string.Join(", ", category.Value.ToArray()));
+		}
+
+		/// <summary>
+		/// Asks the model service (registered behind the licence check) for the active project's model, as the
+		/// model's users do, prints its packages and their elements, has its code generated and prints the
+		/// files the project folder holds then.
+		/// </summary>
+		private static void PrintModel(string projectDir)
+		{
+			Eco.ModelLayer.Bds.IModelService modelService = EcoIdeIntegration.GetService(typeof(Eco.ModelLayer.Bds.IModelService)) as Eco.ModelLayer.Bds.IModelService;
+			if (modelService == null)
+			{
+				Console.WriteLine("Model service: none registered");
+				return;
+			}
+			try
+			{
+				IIdeService ide = (IIdeService)EcoIdeIntegration.GetService(typeof(IIdeService));
+				Eco.ModelLayer.Bds.IModel model = modelService.GetModelForProject(ide.GetActiveProject());
+				foreach (Eco.ModelLayer.Package package in model.Space.AllPackages)
+				{
+					List<string> elements = new List<string>();
+					foreach (Eco.ModelLayer.ModelElement element in package.OwnedElement)
+						elements.Add(element.Name);
+					Console.WriteLine("Model package " + package.Name + ": " + string.Join(", ", elements.ToArray()));
+				}
+				model.GenerateSource(true);
+				List<string> files = new List<string>(Directory.GetFiles(projectDir, "*", SearchOption.AllDirectories));
+				files.Sort(StringComparer.Ordinal);
+				foreach (string file in files)
+					Console.WriteLine("Project file " + file.Substring(projectDir.Length + 1));
+			}
+			catch (Exception e)
+			{
+				Console.WriteLine("Model service failed: " + FirstLines(e.ToString(), 2));
+			}
 		}
 
 		private static string FirstLines(string text, int count)
