@@ -5,10 +5,10 @@ using com.ms.vjsharp.lang;
 using com.ms.vjsharp.cor;
 namespace com.elrevia.starteam.cacheagent
 {
-	public class CacheAgentManager : System.Object
+	public partial class CacheAgentManager : System.Object
 	{
 		private static CacheAgentManager m_singleton;
-		private static readonly System.Object sync;
+		private static readonly System.Object sync = new System.Object();
 		private CacheClient m_cacheClient;
 		public static int DEFAULT_CA_PORT;
 

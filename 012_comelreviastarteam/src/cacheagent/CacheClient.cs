@@ -11,7 +11,7 @@ using com.ms.vjsharp.util;
 namespace com.elrevia.starteam.cacheagent
 {
 	
-	public class CacheClient : System.Object
+	public partial class CacheClient : System.Object
 	{
 		[JavaFlags(16)]
 		public const short DEFAULT_MAX_THREADS = (short) (5);

@@ -7,11 +7,11 @@ using com.ms.vjsharp.util;
 namespace com.elrevia.starteam.cacheagent
 {
 	[JavaFlags(32)]
-	public class CacheClientThread : java.lang.Thread
+	public partial class CacheClientThread : java.lang.Thread
 	{
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         [JavaFlags(32778)]
-        private static java.lang.Class ds;
+        private static java.lang.Class ds = java.lang.Class.FromType(typeof(CacheClientThread));
  
 		private static int g_nextThreadID;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -122,7 +122,7 @@ namespace com.elrevia.starteam.cacheagent
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[JavaFlags(4227076)]
-		public override System.Object MemberwiseClone()
+		public new System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
 			return base.MemberwiseClone();

@@ -88,7 +88,7 @@ namespace com.elrevia.starteam.cacheagent
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[JavaFlags(4227076)]
-		public override System.Object MemberwiseClone()
+		public new System.Object MemberwiseClone()
 		{
 			ObjectImpl.clone(this);
 			return base.MemberwiseClone();

@@ -64,7 +64,7 @@ namespace com.elrevia.starteam.gui
 		/// <summary>
 		/// Gets the root node
 		/// </summary>
-		public override Object getRootNode()
+		public virtual Object getRootNode()
 		{
 			return m_rootNode;
 		}
@@ -75,7 +75,7 @@ namespace com.elrevia.starteam.gui
 		/// <param name="name">String name</param> 
 		/// <param name="dir">String dir</param>
 		/// <returns>Nothing</returns> 
-		public override void setRootInformation(String name, String dir)
+		public virtual void setRootInformation(String name, String dir)
 		{
 			m_rootName = name;
 			m_rootDirectory = dir;
@@ -86,7 +86,7 @@ namespace com.elrevia.starteam.gui
 		/// Get the selected folder from the tree
 		/// </summary>
 		/// <returns>The selected node</returns> 
-		public override Object getSelectedFolder()
+		public virtual Object getSelectedFolder()
 		{
 			return getSelectedUserObject();
 		}
@@ -96,7 +96,7 @@ namespace com.elrevia.starteam.gui
 		/// </summary>
 		/// <param name="value">String value</param> 
 		/// <returns>Nothing</returns> 
-		public override void setSelectedFolder(Object value)
+		public virtual void setSelectedFolder(Object value)
 		{
 			setSelectedUserObject(value);
 		}
@@ -106,7 +106,7 @@ namespace com.elrevia.starteam.gui
 		/// </summary>
 		/// <remarks>Cannot delete the root node.</remarks>
 		/// <returns>Nothing</returns> 
-		public override void removeSelectedFolder()
+		public virtual void removeSelectedFolder()
 		{
 			// The root is recognised by comparing the selected user object with the root name, so
 			// any other node whose user object equals that name is protected as well.
@@ -119,7 +119,7 @@ namespace com.elrevia.starteam.gui
 		/// </summary>
 		/// <remarks>This uses removeAllButRoot method, cannot delete the root node.</remarks>
 		/// <returns>Nothing</returns> 
-		public override void removeAllFolders()
+		public virtual void removeAllFolders()
 		{
 			removeAllButRoot(Nodes);
 		}
@@ -153,7 +153,7 @@ namespace com.elrevia.starteam.gui
 		/// Rebuilds the list
 		/// </summary>
 		/// <returns>Nothing</returns> 
-		public override void resetFolders()
+		public virtual void resetFolders()
 		{
 			refreshTree();
 		}

@@ -74,17 +74,17 @@ namespace com.elrevia.starteam.gui
 			TabOrder.setTabOrder("m_txt1, m_txt2, m_txt3, m_storeDeltas, m_lbl, m_compression", this);
 		}
 		
-		public override int getCompression()
+		public virtual int getCompression()
 		{
 			return m_compression.getSelectedValue();
 		}
 		
-		public override bool storeDeltas()
+		public virtual bool storeDeltas()
 		{
 			return m_storeDeltas.Checked;
 		}
 		
-		public override string getDialogTitle()
+		public virtual string getDialogTitle()
 		{
 			return Res.getString(ResIDs.CONVERT_ARCHIVE_DIALOG_TITLE);
 		}
@@ -228,12 +228,12 @@ namespace com.elrevia.starteam.gui
 			this.ResumeLayout(false);
 		}
 		
-		public override bool isPreVaultIIServer()
+		public virtual bool isPreVaultIIServer()
 		{
 			return isPreVault2Server;
 		}
 		
-		public override bool deleteOldArchives() 
+		public virtual bool deleteOldArchives() 
 		{
 			return m_delete != null && m_delete.Checked;
 		}

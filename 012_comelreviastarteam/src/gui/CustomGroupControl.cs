@@ -72,7 +72,7 @@ namespace com.elrevia.starteam.gui {
 		/// Calls ToString on value directly, so a null value throws before the null check is
 		/// reached.
 		/// </summary>
-		public override void setLabelPositionAtt(System.String value) {
+		public override void setLabelPositionAtt(System.Object value) {
 			System.String lowerCaseValue=value.ToString();
 			if (lowerCaseValue!=null) {
 				if (lowerCaseValue.Equals("Above")) { //label-position="above"

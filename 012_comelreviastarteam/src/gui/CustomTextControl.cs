@@ -12,7 +12,7 @@ namespace com.elrevia.starteam.gui
 	/// <summary>
 	/// Text box bound to a property; edits are pushed to the workflow listener when focus is lost.
 	/// </summary>
-	public class CustomTextControl : CustomControl
+	public partial class CustomTextControl : CustomControl
 	{
 
 	  private const string EMPTY = "";

@@ -54,7 +54,7 @@ namespace com.elrevia.starteam.gui
             }
 
             m_textBox.setAlwaysWrap(true);
-            m_textBox.set_Text(msg);
+            m_textBox.Text = msg;
 
             if (m_file.isNew())
             {

@@ -46,17 +46,17 @@ namespace com.elrevia.starteam.gui
         /// <summary>
         /// Selection hooks are left empty, so selecting rows has no effect.
         /// </summary>
-        protected override void startSelection()
+        public override void startSelection()
         {
 
         }
 
-        protected override void gatherSelection(Object o)
+        public override void gatherSelection(Object o)
         {
 
         }
 
-        protected override void endSelection()
+        public override void endSelection()
         {
 
         }

@@ -32,7 +32,7 @@ namespace com.elrevia.starteam.gui {
             if (message is string) {
                 MessageComponent dlg = new MessageComponent();
                 TextArea cmp = new TextArea();
-                cmp.set_Text((string)message);
+                cmp.Text = (string)message;
                 com.elrevia.starteam.gui.model.ErrorHandlerOption selectedOption = dlg.show(m_control, type, title, (System.Windows.Forms.Control)cmp, options, defaultSelectionIndex, closeOperationIndex);
                 // The dialog is disposed right after show returns; the selected option is read
                 // first so nothing is taken from a disposed form.
@@ -49,7 +49,7 @@ namespace com.elrevia.starteam.gui {
                 else {
                     MessageComponent dlg = new MessageComponent();
                     TextArea cmp = new TextArea();
-                    cmp.set_Text(com.ms.vjsharp.lang.ObjectImpl.toString(message));
+                    cmp.Text = com.ms.vjsharp.lang.ObjectImpl.toString(message);
                     com.elrevia.starteam.gui.model.ErrorHandlerOption selectedOption = dlg.show(m_control, type, title, (System.Windows.Forms.Control)cmp, options, defaultSelectionIndex, closeOperationIndex);
                     dlg.Dispose();
                     return selectedOption;

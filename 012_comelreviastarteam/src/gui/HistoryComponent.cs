@@ -118,14 +118,14 @@ namespace com.elrevia.starteam.gui
             this.Refresh();
         }
 
-        protected override void startSelection()
+        public override void startSelection()
         {
             // Selection is rebuilt from scratch on each pass; gatherSelection then adds every
             // selected Item.
             m_selection = new ItemCollection();
         }
 
-        protected override void gatherSelection(System.Object o)
+        public override void gatherSelection(System.Object o)
         {
             // Rows that are not Item are skipped.
             if (o is Item)
@@ -138,7 +138,7 @@ namespace com.elrevia.starteam.gui
             }
         }
 
-        protected override void endSelection()
+        public override void endSelection()
         {
         }
 

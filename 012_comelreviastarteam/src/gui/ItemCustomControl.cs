@@ -303,7 +303,7 @@ namespace com.elrevia.starteam.gui
             /// <summary>
             /// Initializes the Dialog
             /// </summary>
-            public override void  initCustomDialog(Item item, Property prop)
+            public virtual void  initCustomDialog(Item item, Property prop)
             {
                 this.Text = Res.getString(ResIDs.EDIT_CUSTOM_PROP_DIALOG_TITLE);
                 m_prop = prop;
@@ -433,6 +433,14 @@ namespace com.elrevia.starteam.gui
 					"valueLabel.top=fieldLabel.bottom+12, field.left=fieldLabel.right+12, field.top=fieldLabel.top, " +
 					"m_value.left=field.left, m_value.top=valueLabel.top");
                 mainPanel.ResumeLayout(false);
+            }
+
+            /// <summary>
+            /// The value as the user left it, in the text the value control shows.
+            /// </summary>
+            public virtual System.String getValue()
+            {
+                return m_value.Text;
             }
 
             /// <summary>

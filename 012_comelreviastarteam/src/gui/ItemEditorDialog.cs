@@ -215,7 +215,7 @@ namespace com.elrevia.starteam.gui
 		/// Enables or disables the navigation and editing buttons for the current Item and
 		/// updates the dialog's title.
 		/// </summary>
-		public override void enableButtons()
+		public virtual void enableButtons()
 		{
 			// Previous is disabled at index 0 and also at -1.
 			if (m_currentItemIndex <= 0)

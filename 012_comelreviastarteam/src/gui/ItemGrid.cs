@@ -12,6 +12,7 @@ using StringBuffer = java.lang.StringBuffer;
 using Enum = System.Enum;
 using ObjectImpl = com.ms.vjsharp.lang.ObjectImpl;
 using StringImpl = com.ms.vjsharp.lang.StringImpl;
+using GroupNode = com.elrevia.starteam.gui.model.GroupNode;
 
 namespace com.elrevia.starteam.gui {
 /*
@@ -49,20 +50,20 @@ namespace com.elrevia.starteam.gui {
 				OnItemSelectionChanged(this, args);
 		}
 
-		public override void addGridViewDoubleClickHandler(EventHandler eventCallback)
+		public virtual void addGridViewDoubleClickHandler(EventHandler eventCallback)
 		{
 			GridView gv = (GridView)m_grid.MainView;
 			gv.DoubleClick += eventCallback;
 		}
-		public override void BeginUpdate()
+		public virtual void BeginUpdate()
 		{
 			m_grid.BeginUpdate();
 		}
-		public override void EndUpdate()
+		public virtual void EndUpdate()
 		{
 			m_grid.EndUpdate();
 		}
-		public override void setItemsPane(ItemsPane pane)
+		public virtual void setItemsPane(ItemsPane pane)
 		{
 			m_itemsPane = pane;
 		}
@@ -129,11 +130,11 @@ namespace com.elrevia.starteam.gui {
 			this.ResumeLayout(false);
 		}
 		
-		public override Items getItems()
+		public virtual Items getItems()
 		{
 			return m_gridItems.getItems();
 		}
-		public override void setItems(Items value)
+		public virtual void setItems(Items value)
 		{
 			try {
 				// Suppresses write-back to the Filter while the rows and the column widths are
@@ -161,7 +162,7 @@ namespace com.elrevia.starteam.gui {
 		/// The view's columns are regenerated from the model and then sized, grouped and sorted
 		/// from the Filter, all inside BeginUpdate and EndUpdate.
 		/// </summary>
-		public override void setFilter(Filter value)
+		public virtual void setFilter(Filter value)
 		{
 			m_gridItems.BeginUpdate();
 			myupdate = true;
@@ -181,7 +182,7 @@ namespace com.elrevia.starteam.gui {
 			m_gridItems.EndUpdate();
 		}
 
-		public override void syncUIFromFilter()
+		public virtual void syncUIFromFilter()
 		{
 			m_gridItems.BeginUpdate();
 			try {
@@ -562,13 +563,13 @@ namespace com.elrevia.starteam.gui {
 			fireChanged(new ItemSelectionChangedEventArgs(last, sel));
 		}
 
-		public override void ExpandAll()
+		public virtual void ExpandAll()
 		{
 			GridView gv = ( GridView ) m_grid.MainView;
 			gv.ExpandAllGroups();
 		}
 
-		public override void CollapseAll()
+		public virtual void CollapseAll()
 		{
 			GridView gv = ( GridView ) m_grid.MainView;
 			gv.CollapseAllGroups();
@@ -585,7 +586,7 @@ namespace com.elrevia.starteam.gui {
 			gv.SelectAll();
 		}
 
-		public override void selectItem(Item item)
+		public virtual void selectItem(Item item)
 		{
 			GridView gv = ( GridView ) m_grid.MainView;
 			gv.BeginSelection();
@@ -634,7 +635,7 @@ namespace com.elrevia.starteam.gui {
 
 			gv.FocusedRowHandle = focusrow;
 		}
-		public override void scrollToFirstSelection()
+		public virtual void scrollToFirstSelection()
 		{
 			GridView gv = ( GridView ) m_grid.MainView;
 			int[] list = gv.GetSelectedRows();
@@ -675,7 +676,7 @@ namespace com.elrevia.starteam.gui {
 			return min;
 		}
 
-		public override System.Object getExpandedGroupNodes()
+		public virtual System.Object getExpandedGroupNodes()
 		{
 			GridView gv = ( GridView ) m_grid.MainView;
 			com.elrevia.starteam.gui.model.GroupNode[] nodes = getCurrentGrouping();
@@ -781,7 +782,7 @@ namespace com.elrevia.starteam.gui {
 		/// When processing the objects in the list, the order of the
 		/// objects is significant.
 		///</summary> 
-		public override void selectRowObjects(System.Object info)
+		public virtual void selectRowObjects(System.Object info)
 		{
 			if (info == null)
 				return ;
@@ -827,7 +828,7 @@ namespace com.elrevia.starteam.gui {
 		///identified by an Object[] group node identifier held in the
 		///java.util.ArrayList argument.
 		///</summary> 
-		public override void expandGroupNodes(System.Object info)
+		public virtual void expandGroupNodes(System.Object info)
 		{
 			if (info == null)
 				return ;
@@ -853,7 +854,7 @@ namespace com.elrevia.starteam.gui {
 		/// were never added to the server are mapped to NIVFile, and group rows are
 		/// mapped to their group node identifiers.
 		///</summary> 
-		public override System.Object getSelectedRowObjects()
+		public virtual System.Object getSelectedRowObjects()
 		{
 			java.util.ArrayList list = new java.util.ArrayList();
 			GridView gv = ( GridView ) m_grid.MainView;

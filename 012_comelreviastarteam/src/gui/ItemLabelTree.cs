@@ -79,12 +79,12 @@ namespace com.elrevia.starteam.gui
 			this.components = new System.ComponentModel.Container();
 		}
 
-		public override Item getItem()
+		public virtual Item getItem()
 		{
 			return this.m_item;
 		}
 
-		public override void setItem(Item value)
+		public virtual void setItem(Item value)
 		{
 			this.m_item = value;
 
@@ -98,7 +98,7 @@ namespace com.elrevia.starteam.gui
 		/// <summary>
 		/// Returns null when nothing is selected or when a label node is selected.
 		/// </summary>
-		public override Item getSelectedItem()
+		public virtual Item getSelectedItem()
 		{
 			Object node = this.getSelectedUserObject();
 			if (node is Item)
@@ -106,12 +106,12 @@ namespace com.elrevia.starteam.gui
 			return null;
 		}
 
-		public override void setSelectedItem(Item value)
+		public virtual void setSelectedItem(Item value)
 		{
 			this.setSelectedUserObject(value);
 		}
 
-		public override Label getSelectedLabel()
+		public virtual Label getSelectedLabel()
 		{
 			Object node = this.getSelectedUserObject();
 			if (node is Label)
@@ -120,7 +120,7 @@ namespace com.elrevia.starteam.gui
 			return null;
 		}
 
-		public override void setSelectedLabel(Label value)
+		public virtual void setSelectedLabel(Label value)
 		{
 			this.setSelectedUserObject(value);
 		}
@@ -129,7 +129,7 @@ namespace com.elrevia.starteam.gui
 		/// Indexes follow the order of images in ItemLabelImages.gif: item, then label, then frozen
 		/// label. Any other node type gets -1.
 		/// </summary>
-		protected override int getImageIndex(Object type)
+		public override int getImageIndex(Object type)
 		{
 			if (type == ItemLabelTreeView.ITEM_NODE)
 				return 0;
@@ -143,7 +143,7 @@ namespace com.elrevia.starteam.gui
 			return -1;
 		}
 
-		protected override System.Windows.Forms.TreeNode buildTreeNodes()
+		public override System.Windows.Forms.TreeNode buildTreeNodes()
 		{
 			// With no item, an empty root node is returned, which gives an empty tree.
 			if (this.m_item == null)
@@ -153,36 +153,36 @@ namespace com.elrevia.starteam.gui
 			return (System.Windows.Forms.TreeNode)root;
 		}
 
-		protected override TreeNodeView getTreeView()
+		public override TreeNodeView getTreeView()
 		{
 			return this.m_view;
 		}
 
-		protected override System.Boolean sameObject(Object argument, Object tag)
+		public override System.Boolean sameObject(Object argument, Object tag)
 		{
 			// Compares by reference, so selection only finds the same object instance that is in
 			// the tree.
 			return (argument == tag);
 		}
 
-		protected override String[] getIconStripNames()
+		public override String[] getIconStripNames()
 		{
 			String[] names = new String[1];
 			names[0] = "ItemLabelImages.gif";
 			return names;
 		}
 
-		protected override bool getShowRootNodes()
+		public override bool getShowRootNodes()
 		{
 			return false;
 		}
 
-		public override void expandAll()
+		public virtual void expandAll()
 		{
 			this.ExpandAll();
 		}
 
-		public override void collapseAll()
+		public virtual void collapseAll()
 		{
 			this.CollapseAll();
 		}
@@ -190,7 +190,7 @@ namespace com.elrevia.starteam.gui
 		/// <summary>
 		/// Returns an empty collection, never null, when no item node is selected.
 		/// </summary>
-		public override Items getSelectedRevisions()
+		public virtual Items getSelectedRevisions()
 		{
 			Item item = this.getSelectedItem();
 			ItemCollection collection = new ItemCollection();
@@ -202,7 +202,7 @@ namespace com.elrevia.starteam.gui
 		/// <summary>
 		/// Returns an array with zero or one elements, never null.
 		/// </summary>
-		public override Label[] getSelectedLabels()
+		public virtual Label[] getSelectedLabels()
 		{
 			Label label = this.getSelectedLabel();
 			if (label == null)
@@ -217,7 +217,7 @@ namespace com.elrevia.starteam.gui
 		/// When the tree refreshes, reset the item so that the item label
 		/// map will be recomputed.
 		/// </summary>
-		public override void structureChanged()
+		public virtual void structureChanged()
 		{
 			Item item = this.getItem();
 			this.setItem(null);

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using com.elrevia.starteam.gui.model.sort;
 using com.quavavio.starteam;
+using ItemListSortCollection = com.elrevia.starteam.gui.model.sort.ItemListSortCollection;
 
 namespace com.elrevia.starteam.gui
 {
@@ -13,6 +14,15 @@ namespace com.elrevia.starteam.gui
 	{
 		Property m_prop;
 		GroupSortInfo m_info;
+
+		/// <summary>
+		/// A column named after the property; its cells carry no group/sort info.
+		/// </summary>
+		public ItemPropertyDescriptor(Property prop) : base(prop.getName(), null)
+		{
+			m_prop = prop;
+			m_info = null;
+		}
 
 		public override System.Boolean CanResetValue(System.Object o)
 		{

@@ -58,7 +58,7 @@ namespace com.elrevia.starteam.gui
 		/// Returns the currently displayed item.
 		/// </summary>
 		/// <returns>The item, or null.</returns>
-		public override Item getItem()
+		public virtual Item getItem()
 		{
 			return this.m_item;
 		}
@@ -67,7 +67,7 @@ namespace com.elrevia.starteam.gui
 		/// Sets the item to be displayed in the tree.
 		/// </summary>
 		/// <param name="value"></param>
-		public override void setItem(Item value)
+		public virtual void setItem(Item value)
 		{
 			this.m_item = value;
 			// A new view is created for each item, because the view is built around the item being
@@ -82,7 +82,7 @@ namespace com.elrevia.starteam.gui
 		/// Returns the currently highlighted item reference.
 		/// </summary>
 		/// <returns>The reference or null.</returns>
-		public override com.quavavio.starteam.ItemReference getSelectedItemReference()
+		public virtual com.quavavio.starteam.ItemReference getSelectedItemReference()
 		{
 			// This cast throws if the selected node's object is not an ItemReference. It gives
 			// null when nothing is selected.
@@ -93,7 +93,7 @@ namespace com.elrevia.starteam.gui
 		/// Highlights the specified item reference.
 		/// </summary>
 		/// <param name="value">The item reference.</param>
-		public override void setSelectedItemReference(ItemReference value)
+		public virtual void setSelectedItemReference(ItemReference value)
 		{
 			this.setSelectedUserObject(value);
 		}
@@ -102,7 +102,7 @@ namespace com.elrevia.starteam.gui
 		/// </summary>
 		/// <param name="nodeType">Type of the node.</param>
 		/// <returns></returns>
-		protected override int getImageIndex(Object nodeType)
+		public override int getImageIndex(Object nodeType)
 		{
 			// Indexes follow the order of images in ItemReferences.gif: other references, then the
 			// current reference.
@@ -118,7 +118,7 @@ namespace com.elrevia.starteam.gui
 		/// Creates the nodes for the tree.
 		/// </summary>
 		/// <returns>The root node.</returns>
-		protected override System.Windows.Forms.TreeNode buildTreeNodes()
+		public override System.Windows.Forms.TreeNode buildTreeNodes()
 		{
 			// Unlike the label tree, there is no null check here, so the model receives a null
 			// item when none is set.
@@ -130,7 +130,7 @@ namespace com.elrevia.starteam.gui
 		/// Returns the tree view for this tree.
 		/// </summary>
 		/// <returns>The tree view.</returns>
-		protected override TreeNodeView getTreeView()
+		public override TreeNodeView getTreeView()
 		{
 			return this.m_view;
 		}
@@ -138,7 +138,7 @@ namespace com.elrevia.starteam.gui
 		/// <summary>
 		/// Compares two item reference objects for equality.
 		/// </summary>
-		protected override System.Boolean sameObject(Object argument, Object tag)
+		public override System.Boolean sameObject(Object argument, Object tag)
 		{
 			return (argument == tag);
 		}
@@ -147,7 +147,7 @@ namespace com.elrevia.starteam.gui
 		/// Returns a new array of icon strip names.
 		/// </summary>
 		/// <returns>The icon strip names.</returns>
-		protected override String[] getIconStripNames()
+		public override String[] getIconStripNames()
 		{
 			String[] names = new String[1];
 			names[0] = "ItemReferences.gif";
@@ -158,7 +158,7 @@ namespace com.elrevia.starteam.gui
 		/// Returns false to indicate the root nodes should not be displayed.
 		/// </summary>
 		/// <returns>False.</returns>
-		protected override bool getShowRootNodes()
+		public override bool getShowRootNodes()
 		{
 			return false;
 		}

@@ -21,7 +21,7 @@ namespace com.elrevia.starteam.gui
 		private ItemTreeView m_view = new ItemTreeView();
 		private ItemTreeModel m_model = new ItemTreeModel();
 
-		public override event ItemSelectionChangedHandler OnItemSelectionChanged
+		public virtual event ItemSelectionChangedHandler OnItemSelectionChanged
 		{
 			add { dv += value; }
 			remove { dv -= value; }
@@ -76,14 +76,14 @@ namespace com.elrevia.starteam.gui
 			fireChanged(new ItemSelectionChangedEventArgs(oldItems, newSelection));
 		} //=========================================================================
 
-		public override Item getSelectedItem()
+		public virtual Item getSelectedItem()
 		{
 			object node = this.getSelectedUserObject();
 			if(node is ItemTreeNode) return ((ItemTreeNode)node).getItem();
 			return null;
 		} /////////////////////////////////////////////////////
 
-		public override void setSelectedItem(Item value)
+		public virtual void setSelectedItem(Item value)
 		{
 			this.setSelectedUserObject(value);
 		} //////////////////////////////////////////////////
@@ -92,7 +92,7 @@ namespace com.elrevia.starteam.gui
 		/// Each setter rebuilds only on a real change, compared by reference; ItemsPane batches
 		/// them between SuspendTreeRefresh and ResumeTreeRefresh.
 		/// </summary>
-		public override void setFolder(Folder f)
+		public virtual void setFolder(Folder f)
 		{
 			if (f != m_folder)
 			{
@@ -101,7 +101,7 @@ namespace com.elrevia.starteam.gui
 			}
 		} //////////////////////////////////////////////////
 
-		public override void setFilter(Filter f)
+		public virtual void setFilter(Filter f)
 		{
 			if (f != m_filter)
 			{
@@ -110,12 +110,12 @@ namespace com.elrevia.starteam.gui
 			}
 		} //////////////////////////////////////////////////
 
-		public override Filter getFilter()
+		public virtual Filter getFilter()
 		{
 			return m_filter;
 		} /////////////////////////////////////////////////////
 
-		public override void setItemType(Type type)
+		public virtual void setItemType(Type type)
 		{
 			if (type != m_itemType)
 			{
@@ -124,7 +124,7 @@ namespace com.elrevia.starteam.gui
 			}
 		} //////////////////////////////////////////////////
 
-		public override Item findItemByID(int itemID)
+		public virtual Item findItemByID(int itemID)
 		{
 			Item item = null;
 
@@ -148,7 +148,7 @@ namespace com.elrevia.starteam.gui
 			return item;
 		} //////////////////////////////////////////////////
 
-		public override void setFullScope(bool val)
+		public virtual void setFullScope(bool val)
 		{
 			if (m_fullScope != val)
 			{
@@ -157,7 +157,7 @@ namespace com.elrevia.starteam.gui
 			}
 		} //////////////////////////////////////////////////
 
-		protected override System.Windows.Forms.TreeNode buildTreeNodes()
+		public override System.Windows.Forms.TreeNode buildTreeNodes()
 		{
 			// Without a folder an empty root is shown and m_allItems keeps the previous items.
 			if (m_folder == null) return new TreeNode();
@@ -196,20 +196,20 @@ namespace com.elrevia.starteam.gui
 			}
 		} //////////////////////////////////////////////////
 
-		protected override TreeNodeView getTreeView()
+		public override TreeNodeView getTreeView()
 		////////////////////////////////////////////
 		{
 			return m_view;
 		} //////////////////////////////////////////////////
 
-		protected override bool sameObject(object argument, object tag)
+		public override bool sameObject(object argument, object tag)
 		{
 			if (tag is ItemTreeNode)
 				return (argument == ((ItemTreeNode)tag).getItem());
 			return false;
 		} //////////////////////////////////////////////////
 
-		protected override int getImageIndex(object type)
+		public override int getImageIndex(object type)
 		{
 			// A type absent from the map makes the unboxing below throw.
 			if (type == null) return 0;
@@ -244,7 +244,7 @@ namespace com.elrevia.starteam.gui
 			m_imageIds[ItemTreeView.TYPE_MSSUBTASK_UNREAD] = new Integer(7);
 		} //////////////////////////////////////////////////
 
-		protected override System.String[] getIconStripNames()
+		public override System.String[] getIconStripNames()
 		{
 			System.String[] names = new System.String[6];
 			names[0] = "TaskTree.gif";
@@ -257,7 +257,7 @@ namespace com.elrevia.starteam.gui
 			return names;
 		} //////////////////////////////////////////////////
 
-		protected override bool getShowRootNodes()
+		public override bool getShowRootNodes()
 		//////////////////////////////////////////
 		{
 			return false;

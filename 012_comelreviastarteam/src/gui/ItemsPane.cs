@@ -8,6 +8,7 @@ using com.elrevia.starteam.gui.model.action;
 using com.elrevia.starteam.gui.view;
 using Type = com.quavavio.starteam.Type;
 using View = com.quavavio.starteam.View;
+using GroupNode = com.elrevia.starteam.gui.model.GroupNode;
 
 namespace com.elrevia.starteam.gui
 {

@@ -68,12 +68,12 @@ namespace com.elrevia.starteam.gui
 				OpMenuItem.fixEnablement((Menu) source);
 		}
 
-		public override Item getItem() 
+		public virtual Item getItem() 
 		{
 			return this.m_model.getItem();
 		}
 
-		public override void setItem(Item value) 
+		public virtual void setItem(Item value) 
 		{
 			int oldCount = this.m_model.getColumnCount();
 			this.m_model.setItem(value);
@@ -85,12 +85,12 @@ namespace com.elrevia.starteam.gui
 			base.fireStructureChanged();
 		}
 
-		protected override void startSelection() 
+		public override void startSelection() 
 		{
 			this.m_selection.Clear();
 		}
 
-		protected override void gatherSelection(object o) 
+		public override void gatherSelection(object o) 
 		{
 			// Rows that are not Link objects are ignored, so the returned array may be shorter
 			// than the grid selection.
@@ -98,11 +98,11 @@ namespace com.elrevia.starteam.gui
 				this.m_selection.Add(o);
 		}
 
-		protected override void endSelection() 
+		public override void endSelection() 
 		{
 		}
 
-		public override Link[] getSelectedLinks() 
+		public virtual Link[] getSelectedLinks() 
 		{
 			// An empty selection yields an empty array, never null.
 			int selected = this.m_selection.Count;
@@ -114,7 +114,7 @@ namespace com.elrevia.starteam.gui
 			return links;
 		}
 
-		public override void refresh() 
+		public virtual void refresh() 
 		{
 			Item tmp = this.getItem();
 

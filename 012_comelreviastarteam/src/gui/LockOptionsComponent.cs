@@ -27,21 +27,21 @@ namespace com.elrevia.starteam.gui {
             TabOrder.setTabOrder("title, unlocked, exclusive, nonexclusive, breakLock", this);
         }
 
-        override public void Dispose(bool disposing) {
+        protected override void Dispose(bool disposing) {
             if (disposing)
                 if (components != null)
                     components.Dispose();
             base.Dispose(disposing);
         }
 
-        override public void setItemType(com.quavavio.starteam.Type type) {
+        virtual public void setItemType(com.quavavio.starteam.Type type) {
             string typeName = SDKDisplayNames.getTypeDisplayName(type);
             // Reformats the heading with the type's display name, replacing the empty argument set
             // at construction.
             ButtonFactory.configureLabel(title, Res.getActionInfo(ResIDs.ITEM_LOCK_DIALOG_LOCK_STATUS_FORMAT_LABEL_ACTION), new object[] { typeName } );
         }
 
-        override public int getLockType() {
+        virtual public int getLockType() {
             if (unlocked.Checked)
                 return 0;
             if (exclusive.Checked)
@@ -55,7 +55,7 @@ namespace com.elrevia.starteam.gui {
         /// <summary>
         /// Any value other than 0, 1 or 2 selects exclusive, so setting 3 does not round-trip.
         /// </summary>
-        override public void setLockType(int type) {
+        virtual public void setLockType(int type) {
             if (type == 0)
                 unlocked.Checked = true;
             else if (type == 1)
@@ -66,11 +66,11 @@ namespace com.elrevia.starteam.gui {
                 exclusive.Checked = true;
         }
 
-        override public void setBreakLock(bool val) {
+        virtual public void setBreakLock(bool val) {
             breakLock.Checked = val;
         }
 
-        override public bool getBreakLock() {
+        virtual public bool getBreakLock() {
             return breakLock.Checked;
         }
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using com.elrevia.starteam.gui.model;
 using com.quavavio.starteam;
+using Label = System.Windows.Forms.Label;
 
 namespace com.elrevia.starteam.gui
 {

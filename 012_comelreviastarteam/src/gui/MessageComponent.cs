@@ -26,7 +26,7 @@ namespace com.elrevia.starteam.gui {
 			InitializeComponent();
 
 			UIDefaults.configureAsDialog(this);
-			this.Icon = UIDefaults.getDefaultStarTeamIcon();
+			this.Icon = UIDefaults.getDefaultTormeLinIcon();
 		}
 
 		protected override void Dispose( bool disposing ) 

@@ -85,7 +85,7 @@ namespace com.elrevia.starteam.gui
 			// Enter clicks OK, so validation also runs for Enter, and Escape clicks Cancel.
 			AcceptButton = okBtn;
 
-			Icon = UIDefaults.getDefaultStarTeamIcon();
+			Icon = UIDefaults.getDefaultTormeLinIcon();
 
 			UIDefaults.configureAsDialog(this);
 		}

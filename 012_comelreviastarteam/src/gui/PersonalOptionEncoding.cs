@@ -26,7 +26,7 @@ namespace com.elrevia.starteam.gui
 				// option shows that encoding.
 				configure(controlName,optionKey,encName) ;
 			}
-			public override void configure(string controlName,string optionKey,string defaultValue)
+			public virtual void configure(string controlName,string optionKey,string defaultValue)
 			{
 				Name = controlName;
 				m_optionKey = optionKey;
@@ -35,11 +35,11 @@ namespace com.elrevia.starteam.gui
 				// selection.
 				setOptionValue(defaultValue);
 			}
-			public override string getOptionKey()
+			public virtual string getOptionKey()
 			{
 				return m_optionKey;
 			}
-			public override string getOptionValue()
+			public virtual string getOptionValue()
 			{
 				return base.getSelectedEncoding().getPlatformName()			;
 			}
@@ -47,7 +47,7 @@ namespace com.elrevia.starteam.gui
 			/// Null or a name that Encoding.forName does not resolve falls back to the default
 			/// StarTeam encoding instead of leaving the old selection.
 			/// </summary>
-			public override void setOptionValue(string val)
+			public virtual void setOptionValue(string val)
 			{
 				Encoding encoding = null;
 				if(val != null)
@@ -56,7 +56,7 @@ namespace com.elrevia.starteam.gui
 					encoding = Encoding.getDefaultStarTeamEncoding();
 				base.setSelectedEncoding(encoding);
 			}
-			public override void requestFocus()
+			public virtual void requestFocus()
 			{
 				if(CanFocus)
 					Focus();

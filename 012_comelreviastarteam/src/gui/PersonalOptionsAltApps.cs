@@ -204,7 +204,7 @@ namespace com.elrevia.starteam.gui
 			this.ResumeLayout( false );
 		}
 		//----------------------------------------------------
-		public override void setManager( PersonalOptionsManager manager )
+		public virtual void setManager( PersonalOptionsManager manager )
 		{
 			m_manager = manager;
 
@@ -227,7 +227,7 @@ namespace com.elrevia.starteam.gui
 			fixEnablement();
 		}
 		//---------------------------------------------------
-		public override void fixEnablement()
+		public virtual void fixEnablement()
 		{
 			bool test = editorBtn.Checked;
 			editorTool.Enabled = test;
@@ -245,7 +245,7 @@ namespace com.elrevia.starteam.gui
 			diffPicker.Enabled = test;
 		}
 		//----------------------------------------------------
-		public override bool isValidInput()
+		public virtual bool isValidInput()
 		{
 			PersonalOptionsAltApps temp = this;
 			return temp.verifyAlternates();

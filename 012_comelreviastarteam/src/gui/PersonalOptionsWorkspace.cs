@@ -313,7 +313,7 @@ namespace com.elrevia.starteam.gui
 		/// A null manager is stored and no controls are registered. Each non-null call registers
 		/// all twelve controls again, so calling it twice with one manager adds them twice.
 		/// </summary>
-		public override void setManager( PersonalOptionsManager manager )
+		public virtual void setManager( PersonalOptionsManager manager )
 		{
 			m_manager = manager;
 			if( m_manager != null )
@@ -350,7 +350,7 @@ namespace com.elrevia.starteam.gui
 		/// The refresh interval is editable only while automatic refresh is checked; unchecking
 		/// disables the field without changing its value.
 		/// </summary>
-		public override void fixEnablement()
+		public virtual void fixEnablement()
 		{
 			bool autoRefreshEnabled = autoRefreshBtn.Checked;
 			delayField.Enabled = autoRefreshEnabled;

@@ -58,7 +58,7 @@ namespace com.elrevia.starteam.gui
 		/// Rebuilds every tab from scratch, so calling this again drops the old tables. Only types
 		/// the server supports get a tab, so there may be zero to three tabs.
 		/// </summary>
-		public override void setServer(Server server)
+		public virtual void setServer(Server server)
 		{
 			m_server = server;
 			m_itemsTab.Controls.Clear();
@@ -207,7 +207,7 @@ namespace com.elrevia.starteam.gui
 				OpMenuItem.fixEnablement((Menu)source);
 		}
 		
-		public override Server getServer()
+		public virtual Server getServer()
 		{
 			return m_server;
 		}
@@ -216,7 +216,7 @@ namespace com.elrevia.starteam.gui
 		/// Before setServer there are no infos yet. The items are only stored then, and are passed
 		/// on when the tabs are built.
 		/// </summary>
-		public override void setItems(Items items)
+		public virtual void setItems(Items items)
 		{
 			m_items = items;
 			if (m_processInfo != null)
@@ -231,7 +231,7 @@ namespace com.elrevia.starteam.gui
 			}
 		}
 
-		public override Items getItems()
+		public virtual Items getItems()
 		{
 			return m_items;
 		}
@@ -241,7 +241,7 @@ namespace com.elrevia.starteam.gui
 		/// Same deferral as setItems. When infos exist, initialSelect re-syncs the radio buttons to
 		/// the new setting.
 		/// </summary>
-		public override void setAllowLinkItems(bool linkItems)
+		public virtual void setAllowLinkItems(bool linkItems)
 		{
 			m_linkItems = linkItems;
 			if (m_processInfo != null)
@@ -256,17 +256,17 @@ namespace com.elrevia.starteam.gui
 			}
 		}
 		
-		public override bool isAllowLinkItems()
+		public virtual bool isAllowLinkItems()
 		{
 			return m_linkItems;
 		}
 
-		public override Item getProcessItem()
+		public virtual Item getProcessItem()
 		{
 			return m_processItem;
 		}
 
-		public override void setInitialTypeFilter(Filter filter)
+		public virtual void setInitialTypeFilter(Filter filter)
 		{
 		}
 
@@ -298,7 +298,7 @@ namespace com.elrevia.starteam.gui
 		/// m_processItem is only updated when the selection passes getValidProcessItemState. On any
 		/// failure the user gets a message and the previously stored process item stays.
 		/// </summary>
-		public override bool isValidInput()
+		public virtual bool isValidInput()
 		{
 			String currentType = getSelectedType();
 			if (currentType != null)
@@ -488,12 +488,12 @@ namespace com.elrevia.starteam.gui
 				setMultiSelect(false);			
 			}
 		
-			public override Size getPreferredSize()
+			public virtual Size getPreferredSize()
 			{
 				return new Size(300, 200);
 			}
 			
-			public override void setInfoModel(ProcessItemInfo info)
+			public virtual void setInfoModel(ProcessItemInfo info)
 			{
 				m_info = info;
 				setModel((ITableModel)info);
@@ -507,11 +507,11 @@ namespace com.elrevia.starteam.gui
 			
 			public override void selectAll() {}
 			
-			public override void itemsRemoved(Items items) {}
+			public virtual void itemsRemoved(Items items) {}
 			
-			public override void itemsAdded(Items items) {}
+			public virtual void itemsAdded(Items items) {}
 			
-			public override bool getAllowsMultiSelect()
+			public virtual bool getAllowsMultiSelect()
 			{
 				return false;
 			}
@@ -520,7 +520,7 @@ namespace com.elrevia.starteam.gui
 			/// Returns an empty collection rather than null when nothing, or a non-Item, is
 			/// selected.
 			/// </summary>
-			public override Items getSelectedItems()
+			public virtual Items getSelectedItems()
 			{
 				ItemCollection items = new ItemCollection();
 				Object o = getSingleSelection();
@@ -533,7 +533,7 @@ namespace com.elrevia.starteam.gui
 			/// Precedence is linked, then assigned, then permitted. Without an info model it
 			/// returns an empty collection.
 			/// </summary>
-			public override Items getAllItems()
+			public virtual Items getAllItems()
 			{
 				if (m_info != null)
 				{
@@ -551,7 +551,7 @@ namespace com.elrevia.starteam.gui
 			/// Collects the property name of each filter column, in column order, and loads those
 			/// properties for all given items in one populateNow call.
 			/// </summary>
-			public override void refreshProperties(Items items)
+			public virtual void refreshProperties(Items items)
 			{
 				if (m_info != null)
 				{
@@ -575,19 +575,19 @@ namespace com.elrevia.starteam.gui
 			/// Multi-select is off, so a selection is only applied when exactly one item is given.
 			/// Null, empty or larger collections are ignored.
 			/// </summary>
-			public override void selectItems(Items items)
+			public virtual void selectItems(Items items)
 			{
 				if (items != null && items.size() == 1)
 					selectObject(items.getAt(0));
 			}
 			
-			public override void setSelectedItems(Items items)
+			public virtual void setSelectedItems(Items items)
 			{
 				if (items != null && items.size() == 1)
 					selectObject(items.getAt(0));
 			}
 
-			public override com.quavavio.starteam.Type getItemType()
+			public virtual com.quavavio.starteam.Type getItemType()
 			{
 				if (m_info != null)
 					return m_info.getProcessItemType();

@@ -5,7 +5,6 @@ using com.elrevia.starteam.gui;
 using com.elrevia.starteam.gui.model;
 using com.elrevia.starteam.gui.model.action;
 using com.elrevia.starteam.gui.view;
-using com.elrevia.starteam.gui.view.util;
 
 namespace com.elrevia.starteam.gui
 {
@@ -47,7 +46,7 @@ namespace com.elrevia.starteam.gui
          System.String tabOrder = "subtitle, descriptionField, countField, progressBar, cancelButton";
          TabOrder.setTabOrder(tabOrder, this);
          CancelButton = cancelButton;
-         Icon = UIDefaults.getDefaultStarTeamIcon();
+         Icon = UIDefaults.getDefaultTormeLinIcon();
          UIDefaults.configureAsDialog(this);
          this.cancelButton.Click += new System.EventHandler(this.cancelClicked);
       }
@@ -341,7 +340,7 @@ namespace com.elrevia.starteam.gui
          int severity = 3;
          System.String title = ApplicationName.getName();
          TextArea textArea = new TextArea();
-         textArea.set_Text(message_);
+         textArea.Text = message_;
 
          ErrorHandlerOption result = dialog.show(this, severity, title, textArea, options, escOption, defaultOption);
          // A null result, for example when the dialog is dismissed, counts as a cancel.

@@ -40,12 +40,12 @@ namespace  com.elrevia.starteam.gui
 			TabOrder.setTabOrder(tabOrder, this);
 		}
 
-		public override PropertyChooserModel getModel()
+		public virtual PropertyChooserModel getModel()
 		{
 			return m_model;
 		}
 
-		public override void  setModel(PropertyChooserModel value)
+		public virtual void  setModel(PropertyChooserModel value)
 		{
 			m_model = value;
 		}
@@ -54,44 +54,44 @@ namespace  com.elrevia.starteam.gui
         /// Setting the type or filter reloads the model and refreshes both lists. updateFilter
         /// writes back to the filter without a refresh.
         /// </summary>
-        public override void  setType(com.quavavio.starteam.Type type)
+        public virtual void  setType(com.quavavio.starteam.Type type)
 		{
 			m_model.initFromType(type);
 			fireChanges();
 		}
 
-        public override void  setFilter(Filter filter)
+        public virtual void  setFilter(Filter filter)
 		{
 			m_model.initFromFilter(filter);
 			fireChanges();
 		}
 
-        public override void  updateFilter(Filter filter)
+        public virtual void  updateFilter(Filter filter)
 		{
 			m_model.updateFilter(filter);
 		}
 
-		public override void  setAllText(System.String info)
+		public virtual void  setAllText(System.String info)
 		{
 			lblAvailable.Text = info;
 		}
 
-		public override void  setSelectedText(System.String info)
+		public virtual void  setSelectedText(System.String info)
 		{
 			lblShowFields.Text = info;
 		}
 
-		public override void  setAddText(System.String info)
+		public virtual void  setAddText(System.String info)
 		{
 			addBtn.Text = info;
 		}
 
-		public override void  setRemoveText(System.String info)
+		public virtual void  setRemoveText(System.String info)
 		{
 			removeBtn.Text = info;
 		}
 
-		public override System.String getTitle()
+		public virtual System.String getTitle()
 		{
 			return Res.getString(ResIDs.SHOW_FIELDS_DIALOG_TITLE);
 		}

@@ -10,6 +10,7 @@ using com.elrevia.starteam.gui.model.action;
 using com.quavavio.starteam;
 using com.elrevia.starteam.util;
 using com.ms.vjsharp.lang;
+using GroupNode = com.elrevia.starteam.gui.model.GroupNode;
 namespace com.elrevia.starteam.gui {
 	/// <summary>
 	/// Dialog panel that supplies the report generator with its inputs through ReportsContext,

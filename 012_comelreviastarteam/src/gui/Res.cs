@@ -56,7 +56,7 @@ namespace com.elrevia.starteam.gui
 		public static System.String getString(System.String key) 
 		{
 			// ResourceManager.GetString returns null for a key that has no resource.
-			return getResourceManager().GetString(key);
+			return com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
 		} //  getString
 
 		/// <summary> This is a static methods that returns formatted 
@@ -82,10 +82,10 @@ namespace com.elrevia.starteam.gui
 		/// </summary>
 		public static ActionInfo getActionInfo(String key)
         {
-			String labelKey = getResourceManager().GetString(key);
+			String labelKey = com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
 			// The tooltip is stored under the same key plus the suffix "_tooltip"; a missing one
 			// comes back as null.
-			String toolTipKey = getResourceManager().GetString(key + "_tooltip");
+			String toolTipKey = com.elrevia.starteam.gui.util.ResourceKeys.find(getResourceManager(), key + "_tooltip");
 
 			return (new ActionInfo(labelKey, toolTipKey));
 		}

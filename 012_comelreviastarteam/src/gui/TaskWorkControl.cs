@@ -542,7 +542,7 @@ namespace com.elrevia.starteam.gui
             
             private TaskWorkControl enclosingInstance;
             
-            public readonly WorkRecordControl control;
+            public WorkRecordControl control;
             
             public virtual bool isValidInput() {
                 return control.validateWorkRecord();
@@ -564,7 +564,7 @@ namespace com.elrevia.starteam.gui
             
             private TaskWorkControl enclosingInstance;
             
-            public readonly WorkRecordControl control;
+            public WorkRecordControl control;
             
             public virtual bool isValidInput() {
                 return control.validateWorkRecord();

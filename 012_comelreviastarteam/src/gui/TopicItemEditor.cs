@@ -12,7 +12,7 @@ namespace com.elrevia.starteam.gui
     /// <summary>
     /// Used for displaying an 'Edit a Topic' Dialog Box
     /// </summary>
-    public class TopicItemEditor : AbstractItemEditor
+    public partial class TopicItemEditor : AbstractItemEditor
     {
         /// <summary>
         ///  Constructor

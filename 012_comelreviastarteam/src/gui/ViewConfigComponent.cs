@@ -85,7 +85,7 @@ namespace com.elrevia.starteam.gui
         /// refreshFromModel selects within the lists that already exist. A null model is allowed
         /// and leaves every combo and picker disabled.
         /// </summary>
-        public override void setModel(ViewConfigModel model)  
+        public virtual void setModel(ViewConfigModel model)  
         {
             if (m_model != null)
                 m_model.removeViewConfigModelListener(this);
@@ -101,17 +101,17 @@ namespace com.elrevia.starteam.gui
             refreshFromModel(); 
         }
 
-        public override ViewConfigModel getModel()  
+        public virtual ViewConfigModel getModel()  
         { 
             return m_model; 
         }
 
-        public override void configChanged(ViewConfiguration cfg)  
+        public virtual void configChanged(ViewConfiguration cfg)  
         { 
             refreshFromModel(); 
         }
 
-        public override void viewChanged(View cfg)  
+        public virtual void viewChanged(View cfg)  
         { 
             try 
             {

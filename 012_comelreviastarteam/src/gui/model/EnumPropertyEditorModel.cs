@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using com.elrevia.starteam.editors.util;
 using com.elrevia.starteam.gui.util;
 
 namespace com.elrevia.starteam.gui.model 

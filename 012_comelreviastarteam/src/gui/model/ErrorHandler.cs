@@ -24,6 +24,10 @@ namespace com.elrevia.starteam.gui.model {
 		/// </summary>
 		const int PLAIN = 4;
 		/// <summary>
+		/// An option index meaning none: the message offers no choice and only stops the action.
+		/// </summary>
+		const int HALT = -1;
+		/// <summary>
 		/// The messageType must be one of the constants above. Both index arguments refer to
 		/// positions in options, and the option that was chosen is returned.
 		/// </summary>

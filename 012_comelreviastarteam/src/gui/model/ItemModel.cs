@@ -5,9 +5,6 @@ using System.Windows.Forms;
 using com.quavavio.starteam;
 using com.elrevia.starteam.gui.model;
 using com.elrevia.starteam.gui.model.customlayout;
-using com.elrevia.starteam.gui.layout;
-using Elrevia.Core.Assertions;
-using com.quavavio.starteam.util;
 using Type = com.quavavio.starteam.Type;
 using View = com.quavavio.starteam.View;
 namespace com.elrevia.starteam.gui.model

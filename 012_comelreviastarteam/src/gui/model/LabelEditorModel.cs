@@ -8,7 +8,6 @@ namespace com.elrevia.starteam.gui.model
 	using QuickSort = com.quavavio.util.QuickSort;
 	using OLEDate = com.quavavio.util.OLEDate;
 	using Label = com.quavavio.starteam.Label;
-	using Log = com.quavavio.starteam.Log;
 	using PromotionModel = com.quavavio.starteam.PromotionModel;
 	using PromotionState = com.quavavio.starteam.PromotionState;
 	using View = com.quavavio.starteam.View;

@@ -42,12 +42,12 @@ namespace com.elrevia.starteam.gui.model
 			m_property = property;
 		}
 
-		public override Property getProperty()
+		public virtual Property getProperty()
 		{
 			return m_property;
 		}
 
-		public override void setProperty(Property property)
+		public virtual void setProperty(Property property)
 		{
 			m_property = property;
 		}

@@ -50,7 +50,7 @@ namespace com.elrevia.starteam.gui.model
         /// </summary>
         public static System.String getString(System.String key)
         {
-            return getResourceManager().GetString(key);
+            return com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
         }
 
         /// <summary> Get the string value corresponding to the given key, formatted with the given arguments.</summary>
@@ -71,10 +71,10 @@ namespace com.elrevia.starteam.gui.model
         /// <returns>an instance of ActionInfo</returns>
         public static ActionInfo getActionInfo(System.String key)
         {
-            var text = getResourceManager().GetString(key);
+            var text = com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
             // The tooltip is looked up under the same key with "_tooltip" appended. If no such key
             // exists, the tooltip is null.
-            var tooltip = getResourceManager().GetString(key + "_tooltip");
+            var tooltip = com.elrevia.starteam.gui.util.ResourceKeys.find(getResourceManager(), key + "_tooltip");
             return new ActionInfo(text, tooltip);
         }
     }

@@ -652,5 +652,19 @@ namespace com.elrevia.starteam.gui.model
 
         /// <summary> StarTeam column name for View column.</summary>
         public static readonly System.String VIEW_NAME_COLUMN_HEADING = "{620FD6E6-1A46-46C4-9C5D-7CE01F6B06B4}";
+        public static readonly System.String YES;
+        public static readonly System.String YES_TO_ALL;
+        public static readonly System.String NO;
+        public static readonly System.String NO_TO_ALL;
+
+        /// <summary>
+        /// A key whose value is not given is its own name.
+        /// </summary>
+        static ResIDs()
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(ResIDs).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                if (field.FieldType == typeof(System.String) && field.GetValue(null) == null)
+                    field.SetValue(null, field.Name);
+        }
     }
 }

@@ -60,6 +60,17 @@ namespace com.elrevia.starteam.gui.model
 			return Res.getString(ResIDs.REVISION_COLUMN_HEADING);
 		}
 
+		/// <summary>
+		/// The red arrow marks the row of the item the history is shown for.
+		/// </summary>
+		public virtual IconInfo getIcon(System.Object rowObject)
+		{
+			Item i = rowObject as Item;
+			if (i != null && m_sourceItem != null && i.getViewVersion() == m_sourceItem.getViewVersion())
+				return m_icon;
+			return null;
+		}
+
 		public virtual bool isBold(System.Object rowObject)
 		{
 			return false;

@@ -21,7 +21,7 @@ public class Res : ResIDs
 
 	public static String getString(String key)
 	{
-		return getResourceManager().GetString(key);
+		return com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
 	}
 
 	public static String formatKey(String key, Object[] args)
@@ -34,8 +34,8 @@ public class Res : ResIDs
 	/// </summary>
 	public static ActionInfo getActionInfo(String key)
 	{
-		String text = getResourceManager().GetString(key);
-		String tooltip = getResourceManager().GetString(key + "_tooltip");
+		String text = com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
+		String tooltip = com.elrevia.starteam.gui.util.ResourceKeys.find(getResourceManager(), key + "_tooltip");
 		return new ActionInfo(text, tooltip);
 	}
 }

@@ -32,12 +32,12 @@ public class RuntimeEnvironment
 		String name = Path.GetTempFileName();
 		String path = name + extension;
 		int cnt = 1;
-		while (File.Exists(path + ""))
+		while (System.IO.File.Exists(path + ""))
 		{
 			path = name + "-" + cnt + extension;
 			cnt++;
 		}
-		File.Move(name, path + "");
+		System.IO.File.Move(name, path + "");
 		return path;
 	}
 	

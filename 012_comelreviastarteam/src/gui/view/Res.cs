@@ -23,7 +23,7 @@ namespace com.elrevia.starteam.gui.view {
 		}
 
 		public static string getString(string key) {
-			return getResourceManager().GetString(key);
+			return com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
 		}
 
 		/// <summary>
@@ -39,8 +39,8 @@ namespace com.elrevia.starteam.gui.view {
 		/// "open_tooltip".
 		/// </summary>
 		public static ActionInfo getActionInfo(string key) {
-			string text = getResourceManager().GetString(key);
-			string description = getResourceManager().GetString(new java.lang.StringBuffer().append(key).append("_tooltip").ToString());
+			string text = com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
+			string description = com.elrevia.starteam.gui.util.ResourceKeys.find(getResourceManager(), new java.lang.StringBuffer().append(key).append("_tooltip").ToString());
 			return new ActionInfo(text, description);
 		}
 	}

@@ -51,6 +51,9 @@ namespace com.elrevia.starteam.gui.model.action
 		/// </summary>
 		
 		public abstract Items[] segregate(Items selection);
+
+		/// <summary> Whether the operation can act on one segregated group of items.</summary>
+		public abstract bool isEnabled(Items list);
 		
 		public abstract override System.String getID();
 

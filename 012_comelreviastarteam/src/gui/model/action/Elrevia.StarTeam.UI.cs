@@ -7,8 +7,8 @@ namespace com.elrevia.starteam.gui.model.action {
 		public override void  performAction(System.Object source, com.elrevia.starteam.gui.model.ErrorHandler handler) {
 			if (isEnabled(source, handler))
 			{
-				com.elrevia.starteam.gui.model.OperationListenerManager manager = com.elrevia.starteam.gui.model.OperationListenerManager.getManager();
-				manager.preHookItems(new com.elrevia.starteam.gui.model.PreItemsOpEvent(source, null, this));
+				com.elrevia.starteam.gui.model.action.OperationListenerManager manager = com.elrevia.starteam.gui.model.action.OperationListenerManager.getManager();
+				manager.preHookItems(new com.elrevia.starteam.gui.model.action.PreItemsOpEvent(source, null, this));
 				com.elrevia.starteam.gui.model.INewItemContext context = (com.elrevia.starteam.gui.model.INewItemContext) source;
 				com.quavavio.starteam.Folder folder = context.getFolder();
 				com.quavavio.starteam.Type type = context.getType();
@@ -20,7 +20,7 @@ namespace com.elrevia.starteam.gui.model.action {
 					// When this returns true, the creation has been handled elsewhere and this
 					// method returns at once. The finally block still fires postHookItems with a
 					// null collection, which keeps the pre and post hooks paired.
-					if (com.elrevia.starteam.gui.model.NewItemUtils.createNewItem(folder, null, type))
+					if (com.elrevia.starteam.gui.model.action.NewItemUtils.createNewItem(folder, null, type))
 					{
 						
 						return ;
@@ -30,8 +30,8 @@ namespace com.elrevia.starteam.gui.model.action {
 					{
 						com.elrevia.starteam.gui.model.ItemCollection cItems = new com.elrevia.starteam.gui.model.ItemCollection();
 						cItems.add(newItem);
-						manager.preSubHookItems(new com.elrevia.starteam.gui.model.PreItemsOpEvent(source, cItems, this));
-						com.elrevia.starteam.gui.model.DialogUtils.editItems(source, cItems, 0, false);
+						manager.preSubHookItems(new com.elrevia.starteam.gui.model.action.PreItemsOpEvent(source, cItems, this));
+						com.elrevia.starteam.gui.DialogUtils.editItems(source, cItems, 0, false);
 						// After the edit dialog, an item that is still new was not saved, which
 						// means the user cancelled. Only a saved item is added to the context and
 						// selected.
@@ -47,17 +47,17 @@ namespace com.elrevia.starteam.gui.model.action {
 							// On success the sub-hook is given null in the collection slot and the
 							// items are passed in the outer post-hook instead. On cancel the
 							// sub-hook receives the unsaved items in that slot.
-							manager.postSubHookItems(new com.elrevia.starteam.gui.model.PostItemsOpEvent(source, null, null, null, this));
+							manager.postSubHookItems(new com.elrevia.starteam.gui.model.action.PostItemsOpEvent(source, null, null, null, this));
 						}
 						else
-							manager.postSubHookItems(new com.elrevia.starteam.gui.model.PostItemsOpEvent(source, cItems, null, null, this));
+							manager.postSubHookItems(new com.elrevia.starteam.gui.model.action.PostItemsOpEvent(source, cItems, null, null, this));
 					}
 				}
 				finally
 				{
 					// This runs on every path after preHookItems, including early return and
 					// exceptions, so every pre-hook has a matching post-hook.
-					manager.postHookItems(new com.elrevia.starteam.gui.model.PostItemsOpEvent(source, postItemsHookCollection, null, null, this));
+					manager.postHookItems(new com.elrevia.starteam.gui.model.action.PostItemsOpEvent(source, postItemsHookCollection, null, null, this));
 				}
 			}
 		}
@@ -108,6 +108,7 @@ namespace com.elrevia.starteam.gui.model.action {
 		}
 		
 		public abstract void  performItemsAction(com.elrevia.starteam.gui.model.ItemContainer container, com.elrevia.starteam.gui.model.ErrorHandler h);
+		public abstract bool isEnabled(com.elrevia.starteam.gui.model.ItemContainer container, com.elrevia.starteam.gui.model.ErrorHandler h);
 		public abstract void  cleanup();
 		
 		public virtual bool isViewRO(com.quavavio.starteam.View view) {
@@ -145,16 +146,16 @@ namespace com.elrevia.starteam.gui.model.action {
 			com.quavavio.starteam.Items items = container.getSelectedItems();
 			if (items.size() != 1)
 				return ;
-			com.elrevia.starteam.gui.model.OperationListenerManager manager = com.elrevia.starteam.gui.model.OperationListenerManager.getManager();
-			manager.preSubHookItems(new com.elrevia.starteam.gui.model.PreItemsOpEvent(container, items, this));
-			System.String title = m_folder?com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.ResIDs.FOLDER_REFERENCES_DIALOG_TITLE):com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.ResIDs.REFERENCES_TITLE);
-			com.elrevia.starteam.gui.model.ItemReferenceTree refTree = new com.elrevia.starteam.gui.model.ItemReferenceTree();
+			com.elrevia.starteam.gui.model.action.OperationListenerManager manager = com.elrevia.starteam.gui.model.action.OperationListenerManager.getManager();
+			manager.preSubHookItems(new com.elrevia.starteam.gui.model.action.PreItemsOpEvent(container, items, this));
+			System.String title = m_folder?com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.action.ResIDs.FOLDER_REFERENCES_DIALOG_TITLE):com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.action.ResIDs.REFERENCES_TITLE);
+			com.elrevia.starteam.gui.ItemReferenceTree refTree = new com.elrevia.starteam.gui.ItemReferenceTree();
 			refTree.setItem(items.getAt(0));
-			com.elrevia.starteam.gui.model.DialogUtils.showOK(refTree, container, title);
+			com.elrevia.starteam.gui.DialogUtils.showOK(refTree, container, title);
 			// The whole selection, which is a single item here, is reported as successful once the
 			// dialog closes, whatever button closed it.
 			success.addAll(items);
-			manager.postSubHookItems(new com.elrevia.starteam.gui.model.PostItemsOpEvent(container, items, null, null, this));
+			manager.postSubHookItems(new com.elrevia.starteam.gui.model.action.PostItemsOpEvent(container, items, null, null, this));
 		}
 		
 		private static int getItemIndex(com.quavavio.starteam.Item item, com.quavavio.starteam.Items list) {
@@ -284,7 +285,7 @@ namespace com.elrevia.starteam.gui.model.action {
 		
 		public override bool doBulkOperation(com.elrevia.starteam.gui.model.ItemContainer container, com.quavavio.starteam.Items validItems, com.elrevia.starteam.gui.model.ErrorHandler h) {
 			com.quavavio.starteam.Items items = container.getSelectedItems();
-			com.elrevia.starteam.gui.model.ReportsComponent reportComp = new com.elrevia.starteam.gui.model.ReportsComponent();
+			com.elrevia.starteam.gui.ReportsComponent reportComp = new com.elrevia.starteam.gui.ReportsComponent();
 			if (container is com.elrevia.starteam.gui.model.IFilteredItems)
 			{
 				com.elrevia.starteam.gui.model.GroupNode[] nodes = ((com.elrevia.starteam.gui.model.IFilteredItems) container).getCurrentGrouping();
@@ -294,7 +295,7 @@ namespace com.elrevia.starteam.gui.model.action {
 				reportComp.setAllItems(container.getAllItems());
 				reportComp.setSelectedItems(items);
 				// The result is true only when the user confirms the report dialog.
-				return com.elrevia.starteam.gui.model.DialogUtils.showOKCancel(reportComp, reportComp, container, com.elrevia.starteam.gui.model.ReportsComponent.getDialogTitle(), reportComp);
+				return com.elrevia.starteam.gui.DialogUtils.showOKCancel(reportComp, reportComp, container, com.elrevia.starteam.gui.ReportsComponent.getDialogTitle(), reportComp);
 			}
 			return false;
 		}
@@ -343,6 +344,14 @@ namespace com.elrevia.starteam.gui.model.action {
 		public override System.String getID() {
 			return "starteam.item.selectall";
 		}
+		
+		/// <summary>
+		/// Selects every item of the container.
+		/// </summary>
+		public override void  performAction(System.Object context, com.elrevia.starteam.gui.model.ErrorHandler h) {
+			if (context is com.elrevia.starteam.gui.model.ItemContainer)
+				((com.elrevia.starteam.gui.model.ItemContainer) context).selectAll();
+		}
 	}
 	public class ItemSelectByLabelOp : com.elrevia.starteam.gui.model.action.ItemSelectOp {
 		private const System.String EMPTY_STRING = "";
@@ -361,9 +370,9 @@ namespace com.elrevia.starteam.gui.model.action {
 			// The view is taken from the first item only, on the assumption that every item in the
 			// container shares that view. The check above guarantees that index 0 exists.
 			com.quavavio.starteam.View view = allItems.getAt(0).getView();
-			com.elrevia.starteam.gui.model.SelectByLabelComponent comp = new com.elrevia.starteam.gui.model.SelectByLabelComponent();
+			com.elrevia.starteam.gui.SelectByLabelComponent comp = new com.elrevia.starteam.gui.SelectByLabelComponent();
 			comp.setView(view);
-			bool okClicked = com.elrevia.starteam.gui.model.DialogUtils.showOKCancel(comp, comp, container, comp.getDialogTitle(), comp);
+			bool okClicked = com.elrevia.starteam.gui.DialogUtils.showOKCancel(comp, comp, container, comp.getDialogTitle(), comp);
 			if (okClicked)
 			{
 				com.quavavio.starteam.Label lbl = comp.getLabel();
@@ -459,9 +468,9 @@ namespace com.elrevia.starteam.gui.model.action {
 			com.quavavio.starteam.Type type = container.getItemType();
 			if (type != null)
 			{
-				com.elrevia.starteam.gui.model.SelectByQueryComponent queryComp = new com.elrevia.starteam.gui.model.SelectByQueryComponent();
+				com.elrevia.starteam.gui.SelectByQueryComponent queryComp = new com.elrevia.starteam.gui.SelectByQueryComponent();
 				queryComp.setType(type);
-				bool okClicked = com.elrevia.starteam.gui.model.DialogUtils.showOKCancel(queryComp, queryComp, container, queryComp.getDialogTitle(), queryComp);
+				bool okClicked = com.elrevia.starteam.gui.DialogUtils.showOKCancel(queryComp, queryComp, container, queryComp.getDialogTitle(), queryComp);
 				if (okClicked)
 				{
 					com.quavavio.starteam.QueryInfo qinfo = queryComp.getQuery();
@@ -516,6 +525,20 @@ namespace com.elrevia.starteam.gui.model.action {
 		}
 		
 		public abstract com.quavavio.starteam.Items getItemsToSelect(com.elrevia.starteam.gui.model.ItemContainer container, com.elrevia.starteam.gui.model.ErrorHandler h, com.elrevia.starteam.gui.model.ItemCollection skipped);
+		
+		/// <summary>
+		/// The items getItemsToSelect picks become the container's selection; when it picks
+		/// nothing (a cancelled dialog) the selection stays.
+		/// </summary>
+		public override void  performAction(System.Object context, com.elrevia.starteam.gui.model.ErrorHandler h) {
+			if (!(context is com.elrevia.starteam.gui.model.ItemContainer))
+				return ;
+			com.elrevia.starteam.gui.model.ItemContainer container = (com.elrevia.starteam.gui.model.ItemContainer) context;
+			com.elrevia.starteam.gui.model.ItemCollection skipped = new com.elrevia.starteam.gui.model.ItemCollection();
+			com.quavavio.starteam.Items items = getItemsToSelect(container, h, skipped);
+			if (items != null)
+				container.setSelectedItems(items);
+		}
 		public abstract override System.String getID();
 	}
 	public class LabelAttachOp : com.elrevia.starteam.gui.model.action.LabelTreeOperation {
@@ -540,7 +563,7 @@ namespace com.elrevia.starteam.gui.model.action {
 			{
 				bool isFolder = revision is com.quavavio.starteam.Folder;
 				
-				com.elrevia.starteam.gui.model.ItemLabelComponent comp = new com.elrevia.starteam.gui.model.ItemLabelComponent();
+				com.elrevia.starteam.gui.ItemLabelComponent comp = new com.elrevia.starteam.gui.ItemLabelComponent();
 				comp.setView(revision.getView());
 				// Folders get the folder-scope options, while other items see labels only.
 				comp.setShowFolderScope(isFolder);
@@ -554,10 +577,10 @@ namespace com.elrevia.starteam.gui.model.action {
 				// These copies are handed to the validator, which runs when OK is pressed in the
 				// dialog.
 				bool finalIsFolder = isFolder;
-				com.elrevia.starteam.gui.model.ItemLabelComponent finalcomp = comp;
+				com.elrevia.starteam.gui.ItemLabelComponent finalcomp = comp;
 				com.elrevia.starteam.gui.model.InputValidator validator = new AttachLabelValidator(this, finalIsFolder, finalcomp, labelComponent);
 				
-				com.elrevia.starteam.gui.model.DialogUtils.showOKCancel(comp, labelComponent, com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.ResIDs.ATTACH_A_LABEL_TITLE), validator);
+				com.elrevia.starteam.gui.DialogUtils.showOKCancel(comp, labelComponent, com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.action.ResIDs.ATTACH_A_LABEL_TITLE), validator);
 			}
 		}
 		
@@ -565,7 +588,7 @@ namespace com.elrevia.starteam.gui.model.action {
 		{
 			private LabelAttachOp enclosingInstance;
 			public readonly bool finalIsFolder;
-			public readonly com.elrevia.starteam.gui.model.ItemLabelComponent finalcomp;
+			public readonly com.elrevia.starteam.gui.ItemLabelComponent finalcomp;
 			public readonly com.elrevia.starteam.gui.model.IItemLabels labelComponent;
 			
 			/// <summary>
@@ -586,7 +609,7 @@ namespace com.elrevia.starteam.gui.model.action {
 				}
 				return false;
 			}
-			public AttachLabelValidator(LabelAttachOp enclosingInstance, bool finalIsFolder, com.elrevia.starteam.gui.model.ItemLabelComponent finalcomp, com.elrevia.starteam.gui.model.IItemLabels labelComponent)
+			public AttachLabelValidator(LabelAttachOp enclosingInstance, bool finalIsFolder, com.elrevia.starteam.gui.ItemLabelComponent finalcomp, com.elrevia.starteam.gui.model.IItemLabels labelComponent)
 			{
 				this.enclosingInstance = enclosingInstance;
 				this.finalIsFolder = finalIsFolder;
@@ -632,7 +655,7 @@ namespace com.elrevia.starteam.gui.model.action {
 				com.quavavio.starteam.Item revision = labelComponent.getItem();
 				bool isFolder = revision is com.quavavio.starteam.Folder;
 				
-				com.elrevia.starteam.gui.model.DetachLabelComponent comp = new com.elrevia.starteam.gui.model.DetachLabelComponent();
+				com.elrevia.starteam.gui.DetachLabelComponent comp = new com.elrevia.starteam.gui.DetachLabelComponent();
 				comp.setLabel(lbl);
 				comp.setIsFolder(isFolder);
 				if (isFolder)
@@ -641,7 +664,7 @@ namespace com.elrevia.starteam.gui.model.action {
 					comp.setItem(revision);
 				bool finalIsFolder = isFolder;
 				com.elrevia.starteam.gui.model.InputValidator validator = new DetachLabelValidator(this, finalIsFolder, comp, labelComponent);
-				com.elrevia.starteam.gui.model.DialogUtils.showOKCancel(comp, labelComponent, com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.ResIDs.DETACH_A_LABEL_TITLE), validator);
+				com.elrevia.starteam.gui.DialogUtils.showOKCancel(comp, labelComponent, com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.action.ResIDs.DETACH_A_LABEL_TITLE), validator);
 			}
 		}
 		
@@ -649,7 +672,7 @@ namespace com.elrevia.starteam.gui.model.action {
 		{
 			private LabelDetachOp enclosingInstance;
 			public readonly bool finalIsFolder;
-			public readonly com.elrevia.starteam.gui.model.DetachLabelComponent comp;
+			public readonly com.elrevia.starteam.gui.DetachLabelComponent comp;
 			public readonly com.elrevia.starteam.gui.model.IItemLabels labelComponent;
 			
 			/// <summary>
@@ -665,7 +688,7 @@ namespace com.elrevia.starteam.gui.model.action {
 				labelComponent.structureChanged();
 				return true;
 			}
-			public DetachLabelValidator(LabelDetachOp enclosingInstance, bool finalIsFolder, com.elrevia.starteam.gui.model.DetachLabelComponent comp, com.elrevia.starteam.gui.model.IItemLabels labelComponent)
+			public DetachLabelValidator(LabelDetachOp enclosingInstance, bool finalIsFolder, com.elrevia.starteam.gui.DetachLabelComponent comp, com.elrevia.starteam.gui.model.IItemLabels labelComponent)
 			{
 				this.enclosingInstance = enclosingInstance;
 				this.finalIsFolder = finalIsFolder;
@@ -693,7 +716,7 @@ namespace com.elrevia.starteam.gui.model.action {
 			
 			com.quavavio.starteam.View view = revision.getView();
 			
-			com.elrevia.starteam.gui.model.NewLabelComponent comp = new com.elrevia.starteam.gui.model.NewLabelComponent();
+			com.elrevia.starteam.gui.NewLabelComponent comp = new com.elrevia.starteam.gui.NewLabelComponent();
 			bool isFolder = revision is com.quavavio.starteam.Folder;
 			comp.setView(view);
 			if (isFolder)
@@ -702,10 +725,10 @@ namespace com.elrevia.starteam.gui.model.action {
 				comp.setItem(revision);
 			comp.setIsFolder(isFolder);
 			
-			System.String title = com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.ResIDs.ATTACH_A_NEW_REVISION_LABEL_TITLE);
+			System.String title = com.elrevia.starteam.gui.model.Res.getString(com.elrevia.starteam.gui.model.action.ResIDs.ATTACH_A_NEW_REVISION_LABEL_TITLE);
 			
 			com.elrevia.starteam.gui.model.InputValidator validator = new NewLabelValidator(this, isFolder, comp);
-			bool ok = com.elrevia.starteam.gui.model.DialogUtils.showOKCancel(comp, labelComponent, title, validator);
+			bool ok = com.elrevia.starteam.gui.DialogUtils.showOKCancel(comp, labelComponent, title, validator);
 			// The tree is refreshed only when the dialog is confirmed, because NewLabelValidator
 			// does not refresh it itself.
 			if (ok)
@@ -718,7 +741,7 @@ namespace com.elrevia.starteam.gui.model.action {
 		{
 			private LabelNewOp enclosingInstance;
 			public readonly bool finalIsFolder;
-			public readonly com.elrevia.starteam.gui.model.NewLabelComponent comp;
+			public readonly com.elrevia.starteam.gui.NewLabelComponent comp;
 			
 			/// <summary>
 			/// Always returns true, so the dialog closes after the attach call whatever its
@@ -732,7 +755,7 @@ namespace com.elrevia.starteam.gui.model.action {
 					comp.attachItemsToNewLabel();
 				return true;
 			}
-			public NewLabelValidator(LabelNewOp enclosingInstance, bool finalIsFolder, com.elrevia.starteam.gui.model.NewLabelComponent comp)
+			public NewLabelValidator(LabelNewOp enclosingInstance, bool finalIsFolder, com.elrevia.starteam.gui.NewLabelComponent comp)
 			{
 				this.enclosingInstance = enclosingInstance;
 				this.finalIsFolder = finalIsFolder;
@@ -770,12 +793,12 @@ namespace com.elrevia.starteam.gui.model.action {
 		public override void  doLabelAction(com.elrevia.starteam.gui.model.IItemLabels labelComponent, com.quavavio.starteam.Label lbl, com.elrevia.starteam.gui.model.ErrorHandler handler) {
 			if (lbl != null)
 			{
-				com.elrevia.starteam.gui.model.LabelEditorComponent comp = new com.elrevia.starteam.gui.model.LabelEditorComponent();
+				com.elrevia.starteam.gui.LabelEditorComponent comp = new com.elrevia.starteam.gui.LabelEditorComponent();
 				comp.setLabel(lbl);
 				// The editor is disabled, so this dialog shows label properties read-only.
 				comp.disable();
-				System.String title = com.elrevia.starteam.gui.model.Res.formatKey(com.elrevia.starteam.gui.model.ResIDs.LABEL_READ_ONLY_TITLE, new System.Object[]{com.elrevia.starteam.gui.model.LabelTableModel.getLabelTypeDisplayName(lbl)});
-				com.elrevia.starteam.gui.model.DialogUtils.showOK(comp, labelComponent, title);
+				System.String title = com.elrevia.starteam.gui.model.Res.formatKey(com.elrevia.starteam.gui.model.action.ResIDs.LABEL_READ_ONLY_TITLE, new System.Object[]{com.elrevia.starteam.gui.model.LabelTableModel.getLabelTypeDisplayName(lbl)});
+				com.elrevia.starteam.gui.DialogUtils.showOK(comp, labelComponent, title);
 			}
 		}
 	}
@@ -810,6 +833,19 @@ namespace com.elrevia.starteam.gui.model.action {
 		public abstract bool applyToItem();
 		public abstract void  doItemAction(com.elrevia.starteam.gui.model.IItemLabels labelComponent, com.quavavio.starteam.Item revision, com.elrevia.starteam.gui.model.ErrorHandler handler);
 		public abstract void  doLabelAction(com.elrevia.starteam.gui.model.IItemLabels labelComponent, com.quavavio.starteam.Label label, com.elrevia.starteam.gui.model.ErrorHandler handler);
+		
+		/// <summary>
+		/// Acts on the one selected revision (applyToItem) or the one selected label.
+		/// </summary>
+		public override void  performAction(System.Object source, com.elrevia.starteam.gui.model.ErrorHandler handler) {
+			if (!isEnabled(source, handler))
+				return ;
+			com.elrevia.starteam.gui.model.IItemLabels labelSupport = (com.elrevia.starteam.gui.model.IItemLabels) source;
+			if (applyToItem())
+				doItemAction(labelSupport, labelSupport.getSelectedRevisions().getAt(0), handler);
+			else
+				doLabelAction(labelSupport, labelSupport.getSelectedLabels()[0], handler);
+		}
 		public abstract override System.String getID();
 	}
 	public class LinkCancelOp : com.elrevia.starteam.gui.model.action.BulkItemsOperation {

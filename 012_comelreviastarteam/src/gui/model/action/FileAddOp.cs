@@ -238,4 +238,28 @@ public class FileAddOp : MultiItemsOperation
 			throw new NestedException(nested);
 		}
 	}
+
+	/// <summary>
+	/// Asks for the add options (description, lock, EOL, process item) unless the operation was
+	/// made without a prompt; a cancelled dialog stops the operation.
+	/// </summary>
+	[JavaFlags(4)]
+	public override bool actionStarted(ItemContainer c, ErrorHandler h)
+	{
+		Items items = c.getSelectedItems();
+		m_selectionCount = items.size();
+		if (m_selectionCount == 0)
+			return false;
+		View view = items.getAt(0).getView();
+		if (m_prompt)
+		{
+			AddFileComponent comp = new AddFileComponent(view);
+			comp.setItems(items);
+			m_context = comp;
+			return DialogUtils.showOKCancel(comp, c, getOperationDisplayName(), comp);
+		}
+		bool markReadOnly = FileUtils.getProjectMarkUnlockedFilesReadOnly(view.getProject()) || FileUtils.getClientMarkUnlockedFilesReadOnly();
+		m_context = new NoPromptAddContext(this, StarTeamClientOptions.getDefault().getFilePerformEOLConversion(), markReadOnly);
+		return true;
+	}
 }

@@ -234,4 +234,37 @@ public class FileCheckinOp : MultiItemsOperation
 			throw new NestedException(nested);
 		}
 	}
+
+	/// <summary>
+	/// Files can be checked in, new ones too (they are added).
+	/// </summary>
+	[JavaFlags(4)]
+	public override bool isItemEnabled(Item item)
+	{
+		return item is File;
+	}
+
+	/// <summary>
+	/// Asks for the check-in options (comment, lock, force, EOL) unless the operation was made
+	/// without a prompt; a cancelled dialog stops the operation.
+	/// </summary>
+	[JavaFlags(4)]
+	public override bool actionStarted(ItemContainer c, ErrorHandler h)
+	{
+		Items items = c.getSelectedItems();
+		m_selectionCount = items.size();
+		if (m_selectionCount == 0)
+			return false;
+		View view = items.getAt(0).getView();
+		if (m_prompt)
+		{
+			CheckinFileComponent comp = new CheckinFileComponent(view);
+			comp.setItems(items);
+			m_context = comp;
+			return DialogUtils.showOKCancel(comp, c, getOperationDisplayName(), comp);
+		}
+		bool markReadOnly = FileUtils.getProjectMarkUnlockedFilesReadOnly(view.getProject()) || FileUtils.getClientMarkUnlockedFilesReadOnly();
+		m_context = new NoPromptCheckinContext(this, m_lockType, StarTeamClientOptions.getDefault().getFilePerformEOLConversion(), markReadOnly);
+		return true;
+	}
 }

@@ -33,6 +33,11 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 			errorHandler = handler;
 		}
 
+		public virtual void run()
+		{
+			owner.doItemAction(session, itemContainer, errorHandler, owner.getValidHandler(session, errorHandler));
+		}
+
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[JavaFlags(4227076)]
 		public virtual object MemberwiseClone()
@@ -58,6 +63,7 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 
 		[JavaFlags(0)]
 		public java.io.File m_file;
+
 
 		[JavaFlags(0)]
 		public java.io.OutputStream m_outStream;
@@ -140,6 +146,24 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 				return false;
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// A failed transfer leaves the working file as it was: the temp file goes.
+		/// </summary>
+		public virtual void abort()
+		{
+			try
+			{
+				if (m_outStream != null)
+					m_outStream.close();
+			}
+			catch (java.io.IOException)
+			{
+			}
+			m_outStream = null;
+			if (tempFile != null)
+				tempFile.delete();
 		}
 
 		public virtual void finish()
@@ -601,5 +625,60 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 		// "a.txt". The same folder keeps the rename on one volume. Only a path is returned;
 		// nothing is created on disk.
 		return new java.io.File(parent, "st-" + obj.GetHashCode() + "-" + num + name);
+	}
+
+	/// <summary>
+	/// Gathers every file of the selected folder and its subfolders that the pane's filter
+	/// query accepts, and checks them out with the default options.
+	/// </summary>
+	[JavaFlags(4)]
+	public override bool actionStarted(ItemContainer c, ErrorHandler h)
+	{
+		Folder root = ((IFolderSelection)c).getFolder();
+		if (root == null)
+			return false;
+		Filter filter = ((IFilteredItems)c).getFilter();
+		QueryInfo query = null;
+		if (filter != null)
+			foreach (QueryInfo q in filter.getType().getQueries())
+				if (q.getID() == filter.getQueryID())
+					query = q;
+		m_items = new ItemCollection();
+		getRecurseItems(root, m_items, query);
+		m_server = root.getServer();
+		View view = root.getView();
+		bool markReadOnly = FileUtils.getProjectMarkUnlockedFilesReadOnly(view.getProject()) || FileUtils.getClientMarkUnlockedFilesReadOnly();
+		m_context = new CachedCheckoutContext(FileUtils.createDefaultCheckoutContext(FileUtils.getDefaultCheckoutLock(), FileUtils.getClientTimestampNow(), FileUtils.getClientAutoEOL(), markReadOnly));
+		return m_items.size() > 0;
+	}
+
+	/// <summary>
+	/// Checks out each gathered file (not only the selection), then tells the container.
+	/// </summary>
+	[JavaFlags(4)]
+	public override void doItemAction(OperationControl progress, ItemContainer container, ErrorHandler h, ErrorHandler itemHandler)
+	{
+		ItemCollection successes = new ItemCollection();
+		ItemCollection failures = new ItemCollection();
+		try
+		{
+			for (int i = 0; i < m_items.size(); i++)
+			{
+				if (progress != null && progress.isCanceled())
+					break;
+				Item item = m_items.getAt(i);
+				if (progress != null)
+					progress.next(getItemDisplayName(item));
+				if (performSingleItemAction(item, i == m_items.size() - 1, container, progress, getValidHandler(progress, itemHandler)) == OperationStatus.SUCCEEDED)
+					successes.add(item);
+				else
+					failures.add(item);
+			}
+			actionEnded(container, new PostItemsOpEvent(container, successes, failures, new ItemCollection(), this), h);
+		}
+		finally
+		{
+			cleanup();
+		}
 	}
 }

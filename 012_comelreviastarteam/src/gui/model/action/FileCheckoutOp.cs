@@ -352,6 +352,21 @@ namespace com.elrevia.starteam.gui.model.action  {
             }
 
             /// <summary>
+            /// A failed transfer leaves the working file as it was: the temp file goes.
+            /// </summary>
+            public virtual void  abort()  {
+                try  {
+                    if (m_outStream != null)
+                        m_outStream.close();
+                }
+                catch (java.io.IOException)  {
+                }
+                m_outStream = null;
+                if (tempFile != null)
+                    tempFile.delete();
+            }
+
+            /// <summary>
             /// Lock type 0 makes the file read-only; types 1 and 2 make it writable; any other
             /// value leaves it as it is.
             /// </summary>
@@ -418,6 +433,26 @@ namespace com.elrevia.starteam.gui.model.action  {
             }
 
             private FileCheckoutOp op;
+
+            /// <summary>
+            /// The files go through the cache agent when one serves this server; otherwise (as
+            /// here, where none can be found) each is checked out from the server.
+            /// </summary>
+            public virtual void run()  {
+                op.m_control = progress;
+                Items items = container.getSelectedItems();
+                if (items.size() > 0)  {
+                    op.m_server = items.getAt(0).getServer();
+                    op.m_serverGUID = op.m_server.getRepositoryID().ToString();
+                    com.elrevia.starteam.cacheagent.CacheRequestList list = op.setupCacheAgent(items, h);
+                    if (list != null && list.getMD5Count() == items.size() && op.m_cacheClient.fetchRequestList(op.m_serverGUID, list, op))  {
+                        op.actionEnded(container, new PostItemsOpEvent(container, items, null, null, op), h);
+                        op.cleanup();
+                        return;
+                    }
+                }
+                op.doItemAction(progress, container, h, op.getValidHandler(progress, h));
+            }
         }
 
         private const string EMPTY = "";

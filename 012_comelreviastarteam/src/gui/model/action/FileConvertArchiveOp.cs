@@ -68,5 +68,20 @@ namespace com.elrevia.starteam.gui.model.action  {
         }
 
         public ConvertArchiveComponent m_convert;
-    }
+    
+        /// <summary>
+        /// Converts one file's archive as the dialog chose: on an older server to the chosen
+        /// storage (deltas, compression), otherwise to the native archive format.
+        /// </summary>
+        public override int  performSingleItemAction(com.quavavio.starteam.Item item, bool last, ItemContainer container, OperationControl progress, ErrorHandler h)  {
+            if (item == null || !(item is com.quavavio.starteam.File))
+                return OperationStatus.FAILED;
+            com.quavavio.starteam.File file = (com.quavavio.starteam.File)item;
+            if (m_convert.isPreVaultIIServer())
+                file.convertArchive(m_convert.storeDeltas(), m_convert.getCompression());
+            else
+                file.convertToNativeIIArchive(m_convert.deleteOldArchives());
+            return OperationStatus.SUCCEEDED;
+        }
+}
 }

@@ -96,6 +96,13 @@ namespace com.elrevia.starteam.gui.model.action {
             return opts.getFileClearLocksOnCheckIn() ? LOCK_NOT_LOCKED : LOCK_NONE_OVERRIDE;
         }
 
+        /// <summary>
+        /// A project that requires locks for check-in keeps unlocked working files read-only.
+        /// </summary>
+        public static bool getProjectMarkUnlockedFilesReadOnly(Project project) {
+            return project != null && project.isRequireLockForCheckin();
+        }
+
         public static bool getClientMarkUnlockedFilesReadOnly() {
             StarTeamClientOptions opts = StarTeamClientOptions.getDefault();
             opts.reloadIfNeeded();

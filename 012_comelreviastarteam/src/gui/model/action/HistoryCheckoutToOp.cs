@@ -98,5 +98,39 @@ namespace com.elrevia.starteam.gui.model.action
 		{
 			return "";
 		}
-	}
+	
+		/// <summary>
+		/// Writes the chosen revision to the path the dialog names, with the chosen line ends
+		/// for a text file.
+		/// </summary>
+		public override int performSingleItemAction(com.quavavio.starteam.Item item, bool last, ItemContainer container, OperationControl progress, ErrorHandler h)
+		{
+			if (item == null || !(item is com.quavavio.starteam.File))
+				return OperationStatus.FAILED;
+			com.quavavio.starteam.File file = (com.quavavio.starteam.File) item;
+			try
+			{
+				java.io.File target = new java.io.File(m_checkout.getPath());
+				java.io.File parent = target.getParentFile();
+				if (parent != null && !parent.exists())
+					parent.mkdirs();
+				java.io.OutputStream output = new java.io.BufferedOutputStream(new java.io.FileOutputStream(target));
+				if (!file.isBinary() && m_checkout.getEOL() != null)
+					output = new com.elrevia.starteam.cacheagent.EOLOutputStream(output, m_checkout.getEOL());
+				try
+				{
+					file.checkoutToStream(output, 0, false);
+				}
+				finally
+				{
+					output.close();
+				}
+			}
+			catch (java.io.IOException e)
+			{
+				throw new NestedException(e);
+			}
+			return OperationStatus.SUCCEEDED;
+		}
+}
 }

@@ -41,7 +41,7 @@ namespace com.elrevia.starteam.gui.model.action {
         }
         [com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
         [com.ms.vjsharp.cor.JavaFlags(4227076)]
-        public override object MemberwiseClone() {
+        public new object MemberwiseClone() {
             com.ms.vjsharp.lang.ObjectImpl.clone(this);
             return base.MemberwiseClone();
         }

@@ -78,6 +78,16 @@ namespace com.elrevia.starteam.gui.model.action {
             return base.isEnabled(c, h);
         }
         
+        /// <summary>
+        /// Starts with empty answer caches; each item is confirmed as it is deleted.
+        /// </summary>
+        [com.ms.vjsharp.cor.JavaFlags(4)]
+        public override bool actionStarted(ItemContainer c, ErrorHandler h) {
+            m_ignoreKeys = new java.util.Hashtable();
+            m_deleteWorkingKeys = new java.util.Hashtable();
+            return true;
+        }
+        
         [com.ms.vjsharp.cor.JavaFlags(4)]
         public override bool isItemEnabled(com.quavavio.starteam.Item item) {
             return true;

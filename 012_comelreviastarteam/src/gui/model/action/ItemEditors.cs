@@ -411,6 +411,10 @@ namespace com.quavavio.starteam.gui.basic
         /// </summary>
         void setReadOnly(bool @readonly);
         bool isReadOnly();
+        /// <summary>
+        /// The handler the editor reports its errors to.
+        /// </summary>
+        void setErrorHandler(com.elrevia.starteam.gui.model.ErrorHandler handler);
     }
 }
 

@@ -10,6 +10,8 @@ namespace com.elrevia.starteam.gui.model.action
     {
         public abstract void performLinksAction(ILinkContainer container, ErrorHandler h);
 
+        public abstract bool isEnabled(ILinkContainer container, ErrorHandler h);
+
         public abstract override string getID();
 
         public LinkOperation() { }

@@ -1,9 +1,9 @@
 using vjsharp = System;
 using System.Windows.Forms;
 using com.ms.vjsharp.cor;
-using starteam = com.quavavio.starteam;
 namespace com.elrevia.starteam.gui.model.action
 {
+	using starteam = com.quavavio.starteam;
 	public abstract partial class MultiItemsOperation:ItemOperation
 	{
 		/// <summary> Returns true if a progress dialog should be used with the
@@ -247,6 +247,10 @@ namespace com.elrevia.starteam.gui.model.action
                 opProgress_Renamed = progress;
                 container_Renamed = container;
                 h_Renamed = h;
+            }
+            public virtual void run()
+            {
+                outerMultiItemsOperation.doItemAction(opProgress_Renamed, container_Renamed, h_Renamed, outerMultiItemsOperation.getValidHandler(opProgress_Renamed, h_Renamed));
             }
             [JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
             [JavaFlags(4227076)]

@@ -1,9 +1,9 @@
 using vjsharp = System;
 using System.Windows.Forms;
 using com.ms.vjsharp.cor;
-using starteam = com.quavavio.starteam;
 namespace com.elrevia.starteam.gui.model.action
 {
+	using starteam = com.quavavio.starteam;
 	/// <summary>
 	/// Thin wrapper that creates a new item of the given type under a folder or parent item.
 	/// </summary>

@@ -2,9 +2,9 @@ using vjsharp = System;
 using System.Windows.Forms;
 using com.ms.vjsharp.cor;
 using com.quavavio.util;
-using starteam = com.quavavio.starteam;
 namespace com.elrevia.starteam.gui.model.action
 {
+	using starteam = com.quavavio.starteam;
 	/// <summary>
 	/// Base for operations keyed by the identifier from getID; performAction and isEnabled take an
 	/// untyped source and must tolerate objects they cannot handle.

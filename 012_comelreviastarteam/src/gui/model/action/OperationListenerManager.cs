@@ -1,9 +1,9 @@
 using vjsharp = System;
 using System.Windows.Forms;
 using com.ms.vjsharp.cor;
-using starteam = com.quavavio.starteam;
 namespace com.elrevia.starteam.gui.model.action
 {
+	using starteam = com.quavavio.starteam;
 	public class OperationListenerManager
 	{
 		/// <summary>
@@ -53,6 +53,42 @@ namespace com.elrevia.starteam.gui.model.action
 			m_itemListeners.removeElement(listen);
 		}
 		
+		/// <summary> Tells each listener, in the order added, that an operation is about to run.</summary>
+		public virtual void  preHookItems(PreItemsOpEvent ev)
+		{
+			if (m_itemListeners == null)
+				return ;
+			for (int i = 0; i < m_itemListeners.size(); i++)
+				((ItemsOperationListener) m_itemListeners.elementAt(i)).preHook(ev);
+		}
+		
+		/// <summary> Tells each listener that an operation has ended.</summary>
+		public virtual void  postHookItems(PostItemsOpEvent ev)
+		{
+			if (m_itemListeners == null)
+				return ;
+			for (int i = 0; i < m_itemListeners.size(); i++)
+				((ItemsOperationListener) m_itemListeners.elementAt(i)).postHook(ev);
+		}
+		
+		/// <summary> Tells each listener that an operation is about to act on a chunk of items.</summary>
+		public virtual void  preSubHookItems(PreItemsOpEvent ev)
+		{
+			if (m_itemListeners == null)
+				return ;
+			for (int i = 0; i < m_itemListeners.size(); i++)
+				((ItemsOperationListener) m_itemListeners.elementAt(i)).preSubHook(ev);
+		}
+		
+		/// <summary> Tells each listener that an operation has acted on a chunk of items.</summary>
+		public virtual void  postSubHookItems(PostItemsOpEvent ev)
+		{
+			if (m_itemListeners == null)
+				return ;
+			for (int i = 0; i < m_itemListeners.size(); i++)
+				((ItemsOperationListener) m_itemListeners.elementAt(i)).postSubHook(ev);
+		}
+		
 		private OperationListenerManager()
 		{
 			m_itemListeners = null;
@@ -72,7 +108,7 @@ namespace com.elrevia.starteam.gui.model.action
 		}
 		
 		private static OperationListenerManager m_singleton;
-		private static readonly System.Object sync;
+		private static readonly System.Object sync = new System.Object();
 		private java.util.Vector m_itemListeners;
 	}
 }

@@ -2,9 +2,9 @@ using vjsharp = System;
 using System.Windows.Forms;
 using com.ms.vjsharp.cor;
 using com.elrevia.starteam.gui.model.action;
-using starteam = com.quavavio.starteam;
 namespace com.elrevia.starteam.gui.model.action
 {
+	using starteam = com.quavavio.starteam;
 	/// <summary>
 	/// Sent after an operation with its items split into succeeded, failed and skipped sets.
 	/// </summary>
@@ -32,7 +32,7 @@ namespace com.elrevia.starteam.gui.model.action
 		
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[JavaFlags(4227076)]
-		public override System.Object MemberwiseClone()
+		public new System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();

@@ -2,9 +2,9 @@ using vjsharp = System;
 using System.Windows.Forms;
 using com.ms.vjsharp.cor;
 using com.elrevia.starteam.gui.model.action;
-using starteam = com.quavavio.starteam;
 namespace com.elrevia.starteam.gui.model.action
 {
+	using starteam = com.quavavio.starteam;
 	/// <summary>
 	/// Sent before an operation runs, carrying the selected items and the operation.
 	/// </summary>
@@ -22,7 +22,7 @@ namespace com.elrevia.starteam.gui.model.action
 		
 		[JavaFlags(4227076)]
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-		public override System.Object MemberwiseClone()
+		public new System.Object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();

@@ -4,9 +4,9 @@ using com.ms.vjsharp.cor;
 using com.elrevia.starteam.gui.model;
 using com.elrevia.starteam.gui.model.action;
 using com.quavavio.util;
-using starteam = com.quavavio.starteam;
 namespace com.elrevia.starteam.gui.model.action
 {
+	using starteam = com.quavavio.starteam;
 	public class ProcessItemSet:MultiItemsOperation
 	{
 		[JavaFlags(4)]

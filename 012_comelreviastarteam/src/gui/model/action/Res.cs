@@ -27,7 +27,7 @@ namespace com.elrevia.starteam.gui.model.action
         private static ResourceManager manager;
 		public static System.String getString(System.String key)
 		{
-			return getResourceManager().GetString(key);
+			return com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
 		}
 		
 		public static System.String formatKey(System.String key, System.Object[] args)
@@ -39,9 +39,9 @@ namespace com.elrevia.starteam.gui.model.action
 
         public static ActionInfo getActionInfo(System.String key)
         {
-            System.String name = getResourceManager().GetString(key);
+            System.String name = com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
             // Tooltip text is looked up under the action key plus "_tooltip".
-            System.String tooltip = getResourceManager().GetString(new java.lang.StringBuffer().append(key).append("_tooltip").ToString());
+            System.String tooltip = com.elrevia.starteam.gui.util.ResourceKeys.find(getResourceManager(), new java.lang.StringBuffer().append(key).append("_tooltip").ToString());
             return new ActionInfo(name, tooltip);
         }
 	}

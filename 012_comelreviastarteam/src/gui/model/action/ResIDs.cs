@@ -253,5 +253,15 @@ namespace com.elrevia.starteam.gui.model.action
         public ResIDs()
         {
         }
+    
+        /// <summary>
+        /// A key whose value is not given is its own name.
+        /// </summary>
+        static ResIDs()
+        {
+            foreach (System.Reflection.FieldInfo field in typeof(ResIDs).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                if (field.FieldType == typeof(System.String) && field.GetValue(null) == null)
+                    field.SetValue(null, field.Name);
+        }
     }
 }

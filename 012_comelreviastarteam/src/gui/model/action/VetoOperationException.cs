@@ -29,14 +29,14 @@ namespace com.elrevia.starteam.gui.model.action
 		/// <summary>
 		/// False means the cancel is silent.
 		/// </summary>
-		public override bool displayError()
+		public virtual bool displayError()
 		{
 			return m_display;
 		}
 
 		[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
 		[JavaFlags(4227076)]
-		public override object MemberwiseClone()
+		public new object MemberwiseClone()
 		{
 			com.ms.vjsharp.lang.ObjectImpl.clone(this);
 			return base.MemberwiseClone();

@@ -18,8 +18,8 @@ public class AttributeDictionary
 	/// Used as the composite format for the exception thrown when a type has no attribute map. The
 	/// placeholder {0} receives the type.
 	/// </summary>
-	private const System.String BAD_ELEMENT_FORMAT = "Bad element type: {0}";
-	private const System.String BAD_ELEMENT = "Bad element type";
+	private const string BAD_ELEMENT_FORMAT = "Bad element type: {0}";
+	private const string BAD_ELEMENT = "Bad element type";
 	/// <summary>
 	/// Filled once by initAttribTagMap. It is read only through getAttribByTag.
 	/// </summary>
@@ -40,7 +40,7 @@ public class AttributeDictionary
 	/// Returns null for a tag that names no element type. Tags are matched exactly as produced by
 	/// each type's ToString when the map was filled.
 	/// </summary>
-	static public ElementInfo.ElementType getTypeByTag(System.String tag)
+	static public ElementInfo.ElementType getTypeByTag(string tag)
 	{
 		if (!AttributeDictionary.m_inited)
 			AttributeDictionary.initDictionary();
@@ -120,7 +120,7 @@ public class AttributeDictionary
 	/// Returns null when the tag is not in the tag map. Otherwise it returns the attribute stored
 	/// for that tag.
 	/// </summary>
-	static public ElementInfo.ElementAttribute getAttribByTag(System.String tag)
+	static public ElementInfo.ElementAttribute getAttribByTag(string tag)
 	{
 		if (!AttributeDictionary.m_inited)
 			AttributeDictionary.initDictionary();
@@ -145,9 +145,9 @@ public class AttributeDictionary
 		java.util.Hashtable map = (java.util.Hashtable) AttributeDictionary.m_AttribsByTypes.get(type);
 		if (map == null)
 		{
-			System.Object[] args = new System.Object[1];
+			object[] args = new object[1];
 			args[0] = type;
-			throw new RuntimeException(System.String.Format(AttributeDictionary.BAD_ELEMENT_FORMAT, args));
+			throw new RuntimeException(string.Format(AttributeDictionary.BAD_ELEMENT_FORMAT, args));
 		}
 		
 		// The array is sized from the map, so every slot is filled exactly once. An empty map
@@ -1147,7 +1147,7 @@ public class AttributeDictionary
 	/// </throws>
 	[com.ms.vjsharp.cor.JavaFlags(4227076)]
 	[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")]
-	public virtual System.Object MemberwiseClone()
+	public virtual object MemberwiseClone()
 	{
 		// This call is made for the check it performs. Its return value is discarded, and the copy
 		// comes from base.MemberwiseClone.
@@ -1161,7 +1161,7 @@ public class AttributeDictionary
 	/// <returns> a string representation of the object.
 	/// </returns>
 	[com.ms.vjsharp.cor.JavaFlags(4227073)]
-	public override System.String ToString()
+	public override string ToString()
 	{
 		// Produces the class name, an at-sign and the hexadecimal hash code, as described above.
 		return ObjectImpl.jloToString(this);

@@ -45,7 +45,7 @@ namespace com.elrevia.starteam.gui.model.customlayout
         /// enumeration, not the order the attributes were set in.
         /// </summary>
         [JavaThrownExceptions("1;java/io/IOException;")]
-        public override void serialize(java.io.BufferedWriter out_Renamed)
+        public virtual void serialize(java.io.BufferedWriter out_Renamed)
         {
             out_Renamed.write("<" + m_type.getName());
             java.util.Enumeration keys = m_Attributes.keys();

@@ -12,6 +12,28 @@ namespace com.elrevia.starteam.gui.model.customlayout
         public const string PROJECTS_FOLDER_NAME = "Projects";
         
         /// <summary>
+        /// The custom layout of the item's type: the type's layout file in the extensions
+        /// project, kept in a cache folder under the user's home by its MD5 and read from there.
+        /// Null when the server has no such project or layout.
+        /// </summary>
+        public static ElementInfo findRendererInfo(com.quavavio.starteam.Item item)
+        {
+            com.quavavio.starteam.Folder folder = getExtensionsProjectsFolder(item.getServer());
+            if (folder == null)
+                return null;
+            refreshFolder(folder);
+            com.quavavio.starteam.File layout = locateLayoutFile(folder, item.getType());
+            if (layout == null)
+                return null;
+            java.io.File dir = new java.io.File(java.lang.System.getProperty(USER_HOME), CACHE_DIR_NAME);
+            dir.mkdirs();
+            java.io.File cached = new java.io.File(dir, fileName(layout.getMD5()));
+            if (!cached.exists())
+                layout.checkoutTo(cached, 0, false, false, false);
+            return new DialogRuntimeInfo(cached).getLayoutInfo();
+        }
+
+        /// <summary>
         /// Returns the Projects folder at the root of the default view of the extensions project.
         /// Returns null if the server lacks the product code, the project or the folder. Names
         /// match exactly, and the first match wins.

@@ -11,6 +11,26 @@ namespace com.elrevia.starteam.gui.model.sort
         private sbyte[][] m_scratch;
         private bool m_ascending;
         
+        /// <summary>
+        /// A missing value sorts as an empty array.
+        /// </summary>
+        public ByteArrayCollection(ItemCollection list, GroupSortInfo info, Property prop) : 
+                base(list, info, prop)
+        {
+            m_ascending = info.isAscending();
+            int len = this.length();
+            this.m_dest = new sbyte[len][];
+            this.m_scratch = new sbyte[len][];
+            for (int i = 0; i < len; i++)
+            {
+                sbyte[] val_Renamed = (sbyte[])list.getAt(i).getByProperty(prop);
+                if (val_Renamed == null)
+                    val_Renamed = new sbyte[0];
+                m_dest[i] = val_Renamed;
+                m_scratch[i] = val_Renamed;
+            }
+        }
+        
         public override void  swap(int x, int y)
         {
             sbyte[] temp = m_dest[x];

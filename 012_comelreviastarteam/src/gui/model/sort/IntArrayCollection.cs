@@ -10,6 +10,26 @@ namespace com.elrevia.starteam.gui.model.sort
         private int[][] m_scratch;
         private bool m_ascending;
         
+        /// <summary>
+        /// A missing value sorts as an empty array.
+        /// </summary>
+        public IntArrayCollection(ItemCollection list, GroupSortInfo info, Property prop) : 
+                base(list, info, prop)
+        {
+            m_ascending = info.isAscending();
+            int len = this.length();
+            this.m_dest = new int[len][];
+            this.m_scratch = new int[len][];
+            for (int i = 0; i < len; i++)
+            {
+                int[] val_Renamed = (int[])list.getAt(i).getByProperty(prop);
+                if (val_Renamed == null)
+                    val_Renamed = new int[0];
+                m_dest[i] = val_Renamed;
+                m_scratch[i] = val_Renamed;
+            }
+        }
+        
         public override void  swap(int x, int y)
         {
             int[] temp = m_dest[x];

@@ -1,14 +1,14 @@
 using System;
-using com.elrevia.tormelin.gui.model.action;
+using com.elrevia.starteam.gui.model.action;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	/// <summary>
 	/// Settings panel that gathers the options for adding files and hands them out through
 	/// AddFileContext. isValidInput must run before getRevisionLabel is read, because the label is
 	/// only built there.
 	/// </summary>
-	public class AddFileComponent : FormLayoutControl, com.elrevia.tormelin.gui.model.action.AddFileContext, com.elrevia.tormelin.gui.model.InputValidator
+	public class AddFileComponent : FormLayoutControl, com.elrevia.starteam.gui.model.action.AddFileContext, com.elrevia.starteam.gui.model.InputValidator
     {
         private const String EMPTY_STRING = "";
         private const String REQ_DISABLED = "Disabled";
@@ -125,7 +125,7 @@ namespace com.elrevia.tormelin.gui
 
 		/**
 		 * @param processItem
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#setProcessItem(com.quavavio.starteam.Item)
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#setProcessItem(com.quavavio.starteam.Item)
 		 */
 		public virtual void setProcessItem(com.quavavio.starteam.Item processItem) 
 		{
@@ -143,12 +143,12 @@ namespace com.elrevia.tormelin.gui
 				
 			// This also runs when processItem is null, so the name shown is whatever
 			// ProcessItem.getProcessItemName gives for null.
-			txtProcess.Text = com.elrevia.tormelin.gui.model.ProcessItem.getProcessItemName(processItem);
+			txtProcess.Text = com.elrevia.starteam.gui.model.ProcessItem.getProcessItemName(processItem);
 		} 
 
 		/**
 		 * @param items
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#setItems(com.quavavio.starteam.Items)
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#setItems(com.quavavio.starteam.Items)
 		 */
 		public virtual void setItems(com.quavavio.starteam.Items items) 
 		{
@@ -157,7 +157,7 @@ namespace com.elrevia.tormelin.gui
 
 		/**
 		 * @param processRules
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#setProcessRules(boolean)
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#setProcessRules(boolean)
 		 */
 		public virtual void setProcessRules(bool processRules) 
 		{
@@ -170,7 +170,7 @@ namespace com.elrevia.tormelin.gui
 		} 
         /**
          * @return
-         * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getProcessRules()
+         * @see com.elrevia.starteam.gui.model.action.AddFileContext#getProcessRules()
          */
         public virtual bool getProcessRules()
         {
@@ -178,7 +178,7 @@ namespace com.elrevia.tormelin.gui
         }
         /**
 		 * @param updateStatus
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#setUpdateStatus(boolean)
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#setUpdateStatus(boolean)
 		 */
 		public virtual void setUpdateStatus(bool updateStatus) 
 		{
@@ -186,7 +186,7 @@ namespace com.elrevia.tormelin.gui
 		} 
 		/**
 		 * @param convertEOL
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#setConvertEOL(boolean)
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#setConvertEOL(boolean)
 		 */
 		public virtual void setConvertEOL(bool convertEOL) 
 		{
@@ -195,7 +195,7 @@ namespace com.elrevia.tormelin.gui
 		}
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getDescription()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getDescription()
 		 */
 		public virtual String getDescription() 
 		{
@@ -207,7 +207,7 @@ namespace com.elrevia.tormelin.gui
 		} 
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getReason()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getReason()
 		 */
 		public virtual String getReason() 
 		{
@@ -215,7 +215,7 @@ namespace com.elrevia.tormelin.gui
 		} 
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getLockStatus()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getLockStatus()
 		 */
 		public virtual int getLockStatus() 
 		{
@@ -232,7 +232,7 @@ namespace com.elrevia.tormelin.gui
 		} 
         /**
          * @return
-         * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getRevisionLabel()
+         * @see com.elrevia.starteam.gui.model.action.AddFileContext#getRevisionLabel()
          */
         public virtual com.quavavio.starteam.Label getRevisionLabel()
         {
@@ -242,7 +242,7 @@ namespace com.elrevia.tormelin.gui
         }
         /**
          * @return
-         * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getDeleteWorkingFiles()
+         * @see com.elrevia.starteam.gui.model.action.AddFileContext#getDeleteWorkingFiles()
          */
         public virtual bool getDeleteWorkingFiles()
         {
@@ -251,7 +251,7 @@ namespace com.elrevia.tormelin.gui
 
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getConvertEOL()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getConvertEOL()
 		 */
 		public virtual bool getConvertEOL() 
 		{
@@ -261,7 +261,7 @@ namespace com.elrevia.tormelin.gui
 		} 
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getUpdateStatus()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getUpdateStatus()
 		 */
 		public virtual bool getUpdateStatus() 
 		{
@@ -269,7 +269,7 @@ namespace com.elrevia.tormelin.gui
 		} 
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getProcessItem()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getProcessItem()
 		 */
 		public virtual com.quavavio.starteam.Item getProcessItem() 
 		{
@@ -277,7 +277,7 @@ namespace com.elrevia.tormelin.gui
 		} 
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getLinkProcessItem()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getLinkProcessItem()
 		 */
 		public virtual bool getLinkProcessItem() 
 		{
@@ -285,7 +285,7 @@ namespace com.elrevia.tormelin.gui
 		} 
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getMarkProcessItemFixed()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getMarkProcessItemFixed()
 		 */
 		public virtual bool getMarkProcessItemFixed() 
 		{
@@ -293,7 +293,7 @@ namespace com.elrevia.tormelin.gui
 		} 
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getFileEncoding()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getFileEncoding()
 		 */
 		public virtual String getFileEncoding() 
 		{
@@ -304,7 +304,7 @@ namespace com.elrevia.tormelin.gui
 
 		/**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.action.AddFileContext#getMarkUnlockedFilesReadOnly()
+		 * @see com.elrevia.starteam.gui.model.action.AddFileContext#getMarkUnlockedFilesReadOnly()
 		 */
 		public virtual bool getMarkUnlockedFilesReadOnly() 
 		{
@@ -502,8 +502,8 @@ namespace com.elrevia.tormelin.gui
 	            this.lblEncoding.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 
 	            this.cmbEncoding = new EncodingChooser();
-	            this.cmbEncoding.setEncodings(com.elrevia.tormelin.util.Encoding.getSupportedEncodings());
-	            this.cmbEncoding.setSelectedEncoding(com.elrevia.tormelin.util.Encoding.getDefaultTormeLinEncoding());
+	            this.cmbEncoding.setEncodings(com.elrevia.starteam.util.Encoding.getSupportedEncodings());
+	            this.cmbEncoding.setSelectedEncoding(com.elrevia.starteam.util.Encoding.getDefaultStarTeamEncoding());
 	            this.cmbEncoding.Name = "cmbEncoding";
 
 	            // 
@@ -551,7 +551,7 @@ namespace com.elrevia.tormelin.gui
 		#endregion
         /**
 		 * @return
-		 * @see com.elrevia.tormelin.gui.model.InputValidator#isValidInput()
+		 * @see com.elrevia.starteam.gui.model.InputValidator#isValidInput()
 		 */
 		public virtual bool isValidInput()
 		{
@@ -636,9 +636,9 @@ namespace com.elrevia.tormelin.gui
                     com.quavavio.starteam.Item processItem = processItemComponent.getProcessItem();
                     // The chosen item is also handed to ProcessItem.setProcessItem, which is the
                     // call that can raise the IOException caught below.
-                    com.elrevia.tormelin.gui.model.ProcessItem.setProcessItem(processItem);
+                    com.elrevia.starteam.gui.model.ProcessItem.setProcessItem(processItem);
                     m_processItem = processItem;
-                    txtProcess.Text = com.elrevia.tormelin.gui.model.ProcessItem.getProcessItemName(m_processItem);                   
+                    txtProcess.Text = com.elrevia.starteam.gui.model.ProcessItem.getProcessItemName(m_processItem);                   
                 }
                 catch(java.io.IOException e0)
                 {

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	/// <summary>
 	/// Wizard page with a banner strip across the top that holds a title and subtitle, and a center
@@ -25,7 +25,7 @@ namespace com.elrevia.tormelin.gui
 			{
 				// If the banner image cannot be loaded, banner stays null. The panel then keeps
 				// its default size and paints nothing.
-				banner = com.elrevia.tormelin.gui.IconCache.getIcon(new com.elrevia.tormelin.gui.view.IconInfo("wizardbanner.gif"));
+				banner = com.elrevia.starteam.gui.IconCache.getIcon(new com.elrevia.starteam.gui.view.IconInfo("wizardbanner.gif"));
 			}
 			catch(System.Exception e)
 			{			
@@ -58,7 +58,7 @@ namespace com.elrevia.tormelin.gui
 
 			bannerEngine.SetEnabled(this.bannerPanel, true);
 			bannerEngine.setConstraints("titleLabel.left=form.left+24, titleLabel.top=form.top+12, subLabel.left=form.left+48, subLabel.top=titleLabel.bottom+6");
-			com.elrevia.tormelin.gui.TabOrder.setTabOrder("titleLabel, subLabel", bannerPanel);
+			com.elrevia.starteam.gui.TabOrder.setTabOrder("titleLabel, subLabel", bannerPanel);
 			
 			engine.SetEnabled(this, true);
 			engine.setConstraints("bannerPanel.left=form.left, bannerPanel.top=form.top, " +

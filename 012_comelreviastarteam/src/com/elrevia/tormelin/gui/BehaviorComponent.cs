@@ -1,6 +1,6 @@
 using System;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	/*
 	 * BehaviorComponent handles the UI for a user to specify how items should
@@ -14,7 +14,7 @@ namespace com.elrevia.tormelin.gui
 	 * the items, and the view may be older than the newest view.
 	 */
 	[com.ms.vjsharp.cor.JavaInterfaces("1;com/elrevia/tormelin/gui/model/IButtonExtension;")]
-	public class BehaviorComponent : FormLayoutPanel, com.elrevia.tormelin.gui.model.IButtonExtension
+	public class BehaviorComponent : FormLayoutPanel, com.elrevia.starteam.gui.model.IButtonExtension
 	{
 		private const string EMPTY = "";
 		
@@ -40,38 +40,38 @@ namespace com.elrevia.tormelin.gui
 			this.InitializeComponent();
 			// The model must include revisions before the first redisplay hands it a view and
 			// configuration.
-			com.elrevia.tormelin.gui.model.ViewConfigModel model = m_viewConfig.getModel();
+			com.elrevia.starteam.gui.model.ViewConfigModel model = m_viewConfig.getModel();
 			model.setIncludeRevisions(true);
 			this.redisplayContents();
 		}
 		
 		/* Set the item(s) for which we are to display control options. */
-		public override void setItems(com.quavavio.starteam.Items items)
+		public virtual void setItems(com.quavavio.starteam.Items items)
 		{
 			m_items = items;
 			this.redisplayContents();
 		}
 		
 		/* Returns the item(s) being operated upon. */
-		public override com.quavavio.starteam.Items getItems()
+		public virtual com.quavavio.starteam.Items getItems()
 		{
 			return m_items;
 		}
 
 		/* Returns the current view configuration. */
-		public override com.quavavio.starteam.ViewConfiguration getViewConfiguration()
+		public virtual com.quavavio.starteam.ViewConfiguration getViewConfiguration()
 		{
 			return m_viewConfig.getModel().getViewConfiguration();
 		}
 
 		/* Returns true if the configuration is changed. */
-		public override bool isConfigurationChanged()
+		public virtual bool isConfigurationChanged()
 		{
-			return com.elrevia.tormelin.gui.model.BehaviorModel.isConfigurationChanged(m_initialConfig, this.getViewConfiguration());
+			return com.elrevia.starteam.gui.model.BehaviorModel.isConfigurationChanged(m_initialConfig, this.getViewConfiguration());
 		}
 
 		/* Returns true if branching has changed. */
-		public override bool isBranchChanged()
+		public virtual bool isBranchChanged()
 		{
 			// Compares against the state captured at the last redisplay, so a later setItems
 			// resets what counts as a change.
@@ -81,19 +81,19 @@ namespace com.elrevia.tormelin.gui
 		/* Returns true if changes to the item should be branched when
 		 * committed.
 		 */
-		public override bool getBranchOnChange()
+		public virtual bool getBranchOnChange()
 		{
 			// A disabled box reports false even if it is still checked, so items that cannot
 			// branch are never asked to branch.
 			return (m_branchItem.Checked && m_branchItem.Enabled) ? true : false;
 		}
 		
-		public override bool getBranchEnabled()
+		public virtual bool getBranchEnabled()
 		{
 			return m_branchItem.Enabled;
 		}
 		
-		public override bool getApplyFolderTree()
+		public virtual bool getApplyFolderTree()
 		{
 			// The check box keeps its last state while hidden; this guard stops a stale tick from
 			// applying to a non-folder selection.
@@ -124,7 +124,7 @@ namespace com.elrevia.tormelin.gui
 				// Only the first item decides the branch-in-progress case and the view,
 				// configuration and frozen state shown for the whole selection.
 				com.quavavio.starteam.ItemBehavior behavior = m_items.getAt(0).getBehavior();
-				if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.BRANCH_IN_PROGRESS)
+				if (behavior.getBranchState() == com.quavavio.starteam.ItemBehavior.BRANCH_STATE_NOT_SUPPORTED)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.ITEM_DOESNT_SUPPORT_BRANCHING_NOTE);
 					// In-progress branches are not considered Main Branch items.
@@ -140,7 +140,7 @@ namespace com.elrevia.tormelin.gui
 						com.quavavio.starteam.ItemBehavior behavior2 = m_items.getAt(i).getBehavior();
 						// The box starts checked if any one item would branch on change, even when
 						// the others would not.
-						if (behavior2.getBranchState() == com.quavavio.starteam.BranchStates.COULD_BRANCH && behavior2.getBranchOnChange())
+						if (behavior2.getBranchState() == com.quavavio.starteam.ItemBehavior.BRANCH_STATE_BRANCHABLE && behavior2.getBranchOnChange())
 						{
 							initialBranchState = true;
 							// This states that at least one of the items will get
@@ -150,22 +150,22 @@ namespace com.elrevia.tormelin.gui
 						}
 					}
 				}
-				else if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.COULD_BRANCH)
+				else if (behavior.getBranchState() == com.quavavio.starteam.ItemBehavior.BRANCH_STATE_BRANCHABLE)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.CHECK_BOX_TO_BRANCH_WHEN_MODIFIED_NOTE);
 					branchPossible = true;
 					initialBranchState = behavior.getBranchOnChange();
 				}
-				else if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.NO_BRANCH && m_items.getAt(0) is com.quavavio.starteam.Folder)
+				else if (behavior.getBranchState() == com.quavavio.starteam.ItemBehavior.BRANCH_STATE_ROOT && m_items.getAt(0) is com.quavavio.starteam.Folder)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.CHECK_BOX_TO_BRANCH_WHEN_MODIFIED_NOTE);
 					branchPossible = true;
 				}
-				else if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.NO_BRANCH)
+				else if (behavior.getBranchState() == com.quavavio.starteam.ItemBehavior.BRANCH_STATE_ROOT)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.MAIN_BRANCH_OF_ITEM_NOTE);
 				}
-				else if (behavior.getBranchState() == com.quavavio.starteam.BranchStates.IS_BRANCH)
+				else if (behavior.getBranchState() == com.quavavio.starteam.ItemBehavior.BRANCH_STATE_BRANCHED)
 				{
 					m_modifyTop.Text = Res.getString(ResIDs.ITEM_ALREADY_BRANCHED_NOTE);
 				}
@@ -188,7 +188,7 @@ namespace com.elrevia.tormelin.gui
 			// Captured before the model is updated so isConfigurationChanged compares against what
 			// was loaded here.
 			m_initialConfig = config;
-			com.elrevia.tormelin.gui.model.ViewConfigModel model = m_viewConfig.getModel();
+			com.elrevia.starteam.gui.model.ViewConfigModel model = m_viewConfig.getModel();
 			model.setView(view);
 			model.setViewConfiguration(config);
 			m_branchItem.Enabled = branchPossible;
@@ -220,7 +220,7 @@ namespace com.elrevia.tormelin.gui
             TabOrder.setTabOrder("m_tabbedPane", this);
 		}
 		
-		public override object getButtonExtension()
+		public virtual object getButtonExtension()
 		{
 			// The folder-tree box is handed to the host as a button extension; it is added to this
 			// panel, not to a tab page.
@@ -231,19 +231,19 @@ namespace com.elrevia.tormelin.gui
 		{
 			this.m_folderTree = new System.Windows.Forms.CheckBox();
 			this.m_branchItem = new System.Windows.Forms.CheckBox();
-			this.m_modifyTop = com.elrevia.tormelin.gui.ButtonFactory.createTextBoxNote(this);
-			this.m_configTop = com.elrevia.tormelin.gui.ButtonFactory.createTextBoxNote(this);
-			this.m_configMid = com.elrevia.tormelin.gui.ButtonFactory.createTextBoxNote(this);
-			this.m_notes = com.elrevia.tormelin.gui.ButtonFactory.createTextBoxNote(this);
+			this.m_modifyTop = com.elrevia.starteam.gui.ButtonFactory.createTextBoxNote(this);
+			this.m_configTop = com.elrevia.starteam.gui.ButtonFactory.createTextBoxNote(this);
+			this.m_configMid = com.elrevia.starteam.gui.ButtonFactory.createTextBoxNote(this);
+			this.m_notes = com.elrevia.starteam.gui.ButtonFactory.createTextBoxNote(this);
 			this.m_tabbedPane = new System.Windows.Forms.TabControl();
 			this.m_modifyPage = new FormLayoutTabPage();
 			this.m_configPage = new FormLayoutTabPage();
-			this.m_viewConfig = new com.elrevia.tormelin.gui.ViewConfigComponent();
+			this.m_viewConfig = new com.elrevia.starteam.gui.ViewConfigComponent();
 			this.SuspendLayout();
 			this.m_folderTree.Name = "m_folderTree";
-			this.m_folderTree.Text = com.elrevia.tormelin.gui.Res.getActionInfo(ResIDs.BEHAVIOR_DIALOG_ENTIRE_FOLDER_TREE_CHECKBOX_ACTION).getText();
+			this.m_folderTree.Text = com.elrevia.starteam.gui.Res.getActionInfo(ResIDs.BEHAVIOR_DIALOG_ENTIRE_FOLDER_TREE_CHECKBOX_ACTION).getText();
 			this.m_branchItem.Name = "m_branchItem";
-			this.m_branchItem.Text = com.elrevia.tormelin.gui.Res.getActionInfo(ResIDs.BEHAVIOR_DIALOG_BRANCH_ON_CHANGE_CHECKBOX_ACTION).getText();
+			this.m_branchItem.Text = com.elrevia.starteam.gui.Res.getActionInfo(ResIDs.BEHAVIOR_DIALOG_BRANCH_ON_CHANGE_CHECKBOX_ACTION).getText();
 			this.m_modifyTop.Name = "m_modifyTop";
 			this.m_modifyTop.Multiline = true;
 			this.m_modifyTop.BackColor = this.BackColor;
@@ -268,14 +268,14 @@ namespace com.elrevia.tormelin.gui
 			this.m_notes.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			this.m_notes.ReadOnly = true;
 			this.m_notes.Size = new System.Drawing.Size(100, 40);
-			this.m_notes.Text = com.elrevia.tormelin.gui.Res.getString(ResIDs.SHARE_LINK_ACTIVE_NOTE);
+			this.m_notes.Text = com.elrevia.starteam.gui.Res.getString(ResIDs.SHARE_LINK_ACTIVE_NOTE);
 			this.m_tabbedPane.Name = "m_tabbedPane";
 			this.m_modifyPage.Name = "m_modifyPage";
-			this.m_modifyPage.Text = com.elrevia.tormelin.gui.Res.getString(ResIDs.MODIFY_TAB_NAME);
+			this.m_modifyPage.Text = com.elrevia.starteam.gui.Res.getString(ResIDs.MODIFY_TAB_NAME);
 			this.m_configPage.Name = "m_configPage";
-			this.m_configPage.Text = com.elrevia.tormelin.gui.Res.getString(ResIDs.CONFIGURATION_TAB_NAME);
+			this.m_configPage.Text = com.elrevia.starteam.gui.Res.getString(ResIDs.CONFIGURATION_TAB_NAME);
 			this.m_viewConfig.Name = "m_viewConfig";
-			this.m_viewConfig.Text = com.elrevia.tormelin.gui.Res.getString(ResIDs.CONFIGURATION_TITLE_BORDER);
+			this.m_viewConfig.Text = com.elrevia.starteam.gui.Res.getString(ResIDs.CONFIGURATION_TITLE_BORDER);
 			this.m_modifyPage.Controls.Add(this.m_modifyTop);
 			this.m_modifyPage.Controls.Add(this.m_branchItem);
 			this.m_configPage.Controls.Add(this.m_configTop);

@@ -1,6 +1,6 @@
 using System;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	/*
 	 * This component handles the UI for reviewing and editing changes between
@@ -27,14 +27,14 @@ namespace com.elrevia.tormelin.gui
 		public BinaryMergeComponent()
 		{
 			this.InitializeComponent();
-            com.elrevia.tormelin.gui.ButtonFactory.configureLabel(this.sourceLabel, Res.getActionInfo(ResIDs.FILE_METHOD_SOURCE_LABEL_ACTION));
-            com.elrevia.tormelin.gui.ButtonFactory.configureLabel(this.targetLabel, Res.getActionInfo(ResIDs.FILE_METHOD_TARGET_LABEL_ACTION));
-            com.elrevia.tormelin.gui.ButtonFactory.configureLabel(this.mergeLabel, Res.getActionInfo(ResIDs.FILE_METHOD_MERGE_RESULTS_LABEL_ACTION));
+            com.elrevia.starteam.gui.ButtonFactory.configureLabel(this.sourceLabel, Res.getActionInfo(ResIDs.FILE_METHOD_SOURCE_LABEL_ACTION));
+            com.elrevia.starteam.gui.ButtonFactory.configureLabel(this.targetLabel, Res.getActionInfo(ResIDs.FILE_METHOD_TARGET_LABEL_ACTION));
+            com.elrevia.starteam.gui.ButtonFactory.configureLabel(this.mergeLabel, Res.getActionInfo(ResIDs.FILE_METHOD_MERGE_RESULTS_LABEL_ACTION));
             // Until setChangedInfo runs the status reads the status format filled with an empty
             // string.
-            com.elrevia.tormelin.gui.ButtonFactory.configureLabel(this.statusField, Res.getActionInfo(ResIDs.FILE_METHOD_STATUS_LABEL_ACTION), new object[] {BinaryMergeComponent.EMPTY_STRING});
-            com.elrevia.tormelin.gui.ButtonFactory.configureRadioButton(this.useSourceBox, Res.getActionInfo(ResIDs.FILE_METHOD_SOURCE_CONTENTS_CHECKBOX_ACTION));
-			com.elrevia.tormelin.gui.ButtonFactory.configureRadioButton(this.useTargetBox, Res.getActionInfo(ResIDs.FILE_METHOD_TARGET_CONTENTS_LABEL_ACTION));
+            com.elrevia.starteam.gui.ButtonFactory.configureLabel(this.statusField, Res.getActionInfo(ResIDs.FILE_METHOD_STATUS_LABEL_ACTION), new object[] {BinaryMergeComponent.EMPTY_STRING});
+            com.elrevia.starteam.gui.ButtonFactory.configureRadioButton(this.useSourceBox, Res.getActionInfo(ResIDs.FILE_METHOD_SOURCE_CONTENTS_CHECKBOX_ACTION));
+			com.elrevia.starteam.gui.ButtonFactory.configureRadioButton(this.useTargetBox, Res.getActionInfo(ResIDs.FILE_METHOD_TARGET_CONTENTS_LABEL_ACTION));
 			// These constraints position the controls, in place of the designer locations below.
 			this.setConstraints("sourceLabel.left=form.left+6, sourceLabel.top=form.top+6, sourceField.left=sourceLabel.right+6," + 
 				"sourceField.right=form.right-6, sourceField.top=sourceLabel.center," + 
@@ -129,26 +129,26 @@ namespace com.elrevia.tormelin.gui
 		#endregion
 
 		/* See if we need to keep the source file or not. */
-		public override bool keepSourceFile()
+		public virtual bool keepSourceFile()
 		{
 			// Only the source button is read; the two buttons are set as a pair in setChangedInfo.
 			return useSourceBox.Checked;
 		}	
 
 		/* Display the source revision label. */
-		public override void setSourceFileTitle(string title)
+		public virtual void setSourceFileTitle(string title)
 		{
 			sourceField.Text = title;
 		}
 
 		/* Display the target revision label. */
-		public override void setTargetFileTitle(string title)
+		public virtual void setTargetFileTitle(string title)
 		{
 			targetField.Text = title;
 		}
 
 		/* Display the change information. */
-		public override void setChangedInfo(bool sourceChanged, bool targetChanged)
+		public virtual void setChangedInfo(bool sourceChanged, bool targetChanged)
 		{
 			// Source wins whenever it changed, even if the target changed too; otherwise the
 			// target is kept, including when neither changed.
@@ -178,7 +178,7 @@ namespace com.elrevia.tormelin.gui
 				preferSource = false;
 			}
 			// Rebuilds the status text from the format so the change note fills its placeholder.
-			com.elrevia.tormelin.gui.ButtonFactory.configureLabel(this.statusField, Res.getActionInfo(ResIDs.FILE_METHOD_STATUS_LABEL_ACTION), new object[] {changeInfo});
+			com.elrevia.starteam.gui.ButtonFactory.configureLabel(this.statusField, Res.getActionInfo(ResIDs.FILE_METHOD_STATUS_LABEL_ACTION), new object[] {changeInfo});
 			// Both buttons are set explicitly so exactly one is selected after each call.
 			useSourceBox.Checked = preferSource;
 			useTargetBox.Checked = !preferSource;

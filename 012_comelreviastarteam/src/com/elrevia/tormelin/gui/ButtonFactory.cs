@@ -1,6 +1,6 @@
 using System;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	/* This utility class configures a bunch of common UI components of
 	 * various types.
@@ -17,7 +17,7 @@ namespace com.elrevia.tormelin.gui
 		}
 		
 		/* Format a label's text from the given action info and keys. */
-		public static void configureLabel(System.Windows.Forms.Label label, com.elrevia.tormelin.gui.model.action.ActionInfo info, System.Object[] keys)
+		public static void configureLabel(System.Windows.Forms.Label label, com.elrevia.starteam.gui.model.action.ActionInfo info, System.Object[] keys)
 		{
 			System.String str = null;
 			
@@ -32,25 +32,25 @@ namespace com.elrevia.tormelin.gui
 		}
 		
 		/* Set a label's text from the given action info. */
-		public static void configureLabel(System.Windows.Forms.Label label, com.elrevia.tormelin.gui.model.action.ActionInfo info)
+		public static void configureLabel(System.Windows.Forms.Label label, com.elrevia.starteam.gui.model.action.ActionInfo info)
 		{
 			label.Text = info.getText();
 		}
 		
 		/* Set a button's text from the given action info. */
-		public static void configureButton(System.Windows.Forms.Button label, com.elrevia.tormelin.gui.model.action.ActionInfo info)
+		public static void configureButton(System.Windows.Forms.Button label, com.elrevia.starteam.gui.model.action.ActionInfo info)
 		{
 			label.Text = info.getText();
 		}
 		
 		/* Set a check box's text from the given action info. */
-		public static void configureButton(System.Windows.Forms.CheckBox label, com.elrevia.tormelin.gui.model.action.ActionInfo info)
+		public static void configureButton(System.Windows.Forms.CheckBox label, com.elrevia.starteam.gui.model.action.ActionInfo info)
 		{
 			label.Text = info.getText();
 		}
 		
 		/* Set a radio button's text from the given action info. */
-		public static void configureRadioButton(System.Windows.Forms.RadioButton label, com.elrevia.tormelin.gui.model.action.ActionInfo info)
+		public static void configureRadioButton(System.Windows.Forms.RadioButton label, com.elrevia.starteam.gui.model.action.ActionInfo info)
 		{
 			label.Text = info.getText();
 		}

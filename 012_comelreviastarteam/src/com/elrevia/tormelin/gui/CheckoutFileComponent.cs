@@ -1,6 +1,6 @@
-namespace com.elrevia.tormelin.gui {
+namespace com.elrevia.starteam.gui {
 
-public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl, com.elrevia.tormelin.gui.model.action.CheckoutContext {
+public class CheckoutFileComponent : com.elrevia.starteam.gui.FormLayoutControl, com.elrevia.starteam.gui.model.action.CheckoutContext {
     private const string EMPTY_STRING = "";
     private const string LF = "\n";
     private const string CR = "\r";
@@ -14,24 +14,24 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
     private System.Windows.Forms.RadioButton nonExclusiveRadio;
     private System.Windows.Forms.RadioButton keepRadio;
     private System.Windows.Forms.Button advancedBtn;
-    private com.elrevia.tormelin.gui.ViewConfigComponent viewConfig;
+    private com.elrevia.starteam.gui.ViewConfigComponent viewConfig;
     private bool m_tsn = true;
     private bool m_updateStatus = true;
     private System.String m_eol;
-    private com.elrevia.tormelin.gui.FormLayoutGroup locationGrp;
+    private com.elrevia.starteam.gui.FormLayoutGroup locationGrp;
     private System.Windows.Forms.RadioButton workingRadio;
     private System.Windows.Forms.RadioButton otherRadio;
-    private com.elrevia.tormelin.gui.SizableTextBox overrideText;
+    private com.elrevia.starteam.gui.SizableTextBox overrideText;
     private System.Windows.Forms.Button browseBtn;
-    private com.elrevia.tormelin.gui.FormLayoutGroup eolGrp;
+    private com.elrevia.starteam.gui.FormLayoutGroup eolGrp;
     private System.Windows.Forms.RadioButton noneRadio;
     private System.Windows.Forms.RadioButton crlfRadio;
     private System.Windows.Forms.RadioButton lfRadio;
     private System.Windows.Forms.RadioButton crRadio;
     private System.Windows.Forms.Label lblEncoding;
-    private com.elrevia.tormelin.gui.EncodingChooser cmbEncoding;
+    private com.elrevia.starteam.gui.EncodingChooser cmbEncoding;
     private bool m_markUnlockedFilesRO;
-    private com.elrevia.tormelin.gui.OkCancelDialog advancedDialog;
+    private com.elrevia.starteam.gui.OkCancelDialog advancedDialog;
     private bool m_readOnlyView;
     private System.ComponentModel.Container components;
 
@@ -58,7 +58,7 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
         try {
             // True when either the project or the client setting asks for unlocked files to be
             // marked read-only. If reading either setting throws, the flag stays false.
-            this.m_markUnlockedFilesRO = !(!com.elrevia.tormelin.gui.model.action.FileUtils.getProjectMarkUnlockedFilesReadOnly(view.getProject()) && !com.elrevia.tormelin.gui.model.action.FileUtils.getClientMarkUnlockedFilesReadOnly())?false:true;
+            this.m_markUnlockedFilesRO = !(!com.elrevia.starteam.gui.model.action.FileUtils.getProjectMarkUnlockedFilesReadOnly(view.getProject()) && !com.elrevia.starteam.gui.model.action.FileUtils.getClientMarkUnlockedFilesReadOnly())?false:true;
         }
         catch (System.Exception) {}
         // InitializeAdvanced must run after InitializeComponent and before the defaults below,
@@ -71,8 +71,8 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
         // fills the space between chkForce and lblLock, so the reference panel grows with the
         // form.
         this.setConstraints("chkForce.left=form.left,chkForce.top=form.top,chkStats.left=chkForce.right+6, chkStats.top=form.top, advancedBtn.left=form.left,advancedBtn.bottom=form.bottom,unlockedRadio.left=lblLock.left+12,unlockedRadio.bottom=advancedBtn.top-12,exclusiveRadio.left=unlockedRadio.right,exclusiveRadio.top=unlockedRadio.top,nonExclusiveRadio.left=exclusiveRadio.right,nonExclusiveRadio.top=unlockedRadio.top,keepRadio.left=nonExclusiveRadio.right,keepRadio.top=unlockedRadio.top,lblLock.left=form.left,lblLock.bottom=unlockedRadio.top-6,viewConfig.left=form.left,viewConfig.top=chkForce.bottom+12,viewConfig.right=form.right,viewConfig.bottom=lblLock.top-12");
-        com.elrevia.tormelin.gui.TabOrder.setTabOrder("chkForce, chkStats, viewConfig, lblLock, unlockedRadio, exclusiveRadio, nonExclusiveRadio, keepRadio, advancedBtn", this);
-        com.elrevia.tormelin.gui.model.ViewConfigModel model = new com.elrevia.tormelin.gui.model.ViewConfigModel();
+        com.elrevia.starteam.gui.TabOrder.setTabOrder("chkForce, chkStats, viewConfig, lblLock, unlockedRadio, exclusiveRadio, nonExclusiveRadio, keepRadio, advancedBtn", this);
+        com.elrevia.starteam.gui.model.ViewConfigModel model = new com.elrevia.starteam.gui.model.ViewConfigModel();
         model.setView(view);
         model.setIncludeRevisions(true);
         this.viewConfig.setModel(model);
@@ -106,7 +106,7 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
         this.nonExclusiveRadio = new System.Windows.Forms.RadioButton();
         this.keepRadio = new System.Windows.Forms.RadioButton();
         this.advancedBtn = new System.Windows.Forms.Button();
-        this.viewConfig = new com.elrevia.tormelin.gui.ViewConfigComponent();
+        this.viewConfig = new com.elrevia.starteam.gui.ViewConfigComponent();
         this.SuspendLayout();
         // chkForce
         this.chkForce.Location = new System.Drawing.Point(8, 16);
@@ -179,7 +179,7 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
     /// openings, and Dispose releases it.
     /// </summary>
     private void InitializeAdvanced() {
-        this.locationGrp = new com.elrevia.tormelin.gui.FormLayoutGroup();
+        this.locationGrp = new com.elrevia.starteam.gui.FormLayoutGroup();
         this.locationGrp.Name = "locationGrp";
         this.locationGrp.Text = Res.getString(ResIDs.CHECKOUT_CONTEXT_TO_LOCATION_BORDER);
         this.workingRadio = new System.Windows.Forms.RadioButton();
@@ -192,14 +192,14 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
         this.otherRadio.Name = "otherRadio";
         this.otherRadio.Text = Res.getActionInfo(ResIDs.CHECKOUT_CONTEXT_TO_CHECKBOX_ACTION).getText();
         this.otherRadio.CheckedChanged += new System.EventHandler(this.changeWorking);
-        this.overrideText = new com.elrevia.tormelin.gui.SizableTextBox();
+        this.overrideText = new com.elrevia.starteam.gui.SizableTextBox();
         this.overrideText.Name = "overrideText";
         this.overrideText.Text = "";
         this.browseBtn = new System.Windows.Forms.Button();
         this.browseBtn.Name = "browseBtn";
         this.browseBtn.Text = Res.getActionInfo(ResIDs.CHECKOUT_CONTEXT_BROWSE_BUTTON_ACTION).getText();
         this.browseBtn.Click += new System.EventHandler(this.browseBtn_Click);
-        this.eolGrp = new com.elrevia.tormelin.gui.FormLayoutGroup();
+        this.eolGrp = new com.elrevia.starteam.gui.FormLayoutGroup();
         this.eolGrp.Name = "eolGrp";
         this.eolGrp.Text = Res.getString(ResIDs.CHECKOUT_CONTEXT_EOL_CONVERSION_BORDER);
         this.noneRadio = new System.Windows.Forms.RadioButton();
@@ -218,7 +218,7 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
         this.lblEncoding.Name = "lblEncoding";
         this.lblEncoding.Text = Res.getActionInfo(ResIDs.CHECKOUT_FILE_ENCODING_LABEL).getText();
         this.lblEncoding.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-        this.cmbEncoding = new com.elrevia.tormelin.gui.EncodingChooser();
+        this.cmbEncoding = new com.elrevia.starteam.gui.EncodingChooser();
         this.cmbEncoding.Name = "cmbEncoding";
         FormLayoutControl advancedPanel = new FormLayoutControl();
         this.locationGrp.Controls.Add(this.workingRadio);
@@ -234,13 +234,13 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
         advancedPanel.Controls.Add(this.lblEncoding);
         advancedPanel.Controls.Add(this.cmbEncoding);
         this.locationGrp.setConstraints("workingRadio.top=form.top+18,workingRadio.left=form.left+6,otherRadio.top=workingRadio.bottom+6,otherRadio.left=form.left+6,overrideText.left=otherRadio.left+6,overrideText.top=otherRadio.bottom,overrideText.right=browseBtn.left-6,browseBtn.top=overrideText.center,browseBtn.right=form.right-6");
-        com.elrevia.tormelin.gui.TabOrder.setTabOrder("workingRadio, otherRadio, overrideText, browseBtn", this.locationGrp);
+        com.elrevia.starteam.gui.TabOrder.setTabOrder("workingRadio, otherRadio, overrideText, browseBtn", this.locationGrp);
         this.eolGrp.setConstraints("noneRadio.top=form.top+18,noneRadio.left=form.left+6,crlfRadio.top=noneRadio.bottom,crlfRadio.left=form.left+6,lfRadio.top=crlfRadio.bottom,lfRadio.left=form.left+6,crRadio.top=lfRadio.bottom,crRadio.left=form.left+6");
-        com.elrevia.tormelin.gui.TabOrder.setTabOrder("noneRadio, crlfRadio, lfRadio, crRadio", this.eolGrp);
+        com.elrevia.starteam.gui.TabOrder.setTabOrder("noneRadio, crlfRadio, lfRadio, crRadio", this.eolGrp);
         // cmbEncoding.right appears twice. Which value wins depends on how setConstraints resolves
         // repeated keys.
         advancedPanel.setConstraints("locationGrp.left=form.left,locationGrp.top=form.top,locationGrp.right=form.right,eolGrp.left=form.left,eolGrp.top=locationGrp.bottom+12,eolGrp.right=form.right,cmbEncoding.top=eolGrp.bottom+12,cmbEncoding.right=form.80%,lblEncoding.top=cmbEncoding.top,lblEncoding.bottom=cmbEncoding.bottom,lblEncoding.left=form.left,cmbEncoding.left=lblEncoding.right+6,cmbEncoding.right=form.right-6");
-        com.elrevia.tormelin.gui.TabOrder.setTabOrder("locationGrp, eolGrp, lblEncoding, cmbEncoding", advancedPanel);
+        com.elrevia.starteam.gui.TabOrder.setTabOrder("locationGrp, eolGrp, lblEncoding, cmbEncoding", advancedPanel);
 
         this.advancedDialog = new OkCancelDialog(Res.getString(ResIDs.ADVANCED_OPTIONS_DIALOG_TITLE));
         this.advancedDialog.addCenterControl(advancedPanel);
@@ -339,14 +339,14 @@ public class CheckoutFileComponent : com.elrevia.tormelin.gui.FormLayoutControl,
     /// </summary>
     public virtual void setEOL(System.String eol) {
         this.m_eol = eol;
-        System.String eolDisplay = com.elrevia.tormelin.gui.model.SDKDisplayNames.getEOLDisplay(this.m_eol);
-        if (eolDisplay.Equals(com.elrevia.tormelin.gui.model.SDKDisplayNames.getCRLFName())) {
+        System.String eolDisplay = com.elrevia.starteam.gui.model.SDKDisplayNames.getEOLDisplay(this.m_eol);
+        if (eolDisplay.Equals(com.elrevia.starteam.gui.model.SDKDisplayNames.getCRLFName())) {
             this.crlfRadio.Checked = true;
         }
-        else if (eolDisplay.Equals(com.elrevia.tormelin.gui.model.SDKDisplayNames.getCRName())) {
+        else if (eolDisplay.Equals(com.elrevia.starteam.gui.model.SDKDisplayNames.getCRName())) {
             this.crRadio.Checked = true;
         }
-        else if (eolDisplay.Equals(com.elrevia.tormelin.gui.model.SDKDisplayNames.getLFName())) {
+        else if (eolDisplay.Equals(com.elrevia.starteam.gui.model.SDKDisplayNames.getLFName())) {
             this.lfRadio.Checked = true;
         }
         else {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	/// <summary> * A simple multi-line text area.  The borderstyle is set to none,
 	/// the editable attribute is disabled.  The display is designed to look like

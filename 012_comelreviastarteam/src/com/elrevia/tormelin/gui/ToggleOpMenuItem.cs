@@ -1,7 +1,7 @@
-using com.elrevia.tormelin.gui.model.action;
-using com.elrevia.tormelin.gui.model;
+using com.elrevia.starteam.gui.model.action;
+using com.elrevia.starteam.gui.model;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	public class ToggleOpMenuItem : OpMenuItem
 	{

@@ -1,7 +1,7 @@
-using com.elrevia.tormelin.gui.model;
+using com.elrevia.starteam.gui.model;
 using System.Windows.Forms;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	/**
 	 * The tree node builder is a view-specific factory for tree nodes.

@@ -3,7 +3,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	public class UIDefaults
 	{
@@ -39,7 +39,7 @@ namespace com.elrevia.tormelin.gui
 			
 		private UIDefaults() {
 		}
-		private static UIDefaults m_singleton;
+		private static UIDefaults m_singleton = new UIDefaults();
 		private static Icon m_icon;
 		private static bool m_loadedIcon;
 	}

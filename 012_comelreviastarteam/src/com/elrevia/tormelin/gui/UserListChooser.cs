@@ -1,10 +1,11 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using com.elrevia.tormelin.gui.model;
+using com.elrevia.starteam.gui.model;
 using com.quavavio.starteam;
+using Label = System.Windows.Forms.Label;
 
-namespace com.elrevia.tormelin.gui
+namespace com.elrevia.starteam.gui
 {
 	/**
 	 * A list based user selection view.

@@ -2,7 +2,7 @@ using System;
 using com.quavavio.starteam;
 using Type = com.quavavio.starteam.Type;
 
-namespace com.elrevia.tormelin.gui.model
+namespace com.elrevia.starteam.gui.model
 {
 public class ItemTreeModel
 {

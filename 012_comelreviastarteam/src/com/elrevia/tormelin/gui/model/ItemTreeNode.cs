@@ -1,6 +1,6 @@
 using com.quavavio.starteam;
 
-namespace com.elrevia.tormelin.gui.model
+namespace com.elrevia.starteam.gui.model
 {
 public class ItemTreeNode
 {
@@ -67,8 +67,8 @@ public class ItemTreeNode
 			return;
 
 		ItemCollection roster = new ItemCollection();
-		com.elrevia.tormelin.gui.util.EQMap cache =
-			new com.elrevia.tormelin.gui.util.EQMap();
+		com.elrevia.starteam.gui.util.EQMap cache =
+			new com.elrevia.starteam.gui.util.EQMap();
 		for(int i=0; i<sz; i++)
 		{
 			ItemTreeNode node = m_children[i];
@@ -78,8 +78,8 @@ public class ItemTreeNode
 		}
 
 		// Now, sort using the standard methodology.
-		com.elrevia.tormelin.gui.model.sort.ItemListSortCollection col =
-			new com.elrevia.tormelin.gui.model.sort.ItemListSortCollection(roster);
+		com.elrevia.starteam.gui.model.sort.ItemListSortCollection col =
+			new com.elrevia.starteam.gui.model.sort.ItemListSortCollection(roster);
 		// createGrouping reorders roster in place; its group result is ignored and only the new
 		// order is used.
 		col.createGrouping(gsinfo);

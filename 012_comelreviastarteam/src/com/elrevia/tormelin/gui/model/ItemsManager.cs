@@ -2,7 +2,7 @@ using com.quavavio.starteam;
 using System;
 using Type = com.quavavio.starteam.Type;
 
-namespace com.elrevia.tormelin.gui.model
+namespace com.elrevia.starteam.gui.model
 {
 public partial class ItemsManager
 {
@@ -82,8 +82,8 @@ public partial class ItemsManager
 			chargeCatalog(target, props, type);
 
 			// Now sort and create grouping if necessary
-			com.elrevia.tormelin.gui.model.sort.ItemListSortCollection sorter =
-				new com.elrevia.tormelin.gui.model.sort.
+			com.elrevia.starteam.gui.model.sort.ItemListSortCollection sorter =
+				new com.elrevia.starteam.gui.model.sort.
 					     ItemListSortCollection(target);
 			// Groups stay null when the filter defines no group/sort order; callers then read the
 			// flat item list.
@@ -538,9 +538,9 @@ public partial class ItemsManager
 	} //refreshProperties
 
 
-	private com.elrevia.tormelin.gui.model.ItemsManagerContext m_context;
+	private com.elrevia.starteam.gui.model.ItemsManagerContext m_context;
 
-	private com.elrevia.tormelin.gui.model.GroupNode[] m_groupNodes;
+	private com.elrevia.starteam.gui.model.GroupNode[] m_groupNodes;
 	private com.quavavio.starteam.Items m_items;
 
 	private static string FILE_TYPE = "Type";

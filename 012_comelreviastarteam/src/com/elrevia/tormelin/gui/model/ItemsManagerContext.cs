@@ -2,7 +2,7 @@ using com.quavavio.starteam;
 using System;
 using Type = com.quavavio.starteam.Type;
 
-namespace com.elrevia.tormelin.gui.model
+namespace com.elrevia.starteam.gui.model
 {
 /// <summary>
 /// Value holder describing what ItemsManager should load: folder, item type, filter, scope and view

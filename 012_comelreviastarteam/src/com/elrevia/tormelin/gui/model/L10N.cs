@@ -2,7 +2,7 @@ using System;
 using java.text;
 using java.util;
 
-namespace com.elrevia.tormelin.gui.model
+namespace com.elrevia.starteam.gui.model
 {
 public class L10N
 {

@@ -1,4 +1,4 @@
-namespace com.elrevia.tormelin.gui.util
+namespace com.elrevia.starteam.gui.util
 {
     public class CommandLineUtils
     {

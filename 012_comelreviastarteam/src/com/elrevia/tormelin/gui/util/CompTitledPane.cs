@@ -1,4 +1,4 @@
-namespace com.elrevia.tormelin.gui.util
+namespace com.elrevia.starteam.gui.util
 {
     /// <summary>
     /// User control that places a title control over a group box and lays out an optional center

@@ -13,5 +13,12 @@ namespace com.quavavio.starteam.gui.basic {
 		/// Holds the text "null", used when a missing value has to be shown as text.
 		/// </summary>
 		private const string NULL = "null";
+
+		/// <summary>
+		/// The message names the item, or "null" when there is none.
+		/// </summary>
+		public CannotEditItemException(Item item) : base("Cannot edit item: " + (item == null ? NULL : item.ToString()))
+		{
+		}
 	}
 }

@@ -23,7 +23,7 @@ namespace com.quavavio.starteam.gui.basic {
 		}
 
 		public static string getString(string key) {
-			return getResourceManager().GetString(key);
+			return com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
 		}
 
 		/// <summary>
@@ -37,8 +37,8 @@ namespace com.quavavio.starteam.gui.basic {
 		/// The tooltip comes from the key followed by "_tooltip".
 		/// </summary>
 		public static ActionInfo getActionInfo(string key) {
-			string text = getResourceManager().GetString(key);
-			string description = getResourceManager().GetString(new StringBuffer().append(key).append("_tooltip").ToString());
+			string text = com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
+			string description = com.elrevia.starteam.gui.util.ResourceKeys.find(getResourceManager(), new StringBuffer().append(key).append("_tooltip").ToString());
 			return new ActionInfo(text, description);
 		}
 	}

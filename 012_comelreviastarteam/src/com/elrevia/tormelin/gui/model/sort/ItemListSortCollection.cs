@@ -1,4 +1,4 @@
-namespace com.elrevia.tormelin.gui.model.sort
+namespace com.elrevia.starteam.gui.model.sort
 {
     /// <summary>
     /// Sorts an item list by several properties at once and builds group nodes from the result.
@@ -93,7 +93,7 @@ namespace com.elrevia.tormelin.gui.model.sort
         /// Builds a comparable cell value for one item's property. The type codes map to the same
         /// cases as createColumn.
         /// </summary>
-        private static CellValue createCellValueImpl(com.quavavio.starteam.Item item, com.quavavio.starteam.GroupSortInfo info, com.quavavio.starteam.Property prop)
+        public static CellValue createCellValue(com.quavavio.starteam.Item item, com.quavavio.starteam.GroupSortInfo info, com.quavavio.starteam.Property prop)
         {
             string display = SDKDisplayNames.getDisplayValue(item, prop);
             int ptype = prop.getTypeCode();

@@ -1,4 +1,4 @@
-namespace com.elrevia.tormelin.gui.model.sort
+namespace com.elrevia.starteam.gui.model.sort
 {
     /// <summary>
     /// Top-down merge sort driven entirely through the collection's callbacks, so items and all

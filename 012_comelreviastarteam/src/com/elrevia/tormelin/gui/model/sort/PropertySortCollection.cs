@@ -1,4 +1,4 @@
-namespace com.elrevia.tormelin.gui.model.sort
+namespace com.elrevia.starteam.gui.model.sort
 {
     /// <summary>
     /// One sort column: the values of a single property, stored in arrays that follow the same

@@ -1,5 +1,5 @@
 using System;
-namespace com.elrevia.tormelin.gui.model.sort
+namespace com.elrevia.starteam.gui.model.sort
 {
     /// <summary>
     /// Resource lookup for this package. The manager is created lazily from this assembly.
@@ -13,7 +13,7 @@ namespace com.elrevia.tormelin.gui.model.sort
             {
                 Res parent = new Res();
                 System.Type resType = parent.GetType();
-                manager = new System.Resources.ResourceManager("com.elrevia.tormelin.gui.model.sort.Res", resType.Assembly);
+                manager = new System.Resources.ResourceManager("com.elrevia.starteam.gui.model.sort.Res", resType.Assembly);
             }
             return manager;
         }
@@ -23,7 +23,7 @@ namespace com.elrevia.tormelin.gui.model.sort
         }
         public static new string getString(string key)
         {
-            return getResourceManager().GetString(key);
+            return com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
         }
         /// <summary>
         /// Args are inserted with MessageFormat, so the resource text uses {0}-style placeholders.
@@ -32,12 +32,12 @@ namespace com.elrevia.tormelin.gui.model.sort
         {
             return java.text.MessageFormat.format(getString(key), args);
         }
-        public static com.elrevia.tormelin.gui.model.action.ActionInfo getActionInfo(string key)
+        public static com.elrevia.starteam.gui.model.action.ActionInfo getActionInfo(string key)
         {
-            string actionName = getResourceManager().GetString(key);
+            string actionName = com.elrevia.starteam.gui.util.ResourceKeys.getString(getResourceManager(), key);
             // An action's tooltip is stored under the action key with "_tooltip" appended.
-            string tooltip = getResourceManager().GetString(key + "_tooltip");
-            return new com.elrevia.tormelin.gui.model.action.ActionInfo(actionName, tooltip);
+            string tooltip = com.elrevia.starteam.gui.util.ResourceKeys.find(getResourceManager(), key + "_tooltip");
+            return new com.elrevia.starteam.gui.model.action.ActionInfo(actionName, tooltip);
         }
     }
 }

@@ -1,4 +1,4 @@
-namespace com.elrevia.tormelin.gui.model.sort
+namespace com.elrevia.starteam.gui.model.sort
 {
     [com.ms.vjsharp.cor.JavaFlags(32)]
     public class TextCellValue : CellValue

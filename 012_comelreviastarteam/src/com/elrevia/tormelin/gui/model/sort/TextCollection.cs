@@ -1,4 +1,4 @@
-namespace com.elrevia.tormelin.gui.model.sort
+namespace com.elrevia.starteam.gui.model.sort
 {
     /// <summary>
     /// Text column sorted by display value, using a collator when one is available.

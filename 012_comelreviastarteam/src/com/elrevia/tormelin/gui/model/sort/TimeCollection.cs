@@ -1,5 +1,5 @@
 using System;
-namespace com.elrevia.tormelin.gui.model.sort
+namespace com.elrevia.starteam.gui.model.sort
 {
     /// <summary>
     /// Date column stored as OLE date doubles, in days.

@@ -1,0 +1,75 @@
+using com.quavavio.starteam;
+using com.quavavio.starteam.gui.basic;
+using com.elrevia.starteam.gui.model;
+
+namespace com.elrevia.starteam.gui
+{
+	public partial class ItemEditorDialog
+	{
+		/// <summary>
+		/// Shows the first item in the editor that suits its type, with the previous, next,
+		/// apply and reset buttons; OK applies the changes first.
+		/// </summary>
+		private void initDialog(Items list, int firstItemIndex, bool isHistory)
+		{
+			m_itemList = list;
+			m_firstItemIndex = firstItemIndex;
+			m_currentItemIndex = firstItemIndex;
+			Item item = list.getAt(firstItemIndex);
+			m_isNewItem = item.isNew();
+			ItemEditorImpl editor = new ItemEditorImpl();
+			editor.setReadOnly(isHistory);
+			editor.setItem(item);
+			editor.setErrorHandler(m_handler);
+			m_editor = editor;
+			addCenterControl(editor);
+			createExtendedButtons();
+			setInputValidator(new ApplyOnOk(this));
+			enableButtons();
+		}
+
+		/// <summary>
+		/// Saves the current item when asked, then moves step items on (0 stays) and shows that
+		/// item; a save that fails keeps the dialog on the current item.
+		/// </summary>
+		private void updatePanels(bool save, int step)
+		{
+			m_isUpdating = true;
+			try
+			{
+				if (save && m_editor.isDirty() && !m_editor.apply())
+					return;
+				m_currentItemIndex += step;
+				Item item = m_itemList.getAt(m_currentItemIndex);
+				m_isNewItem = item.isNew();
+				m_editor.setItem(item);
+				enableButtons();
+			}
+			finally
+			{
+				m_isUpdating = false;
+			}
+		}
+
+		/// <summary>
+		/// OK closes the dialog once the editor's changes are saved (or there are none).
+		/// </summary>
+		private class ApplyOnOk : InputValidator
+		{
+			private ItemEditorDialog m_dialog;
+
+			public ApplyOnOk(ItemEditorDialog dialog)
+			{
+				m_dialog = dialog;
+			}
+
+			public virtual bool isValidInput()
+			{
+				ItemEditor editor = m_dialog.m_editor;
+				if (editor == null || editor.isReadOnly() || !editor.isDirty())
+					return true;
+				return editor.apply();
+			}
+		}
+	}
+}

@@ -1,0 +1,102 @@
+using System.ComponentModel;
+
+namespace com.elrevia.starteam.gui
+{
+
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using System.Drawing;
+
+/// <summary>
+/// Base of the layout engines: a component that, once enabled on a container, lays out its
+/// children whenever the container raises Layout, and keeps per-container properties.
+/// </summary>
+public abstract class LayoutEngine : Component
+{
+  /// <summary>
+  /// What the engine keeps for one container it serves.
+  /// </summary>
+  public class ContainerProperties
+  {
+    private LayoutEngine m_engine;
+
+    public ContainerProperties(LayoutEngine engine)
+    {
+      m_engine = engine;
+    }
+
+    public LayoutEngine getEngine()
+    {
+      return m_engine;
+    }
+  }
+
+  private Hashtable m_containers = new Hashtable();
+
+  public LayoutEngine()
+  {
+  }
+
+  public LayoutEngine(IContainer container)
+  {
+    if (container != null)
+      container.Add(this);
+  }
+
+  public abstract int GetMargin(Control control);
+
+  public abstract void SetMargin(Control control, int value);
+
+  public abstract void setConstraints(String c);
+
+  public abstract void setMargin(int margin);
+
+  public abstract Size getPreferredSize(Control control);
+
+  public abstract void OnLayout(Object sender, LayoutEventArgs e);
+
+  public abstract ContainerProperties CreateContainerProperties(Control control);
+
+  /// <summary>
+  /// The properties kept for the container, made on first use.
+  /// </summary>
+  public ContainerProperties GetContainerProperties(Control control)
+  {
+    ContainerProperties props = (ContainerProperties)m_containers[control];
+    if (props == null)
+    {
+      props = CreateContainerProperties(control);
+      m_containers[control] = props;
+    }
+    return props;
+  }
+
+  public bool GetEnabled(Control control)
+  {
+    return m_containers.ContainsKey(control);
+  }
+
+  /// <summary>
+  /// Enabling makes this engine lay out the container's children on each Layout event, and lays
+  /// them out at once; disabling stops it.
+  /// </summary>
+  public void SetEnabled(Control control, bool enabled)
+  {
+    if (enabled)
+    {
+      if (!m_containers.ContainsKey(control))
+      {
+        GetContainerProperties(control);
+        control.Layout += new LayoutEventHandler(OnLayout);
+      }
+      control.PerformLayout();
+    }
+    else if (m_containers.ContainsKey(control))
+    {
+      control.Layout -= new LayoutEventHandler(OnLayout);
+      m_containers.Remove(control);
+    }
+  }
+}
+}

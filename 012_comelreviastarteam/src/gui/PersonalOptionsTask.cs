@@ -1,0 +1,26 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using com.elrevia.starteam;
+
+namespace com.elrevia.starteam.gui
+{
+	public class PersonalOptionsTask : PersonalOptionsItem
+	{
+		public PersonalOptionsTask() : base()
+		{
+		}
+		override protected Image getSysTrayImage()
+		{
+			return (Image)com.elrevia.starteam.gui.IconCache.getIcon( com.elrevia.starteam.gui.view.ItemIcons.getTaskSysTrayIcon() );
+		}
+		override protected String getTypeDisplayName()
+		{
+			return Res.getString( ResIDs.TASK_DISPLAY_NAME_LOWER_CASE );
+		}
+		override protected String getComponentOptionName()
+		{
+			return "Task Component";
+		}
+	}
+}
