@@ -331,6 +331,9 @@ namespace Eco.Internal
             tempResult = GetObjectTypeTable()[t] as IClassifier;
             return tempResult;
         }
+        public IClass GetClassByType(Type t) {
+            return GetClassifierByType(t) as IClass;
+        }
         public IClassCollection AllClasses { get {
             return TopSortedClasses;
         } }

@@ -143,7 +143,17 @@ namespace Eco.ObjectRepresentation.Impl {
         return values;
       }
       set {
-        throw new NotSupportedException();
+        // The list takes the given values (objects as the program holds them, or elements).
+        CheckWritable();
+        Items.Clear();
+        if (value != null)
+          foreach (object item in (IEnumerable) value) {
+            IElement element = item as IElement;
+            if (element == null && item is IObjectProvider)
+              element = ((IObjectProvider) item).AsIObject();
+            Items.Add(element ?? new PrimitiveConstantImpl(collectionType == null ? null : collectionType.ElementType, item));
+          }
+        Changed();
       }
     }
 

@@ -179,6 +179,13 @@ namespace Eco.Internal {
             literal.name = lexeme.Text + "::" + literalName;
             return literal;
           }
+          if (IsOperator(Peek, "(")) {
+            // A call without a receiver ("oclIsTypeOf(Class)" in an iteration) applies to the implicit one.
+            TBoldOclVariableReference implicitReceiver = new TBoldOclVariableReference();
+            implicitReceiver.Position = lexeme.Position;
+            implicitReceiver.VariableName = "";
+            return ParseCall(implicitReceiver, lexeme.Text, lexeme.Position);
+          }
           TBoldOclVariableReference reference = new TBoldOclVariableReference();
           reference.Position = lexeme.Position;
           reference.VariableName = lexeme.Text;

@@ -112,6 +112,9 @@ namespace Eco.Internal {
 
     private TBoldOclNode ResolveName(TBoldOclVariableReference Node) {
       TBoldOclVariableBinding binding = env.Lookup(Node.VariableName);
+      // The implicit receiver of a call: the innermost unnamed loop variable (kept from the first pass), else self.
+      if (string.IsNullOrEmpty(Node.VariableName))
+        binding = Node.VariableBinding ?? binding ?? env.Lookup("self");
       if (binding != null) {
         Node.VariableBinding = binding;
         Node.OCLType = binding.OCLType ?? TOclType.AnyType();

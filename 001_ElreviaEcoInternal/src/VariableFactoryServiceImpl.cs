@@ -93,6 +93,13 @@ namespace Eco.Services.Impl {
       return new ObjectListVariableImpl(collectionType, false, allowDuplicates);
     }
 
+    public IObjectList CreateTypedObjectList(Type type, bool allowDuplicates) {
+      IClass umlClass = typeSystem.GetClassifierByType(type) as IClass;
+      if (umlClass == null)
+        throw new ArgumentException("Unknown class: " + type, "type");
+      return new ObjectListVariableImpl(umlClass.CollectionType, false, allowDuplicates);
+    }
+
     public IModifiableVariableList CreateVariableList() {
       return new VariableListImpl(this);
     }

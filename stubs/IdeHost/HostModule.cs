@@ -15,6 +15,7 @@ namespace IdeHost
 	{
 		private string fileName;
 		private CodeCompileUnit dom;
+		private HostDesigner designer;
 		internal HostProject Owner;
 
 		public HostModule(string fileName)
@@ -45,10 +46,8 @@ namespace IdeHost
 			}
 		}
 
-		public string ClassName
-		{
-			get { return string.Empty; }
-		}
+		/// <summary>The full name of the class the unit declares (from the project file); empty when it declares none.</summary>
+		public string ClassName { get; set; } = string.Empty;
 
 		public virtual IOTAModule GetOwnerModule(int Index)
 		{
@@ -173,22 +172,39 @@ namespace IdeHost
 
 		public bool HasDesignableType
 		{
-			get { return false; }
+			get { return designer != null; }
 		}
 
 		public bool DesignerActive
 		{
-			get { return false; }
+			get { return designer != null; }
 		}
 
+		/// <summary>
+		/// The form designer of the C# unit (the unit's class as a form); each designer transaction the
+		/// add-ins close writes the form's class as the unit's source.
+		/// </summary>
 		public IDesignerHost DesignerHost
 		{
-			get { return null; }
+			get
+			{
+				if (designer == null)
+				{
+					designer = new HostDesigner(Path.GetFileNameWithoutExtension(fileName));
+					designer.Host.TransactionClosed += delegate { Text = designer.GenerateCode(NameSpace); };
+				}
+				return designer.Host;
+			}
+		}
+
+		private string NameSpace
+		{
+			get { return Owner == null ? Path.GetFileNameWithoutExtension(fileName) : Convert.ToString(Owner.GetOptionValue("DefaultNamespace")); }
 		}
 
 		public bool ShowDesigner()
 		{
-			return false;
+			return designer != null;
 		}
 
 		public void ShowCodeOffset(int Offset)
@@ -218,7 +234,8 @@ namespace IdeHost
 
 			public void DeleteTo(int Pos)
 			{
-				pos = Pos;
+				// A position past the end deletes the rest (e.g. int.MaxValue to empty the buffer).
+				pos = Math.Min(Pos, old.Length);
 			}
 
 			public void Insert(string Text)

@@ -51,7 +51,7 @@ namespace Elrevia.SCI
 	}
 
 	/// <summary>A named element: class, member, namespace, file.</summary>
-	public class SciElement : SciObject
+	public partial class SciElement : SciObject
 	{
 		private readonly CodeAttributeDeclarationCollection mCustomAttributes = new CodeAttributeDeclarationCollection();
 
@@ -105,7 +105,7 @@ namespace Elrevia.SCI
 	}
 
 	/// <summary>A source file.</summary>
-	public class SciFile : SciElement
+	public partial class SciFile : SciElement
 	{
 	}
 
@@ -198,7 +198,7 @@ namespace Elrevia.SCI
 	}
 
 	/// <summary>A project's source model.</summary>
-	public class SciProject : SciElement
+	public partial class SciProject : SciElement
 	{
 		public SciNamespace RootNamespace { get; } = new SciNamespace();
 
@@ -248,7 +248,7 @@ namespace Elrevia.SCI
 	}
 
 	/// <summary>The host's source model of all open projects.</summary>
-	public class SciModel
+	public partial class SciModel
 	{
 		private readonly Hashtable mHelpers = new Hashtable();
 

@@ -9,13 +9,24 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A behavioral feature: a method or a constructor.</summary>
 	[UmlElement]
-	public abstract class BehavioralFeature : Feature
+	public class BehavioralFeature : Feature
 	{
 		/// <summary>An object of the class read from the space.</summary>
-		protected BehavioralFeature(IContent content) : base(content) { }
+		public BehavioralFeature(IContent content) : base(content) { }
 
 		/// <summary>A new object of the class in the given space (an EcoModelLayerSpace).</summary>
-		protected BehavioralFeature(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
+		public BehavioralFeature(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
+
+		/// <summary>True for a constructor; a feature cannot be made into the other kind.</summary>
+		public bool IsConstructor
+		{
+			get { return this is Constructor; }
+			set
+			{
+				if (value != IsConstructor)
+					throw new InvalidOperationException(Name);
+			}
+		}
 
 		[UmlElement(Index = 26)]
 		public bool IsStatic

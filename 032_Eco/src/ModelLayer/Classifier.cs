@@ -9,13 +9,13 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A classifier: a class or a data type.</summary>
 	[UmlElement]
-	public abstract class Classifier : ModelElement
+	public class Classifier : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>
-		protected Classifier(IContent content) : base(content) { }
+		public Classifier(IContent content) : base(content) { }
 
 		/// <summary>A new object of the class in the given space (an EcoModelLayerSpace).</summary>
-		protected Classifier(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
+		public Classifier(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
 
 		[UmlElement(Index = 7)]
 		public bool IsAbstract

@@ -12,7 +12,7 @@ namespace Eco.ModelLayer
 	/// </summary>
 	[EcoSpace]
 	[EcoSpacePackage(typeof(EcoModelLayerPackage))]
-	public class EcoModelLayerSpace : DefaultEcoSpace
+	public partial class EcoModelLayerSpace : DefaultEcoSpace
 	{
 		private static ITypeSystemService typeSystem;
 		private readonly TypeDictionary typeDictionary;

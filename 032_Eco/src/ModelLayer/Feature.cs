@@ -9,13 +9,13 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A feature of a classifier.</summary>
 	[UmlElement]
-	public abstract class Feature : ModelElement
+	public class Feature : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>
-		protected Feature(IContent content) : base(content) { }
+		public Feature(IContent content) : base(content) { }
 
 		/// <summary>A new object of the class in the given space (an EcoModelLayerSpace).</summary>
-		protected Feature(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
+		public Feature(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
 
 		[UmlElement(Index = 19)]
 		public VisibilityKind Visibility

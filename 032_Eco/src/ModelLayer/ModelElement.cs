@@ -9,13 +9,13 @@ namespace Eco.ModelLayer
 {
 	/// <summary>The root of the model-layer metaclasses: a named element, owned by a package, with tagged values.</summary>
 	[UmlElement]
-	public abstract class ModelElement : ModelLayerObjectBase
+	public class ModelElement : ModelLayerObjectBase
 	{
 		/// <summary>An object of the class read from the space.</summary>
-		protected ModelElement(IContent content) : base(content) { }
+		public ModelElement(IContent content) : base(content) { }
 
 		/// <summary>A new object of the class in the given space (an EcoModelLayerSpace).</summary>
-		protected ModelElement(IEcoServiceProvider serviceProvider) : base(serviceProvider)
+		public ModelElement(IEcoServiceProvider serviceProvider) : base(serviceProvider)
 		{
 			id = Guid.NewGuid().ToString();
 		}

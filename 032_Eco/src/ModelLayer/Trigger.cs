@@ -9,13 +9,13 @@ namespace Eco.ModelLayer
 {
 	/// <summary>What fires a transition.</summary>
 	[UmlElement]
-	public abstract class Trigger : ModelLayerObjectBase
+	public class Trigger : ModelLayerObjectBase
 	{
 		/// <summary>An object of the class read from the space.</summary>
-		protected Trigger(IContent content) : base(content) { }
+		public Trigger(IContent content) : base(content) { }
 
 		/// <summary>A new object of the class in the given space (an EcoModelLayerSpace).</summary>
-		protected Trigger(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
+		public Trigger(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
 
 		[UmlElement("AssociationEnd", Index = 76)]
 		[UmlMetaAttribute("association", typeof(TransitionTrigger), Index = 1)]

@@ -9,13 +9,13 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A vertex of a region: a state or a pseudo state.</summary>
 	[UmlElement]
-	public abstract class Vertex : ModelElement
+	public class Vertex : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>
-		protected Vertex(IContent content) : base(content) { }
+		public Vertex(IContent content) : base(content) { }
 
 		/// <summary>A new object of the class in the given space (an EcoModelLayerSpace).</summary>
-		protected Vertex(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
+		public Vertex(IEcoServiceProvider serviceProvider) : base(serviceProvider) { }
 
 		[UmlElement("AssociationEnd", Index = 63)]
 		[UmlMetaAttribute("association", typeof(RegionVertex), Index = 1)]

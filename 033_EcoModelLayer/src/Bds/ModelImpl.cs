@@ -5,7 +5,6 @@ namespace Eco.ModelLayer.Bds
 	using System.IO;
 	using System.Text;
 	
-	using Elrevia.Eco.ModelLayerIntegration;
 	using Elrevia.Studio.ToolsAPI;
 	using Eco.Ide;
 	using Eco.Ide.Bds;
@@ -125,7 +124,7 @@ namespace Eco.ModelLayer.Bds
 		private void OnOptionsChanged(object sender, EventArgs args)
 		{
 			IOTAIdleNotifier notifier = (IOTAIdleNotifier)ElreviaIDE.GetService(typeof(IOTAIdleNotifier));
-			if (this.IdeOptions.SyncOnIdle())
+			if (IdeOptions.SyncOnIdle())
 				notifier.Idle += new EventHandler(this.IdeIdle);
 			else
 				notifier.Idle -= new EventHandler(this.IdeIdle);
@@ -337,7 +336,7 @@ namespace Eco.ModelLayer.Bds
 						space.PackageReadOnly += new EcoPackageReadonlyEventHandler(this.PackageIsReadOnly);
                         // Registered before Active is set, so the space can reach this model while
                         // it activates.
-                        space.RegisterEcoService(typeof(Eco.ModelLayer.Design.IModel), this);
+                        space.RegisterEcoService(typeof(IModel), this);
 						space.Active = true;
 						PackageXmlReader reader = new PackageXmlReader(this.space);
 
@@ -498,7 +497,7 @@ namespace Eco.ModelLayer.Bds
 			else 
 				return;
 
-			if (this.IdeOptions.SyncOnGoto()) this.GenerateSource(false);
+			if (IdeOptions.SyncOnGoto()) this.GenerateSource(false);
 
 			// Optionally regenerates first, so the offsets found below come from current code.
 			IIdeFile editorFile = cg.GetModuleByElementId(cls.id).IdeFile;

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using Eco.UmlRt;
 
 namespace Eco.ModelLayer.Integration
 {

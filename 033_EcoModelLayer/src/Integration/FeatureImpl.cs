@@ -35,7 +35,7 @@ namespace Eco.ModelLayer.Integration
       set { Adaptee.Owner = ModelLayerSupport.Convert(value) as Eco.ModelLayer.Classifier; }
     }
     
-    public VisibilityKind Visibility
+    public Eco.ModelLayer.VisibilityKind Visibility
     {
       get { return Adaptee.Visibility; }
       set { Adaptee.Visibility = value; }

@@ -71,7 +71,7 @@ namespace Eco.ModelLayer.Integration
       // Lists type names in the order the engine initializer holds them; duplicates pass through
       // unchanged.
       foreach (MapperDefinition mapper in Eco.Persistence.Configuration.DatabaseEngineInitializer.AttributeMapperList)
-        lst.Add(mapper.TypeName);
+        lst.Add(mapper.Name);
 
       return lst;
     }

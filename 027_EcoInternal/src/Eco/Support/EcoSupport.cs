@@ -37,6 +37,29 @@ namespace Eco.Support
 		}
 
 		/// <summary>Writes the message to the trace listeners under the category when the switch is on.</summary>
+		/// <summary>The path of the file relative to the directory (e.g. "Gen\\A.cs" for C:\\P\\Gen\\A.cs in C:\\P); the full path when they share no root.</summary>
+		public static string MakeRelativePath(string directory, string fileName)
+		{
+			char sep = System.IO.Path.DirectorySeparatorChar;
+			string[] from = System.IO.Path.GetFullPath(directory).TrimEnd(sep, '\\', '/').Split(sep, '\\', '/');
+			string[] to = System.IO.Path.GetFullPath(fileName).Split(sep, '\\', '/');
+			int common = 0;
+			while (common < from.Length && common < to.Length - 1 && string.Equals(from[common], to[common], StringComparison.OrdinalIgnoreCase))
+				common++;
+			if (common == 0)
+				return fileName;
+			StringBuilder result = new StringBuilder();
+			for (int i = common; i < from.Length; i++)
+				result.Append("..").Append(sep);
+			for (int i = common; i < to.Length; i++)
+			{
+				if (i > common)
+					result.Append(sep);
+				result.Append(to[i]);
+			}
+			return result.ToString();
+		}
+
 		public static void TraceLogConditional(BooleanSwitch logSwitch, string message, string category)
 		{
 			if (logSwitch != null && logSwitch.Enabled)
@@ -49,6 +72,43 @@ namespace Eco.Support
 	{
 		private CommaTextSupport()
 		{
+		}
+
+		/// <summary>The strings of comma-separated text, as StringCollectionToCommaText writes it (double-quoted strings may hold commas and doubled quotes).</summary>
+		public static StringCollection CommaTextToStringCollection(string commaText)
+		{
+			StringCollection result = new StringCollection();
+			if (commaText == null || commaText.Length == 0)
+				return result;
+			StringBuilder current = new StringBuilder();
+			bool quoted = false;
+			for (int i = 0; i < commaText.Length; i++)
+			{
+				char c = commaText[i];
+				if (quoted)
+				{
+					if (c == '"' && i + 1 < commaText.Length && commaText[i + 1] == '"')
+					{
+						current.Append('"');
+						i++;
+					}
+					else if (c == '"')
+						quoted = false;
+					else
+						current.Append(c);
+				}
+				else if (c == '"')
+					quoted = true;
+				else if (c == ',')
+				{
+					result.Add(current.ToString());
+					current.Length = 0;
+				}
+				else
+					current.Append(c);
+			}
+			result.Add(current.ToString());
+			return result;
 		}
 
 		/// <summary>The strings separated by commas; a string holding a comma, a quote or a space is double-quoted.</summary>

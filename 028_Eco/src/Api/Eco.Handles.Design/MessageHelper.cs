@@ -32,5 +32,21 @@ namespace Eco.Handles.Design
 		{
 			AddMessage(e.Message);
 		}
+
+		/// <summary>A message under a heading (e.g. "Model error").</summary>
+		public static void AddMessage(string category, string message)
+		{
+			AddMessage(category + ": " + message);
+		}
+
+		/// <summary>Empties the framework's tab, and the messages kept here.</summary>
+		public static void ClearEcoTab()
+		{
+			lock (messages)
+				messages.Clear();
+			Eco.Ide.IMessageService messageService = (Eco.Ide.IMessageService)Eco.Ide.EcoIdeIntegration.GetService(typeof(Eco.Ide.IMessageService));
+			if (messageService != null)
+				messageService.ClearEcoTab();
+		}
 	}
 }

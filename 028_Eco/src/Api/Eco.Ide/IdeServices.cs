@@ -7,6 +7,8 @@ namespace Eco.Ide
 	{
 		void AddMessage(string message);
 		void AddErrorMessage(string message);
+		/// <summary>Empties the framework's tab.</summary>
+		void ClearEcoTab();
 	}
 
 	/// <summary>Whether a feature of the product may be used in this IDE.</summary>

@@ -16,6 +16,7 @@ namespace Eco.Services
 		IElement CreateVariable(string typeName);
 		IElement CreateVariable(System.Type type);
 		IObjectList CreateUntypedObjectList(bool allowDuplicates);
+		IObjectList CreateTypedObjectList(System.Type type, bool allowDuplicates);
 		IModifiableVariableList CreateVariableList();
 	}
 }

@@ -8,6 +8,7 @@ namespace Eco.UmlRt
 		IClassifierCollection AllDatatypes { get; }
 		IClassifier GetClassifierByName(string name);
 		IClassifier GetClassifierByType(Type type);
+		IClass GetClassByType(Type type);
 		bool IsRunnable { get; }
 		bool IsBrowsable { get; }
 		string NonRunnableReason { get; }

@@ -1,0 +1,259 @@
+// The framework's model service in the IDE host stand-in: a project's .ecopkg model loaded into the
+// model layer, validated, its code generated and updated; the prototype tool, the model editor tool
+// and the integration adapters over it. The service starts behind its licence check (the host's
+// licence service refuses): the tests do what BDSInstaller.IDERegister does after the constructor's
+// check.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.Serialization;
+using System.Windows.Forms;
+using Eco.Handles;
+using Eco.Ide;
+using Eco.Ide.Bds;
+using Eco.ModelEditor;
+using Eco.ModelLayer;
+using Eco.ModelLayer.Bds;
+using Eco.ModelLayer.Design;
+using ModelLayerIntegration = Eco.ModelLayer.Integration.ModelLayerIntegration;
+using ModelLayerSupport = Eco.ModelLayer.Integration.ModelLayerSupport;
+using Eco.Windows.Forms;
+using Elrevia.Studio.ToolsAPI;
+using IdeHost;
+using Xunit;
+using IModel = Eco.ModelLayer.Bds.IModel;
+
+namespace Tests.ModelService
+{
+	static class ModelServiceSetup
+	{
+		static ModelServiceImpl service;
+
+		static string SourceDir([CallerFilePath] string file = "")
+		{
+			return Path.Combine(Path.GetDirectoryName(file), "DemoProject");
+		}
+
+		/// <summary>The host with the IDE services and the model service installed, as the package's loader would.</summary>
+		public static ModelServiceImpl Start()
+		{
+			Host.Start();
+			if (service != null)
+				return service;
+			if (EcoIdeIntegration.GetService(typeof(IIdeService)) == null)
+				Registration.IDERegister();
+			if (EcoIdeIntegration.GetService(typeof(IMenuService)) == null)
+				EcoIdeIntegration.RegisterService(typeof(IMenuService), new MenuServiceImpl());
+			// new ModelServiceImpl() checks the licence first; the rest of BDSInstaller.IDERegister runs here.
+			service = (ModelServiceImpl)FormatterServices.GetUninitializedObject(typeof(ModelServiceImpl));
+			typeof(ModelServiceImpl).GetField("models", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, new Hashtable());
+			service.InstallIntoIDE();
+			EcoIdeIntegration.RegisterService(typeof(IModelService), service);
+			EcoIdeIntegration.RegisterService(typeof(IModelCodeCompiledService), service);
+			ElreviaIDE.AddService(typeof(IModelService), service);
+			ModelLayerIntegration.Support = new ModelLayerSupport();
+			return service;
+		}
+
+		/// <summary>A copy of the demo project (its .ecopkg model and data types), opened as the host's active project.</summary>
+		public static HostProject OpenDemo(out string dir)
+		{
+			Start();
+			dir = Path.Combine(Path.GetTempPath(), "eco033-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(dir);
+			foreach (string f in Directory.GetFiles(SourceDir()))
+				File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
+			return Host.OpenProject(Path.Combine(dir, "Demo.bdsproj"));
+		}
+
+		public static IModel ModelOf(HostProject project)
+		{
+			IIdeService ide = (IIdeService)EcoIdeIntegration.GetService(typeof(IIdeService));
+			IIdeProject active = ide.GetActiveProject();
+			Assert.Equal(project.FileName, active.FileName);
+			return ((IModelService)EcoIdeIntegration.GetService(typeof(IModelService))).GetModelForProject(active);
+		}
+
+		public static global::Eco.ModelLayer.Class ClassNamed(IModel model, string name)
+		{
+			foreach (Package p in model.Space.AllPackages)
+				foreach (ModelElement e in p.OwnedElement)
+					if (e is global::Eco.ModelLayer.Class && e.Name == name)
+						return (global::Eco.ModelLayer.Class)e;
+			return null;
+		}
+
+		public static string[] EcoMessages()
+		{
+			HostMessageGroup group = Host.Messages.GetGroup("ECO") as HostMessageGroup;
+			return group == null ? new string[0] : group.Messages;
+		}
+
+		/// <summary>Clicks an item of the host's ECO menu, after the host's idle time has shown the menu.</summary>
+		public static void ClickEcoMenu(string name)
+		{
+			Application.RaiseIdle(EventArgs.Empty);
+			HostMenuItem item = Host.Window.MainMenu.Item(name);
+			Assert.NotNull(item);
+			item.Update();
+			Assert.True(item.Enabled, name + " is disabled");
+			item.Click();
+		}
+
+		/// <summary>Runs the action while a timer confirms each modal dialog of the type with OK.</summary>
+		public static void ConfirmingDialogs<T>(Action run, Action<T> fill) where T : Form
+		{
+			Timer timer = new Timer();
+			timer.Interval = 100;
+			timer.Tick += delegate
+			{
+				foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+					if (f is T && f.Modal)
+					{
+						fill((T)f);
+						f.DialogResult = DialogResult.OK;
+					}
+			};
+			timer.Start();
+			try
+			{
+				run();
+			}
+			finally
+			{
+				timer.Stop();
+				timer.Dispose();
+			}
+		}
+	}
+
+	public class ModelServiceTests
+	{
+		[Fact]
+		public void EcopkgModelIsLoadedIntoTheModelLayerAndSavedBack()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+
+			Assert.Single(model.Space.AllPackages);
+			Assert.Equal("CorePackage", model.Space.AllPackages[0].Name);
+			global::Eco.ModelLayer.Class person = ModelServiceSetup.ClassNamed(model, "Person");
+			global::Eco.ModelLayer.Class car = ModelServiceSetup.ClassNamed(model, "Car");
+			Assert.Equal(new[] { "Name" }, person.Feature.Select(f => f.Name).ToArray());
+			global::Eco.ModelLayer.AssociationEnd cars = person.AssociationEnd.Single().OtherEnd;
+			Assert.Equal("Cars", cars.Name);
+			Assert.Same(car, cars.Participant);
+			Assert.Equal("0..*", cars.Multiplicity);
+
+			// A change marks the package's module; saving it writes the package back to its file.
+			person.Name = "Customer";
+			HostModule module = (HostModule)Host.Modules.OpenModule(Path.Combine(dir, "Core.ecopkg"));
+			Assert.True(module.Modified);
+			module.Save(false, true);
+
+			EcoModelLayerSpace other = new EcoModelLayerSpace(null, null);
+			other.Active = true;
+			Package read;
+			using (StreamReader r = new StreamReader(Path.Combine(dir, "Core.ecopkg")))
+				read = new PackageXmlReader(other).ReadPackage(r);
+			string[] names = read.OwnedElement.Select(e => e.Name).OrderBy(n => n).ToArray();
+			Assert.Equal(new[] { "Car", "Customer", "Ownership" }, names);
+			global::Eco.ModelLayer.Class customer = (global::Eco.ModelLayer.Class)read.OwnedElement.First(e => e.Name == "Customer");
+			Assert.Equal(person.id, customer.id);
+			Assert.Equal("Car", customer.AssociationEnd.Single().OtherEnd.Participant.Name);
+		}
+
+		[Fact]
+		public void ModelErrorIsReportedInTheMessageView()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			global::Eco.ModelLayer.Class twin = new global::Eco.ModelLayer.Class(model.Space);
+			twin.Name = "Person";
+			twin.Package_ = model.Space.AllPackages[0];
+
+			Assert.False(model.Validate());
+
+			string[] messages = ModelServiceSetup.EcoMessages();
+			Assert.Contains(ModelLayerStringRes.sModelError + ": " + DesignStringRes.sDuplicateSymbolName("CorePackage", "Person"), messages);
+			// Generation refuses an invalid model and says so.
+			model.GenerateSource(true);
+			Assert.Contains(ModelLayerStringRes.FixModelErrorsAndRegenerate, ModelServiceSetup.EcoMessages());
+			Assert.DoesNotContain(project.Files, f => f.FileName.EndsWith(".cs"));
+		}
+
+		[Fact]
+		public void CodeIsGeneratedAndUpdatedFromTheEcoMenu()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+
+			ModelServiceSetup.ClickEcoMenu("mnuEcoRegenerateCode");
+			Assert.True(project.Files.Any(f => f.FileName.EndsWith(".cs")), string.Join(" | ", ModelServiceSetup.EcoMessages()));
+			HostModule code = project.Files.Single(f => f.FileName.EndsWith(".cs"));
+			Assert.Contains("class Person", code.Text);
+			Assert.Contains("Cars", code.Text);
+			Assert.False(model.NeedsRegen);
+
+			ModelServiceSetup.ClassNamed(model, "Car").Name = "Vehicle";
+			Assert.True(model.NeedsRegen);
+			ModelServiceSetup.ClickEcoMenu("mnuEcoUpdateCode");
+			Assert.Contains("class Vehicle", project.Files.Single(f => f.FileName.EndsWith(".cs")).Text);
+			Assert.False(model.NeedsRegen);
+		}
+
+		[Fact]
+		public void PrototypeToolRunsTheModelInAnEcoSpaceWithTheDebugger()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			ModelServiceSetup.ModelOf(project);
+			PrototypeTool.IDERegister();
+
+			ModelServiceSetup.ConfirmingDialogs<PrototypeConfigForm>(
+				() => ModelServiceSetup.ClickEcoMenu("mnuEcoQuickPrototype"),
+				config => config.UseXml = false);
+
+			EcoSpaceDebugger debugger = Application.OpenForms.OfType<EcoSpaceDebugger>().Last();
+			try
+			{
+				Assert.IsType<PrototypeEcoSpace>(debugger.EcoSpace);
+				Assert.True(debugger.EcoSpace.Active);
+				Assert.NotNull(debugger.EcoSpace.TypeSystem.GetClassifierByName("Person"));
+				Assert.NotNull(debugger.EcoSpace.TypeSystem.GetClassifierByName("Car"));
+			}
+			finally
+			{
+				debugger.Close();
+			}
+		}
+
+		[Fact]
+		public void IntegrationAdaptersExposeAndChangeTheModel()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+
+			global::Eco.ModelLayer.Integration.IModel integrated = ModelLayerIntegration.Support.GetModelForProj(project);
+			global::Eco.ModelLayer.Integration.Package package = integrated.Packages.Single();
+			Assert.Equal("CorePackage", package.Name);
+			global::Eco.ModelLayer.Integration.Class person = package.OwnedElement.OfType<global::Eco.ModelLayer.Integration.Class>().Single(c => c.Name == "Person");
+			Assert.Same(person, ModelLayerIntegration.Support.GetModelForObject(person).Packages.Single().OwnedElement.First(e => e.Name == "Person"));
+			Assert.Equal("Car", person.AssociationEnd.Single().OtherEnd.Participant.Name);
+
+			global::Eco.ModelLayer.Integration.Class made = ModelLayerIntegration.Support.CreateClass(package);
+			made.Name = "Garage";
+			made.Package_ = package;
+			Assert.NotNull(ModelServiceSetup.ClassNamed(model, "Garage"));
+			Assert.True(model.NeedsRegen);
+		}
+	}
+}
