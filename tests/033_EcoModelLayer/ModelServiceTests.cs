@@ -62,12 +62,17 @@ namespace Tests.ModelService
 		/// <summary>A copy of the demo project (its .ecopkg model and data types), opened as the host's active project.</summary>
 		public static HostProject OpenDemo(out string dir)
 		{
+			return OpenDemo("Demo.bdsproj", out dir);
+		}
+
+		public static HostProject OpenDemo(string projectFile, out string dir)
+		{
 			Start();
 			dir = Path.Combine(Path.GetTempPath(), "eco033-" + Guid.NewGuid().ToString("N"));
 			Directory.CreateDirectory(dir);
 			foreach (string f in Directory.GetFiles(SourceDir()))
 				File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-			return Host.OpenProject(Path.Combine(dir, "Demo.bdsproj"));
+			return Host.OpenProject(Path.Combine(dir, projectFile));
 		}
 
 		public static IModel ModelOf(HostProject project)
@@ -233,6 +238,50 @@ namespace Tests.ModelService
 			{
 				debugger.Close();
 			}
+		}
+
+		[Fact]
+		public void ModelServiceIsRefusedWithoutALicence()
+		{
+			ModelServiceSetup.Start();
+			Assert.Throws<System.ComponentModel.LicenseException>(() => new ModelServiceImpl());
+		}
+
+		[Fact]
+		public void ReferredPackageIsReadOnlyAndGetsNoCode()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo("Referring.bdsproj", out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+
+			Assert.Equal(2, model.Space.AllPackages.Length);
+			global::Eco.ModelLayer.Class party = ModelServiceSetup.ClassNamed(model, "Party");
+			Assert.Same(party, ModelServiceSetup.ClassNamed(model, "Customer").Superclass);
+			Assert.True(model.IsReadOnly(party));
+			Assert.Throws<InvalidOperationException>(() => party.Name = "Person");
+
+			model.GenerateSource(true);
+			string code = project.Files.Single(f => f.FileName.EndsWith(".cs")).Text;
+			Assert.Contains("class Customer", code);
+			Assert.DoesNotContain("class Party", code);
+		}
+
+		[Fact]
+		public void LinkToAPackageReadLaterIsMadeWhenItIsRead()
+		{
+			string dir;
+			ModelServiceSetup.OpenDemo(out dir);
+			EcoModelLayerSpace space = new EcoModelLayerSpace(null, null);
+			space.Active = true;
+			PackageXmlReader reader = new PackageXmlReader(space);
+			Package shop, basePackage;
+			using (StreamReader r = new StreamReader(Path.Combine(dir, "Shop.ecopkg")))
+				shop = reader.ReadPackage(r);
+			global::Eco.ModelLayer.Class customer = (global::Eco.ModelLayer.Class)shop.OwnedElement.Single();
+			Assert.Null(customer.Superclass);
+			using (StreamReader r = new StreamReader(Path.Combine(dir, "Base.ecopkg")))
+				basePackage = reader.ReadPackage(r);
+			Assert.Same(basePackage.OwnedElement.Single(), customer.Superclass);
 		}
 
 		[Fact]
