@@ -191,7 +191,11 @@ namespace IdeHost
 				if (designer == null)
 				{
 					designer = new HostDesigner(Path.GetFileNameWithoutExtension(fileName));
-					designer.Host.TransactionClosed += delegate { Text = designer.GenerateCode(NameSpace); };
+					designer.Host.TransactionClosed += delegate(object sender, DesignerTransactionCloseEventArgs e)
+					{
+						if (e.LastTransaction && designer.Host.RootComponent != null)
+							Text = designer.GenerateCode(NameSpace);
+					};
 				}
 				return designer.Host;
 			}

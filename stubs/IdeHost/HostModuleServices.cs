@@ -132,7 +132,8 @@ namespace IdeHost
 			HostModule module = FindOpen(fileName) ?? new HostModule(fileName);
 			IOTAFile source = moduleCreator.NewImplSource(ident, moduleCreator.FormName, moduleCreator.AncestorName);
 			module.Text = source == null ? string.Empty : source.Source;
-			IOTAFile form = moduleCreator.NewFormFile(moduleCreator.FormName, moduleCreator.AncestorName);
+			// A VCL form has its form file beside its unit; a .NET form is in its unit's code.
+			IOTAFile form = creator.CreatorType == OTACreatorTypes.sForm ? moduleCreator.NewFormFile(moduleCreator.FormName, moduleCreator.AncestorName) : null;
 			if (form != null)
 				File.WriteAllText(Path.ChangeExtension(module.FileName, ".nfm"), form.Source);
 			HostProject owner = creator.Owner as HostProject;

@@ -60,7 +60,9 @@ namespace IdeHost
 				switch (e.Name)
 				{
 					case "File":
-						AddModule(new HostModule(Path.Combine(Dir, name)));
+						HostModule file = new HostModule(Path.Combine(Dir, name));
+						file.ClassName = e.GetAttribute("Class");
+						AddModule(file);
 						break;
 					case "Reference":
 						references.Add(new HostReference(e.GetAttribute("Path")));

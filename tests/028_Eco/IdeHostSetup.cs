@@ -1,5 +1,5 @@
-// Starts the IDE host stand-in once with the ECO package's IDE services registered as its loader registers them
-// before the licence check (Eco.Ide.Bds.Registration.IDERegister), and runs a wizard whose dialogs a timer answers.
+// Starts the IDE host stand-in once with the ECO package's IDE services, menu, validate menus and design tools
+// registered as its loader registers them, and runs a command whose dialogs a timer answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,7 +36,11 @@ namespace Tests.EcoIde
 			Template(templates, "licenses.licx", "Eco.Handles.EcoSpace, Eco.Handles");
 			Template(templates, "WebFormTemplate.aspx", "<%@ Page Inherits=\"$NameSpace$.$ClassName$\" %>");
 			Template(templates, "WebFormTemplate.cs", "namespace $NameSpace$ { public class $ClassName$ : System.Web.UI.Page { } }");
+			// what the package's loader registers before its licence check and after it (the model service aside)
 			Registration.IDERegister();
+			global::Eco.Ide.EcoIdeIntegration.RegisterService(typeof(global::Eco.Ide.IMenuService), new MenuServiceImpl());
+			RegisterValidator.IDERegister();
+			global::Eco.Handles.Design.Registration.IDERegister();
 		}
 
 		static void Template(string dir, string name, string text)
@@ -47,6 +51,12 @@ namespace Tests.EcoIde
 		/// <summary>Runs the action; a timer fills and confirms the wizard's dialog and closes any other window, whose text it returns.</summary>
 		public static List<string> Answering(Action run, Action<ProjectWizardForm> fill)
 		{
+			return Answering<ProjectWizardForm>(run, fill);
+		}
+
+		/// <summary>Runs the action; a timer fills and confirms the dialog of type T and closes any other window, whose text it returns.</summary>
+		public static List<string> Answering<T>(Action run, Action<T> fill) where T : Form
+		{
 			List<string> others = new List<string>();
 			Timer timer = new Timer();
 			timer.Interval = 100;
@@ -54,9 +64,9 @@ namespace Tests.EcoIde
 			{
 				foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
 				{
-					if (f is ProjectWizardForm)
+					if (f is T)
 					{
-						fill((ProjectWizardForm)f);
+						fill((T)f);
 						f.DialogResult = DialogResult.OK;
 					}
 					else if (f.Modal)

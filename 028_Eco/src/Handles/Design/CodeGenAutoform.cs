@@ -302,8 +302,9 @@ namespace Eco.Handles.Design
 		protected StringBuilder GetSourceTemplate()
 		{
 		    StringBuilder result = new StringBuilder();
-            // If the named resource is missing, SourceStream returns null and the StreamReader
-            // constructor throws.
+            // The form templates are not in these sources: a missing one stands as its name.
+            if (SourceStream() == null)
+                return result.Append(ResourceName);
             using (StreamReader stream = new StreamReader(SourceStream()))
             {
                 string line;
