@@ -14,7 +14,7 @@ namespace Eco.Internal
   /// return 0, false or a null-object value instead of throwing. Properties is the exception.
   /// </summary>
   [TUnitName("Elrevia.Eco.Internal.ObjectReferencePropertyAdapter")]
-  public class TBoldObjectReferencePropertyAdapter : TBoldMemberPropertyAdapter, IObject
+  public class TBoldObjectReferencePropertyAdapter : TBoldMemberPropertyAdapter, IObject, IObjectReference
   {
 
     public override Eco.ObjectRepresentation.ContentType ContentType {
@@ -97,6 +97,24 @@ namespace Eco.Internal
     public IObjectInstance ObjectInstance
     {
       get { return GetLocator(); }
+    }
+
+    IObjectInstance IObjectReference.ObjectInstance
+    {
+      get { return GetLocator(); }
+      set { AsObject = value; }
+    }
+
+    /// <summary>
+    /// The referenced object as a list of one, or an empty list when the reference is empty.
+    /// </summary>
+    public IObjectList GetAsList()
+    {
+      global::Eco.ObjectRepresentation.Impl.ObjectListVariableImpl result = new global::Eco.ObjectRepresentation.Impl.ObjectListVariableImpl(get_UMLClass().CollectionType);
+      DefaultFrontsideLocator Locator = GetLocator();
+      if (Locator != null)
+        result.Add(Locator);
+      return result;
     }
 
     public string DefaultStringRepresentation

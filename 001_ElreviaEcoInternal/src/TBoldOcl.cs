@@ -23,8 +23,11 @@ namespace Eco.Internal
 			return Evaluate(expression, null, null, null, null);
 		}
 
+		/// <summary>An empty expression gives the root itself (as an empty expression of a handle does).</summary>
 		public IElement Evaluate(IElement root, string expression)
 		{
+			if (root != null && (expression == null || expression.Trim().Length == 0))
+				expression = "self";
 			return Evaluate(expression, root, null, null, null);
 		}
 

@@ -1,5 +1,5 @@
-// Stands in for the modeling tool's COM automation type library (Rose98): declarations of the called members; the application itself cannot be started here.
-using System.Runtime.InteropServices;
+// Stands in for the modeling tool's COM automation type library (Rose98): the called interfaces, and the application as a plain stand-in that opens the models saved in this process (Rose98.Model.cs).
+using System.Collections.Generic;
 
 namespace Rose98
 {
@@ -143,16 +143,34 @@ namespace Rose98
 		IRoseModel OpenModel(string theModel);
 	}
 
-	/// <summary>The application's COM class: creating it starts the tool, which is not installed here (the COM class is not registered).</summary>
+	/// <summary>
+	/// The application: one for the process, as the tool runs once. It starts with an empty model and
+	/// opens a model that was saved under the file name (RoseModel.SaveAs); OpenModel gives null for
+	/// any other name, as the tool does for a file it cannot read.
+	/// </summary>
 	public class RoseApplicationClass : IRoseApplication
 	{
-		public RoseApplicationClass()
+		private static readonly Dictionary<string, IRoseModel> files = new Dictionary<string, IRoseModel>(System.StringComparer.OrdinalIgnoreCase);
+		private static IRoseModel currentModel = new RoseModel();
+		private static bool visible;
+
+		internal static void Save(string fileName, IRoseModel model)
 		{
-			throw new COMException("The modeling tool's automation server is not registered on this machine.", unchecked((int)0x80040154));
+			lock (files)
+				files[fileName] = model;
 		}
 
-		public IRoseModel CurrentModel { get { return null; } }
-		public bool Visible { get { return false; } set { } }
-		public IRoseModel OpenModel(string theModel) { return null; }
+		public IRoseModel CurrentModel { get { return currentModel; } }
+		public bool Visible { get { return visible; } set { visible = value; } }
+
+		public IRoseModel OpenModel(string theModel)
+		{
+			IRoseModel model;
+			lock (files)
+				if (!files.TryGetValue(theModel, out model))
+					return null;
+			currentModel = model;
+			return model;
+		}
 	}
 }

@@ -57,6 +57,19 @@ namespace Eco.ModelLayer
 			}
 		}
 
+		/// <summary>The packages of the model that no other package owns.</summary>
+		public Package[] TopLevelPackages
+		{
+			get
+			{
+				System.Collections.ArrayList result = new System.Collections.ArrayList();
+				foreach (Package p in AllPackages)
+					if (p.Package_ == null)
+						result.Add(p);
+				return (Package[])result.ToArray(typeof(Package));
+			}
+		}
+
 		/// <summary>Adds a service the space's objects find with GetEcoService, or replaces one.</summary>
 		public void RegisterEcoService(Type serviceType, object service)
 		{

@@ -8,7 +8,7 @@ namespace Eco.ModelLayer
 	/// A typed view of a many-valued association end of a model-layer object: the live list of
 	/// the end in the space, so that adding or removing through it links or unlinks both ends.
 	/// </summary>
-	public class ModelLayerList<T> : IList<T> where T : class
+	public class ModelLayerList<T> : IList<T>, ICollection where T : class
 	{
 		private readonly IList list;
 
@@ -57,5 +57,9 @@ namespace Eco.ModelLayer
 		}
 
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+
+		void ICollection.CopyTo(Array array, int index) { list.CopyTo(array, index); }
+		object ICollection.SyncRoot { get { return list.SyncRoot; } }
+		bool ICollection.IsSynchronized { get { return false; } }
 	}
 }

@@ -8,6 +8,8 @@ using Eco.UmlRt;
 
 namespace Eco.ModelLayer
 {
+	using BoldDefaultTaggedValues = Eco.Internal.BoldDefaultTaggedValues;
+
 	/// <summary>
 	/// Turns the model held in an EcoModelLayerSpace into a run-time type system: the classes
 	/// (with their attributes, constraints, tagged values and superclass) and the associations

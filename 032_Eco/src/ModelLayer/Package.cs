@@ -20,6 +20,7 @@ namespace Eco.ModelLayer
 		[UmlElement("AssociationEnd", Index = 5)]
 		[UmlMetaAttribute("association", typeof(ElementOwnership), Index = 1)]
 		[UmlMetaAttribute("multiplicity", "0..*")]
+		[UmlMetaAttribute("aggregation", Eco.UmlRt.AggregationKind.Composite)]
 		public IList<ModelElement> OwnedElement
 		{
 			get { return new ModelLayerList<ModelElement>((IList)eco_Content.get_MemberByIndex(5)); }

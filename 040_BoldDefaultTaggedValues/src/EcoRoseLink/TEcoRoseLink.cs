@@ -877,6 +877,11 @@ namespace EcoRoseLink
                 {
                     rap = null;
                 }
+                catch (NotImplementedException)
+                {
+                    // A runtime without the running object table (mono) finds no active server either.
+                    rap = null;
+                }
 
                 _result = (IRoseApplication)rap;
                 if (_result == null)
@@ -1013,9 +1018,9 @@ namespace EcoRoseLink
             return _result;
         }
 
-        internal Datatype GetDataType(string name)
+        internal Classifier GetDataType(string name)
         {
-            Datatype _result;
+            Classifier _result;
             // An empty type name gives a null type. Only successful lookups are cached, so unknown
             // names are looked up again each time.
             if (SysUtils.CompareStr(name, "") == 0)
@@ -1024,7 +1029,7 @@ namespace EcoRoseLink
             }
             else if (fDataTypeCache.ContainsKey(name))
             {
-                _result = (Datatype)fDataTypeCache[name];
+                _result = (Classifier)fDataTypeCache[name];
             }
             else
             {
@@ -1056,7 +1061,7 @@ namespace EcoRoseLink
             fTaggedValueImporters = new ArrayList();
             // The configuration is owned by this object and used only for name mapping.
             // AllowUnicodeNames reads and writes its identifier mode.
-            fSqlDatabaseConfig = new SqlDatabaseConfig((Component)null);
+            fSqlDatabaseConfig = new SqlDatabaseConfig();
             fDataTypeCache = new Hashtable();
         }
 

@@ -8,7 +8,7 @@ namespace ModelTraverser
   /// TUnitName ties this class to the ModelTraverser unit.
   /// </summary>
   [TUnitName("ModelTraverser")]
-  public partial class TModelTraverser
+  public class TModelTraverser
   {
 	}
 }

@@ -12,7 +12,7 @@ namespace ModelTraverser
 	/// package, feature and association end to a virtual hook; the hooks do nothing here, so
 	/// subclasses supply the work.
 	/// </summary>
-	public partial class TModelTraverser
+	public class TModelTraverser
 	{
 		internal bool fAdjustEmbedFlag;
 		internal EcoModelLayerSpace fEcoSpace;

@@ -381,7 +381,21 @@ namespace Elrevia.Vcl
 			AddStrings(s);
 		}
 
-		public IEnumerator GetEnumerator() { return FStrings.GetEnumerator(); }
+		public TStringsEnumerator GetEnumerator() { return new TStringsEnumerator(this); }
+		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+	}
+
+	/// <summary>Walks the strings of a TStrings in order (the for-in enumerator of the Classes unit).</summary>
+	public class TStringsEnumerator : IEnumerator
+	{
+		private readonly TStrings FStrings;
+		private int FIndex = -1;
+
+		public TStringsEnumerator(TStrings AStrings) { FStrings = AStrings; }
+		public string Current { get { return FStrings[FIndex]; } }
+		object IEnumerator.Current { get { return Current; } }
+		public bool MoveNext() { if (FIndex >= FStrings.Count - 1) return false; FIndex++; return true; }
+		public void Reset() { FIndex = -1; }
 	}
 
 	public class TStringList : TStrings

@@ -59,6 +59,11 @@ namespace Eco.UmlRt.Impl
 			m_List = null;
 		}
 
+		public void Add(string tag, string value)
+		{
+			SetValue(tag, value);
+		}
+
 		public void Remove(string tag)
 		{
 			if (m_Hashtable != null)
