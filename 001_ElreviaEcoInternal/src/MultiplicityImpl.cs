@@ -26,9 +26,10 @@ namespace Eco.UmlRt.Impl
 			get { return lower; }
 		}
 
+		/// <summary>int.MaxValue for "many".</summary>
 		public int Upper
 		{
-			get { return upper; }
+			get { return upper == -1 ? int.MaxValue : upper; }
 		}
 
 		public bool IsSingle

@@ -125,7 +125,7 @@ namespace Eco.Internal
 						: "self." + role.ExpressionName + "->notEmpty";
 					ConstraintList.Add(new TBoldConstraintRTInfo(role.ExpressionName + "_Lower", ocl, ""));
 				}
-				if (role.IsMultiRole && m.Upper > 1)
+				if (role.IsMultiRole && m.Upper > 1 && m.Upper != int.MaxValue)
 					ConstraintList.Add(new TBoldConstraintRTInfo(role.ExpressionName + "_Upper", "self." + role.ExpressionName + "->size <= " + m.Upper, ""));
 			}
 		}

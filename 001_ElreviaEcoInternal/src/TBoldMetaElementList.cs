@@ -6,13 +6,15 @@ namespace Eco.Internal
 {
 	/// <summary>
 	/// A list of elements of the type system, in the order they were added, also looked up by
-	/// expression name (case sensitive; the first element of a name wins).
+	/// expression name (the first element of a name wins; a name that matches none exactly is
+	/// matched ignoring case).
 	/// </summary>
 	[TUnitName("Elrevia.Eco.Internal.BoldSystemRT")]
 	public class TBoldMetaElementList : IEnumerable
 	{
 		private ArrayList items = new ArrayList();
 		private Hashtable byName = new Hashtable(StringComparer.Ordinal);
+		private Hashtable byNameIgnoringCase = new Hashtable(StringComparer.OrdinalIgnoreCase);
 
 		public int Count
 		{
@@ -24,6 +26,8 @@ namespace Eco.Internal
 			items.Add(Element);
 			if (Element != null && !byName.ContainsKey(Element.ExpressionName))
 				byName[Element.ExpressionName] = Element;
+			if (Element != null && !byNameIgnoringCase.ContainsKey(Element.ExpressionName))
+				byNameIgnoringCase[Element.ExpressionName] = Element;
 		}
 
 		public int IndexOf(TModelElementImpl Element)
@@ -43,7 +47,7 @@ namespace Eco.Internal
 
 		protected internal object BaseGetItemByExpressionName(string ExpressionName)
 		{
-			return ExpressionName == null ? null : byName[ExpressionName];
+			return ExpressionName == null ? null : byName[ExpressionName] ?? byNameIgnoringCase[ExpressionName];
 		}
 
 		public IEnumerator GetEnumerator()

@@ -1,9 +1,13 @@
+using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using BoldTaggedValueImporter;
 using Eco.ModelLayer;
 using Eco.ObjectRepresentation;
 using EcoRoseLink;
 using ObjectTreeSync;
+using RoseImportForm;
 using Rose98;
 using UnBoldify;
 using Xunit;
@@ -37,13 +41,14 @@ namespace Tests.ModelImport
         }
 
         [Fact]
-        public void AModelOfTheImportServerIsImportedIntoTheModelLayer()
+        public void TheImportFormImportsAModelOfTheImportServerIntoTheModelLayer()
         {
             RoseModel model = new RoseModel();
             RoseCategory shop = model.RootCategory.AddCategory("Shop");
             RoseClass person = shop.AddClass("Person");
             RoseClass customer = shop.AddClass("Customer");
             customer.AddSuperclass(person);
+            customer.OverrideProperty("Bold", "TableName", "CUSTOMERS");
             RoseAttribute name = customer.AddAttribute("Name", "String", "");
             name.OverrideProperty("Eco", "ColumnName", "CUST_NAME");
             customer.AddOperation("Total", "Double").AddParameter("var rate", "Double");
@@ -54,16 +59,14 @@ namespace Tests.ModelImport
             model.SaveAs("shop-import.mdl");
 
             EcoModelLayerSpace space = NewSpace();
-            TEcoRoseLink link = new TEcoRoseLink();
-            link.FileName = "shop-import.mdl";
-            link.ClassNamePrefix = "T";
-            Assert.True(link.ImportModel(space));
+            ImportThroughTheForm("shop-import.mdl", space);
 
             Package top = Assert.Single(space.TopLevelPackages);
             Package shopPackage = (Package)Assert.Single(top.OwnedElement);
             Assert.Equal("Shop", shopPackage.Name);
             Class tCustomer = shopPackage.OwnedElement.OfType<Class>().Single(c => c.Name == "TCustomer");
             Assert.Equal("TPerson", tCustomer.Superclass.Name);
+            Assert.Equal("CUSTOMERS", tCustomer.GetTaggedValue("Eco.TableName"));
             Attribute tName = tCustomer.Feature.OfType<Attribute>().Single();
             Assert.Equal("String", tName.Type.Name);
             Assert.Equal("CUST_NAME", tName.GetTaggedValue("Eco.ColumnName"));
@@ -74,6 +77,32 @@ namespace Tests.ModelImport
             Assert.Equal("TCustomer", assoc.AssociationEnd[0].Participant.Name);
             Assert.Equal("0..*", assoc.AssociationEnd[1].Multiplicity);
             Assert.Equal("orders", assoc.AssociationEnd[1].Name);
+        }
+
+        [Fact]
+        public void TheImportFormTakesThePluginsDefaultMultiplicitiesAndRefusesAnEmptyOne()
+        {
+            int listeners = Trace.Listeners.Count;
+            using (TRoseImportForm form = new TRoseImportForm())
+            {
+                Button import = (Button)typeof(TRoseImportForm).GetField("btnImport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                form.DefaultMultiplicity = "0..1";
+                form.DefaultMultiplicityForNonNavigable = "0..n";
+                Assert.True(import.Enabled);
+                form.DefaultMultiplicity = "";
+                Assert.False(import.Enabled);
+            }
+            while (Trace.Listeners.Count > listeners)
+                Trace.Listeners.RemoveAt(listeners);
+        }
+
+        [Fact]
+        public void AModelFileTheServerCannotOpenFailsTheImport()
+        {
+            TEcoRoseLink link = new TEcoRoseLink();
+            link.FileName = "missing.mdl";
+            System.Exception e = Assert.ThrowsAny<System.Exception>(() => link.ImportModel(NewSpace()));
+            Assert.Equal("Failed to open model missing.mdl", e.Message);
         }
 
         [Fact]
@@ -112,42 +141,66 @@ namespace Tests.ModelImport
             Assert.False(method.IsOverride);
         }
 
-        private static Package AddPackage(EcoModelLayerSpace space, string id, string name)
+        private static RoseModel ShopModel(out RoseClass customer)
         {
-            Package p = new Package(space);
-            p.id = id;
-            p.Name = name;
-            return p;
+            RoseModel model = new RoseModel();
+            RoseCategory shop = model.RootCategory.AddCategory("Shop");
+            customer = shop.AddClass("Customer");
+            customer.AddAttribute("Name", "String", "");
+            customer.AddOperation("Total", "Double").AddParameter("rate", "Double");
+            RoseClass order = shop.AddClass("Order");
+            RoseAssociation placed = shop.AddAssociation("Placed", customer, "customer", order, "orders");
+            placed.Role1.Cardinality = "1";
+            placed.Role2.Cardinality = "0..*";
+            return model;
         }
 
-        private static Class AddClass(Package package, string id, string name)
+        private static void ImportThroughTheForm(string fileName, EcoModelLayerSpace space)
         {
-            Class c = new Class(package.AsIObject().ServiceProvider);
-            c.id = id;
-            c.Name = name;
-            c.Package_ = package;
-            return c;
+            int listeners = Trace.Listeners.Count;
+            using (TRoseImportForm form = new TRoseImportForm())
+            {
+                form.FileName = fileName;
+                form.ClassNamePrefix = "T";
+                form.ImportModel(form.FileName, space);
+            }
+            while (Trace.Listeners.Count > listeners)
+                Trace.Listeners.RemoveAt(listeners);
         }
 
         [Fact]
-        public void ObjectTreeSyncMergesTheSourceModelIntoTheTarget()
+        public void ObjectTreeSyncMergesAReimportedModelIntoTheTarget()
         {
-            EcoModelLayerSpace source = NewSpace();
-            Package sourceShop = AddPackage(source, "p1", "Shop");
-            Class sourceCustomer = AddClass(sourceShop, "c1", "Customer");
-            AddClass(sourceShop, "c3", "Order");
+            RoseClass customer;
+            RoseModel model = ShopModel(out customer);
+            model.SaveAs("shop-sync.mdl");
             EcoModelLayerSpace target = NewSpace();
-            Package targetShop = AddPackage(target, "p1", "Shop");
-            Class targetCustomer = AddClass(targetShop, "c1", "Client");
-            Class gone = AddClass(targetShop, "c2", "Invoice");
+            ImportThroughTheForm("shop-sync.mdl", target);
+            Package shop = target.AllPackages.Single(p => p.Name == "Shop");
+            Class tCustomer = shop.OwnedElement.OfType<Class>().Single(c => c.Name == "TCustomer");
+            int customerTags = tCustomer.TaggedValue.Count;
+            Class local = new Class(target);
+            local.Name = "TLocal";
+            local.Package_ = shop;
 
-            IObjectList sourceRoots = (IObjectList)source.Ocl.Evaluate("Package.allInstances->select(p|p.Package_->isEmpty)");
-            IObjectList targetRoots = (IObjectList)target.Ocl.Evaluate("Package.allInstances->select(p|p.Package_->isEmpty)");
-            new TObjectTreeSync().SyncTrees(sourceRoots, targetRoots, source, target);
+            customer.Name = "Client";
+            customer.AddAttribute("Email", "String", "");
+            ((RoseCategory)model.RootCategory.Categories.GetAt(1)).AddClass("Invoice");
+            EcoModelLayerSpace source = NewSpace();
+            ImportThroughTheForm("shop-sync.mdl", source);
 
-            Assert.Equal("Customer", targetCustomer.Name);
-            Assert.True(gone.AsIObject().Deleted);
-            Assert.Equal(new[] { "Customer", "Order" }, targetShop.OwnedElement.OfType<Class>().Select(c => c.Name).OrderBy(n => n).ToArray());
+            // As the import form merges a new import into the project's model.
+            TObjectTreeSync sync = new TObjectTreeSync();
+            sync.SyncTrees((IObjectList)source.Ocl.Evaluate("Datatype.allInstances"), (IObjectList)target.Ocl.Evaluate("Datatype.allInstances"), source, target);
+            sync.SyncTrees((IObjectList)source.Ocl.Evaluate("Package.allInstances->select(p|p.Package_->isEmpty)"),
+                (IObjectList)target.Ocl.Evaluate("Package.allInstances->select(p|p.Package_->isEmpty)"), source, target);
+
+            Assert.Equal("TClient", tCustomer.Name);
+            Assert.Equal(new[] { "Email", "Name" }, tCustomer.Feature.OfType<Attribute>().Select(a => a.Name).OrderBy(n => n).ToArray());
+            Assert.Equal(customerTags, tCustomer.TaggedValue.Count);
+            Assert.Equal("rate", tCustomer.Feature.OfType<Method>().Single().Parameter.Single().Name);
+            Assert.True(local.AsIObject().Deleted);
+            Assert.Equal(new[] { "TClient", "TInvoice", "TOrder" }, shop.OwnedElement.OfType<Class>().Select(c => c.Name).OrderBy(n => n).ToArray());
         }
     }
 }

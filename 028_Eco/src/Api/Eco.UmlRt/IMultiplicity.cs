@@ -3,7 +3,7 @@ namespace Eco.UmlRt
 	public interface IMultiplicity
 	{
 		int Lower { get; }
-		/// <summary>-1 stands for "many".</summary>
+		/// <summary>int.MaxValue stands for "many".</summary>
 		int Upper { get; }
 		bool IsSingle { get; }
 	}
