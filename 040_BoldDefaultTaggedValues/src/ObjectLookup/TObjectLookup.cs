@@ -115,7 +115,7 @@ namespace ObjectLookup
 				id = GetObjectId(source);
 				// Objects listed as new are not logged, because their change is not a change to an
 				// existing record. The local id branch always logs.
-				if (!fNewObjects.ContainsKey(target))
+				if (!fNewObjects.ContainsKey(source))
 				{
 					SupportStuff.Units.SupportStuff.LogAttributeChange(
 						target.UmlClass.Name + "." + attributeName,
