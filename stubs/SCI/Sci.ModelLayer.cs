@@ -6,22 +6,6 @@ using System.Collections;
 
 namespace Elrevia.SCI
 {
-	/// <summary>Where an element stands in its file (character offsets).</summary>
-	public class SciPositions
-	{
-		public int StartOffset { get; set; }
-
-		public int EndOffset { get; set; }
-	}
-
-	public partial class SciElement
-	{
-		private readonly SciPositions mPositions = new SciPositions();
-
-		/// <summary>The element's place in its file.</summary>
-		public virtual SciPositions Positions { get { return mPositions; } }
-	}
-
 	public partial class SciFile
 	{
 		/// <summary>What the file declares at its top level (namespace declarations, ...).</summary>

@@ -90,7 +90,7 @@ namespace Eco.ModelLayer
 		/// <summary>Adds each tagged value that the element's kind carries by default (DefaultTaggedValues) and the element lacks, with its default value.</summary>
 		public void ExpandTaggedValues()
 		{
-			foreach (Eco.UmlRt.ITaggedValue def in Eco.UmlRt.DefaultTaggedValues.GetDefaultForUmlClassName(GetType().Name))
+			foreach (Eco.UmlRt.ITaggedValue def in Eco.UmlRt.Impl.DefaultTaggedValues.GetDefaultForUmlClassName(GetType().Name))
 				if (FindTaggedValue(def.Tag) == null)
 					SetTaggedValue(def.Tag, def.Value);
 		}
@@ -98,7 +98,7 @@ namespace Eco.ModelLayer
 		/// <summary>Removes the tagged values that hold their default value, the ones ExpandTaggedValues would add back.</summary>
 		public void ShrinkTaggedValues()
 		{
-			foreach (Eco.UmlRt.ITaggedValue def in Eco.UmlRt.DefaultTaggedValues.GetDefaultForUmlClassName(GetType().Name))
+			foreach (Eco.UmlRt.ITaggedValue def in Eco.UmlRt.Impl.DefaultTaggedValues.GetDefaultForUmlClassName(GetType().Name))
 			{
 				TaggedValue tv = FindTaggedValue(def.Tag);
 				if (tv != null && (tv.Value == null ? string.Empty : tv.Value) == def.Value)

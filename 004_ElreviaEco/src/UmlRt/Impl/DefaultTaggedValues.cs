@@ -62,10 +62,11 @@ namespace Eco.UmlRt.Impl
 			return result;
 		}
 
-		/// <summary>The defaults of the metaclass; null for a metaclass that has none (names are case-sensitive).</summary>
+		/// <summary>The defaults of the metaclass; an empty collection for a metaclass that has none (names are case-sensitive).</summary>
 		public static ITaggedValueCollection GetDefaultForUmlClassName(string umlClassName)
 		{
-			return umlClassName == null ? null : (ITaggedValueCollection)m_Defaults[umlClassName];
+			ITaggedValueCollection result = umlClassName == null ? null : (ITaggedValueCollection)m_Defaults[umlClassName];
+			return result == null ? TaggedValueCollectionImpl.Empty : result;
 		}
 	}
 }
