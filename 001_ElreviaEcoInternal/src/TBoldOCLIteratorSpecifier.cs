@@ -7,6 +7,8 @@ namespace Eco.Internal {
     /// <summary>The bodies are sort keys; the source is returned sorted ascending.</summary>
     OclOrderBy,
     /// <summary>The bodies are sort keys; the source is returned sorted descending.</summary>
-    OclOrderDescending
+    OclOrderDescending,
+    /// <summary>The bodies are sort keys, each followed by #Ascending or #Descending (ordergeneric).</summary>
+    OclOrderGeneric
   }
 }

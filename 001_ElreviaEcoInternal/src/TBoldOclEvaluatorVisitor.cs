@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using Elrevia.Delphi;
 using Eco.ObjectRepresentation;
@@ -217,6 +218,51 @@ namespace Eco.Internal {
       return coerced;
     }
 
+    /// <summary>
+    /// ordergeneric: the source sorted on the first key, then on each further key (SortArgs: a key,
+    /// then #Ascending or #Descending; a missing direction is ascending); equal keys keep their order.
+    /// </summary>
+    private void OrderGeneric(TBoldOclIteration N, IElementCollection source) {
+      List<TBoldOclNode> keyNodes = new List<TBoldOclNode>();
+      List<bool> descending = new List<bool>();
+      keyNodes.Add(N.Args[1]);
+      descending.Add(false);
+      foreach (TBoldOclNode arg in N.SortArgs) {
+        TBoldOclEnumLiteral direction = arg as TBoldOclEnumLiteral;
+        if (direction != null)
+          descending[descending.Count - 1] = string.Equals(direction.name, "Descending", StringComparison.OrdinalIgnoreCase);
+        else {
+          keyNodes.Add(arg);
+          descending.Add(false);
+        }
+      }
+      List<IElement[]> rows = new List<IElement[]>();
+      List<int> order = new List<int>();
+      for (int i = 0; (source != null) && (i < source.Count); i++) {
+        N.LoopVar.SetReferenceElement(source[i]);
+        IElement[] keys = new IElement[keyNodes.Count];
+        for (int k = 0; k < keyNodes.Count; k++) {
+          keyNodes[k].AcceptVisitor(this);
+          keys[k] = keyNodes[k].Element == null ? null : keyNodes[k].Element.CloneValue(true);
+        }
+        rows.Add(keys);
+        order.Add(i);
+      }
+      N.LoopVar.SetReferenceElement(null);
+      order.Sort(delegate(int a, int b) {
+        for (int k = 0; k < keyNodes.Count; k++) {
+          int c = AscendingComparer.CompareKeys(rows[a][k], rows[b][k]);
+          if (c != 0)
+            return descending[k] ? -c : c;
+        }
+        return a.CompareTo(b);
+      });
+      IElementCollection result = (IElementCollection) help.CreateNewVariable(N.OCLType);
+      foreach (int i in order)
+        result.Add(source[i]);
+      N.SetOwnedElement(result);
+    }
+
     public override void VisitTBoldOclIteration(TBoldOclIteration N) {
       N.Args[0].AcceptVisitor(this);
       TBoldOclNode sourceNode = CoerceToList(N.Args[0], N.Symbol, 0);
@@ -224,6 +270,10 @@ namespace Eco.Internal {
       IElementCollection source = N.Symbol.XList(sourceNode);
       TBoldOclSymbolParameters parameters = new TBoldOclSymbolParameters();
       parameters.SubscriberBlock = subscriberBlock;
+      if (N.Specifier == TBoldOCLIteratorSpecifier.OclOrderGeneric) {
+        OrderGeneric(N, source);
+        return;
+      }
       if (N.Specifier != TBoldOCLIteratorSpecifier.OclIterate) {
         // orderby / orderdescending: collect the keys, then sort the source by them.
         TBoldOclVariableBinding keys = new TBoldOclVariableBinding();

@@ -11,6 +11,8 @@ namespace Eco.Internal {
   public class TBoldOclIteration : TBoldOclOperation {
     public TBoldOclVariableBinding LoopVar;
     public TBoldOCLIteratorSpecifier Specifier;
+    /// <summary>ordergeneric: the sort keys after the first (Args[1]) and the direction literal after each key.</summary>
+    public System.Collections.Generic.List<TBoldOclNode> SortArgs = new System.Collections.Generic.List<TBoldOclNode>();
 
     public override void AcceptVisitor(TBoldOclVisitor V) {
       V.VisitTBoldOclIteration(this);

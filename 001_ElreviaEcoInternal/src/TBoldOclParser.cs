@@ -16,7 +16,7 @@ namespace Eco.Internal {
   /// </summary>
   [TUnitNameAttribute(@"Elrevia.Eco.Internal.BoldOclParserCoreBackend")]
   public class TBoldOclParser {
-    private static readonly string[] iterators = new string[] { "select", "reject", "collect", "exists", "forAll", "orderby", "orderdescending" };
+    private static readonly string[] iterators = new string[] { "select", "reject", "collect", "exists", "forAll", "orderby", "orderdescending", "ordergeneric" };
 
     private readonly string text;
     private readonly SSYaccTable yaccTable;
@@ -291,7 +291,18 @@ namespace Eco.Internal {
         }
         iteration.Args.Add(Receiver);
         iteration.Args.Add(ParseExpression(1));
+        if (string.Equals(Name, "ordergeneric", StringComparison.OrdinalIgnoreCase)) {
+          // ordergeneric(v | key1, #Descending, key2, #Ascending ...): sorted by orderby's symbol on all keys.
+          iteration.OperationName = "orderby";
+          iteration.Specifier = TBoldOCLIteratorSpecifier.OclOrderGeneric;
+          while (IsOperator(Peek, ",")) {
+            Next();
+            iteration.SortArgs.Add(ParseExpression(1));
+          }
+        }
         Expect(")");
+        if (iteration.Specifier == TBoldOCLIteratorSpecifier.OclOrderGeneric)
+          return iteration;
         if (string.Equals(Name, "orderby", StringComparison.OrdinalIgnoreCase))
           iteration.Specifier = TBoldOCLIteratorSpecifier.OclOrderBy;
         else if (string.Equals(Name, "orderdescending", StringComparison.OrdinalIgnoreCase))

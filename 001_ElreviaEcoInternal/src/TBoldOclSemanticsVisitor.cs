@@ -130,6 +130,12 @@ namespace Eco.Internal {
         return ResolveMember(MemberOfVariable(Node, self));
       // Else it names a type.
       IClassifier classifier = help.Model == null ? null : help.Model.GetClassifierByName(Node.VariableName);
+      if ((classifier == null) && (help.Model != null)) {
+        // A data type (an enumeration) is named by its .NET type's full name; OCL names it without the namespace.
+        foreach (IClassifier datatype in help.Model.AllDatatypes)
+          if (datatype.Name.EndsWith("." + Node.VariableName, StringComparison.Ordinal))
+            classifier = datatype;
+      }
       if (classifier != null) {
         TBoldOclTypeNode typeNode = new TBoldOclTypeNode();
         typeNode.Position = Node.Position;
@@ -304,6 +310,8 @@ namespace Eco.Internal {
       env.pushBinding(Node.LoopVar);
       try {
         Node.Args[1] = Resolve(Node.Args[1]);
+        for (int i = 0; i < Node.SortArgs.Count; i++)
+          Node.SortArgs[i] = Resolve(Node.SortArgs[i]);
       }
       finally {
         env.popBinding();
