@@ -241,6 +241,26 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void NewPackageGetsItsOwnFileNamedAfterIt()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			Func<string, HostModule> file = name => project.Files.SingleOrDefault(f => f.FileName == Path.Combine(dir, name));
+
+			Package sales = new Package(model.Space);
+			Assert.NotNull(file("NewPackage.ecopkg"));
+			sales.Name = "Sales";
+			Assert.Null(file("NewPackage.ecopkg"));
+			HostModule salesFile = file("Sales.ecopkg");
+			salesFile.Save(false, true);
+			Assert.Contains("Sales", salesFile.Text);
+
+			sales.AsIObject().Delete();
+			Assert.Null(file("Sales.ecopkg"));
+		}
+
+		[Fact]
 		public void ModelServiceIsRefusedWithoutALicence()
 		{
 			ModelServiceSetup.Start();

@@ -53,7 +53,8 @@ namespace Eco.ModelLayer
 	/// <summary>
 	/// The space's changes: each changed member is told to ModelChanged, a change in a read-only
 	/// package is refused (unless SkipMemberChecks is set, as while a package is read from its
-	/// file), and the package grabber hears of packages made, renamed and deleted.
+	/// file), and the package grabber hears of packages made (at their first change), renamed and
+	/// deleted.
 	/// </summary>
 	public partial class EcoModelLayerSpace
 	{
@@ -128,7 +129,15 @@ namespace Eco.ModelLayer
 			if (!skipMemberChecks && IsPackageReadOnly(GetOwningPackage(obj)))
 				throw new InvalidOperationException(GetOwningPackage(obj).Name);
 			Package package = obj.AsObject as Package;
-			if (package != null && property.StructuralFeature.Name == "Name")
+			// A new package is told at its first change (its id, set as it is made): while the
+			// space makes the object, the program's object is not yet the one it holds.
+			if (package != null && !packageNames.Contains(package))
+			{
+				packageNames[package] = package.Name;
+				if (packageGrabber != null)
+					packageGrabber.NewPackage(package);
+			}
+			else if (package != null && property.StructuralFeature.Name == "Name")
 			{
 				string oldName = (string)packageNames[package];
 				packageNames[package] = package.Name;
@@ -145,17 +154,11 @@ namespace Eco.ModelLayer
 			Package package = obj == null ? null : obj.AsObject as Package;
 			if (package == null)
 				return;
-			if (obj.Deleted)
+			if (obj.Deleted && packageNames.Contains(package))
 			{
 				packageNames.Remove(package);
 				if (packageGrabber != null)
 					packageGrabber.Deleting(package);
-			}
-			else if (!packageNames.Contains(package))
-			{
-				packageNames[package] = package.Name;
-				if (packageGrabber != null)
-					packageGrabber.NewPackage(package);
 			}
 		}
 	}

@@ -577,7 +577,7 @@ namespace Eco.ModelLayer.Bds
 
 		private string GetFullEcopkgFileName(string folder, string fileNameWithoutExtension)
 		{
-			return folder + "\\" + fileNameWithoutExtension + ".ecopkg";
+			return Path.Combine(folder, fileNameWithoutExtension + ".ecopkg");
 		}
 
 		void INewPackageGrabber.NewPackage(Package p)
