@@ -241,6 +241,42 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void PrototypeKeepsItsObjectsInTheXmlFile()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			ModelServiceSetup.ModelOf(project);
+			PrototypeTool.IDERegister();
+			string xml = Path.Combine(dir, "TestData.xml");
+			Func<EcoSpaceDebugger> launch = () =>
+			{
+				ModelServiceSetup.ConfirmingDialogs<PrototypeConfigForm>(
+					() => ModelServiceSetup.ClickEcoMenu("mnuEcoQuickPrototype"),
+					config => { config.UseXml = true; config.FileName = xml; });
+				return Application.OpenForms.OfType<EcoSpaceDebugger>().Last();
+			};
+
+			EcoSpaceDebugger debugger = launch();
+			EcoSpace space = debugger.EcoSpace;
+			global::Eco.UmlRt.IClass person = (global::Eco.UmlRt.IClass)space.TypeSystem.GetClassifierByName("Person");
+			global::Eco.ObjectRepresentation.IObjectInstance ann = ((global::Eco.Services.IObjectFactoryService)space.GetEcoService(typeof(global::Eco.Services.IObjectFactoryService))).CreateNewObject(person);
+			ann.Properties["Name"].AsObject = "Ann";
+			debugger.Close();
+			Assert.True(File.Exists(xml));
+
+			debugger = launch();
+			try
+			{
+				global::Eco.ObjectRepresentation.IObjectList persons = debugger.EcoSpace.Extents.AllInstances("Person");
+				Assert.Equal("Ann", persons.Cast<global::Eco.ObjectRepresentation.IObject>().Single().Properties["Name"].AsObject);
+			}
+			finally
+			{
+				debugger.Close();
+			}
+		}
+
+		[Fact]
 		public void NewPackageGetsItsOwnFileNamedAfterIt()
 		{
 			string dir;
