@@ -341,6 +341,23 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void ModelEditorToolOpensTheEditorOnTheModel()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			ModelServiceSetup.ModelOf(project);
+			global::Eco.ModelEditor.Design.ModelEditorTool.IDERegister();
+
+			ModelServiceSetup.ClickEcoMenu("mnuModelEditor");
+
+			ModelEditorForm form = Application.OpenForms.OfType<ModelEditorForm>().Last();
+			Assert.True(form.Visible);
+			// The editor closes with its project.
+			project.Close(true);
+			Assert.DoesNotContain(form, Application.OpenForms.OfType<ModelEditorForm>());
+		}
+
+		[Fact]
 		public void IntegrationAdaptersExposeAndChangeTheModel()
 		{
 			string dir;
