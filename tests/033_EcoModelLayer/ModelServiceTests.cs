@@ -323,6 +323,25 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void PackagesReferredFromTheProjectManagerAreReadAndKeptInTheProject()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			Assert.Single(model.Space.AllPackages);
+
+			Host.Window.ProjectManager.Select(project);
+			HostMenuItem item = Host.Window.ProjectManager.ContextItems().Single(i => i.Name == "ReferredEcoPackages");
+			ModelServiceSetup.ConfirmingDialogs<ReferredPackagesSelector>(() => item.Click(),
+				selector => selector.AddPackage("Base.ecopkg"));
+
+			Assert.NotNull(ModelServiceSetup.ClassNamed(model, "Party"));
+			Assert.True(model.IsReadOnly(ModelServiceSetup.ClassNamed(model, "Party")));
+			project.Save(false, true);
+			Assert.Contains("Base.ecopkg", File.ReadAllText(project.FileName));
+		}
+
+		[Fact]
 		public void LinkToAPackageReadLaterIsMadeWhenItIsRead()
 		{
 			string dir;
