@@ -15,13 +15,19 @@ namespace IdeHost
 		public static HostProjectStorage Storage;
 		public static HostMessageService Messages;
 
-		/// <summary>Makes the host's services and its window, once; the add-ins find them through ElreviaIDE.</summary>
+		private static ServiceContainer services;
+
+		/// <summary>Makes the host's services and its window, once; the add-ins find them through ElreviaIDE (pointed at them again on each call).</summary>
 		public static void Start()
 		{
 			if (Window != null)
+			{
+				ElreviaIDE.Services = services;
+				ElreviaIDE.ModuleServices = Modules;
 				return;
+			}
 			Elrevia.Studio.Interop.InteropHostApplication.HostApplication = new HostApplication();
-			ServiceContainer services = new ServiceContainer();
+			services = new ServiceContainer();
 			Window = new HostWindow();
 			Group = new HostProjectGroup();
 			Modules = new HostModuleServices();
