@@ -215,6 +215,25 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void ABuildUpdatesTheCodeFirst()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			model.GenerateSource(true);
+			IModelCodeCompiledService compiled = (IModelCodeCompiledService)EcoIdeIntegration.GetService(typeof(IModelCodeCompiledService));
+
+			ModelServiceSetup.ClassNamed(model, "Car").Name = "Vehicle";
+			bool built = project.BuildProject(OTACompileMode.cmOTAMake, true);
+
+			Assert.Contains("class Vehicle", project.Files.Single(f => f.FileName.EndsWith(".cs")).Text);
+			Assert.False(model.NeedsRegen);
+			// The build fails here (the project refers to no framework assembly): the code is not marked compiled.
+			Assert.False(built);
+			Assert.False(compiled.IsRecentlyCompiled(model.IdeProject));
+		}
+
+		[Fact]
 		public void PrototypeToolRunsTheModelInAnEcoSpaceWithTheDebugger()
 		{
 			string dir;
