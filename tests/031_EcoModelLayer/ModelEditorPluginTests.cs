@@ -41,6 +41,20 @@ namespace Tests.ModelLayerPlugins
 		}
 
 		[Fact]
+		public void TheInstalledPluginsRunOnTheModel()
+		{
+			global::Eco.ModelLayer.Debug.DebugInstaller.InstallModelEditorPlugins();
+			IModelEditorPlugin[] plugins = ModelEditor.Plugins;
+			Assert.Equal(5, plugins.Length);
+			Assert.IsType<RemoveDefaultNamesPlugin>(plugins[0]);
+			Assert.IsType<ReapplyAllAttributeTypes>(plugins[4]);
+
+			customer.Name = "Person";
+			new ModelEditor(space).Execute(plugins[0]);
+			Assert.Equal("", customer.Name);
+		}
+
+		[Fact]
 		public void DefaultNamesAreRemovedAndRestored()
 		{
 			customer.Name = "Person";

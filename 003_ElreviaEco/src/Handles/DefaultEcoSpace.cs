@@ -107,6 +107,12 @@ namespace Eco.Handles
 			return DefaultEcoSpace.GetTypeSystemService();
 		}
 
+		/// <summary>The type service of the space's model.</summary>
+		public Eco.Services.ITypeSystemService TypeSystemService
+		{
+			get { return GetTypeSystemProvider(); }
+		}
+
 		public static Eco.Services.ITypeSystemService MakeTypeService(System.Type ecoSpaceType)
 		{
 			// A throwaway EcoSpaceImpl is created only to build the type service; it is not wired

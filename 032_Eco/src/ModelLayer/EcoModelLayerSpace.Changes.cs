@@ -94,10 +94,10 @@ namespace Eco.ModelLayer
 			get { return base.Active; }
 			set
 			{
-				base.Active = value;
 				if (!value)
 					Unsubscribe();
-				else if (subscribedCache == null)
+				base.Active = value;
+				if (value)
 				{
 					subscribedCache = EcoSpaceImplementation.Cache;
 					subscribedCache.ValueChanged += new ValueChangedDelegate(CacheValueChanged);
