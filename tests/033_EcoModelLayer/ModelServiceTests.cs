@@ -194,6 +194,27 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void BrokenModelRuleIsReportedByItsName()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			Assert.True(model.Validate());
+			global::Eco.ModelLayer.Association half = new global::Eco.ModelLayer.Association(model.Space);
+			half.Name = "Half";
+			half.Package_ = model.Space.AllPackages[0];
+			global::Eco.ModelLayer.AssociationEnd end = new global::Eco.ModelLayer.AssociationEnd(model.Space);
+			end.Association = half;
+			end.Participant = ModelServiceSetup.ClassNamed(model, "Person");
+
+			Assert.False(model.Validate());
+
+			string[] messages = ModelServiceSetup.EcoMessages();
+			Assert.Equal(ModelLayerStringRes.sValidationStart, messages[0]);
+			Assert.Contains(ModelLayerStringRes.sModelError + ":  \"Half\": " + DesignStringRes.AssociationTwoEnds, messages);
+		}
+
+		[Fact]
 		public void CodeIsGeneratedAndUpdatedFromTheEcoMenu()
 		{
 			string dir;

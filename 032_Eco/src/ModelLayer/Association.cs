@@ -9,6 +9,7 @@ namespace Eco.ModelLayer
 {
 	/// <summary>An association between two classes.</summary>
 	[UmlElement]
+	[UmlMetaAttribute("constraint", "AssociationTwoEnds: self.AssociationEnd->size = 2")]
 	public class Association : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>

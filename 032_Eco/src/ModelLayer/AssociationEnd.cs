@@ -9,6 +9,8 @@ namespace Eco.ModelLayer
 {
 	/// <summary>An end of an association.</summary>
 	[UmlElement]
+	[UmlMetaAttribute("constraint", "Association_multiplicity_constraint: self.Association->notEmpty")]
+	[UmlMetaAttribute("constraint", "Paricipant_multiplicity_constraint: self.Participant->notEmpty")]
 	public class AssociationEnd : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>

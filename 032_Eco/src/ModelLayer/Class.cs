@@ -9,6 +9,7 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A class of the model.</summary>
 	[UmlElement]
+	[UmlMetaAttribute("constraint", "ClassNeedsPackage: self.Package_->notEmpty")]
 	public class Class : Classifier
 	{
 		/// <summary>An object of the class read from the space.</summary>

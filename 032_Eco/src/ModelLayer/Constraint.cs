@@ -9,6 +9,7 @@ namespace Eco.ModelLayer
 {
 	/// <summary>An OCL constraint of a class.</summary>
 	[UmlElement]
+	[UmlMetaAttribute("constraint", "ConstrainedElement_multiplicity_constraint: self.ConstrainedElement->notEmpty")]
 	public class Constraint : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>

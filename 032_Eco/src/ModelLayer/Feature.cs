@@ -9,6 +9,7 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A feature of a classifier.</summary>
 	[UmlElement]
+	[UmlMetaAttribute("constraint", "Owner_multiplicity_constraint: self.Owner->notEmpty")]
 	public class Feature : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>

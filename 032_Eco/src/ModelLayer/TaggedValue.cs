@@ -9,6 +9,7 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A tag and its value on a model element.</summary>
 	[UmlElement]
+	[UmlMetaAttribute("constraint", "ModelElement_multiplicity_constraint: self.ModelElement->notEmpty")]
 	public class TaggedValue : ModelLayerObjectBase
 	{
 		/// <summary>An object of the class read from the space.</summary>

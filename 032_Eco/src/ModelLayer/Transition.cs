@@ -9,6 +9,9 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A transition between two vertices.</summary>
 	[UmlElement]
+	[UmlMetaAttribute("constraint", "Region_multiplicity_constraint: self.Region->notEmpty")]
+	[UmlMetaAttribute("constraint", "Source_multiplicity_constraint: self.Source->notEmpty")]
+	[UmlMetaAttribute("constraint", "Target_multiplicity_constraint: self.Target->notEmpty")]
 	public class Transition : ModelLayerObjectBase
 	{
 		/// <summary>An object of the class read from the space.</summary>

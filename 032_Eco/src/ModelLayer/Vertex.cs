@@ -9,6 +9,7 @@ namespace Eco.ModelLayer
 {
 	/// <summary>A vertex of a region: a state or a pseudo state.</summary>
 	[UmlElement]
+	[UmlMetaAttribute("constraint", "Container_multiplicity_constraint: self.Container->notEmpty")]
 	public class Vertex : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>
