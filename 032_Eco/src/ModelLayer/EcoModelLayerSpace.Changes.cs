@@ -94,10 +94,10 @@ namespace Eco.ModelLayer
 			get { return base.Active; }
 			set
 			{
+				base.Active = value;
 				if (!value)
 					Unsubscribe();
-				base.Active = value;
-				if (value)
+				else if (subscribedCache == null)
 				{
 					subscribedCache = EcoSpaceImplementation.Cache;
 					subscribedCache.ValueChanged += new ValueChangedDelegate(CacheValueChanged);
