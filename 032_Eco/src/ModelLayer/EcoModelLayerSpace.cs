@@ -12,7 +12,7 @@ namespace Eco.ModelLayer
 	/// </summary>
 	[EcoSpace]
 	[EcoSpacePackage(typeof(EcoModelLayerPackage))]
-	public class EcoModelLayerSpace : DefaultEcoSpace
+	public partial class EcoModelLayerSpace : DefaultEcoSpace
 	{
 		private static ITypeSystemService typeSystem;
 		private readonly TypeDictionary typeDictionary;
@@ -53,6 +53,19 @@ namespace Eco.ModelLayer
 				System.Collections.ArrayList result = new System.Collections.ArrayList();
 				foreach (IObject o in Extents.AllInstances(typeof(Package)))
 					result.Add(o.AsObject);
+				return (Package[])result.ToArray(typeof(Package));
+			}
+		}
+
+		/// <summary>The packages of the model that no other package owns.</summary>
+		public Package[] TopLevelPackages
+		{
+			get
+			{
+				System.Collections.ArrayList result = new System.Collections.ArrayList();
+				foreach (Package p in AllPackages)
+					if (p.Package_ == null)
+						result.Add(p);
 				return (Package[])result.ToArray(typeof(Package));
 			}
 		}
