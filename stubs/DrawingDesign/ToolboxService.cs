@@ -29,7 +29,10 @@ namespace System.Drawing.Design
 				ToolboxItemAttribute attribute = (ToolboxItemAttribute)TypeDescriptor.GetAttributes(type)[typeof(ToolboxItemAttribute)];
 				if (attribute == null || attribute.ToolboxItemTypeName.Length == 0)
 					continue;
-				Type itemType = attribute.ToolboxItemType ?? typeof(ToolboxItem);
+				Type itemType;
+				try { itemType = attribute.ToolboxItemType ?? typeof(ToolboxItem); }
+				catch (ArgumentException) { itemType = typeof(ToolboxItem); } // an item class mono lacks (AutoSizeToolboxItem): a plain item
+
 				items.Add((ToolboxItem)Activator.CreateInstance(itemType, new object[] { type }));
 			}
 			return items;
