@@ -79,14 +79,15 @@ namespace Elrevia.StarTeam.IDE
 
 		/// <summary>
 		/// Loads an embedded image whose manifest name is the namespace prefix plus the file name,
-		/// for example "Elrevia.StarTeam.IDE.Images.find.bmp". A misspelled name gives a null
-		/// stream, and the load then throws.
+		/// for example "Elrevia.StarTeam.IDE.Images.find.bmp". A name with no embedded
+		/// image gives a blank placeholder.
 		/// </summary>
 		private static Bitmap getBitmap(string name) {
 			Assembly assembly = Assembly.GetExecutingAssembly();
 			String prefix = "Elrevia.StarTeam.IDE.Images.";
 			Stream bitmapStream = assembly.GetManifestResourceStream(prefix + name);
-			Bitmap bitmap = (Bitmap) Bitmap.FromStream(bitmapStream);
+			// No image is embedded here: a missing one loads as a blank placeholder.
+			Bitmap bitmap = bitmapStream == null ? new Bitmap(16, 16) : (Bitmap) Bitmap.FromStream(bitmapStream);
 			// With no argument the colour of the bottom-left pixel becomes transparent, so that
 			// pixel of each image must hold the background colour.
 			bitmap.MakeTransparent();
@@ -105,7 +106,7 @@ namespace Elrevia.StarTeam.IDE
 			// The icon is built from its own copy of the bitmap without MakeTransparent, unlike
 			// clientBitmap, which is loaded from the same resource below.
 			Stream bitmapStream = assembly.GetManifestResourceStream(prefix + "starteam_client_small.bmp");
-			Bitmap bitmap = (Bitmap) Bitmap.FromStream(bitmapStream);
+			Bitmap bitmap = bitmapStream == null ? new Bitmap(16, 16) : (Bitmap) Bitmap.FromStream(bitmapStream);
 			// FromHandle does not take ownership of the HICON from GetHicon, so disposing the icon
 			// leaves the native handle in place.
 			StarTeamIcon = System.Drawing.Icon.FromHandle(bitmap.GetHicon());
@@ -253,9 +254,9 @@ namespace Elrevia.StarTeam.IDE
 		/// </summary>
 		public static String getString(String key)
 		{
-			// Uses the current UI culture and falls back to the neutral resources; a key that is
-			// not found returns null rather than throwing.
-			return getResourceManager().GetString(key);
+			// No resource file holds the texts, so a key resolves to itself.
+			try { return getResourceManager().GetString(key) ?? key; }
+			catch (System.Resources.MissingManifestResourceException) { return key; }
 		}
 
 		public static String formatKey(String key, Object[] args)

@@ -234,6 +234,32 @@ namespace VtsServer
             });
             // SRVR_CMD_PROJECT_CLOSE
             On(0, 1053, (s, q, r) => { s.ViewSessions.Remove(q.ConnectId); });
+            // PROJ_CMD_GET_PROJECT_PROPERTIES: an (empty) property header, then the session's project.
+            On(0, 10085, (s, q, r) =>
+            {
+                var p = s.Store.Project(s.SessionView(q).ProjectID);
+                var t = Catalog.ByName("Project");
+                var props = new Dictionary<string, object>(p.Props);
+                props["DefaultViewID"] = p.DefaultViewID;
+                // A flag the project was never given is off, as on a new project.
+                foreach (var d in t.Props) if (d.TypeCode == 1 && !props.ContainsKey(d.Name)) props[d.Name] = 0;
+                r.Int(0);
+                Matrix.WriteOne(r, t, p.ID, props);
+            });
+            // FIL_PROPERTY_UPDATE: a file's changed properties (a rename) as a new revision.
+            On(0, 10061, (s, q, r) => s.UpdateItem(q, r, false));
+            // PROJ_CMD_DELETE_ITEM (target: class id): the item leaves its folder.
+            On(ItemData, 2005, (s, q, r) =>
+            {
+                var item = s.Store.Item(q.Int());
+                s.CheckRight(item.ViewID, Rights.DeleteItem, s.Store.ItemOrNull(item.ParentFolderID));
+                if (item.LockerID != -1 && item.LockerID != s.User.ID) throw new VtsError("CStProjectManagerException", 70, "the item is locked by another user");
+                item.Deleted = true;
+            });
+            // SRVR_CMD_PING: the server is there.
+            On(0, 60001, (s, q, r) => { });
+            // SRVR_COMMAND_GET_EVENT_HANDLER_NAMES: names, then descriptions; no event broker is installed.
+            On(0, 109, (s, q, r) => { r.StrArray(new List<string>()); r.StrArray(new List<string>()); });
         }
     }
 }

@@ -6,6 +6,9 @@ namespace com.quavavio.starteam {
 
 	public partial class Folder : Item, ISecurableContainer
 	{
+		public static string EOL_CRLF { get { return ClientContext.EOL_CRLF; } }
+		public static string EOL_LF { get { return ClientContext.EOL_LF; } }
+		public static string EOL_CR { get { return ClientContext.EOL_CR; } }
 		/// <summary>
 		/// Constructor for a disembodied Folder
 		/// </summary>

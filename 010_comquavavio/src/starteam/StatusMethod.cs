@@ -102,14 +102,28 @@ namespace com.quavavio.starteam
 				{
 					method = s_defaultMethod;
 				}
-				if ((object)method == (object)PER_FOLDER)
+				return (object)method == (object)PER_FOLDER ? getPerFolderStatusManager() : getCentralStatusManager();
+			}
+		}
+
+		/// <returns> the one manager shared by every per-folder view </returns>
+		public static FileBasedStatusManager getPerFolderStatusManager()
+		{
+			lock (s_centralManagers)
+			{
+				if (s_perFolderManager == null)
 				{
-					if (s_perFolderManager == null)
-					{
-						s_perFolderManager = new FileBasedStatusManager(MAX_CACHED_DBS);
-					}
-					return s_perFolderManager;
+					s_perFolderManager = new FileBasedStatusManager(MAX_CACHED_DBS);
 				}
+				return s_perFolderManager;
+			}
+		}
+
+		/// <returns> the manager of the current central status directory </returns>
+		public static FileBasedStatusManager getCentralStatusManager()
+		{
+			lock (s_centralManagers)
+			{
 				string dir = s_centralDirectory != null ? s_centralDirectory : ConfigFiles.getDefaultCentralStatusDirectory().getPath();
 				FileBasedStatusManager manager = (FileBasedStatusManager)s_centralManagers.get(dir);
 				if (manager == null)

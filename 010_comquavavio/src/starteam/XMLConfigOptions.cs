@@ -28,6 +28,20 @@ namespace com.quavavio.starteam
 		private static string EOL;
 		private java.util.Hashtable m_rootMap;
 
+		// The names the parser reads (XMLConfigParser).
+		static XMLConfigOptions()
+		{
+			ROOT = "StarTeamClientOptions";
+			VERSION = "version";
+			CURRENT_VERSION = "1.0";
+			OPTION = "option";
+			CATEGORY = "category";
+			NAME = "name";
+			VALUE = "value";
+			XML_HEADER = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>";
+			EOL = com.quavavio.util.Platform.getEOL();
+		}
+
         [com.ms.vjsharp.cor.JavaFlags(0)]
 		internal XMLConfigOptions()
 		{

@@ -48,6 +48,30 @@ namespace com.quavavio.starteam
         [com.ms.vjsharp.cor.JavaFlags(26)]
 		private static string VAL_RC2_CFB;
 		
+		// The names the parser reads (XMLServerListParser) and the values this class writes.
+		static XMLServerList()
+		{
+			ELT_ROOT = "serverlist";
+			ELT_SERVER = "server";
+			ATT_VERSION = "version";
+			CURRENT_VERSION = "1.0";
+			ATT_DESCRIPTION = "description";
+			ATT_ENCRYPTION = "encryption";
+			ATT_COMPRESSION = "compression";
+			ATT_HOST = "host";
+			ATT_ENDPOINT = "endpoint";
+			ATT_PROTOCOL = "protocol";
+			EOL = com.quavavio.util.Platform.getEOL();
+			XML_HEADER = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>";
+			VAL_YES = "yes";
+			VAL_NO = "no";
+			VAL_NO_ENCRYPTION = "none";
+			VAL_RC4 = "rc4";
+			VAL_RC2_ECB = "rc2-ecb";
+			VAL_RC2_CBC = "rc2-cbc";
+			VAL_RC2_CFB = "rc2-cfb";
+		}
+
 		public XMLServerList()
 		{
 		}

@@ -1,12 +1,10 @@
 using System;
 using System.Collections;
 using System.IO;
-using Elrevia.StarTeam.IDE.TreeView;
-using Elrevia.StarTeam.UI.Forms;
-using com.quavavio.starteam;
 
 namespace Elrevia.StarTeam.IDE.RefactorSupport
 {
+	using com.quavavio.starteam;
 	/// <summary>
 	/// Turns the recorded file events into groups of related renames and deletes, and caches the
 	/// lookups by path until a reset is requested.

@@ -55,7 +55,9 @@ namespace Elrevia.StarTeam.IDE.RefactorSupport
 
 		public static System.String getString(System.String key)
 		{
-			return getResourceManager().GetString(key);
+			// No resource file holds the texts, so a key resolves to itself.
+			try { return getResourceManager().GetString(key) ?? key; }
+			catch (System.Resources.MissingManifestResourceException) { return key; }
 		}
 
 		public static System.String formatKey(System.String key, System.Object[] args)

@@ -1,15 +1,13 @@
 using System;
 using System.Collections;
 using System.IO;
-using Elrevia.StarTeam.IDE.TreeView;
 using Elrevia.StarTeam.IDE.Utils;
-using Elrevia.StarTeam.UI.Forms;
-using com.quavavio.starteam;
 using RefactorRes = Elrevia.StarTeam.IDE.RefactorSupport.Res;
 using RefactorResIDs = Elrevia.StarTeam.IDE.RefactorSupport.ResIDs;
 
 namespace Elrevia.StarTeam.IDE.RefactorSupport
 {
+	using com.quavavio.starteam;
 	public class Utils
 	{
         /*checking for a pending refactor operaiton is done with the path

@@ -34,10 +34,27 @@ namespace Elrevia.StarTeam.IDE.Utils
 		/// These status codes are compared with File.getStatus and getStatusByMD5, so their values
 		/// have to match the SDK's status numbering.
 		/// </summary>
-		private const int STATUS_CURRENT = 0;
-		private const int STATUS_MODIFIED = 1;
-		private const int STATUS_OUT_OF_DATE = 3;
-		private const int STATUS_UNKNOWN = 5;
+		private const int STATUS_CURRENT = Status.CURRENT;
+		private const int STATUS_MODIFIED = Status.MODIFIED;
+		private const int STATUS_OUT_OF_DATE = Status.OUTOFDATE;
+		private const int STATUS_UNKNOWN = Status.UNKNOWN;
+
+		/// <summary>
+		/// The statuses getStatus returns, as the operations name them: OUT_OF_DATE is a modified
+		/// file that needs a merge, OUT_OF_DATE_NOT_LATEST an unmodified one that a check-out
+		/// brings up to date, and a NEW_FILE is missing from the working folder.
+		/// </summary>
+		public const int GET_STATUS_CURRENT = Status.CURRENT;
+		public const int GET_MODIFIED_FILE = Status.MODIFIED;
+		public const int GET_OUT_OF_DATE = Status.MERGE;
+		public const int GET_OUT_OF_DATE_NOT_LATEST = Status.OUTOFDATE;
+		public const int GET_NEW_FILE = Status.MISSING;
+		public const int GET_UNKNOWN_FILE_STATUS = Status.UNKNOWN;
+
+		public sealed class StatusStyle
+		{
+			public const int WORKING_FOLDER_CURRENT = Status.CURRENT;
+		}
 
 		public static bool WorkspaceRestoreSelectedFolderOnTabChange
 		{

@@ -104,7 +104,7 @@ namespace Elrevia.StarTeam.IDE.Utils
                 {
                     // A custom APE editor defined for this item type takes precedence, so the
                     // client is left to show it.
-                    if (com.elrevia.starteam.gui.model.APEUtils.getEditorInfo(item.getType(),
+                    if (com.elrevia.starteam.gui.APEUtils.getEditorInfo(item.getType(),
                                     item.getView().getProject()) != null)
                         return;
 

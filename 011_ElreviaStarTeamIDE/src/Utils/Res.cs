@@ -20,7 +20,7 @@ namespace Elrevia.StarTeam.IDE.Utils
 			if ( manager == null)
 			{
 				Res r = new Res();
-				Type t = r.GetType();
+				System.Type t = r.GetType();
 				// The base name must equal the name of the embedded resource in this assembly, and
 				// the assembly is taken from this type.
 				manager = new System.Resources.ResourceManager("Elrevia.StarTeam.IDE.Utils.Res", t.Assembly);
@@ -33,7 +33,9 @@ namespace Elrevia.StarTeam.IDE.Utils
 		public static String getString(String key)
 		{
 			// ResourceManager.GetString returns null when the key has no entry.
-			return getResourceManager().GetString(key);
+			// No resource file holds the texts, so a key resolves to itself.
+			try { return getResourceManager().GetString(key) ?? key; }
+			catch (System.Resources.MissingManifestResourceException) { return key; }
 		}
 
 

@@ -1,9 +1,9 @@
 using System;
 using System.Collections;
-using com.quavavio.starteam;
 
 namespace Elrevia.StarTeam.IDE.Utils
 {
+	using com.quavavio.starteam;
 	/// <summary>
 	/// Provides some common comparers to sort various  data structures.
 	/// </summary>

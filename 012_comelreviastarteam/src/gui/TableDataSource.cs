@@ -16,7 +16,7 @@ namespace com.elrevia.starteam.gui
 	public class TableDataSource : IXtraList, IList, IXtraSortableEx{
 		private ITableModel m_model = null;
       
-		private PropertyDescriptorCollection m_props = null;
+		private PropertyDescriptorCollection m_props = new PropertyDescriptorCollection(new PropertyDescriptor[0]);
 		private ITableColumn[] m_originalColumns = new ITableColumn[0];
 		
 		public TableDataSource(ITableModel model)

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 using com.elrevia.starteam.gui;
 
-using com.quavavio.starteam;
-using com.quavavio.starteam.events;
 using com.quavavio.starteam.vts.comm;
 
 using Elrevia.StarTeam.IDE;
@@ -14,6 +12,7 @@ using Elrevia.StarTeam.IDE.Utils;
 
 namespace Elrevia.StarTeam.IDE.UI.Controls
 {
+	using com.quavavio.starteam;
 	/// <summary>
 	/// 	This user control provides for a folder tree navigation
 	/// </summary>

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 
-using com.quavavio.starteam;
 
 using com.elrevia.starteam.gui;
 
@@ -13,6 +12,7 @@ using Elrevia.StarTeam.IDE.Utils;
 
 namespace Elrevia.StarTeam.IDE.UI.Controls 
 {
+	using com.quavavio.starteam;
 
 	/// <summary>
 	/// This user control provides for a place to enable item editing...

@@ -1,5 +1,4 @@
 using com.elrevia.starteam.gui;
-using com.quavavio.starteam;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -9,6 +8,7 @@ using Elrevia.StarTeam.IDE.Utils;
 
 namespace Elrevia.StarTeam.IDE.UI.Controls
 {
+	using com.quavavio.starteam;
 	/// <summary>
 	/// Hosts one ItemsPane per item type in bottom-aligned tabs above a details pane that shows the
 	/// single selected item of the active tab.

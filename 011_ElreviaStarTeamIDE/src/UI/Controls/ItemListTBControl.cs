@@ -3,11 +3,11 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using com.elrevia.starteam.gui;
-using com.quavavio.starteam;
 using Elrevia.StarTeam.IDE.Utils;
 
 namespace Elrevia.StarTeam.IDE.UI.Controls
 {
+	using com.quavavio.starteam;
 	/// <summary>
 	/// ItemListTBControl
     /// Shows the item list with a toolbar and, optionally, the folder pane

@@ -100,11 +100,12 @@ namespace Elrevia.StarTeam.IDE.UI.Controls {
 
         /// <summary>
         /// The string comes from the current UI culture, falling back to the neutral resources. A
-        /// key that is missing gives null, so joined text such as "contents of" plus a path then
-        /// shows only the path.
+        /// key that is missing gives the key itself.
         /// </summary>
         public static string getString(string key) {
-            return getResourceManager().GetString(key);
+            // No resource file holds the texts, so a key resolves to itself.
+			try { return getResourceManager().GetString(key) ?? key; }
+			catch (System.Resources.MissingManifestResourceException) { return key; }
         }
 
         /// <summary>

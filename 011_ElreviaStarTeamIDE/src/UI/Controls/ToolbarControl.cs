@@ -6,7 +6,6 @@ namespace Elrevia.StarTeam.IDE.UI.Controls
     using System.Windows.Forms;
     using Elrevia.StarTeam.IDE.Utils;
     using com.elrevia.starteam.gui;
-    using StarTeamMPX;
     
     /// <summary>
     /// Top strip of the item browser: a toolbar, the selected pane's filter chooser and a folder

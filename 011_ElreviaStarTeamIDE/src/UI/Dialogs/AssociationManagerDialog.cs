@@ -3,16 +3,15 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using com.quavavio.starteam;
-using com.elrevia.datastore;
 using com.elrevia.starteam;
 using com.quavavio.util;
 using Elrevia.StarTeam.IDE.UI.Controls;
 using Elrevia.StarTeam.IDE.Utils;
-using sbc = com.quavavio.starteam.Command;
+using sbc = com.quavavio.starteam.vts.comm.Command;
 
 namespace Elrevia.StarTeam.IDE.UI.Dialogs
 {
+	using com.quavavio.starteam;
 	/// <summary>
 	/// Lists the local projects and their server links. Edit, Disconnect and Manage Non-relative
 	/// Paths are enabled according to the current selection.

@@ -2,14 +2,13 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using com.quavavio.starteam;
-using com.elrevia.datastore;
 using com.elrevia.starteam;
 using Elrevia.StarTeam.IDE.Utils;
-using sbc = com.quavavio.starteam.Command;
+using sbc = com.quavavio.starteam.vts.comm.Command;
 
 namespace Elrevia.StarTeam.IDE.UI.Dialogs
 {
+	using com.quavavio.starteam;
 	/// <summary>
 	/// Edits or places a project's association. Changes reach the association only when the dialog
 	/// closes with OK.

@@ -3,15 +3,14 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using com.elrevia.starteam.gui;
-using com.quavavio.starteam;
-using com.elrevia.datastore;
 using com.elrevia.starteam;
 using com.quavavio.util;
 using Elrevia.StarTeam.IDE.Utils;
-using sbc = com.quavavio.starteam.Command;
+using sbc = com.quavavio.starteam.vts.comm.Command;
 
 namespace Elrevia.StarTeam.IDE.UI.Dialogs
 {
+	using com.quavavio.starteam;
 	/// <summary>
 	/// Lets the user pick a server folder from a tree of the whole view that contains the given
 	/// folder.

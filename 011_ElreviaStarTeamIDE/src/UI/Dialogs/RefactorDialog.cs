@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.IO;
-using Elrevia.Starteam.Sdk.Vts;
 using Elrevia.StarTeam;
 using Elrevia.StarTeam.IDE.Utils;
 using Elrevia.StarTeam.IDE.RefactorSupport;

@@ -92,10 +92,9 @@ namespace Elrevia.StarTeam.IDE.UI.Dialogs
 		/// </summary>
 		public static String getString(System.String key)
 		{
-			// Uses the current UI culture and falls back to the neutral table. A key missing from
-			// every table yields null rather than an exception, and a null key throws
-			// ArgumentNullException.
-			return getResourceManager().GetString(key);
+			// No resource file holds the texts, so a key resolves to itself.
+			try { return getResourceManager().GetString(key) ?? key; }
+			catch (System.Resources.MissingManifestResourceException) { return key; }
 		}
 
 		/// <summary>

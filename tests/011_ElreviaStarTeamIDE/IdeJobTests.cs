@@ -1,0 +1,297 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using com.elrevia.starteam.gui.model;
+using com.quavavio.starteam;
+using Elrevia.StarTeam.IDE;
+using Elrevia.StarTeam.IDE.RefactorSupport;
+using Elrevia.StarTeam.IDE.UI.Controls;
+using Elrevia.StarTeam.IDE.Utils;
+using Tests.VtsServer;
+using Xunit;
+using File = com.quavavio.starteam.File;
+using Folder = com.quavavio.starteam.Folder;
+
+namespace Tests.ElreviaStarTeamIDE
+{
+    /// <summary>
+    /// The IDE integration's jobs as the IDE plug-in runs them after its licence check:
+    /// Global.init(), a UIUpdater, a logged-on server of the client's server list, and 011's classes.
+    /// </summary>
+    public class IdeJobTests : IClassFixture<VtsServerFixture>
+    {
+        private static bool initialized;
+        private readonly int port;
+        private readonly string desc;
+        private readonly Server admin;
+        private readonly Recorder ui = new Recorder();
+
+        public IdeJobTests(VtsServerFixture server)
+        {
+            port = server.Port;
+            desc = "ide-" + port;
+            if (!initialized)
+            {
+                // The client keeps its server list and status files under the user's home: a fresh one.
+                java.lang.System.getProperties().setProperty("user.home", NewDir());
+                Global.init();
+                initialized = true;
+            }
+            VcsProject.UIUpdater = ui;
+            ServerList list = StarTeamUtils.getServerList();
+            ServerInfo info = list.find(desc);
+            if (info == null)
+            {
+                info = new ServerInfo(desc, 6, "127.0.0.1", port.ToString(), false, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL);
+                list.addServer(info);
+                list.saveTo(ServerList.getDefaultFile());
+            }
+            // The user logs on once; the integration then finds the open session.
+            admin = ServerConnectionsModel.getDefault().logOn(info, null, "Administrator", "Administrator", null, false, new com.elrevia.starteam.gui.ErrorHandlerImpl(null), true);
+        }
+
+        /// <summary>A server project whose root folder holds the given files, added by another client.</summary>
+        private Folder NewServerProject(string name, params string[] files)
+        {
+            string dir = NewDir();
+            Project project = new Project(admin, name, dir);
+            project.update();
+            Folder root = project.getDefaultView().getRootFolder();
+            foreach (string f in files)
+            {
+                string local = Path.Combine(dir, f);
+                System.IO.File.WriteAllText(local, f + " one\n");
+                new File(root).add(new java.io.File(local), f, "", "first", 0, false, true);
+            }
+            root.refreshItems(root.getTypeNames().FILE, null, 0);
+            return root;
+        }
+
+        private static string NewDir()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>A project of the IDE in an empty working folder, associated with the folder.</summary>
+        private VcsProject Associate(Folder folder, string projectFile)
+        {
+            string dir = NewDir();
+            VcsProject vcsProject = VcsProject.getVcsProject(Path.Combine(dir, projectFile));
+            StarTeamAssociation association = new StarTeamAssociation();
+            association.Init(desc, folder.getView().getProject().getName(), folder.getView().getFullName(), folder.getFolderHierarchy(), dir, null);
+            vcsProject.Association = association;
+            return vcsProject;
+        }
+
+        [Fact]
+        public void AssociationResolvesToTheServerFolderAndSurvivesItsStoredForm()
+        {
+            Folder root = NewServerProject("Assoc", "a.txt");
+            new Folder(root, "src", "src").update();
+            root.refresh();
+            Folder src = StarTeamFinder.findFolder(root, "src");
+            VcsProject vcsProject = Associate(src, "app.bdsproj");
+
+            Folder resolved = vcsProject.getStRootFolder();
+            Assert.Equal(src.getItemID(), resolved.getItemID());
+            Assert.True(vcsProject.IsLoggedOn());
+
+            string stored = vcsProject.GetAssociationToString();
+            VcsProject reopened = new VcsProject(Path.Combine(NewDir(), "app.bdsproj"));
+            reopened.SetAssociationFromString(stored);
+            Assert.True(reopened.isAssociated());
+            Assert.Equal(desc, reopened.Association.ServerDescription);
+            Assert.Equal("Assoc", reopened.Association.ProjectName);
+            Assert.Equal(src.getFolderHierarchy(), reopened.Association.FolderPath);
+            Assert.Equal(src.getItemID(), reopened.getStRootFolder().getItemID());
+        }
+
+        [Fact]
+        public void PullFetchesTheProjectFilesIntoAnEmptyWorkingFolder()
+        {
+            Folder root = NewServerProject("Pull", "app.bdsproj", "unit1.pas");
+            VcsProject vcsProject = Associate(root, "app.bdsproj");
+            string unit = Path.Combine(Path.GetDirectoryName(vcsProject.ProjectFilePath), "unit1.pas");
+
+            StarTeamUtils.StartMessageOperation(vcsProject);
+            StarTeamOperations.UpdateFiles(vcsProject, new string[] { vcsProject.ProjectFilePath, unit });
+            StarTeamUtils.EndMessageOperation("pull");
+
+            Assert.Empty(ui.Errors);
+            Assert.Equal("app.bdsproj one\n", System.IO.File.ReadAllText(vcsProject.ProjectFilePath));
+            Assert.Equal("unit1.pas one\n", System.IO.File.ReadAllText(unit));
+            Assert.Equal(Status.CURRENT, FileMethods.getStatus(vcsProject.getStFile(unit)));
+        }
+
+        [Fact]
+        public void AddCheckInLockRevertAndCompareAFile()
+        {
+            Folder root = NewServerProject("Ops", "app.bdsproj");
+            VcsProject vcsProject = Associate(root, "app.bdsproj");
+            string unit = Path.Combine(Path.GetDirectoryName(vcsProject.ProjectFilePath), "unit2.pas");
+            System.IO.File.WriteAllText(unit, "first\n");
+
+            Dialogs.Accept(() => StarTeamOperations.addFiles(vcsProject, new string[] { unit }, false));
+            Assert.Empty(ui.Errors);
+            vcsProject.RefreshFiles();
+            File file = vcsProject.getStFile(unit);
+            Assert.NotNull(file);
+            Assert.Equal(Status.CURRENT, FileMethods.getStatus(file));
+
+            System.IO.File.WriteAllText(unit, "spoiled\n");
+            Assert.False(FileMethods.Diff(file, false, false));
+            StarTeamOperations.revertFiles(vcsProject, new string[] { unit });
+            Assert.Empty(ui.Errors);
+            Assert.Equal("first\n", System.IO.File.ReadAllText(unit));
+            Assert.True(FileMethods.Diff(file, false, false));
+
+            System.IO.File.WriteAllText(unit, "first\nsecond\n");
+            Assert.Equal(FileMethods.GET_MODIFIED_FILE, FileMethods.getStatus(file));
+            Dialogs.Accept(() => StarTeamOperations.checkinFiles(vcsProject, new string[] { unit }));
+            Assert.Empty(ui.Errors);
+            file = vcsProject.getStFile(unit);
+            Assert.Equal(1, file.getRevisionNumber());
+            Assert.Equal(FileMethods.GET_STATUS_CURRENT, FileMethods.getStatus(file));
+
+            Dialogs.Accept(() => StarTeamOperations.lockUnlockFiles(vcsProject, new string[] { unit }));
+            file.refresh();
+            Assert.Equal(StarTeamUtils.getUserID(admin), file.getLocker());
+            Dialogs.Accept(() => StarTeamOperations.lockUnlockFiles(vcsProject, new string[] { unit }));
+            file.refresh();
+            Assert.Equal(-1, file.getLocker());
+
+            System.IO.File.Delete(unit);
+            Dialogs.Accept(() => StarTeamOperations.checkoutFiles(vcsProject, new string[] { unit }));
+            Assert.Empty(ui.Errors);
+            Assert.Equal("first\nsecond\n", System.IO.File.ReadAllText(unit));
+        }
+
+        [Fact]
+        public void RenameAndDeleteOfProjectFilesReachTheServerThroughThePendingRefactorings()
+        {
+            Folder root = NewServerProject("Refactor", "app.bdsproj", "old.pas", "gone.pas");
+            VcsProject vcsProject = Associate(root, "app.bdsproj");
+            string dir = Path.GetDirectoryName(vcsProject.ProjectFilePath);
+            StarTeamUtils.StartMessageOperation(vcsProject);
+            StarTeamOperations.UpdateFiles(vcsProject, new string[] { Path.Combine(dir, "old.pas"), Path.Combine(dir, "gone.pas") });
+            StarTeamUtils.EndMessageOperation("pull");
+
+            // The IDE renames old.pas and deletes gone.pas, and reports both events.
+            string newPath = Path.Combine(dir, "new.pas");
+            System.IO.File.Move(Path.Combine(dir, "old.pas"), newPath);
+            System.IO.File.Delete(Path.Combine(dir, "gone.pas"));
+            ui.Events.Add(new RenameEvent(Path.Combine(dir, "old.pas"), newPath, "1"));
+            ui.Events.Add(new DeleteEvent(Path.Combine(dir, "gone.pas"), "2"));
+            vcsProject.EventClosure.ResetOnNextReference();
+
+            RefactorTree tree = new RefactorTree();
+            tree.VcsProject = vcsProject;
+            Assert.Equal(2, tree.Nodes.Count);
+            Assert.True(vcsProject.EventClosure.IsVCSBlockedByPendingRefactors(newPath));
+
+            // The user commits each group from the pending-refactorings dialog.
+            foreach (TreeNode group in tree.Nodes)
+            {
+                tree.SelectedNode = group.Nodes[group.Nodes.Count - 1];
+                StarTeamUtils.StartMessageOperation(vcsProject);
+                Dialogs.Accept(() => Elrevia.StarTeam.IDE.RefactorSupport.Utils.HandleRefactoring(tree.SelectedFileEvent, vcsProject));
+                StarTeamUtils.EndMessageOperation("refactor");
+            }
+            Assert.Empty(ui.Errors);
+            Assert.Empty(ui.Events);
+
+            root.refreshItems(root.getTypeNames().FILE, null, 0);
+            List<string> names = new List<string>();
+            foreach (Item item in root.getItems(root.getTypeNames().FILE))
+                names.Add(((File)item).getName());
+            names.Sort();
+            Assert.Equal(new[] { "app.bdsproj", "new.pas" }, names);
+        }
+
+        [Fact]
+        public void ItemsPaneAndItemEditorShowAFolder()
+        {
+            Folder root = NewServerProject("Pane", "app.bdsproj", "unit1.pas");
+            VcsProject vcsProject = Associate(root, "app.bdsproj");
+            // The standard public filters a server holds, which the panes open with.
+            TypeNames types = admin.getTypeNames();
+            new Filter(admin.typeForName(types.FILE), "<All Files By Status>", 1, true).update();
+            foreach (string type in new[] { types.CHANGEREQUEST, types.REQUIREMENT, types.TASK })
+                new Filter(admin.typeForName(type), "<Show All>", 1, true).update();
+            new Filter(admin.typeForName(types.TOPIC), "<I Am Recipient>", 1, true).update();
+            using (Form form = new Form())
+            {
+                ItemListTBControl pane = new ItemListTBControl(vcsProject, true);
+                pane.Dock = DockStyle.Fill;
+                form.Controls.Add(pane);
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal(root.getItemID(), pane.FolderTreeControl.getFolderTree().getSelectedFolder().getItemID());
+
+                File file = (File)root.getItems(root.getTypeNames().FILE)[0];
+                ItemEditorControl editor = new ItemEditorControl();
+                form.Controls.Add(editor);
+                editor.Item = file;
+                Application.DoEvents();
+                Assert.Same(file, editor.Item);
+                pane.Clean();
+            }
+        }
+
+        /// <summary>Answers the dialogs an operation shows as a user pressing OK would.</summary>
+        private static class Dialogs
+        {
+            public static void Accept(Action action)
+            {
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (!form.Modal || !form.Visible)
+                            continue;
+                        if (form.AcceptButton != null)
+                            form.AcceptButton.PerformClick();
+                        else
+                            form.DialogResult = DialogResult.OK;
+                        break;
+                    }
+                };
+                timer.Start();
+                try { action(); }
+                finally { timer.Dispose(); }
+            }
+        }
+
+        /// <summary>The IDE's side of the integration as the plug-in keeps it: messages and file events.</summary>
+        private sealed class Recorder : UIUpdater
+        {
+            public readonly List<string> Errors = new List<string>();
+            public readonly List<FileEvent> Events = new List<FileEvent>();
+            private int counter;
+
+            public void WorkingFileChanged(File file) { }
+            public void AddMessage(string fileName, string messageStr) { counter++; }
+            public void AddWarning(string fileName, string messageStr) { counter++; }
+            public void AddError(string fileName, string messageStr) { counter++; Errors.Add(fileName + ": " + messageStr); }
+            public void EndOperation(string operationName) { }
+            public bool IsProjectFile(string fileName) { return fileName.EndsWith(".bdsproj"); }
+            public bool IsGroupFile(string fileName) { return fileName.EndsWith(".bdsgroup"); }
+            public string GetLastError() { return Errors.Count == 0 ? null : Errors[Errors.Count - 1]; }
+            public VcsProject GetVcsProjectForFile(string fileName) { return null; }
+            public bool SaveFiles() { return true; }
+            public void DisplayItemEditor(Item item) { }
+            public bool IsItemBeingEdited(Item item) { return false; }
+            public int GetMessageCounter() { return counter; }
+            public void MarkProjectAsDirty(VcsProject vcsProject) { }
+            public FileEvent[] GetFileEvents(VcsProject vcsProject) { return Events.ToArray(); }
+            public void RemoveFileEvent(FileEvent fileEvent, VcsProject vcsProject) { Events.Remove(fileEvent); }
+            public string FindRootWorkingPath(VcsProject vcsProject) { return Path.GetDirectoryName(vcsProject.ProjectFilePath); }
+            public void OpenFile(string fileName) { }
+            public void CloseMessageWindow() { }
+        }
+    }
+}
