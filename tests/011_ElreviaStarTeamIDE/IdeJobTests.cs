@@ -110,6 +110,24 @@ namespace Tests.ElreviaStarTeamIDE
         }
 
         [Fact]
+        public void AssociationDialogKeepsTheFolderOnOk()
+        {
+            Folder root = NewServerProject("Dialog", "a.txt");
+            new Folder(root, "src", "src").update();
+            root.refresh();
+            Folder src = StarTeamFinder.findFolder(root, "src");
+            VcsProject vcsProject = Associate(src, "app.bdsproj");
+
+            DialogResult result = DialogResult.None;
+            using (Elrevia.StarTeam.IDE.UI.Dialogs.ConfigDialog dialog = new Elrevia.StarTeam.IDE.UI.Dialogs.ConfigDialog(vcsProject, false))
+                Dialogs.Accept(() => result = dialog.ShowDialog());
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal("Dialog", vcsProject.Association.ProjectName);
+            Assert.Equal(src.getFolderHierarchy(), vcsProject.Association.FolderPath);
+            Assert.Equal(src.getItemID(), vcsProject.getStRootFolder().getItemID());
+        }
+
+        [Fact]
         public void PullFetchesTheProjectFilesIntoAnEmptyWorkingFolder()
         {
             Folder root = NewServerProject("Pull", "app.bdsproj", "unit1.pas");
@@ -124,6 +142,41 @@ namespace Tests.ElreviaStarTeamIDE
             Assert.Equal("app.bdsproj one\n", System.IO.File.ReadAllText(vcsProject.ProjectFilePath));
             Assert.Equal("unit1.pas one\n", System.IO.File.ReadAllText(unit));
             Assert.Equal(Status.CURRENT, FileMethods.getStatus(vcsProject.getStFile(unit)));
+        }
+
+        [Fact]
+        public void UpdateFetchesAnOutOfDateFileAndCommitRefusesOneThatNeedsAMerge()
+        {
+            Folder root = NewServerProject("Update", "app.bdsproj", "a.pas", "b.pas");
+            VcsProject vcsProject = Associate(root, "app.bdsproj");
+            string dir = Path.GetDirectoryName(vcsProject.ProjectFilePath);
+            string a = Path.Combine(dir, "a.pas"), b = Path.Combine(dir, "b.pas");
+            StarTeamUtils.StartMessageOperation(vcsProject);
+            StarTeamOperations.UpdateFiles(vcsProject, new string[] { a, b });
+            StarTeamUtils.EndMessageOperation("pull");
+
+            // Another user checks in new revisions of both files.
+            foreach (File other in root.getItems(root.getTypeNames().FILE))
+            {
+                string copy = Path.Combine(NewDir(), other.getName());
+                System.IO.File.WriteAllText(copy, other.getName() + " two\n");
+                other.checkinFrom(new java.io.File(copy), "second", 0, true, false, false);
+            }
+            System.IO.File.WriteAllText(b, "b.pas mine\n");
+            vcsProject.RefreshFiles();
+
+            StarTeamUtils.StartMessageOperation(vcsProject);
+            Assert.True(StarTeamOperations.UpdateFiles(vcsProject, new string[] { a }));
+            StarTeamUtils.EndMessageOperation("update");
+            Assert.Equal("a.pas two\n", System.IO.File.ReadAllText(a));
+
+            Assert.Equal(FileMethods.GET_OUT_OF_DATE, FileMethods.getStatus(vcsProject.getStFile(b)));
+            StarTeamUtils.StartMessageOperation(vcsProject);
+            StarTeamOperations.CommitFiles(vcsProject, new string[] { b });
+            StarTeamUtils.EndMessageOperation("commit");
+            Assert.Contains(ui.Errors, e => e.Contains("STARTEAMOPERATIONS_NEEDS_MERGE_CKECKOUT"));
+            Assert.Equal("b.pas mine\n", System.IO.File.ReadAllText(b));
+            Assert.Equal(1, vcsProject.getStFile(b).getRevisionNumber());
         }
 
         [Fact]
@@ -253,7 +306,10 @@ namespace Tests.ElreviaStarTeamIDE
                     {
                         if (!form.Modal || !form.Visible)
                             continue;
-                        if (form.AcceptButton != null)
+                        // A dialog whose OK stays disabled is cancelled, so the test fails rather than waits.
+                        if (form.AcceptButton is Button ok && !ok.Enabled)
+                            form.DialogResult = DialogResult.Cancel;
+                        else if (form.AcceptButton != null)
                             form.AcceptButton.PerformClick();
                         else
                             form.DialogResult = DialogResult.OK;

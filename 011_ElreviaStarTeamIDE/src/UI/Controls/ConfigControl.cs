@@ -133,6 +133,8 @@ namespace Elrevia.StarTeam.IDE.UI.Controls
 				SelectOrAdd(comboView, value.ViewPath);
 				textFolderPath.Text = value.FolderPath;
 				textWorkingPath.Text = value.RootWorkingPath;
+				// The folder is found again from its path unless the user picks another.
+				m_folder = null;
 				UpdateOkButton();
 			}
 		}
