@@ -52,6 +52,7 @@ namespace VtsServer
             rev.Props["Modified"] = Ole.Now();
             if (!rev.Props.ContainsKey("Charset")) rev.Props["Charset"] = Array.IndexOf(content, (byte)0) >= 0 ? 0 : 1;
             if (!rev.Props.ContainsKey("EOL")) rev.Props["EOL"] = "";
+            if (!rev.Props.ContainsKey("Type")) rev.Props["Type"] = 0; // the archive is the server's own (NATIVE)
         }
 
         internal void ApplyLock(ItemRec item, int lockStatus)

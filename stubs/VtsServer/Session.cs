@@ -48,12 +48,16 @@ namespace VtsServer
             RegisterFiles();
             RegisterWork();
             RegisterAdmin();
+            RegisterReadStatus();
+            RegisterCatalogSets();
         }
 
         static partial void RegisterBrowse();
         static partial void RegisterFiles();
         static partial void RegisterWork();
         static partial void RegisterAdmin();
+        static partial void RegisterReadStatus();
+        static partial void RegisterCatalogSets();
 
         internal void Handle(Request req, Reply rep)
         {

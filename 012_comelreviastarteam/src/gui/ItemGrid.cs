@@ -24,7 +24,7 @@ namespace com.elrevia.starteam.gui {
 * event to the objects which have registered for it.
 */
 	
-	public partial class ItemGrid : ItemsPane
+	public partial class ItemGrid : UserControl
 	{
 		
 		/// <summary>
@@ -42,7 +42,7 @@ namespace com.elrevia.starteam.gui {
 		private Items m_selection = new com.elrevia.starteam.gui.model.ItemCollection();
 		private ItemsPane m_itemsPane = null;
 		
-		public override event ItemSelectionChangedHandler OnItemSelectionChanged;
+		public virtual event ItemSelectionChangedHandler OnItemSelectionChanged;
 		
 		private void fireChanged(ItemSelectionChangedEventArgs args)
 		{
@@ -153,7 +153,7 @@ namespace com.elrevia.starteam.gui {
 			}
 		}
 		
-		public override Filter getFilter()
+		public virtual Filter getFilter()
 		{
 			return m_gridItems.getFilter();
 		}
@@ -575,12 +575,12 @@ namespace com.elrevia.starteam.gui {
 			gv.CollapseAllGroups();
 		}
 
-		public override Items getSelectedItems()
+		public virtual Items getSelectedItems()
 		{
 			return m_selection;
 		}
 
-		public override void selectAll()
+		public virtual void selectAll()
 		{
 			GridView gv = ( GridView ) m_grid.MainView;
 			gv.SelectAll();
@@ -598,7 +598,7 @@ namespace com.elrevia.starteam.gui {
 			gv.EndSelection();
 		}
 
-		public override void selectItems(Items items)
+		public virtual void selectItems(Items items)
 		{
 			GridView gv = ( GridView ) m_grid.MainView;
 			gv.BeginSelection();
@@ -613,7 +613,7 @@ namespace com.elrevia.starteam.gui {
 			gv.EndSelection();
 		}
 
-		public override void setSelectedItems(Items items)
+		public virtual void setSelectedItems(Items items)
 		{
 			GridView gv = ( GridView ) m_grid.MainView;
 			gv.BeginSelection();
@@ -765,7 +765,7 @@ namespace com.elrevia.starteam.gui {
 			return ( ColumnOptions ) System.Enum.ToObject(options.GetType(), both);
 		}
 
-		public override com.elrevia.starteam.gui.model.GroupNode[] getCurrentGrouping()
+		public virtual com.elrevia.starteam.gui.model.GroupNode[] getCurrentGrouping()
 		{
 			return m_gridItems.getCurrentGrouping();
 		}

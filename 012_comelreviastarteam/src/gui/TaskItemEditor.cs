@@ -16,7 +16,7 @@ namespace com.elrevia.starteam.gui
         public override void InitializeComponent()
         {
             PropertyNames names = m_itemModel.getItem().getServer().getPropertyNames();
-            addPropertiesTab("Task", new string[] { names.TASK_NAME, names.TASK_STATUS, names.TASK_PRIORITY, names.TASK_RESPONSIBILITY, names.TASK_PERCENT_COMPLETE, names.TASK_ESTIMATED_START, names.TASK_ESTIMATED_FINISH, names.TASK_ESTIMATED_HOURS, names.TASK_ACTUAL_HOURS, names.TASK_NOTES });
+            addPropertiesTab("Task", new string[] { names.TASK_NAME, names.TASK_STATUS, names.TASK_PRIORITY, names.TASK_RESPONSIBILITY, names.TASK_ESTIMATED_START, names.TASK_ESTIMATED_FINISH, names.TASK_ESTIMATED_HOURS, names.TASK_ACTUAL_HOURS, names.TASK_NOTES });
         }
     }
 }

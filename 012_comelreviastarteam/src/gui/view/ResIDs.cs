@@ -32,5 +32,14 @@ namespace com.elrevia.starteam.gui.view {
 		public static readonly string TOPIC_REVISION_DIALOG_TITLE;
 		public static readonly string TOPIC_TREE_ITEM_DISPLAY;
 		public static readonly string VIEW_LABEL_NAME_DISPLAY_STRING;
+
+		/// <summary>
+		/// A key whose value is not given is its own name.
+		/// </summary>
+		static ResIDs() {
+			foreach (System.Reflection.FieldInfo field in typeof(ResIDs).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+				if (field.FieldType == typeof(string) && field.GetValue(null) == null)
+					field.SetValue(null, field.Name);
+		}
 	}
 }

@@ -10,5 +10,14 @@ namespace com.quavavio.starteam.gui.basic {
 		public static readonly string LICENSE_READ_ERR;
 		public static readonly string NO_LICENSE_ERR;
 		public static readonly string SERVER_PROPS_DIALOG_TITLE;
+
+		/// <summary>
+		/// A key whose value is not given is its own name.
+		/// </summary>
+		static ResIDs() {
+			foreach (System.Reflection.FieldInfo field in typeof(ResIDs).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+				if (field.FieldType == typeof(string) && field.GetValue(null) == null)
+					field.SetValue(null, field.Name);
+		}
 	}
 }

@@ -1,0 +1,206 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using com.elrevia.starteam.gui;
+using com.elrevia.starteam.gui.model;
+using com.elrevia.starteam.gui.model.action;
+using com.quavavio.starteam;
+using Tests.VtsServer;
+using Xunit;
+using File = com.quavavio.starteam.File;
+
+namespace Tests.StarTeamGui
+{
+    /// <summary>The test bench's jobs through 012's models, panes and operations, against the server replacement.</summary>
+    public class TestBenchJobTests : IClassFixture<VtsServerFixture>
+    {
+        private readonly int port;
+
+        public TestBenchJobTests(VtsServerFixture server)
+        {
+            port = server.Port;
+        }
+
+        /// <summary>Remembers what the operations report instead of showing it.</summary>
+        private sealed class Recorder : com.elrevia.starteam.gui.model.ErrorHandler
+        {
+            public int Count;
+
+            public ErrorHandlerOption handleError(string title, string message, java.lang.Throwable error, object source, ErrorHandlerOption[] options, int defaultSelectionIndex, int closeOperationIndex, int messageType)
+            {
+                Count++;
+                return null;
+            }
+
+            public int getAccumulatedErrorCount() { return Count; }
+
+            public ErrorHandlerOption handleMessage(string title, object message, ErrorHandlerOption[] options, int defaultSelectionIndex, int closeOperationIndex, int messageType)
+            {
+                Count++;
+                return null;
+            }
+        }
+
+        /// <summary>A project whose root folder holds a.txt and b.txt (the project made in this session, whose
+        /// properties the client holds: the server replacement does not answer project properties yet).</summary>
+        private Folder NewProject(string name, out string dir)
+        {
+            dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            Server server = new Server("127.0.0.1", port);
+            server.connect();
+            server.logOn("Administrator", "Administrator");
+            Project project = new Project(server, name, dir);
+            project.update();
+            Folder root = project.getDefaultView().getRootFolder();
+            foreach (string file in new[] { "a.txt", "b.txt" })
+            {
+                string local = Path.Combine(dir, file);
+                System.IO.File.WriteAllText(local, file + "\n");
+                new File(root).add(new java.io.File(local), file, "", "first", 0, false, true);
+            }
+            com.quavavio.starteam.Type fileType = server.typeForName("File");
+            if (fileType.getFilters().Length == 0)
+            {
+                new Filter(fileType, "All Files", Filter.CONTEXT_SERVER | Filter.CONTEXT_LOCAL, true).update();
+                fileType.refreshFiltersAndQueries();
+            }
+            return root;
+        }
+
+        private static ItemsPane FilePane(Folder root)
+        {
+            ItemsPane pane = new ItemsPane();
+            ItemsManagerContext context = new ItemsManagerContext();
+            context.setFolder(root);
+            context.setType(root.getServer().typeForName("File"));
+            context.setFilter(context.getType().getFilters()[0]);
+            pane.setItemsManagerContext(context);
+            return pane;
+        }
+
+        private static string[] Names(Items items)
+        {
+            string[] names = new string[items.size()];
+            for (int i = 0; i < names.Length; i++)
+                names[i] = ((File)items.getAt(i)).getName();
+            Array.Sort(names);
+            return names;
+        }
+
+        [Fact]
+        public void PaneListsTheFolderFiles()
+        {
+            ItemsPane pane = FilePane(NewProject("Pane", out _));
+            Assert.Equal(new[] { "a.txt", "b.txt" }, Names(pane.getAllItems()));
+        }
+
+        [Fact]
+        public void AddAndCheckOutThroughTheFileOperations()
+        {
+            Folder root = NewProject("Ops", out string dir);
+            string local = Path.Combine(dir, "c.txt");
+            System.IO.File.WriteAllText(local, "one\n");
+            Items listed = FilePane(root).getAllItems();
+            File added = null;
+            for (int i = 0; i < listed.size(); i++)
+                if (listed.getAt(i).isNew())
+                    added = (File)listed.getAt(i);
+            Assert.Equal("c.txt", added.getName());
+            FileAddOp.NoPromptAddContext addContext = new FileAddOp.NoPromptAddContext(new FileAddOp(false), false, false);
+            Assert.True(FileUtils.add(addContext, added, new StarTeamReasonContext(), null));
+
+            root.refreshItems("File", null, 0);
+            File file = (File)Array.Find(root.getItems("File"), i => ((File)i).getName() == "c.txt");
+            System.IO.File.Delete(local);
+            Recorder h = new Recorder();
+            Assert.True(FileUtils.checkout(FileUtils.createDefaultCheckoutContext(0, false, null, false), file, null, h));
+            Assert.Equal("one\n", System.IO.File.ReadAllText(local));
+            Assert.Equal(0, h.Count);
+        }
+
+        [Fact]
+        public void LabelAttachedToAnItem()
+        {
+            Folder root = NewProject("Label", out _);
+            com.quavavio.starteam.View view = root.getView();
+            Item b = Array.Find(root.getItems("File"), i => ((File)i).getName() == "b.txt");
+            ItemLabelModel.attachItemToNewLabel(view, b, "Release 1", "", false);
+            com.quavavio.starteam.Label label = Array.Find(view.fetchAllLabels(), l => l.getName() == "Release 1");
+            Assert.Equal(new[] { b.getItemID() }, label.getLabeledItemIDs(new[] { b.getItemID() }));
+        }
+
+        [Fact]
+        public void SelectByQueryPicksTheMatchingFiles()
+        {
+            Folder root = NewProject("Query", out _);
+            com.quavavio.starteam.Type type = root.getServer().typeForName("File");
+            QueryNode node = new QueryNode(QueryNode.OP_AND);
+            node.appendQueryPart(new QueryPart(type.propertyForName("Name").getID(), QueryPart.REL_EQUAL, "b.txt", false));
+            new QueryInfo(type, true, "only b", node).update();
+
+            SelectByQueryComponent component = new SelectByQueryComponent();
+            component.setType(type);
+            ListBox list = (ListBox)component.Controls[0];
+            list.SelectedIndex = list.FindStringExact("only b");
+            Assert.True(component.isValidInput());
+            QueryInfo query = component.getQuery();
+            ItemsPane pane = FilePane(root);
+            Items all = pane.getAllItems();
+            ItemCollection picked = new ItemCollection();
+            for (int i = 0; i < all.size(); i++)
+                if (query.evaluate(all.getAt(i)))
+                    picked.add(all.getAt(i));
+            pane.setSelectedItems(picked);
+            Assert.Equal(new[] { "b.txt" }, Names(pane.getSelectedItems()));
+        }
+
+        [Fact]
+        public void FindNextSelectsTheItemHoldingTheText()
+        {
+            ItemsPane pane = FilePane(NewProject("Find", out _));
+            Property name = pane.getItemType().propertyForName("Name");
+            FindContext find = pane.getFindContext();
+            find.setFindText("B.TXT");
+            find.setFindProps(new[] { name });
+            find.setMatchCase(false);
+            Assert.True(new ItemFindOp(true).actionStarted(pane, new Recorder()));
+            Assert.Equal(new[] { "b.txt" }, Names(pane.getSelectedItems()));
+        }
+
+        [Fact]
+        public void TaskEditedAndSaved()
+        {
+            Folder root = NewProject("Edit", out _);
+            Task task = new Task(root);
+            task.put(root.getServer().getPropertyNames().TASK_NAME, "write the fix");
+            task.update();
+            root.refreshItems("Task", null, 0);
+            Item item = root.getItems("Task")[0];
+
+            ItemEditorImpl editor = new ItemEditorImpl();
+            editor.setItem(item);
+            TextBox nameBox = (TextBox)editor.Controls.Find("value0", true)[0];
+            Assert.Equal("write the fix", nameBox.Text);
+            nameBox.Text = "fix written";
+            Assert.True(editor.isDirty());
+            Assert.True(editor.apply());
+
+            Folder other = StarTeamFinder.openFolder("Administrator:Administrator@127.0.0.1:" + port + "/Edit/Edit");
+            Assert.Equal("fix written", other.getItems("Task")[0].get(other.getServer().getPropertyNames().TASK_NAME));
+        }
+
+        [Fact]
+        public void LogOnThroughTheConnectionsModel()
+        {
+            ServerInfo info = new ServerInfo("bench", 6, "127.0.0.1", "" + port, false, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL);
+            ServerConnectionsModel model = new ServerConnectionsModel();
+            Recorder h = new Recorder();
+            Assert.Null(model.logOn(info, null, "Administrator", "wrong", null, false, h, true));
+            Assert.Equal(1, h.Count);
+            Server server = model.logOn(info, null, "Administrator", "Administrator", null, false, h, true);
+            Assert.True(server.isLoggedOn());
+            Assert.Same(server, model.findActiveServer(info, "Administrator"));
+        }
+    }
+}
