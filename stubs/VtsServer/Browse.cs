@@ -251,6 +251,12 @@ namespace VtsServer
             });
             // SRVR_CMD_PROJECT_CLOSE
             On(0, 1053, (s, q, r) => { s.ViewSessions.Remove(q.ConnectId); s.SessionConfigs.Remove(q.ConnectId); });
+            // FIL_PROPERTY_UPDATE: a file's changed properties (a rename) as a new revision.
+            On(0, 10061, (s, q, r) => s.UpdateItem(q, r, false));
+            // SRVR_CMD_PING: the server is there.
+            On(0, 60001, (s, q, r) => { });
+            // SRVR_COMMAND_GET_EVENT_HANDLER_NAMES: names, then descriptions; no event broker is installed.
+            On(0, 109, (s, q, r) => { r.StrArray(new List<string>()); r.StrArray(new List<string>()); });
         }
     }
 }

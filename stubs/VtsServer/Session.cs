@@ -49,12 +49,16 @@ namespace VtsServer
             RegisterFiles();
             RegisterWork();
             RegisterAdmin();
+            RegisterReadStatus();
+            RegisterCatalogSets();
         }
 
         static partial void RegisterBrowse();
         static partial void RegisterFiles();
         static partial void RegisterWork();
         static partial void RegisterAdmin();
+        static partial void RegisterReadStatus();
+        static partial void RegisterCatalogSets();
 
         internal void Handle(Request req, Reply rep)
         {

@@ -27,13 +27,26 @@ namespace Tests.VsPackage
 			if (Package != null)
 				return;
 			object[] saved = ServiceTypes.Select(t => EcoIdeIntegration.GetService(t)).ToArray();
-			Site = new HostPackageSite(new HostDte(new HostSolution(System.IO.Path.GetTempPath())));
+			// A solution with an active project, as the shell has when the package loads.
+			string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vspkg-" + Guid.NewGuid().ToString("N"));
+			System.IO.Directory.CreateDirectory(dir);
+			HostDte dte = new HostDte(new HostSolution(dir));
+			HostProject project = new HostProject(dte.HostSolution, "App", System.IO.Path.Combine(dir, "App.csproj"));
+			dte.HostSolution.Projects.Add(project);
+			dte.ActiveProjects.Add(project);
+			Site = new HostPackageSite(dte);
 			Package = new EcoVsPackage();
-			Site.Load(Package, MessageBoxes.Add);
-			for (int i = 0; i < ServiceTypes.Length; i++)
+			try
 			{
-				Services[ServiceTypes[i]] = EcoIdeIntegration.GetService(ServiceTypes[i]);
-				EcoIdeIntegration.RegisterService(ServiceTypes[i], saved[i]);
+				Site.Load(Package, MessageBoxes.Add);
+			}
+			finally
+			{
+				for (int i = 0; i < ServiceTypes.Length; i++)
+				{
+					Services[ServiceTypes[i]] = EcoIdeIntegration.GetService(ServiceTypes[i]);
+					EcoIdeIntegration.RegisterService(ServiceTypes[i], saved[i]);
+				}
 			}
 		}
 
