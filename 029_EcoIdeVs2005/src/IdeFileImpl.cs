@@ -1,12 +1,13 @@
 using System;
 using System.ComponentModel.Design;
 using EnvDTE;
+using Microsoft.VisualStudio.Shell.Interop;
 
 namespace Eco.Ide.VS2005
 {
     /// <summary>
     /// Wraps a DTE project item; most members throw NotImplementedException, so callers may use
-    /// only Name, GetOwningProject and RootComponent.
+    /// only Name, GetOwningProject, RootComponent and GetCodeDomProvider.
     /// </summary>
     public class IdeFileImpl : IIdeFile
     {
@@ -99,11 +100,22 @@ namespace Eco.Ide.VS2005
 
 
         /// <summary>
-        /// Public members below also throw, including subscribing to Closed.
+        /// The item's code DOM provider, from the item's context in its project's hierarchy; null for an
+        /// item its project does not hold. Subscribing to Closed throws.
         /// </summary>
         public IDomProvider GetCodeDomProvider()
         {
-            throw new NotImplementedException();
+            IVsHierarchy hierarchy;
+            m_Package.GetService<IVsSolution>().GetProjectOfUniqueName(GetProject().UniqueName, out hierarchy);
+            IVsProject project = (IVsProject)hierarchy;
+            int found;
+            uint itemid;
+            project.IsDocumentInProject(m_ProjectItem.get_FileNames(0), out found, new VSDOCUMENTPRIORITY[1], out itemid);
+            if (found == 0)
+                return null;
+            Microsoft.VisualStudio.OLE.Interop.IServiceProvider context;
+            project.GetItemContext(itemid, out context);
+            return new CodeDomProviderImpl(new Microsoft.VisualStudio.Shell.ServiceProvider(context));
         }
 
         #endregion

@@ -48,7 +48,7 @@ namespace Eco.Ide.VS2005
         {
             get
             {
-                throw new NotImplementedException("IdeProjectImpl.get_DefaultNamespace");
+                return (string)m_Project.Properties.Item("DefaultNamespace").Value;
             }
         }
 
@@ -76,7 +76,7 @@ namespace Eco.Ide.VS2005
 
         public IIdeFile AddNewSourceFile(string fileName, string fileContents)
         {
-            throw new NotImplementedException("IdeProjectImpl.AddNewSourceFile");
+            return AddNewTextFile(fileName, fileContents);
         }
 
         public void AddReferencedAssembly(string assemblyName)
@@ -121,9 +121,26 @@ namespace Eco.Ide.VS2005
             return al;
         }
 
+        /// <summary>
+        /// The project's C# files, in its folders too.
+        /// </summary>
         ICollection IIdeProject.GetCodeFiles()
         {
-            throw new NotImplementedException();
+            ArrayList files = new ArrayList();
+            AddCodeFiles(m_Project.ProjectItems, files);
+            return files;
+        }
+
+        private void AddCodeFiles(ProjectItems projectItems, ArrayList files)
+        {
+            if (projectItems == null)
+                return;
+            foreach (ProjectItem projectItem in projectItems)
+            {
+                if (projectItem.get_FileNames(1).EndsWith(".cs", StringComparison.OrdinalIgnoreCase))
+                    files.Add(new IdeFileImpl(projectItem, m_Package));
+                AddCodeFiles(projectItem.ProjectItems, files);
+            }
         }
 
         public ITypeResolutionService GetTypeResolutionService()

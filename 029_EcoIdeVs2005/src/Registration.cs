@@ -24,6 +24,7 @@ namespace Eco.Ide.VS2005
             // The licence GUI and IDE kind are registered first because the licence check may need
             // them.
             Eco.Licensing.LicenseHandler.CheckLicense();
+            EcoIdeIntegration.RegisterService(typeof(Eco.ModelLayer.Bds.IModelService), new Eco.ModelLayer.Vs.ModelServiceImpl(package));
 
             // The flag is set only after everything succeeds, so an exception here leaves it clear
             // and a later call repeats the whole sequence.

@@ -29,7 +29,8 @@ namespace System.Drawing.Design
 				ToolboxItemAttribute attribute = (ToolboxItemAttribute)TypeDescriptor.GetAttributes(type)[typeof(ToolboxItemAttribute)];
 				if (attribute == null || attribute.ToolboxItemTypeName.Length == 0)
 					continue;
-				Type itemType = attribute.ToolboxItemType ?? typeof(ToolboxItem);
+				// An item class mono lacks (System.Design's AutoSizeToolboxItem) gives a plain item.
+				Type itemType = Type.GetType(attribute.ToolboxItemTypeName, false) ?? typeof(ToolboxItem);
 				items.Add((ToolboxItem)Activator.CreateInstance(itemType, new object[] { type }));
 			}
 			return items;

@@ -198,7 +198,6 @@ namespace VsHost
 		global::EnvDTE.Projects global::EnvDTE.Project.Collection { get { throw new NotImplementedException(); } }
 		global::EnvDTE.DTE global::EnvDTE.Project.DTE { get { throw new NotImplementedException(); } }
 		string global::EnvDTE.Project.Kind { get { throw new NotImplementedException(); } }
-		global::EnvDTE.Properties global::EnvDTE.Project.Properties { get { throw new NotImplementedException(); } }
 		object global::EnvDTE.Project.ExtenderNames { get { throw new NotImplementedException(); } }
 		string global::EnvDTE.Project.ExtenderCATID { get { throw new NotImplementedException(); } }
 		bool global::EnvDTE.Project.Saved { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
@@ -264,19 +263,15 @@ namespace VsHost
 	public partial class HostProjectItems : global::EnvDTE.ProjectItems
 	{
 		object global::EnvDTE.ProjectItems.Parent { get { throw new NotImplementedException(); } }
-		int global::EnvDTE.ProjectItems.Count { get { throw new NotImplementedException(); } }
 		global::EnvDTE.DTE global::EnvDTE.ProjectItems.DTE { get { throw new NotImplementedException(); } }
 		string global::EnvDTE.ProjectItems.Kind { get { throw new NotImplementedException(); } }
 		global::EnvDTE.Project global::EnvDTE.ProjectItems.ContainingProject { get { throw new NotImplementedException(); } }
-		global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.Item(object index) { throw new NotImplementedException(); }
-		global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.AddFromFile(string FileName) { throw new NotImplementedException(); }
 		global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.AddFromTemplate(string FileName, string Name) { throw new NotImplementedException(); }
 		global::EnvDTE.ProjectItem global::EnvDTE.ProjectItems.AddFromDirectory(string Directory) { throw new NotImplementedException(); }
 	}
 	public partial class HostProjectItem : global::EnvDTE.ProjectItem
 	{
 		bool global::EnvDTE.ProjectItem.IsDirty { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
-		short global::EnvDTE.ProjectItem.FileCount { get { throw new NotImplementedException(); } }
 		global::EnvDTE.ProjectItems global::EnvDTE.ProjectItem.Collection { get { throw new NotImplementedException(); } }
 		global::EnvDTE.DTE global::EnvDTE.ProjectItem.DTE { get { throw new NotImplementedException(); } }
 		string global::EnvDTE.ProjectItem.Kind { get { throw new NotImplementedException(); } }
@@ -288,7 +283,6 @@ namespace VsHost
 		global::EnvDTE.FileCodeModel global::EnvDTE.ProjectItem.FileCodeModel { get { throw new NotImplementedException(); } }
 		global::EnvDTE.Document global::EnvDTE.ProjectItem.Document { get { throw new NotImplementedException(); } }
 		global::EnvDTE.Project global::EnvDTE.ProjectItem.SubProject { get { throw new NotImplementedException(); } }
-		global::EnvDTE.Project global::EnvDTE.ProjectItem.ContainingProject { get { throw new NotImplementedException(); } }
 		bool global::EnvDTE.ProjectItem.SaveAs(string NewFileName) { throw new NotImplementedException(); }
 		bool global::EnvDTE.ProjectItem.get_IsOpen(string ViewKind) { throw new NotImplementedException(); }
 		global::EnvDTE.Window global::EnvDTE.ProjectItem.Open(string ViewKind) { throw new NotImplementedException(); }

@@ -3,7 +3,6 @@
 // The package is started as the shell starts it; its registration refuses without a licence before it
 // registers the model service, and the tests then do what Registration.IDERegister does after the check.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -24,10 +23,8 @@ namespace Tests.ModelLayerVs
 	{
 		static readonly Type[] services = { typeof(IIdeService), typeof(IFeatureService), typeof(IMessageService), typeof(IModelService) };
 		readonly object[] saved = services.Select(EcoIdeIntegration.GetService).ToArray();
-		readonly EcoVsPackage package = new EcoVsPackage();
 		readonly string dir = Path.Combine(Path.GetTempPath(), "eco034-" + Guid.NewGuid().ToString("N"));
 		readonly HostProject project;
-		readonly HostPackageSite site;
 
 		static string SourceDir([CallerFilePath] string file = "")
 		{
@@ -39,26 +36,30 @@ namespace Tests.ModelLayerVs
 			Directory.CreateDirectory(dir);
 			foreach (string f in Directory.GetFiles(SourceDir()))
 				File.Copy(f, Path.Combine(dir, Path.GetFileName(f)));
-			HostDte dte = new HostDte(new HostSolution(dir));
+			// The package as the host started it (once a process), with this project the one selected.
+			Tests.VsPackage.VsPackageSetup.Load();
+			HostDte dte = Tests.VsPackage.VsPackageSetup.Site.Dte;
 			project = new HostProject(dte.HostSolution, "Shop", Path.Combine(dir, "Shop.csproj"));
 			dte.HostSolution.Projects.Add(project);
 			dte.ActiveProjects.Add(project);
-			site = new HostPackageSite(dte);
 		}
 
 		public void Dispose()
 		{
 			for (int i = 0; i < services.Length; i++)
 				EcoIdeIntegration.RegisterService(services[i], saved[i]);
+			HostDte dte = Tests.VsPackage.VsPackageSetup.Site.Dte;
+			dte.HostSolution.Projects.Remove(project);
+			dte.ActiveProjects.Remove(project);
 		}
 
 		/// <summary>
-		/// The package sited (started) in the host; its registration (run once a process by the start, so
-		/// called here again) stops at the licence check, and the model service is registered as it is after.
+		/// The started package's registration (run once a process by the start, so called here again) stops
+		/// at the licence check, and the model service is registered as it is after.
 		/// </summary>
 		IModelService Start()
 		{
-			site.Load(package, delegate(string box) { });
+			EcoVsPackage package = Tests.VsPackage.VsPackageSetup.Package;
 			EcoIdeIntegration.RegisterService(typeof(IModelService), null);
 			Assert.Throws<LicenseException>(() => Registration.IDERegister(package));
 			Assert.Null(EcoIdeIntegration.GetService(typeof(IModelService)));
@@ -90,7 +91,7 @@ namespace Tests.ModelLayerVs
 			Assert.True(model.NeedsRegen);
 		}
 
-		[Fact(Skip = "029's IdeProjectImpl (GetCodeFiles, DefaultNamespace, AddNewSourceFile) and IdeFileImpl.GetCodeDomProvider do not work yet")]
+		[Fact]
 		public void CodeIsGeneratedFromTheModel()
 		{
 			IModel model = ActiveModel();
