@@ -29,10 +29,8 @@ namespace System.Drawing.Design
 				ToolboxItemAttribute attribute = (ToolboxItemAttribute)TypeDescriptor.GetAttributes(type)[typeof(ToolboxItemAttribute)];
 				if (attribute == null || attribute.ToolboxItemTypeName.Length == 0)
 					continue;
-				Type itemType;
-				try { itemType = attribute.ToolboxItemType ?? typeof(ToolboxItem); }
-				catch (ArgumentException) { itemType = typeof(ToolboxItem); } // an item class mono lacks (AutoSizeToolboxItem): a plain item
-
+				// An item class mono lacks (System.Design's AutoSizeToolboxItem) gives a plain item.
+				Type itemType = Type.GetType(attribute.ToolboxItemTypeName, false) ?? typeof(ToolboxItem);
 				items.Add((ToolboxItem)Activator.CreateInstance(itemType, new object[] { type }));
 			}
 			return items;
