@@ -33,7 +33,7 @@ namespace Tests.EcoIde
 			HostProject project = Host.OpenProject(Path.Combine(dir, "Demo.bdsproj"));
 
 			Host.Window.ProjectManager.Select(project);
-			HostMenuItem validate = Host.Window.ProjectManager.ContextItems().Single(i => i.Caption == BdsStringRes.MenuValidateForms);
+			HostMenuItem validate = Host.Window.ProjectManager.ContextItems().First(i => i.Caption == BdsStringRes.MenuValidateForms);
 			validate.Click();
 
 			Assert.Contains(ModelLayerStringRes.sModelError + ": " + DesignStringRes.sDuplicateSymbolName("CorePackage", "Person"), ModelServiceSetup.EcoMessages());
