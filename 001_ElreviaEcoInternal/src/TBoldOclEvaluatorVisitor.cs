@@ -185,8 +185,14 @@ namespace Eco.Internal {
     public override void VisitTBoldOclOperation(TBoldOclOperation N) {
       TBoldOclSymbolParameters parameters = new TBoldOclSymbolParameters();
       int count = N.Args.Count();
+      // "if" evaluates only the branch its condition chooses (the other may not be valid for the value).
+      bool lazyIf = (count == 3) && (N.Symbol.SymbolName == "if");
+      bool condition = false;
       for (int i = 0; i < count; i++) {
-        N.Args[i].AcceptVisitor(this);
+        if (!lazyIf || (i == 0) || ((i == 1) == condition))
+          N.Args[i].AcceptVisitor(this);
+        if (lazyIf && (i == 0))
+          condition = (N.Args[0].Element != null) && true.Equals(N.Args[0].Element.AsObject);
         parameters.Nodes[i] = CoerceToList(N.Args[i], N.Symbol, i);
       }
       parameters.Result = N;

@@ -37,7 +37,7 @@ namespace Tests.ModelLayerCode
 		}
 
 		[Fact]
-		public void TheClassFormWritesToTheModelLayer()
+		public void AClassIsRenamedThroughTheClassForm()
 		{
 			EcoModelLayerSpace space = new EcoModelLayerSpace(null, null);
 			space.Active = true;
@@ -47,14 +47,19 @@ namespace Tests.ModelLayerCode
 			person.Name = "Person";
 			package.OwnedElement.Add(person);
 
-			using (ClassForm form = new ClassForm(space))
+			using (ModelEditorForm form = new ModelEditorForm(space))
 			{
-				IDetailForm detail = form;
-				detail.SetRoot(person.AsIObject());
 				form.Show();
+				Application.DoEvents();
+				DataBoundEcoTreeView tree = Find<DataBoundEcoTreeView>(form, delegate(DataBoundEcoTreeView t) { return true; });
+				TreeNode node = FindNode(tree.Nodes, "Person");
+				Assert.NotNull(node);
+				tree.SelectedNode = node;
 				global::Eco.Handles.ElementHandle.EnsureAllBindingLists();
 				Application.DoEvents();
-				TextBox name = Find<TextBox>(detail.GetControl(), delegate(TextBox t) { return t.Name == "textBox1"; });
+
+				// The selected class is shown in the class form, whose name box is bound to the class's Name.
+				TextBox name = Find<TextBox>(form, delegate(TextBox t) { return t.Name == "textBox1"; });
 				Assert.Equal("Person", name.Text);
 				name.Text = "Customer";
 				name.DataBindings["Text"].WriteValue();

@@ -100,6 +100,9 @@ namespace Eco.ModelLayer
 		}
 
 		/// <summary>The other end of the association, or null while the association has no other end.</summary>
+		[UmlElement("AssociationEnd", Index = 82)]
+		[UmlMetaAttribute("multiplicity", "0..1")]
+		[UmlTaggedValue("DerivationOCL", "Association.AssociationEnd->excluding(self)->first")]
 		public AssociationEnd OtherEnd
 		{
 			get
