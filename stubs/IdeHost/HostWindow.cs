@@ -44,7 +44,6 @@ namespace IdeHost
 			};
 			SplitContainer split = new SplitContainer();
 			split.Dock = DockStyle.Fill;
-			split.SplitterDistance = 280;
 			split.Panel1.Controls.Add(tree);
 			split.Panel2.Controls.Add(editor);
 			messages.Dock = DockStyle.Bottom;
@@ -52,6 +51,7 @@ namespace IdeHost
 			Controls.Add(split);
 			Controls.Add(messages);
 			Controls.Add(strip);
+			split.SplitterDistance = 320;
 			MainMenuStrip = strip;
 			MainMenu.Item("HelpAboutItem").Executed += delegate { MessageBox.Show(string.Join(Environment.NewLine, Host.Ide.AboutBox.ToArray()), "About"); };
 		}
