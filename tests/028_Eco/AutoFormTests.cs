@@ -19,6 +19,8 @@ namespace Tests.EcoIde
 			File.WriteAllText(Path.Combine(dir, "Shop.csproj"), "<Project Personality=\"CSharp.Personality\"><File Name=\"DemoSpace.cs\" Class=\"Tests.Eco.Demo.DemoSpace\"/><Reference Path=\"Eco.Windows.Forms.dll\"/></Project>");
 			HostProject project = Host.OpenProject(Path.Combine(dir, "Shop.csproj"));
 			project.Files[0].Show();
+			// the host's idle time shows the ECO menu for the ECO project now active
+			Application.RaiseIdle(System.EventArgs.Empty);
 			string className = null;
 			var others = IdeHostSetup.Answering<AutoFormGeneratorForm>(
 				() => Host.Window.MainMenu.Item("mnuEcoAutoFormGenerator").Click(),

@@ -60,5 +60,19 @@ namespace Tests.EcoIde
 			Assert.Equal("<%@ Page Inherits=\"Web.WebForm1\" %>", File.ReadAllText(Path.Combine(dir, "WebForm1.aspx")));
 			Assert.Equal(new[] { "EcoSpace1.cs", "WebForm1.aspx", "WebForm1.aspx.cs" }, project.Files.Select(m => Path.GetFileName(m.FileName)).OrderBy(n => n));
 		}
+
+		[Fact]
+		public void AMissingTemplateIsReportedAndItsFileHoldsItsName()
+		{
+			IdeHostSetup.Start();
+			string dir = Path.Combine(IdeHostSetup.Root, "Missing");
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(Path.Combine(dir, "Svc.csproj"), "<Project Personality=\"CSharp.Personality\"/>");
+			Host.OpenProject(Path.Combine(dir, "Svc.csproj"));
+			var others = IdeHostSetup.Answering(() => Wizard<EcoWebServiceWizard>().Execute(), f => { });
+			// the wizard's box of errors (its title is the wizard's name)
+			Assert.Contains(others, o => o.StartsWith(BdsStringRes.NewWebService + ":"));
+			Assert.Equal("WebServiceTemplate.asmx", File.ReadAllText(Path.Combine(dir, "WebService1.asmx")));
+		}
 	}
 }
