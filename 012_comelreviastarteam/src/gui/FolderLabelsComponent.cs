@@ -15,6 +15,8 @@ namespace com.elrevia.starteam.gui
 		{
 			m_table.Dock = DockStyle.Fill;
 			m_table.setShowTypeColumn(true);
+			m_table.setShowViewLabels(true);
+			m_table.setShowRevisionLabels(true);
 			this.Controls.Add(m_table);
 			this.Size = new System.Drawing.Size(400, 240);
 		}

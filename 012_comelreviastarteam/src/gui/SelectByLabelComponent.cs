@@ -20,6 +20,8 @@ namespace com.elrevia.starteam.gui
 			m_table = new PickLabelTable(this);
 			m_table.Name = "m_table";
 			m_table.setShowTypeColumn(true);
+			m_table.setShowViewLabels(true);
+			m_table.setShowRevisionLabels(true);
 			m_showView.Name = "m_showView";
 			m_showView.AutoSize = true;
 			m_showView.Text = Res.getActionInfo(ResIDs.SELECT_BY_LABEL_DIALOG_VIEW_LABELS_CHECKBOX_ACTION).getText();
