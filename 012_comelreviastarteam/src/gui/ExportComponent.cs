@@ -136,6 +136,11 @@ namespace com.elrevia.starteam.gui {
             lay.setConstraints(constraints);
             lay.SetEnabled(control, true);
         }
+        public ExportComponent() {
+            m_random = new System.Random();
+            InitializeComponent();
+            m_handler = new com.elrevia.starteam.gui.ErrorHandlerImpl(this);
+        }
         private void InitializeComponent() {
             m_outputField = new System.Windows.Forms.TextBox();
             m_selectedItems = new System.Windows.Forms.RadioButton();

@@ -174,6 +174,14 @@ namespace com.elrevia.starteam.gui {
 			base.Dispose(disposing);
 		}
 
+		public ReportsComponent() {
+			m_listeners = new java.util.Vector();
+			m_random = new Random();
+			m_model = new ReportsModel();
+			InitializeComponent();
+			m_handler = new ErrorHandlerImpl(this);
+		}
+
 		/// <summary>
 		/// Required method for Designer support - do not modify 
 		/// the contents of this method with the code editor.
