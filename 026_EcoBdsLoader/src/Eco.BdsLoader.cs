@@ -54,6 +54,7 @@ namespace Eco.BdsLoader {
 			Eco.ModelLayer.Design.PrototypeTool.IDERegister();
 			Eco.Handles.Design.Registration.IDERegister();
 			Db2EcoTool.IDERegister();
+			RoseEcoSpaceDesignerPlugin.Units.RoseEcoSpaceDesignerPlugin.IDERegister();
 		}
 	}
 }

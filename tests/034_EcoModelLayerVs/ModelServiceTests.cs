@@ -41,7 +41,7 @@ namespace Tests.ModelLayerVs
 			HostDte dte = Tests.VsPackage.VsPackageSetup.Site.Dte;
 			project = new HostProject(dte.HostSolution, "Shop", Path.Combine(dir, "Shop.csproj"));
 			dte.HostSolution.Projects.Add(project);
-			dte.ActiveProjects.Add(project);
+			dte.ActiveProjects.Insert(0, project);
 		}
 
 		public void Dispose()
