@@ -14,6 +14,7 @@ namespace IdeHost
 		public static HostIdeServices Ide;
 		public static HostProjectStorage Storage;
 		public static HostMessageService Messages;
+		public static HostFileHistoryManager History;
 
 		/// <summary>Makes the host's services and its window, once; the add-ins find them through ElreviaIDE.</summary>
 		public static void Start()
@@ -42,6 +43,12 @@ namespace IdeHost
 			services.AddService(typeof(IOTAMainMenuService), Window.MainMenu);
 			services.AddService(typeof(IOTAProjectManager), Window.ProjectManager);
 			services.AddService(typeof(IOTAProjectManagerMenuServices), Window.ProjectManager);
+			History = new HostFileHistoryManager();
+			services.AddService(typeof(IOTAFileHistoryManager), History);
+			services.AddService(typeof(IOTAActionService), new HostActionService());
+			services.AddService(typeof(System.Windows.Forms.Design.IUIService), new HostUIService());
+			services.AddService(typeof(IProjectCheckinList), new HostCheckinList());
+			services.AddService(typeof(Elrevia.Studio.Interop.IInteropEmbeddedWindowService), new HostEmbeddedWindows());
 		}
 
 		/// <summary>Opens the project file as the host's active project.</summary>

@@ -2,6 +2,7 @@
 // personalities it has (Delphi .NET and C#), the about box and splash screen lists, the wizards of its gallery
 // and the add-ins' sections of the project files.
 using System;
+using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Elrevia.Studio.ToolsAPI;
@@ -102,11 +103,22 @@ namespace IdeHost
 			notifiers[Index] = null;
 		}
 
-		public void AddNewSection(IOTAProject Project, string SectionName, bool LocalProjectFile)
+		public void AddNewSection(IOTAModule Project, string SectionName, bool LocalProjectFile)
 		{
-			HostProject project = (HostProject)Project;
-			if (!project.Sections.ContainsKey(SectionName))
+			HostProject project = Project as HostProject;
+			if (project != null && !project.Sections.ContainsKey(SectionName))
 				project.Sections[SectionName] = string.Empty;
+		}
+
+		/// <summary>The section as the project file on disk holds it; null when it holds none.</summary>
+		public string LoadNodeFromFile(string FileName, string SectionName, bool LocalProjectFile)
+		{
+			if (!File.Exists(HostProject.DataFileOf(FileName)))
+				return null;
+			HostProject project = new HostProject(FileName, null);
+			project.Load();
+			string data;
+			return project.Sections.TryGetValue(SectionName, out data) ? data : null;
 		}
 
 		internal void Loaded(HostProject project)

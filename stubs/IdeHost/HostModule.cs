@@ -31,9 +31,14 @@ namespace IdeHost
 				string newName = Path.GetFullPath(value);
 				if (File.Exists(fileName) && !File.Exists(newName))
 					File.Move(fileName, newName);
+				bool renamed = !string.Equals(fileName, newName, StringComparison.OrdinalIgnoreCase);
 				fileName = newName;
+				if (renamed && Renamed != null)
+					Renamed(this, EventArgs.Empty);
 			}
 		}
+
+		public event EventHandler Renamed;
 
 		/// <summary>The file's text; empty for a file not yet written.</summary>
 		public string Text

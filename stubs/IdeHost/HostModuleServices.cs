@@ -7,12 +7,16 @@ using Elrevia.Studio.ToolsAPI;
 
 namespace IdeHost
 {
-	public class HostProjectGroup : IOTAProjectGroup
+	/// <summary>The open projects; the group is a module of its own, its file beside the first project opened.</summary>
+	public class HostProjectGroup : HostModule, IOTAProjectGroup
 	{
 		private readonly List<HostProject> projects = new List<HostProject>();
 		private HostProject active;
 
-		public string FileName { get; set; }
+		public HostProjectGroup()
+			: base("ProjectGroup1.bdsgroup")
+		{
+		}
 
 		public int ProjectCount
 		{
@@ -41,6 +45,8 @@ namespace IdeHost
 
 		public void Add(HostProject project)
 		{
+			if (projects.Count == 0)
+				FileName = Path.Combine(Path.GetDirectoryName(project.FileName), "ProjectGroup1.bdsgroup");
 			projects.Add(project);
 			active = project;
 			Host.Window.RefreshProjects();
@@ -163,6 +169,16 @@ namespace IdeHost
 		{
 			foreach (HostProject p in Host.Group.Projects)
 				p.Save(false, false);
+			return true;
+		}
+
+		/// <summary>Closes the projects and the open modules.</summary>
+		public bool CloseAll()
+		{
+			foreach (HostProject p in new List<HostProject>(Host.Group.Projects))
+				p.Close(true);
+			foreach (HostModule m in open.ToArray())
+				m.Close(true);
 			return true;
 		}
 	}

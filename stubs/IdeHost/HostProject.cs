@@ -34,11 +34,13 @@ namespace IdeHost
 		/// <summary>The file the host keeps the project's list in.</summary>
 		private string DataFile
 		{
-			get
-			{
-				string ext = Path.GetExtension(FileName).ToLowerInvariant();
-				return ext == ".dpr" || ext == ".dpk" ? Path.ChangeExtension(FileName, ".bdsproj") : FileName;
-			}
+			get { return DataFileOf(FileName); }
+		}
+
+		internal static string DataFileOf(string fileName)
+		{
+			string ext = Path.GetExtension(fileName).ToLowerInvariant();
+			return ext == ".dpr" || ext == ".dpk" ? Path.ChangeExtension(fileName, ".bdsproj") : fileName;
 		}
 
 		private string Dir
@@ -218,7 +220,6 @@ namespace IdeHost
 		public event ModuleAddedRemovedEventHandler ModuleAdded;
 		public event ModuleAddedRemovedEventHandler ModuleRemoved;
 		public event ModuleRenamedEventHandler ModuleRenamed;
-		public event EventHandler Renamed;
 
 		// options
 		public IOTAProjectOptions ProjectOptions

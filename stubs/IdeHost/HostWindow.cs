@@ -19,6 +19,7 @@ namespace IdeHost
 		private readonly TreeNode packages = new TreeNode("Packages");
 		private readonly TextBox editor = new TextBox();
 		private readonly TabControl messages = new TabControl();
+		private readonly TabControl editors = new TabControl();
 
 		public HostWindow()
 		{
@@ -46,7 +47,14 @@ namespace IdeHost
 			split.Dock = DockStyle.Fill;
 			split.SplitterDistance = 280;
 			split.Panel1.Controls.Add(tree);
-			split.Panel2.Controls.Add(editor);
+			TabPage source = new TabPage("Source");
+			source.Controls.Add(editor);
+			editors.TabPages.Add(source);
+			editors.Dock = DockStyle.Fill;
+			ContextMenuStrip editorsMenu = new ContextMenuStrip();
+			editorsMenu.Items.Add("Close", null, delegate { CloseEmbedded(editors.SelectedTab); });
+			editors.ContextMenuStrip = editorsMenu;
+			split.Panel2.Controls.Add(editors);
 			messages.Dock = DockStyle.Bottom;
 			messages.Height = 160;
 			Controls.Add(split);
@@ -125,6 +133,58 @@ namespace IdeHost
 					return found;
 			}
 			return null;
+		}
+
+		/// <summary>Docks an add-in's embedded window as a tab of the editor area.</summary>
+		internal void ShowEmbedded(Elrevia.Studio.Interop.EmbeddedInteropWindow window)
+		{
+			TabPage page = new TabPage(window.IdName);
+			page.Tag = window;
+			window.Control.Dock = DockStyle.Fill;
+			page.Controls.Add(window.Control);
+			editors.TabPages.Add(page);
+			window.Intialize();
+			page.Text = window.Title ?? window.IdName;
+			editors.SelectedTab = page;
+		}
+
+		internal void FocusEmbedded(Elrevia.Studio.Interop.EmbeddedInteropWindow window)
+		{
+			foreach (TabPage page in editors.TabPages)
+				if (page.Tag == window)
+					editors.SelectedTab = page;
+		}
+
+		/// <summary>The embedded windows docked now.</summary>
+		public Elrevia.Studio.Interop.EmbeddedInteropWindow[] EmbeddedWindows
+		{
+			get
+			{
+				List<Elrevia.Studio.Interop.EmbeddedInteropWindow> result = new List<Elrevia.Studio.Interop.EmbeddedInteropWindow>();
+				foreach (TabPage page in editors.TabPages)
+					if (page.Tag is Elrevia.Studio.Interop.EmbeddedInteropWindow)
+						result.Add((Elrevia.Studio.Interop.EmbeddedInteropWindow)page.Tag);
+				return result.ToArray();
+			}
+		}
+
+		/// <summary>Closes an embedded window's tab once the window agrees (saved or not to be saved).</summary>
+		public bool CloseEmbedded(TabPage page)
+		{
+			Elrevia.Studio.Interop.EmbeddedInteropWindow window = page == null ? null : page.Tag as Elrevia.Studio.Interop.EmbeddedInteropWindow;
+			if (window == null || !window.Save(false, false))
+				return false;
+			editors.TabPages.Remove(page);
+			window.Closed();
+			return true;
+		}
+
+		public bool CloseEmbedded(Elrevia.Studio.Interop.EmbeddedInteropWindow window)
+		{
+			foreach (TabPage page in editors.TabPages)
+				if (page.Tag == window)
+					return CloseEmbedded(page);
+			return false;
 		}
 
 		internal void AddMessageTab(HostMessageGroup group)
@@ -353,13 +413,20 @@ namespace IdeHost
 		{
 			List<HostMenuItem> result = new List<HostMenuItem>();
 			string ident = CurrentSelectionIdent;
+			// A file's node is offered under its file name and under the file container's ident.
+			string container = ident == OTAContainerTypes.sProjectContainer ? ident : OTAContainerTypes.sFileContainer;
 			foreach (IOTAProjectMenuCreatorNotifier notifier in notifiers.ToArray())
-				if (notifier != null && notifier.CanHandle(ident))
+			{
+				if (notifier == null)
+					continue;
+				string handled = notifier.CanHandle(ident) ? ident : notifier.CanHandle(container) ? container : null;
+				if (handled != null)
 				{
-					HostMenuItem item = notifier.AddMenu(ident) as HostMenuItem;
+					HostMenuItem item = notifier.AddMenu(handled) as HostMenuItem;
 					if (item != null)
 						result.Add(item);
 				}
+			}
 			return result.ToArray();
 		}
 
@@ -384,6 +451,13 @@ namespace IdeHost
 		public IOTAMenuItem CreateMenuItem(string Name, string Caption)
 		{
 			return new HostMenuItem(Name, Caption);
+		}
+
+		public IOTAMenuItem AddMenuItem(IOTAMenuItem ParentItem, string Name, string Caption)
+		{
+			HostMenuItem item = new HostMenuItem(Name, Caption);
+			((HostMenuItem)ParentItem).MenuItem.DropDownItems.Add(item.MenuItem);
+			return item;
 		}
 	}
 }

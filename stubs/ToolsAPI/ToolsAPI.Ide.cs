@@ -310,7 +310,7 @@ namespace Elrevia.Studio.ToolsAPI
 		void RemoveNotifier(int Index);
 
 		/// <summary>Makes the section of that name part of the project's file (written at its next save).</summary>
-		void AddNewSection(IOTAProject Project, string SectionName, bool LocalProjectFile);
+		void AddNewSection(IOTAModule Project, string SectionName, bool LocalProjectFile);
 	}
 
 	/// <summary>An add-in's section of the project file.</summary>

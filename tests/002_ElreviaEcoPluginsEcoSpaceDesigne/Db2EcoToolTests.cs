@@ -49,6 +49,7 @@ namespace Tests.Db2Eco
         public string GetEcoTemplateDir() { return ""; }
         public event EventHandler ProjectClosed;
         public bool SaveAll() { return true; }
+        public bool CloseAll() { return true; }
         public System.Collections.ICollection GetFilteredTypes(IServiceProvider context, ITypeFilter filter) { return new Type[0]; }
         public event PostCompileEventHandler PostCompile;
         public IModel GetModelForProject(IIdeProject project) { return null; }

@@ -32,6 +32,7 @@ namespace Tests.Together
 		public void MarkModified() { }
 		public bool Save(bool changeName, bool forceSave) { return true; }
 		public event EventHandler BeforeSave;
+		public event EventHandler Renamed;
 		public IOTAModule OpenModule() { return this; }
 		public object GetService(Type t) { return null; }
 		public void Show() { }
@@ -113,6 +114,7 @@ namespace Tests.Together
 		public IOTAProjectBuilder ProjectBuilder { get { return null; } }
 		public IOTAProject ActiveProject { get { return this; } set { } }
 		public bool SaveAll() { return true; }
+		public bool CloseAll() { return true; }
 		public string RootDirectory { get { return Bin; } }
 		public event BeforeCompileHandler BeforeCompile;
 		public event AfterCompileHandler AfterCompile;
