@@ -158,11 +158,19 @@ namespace Elrevia.Studio.StarTeam
 			return m_messageCounter;
 		}
 
+		/// <summary>
+		/// The project's stored sections (association, server map, non-relative files) become part
+		/// of its file, to be written at its next save.
+		/// </summary>
 		public void MarkProjectAsDirty(VcsProject vcsProject)
 		{
 			IOTAModule module = MenuContext.GetProjectOrGroup(vcsProject);
-			if (module != null)
-				module.MarkModified();
+			if (module == null)
+				return;
+			StarTeamAssociationStorage.GetInstance().AddNewSection(module);
+			IPServerDescMapStorage.GetInstance().AddNewSection(module);
+			NonRelativeFilesStorage.GetInstance().AddNewSection(module);
+			module.MarkModified();
 		}
 
 		public string FindRootWorkingPath(VcsProject vcsProject)
