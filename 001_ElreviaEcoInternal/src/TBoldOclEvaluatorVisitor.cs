@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using Elrevia.Delphi;
 using Eco.ObjectRepresentation;
@@ -184,8 +185,14 @@ namespace Eco.Internal {
     public override void VisitTBoldOclOperation(TBoldOclOperation N) {
       TBoldOclSymbolParameters parameters = new TBoldOclSymbolParameters();
       int count = N.Args.Count();
+      // "if" evaluates only the branch its condition chooses (the other may not be valid for the value).
+      bool lazyIf = (count == 3) && (N.Symbol.SymbolName == "if");
+      bool condition = false;
       for (int i = 0; i < count; i++) {
-        N.Args[i].AcceptVisitor(this);
+        if (!lazyIf || (i == 0) || ((i == 1) == condition))
+          N.Args[i].AcceptVisitor(this);
+        if (lazyIf && (i == 0))
+          condition = (N.Args[0].Element != null) && true.Equals(N.Args[0].Element.AsObject);
         parameters.Nodes[i] = CoerceToList(N.Args[i], N.Symbol, i);
       }
       parameters.Result = N;
@@ -217,6 +224,51 @@ namespace Eco.Internal {
       return coerced;
     }
 
+    /// <summary>
+    /// ordergeneric: the source sorted on the first key, then on each further key (SortArgs: a key,
+    /// then #Ascending or #Descending; a missing direction is ascending); equal keys keep their order.
+    /// </summary>
+    private void OrderGeneric(TBoldOclIteration N, IElementCollection source) {
+      List<TBoldOclNode> keyNodes = new List<TBoldOclNode>();
+      List<bool> descending = new List<bool>();
+      keyNodes.Add(N.Args[1]);
+      descending.Add(false);
+      foreach (TBoldOclNode arg in N.SortArgs) {
+        TBoldOclEnumLiteral direction = arg as TBoldOclEnumLiteral;
+        if (direction != null)
+          descending[descending.Count - 1] = string.Equals(direction.name, "Descending", StringComparison.OrdinalIgnoreCase);
+        else {
+          keyNodes.Add(arg);
+          descending.Add(false);
+        }
+      }
+      List<IElement[]> rows = new List<IElement[]>();
+      List<int> order = new List<int>();
+      for (int i = 0; (source != null) && (i < source.Count); i++) {
+        N.LoopVar.SetReferenceElement(source[i]);
+        IElement[] keys = new IElement[keyNodes.Count];
+        for (int k = 0; k < keyNodes.Count; k++) {
+          keyNodes[k].AcceptVisitor(this);
+          keys[k] = keyNodes[k].Element == null ? null : keyNodes[k].Element.CloneValue(true);
+        }
+        rows.Add(keys);
+        order.Add(i);
+      }
+      N.LoopVar.SetReferenceElement(null);
+      order.Sort(delegate(int a, int b) {
+        for (int k = 0; k < keyNodes.Count; k++) {
+          int c = AscendingComparer.CompareKeys(rows[a][k], rows[b][k]);
+          if (c != 0)
+            return descending[k] ? -c : c;
+        }
+        return a.CompareTo(b);
+      });
+      IElementCollection result = (IElementCollection) help.CreateNewVariable(N.OCLType);
+      foreach (int i in order)
+        result.Add(source[i]);
+      N.SetOwnedElement(result);
+    }
+
     public override void VisitTBoldOclIteration(TBoldOclIteration N) {
       N.Args[0].AcceptVisitor(this);
       TBoldOclNode sourceNode = CoerceToList(N.Args[0], N.Symbol, 0);
@@ -224,6 +276,10 @@ namespace Eco.Internal {
       IElementCollection source = N.Symbol.XList(sourceNode);
       TBoldOclSymbolParameters parameters = new TBoldOclSymbolParameters();
       parameters.SubscriberBlock = subscriberBlock;
+      if (N.Specifier == TBoldOCLIteratorSpecifier.OclOrderGeneric) {
+        OrderGeneric(N, source);
+        return;
+      }
       if (N.Specifier != TBoldOCLIteratorSpecifier.OclIterate) {
         // orderby / orderdescending: collect the keys, then sort the source by them.
         TBoldOclVariableBinding keys = new TBoldOclVariableBinding();

@@ -141,8 +141,13 @@ namespace VtsServer
             On(0, 10085, (s, q, r) =>
             {
                 var p = s.Store.Project(s.SessionView(q).ProjectID);
+                var t = Catalog.ByName("Project");
+                var props = new Dictionary<string, object>(p.Props);
+                props["DefaultViewID"] = p.DefaultViewID;
+                // A flag the project was never given is off, as on a new project.
+                foreach (var d in t.Props) if (d.TypeCode == 1 && !props.ContainsKey(d.Name)) props[d.Name] = 0;
                 r.Int(0);
-                Matrix.WriteOne(r, Catalog.ByName("Project"), p.ID, p.Props);
+                Matrix.WriteOne(r, t, p.ID, props);
             });
             // PROJ_CMD_SET_PROJECT_PROPERTIES: the project's changed values as one matrix row.
             On(0, 10086, (s, q, r) =>

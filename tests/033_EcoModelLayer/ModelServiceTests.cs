@@ -194,6 +194,27 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void BrokenModelRuleIsReportedByItsName()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			Assert.True(model.Validate());
+			global::Eco.ModelLayer.Association half = new global::Eco.ModelLayer.Association(model.Space);
+			half.Name = "Half";
+			half.Package_ = model.Space.AllPackages[0];
+			global::Eco.ModelLayer.AssociationEnd end = new global::Eco.ModelLayer.AssociationEnd(model.Space);
+			end.Association = half;
+			end.Participant = ModelServiceSetup.ClassNamed(model, "Person");
+
+			Assert.False(model.Validate());
+
+			string[] messages = ModelServiceSetup.EcoMessages();
+			Assert.Equal(ModelLayerStringRes.sValidationStart, messages[0]);
+			Assert.Contains(ModelLayerStringRes.sModelError + ":  \"Half\": " + DesignStringRes.AssociationTwoEnds, messages);
+		}
+
+		[Fact]
 		public void CodeIsGeneratedAndUpdatedFromTheEcoMenu()
 		{
 			string dir;
@@ -212,6 +233,25 @@ namespace Tests.ModelService
 			ModelServiceSetup.ClickEcoMenu("mnuEcoUpdateCode");
 			Assert.Contains("class Vehicle", project.Files.Single(f => f.FileName.EndsWith(".cs")).Text);
 			Assert.False(model.NeedsRegen);
+		}
+
+		[Fact]
+		public void ABuildUpdatesTheCodeFirst()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			model.GenerateSource(true);
+			IModelCodeCompiledService compiled = (IModelCodeCompiledService)EcoIdeIntegration.GetService(typeof(IModelCodeCompiledService));
+
+			ModelServiceSetup.ClassNamed(model, "Car").Name = "Vehicle";
+			bool built = project.BuildProject(OTACompileMode.cmOTAMake, true);
+
+			Assert.Contains("class Vehicle", project.Files.Single(f => f.FileName.EndsWith(".cs")).Text);
+			Assert.False(model.NeedsRegen);
+			// The build fails here (the project refers to no framework assembly): the code is not marked compiled.
+			Assert.False(built);
+			Assert.False(compiled.IsRecentlyCompiled(model.IdeProject));
 		}
 
 		[Fact]
@@ -241,6 +281,62 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void PrototypeKeepsItsObjectsInTheXmlFile()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			ModelServiceSetup.ModelOf(project);
+			PrototypeTool.IDERegister();
+			string xml = Path.Combine(dir, "TestData.xml");
+			Func<EcoSpaceDebugger> launch = () =>
+			{
+				ModelServiceSetup.ConfirmingDialogs<PrototypeConfigForm>(
+					() => ModelServiceSetup.ClickEcoMenu("mnuEcoQuickPrototype"),
+					config => { config.UseXml = true; config.FileName = xml; });
+				return Application.OpenForms.OfType<EcoSpaceDebugger>().Last();
+			};
+
+			EcoSpaceDebugger debugger = launch();
+			EcoSpace space = debugger.EcoSpace;
+			global::Eco.UmlRt.IClass person = (global::Eco.UmlRt.IClass)space.TypeSystem.GetClassifierByName("Person");
+			global::Eco.ObjectRepresentation.IObjectInstance ann = ((global::Eco.Services.IObjectFactoryService)space.GetEcoService(typeof(global::Eco.Services.IObjectFactoryService))).CreateNewObject(person);
+			ann.Properties["Name"].AsObject = "Ann";
+			debugger.Close();
+			Assert.True(File.Exists(xml));
+
+			debugger = launch();
+			try
+			{
+				global::Eco.ObjectRepresentation.IObjectList persons = debugger.EcoSpace.Extents.AllInstances("Person");
+				Assert.Equal("Ann", persons.Cast<global::Eco.ObjectRepresentation.IObject>().Single().Properties["Name"].AsObject);
+			}
+			finally
+			{
+				debugger.Close();
+			}
+		}
+
+		[Fact]
+		public void NewPackageGetsItsOwnFileNamedAfterIt()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			Func<string, HostModule> file = name => project.Files.SingleOrDefault(f => f.FileName == Path.Combine(dir, name));
+
+			Package sales = new Package(model.Space);
+			Assert.NotNull(file("NewPackage.ecopkg"));
+			sales.Name = "Sales";
+			Assert.Null(file("NewPackage.ecopkg"));
+			HostModule salesFile = file("Sales.ecopkg");
+			salesFile.Save(false, true);
+			Assert.Contains("Sales", salesFile.Text);
+
+			sales.AsIObject().Delete();
+			Assert.Null(file("Sales.ecopkg"));
+		}
+
+		[Fact]
 		public void ModelServiceIsRefusedWithoutALicence()
 		{
 			ModelServiceSetup.Start();
@@ -267,6 +363,25 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void PackagesReferredFromTheProjectManagerAreReadAndKeptInTheProject()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			Assert.Single(model.Space.AllPackages);
+
+			Host.Window.ProjectManager.Select(project);
+			HostMenuItem item = Host.Window.ProjectManager.ContextItems().Single(i => i.Name == "ReferredEcoPackages");
+			ModelServiceSetup.ConfirmingDialogs<ReferredPackagesSelector>(() => item.Click(),
+				selector => selector.AddPackage("Base.ecopkg"));
+
+			Assert.NotNull(ModelServiceSetup.ClassNamed(model, "Party"));
+			Assert.True(model.IsReadOnly(ModelServiceSetup.ClassNamed(model, "Party")));
+			project.Save(false, true);
+			Assert.Contains("Base.ecopkg", File.ReadAllText(project.FileName));
+		}
+
+		[Fact]
 		public void LinkToAPackageReadLaterIsMadeWhenItIsRead()
 		{
 			string dir;
@@ -282,6 +397,81 @@ namespace Tests.ModelService
 			using (StreamReader r = new StreamReader(Path.Combine(dir, "Base.ecopkg")))
 				basePackage = reader.ReadPackage(r);
 			Assert.Same(basePackage.OwnedElement.Single(), customer.Superclass);
+		}
+
+		[Fact]
+		public void ModelEditorToolOpensTheEditorOnTheModel()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			ModelServiceSetup.ModelOf(project);
+			global::Eco.ModelEditor.Design.ModelEditorTool.IDERegister();
+
+			ModelServiceSetup.ClickEcoMenu("mnuModelEditor");
+
+			ModelEditorForm form = Application.OpenForms.OfType<ModelEditorForm>().Last();
+			Assert.True(form.Visible);
+			// The editor closes with its project.
+			project.Close(true);
+			Assert.DoesNotContain(form, Application.OpenForms.OfType<ModelEditorForm>());
+		}
+
+		[Fact]
+		public void PackageFileKeepsMethodsTaggedValuesAndStateMachines()
+		{
+			EcoModelLayerSpace space = new EcoModelLayerSpace(null, null);
+			space.Active = true;
+			Package package = new Package(space);
+			package.Name = "Orders";
+			global::Eco.ModelLayer.Class order = new global::Eco.ModelLayer.Class(space);
+			order.Name = "Order";
+			order.Package_ = package;
+			order.SetTaggedValue("Eco.TableName", "ORDERS");
+			Method ship = new Method(space);
+			ship.Name = "Ship";
+			ship.Owner = order;
+			Parameter when = new Parameter(space);
+			when.Name = "when";
+			when.Kind = ParameterDirectionKind.Out;
+			when.BehavioralFeature = ship;
+			StateMachine machine = new StateMachine(space);
+			machine.Owner = order;
+			Region region = new Region(space);
+			region.StateMachine = machine;
+			State open = new State(space);
+			open.Name = "Open";
+			open.Container = region;
+			State shipped = new State(space);
+			shipped.Name = "Shipped";
+			shipped.Container = region;
+			Transition transition = new Transition(space);
+			transition.Region = region;
+			transition.Source = open;
+			transition.Target = shipped;
+			MethodTrigger trigger = new MethodTrigger(space);
+			trigger.Method = ship;
+			transition.Trigger = trigger;
+			Activity effect = new Activity(space);
+			effect.Body = "self.Shipped := true";
+			transition.Effect = effect;
+
+			StringWriter written = new StringWriter();
+			new PackageXmlWriter().WritePackage(package, written);
+			EcoModelLayerSpace other = new EcoModelLayerSpace(null, null);
+			other.Active = true;
+			Package read = new PackageXmlReader(other).ReadPackage(new StringReader(written.ToString()));
+
+			global::Eco.ModelLayer.Class readOrder = (global::Eco.ModelLayer.Class)read.OwnedElement.Single();
+			Assert.Equal("ORDERS", readOrder.GetTaggedValue("Eco.TableName"));
+			Method readShip = (Method)readOrder.Feature.Single();
+			Assert.Equal(ParameterDirectionKind.Out, readShip.Parameter.Single().Kind);
+			Transition readTransition = readOrder.StateMachine.Single().Region.Single().Transition.Single();
+			Assert.Equal("Shipped", readTransition.Target.Name);
+			Assert.Same(readShip, ((MethodTrigger)readTransition.Trigger).Method);
+			Assert.Equal("self.Shipped := true", readTransition.Effect.Body);
+			StringWriter again = new StringWriter();
+			new PackageXmlWriter().WritePackage(read, again);
+			Assert.Equal(written.ToString(), again.ToString());
 		}
 
 		[Fact]

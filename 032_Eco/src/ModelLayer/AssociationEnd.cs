@@ -9,6 +9,8 @@ namespace Eco.ModelLayer
 {
 	/// <summary>An end of an association.</summary>
 	[UmlElement]
+	[UmlMetaAttribute("constraint", "Association_multiplicity_constraint: self.Association->notEmpty")]
+	[UmlMetaAttribute("constraint", "Paricipant_multiplicity_constraint: self.Participant->notEmpty")]
 	public class AssociationEnd : ModelElement
 	{
 		/// <summary>An object of the class read from the space.</summary>
@@ -98,6 +100,9 @@ namespace Eco.ModelLayer
 		}
 
 		/// <summary>The other end of the association, or null while the association has no other end.</summary>
+		[UmlElement("AssociationEnd", Index = 82)]
+		[UmlMetaAttribute("multiplicity", "0..1")]
+		[UmlTaggedValue("DerivationOCL", "Association.AssociationEnd->excluding(self)->first")]
 		public AssociationEnd OtherEnd
 		{
 			get
