@@ -67,6 +67,11 @@ namespace com.quavavio.starteam
 			}
 			if (value is bool)
 			{
+				// An enumerated (integer) property computed by a boolean method holds 0 or 1.
+				if (PROPERTY_TYPE_CLASSES[getTypeCode()] == java.lang.Class.FromType(typeof(java.lang.Integer)))
+				{
+					return new java.lang.Integer((bool)value ? 1 : 0);
+				}
 				return new java.lang.Boolean((bool)value);
 			}
 			return value;
