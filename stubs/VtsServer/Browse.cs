@@ -59,7 +59,7 @@ namespace VtsServer
                 r.Int(item.ItemID).Int(i).Int(0);
                 r.Int(rev.Props.TryGetValue("ModifiedUserID", out var u) ? (int)u : 0);
                 r.Double(rev.Props.TryGetValue("ModifiedTime", out var t) ? (double)t : 0.0);
-                r.Int(i).Int(item.ViewID).Str("1." + i);
+                r.Int(i + 1).Int(item.ViewID).Str("1." + i);
             }
         }
 

@@ -206,14 +206,14 @@ namespace VtsServer
             });
         }
 
-        /// <summary>Revision records: (folder, version), path revision, dot notation, time, user, view, comment.</summary>
+        /// <summary>Revision records: (folder, version), path revision (the view version the client reads), dot notation, time, user, view, comment.</summary>
         internal void WriteRevisionList(Reply r, ItemRec item)
         {
             r.Int(item.Revs.Count);
             for (int i = item.Revs.Count - 1; i >= 0; i--)
             {
                 var rev = item.Revs[i];
-                r.Int(item.ParentFolderID).Int(i).Int(i).Str("1." + i);
+                r.Int(item.ParentFolderID).Int(i).Int(i + 1).Str("1." + i);
                 r.Double((double)rev.Props["ModifiedTime"]).Int((int)rev.Props["ModifiedUserID"]).Int(item.ViewID);
                 r.Str(rev.Props.TryGetValue("Comment", out var c) ? c as string ?? "" : "");
             }
@@ -226,7 +226,8 @@ namespace VtsServer
         {
             string name = rev.Props.TryGetValue("Name", out var n) ? n as string ?? "" : "";
             string author = UserName(rev.Props["ModifiedUserID"]);
-            int revNo = item.Revs.IndexOf(rev);
+            // The revision keyword gives the view version, as the revision records' path revisions do.
+            int revNo = item.Revs.IndexOf(rev) + 1;
             double time = (double)rev.Props["ModifiedTime"];
             r.Str(author);
             r.Str(name + ", " + revNo + ", " + DateTime.FromOADate(time).ToString("yyyy-MM-dd HH:mm:ss") + ", " + author);
@@ -237,7 +238,7 @@ namespace VtsServer
             r.Str(Store.ItemOrNull(item.ParentFolderID)?.Get("Name") as string ?? "");
             r.Int(revNo);
             r.Double(time);
-            var comments = item.Revs.Take(revNo + 1).Reverse().Select(x => x.Props.TryGetValue("Comment", out var c) ? c as string ?? "" : "").ToList();
+            var comments = item.Revs.Take(revNo).Reverse().Select(x => x.Props.TryGetValue("Comment", out var c) ? c as string ?? "" : "").ToList();
             r.StrArray(comments);
             r.StrArray(comments.Take(1).ToList());
         }

@@ -74,7 +74,9 @@ namespace VtsServer
             rev.Props["ModifiedTime"] = now;
             rev.Props["ModifiedUserID"] = userId;
             rev.Props["RevisionNumber"] = item.Revs.Count;
-            rev.Props["PathRevision"] = item.Revs.Count;
+            // Revisions are numbered on one line ("1.n"), so none lies on a branch path: the client's
+            // view version (path revision + revision number + 1) is then n + 1, as the dot notation gives.
+            rev.Props["PathRevision"] = 0;
             rev.Props["ViewID"] = item.ViewID;
             rev.Props["ParentObjectID"] = item.ParentFolderID;
             rev.Props["RootObjectID"] = item.ObjectID;

@@ -208,6 +208,11 @@ namespace Tests.ElreviaStarTeamIDE
             file = vcsProject.getStFile(unit);
             Assert.Equal(1, file.getRevisionNumber());
             Assert.Equal(FileMethods.GET_STATUS_CURRENT, FileMethods.getStatus(file));
+            // A revert at the second revision restores that revision, not the one before it.
+            System.IO.File.WriteAllText(unit, "spoiled\n");
+            StarTeamOperations.revertFiles(vcsProject, new string[] { unit });
+            Assert.Empty(ui.Errors);
+            Assert.Equal("first\nsecond\n", System.IO.File.ReadAllText(unit));
 
             Dialogs.Accept(() => StarTeamOperations.lockUnlockFiles(vcsProject, new string[] { unit }));
             file.refresh();

@@ -74,6 +74,10 @@ namespace Tests.VtsServer
 
             Item[] history = file.getHistory();
             Assert.Equal(2, history.Length);
+            // The tip and its history entry give one view version, the one its dot notation gives.
+            Assert.Equal(new[] { 2, 1 }, Array.ConvertAll(history, h => h.getViewVersion()));
+            Assert.Equal(file.getViewVersion(), Item.getViewVersionFromDotNotation(file.getDotNotation()));
+            Assert.Equal(file.getRevisionNumber(), history[0].getRevisionNumber());
             java.io.ByteArrayOutputStream old = new java.io.ByteArrayOutputStream();
             ((File)history[history.Length - 1]).checkoutToStream(old, 3, false);
             Assert.Equal("one\n", old.toString("UTF-8"));
