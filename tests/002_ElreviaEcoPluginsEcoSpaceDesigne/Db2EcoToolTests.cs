@@ -80,6 +80,9 @@ namespace Tests.Db2Eco
             }
             CreatedFiles host = new CreatedFiles();
             // This host offers no message view: the tool's messages stay in MessageHelper. The other tests' host comes back after.
+            // The IDE host other tests started lives on: what waits for its idle time (the ECO menu's check after a
+            // project change) runs before its services are swapped out, not inside the wizard's modal loop.
+            Application.RaiseIdle(EventArgs.Empty);
             IServiceProvider savedHost = ElreviaIDE.Services;
             object[] saved = { EcoIdeIntegration.GetService(typeof(IIdeService)), EcoIdeIntegration.GetService(typeof(IModelService)), EcoIdeIntegration.GetService(typeof(IMessageService)) };
             ElreviaIDE.Services = host;

@@ -1,5 +1,5 @@
-// Starts the IDE host stand-in once with the ECO package's IDE services, menu, validate menus and design tools
-// registered as its loader registers them, and runs a command whose dialogs a timer answers.
+// Starts the IDE host stand-in once with the ECO package loaded by the host, and the model service and design
+// tools registered as the loader registers them after its licence check, and runs a command whose dialogs a timer answers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,6 +13,8 @@ namespace Tests.EcoIde
 	{
 		public static readonly string Root = Path.Combine(Path.GetTempPath(), "ecoide-" + Guid.NewGuid().ToString("N"));
 		static bool registered;
+		/// <summary>The host's ECO messages right after it loaded the package.</summary>
+		public static string[] LoadMessages;
 
 		/// <summary>The host with the package's services, and templates for the wizards in its template folder.</summary>
 		public static void Start()
@@ -36,10 +38,15 @@ namespace Tests.EcoIde
 			Template(templates, "licenses.licx", "Eco.Handles.EcoSpace, Eco.Handles");
 			Template(templates, "WebFormTemplate.aspx", "<%@ Page Inherits=\"$NameSpace$.$ClassName$\" %>");
 			Template(templates, "WebFormTemplate.cs", "namespace $NameSpace$ { public class $ClassName$ : System.Web.UI.Page { } }");
-			// what the package's loader registers before its licence check and after it (the model service aside)
-			Registration.IDERegister();
-			global::Eco.Ide.EcoIdeIntegration.RegisterService(typeof(global::Eco.Ide.IMenuService), new MenuServiceImpl());
-			RegisterValidator.IDERegister();
+			// The package loaded once a process, as the host loads it: its loader registers the IDE services, the
+			// menu and the validate menus, then stops at its licence check; what it registers after the check
+			// follows here in its order, before any project opens (the ECO menu keeps the items added so far).
+			Packages.LoadAll(Host.Window);
+			HostMessageGroup eco = Host.Messages.GetGroup("ECO") as HostMessageGroup;
+			LoadMessages = eco == null ? new string[0] : eco.Messages;
+			Tests.ModelService.ModelServiceSetup.Install();
+			global::Eco.ModelEditor.Design.ModelEditorTool.IDERegister();
+			global::Eco.ModelLayer.Design.PrototypeTool.IDERegister();
 			global::Eco.Handles.Design.Registration.IDERegister();
 		}
 

@@ -38,17 +38,16 @@ namespace Tests.ModelService
 			return Path.Combine(Path.GetDirectoryName(file), "DemoProject");
 		}
 
-		/// <summary>The host with the IDE services and the model service installed, as the package's loader would.</summary>
+		/// <summary>The host with the package loaded and the model service installed (once a process).</summary>
 		public static ModelServiceImpl Start()
 		{
-			Host.Start();
-			if (service != null)
-				return service;
-			if (EcoIdeIntegration.GetService(typeof(IIdeService)) == null)
-				Registration.IDERegister();
-			if (EcoIdeIntegration.GetService(typeof(IMenuService)) == null)
-				EcoIdeIntegration.RegisterService(typeof(IMenuService), new MenuServiceImpl());
-			// new ModelServiceImpl() checks the licence first; the rest of BDSInstaller.IDERegister runs here.
+			Tests.EcoIde.IdeHostSetup.Start();
+			return service;
+		}
+
+		/// <summary>What BDSInstaller.IDERegister does after the constructor's licence check.</summary>
+		internal static void Install()
+		{
 			service = (ModelServiceImpl)FormatterServices.GetUninitializedObject(typeof(ModelServiceImpl));
 			typeof(ModelServiceImpl).GetField("models", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, new Hashtable());
 			service.InstallIntoIDE();
@@ -56,7 +55,6 @@ namespace Tests.ModelService
 			EcoIdeIntegration.RegisterService(typeof(IModelCodeCompiledService), service);
 			ElreviaIDE.AddService(typeof(IModelService), service);
 			ModelLayerIntegration.Support = new ModelLayerSupport();
-			return service;
 		}
 
 		/// <summary>A copy of the demo project (its .ecopkg model and data types), opened as the host's active project.</summary>
@@ -260,7 +258,6 @@ namespace Tests.ModelService
 			string dir;
 			HostProject project = ModelServiceSetup.OpenDemo(out dir);
 			ModelServiceSetup.ModelOf(project);
-			PrototypeTool.IDERegister();
 
 			ModelServiceSetup.ConfirmingDialogs<PrototypeConfigForm>(
 				() => ModelServiceSetup.ClickEcoMenu("mnuEcoQuickPrototype"),
@@ -286,7 +283,6 @@ namespace Tests.ModelService
 			string dir;
 			HostProject project = ModelServiceSetup.OpenDemo(out dir);
 			ModelServiceSetup.ModelOf(project);
-			PrototypeTool.IDERegister();
 			string xml = Path.Combine(dir, "TestData.xml");
 			Func<EcoSpaceDebugger> launch = () =>
 			{
@@ -405,7 +401,6 @@ namespace Tests.ModelService
 			string dir;
 			HostProject project = ModelServiceSetup.OpenDemo(out dir);
 			ModelServiceSetup.ModelOf(project);
-			global::Eco.ModelEditor.Design.ModelEditorTool.IDERegister();
 
 			ModelServiceSetup.ClickEcoMenu("mnuModelEditor");
 
