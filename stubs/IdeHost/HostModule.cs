@@ -150,7 +150,17 @@ namespace IdeHost
 		public CodeObject GetDom()
 		{
 			if (dom == null)
+			{
+				// No C# parser here: the tree is read from the unit's namespace and usings only
 				dom = new CodeCompileUnit();
+				CodeNamespace ns = null;
+				foreach (string line in Text.Split('\n'))
+					if (line.Trim().StartsWith("namespace "))
+						dom.Namespaces.Add(ns = new CodeNamespace(line.Trim().Substring(10).Trim()));
+				foreach (string line in Text.Split('\n'))
+					if (ns != null && line.Trim().StartsWith("using "))
+						ns.Imports.Add(new CodeNamespaceImport(line.Trim().Substring(6).TrimEnd(';')));
+			}
 			return dom;
 		}
 
@@ -167,7 +177,8 @@ namespace IdeHost
 			}
 			StringWriter source = new StringWriter();
 			Provider().GenerateCodeFromCompileUnit(dom, source, o);
-			Text = source.ToString();
+			// the host writes a type named by a C# keyword (as its parser reads it) as the keyword, not escaped
+			Text = System.Text.RegularExpressions.Regex.Replace(source.ToString(), @"@(bool|byte|sbyte|char|decimal|double|float|int|uint|long|ulong|object|short|ushort|string)\b", "$1");
 		}
 
 		public IOTACodeDomGeneratorOptions CodeGeneratorOptions

@@ -241,15 +241,17 @@ namespace Tests.ModelService
 			IModel model = ModelServiceSetup.ModelOf(project);
 			model.GenerateSource(true);
 			IModelCodeCompiledService compiled = (IModelCodeCompiledService)EcoIdeIntegration.GetService(typeof(IModelCodeCompiledService));
+			project.AddReference("System.dll");
+			project.AddReference(typeof(DefaultEcoSpace).Assembly.Location);
 
-			ModelServiceSetup.ClassNamed(model, "Car").Name = "Vehicle";
+			ModelServiceSetup.ClassNamed(model, "Car").Feature.Single().Name = "Registration";
 			bool built = project.BuildProject(OTACompileMode.cmOTAMake, true);
 
-			Assert.Contains("class Vehicle", project.Files.Single(f => f.FileName.EndsWith(".cs")).Text);
+			Assert.Contains("Registration", project.Files.Single(f => f.FileName.EndsWith(".cs")).Text);
 			Assert.False(model.NeedsRegen);
-			// The build fails here (the project refers to no framework assembly): the code is not marked compiled.
-			Assert.False(built);
-			Assert.False(compiled.IsRecentlyCompiled(model.IdeProject));
+			// The new unit's usings reach the generated code, so it compiles against the framework.
+			Assert.True(built);
+			Assert.True(compiled.IsRecentlyCompiled(model.IdeProject));
 		}
 
 		[Fact]
