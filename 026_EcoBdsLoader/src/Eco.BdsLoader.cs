@@ -35,8 +35,6 @@ namespace Eco.BdsLoader {
 			// license check can use it.
 			LicenseHandler.RegisterGUI(new LicensingGUI());
 			Eco.Ide.Bds.Registration.IDERegister();
-			// The ECO menu is there before the tools below add their items to it.
-			EcoIdeIntegration.RegisterService(typeof(Eco.Ide.IMenuService), new MenuServiceImpl());
 			RegisterValidator.IDERegister();
 			BDSInstaller.IDERegister();
 

@@ -1,7 +1,7 @@
 // Part of the Visual Studio host's stand-in (VsHost): the `package` command. It loads the product's
 // package as the shell does (sites it with the shell's services, which starts it; stocks the toolbox),
-// starts behind the licence check what the package's start leaves out when the check refuses, opens the
-// model files given with the package's editor factory, and prints what the package registered.
+// opens the model files given with the package's editor factory, and prints what the package registered
+// (before its licence check refused, when it refuses).
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
@@ -38,10 +38,7 @@ namespace VsHost
 			EcoVsPackage package = new EcoVsPackage();
 			List<string> messageBoxes = new List<string>();
 			site.Load(package, messageBoxes.Add);
-			Exception failure = StartBehindLicenceCheck();
 			PrintPackage(site, package, messageBoxes);
-			if (failure != null)
-				Console.WriteLine("Behind the licence check, the registrations stopped at: " + FirstLines(failure.ToString(), 2));
 			if (projectDir != null)
 				PrintModel(projectDir);
 			foreach (string model in models)
@@ -54,31 +51,6 @@ namespace VsHost
 					Console.WriteLine("  message box " + box.Replace("\n", " "));
 			}
 			return 0;
-		}
-
-		/// <summary>
-		/// What the package's start calls after the licence check (Registration.IDERegister and
-		/// EcoAssemblyInitializer), which the check's refusal skips: tries start behind the check. As in the
-		/// package's start, the first failure ends the registrations; it is given back (the package shows it
-		/// in a message box), null when all went through.
-		/// </summary>
-		public static Exception StartBehindLicenceCheck()
-		{
-			try
-			{
-				Eco.Design.WebUpdate.UpdateManager.CheckForUpdates(false);
-				Eco.Persistence.Design.Initialize.IDERegister();
-				Eco.Persistence.Design.Registration.IDERegister();
-				Eco.Persistence.Design.PMapperCreatorHandlerPMP.IDERegister();
-				Eco.Persistence.Design.PMapperValidator.IDERegister();
-				Eco.Persistence.Design.ConnectionsCreatorHandler.IDERegister();
-				Eco.Handles.Design.Registration.IDERegister();
-				return null;
-			}
-			catch (Exception e)
-			{
-				return e;
-			}
 		}
 
 		private static void PrintPackage(HostPackageSite site, EcoVsPackage package, List<string> messageBoxes)

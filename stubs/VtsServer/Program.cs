@@ -11,7 +11,7 @@ namespace VtsServer
     internal static class Program
     {
         internal static bool Verbose;
-        /// <summary>The editions reported at logon: the standard one unless the start names more.</summary>
+        /// <summary>The editions reported at logon: the standard one only.</summary>
         internal static byte[] ProductCodes = { 31 };
 
         private static int Main(string[] args)
@@ -29,9 +29,8 @@ namespace VtsServer
                     case "--user": user = Next(); break;
                     case "--password": password = Next(); break;
                     case "--verbose": Verbose = true; break;
-                    case "--products": ProductCodes = Array.ConvertAll(Next().Split(','), byte.Parse); break;
                     default:
-                        Console.Error.WriteLine("usage: VtsServer.exe --port N [--data DIR] [--user NAME] [--password PWD] [--products 31,36,...] [--verbose]");
+                        Console.Error.WriteLine("usage: VtsServer.exe --port N [--data DIR] [--user NAME] [--password PWD] [--verbose]");
                         return 2;
                 }
             }

@@ -50,6 +50,7 @@ namespace Tests.ModelService
 		{
 			service = (ModelServiceImpl)FormatterServices.GetUninitializedObject(typeof(ModelServiceImpl));
 			typeof(ModelServiceImpl).GetField("models", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(service, new Hashtable());
+			EcoIdeIntegration.RegisterService(typeof(IMenuService), new MenuServiceImpl());
 			service.InstallIntoIDE();
 			EcoIdeIntegration.RegisterService(typeof(IModelService), service);
 			EcoIdeIntegration.RegisterService(typeof(IModelCodeCompiledService), service);
@@ -188,6 +189,25 @@ namespace Tests.ModelService
 			// Generation refuses an invalid model and says so.
 			model.GenerateSource(true);
 			Assert.Contains(ModelLayerStringRes.FixModelErrorsAndRegenerate, ModelServiceSetup.EcoMessages());
+			Assert.DoesNotContain(project.Files, f => f.FileName.EndsWith(".cs"));
+		}
+
+		[Fact]
+		public void WithoutTheFullLicenceCodeGenerationRefusesAModelOfMoreThanTwelveClasses()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			IModel model = ModelServiceSetup.ModelOf(project);
+			for (int i = 0; i < 11; i++)
+			{
+				global::Eco.ModelLayer.Class extra = new global::Eco.ModelLayer.Class(model.Space);
+				extra.Name = "Extra" + i;
+				extra.Package_ = model.Space.AllPackages[0];
+			}
+
+			model.GenerateSource(true);
+
+			Assert.Contains("You are using a seed license of ECO, which is limited to 12 classes.", ModelServiceSetup.EcoMessages());
 			Assert.DoesNotContain(project.Files, f => f.FileName.EndsWith(".cs"));
 		}
 

@@ -38,6 +38,9 @@ namespace Eco.ModelLayer.Bds
       // One service instance is registered under both interfaces and with the IDE, so every lookup
       // returns the same object.
       ModelServiceImpl modelService = new ModelServiceImpl();
+      // The ECO menu is there once the licence check above passed, before the model service and the
+      // tools after it add their items to it.
+      EcoIdeIntegration.RegisterService(typeof(IMenuService), new Eco.Ide.Bds.MenuServiceImpl());
       // Installed before registration, so no caller can reach the service until it is set up.
       modelService.InstallIntoIDE();
       EcoIdeIntegration.RegisterService(typeof(IModelService), modelService);

@@ -58,10 +58,10 @@ namespace Eco.Licensing
 			get { return Kind == IdeKind.BdsEcoIdeArch; }
 		}
 
-		/// <summary>A seed licence limits the model to a few classes; no seed licence is held.</summary>
+		/// <summary>A seed licence limits the model to a few classes: any licence short of the full one.</summary>
 		public static bool IsSeed
 		{
-			get { return false; }
+			get { return !IsFullyLicensed; }
 		}
 
 		public static string LicenseInfo
