@@ -1434,9 +1434,8 @@ namespace Elrevia.Vcl
         }
 
         /// <summary>
-        /// Counts integer digits after skipping leading all-zero bytes, two digits per byte,
-        /// stopping at zero. Compare and addition use this to order magnitudes before looking at
-        /// the digits themselves.
+        /// Counts integer digits after skipping leading zero digits, stopping at zero. Compare and
+        /// addition use this to order magnitudes before looking at the digits themselves.
         /// </summary>
         private static ushort SignificantIntDigits([In()] TBcd BcdIn, ushort Digits)
         {
@@ -1444,21 +1443,11 @@ namespace Elrevia.Vcl
             int index = 0;
             while (result > 0)
             {
-                if (BcdIn.FFraction[index] != 0)
+                if ((BcdIn.FFraction[index / 2] >> (index % 2 == 0 ? 4 : 0) & 15) != 0)
                 {
                     break;
                 }
-                for (int step = 0; step < 2; step++)
-                {
-                    if (result > 0)
-                    {
-                        result--;
-                    }
-                }
-                if (result == 0)
-                {
-                    break;
-                }
+                result--;
                 index++;
             }
             return result;

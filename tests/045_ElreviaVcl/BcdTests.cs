@@ -12,5 +12,12 @@ namespace Tests.Vcl
             Assert.Equal("10.1", (TBcd.Parse("7.5") + TBcd.Parse("2.6")).ToString());
             Assert.Equal("10", (TBcd.Parse("9.9") + TBcd.Parse("0.1")).ToString());
         }
+
+        [Fact]
+        public void EqualValuesOfOtherScalesCompareEqual()
+        {
+            Assert.Equal(0, TBcd.Compare(TBcd.Parse("2.50"), TBcd.Parse("2.5")));
+            Assert.True(TBcd.Parse("3").Equals(TBcd.Parse("3.0")));
+        }
     }
 }
