@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Collections.Specialized;
 
 namespace Eco.ModelLayer.Integration
 {
@@ -30,39 +29,12 @@ namespace Eco.ModelLayer.Integration
 		IList<Package> Packages { get; }
 	}
 
-	/// <summary>The entry of the integration: models, elements made in a model, and helpers.</summary>
+	/// <summary>The entry of the integration: the model of a project or element, and classes made in it.</summary>
 	public interface IModelLayerSupport
 	{
 		IModel GetModelForObject(ModelLayerObject obj);
 		IModel GetModelForProj(Elrevia.Studio.ToolsAPI.IOTAProject proj);
-		StringCollection CommaTextToStringCollection(string commaText);
-		string StringCollectionToCommaText(StringCollection collection);
-		IEnumerable<string> GetAllAttributeMappers();
-		Package CreatePackage(IModel parent);
-		ModelElement CreateModelElement(ModelLayerObject parent);
-		Feature CreatFeature(ModelLayerObject parent);
-		Classifier CreateClassifier(ModelLayerObject parent);
 		Class CreateClass(ModelLayerObject parent);
-		BehavioralFeature CreateBehavioralFeature(ModelLayerObject parent);
-		Constructor CreateConstructor(ModelLayerObject parent);
-		Attribute CreateAttribute(ModelLayerObject parent);
-		AssociationEnd CreateAssociationEnd(ModelLayerObject parent);
-		Transition CreateTransition(ModelLayerObject parent);
-		Vertex CreateVertex(ModelLayerObject parent);
-		State CreateState(ModelLayerObject parent);
-		FinalState CreateFinalState(ModelLayerObject parent);
-		PseudoState CreatePseudoState(ModelLayerObject parent);
-		StateMachine CreateStateMachine(ModelLayerObject parent);
-		Association CreateAssociation(ModelLayerObject parent);
-		Region CreateRegion(ModelLayerObject parent);
-		Method CreateMethod(ModelLayerObject parent);
-		Datatype CreateDatatype(ModelLayerObject parent);
-		TaggedValue CreateTaggedValue(ModelLayerObject parent);
-		Parameter CreateParameter(ModelLayerObject parent);
-		Constraint CreateConstraint(ModelLayerObject parent);
-		Trigger CreateTrigger(ModelLayerObject parent);
-		Activity CreateActivity(ModelLayerObject parent);
-		MethodTrigger CreateMethodTrigger(ModelLayerObject parent);
 	}
 
 	// The model-layer metaclasses as the integration sees them (implemented by the *Impl wrappers).
