@@ -1,60 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using BraraNia.NPersist.Framework;
 using BraraNia.NPersist.Framework.Mapping;
 using BraraNia.ObjectMapper.Tools.Db2Eco;
 using System.Windows.Forms;
 using BraraNia.ObjectMapper.EcoGui;
 using Eco.Handles.Design;
-using Eco.Ide;
-using Eco.ModelLayer.Bds;
 using Eco.Persistence;
 using Elrevia.Data.Provider;
 using Elrevia.Eco.Plugins.EcoSpaceDesignerPlugins;
-using Elrevia.Studio.ToolsAPI;
+using IdeHost;
 using Xunit;
 
 namespace Tests.Db2Eco
 {
-    // The host's module services for the tool: the files it creates are kept with their text.
-    class CreatedFiles : IOTAModuleServices, IServiceProvider, IIdeService, IModelService
-    {
-        public Tests.Together.FakeProject Project = new Tests.Together.FakeProject("/tmp/Shop/Shop.bdsproj", "/tmp/Shop");
-        public Dictionary<string, string> Files = new Dictionary<string, string>();
-        public object GetService(Type t) { return t == typeof(IOTAModuleServices) ? this : null; }
-        public IOTAModule CurrentModule { get { return null; } }
-        public IOTAProjectGroup MainProjectGroup { get { return Project; } }
-        public IOTAModule OpenModule(string f) { return null; }
-        public IOTAModule FindModule(string f) { return null; }
-        public IOTAProject ActiveProject { get { return Project; } }
-        public IOTAModule CreateModule(IOTACreator creator)
-        {
-            IOTAModuleCreator module = (IOTAModuleCreator)creator;
-            Files[module.ImplFileName] = module.NewImplSource("", "", "").Source;
-            return null;
-        }
-        // The IDE and model services the tool asks for the project's model; the project has none.
-        public string Ide { get { return "Test"; } }
-        public bool CodeDomSupportsAttributes { get { return true; } }
-        public IIdeProject GetActiveProject() { return null; }
-        public IIdeProject GetCurrentProject() { return null; }
-        public IIdeProject GetOwningProject(IServiceProvider site) { return null; }
-        public IIdeFile GetCurrentFile(IServiceProvider site) { return null; }
-        public IDomProvider GetCodeDomProvider(IServiceProvider site) { return null; }
-        public IIdeFile OpenFile(string fileName) { return null; }
-        public object GetGlobalService(Type t) { return null; }
-        public string ClrName(string className) { return className; }
-        public string GetEcoConfigDir() { return ""; }
-        public string GetEcoTemplateDir() { return ""; }
-        public event EventHandler ProjectClosed;
-        public bool SaveAll() { return true; }
-        public bool CloseAll() { return true; }
-        public System.Collections.ICollection GetFilteredTypes(IServiceProvider context, ITypeFilter filter) { return new Type[0]; }
-        public event PostCompileEventHandler PostCompile;
-        public IModel GetModelForProject(IIdeProject project) { return null; }
-    }
-
     public class Db2EcoToolTests
     {
         [Fact]
@@ -79,17 +40,16 @@ namespace Tests.Db2Eco
                     using (MySqlConnector.MySqlCommand command = new MySqlConnector.MySqlCommand(sql, con))
                         command.ExecuteNonQuery();
             }
-            CreatedFiles host = new CreatedFiles();
-            // This host offers no message view: the tool's messages stay in MessageHelper. The other tests' host comes back after.
-            // The IDE host other tests started lives on: what waits for its idle time (the ECO menu's check after a
-            // project change) runs before its services are swapped out, not inside the wizard's modal loop.
+            // The host with the package's IDE and model services; the user has the project's EcoSpace unit open.
+            Tests.EcoIde.IdeHostSetup.Start();
+            string dir = Path.Combine(Path.GetTempPath(), "Db2Eco-" + Guid.NewGuid().ToString("N"), "Shop");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "ShopEcoSpace.cs"), "");
+            File.WriteAllText(Path.Combine(dir, "Shop.bdsproj"), "<Project Personality=\"CSharp.Personality\"><File Name=\"ShopEcoSpace.cs\"/></Project>");
+            HostProject project = Host.OpenProject(Path.Combine(dir, "Shop.bdsproj"));
+            // The host's idle work after the project change runs now, not inside the wizard's modal loop.
             Application.RaiseIdle(EventArgs.Empty);
-            IServiceProvider savedHost = ElreviaIDE.Services;
-            object[] saved = { EcoIdeIntegration.GetService(typeof(IIdeService)), EcoIdeIntegration.GetService(typeof(IModelService)), EcoIdeIntegration.GetService(typeof(IMessageService)) };
-            ElreviaIDE.Services = host;
-            EcoIdeIntegration.RegisterService(typeof(IIdeService), host);
-            EcoIdeIntegration.RegisterService(typeof(IModelService), host);
-            EcoIdeIntegration.RegisterService(typeof(IMessageService), null);
+            Host.Modules.OpenModule(Path.Combine(dir, "ShopEcoSpace.cs"));
             PersistenceMapperBdp mapper = new PersistenceMapperBdp();
             mapper.Connection = new BdpConnection("provider=MSSQL;hostname=127.0.0.1;database=ecotest;username=ecotest;password=ecotest");
 
@@ -140,10 +100,7 @@ namespace Tests.Db2Eco
             {
                 user.Dispose();
                 WrapDbWizardForm.m_Debug = false;
-                ElreviaIDE.Services = savedHost;
-                EcoIdeIntegration.RegisterService(typeof(IIdeService), saved[0]);
-                EcoIdeIntegration.RegisterService(typeof(IModelService), saved[1]);
-                EcoIdeIntegration.RegisterService(typeof(IMessageService), saved[2]);
+                project.Close(true);
             }
             Assert.Null(failed);
             // The tables, their column types and keys were read, and the OR mapping written into the project.
@@ -151,7 +108,7 @@ namespace Tests.Db2Eco
             Assert.Equal(DbType.Decimal, car.GetColumnMap("Price").DataType);
             Assert.Equal(DbType.Date, domain.GetSourceMap().GetTableMap("Owner").GetColumnMap("Born").DataType);
             Assert.True(car.GetColumnMap("Id").IsPrimaryKey);
-            string mapping = host.Files["/tmp/Shop/ecotestOrMapping.xml"];
+            string mapping = File.ReadAllText(Path.Combine(dir, "ecotestOrMapping.xml"));
             Assert.Contains("<SingleLink Name=\"Owner\" Alias=\"Car_1\" Columns=\"OwnerId\"", mapping);
             // Each database the wizard offers has a reader in its service.
             foreach (string database in databases)

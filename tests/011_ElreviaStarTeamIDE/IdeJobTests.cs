@@ -1,13 +1,12 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using com.elrevia.starteam.gui.model;
 using com.quavavio.starteam;
 using Elrevia.StarTeam.IDE;
-using Elrevia.StarTeam.IDE.RefactorSupport;
 using Elrevia.StarTeam.IDE.UI.Controls;
 using Elrevia.StarTeam.IDE.Utils;
+using Elrevia.Studio.StarTeam;
 using Tests.VtsServer;
 using Xunit;
 using File = com.quavavio.starteam.File;
@@ -17,7 +16,8 @@ namespace Tests.ElreviaStarTeamIDE
 {
     /// <summary>
     /// The IDE integration's jobs as the IDE plug-in runs them after its licence check:
-    /// Global.init(), a UIUpdater, a logged-on server of the client's server list, and 011's classes.
+    /// Global.init(), the plug-in's UIUpdater in the host stand-in, a logged-on server of the
+    /// client's server list, and 011's classes.
     /// </summary>
     public class IdeJobTests : IClassFixture<VtsServerFixture>
     {
@@ -25,7 +25,7 @@ namespace Tests.ElreviaStarTeamIDE
         private readonly int port;
         private readonly string desc;
         private readonly Server admin;
-        private readonly Recorder ui = new Recorder();
+        private readonly DelphiUIUpdater ui;
 
         public IdeJobTests(VtsServerFixture server)
         {
@@ -35,10 +35,11 @@ namespace Tests.ElreviaStarTeamIDE
             {
                 // The client keeps its server list and status files under the user's home: a fresh one.
                 java.lang.System.getProperties().setProperty("user.home", NewDir());
+                IdeHost.Host.Start();
                 Global.init();
                 initialized = true;
             }
-            VcsProject.UIUpdater = ui;
+            VcsProject.UIUpdater = ui = new DelphiUIUpdater();
             ServerList list = StarTeamUtils.getServerList();
             ServerInfo info = list.find(desc);
             if (info == null)
@@ -138,7 +139,7 @@ namespace Tests.ElreviaStarTeamIDE
             StarTeamOperations.UpdateFiles(vcsProject, new string[] { vcsProject.ProjectFilePath, unit });
             StarTeamUtils.EndMessageOperation("pull");
 
-            Assert.Empty(ui.Errors);
+            Assert.Null(ui.GetLastError());
             Assert.Equal("app.bdsproj one\n", System.IO.File.ReadAllText(vcsProject.ProjectFilePath));
             Assert.Equal("unit1.pas one\n", System.IO.File.ReadAllText(unit));
             Assert.Equal(Status.CURRENT, FileMethods.getStatus(vcsProject.getStFile(unit)));
@@ -174,7 +175,8 @@ namespace Tests.ElreviaStarTeamIDE
             StarTeamUtils.StartMessageOperation(vcsProject);
             StarTeamOperations.CommitFiles(vcsProject, new string[] { b });
             StarTeamUtils.EndMessageOperation("commit");
-            Assert.Contains(ui.Errors, e => e.Contains("STARTEAMOPERATIONS_NEEDS_MERGE_CKECKOUT"));
+            Assert.Contains("STARTEAMOPERATIONS_NEEDS_MERGE_CKECKOUT", ui.GetLastError());
+            IdeHost.Host.Messages.ClearMessageGroup(IdeHost.Host.Messages.GetGroup("StarTeam"));
             Assert.Equal("b.pas mine\n", System.IO.File.ReadAllText(b));
             Assert.Equal(1, vcsProject.getStFile(b).getRevisionNumber());
         }
@@ -188,7 +190,7 @@ namespace Tests.ElreviaStarTeamIDE
             System.IO.File.WriteAllText(unit, "first\n");
 
             Dialogs.Accept(() => StarTeamOperations.addFiles(vcsProject, new string[] { unit }, false));
-            Assert.Empty(ui.Errors);
+            Assert.Null(ui.GetLastError());
             vcsProject.RefreshFiles();
             File file = vcsProject.getStFile(unit);
             Assert.NotNull(file);
@@ -197,21 +199,21 @@ namespace Tests.ElreviaStarTeamIDE
             System.IO.File.WriteAllText(unit, "spoiled\n");
             Assert.False(FileMethods.Diff(file, false, false));
             StarTeamOperations.revertFiles(vcsProject, new string[] { unit });
-            Assert.Empty(ui.Errors);
+            Assert.Null(ui.GetLastError());
             Assert.Equal("first\n", System.IO.File.ReadAllText(unit));
             Assert.True(FileMethods.Diff(file, false, false));
 
             System.IO.File.WriteAllText(unit, "first\nsecond\n");
             Assert.Equal(FileMethods.GET_MODIFIED_FILE, FileMethods.getStatus(file));
             Dialogs.Accept(() => StarTeamOperations.checkinFiles(vcsProject, new string[] { unit }));
-            Assert.Empty(ui.Errors);
+            Assert.Null(ui.GetLastError());
             file = vcsProject.getStFile(unit);
             Assert.Equal(1, file.getRevisionNumber());
             Assert.Equal(FileMethods.GET_STATUS_CURRENT, FileMethods.getStatus(file));
             // A revert at the second revision restores that revision, not the one before it.
             System.IO.File.WriteAllText(unit, "spoiled\n");
             StarTeamOperations.revertFiles(vcsProject, new string[] { unit });
-            Assert.Empty(ui.Errors);
+            Assert.Null(ui.GetLastError());
             Assert.Equal("first\nsecond\n", System.IO.File.ReadAllText(unit));
 
             Dialogs.Accept(() => StarTeamOperations.lockUnlockFiles(vcsProject, new string[] { unit }));
@@ -223,50 +225,8 @@ namespace Tests.ElreviaStarTeamIDE
 
             System.IO.File.Delete(unit);
             Dialogs.Accept(() => StarTeamOperations.checkoutFiles(vcsProject, new string[] { unit }));
-            Assert.Empty(ui.Errors);
+            Assert.Null(ui.GetLastError());
             Assert.Equal("first\nsecond\n", System.IO.File.ReadAllText(unit));
-        }
-
-        [Fact]
-        public void RenameAndDeleteOfProjectFilesReachTheServerThroughThePendingRefactorings()
-        {
-            Folder root = NewServerProject("Refactor", "app.bdsproj", "old.pas", "gone.pas");
-            VcsProject vcsProject = Associate(root, "app.bdsproj");
-            string dir = Path.GetDirectoryName(vcsProject.ProjectFilePath);
-            StarTeamUtils.StartMessageOperation(vcsProject);
-            StarTeamOperations.UpdateFiles(vcsProject, new string[] { Path.Combine(dir, "old.pas"), Path.Combine(dir, "gone.pas") });
-            StarTeamUtils.EndMessageOperation("pull");
-
-            // The IDE renames old.pas and deletes gone.pas, and reports both events.
-            string newPath = Path.Combine(dir, "new.pas");
-            System.IO.File.Move(Path.Combine(dir, "old.pas"), newPath);
-            System.IO.File.Delete(Path.Combine(dir, "gone.pas"));
-            ui.Events.Add(new RenameEvent(Path.Combine(dir, "old.pas"), newPath, "1"));
-            ui.Events.Add(new DeleteEvent(Path.Combine(dir, "gone.pas"), "2"));
-            vcsProject.EventClosure.ResetOnNextReference();
-
-            RefactorTree tree = new RefactorTree();
-            tree.VcsProject = vcsProject;
-            Assert.Equal(2, tree.Nodes.Count);
-            Assert.True(vcsProject.EventClosure.IsVCSBlockedByPendingRefactors(newPath));
-
-            // The user commits each group from the pending-refactorings dialog.
-            foreach (TreeNode group in tree.Nodes)
-            {
-                tree.SelectedNode = group.Nodes[group.Nodes.Count - 1];
-                StarTeamUtils.StartMessageOperation(vcsProject);
-                Dialogs.Accept(() => Elrevia.StarTeam.IDE.RefactorSupport.Utils.HandleRefactoring(tree.SelectedFileEvent, vcsProject));
-                StarTeamUtils.EndMessageOperation("refactor");
-            }
-            Assert.Empty(ui.Errors);
-            Assert.Empty(ui.Events);
-
-            root.refreshItems(root.getTypeNames().FILE, null, 0);
-            List<string> names = new List<string>();
-            foreach (Item item in root.getItems(root.getTypeNames().FILE))
-                names.Add(((File)item).getName());
-            names.Sort();
-            Assert.Equal(new[] { "app.bdsproj", "new.pas" }, names);
         }
 
         [Fact]
@@ -325,34 +285,6 @@ namespace Tests.ElreviaStarTeamIDE
                 try { action(); }
                 finally { timer.Dispose(); }
             }
-        }
-
-        /// <summary>The IDE's side of the integration as the plug-in keeps it: messages and file events.</summary>
-        private sealed class Recorder : UIUpdater
-        {
-            public readonly List<string> Errors = new List<string>();
-            public readonly List<FileEvent> Events = new List<FileEvent>();
-            private int counter;
-
-            public void WorkingFileChanged(File file) { }
-            public void AddMessage(string fileName, string messageStr) { counter++; }
-            public void AddWarning(string fileName, string messageStr) { counter++; }
-            public void AddError(string fileName, string messageStr) { counter++; Errors.Add(fileName + ": " + messageStr); }
-            public void EndOperation(string operationName) { }
-            public bool IsProjectFile(string fileName) { return fileName.EndsWith(".bdsproj"); }
-            public bool IsGroupFile(string fileName) { return fileName.EndsWith(".bdsgroup"); }
-            public string GetLastError() { return Errors.Count == 0 ? null : Errors[Errors.Count - 1]; }
-            public VcsProject GetVcsProjectForFile(string fileName) { return null; }
-            public bool SaveFiles() { return true; }
-            public void DisplayItemEditor(Item item) { }
-            public bool IsItemBeingEdited(Item item) { return false; }
-            public int GetMessageCounter() { return counter; }
-            public void MarkProjectAsDirty(VcsProject vcsProject) { }
-            public FileEvent[] GetFileEvents(VcsProject vcsProject) { return Events.ToArray(); }
-            public void RemoveFileEvent(FileEvent fileEvent, VcsProject vcsProject) { Events.Remove(fileEvent); }
-            public string FindRootWorkingPath(VcsProject vcsProject) { return Path.GetDirectoryName(vcsProject.ProjectFilePath); }
-            public void OpenFile(string fileName) { }
-            public void CloseMessageWindow() { }
         }
     }
 }

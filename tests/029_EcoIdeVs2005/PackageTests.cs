@@ -96,14 +96,14 @@ namespace Tests.VsPackage
 			HostPackageSite site = VsPackageSetup.Site;
 			List<string> boxes = new List<string>();
 			int hr = 0;
-			site.Answering(delegate { hr = site.Editors.Open(typeof(EditorFactory_mmcseco).GUID, "/tmp/Model.mmcseco"); }, boxes.Add);
+			site.Answering(delegate { hr = site.Editors.Open(typeof(EditorFactory_mmcseco).GUID, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Model.mmcseco")); }, boxes.Add);
 			Assert.Equal(VSConstants.E_FAIL, hr);
 			Assert.Contains(boxes, b => b.Contains("loading EcoModeler Integration") && b.Contains("not installed"));
 			// the modeler integration was tried: its menu command is off from now on, and a second open refuses without a word
 			int status = VsPackageSetup.Command(0x103).OleStatus;
 			Assert.False(VsPackageSetup.Command(0x103).Enabled);
 			boxes.Clear();
-			site.Answering(delegate { hr = site.Editors.Open(typeof(EditorFactory_mmcseco).GUID, "/tmp/Model.mmcseco"); }, boxes.Add);
+			site.Answering(delegate { hr = site.Editors.Open(typeof(EditorFactory_mmcseco).GUID, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Model.mmcseco")); }, boxes.Add);
 			Assert.Equal(VSConstants.E_FAIL, hr);
 			Assert.Empty(boxes);
 		}

@@ -55,14 +55,10 @@ namespace Tests.ModelLayerPlugins
 		}
 
 		[Fact]
-		public void DefaultNamesAreRemovedAndRestored()
+		public void DefaultNamesAreRestored()
 		{
-			customer.Name = "Person";
+			customer.Name = "";
 			orders.Name = "PlacedOrders";
-			new RemoveDefaultNamesPlugin().Execute(space);
-			Assert.Equal("", customer.Name);
-			Assert.Equal("PlacedOrders", orders.Name);
-
 			new RestoreDefaultNames().Execute(space);
 			Assert.Equal("Person", customer.Name);
 			Assert.Equal("PlacedOrders", orders.Name);

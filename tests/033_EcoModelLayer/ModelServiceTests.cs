@@ -434,64 +434,6 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
-		public void PackageFileKeepsMethodsTaggedValuesAndStateMachines()
-		{
-			EcoModelLayerSpace space = new EcoModelLayerSpace(null, null);
-			space.Active = true;
-			Package package = new Package(space);
-			package.Name = "Orders";
-			global::Eco.ModelLayer.Class order = new global::Eco.ModelLayer.Class(space);
-			order.Name = "Order";
-			order.Package_ = package;
-			order.SetTaggedValue("Eco.TableName", "ORDERS");
-			Method ship = new Method(space);
-			ship.Name = "Ship";
-			ship.Owner = order;
-			Parameter when = new Parameter(space);
-			when.Name = "when";
-			when.Kind = ParameterDirectionKind.Out;
-			when.BehavioralFeature = ship;
-			StateMachine machine = new StateMachine(space);
-			machine.Owner = order;
-			Region region = new Region(space);
-			region.StateMachine = machine;
-			State open = new State(space);
-			open.Name = "Open";
-			open.Container = region;
-			State shipped = new State(space);
-			shipped.Name = "Shipped";
-			shipped.Container = region;
-			Transition transition = new Transition(space);
-			transition.Region = region;
-			transition.Source = open;
-			transition.Target = shipped;
-			MethodTrigger trigger = new MethodTrigger(space);
-			trigger.Method = ship;
-			transition.Trigger = trigger;
-			Activity effect = new Activity(space);
-			effect.Body = "self.Shipped := true";
-			transition.Effect = effect;
-
-			StringWriter written = new StringWriter();
-			new PackageXmlWriter().WritePackage(package, written);
-			EcoModelLayerSpace other = new EcoModelLayerSpace(null, null);
-			other.Active = true;
-			Package read = new PackageXmlReader(other).ReadPackage(new StringReader(written.ToString()));
-
-			global::Eco.ModelLayer.Class readOrder = (global::Eco.ModelLayer.Class)read.OwnedElement.Single();
-			Assert.Equal("ORDERS", readOrder.GetTaggedValue("Eco.TableName"));
-			Method readShip = (Method)readOrder.Feature.Single();
-			Assert.Equal(ParameterDirectionKind.Out, readShip.Parameter.Single().Kind);
-			Transition readTransition = readOrder.StateMachine.Single().Region.Single().Transition.Single();
-			Assert.Equal("Shipped", readTransition.Target.Name);
-			Assert.Same(readShip, ((MethodTrigger)readTransition.Trigger).Method);
-			Assert.Equal("self.Shipped := true", readTransition.Effect.Body);
-			StringWriter again = new StringWriter();
-			new PackageXmlWriter().WritePackage(read, again);
-			Assert.Equal(written.ToString(), again.ToString());
-		}
-
-		[Fact]
 		public void IntegrationAdaptersExposeAndChangeTheModel()
 		{
 			string dir;

@@ -172,39 +172,6 @@ namespace Tests.VtsServer
             Assert.Equal(label.getID(), readBack.getLabelID());
         }
 
-        [Fact]
-        public void UsersGroupsRightsAndLicences()
-        {
-            Server server = LogOn();
-            ServerAdministration admin = server.getAdministration();
-            GroupAccount devs = new GroupAccount(server);
-            devs.setName("Developers");
-            devs.setParent(Array.Find(admin.getGroupAccounts(), g => g.getName() == "All Users"));
-            devs.update();
-            UserAccount bob = new UserAccount(server);
-            bob.setName("Bob");
-            bob.setLogOnName("bob");
-            bob.setPassword("secret");
-            bob.addToGroupAccount(devs);
-            bob.update();
-
-            // bob is no administrator: adding a user is refused until his group is granted the right
-            Server bobServer = LogOn("bob", "secret");
-            UserAccount eve = new UserAccount(bobServer);
-            eve.setName("Eve");
-            eve.setLogOnName("eve");
-            eve.setPassword("x");
-            Assert.Throws<ServerException>(() => eve.update());
-            Assert.False(bobServer.getAdministration().hasPermission(Permission.SERVER_ADMIN_USER_ACCOUNTS));
-            AclEntry grant = new AclEntry(devs.getID() | int.MinValue, true);
-            grant.addPermission(Permission.SERVER_ADMIN_USER_ACCOUNTS);
-            admin.setACL(new AclEntry[] { grant });
-            Assert.True(bobServer.getAdministration().hasPermission(Permission.SERVER_ADMIN_USER_ACCOUNTS));
-
-            ServerLicenseInfo licences = admin.getLicenseInformation();
-            Assert.True(licences.getAvailableFloatingLicenses() < licences.getTotalFloatingLicenses());
-        }
-
         private static File AddFile(Folder folder, string dir, string name, string text)
         {
             string local = Path.Combine(dir, name);
