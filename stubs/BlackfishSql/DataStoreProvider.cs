@@ -1,4 +1,4 @@
-// Stands in for Blackfish SQL's local ADO.NET provider (Elrevia.Data.DataStore); no registry serves it, so its statements go to MariaDB/MySQL through MySqlConnector.
+// Stands in for the local ADO.NET provider `Elrevia.Data.DataStore`; no registry serves it, so its statements go to MariaDB/MySQL through MySqlConnector.
 using System.Data.Common;
 using Elrevia.Data.Common;
 

@@ -1,4 +1,4 @@
-// Stands in for Blackfish SQL's remote client (Elrevia.Data.BlackfishSQL.RemoteClient): a connection to a database server, handed on like the local one to MariaDB/MySQL through MySqlConnector.
+// Stands in for the remote client `Elrevia.Data.BlackfishSQL.RemoteClient`: a connection to a database server, handed on like the local one to MariaDB/MySQL through MySqlConnector.
 using Elrevia.Data.DataStore;
 
 namespace Elrevia.Data.BlackfishSQL.RemoteClient

@@ -1,4 +1,4 @@
-// Common part of the stand-ins for the database providers that no registry serves (Elrevia Data Provider, Blackfish SQL's DataStore, NexusDB): their statements go to MySqlConnector (MariaDB/MySQL).
+// Common part of the stand-ins for the database providers that no registry serves (`Elrevia.Data`, `Elrevia.Data.DataStore`, `NexusDB.ADOProvider`): their statements go to MySqlConnector (MariaDB/MySQL).
 using System;
 using System.Data;
 using System.Data.Common;

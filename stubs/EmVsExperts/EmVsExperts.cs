@@ -1,5 +1,5 @@
 // Stands in for the outside modeler's COM interop library (EmVsExperts): the modeler's expert that the
-// Visual Studio package connects to, and the client interfaces the package gives it. The modeler is a COM
+// `Eco.Ide.VS2005` package connects to, and the client interfaces the package gives it. The modeler is a COM
 // server installed with the modeler, which does not exist here: making its expert fails as COM fails for a
 // class that is not registered.
 using System;

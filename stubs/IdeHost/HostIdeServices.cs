@@ -1,5 +1,5 @@
 // Stand-in for the IDE host's general services: compile and file events, its folders, idle time, the
-// personalities it has (Delphi .NET and C#), the about box and splash screen lists, the wizards of its gallery
+// personalities it has (`sDelphiDotNetPersonality` and `sCSharpPersonality`), the about box and splash screen lists, the wizards of its gallery
 // and the add-ins' sections of the project files.
 using System;
 using System.IO;

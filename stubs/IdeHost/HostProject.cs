@@ -1,5 +1,5 @@
 // Stand-in for the IDE host's projects: a project file that lists the project's files, its assembly references,
-// its options and the add-ins' sections; the files are on disk beside it. A Delphi project's file (.dpr, .dpk)
+// its options and the add-ins' sections; the files are on disk beside it. A project file in `.dpr` or `.dpk`
 // is source, so its list is kept in a .bdsproj file beside it. Building compiles a C# project's units.
 using System;
 using System.CodeDom.Compiler;

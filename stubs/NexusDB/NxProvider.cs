@@ -1,4 +1,4 @@
-// Stands in for the NexusDB ADO.NET provider (NexusDB.ADOProvider); no registry serves it, so its statements go to MariaDB/MySQL through MySqlConnector.
+// Stands in for the ADO.NET provider `NexusDB.ADOProvider`; no registry serves it, so its statements go to MariaDB/MySQL through MySqlConnector.
 using System.Data.Common;
 using Elrevia.Data.Common;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Together source-code interface (Elrevia.SCI): what the framework's model service reads to
+// Stand-in for the source-code interface `Elrevia.SCI`: what the framework's model service reads to
 // show the source of a model element -- the open projects, a project's files, a file's namespace
 // declarations and class parts, and the positions of classes and members. Declarations of the called
 // members; the objects keep plain state, the host fills them.

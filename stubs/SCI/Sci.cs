@@ -1,4 +1,4 @@
-// Stand-in for the Together source-code interface (Elrevia.SCI): the host's parsed view of a project's
+// Stand-in for the source-code interface `Elrevia.SCI`: the host's parsed view of a project's
 // sources (project, namespaces, classes, members, parameters, references). Declarations of the called members;
 // the objects keep plain state, the host fills them.
 using System;

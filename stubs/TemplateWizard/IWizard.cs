@@ -1,4 +1,4 @@
-// Stands in for Visual Studio's template wizard interface (Microsoft.VisualStudio.TemplateWizard), which no package serves.
+// Stands in for the template wizard interface of `Microsoft.VisualStudio.TemplateWizard`, which no package serves.
 using System.Collections.Generic;
 using EnvDTE;
 

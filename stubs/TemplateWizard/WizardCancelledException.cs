@@ -1,4 +1,4 @@
-// Stands in for Visual Studio's template wizard exception (Microsoft.VisualStudio.TemplateWizard), which no package serves.
+// Stands in for the template wizard exception of `Microsoft.VisualStudio.TemplateWizard`, which no package serves.
 using System;
 
 namespace Microsoft.VisualStudio.TemplateWizard

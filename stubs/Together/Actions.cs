@@ -1,4 +1,4 @@
-// Stand-in for the Together host's action framework (Elrevia.Together.OpenAPI3.Actions, .Actions.Utils) and its
+// Stand-in for the `Elrevia.Together` host's action framework (Elrevia.Together.OpenAPI3.Actions, .Actions.Utils) and its
 // basic diagram actions (Elrevia.Together.DiagramBasics.Actions): the action, its initializer and UI descriptors,
 // the context the host hands an action, the action provider of a module, and the basic create actions, which make
 // a node or a link through the model's create performers. Declarations of the called members, plain state.

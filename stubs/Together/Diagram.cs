@@ -1,4 +1,4 @@
-// Stand-in for the Together host's diagram framework (Elrevia.Together.OpenAPI3.Diagram.*, .Config and
+// Stand-in for the `Elrevia.Together` host's diagram framework (Elrevia.Together.OpenAPI3.Diagram.*, .Config and
 // Elrevia.Together.DiagramBasics.*): diagram elements and options, shapes with their styles, labels and
 // compartments, in-place editors, and the viewmap bases that make and update a shape for a model element.
 // Nothing is drawn here (the host's renderer is not rebuilt): shapes keep their properties, children and style.

@@ -1,4 +1,4 @@
-// Stand-in for the Together host's inspector (Elrevia.Together.OpenAPI3.Inspector, .Inspector.Basics), the
+// Stand-in for the `Elrevia.Together` host's inspector (Elrevia.Together.OpenAPI3.Inspector, .Inspector.Basics), the
 // property extension provider of a module (Elrevia.Together.OpenAPI3.ModuleManager.Basics) and the Studio side's
 // editor customizers (Elrevia.Studio.Together.Property.Cusomizer): property factories make the properties of an
 // element; a property reads and writes its value through the element; editors are found by id among the loaded

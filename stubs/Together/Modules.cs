@@ -1,4 +1,4 @@
-// Stand-in for the Together host's module framework (Elrevia.Together.OpenAPI3.Extensibility, .ModuleManager,
+// Stand-in for the `Elrevia.Together` host's module framework (Elrevia.Together.OpenAPI3.Extensibility, .ModuleManager,
 // .ModuleManager.Basics, .Model.Extension) and its model dispatch: a plug-in module registers extension
 // providers; the model provider keeps the performers, meta data and reference updaters by metaclass; the module
 // manager keeps the loaded modules; the model asks the performers of the loaded modules to make, read, write and

@@ -1,4 +1,4 @@
-// Stand-in for namespaces of the Together host that the ECO performers import and call nothing in.
+// Stand-in for namespaces of the `Elrevia.Together` host that the framework's performers import and call nothing in.
 
 namespace Elrevia.Together.DesignModel.DSModel.Exception
 {

@@ -1,4 +1,4 @@
-// Stand-in for the Together host's OpenAPI3 model and its basic performers (Elrevia.Together.*) that the ECO
+// Stand-in for the `Elrevia.Together` host's OpenAPI3 model and its basic performers (Elrevia.Together.*) that the framework's
 // performers build on: property maps, elements, entities, links, unique names, enumerations, the design-model
 // diagram storage and the performer base classes. Declarations of the called members; the objects keep plain
 // state, the host fills them, and the performers' base members do the host's default (nothing, no value).

@@ -1,6 +1,6 @@
-// Stand-in for the Together host's performer base classes (Elrevia.Together.ModelBasics.*, ModelPerformers.*,
+// Stand-in for the `Elrevia.Together` host's performer base classes (Elrevia.Together.ModelBasics.*, ModelPerformers.*,
 // DiagramClass.ModelPerformers) and its design-model diagram storage (Elrevia.Together.DesignModel.DSModel):
-// the virtual members the ECO performers override or call. The bases do the host's default: no value, no child,
+// the virtual members the framework's performers override or call. The bases do the host's default: no value, no child,
 // nothing created, nothing changed.
 using System;
 using System.Collections;

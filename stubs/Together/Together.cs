@@ -1,4 +1,4 @@
-// Stand-in for the Together host's OpenAPI and model-performer helpers (Elrevia.Together.*) that the ECO
+// Stand-in for the `Elrevia.Together` host's OpenAPI and model-performer helpers (Elrevia.Together.*) that the framework's
 // source model calls: source-element access, message box and the resource manager. Declarations of the called
 // members, doing the plain work on the .NET base library.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the Together host's internal UI (Elrevia.Together.InternalAPI.UI.*): the model tree of the element
+// Stand-in for the `Elrevia.Together` host's internal UI (Elrevia.Together.InternalAPI.UI.*): the model tree of the element
 // chooser dialog, the class diagram module and reference updaters of the host's own class diagrams
 // (Elrevia.Together.DiagramClass.*), and the performer that makes diagrams (reference collections). Plain state.
 using System;

@@ -1,4 +1,4 @@
-// Stand-in for the IDE host's Open Tools API (Elrevia.Studio.ToolsAPI): the members the ECO source model calls
+// Stand-in for the IDE host's Open Tools API (Elrevia.Studio.ToolsAPI): the members the framework's source model calls
 // -- project file, personality and files, opening modules, a module's CodeDom file and its generator options,
 // the host's bin directory, and the personality names. Declarations of the called members.
 using System;

@@ -1,4 +1,4 @@
-// Part of the Visual Studio host's stand-in (VsHost): what the product's model service uses of a project
+// Part of the `EnvDTE` host's stand-in (VsHost): what the product's model service uses of a project
 // to generate code: the project's items by number and its default namespace, files added to it, and each
 // C# file's code DOM provider (asked for through the item's context, as in the shell). The host keeps
 // each file's code tree and writes the file's source from it.

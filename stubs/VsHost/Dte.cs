@@ -1,4 +1,4 @@
-// Part of the Visual Studio host's stand-in (VsHost): the automation root object, which is also the
+// Part of the `EnvDTE` host's stand-in (VsHost): the automation root object, which is also the
 // host's service provider (the solution, the shell with its Solution Explorer window, the type
 // service), and those services.
 using System;

@@ -1,4 +1,4 @@
-// Part of the Visual Studio host's stand-in (VsHost): the `package` command. It loads the product's
+// Part of the `EnvDTE` host's stand-in (VsHost): the `package` command. It loads the product's
 // package as the shell does (sites it with the shell's services, which starts it; stocks the toolbox),
 // opens the model files given with the package's editor factory, and prints what the package registered
 // (before its licence check refused, when it refuses).

@@ -1,4 +1,4 @@
-// Part of the Visual Studio host's stand-in (VsHost): the shell's part in loading a package. It sites the
+// Part of the `EnvDTE` host's stand-in (VsHost): the shell's part in loading a package. It sites the
 // package with the shell's services (those of the solution's host, and the output window with its panes,
 // the error list, the editor registry and the toolbox), which starts it, asks it to stock the toolbox, and
 // tells what the package registered.

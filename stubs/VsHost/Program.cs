@@ -1,4 +1,4 @@
-// Visual Studio's stand-in (VsHost): does the host's part in running one of the product's template
+// The `EnvDTE` host's stand-in (VsHost): does the host's part in running one of the product's template
 // wizards and no more. It reads the template (its custom parameters and its items), hands the wizard
 // the replacements and a plain solution over folders, runs it, and prints what was written.
 //

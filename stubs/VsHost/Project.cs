@@ -1,4 +1,4 @@
-// Part of the Visual Studio host's stand-in (VsHost): a project over its folder on disk. Its items are
+// Part of the `EnvDTE` host's stand-in (VsHost): a project over its folder on disk. Its items are
 // the files and folders there; its references, item properties and shown items are kept in memory.
 using System;
 using System.Collections;

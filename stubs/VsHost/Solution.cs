@@ -1,4 +1,4 @@
-// Part of the Visual Studio host's stand-in (VsHost): the automation model's solution, kept in memory
+// Part of the `EnvDTE` host's stand-in (VsHost): the automation model's solution, kept in memory
 // over a folder on disk, with its build dependencies and startup projects.
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Part of the Visual Studio host's stand-in (VsHost): the members of the automation model and shell
+// Part of the `EnvDTE` host's stand-in (VsHost): the members of the automation model and shell
 // interfaces that the wizards never call. The plain host does not have them. 029's `EMVSClient` and
 // `EMVSEditorInterface` call `Documents`, `ItemOperations`, `MainWindow` and `GetObject` when the outside
 // modeler calls back; the modeler is absent here (making its expert fails first), so they are not reached.

@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's type service (Microsoft.VisualStudio.Shell.Design.DynamicTypeService), which the host provides; only the members called.
+// Stands in for the shell's type service (Microsoft.VisualStudio.Shell.Design.DynamicTypeService), which the host provides; only the members called.
 using System.ComponentModel.Design;
 using System.Runtime.InteropServices;
 using Microsoft.VisualStudio.Shell.Interop;

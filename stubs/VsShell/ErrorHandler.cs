@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's HRESULT helper (Microsoft.VisualStudio.ErrorHandler in the shell framework library).
+// Stands in for the shell's HRESULT helper (Microsoft.VisualStudio.ErrorHandler in the shell framework library).
 using System.Runtime.InteropServices;
 
 namespace Microsoft.VisualStudio

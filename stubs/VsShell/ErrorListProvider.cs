@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's error list classes (Microsoft.VisualStudio.Shell.ErrorListProvider, TaskProvider, Task, ErrorTask in the shell framework library); only the members called.
+// Stands in for the shell's error list classes (Microsoft.VisualStudio.Shell.ErrorListProvider, TaskProvider, Task, ErrorTask in the shell framework library); only the members called.
 using System;
 using System.Collections.ObjectModel;
 using Microsoft.VisualStudio.Shell.Interop;

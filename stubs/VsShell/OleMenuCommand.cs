@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's menu command classes (Microsoft.VisualStudio.Shell.OleMenuCommand and OleMenuCommandService in the shell framework library); only the members called.
+// Stands in for the shell's menu command classes (Microsoft.VisualStudio.Shell.OleMenuCommand and OleMenuCommandService in the shell framework library); only the members called.
 using System;
 using System.ComponentModel.Design;
 

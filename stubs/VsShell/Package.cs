@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's managed package base class (Microsoft.VisualStudio.Shell.Package in the shell framework library), whose package does not compile beside the product; only the members called.
+// Stands in for the shell's managed package base class (Microsoft.VisualStudio.Shell.Package in the shell framework library), whose package does not compile beside the product; only the members called.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;

@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's package registration attributes (Microsoft.VisualStudio.Shell.*Attribute in the shell framework library): declarations that the package registration tool writes into the registry; here they only carry their values.
+// Stands in for the shell's package registration attributes (Microsoft.VisualStudio.Shell.*Attribute in the shell framework library): declarations that the package registration tool writes into the registry; here they only carry their values.
 using System;
 
 namespace Microsoft.VisualStudio.Shell

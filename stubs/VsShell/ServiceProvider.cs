@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's service provider wrapper (Microsoft.VisualStudio.Shell.ServiceProvider in the shell framework library).
+// Stands in for the shell's service provider wrapper (Microsoft.VisualStudio.Shell.ServiceProvider in the shell framework library).
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's tool window base class (Microsoft.VisualStudio.Shell.ToolWindowPane in the shell framework library); only the members called.
+// Stands in for the shell's tool window base class (Microsoft.VisualStudio.Shell.ToolWindowPane in the shell framework library); only the members called.
 using System;
 using System.Windows.Forms;
 

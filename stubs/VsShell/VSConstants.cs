@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's constants (Microsoft.VisualStudio.VSConstants in the shell framework library), whose package does not compile beside the product.
+// Stands in for the shell's constants (Microsoft.VisualStudio.VSConstants in the shell framework library), whose package does not compile beside the product.
 namespace Microsoft.VisualStudio
 {
 	/// <summary>Result codes and the special item ids of a hierarchy.</summary>

@@ -1,4 +1,4 @@
-// Stands in for the Visual Studio shell's utility class (Microsoft.VisualStudio.Shell.VsShellUtilities in the shell library); only the members called.
+// Stands in for the shell's utility class (Microsoft.VisualStudio.Shell.VsShellUtilities in the shell library); only the members called.
 using System;
 using Microsoft.VisualStudio.Shell.Interop;
 

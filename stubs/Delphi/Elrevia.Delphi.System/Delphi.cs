@@ -1,4 +1,4 @@
-// Stand-in for the Delphi .NET runtime's Elrevia.Delphi.System.Delphi helpers.
+// Stand-in for the `Elrevia.Delphi` runtime's Elrevia.Delphi.System.Delphi helpers.
 using System;
 
 namespace Elrevia.Delphi.System

@@ -1,4 +1,4 @@
-// Stand-in for the Delphi .NET runtime's Elrevia.Delphi.Units.System routines.
+// Stand-in for the `Elrevia.Delphi` runtime's Elrevia.Delphi.Units.System routines.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

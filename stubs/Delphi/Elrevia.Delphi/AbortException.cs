@@ -1,4 +1,4 @@
-// Stands in for the Delphi .NET runtime's silent exception (raised to abandon an operation without an error message).
+// Stands in for the `Elrevia.Delphi` runtime's silent exception (raised to abandon an operation without an error message).
 using System;
 
 namespace Elrevia.Delphi

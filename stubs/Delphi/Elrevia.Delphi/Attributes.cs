@@ -1,4 +1,4 @@
-// Stand-in for the Delphi .NET runtime's Elrevia.Delphi attributes (unit names, method kinds, type aliases, resource keys).
+// Stand-in for the `Elrevia.Delphi` runtime's Elrevia.Delphi attributes (unit names, method kinds, type aliases, resource keys).
 using System;
 
 namespace Elrevia.Delphi

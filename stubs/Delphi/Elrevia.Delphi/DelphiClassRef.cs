@@ -1,4 +1,4 @@
-// Stand-in for the Delphi .NET runtime's class references (TClass metaclasses) in Elrevia.Delphi.
+// Stand-in for the `Elrevia.Delphi` runtime's class references (TClass metaclasses) in Elrevia.Delphi.
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,4 @@
-// Stand-in for the Delphi .NET runtime's Elrevia.Delphi.ExceptionHelper: the constructors of Delphi's
+// Stand-in for the `Elrevia.Delphi` runtime's Elrevia.Delphi.ExceptionHelper: the constructors of the runtime's
 // Exception class (CreateFmt, CreateHelp, ...) over .NET exceptions of the class a class reference names.
 using System;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stand-in for the Delphi .NET runtime's global routines as compiled code calls them (Elrevia.Delphi.Global):
+// Stand-in for the `Elrevia.Delphi` runtime's global routines as compiled code calls them (Elrevia.Delphi.Global):
 // Assert and CompareStr.
 using System;
 

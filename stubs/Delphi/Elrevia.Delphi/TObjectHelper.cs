@@ -1,4 +1,4 @@
-// Stand-in for the Delphi .NET runtime's Elrevia.Delphi.TObjectHelper (the TObject methods every class forwards to).
+// Stand-in for the `Elrevia.Delphi` runtime's Elrevia.Delphi.TObjectHelper (the TObject methods every class forwards to).
 using System;
 using System.Reflection;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Delphi .NET runtime's System-unit value types in Elrevia.Delphi (LongBool, WordBool, AnsiString, TDateTime, Currency).
+// Stand-in for the `Elrevia.Delphi` runtime's System-unit value types in Elrevia.Delphi (LongBool, WordBool, AnsiString, TDateTime, Currency).
 using System;
 using System.Text;
 

@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET Controls unit (Elrevia.Vcl): TControl, TWinControl, TCustomControl and TGraphicControl as plain objects that keep their properties, parent/child tree, focus and events and dispatch messages to their message methods. No window is created and nothing is drawn: the VCL does that through user32/gdi32, which do not exist here; a window handle is a number the control hands out.
+// Stand-in for the `Elrevia.Vcl` Controls unit: TControl, TWinControl, TCustomControl and TGraphicControl as plain objects that keep their properties, parent/child tree, focus and events and dispatch messages to their message methods. No window is created and nothing is drawn: `Elrevia.Vcl` does that through user32/gdi32, which do not exist here; a window handle is a number the control hands out.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

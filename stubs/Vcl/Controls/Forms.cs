@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET Forms, ExtCtrls, ActnList, Themes and Clipbrd units (Elrevia.Vcl): forms, the application and screen objects, panels and bevels, actions, the theme services and the clipboard, as plain objects. No window is shown: the VCL shows forms through user32, which does not exist here; ShowModal returns the result the form's code sets, else mrCancel.
+// Stand-in for the `Elrevia.Vcl` Forms, ExtCtrls, ActnList, Themes and Clipbrd units: forms, the application and screen objects, panels and bevels, actions, the theme services and the clipboard, as plain objects. No window is shown: `Elrevia.Vcl` shows forms through user32, which does not exist here; ShowModal returns the result the form's code sets, else mrCancel.
 using System;
 using System.ComponentModel;
 using Elrevia.Delphi;

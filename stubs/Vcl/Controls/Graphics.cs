@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET Graphics unit (Elrevia.Vcl): colors, fonts, brushes, pens, canvases and pictures as plain objects. Nothing is drawn: the VCL draws through gdi32, which does not exist here; a canvas keeps its state and measures text with a fixed cell.
+// Stand-in for the `Elrevia.Vcl` Graphics unit: colors, fonts, brushes, pens, canvases and pictures as plain objects. Nothing is drawn: `Elrevia.Vcl` draws through gdi32, which does not exist here; a canvas keeps its state and measures text with a fixed cell.
 using System;
 using System.ComponentModel;
 using Elrevia.Delphi;

@@ -1,4 +1,4 @@
-// Stand-in for the Delphi VCL runtime (Elrevia.Vcl): the class references (metaclasses) of TCollectionItem, TOwnedCollection and TMemoryStream under the names the parts use, and the collection attribute members.
+// Stand-in for the `Elrevia.Vcl` runtime: the class references (metaclasses) of TCollectionItem, TOwnedCollection and TMemoryStream under the names the parts use, and the collection attribute members.
 using System;
 using System.ComponentModel;
 using Elrevia.Delphi;

@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's Classes and Contnrs units (Elrevia.Vcl): lists, persistent objects, components, collections, string lists.
+// Stand-in for the `Elrevia.Vcl` runtime's Classes and Contnrs units (Elrevia.Vcl): lists, persistent objects, components, collections, string lists.
 using System;
 using System.Collections;
 using System.Collections.Generic;

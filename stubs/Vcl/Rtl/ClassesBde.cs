@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's Classes/SysUtils/Registry/IniFiles members that the BDE and dbExpress units use (TBits, TThreadList, TFileName, TRegistry, TMemIniFile, the designer serializer type).
+// Stand-in for the `Elrevia.Vcl` runtime's Classes/SysUtils/Registry/IniFiles members that the `DBTables` and `SqlExpr` units use (TBits, TThreadList, TFileName, TRegistry, TMemIniFile, the designer serializer type).
 using System;
 using System.Collections;
 using System.Collections.Generic;

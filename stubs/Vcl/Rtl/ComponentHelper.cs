@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's component and persistent helpers (Elrevia.Vcl.TComponentHelper, TPersistentHelper): the VCL component model (owner, name, state, owned components, free notifications) kept beside any System.ComponentModel.Component.
+// Stand-in for the `Elrevia.Vcl` runtime's component and persistent helpers (Elrevia.Vcl.TComponentHelper, TPersistentHelper): the `Elrevia.Vcl` component model (owner, name, state, owned components, free notifications) kept beside any System.ComponentModel.Component.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's TComponentHelper: the Name accessor under its compiled name, as the BDE session code calls it.
+// Stand-in for the `Elrevia.Vcl` runtime's TComponentHelper: the Name accessor under its compiled name, as the `DBTables` session code calls it.
 using System.ComponentModel;
 
 namespace Elrevia.Vcl

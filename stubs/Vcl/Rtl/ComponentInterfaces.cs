@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's Classes-unit interfaces through which a plain .NET Component takes part in the VCL component model (the persistent and component method sets, under their compiled names).
+// Stand-in for the `Elrevia.Vcl` runtime's Classes-unit interfaces through which a plain .NET Component takes part in the `Elrevia.Vcl` component model (the persistent and component method sets, under their compiled names).
 using System;
 using System.ComponentModel;
 

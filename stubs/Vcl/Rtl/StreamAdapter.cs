@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's TStreamAdapter: a COM IStream (UCOMIStream) over a .NET stream,
+// Stand-in for the `Elrevia.Vcl` runtime's TStreamAdapter: a COM IStream (UCOMIStream) over a .NET stream,
 // which owns the stream when made with soOwned.
 using System;
 using System.IO;

@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's stream and filer classes (Elrevia.Vcl.TStream, TMemoryStream, TFiler, TReader, TWriter) on System.IO streams.
+// Stand-in for the `Elrevia.Vcl` runtime's stream and filer classes (Elrevia.Vcl.TStream, TMemoryStream, TFiler, TReader, TWriter) on System.IO streams.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

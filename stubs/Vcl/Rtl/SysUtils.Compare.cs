@@ -1,4 +1,4 @@
-// Stands in for the Delphi runtime's SysUtils unit: the case-sensitive and file-name string comparisons.
+// Stands in for the `Elrevia.Vcl` runtime's SysUtils unit: the case-sensitive and file-name string comparisons.
 using System;
 using System.IO;
 

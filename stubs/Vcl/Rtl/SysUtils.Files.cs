@@ -1,4 +1,4 @@
-// Stand-in for the Delphi VCL runtime's SysUtils unit (Elrevia.Vcl.Units): file names and the FindFirst/FindNext directory search.
+// Stand-in for the `Elrevia.Vcl` runtime's SysUtils unit (Elrevia.Vcl.Units): file names and the FindFirst/FindNext directory search.
 using System;
 using System.IO;
 

@@ -1,4 +1,4 @@
-// Stand-in for the Delphi VCL runtime's SysUtils unit (Elrevia.Vcl.Units): the system locale flags.
+// Stand-in for the `Elrevia.Vcl` runtime's SysUtils unit (Elrevia.Vcl.Units): the system locale flags.
 using System;
 using System.Globalization;
 

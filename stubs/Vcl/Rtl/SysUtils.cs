@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's SysUtils unit (Elrevia.Vcl.Units.SysUtils): locale settings, Format, string/number conversions.
+// Stand-in for the `Elrevia.Vcl` runtime's SysUtils unit (Elrevia.Vcl.Units.SysUtils): locale settings, Format, string/number conversions.
 using System;
 using System.Globalization;
 using System.Text;

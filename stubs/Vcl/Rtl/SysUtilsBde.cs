@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's SysUtils unit (Elrevia.Vcl.Units): the file-name and string functions the BDE and dbExpress units use.
+// Stand-in for the `Elrevia.Vcl` runtime's SysUtils unit (Elrevia.Vcl.Units): the file-name and string functions the `DBTables` and `SqlExpr` units use.
 using System;
 using System.IO;
 

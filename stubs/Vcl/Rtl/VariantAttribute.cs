@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's Variant marker attribute (Elrevia.Vcl.Variant): marks an object value that is a Delphi Variant.
+// Stand-in for the `Elrevia.Vcl` runtime's Variant marker attribute (Elrevia.Vcl.Variant): marks an object value that is a runtime Variant.
 using System;
 
 namespace Elrevia.Vcl

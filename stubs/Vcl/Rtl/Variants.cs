@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's Variants unit and variant helpers (Elrevia.Vcl.Units.Variants, Elrevia.Vcl.VariantHelper): a Variant is a plain object, Null is DBNull.
+// Stand-in for the `Elrevia.Vcl` runtime's Variants unit and variant helpers (Elrevia.Vcl.Units.Variants, Elrevia.Vcl.VariantHelper): a Variant is a plain object, Null is DBNull.
 using System;
 using System.Globalization;
 using Elrevia.Delphi;

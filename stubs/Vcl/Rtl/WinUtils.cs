@@ -1,4 +1,4 @@
-// Stand-in for the Delphi VCL runtime's WinUtils unit (Elrevia.Vcl.Units): marshalling between structures, byte arrays and native buffers.
+// Stand-in for the `Elrevia.Vcl` runtime's WinUtils unit (Elrevia.Vcl.Units): marshalling between structures, byte arrays and native buffers.
 using System;
 using System.Runtime.InteropServices;
 

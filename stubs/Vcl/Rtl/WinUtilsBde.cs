@@ -1,4 +1,4 @@
-// Stand-in for the Delphi VCL runtime's WinUtils unit (Elrevia.Vcl.Units): writing an array of structures into a native buffer.
+// Stand-in for the `Elrevia.Vcl` runtime's WinUtils unit (Elrevia.Vcl.Units): writing an array of structures into a native buffer.
 using System;
 using System.Runtime.InteropServices;
 

@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's Windows-unit handle aliases (HMODULE, HWND) and the TFNTimerProc callback type that the BDE and dbExpress units use.
+// Stand-in for the `Elrevia.Vcl` runtime's Windows-unit handle aliases (HMODULE, HWND) and the TFNTimerProc callback type that the `DBTables` and `SqlExpr` units use.
 using System;
 
 namespace Elrevia.Vcl

@@ -1,4 +1,4 @@
-// Stand-in for the VCL.NET runtime's Windows/ActiveX/Classes type aliases and COM declarations (Elrevia.Vcl.HRESULT, HKEY, TComponentName, tagDISPPARAMS, tagEXCEPINFO, ISupportErrorInfo, ICatInformation, IEnumGUID).
+// Stand-in for the `Elrevia.Vcl` runtime's Windows/ActiveX/Classes type aliases and COM declarations (Elrevia.Vcl.HRESULT, HKEY, TComponentName, tagDISPPARAMS, tagEXCEPINFO, ISupportErrorInfo, ICatInformation, IEnumGUID).
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.awt Component, Container, Panel, Window, Frame and BorderLayout (vjslib), on System.Windows.Forms.
+// Stand-in for the `vjslib` runtime's java.awt Component, Container, Panel, Window, Frame and BorderLayout, on System.Windows.Forms.
 using System.Windows.Forms;
 
 namespace java.awt

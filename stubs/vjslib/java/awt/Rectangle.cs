@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.awt.Rectangle (vjslib): a position and size.
+// Stand-in for the `vjslib` runtime's java.awt.Rectangle: a position and size.
 namespace java.awt
 {
 	public class Rectangle

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.awt TextComponent, TextField and TextArea (vjslib), on System.Windows.Forms.TextBox.
+// Stand-in for the `vjslib` runtime's java.awt TextComponent, TextField and TextArea, on System.Windows.Forms.TextBox.
 using System.Windows.Forms;
 
 namespace java.awt

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.beans PropertyChangeListener, PropertyChangeEvent and PropertyChangeSupport (vjslib).
+// Stand-in for the `vjslib` runtime's java.beans PropertyChangeListener, PropertyChangeEvent and PropertyChangeSupport.
 using System.Collections.Generic;
 
 namespace java.beans

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.BufferedInputStream (vjslib), with mark and reset.
+// Stand-in for the `vjslib` runtime's java.io.BufferedInputStream, with mark and reset.
 namespace java.io
 {
 	public class BufferedInputStream : FilterInputStream

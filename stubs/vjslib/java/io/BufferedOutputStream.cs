@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.BufferedOutputStream (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.BufferedOutputStream.
 namespace java.io
 {
 	public class BufferedOutputStream : OutputStream

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.BufferedReader (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.BufferedReader.
 using System.Text;
 
 namespace java.io

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.BufferedWriter (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.BufferedWriter.
 namespace java.io
 {
 	public class BufferedWriter : Writer

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.ByteArrayInputStream (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.ByteArrayInputStream.
 namespace java.io
 {
 	public class ByteArrayInputStream : InputStream

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.ByteArrayOutputStream (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.ByteArrayOutputStream.
 namespace java.io
 {
 	public class ByteArrayOutputStream : OutputStream

@@ -1,4 +1,4 @@
-// Part of the stand-in for the J# runtime's java.io (vjslib): Java encoding names onto System.Text.Encoding.
+// Part of the stand-in for the `vjslib` runtime's java.io: Java encoding names onto System.Text.Encoding.
 using System;
 using System.Text;
 

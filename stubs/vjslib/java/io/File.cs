@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.File (vjslib), on System.IO.
+// Stand-in for the `vjslib` runtime's java.io.File, on System.IO.
 using System;
 using System.Collections.Generic;
 using System.IO;

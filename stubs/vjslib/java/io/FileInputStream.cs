@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.FileInputStream (vjslib), on System.IO.FileStream.
+// Stand-in for the `vjslib` runtime's java.io.FileInputStream, on System.IO.FileStream.
 using System;
 using System.IO;
 

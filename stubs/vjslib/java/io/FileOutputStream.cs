@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.FileOutputStream (vjslib), on System.IO.FileStream.
+// Stand-in for the `vjslib` runtime's java.io.FileOutputStream, on System.IO.FileStream.
 using System;
 using System.IO;
 

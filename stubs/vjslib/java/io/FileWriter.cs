@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.FileWriter and FileReader (vjslib): files in the platform's default encoding.
+// Stand-in for the `vjslib` runtime's java.io.FileWriter and FileReader: files in the platform's default encoding.
 namespace java.io
 {
 	public class FileWriter : OutputStreamWriter

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.FilterInputStream and FilterOutputStream (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.FilterInputStream and FilterOutputStream.
 namespace java.io
 {
 	public class FilterInputStream : InputStream

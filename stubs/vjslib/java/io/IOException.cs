@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io exception classes (vjslib): IOException and its subclasses.
+// Stand-in for the `vjslib` runtime's java.io exception classes: IOException and its subclasses.
 namespace java.io
 {
 	public class IOException : java.lang.Exception

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.InputStream (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.InputStream.
 namespace java.io
 {
 	public abstract class InputStream

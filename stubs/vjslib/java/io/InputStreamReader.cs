@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.InputStreamReader (vjslib), decoding with System.Text.Encoding.
+// Stand-in for the `vjslib` runtime's java.io.InputStreamReader, decoding with System.Text.Encoding.
 using System.Text;
 
 namespace java.io

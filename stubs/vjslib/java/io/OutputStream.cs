@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.OutputStream (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.OutputStream.
 namespace java.io
 {
 	public abstract class OutputStream

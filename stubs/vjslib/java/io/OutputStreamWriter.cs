@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.OutputStreamWriter (vjslib), encoding with System.Text.Encoding.
+// Stand-in for the `vjslib` runtime's java.io.OutputStreamWriter, encoding with System.Text.Encoding.
 using System.Text;
 
 namespace java.io

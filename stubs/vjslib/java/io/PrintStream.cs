@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.PrintStream (vjslib): prints values as Java does, in the default encoding; errors set a flag.
+// Stand-in for the `vjslib` runtime's java.io.PrintStream: prints values as Java does, in the default encoding; errors set a flag.
 namespace java.io
 {
 	public class PrintStream : FilterOutputStream

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.PrintWriter (vjslib): prints values as Java does; errors set a flag instead of throwing.
+// Stand-in for the `vjslib` runtime's java.io.PrintWriter: prints values as Java does; errors set a flag instead of throwing.
 namespace java.io
 {
 	public class PrintWriter : Writer

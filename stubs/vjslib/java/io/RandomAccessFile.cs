@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.RandomAccessFile (vjslib), on System.IO.FileStream; numbers are big-endian as in Java.
+// Stand-in for the `vjslib` runtime's java.io.RandomAccessFile, on System.IO.FileStream; numbers are big-endian as in Java.
 using System;
 using System.IO;
 

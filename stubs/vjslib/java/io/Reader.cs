@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.Reader (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.Reader.
 namespace java.io
 {
 	public abstract class Reader

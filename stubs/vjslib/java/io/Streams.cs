@@ -1,4 +1,4 @@
-// Part of the stand-in for the J# runtime's java.io (vjslib): Java streams over System.IO.Stream, used for the standard streams and sockets.
+// Part of the stand-in for the `vjslib` runtime's java.io: Java streams over System.IO.Stream, used for the standard streams and sockets.
 namespace java.io
 {
 	internal sealed class StreamInputStream : InputStream

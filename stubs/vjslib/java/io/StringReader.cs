@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.StringReader (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.StringReader.
 namespace java.io
 {
 	public class StringReader : Reader

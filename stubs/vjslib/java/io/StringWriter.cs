@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.StringWriter (vjslib), on a StringBuffer.
+// Stand-in for the `vjslib` runtime's java.io.StringWriter, on a StringBuffer.
 namespace java.io
 {
 	public class StringWriter : Writer

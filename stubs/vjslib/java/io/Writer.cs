@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.io.Writer (vjslib).
+// Stand-in for the `vjslib` runtime's java.io.Writer.
 namespace java.io
 {
 	public abstract class Writer

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Boolean (vjslib), on System.Boolean.
+// Stand-in for the `vjslib` runtime's java.lang.Boolean, on System.Boolean.
 namespace java.lang
 {
 	/// <summary>An immutable boxed boolean; equal and hashed by value (1231 / 1237, as in Java).</summary>

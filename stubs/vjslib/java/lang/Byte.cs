@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Byte (vjslib): Java's signed byte, on System.SByte.
+// Stand-in for the `vjslib` runtime's java.lang.Byte: Java's signed byte, on System.SByte.
 namespace java.lang
 {
 	/// <summary>An immutable boxed (signed) byte; equal and hashed by value.</summary>

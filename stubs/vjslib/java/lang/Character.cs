@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Character (vjslib), on System.Char.
+// Stand-in for the `vjslib` runtime's java.lang.Character, on System.Char.
 namespace java.lang
 {
 	/// <summary>A boxed char, equal and hashed by value, and Java's char classification.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Class (vjslib), over System.Type.
+// Stand-in for the `vjslib` runtime's java.lang.Class, over System.Type.
 using System.Reflection;
 
 namespace java.lang

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Double (vjslib), on System.Double.
+// Stand-in for the `vjslib` runtime's java.lang.Double, on System.Double.
 using System.Globalization;
 
 namespace java.lang

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang exception and error classes (vjslib): Exception, RuntimeException, Error and their subclasses.
+// Stand-in for the `vjslib` runtime's java.lang exception and error classes: Exception, RuntimeException, Error and their subclasses.
 namespace java.lang
 {
 	public class Exception : Throwable

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Float (vjslib), on System.Single.
+// Stand-in for the `vjslib` runtime's java.lang.Float, on System.Single.
 using System.Globalization;
 
 namespace java.lang

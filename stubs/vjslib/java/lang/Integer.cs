@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Integer (vjslib), on System.Int32.
+// Stand-in for the `vjslib` runtime's java.lang.Integer, on System.Int32.
 using System.Globalization;
 
 namespace java.lang

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Long (vjslib), on System.Int64.
+// Stand-in for the `vjslib` runtime's java.lang.Long, on System.Int64.
 using System.Globalization;
 using System.Text;
 

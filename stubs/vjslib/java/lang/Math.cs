@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Math (vjslib), on System.Math.
+// Stand-in for the `vjslib` runtime's java.lang.Math, on System.Math.
 namespace java.lang
 {
 	public sealed class Math

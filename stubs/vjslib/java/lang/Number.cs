@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Number (vjslib): the base of the boxed number classes.
+// Stand-in for the `vjslib` runtime's java.lang.Number: the base of the boxed number classes.
 namespace java.lang
 {
 	public abstract class Number

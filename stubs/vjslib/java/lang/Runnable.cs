@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Runnable (vjslib).
+// Stand-in for the `vjslib` runtime's java.lang.Runnable.
 namespace java.lang
 {
 	public interface Runnable

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Runtime (vjslib): memory figures from the garbage collector and the process.
+// Stand-in for the `vjslib` runtime's java.lang.Runtime: memory figures from the garbage collector and the process.
 namespace java.lang
 {
 	public sealed class Runtime

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Short (vjslib), on System.Int16.
+// Stand-in for the `vjslib` runtime's java.lang.Short, on System.Int16.
 namespace java.lang
 {
 	/// <summary>An immutable boxed short; equal and hashed by value.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.StringBuffer (vjslib), on System.Text.StringBuilder.
+// Stand-in for the `vjslib` runtime's java.lang.StringBuffer, on System.Text.StringBuilder.
 using System.Text;
 
 namespace java.lang

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.System (vjslib): standard streams, time, array copy and the system properties.
+// Stand-in for the `vjslib` runtime's java.lang.System: standard streams, time, array copy and the system properties.
 using System;
 using System.IO;
 

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Thread (vjslib), on System.Threading.Thread.
+// Stand-in for the `vjslib` runtime's java.lang.Thread, on System.Threading.Thread.
 using System.Threading;
 
 namespace java.lang

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.ThreadGroup (vjslib): a named tree of threads and groups.
+// Stand-in for the `vjslib` runtime's java.lang.ThreadGroup: a named tree of threads and groups.
 using System.Collections.Generic;
 
 namespace java.lang

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.Throwable (vjslib), on System.Exception.
+// Stand-in for the `vjslib` runtime's java.lang.Throwable, on System.Exception.
 using System;
 using System.Diagnostics;
 using System.Reflection;

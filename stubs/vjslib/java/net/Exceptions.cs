@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.net exception classes (vjslib).
+// Stand-in for the `vjslib` runtime's java.net exception classes.
 namespace java.net
 {
 	public class SocketException : java.io.IOException

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.net.InetAddress (vjslib), over System.Net.Dns and IPAddress.
+// Stand-in for the `vjslib` runtime's java.net.InetAddress, over System.Net.Dns and IPAddress.
 using System.Net;
 using System.Net.Sockets;
 

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.net.Socket (vjslib), over System.Net.Sockets.TcpClient.
+// Stand-in for the `vjslib` runtime's java.net.Socket, over System.Net.Sockets.TcpClient.
 using System.IO;
 using System.Net.Sockets;
 

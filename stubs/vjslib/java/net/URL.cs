@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.net.URL (vjslib), over System.Uri.
+// Stand-in for the `vjslib` runtime's java.net.URL, over System.Uri.
 namespace java.net
 {
 	public sealed class URL

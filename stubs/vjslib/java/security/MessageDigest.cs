@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.security.MessageDigest (vjslib), over System.Security.Cryptography.
+// Stand-in for the `vjslib` runtime's java.security.MessageDigest, over System.Security.Cryptography.
 namespace java.security
 {
 	/// <summary>Collects bytes and gives their digest ("MD5", "SHA", "SHA-1", "SHA-256"); digest resets it.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.text.Collator (vjslib), over System.Globalization.CompareInfo.
+// Stand-in for the `vjslib` runtime's java.text.Collator, over System.Globalization.CompareInfo.
 using System.Globalization;
 
 namespace java.text

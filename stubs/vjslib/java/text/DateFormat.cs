@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.text.DateFormat (vjslib): dates and times in the styles of the current culture.
+// Stand-in for the `vjslib` runtime's java.text.DateFormat: dates and times in the styles of the current culture.
 using System.Globalization;
 
 namespace java.text

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.text.MessageFormat (vjslib): the static format over {n} placeholders.
+// Stand-in for the `vjslib` runtime's java.text.MessageFormat: the static format over {n} placeholders.
 using System;
 using System.Globalization;
 using System.Text;

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.text.NumberFormat (vjslib), over the current culture's number format.
+// Stand-in for the `vjslib` runtime's java.text.NumberFormat, over the current culture's number format.
 using System.Globalization;
 
 namespace java.text

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.text.ParsePosition (vjslib).
+// Stand-in for the `vjslib` runtime's java.text.ParsePosition.
 namespace java.text
 {
 	/// <summary>Where a parse starts, and after it where it stopped.</summary>

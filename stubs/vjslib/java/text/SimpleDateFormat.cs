@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.text.SimpleDateFormat (vjslib): Java date patterns written with .NET's formatter.
+// Stand-in for the `vjslib` runtime's java.text.SimpleDateFormat: Java date patterns written with .NET's formatter.
 using System.Globalization;
 using System.Text;
 

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.ArrayList (vjslib): an unsynchronized growable list on System.Collections.Generic.List.
+// Stand-in for the `vjslib` runtime's java.util.ArrayList: an unsynchronized growable list on System.Collections.Generic.List.
 using System.Collections.Generic;
 using System.Text;
 

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.BitSet (vjslib): a growable vector of bits in 64-bit words.
+// Stand-in for the `vjslib` runtime's java.util.BitSet: a growable vector of bits in 64-bit words.
 using System.Text;
 
 namespace java.util

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.Calendar (vjslib): calendar fields over a millisecond time in a time zone.
+// Stand-in for the `vjslib` runtime's java.util.Calendar: calendar fields over a millisecond time in a time zone.
 namespace java.util
 {
 	public abstract class Calendar : java.lang.Cloneable

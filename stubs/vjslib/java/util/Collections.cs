@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util collection interfaces (vjslib): Iterator, Collection, List, Set and Map.
+// Stand-in for the `vjslib` runtime's java.util collection interfaces: Iterator, Collection, List, Set and Map.
 namespace java.util
 {
 	public interface Iterator

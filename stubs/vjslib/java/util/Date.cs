@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.Date (vjslib): milliseconds since 1970-01-01 UTC, fields read in the default time zone.
+// Stand-in for the `vjslib` runtime's java.util.Date: milliseconds since 1970-01-01 UTC, fields read in the default time zone.
 namespace java.util
 {
 	public class Date : java.lang.Cloneable, global::System.IComparable

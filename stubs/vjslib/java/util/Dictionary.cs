@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.Dictionary (vjslib): the abstract base of Hashtable.
+// Stand-in for the `vjslib` runtime's java.util.Dictionary: the abstract base of Hashtable.
 namespace java.util
 {
 	public abstract class Dictionary

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.Enumeration (vjslib).
+// Stand-in for the `vjslib` runtime's java.util.Enumeration.
 namespace java.util
 {
 	public interface Enumeration

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.EventListener (vjslib): the marker interface of listeners.
+// Stand-in for the `vjslib` runtime's java.util.EventListener: the marker interface of listeners.
 namespace java.util
 {
 	public interface EventListener

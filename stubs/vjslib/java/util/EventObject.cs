@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.EventObject (vjslib).
+// Stand-in for the `vjslib` runtime's java.util.EventObject.
 namespace java.util
 {
 	public class EventObject

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.GregorianCalendar (vjslib): the proleptic Gregorian calendar, lenient.
+// Stand-in for the `vjslib` runtime's java.util.GregorianCalendar: the proleptic Gregorian calendar, lenient.
 namespace java.util
 {
 	public class GregorianCalendar : Calendar

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.HashMap and HashSet (vjslib): unsynchronized hash collections that take null keys and values.
+// Stand-in for the `vjslib` runtime's java.util.HashMap and HashSet: unsynchronized hash collections that take null keys and values.
 using System.Collections.Generic;
 using System.Text;
 

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.Hashtable (vjslib): a synchronized map on System.Collections.Generic.Dictionary.
+// Stand-in for the `vjslib` runtime's java.util.Hashtable: a synchronized map on System.Collections.Generic.Dictionary.
 using System.Collections.Generic;
 using System.Text;
 

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.Locale (vjslib): language, country and variant codes, the default from the current culture.
+// Stand-in for the `vjslib` runtime's java.util.Locale: language, country and variant codes, the default from the current culture.
 using System.Globalization;
 
 namespace java.util

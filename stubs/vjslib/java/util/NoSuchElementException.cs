@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.NoSuchElementException (vjslib).
+// Stand-in for the `vjslib` runtime's java.util.NoSuchElementException.
 namespace java.util
 {
 	public class NoSuchElementException : java.lang.RuntimeException

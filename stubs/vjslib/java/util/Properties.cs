@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.Properties (vjslib): a string table with defaults, read and written in Java's .properties form.
+// Stand-in for the `vjslib` runtime's java.util.Properties: a string table with defaults, read and written in Java's .properties form.
 using System.Text;
 
 namespace java.util

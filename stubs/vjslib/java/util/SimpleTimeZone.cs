@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.SimpleTimeZone (vjslib): a fixed offset from UTC, without daylight saving.
+// Stand-in for the `vjslib` runtime's java.util.SimpleTimeZone: a fixed offset from UTC, without daylight saving.
 namespace java.util
 {
 	public class SimpleTimeZone : TimeZone

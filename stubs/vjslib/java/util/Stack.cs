@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.Stack (vjslib): a last-in-first-out Vector.
+// Stand-in for the `vjslib` runtime's java.util.Stack: a last-in-first-out Vector.
 namespace java.util
 {
 	public class Stack : Vector

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.StringTokenizer (vjslib).
+// Stand-in for the `vjslib` runtime's java.util.StringTokenizer.
 namespace java.util
 {
 	public class StringTokenizer : Enumeration

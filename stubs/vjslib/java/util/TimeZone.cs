@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.TimeZone (vjslib), over System.TimeZoneInfo.
+// Stand-in for the `vjslib` runtime's java.util.TimeZone, over System.TimeZoneInfo.
 namespace java.util
 {
 	public class TimeZone : java.lang.Cloneable

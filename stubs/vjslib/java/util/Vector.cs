@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.Vector (vjslib): a synchronized growable array.
+// Stand-in for the `vjslib` runtime's java.util.Vector: a synchronized growable array.
 using System.Text;
 
 namespace java.util

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's javax.crypto.SecretKey (vjslib): the namespace javax.crypto, which the code imports; a symmetric key.
+// Stand-in for the `vjslib` runtime's javax.crypto.SecretKey: the namespace javax.crypto, which the code imports; a symmetric key.
 namespace javax.crypto
 {
 	public interface SecretKey

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's com.ms.com.IDispatch (vjslib): the marker interface of COM automation objects.
+// Stand-in for the `vjslib` runtime's com.ms.com.IDispatch: the marker interface of COM automation objects.
 namespace com.ms.com
 {
 	public interface IDispatch

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's com.ms.lang.SystemX (vjslib): the namespace com.ms.lang, which the code imports; environment look-ups.
+// Stand-in for the `vjslib` runtime's com.ms.lang.SystemX: the namespace com.ms.lang, which the code imports; environment look-ups.
 namespace com.ms.lang
 {
 	public sealed class SystemX

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's com.ms.win32.Kernel32 (vjslib): the namespace com.ms.win32, which the code imports; process figures.
+// Stand-in for the `vjslib` runtime's com.ms.win32.Kernel32: the namespace com.ms.win32, which the code imports; process figures.
 namespace com.ms.win32
 {
 	public sealed class Kernel32

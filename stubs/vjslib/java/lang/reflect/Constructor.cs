@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.reflect.Constructor (vjslib), over System.Reflection.ConstructorInfo.
+// Stand-in for the `vjslib` runtime's java.lang.reflect.Constructor, over System.Reflection.ConstructorInfo.
 namespace java.lang.reflect
 {
 	public sealed class Constructor

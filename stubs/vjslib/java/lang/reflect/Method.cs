@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.lang.reflect.Method and InvocationTargetException (vjslib), over System.Reflection.
+// Stand-in for the `vjslib` runtime's java.lang.reflect.Method and InvocationTargetException, over System.Reflection.
 namespace java.lang.reflect
 {
 	public sealed class Method

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.zip.DataFormatException (vjslib).
+// Stand-in for the `vjslib` runtime's java.util.zip.DataFormatException.
 namespace java.util.zip
 {
 	public class DataFormatException : java.lang.Exception

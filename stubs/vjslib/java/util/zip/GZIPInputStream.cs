@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.zip.GZIPInputStream (vjslib), over System.IO.Compression.GZipStream.
+// Stand-in for the `vjslib` runtime's java.util.zip.GZIPInputStream, over System.IO.Compression.GZipStream.
 using System.IO;
 using System.IO.Compression;
 

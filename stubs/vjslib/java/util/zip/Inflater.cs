@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's java.util.zip.Inflater (vjslib): an incremental inflate (RFC 1951) with the zlib wrapper (RFC 1950).
+// Stand-in for the `vjslib` runtime's java.util.zip.Inflater: an incremental inflate (RFC 1951) with the zlib wrapper (RFC 1950).
 using System.Collections.Generic;
 
 namespace java.util.zip

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's javax.swing.tree.TreeNode (vjslib): the namespace javax.swing.tree, which the code imports; a node of a tree.
+// Stand-in for the `vjslib` runtime's javax.swing.tree.TreeNode: the namespace javax.swing.tree, which the code imports; a node of a tree.
 namespace javax.swing.tree
 {
 	public interface TreeNode

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's com.ms.vjsharp.cor metadata attributes (vjslib).
+// Stand-in for the `vjslib` runtime's com.ms.vjsharp.cor metadata attributes.
 using System;
 
 namespace com.ms.vjsharp.cor

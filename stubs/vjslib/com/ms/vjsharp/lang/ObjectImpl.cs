@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's com.ms.vjsharp.lang.ObjectImpl (vjslib): java.lang.Object's methods over System.Object.
+// Stand-in for the `vjslib` runtime's com.ms.vjsharp.lang.ObjectImpl: java.lang.Object's methods over System.Object.
 using System;
 using System.Reflection;
 using System.Threading;

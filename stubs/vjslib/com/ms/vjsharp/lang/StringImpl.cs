@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's com.ms.vjsharp.lang.StringImpl (vjslib): java.lang.String's methods over System.String.
+// Stand-in for the `vjslib` runtime's com.ms.vjsharp.lang.StringImpl: java.lang.String's methods over System.String.
 using System;
 using System.Globalization;
 

@@ -1,4 +1,4 @@
-// Stand-in for the J# runtime's com.ms.vjsharp.util.Utilities (vjslib): Java's narrowing conversions of double.
+// Stand-in for the `vjslib` runtime's com.ms.vjsharp.util.Utilities: Java's narrowing conversions of double.
 namespace com.ms.vjsharp.util
 {
 	public sealed class Utilities
