@@ -26,7 +26,10 @@ namespace Eco.Ide.VS2005
         
         string IIdeService.GetEcoConfigDir()
         {
-            // Both directories are built from the install directory read by EcoRegistry.
+            // Both directories are built from the install directory read by EcoRegistry; without an
+            // install the configuration is the one the program ships beside its assembly.
+            if (EcoRegistry.EcoInstallDir == "")
+                return System.IO.Path.GetDirectoryName(typeof(IdeServiceImpl).Assembly.Location);
             return EcoRegistry.EcoInstallDir + @"\Config";
         }
 

@@ -70,7 +70,7 @@ namespace Eco.ModelLayer.Vs
 			projectName = IdeProject.FileName;
 
       IIdeService ideService = ((IIdeService)EcoIdeIntegration.GetService(typeof(IIdeService)));
-      string fileName = ideService.GetEcoConfigDir() + "\\" + "EcoDatatypes.xml";
+      string fileName = Path.Combine(ideService.GetEcoConfigDir(), "EcoDataTypes.xml");
 			this.service = service;
 			LoadDatatypes(fileName);
 			string templateType = string.Empty;

@@ -98,7 +98,7 @@ namespace VsHost
 		object IVSMDCodeDomProvider.CodeDomProvider { get { return new HostFileCodeDomProvider(project, path); } }
 	}
 
-	/// <summary>A C# file's code DOM provider: the file's tree is the one the host keeps (a new file's is empty); writing the tree writes the file's source.</summary>
+	/// <summary>A C# file's code DOM provider: the file's tree is the one the host keeps (first read from the file's text); writing the tree writes the file's source.</summary>
 	public class HostFileCodeDomProvider : CSharpCodeProvider
 	{
 		private readonly HostProject project;
@@ -114,7 +114,19 @@ namespace VsHost
 		{
 			CodeCompileUnit unit;
 			if (!project.CodeDoms.TryGetValue(path, out unit))
+			{
+				// No C# parser here: the tree is read from the file's namespace and usings only (the shell's
+				// provider reads the file's buffer, not the stream it is given)
 				project.CodeDoms[path] = unit = new CodeCompileUnit();
+				string[] lines = File.Exists(path) ? File.ReadAllLines(path) : new string[0];
+				System.CodeDom.CodeNamespace ns = null;
+				foreach (string line in lines)
+					if (line.Trim().StartsWith("namespace "))
+						unit.Namespaces.Add(ns = new System.CodeDom.CodeNamespace(line.Trim().Substring(10).Trim()));
+				foreach (string line in lines)
+					if (ns != null && line.Trim().StartsWith("using "))
+						ns.Imports.Add(new CodeNamespaceImport(line.Trim().Substring(6).TrimEnd(';')));
+			}
 			return unit;
 		}
 
@@ -128,7 +140,8 @@ namespace VsHost
 			project.CodeDoms[path] = compileUnit;
 			StringWriter source = new StringWriter();
 			base.GenerateCodeFromCompileUnit(compileUnit, source, options);
-			File.WriteAllText(path, source.ToString());
+			// the host writes a type named by a C# keyword (as its parser reads it) as the keyword, not escaped
+			File.WriteAllText(path, System.Text.RegularExpressions.Regex.Replace(source.ToString(), @"@(bool|byte|sbyte|char|decimal|double|float|int|uint|long|ulong|object|short|ushort|string)\b", "$1"));
 		}
 	}
 }

@@ -78,6 +78,21 @@ namespace Tests.VsPackage
 		}
 
 		[Fact]
+		public void WhatLiesBehindTheLicenceCheckStartsWithoutAnEcoMenu()
+		{
+			VsPackageSetup.Load();
+			// the registrations EcoAssemblyInitializer runs after the package's own, as in Visual Studio (no ECO menu)
+			Assert.Null(EcoIdeIntegration.GetService(typeof(IMenuService)));
+			global::Eco.Persistence.Design.Initialize.IDERegister();
+			global::Eco.Persistence.Design.Registration.IDERegister();
+			global::Eco.Persistence.Design.PMapperCreatorHandlerPMP.IDERegister();
+			global::Eco.Persistence.Design.PMapperValidator.IDERegister();
+			global::Eco.Persistence.Design.ConnectionsCreatorHandler.IDERegister();
+			global::Eco.Handles.Design.Registration.IDERegister();
+			Assert.NotNull(EcoIdeIntegration.GetService(typeof(IFormValidationService)));
+		}
+
+		[Fact]
 		public void TheMessageServicePutsAnErrorOnTheErrorListAndInTheEcoPane()
 		{
 			VsPackageSetup.Load();

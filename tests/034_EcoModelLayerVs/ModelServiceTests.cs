@@ -3,6 +3,7 @@
 // The package is started as the shell starts it; its registration refuses without a licence before it
 // registers the model service, and the tests then do what Registration.IDERegister does after the check.
 using System;
+using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -102,6 +103,11 @@ namespace Tests.ModelLayerVs
 			Assert.Contains("class Customer", File.ReadAllText(code));
 			Assert.Contains("Orders", File.ReadAllText(code));
 			Assert.False(model.NeedsRegen);
+			// The file compiles against the framework; the model's Integer is the data types' int.
+			Assert.Contains("public int Age", File.ReadAllText(code));
+			CompilerParameters options = new CompilerParameters(new[] { "System.dll", typeof(global::Eco.Handles.DefaultEcoSpace).Assembly.Location, typeof(Elrevia.Delphi.TUnitNameAttribute).Assembly.Location });
+			CompilerResults built = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromFile(options, code);
+			Assert.False(built.Errors.HasErrors, string.Join(" | ", built.Errors.Cast<CompilerError>()));
 		}
 	}
 }

@@ -19,7 +19,10 @@ namespace Eco.Handles.Design
 			EcoIdeIntegration.RegisterService(typeof(IFormValidationService), new FormValidationService());
 			CodeGenAutoform.RegisterGeneratorFactory(new WinformGeneratorFactory());
 			CodeGenAutoform.RegisterGeneratorFactory(new WebformGeneratorFactory());
-			CodeGenAutoform.IDERegister();
+			// Visual Studio's package has no ECO menu (its commands are its own): the generator joins the menu
+			// where the IDE registered one
+			if (EcoIdeIntegration.GetService(typeof(IMenuService)) != null)
+				CodeGenAutoform.IDERegister();
 		}
 
 		/// <summary>Lets the context agent follow the IDE's designers (their active form and selection).</summary>
