@@ -1,0 +1,4 @@
+namespace $rootnamespace$
+{
+	// The interfaces the model's classes implement go here.
+}

@@ -1,0 +1,7 @@
+namespace $rootnamespace$
+{
+	// The EcoSpace's persistence: $EcoSpacePersistence$
+	public partial class $safeitemname$
+	{
+	}
+}

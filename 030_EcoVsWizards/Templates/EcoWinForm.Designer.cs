@@ -1,0 +1,10 @@
+namespace $rootnamespace$
+{
+	partial class $safeitemname$
+	{
+		private void InitializeComponent()
+		{
+			this.Text = "$safeitemname$";
+		}
+	}
+}

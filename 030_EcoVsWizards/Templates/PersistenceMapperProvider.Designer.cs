@@ -1,0 +1,6 @@
+namespace $rootnamespace$
+{
+	public partial class $safeitemname$
+	{
+	}
+}

@@ -1,1 +1,0 @@
-// assembly info $safeitemname$ in $rootnamespace$

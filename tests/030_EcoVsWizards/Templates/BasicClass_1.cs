@@ -1,1 +1,0 @@
-// class $safeitemname$ in $rootnamespace$

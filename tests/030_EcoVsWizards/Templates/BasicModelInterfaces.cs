@@ -1,1 +1,0 @@
-// interfaces $safeitemname$ in $rootnamespace$

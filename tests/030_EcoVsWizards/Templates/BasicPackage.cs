@@ -1,1 +1,0 @@
-// package $PackageName$ $safeitemname$ in $rootnamespace$

@@ -1,1 +1,0 @@
-// program serving $FullPMPTypeName$ as $ServerName$ at $ServerUrl$

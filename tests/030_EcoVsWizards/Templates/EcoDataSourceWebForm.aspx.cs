@@ -1,1 +1,0 @@
-// web form using $FullEcoSpaceTypeName$ $safeitemname$ in $rootnamespace$

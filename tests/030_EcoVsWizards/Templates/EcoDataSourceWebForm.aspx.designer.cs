@@ -1,1 +1,0 @@
-// web form designer $safeitemname$ in $rootnamespace$

@@ -1,1 +1,0 @@
-// EcoSpace designer $safeitemname$ in $rootnamespace$, persistence $EcoSpacePersistence$

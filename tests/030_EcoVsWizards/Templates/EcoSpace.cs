@@ -1,6 +1,0 @@
-// $safeitemname$ in $rootnamespace$, model package field: $PackageField$
-[!if=(Persistence,"Xml")]
-// persistence: XML file
-[!else]
-// persistence: none
-[!endif]

@@ -1,1 +1,0 @@
-// form designer $safeitemname$ in $rootnamespace$

@@ -1,1 +1,0 @@
-// form using $FullEcoSpaceTypeName$ $safeitemname$ in $rootnamespace$

@@ -1,1 +1,0 @@
-// mapper designer $safeitemname$ in $rootnamespace$

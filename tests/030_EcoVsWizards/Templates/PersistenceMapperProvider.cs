@@ -1,1 +1,0 @@
-// persistence mapper provider for $FullEcoSpaceTypeName$ $safeitemname$ in $rootnamespace$

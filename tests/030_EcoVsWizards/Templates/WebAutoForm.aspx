@@ -1,1 +1,0 @@
-<%@ Page CodeBehind="$safeitemname$.aspx.cs" Inherits="$rootnamespace$.$safeitemname$" %>

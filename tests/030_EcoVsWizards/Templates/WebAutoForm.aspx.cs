@@ -1,1 +1,0 @@
-// auto form $safeitemname$ in $rootnamespace$

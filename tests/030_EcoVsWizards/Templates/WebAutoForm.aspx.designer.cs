@@ -1,1 +1,0 @@
-// auto form designer $safeitemname$ in $rootnamespace$

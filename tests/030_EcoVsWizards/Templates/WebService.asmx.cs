@@ -1,1 +1,0 @@
-// web service $safeitemname$ in $rootnamespace$

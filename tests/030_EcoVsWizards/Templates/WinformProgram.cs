@@ -1,1 +1,0 @@
-// program starting $WinFormClassName$ $safeitemname$ in $rootnamespace$
