@@ -1,8 +1,11 @@
 using System;
+using System.CodeDom.Compiler;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using Eco.Handles;
 using Eco.VsWizards;
 using Microsoft.VisualStudio.TemplateWizard;
 using VsHost;
@@ -10,12 +13,12 @@ using Xunit;
 
 namespace Tests.VsWizards
 {
-	// The template wizards run by the Visual Studio stand-in (stubs/VsHost) over the templates in
-	// Templates/; the dialogs they show are filled in and closed as a user would.
+	// The template wizards run by the Visual Studio stand-in (stubs/VsHost) over the templates the program
+	// ships (Templates/VS); the dialogs they show are filled in and closed as a user would.
 	public class WizardTests : IDisposable
 	{
-		private readonly string dir = Path.Combine(Path.GetTempPath(), "vswiz-" + Guid.NewGuid().ToString("N"));
-		private static readonly string templates = Path.Combine(Path.GetDirectoryName(typeof(WizardTests).Assembly.Location), "030_EcoVsWizards", "Templates");
+		private readonly string dir = Path.Combine(Path.GetTempPath(), "VsWiz-" + Guid.NewGuid().ToString("N"));
+		private static readonly string templates = Path.Combine(Path.GetDirectoryName(typeof(WizardTests).Assembly.Location), "Templates", "VS");
 
 		public void Dispose()
 		{
@@ -85,21 +88,21 @@ namespace Tests.VsWizards
 
 				// The EcoSpace names the model's package and keeps the XML branch of its conditional.
 				string ecoSpace = Read("App.EcoSpace/AppEcoSpace.cs");
+				Assert.Contains("[EcoSpace, EcoSpacePackage(typeof(App.Model.Shop))]", ecoSpace);
 				Assert.Contains("protected App.Model.Shop IncludeEcoPackage_App_Model_Shop ;", ecoSpace);
-				Assert.Contains("// persistence: XML file", ecoSpace);
-				Assert.DoesNotContain("none", ecoSpace);
+				Assert.Contains("mapper.FileName = \"AppEcoSpace.xml\";", ecoSpace);
 				Assert.DoesNotContain("[!", ecoSpace);
-				Assert.Contains("persistence mapper provider for App.AppEcoSpace", Read("App.EcoSpace/AppPMP.cs"));
+				Assert.Contains("EcoSpaceType = typeof(App.AppEcoSpace);", Read("App.EcoSpace/AppPMP.cs"));
 
 				// The WinForms application with its form, program and the Properties files of its project template.
-				Assert.Contains("form using App.AppEcoSpace", Read("App.WinForm/Form1.cs"));
-				Assert.Contains("program starting Form1", Read("App.WinForm/Program.cs"));
-				Assert.Contains("GeneratedClassNamespace=\"App\"", Read("App.WinForm/Properties/Settings.settings"));
+				Assert.Contains("private readonly App.AppEcoSpace ecoSpace", Read("App.WinForm/Form1.cs"));
+				Assert.Contains("Application.Run(new Form1());", Read("App.WinForm/Program.cs"));
+				Assert.Contains("GeneratedClassNamespace=\"App.Properties\"", Read("App.WinForm/Properties/Settings.settings"));
 				Assert.True(File.Exists(Path.Combine(dir, "App.WinForm/Properties/AssemblyInfo.cs")));
 
 				// The ASP.NET application with its web forms and images, without Global.asax.
 				Assert.Contains("Inherits=\"App.WebForm1\"", Read("App.Asp/WebForm1.aspx"));
-				Assert.Contains("web form using App.AppEcoSpace", Read("App.Asp/WebForm1.aspx.cs"));
+				Assert.Contains("private readonly App.AppEcoSpace ecoSpace", Read("App.Asp/WebForm1.aspx.cs"));
 				Assert.True(File.Exists(Path.Combine(dir, "App.Asp/AutoForm.aspx.designer.cs")));
 				Assert.Equal(8, Directory.GetFiles(Path.Combine(dir, "App.Asp/Images"), "*.gif").Length);
 				Assert.False(File.Exists(Path.Combine(dir, "App.Asp/Global.asax")));
@@ -117,6 +120,42 @@ namespace Tests.VsWizards
 
 				// Solution Explorer: every project's items were walked and selected.
 				Assert.Contains("EXPF_SelectItem App.Asp: Images/FirstDisabled.gif", dte.Shell.SolutionExplorerFrame.Window.Log);
+			}
+		}
+
+		[Fact]
+		public void TheSolutionBuildsAndItsEcoSpaceRuns()
+		{
+			using (WhenShown<ProjectWizardForm>(form =>
+			{
+				Check(form, "cbAddModel", true);
+				Find<TextBox>(form, "tbPackageName").Text = "Aviary";
+				Check(form, "cbWinform", true);
+				Check(form, "cbASPNet", true);
+				Find<ComboBox>(form, "cmbStorage").SelectedIndex = 1;      // Xml
+				Find<ComboBox>(form, "cmbPersistence").SelectedIndex = 0;  // in the application
+				Find<Button>(form, "btnOK").PerformClick();
+			}))
+			{
+				HostDte dte = Program.RunSolutionTemplate(Path.Combine(templates, "EcoSolution.vstemplate"), dir, "Zoo");
+
+				// Each project, in the solution's order, compiles against the product and the projects it references.
+				string output = Path.Combine(dir, "Bin");
+				Directory.CreateDirectory(output);
+				foreach (HostProject project in dte.HostSolution.Projects)
+				{
+					CompilerParameters options = new CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll", "System.Web.dll", "System.Web.Services.dll", typeof(DefaultEcoSpace).Assembly.Location });
+					options.ReferencedAssemblies.AddRange(project.ReferenceList.List.Where(r => r.RefPath.EndsWith(".csproj")).Select(r => Path.Combine(output, r.RefName + ".dll")).ToArray());
+					options.OutputAssembly = Path.Combine(output, project.ProjectName + ".dll");
+					CompilerResults built = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromFile(options, Directory.GetFiles(project.Folder, "*.cs", SearchOption.AllDirectories));
+					Assert.False(built.Errors.HasErrors, string.Join(" | ", built.Errors.Cast<CompilerError>()));
+				}
+
+				// The EcoSpace runs with the model's package.
+				DefaultEcoSpace space = (DefaultEcoSpace)Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(output, "Zoo.EcoSpace.dll")).GetType("Zoo.ZooEcoSpace"));
+				space.Active = true;
+				Assert.NotNull(space.TypeSystem.GetClassifierByName("Class_1"));
+				space.Active = false;
 			}
 		}
 
@@ -147,13 +186,14 @@ namespace Tests.VsWizards
 
 				// No model; the one front end keeps the bare name; the EcoSpace is the server's client.
 				Assert.False(Directory.Exists(Path.Combine(dir, "App.Model")));
-				Assert.Contains("form using App.AppEcoSpace", Read("App/Form1.cs"));
-				Assert.Contains("persistence PMClient", Read("App.EcoSpace/AppEcoSpace.Designer.cs"));
+				Assert.Contains("private readonly App.AppEcoSpace ecoSpace", Read("App/Form1.cs"));
+				Assert.Contains("persistence: PMClient", Read("App.EcoSpace/AppEcoSpace.Designer.cs"));
 				Assert.False(File.Exists(Path.Combine(dir, "App.EcoSpace/AppPMP.cs")));
 
 				// The server holds the mapper provider and serves under its own name.
-				Assert.Contains("persistence mapper provider for App.AppEcoSpace", Read("App.PServerConsole/AppPMP.cs"));
-				Assert.Equal("// program serving App.AppPMP as AppConsoleServer at tcp://localhost:4242/AppConsoleServer\r\n", Read("App.PServerConsole/Program.cs"));
+				Assert.Contains("EcoSpaceType = typeof(App.AppEcoSpace);", Read("App.PServerConsole/AppPMP.cs"));
+				Assert.Contains("RegisterWellKnownServiceType(typeof(App.AppPMP), \"AppConsoleServer\"", Read("App.PServerConsole/Program.cs"));
+				Assert.Contains("tcp://localhost:4242/AppConsoleServer", Read("App.PServerConsole/Program.cs"));
 				Assert.Equal(new[] { "App.EcoSpace", "Eco.Persistence", "Eco.Core.Persistence", "Eco.Persistence.SqlServer" },
 					dte.HostSolution.Projects[2].ReferenceList.List.Select(r => r.RefName));
 			}
@@ -178,7 +218,8 @@ namespace Tests.VsWizards
 		public void WinFormWizardWritesTheFormWithTheEcoSpaceChosen()
 		{
 			string project = RunItemWizard("EcoWinForm.vstemplate", "CustomerForm");
-			Assert.Equal("// form using Eco.ModelLayer.EcoModelLayerSpace CustomerForm in Client\r\n", File.ReadAllText(Path.Combine(project, "CustomerForm.cs")));
+			Assert.Contains("public partial class CustomerForm : Form", File.ReadAllText(Path.Combine(project, "CustomerForm.cs")));
+			Assert.Contains("new Eco.ModelLayer.EcoModelLayerSpace()", File.ReadAllText(Path.Combine(project, "CustomerForm.cs")));
 			Assert.True(File.Exists(Path.Combine(project, "CustomerForm.Designer.cs")));
 		}
 
@@ -186,7 +227,7 @@ namespace Tests.VsWizards
 		public void WebFormWizardWritesTheFormWithTheEcoSpaceChosen()
 		{
 			string project = RunItemWizard("EcoWebForm.vstemplate", "Orders");
-			Assert.Equal("// web form using Eco.ModelLayer.EcoModelLayerSpace Orders in Client\r\n", File.ReadAllText(Path.Combine(project, "Orders.aspx.cs")));
+			Assert.Contains("new Eco.ModelLayer.EcoModelLayerSpace()", File.ReadAllText(Path.Combine(project, "Orders.aspx.cs")));
 			Assert.Contains("Inherits=\"Client.Orders\"", File.ReadAllText(Path.Combine(project, "Orders.aspx")));
 		}
 	}
