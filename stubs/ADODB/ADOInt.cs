@@ -132,7 +132,6 @@ namespace Elrevia.Vcl
 
 	public interface Error
 	{
-		int Number { get; }
 		string Description { get; }
 	}
 
@@ -306,51 +305,31 @@ namespace Elrevia.Vcl.Units
 		// EventStatusEnum
 		public const uint adStatusUnwantedEvent = 5;
 		// CursorOptionEnum
-		public const uint adHoldRecords = 0x100;
 		public const uint adMovePrevious = 0x200;
-		public const uint adAddNew = 0x1000400;
-		public const uint adDelete = 0x1000800;
 		public const uint adUpdate = 0x1008000;
 		public const uint adBookmark = 0x2000;
 		public const uint adApproxPosition = 0x4000;
-		public const uint adUpdateBatch = 0x10000;
 		public const uint adResync = 0x20000;
-		public const uint adNotify = 0x40000;
-		public const uint adFind = 0x80000;
-		public const uint adSeek = 0x400000;
-		public const uint adIndex = 0x800000;
 		// RecordStatusEnum
-		public const int adRecOK = 0;
-		public const int adRecNew = 1;
-		public const int adRecModified = 2;
 		public const int adRecDeleted = 4;
 		// LockTypeEnum
 		public const uint adLockReadOnly = 1;
 		public const uint adLockPessimistic = 2;
-		public const uint adLockOptimistic = 3;
-		public const uint adLockBatchOptimistic = 4;
 		// FieldAttributeEnum
 		public const int adFldUpdatable = 4;
 		public const int adFldUnknownUpdatable = 8;
 		// ObjectStateEnum
-		public const int adStateClosed = 0;
 		public const int adStateOpen = 1;
-		public const int adStateConnecting = 2;
 		public const int adStateExecuting = 4;
-		public const int adStateFetching = 8;
 		// SearchDirectionEnum
 		public const uint adSearchForward = 1;
-		public const uint adSearchBackward = unchecked((uint)-1);
 		// SchemaEnum
 		public const uint adSchemaIndexes = 12;
 		// ResyncEnum
-		public const uint adResyncUnderlyingValues = 1;
 		public const uint adResyncAllValues = 2;
 		// EditModeEnum
 		public const uint adEditNone = 0;
 		// AffectEnum
-		public const uint adAffectCurrent = 1;
-		public const uint adAffectGroup = 2;
 		public const uint adAffectAll = 3;
 
 		/// <summary>The variant of an omitted optional argument (VT_ERROR, DISP_E_PARAMNOTFOUND).</summary>
@@ -361,7 +340,6 @@ namespace Elrevia.Vcl.Units
 		public const ushort VT_NULL = 1;
 		public const ushort VT_I2 = 2;
 		public const ushort VT_I4 = 3;
-		public const ushort VT_R4 = 4;
 		public const ushort VT_R8 = 5;
 		public const ushort VT_CY = 6;
 		public const ushort VT_DATE = 7;
