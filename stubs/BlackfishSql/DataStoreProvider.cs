@@ -9,7 +9,6 @@ namespace Elrevia.Data.DataStore
 	{
 		Unknown = 0,
 		LongVarBinary,
-		LongVarChar
 	}
 
 	public class DataStoreConnection : ServedDbConnection
