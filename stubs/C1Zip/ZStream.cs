@@ -12,7 +12,6 @@ namespace C1.C1Zip.ZLib
     /// </summary>
     public class ZStream
     {
-        public const int Z_NO_FLUSH = 0;
         public const int Z_FINISH = 4;
         public const int Z_OK = 0;
         public const int Z_STREAM_END = 1;
@@ -101,14 +100,6 @@ namespace C1.C1Zip.ZLib
             }
             if (m_finished && m_pendingPos == m_pending.Length)
                 return Z_STREAM_END;
-            return Z_OK;
-        }
-
-        public int deflateEnd()
-        {
-            if (m_deflater != null)
-                m_deflater.Dispose();
-            m_deflater = null;
             return Z_OK;
         }
 
