@@ -92,7 +92,6 @@ namespace Elrevia.Delphi
 	public class MessageMethodAttribute : Attribute
 	{
 		public MessageMethodAttribute(int messageId) { MessageId = messageId; }
-		public MessageMethodAttribute(uint messageId) { MessageId = unchecked((int)messageId); }
 		public int MessageId { get; }
 	}
 

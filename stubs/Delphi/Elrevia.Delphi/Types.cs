@@ -98,7 +98,6 @@ namespace Elrevia.Delphi
 		public static Currency operator -(Currency a, Currency b) { return new Currency(checked(a.value - b.value)); }
 		public static Currency operator -(Currency a) { return new Currency(checked(-a.value)); }
 		public static Currency operator *(Currency a, Currency b) { return Of(a.Dec * b.Dec); }
-		public static Currency operator /(Currency a, Currency b) { return Of(a.Dec / b.Dec); }
 		public static bool operator ==(Currency a, Currency b) { return a.value == b.value; }
 		public static bool operator !=(Currency a, Currency b) { return a.value != b.value; }
 		public static bool operator <(Currency a, Currency b) { return a.value < b.value; }
