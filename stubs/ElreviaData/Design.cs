@@ -13,12 +13,6 @@ namespace Elrevia.Data.Design
 		private readonly IComponent invokingComponent;
 		private readonly object owningComponent;
 
-		public PropertyParams(IComponent invokingComponent, object owningComponent)
-		{
-			this.invokingComponent = invokingComponent;
-			this.owningComponent = owningComponent;
-		}
-
 		public IComponent InvokingComponent
 		{
 			get { return invokingComponent; }

@@ -11,7 +11,6 @@ namespace Elrevia.Data.Schema
 		Table = 1,
 		View = 2,
 		SystemTable = 4,
-		Synonym = 8,
 		User = 16
 	}
 
