@@ -62,9 +62,7 @@ namespace Elrevia.StarTeam.Interop.SmartSockets
 	/// <summary>The messaging service: options, message types and connections.</summary>
 	public interface ITipcSvc
 	{
-		void SetOption(string name, string value);
 		TipcMt MtLookupByNum(int num);
-		TipcSrvConn TipcSrvConnCreate(string name, string userName, string password, string options);
 	}
 
 	/// <summary>A message type, known by its number.</summary>
@@ -76,11 +74,6 @@ namespace Elrevia.StarTeam.Interop.SmartSockets
 		{
 			m_num = num;
 		}
-
-		public int Num
-		{
-			get { return m_num; }
-		}
 	}
 
 	/// <summary>A message: its fields are read in order, each Next* taking the next one.</summary>
@@ -88,11 +81,6 @@ namespace Elrevia.StarTeam.Interop.SmartSockets
 	{
 		private readonly List<object> m_fields;
 		private int m_current;
-
-		public TipcMsg(params object[] fields)
-		{
-			m_fields = new List<object>(fields ?? new object[0]);
-		}
 
 		private object Next()
 		{
