@@ -100,7 +100,6 @@ namespace BraraNia.NPersist.Framework.Mapping
 		string Column { get; set; }
 		ArrayList AdditionalColumns { get; }
 		string IdColumn { get; set; }
-		ArrayList AdditionalIdColumns { get; }
 		ITableMap GetTableMap();
 		IColumnMap GetColumnMap();
 		ArrayList GetAdditionalColumnMaps();
@@ -742,11 +741,6 @@ namespace BraraNia.NPersist.Framework.Mapping
 		{
 			get { return m_IdColumn; }
 			set { m_IdColumn = value; }
-		}
-
-		public virtual ArrayList AdditionalIdColumns
-		{
-			get { return m_AdditionalIdColumns; }
 		}
 
 		public virtual ITableMap GetTableMap()
