@@ -7,7 +7,6 @@ namespace NexusDB.ADOProvider
 	/// <summary>The provider's column types that parameters can name (values as the provider numbers them).</summary>
 	public enum NxDataTypes
 	{
-		nxUnknown = 0
 	}
 
 	public class NxConnection : ServedDbConnection
