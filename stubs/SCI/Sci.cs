@@ -15,11 +15,7 @@ namespace Elrevia.SCI
 		public const int METHOD = KIND_METHOD;
 		public const int FUNCTION = 9;
 		public const int KIND_PROPERTY = 3;
-		public const int KIND_FIELD = 4;
 		public const int KIND_MODIFIER = 5;
-		public const int KIND_NAMESPACE = 6;
-		public const int KIND_PARAMETER = 7;
-		public const int KIND_REFERENCE = 8;
 	}
 
 	/// <summary>Any object of the source model.</summary>
@@ -53,13 +49,8 @@ namespace Elrevia.SCI
 	/// <summary>A named element: class, member, namespace, file.</summary>
 	public partial class SciElement : SciObject
 	{
-		private readonly CodeAttributeDeclarationCollection mCustomAttributes = new CodeAttributeDeclarationCollection();
-
 		/// <summary>The host's flags of the element (sealed, ...).</summary>
 		public SciProperties SciProperties { get; } = new SciProperties();
-
-		/// <summary>The element's attributes as CodeDom declarations.</summary>
-		public virtual CodeAttributeDeclarationCollection CustomAttributes { get { return mCustomAttributes; } }
 
 		public virtual string QualifiedName { get; set; }
 
@@ -87,8 +78,6 @@ namespace Elrevia.SCI
 	public class SciPositions
 	{
 		public int StartOffset { get; set; }
-
-		public int EndOffset { get; set; }
 	}
 
 	/// <summary>The host's boolean flags of an element.</summary>
@@ -172,7 +161,6 @@ namespace Elrevia.SCI
 	/// <summary>A member with a body or accessors (property, method).</summary>
 	public class SciCompoundMember : SciMember
 	{
-		public ArrayList Members { get; } = new ArrayList();
 	}
 
 	/// <summary>A reference to another element, e.g. a member's type.</summary>
