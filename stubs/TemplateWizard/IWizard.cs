@@ -23,6 +23,5 @@ namespace Microsoft.VisualStudio.TemplateWizard
 	{
 		AsNewItem,
 		AsNewProject,
-		AsMultiProject
 	}
 }
