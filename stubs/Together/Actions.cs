@@ -136,8 +136,6 @@ namespace Elrevia.Together.OpenAPI3.Actions
 			mInitializer = initializer;
 		}
 
-		public ActionInitializer Initializer { get { return mInitializer; } }
-
 		public string Id { get { return mInitializer.Id; } }
 
 		/// <summary>The host's rule: the subject's metaclass is one of the action's subjects, or the diagram one of its diagrams.</summary>

@@ -185,8 +185,6 @@ namespace Elrevia.Together.DiagramBasics.Shapes.Node
 
 		public virtual void setPropertyValue(string name, string value) { mProperties[name] = value; }
 
-		public string getPropertyValue(string name) { return (string)mProperties[name]; }
-
 		public void add(object shape) { Children.Add(shape); }
 	}
 
@@ -385,22 +383,6 @@ namespace Elrevia.Together.DiagramBasics.Viewmap
 		protected virtual void updateInnerProperties(IElementNodeShape shape, IDiagramElement diagel) { }
 
 		protected virtual void updateCustomProperties(IElementShape shape, IDiagramElement diagel) { }
-
-		/// <summary>The host makes the shape of an element; inner when it is drawn inside its owner.</summary>
-		public IElementShape CreateShape(IDiagramElement diagel, bool inner)
-		{
-			return inner ? createInnerShape(diagel) : createShape(diagel);
-		}
-
-		/// <summary>The host brings a shape up to date with its element.</summary>
-		public void UpdateShape(IElementShape shape, IDiagramElement diagel)
-		{
-			if (shape is InnerMemberShape)
-				updateInnerProperties((IElementNodeShape)shape, diagel);
-			else
-				updateTopProperties(shape, diagel);
-			updateCustomProperties(shape, diagel);
-		}
 	}
 
 	public class InplaceViewmap : MutableNodeViewmap
@@ -423,9 +405,5 @@ namespace Elrevia.Together.DiagramBasics.Viewmap
 		}
 
 		protected virtual void updateCustomProperties(IElementShape shape, IDiagramElement diagel) { }
-
-		public IElementShape CreateShape(IDiagramElement diagel) { return new LinkShape(); }
-
-		public void UpdateShape(IElementShape shape, IDiagramElement diagel) { updateCustomProperties(shape, diagel); }
 	}
 }

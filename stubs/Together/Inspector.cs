@@ -108,10 +108,6 @@ namespace Elrevia.Together.OpenAPI3.Inspector.Basics
 
 		public bool Exclusive { get; private set; }
 
-		public string[] Values { get { return (string[])mValues.ToArray(typeof(string)); } }
-
-		public string[] Texts { get { return (string[])mTexts.ToArray(typeof(string)); } }
-
 		/// <summary>Rows of {stored value, text}; the texts are taken as they are.</summary>
 		protected void SetValues(string[,] values)
 		{
@@ -141,10 +137,6 @@ namespace Elrevia.Together.OpenAPI3.Inspector.Basics
 	/// <summary>Makes the property of an element under a descriptor.</summary>
 	public class PropertyFactory : IPropertyDescriptor
 	{
-		public PropertyFactory(string id, string displayName, string description) : this(id, id, null, null, displayName, description)
-		{
-		}
-
 		public PropertyFactory(string id, string propertyName, string categoryId, string displayName, string description)
 			: this(id, propertyName, null, categoryId, displayName, description)
 		{
@@ -195,8 +187,6 @@ namespace Elrevia.Together.OpenAPI3.Inspector.Basics
 		public IPropertyDescriptor Descriptor { get { return mDescriptor; } }
 
 		protected Element ModelElement { get { return mElement; } }
-
-		protected string PropertyName { get { return mPropertyName; } }
 
 		/// <summary>A value the editor's validator refuses is not set.</summary>
 		public virtual string Value
@@ -300,18 +290,6 @@ namespace Elrevia.Studio.Together.Property.Cusomizer
 		{
 			if (!Customizers.Contains(customizer))
 				Customizers.Add(customizer);
-		}
-
-		/// <summary>The editor of the first customizer that has one.</summary>
-		public UITypeEditor GetEditor(IProperty property)
-		{
-			foreach (IEditorCustomizer c in Customizers)
-			{
-				UITypeEditor editor;
-				if (c.GetEditor(property, out editor))
-					return editor;
-			}
-			return null;
 		}
 	}
 }

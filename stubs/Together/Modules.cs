@@ -47,8 +47,6 @@ namespace Elrevia.Together.OpenAPI3.ModuleManager.Basics
 	public enum BitmapType
 	{
 		DEFAULT,
-		SMALL,
-		LARGE,
 	}
 
 	/// <summary>A module of the host: it registers its extension providers by extension type.</summary>

@@ -178,8 +178,6 @@ namespace Elrevia.Together.OpenAPI3.Model.Elements
 	{
 		private readonly ArrayList mCollections = new ArrayList();
 
-		public ArrayList ReferenceCollections { get { return mCollections; } }
-
 		public virtual ReferenceCollectionEnumeration childReferenceCollections() { return new ReferenceCollectionEnumeration(mCollections); }
 	}
 
@@ -320,14 +318,6 @@ namespace Elrevia.Together.OpenAPI3.Model.Enums
 		private readonly IEnumerator mItems;
 		private bool mHas;
 
-		public ElementEnumeration(ICollection items)
-		{
-			mItems = items.GetEnumerator();
-			mHas = mItems.MoveNext();
-		}
-
-		public bool hasMoreElements() { return mHas; }
-
 		public Element next()
 		{
 			Element e = (Element)mItems.Current;
@@ -391,8 +381,6 @@ namespace Elrevia.Together.OpenAPI3.Model.Enums
 			mItems = items.GetEnumerator();
 			mHas = mItems.MoveNext();
 		}
-
-		public bool hasMoreElements() { return mHas; }
 
 		public object next()
 		{

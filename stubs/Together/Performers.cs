@@ -116,8 +116,6 @@ namespace Elrevia.Together.ModelPerformers.Children
 	{
 		private readonly ArrayList mLinks = new ArrayList();
 
-		public ArrayList Links { get { return mLinks; } }
-
 		public void addLink(string sourceUin, string destinationUin) { mLinks.Add(new string[] { sourceUin, destinationUin }); }
 	}
 
@@ -182,8 +180,6 @@ namespace Elrevia.Together.DesignModel.DSModel
 		private static IDSDiagramStorage sInstance;
 
 		public static IDSDiagramStorage getInstance() { return sInstance; }
-
-		public static void setInstance(IDSDiagramStorage storage) { sInstance = storage; }
 	}
 
 	/// <summary>Names the host gives diagrams.</summary>

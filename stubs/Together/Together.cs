@@ -10,8 +10,6 @@ namespace Elrevia.Together.ModelPerformers.Basics
 	/// <summary>Helpers of the host's model performers over source elements.</summary>
 	public static class SciUtils
 	{
-		private static readonly string[] sAccess = { "public", "protected internal", "protected", "internal", "private" };
-
 		/// <summary>The CLS type name of a C# or Delphi type alias, compared case-insensitively ("int" gives "System.Int32").</summary>
 		public static string GetClsTypeCaseInsensitive(string typeName)
 		{
