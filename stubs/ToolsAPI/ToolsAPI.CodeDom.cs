@@ -66,10 +66,8 @@ namespace Elrevia.Studio.ToolsAPI
 	/// <summary>The names of the host's personalities.</summary>
 	public static class OTAIDEPersonalities
 	{
-		public const string sDelphiPersonality = "Delphi.Personality";
 		public const string sDelphiDotNetPersonality = "DelphiDotNet.Personality";
 		public const string sCSharpPersonality = "CSharp.Personality";
-		public const string sVBPersonality = "VB.Personality";
 	}
 }
 

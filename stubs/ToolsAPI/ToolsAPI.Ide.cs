@@ -173,8 +173,6 @@ namespace Elrevia.Studio.ToolsAPI
 	public enum OTACompileMode
 	{
 		cmOTAMake,
-		cmOTABuild,
-		cmOTACheck
 	}
 
 	/// <summary>Compiles a project.</summary>
@@ -306,8 +304,6 @@ namespace Elrevia.Studio.ToolsAPI
 	{
 		/// <summary>Adds an add-in's notifier; the host asks it for its section's data on save and hands it back on load.</summary>
 		int AddNotifier(IOTAProjectFileStorageNotifier ANotifier);
-
-		void RemoveNotifier(int Index);
 
 		/// <summary>Makes the section of that name part of the project's file (written at its next save).</summary>
 		void AddNewSection(IOTAModule Project, string SectionName, bool LocalProjectFile);
@@ -462,20 +458,10 @@ namespace Elrevia.Studio.ToolsAPI
 		string DisplayName { get; }
 	}
 
-	/// <summary>The host's gallery categories: found by their id, added under a parent.</summary>
-	public partial interface IOTAGalleryCategoryManager
-	{
-		IOTAGalleryCategory FindCategory(string IDString);
-
-		IOTAGalleryCategory AddCategory(IOTAGalleryCategory ParentCategory, string IDString, string DisplayName);
-	}
-
 	/// <summary>The host's wizards.</summary>
 	public partial interface IOTAWizardService
 	{
 		int AddWizard(IOTAWizard Wizard);
-
-		void RemoveWizard(int Index);
 	}
 
 	/// <summary>A creator of a project: its file name and its source.</summary>
@@ -495,10 +481,7 @@ namespace Elrevia.Studio.ToolsAPI
 	/// <summary>The kinds of module a creator makes.</summary>
 	public static class OTACreatorTypes
 	{
-		public const string sApplication = "Application";
-		public const string sLibrary = "Library";
 		public const string sPackage = "Package";
-		public const string sConsole = "Console";
 		public const string sUnit = "Unit";
 		public const string sForm = "Form";
 		public const string sText = "Text";
@@ -507,7 +490,6 @@ namespace Elrevia.Studio.ToolsAPI
 
 	public static class OTADesignerTypes
 	{
-		public const string dVCL = "dfm";
 		public const string dDotNet = "dotnet";
 	}
 
@@ -574,7 +556,6 @@ namespace Elrevia.Studio.ToolsAPI
 	/// <summary>Writes into an editor's buffer from its start: copies or deletes up to a position, inserts text.</summary>
 	public partial interface IOTAFileWriter
 	{
-		void CopyTo(int Pos);
 		void DeleteTo(int Pos);
 		void Insert(string Text);
 		/// <summary>Ends the writing; the rest of the buffer is kept.</summary>
