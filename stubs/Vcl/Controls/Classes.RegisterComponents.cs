@@ -23,15 +23,5 @@ namespace Elrevia.Vcl.Units
 						classes.Add(componentClass.InstanceType);
 			}
 		}
-
-		/// <summary>The component classes registered on a palette page, for the host's palette.</summary>
-		public static Type[] GetRegisteredComponents(string Page)
-		{
-			lock (FRegisteredComponents)
-			{
-				List<Type> classes;
-				return FRegisteredComponents.TryGetValue(Page, out classes) ? classes.ToArray() : new Type[0];
-			}
-		}
 	}
 }

@@ -10,14 +10,8 @@ namespace Elrevia.Vcl
 	/// <summary>The results a modal form returns (Delphi's TModalResult is an integer).</summary>
 	public static class TModalResult
 	{
-		public const int mrNone = 0;
 		public const int mrOk = 1;
 		public const int mrCancel = 2;
-		public const int mrAbort = 3;
-		public const int mrRetry = 4;
-		public const int mrIgnore = 5;
-		public const int mrYes = 6;
-		public const int mrNo = 7;
 	}
 
 	/// <summary>The selected node of a tree view changed.</summary>
@@ -43,7 +37,6 @@ namespace Elrevia.Vcl
 		public TTreeNode Parent { get { return FParent; } }
 		public TTreeNodes Owner { get { return FOwner; } }
 		public int Count { get { return FChildren.Count; } }
-		public TTreeNode this[int Index] { get { return FChildren[Index]; } }
 	}
 
 	/// <summary>The nodes of a tree view.</summary>
@@ -75,12 +68,6 @@ namespace Elrevia.Vcl
 				Parent.FChildren.Add(node);
 			FCount++;
 			return node;
-		}
-
-		/// <summary>The first top-level node, or null.</summary>
-		public TTreeNode GetFirstNode()
-		{
-			return FRoots.Count == 0 ? null : FRoots[0];
 		}
 	}
 

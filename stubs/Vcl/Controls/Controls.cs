@@ -8,56 +8,56 @@ using Elrevia.Vcl.Units;
 
 namespace Elrevia.Vcl
 {
-	public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient, alCustom }
+	public enum TAlign { alNone }
 
 	[Flags]
-	public enum TAnchors { akLeft = 1, akTop = 2, akRight = 4, akBottom = 8 }
+	public enum TAnchors { akLeft = 1, akTop = 2 }
 
 	public enum TAlignment { taLeftJustify, taRightJustify, taCenter }
 
-	public enum TBiDiMode { bdLeftToRight, bdRightToLeft, bdRightToLeftNoAlign, bdRightToLeftReadingOnly }
+	public enum TBiDiMode { bdLeftToRight, bdRightToLeft, bdRightToLeftNoAlign }
 
-	public enum TCursor : short { crDefault = 0, crNone = -1, crArrow = -2, crCross = -3, crIBeam = -4, crSizeNESW = -6, crSizeNS = -7, crSizeNWSE = -8, crSizeWE = -9, crUpArrow = -10, crHourGlass = -11, crDrag = -12, crNoDrop = -13, crHSplit = -14, crVSplit = -15, crMultiDrag = -16, crSQLWait = -17, crNo = -18, crAppStart = -19, crHelp = -20, crHandPoint = -21, crSizeAll = -22 }
+	public enum TCursor : short { crDefault = 0, crHourGlass = -11, crDrag = -12, crSQLWait = -17 }
 
-	public enum TDragMode { dmManual, dmAutomatic }
+	public enum TDragMode { dmManual }
 
-	public enum TDragKind { dkDrag, dkDock }
+	public enum TDragKind { dkDrag }
 
-	public enum TDragState { dsDragEnter, dsDragLeave, dsDragMove }
+	public enum TDragState { }
 
-	public enum TMouseButton { mbLeft, mbRight, mbMiddle }
+	public enum TMouseButton { mbLeft }
 
-	public enum TMouseActivate { maDefault, maActivate, maActivateAndEat, maNoActivate, maNoActivateAndEat }
+	public enum TMouseActivate { }
 
 	[Flags]
-	public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssMiddle = 32, ssDouble = 64 }
+	public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssDouble = 64 }
 
 	[Flags]
 	public enum TControlStyle
 	{
-		csAcceptsControls = 1 << 0, csCaptureMouse = 1 << 1, csDesignInteractive = 1 << 2, csClickEvents = 1 << 3, csFramed = 1 << 4,
-		csSetCaption = 1 << 5, csOpaque = 1 << 6, csDoubleClicks = 1 << 7, csFixedWidth = 1 << 8, csFixedHeight = 1 << 9, csNoDesignVisible = 1 << 10,
-		csReplicatable = 1 << 11, csNoStdEvents = 1 << 12, csDisplayDragImage = 1 << 13, csReflector = 1 << 14, csActionClient = 1 << 15,
-		csMenuEvents = 1 << 16, csNeedsBorderPaint = 1 << 17, csParentBackground = 1 << 18
+		csAcceptsControls = 1 << 0, csCaptureMouse = 1 << 1, csClickEvents = 1 << 3, csFramed = 1 << 4,
+		csSetCaption = 1 << 5, csOpaque = 1 << 6, csDoubleClicks = 1 << 7, csNoDesignVisible = 1 << 10,
+		csReplicatable = 1 << 11,
+		csNeedsBorderPaint = 1 << 17
 	}
 
 	[Flags]
 	public enum TControlState
 	{
-		csLButtonDown = 1 << 0, csClicked = 1 << 1, csPalette = 1 << 2, csReadingState = 1 << 3, csAlignmentNeeded = 1 << 4, csFocusing = 1 << 5,
-		csCreating = 1 << 6, csPaintCopy = 1 << 7, csCustomPaint = 1 << 8, csDestroyingHandle = 1 << 9, csDocking = 1 << 10
+		csLButtonDown = 1 << 0,
+		csCreating = 1 << 6, csPaintCopy = 1 << 7, csCustomPaint = 1 << 8
 	}
 
 	public enum TBorderStyle { bsNone, bsSingle }
 
-	public enum TBevelCut { bvNone, bvLowered, bvRaised, bvSpace }
+	public enum TBevelCut { bvNone, bvLowered, bvRaised }
 
-	public enum TBevelKind { bkNone, bkTile, bkSoft, bkFlat }
+	public enum TBevelKind { bkNone }
 
 	[Flags]
 	public enum TBevelEdges { beLeft = 1, beTop = 2, beRight = 4, beBottom = 8 }
 
-	public enum TImeMode { imDisable, imClose, imOpen, imDontCare, imSAlpha, imAlpha, imHira, imSKata, imKata, imChinese, imSHanguel, imHanguel }
+	public enum TImeMode { imDisable, imClose, imOpen, imDontCare }
 
 	/// <summary>The width of a bevel, in pixels.</summary>
 	public struct TBevelWidth
@@ -92,10 +92,6 @@ namespace Elrevia.Vcl
 	/// <summary>Marks an integer that is a palette handle.</summary>
 	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
 	public class HPALETTEAttribute : Attribute { }
-
-	/// <summary>Marks an integer that is a device-context handle.</summary>
-	[AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
-	public class HDCAttribute : Attribute { }
 
 	public delegate void TMouseEvent(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y);
 
@@ -135,14 +131,6 @@ namespace Elrevia.Vcl
 	public class TPopupMenu : TComponent
 	{
 		public TPopupMenu(Component AOwner) : base(AOwner) { }
-
-		public TNotifyEvent OnPopup;
-
-		public void Popup(int X, int Y)
-		{
-			if (OnPopup != null)
-				OnPopup(this);
-		}
 	}
 
 	/// <summary>The size limits of a control (0 for none).</summary>
@@ -213,13 +201,11 @@ namespace Elrevia.Vcl
 		private bool FParentFont = true;
 		private bool FShowHint;
 		private bool FParentShowHint = true;
-		private string FHint = "";
 		private string FText = "";
 		private TAlign FAlign;
 		private TAnchors FAnchors = TAnchors.akLeft | TAnchors.akTop;
 		private TBiDiMode FBiDiMode;
 		private bool FParentBiDiMode = true;
-		private TCursor FCursor;
 		private TCursor FDragCursor = TCursor.crDrag;
 		private TDragKind FDragKind;
 		private TDragMode FDragMode;
@@ -448,7 +434,6 @@ namespace Elrevia.Vcl
 		public bool ShowHint { get { return FShowHint; } set { FShowHint = value; FParentShowHint = false; } }
 		public bool stored_ShowHint() { return !FParentShowHint; }
 		public bool ParentShowHint { get { return FParentShowHint; } set { FParentShowHint = value; } }
-		public string Hint { get { return FHint; } set { FHint = value ?? ""; } }
 
 		public TBiDiMode BiDiMode
 		{
@@ -472,7 +457,6 @@ namespace Elrevia.Vcl
 		public virtual bool UseRightToLeftReading() { return FBiDiMode != TBiDiMode.bdLeftToRight; }
 		public virtual bool UseRightToLeftScrollBar() { return FBiDiMode == TBiDiMode.bdRightToLeft || FBiDiMode == TBiDiMode.bdRightToLeftNoAlign; }
 
-		public TCursor Cursor { get { return FCursor; } set { FCursor = value; } }
 		public TCursor DragCursor { get { return FDragCursor; } set { FDragCursor = value; } }
 		public TDragKind DragKind { get { return FDragKind; } set { FDragKind = value; } }
 		public virtual TDragMode DragMode { get { return FDragMode; } set { FDragMode = value; } }
@@ -542,10 +526,6 @@ namespace Elrevia.Vcl
 
 		public virtual bool ExecuteAction(TBasicAction Action) { return false; }
 		public virtual bool UpdateAction(TBasicAction Action) { return false; }
-
-		public bool Dragging() { return false; }
-		public void BeginDrag(bool Immediate, int Threshold = -1) { }
-		public void EndDrag(bool Drop) { }
 
 		// ---- streaming ----
 
@@ -721,7 +701,6 @@ namespace Elrevia.Vcl
 		private TBevelCut FBevelOuter = TBevelCut.bvLowered;
 		private TBevelKind FBevelKind;
 		private TBevelWidth FBevelWidth = 1;
-		private int FBorderWidth;
 		private TImeMode FImeMode = TImeMode.imDontCare;
 		private string FImeName = "";
 
@@ -971,12 +950,6 @@ namespace Elrevia.Vcl
 				OnKeyDown(this, ref Key, Shift);
 		}
 
-		protected internal virtual void KeyUp(ref ushort Key, TShiftState Shift)
-		{
-			if (OnKeyUp != null)
-				OnKeyUp(this, ref Key, Shift);
-		}
-
 		protected internal virtual void KeyPress(ref char Key)
 		{
 			if (OnKeyPress != null)
@@ -1006,7 +979,6 @@ namespace Elrevia.Vcl
 		public TBevelCut BevelOuter { get { return FBevelOuter; } set { FBevelOuter = value; } }
 		public TBevelKind BevelKind { get { return FBevelKind; } set { FBevelKind = value; } }
 		public TBevelWidth BevelWidth { get { return FBevelWidth; } set { FBevelWidth = value; } }
-		public int BorderWidth { get { return FBorderWidth; } set { FBorderWidth = value; } }
 		public TImeMode ImeMode { get { return FImeMode; } set { FImeMode = value; } }
 		[TImeName]
 		public string ImeName { get { return FImeName; } set { FImeName = value ?? ""; } }
@@ -1156,10 +1128,6 @@ namespace Elrevia.Vcl
 		}
 
 		public TCanvas Canvas { get { return FCanvas; } }
-
-		protected internal virtual void Paint()
-		{
-		}
 	}
 
 	/// <summary>An invalid operation on a control (Controls unit EInvalidOperation).</summary>
@@ -1175,10 +1143,7 @@ namespace Elrevia.Vcl.Units
 	public static class Controls
 	{
 		public const int CM_BASE = 0xB000;
-		public const int CM_ACTIVATE = CM_BASE + 0;
 		public const int CM_DIALOGKEY = CM_BASE + 5;
-		public const int CM_DIALOGCHAR = CM_BASE + 6;
-		public const int CM_FOCUSCHANGED = CM_BASE + 7;
 		public const int CM_ENTER = CM_BASE + 10;
 		public const int CM_EXIT = CM_BASE + 11;
 		public const int CM_COLORCHANGED = CM_BASE + 13;
@@ -1191,7 +1156,6 @@ namespace Elrevia.Vcl.Units
 		public const int CM_TEXTCHANGED = CM_BASE + 24;
 		public const int CM_CHILDKEY = CM_BASE + 45;
 		public const int CM_BIDIMODECHANGED = CM_BASE + 60;
-		public const int CM_CANCELMODE = CM_BASE + 260;
 
 		/// <summary>Whether the system draws the newer (3D) control style.</summary>
 		public static bool NewStyleControls = true;

@@ -11,9 +11,9 @@ namespace Elrevia.Vcl
 	{
 	}
 
-	public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter, poDesktopCenter, poMainFormCenter, poOwnerFormCenter }
+	public enum TPosition { poDesigned, poDefault, poDefaultPosOnly, poDefaultSizeOnly, poScreenCenter }
 
-	public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog, bsToolWindow, bsSizeToolWin }
+	public enum TFormBorderStyle { bsNone, bsSingle, bsSizeable, bsDialog }
 
 	public class TScrollingWinControl : TWinControl
 	{
@@ -24,7 +24,6 @@ namespace Elrevia.Vcl
 	public class TCustomForm : TScrollingWinControl
 	{
 		public TNotifyEvent OnShow;
-		public TNotifyEvent OnCreate;
 		public TNotifyEvent OnClose;
 
 		public TCustomForm(Component AOwner) : base(AOwner)
@@ -59,13 +58,6 @@ namespace Elrevia.Vcl
 				Visible = false;
 			}
 			return ModalResult == 0 ? 2 : ModalResult;
-		}
-
-		public void Show()
-		{
-			Visible = true;
-			if (OnShow != null)
-				OnShow(this);
 		}
 
 		public void Close()
@@ -116,10 +108,6 @@ namespace Elrevia.Vcl
 				OnIdle(this, ref done);
 			}
 		}
-
-		public void HandleException(object Sender)
-		{
-		}
 	}
 
 	/// <summary>The screen: its cursor and size.</summary>
@@ -130,8 +118,6 @@ namespace Elrevia.Vcl
 		public TCursor Cursor { get; set; }
 		public int Width { get; set; } = 1024;
 		public int Height { get; set; } = 768;
-		public TCustomForm ActiveForm { get; set; }
-		public TWinControl ActiveControl { get; set; }
 	}
 
 	public class TCustomPanel : TCustomControl
@@ -141,8 +127,6 @@ namespace Elrevia.Vcl
 			ControlStyle |= TControlStyle.csAcceptsControls;
 		}
 
-		public TBevelCut BevelInner { get; set; }
-		public TBevelCut BevelOuter { get; set; } = TBevelCut.bvRaised;
 		public TAlignment Alignment { get; set; } = TAlignment.taCenter;
 	}
 
@@ -151,16 +135,9 @@ namespace Elrevia.Vcl
 		public TPanel(Component AOwner) : base(AOwner) { }
 	}
 
-	public enum TBevelShape { bsBox, bsFrame, bsTopLine, bsBottomLine, bsLeftLine, bsRightLine, bsSpacer }
-
-	public enum TBevelStyle { bsLowered, bsRaised }
-
 	public class TBevel : TGraphicControl
 	{
 		public TBevel(Component AOwner) : base(AOwner) { }
-
-		public TBevelShape Shape { get; set; }
-		public TBevelStyle Style { get; set; }
 	}
 
 	/// <summary>A keyboard shortcut (virtual key with shift bits).</summary>
@@ -188,14 +165,11 @@ namespace Elrevia.Vcl
 		public TCustomAction(Component AOwner) : base(AOwner) { }
 
 		public string Caption { get; set; } = "";
-		public string Hint { get; set; } = "";
 		public bool Enabled { get; set; } = true;
 		public bool Checked { get; set; }
 		public bool Visible { get; set; } = true;
 		public int ImageIndex { get; set; } = -1;
-		public TShortCut ShortCut { get; set; }
 		public int HelpContext { get; set; }
-		public bool DisableIfNoHandler { get; set; } = true;
 	}
 
 	public class TAction : TCustomAction
@@ -218,7 +192,6 @@ namespace Elrevia.Vcl
 	public class TThemeServices
 	{
 		public bool ThemesEnabled { get { return false; } }
-		public bool ThemesAvailable { get { return false; } }
 
 		public TThemedElementDetails GetElementDetails(TThemedComboBox Detail)
 		{
@@ -226,7 +199,6 @@ namespace Elrevia.Vcl
 		}
 
 		public void DrawElement(uint DC, TThemedElementDetails Details, TRect R) { }
-		public void DrawElement(uint DC, TThemedElementDetails Details, TRect R, TRect ClipRect) { }
 	}
 
 	/// <summary>The clipboard: the formats it holds and a graphic taken from or put on it.</summary>
@@ -250,8 +222,6 @@ namespace Elrevia.Vcl
 			else
 				Dest.Assign(FContent);
 		}
-
-		public string AsText { get; set; } = "";
 
 		public void Clear()
 		{

@@ -23,12 +23,10 @@ namespace Elrevia.Vcl
 		public override string ToString() { return "$" + value.ToString("X8"); }
 	}
 
-	public enum TBrushStyle { bsSolid, bsClear, bsHorizontal, bsVertical, bsFDiagonal, bsBDiagonal, bsCross, bsDiagCross }
-
-	public enum TPenStyle { psSolid, psDash, psDot, psDashDot, psDashDotDot, psClear, psInsideFrame }
+	public enum TBrushStyle { bsSolid }
 
 	[Flags]
-	public enum TFontStyles { fsBold = 1, fsItalic = 2, fsUnderline = 4, fsStrikeOut = 8 }
+	public enum TFontStyles { }
 
 	/// <summary>A graphics object whose changes are reported through OnChange.</summary>
 	public class TGraphicsObject : TPersistent
@@ -56,7 +54,6 @@ namespace Elrevia.Vcl
 		public string Name { get { return FName; } set { FName = value ?? ""; Changed(); } }
 		public int Size { get { return FSize; } set { FSize = value; Changed(); } }
 		public int Height { get { return -(FSize * 96 + 36) / 72; } set { Size = -value * 72 / 96; } }
-		public TFontStyles Style { get { return FStyle; } set { FStyle = value; Changed(); } }
 
 		public override void Assign(TPersistent Source)
 		{
@@ -85,13 +82,9 @@ namespace Elrevia.Vcl
 
 	public class TPen : TGraphicsObject
 	{
-		private TColor FColor = (TColor)0;
 		private int FWidth = 1;
-		private TPenStyle FStyle;
 
-		public TColor Color { get { return FColor; } set { FColor = value; Changed(); } }
 		public int Width { get { return FWidth; } set { FWidth = value; Changed(); } }
-		public TPenStyle Style { get { return FStyle; } set { FStyle = value; Changed(); } }
 	}
 
 	/// <summary>
@@ -102,27 +95,18 @@ namespace Elrevia.Vcl
 	{
 		private TFont FFont = new TFont();
 		private TBrush FBrush = new TBrush();
-		private TPen FPen = new TPen();
 
 		public uint Handle { get; set; }
 		public TFont Font { get { return FFont; } set { FFont.Assign(value); } }
 		public TBrush Brush { get { return FBrush; } set { FBrush = value; } }
-		public TPen Pen { get { return FPen; } set { FPen = value; } }
-		public TPoint PenPos { get; set; }
-		public int TextFlags { get; set; }
 
 		public int TextWidth(string Text) { return (Text == null ? 0 : Text.Length) * Math.Max(1, FFont.Size * 96 / 72 / 2 + 1); }
 		public int TextHeight(string Text) { return Math.Abs(FFont.Height) + 3; }
 		public TSize TextExtent(string Text) { return new TSize(TextWidth(Text), TextHeight(Text)); }
-		public void TextOut(int X, int Y, string Text) { PenPos = new TPoint(X + TextWidth(Text), Y); }
 		public void TextRect(TRect Rect, int X, int Y, string Text) { }
 		public void FillRect(TRect Rect) { }
 		public void FrameRect(TRect Rect) { }
 		public void DrawFocusRect(TRect Rect) { }
-		public void Rectangle(int X1, int Y1, int X2, int Y2) { }
-		public void MoveTo(int X, int Y) { PenPos = new TPoint(X, Y); }
-		public void LineTo(int X, int Y) { PenPos = new TPoint(X, Y); }
-		public void Draw(int X, int Y, TGraphic Graphic) { }
 		public void StretchDraw(TRect Rect, TGraphic Graphic) { }
 		public void UpdateTextFlags() { }
 		public void Lock() { }
@@ -133,8 +117,6 @@ namespace Elrevia.Vcl
 	public class TControlCanvas : TCanvas
 	{
 		public TControl Control { get; set; }
-
-		public void FreeHandle() { Handle = 0; }
 	}
 
 	/// <summary>An image of some format. The data is kept as bytes; nothing is decoded.</summary>
@@ -148,27 +130,11 @@ namespace Elrevia.Vcl
 		public virtual int Width { get; set; }
 		public virtual int Height { get; set; }
 		public virtual uint Palette { get; set; }
-		public bool Transparent { get; set; }
 
 		protected internal void Changed()
 		{
 			if (OnChange != null)
 				OnChange(this);
-		}
-
-		public virtual void LoadFromStream(TStream Stream)
-		{
-			int count = (int)(Stream.Size - Stream.Position);
-			byte[] data = new byte[Math.Max(0, count)];
-			Stream.Read(data, data.Length);
-			FData = data;
-			Changed();
-		}
-
-		public virtual void SaveToStream(TStream Stream)
-		{
-			if (FData != null)
-				Stream.Write(FData, FData.Length);
 		}
 
 		public override void Assign(TPersistent Source)
@@ -188,14 +154,7 @@ namespace Elrevia.Vcl
 
 	public class TBitmap : TGraphic
 	{
-		private TCanvas FCanvas;
-
-		public TCanvas Canvas { get { if (FCanvas == null) FCanvas = new TCanvas(); return FCanvas; } }
 		public bool IgnorePalette { get; set; }
-		public uint Handle { get; set; }
-
-		public void LoadFromClipboardFormat(ushort AFormat, uint AData, uint APalette) { Handle = AData; Palette = APalette; Changed(); }
-		public void SaveToClipboardFormat(ref ushort AFormat, ref uint AData, ref uint APalette) { AData = Handle; APalette = Palette; }
 	}
 
 	/// <summary>A picture holding one graphic.</summary>
@@ -293,19 +252,12 @@ namespace Elrevia.Vcl.Units
 	{
 		private const int SysColor = unchecked((int)0xFF000000);
 
-		public const int clBlack = 0;
-		public const int clWhite = 0xFFFFFF;
-		public const int clScrollBar = SysColor | 0;
-		public const int clBackground = SysColor | 1;
 		public const int clWindow = SysColor | 5;
 		public const int clWindowFrame = SysColor | 6;
-		public const int clWindowText = SysColor | 8;
 		public const int clHighlight = SysColor | 13;
 		public const int clHighlightText = SysColor | 14;
-		public const int clBtnFace = SysColor | 15;
 		public const int clBtnShadow = SysColor | 16;
 		public const int clGrayText = SysColor | 17;
-		public const int clBtnText = SysColor | 18;
 
 		// The usual values of the system colors (no system to ask here).
 		private static readonly int[] SystemColors =

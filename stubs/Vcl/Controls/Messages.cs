@@ -31,11 +31,6 @@ namespace Elrevia.Vcl
 
 		internal TMessage FOriginal;
 
-		public int WParamLo { get { return (short)(WParam & 0xFFFF); } }
-		public int WParamHi { get { return (short)((WParam >> 16) & 0xFFFF); } }
-		public int LParamLo { get { return (short)(LParam & 0xFFFF); } }
-		public int LParamHi { get { return (short)((LParam >> 16) & 0xFFFF); } }
-
 		/// <summary>A view of Message as type T, sharing its parameters.</summary>
 		public static T View<T>(TMessage Message) where T : TMessage, new()
 		{
@@ -60,12 +55,10 @@ namespace Elrevia.Vcl
 	public class TWMKey : TWMNoParams
 	{
 		public ushort CharCode { get { return (ushort)WParam; } set { WParam = value; } }
-		public int KeyData { get { return LParam; } set { LParam = value; } }
 	}
 
 	public class TWMMouse : TWMNoParams
 	{
-		public int Keys { get { return WParam; } set { WParam = value; } }
 		public short XPos { get { return (short)(LParam & 0xFFFF); } set { LParam = (LParam & unchecked((int)0xFFFF0000)) | (ushort)value; } }
 		public short YPos { get { return (short)((LParam >> 16) & 0xFFFF); } set { LParam = (LParam & 0xFFFF) | ((ushort)value << 16); } }
 
@@ -80,12 +73,10 @@ namespace Elrevia.Vcl
 	{
 		public short ScrollCode { get { return (short)(WParam & 0xFFFF); } set { WParam = (WParam & unchecked((int)0xFFFF0000)) | (ushort)value; } }
 		public short Pos { get { return (short)((WParam >> 16) & 0xFFFF); } set { WParam = (WParam & 0xFFFF) | ((ushort)value << 16); } }
-		public uint ScrollBar { get { return (uint)LParam; } set { LParam = (int)value; } }
 	}
 
 	public class TWMSize : TWMNoParams
 	{
-		public int SizeType { get { return WParam; } set { WParam = value; } }
 		public short Width { get { return (short)(LParam & 0xFFFF); } }
 		public short Height { get { return (short)((LParam >> 16) & 0xFFFF); } }
 	}
@@ -97,17 +88,14 @@ namespace Elrevia.Vcl
 
 	public class TWMEraseBkgnd : TWMNoParams
 	{
-		public uint DC { get { return (uint)WParam; } set { WParam = (int)value; } }
 	}
 
 	public class TWMKillFocus : TWMNoParams
 	{
-		public uint FocusedWnd { get { return (uint)WParam; } set { WParam = (int)value; } }
 	}
 
 	public class TWMSetFocus : TWMNoParams
 	{
-		public uint FocusedWnd { get { return (uint)WParam; } set { WParam = (int)value; } }
 	}
 
 	public class TWMCommand : TWMNoParams
@@ -128,7 +116,6 @@ namespace Elrevia.Vcl
 
 		public ushort ItemID { get { return (ushort)(WParam & 0xFFFF); } }
 		public ushort NotifyCode { get { return (ushort)((WParam >> 16) & 0xFFFF); } }
-		public uint Ctl { get { return (uint)LParam; } }
 	}
 
 	/// <summary>A control message naming the control it concerns.</summary>
@@ -145,10 +132,6 @@ namespace Elrevia.Vcl
 		[HWND]
 		public uint Sender { get { return (uint)LParam; } set { LParam = (int)value; } }
 	}
-
-	public class TCMDialogKey : TWMKey
-	{
-	}
 }
 
 namespace Elrevia.Vcl.Units
@@ -156,20 +139,13 @@ namespace Elrevia.Vcl.Units
 	/// <summary>The Messages unit: window message numbers.</summary>
 	public static partial class Messages
 	{
-		public const int WM_CREATE = 0x0001;
 		public const int WM_SIZE = 0x0005;
 		public const int WM_SETFOCUS = 0x0007;
 		public const int WM_KILLFOCUS = 0x0008;
-		public const int WM_SETREDRAW = 0x000B;
-		public const int WM_SETTEXT = 0x000C;
 		public const int WM_PAINT = 0x000F;
 		public const int WM_ERASEBKGND = 0x0014;
 		public const int WM_CANCELMODE = 0x001F;
 		public const int WM_MOUSEACTIVATE = 0x0021;
-		public const int WM_WINDOWPOSCHANGED = 0x0047;
-		public const int WM_KEYDOWN = 0x0100;
-		public const int WM_CHAR = 0x0102;
-		public const int WM_COMMAND = 0x0111;
 		public const int WM_HSCROLL = 0x0114;
 		public const int WM_VSCROLL = 0x0115;
 		public const int WM_GETDLGCODE = 0x0087;
@@ -179,7 +155,6 @@ namespace Elrevia.Vcl.Units
 		public const int WM_CUT = 0x0300;
 		public const int WM_COPY = 0x0301;
 		public const int WM_PASTE = 0x0302;
-		public const int WM_CLEAR = 0x0303;
 		public const int WM_UNDO = 0x0304;
 
 		[DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]

@@ -8,12 +8,10 @@ namespace Elrevia.Vcl
 {
 	public enum TEditCharCase { ecNormal, ecUpperCase, ecLowerCase }
 
-	public enum TComboBoxStyle { csDropDown, csSimple, csDropDownList, csOwnerDrawFixed, csOwnerDrawVariable }
-
-	public enum TTextLayout { tlTop, tlCenter, tlBottom }
+	public enum TComboBoxStyle { csDropDown, csSimple }
 
 	[Flags]
-	public enum TOwnerDrawState { odSelected = 1, odGrayed = 2, odDisabled = 4, odChecked = 8, odFocused = 16, odDefault = 32, odComboBoxEdit = 64 }
+	public enum TOwnerDrawState { }
 
 	public delegate void TDrawItemEvent(TWinControl Control, int Index, TRect Rect, TOwnerDrawState State);
 
@@ -31,7 +29,6 @@ namespace Elrevia.Vcl
 		private bool FModified;
 		private int FSelStart;
 		private int FSelLength;
-		private bool FHideSelection = true;
 
 		public TNotifyEvent OnChange;
 
@@ -50,23 +47,6 @@ namespace Elrevia.Vcl
 		public TEditCharCase CharCase { get { return FCharCase; } set { FCharCase = value; SetText(GetText()); } }
 		public char PasswordChar { get { return FPasswordChar; } set { FPasswordChar = value; } }
 		public bool Modified { get { return FModified; } set { FModified = value; } }
-		public bool HideSelection { get { return FHideSelection; } set { FHideSelection = value; } }
-
-		public int SelStart
-		{
-			get { return FSelStart; }
-			set
-			{
-				FSelStart = Math.Max(0, Math.Min(value, GetText().Length));
-				FSelLength = 0;
-			}
-		}
-
-		public int SelLength
-		{
-			get { return FSelLength; }
-			set { FSelLength = Math.Max(0, Math.Min(value, GetText().Length - FSelStart)); }
-		}
 
 		public string SelText
 		{
@@ -114,9 +94,6 @@ namespace Elrevia.Vcl
 
 		public void Clear() { SetText(""); }
 		public void ClearSelection() { SelText = ""; }
-		public void CutToClipboard() { ClearSelection(); }
-		public void CopyToClipboard() { }
-		public void PasteFromClipboard() { }
 
 		[MessageMethod(Messages.WM_CUT)]
 		public void WMCut(ref TMessage Message)
@@ -183,14 +160,11 @@ namespace Elrevia.Vcl
 		private bool FAutoComplete = true;
 		private bool FAutoDropDown;
 		private TEditCharCase FCharCase;
-		private int FMaxLength;
 		private uint FEditHandle;
 		private uint FListHandle;
 
 		public TNotifyEvent OnChange;
 		public TNotifyEvent OnDropDown;
-		public TNotifyEvent OnCloseUp;
-		public TNotifyEvent OnSelect;
 		public TDrawItemEvent OnDrawItem;
 		public TMeasureItemEvent OnMeasureItem;
 
@@ -232,7 +206,6 @@ namespace Elrevia.Vcl
 		public bool AutoComplete { get { return FAutoComplete; } set { FAutoComplete = value; } }
 		public bool AutoDropDown { get { return FAutoDropDown; } set { FAutoDropDown = value; } }
 		public TEditCharCase CharCase { get { return FCharCase; } set { FCharCase = value; } }
-		public int MaxLength { get { return FMaxLength; } set { FMaxLength = value; } }
 
 		public bool DroppedDown
 		{
@@ -307,19 +280,12 @@ namespace Elrevia.Vcl
 		}
 	}
 
-	public class TComboBox : TCustomComboBox
-	{
-		public TComboBox(Component AOwner) : base(AOwner) { }
-	}
-
 	/// <summary>A label: a caption drawn in its parent's area.</summary>
 	public class TCustomLabel : TGraphicControl
 	{
 		private TAlignment FAlignment;
 		private bool FWordWrap;
 		private bool FShowAccelChar = true;
-		private TTextLayout FLayout;
-		private TWinControl FFocusControl;
 
 		public TCustomLabel(Component AOwner) : base(AOwner)
 		{
@@ -330,8 +296,6 @@ namespace Elrevia.Vcl
 		public TAlignment Alignment { get { return FAlignment; } set { FAlignment = value; Invalidate(); } }
 		public bool WordWrap { get { return FWordWrap; } set { FWordWrap = value; Invalidate(); } }
 		public bool ShowAccelChar { get { return FShowAccelChar; } set { FShowAccelChar = value; Invalidate(); } }
-		public TTextLayout Layout { get { return FLayout; } set { FLayout = value; Invalidate(); } }
-		public TWinControl FocusControl { get { return FFocusControl; } set { FFocusControl = value; } }
 
 		/// <summary>The text the label shows.</summary>
 		protected internal virtual string GetLabelText() { return GetText(); }

@@ -11,8 +11,6 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false)]
 		public class __n60825413b35711fca7359582 : DelphiClassFactoryBase
 		{
-			public static DelphiClassRef Instance;
-
 			public static readonly __n60825413b35711fca7359582 __nb235c1e93c71e7796b98d39c = new __n60825413b35711fca7359582(typeof(TCollectionItem));
 
 			public __n60825413b35711fca7359582()
@@ -54,8 +52,6 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false)]
 		public class __n8a68af197ef94bce945cea73 : DelphiClassFactoryBase
 		{
-			public static DelphiClassRef Instance;
-
 			public static readonly __n8a68af197ef94bce945cea73 __nb235c1e93c71e7796b98d39c = new __n8a68af197ef94bce945cea73(typeof(TOwnedCollection));
 
 			public __n8a68af197ef94bce945cea73()
@@ -82,8 +78,6 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false)]
 		public class __nd9c8bd3e9fba7ae587f1e256 : DelphiClassFactoryBase
 		{
-			public static DelphiClassRef Instance;
-
 			public static readonly __nd9c8bd3e9fba7ae587f1e256 __nb235c1e93c71e7796b98d39c = new __nd9c8bd3e9fba7ae587f1e256(typeof(TMemoryStream));
 
 			public __nd9c8bd3e9fba7ae587f1e256()

@@ -14,8 +14,8 @@ namespace Elrevia.Vcl
 	[Flags]
 	public enum TComponentState
 	{
-		csLoading = 1, csReading = 2, csWriting = 4, csDestroying = 8, csDesigning = 16, csAncestor = 32,
-		csUpdating = 64, csFixups = 128, csFreeNotification = 256, csInline = 512, csDesignInstance = 1024
+		csLoading = 1, csReading = 2, csDestroying = 8, csDesigning = 16, csAncestor = 32,
+		csUpdating = 64, csInline = 512, csDesignInstance = 1024
 	}
 
 	public class EListError : Exception
@@ -52,11 +52,8 @@ namespace Elrevia.Vcl
 		public void Delete(int Index) { FList.RemoveAt(Index); }
 		public int IndexOf(object Item) { return FList.IndexOf(Item); }
 		public int Remove(object Item) { int i = FList.IndexOf(Item); if (i >= 0) FList.RemoveAt(i); return i; }
-		public object Extract(object Item) { return Remove(Item) >= 0 ? Item : null; }
 		public object First() { return get_Items(0); }
 		public object Last() { return get_Items(FList.Count - 1); }
-		public void Exchange(int A, int B) { object t = FList[A]; FList[A] = FList[B]; FList[B] = t; }
-		public void Move(int Cur, int New) { object t = FList[Cur]; FList.RemoveAt(Cur); FList.Insert(New, t); }
 		public void Sort(Comparison<object> Compare) { FList.Sort(Compare); }
 		public void Free() { Clear(); }
 		public IEnumerator GetEnumerator() { return FList.GetEnumerator(); }
@@ -99,8 +96,6 @@ namespace Elrevia.Vcl
 
 		protected internal virtual TPersistent GetOwner() { return null; }
 
-		public virtual string GetNamePath() { return GetType().Name; }
-
 		public virtual void Destroy() { }
 		public void Free() { Dispose(); }
 		public void Dispose() { Destroy(); GC.SuppressFinalize(this); }
@@ -133,18 +128,10 @@ namespace Elrevia.Vcl
 		protected internal virtual void SetName(string NewName) { TComponentHelper.SetName(this, NewName); }
 		public TComponentState ComponentState { get { return TComponentHelper.get_ComponentState(this); } }
 		public object Tag { get { return TComponentHelper.GetTag(this); } set { TComponentHelper.SetTag(this, value); } }
-		public int ComponentCount { get { return TComponentHelper.get_ComponentCount(this); } }
-		public Component get_Components(int Index) { return TComponentHelper.get_Components(this, Index); }
-		public void InsertComponent(Component AComponent) { TComponentHelper.InsertComponent(this, AComponent); }
-		public void RemoveComponent(Component AComponent) { TComponentHelper.RemoveComponent(this, AComponent); }
-		public Component FindComponent(string AName) { return TComponentHelper.FindComponent(this, AName); }
 		protected internal virtual void Notification(Component AComponent, TOperation Operation) { TComponentHelper.Notification(this, AComponent, Operation); }
 		public void FreeNotification(Component AComponent) { TComponentHelper.FreeNotification(this, AComponent); }
-		public void RemoveFreeNotification(Component AComponent) { TComponentHelper.RemoveFreeNotification(this, AComponent); }
 		public virtual void Destroying() { TComponentHelper.Destroying(this); }
 		protected internal virtual void Loaded() { TComponentHelper.Loaded(this); }
-		public void SetDesigning(bool Value) { TComponentHelper.SetDesigning(this, Value, true); }
-		public void SetLoading(bool Value) { TComponentHelper.SetState(this, TComponentState.csLoading, Value); }
 
 		/// <summary>Frees the owned components, tells the free-notification partners and leaves the owner.</summary>
 		public virtual void Destroy()
@@ -218,11 +205,8 @@ namespace Elrevia.Vcl
 		public TCollection(Type ItemClass) { FItemClass = ItemClass; }
 		public TCollection(TClass ItemClass) { FItemClass = ItemClass.InstanceType; }
 
-		public Type ItemClass { get { return FItemClass; } }
 		public int Count { get { return FItems.Count; } }
-		public int UpdateCount { get { return FUpdateCount; } }
 
-		public TCollectionItem this[int Index] { get { return get_Items(Index); } }
 		public TCollectionItem get_Items(int Index) { return FItems[Index]; }
 		public void set_Items(int Index, TCollectionItem Value) { FItems[Index].Assign(Value); }
 
@@ -243,13 +227,6 @@ namespace Elrevia.Vcl
 
 		public void Delete(int Index) { FItems[Index].Destroy(); }
 		public int IndexOf(TCollectionItem Item) { return FItems.IndexOf(Item); }
-
-		public TCollectionItem FindItemID(int ID)
-		{
-			foreach (TCollectionItem i in FItems)
-				if (i.ID == ID) return i;
-			return null;
-		}
 
 		internal void InsertItem(TCollectionItem Item)
 		{
@@ -299,7 +276,7 @@ namespace Elrevia.Vcl
 		public IEnumerator GetEnumerator() { return FItems.GetEnumerator(); }
 	}
 
-	public enum TCollectionNotification { cnAdded, cnExtracting, cnDeleting }
+	public enum TCollectionNotification { cnAdded, cnExtracting }
 
 	/// <summary>A TCollection that knows its owner.</summary>
 	public partial class TOwnedCollection : TCollection
@@ -325,7 +302,6 @@ namespace Elrevia.Vcl
 		public string get_Strings(int Index) { return FStrings[Index]; }
 		public void set_Strings(int Index, string Value) { Changing(); FStrings[Index] = Value; Changed(); }
 		public object get_Objects(int Index) { return FObjects[Index]; }
-		public void set_Objects(int Index, object Value) { Changing(); FObjects[Index] = Value; Changed(); }
 
 		/// <summary>Called before and after every change of the list.</summary>
 		protected internal virtual void Changing() { }

@@ -25,7 +25,6 @@ namespace Elrevia.Vcl
 		private readonly Component component;
 		private readonly string name;
 
-		public TComponentSite(Component AComponent, string AName) { component = AComponent; name = AName; }
 		public IComponent Component { get { return component; } }
 		public IContainer Container { get { return null; } }
 		public bool DesignMode { get { return false; } }
@@ -43,7 +42,6 @@ namespace Elrevia.Vcl
 		public object Current { get { return TComponentHelper.get_Components(owner, index); } }
 		public bool MoveNext() { index++; return index < TComponentHelper.get_ComponentCount(owner); }
 		public void Reset() { index = -1; }
-		public Component GetCurrent() { return (Component)Current; }
 	}
 
 	/// <summary>A named action a component can execute or update (Delphi TBasicAction).</summary>

@@ -24,11 +24,6 @@ namespace Elrevia.Vcl
 			FOwnership = Ownership;
 		}
 
-		public Stream Stream
-		{
-			get { return FStream; }
-		}
-
 		public void Read(byte[] pv, int cb, IntPtr pcbRead)
 		{
 			int read = FStream.Read(pv, 0, cb);

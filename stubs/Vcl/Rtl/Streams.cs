@@ -17,9 +17,7 @@ namespace Elrevia.Vcl
 		public long Size { get { return FStream.Length; } set { FStream.SetLength(value); } }
 		public int Read(byte[] Buffer, int Offset, int Count) { return FStream.Read(Buffer, Offset, Count); }
 		public int Read(byte[] Buffer, int Count) { return FStream.Read(Buffer, 0, Count); }
-		public int Write(byte[] Buffer, int Offset, int Count) { FStream.Write(Buffer, Offset, Count); return Count; }
 		public int Write(byte[] Buffer, int Count) { if (Buffer != null && Count > 0) FStream.Write(Buffer, 0, Count); return Count; }
-		public long Seek(long Offset, SeekOrigin Origin) { return FStream.Seek(Offset, Origin); }
 		public Stream AsStream() { return FStream; }
 		public void Free() { Dispose(); }
 		public virtual void Dispose() { FStream.Dispose(); }
@@ -31,12 +29,10 @@ namespace Elrevia.Vcl
 
 		public byte[] Memory { get { return ((MemoryStream)FStream).ToArray(); } }
 		public void Clear() { FStream.SetLength(0); }
-		public void LoadFromFile(string FileName) { Clear(); byte[] b = File.ReadAllBytes(FileName); FStream.Write(b, 0, b.Length); FStream.Position = 0; }
-		public void SaveToFile(string FileName) { File.WriteAllBytes(FileName, Memory); }
 	}
 
 	/// <summary>The value markers of the component stream format.</summary>
-	public enum TValueType { vaNull, vaList, vaInt8, vaInt16, vaInt32, vaExtended, vaString, vaIdent, vaFalse, vaTrue, vaBinary, vaSet, vaLString, vaNil, vaCollection, vaSingle, vaCurrency, vaDate, vaWString, vaInt64, vaUTF8String, vaDouble }
+	public enum TValueType { vaNull, vaList, vaInt8, vaInt16, vaInt32, vaExtended, vaString, vaIdent, vaFalse, vaTrue, vaBinary, vaSet, vaLString, vaNil, vaCollection, vaSingle, vaCurrency, vaDate, vaWString, vaInt64, vaUTF8String }
 
 	public delegate void TReaderProc(TReader Reader);
 

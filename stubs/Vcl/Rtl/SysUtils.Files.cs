@@ -25,7 +25,6 @@ namespace Elrevia.Vcl.Units
 		public const int faVolumeID = 8;
 		public const int faDirectory = 16;
 		public const int faArchive = 32;
-		public const int faAnyFile = 63;
 
 		/// <summary>The drive and directory part of FileName, with its trailing separator.</summary>
 		public static string ExtractFilePath(string FileName)

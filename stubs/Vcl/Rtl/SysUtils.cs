@@ -26,8 +26,6 @@ namespace Elrevia.Vcl
 	public class TFormatSettings
 	{
 		public string ShortDateFormat = SysUtilsCulture.DateFormat(CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern);
-		public string LongDateFormat = SysUtilsCulture.DateFormat(CultureInfo.CurrentCulture.DateTimeFormat.LongDatePattern);
-		public string ShortTimeFormat = SysUtilsCulture.DateFormat(CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern);
 		public string LongTimeFormat = SysUtilsCulture.DateFormat(CultureInfo.CurrentCulture.DateTimeFormat.LongTimePattern);
 		public string DecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 		public string ThousandSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberGroupSeparator;
@@ -54,8 +52,6 @@ namespace Elrevia.Vcl.Units
 		public static string CurrencyString { get { return FormatSettings.CurrencyString; } set { FormatSettings.CurrencyString = value; } }
 		public static byte CurrencyFormat { get { return FormatSettings.CurrencyFormat; } set { FormatSettings.CurrencyFormat = value; } }
 		public static byte NegCurrFormat { get { return FormatSettings.NegCurrFormat; } set { FormatSettings.NegCurrFormat = value; } }
-		public static string ShortDateFormat { get { return FormatSettings.ShortDateFormat; } }
-		public static string LongTimeFormat { get { return FormatSettings.LongTimeFormat; } }
 
 		private static NumberFormatInfo Numbers()
 		{
@@ -154,10 +150,6 @@ namespace Elrevia.Vcl.Units
 
 		public static int StrToInt(string s) { return checked((int)StrToInt64(s)); }
 
-		public static int StrToIntDef(string s, int def) { long r; return TryInt64(s, out r) && r >= int.MinValue && r <= int.MaxValue ? (int)r : def; }
-
-		public static string IntToStr(long value) { return value.ToString(CultureInfo.InvariantCulture); }
-
 		public static double StrToFloat(string s)
 		{
 			double r;
@@ -193,14 +185,8 @@ namespace Elrevia.Vcl.Units
 
 		public static string Trim(string s) { return (s ?? "").Trim(); }
 		public static string UpperCase(string s) { return (s ?? "").ToUpperInvariant(); }
-		public static string LowerCase(string s) { return (s ?? "").ToLowerInvariant(); }
-		public static string AnsiUpperCase(string s) { return (s ?? "").ToUpper(); }
 		public static int CompareText(string a, string b) { return string.Compare(a ?? "", b ?? "", StringComparison.OrdinalIgnoreCase); }
-		public static bool SameText(string a, string b) { return CompareText(a, b) == 0; }
 		public static int WideCompareText(string a, string b) { return string.Compare(a ?? "", b ?? "", StringComparison.CurrentCultureIgnoreCase); }
-		public static int AnsiCompareText(string a, string b) { return string.Compare(a ?? "", b ?? "", StringComparison.CurrentCultureIgnoreCase); }
-		public static int AnsiCompareStr(string a, string b) { return string.Compare(a ?? "", b ?? "", StringComparison.CurrentCulture); }
-		public static string QuotedStr(string s) { return "'" + (s ?? "").Replace("'", "''") + "'"; }
 
 		public static void FreeAndNil(ref object obj)
 		{

@@ -52,8 +52,6 @@ namespace Elrevia.Vcl
 	public struct TVarArrayData
 	{
 		public object Value;
-
-		public TVarArrayData(object value) { Value = value; }
 	}
 
 	/// <summary>An OleVariant value: the same conversions as VariantHelper.</summary>
@@ -87,14 +85,13 @@ namespace Elrevia.Vcl.Units
 	public static class Variants
 	{
 		public const int varEmpty = 0, varNull = 1, varSmallint = 2, varInteger = 3, varSingle = 4, varDouble = 5, varCurrency = 6,
-			varDate = 7, varOleStr = 8, varDispatch = 9, varError = 10, varBoolean = 11, varVariant = 12, varUnknown = 13,
-			varDecimal = 14, varShortInt = 16, varByte = 17, varWord = 18, varLongWord = 19, varInt64 = 20, varString = 0x100, varArray = 0x2000;
+			varDate = 7, varOleStr = 8, varDispatch = 9, varBoolean = 11, varVariant = 12, varUnknown = 13,
+			varDecimal = 14, varShortInt = 16, varByte = 17, varWord = 18, varLongWord = 19, varInt64 = 20, varArray = 0x2000;
 
 		public static object Null() { return DBNull.Value; }
 		public static object Unassigned() { return null; }
 
 		public static bool VarIsNull(object v) { return v is DBNull; }
-		public static bool VarIsEmpty(object v) { return v == null; }
 		public static bool VarIsClear(object v) { return v == null; }
 		public static bool VarIsArray(object v) { return v is Array && !(v is byte[]); }
 
@@ -159,8 +156,6 @@ namespace Elrevia.Vcl.Units
 					return i;
 			return 0;
 		}
-
-		public static bool AnsiSameText(string a, string b) { return string.Compare(a ?? "", b ?? "", StringComparison.CurrentCultureIgnoreCase) == 0; }
 	}
 
 	public static class MaskUtils

@@ -108,11 +108,6 @@ namespace Elrevia.Vcl.Units
 				k.SetValue(ValueName ?? "", Value ?? "");
 		}
 
-		public static void DeleteRegKey(string Key, uint RootKey = 0x80000000)
-		{
-			Root(RootKey).DeleteSubKeyTree(Key, false);
-		}
-
 		public static string GetRegStringValue(string Key, string ValueName, uint RootKey = 0x80000000)
 		{
 			using (Microsoft.Win32.RegistryKey k = Root(RootKey).OpenSubKey(Key))
@@ -178,11 +173,6 @@ namespace Elrevia.Vcl.Units
 		public static string GetStrProp(object Instance, System.Reflection.MemberInfo PropInfo)
 		{
 			return Convert.ToString(((System.Reflection.PropertyInfo)PropInfo).GetValue(Instance, null));
-		}
-
-		public static void SetStrProp(object Instance, System.Reflection.MemberInfo PropInfo, string Value)
-		{
-			((System.Reflection.PropertyInfo)PropInfo).SetValue(Instance, Value, null);
 		}
 	}
 
