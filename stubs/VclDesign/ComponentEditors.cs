@@ -125,24 +125,6 @@ namespace Elrevia.Vcl.Design.Units
 					PropertyCategories[Convert.ToString(filter)] = CategoryName;
 		}
 
-		/// <summary>The category registered for a property name, or null.</summary>
-		public static string GetPropertyCategory(string PropertyName)
-		{
-			string category;
-			lock (PropertyCategories)
-				return PropertyCategories.TryGetValue(PropertyName, out category) ? category : null;
-		}
-
-		/// <summary>The editor of the latest registration that fits the component's class, or null.</summary>
-		public static TComponentEditor GetComponentEditor(Component AComponent, IDesigner ADesigner)
-		{
-			lock (ComponentEditors)
-				for (int i = ComponentEditors.Count - 1; i >= 0; i--)
-					if (ComponentEditors[i].ComponentClass.IsInstanceOfType(AComponent))
-						return (TComponentEditor) Activator.CreateInstance(ComponentEditors[i].EditorClass, AComponent, ADesigner);
-			return null;
-		}
-
 		/// <summary>The editor of one property of one component: the latest registration that fits, else the plain editor of its kind.</summary>
 		public static IProperty CreatePropertyEditor(IDesigner ADesigner, object AInstance, PropertyInfo APropInfo)
 		{

@@ -13,12 +13,9 @@ namespace Elrevia.Vcl.Design
 	public enum TPropertyAttributes
 	{
 		paValueList = 0x1,
-		paSubProperties = 0x2,
 		paDialog = 0x4,
 		paMultiSelect = 0x8,
-		paAutoUpdate = 0x10,
 		paSortList = 0x20,
-		paReadOnly = 0x40,
 		paRevertable = 0x80
 	}
 
