@@ -8,8 +8,6 @@ namespace Microsoft.VisualStudio.Shell
 	public enum TaskErrorCategory
 	{
 		Error,
-		Warning,
-		Message
 	}
 
 	/// <summary>An entry of the task list.</summary>

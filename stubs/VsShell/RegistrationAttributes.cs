@@ -10,7 +10,6 @@ namespace Microsoft.VisualStudio.Shell
 		Float,
 		Linked,
 		Tabbed,
-		AlwaysFloat
 	}
 
 	/// <summary>Base of the declarations a package makes for its registration.</summary>

@@ -21,9 +21,7 @@ namespace Microsoft.VisualStudio
 
 		public enum VSITEMID : uint
 		{
-			Nil = 0xFFFFFFFF,
 			Root = 0xFFFFFFFE,
-			Selection = 0xFFFFFFFD
 		}
 	}
 }
