@@ -21,11 +21,6 @@ namespace java.awt
 		{
 			control.Visible = b;
 		}
-
-		public virtual bool isVisible()
-		{
-			return control.Visible;
-		}
 	}
 
 	public interface LayoutManager
@@ -94,11 +89,6 @@ namespace java.awt
 				control.Controls.Add(c);
 			return comp;
 		}
-
-		public virtual void remove(Component comp)
-		{
-			control.Controls.Remove(comp.control);
-		}
 	}
 
 	public class Panel : Container
@@ -140,16 +130,6 @@ namespace java.awt
 		public Frame(string title) : base(new Form())
 		{
 			control.Text = title;
-		}
-
-		public virtual void setTitle(string title)
-		{
-			control.Text = title;
-		}
-
-		public virtual string getTitle()
-		{
-			return control.Text;
 		}
 	}
 }

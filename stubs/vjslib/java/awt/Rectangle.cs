@@ -20,10 +20,6 @@ namespace java.awt
 			this.height = height;
 		}
 
-		public Rectangle(int width, int height) : this(0, 0, width, height)
-		{
-		}
-
 		public virtual bool contains(int px, int py)
 		{
 			return px >= x && py >= y && px < x + width && py < y + height;

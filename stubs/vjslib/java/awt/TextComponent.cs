@@ -13,16 +13,6 @@ namespace java.awt
 		{
 			control.Text = t;
 		}
-
-		public virtual string getText()
-		{
-			return control.Text;
-		}
-
-		public virtual void setEditable(bool b)
-		{
-			((TextBox)control).ReadOnly = !b;
-		}
 	}
 
 	public class TextField : TextComponent

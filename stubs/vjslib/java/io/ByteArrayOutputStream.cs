@@ -48,11 +48,6 @@ namespace java.io
 			}
 		}
 
-		public virtual void writeTo(OutputStream @out)
-		{
-			lock (this) @out.write(buf, 0, count);
-		}
-
 		public virtual void reset()
 		{
 			lock (this) count = 0;

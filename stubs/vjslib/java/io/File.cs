@@ -10,8 +10,6 @@ namespace java.io
 	{
 		public static readonly char separatorChar = Path.DirectorySeparatorChar;
 		public static readonly string separator = Path.DirectorySeparatorChar.ToString();
-		public static readonly char pathSeparatorChar = Path.PathSeparator;
-		public static readonly string pathSeparator = Path.PathSeparator.ToString();
 
 		private const long epochTicks = 621355968000000000L;
 
@@ -99,11 +97,6 @@ namespace java.io
 			return join(java.lang.System.getProperty("user.dir"), path);
 		}
 
-		public virtual File getAbsoluteFile()
-		{
-			return new File(getAbsolutePath());
-		}
-
 		/// <summary>The absolute path with "." and ".." resolved.</summary>
 		public virtual string getCanonicalPath()
 		{
@@ -115,11 +108,6 @@ namespace java.io
 			{
 				throw new IOException(e.Message);
 			}
-		}
-
-		public virtual File getCanonicalFile()
-		{
-			return new File(getCanonicalPath());
 		}
 
 		private string full()
@@ -143,21 +131,6 @@ namespace java.io
 			return path.Length > 0 && Directory.Exists(full());
 		}
 
-		public virtual bool canRead()
-		{
-			if (isDirectory())
-				return true;
-			try
-			{
-				using (new FileStream(full(), FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-					return true;
-			}
-			catch (Exception)
-			{
-				return false;
-			}
-		}
-
 		/// <summary>Whether the file exists and is not read-only.</summary>
 		public virtual bool canWrite()
 		{
@@ -169,22 +142,6 @@ namespace java.io
 			return (System.IO.File.GetAttributes(p) & FileAttributes.ReadOnly) == 0;
 		}
 
-		public virtual bool setReadOnly()
-		{
-			try
-			{
-				string p = full();
-				if (!System.IO.File.Exists(p))
-					return false;
-				System.IO.File.SetAttributes(p, System.IO.File.GetAttributes(p) | FileAttributes.ReadOnly);
-				return true;
-			}
-			catch (Exception)
-			{
-				return false;
-			}
-		}
-
 		/// <summary>Milliseconds since 1970 UTC of the last change, or 0 if the file does not exist.</summary>
 		public virtual long lastModified()
 		{
@@ -193,28 +150,6 @@ namespace java.io
 				return 0L;
 			DateTime t = Directory.Exists(p) ? Directory.GetLastWriteTimeUtc(p) : System.IO.File.GetLastWriteTimeUtc(p);
 			return (t.Ticks - epochTicks) / 10000;
-		}
-
-		public virtual bool setLastModified(long time)
-		{
-			if (time < 0)
-				throw new java.lang.IllegalArgumentException("Negative time");
-			try
-			{
-				DateTime t = new DateTime(epochTicks + time * 10000, DateTimeKind.Utc);
-				string p = full();
-				if (Directory.Exists(p))
-					Directory.SetLastWriteTimeUtc(p, t);
-				else if (System.IO.File.Exists(p))
-					System.IO.File.SetLastWriteTimeUtc(p, t);
-				else
-					return false;
-				return true;
-			}
-			catch (Exception)
-			{
-				return false;
-			}
 		}
 
 		/// <summary>The size in bytes, or 0 if it is not a file.</summary>
@@ -314,26 +249,6 @@ namespace java.io
 			}
 		}
 
-		/// <summary>Makes an empty file if nothing stands at the path; whether it did.</summary>
-		public virtual bool createNewFile()
-		{
-			try
-			{
-				using (new FileStream(full(), FileMode.CreateNew, FileAccess.Write))
-					return true;
-			}
-			catch (System.IO.IOException)
-			{
-				if (exists())
-					return false;
-				throw new IOException("Unable to create " + path);
-			}
-			catch (Exception e)
-			{
-				throw new IOException(e.Message);
-			}
-		}
-
 		/// <summary>The names in the directory (not "." or ".."), or null if it is not a readable directory.</summary>
 		public virtual string[] list()
 		{
@@ -363,26 +278,6 @@ namespace java.io
 				if (filter.accept(this, name))
 					accepted.Add(name);
 			return accepted.ToArray();
-		}
-
-		public virtual File[] listFiles()
-		{
-			string[] names = list();
-			if (names == null)
-				return null;
-			File[] files = new File[names.Length];
-			for (int i = 0; i < names.Length; i++)
-				files[i] = new File(this, names[i]);
-			return files;
-		}
-
-		public static File[] listRoots()
-		{
-			string[] drives = Directory.GetLogicalDrives();
-			File[] roots = new File[drives.Length];
-			for (int i = 0; i < drives.Length; i++)
-				roots[i] = new File(drives[i]);
-			return roots;
 		}
 
 		/// <summary>Paths compare as the platform does: without case on Windows.</summary>

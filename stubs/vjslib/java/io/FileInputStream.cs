@@ -8,10 +8,6 @@ namespace java.io
 	{
 		private FileStream stream;
 
-		public FileInputStream(string name) : this(new File(name))
-		{
-		}
-
 		public FileInputStream(File file)
 		{
 			string path = file.getPath();

@@ -3,10 +3,6 @@ namespace java.io
 {
 	public class FileWriter : OutputStreamWriter
 	{
-		public FileWriter(string fileName) : base(new FileOutputStream(fileName))
-		{
-		}
-
 		public FileWriter(string fileName, bool append) : base(new FileOutputStream(fileName, append))
 		{
 		}
@@ -18,10 +14,6 @@ namespace java.io
 
 	public class FileReader : InputStreamReader
 	{
-		public FileReader(string fileName) : base(new FileInputStream(fileName))
-		{
-		}
-
 		public FileReader(File file) : base(new FileInputStream(file))
 		{
 		}

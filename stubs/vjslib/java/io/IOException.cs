@@ -27,14 +27,7 @@ namespace java.io
 
 	public class InterruptedIOException : IOException
 	{
-		public int bytesTransferred;
-
 		public InterruptedIOException() { }
 		public InterruptedIOException(string message) : base(message) { }
-	}
-
-	public class SyncFailedException : IOException
-	{
-		public SyncFailedException(string message) : base(message) { }
 	}
 }

@@ -7,26 +7,11 @@ namespace java.io
 		private bool trouble;
 		private readonly global::System.Text.Encoding encoding = Charsets.getDefault();
 
-		public PrintStream(OutputStream @out) : this(@out, false)
-		{
-		}
-
 		public PrintStream(OutputStream @out, bool autoFlush) : base(@out)
 		{
 			if (@out == null)
 				throw new java.lang.NullPointerException("Null output stream");
 			this.autoFlush = autoFlush;
-		}
-
-		public virtual bool checkError()
-		{
-			flush();
-			return trouble;
-		}
-
-		protected virtual void setError()
-		{
-			trouble = true;
 		}
 
 		public override void flush()
@@ -123,29 +108,13 @@ namespace java.io
 		}
 
 		public virtual void print(string s) { text(s ?? "null"); }
-		public virtual void print(object obj) { text(obj == null ? "null" : obj.ToString()); }
-		public virtual void print(char[] s) { text(new string(s)); }
-		public virtual void print(char c) { text(c.ToString()); }
-		public virtual void print(bool b) { text(b ? "true" : "false"); }
-		public virtual void print(int i) { text(java.lang.Integer.toString(i)); }
-		public virtual void print(long l) { text(java.lang.Long.toString(l)); }
-		public virtual void print(float f) { text(java.lang.Float.toString(f)); }
-		public virtual void print(double d) { text(java.lang.Double.toString(d)); }
 
 		private static string eol()
 		{
 			return java.lang.System.getProperty("line.separator");
 		}
 
-		public virtual void println() { text(eol()); }
 		public virtual void println(string x) { text((x ?? "null") + eol()); }
 		public virtual void println(object x) { text((x == null ? "null" : x.ToString()) + eol()); }
-		public virtual void println(char[] x) { text(new string(x) + eol()); }
-		public virtual void println(char x) { text(x + eol()); }
-		public virtual void println(bool x) { text((x ? "true" : "false") + eol()); }
-		public virtual void println(int x) { text(java.lang.Integer.toString(x) + eol()); }
-		public virtual void println(long x) { text(java.lang.Long.toString(x) + eol()); }
-		public virtual void println(float x) { text(java.lang.Float.toString(x) + eol()); }
-		public virtual void println(double x) { text(java.lang.Double.toString(x) + eol()); }
 	}
 }

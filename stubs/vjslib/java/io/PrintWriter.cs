@@ -17,24 +17,8 @@ namespace java.io
 			this.autoFlush = autoFlush;
 		}
 
-		public PrintWriter(OutputStream @out) : this(@out, false)
-		{
-		}
-
 		public PrintWriter(OutputStream @out, bool autoFlush) : this(new BufferedWriter(new OutputStreamWriter(@out)), autoFlush)
 		{
-		}
-
-		public virtual bool checkError()
-		{
-			if (@out != null)
-				flush();
-			return trouble;
-		}
-
-		protected virtual void setError()
-		{
-			trouble = true;
 		}
 
 		public override void flush()
@@ -141,23 +125,8 @@ namespace java.io
 
 		public virtual void print(string s) { write(s ?? "null"); }
 		public virtual void print(object obj) { write(obj == null ? "null" : obj.ToString()); }
-		public virtual void print(char[] s) { write(s); }
-		public virtual void print(char c) { write(c); }
-		public virtual void print(bool b) { write(b ? "true" : "false"); }
-		public virtual void print(int i) { write(java.lang.Integer.toString(i)); }
-		public virtual void print(long l) { write(java.lang.Long.toString(l)); }
-		public virtual void print(float f) { write(java.lang.Float.toString(f)); }
-		public virtual void print(double d) { write(java.lang.Double.toString(d)); }
 
-		public virtual void println() { newLine(); }
 		public virtual void println(string x) { lock (@lock) { print(x); newLine(); } }
 		public virtual void println(object x) { lock (@lock) { print(x); newLine(); } }
-		public virtual void println(char[] x) { lock (@lock) { print(x); newLine(); } }
-		public virtual void println(char x) { lock (@lock) { print(x); newLine(); } }
-		public virtual void println(bool x) { lock (@lock) { print(x); newLine(); } }
-		public virtual void println(int x) { lock (@lock) { print(x); newLine(); } }
-		public virtual void println(long x) { lock (@lock) { print(x); newLine(); } }
-		public virtual void println(float x) { lock (@lock) { print(x); newLine(); } }
-		public virtual void println(double x) { lock (@lock) { print(x); newLine(); } }
 	}
 }

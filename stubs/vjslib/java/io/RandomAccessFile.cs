@@ -8,10 +8,6 @@ namespace java.io
 	{
 		private FileStream stream;
 
-		public RandomAccessFile(string name, string mode) : this(new File(name), mode)
-		{
-		}
-
 		/// <summary>Mode "r" reads an existing file; "rw" (also "rws", "rwd") creates it if need be.</summary>
 		public RandomAccessFile(File file, string mode)
 		{
@@ -79,34 +75,6 @@ namespace java.io
 			}
 		}
 
-		public void readFully(sbyte[] b)
-		{
-			readFully(b, 0, b.Length);
-		}
-
-		/// <summary>Reads exactly len bytes, or throws EOFException.</summary>
-		public void readFully(sbyte[] b, int off, int len)
-		{
-			int n = 0;
-			while (n < len)
-			{
-				int count = read(b, off + n, len - n);
-				if (count < 0)
-					throw new EOFException();
-				n += count;
-			}
-		}
-
-		public virtual int skipBytes(int n)
-		{
-			if (n <= 0)
-				return 0;
-			long pos = getFilePointer(), len = length();
-			long newpos = Math.Min(pos + n, len);
-			seek(newpos);
-			return (int)(newpos - pos);
-		}
-
 		public virtual void write(int b)
 		{
 			try
@@ -138,11 +106,6 @@ namespace java.io
 			}
 		}
 
-		public virtual long getFilePointer()
-		{
-			return open().Position;
-		}
-
 		public virtual void seek(long pos)
 		{
 			if (pos < 0)
@@ -162,22 +125,6 @@ namespace java.io
 			return open().Length;
 		}
 
-		public virtual void setLength(long newLength)
-		{
-			try
-			{
-				FileStream s = open();
-				long pos = s.Position;
-				s.SetLength(newLength);
-				if (pos > newLength)
-					s.Seek(newLength, SeekOrigin.Begin);
-			}
-			catch (System.IO.IOException e)
-			{
-				throw new IOException(e.Message);
-			}
-		}
-
 		public virtual void close()
 		{
 			if (stream != null)
@@ -185,41 +132,6 @@ namespace java.io
 				stream.Dispose();
 				stream = null;
 			}
-		}
-
-		private int readByteOrEOF()
-		{
-			int b = read();
-			if (b < 0)
-				throw new EOFException();
-			return b;
-		}
-
-		public bool readBoolean() { return readByteOrEOF() != 0; }
-		public sbyte readByte() { return (sbyte)readByteOrEOF(); }
-		public int readUnsignedByte() { return readByteOrEOF(); }
-		public short readShort() { return (short)((readByteOrEOF() << 8) | readByteOrEOF()); }
-		public int readUnsignedShort() { return (readByteOrEOF() << 8) | readByteOrEOF(); }
-		public char readChar() { return (char)readUnsignedShort(); }
-		public int readInt() { return (readByteOrEOF() << 24) | (readByteOrEOF() << 16) | (readByteOrEOF() << 8) | readByteOrEOF(); }
-		public long readLong() { return ((long)readInt() << 32) | (readInt() & 0xFFFFFFFFL); }
-		public double readDouble() { return BitConverter.Int64BitsToDouble(readLong()); }
-
-		public void writeBoolean(bool v) { write(v ? 1 : 0); }
-		public void writeByte(int v) { write(v); }
-		public void writeShort(int v) { write(new sbyte[] { unchecked((sbyte)(v >> 8)), unchecked((sbyte)v) }, 0, 2); }
-		public void writeChar(int v) { writeShort(v); }
-		public void writeInt(int v) { write(new sbyte[] { unchecked((sbyte)(v >> 24)), unchecked((sbyte)(v >> 16)), unchecked((sbyte)(v >> 8)), unchecked((sbyte)v) }, 0, 4); }
-		public void writeLong(long v) { writeInt((int)(v >> 32)); writeInt((int)v); }
-		public void writeDouble(double v) { writeLong(BitConverter.DoubleToInt64Bits(v)); }
-
-		/// <summary>Each character as one byte (the low eight bits).</summary>
-		public void writeBytes(string s)
-		{
-			sbyte[] b = new sbyte[s.Length];
-			for (int i = 0; i < s.Length; i++)
-				b[i] = unchecked((sbyte)s[i]);
-			write(b, 0, b.Length);
 		}
 	}
 }

@@ -11,13 +11,6 @@ namespace java.io
 			@lock = this;
 		}
 
-		protected Reader(object @lock)
-		{
-			if (@lock == null)
-				throw new java.lang.NullPointerException();
-			this.@lock = @lock;
-		}
-
 		/// <summary>The next character, or -1 at the end of the stream.</summary>
 		public virtual int read()
 		{
@@ -52,11 +45,6 @@ namespace java.io
 
 		/// <summary>Whether a read will not block.</summary>
 		public virtual bool ready()
-		{
-			return false;
-		}
-
-		public virtual bool markSupported()
 		{
 			return false;
 		}

@@ -68,11 +68,6 @@ namespace java.io
 			}
 		}
 
-		public override bool markSupported()
-		{
-			return true;
-		}
-
 		public override void mark(int readAheadLimit)
 		{
 			if (readAheadLimit < 0)

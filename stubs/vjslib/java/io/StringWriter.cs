@@ -11,12 +11,6 @@ namespace java.io
 			@lock = buf;
 		}
 
-		public StringWriter(int initialSize)
-		{
-			buf = new java.lang.StringBuffer(initialSize);
-			@lock = buf;
-		}
-
 		public override void write(int c)
 		{
 			buf.append((char)c);
@@ -37,11 +31,6 @@ namespace java.io
 		public override void write(string str, int off, int len)
 		{
 			buf.append(str.Substring(off, len));
-		}
-
-		public virtual java.lang.StringBuffer getBuffer()
-		{
-			return buf;
 		}
 
 		public override string ToString()

@@ -24,11 +24,6 @@ namespace java.io
 			write(new char[] { (char)c }, 0, 1);
 		}
 
-		public virtual void write(char[] cbuf)
-		{
-			write(cbuf, 0, cbuf.Length);
-		}
-
 		public virtual void write(string str)
 		{
 			if (str == null)

@@ -14,19 +14,9 @@ namespace java.lang
 			this.value = value;
 		}
 
-		/// <summary>True only for "true", in any case.</summary>
-		public Boolean(string s) : this(toBoolean(s))
-		{
-		}
-
 		public bool booleanValue()
 		{
 			return value;
-		}
-
-		public bool equals(object obj)
-		{
-			return Equals(obj);
 		}
 
 		public override bool Equals(object obj)
@@ -52,21 +42,6 @@ namespace java.lang
 		public static string toString(bool b)
 		{
 			return b ? "true" : "false";
-		}
-
-		public static Boolean valueOf(string s)
-		{
-			return toBoolean(s) ? TRUE : FALSE;
-		}
-
-		public static Boolean valueOf(bool b)
-		{
-			return b ? TRUE : FALSE;
-		}
-
-		private static bool toBoolean(string s)
-		{
-			return s != null && string.Equals(s, "true", global::System.StringComparison.OrdinalIgnoreCase);
 		}
 	}
 }

@@ -4,9 +4,6 @@ namespace java.lang
 	/// <summary>An immutable boxed (signed) byte; equal and hashed by value.</summary>
 	public sealed class Byte : Number
 	{
-		public const sbyte MIN_VALUE = sbyte.MinValue;
-		public const sbyte MAX_VALUE = sbyte.MaxValue;
-
 		private readonly sbyte value;
 
 		public Byte(sbyte value)
@@ -14,13 +11,8 @@ namespace java.lang
 			this.value = value;
 		}
 
-		public Byte(string s) : this(parseByte(s))
-		{
-		}
-
 		public override int intValue() { return value; }
 		public override long longValue() { return value; }
-		public override float floatValue() { return value; }
 		public override double doubleValue() { return value; }
 
 		public override bool Equals(object obj)
@@ -41,21 +33,6 @@ namespace java.lang
 		public static string toString(sbyte b)
 		{
 			return Integer.toString(b);
-		}
-
-		public static sbyte parseByte(string s)
-		{
-			return parseByte(s, 10);
-		}
-
-		public static sbyte parseByte(string s, int radix)
-		{
-			return (sbyte)Long.parse(s, radix, sbyte.MinValue, sbyte.MaxValue);
-		}
-
-		public static Byte valueOf(string s)
-		{
-			return new Byte(parseByte(s));
 		}
 	}
 }

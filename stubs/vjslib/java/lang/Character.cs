@@ -4,11 +4,6 @@ namespace java.lang
 	/// <summary>A boxed char, equal and hashed by value, and Java's char classification.</summary>
 	public sealed class Character
 	{
-		public const char MIN_VALUE = '\u0000';
-		public const char MAX_VALUE = '\uFFFF';
-		public const int MIN_RADIX = 2;
-		public const int MAX_RADIX = 36;
-
 		private readonly char value;
 
 		public Character(char value)
@@ -19,11 +14,6 @@ namespace java.lang
 		public char charValue()
 		{
 			return value;
-		}
-
-		public int compareTo(Character another)
-		{
-			return value - another.value;
 		}
 
 		public override bool Equals(object obj)
@@ -39,11 +29,6 @@ namespace java.lang
 		public override string ToString()
 		{
 			return value.ToString();
-		}
-
-		public static string toString(char c)
-		{
-			return c.ToString();
 		}
 
 		public static bool isLowerCase(char ch)
@@ -89,16 +74,6 @@ namespace java.lang
 			return char.ToUpperInvariant(ch);
 		}
 
-		public static bool isUpperCase(char ch)
-		{
-			return char.IsUpper(ch);
-		}
-
-		public static bool isLetterOrDigit(char ch)
-		{
-			return char.IsLetterOrDigit(ch);
-		}
-
 		/// <summary>The value of ch as a digit of the radix (ASCII and Unicode decimal digits, Latin letters), or -1.</summary>
 		public static int digit(char ch, int radix)
 		{
@@ -116,13 +91,6 @@ namespace java.lang
 			else
 				return -1;
 			return value < radix ? value : -1;
-		}
-
-		public static char forDigit(int digit, int radix)
-		{
-			if (digit < 0 || digit >= radix || radix < 2 || radix > 36)
-				return '\0';
-			return digit < 10 ? (char)('0' + digit) : (char)('a' + digit - 10);
 		}
 	}
 }

@@ -65,24 +65,9 @@ namespace java.lang
 			return type.IsInterface ? null : FromType(type.BaseType);
 		}
 
-		public bool isInterface()
-		{
-			return type.IsInterface;
-		}
-
-		public bool isArray()
-		{
-			return type.IsArray;
-		}
-
 		public bool isInstance(object obj)
 		{
 			return type.IsInstanceOfType(obj);
-		}
-
-		public bool isAssignableFrom(Class cls)
-		{
-			return type.IsAssignableFrom(cls.type);
 		}
 
 		/// <summary>A new instance made with the public constructor that takes no arguments.</summary>
@@ -133,38 +118,12 @@ namespace java.lang
 			return new reflect.Method(method);
 		}
 
-		public reflect.Method[] getMethods()
-		{
-			MethodInfo[] methods = type.GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
-			reflect.Method[] result = new reflect.Method[methods.Length];
-			for (int i = 0; i < methods.Length; i++)
-				result[i] = new reflect.Method(methods[i]);
-			return result;
-		}
-
-		public reflect.Constructor getConstructor(Class[] parameterTypes)
-		{
-			ConstructorInfo ctor = type.GetConstructor(toTypes(parameterTypes));
-			if (ctor == null)
-				throw new NoSuchMethodException(type.FullName + ".<init>");
-			return new reflect.Constructor(ctor);
-		}
-
 		public reflect.Constructor getDeclaredConstructor(Class[] parameterTypes)
 		{
 			ConstructorInfo ctor = type.GetConstructor(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance, null, toTypes(parameterTypes), null);
 			if (ctor == null)
 				throw new NoSuchMethodException(type.FullName + ".<init>");
 			return new reflect.Constructor(ctor);
-		}
-
-		public reflect.Constructor[] getConstructors()
-		{
-			ConstructorInfo[] ctors = type.GetConstructors();
-			reflect.Constructor[] result = new reflect.Constructor[ctors.Length];
-			for (int i = 0; i < ctors.Length; i++)
-				result[i] = new reflect.Constructor(ctors[i]);
-			return result;
 		}
 
 		/// <summary>

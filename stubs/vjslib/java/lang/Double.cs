@@ -6,11 +6,7 @@ namespace java.lang
 	/// <summary>An immutable boxed double. Equal when the bits are (so NaN equals NaN and 0.0 differs from -0.0), as in Java.</summary>
 	public sealed class Double : Number, global::System.IComparable
 	{
-		public const double POSITIVE_INFINITY = double.PositiveInfinity;
-		public const double NEGATIVE_INFINITY = double.NegativeInfinity;
 		public const double NaN = double.NaN;
-		public const double MAX_VALUE = double.MaxValue;
-		public const double MIN_VALUE = double.Epsilon;
 
 		private readonly double value;
 
@@ -19,39 +15,9 @@ namespace java.lang
 			this.value = value;
 		}
 
-		public Double(string s) : this(parseDouble(s))
-		{
-		}
-
 		public override int intValue() { return com.ms.vjsharp.util.Utilities.doubleToInt(value); }
 		public override long longValue() { return com.ms.vjsharp.util.Utilities.doubleToLong(value); }
-		public override float floatValue() { return (float)value; }
 		public override double doubleValue() { return value; }
-
-		public bool isNaN()
-		{
-			return double.IsNaN(value);
-		}
-
-		public bool isInfinite()
-		{
-			return double.IsInfinity(value);
-		}
-
-		public static bool isNaN(double v)
-		{
-			return double.IsNaN(v);
-		}
-
-		public static bool isInfinite(double v)
-		{
-			return double.IsInfinity(v);
-		}
-
-		public bool equals(object obj)
-		{
-			return Equals(obj);
-		}
 
 		public override bool Equals(object obj)
 		{
@@ -97,11 +63,6 @@ namespace java.lang
 			return global::System.BitConverter.DoubleToInt64Bits(value);
 		}
 
-		public static long doubleToRawLongBits(double value)
-		{
-			return global::System.BitConverter.DoubleToInt64Bits(value);
-		}
-
 		public static double longBitsToDouble(long bits)
 		{
 			return global::System.BitConverter.Int64BitsToDouble(bits);
@@ -143,36 +104,6 @@ namespace java.lang
 				digits = "0";
 			string text = digits.Substring(0, 1) + "." + (digits.Length > 1 ? digits.Substring(1) : "0") + "E" + exponent.ToString(CultureInfo.InvariantCulture);
 			return d < 0 ? "-" + text : text;
-		}
-
-		/// <summary>Java's parse: surrounding whitespace allowed, an optional trailing d/D/f/F, "NaN" and "Infinity".</summary>
-		public static double parseDouble(string s)
-		{
-			if (s == null)
-				throw new NullPointerException();
-			string t = s.Trim();
-			if (t.Length > 0 && "dDfF".IndexOf(t[t.Length - 1]) >= 0)
-				t = t.Substring(0, t.Length - 1);
-			switch (t)
-			{
-				case "NaN": case "+NaN": case "-NaN": return double.NaN;
-				case "Infinity": case "+Infinity": return double.PositiveInfinity;
-				case "-Infinity": return double.NegativeInfinity;
-			}
-			double result;
-			if (t.Length == 0 || !double.TryParse(t, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowExponent, CultureInfo.InvariantCulture, out result))
-				throw new NumberFormatException("For input string: \"" + s + "\"");
-			return result;
-		}
-
-		public static Double valueOf(string s)
-		{
-			return new Double(parseDouble(s));
-		}
-
-		public static Double valueOf(double d)
-		{
-			return new Double(d);
 		}
 	}
 }

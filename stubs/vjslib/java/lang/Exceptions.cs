@@ -80,12 +80,6 @@ namespace java.lang
 		public ArrayStoreException(string message) : base(message) { }
 	}
 
-	public class ArithmeticException : RuntimeException
-	{
-		public ArithmeticException() { }
-		public ArithmeticException(string message) : base(message) { }
-	}
-
 	public class IllegalThreadStateException : IllegalArgumentException
 	{
 		public IllegalThreadStateException() { }
@@ -102,12 +96,6 @@ namespace java.lang
 	{
 		public UnsupportedOperationException() { }
 		public UnsupportedOperationException(string message) : base(message) { }
-	}
-
-	public class SecurityException : RuntimeException
-	{
-		public SecurityException() { }
-		public SecurityException(string message) : base(message) { }
 	}
 
 	public class InterruptedException : Exception
@@ -144,17 +132,5 @@ namespace java.lang
 	{
 		public UnsatisfiedLinkError() { }
 		public UnsatisfiedLinkError(string message) : base(message) { }
-	}
-
-	public class InternalError : Error
-	{
-		public InternalError() { }
-		public InternalError(string message) : base(message) { }
-	}
-
-	public class OutOfMemoryError : Error
-	{
-		public OutOfMemoryError() { }
-		public OutOfMemoryError(string message) : base(message) { }
 	}
 }

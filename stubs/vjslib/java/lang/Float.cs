@@ -6,24 +6,12 @@ namespace java.lang
 	/// <summary>An immutable boxed float; equal when the bits are, as in Java.</summary>
 	public sealed class Float : Number
 	{
-		public const float MAX_VALUE = float.MaxValue;
-		public const float MIN_VALUE = float.Epsilon;
 		public const float NaN = float.NaN;
 
 		private readonly float value;
 
-		public Float(float value)
-		{
-			this.value = value;
-		}
-
-		public Float(double value) : this((float)value)
-		{
-		}
-
 		public override int intValue() { return com.ms.vjsharp.util.Utilities.doubleToInt(value); }
 		public override long longValue() { return com.ms.vjsharp.util.Utilities.doubleToLong(value); }
-		public override float floatValue() { return value; }
 		public override double doubleValue() { return value; }
 
 		public static int floatToIntBits(float value)
@@ -31,11 +19,6 @@ namespace java.lang
 			if (float.IsNaN(value))
 				return 0x7fc00000;
 			return global::System.BitConverter.ToInt32(global::System.BitConverter.GetBytes(value), 0);
-		}
-
-		public static float intBitsToFloat(int bits)
-		{
-			return global::System.BitConverter.ToSingle(global::System.BitConverter.GetBytes(bits), 0);
 		}
 
 		public override bool Equals(object obj)
@@ -60,16 +43,6 @@ namespace java.lang
 				return Double.toString(f);
 			double shortest = double.Parse(f.ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 			return Double.toString(shortest);
-		}
-
-		public static float parseFloat(string s)
-		{
-			return (float)Double.parseDouble(s);
-		}
-
-		public static Float valueOf(string s)
-		{
-			return new Float(parseFloat(s));
 		}
 	}
 }

@@ -5,7 +5,6 @@ namespace java.lang
 	{
 		private Math() { }
 
-		public const double PI = global::System.Math.PI;
 		public const double E = global::System.Math.E;
 
 		public static int abs(int a) { return a < 0 ? unchecked(-a) : a; }
@@ -21,10 +20,6 @@ namespace java.lang
 		public static double min(double a, double b) { return double.IsNaN(a) || double.IsNaN(b) ? double.NaN : global::System.Math.Min(a, b); }
 
 		public static double floor(double a) { return global::System.Math.Floor(a); }
-		public static double ceil(double a) { return global::System.Math.Ceiling(a); }
-		public static double sqrt(double a) { return global::System.Math.Sqrt(a); }
-		public static double pow(double a, double b) { return global::System.Math.Pow(a, b); }
-		public static double log(double a) { return global::System.Math.Log(a); }
 
 		/// <summary>Java rounds half up: floor(a + 0.5).</summary>
 		public static long round(double a)
@@ -35,13 +30,6 @@ namespace java.lang
 		public static int round(float a)
 		{
 			return com.ms.vjsharp.util.Utilities.doubleToInt(global::System.Math.Floor(a + 0.5f));
-		}
-
-		private static readonly global::System.Random generator = new global::System.Random();
-
-		public static double random()
-		{
-			lock (generator) return generator.NextDouble();
 		}
 	}
 }

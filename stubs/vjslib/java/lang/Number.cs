@@ -7,8 +7,6 @@ namespace java.lang
 
 		public abstract long longValue();
 
-		public abstract float floatValue();
-
 		public abstract double doubleValue();
 
 		public virtual byte byteValue()

@@ -26,15 +26,5 @@ namespace java.lang
 			long free = totalMemory() - global::System.GC.GetTotalMemory(false);
 			return free > 0 ? free : 0;
 		}
-
-		public void gc()
-		{
-			global::System.GC.Collect();
-		}
-
-		public int availableProcessors()
-		{
-			return global::System.Environment.ProcessorCount;
-		}
 	}
 }

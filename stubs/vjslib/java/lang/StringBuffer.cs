@@ -138,30 +138,6 @@ namespace java.lang
 			return this;
 		}
 
-		public virtual StringBuffer deleteCharAt(int index)
-		{
-			lock (sb)
-			{
-				if (index < 0 || index >= sb.Length)
-					throw new StringIndexOutOfBoundsException(index);
-				sb.Remove(index, 1);
-			}
-			return this;
-		}
-
-		public virtual StringBuffer replace(int start, int end, string str)
-		{
-			lock (sb)
-			{
-				if (end > sb.Length)
-					end = sb.Length;
-				if (start < 0 || start > end)
-					throw new StringIndexOutOfBoundsException(start);
-				sb.Remove(start, end - start).Insert(start, str);
-			}
-			return this;
-		}
-
 		public virtual string substring(int start)
 		{
 			lock (sb) return substring(start, sb.Length);
@@ -177,11 +153,6 @@ namespace java.lang
 			}
 		}
 
-		public virtual int indexOf(string str)
-		{
-			lock (sb) return sb.ToString().IndexOf(str, global::System.StringComparison.Ordinal);
-		}
-
 		public virtual StringBuffer reverse()
 		{
 			lock (sb)
@@ -192,11 +163,6 @@ namespace java.lang
 				sb.Append(chars);
 			}
 			return this;
-		}
-
-		public virtual string toString()
-		{
-			return ToString();
 		}
 
 		public override string ToString()

@@ -47,11 +47,6 @@ namespace java.lang
 			return props;
 		}
 
-		public static void setProperties(java.util.Properties p)
-		{
-			props = p ?? initProperties();
-		}
-
 		public static string getProperty(string key)
 		{
 			checkKey(key);
@@ -62,12 +57,6 @@ namespace java.lang
 		{
 			checkKey(key);
 			return props.getProperty(key, def);
-		}
-
-		public static string setProperty(string key, string value)
-		{
-			checkKey(key);
-			return (string)props.put(key, value);
 		}
 
 		private static void checkKey(string key)
@@ -117,16 +106,6 @@ namespace java.lang
 		public static void exit(int status)
 		{
 			Environment.Exit(status);
-		}
-
-		public static void gc()
-		{
-			GC.Collect();
-		}
-
-		public static int identityHashCode(object x)
-		{
-			return x == null ? 0 : global::System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(x);
 		}
 	}
 }

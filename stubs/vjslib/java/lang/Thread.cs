@@ -35,18 +35,6 @@ namespace java.lang
 		{
 		}
 
-		public Thread(Runnable target, string name) : this(null, target, name)
-		{
-		}
-
-		public Thread(ThreadGroup group, Runnable target) : this(group, target, null)
-		{
-		}
-
-		public Thread(ThreadGroup group, string name) : this(group, null, name)
-		{
-		}
-
 		/// <summary>A new thread takes its group (unless given), priority and daemon state from the thread that makes it.</summary>
 		public Thread(ThreadGroup group, Runnable target, string name)
 		{
@@ -209,11 +197,6 @@ namespace java.lang
 				thread.Interrupt();
 		}
 
-		public bool isInterrupted()
-		{
-			return interruptedFlag;
-		}
-
 		/// <summary>Whether the current thread was interrupted; clears the flag.</summary>
 		public static bool interrupted()
 		{
@@ -285,24 +268,6 @@ namespace java.lang
 			}
 		}
 
-		public string getName()
-		{
-			return name;
-		}
-
-		public void setName(string name)
-		{
-			this.name = name;
-			try
-			{
-				if (thread.Name == null)
-					thread.Name = name;
-			}
-			catch (global::System.InvalidOperationException)
-			{
-			}
-		}
-
 		public int getPriority()
 		{
 			return priority;
@@ -359,20 +324,10 @@ namespace java.lang
 			return started && !thread.IsAlive ? null : group;
 		}
 
-		public static int activeCount()
-		{
-			return currentThread().getThreadGroup().activeCount();
-		}
-
 		public override string ToString()
 		{
 			ThreadGroup g = getThreadGroup();
 			return "Thread[" + name + "," + priority + "," + (g != null ? g.getName() : "") + "]";
 		}
-	}
-
-	public class ThreadDeath : Error
-	{
-		public ThreadDeath() { }
 	}
 }

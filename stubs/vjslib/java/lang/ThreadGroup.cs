@@ -34,10 +34,6 @@ namespace java.lang
 			maxPriority = Thread.MAX_PRIORITY;
 		}
 
-		public ThreadGroup(string name) : this(Thread.currentThread().getThreadGroup(), name)
-		{
-		}
-
 		public ThreadGroup(ThreadGroup parent, string name)
 		{
 			if (parent == null)
@@ -62,36 +58,6 @@ namespace java.lang
 		public int getMaxPriority()
 		{
 			return maxPriority;
-		}
-
-		public void setMaxPriority(int pri)
-		{
-			if (pri < Thread.MIN_PRIORITY || pri > Thread.MAX_PRIORITY)
-				return;
-			lock (this)
-			{
-				maxPriority = parent != null ? global::System.Math.Min(pri, parent.maxPriority) : pri;
-				foreach (ThreadGroup g in groups)
-					g.setMaxPriority(pri);
-			}
-		}
-
-		public bool isDaemon()
-		{
-			return daemon;
-		}
-
-		public void setDaemon(bool daemon)
-		{
-			this.daemon = daemon;
-		}
-
-		public bool parentOf(ThreadGroup g)
-		{
-			for (; g != null; g = g.parent)
-				if (g == this)
-					return true;
-			return false;
 		}
 
 		internal void add(Thread t)
@@ -130,11 +96,6 @@ namespace java.lang
 			}
 		}
 
-		public int enumerate(Thread[] list)
-		{
-			return enumerate(list, 0, true);
-		}
-
 		/// <summary>Fills list with live threads (of the subgroups too if recurse); the count put in.</summary>
 		public int enumerate(Thread[] list, bool recurse)
 		{
@@ -157,11 +118,6 @@ namespace java.lang
 						n = g.enumerate(list, n, true);
 				return n;
 			}
-		}
-
-		public int enumerate(ThreadGroup[] list)
-		{
-			return enumerate(list, 0, true);
 		}
 
 		public int enumerate(ThreadGroup[] list, bool recurse)

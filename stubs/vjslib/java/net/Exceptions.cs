@@ -13,12 +13,6 @@ namespace java.net
 		public ConnectException(string message) : base(message) { }
 	}
 
-	public class NoRouteToHostException : SocketException
-	{
-		public NoRouteToHostException() { }
-		public NoRouteToHostException(string message) : base(message) { }
-	}
-
 	public class UnknownHostException : java.io.IOException
 	{
 		public UnknownHostException() { }

@@ -65,67 +65,9 @@ namespace java.net
 			}
 		}
 
-		public virtual InetAddress getInetAddress()
-		{
-			return remote;
-		}
-
-		public virtual int getPort()
-		{
-			return port;
-		}
-
 		public virtual int getLocalPort()
 		{
 			return client == null ? -1 : ((global::System.Net.IPEndPoint)client.Client.LocalEndPoint).Port;
-		}
-
-		/// <summary>Milliseconds a read may block; 0 means without limit.</summary>
-		public virtual void setSoTimeout(int timeout)
-		{
-			if (timeout < 0)
-				throw new java.lang.IllegalArgumentException("timeout can't be negative");
-			open().ReadTimeout = timeout == 0 ? global::System.Threading.Timeout.Infinite : timeout;
-		}
-
-		public virtual int getSoTimeout()
-		{
-			int t = open().ReadTimeout;
-			return t == global::System.Threading.Timeout.Infinite ? 0 : t;
-		}
-
-		public virtual void setTcpNoDelay(bool on)
-		{
-			open();
-			client.NoDelay = on;
-		}
-
-		public virtual bool getTcpNoDelay()
-		{
-			open();
-			return client.NoDelay;
-		}
-
-		public virtual void setSoLinger(bool on, int linger)
-		{
-			open();
-			client.LingerState = new LingerOption(on, linger);
-		}
-
-		public virtual void setKeepAlive(bool on)
-		{
-			open();
-			client.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, on);
-		}
-
-		public virtual bool isClosed()
-		{
-			return stream == null;
-		}
-
-		public virtual bool isConnected()
-		{
-			return client != null && client.Connected;
 		}
 
 		/// <summary>Closes the connection and both streams.</summary>

@@ -23,19 +23,9 @@ namespace java.text
 			compareInfo = culture.CompareInfo;
 		}
 
-		public static Collator getInstance()
-		{
-			return new Collator(CultureInfo.CurrentCulture);
-		}
-
 		public static Collator getInstance(java.util.Locale desiredLocale)
 		{
 			return new Collator(desiredLocale.toCulture());
-		}
-
-		public virtual int getStrength()
-		{
-			return strength;
 		}
 
 		public virtual void setStrength(int newStrength)
@@ -43,11 +33,6 @@ namespace java.text
 			if (newStrength < PRIMARY || newStrength > IDENTICAL)
 				throw new java.lang.IllegalArgumentException("Incorrect comparison level.");
 			strength = newStrength;
-		}
-
-		public virtual int getDecomposition()
-		{
-			return decomposition;
 		}
 
 		public virtual void setDecomposition(int decompositionMode)
@@ -74,11 +59,6 @@ namespace java.text
 			if (r == 0 && strength == IDENTICAL)
 				r = string.CompareOrdinal(source, target);
 			return r < 0 ? -1 : (r > 0 ? 1 : 0);
-		}
-
-		public virtual int compare(object o1, object o2)
-		{
-			return compare((string)o1, (string)o2);
 		}
 
 		public virtual bool equals(string source, string target)

@@ -61,26 +61,10 @@ namespace java.text
 			}
 		}
 
-		public static DateFormat getDateInstance()
-		{
-			return getDateInstance(DEFAULT);
-		}
-
 		public static DateFormat getDateInstance(int style)
 		{
 			CultureInfo c = CultureInfo.CurrentCulture;
 			return new DateFormat(datePattern(style, c.DateTimeFormat), c);
-		}
-
-		public static DateFormat getDateInstance(int style, java.util.Locale locale)
-		{
-			CultureInfo c = locale.toCulture();
-			return new DateFormat(datePattern(style, c.DateTimeFormat), c);
-		}
-
-		public static DateFormat getTimeInstance()
-		{
-			return getTimeInstance(DEFAULT);
 		}
 
 		public static DateFormat getTimeInstance(int style)
@@ -100,20 +84,9 @@ namespace java.text
 			return new DateFormat(datePattern(dateStyle, c.DateTimeFormat) + " " + timePattern(timeStyle, c.DateTimeFormat), c);
 		}
 
-		public static DateFormat getDateTimeInstance(int dateStyle, int timeStyle, java.util.Locale locale)
-		{
-			CultureInfo c = locale.toCulture();
-			return new DateFormat(datePattern(dateStyle, c.DateTimeFormat) + " " + timePattern(timeStyle, c.DateTimeFormat), c);
-		}
-
 		public virtual void setTimeZone(java.util.TimeZone zone)
 		{
 			this.zone = zone;
-		}
-
-		public virtual java.util.TimeZone getTimeZone()
-		{
-			return zone;
 		}
 
 		/// <summary>The date as wall-clock time in this format's time zone.</summary>
@@ -134,18 +107,6 @@ namespace java.text
 			minutes = global::System.Math.Abs(minutes);
 			return "GMT" + sign + (minutes / 60).ToString("00", CultureInfo.InvariantCulture) + ":" + (minutes % 60).ToString("00", CultureInfo.InvariantCulture);
 		}
-
-		/// <summary>Reads a date written in this format (or any the culture understands); wrong text is a ParseException.</summary>
-		public virtual java.util.Date parse(string source)
-		{
-			global::System.DateTime parsed;
-			string p = pattern.Replace(" zzz", "");
-			if (!global::System.DateTime.TryParseExact(source, p, culture, DateTimeStyles.AllowWhiteSpaces, out parsed)
-				&& !global::System.DateTime.TryParse(source, culture, DateTimeStyles.AllowWhiteSpaces, out parsed))
-				throw new ParseException("Unparseable date: \"" + source + "\"", 0);
-			long local = (parsed.Ticks - 621355968000000000L) / 10000;
-			return new java.util.Date(local - zone.getOffset(local - zone.getRawOffset()));
-		}
 	}
 
 	public class ParseException : java.lang.Exception
@@ -155,11 +116,6 @@ namespace java.text
 		public ParseException(string s, int errorOffset) : base(s)
 		{
 			this.errorOffset = errorOffset;
-		}
-
-		public virtual int getErrorOffset()
-		{
-			return errorOffset;
 		}
 	}
 }

@@ -14,7 +14,6 @@ namespace java.text
 		public static NumberFormat getInstance() { return new NumberFormat(CultureInfo.CurrentCulture.NumberFormat); }
 
 		public virtual void setParseIntegerOnly(bool value) { integerOnly = value; }
-		public virtual bool isParseIntegerOnly() { return integerOnly; }
 
 		/// <summary>Reads the longest number at the position and moves the position past it; a Long when it has no fraction, else a Double; null (position unchanged, error index set) when none is there.</summary>
 		public virtual java.lang.Number parse(string text, ParsePosition pos)
@@ -44,15 +43,5 @@ namespace java.text
 				return new java.lang.Long((long) value);
 			return new java.lang.Double(value);
 		}
-
-		public virtual java.lang.Number parse(string text)
-		{
-			ParsePosition pos = new ParsePosition(0);
-			java.lang.Number result = parse(text, pos);
-			if (result == null) throw new ParseException("Unparseable number: \"" + text + "\"", pos.getErrorIndex());
-			return result;
-		}
-
-		public virtual string format(double value) { return value.ToString("N", info); }
 	}
 }

@@ -11,7 +11,6 @@ namespace java.text
 
 		public virtual int getIndex() { return index; }
 		public virtual void setIndex(int index) { this.index = index; }
-		public virtual int getErrorIndex() { return errorIndex; }
 		public virtual void setErrorIndex(int index) { errorIndex = index; }
 	}
 }

@@ -12,18 +12,9 @@ namespace java.text
 		{
 		}
 
-		public SimpleDateFormat(string pattern, java.util.Locale locale) : this(pattern, locale.toCulture())
-		{
-		}
-
 		private SimpleDateFormat(string pattern, CultureInfo culture) : base(toNetPattern(pattern), culture)
 		{
 			javaPattern = pattern;
-		}
-
-		public virtual string toPattern()
-		{
-			return javaPattern;
 		}
 
 		/// <summary>

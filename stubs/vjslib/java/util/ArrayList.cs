@@ -15,18 +15,6 @@ namespace java.util
 			items = new List<object>();
 		}
 
-		public ArrayList(int initialCapacity)
-		{
-			if (initialCapacity < 0)
-				throw new java.lang.IllegalArgumentException("Illegal Capacity: " + initialCapacity);
-			items = new List<object>(initialCapacity);
-		}
-
-		public ArrayList(Collection c)
-		{
-			items = new List<object>(c.toArray());
-		}
-
 		private void check(int index)
 		{
 			if (index < 0 || index >= items.Count)
@@ -42,14 +30,6 @@ namespace java.util
 		public virtual int indexOf(object o)
 		{
 			for (int i = 0; i < items.Count; i++)
-				if (o == null ? items[i] == null : o.Equals(items[i]))
-					return i;
-			return -1;
-		}
-
-		public virtual int lastIndexOf(object o)
-		{
-			for (int i = items.Count - 1; i >= 0; i--)
 				if (o == null ? items[i] == null : o.Equals(items[i]))
 					return i;
 			return -1;
@@ -102,29 +82,10 @@ namespace java.util
 			return true;
 		}
 
-		public virtual bool addAll(Collection c)
-		{
-			object[] a = c.toArray();
-			modCount++;
-			items.AddRange(a);
-			return a.Length != 0;
-		}
-
 		public virtual void clear()
 		{
 			modCount++;
 			items.Clear();
-		}
-
-		public virtual void ensureCapacity(int minCapacity)
-		{
-			if (items.Capacity < minCapacity)
-				items.Capacity = minCapacity;
-		}
-
-		public virtual void trimToSize()
-		{
-			items.TrimExcess();
 		}
 
 		public virtual object[] toArray()
@@ -132,28 +93,9 @@ namespace java.util
 			return items.ToArray();
 		}
 
-		/// <summary>Fills a (if big enough, with a null after the last element) or a new array of a's element type.</summary>
-		public virtual object[] toArray(object[] a)
-		{
-			if (a.Length < items.Count)
-				a = (object[])global::System.Array.CreateInstance(a.GetType().GetElementType(), items.Count);
-			items.CopyTo(a);
-			if (a.Length > items.Count)
-				a[items.Count] = null;
-			return a;
-		}
-
 		public virtual Iterator iterator()
 		{
 			return new Itr(this);
-		}
-
-		public virtual object clone()
-		{
-			ArrayList copy = (ArrayList)MemberwiseClone();
-			copy.items = new List<object>(items);
-			copy.modCount = 0;
-			return copy;
 		}
 
 		public override bool Equals(object o)
@@ -211,18 +153,6 @@ namespace java.util
 					throw new NoSuchElementException();
 				lastRet = cursor;
 				return list.items[cursor++];
-			}
-
-			public void remove()
-			{
-				if (lastRet < 0)
-					throw new java.lang.IllegalStateException();
-				if (list.modCount != expectedModCount)
-					throw new ConcurrentModificationException();
-				list.remove(lastRet);
-				cursor = lastRet;
-				lastRet = -1;
-				expectedModCount = list.modCount;
 			}
 		}
 	}

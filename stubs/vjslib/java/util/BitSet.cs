@@ -56,11 +56,6 @@ namespace java.util
 				bits[bitIndex >> 6] &= ~(1L << (bitIndex & 63));
 		}
 
-		public virtual void clear()
-		{
-			global::System.Array.Clear(bits, 0, bits.Length);
-		}
-
 		public virtual bool get(int bitIndex)
 		{
 			check(bitIndex);
@@ -88,12 +83,6 @@ namespace java.util
 				bits[i] ^= set.bits[i];
 		}
 
-		public virtual void andNot(BitSet set)
-		{
-			for (int i = 0; i < bits.Length && i < set.bits.Length; i++)
-				bits[i] &= ~set.bits[i];
-		}
-
 		/// <summary>The number of bits of space in use.</summary>
 		public virtual int size()
 		{
@@ -117,26 +106,6 @@ namespace java.util
 				if (w != 0)
 					return false;
 			return true;
-		}
-
-		public virtual int cardinality()
-		{
-			int n = 0;
-			foreach (long w in bits)
-				for (ulong v = (ulong)w; v != 0; v &= v - 1)
-					n++;
-			return n;
-		}
-
-		/// <summary>The first set bit at or after fromIndex, or -1.</summary>
-		public virtual int nextSetBit(int fromIndex)
-		{
-			check(fromIndex);
-			int n = bits.Length << 6;
-			for (int i = fromIndex; i < n; i++)
-				if ((bits[i >> 6] & (1L << (i & 63))) != 0)
-					return i;
-			return -1;
 		}
 
 		public virtual object clone()

@@ -9,7 +9,6 @@ namespace java.util
 		public const int WEEK_OF_YEAR = 3;
 		public const int WEEK_OF_MONTH = 4;
 		public const int DATE = 5;
-		public const int DAY_OF_MONTH = 5;
 		public const int DAY_OF_YEAR = 6;
 		public const int DAY_OF_WEEK = 7;
 		public const int DAY_OF_WEEK_IN_MONTH = 8;
@@ -22,11 +21,6 @@ namespace java.util
 		public const int ZONE_OFFSET = 15;
 		public const int DST_OFFSET = 16;
 		public const int FIELD_COUNT = 17;
-
-		public const int SUNDAY = 1, MONDAY = 2, TUESDAY = 3, WEDNESDAY = 4, THURSDAY = 5, FRIDAY = 6, SATURDAY = 7;
-		public const int JANUARY = 0, FEBRUARY = 1, MARCH = 2, APRIL = 3, MAY = 4, JUNE = 5, JULY = 6,
-			AUGUST = 7, SEPTEMBER = 8, OCTOBER = 9, NOVEMBER = 10, DECEMBER = 11;
-		public const int AM = 0, PM = 1;
 
 		protected int[] fields = new int[FIELD_COUNT];
 		protected long time;
@@ -48,11 +42,6 @@ namespace java.util
 			return new GregorianCalendar();
 		}
 
-		public static Calendar getInstance(TimeZone zone)
-		{
-			return new GregorianCalendar(zone);
-		}
-
 		protected abstract void computeFields();
 
 		protected abstract void computeTime();
@@ -60,15 +49,6 @@ namespace java.util
 		public virtual TimeZone getTimeZone()
 		{
 			return zone;
-		}
-
-		public virtual void setTimeZone(TimeZone value)
-		{
-			if (!isTimeSet)
-				computeTime();
-			zone = value;
-			isTimeSet = true;
-			areFieldsSet = false;
 		}
 
 		public virtual long getTimeInMillis()
@@ -167,16 +147,6 @@ namespace java.util
 
 		public abstract void add(int field, int amount);
 
-		public virtual bool before(object when)
-		{
-			return when is Calendar && getTimeInMillis() < ((Calendar)when).getTimeInMillis();
-		}
-
-		public virtual bool after(object when)
-		{
-			return when is Calendar && getTimeInMillis() > ((Calendar)when).getTimeInMillis();
-		}
-
 		public override bool Equals(object obj)
 		{
 			Calendar other = obj as Calendar;
@@ -187,13 +157,6 @@ namespace java.util
 		{
 			long t = getTimeInMillis();
 			return unchecked((int)t ^ (int)(t >> 32));
-		}
-
-		public virtual object clone()
-		{
-			Calendar c = (Calendar)MemberwiseClone();
-			c.fields = (int[])fields.Clone();
-			return c;
 		}
 	}
 }

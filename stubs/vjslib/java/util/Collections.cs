@@ -6,8 +6,6 @@ namespace java.util
 		bool hasNext();
 
 		object next();
-
-		void remove();
 	}
 
 	public interface Collection
@@ -22,15 +20,7 @@ namespace java.util
 
 		object[] toArray();
 
-		object[] toArray(object[] a);
-
 		bool add(object o);
-
-		bool remove(object o);
-
-		bool addAll(Collection c);
-
-		void clear();
 	}
 
 	public interface List : Collection
@@ -40,10 +30,6 @@ namespace java.util
 		object set(int index, object element);
 
 		void add(int index, object element);
-
-		object remove(int index);
-
-		int indexOf(object o);
 	}
 
 	public interface Set : Collection
@@ -58,23 +44,9 @@ namespace java.util
 
 		bool containsKey(object key);
 
-		bool containsValue(object value);
-
 		object get(object key);
 
-		object put(object key, object value);
-
-		object remove(object key);
-
-		void putAll(Map t);
-
-		void clear();
-
-		Set keySet();
-
 		Collection values();
-
-		Set entrySet();
 	}
 
 	/// <summary>One key and value of a Map, as entrySet hands them out.</summary>
@@ -83,7 +55,5 @@ namespace java.util
 		object getKey();
 
 		object getValue();
-
-		object setValue(object value);
 	}
 }

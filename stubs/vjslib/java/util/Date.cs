@@ -21,10 +21,6 @@ namespace java.util
 		{
 		}
 
-		public Date(int year, int month, int date, int hrs, int min) : this(year, month, date, hrs, min, 0)
-		{
-		}
-
 		public Date(int year, int month, int date, int hrs, int min, int sec)
 		{
 			GregorianCalendar c = new GregorianCalendar();
@@ -49,11 +45,6 @@ namespace java.util
 			return time;
 		}
 
-		public virtual void setTime(long time)
-		{
-			this.time = time;
-		}
-
 		private int field(int f)
 		{
 			GregorianCalendar c = new GregorianCalendar();
@@ -61,34 +52,9 @@ namespace java.util
 			return c.get(f);
 		}
 
-		private void setField(int f, int value)
-		{
-			GregorianCalendar c = new GregorianCalendar();
-			c.setTimeInMillis(time);
-			c.set(f, value);
-			time = c.getTimeInMillis();
-		}
-
 		public virtual int getYear() { return field(Calendar.YEAR) - 1900; }
 		public virtual int getMonth() { return field(Calendar.MONTH); }
 		public virtual int getDate() { return field(Calendar.DATE); }
-		public virtual int getDay() { return field(Calendar.DAY_OF_WEEK) - 1; }
-		public virtual int getHours() { return field(Calendar.HOUR_OF_DAY); }
-		public virtual int getMinutes() { return field(Calendar.MINUTE); }
-		public virtual int getSeconds() { return field(Calendar.SECOND); }
-
-		public virtual void setYear(int year) { setField(Calendar.YEAR, year + 1900); }
-		public virtual void setMonth(int month) { setField(Calendar.MONTH, month); }
-		public virtual void setDate(int date) { setField(Calendar.DATE, date); }
-		public virtual void setHours(int hours) { setField(Calendar.HOUR_OF_DAY, hours); }
-		public virtual void setMinutes(int minutes) { setField(Calendar.MINUTE, minutes); }
-		public virtual void setSeconds(int seconds) { setField(Calendar.SECOND, seconds); }
-
-		/// <summary>Minutes to add to local time to get UTC, as Java's getTimezoneOffset.</summary>
-		public virtual int getTimezoneOffset()
-		{
-			return -TimeZone.getDefault().getOffset(time) / 60000;
-		}
 
 		public virtual bool before(Date when)
 		{
@@ -120,11 +86,6 @@ namespace java.util
 			return unchecked((int)time ^ (int)(time >> 32));
 		}
 
-		public virtual object clone()
-		{
-			return MemberwiseClone();
-		}
-
 		/// <summary>"Sat Dec 13 17:01:06 UTC 2026" in the default time zone, as Java writes it.</summary>
 		public override string ToString()
 		{
@@ -138,11 +99,6 @@ namespace java.util
 				zoneName = minutes == 0 ? "GMT" : "GMT" + (minutes < 0 ? "-" : "+") + (global::System.Math.Abs(minutes) / 60).ToString("00") + ":" + (global::System.Math.Abs(minutes) % 60).ToString("00");
 			}
 			return local.ToString("ddd MMM dd HH:mm:ss", global::System.Globalization.CultureInfo.InvariantCulture) + " " + zoneName + " " + local.ToString("yyyy", global::System.Globalization.CultureInfo.InvariantCulture);
-		}
-
-		public virtual string toGMTString()
-		{
-			return toDateTimeUtc(time).ToString("d MMM yyyy HH:mm:ss", global::System.Globalization.CultureInfo.InvariantCulture) + " GMT";
 		}
 	}
 }

@@ -17,25 +17,6 @@ namespace java.util
 			setTimeInMillis(java.lang.System.currentTimeMillis());
 		}
 
-		public GregorianCalendar(Locale aLocale) : base(TimeZone.getDefault(), aLocale)
-		{
-			setTimeInMillis(java.lang.System.currentTimeMillis());
-		}
-
-		public GregorianCalendar(int year, int month, int date) : this(year, month, date, 0, 0, 0)
-		{
-		}
-
-		public GregorianCalendar(int year, int month, int date, int hour, int minute) : this(year, month, date, hour, minute, 0)
-		{
-		}
-
-		public GregorianCalendar(int year, int month, int date, int hour, int minute, int second) : base(TimeZone.getDefault(), Locale.getDefault())
-		{
-			clear();
-			set(year, month, date, hour, minute, second);
-		}
-
 		private static long floorDiv(long a, long b)
 		{
 			long q = a / b;
@@ -69,11 +50,6 @@ namespace java.util
 			day = (int)(doy - (153 * mp + 2) / 5 + 1);
 			month = (int)(mp < 10 ? mp + 3 : mp - 9);
 			year = yoe + era * 400 + (month <= 2 ? 1 : 0);
-		}
-
-		public virtual bool isLeapYear(int year)
-		{
-			return (year & 3) == 0 && (year % 100 != 0 || year % 400 == 0);
 		}
 
 		/// <summary>Milliseconds of the wall-clock fields read as UTC; month 0-based, every field may overflow.</summary>

@@ -24,15 +24,6 @@ namespace java.util
 			map = new Dictionary<object, object>(initialCapacity);
 		}
 
-		public HashMap(int initialCapacity, float loadFactor) : this(initialCapacity)
-		{
-		}
-
-		public HashMap(Map m) : this()
-		{
-			putAll(m);
-		}
-
 		private static object wrap(object key)
 		{
 			return key ?? nullKey;
@@ -75,25 +66,6 @@ namespace java.util
 			return old;
 		}
 
-		public virtual object remove(object key)
-		{
-			object old;
-			if (!map.TryGetValue(wrap(key), out old))
-				return null;
-			map.Remove(wrap(key));
-			modCount++;
-			return old;
-		}
-
-		public virtual void putAll(Map t)
-		{
-			for (Iterator i = t.entrySet().iterator(); i.hasNext();)
-			{
-				MapEntry e = (MapEntry)i.next();
-				put(e.getKey(), e.getValue());
-			}
-		}
-
 		public virtual void clear()
 		{
 			modCount++;
@@ -109,19 +81,6 @@ namespace java.util
 		public virtual Collection values()
 		{
 			return new View(this, 1);
-		}
-
-		public virtual Set entrySet()
-		{
-			return new View(this, 2);
-		}
-
-		public virtual object clone()
-		{
-			HashMap copy = (HashMap)MemberwiseClone();
-			copy.map = new Dictionary<object, object>(map);
-			copy.modCount = 0;
-			return copy;
 		}
 
 		public override bool Equals(object o)
@@ -187,14 +146,6 @@ namespace java.util
 			public object getKey() { return key; }
 
 			public object getValue() { return value; }
-
-			public object setValue(object v)
-			{
-				object old = value;
-				value = v;
-				owner.map[wrap(key)] = v;
-				return old;
-			}
 
 			public override bool Equals(object o)
 			{
@@ -262,69 +213,9 @@ namespace java.util
 				return snapshot();
 			}
 
-			public object[] toArray(object[] a)
-			{
-				object[] s = snapshot();
-				if (a.Length < s.Length)
-					a = (object[])global::System.Array.CreateInstance(a.GetType().GetElementType(), s.Length);
-				global::System.Array.Copy(s, a, s.Length);
-				if (a.Length > s.Length)
-					a[s.Length] = null;
-				return a;
-			}
-
 			public bool add(object o)
 			{
 				throw new java.lang.UnsupportedOperationException();
-			}
-
-			public bool addAll(Collection c)
-			{
-				throw new java.lang.UnsupportedOperationException();
-			}
-
-			public bool remove(object o)
-			{
-				if (kind == 0)
-				{
-					if (!owner.containsKey(o))
-						return false;
-					owner.remove(o);
-					return true;
-				}
-				foreach (object item in snapshot())
-				{
-					if (global::System.Object.Equals(item, o))
-					{
-						removeItem(item);
-						return true;
-					}
-				}
-				return false;
-			}
-
-			internal void removeItem(object item)
-			{
-				if (kind == 0)
-					owner.remove(item);
-				else if (kind == 2)
-					owner.remove(((MapEntry)item).getKey());
-				else
-				{
-					foreach (KeyValuePair<object, object> e in owner.map)
-					{
-						if (global::System.Object.Equals(e.Value, item))
-						{
-							owner.remove(unwrap(e.Key));
-							return;
-						}
-					}
-				}
-			}
-
-			public void clear()
-			{
-				owner.clear();
 			}
 
 			public override string ToString()
@@ -360,14 +251,6 @@ namespace java.util
 				lastRet = cursor;
 				return items[cursor++];
 			}
-
-			public void remove()
-			{
-				if (lastRet < 0)
-					throw new java.lang.IllegalStateException();
-				view.removeItem(items[lastRet]);
-				lastRet = -1;
-			}
 		}
 	}
 
@@ -380,16 +263,6 @@ namespace java.util
 			map = new HashMap();
 		}
 
-		public HashSet(int initialCapacity)
-		{
-			map = new HashMap(initialCapacity);
-		}
-
-		public HashSet(Collection c) : this()
-		{
-			addAll(c);
-		}
-
 		public virtual int size() { return map.size(); }
 
 		public virtual bool isEmpty() { return map.isEmpty(); }
@@ -400,8 +273,6 @@ namespace java.util
 
 		public virtual object[] toArray() { return map.keySet().toArray(); }
 
-		public virtual object[] toArray(object[] a) { return map.keySet().toArray(a); }
-
 		/// <summary>Adds o; false if it was already there.</summary>
 		public virtual bool add(object o)
 		{
@@ -409,34 +280,6 @@ namespace java.util
 				return false;
 			map.put(o, global::System.Boolean.TrueString);
 			return true;
-		}
-
-		public virtual bool remove(object o)
-		{
-			if (!map.containsKey(o))
-				return false;
-			map.remove(o);
-			return true;
-		}
-
-		public virtual bool addAll(Collection c)
-		{
-			bool changed = false;
-			foreach (object o in c.toArray())
-				changed |= add(o);
-			return changed;
-		}
-
-		public virtual void clear()
-		{
-			map.clear();
-		}
-
-		public virtual object clone()
-		{
-			HashSet copy = (HashSet)MemberwiseClone();
-			copy.map = (HashMap)map.clone();
-			return copy;
 		}
 
 		public override bool Equals(object o)

@@ -72,11 +72,6 @@ namespace java.util
 			}
 		}
 
-		public virtual bool containsValue(object value)
-		{
-			return contains(value);
-		}
-
 		public virtual bool containsKey(object key)
 		{
 			if (key == null)
@@ -94,10 +89,6 @@ namespace java.util
 				object value;
 				return map.TryGetValue(key, out value) ? value : null;
 			}
-		}
-
-		protected virtual void rehash()
-		{
 		}
 
 		/// <summary>Maps key to value; the value key had before, or null.</summary>
@@ -127,12 +118,6 @@ namespace java.util
 				map.Remove(key);
 				return old;
 			}
-		}
-
-		public virtual void putAll(Hashtable t)
-		{
-			foreach (KeyValuePair<object, object> e in t.entries())
-				put(e.Key, e.Value);
 		}
 
 		public virtual void clear()

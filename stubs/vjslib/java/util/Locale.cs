@@ -5,12 +5,7 @@ namespace java.util
 {
 	public sealed class Locale : java.lang.Cloneable
 	{
-		public static readonly Locale ENGLISH = new Locale("en", "");
-		public static readonly Locale GERMAN = new Locale("de", "");
-		public static readonly Locale FRENCH = new Locale("fr", "");
-		public static readonly Locale JAPANESE = new Locale("ja", "");
 		public static readonly Locale US = new Locale("en", "US");
-		public static readonly Locale UK = new Locale("en", "GB");
 
 		private static Locale defaultLocale;
 
@@ -32,10 +27,6 @@ namespace java.util
 		{
 		}
 
-		public Locale(string language) : this(language, "", "")
-		{
-		}
-
 		/// <summary>The locale set with setDefault, else the one of the thread's current culture.</summary>
 		public static Locale getDefault()
 		{
@@ -53,13 +44,6 @@ namespace java.util
 				if (parts[i].Length == 2)
 					ctry = parts[i];
 			return new Locale(lang, ctry);
-		}
-
-		public static void setDefault(Locale newLocale)
-		{
-			if (newLocale == null)
-				throw new java.lang.NullPointerException("Can't set default locale to NULL");
-			defaultLocale = newLocale;
 		}
 
 		public string getLanguage()
@@ -95,21 +79,6 @@ namespace java.util
 					return CultureInfo.InvariantCulture;
 				}
 			}
-		}
-
-		public string getDisplayName()
-		{
-			return toCulture().DisplayName;
-		}
-
-		public string getDisplayLanguage()
-		{
-			return toCulture().DisplayName;
-		}
-
-		public object clone()
-		{
-			return this;
 		}
 
 		/// <summary>"en_US", "en", "_US", "en_US_WIN" as Java writes them.</summary>

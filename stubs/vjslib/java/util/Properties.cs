@@ -11,11 +11,6 @@ namespace java.util
 		{
 		}
 
-		public Properties(Properties defaults)
-		{
-			this.defaults = defaults;
-		}
-
 		/// <summary>The string value of key here or in the defaults, or null.</summary>
 		public virtual string getProperty(string key)
 		{

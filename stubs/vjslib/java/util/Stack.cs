@@ -38,16 +38,6 @@ namespace java.util
 		{
 			return size() == 0;
 		}
-
-		/// <summary>The 1-based distance of o from the top, or -1.</summary>
-		public virtual int search(object o)
-		{
-			lock (this)
-			{
-				int i = lastIndexOf(o);
-				return i >= 0 ? size() - i : -1;
-			}
-		}
 	}
 
 	public class EmptyStackException : java.lang.RuntimeException

@@ -3,9 +3,6 @@ namespace java.util
 {
 	public class TimeZone : java.lang.Cloneable
 	{
-		public const int SHORT = 0;
-		public const int LONG = 1;
-
 		private static TimeZone defaultZone;
 
 		private readonly global::System.TimeZoneInfo zone;
@@ -22,11 +19,6 @@ namespace java.util
 		{
 			TimeZone z = defaultZone;
 			return z ?? new TimeZone(global::System.TimeZoneInfo.Local, global::System.TimeZoneInfo.Local.Id);
-		}
-
-		public static void setDefault(TimeZone zone)
-		{
-			defaultZone = zone;
 		}
 
 		/// <summary>The zone of that id ("GMT", "UTC", "GMT+hh:mm" or a system zone id); an unknown id gives GMT.</summary>
@@ -60,11 +52,6 @@ namespace java.util
 			return id;
 		}
 
-		public virtual void setID(string ID)
-		{
-			id = ID;
-		}
-
 		/// <summary>The offset from UTC in milliseconds, daylight saving not included.</summary>
 		public virtual int getRawOffset()
 		{
@@ -80,21 +67,6 @@ namespace java.util
 		public virtual bool useDaylightTime()
 		{
 			return zone.SupportsDaylightSavingTime;
-		}
-
-		public virtual bool inDaylightTime(Date date)
-		{
-			return zone.IsDaylightSavingTime(Date.toDateTimeUtc(date.getTime()));
-		}
-
-		public virtual string getDisplayName()
-		{
-			return zone.StandardName;
-		}
-
-		public virtual object clone()
-		{
-			return MemberwiseClone();
 		}
 
 		public override string ToString()

@@ -54,24 +54,6 @@ namespace java.util
 			}
 		}
 
-		public virtual void trimToSize()
-		{
-			lock (this)
-			{
-				if (elementCount < elementData.Length)
-				{
-					object[] data = new object[elementCount];
-					global::System.Array.Copy(elementData, data, elementCount);
-					elementData = data;
-				}
-			}
-		}
-
-		public virtual void ensureCapacity(int minCapacity)
-		{
-			lock (this) grow(minCapacity);
-		}
-
 		/// <summary>Grows with nulls or cuts off the tail.</summary>
 		public virtual void setSize(int newSize)
 		{
@@ -85,11 +67,6 @@ namespace java.util
 					global::System.Array.Clear(elementData, newSize, elementCount - newSize);
 				elementCount = newSize;
 			}
-		}
-
-		public virtual int capacity()
-		{
-			lock (this) return elementData.Length;
 		}
 
 		public virtual int size()
@@ -135,24 +112,6 @@ namespace java.util
 			}
 		}
 
-		public virtual int lastIndexOf(object elem)
-		{
-			lock (this) return lastIndexOf(elem, elementCount - 1);
-		}
-
-		public virtual int lastIndexOf(object elem, int index)
-		{
-			lock (this)
-			{
-				if (index >= elementCount)
-					throw new java.lang.IndexOutOfBoundsException(index + " >= " + elementCount);
-				for (int i = index; i >= 0; i--)
-					if (elem == null ? elementData[i] == null : elem.Equals(elementData[i]))
-						return i;
-				return -1;
-			}
-		}
-
 		public virtual object elementAt(int index)
 		{
 			lock (this)
@@ -170,16 +129,6 @@ namespace java.util
 				if (elementCount == 0)
 					throw new NoSuchElementException();
 				return elementData[0];
-			}
-		}
-
-		public virtual object lastElement()
-		{
-			lock (this)
-			{
-				if (elementCount == 0)
-					throw new NoSuchElementException();
-				return elementData[elementCount - 1];
 			}
 		}
 
@@ -279,38 +228,6 @@ namespace java.util
 			insertElementAt(element, index);
 		}
 
-		public virtual object remove(int index)
-		{
-			lock (this)
-			{
-				object old = elementAt(index);
-				removeElementAt(index);
-				return old;
-			}
-		}
-
-		public virtual bool remove(object o)
-		{
-			return removeElement(o);
-		}
-
-		public virtual void clear()
-		{
-			removeAllElements();
-		}
-
-		public virtual bool addAll(Collection c)
-		{
-			object[] items = c.toArray();
-			lock (this)
-			{
-				grow(elementCount + items.Length);
-				global::System.Array.Copy(items, 0, elementData, elementCount, items.Length);
-				elementCount += items.Length;
-			}
-			return items.Length != 0;
-		}
-
 		/// <summary>A walk over the elements as they are when it is made; its remove takes the element out of the vector.</summary>
 		public virtual Iterator iterator()
 		{
@@ -341,24 +258,6 @@ namespace java.util
 					throw new NoSuchElementException();
 				lastRet = cursor;
 				return items[cursor++];
-			}
-
-			public void remove()
-			{
-				if (lastRet < 0)
-					throw new java.lang.IllegalStateException();
-				lock (owner)
-				{
-					for (int i = 0; i < owner.elementCount; i++)
-					{
-						if (ReferenceEquals(owner.elementData[i], items[lastRet]))
-						{
-							owner.removeElementAt(i);
-							break;
-						}
-					}
-				}
-				lastRet = -1;
 			}
 		}
 

@@ -3,10 +3,5 @@ namespace javax.crypto
 {
 	public interface SecretKey
 	{
-		string getAlgorithm();
-
-		string getFormat();
-
-		sbyte[] getEncoded();
 	}
 }

@@ -10,10 +10,5 @@ namespace com.ms.win32
 		{
 			return global::System.Environment.TickCount;
 		}
-
-		public static int GetCurrentProcessId()
-		{
-			return global::System.Diagnostics.Process.GetCurrentProcess().Id;
-		}
 	}
 }

@@ -10,25 +10,6 @@ namespace java.lang.reflect
 			this.ctor = ctor;
 		}
 
-		public string getName()
-		{
-			return ctor.DeclaringType.FullName;
-		}
-
-		public Class getDeclaringClass()
-		{
-			return Class.FromType(ctor.DeclaringType);
-		}
-
-		public Class[] getParameterTypes()
-		{
-			global::System.Reflection.ParameterInfo[] ps = ctor.GetParameters();
-			Class[] result = new Class[ps.Length];
-			for (int i = 0; i < ps.Length; i++)
-				result[i] = Class.FromType(ps[i].ParameterType);
-			return result;
-		}
-
 		/// <summary>Makes an instance; an exception the constructor throws comes back wrapped in InvocationTargetException.</summary>
 		public object newInstance(object[] initargs)
 		{

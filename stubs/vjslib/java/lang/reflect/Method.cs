@@ -10,30 +10,6 @@ namespace java.lang.reflect
 			this.method = method;
 		}
 
-		public string getName()
-		{
-			return method.Name;
-		}
-
-		public Class getDeclaringClass()
-		{
-			return Class.FromType(method.DeclaringType);
-		}
-
-		public Class getReturnType()
-		{
-			return Class.FromType(method.ReturnType);
-		}
-
-		public Class[] getParameterTypes()
-		{
-			global::System.Reflection.ParameterInfo[] ps = method.GetParameters();
-			Class[] result = new Class[ps.Length];
-			for (int i = 0; i < ps.Length; i++)
-				result[i] = Class.FromType(ps[i].ParameterType);
-			return result;
-		}
-
 		/// <summary>Calls the method; an exception it throws comes back wrapped in InvocationTargetException.</summary>
 		public object invoke(object obj, object[] args)
 		{
@@ -63,11 +39,6 @@ namespace java.lang.reflect
 		public InvocationTargetException(global::System.Exception target) : base(null)
 		{
 			this.target = target;
-		}
-
-		public global::System.Exception getTargetException()
-		{
-			return target;
 		}
 	}
 }

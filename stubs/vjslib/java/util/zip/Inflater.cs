@@ -88,11 +88,6 @@ namespace java.util.zip
 			}
 		}
 
-		public virtual void setInput(sbyte[] b)
-		{
-			setInput(b, 0, b.Length);
-		}
-
 		/// <summary>The next input; the array is read by later inflate calls, as Java's is.</summary>
 		public virtual void setInput(sbyte[] b, int off, int len)
 		{
@@ -106,11 +101,6 @@ namespace java.util.zip
 				userOff = off;
 				userLen = len;
 			}
-		}
-
-		public virtual void setDictionary(sbyte[] b)
-		{
-			throw new java.lang.IllegalArgumentException("preset dictionaries are not supported");
 		}
 
 		/// <summary>True when no decoded byte waits and the input given so far cannot be decoded any further.</summary>
@@ -162,41 +152,15 @@ namespace java.util.zip
 			}
 		}
 
-		public virtual bool needsDictionary()
-		{
-			return false;
-		}
-
 		/// <summary>True once the end of the compressed data is reached and all output handed out.</summary>
 		public virtual bool finished()
 		{
 			lock (this) return state == State.Done && outHead == outTail;
 		}
 
-		/// <summary>The input bytes not yet used (after the end of the data: those that follow it).</summary>
-		public virtual int getRemaining()
-		{
-			lock (this) return userLen + (state == State.Done ? inEnd - inPos + bitCount / 8 : 0);
-		}
-
 		public virtual int getTotalIn()
 		{
 			lock (this) return (int)(totalIn - (state == State.Done ? inEnd - inPos + bitCount / 8 : 0));
-		}
-
-		public virtual int getTotalOut()
-		{
-			lock (this) return (int)totalOut;
-		}
-
-		public virtual int getAdler()
-		{
-			lock (this) return unchecked((int)adler);
-		}
-
-		public virtual int inflate(sbyte[] b)
-		{
-			return inflate(b, 0, b.Length);
 		}
 
 		/// <summary>Decompresses into b; the count written, 0 if more input (or nothing) is needed.</summary>

@@ -16,16 +16,8 @@ namespace com.ms.vjsharp.cor
 		/// <summary>A member that Java gave package or protected access.</summary>
 		public const int PACKAGEORPROTECTED = 0x4;
 		public const int STATIC = 0x8;
-		public const int FINAL = 0x10;
-		public const int SYNCHRONIZED = 0x20;
 		/// <summary>A class declared inside another.</summary>
 		public const int INNERCLASS = 0x20;
-		public const int VOLATILE = 0x40;
-		public const int TRANSIENT = 0x80;
-		public const int NATIVE = 0x100;
-		public const int INTERFACE = 0x200;
-		public const int ABSTRACT = 0x400;
-		public const int STRICT = 0x800;
 		/// <summary>A member the compiler made up (field initialisers, outer-instance access).</summary>
 		public const int SYNTHETIC = 0x8000;
 		/// <summary>A member whose .NET name differs from its Java name.</summary>

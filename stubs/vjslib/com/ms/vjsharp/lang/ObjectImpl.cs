@@ -57,16 +57,6 @@ namespace com.ms.vjsharp.lang
 			return obj.ToString();
 		}
 
-		public static bool equals(object obj, object other)
-		{
-			return obj.Equals(other);
-		}
-
-		public static int hashCode(object obj)
-		{
-			return obj.GetHashCode();
-		}
-
 		private static void checkOwner(object obj)
 		{
 			if (obj == null)
@@ -112,11 +102,6 @@ namespace com.ms.vjsharp.lang
 				java.lang.Thread.interrupted();
 				throw new java.lang.InterruptedException();
 			}
-		}
-
-		public static void wait(object obj, long timeout, int nanos)
-		{
-			wait(obj, nanos > 0 && timeout < long.MaxValue ? timeout + 1 : timeout);
 		}
 	}
 }

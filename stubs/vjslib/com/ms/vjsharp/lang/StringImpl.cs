@@ -30,13 +30,6 @@ namespace com.ms.vjsharp.lang
 			return new string(value);
 		}
 
-		public static string createString(char[] value, int offset, int count)
-		{
-			if (offset < 0 || count < 0 || offset + count > value.Length)
-				throw outOfRange(offset);
-			return new string(value, offset, count);
-		}
-
 		/// <summary>new String(byte[]): the bytes decoded in the platform's default encoding.</summary>
 		public static string createString(sbyte[] bytes)
 		{
@@ -48,23 +41,6 @@ namespace com.ms.vjsharp.lang
 			if (offset < 0 || length < 0 || offset + length > bytes.Length)
 				throw outOfRange(offset);
 			return java.io.Charsets.getDefault().GetString((byte[])(object)bytes, offset, length);
-		}
-
-		public static string createString(sbyte[] bytes, string charsetName)
-		{
-			return java.io.Charsets.forName(charsetName).GetString((byte[])(object)bytes, 0, bytes.Length);
-		}
-
-		public static string createString(sbyte[] bytes, int offset, int length, string charsetName)
-		{
-			if (offset < 0 || length < 0 || offset + length > bytes.Length)
-				throw outOfRange(offset);
-			return java.io.Charsets.forName(charsetName).GetString((byte[])(object)bytes, offset, length);
-		}
-
-		public static string createString(java.lang.StringBuffer buffer)
-		{
-			return buffer.ToString();
 		}
 
 		public static int length(string s)
@@ -116,28 +92,6 @@ namespace com.ms.vjsharp.lang
 			return s.Length - another.Length;
 		}
 
-		public static int compareTo(string s, object o)
-		{
-			return compareTo(s, (string)o);
-		}
-
-		public static int compareToIgnoreCase(string s, string another)
-		{
-			int n = Math.Min(s.Length, another.Length);
-			for (int i = 0; i < n; i++)
-			{
-				char a = s[i], b = another[i];
-				if (a != b)
-				{
-					a = char.ToLowerInvariant(char.ToUpperInvariant(a));
-					b = char.ToLowerInvariant(char.ToUpperInvariant(b));
-					if (a != b)
-						return a - b;
-				}
-			}
-			return s.Length - another.Length;
-		}
-
 		public static bool regionMatches(string s, int toffset, string other, int ooffset, int len)
 		{
 			return regionMatches(s, false, toffset, other, ooffset, len);
@@ -166,11 +120,6 @@ namespace com.ms.vjsharp.lang
 		public static bool startsWith(string s, string prefix)
 		{
 			return s.StartsWith(prefix, StringComparison.Ordinal);
-		}
-
-		public static bool startsWith(string s, string prefix, int toffset)
-		{
-			return regionMatches(s, false, toffset, prefix, 0, prefix.Length);
 		}
 
 		public static bool endsWith(string s, string suffix)
@@ -251,11 +200,6 @@ namespace com.ms.vjsharp.lang
 			return s.ToUpperInvariant();
 		}
 
-		public static string toUpperCase(string s, java.util.Locale locale)
-		{
-			return s.ToUpper(locale.toCulture());
-		}
-
 		/// <summary>Strips every char up to and including ' ' from both ends, as Java's trim does.</summary>
 		public static string trim(string s)
 		{
@@ -265,11 +209,6 @@ namespace com.ms.vjsharp.lang
 			while (end > start && s[end - 1] <= ' ')
 				end--;
 			return start > 0 || end < s.Length ? s.Substring(start, end - start) : s;
-		}
-
-		public static string replace(string s, char oldChar, char newChar)
-		{
-			return s.Replace(oldChar, newChar);
 		}
 
 		public static string concat(string s, string str)
@@ -304,16 +243,6 @@ namespace com.ms.vjsharp.lang
 			return java.io.Charsets.signed(java.io.Charsets.forName(charsetName).GetBytes(s));
 		}
 
-		public static string intern(string s)
-		{
-			return string.Intern(s);
-		}
-
-		public static string toString(string s)
-		{
-			return s;
-		}
-
 		/// <summary>Java's string hash: s[0]*31^(n-1) + ... + s[n-1], wrapping.</summary>
 		public static int hashCode(string s)
 		{
@@ -326,26 +255,6 @@ namespace com.ms.vjsharp.lang
 			return h;
 		}
 
-		public static string valueOf(object obj)
-		{
-			return obj == null ? "null" : obj.ToString();
-		}
-
-		public static string valueOf(char[] data)
-		{
-			return new string(data);
-		}
-
-		public static string valueOf(char[] data, int offset, int count)
-		{
-			return createString(data, offset, count);
-		}
-
-		public static string valueOf(bool b)
-		{
-			return b ? "true" : "false";
-		}
-
 		public static string valueOf(char c)
 		{
 			return c.ToString();
@@ -354,26 +263,6 @@ namespace com.ms.vjsharp.lang
 		public static string valueOf(int i)
 		{
 			return i.ToString(CultureInfo.InvariantCulture);
-		}
-
-		public static string valueOf(long l)
-		{
-			return l.ToString(CultureInfo.InvariantCulture);
-		}
-
-		public static string valueOf(float f)
-		{
-			return java.lang.Float.toString(f);
-		}
-
-		public static string valueOf(double d)
-		{
-			return java.lang.Double.toString(d);
-		}
-
-		public static string copyValueOf(char[] data)
-		{
-			return new string(data);
 		}
 	}
 }

@@ -29,11 +29,6 @@ namespace com.ms.vjsharp.util
 			return (int)d;
 		}
 
-		public static long floatToLong(float f)
-		{
-			return doubleToLong(f);
-		}
-
 		public static int floatToInt(float f)
 		{
 			return doubleToInt(f);
