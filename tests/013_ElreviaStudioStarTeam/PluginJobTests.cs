@@ -67,7 +67,8 @@ namespace Tests.StudioStarTeam
 
         private static string NewDir()
         {
-            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            // Capitals in the path, as a user's folders have: the sync records are kept by path
+            string dir = Path.Combine(Path.GetTempPath(), "Work" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             return dir;
         }

@@ -999,7 +999,7 @@ namespace Elrevia.StarTeam.IDE.Utils
 				FileBasedStatusManager fbsm = view.getFileStatusManager();
         
 				// Get the item's sync info
-				FileSyncInfo fileSyncInfo = fbsm.getFileSyncInfo( localFile, false );
+				FileSyncInfo fileSyncInfo = fbsm.getFileSyncInfo( localFile, file.getServer().getClientContext().getCaseSensitiveFileNames() );
         
 				// The local MD5 is computed only when the file size matches the recorded digest
 				// size, because a different size already proves the file is modified.
