@@ -30,6 +30,19 @@ namespace Tests.EcoIde
 		}
 
 		[Fact]
+		public void ProjectWizardRunAgainReportsOnlyItsOwnErrors()
+		{
+			IdeHostSetup.Start();
+			string template = Path.Combine(IdeHostSetup.Root, "template", "ECO", "AssemblyInfoTemplate.cs");
+			File.Move(template, template + ".away");
+			var first = IdeHostSetup.Answering(() => Wizard<EcoCSharpProjectWizard>().Execute(), f => f.ProjectLocation = Path.Combine(IdeHostSetup.Root, "Greenhouse"));
+			File.Move(template + ".away", template);
+			Assert.Contains(first, o => o.StartsWith("Error in project wizard: "));
+			var second = IdeHostSetup.Answering(() => Wizard<EcoCSharpProjectWizard>().Execute(), f => f.ProjectLocation = Path.Combine(IdeHostSetup.Root, "Tray"));
+			Assert.Empty(second);
+		}
+
+		[Fact]
 		public void DelphiProjectWizardWritesAVclProjectWithItsEcoSpaceAndModel()
 		{
 			IdeHostSetup.Start();

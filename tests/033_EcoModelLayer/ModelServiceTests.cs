@@ -300,6 +300,23 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void PrototypeWithoutAFileClosesWithItsObjectsUnsaved()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			ModelServiceSetup.ModelOf(project);
+			ModelServiceSetup.ConfirmingDialogs<PrototypeConfigForm>(
+				() => ModelServiceSetup.ClickEcoMenu("mnuEcoQuickPrototype"),
+				config => config.UseXml = false);
+
+			EcoSpaceDebugger debugger = Application.OpenForms.OfType<EcoSpaceDebugger>().Last();
+			EcoSpace space = debugger.EcoSpace;
+			((global::Eco.Services.IObjectFactoryService)space.GetEcoService(typeof(global::Eco.Services.IObjectFactoryService))).CreateNewObject((global::Eco.UmlRt.IClass)space.TypeSystem.GetClassifierByName("Person"));
+			debugger.Close();
+			Assert.True(debugger.IsDisposed);
+		}
+
+		[Fact]
 		public void PrototypeKeepsItsObjectsInTheXmlFile()
 		{
 			string dir;

@@ -149,12 +149,11 @@ namespace Eco.ModelLayer.Design
             // Ensure the the data is saved to the XML file...
 
             EcoSpace space = (sender as EcoSpaceDebugger).EcoSpace;
-            // Only objects still dirty when the window closes are written; with none, no
-            // persistence call is made. Without an XML mapper this write goes to whatever
-            // persistence the space has by default.
+            // Only objects still dirty when the window closes are written, and only when the
+            // space has a persistence mapper (the XML file); otherwise no persistence call is made.
             IObjectList dirtyList = EcoServiceHelper.GetDirtyListService(space).AllDirtyObjects();
 
-            if (dirtyList.Count > 0)
+            if (dirtyList.Count > 0 && ((DefaultEcoSpace)space).Persistent)
                 EcoServiceHelper.GetPersistenceService(space).UpdateDatabaseWithList(dirtyList);
         }
 

@@ -149,6 +149,7 @@ namespace Eco.Ide.Bds
         }
 
         private void InternalExecute() {
+            errors.Length = 0;
             Eco.Design.WebUpdate.UpdateManager.IndicateUsage("WIZ");
             string defaultProjectDirectory = this.GetDefaultProjectDirectory();
             string defaultWebDirectory = string.Empty;
