@@ -252,6 +252,7 @@ namespace Elrevia.Together.EcoSourceModel
 			Hashtable classesByClass = new Hashtable();
 			foreach(EcoClass c in this.classes) 
 			{
+				c.StoreOldAssocEndCount();
 				classesByClass[c.GetSciClass()] = c;
 			}
 

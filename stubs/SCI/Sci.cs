@@ -81,6 +81,21 @@ namespace Elrevia.SCI
 
 		/// <summary>False when the host cannot rename the element to the given name.</summary>
 		public virtual bool CanSetName(string name) { return name != null && name.Length > 0; }
+
+		private string mName;
+
+		/// <summary>Setting another name renames the element in its source, as the host's rename does.</summary>
+		public override string Name
+		{
+			get { return mName; }
+			set
+			{
+				string old = mName;
+				mName = value;
+				if (old != null && old != value && SciProject != null)
+					SciProject.Rename(this, old);
+			}
+		}
 	}
 
 	/// <summary>The offsets of an element in its file.</summary>
@@ -219,6 +234,9 @@ namespace Elrevia.SCI
 		private string mLanguage;
 
 		public void SetLanguage(string language) { mLanguage = language; }
+
+		/// <summary>Renames the element's declaration in the source; the host's source model does it.</summary>
+		protected internal virtual void Rename(SciElement element, string oldName) { }
 
 		/// <summary>The class of the given full name, or null.</summary>
 		public virtual SciClass FindClass(string qualifiedName)

@@ -1,10 +1,16 @@
 // Stand-in for the modelling host program: once its source model is up it makes each plug-in of the product
 // (the classes that implement ITogetherPlugin), calls its OnLoad as the host does, and prints what the loaded
-// modules registered with the host.
+// modules registered with the host. With "model DIR PACKAGE CLASS CLASS ATTRIBUTE" it opens a project in DIR,
+// draws a package, two classes, an attribute and an association through the registered actions, names them as
+// the diagram's in-place editors do, reads the sources again as the host does after a change and prints them.
 using System;
 using System.Collections;
+using System.IO;
 using System.Reflection;
 using Elrevia.SCI;
+using Elrevia.Studio.ToolsAPI;
+using Elrevia.Together.OpenAPI3.IDECore.Project;
+using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
 using Elrevia.Together.OpenAPI3.Extensibility;
@@ -16,8 +22,15 @@ namespace TogetherHost
 {
     internal static class Program
     {
-        private static int Main()
+        private static int Main(string[] args)
         {
+            HostProject project = null;
+            if (args.Length == 6 && args[0] == "model")
+            {
+                Directory.CreateDirectory(args[1]);
+                project = new HostProject(Path.Combine(Path.GetFullPath(args[1]), Path.GetFileName(Path.GetFullPath(args[1])) + ".bdsproj"), AppDomain.CurrentDomain.BaseDirectory);
+                ElreviaIDE.Services = project;
+            }
             SciModelAccess.Model = new SciModel();
             foreach (Type type in Assembly.Load("Parts").GetTypes())
             {
@@ -33,9 +46,41 @@ namespace TogetherHost
                     Console.WriteLine("plug-in " + type.FullName + ": failed: " + (e.InnerException ?? e).Message);
                 }
             }
+            if (project != null)
+                return Model(project, args);
             foreach (BaseModule module in ModuleManagerAccess.Manager.Modules)
                 Print(module);
             return ModuleManagerAccess.Manager.Modules.Count > 0 ? 0 : 1;
+        }
+
+        /// <summary>Runs the action of the loaded modules, as a click on the diagram or its toolbox does.</summary>
+        private static Entity Run(string action, IActionContext context)
+        {
+            foreach (BaseModule module in ModuleManagerAccess.Manager.Modules)
+                foreach (BaseActionExtensionProvider p in Providers(module, "Module.ExtType.Action"))
+                    if (p.FindAction(action) != null && p.FindAction(action).Apply(context))
+                        return (Entity)context.CreatedElement;
+            throw new InvalidOperationException("action " + action + " failed");
+        }
+
+        private static Entity Named(Entity element, string name)
+        {
+            element.setPropertyValue("$name", name);
+            return element;
+        }
+
+        private static int Model(HostProject project, string[] args)
+        {
+            Entity package = Named(Run("$diagram.class.tbx.create_package", new ActionContext(project.Element, null)), args[2]);
+            Entity first = Named(Run("$diagram.class.tbx.create_class", new ActionContext(package, null)), args[3]);
+            Entity second = Named(Run("$diagram.class.tbx.create_class", new ActionContext(package, null)), args[4]);
+            Named(Run("$diagram.class.tbx.create_attribute", new ActionContext(first, null)), args[5]);
+            Run("diagram.class.tbx.create_association_link", new ActionContext(first, second, "Class Diagram"));
+            project.SynchronizeModel();
+            SciModelAccess.Model.OnChanged(project.Sci);
+            foreach (string file in project.Sci.Units.Keys)
+                Console.WriteLine("// " + file + Environment.NewLine + File.ReadAllText(file));
+            return 0;
         }
 
         private static ArrayList Providers(BaseModule module, string type)

@@ -20,7 +20,7 @@ namespace Tests.Db2Eco
     // The host's module services for the tool: the files it creates are kept with their text.
     class CreatedFiles : IOTAModuleServices, IServiceProvider, IIdeService, IModelService
     {
-        public Tests.Together.FakeProject Project = new Tests.Together.FakeProject("/tmp/Shop/Shop.bdsproj", "/tmp/Shop");
+        public Elrevia.Together.OpenAPI3.IDECore.Project.HostProject Project = new Elrevia.Together.OpenAPI3.IDECore.Project.HostProject("/tmp/Shop/Shop.bdsproj", "/tmp/Shop");
         public Dictionary<string, string> Files = new Dictionary<string, string>();
         public object GetService(Type t) { return t == typeof(IOTAModuleServices) ? this : null; }
         public IOTAModule CurrentModule { get { return null; } }

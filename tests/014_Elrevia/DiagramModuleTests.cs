@@ -7,6 +7,7 @@ using Elrevia.Together.EcoDiagram;
 using Elrevia.Together.EcoSourceModel;
 using Elrevia.Together.OpenAPI3.Actions;
 using Elrevia.Together.OpenAPI3.Actions.Utils;
+using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.Together.OpenAPI3.Inspector.Basics;
 using Elrevia.Together.OpenAPI3.Model.Elements;
 using Elrevia.Together.OpenAPI3.ModuleManager.Basics;
@@ -15,10 +16,10 @@ using Xunit;
 namespace Tests.Together
 {
     // The diagram module started as the host starts it (OnLoad once the source model is there), on a
-    // project of the fake host; its actions and inspector properties are those it registered.
+    // project of the host's stand-in; its actions and inspector properties are those it registered.
     public class DiagramModuleTests : System.IDisposable
     {
-        FakeProject host;
+        HostProject host;
         System.IServiceProvider savedHost;
         DiagramModule module;
         Entity project;
@@ -28,14 +29,13 @@ namespace Tests.Together
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "EcoTaggedValues.xml"), "<TagDefinitions><MetaClasses/></TagDefinitions>");
-            host = new FakeProject(Path.Combine(dir, "Shop.bdsproj"), dir);
+            host = new HostProject(Path.Combine(dir, "Shop.bdsproj"), dir);
             savedHost = ElreviaIDE.Services;
             ElreviaIDE.Services = host;
             SciModelAccess.Model = new SciModel();
             module = new DiagramModule();
             module.OnLoad();
-            project = ModelAccess.getInstance().createElement(new UniqueNameDescriptor("Project", host.Sci.Name), null, false);
-            Elrevia.Together.Model3.EcoHelper.EcoHelperImpl.BindSourceObject(project, host.Sci);
+            project = host.Element;
         }
 
         public void Dispose() { ElreviaIDE.Services = savedHost; }

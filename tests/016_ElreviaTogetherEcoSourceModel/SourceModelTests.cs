@@ -1,6 +1,7 @@
 using System.CodeDom.Compiler;
 using System.IO;
 using Elrevia.Studio.ToolsAPI;
+using Elrevia.Together.OpenAPI3.IDECore.Project;
 using Elrevia.Together.EcoSourceModel;
 using Xunit;
 
@@ -14,7 +15,7 @@ namespace Tests.Together
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             File.WriteAllText(Path.Combine(dir, "EcoTaggedValues.xml"), "<TagDefinitions><MetaClasses/></TagDefinitions>");
-            FakeProject host = new FakeProject(Path.Combine(dir, "Shop.bdsproj"), dir);
+            HostProject host = new HostProject(Path.Combine(dir, "Shop.bdsproj"), dir);
             System.IServiceProvider savedHost = ElreviaIDE.Services;
             ElreviaIDE.Services = host;
 
