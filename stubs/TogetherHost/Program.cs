@@ -1,8 +1,9 @@
 // Stand-in for the modelling host program: once its source model is up it makes each plug-in of the product
 // (the classes that implement ITogetherPlugin), calls its OnLoad as the host does, and prints what the loaded
-// modules registered with the host. With "model DIR PACKAGE CLASS CLASS ATTRIBUTE" it opens a project in DIR,
-// draws a package, two classes, an attribute and an association through the registered actions, names them as
-// the diagram's in-place editors do, reads the sources again as the host does after a change and prints them.
+// modules registered with the host. With "model DIR PACKAGE CLASS CLASS" it opens a project in DIR (named after
+// it), draws a package, two classes, an attribute of the first class and an association between the classes
+// through the registered actions, names the package and classes as the diagram's in-place editor does, parses
+// the sources again after each change as the host does, and prints them.
 using System;
 using System.Collections;
 using System.IO;
@@ -25,7 +26,7 @@ namespace TogetherHost
         private static int Main(string[] args)
         {
             HostProject project = null;
-            if (args.Length == 6 && args[0] == "model")
+            if (args.Length == 5 && args[0] == "model")
             {
                 Directory.CreateDirectory(args[1]);
                 project = new HostProject(Path.Combine(Path.GetFullPath(args[1]), Path.GetFileName(Path.GetFullPath(args[1])) + ".bdsproj"), AppDomain.CurrentDomain.BaseDirectory);
@@ -53,31 +54,41 @@ namespace TogetherHost
             return ModuleManagerAccess.Manager.Modules.Count > 0 ? 0 : 1;
         }
 
-        /// <summary>Runs the action of the loaded modules, as a click on the diagram or its toolbox does.</summary>
-        private static Entity Run(string action, IActionContext context)
+        /// <summary>The host parses the project's sources again after a change and reports it.</summary>
+        private static Entity Changed(HostProject project, Entity element)
+        {
+            project.SynchronizeModel();
+            SciModelAccess.Model.OnChanged(project.Sci);
+            return element;
+        }
+
+        /// <summary>Runs an action of the loaded modules, as a click on the diagram or its toolbox does.</summary>
+        private static Entity Run(HostProject project, string action, IActionContext context)
         {
             foreach (BaseModule module in ModuleManagerAccess.Manager.Modules)
                 foreach (BaseActionExtensionProvider p in Providers(module, "Module.ExtType.Action"))
                     if (p.FindAction(action) != null && p.FindAction(action).Apply(context))
-                        return (Entity)context.CreatedElement;
+                        return Changed(project, (Entity)context.CreatedElement);
             throw new InvalidOperationException("action " + action + " failed");
         }
 
-        private static Entity Named(Entity element, string name)
+        /// <summary>Names the element, as its in-place editor on the diagram does.</summary>
+        private static void Name(HostProject project, Entity element, string name)
         {
             element.setPropertyValue("$name", name);
-            return element;
+            Changed(project, element);
         }
 
         private static int Model(HostProject project, string[] args)
         {
-            Entity package = Named(Run("$diagram.class.tbx.create_package", new ActionContext(project.Element, null)), args[2]);
-            Entity first = Named(Run("$diagram.class.tbx.create_class", new ActionContext(package, null)), args[3]);
-            Entity second = Named(Run("$diagram.class.tbx.create_class", new ActionContext(package, null)), args[4]);
-            Named(Run("$diagram.class.tbx.create_attribute", new ActionContext(first, null)), args[5]);
-            Run("diagram.class.tbx.create_association_link", new ActionContext(first, second, "Class Diagram"));
-            project.SynchronizeModel();
-            SciModelAccess.Model.OnChanged(project.Sci);
+            Entity package = Run(project, "$diagram.class.tbx.create_package", new ActionContext(project.Element, null));
+            Name(project, package, args[2]);
+            Entity first = Run(project, "$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Name(project, first, args[3]);
+            Entity second = Run(project, "$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Name(project, second, args[4]);
+            Run(project, "$diagram.class.tbx.create_attribute", new ActionContext(first, null));
+            Run(project, "diagram.class.tbx.create_association_link", new ActionContext(first, second, "Class Diagram"));
             foreach (string file in project.Sci.Units.Keys)
                 Console.WriteLine("// " + file + Environment.NewLine + File.ReadAllText(file));
             return 0;

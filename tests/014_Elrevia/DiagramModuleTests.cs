@@ -98,6 +98,37 @@ namespace Tests.Together
             Assert.Equal(AggregationKind.Composite, a.SupplierEnd.Aggregation);
         }
 
+        [Fact]
+        public void PackageAndClassRenamedInTheDiagramAreRenamedInTheSource()
+        {
+            Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));
+            Entity keeper = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            package.setPropertyValue("$name", "Aviary");
+            keeper.setPropertyValue("$name", "Keeper");
+
+            string source = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.GetDirectoryName(host.Path), "*.cs")));
+            Assert.Contains("public class Aviary", source);
+            Assert.Contains("public class Keeper", source);
+            Assert.Contains("typeof(Keeper)", source);
+        }
+
+        [Fact]
+        public void ProcessingAgainWithoutAChangeKeepsOneEndAndItsAccessors()
+        {
+            Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));
+            Entity keeper = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Entity parrot = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Run("diagram.class.tbx.create_association_link", new ActionContext(keeper, parrot, "Class Diagram"));
+            EcoModel model = EcoModel.GetEcoModelForSciProject(host.Sci);
+            model.ProcessChanges(true, new ArrayList(), new ArrayList());
+            model.ProcessChanges(true, new ArrayList(), new ArrayList());
+
+            Assert.Single(((EcoClass)Eco(keeper)).AssociationEnds);
+            string source = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.GetDirectoryName(host.Path), "*.cs")));
+            string accessor = Eco(parrot).Name + " _" + Eco(parrot).Name;
+            Assert.Equal(source.IndexOf(accessor), source.LastIndexOf(accessor));
+        }
+
         static System.Collections.Generic.List<string> Names(IEnumerable elements)
         {
             var res = new System.Collections.Generic.List<string>();
