@@ -191,6 +191,38 @@ namespace Tests.StarTeamGui
         }
 
         [Fact]
+        public void CheckinLinksTheProcessItemMarksItFixedAndAttachesTheRevisionLabel()
+        {
+            Folder root = NewProject("Fixed", out string dir);
+            ChangeRequest cr = new ChangeRequest(root);
+            cr.setSynopsis("crash on start");
+            cr.update();
+            File file = (File)Array.Find(root.getItems("File"), i => ((File)i).getName() == "a.txt");
+            System.IO.File.WriteAllText(Path.Combine(dir, "a.txt"), "the fix is in\n");
+            ItemCollection items = new ItemCollection();
+            items.add(file);
+
+            CheckinFileComponent component = new CheckinFileComponent(root.getView());
+            component.setItems(items);
+            component.setProcessItem(cr);
+            ((TextBox)component.Controls["txtReason"]).Text = "the fix";
+            ((CheckBox)component.Controls["chkLinkProcess"]).Checked = true;
+            ((CheckBox)component.Controls["chkMarkProcessFixed"]).Checked = true;
+            component.Controls["cmbRevision"].Text = "Build 7";
+            Assert.True(component.isValidInput());
+            Assert.True(FileUtils.checkin(component, file, new StarTeamReasonContext(), null));
+            FileUtils.updateProcessItem(component.getProcessItem(), 1, items, component.getMarkProcessItemFixed(), component.getLinkProcessItem());
+
+            Folder other = StarTeamFinder.openFolder("Administrator:Administrator@127.0.0.1:" + port + "/Fixed/Fixed");
+            Server server = other.getServer();
+            ChangeRequest readBack = (ChangeRequest)Assert.Single(other.getItems("ChangeRequest"));
+            Assert.Equal(server.getPropertyEnums().CR_STATUS_FIXED, readBack.getInt(server.getPropertyNames().CR_STATUS));
+            Assert.Equal(file.getItemID(), Assert.Single(server.findLinks(readBack)).getChildEndpoint().getItemID());
+            com.quavavio.starteam.Label label = Array.Find(other.getView().fetchAllLabels(), l => l.getName() == "Build 7");
+            Assert.Equal(new[] { file.getItemID() }, label.getLabeledItemIDs(new[] { file.getItemID() }));
+        }
+
+        [Fact]
         public void LogOnThroughTheConnectionsModel()
         {
             ServerInfo info = new ServerInfo("bench", 6, "127.0.0.1", "" + port, false, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL);

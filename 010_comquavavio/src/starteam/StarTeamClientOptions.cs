@@ -1395,7 +1395,7 @@ public partial class StarTeamClientOptions
 
     private static string ID_NO = "No";
 
-    private static string DEFAULT_ID;
+    private static string DEFAULT_ID = "-1";
 
     /// <summary>
     /// Shared by the change, task and topic new-item intervals, both in setDefaults and as the

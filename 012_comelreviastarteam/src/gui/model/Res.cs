@@ -61,7 +61,9 @@ namespace com.elrevia.starteam.gui.model
             // Uses Java MessageFormat, so placeholders are written {0}, {1} and so on, and a
             // single quote in the text starts a quoted section. With a key such as
             // REPORT_FILE_NOT_FOUND_EX and args {"a.rpt"}, {0} becomes a.rpt.
-            return MessageFormat.format(getString(key), args);
+            // A key with no string is shown as itself, quoted so that its braces are plain text.
+            System.String pattern = com.elrevia.starteam.gui.util.ResourceKeys.find(getResourceManager(), key);
+            return MessageFormat.format(pattern == null ? "'" + key + "'" : pattern, args);
         }
 
         /// <summary>
