@@ -140,6 +140,20 @@ namespace com.elrevia.starteam.gui {
             m_random = new System.Random();
             InitializeComponent();
             m_handler = new com.elrevia.starteam.gui.ErrorHandlerImpl(this);
+            // The output file and its browse button on top, the fields below, then what is
+            // exported beside the options; the option fields line up after the longest label.
+            System.String label = UIUtils.largestLength(new System.Windows.Forms.Control[] { m_fieldLabel, m_delimLabel, m_encodingLabel });
+            layoutControl(m_selBox, "m_allItems.left=form.left+6,m_allItems.top=form.top+18,m_selectedItems.left=form.left+6,m_selectedItems.top=m_allItems.bottom+2");
+            layoutControl(m_optBox, "m_exportFieldNames.left=form.left+6,m_exportFieldNames.top=form.top+18,m_replaceCarriage.left=form.left+6,m_replaceCarriage.top=m_exportFieldNames.bottom+2,"
+                + "m_carLabel.left=m_replaceCarriage.left+18,m_carLabel.top=m_replaceCarriage.bottom,"
+                + "m_fieldLabel.left=form.left+6,m_fieldLabel.top=m_quoteField.top,m_fieldLabel.bottom=m_quoteField.bottom,m_quoteField.left=" + label + ".right+6,m_quoteField.top=m_carLabel.bottom+6,"
+                + "m_delimLabel.left=form.left+6,m_delimLabel.top=m_delimBox.top,m_delimLabel.bottom=m_delimBox.bottom,m_delimBox.left=m_quoteField.left,m_delimBox.top=m_quoteField.bottom+6,"
+                + "m_encodingLabel.left=form.left+6,m_encodingLabel.top=m_encodingBox.top,m_encodingLabel.bottom=m_encodingBox.bottom,m_encodingBox.left=m_quoteField.left,m_encodingBox.top=m_delimBox.bottom+6");
+            layoutControl(this, "m_outputLabel.left=form.left,m_outputLabel.top=form.top,m_browseBtn.right=form.right,m_browseBtn.top=m_outputLabel.bottom+2,"
+                + "m_outputField.left=form.left,m_outputField.top=m_browseBtn.top,m_outputField.bottom=m_browseBtn.bottom,m_outputField.right=m_browseBtn.left-6,"
+                + "m_propChooser.left=form.left,m_propChooser.top=m_browseBtn.bottom+6,m_propChooser.right=form.right,"
+                + "m_selBox.left=form.left,m_selBox.top=m_propChooser.bottom+6,m_selBox.bottom=form.bottom,"
+                + "m_optBox.left=m_selBox.right+6,m_optBox.top=m_selBox.top,m_optBox.right=form.right,m_optBox.bottom=form.bottom");
         }
         private void InitializeComponent() {
             m_outputField = new System.Windows.Forms.TextBox();

@@ -33,6 +33,11 @@ public abstract class LayoutEngine : Component
   }
 
   private Hashtable m_containers = new Hashtable();
+  /// <summary>
+  /// The engine enabled on each container, for the preferred size of a container that is no
+  /// SizableComponent.
+  /// </summary>
+  private static System.Runtime.CompilerServices.ConditionalWeakTable<Control, LayoutEngine> s_engines = new System.Runtime.CompilerServices.ConditionalWeakTable<Control, LayoutEngine>();
 
   public LayoutEngine()
   {
@@ -72,6 +77,15 @@ public abstract class LayoutEngine : Component
     return props;
   }
 
+  /// <summary>
+  /// The engine enabled on the container, or null.
+  /// </summary>
+  public static LayoutEngine getEngine(Control control)
+  {
+    LayoutEngine engine;
+    return s_engines.TryGetValue(control, out engine) ? engine : null;
+  }
+
   public bool GetEnabled(Control control)
   {
     return m_containers.ContainsKey(control);
@@ -79,7 +93,8 @@ public abstract class LayoutEngine : Component
 
   /// <summary>
   /// Enabling makes this engine lay out the container's children on each Layout event, and lays
-  /// them out at once; disabling stops it.
+  /// them out at once; disabling stops it. A form sized from its measured children is not
+  /// scaled again for its font, and opens within its screen.
   /// </summary>
   public void SetEnabled(Control control, bool enabled)
   {
@@ -89,6 +104,13 @@ public abstract class LayoutEngine : Component
       {
         GetContainerProperties(control);
         control.Layout += new LayoutEventHandler(OnLayout);
+        s_engines.Remove(control);
+        s_engines.Add(control, this);
+        if (control is Form)
+        {
+          ((Form)control).AutoScaleMode = AutoScaleMode.None;
+          ((Form)control).Load += new EventHandler(keepOnScreen);
+        }
       }
       control.PerformLayout();
     }
@@ -96,7 +118,17 @@ public abstract class LayoutEngine : Component
     {
       control.Layout -= new LayoutEventHandler(OnLayout);
       m_containers.Remove(control);
+      s_engines.Remove(control);
     }
+  }
+
+  private static void keepOnScreen(Object sender, EventArgs e)
+  {
+    Form form = (Form)sender;
+    Rectangle area = Screen.FromControl(form).WorkingArea;
+    Size size = new Size(Math.Min(form.Width, area.Width), Math.Min(form.Height, area.Height));
+    form.MinimumSize = size;
+    form.Bounds = new Rectangle(Math.Max(area.X, Math.Min(form.Left, area.Right - size.Width)), Math.Max(area.Y, Math.Min(form.Top, area.Bottom - size.Height)), size.Width, size.Height);
   }
 }
 }

@@ -138,8 +138,9 @@ namespace com.elrevia.starteam.gui
 		}
 
 		/// <summary>
-		/// SizableComponent is checked first so such controls report their own size. Anything that
-		/// is not a Control, null included, gets 10x10; unlisted controls keep their current size.
+		/// SizableComponent is checked first so such controls report their own size, then a container
+		/// with a layout engine gets at least what its rules need. Anything that is not a Control,
+		/// null included, gets 10x10; unlisted controls keep their current size.
 		/// </summary>
 		public static Size getPreferredSize(object component) {
 			if (component is Control) {
@@ -147,6 +148,8 @@ namespace com.elrevia.starteam.gui
 				if (w == null) return new Size(10, 10);
 				if (w is SizableComponent) {
 					return ((SizableComponent) w).getPreferredSize();
+				} else if (LayoutEngine.getEngine(w) != null) {
+					return Max(w.Size, LayoutEngine.getEngine(w).getPreferredSize(w));
 				} else if (w is RadioButton) {
 					Size size = GetButtonPreferredSize(w);
 					// Extra width for the radio glyph.
