@@ -264,6 +264,7 @@ public class FormLayout
         while (iterator.MoveNext())
         {
             control = (Control)iterator.Current;
+            LayoutEngine.keepOwnSize(control);
             control.Bounds = rects[index];
             index++;
         }

@@ -78,6 +78,28 @@ public abstract class LayoutEngine : Component
   }
 
   /// <summary>
+  /// The size each control had before an engine first placed it.
+  /// </summary>
+  private static System.Runtime.CompilerServices.ConditionalWeakTable<Control, Object> s_ownSizes = new System.Runtime.CompilerServices.ConditionalWeakTable<Control, Object>();
+
+  /// <summary>
+  /// A control's own size: the size it had before an engine first placed it, so that a size the
+  /// engine gave it is never read back as what it needs.
+  /// </summary>
+  public static Size getOwnSize(Control control)
+  {
+    Object size;
+    return s_ownSizes.TryGetValue(control, out size) ? (Size)size : control.Size;
+  }
+
+  public static void keepOwnSize(Control control)
+  {
+    Object size;
+    if (!s_ownSizes.TryGetValue(control, out size))
+      s_ownSizes.Add(control, control.Size);
+  }
+
+  /// <summary>
   /// The engine enabled on the container, or null.
   /// </summary>
   public static LayoutEngine getEngine(Control control)
@@ -109,7 +131,7 @@ public abstract class LayoutEngine : Component
         if (control is Form)
         {
           ((Form)control).AutoScaleMode = AutoScaleMode.None;
-          ((Form)control).Load += new EventHandler(keepOnScreen);
+          ((Form)control).Shown += new EventHandler(keepOnScreen);
         }
       }
       control.PerformLayout();

@@ -140,7 +140,8 @@ namespace com.elrevia.starteam.gui
 		/// <summary>
 		/// SizableComponent is checked first so such controls report their own size, then a container
 		/// with a layout engine gets at least what its rules need. Anything that is not a Control,
-		/// null included, gets 10x10; unlisted controls keep their current size.
+		/// null included, gets 10x10; unlisted controls keep their own size (the one they had before a
+		/// layout engine placed them).
 		/// </summary>
 		public static Size getPreferredSize(object component) {
 			if (component is Control) {
@@ -149,7 +150,7 @@ namespace com.elrevia.starteam.gui
 				if (w is SizableComponent) {
 					return ((SizableComponent) w).getPreferredSize();
 				} else if (LayoutEngine.getEngine(w) != null) {
-					return Max(w.Size, LayoutEngine.getEngine(w).getPreferredSize(w));
+					return Max(LayoutEngine.getOwnSize(w), LayoutEngine.getEngine(w).getPreferredSize(w));
 				} else if (w is RadioButton) {
 					Size size = GetButtonPreferredSize(w);
 					// Extra width for the radio glyph.
@@ -169,9 +170,9 @@ namespace com.elrevia.starteam.gui
 				} else if (w is TabControl) {
 					return GetTabContolPreferredSize((TabControl) w);
 				} else if (w is System.Windows.Forms.ComboBox) {
-					return new Size(w.Width, ((System.Windows.Forms.ComboBox) w).PreferredHeight);
+					return new Size(LayoutEngine.getOwnSize(w).Width, ((System.Windows.Forms.ComboBox) w).PreferredHeight);
 				} else {
-					return w.Size;
+					return LayoutEngine.getOwnSize(w);
 				} 
 			}
 			return new Size(10, 10);
