@@ -24,11 +24,12 @@ namespace com.elrevia.starteam.gui
 			m_editor = editor;
 			addCenterControl(editor);
 			createExtendedButtons();
-			// Previous and next at the bottom left; OK, cancel, apply and reset at the bottom right.
+			// OK, cancel, apply and reset at the bottom right, previous and next on the left above
+			// them, so that the two rows never overlap.
 			engine.setConstraints("m_reset.right=form.right-6,m_reset.bottom=form.bottom-6,m_apply.right=m_reset.left-6,m_apply.bottom=form.bottom-6,"
 				+ "cancelBtn.right=m_apply.left-6,cancelBtn.bottom=form.bottom-6,okBtn.right=cancelBtn.left-6,okBtn.bottom=form.bottom-6,"
-				+ "m_prev.left=form.left+6,m_prev.bottom=form.bottom-6,m_next.left=m_prev.right+6,m_next.bottom=form.bottom-6,"
-				+ editor.Name + ".left=form.left+6," + editor.Name + ".top=form.top+6," + editor.Name + ".right=form.right-6," + editor.Name + ".bottom=cancelBtn.top-6");
+				+ "m_prev.left=form.left+6,m_prev.bottom=okBtn.top-6,m_next.left=m_prev.right+6,m_next.bottom=okBtn.top-6,"
+				+ editor.Name + ".left=form.left+6," + editor.Name + ".top=form.top+6," + editor.Name + ".right=form.right-6," + editor.Name + ".bottom=m_prev.top-6");
 			setInputValidator(new ApplyOnOk(this));
 			enableButtons();
 		}
