@@ -149,7 +149,7 @@ public abstract class LayoutEngine : Component
     Form form = (Form)sender;
     Rectangle area = Screen.FromControl(form).WorkingArea;
     Size size = new Size(Math.Min(form.Width, area.Width), Math.Min(form.Height, area.Height));
-    form.MinimumSize = size;
+    form.MinimumSize = UIUtils.Min(form.MinimumSize, size);
     form.Bounds = new Rectangle(Math.Max(area.X, Math.Min(form.Left, area.Right - size.Width)), Math.Max(area.Y, Math.Min(form.Top, area.Bottom - size.Height)), size.Width, size.Height);
   }
 }
