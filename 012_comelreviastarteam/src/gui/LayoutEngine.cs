@@ -33,6 +33,11 @@ public abstract class LayoutEngine : Component
   }
 
   private Hashtable m_containers = new Hashtable();
+  /// <summary>
+  /// The engine enabled on each container, for the preferred size of a container that is no
+  /// SizableComponent.
+  /// </summary>
+  private static System.Runtime.CompilerServices.ConditionalWeakTable<Control, LayoutEngine> s_engines = new System.Runtime.CompilerServices.ConditionalWeakTable<Control, LayoutEngine>();
 
   public LayoutEngine()
   {
@@ -72,6 +77,37 @@ public abstract class LayoutEngine : Component
     return props;
   }
 
+  /// <summary>
+  /// The size each control had before an engine first placed it.
+  /// </summary>
+  private static System.Runtime.CompilerServices.ConditionalWeakTable<Control, Object> s_ownSizes = new System.Runtime.CompilerServices.ConditionalWeakTable<Control, Object>();
+
+  /// <summary>
+  /// A control's own size: the size it had before an engine first placed it, so that a size the
+  /// engine gave it is never read back as what it needs.
+  /// </summary>
+  public static Size getOwnSize(Control control)
+  {
+    Object size;
+    return s_ownSizes.TryGetValue(control, out size) ? (Size)size : control.Size;
+  }
+
+  public static void keepOwnSize(Control control)
+  {
+    Object size;
+    if (!s_ownSizes.TryGetValue(control, out size))
+      s_ownSizes.Add(control, control.Size);
+  }
+
+  /// <summary>
+  /// The engine enabled on the container, or null.
+  /// </summary>
+  public static LayoutEngine getEngine(Control control)
+  {
+    LayoutEngine engine;
+    return s_engines.TryGetValue(control, out engine) ? engine : null;
+  }
+
   public bool GetEnabled(Control control)
   {
     return m_containers.ContainsKey(control);
@@ -79,7 +115,8 @@ public abstract class LayoutEngine : Component
 
   /// <summary>
   /// Enabling makes this engine lay out the container's children on each Layout event, and lays
-  /// them out at once; disabling stops it.
+  /// them out at once; disabling stops it. A form sized from its measured children is not
+  /// scaled again for its font, and opens within its screen.
   /// </summary>
   public void SetEnabled(Control control, bool enabled)
   {
@@ -89,6 +126,13 @@ public abstract class LayoutEngine : Component
       {
         GetContainerProperties(control);
         control.Layout += new LayoutEventHandler(OnLayout);
+        s_engines.Remove(control);
+        s_engines.Add(control, this);
+        if (control is Form)
+        {
+          ((Form)control).AutoScaleMode = AutoScaleMode.None;
+          ((Form)control).Shown += new EventHandler(keepOnScreen);
+        }
       }
       control.PerformLayout();
     }
@@ -96,7 +140,17 @@ public abstract class LayoutEngine : Component
     {
       control.Layout -= new LayoutEventHandler(OnLayout);
       m_containers.Remove(control);
+      s_engines.Remove(control);
     }
+  }
+
+  private static void keepOnScreen(Object sender, EventArgs e)
+  {
+    Form form = (Form)sender;
+    Rectangle area = Screen.FromControl(form).WorkingArea;
+    Size size = new Size(Math.Min(form.Width, area.Width), Math.Min(form.Height, area.Height));
+    form.MinimumSize = UIUtils.Min(form.MinimumSize, size);
+    form.Bounds = new Rectangle(Math.Max(area.X, Math.Min(form.Left, area.Right - size.Width)), Math.Max(area.Y, Math.Min(form.Top, area.Bottom - size.Height)), size.Width, size.Height);
   }
 }
 }
