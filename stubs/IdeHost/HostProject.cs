@@ -19,6 +19,8 @@ namespace IdeHost
 		/// <summary>The add-ins' sections of the project file, by name.</summary>
 		internal readonly Dictionary<string, string> Sections = new Dictionary<string, string>();
 		private string personality;
+		/// <summary>The assembly the last build made, loaded into the host.</summary>
+		internal System.Reflection.Assembly Output;
 
 		public HostProject(string fileName, string personality)
 			: base(fileName)
@@ -284,8 +286,8 @@ namespace IdeHost
 			{
 				CompilerParameters parameters = new CompilerParameters();
 				parameters.OutputAssembly = Path.ChangeExtension(FileName, ".dll");
-				foreach (HostReference reference in references)
-					parameters.ReferencedAssemblies.Add(reference.Path);
+				foreach (string reference in references.Select(r => r.Path).Distinct())
+					parameters.ReferencedAssemblies.Add(reference);
 				List<string> sources = new List<string>();
 				foreach (HostModule file in files)
 					if (file.FileName.EndsWith(".cs", StringComparison.OrdinalIgnoreCase))
@@ -294,6 +296,9 @@ namespace IdeHost
 				foreach (CompilerError error in results.Errors)
 					Host.Messages.Build(error.ToString());
 				succeeded = !results.Errors.HasErrors;
+				// the host's designers find the project's types in its built assembly
+				if (succeeded)
+					Output = System.Reflection.Assembly.Load(File.ReadAllBytes(parameters.OutputAssembly));
 			}
 			Host.Ide.RaiseAfterCompile(this, succeeded);
 			return succeeded;
@@ -315,9 +320,19 @@ namespace IdeHost
 			get { return System.IO.Path.GetFileNameWithoutExtension(path); }
 		}
 
+		/// <summary>
+		/// The assembly's file. The host finds a bare name in the base library's folder (whatever its case), else
+		/// among the framework's assemblies, which are all one here: Parts.
+		/// </summary>
 		public string Path
 		{
-			get { return path; }
+			get
+			{
+				if (System.IO.Path.IsPathRooted(path))
+					return path;
+				string library = Directory.GetFiles(System.Runtime.InteropServices.RuntimeEnvironment.GetRuntimeDirectory()).FirstOrDefault(f => string.Equals(System.IO.Path.GetFileName(f), path, StringComparison.OrdinalIgnoreCase));
+				return library ?? typeof(Eco.Handles.EcoSpace).Assembly.Location;
+			}
 		}
 	}
 
@@ -358,6 +373,9 @@ namespace IdeHost
 
 		public Type GetType(string name, bool throwOnError, bool ignoreCase)
 		{
+			Type built = project.Output == null ? null : project.Output.GetType(name, false, ignoreCase);
+			if (built != null)
+				return built;
 			foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
 			{
 				Type t = a.GetType(name, false, ignoreCase);

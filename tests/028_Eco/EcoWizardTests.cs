@@ -21,8 +21,8 @@ namespace Tests.EcoIde
 			Assert.Empty(others);
 			HostProject project = (HostProject)Host.Group.ActiveProject;
 			Assert.Equal(Path.Combine(dir, "Shop"), Path.Combine(Path.GetDirectoryName(project.FileName), Path.GetFileNameWithoutExtension(project.FileName)));
-			Assert.Equal("namespace Shop { public class Package_1 { } }", File.ReadAllText(Path.Combine(dir, "Package_1.cs")));
-			Assert.StartsWith("<Package Name=\"Package_1\"", File.ReadAllText(Path.Combine(dir, "Package_1.ecopkg")));
+			Assert.StartsWith("namespace Shop", File.ReadAllText(Path.Combine(dir, "Package_1.cs")));
+			Assert.Contains("<Attribute Name=\"Name\">Package_1</Attribute>", File.ReadAllText(Path.Combine(dir, "Package_1.ecopkg")));
 			Assert.Contains("AssemblyTitle(\"Shop\")", File.ReadAllText(Path.Combine(dir, "AssemblyInfo.cs")));
 			Assert.Equal(new[] { "AssemblyInfo.cs", "Package_1.cs", "Package_1.ecopkg" }, project.Files.Select(m => Path.GetFileName(m.FileName)).OrderBy(n => n));
 			// the model support setting is kept in the project file
@@ -38,9 +38,9 @@ namespace Tests.EcoIde
 			Assert.Empty(others);
 			HostProject project = (HostProject)Host.Group.ActiveProject;
 			Assert.Equal(OTAIDEPersonalities.sDelphiDotNetPersonality, project.Personality);
-			Assert.Equal("program Shop; uses Unit1, EcoSpaceUnit; begin end.", File.ReadAllText(Path.Combine(dir, "Shop.dpr")));
-			Assert.Equal("unit EcoSpaceUnit; type TShopEcoSpace = class(TEcoSpace) end; end.", File.ReadAllText(Path.Combine(dir, "EcoSpaceUnit.pas")));
-			Assert.Equal("object Form1: TForm1 end", File.ReadAllText(Path.Combine(dir, "Unit1.nfm")));
+			Assert.Contains("Unit1 in 'Unit1.pas',\n  EcoSpaceUnit in 'EcoSpaceUnit.pas';", File.ReadAllText(Path.Combine(dir, "Shop.dpr")));
+			Assert.Contains("TShopEcoSpace = class(DefaultEcoSpace)", File.ReadAllText(Path.Combine(dir, "EcoSpaceUnit.pas")));
+			Assert.StartsWith("object Form1: TForm1", File.ReadAllText(Path.Combine(dir, "Unit1.nfm")));
 			Assert.True(File.Exists(Path.Combine(dir, "Package_1Unit.pas")));
 			Assert.True(File.Exists(Path.Combine(dir, "licenses.licx")));
 			Assert.Contains(project.Files, m => m.FileName.EndsWith("Package_1.ecopkg"));
@@ -56,8 +56,8 @@ namespace Tests.EcoIde
 			HostProject project = Host.OpenProject(Path.Combine(dir, "Web.csproj"));
 			var others = IdeHostSetup.Answering(() => { Wizard<EcoEcoSpaceWizard>().Execute(); Wizard<EcoWebFormWizard>().Execute(); }, f => { });
 			Assert.Empty(others);
-			Assert.Equal("namespace Web { public class WebEcoSpace : Eco.Handles.DefaultEcoSpace { } }", File.ReadAllText(Path.Combine(dir, "EcoSpace1.cs")));
-			Assert.Equal("<%@ Page Inherits=\"Web.WebForm1\" %>", File.ReadAllText(Path.Combine(dir, "WebForm1.aspx")));
+			Assert.Contains("public class WebEcoSpace : DefaultEcoSpace", File.ReadAllText(Path.Combine(dir, "EcoSpace1.cs")));
+			Assert.Contains("Inherits=\"Web.WebForm1\"", File.ReadAllText(Path.Combine(dir, "WebForm1.aspx")));
 			Assert.Equal(new[] { "EcoSpace1.cs", "WebForm1.aspx", "WebForm1.aspx.cs" }, project.Files.Select(m => Path.GetFileName(m.FileName)).OrderBy(n => n));
 		}
 

@@ -11,33 +11,18 @@ namespace Tests.EcoIde
 {
 	static class IdeHostSetup
 	{
-		public static readonly string Root = Path.Combine(Path.GetTempPath(), "ecoide-" + Guid.NewGuid().ToString("N"));
+		public static readonly string Root = Path.Combine(Path.GetTempPath(), "EcoIde-" + Guid.NewGuid().ToString("N"));
 		static bool registered;
 		/// <summary>The host's ECO messages right after it loaded the package.</summary>
 		public static string[] LoadMessages;
 
-		/// <summary>The host with the package's services, and templates for the wizards in its template folder.</summary>
+		/// <summary>The host with the package's services; the wizards find the shipped templates in its folder.</summary>
 		public static void Start()
 		{
 			Host.Start();
 			if (registered)
 				return;
 			registered = true;
-			string templates = Path.Combine(Root, "template", "ECO");
-			Directory.CreateDirectory(templates);
-			Host.Ide.RootDirectory = Root;
-			Template(templates, "PackageTemplate.cs", "namespace $NameSpace$ { public class $PackageName$ { } }");
-			Template(templates, "PackageTemplate.pas", "unit $PackageUnitName$; interface type $ClassNamePrefix$$PackageName$ = class end; implementation end.");
-			Template(templates, "PackageTemplate.ecopkg", "<Package Name=\"$PackageName$\" Id=\"$PackageId$\"/>");
-			Template(templates, "AssemblyInfoTemplate.cs", "[assembly: System.Reflection.AssemblyTitle(\"$ProjectName$\")]");
-			Template(templates, "VclProjectTemplate.pas", "program $ProjectName$; uses $VclFormUnitName$, $EcoSpaceUnitName$; begin end.");
-			Template(templates, "VclFormTemplate.pas", "unit $VclFormUnitName$; type $ClassNamePrefix$$VclFormClassName$ = class(TForm) end; end.");
-			Template(templates, "VclFormTemplateDfm.pas", "object $VclFormClassName$: $ClassNamePrefix$$VclFormClassName$ end");
-			Template(templates, "EcoSpaceTemplate.cs", "namespace $NameSpace$ { public class $EcoSpaceClassName$ : Eco.Handles.DefaultEcoSpace { } }");
-			Template(templates, "EcoSpaceTemplate.pas", "unit $EcoSpaceUnitName$; type $ClassNamePrefix$$EcoSpaceClassName$ = class(TEcoSpace) end; end.");
-			Template(templates, "licenses.licx", "Eco.Handles.EcoSpace, Eco.Handles");
-			Template(templates, "WebFormTemplate.aspx", "<%@ Page Inherits=\"$NameSpace$.$ClassName$\" %>");
-			Template(templates, "WebFormTemplate.cs", "namespace $NameSpace$ { public class $ClassName$ : System.Web.UI.Page { } }");
 			// The package loaded once a process, as the host loads it: its loader registers the IDE services, the
 			// menu and the validate menus, then stops at its licence check; what it registers after the check
 			// follows here in its order, before any project opens (the ECO menu keeps the items added so far).
@@ -48,11 +33,6 @@ namespace Tests.EcoIde
 			global::Eco.ModelEditor.Design.ModelEditorTool.IDERegister();
 			global::Eco.ModelLayer.Design.PrototypeTool.IDERegister();
 			global::Eco.Handles.Design.Registration.IDERegister();
-		}
-
-		static void Template(string dir, string name, string text)
-		{
-			File.WriteAllText(Path.Combine(dir, name), text);
 		}
 
 		/// <summary>Runs the action; a timer fills and confirms the wizard's dialog and closes any other window, whose text it returns.</summary>

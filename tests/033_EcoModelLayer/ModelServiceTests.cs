@@ -254,6 +254,32 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void AProjectMadeByTheWizardGeneratesItsCodeAndBuilds()
+		{
+			ModelServiceSetup.Start();
+			string dir = Path.Combine(Path.GetTempPath(), "Greenhouse-" + Guid.NewGuid().ToString("N"), "Greenhouse");
+			Func<Type, Elrevia.Studio.ToolsAPI.IOTAWizard> wizard = t => Host.Ide.Wizards.First(w => w.GetType() == t);
+			Assert.Empty(Tests.EcoIde.IdeHostSetup.Answering(() => wizard(typeof(EcoCSharpProjectWizard)).Execute(), f => { f.ProjectLocation = dir; f.ProjectName = "Greenhouse"; }));
+			HostProject project = (HostProject)Host.Group.ActiveProject;
+			Assert.Empty(Tests.EcoIde.IdeHostSetup.Answering(() => wizard(typeof(EcoEcoSpaceWizard)).Execute(), f => { }));
+			IModel model = ModelServiceSetup.ModelOf(project);
+			global::Eco.ModelLayer.Class plant = new global::Eco.ModelLayer.Class(model.Space);
+			plant.Name = "Plant";
+			plant.Package_ = model.Space.AllPackages[0];
+			global::Eco.ModelLayer.Attribute name = new global::Eco.ModelLayer.Attribute(model.Space);
+			name.Name = "Name";
+			name.AttributeType = "String";
+			name.Owner = plant;
+
+			// the wizard's references (the framework's assemblies and the base library's by their bare names)
+			model.GenerateSource(true);
+
+			Assert.False(ModelServiceSetup.EcoMessages().Any(m => m.StartsWith(ModelLayerStringRes.sUnableToGenerateCode("").Trim())), string.Join(" | ", ModelServiceSetup.EcoMessages()));
+			Assert.Contains(project.Files, f => f.Text.Contains("public string Name"));
+			Assert.True(project.BuildProject(OTACompileMode.cmOTAMake, true), string.Join(" | ", ((HostMessageGroup)Host.Messages.GetGroup("Build")).Messages));
+		}
+
+		[Fact]
 		public void ABuildUpdatesTheCodeFirst()
 		{
 			string dir;

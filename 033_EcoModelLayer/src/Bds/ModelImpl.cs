@@ -93,7 +93,7 @@ namespace Eco.ModelLayer.Bds
 			m_IdeProject = new IdeProjectImpl(proj);
 			projectName = this.IdeProject.FileName;
 			IIdeService ideService = (Eco.Ide.IIdeService)(EcoIdeIntegration.GetService(typeof(Eco.Ide.IIdeService)));
-			string file =  ideService.GetEcoConfigDir()+"\\EcoDatatypes.xml";
+			string file =  Path.Combine(ideService.GetEcoConfigDir(), "EcoDataTypes.xml");
 			this.service = service;
 			LoadDatatypes(file);
 			int moduleCount = proj.ModuleCount;

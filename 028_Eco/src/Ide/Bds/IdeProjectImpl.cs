@@ -112,8 +112,8 @@ namespace Eco.Ide.Bds
 		}
 
 		/// <summary>
-		/// Substring match on reference paths, so any path containing "Eco.Windows.Forms" counts, a
-		/// folder of that name included.
+		/// Substring match on reference names, so any name containing "Eco.Windows.Forms" counts (the
+		/// framework's assemblies are one file here, so the path does not name it).
 		/// </summary>
 		bool IIdeProject.IsWinformProject
 		{
@@ -127,7 +127,7 @@ namespace Eco.Ide.Bds
 				{
 					for( int i = 0; i < ideProject.References.Count; i++ )
 					{
-						if( ideProject.References[i].Path.Contains( "Eco.Windows.Forms" ) )
+						if( ideProject.References[i].Name.Contains( "Eco.Windows.Forms" ) )
 							return true;
 					}
 					return false;

@@ -92,22 +92,22 @@ namespace Eco.Ide.Bds
 		string IIdeService.GetEcoConfigDir()
 		{
 			// An install dir X gives X\Config with no trailing backslash; the fallback IDE bin
-			// directory ends with one.
+			// directory ends with a separator.
 			string ConfigDir = EcoRegistry.EcoInstallDir;
 			if (ConfigDir != "")
 				return ConfigDir + "\\Config";
 			else
-				return (ElreviaIDE.GetService(typeof(IOTAService)) as IOTAService).BinDirectory + @"\";
+				return (ElreviaIDE.GetService(typeof(IOTAService)) as IOTAService).BinDirectory + System.IO.Path.DirectorySeparatorChar;
 		}
 		string IIdeService.GetEcoTemplateDir()
 		{
-			// An install dir X gives X\Templates\BDS; otherwise the IDE's template\ECO folder,
-			// with a trailing backslash.
+			// An install dir X gives X\Templates\BDS; otherwise the IDE's template/ECO folder,
+			// with a trailing separator.
 			string TemplateDir = EcoRegistry.EcoInstallDir;
 			if (TemplateDir != "")
 				TemplateDir += "\\Templates\\BDS";
 			else
-				TemplateDir = (ElreviaIDE.GetService(typeof(IOTAService)) as IOTAService).RootDirectory + @"\template\ECO\";
+				TemplateDir = System.IO.Path.Combine((ElreviaIDE.GetService(typeof(IOTAService)) as IOTAService).RootDirectory, "template", "ECO") + System.IO.Path.DirectorySeparatorChar;
 			return TemplateDir;
 		}
 
@@ -120,7 +120,8 @@ namespace Eco.Ide.Bds
 
 		IIdeProject IIdeService.GetCurrentProject()
 		{
-			return new IdeProjectImpl(ElreviaIDE.ModuleServices.CurrentModule.GetOwnerModule(0) as IOTAProject );
+			IOTAModule current = ElreviaIDE.ModuleServices.CurrentModule;
+			return new IdeProjectImpl((current as IOTAProject) ?? current.GetOwnerModule(0) as IOTAProject );
 		}
 
 		IDomProvider IIdeService.GetCodeDomProvider(IServiceProvider site)

@@ -747,7 +747,9 @@ namespace Eco.ModelLayer.Bds
 					assRefStr.StartsWith("Eco.Interfaces,") ||
 					assRefStr.StartsWith("Eco.Persistence") ||
 					assRefStr.StartsWith("Eco.Web,") ||
-					assRefStr.StartsWith("Eco.Windows.Forms,")
+					assRefStr.StartsWith("Eco.Windows.Forms,") ||
+					// the framework's assemblies are one here
+					assRefStr.StartsWith("Parts,")
 					)
 					// These are assumed to be structural dlls in the framework
 					continue;

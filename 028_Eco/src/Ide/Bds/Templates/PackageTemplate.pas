@@ -1,0 +1,15 @@
+unit $PackageUnitName$;
+
+interface
+
+uses
+  Eco.UmlCodeAttributes;
+
+type
+  [UmlElement('Package', Id='$PackageId$')]
+  $ClassNamePrefix$$PackageName$ = class
+  end;
+
+implementation
+
+end.

@@ -1,0 +1,3 @@
+object $VclFormClassName$: $ClassNamePrefix$$VclFormClassName$
+  Caption = '$VclFormClassName$'
+end
