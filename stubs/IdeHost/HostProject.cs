@@ -90,7 +90,10 @@ namespace IdeHost
 			root.SetAttribute("Personality", personality);
 			doc.AppendChild(root);
 			foreach (HostModule file in files)
-				Add(root, "File", "Name", Relative(file.FileName));
+				if (file.ClassName.Length > 0)
+					Add(root, "File", "Name", Relative(file.FileName)).SetAttribute("Class", file.ClassName);
+				else
+					Add(root, "File", "Name", Relative(file.FileName));
 			foreach (HostReference reference in references)
 				Add(root, "Reference", "Path", reference.Path);
 			foreach (KeyValuePair<string, object> option in options)

@@ -15,10 +15,14 @@ namespace Tests.EcoIde
 			IdeHostSetup.Start();
 			string dir = Path.Combine(IdeHostSetup.Root, "AutoForm");
 			Directory.CreateDirectory(dir);
-			File.WriteAllText(Path.Combine(dir, "DemoSpace.cs"), "");
-			File.WriteAllText(Path.Combine(dir, "Shop.csproj"), "<Project Personality=\"CSharp.Personality\"><File Name=\"DemoSpace.cs\" Class=\"Tests.Eco.Demo.DemoSpace\"/><Reference Path=\"Eco.Windows.Forms.dll\"/></Project>");
+			File.WriteAllText(Path.Combine(dir, "ShopSpace.cs"), "using Eco.Handles; using Eco.UmlCodeAttributes; namespace Shop {"
+				+ " [UmlElement(\"Package\")] public class ShopPackage { } [UmlElement] public class Plant { [UmlElement] public string Name { get; set; } }"
+				+ " [EcoSpace, EcoSpacePackage(typeof(ShopPackage))] public class ShopSpace : DefaultEcoSpace { } }");
+			File.WriteAllText(Path.Combine(dir, "Shop.csproj"), "<Project Personality=\"CSharp.Personality\"><File Name=\"ShopSpace.cs\" Class=\"Shop.ShopSpace\"/><Reference Path=\"System.dll\"/><Reference Path=\"Eco.Windows.Forms.dll\"/></Project>");
 			HostProject project = Host.OpenProject(Path.Combine(dir, "Shop.csproj"));
-			project.Files[0].Show();
+			// the generator finds the EcoSpace in the project's built assembly; the project is the current module
+			Assert.True(project.BuildProject(Elrevia.Studio.ToolsAPI.OTACompileMode.cmOTAMake, true));
+			project.Show();
 			// the host's idle time shows the ECO menu for the ECO project now active
 			Application.RaiseIdle(System.EventArgs.Empty);
 			string className = null;
@@ -29,10 +33,10 @@ namespace Tests.EcoIde
 			Assert.NotNull(className);
 			HostModule form = project.Files.Single(m => Path.GetFileName(m.FileName) == "Autoform_" + className + ".cs");
 			string source = form.Text;
-			// a text box bound to each attribute of the class, on the form's class
+			// a text box bound to the class's attribute, on the form's class in the project's namespace
+			Assert.Contains("namespace Shop", source);
 			Assert.Contains("class Autoform_" + className + " : System.Windows.Forms.Form", source);
-			foreach (string attribute in className == "Person" ? new[] { "Name", "Age" } : new[] { "Make" })
-				Assert.Contains("Binding(\"Text\", this.referenceHandle1, \"" + attribute + "\")", source);
+			Assert.Contains("Binding(\"Text\", this.referenceHandle1, \"Name\")", source);
 		}
 	}
 }
