@@ -95,7 +95,7 @@ namespace IdeHost
 				else
 					Add(root, "File", "Name", Relative(file.FileName));
 			foreach (HostReference reference in references)
-				Add(root, "Reference", "Path", reference.Path);
+				Add(root, "Reference", "Path", reference.Given);
 			foreach (KeyValuePair<string, object> option in options)
 				Add(root, "Option", "Name", option.Key).SetAttribute("Value", Convert.ToString(option.Value));
 			foreach (KeyValuePair<string, string> section in Sections)
@@ -263,7 +263,7 @@ namespace IdeHost
 
 		public void AddReference(string FileName)
 		{
-			if (!references.Exists(delegate(HostReference r) { return string.Equals(r.Path, FileName, StringComparison.OrdinalIgnoreCase); }))
+			if (!references.Exists(delegate(HostReference r) { return string.Equals(r.Given, FileName, StringComparison.OrdinalIgnoreCase); }))
 				references.Add(new HostReference(FileName));
 		}
 
@@ -321,6 +321,12 @@ namespace IdeHost
 		public string Name
 		{
 			get { return System.IO.Path.GetFileNameWithoutExtension(path); }
+		}
+
+		/// <summary>The reference as the project file names it.</summary>
+		internal string Given
+		{
+			get { return path; }
 		}
 
 		/// <summary>

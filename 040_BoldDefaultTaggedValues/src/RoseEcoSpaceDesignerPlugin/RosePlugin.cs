@@ -135,7 +135,7 @@ public class RosePlugin: IOTAProjectFileStorageNotifier
       Serv = (IIdeService)EcoIdeIntegration.GetService(typeof(IIdeService));
       // The global types file is read first, then every project module ending in EcoDatatypes.xml
       // is read into the same dictionary.
-      s = Serv.GetEcoConfigDir() + @"\EcoDatatypes.xml";
+      s = System.IO.Path.Combine(Serv.GetEcoConfigDir(), "EcoDataTypes.xml");
       LoadTypes(td, s);
       Count = proj.ModuleCount;
       for (i = 0; i <= Count - 1; i++)
