@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Eco.Ide.Bds;
@@ -33,10 +34,17 @@ namespace Tests.EcoIde
 		public void ProjectWizardRunAgainReportsOnlyItsOwnErrors()
 		{
 			IdeHostSetup.Start();
-			string template = Path.Combine(IdeHostSetup.Root, "template", "ECO", "AssemblyInfoTemplate.cs");
+			string template = Path.Combine(Host.Ide.RootDirectory, "template", "ECO", "AssemblyInfoTemplate.cs");
 			File.Move(template, template + ".away");
-			var first = IdeHostSetup.Answering(() => Wizard<EcoCSharpProjectWizard>().Execute(), f => f.ProjectLocation = Path.Combine(IdeHostSetup.Root, "Greenhouse"));
-			File.Move(template + ".away", template);
+			List<string> first;
+			try
+			{
+				first = IdeHostSetup.Answering(() => Wizard<EcoCSharpProjectWizard>().Execute(), f => f.ProjectLocation = Path.Combine(IdeHostSetup.Root, "Greenhouse"));
+			}
+			finally
+			{
+				File.Move(template + ".away", template);
+			}
 			Assert.Contains(first, o => o.StartsWith("Error in project wizard: "));
 			var second = IdeHostSetup.Answering(() => Wizard<EcoCSharpProjectWizard>().Execute(), f => f.ProjectLocation = Path.Combine(IdeHostSetup.Root, "Tray"));
 			Assert.Empty(second);
