@@ -44,6 +44,8 @@ namespace VtsServer
             var sharing = Store.Items.Where(i => !i.Deleted && i.Revs == item.Revs).ToList();
             p["ShareState"] = sharing.Count < 2 ? 1 : sharing[0] == item ? 2 : 3;
             p["BranchState"] = item.BranchObject == -1 ? 0 : 1;
+            // Every item carries its read status: no user listed as not having read it.
+            if (!p.ContainsKey("ReadStatusUserList")) p["ReadStatusUserList"] = new int[0];
             return p;
         }
 

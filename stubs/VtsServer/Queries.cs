@@ -19,6 +19,39 @@ namespace VtsServer
     {
         internal readonly List<SavedDef> Saved = new List<SavedDef>();
         internal int NextSavedId = 1;
+
+        /// <summary>
+        /// The standard public filters a new server configuration holds, by the names the client
+        /// opens its panes with; 0x300005 (a file's status) and 0x300002 (am I a topic's
+        /// recipient) are columns the client works out itself.
+        /// </summary>
+        partial void Init()
+        {
+            AddFilter("File", "<All Files By Status>", 3, -1, 0x300005, "Name", 0x300005, "ExclusiveLocker", "FileSize", "ModifiedTime");
+            AddFilter("ChangeRequest", "<Show All>", 1, -1, 0, "ChangeNumber", "Status", "Priority", "Synopsis", "Responsibility");
+            AddFilter("Requirement", "<Show All>", 1, -1, 0, "Name", "Description", "ModifiedTime");
+            AddFilter("Task", "<Show All>", 1, -1, 0, "StTaskNumber", "StTaskName", "StTaskStatus", "StTaskPercentComplete", "StTaskResponsibility");
+            // The query "AmIRecipient == 1": AND, one part (id, property, relation, int variant), no nodes.
+            int recipient = AddSaved("Topic", "I Am Recipient", false, new[] { 0, 1, -1, 0x300002, 3, 1, 1, 0 });
+            AddFilter("Topic", "<I Am Recipient>", 1, recipient, 0, "TopicNumber", "Title", "Status", "Priority");
+        }
+
+        private int AddSaved(string type, string name, bool filter, IEnumerable<int> rest)
+        {
+            Saved.Add(new SavedDef { ID = NextSavedId, ClassID = Catalog.ByName(type).ClassID, UserID = -1, IsFilter = filter, Name = name, Rest = rest.SelectMany(BitConverter.GetBytes).ToArray() });
+            return NextSavedId++;
+        }
+
+        /// <summary>A filter as the client reads it: no widths (the client gives 80 pixels), the columns, a group by one column (0: none), its query (-1: none) and context.</summary>
+        private void AddFilter(string type, string name, int context, int query, int groupBy, params object[] columns)
+        {
+            var pids = columns.Select(c => c as int? ?? Catalog.ByName(type)[(string)c].ID).ToList();
+            var rest = new List<int> { 0, pids.Count };
+            rest.AddRange(pids);
+            rest.AddRange(groupBy == 0 ? new[] { 0 } : new[] { 1, 16 | 256, 16, groupBy });
+            rest.AddRange(new[] { query, context });
+            AddSaved(type, name, true, rest);
+        }
     }
 
     internal sealed partial class Session

@@ -274,12 +274,6 @@ namespace Tests.ElreviaStarTeamIDE
         {
             Folder root = NewServerProject("Pane", "app.bdsproj", "unit1.pas");
             VcsProject vcsProject = Associate(root, "app.bdsproj");
-            // The standard public filters a server holds, which the panes open with.
-            TypeNames types = admin.getTypeNames();
-            new Filter(admin.typeForName(types.FILE), "<All Files By Status>", 1, true).update();
-            foreach (string type in new[] { types.CHANGEREQUEST, types.REQUIREMENT, types.TASK })
-                new Filter(admin.typeForName(type), "<Show All>", 1, true).update();
-            new Filter(admin.typeForName(types.TOPIC), "<I Am Recipient>", 1, true).update();
             using (Form form = new Form())
             {
                 ItemListTBControl pane = new ItemListTBControl(vcsProject, true);

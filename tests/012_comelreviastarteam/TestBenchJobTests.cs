@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using com.elrevia.starteam.gui;
 using com.elrevia.starteam.gui.model;
@@ -59,12 +60,6 @@ namespace Tests.StarTeamGui
                 System.IO.File.WriteAllText(local, file + "\n");
                 new File(root).add(new java.io.File(local), file, "", "first", 0, false, true);
             }
-            com.quavavio.starteam.Type fileType = server.typeForName("File");
-            if (fileType.getFilters().Length == 0)
-            {
-                new Filter(fileType, "All Files", Filter.CONTEXT_SERVER | Filter.CONTEXT_LOCAL, true).update();
-                fileType.refreshFiltersAndQueries();
-            }
             return root;
         }
 
@@ -79,6 +74,8 @@ namespace Tests.StarTeamGui
             return pane;
         }
 
+        private static DataGridView GridIn(Control c) => c as DataGridView ?? c.Controls.Cast<Control>().Select(GridIn).FirstOrDefault(g => g != null);
+
         private static string[] Names(Items items)
         {
             string[] names = new string[items.size()];
@@ -89,10 +86,45 @@ namespace Tests.StarTeamGui
         }
 
         [Fact]
-        public void PaneListsTheFolderFiles()
+        public void PaneListsANewProjectsFilesThroughItsStandardFilter()
         {
             ItemsPane pane = FilePane(NewProject("Pane", out _));
             Assert.Equal(new[] { "a.txt", "b.txt" }, Names(pane.getAllItems()));
+            using (Form form = new Form())
+            {
+                pane.Dock = DockStyle.Fill;
+                form.Controls.Add(pane);
+                form.Show();
+                DataGridView grid = GridIn(pane);
+                // Drawn as on screen: each cell looks at its item's read status.
+                grid.DrawToBitmap(new System.Drawing.Bitmap(grid.Width, grid.Height), grid.ClientRectangle);
+                Assert.Equal(pane.getDisplayProperties().Length, grid.Columns.Count);
+                Assert.True(grid.RowCount >= 2);
+            }
+        }
+
+        [Fact]
+        public void OkEndsTheDialogWithOk()
+        {
+            FindComponent component = new FindComponent();
+            OkCancelDialog d = new OkCancelDialog("Find");
+            d.addCenterControl(component);
+            d.setInputValidator(component);
+            bool keptOpen = false;
+            Timer closer = new Timer { Interval = 5000 };
+            closer.Tick += (s, e) => d.Close(); // ends a dialog that OK left open
+            d.Shown += (s, e) =>
+            {
+                closer.Start();
+                d.okBtn.PerformClick(); // no text to find: the dialog stays open
+                keptOpen = d.Visible && !d.getIsOK();
+                component.setFindText("b.txt");
+                d.okBtn.PerformClick();
+            };
+            Assert.Equal(DialogResult.OK, d.ShowDialog());
+            closer.Dispose();
+            Assert.True(keptOpen);
+            Assert.True(d.getIsOK());
         }
 
         [Fact]

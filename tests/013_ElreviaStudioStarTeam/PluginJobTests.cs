@@ -214,10 +214,6 @@ namespace Tests.StudioStarTeam
             HostProject project = OpenProject("unit1.pas");
             VcsProject vcsProject = Associate(project, root);
             TypeNames types = admin.getTypeNames();
-            new Filter(admin.typeForName(types.FILE), "<All Files By Status>", 1, true).update();
-            foreach (string type in new[] { types.CHANGEREQUEST, types.REQUIREMENT, types.TASK })
-                new Filter(admin.typeForName(type), "<Show All>", 1, true).update();
-            new Filter(admin.typeForName(types.TOPIC), "<I Am Recipient>", 1, true).update();
 
             Assert.True(ItemsPaneWindow.Show(vcsProject, vcsProject.getStRootFolder()));
             ItemsPaneWindow pane = (ItemsPaneWindow)EmbeddedWindowHolder.Find("StarTeam");

@@ -396,9 +396,10 @@ namespace com.elrevia.starteam.gui
 			if (isValidInput() == true)
 			{
 				m_isOK = true;
-				// The dialog is hidden, not disposed, and the result is read through getIsOK(). On
-				// invalid input it stays visible with m_isOK false.
-				this.Visible = false;
+				// The OK result ends the modal loop as Cancel's does; the dialog is not disposed,
+				// and the result is read through getIsOK(). On invalid input it stays open with
+				// m_isOK false.
+				this.DialogResult = System.Windows.Forms.DialogResult.OK;
 			}
 			else
 				m_isOK = false;
