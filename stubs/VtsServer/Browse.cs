@@ -44,8 +44,11 @@ namespace VtsServer
             var sharing = Store.Items.Where(i => !i.Deleted && i.Revs == item.Revs).ToList();
             p["ShareState"] = sharing.Count < 2 ? 1 : sharing[0] == item ? 2 : 3;
             p["BranchState"] = item.BranchObject == -1 ? 0 : 1;
-            // Every item carries its read status: no user listed as not having read it.
-            if (!p.ContainsKey("ReadStatusUserList")) p["ReadStatusUserList"] = new int[0];
+            // Every item carries a value of each property of its type: one never given is the
+            // type's default (an empty read-status list: no user has it unread), a reference to a
+            // user, object or view is -1 (none).
+            foreach (var d in item.Type.Props)
+                if (!p.ContainsKey(d.Name)) p[d.Name] = d.TypeCode == 3 || d.TypeCode == 4 || d.TypeCode == 10 ? -1 : Catalog.DefaultValue(Catalog.VariantType(d.TypeCode));
             return p;
         }
 
