@@ -107,7 +107,7 @@ namespace VtsServer
 
         internal ItemRec NewFolder(int viewId, int parentFolderId, string name, int userId, string workingFolder = null)
         {
-            return NewItem(Catalog.ByName("Folder"), viewId, parentFolderId, new Dictionary<string, object> { { "Name", name }, { "WorkingFolder", workingFolder ?? name }, { "Description", "" }, { "ExcludeFlags", 0 }, { "ExcludeSpec", "" } }, userId);
+            return NewItem(Catalog.ByName("Folder"), viewId, parentFolderId, new Dictionary<string, object> { { "Name", name }, { "WorkingFolder", workingFolder ?? name }, { "Description", "" } }, userId);
         }
 
         /// <summary>Views of a project in tree order (each followed by its children), with child counts.</summary>
