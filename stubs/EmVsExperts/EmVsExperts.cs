@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 namespace EmVsExperts
 {
-	/// <summary>What the modeler asks of Visual Studio.</summary>
+	/// <summary>What the modeler asks of the `EnvDTE` host.</summary>
 	public interface IEMVSClient
 	{
 		int GetMainWindowHandle();

@@ -4,7 +4,7 @@ using EnvDTE;
 
 namespace Microsoft.VisualStudio.TemplateWizard
 {
-	/// <summary>A wizard that Visual Studio runs while it adds a project or item from a template.</summary>
+	/// <summary>A wizard that the `EnvDTE` host runs while it adds a project or item from a template.</summary>
 	public interface IWizard
 	{
 		/// <summary>Called before the template is expanded, with the host's automation object, the template's replacements and its custom parameters.</summary>

@@ -1,4 +1,4 @@
-// The product's Visual Studio package loaded as the shell loads it (VsHost's site: sited, which starts it,
+// The product's `Eco.Ide.VS2005` package loaded as the shell loads it (VsHost's site: sited, which starts it,
 // then asked to stock the toolbox), behind the licence check, which refuses.
 using System;
 using System.Collections.Generic;
@@ -81,7 +81,7 @@ namespace Tests.VsPackage
 		public void WhatLiesBehindTheLicenceCheckStartsWithoutAnEcoMenu()
 		{
 			VsPackageSetup.Load();
-			// the registrations EcoAssemblyInitializer runs after the package's own, as in Visual Studio (no ECO menu)
+			// the registrations EcoAssemblyInitializer runs after the package's own, as in the `EnvDTE` host (no ECO menu)
 			Assert.Null(EcoIdeIntegration.GetService(typeof(IMenuService)));
 			global::Eco.Persistence.Design.Initialize.IDERegister();
 			global::Eco.Persistence.Design.Registration.IDERegister();

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Tests.VsWizards
 {
-	// The template wizards run by the Visual Studio stand-in (stubs/VsHost) over the templates the program
+	// The template wizards run by the `EnvDTE` host's stand-in (stubs/VsHost) over the templates the program
 	// ships (Templates/VS); the dialogs they show are filled in and closed as a user would.
 	public class WizardTests : IDisposable
 	{

@@ -1,5 +1,5 @@
-// The framework's model service over a Visual Studio project (034): a plain project over a folder (the
-// Visual Studio stand-in's) whose .ecopkg is read into the model layer, and code generated from it.
+// The framework's model service over a project of the `EnvDTE` host (034): a plain project over a folder (the
+// `EnvDTE` host stand-in's) whose .ecopkg is read into the model layer, and code generated from it.
 // The package is started as the shell starts it; its registration refuses without a licence before it
 // registers the model service, and the tests then do what Registration.IDERegister does after the check.
 using System;

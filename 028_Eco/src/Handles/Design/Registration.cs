@@ -19,7 +19,7 @@ namespace Eco.Handles.Design
 			EcoIdeIntegration.RegisterService(typeof(IFormValidationService), new FormValidationService());
 			CodeGenAutoform.RegisterGeneratorFactory(new WinformGeneratorFactory());
 			CodeGenAutoform.RegisterGeneratorFactory(new WebformGeneratorFactory());
-			// Visual Studio's package has no ECO menu (its commands are its own): the generator joins the menu
+			// The `Eco.Ide.VS2005` package has no ECO menu (its commands are its own): the generator joins the menu
 			// where the IDE registered one
 			if (EcoIdeIntegration.GetService(typeof(IMenuService)) != null)
 				CodeGenAutoform.IDERegister();
