@@ -126,6 +126,7 @@ namespace Tests.Together
             Assert.Single(((EcoClass)Eco(keeper)).AssociationEnds);
             string source = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.GetDirectoryName(host.Path), "*.cs")));
             string accessor = Eco(parrot).Name + " _" + Eco(parrot).Name;
+            Assert.NotEqual(-1, source.IndexOf(accessor));
             Assert.Equal(source.IndexOf(accessor), source.LastIndexOf(accessor));
         }
 
