@@ -287,7 +287,7 @@ namespace Elrevia.Together.EcoSourceModel
                             }
 
 
-                            _assocEnds.Add(assoc);
+                            AddEnd(assoc);
                         }
                         else if (structure is CodeMemberMethod)
                         {

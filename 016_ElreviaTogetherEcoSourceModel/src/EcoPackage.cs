@@ -761,12 +761,14 @@ namespace Elrevia.Together.EcoSourceModel
 				// end1 gets slot 0 and end2 gets slot 1; each end's property points at the
 				// opposite class.
 				EcoAssociationEnd e1 = new EcoAssociationEnd(mem1, meth1, result, end1, 0);
+				end1.AddEnd(e1);
 				e1.MaintainAutoCode();
 			
 				// Create the associationEnd
 				CodeMemberProperty meth2 = end2.CreateNewPropertyCodeDom(end2.MakeFieldName(eco2, true), type1, MemberAttributes.Public | MemberAttributes.Final, "AssociationEnd");
 				SciCompoundMember mem2 = end2.AddProperty(meth2);			
 				EcoAssociationEnd e2 = new EcoAssociationEnd(mem2, meth2, result, end2, 1);
+				end2.AddEnd(e2);
 				e2.MaintainAutoCode();
 	
 				// Each end's accessors name the other end's class, so they are written once both ends exist.

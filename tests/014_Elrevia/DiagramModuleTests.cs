@@ -67,7 +67,7 @@ namespace Tests.Together
             EcoClass c = read.FindClassByName(Eco(customer).Name, null);
             Assert.Equal(Eco(package).Name, c.Owner.Name);
             Assert.Contains(Eco(attribute).Name, Names(c.Attributes));
-            Assert.Contains(Eco(order).Name, Ends(c.AssociationEnds));
+            Assert.Equal(Eco(order).Name, Assert.Single(Ends(c.AssociationEnds)));
         }
 
         [Fact]
@@ -119,13 +119,15 @@ namespace Tests.Together
             Entity keeper = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
             Entity parrot = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
             Run("diagram.class.tbx.create_association_link", new ActionContext(keeper, parrot, "Class Diagram"));
+            string accessor = Eco(parrot).Name + " _" + Eco(parrot).Name;
+            // written with the end's property, before any further processing
+            Assert.Contains(accessor, File.ReadAllText(Assert.Single(Directory.GetFiles(Path.GetDirectoryName(host.Path), "*.cs"))));
             EcoModel model = EcoModel.GetEcoModelForSciProject(host.Sci);
             model.ProcessChanges(true, new ArrayList(), new ArrayList());
             model.ProcessChanges(true, new ArrayList(), new ArrayList());
 
             Assert.Single(((EcoClass)Eco(keeper)).AssociationEnds);
             string source = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.GetDirectoryName(host.Path), "*.cs")));
-            string accessor = Eco(parrot).Name + " _" + Eco(parrot).Name;
             Assert.NotEqual(-1, source.IndexOf(accessor));
             Assert.Equal(source.IndexOf(accessor), source.LastIndexOf(accessor));
         }
