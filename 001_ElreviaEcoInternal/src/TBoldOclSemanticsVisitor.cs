@@ -50,7 +50,7 @@ namespace Eco.Internal {
       if (Node is TBoldOclMember)
         return ResolveMember((TBoldOclMember) Node);
       if (Node is TBoldOclVariableReference)
-        return ResolveName((TBoldOclVariableReference) Node);
+        return ResolveName((TBoldOclVariableReference) Node, false);
       if (Node is TBoldOclTypeNode) {
         Node.OCLType = help.TypeType;
         Node.IsConstant = true;
@@ -110,7 +110,7 @@ namespace Eco.Internal {
       return type;
     }
 
-    private TBoldOclNode ResolveName(TBoldOclVariableReference Node) {
+    private TBoldOclNode ResolveName(TBoldOclVariableReference Node, bool TypeWanted) {
       TBoldOclVariableBinding binding = env.Lookup(Node.VariableName);
       // The implicit receiver of a call: the innermost unnamed loop variable (kept from the first pass), else self.
       if (string.IsNullOrEmpty(Node.VariableName))
@@ -121,15 +121,17 @@ namespace Eco.Internal {
         Node.IsConstant = binding.IsGlobal && binding.OwnsValue;
         return Node;
       }
-      // A name that is no variable is a member of the innermost unnamed loop variable, else of self.
+      // A name that is no variable is a member of the innermost unnamed loop variable, else of self,
+      // unless the operation takes a type there and the name is one ("Class.allInstances").
+      IClassifier classifier = help.Model == null ? null : help.Model.GetClassifierByName(Node.VariableName);
+      bool member = !TypeWanted || (classifier == null);
       TBoldOclVariableBinding loopVar = env.InnermostImplicitLoopVariable();
-      if ((loopVar != null) && (FindFeature(loopVar.OCLType, Node.VariableName) != null))
+      if (member && (loopVar != null) && (FindFeature(loopVar.OCLType, Node.VariableName) != null))
         return ResolveMember(MemberOfVariable(Node, loopVar));
       TBoldOclVariableBinding self = env.Lookup("self");
-      if ((self != null) && (FindFeature(self.OCLType, Node.VariableName) != null))
+      if (member && (self != null) && (FindFeature(self.OCLType, Node.VariableName) != null))
         return ResolveMember(MemberOfVariable(Node, self));
       // Else it names a type.
-      IClassifier classifier = help.Model == null ? null : help.Model.GetClassifierByName(Node.VariableName);
       if ((classifier == null) && (help.Model != null)) {
         // A data type (an enumeration) is named by its .NET type's full name; OCL names it without the namespace.
         foreach (IClassifier datatype in help.Model.AllDatatypes)
@@ -187,7 +189,7 @@ namespace Eco.Internal {
         ownerReference.OCLType = ownerReference.VariableBinding.OCLType;
       }
       else {
-        Node.MemberOf = Resolve(Node.MemberOf);
+        Node.MemberOf = ResolveArg(Node.MemberOf, Node.MemberName, 0);
       }
       TOclType ownerType = Node.MemberOf.OCLType;
       IStructuralFeature feature = Node.MemberOf.IsTypeNode ? null : FindFeature(ownerType, Node.MemberName);
@@ -280,9 +282,19 @@ namespace Eco.Internal {
       return result;
     }
 
+    /// <summary>An argument of the operation; a name where the operation takes a type is a type before a member.</summary>
+    private TBoldOclNode ResolveArg(TBoldOclNode Arg, string OperationName, int Index) {
+      if (!(Arg is TBoldOclVariableReference))
+        return Resolve(Arg);
+      bool typeWanted = false;
+      foreach (TBoldOclSymbol candidate in symbols.Lookup(OperationName))
+        typeWanted |= (Index < candidate.NumberOfArgs) && (candidate.FormalArguments[Index] != null) && candidate.FormalArguments[Index].IsTypeType();
+      return ResolveName((TBoldOclVariableReference) Arg, typeWanted);
+    }
+
     private TBoldOclNode ResolveOperation(TBoldOclOperation Node) {
       for (int i = 0; i < Node.Args.Count(); i++)
-        Node.Args[i] = Resolve(Node.Args[i]);
+        Node.Args[i] = ResolveArg(Node.Args[i], Node.OperationName, i);
       // An untyped enumeration literal compared with a value takes the value's type.
       if ((Node.Args.Count() == 2) && ((Node.OperationName == "=") || (Node.OperationName == "<>"))) {
         TypeEnumLiteral(Node.Args[0], Node.Args[1]);
