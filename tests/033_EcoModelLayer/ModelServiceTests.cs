@@ -477,6 +477,26 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void ModelEditorShowsASelectedAssociationWithTheClassesToChooseItsClassFrom()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			ModelServiceSetup.ModelOf(project);
+			ModelServiceSetup.ClickEcoMenu("mnuModelEditor");
+			ModelEditorForm form = Application.OpenForms.OfType<ModelEditorForm>().Last();
+			SplitContainer split = form.Controls.OfType<SplitContainer>().Single();
+			TreeView tree = split.Panel1.Controls.OfType<DataBoundEcoTreeView>().Single();
+			tree.Nodes[0].Expand();
+
+			// "Class.allInstances" on the association, which has a member Class itself, lists the classes.
+			tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Ownership");
+			ElementHandle.EnsureAllBindingLists();
+			ComboBox associationClass = split.Panel2.Controls[0].Controls[0].Controls[0].Controls.OfType<ComboBox>().Single();
+			Assert.Equal(new[] { "(none)", "Car", "Person" }, associationClass.Items.Cast<object>().Select(associationClass.GetItemText).OrderBy(t => t));
+			project.Close(true);
+		}
+
+		[Fact]
 		public void IntegrationAdaptersExposeAndChangeTheModel()
 		{
 			string dir;
