@@ -90,7 +90,17 @@ namespace Tests.EcoIde
 			Directory.CreateDirectory(dir);
 			File.WriteAllText(Path.Combine(dir, "Svc.csproj"), "<Project Personality=\"CSharp.Personality\"/>");
 			Host.OpenProject(Path.Combine(dir, "Svc.csproj"));
-			var others = IdeHostSetup.Answering(() => Wizard<EcoWebServiceWizard>().Execute(), f => { });
+			string template = Path.Combine(Host.Ide.RootDirectory, "template", "ECO", "WebServiceTemplate.asmx");
+			File.Move(template, template + ".away");
+			List<string> others;
+			try
+			{
+				others = IdeHostSetup.Answering(() => Wizard<EcoWebServiceWizard>().Execute(), f => { });
+			}
+			finally
+			{
+				File.Move(template + ".away", template);
+			}
 			// the wizard's box of errors (its title is the wizard's name)
 			Assert.Contains(others, o => o.StartsWith(BdsStringRes.NewWebService + ":"));
 			Assert.Equal("WebServiceTemplate.asmx", File.ReadAllText(Path.Combine(dir, "WebService1.asmx")));

@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="$ClassName$.asmx.cs" Class="$NameSpace$.$ClassName$" %>

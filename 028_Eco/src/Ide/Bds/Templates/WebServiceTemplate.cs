@@ -1,0 +1,6 @@
+namespace $NameSpace$
+{
+	public class $ClassName$ : System.Web.Services.WebService
+	{
+	}
+}
