@@ -51,6 +51,7 @@ namespace Eco.BdsLoader {
 			Eco.ModelLayer.Design.Initialize.IDERegister();
 			Eco.ModelLayer.Design.PrototypeTool.IDERegister();
 			Eco.Handles.Design.Registration.IDERegister();
+			Eco.Handles.Design.CodeGenAutoform.IDERegister();
 			Db2EcoTool.IDERegister();
 			RoseEcoSpaceDesignerPlugin.Units.RoseEcoSpaceDesignerPlugin.IDERegister();
 		}

@@ -33,6 +33,7 @@ namespace Tests.EcoIde
 			global::Eco.ModelEditor.Design.ModelEditorTool.IDERegister();
 			global::Eco.ModelLayer.Design.PrototypeTool.IDERegister();
 			global::Eco.Handles.Design.Registration.IDERegister();
+			global::Eco.Handles.Design.CodeGenAutoform.IDERegister();
 		}
 
 		/// <summary>Runs the action; a timer fills and confirms the wizard's dialog and closes any other window, whose text it returns.</summary>

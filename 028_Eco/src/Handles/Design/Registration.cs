@@ -5,8 +5,8 @@ namespace Eco.Handles.Design
 {
 	/// <summary>
 	/// Registers the handles' design-time tools with the IDE: the forms' validation service and the
-	/// AutoForm generator of the ECO menu with its WinForm and ASP.NET factories; and the context agent
-	/// that follows the IDE's designers.
+	/// AutoForm generator's WinForm and ASP.NET factories; and the context agent that follows the IDE's
+	/// designers.
 	/// </summary>
 	public sealed class Registration
 	{
@@ -19,10 +19,6 @@ namespace Eco.Handles.Design
 			EcoIdeIntegration.RegisterService(typeof(IFormValidationService), new FormValidationService());
 			CodeGenAutoform.RegisterGeneratorFactory(new WinformGeneratorFactory());
 			CodeGenAutoform.RegisterGeneratorFactory(new WebformGeneratorFactory());
-			// The `Eco.Ide.VS2005` package has no ECO menu (its commands are its own): the generator joins the menu
-			// where the IDE registered one
-			if (EcoIdeIntegration.GetService(typeof(IMenuService)) != null)
-				CodeGenAutoform.IDERegister();
 		}
 
 		/// <summary>Lets the context agent follow the IDE's designers (their active form and selection).</summary>
