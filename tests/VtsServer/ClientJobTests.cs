@@ -225,6 +225,23 @@ namespace Tests.VtsServer
         }
 
         [Fact]
+        public void FileStatusReadsByItsName()
+        {
+            Server server = LogOn();
+            string dir = NewDir();
+            Project project = new Project(server, "Names", dir);
+            project.update();
+            File file = AddFile(project.getDefaultView().getRootFolder(), dir, "n.txt", "one\n");
+            Property status = file.getType().propertyForName(server.getPropertyNames().FILE_STATUS);
+            Assert.Equal("Status", status.getDisplayName());
+
+            System.IO.File.Delete(Path.Combine(dir, "n.txt"));
+            Assert.Equal("Missing", file.getDisplayValue(status));
+            file.checkout(0, false, false, true);
+            Assert.Equal("Current", file.getDisplayValue(status));
+        }
+
+        [Fact]
         public void ChildViewCheckOut()
         {
             Server server = LogOn();
