@@ -5,7 +5,8 @@ using Eco.UmlCodeAttributes;
 
 namespace Tests.Eco.Demo
 {
-    // The README's example model: two classes and an association, declared with the framework's attributes.
+    // The README's example model: two classes and an association, declared with the framework's attributes,
+    // with members derived by OCL.
     [UmlElement("Package")] public class DemoPackage { }
     [UmlElement("Association")] public class PersonCar { }
 
@@ -19,6 +20,7 @@ namespace Tests.Eco.Demo
         [UmlMetaAttribute("association", typeof(PersonCar), Index = 1)]
         [UmlMetaAttribute("multiplicity", "0..*")]
         public IList<Car> Cars { get; set; }
+        [UmlElement] [UmlTaggedValue("DerivationOCL", "Cars->size")] public int CarCount { get { return 0; } }
     }
 
     [UmlElement]
@@ -29,6 +31,11 @@ namespace Tests.Eco.Demo
         [UmlMetaAttribute("association", typeof(PersonCar), Index = 0)]
         [UmlMetaAttribute("multiplicity", "0..1")]
         public Person Owner { get; set; }
+        [UmlElement] [UmlTaggedValue("DerivationOCL", "Owner.Name")] public string OwnerName { get { return null; } }
+        [UmlElement("AssociationEnd")]
+        [UmlMetaAttribute("multiplicity", "0..*")]
+        [UmlTaggedValue("DerivationOCL", "Owner.Cars->excluding(self)")]
+        public IList<Car> OtherCars { get { return null; } }
     }
 
     [EcoSpace]

@@ -96,6 +96,33 @@ namespace Tests.Eco
         }
 
         [Fact]
+        public void DerivedMembersFollowWhatTheyAreDerivedFrom()
+        {
+            DemoSpace space = new DemoSpace();
+            space.Active = true;
+            IObjectInstance ann = NewPerson(space, "Ann", 40);
+            IObjectInstance bob = NewPerson(space, "Bob", 25);
+            IObjectInstance volvo = NewCar(space, "Volvo", ann);
+            IObjectInstance saab = NewCar(space, "Saab", ann);
+            NewCar(space, "Audi", ann);
+            IOclService ocl = (IOclService)space.GetEcoService(typeof(IOclService));
+
+            Assert.Equal(3, ocl.Evaluate(ann, "self.CarCount").AsObject);
+            Assert.Equal(3, ann.Properties["CarCount"].AsObject);
+            Assert.Equal("Ann", volvo.Properties["OwnerName"].AsObject);
+            Assert.Equal(2, ((IObjectList)volvo.Properties["OtherCars"]).Count);
+            IElementCollection others = ocl.Evaluate(volvo, "OtherCars.Make").GetAsCollection();
+            Assert.Equal("Saab", others[0].AsObject);
+            Assert.Equal("Audi", others[1].AsObject);
+
+            volvo.Properties["Owner"].AsObject = bob;
+            Assert.Equal(2, ann.Properties["CarCount"].AsObject);
+            Assert.Equal("Bob", ocl.Evaluate(volvo, "OwnerName").AsObject);
+            Assert.Equal(0, ((IObjectList)volvo.Properties["OtherCars"]).Count);
+            Assert.Equal(1, ((IObjectList)saab.Properties["OtherCars"]).Count);
+        }
+
+        [Fact]
         public void HandlesBindObjectsToAGrid()
         {
             DemoSpace space = new DemoSpace();

@@ -99,6 +99,9 @@ namespace Tests.Eco
             DemoSpace fetched = Open<DemoSpace>(mapper, false);
             Assert.Equal("Ann", Eval(fetched, "Car.allInstances->first.Owner.Name").AsObject);
             Assert.Equal(1, Eval(fetched, "Person.allInstances->select(Name = 'Ann')->first.Cars->size").AsObject);
+            // A derived attribute is not stored: it has no column, and is derived after the fetch.
+            Assert.Equal(0, ColumnCount("CarCount"));
+            Assert.Equal(1, Person(fetched, "Ann").Properties["CarCount"].AsObject);
             fetched.Active = false;
 
             DemoSpace first = Open<DemoSpace>(mapper, true);
@@ -165,6 +168,17 @@ namespace Tests.Eco
             Assert.Equal("Central", Eval(reread, "Garage.allInstances->first.Name").AsObject);
             Assert.Equal("ann@example.org", Person(reread, "Ann").Properties["Email"].AsObject);
             reread.Active = false;
+        }
+
+        private static long ColumnCount(string column)
+        {
+            using (MySqlConnector.MySqlConnection con = new MySqlConnector.MySqlConnection("Server=127.0.0.1;Database=ecotest;User ID=ecotest;Password=ecotest"))
+            using (MySqlConnector.MySqlCommand count = new MySqlConnector.MySqlCommand("SELECT COUNT(*) FROM information_schema.COLUMNS WHERE TABLE_SCHEMA = DATABASE() AND COLUMN_NAME = @column", con))
+            {
+                con.Open();
+                count.Parameters.AddWithValue("@column", column);
+                return (long)count.ExecuteScalar();
+            }
         }
 
         private static bool Valid(PersistenceMapperBdp mapper, ITypeSystemService model)

@@ -258,7 +258,7 @@ namespace Eco.Persistence.ORMapping {
         	IClassifier classifier = aClass;
         	for (int i = 0; i < classifier.Features.Count; i++) {
         		IFeature f = classifier.Features[i];
-				if (f is IAttribute) {
+				if (f is IAttribute && ((IAttribute)f).EcoStructuralFeature.Persistent) {
 					AddFeature(definition, f as IAttribute, alias);
 				}
 				if (f is IAssociationEnd) {

@@ -4,13 +4,15 @@ namespace Eco.Framework.DefaultImpl
     using Eco.Cache;
     using Eco.Internal;
     using Eco.ObjectRepresentation;
+    using Eco.Services;
     using Eco.UmlRt;
 
     /// <summary>
     /// How the front side reads and writes one member through the cache. An attribute's value is
     /// passed as it is; a single association end holds the object at the other end (the locator
     /// is the object); a multi end is the live list of the objects at the other end, which links
-    /// and unlinks as it is changed. A member that is not loaded is fetched first.
+    /// and unlinks as it is changed. A member that is not loaded is fetched first. A member derived
+    /// by its OCL takes the value of that expression, evaluated on its object when it is read.
     /// </summary>
     public class MemberFrontsidePolicy
     {
@@ -64,6 +66,11 @@ namespace Eco.Framework.DefaultImpl
         /// </summary>
         public object RetrieveMemberValue(Locator locator)
         {
+            string derivation = this.feature.EcoStructuralFeature.DerivationOcl;
+            if (this.feature.EcoStructuralFeature.IsDerived && !string.IsNullOrEmpty(derivation))
+            {
+                return DerivedMemberValue(locator, derivation);
+            }
             EnsureFetched(locator);
             object result = this.policy.Cache.GetCurrentValue(locator, this.index);
             if (IsMulti)
@@ -75,6 +82,28 @@ namespace Eco.Framework.DefaultImpl
                 result = this.policy.GetFrontendObject(result as DefaultFrontsideLocator);
             }
             return result;
+        }
+
+        /// <summary>
+        /// The value of the member's derivation on the object, as RetrieveMemberValue gives it.
+        /// </summary>
+        private object DerivedMemberValue(Locator locator, string derivation)
+        {
+            IOclService ocl = (IOclService)this.policy.ServiceProvider.GetEcoService(typeof(IOclService));
+            IElement value = ocl.Evaluate(this.policy.IObjectForLocator(locator), derivation);
+            if (IsMulti)
+            {
+                ArrayList locators = new ArrayList();
+                if (value != null)
+                {
+                    foreach (IElement item in value.GetAsCollection())
+                    {
+                        locators.Add(this.policy.LocatorForIObject((IObject)item));
+                    }
+                }
+                return new FrontendObjectList(this.policy, locators);
+            }
+            return value == null ? null : value.AsObject;
         }
 
         /// <summary>
