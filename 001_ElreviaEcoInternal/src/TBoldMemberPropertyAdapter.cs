@@ -155,8 +155,17 @@ namespace Eco.Internal
 
         public abstract IElementCollection GetAsCollection();
 
+        /// <summary>
+        /// A member derived by its OCL changes with what its expression reads.
+        /// </summary>
         public void SubscribeToValue(ISubscriber Subscriber)
         {
+            string derivation = this.fRtInfo.EcoStructuralFeature.DerivationOcl;
+            if (this.fRtInfo.EcoStructuralFeature.IsDerived && !string.IsNullOrEmpty(derivation))
+            {
+                ((Eco.Services.IOclService)this.fBoldObjectLocator.Policy.ServiceProvider.GetEcoService(typeof(Eco.Services.IOclService))).EvaluateAndSubscribe(this.fBoldObjectLocator, derivation, Subscriber, Subscriber);
+                return;
+            }
             this.fBoldObjectLocator.SubscribeToMember(this.fRtInfo.EcoStructuralFeature.IndexInAllStructuralFeatures, Subscriber);
         }
 

@@ -115,11 +115,21 @@ namespace Tests.Eco
             Assert.Equal("Saab", others[0].AsObject);
             Assert.Equal("Audi", others[1].AsObject);
 
+            Heard heard = new Heard();
+            ann.Properties["CarCount"].SubscribeToValue(heard);
             volvo.Properties["Owner"].AsObject = bob;
+            Assert.True(heard.Count > 0);
             Assert.Equal(2, ann.Properties["CarCount"].AsObject);
             Assert.Equal("Bob", ocl.Evaluate(volvo, "OwnerName").AsObject);
             Assert.Equal(0, ((IObjectList)volvo.Properties["OtherCars"]).Count);
             Assert.Equal(1, ((IObjectList)saab.Properties["OtherCars"]).Count);
+        }
+
+        private class Heard : global::Eco.Subscription.ISubscriber
+        {
+            public int Count;
+            public void Receive(object sender, EventArgs e) { Count++; }
+            public bool IsAlive { get { return true; } }
         }
 
         [Fact]

@@ -477,7 +477,7 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
-		public void ModelEditorShowsASelectedAssociationWithTheClassesToChooseItsClassFrom()
+		public void ModelEditorShowsTheClassesAssociationEndsAndASelectedAssociationWithTheClassesToChooseItsClassFrom()
 		{
 			string dir;
 			HostProject project = ModelServiceSetup.OpenDemo(out dir);
@@ -487,6 +487,14 @@ namespace Tests.ModelService
 			SplitContainer split = form.Controls.OfType<SplitContainer>().Single();
 			TreeView tree = split.Panel1.Controls.OfType<DataBoundEcoTreeView>().Single();
 			tree.Nodes[0].Expand();
+
+			// A class shows its attributes and the ends it reaches through its associations (derived OtherEnd).
+			TreeNode person = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Person");
+			person.Expand();
+			Assert.Equal(new[] { "Name", "Cars" }, person.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			TreeNode car = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Car");
+			car.Expand();
+			Assert.Equal(new[] { "Plate", "Owner" }, car.Nodes.Cast<TreeNode>().Select(n => n.Text));
 
 			// "Class.allInstances" on the association, which has a member Class itself, lists the classes.
 			tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Ownership");
