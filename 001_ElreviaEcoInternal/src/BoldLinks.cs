@@ -154,6 +154,7 @@ namespace Eco.Internal
                             this.LinkLocatorList().Insert(i, linkLocator);
                             this.OtherEndLocatorList().Insert(i, otherEndLocator);
                             base.Changed(change.OwningObject);
+                            this.GetLinkObjectListController(change.OwningObject).Changed(change.OwningObject);
                         }
                     }
                 }
