@@ -508,10 +508,10 @@ namespace Eco.Internal
             Object result = BoldBase.ObjectForInterface(Classifier);
             if (result != null && result is TBoldAttributeTypeInfo) {
                 TBoldAttributeTypeInfo Right = (TBoldAttributeTypeInfo) (result);
-                if (IsA(Right)) {
+                if (ConformsTo(Right)) {
                     return Right;
                 }
-                else if (Right.IsA(this)) {
+                else if (Right.ConformsTo(this)) {
                     return this;
                 }
                 else {
