@@ -32,7 +32,7 @@ namespace Eco.Internal
     public override IElementCollection GetAsCollection()
     {
       global::Eco.ObjectRepresentation.IObject instance;
-      object[] dynamicInstance = new object[1];
+      object[] dynamicInstance = new object[0];
 
       instance = GetLocator();
       if (instance != null)
