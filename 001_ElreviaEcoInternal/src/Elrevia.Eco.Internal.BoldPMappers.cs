@@ -827,7 +827,7 @@ namespace Eco.Internal
       if ((object)keyMapperByName == null)
       {
         keyMapperByName = new Hashtable();
-        int keyMapperCount = ((CollectionBase)(SQLDataBaseConfig).IdMappers).Count;
+        int keyMapperCount = ((CollectionBase)(SQLDataBaseConfig).KeyMappers).Count;
         for (int index = 0; index < keyMapperCount; index++)
         {
           keyMapperDefinition = (SQLDataBaseConfig).KeyMappers[index];
