@@ -85,7 +85,7 @@ namespace Eco.Internal
 
         public override IElementCollection GetAsCollection()
         {
-            object[] values = new object[2];
+            object[] values = new object[1];
             values[0] = this.AsObject;
             return new Eco.ObjectRepresentation.Impl.ElementCollectionConstantImpl(this.UMLType.CollectionType.CollectionKinds.OrderedSetType, values);
         }
