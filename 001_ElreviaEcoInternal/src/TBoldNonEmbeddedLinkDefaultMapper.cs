@@ -115,14 +115,14 @@ namespace Eco.Internal
             TBoldObjectPersistenceMapper subClassMapper;
             
             // With no mapping struct, this mapper's embedding member has no columns of its own.
-            // The fetch then recurses into every direct subclass of the other end, using the
-            // subclass mapper for the same member index, and this level queries nothing.
+            // The fetch then recurses into every direct subclass of the class holding that member,
+            // using the subclass mapper for the same member index, and this level queries nothing.
             if (!embeddingMapper.HasMappingStruct)
             {
                 index = 0;
-                for (int last = this.OtherEndObjectMapper.DirectSubClasses.Count - 1; index <= last; index++)
+                for (int last = embeddingMapper.ObjectPersistenceMapper.DirectSubClasses.Count - 1; index <= last; index++)
                 {
-                    subClassMapper = this.OtherEndObjectMapper.DirectSubClasses[index];
+                    subClassMapper = embeddingMapper.ObjectPersistenceMapper.DirectSubClasses[index];
                     TBoldEmbeddedSingleLinkDefaultMapper subClassEmbeddingMapper = (TBoldEmbeddedSingleLinkDefaultMapper)subClassMapper.MemberPersistenceMappers[subClassMapper.GetMemberMapperIndexByMemberIndex(embeddingMapper.MemberIndex)];
                     this.FetchLinkIds(database, query, links, timeStamp, idList, startIndex, endIndex, subClassEmbeddingMapper, inexactIds, translationList);
                 }
