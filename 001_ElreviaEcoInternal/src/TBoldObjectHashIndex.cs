@@ -39,10 +39,10 @@ namespace Eco.Internal
 		protected internal override uint Hash(object Key)
 		{
 			uint result;
-			// A null key hashes to 0. Math.Abs throws OverflowException when GetHashCode returns
-			// int.MinValue, because that value has no positive counterpart.
+			// A null key hashes to 0. The hash code is widened to long before Math.Abs, because
+			// int.MinValue has no positive counterpart as an int.
 			if (Key != null)
-				result = (uint)global::System.Math.Abs(Key.GetHashCode());
+				result = (uint)global::System.Math.Abs((long)Key.GetHashCode());
 			else
 				result = 0;
 			return result;
@@ -56,7 +56,7 @@ namespace Eco.Internal
 		{
 			uint result;
 			if (KeyObject != null)
-				result = (uint)global::System.Math.Abs(KeyObject.GetHashCode());
+				result = (uint)global::System.Math.Abs((long)KeyObject.GetHashCode());
 			else
 				result = 0;
 			return result;
