@@ -258,9 +258,13 @@ namespace Elrevia.Eco.Plugins.EcoSpaceDesignerPlugins
                             WrapDbWizardForm form = new WrapDbWizardForm(executeArgs.Component.Site);
                             form.SetSettings(settings);
                             form.SetModel(model);
-                            // The wizard gets the mapper's assembly, which is the assembly holding
-                            // the space being mapped.
-                            form.SetSpaceAssembly(persistenceMapper.GetType().Assembly);
+                            // The wizard gets the assembly of the space being designed, resolved
+                            // from the designer's root component class; none without a designer.
+                            IDesignerHost designerHost = executeArgs.ServiceProvider == null ? null :
+                                (IDesignerHost) executeArgs.ServiceProvider.GetService(typeof (IDesignerHost));
+                            Type spaceType = (designerHost == null || typeResolutionService == null) ? null :
+                                typeResolutionService.GetType(designerHost.RootComponentClassName);
+                            form.SetSpaceAssembly(spaceType == null ? null : spaceType.Assembly);
                             if (form.ShowDialog() ==
                                 System.Windows.Forms.DialogResult.OK)
                             {
