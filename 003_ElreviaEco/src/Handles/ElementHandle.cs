@@ -683,6 +683,12 @@ namespace Eco.Handles
 			MarkSubscriptionOutOfDate();
 		}
 
+		protected override void StaticContextChanged()
+		{
+			effectiveVariables = null;
+			base.StaticContextChanged();
+		}
+
 		internal void RootStaticContextChanged()
 		{
 			StaticContextChanged();
@@ -960,7 +966,7 @@ namespace Eco.Handles
 		}
 
 		/// <summary>
-		/// The result is cached in effectiveVariables until a root static context change clears it.
+		/// The result is cached in effectiveVariables until a static context change clears it.
 		/// With AddRootVariables set and Variables null, the root's list is used. In every other
 		/// case our own Variables collection is used, or null if there is none.
 		/// </summary>
