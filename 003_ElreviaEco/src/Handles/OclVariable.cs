@@ -25,8 +25,9 @@ namespace Eco.Handles
 			{
 				get
 				{
-					// Throws if no handle is connected; unlike Subscribe, this getter has no null
-					// check.
+					// Like Subscribe, this getter tolerates a missing handle.
+					if (this.elementHandle == null)
+						return null;
 					return this.elementHandle.Element;
 				}
 			}
