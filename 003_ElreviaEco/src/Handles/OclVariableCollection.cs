@@ -147,9 +147,14 @@ namespace Eco.Handles
 			ocl.SetOwner(this);
 			if (ocl.VariableName == null || ocl.VariableName.Length == 0)
 				ocl.VariableName = StringGetUniqueName();
-			// Changed runs before the item is actually in the list, so the resubscription loop
-			// does not see the new variable yet.
+			// Changed runs once the item is actually in the list, so the resubscription loop
+			// sees the new variable.
 			base.OnInsert(index, value);
+		}
+
+		protected override void OnInsertComplete(int index, object value)
+		{
+			base.OnInsertComplete(index, value);
 			Changed();
 		}
 
