@@ -38,16 +38,17 @@ namespace Eco.Persistence.Connection {
 		}
 		public virtual bool SupportsDefaultColumnValues { get { return true; } }
 		/// <summary>
-		/// The first column of the table's primary key, read from the index definitions (the rows
-		/// with a PKeyName); empty when the table has none.
+		/// The columns of the table's primary key, separated by semicolons, read from the index
+		/// definitions (the rows with a PKeyName); empty when the table has none.
 		/// </summary>
 		public virtual string GetPrimaryIndexColumnsForTable(string tableName) {
 			DataTable indices = GetIndexDefsForTable(tableName);
+			string columns = "";
 			if (indices != null && indices.Columns.Contains("PKeyName"))
 				foreach (DataRow row in indices.Rows)
 					if (row["PKeyName"].ToString().Length > 0)
-						return row["ColumnName"].ToString();
-			return "";
+						columns += (columns.Length > 0 ? ";" : "") + row["ColumnName"].ToString();
+			return columns;
 		}
 		public abstract DataTable GetIndexDefsForTable(string tableName);
 		public abstract IDbConnection DbConnection {
@@ -150,6 +151,7 @@ namespace Eco.Persistence.Connection {
 				s += "Uncommited implicit transactions active";
 			}
 			DbConnection.Close();
+			explicitTransaction = null;
 			allocatedQueries = 0;
 			releasedQueries = 0;
 			openQueriesCount = 0;
@@ -243,9 +245,9 @@ namespace Eco.Persistence.Connection {
 		}
 
 		/// <summary>
-		/// Strings and date/time values are quoted with embedded quotes doubled; every other type
-		/// is inserted with ToString. A parameter name missing from the collection fails on the
-		/// cast result.
+		/// Strings and date/time values are quoted with embedded quotes doubled; null becomes NULL and
+		/// every other type is inserted in invariant culture form. A parameter name missing from the
+		/// collection fails on the cast result.
 		/// </summary>
 		protected string ConvertParametersToLiterals(string commandText, IDataParameterCollection parameters) {
 			string s = commandText;
@@ -254,28 +256,35 @@ namespace Eco.Persistence.Connection {
 			while (FindParameter(s, out prefix, out param, out s)) {
 				string paramValue;
 				IDataParameter p = (IDataParameter)parameters[param];
-				if ((p.DbType == DbType.AnsiString) || (p.DbType == DbType.String))
+				if ((p.Value == null) || (p.Value is DBNull))
+					paramValue = "NULL";
+				else if ((p.DbType == DbType.AnsiString) || (p.DbType == DbType.String))
 					paramValue = "'" + p.Value.ToString().Replace("'", "''") + "'";
-				else if ((p.DbType == DbType.Time) || (p.DbType == DbType.Date) || (p.DbType == DbType.DateTime))
-					paramValue = "'" + p.Value.ToString().Replace("'", "''") + "'";
+				else if ((p.DbType == DbType.Time) || (p.DbType == DbType.Date) || (p.DbType == DbType.DateTime)) {
+					object v = p.Value;
+					if (v is DateTime)
+						v = ((DateTime)v).ToString(p.DbType == DbType.Date ? "yyyy-MM-dd" : (p.DbType == DbType.Time ? "HH:mm:ss" : "yyyy-MM-dd HH:mm:ss"), System.Globalization.CultureInfo.InvariantCulture);
+					paramValue = "'" + Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture).Replace("'", "''") + "'";
+				}
 				else
-					paramValue = p.Value.ToString();
+					paramValue = Convert.ToString(p.Value, System.Globalization.CultureInfo.InvariantCulture);
 				res += prefix + paramValue;
 			}
 			return res + s;
 		}
 
 		/// <summary>
-		/// Renames each matched parameter in place, so a name used twice in the text gets "@"
-		/// prepended twice and running the same collection through again would add another prefix.
+		/// Renames each matched parameter in place; a parameter that already carries the "@" prefix
+		/// is found under that name and left as it is.
 		/// </summary>
 		protected string ConvertParametersToAtPrefix(string commandText, IDataParameterCollection parameters) {
 			string s = commandText;
 			string prefix, param;
 			string res = "";
 			while (FindParameter(s, out prefix, out param, out s)) {
-				IDataParameter p = (IDataParameter)parameters[param];
-				p.ParameterName = "@" + p.ParameterName;
+				IDataParameter p = (IDataParameter)(parameters.Contains(param) ? parameters[param] : parameters["@" + param]);
+				if (!p.ParameterName.StartsWith("@"))
+					p.ParameterName = "@" + p.ParameterName;
 				res += prefix + "@" + param;
 			}
 			return res + s;
