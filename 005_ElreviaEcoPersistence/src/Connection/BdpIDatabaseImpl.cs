@@ -40,9 +40,18 @@ namespace Elrevia.Eco.Persistence.Connection
 			DataTable dataTable = this._connection.GetMetaData().GetIndices(tableName, IndexType.PrimaryKey);
 			if (dataTable.Rows.Count > 0)
 			{
-				// Only the first row of the primary-key index is read, so a composite key yields
-				// just its first column.
-				return dataTable.Rows[0]["ColumnName"].ToString();
+				// Every row of the primary-key index is read, so a composite key yields all of
+				// its columns, separated by semicolons.
+				string columns = "";
+				foreach (DataRow dataRow in dataTable.Rows)
+				{
+					if (columns.Length > 0)
+					{
+						columns += ";";
+					}
+					columns += dataRow["ColumnName"].ToString();
+				}
+				return columns;
 			}
 			// An empty string, not null, signals that the table has no primary key.
 			return "";
