@@ -304,7 +304,7 @@ namespace Eco.Persistence.ORMapping {
                 IClass superEcoClass = aClass.EcoClass.SuperClass;
                 while (superEcoClass != null && isSpecifierClass != false) {
                     isSpecifierClass = 
-                        isSpecifierClass && Common.AttributeValue(aClass, "TableMapping") == "Children";
+                        isSpecifierClass && Common.AttributeValue(superEcoClass, "TableMapping") == "Children";
                     superEcoClass = superEcoClass.EcoClass.SuperClass;
                 }
             }
