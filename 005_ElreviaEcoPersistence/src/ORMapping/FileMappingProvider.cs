@@ -319,10 +319,10 @@ namespace Eco.Persistence.ORMapping
 				} finally {
 					db.ReleaseExecQuery(execQuery);
 				}
-				// Checks for the "_TABLES" system table; a count of exactly one means it exists,
+				// Checks for the prefixed "_TABLES" system table; a count of exactly one means it exists,
 				// and only then is the mapping table name inserted into it in a separate
 				// transaction after the CREATE TABLE has finished.
-				if (db.AllTableNames("_TABLES", false).Count == 1) {
+				if (db.AllTableNames(sqlDatabaseConfig.SystemTablePrefix + "_TABLES", false).Count == 1) {
 					// It is the first user defined table, so register in system tables.
 					db.StartTransaction();
 					try {
