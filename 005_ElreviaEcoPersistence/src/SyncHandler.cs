@@ -201,8 +201,24 @@ namespace Elrevia.Eco.Persistence
 				throw new System.InvalidOperationException(
 					ResManager.GetString(this, "sSyncNotActive"));
 
-			Synchronize();
-			return new SyncVersion(m_syncNextId, m_syncListIdGuid);
+			lock(this)
+			{
+				Synchronize();
+				return new SyncVersion(m_syncNextId, m_syncListIdGuid);
+			}
+		}
+
+		/// <summary>
+		///     Returns true if the list holds a sync version with the given number.
+		/// </summary>
+		private static bool ContainsVersion(SyncVersion [] list, int version)
+		{
+			foreach(SyncVersion sv in list)
+			{
+				if (sv.Version == version)
+					return true;
+			}
+			return false;
 		}
 
 
@@ -271,7 +287,7 @@ namespace Elrevia.Eco.Persistence
 					{
 						//If change was not made by ecosystem
 						if (excludeList != null && 
-                            !((IList)excludeList).Contains(i))
+                            !ContainsVersion(excludeList, i))
 						{
 							//Both lists that contain operations must be keept in sync
 							authorCommits.Add(m_syncHistoryQueue[i - m_syncListFirstId]);
