@@ -225,6 +225,7 @@ namespace Elrevia.Eco.Plugins.EcoSpaceDesignerPlugins
                             case "MSSqlServer":
                             case "Interbase":
                             case "Oracle":
+                            case "Sybase":
                                 break;
                             case "MSAccess":
                                 if (userPersistenceMapper == "Bdp")
