@@ -97,7 +97,11 @@ namespace Eco.Web
 			DoneWithEcoSpace(ecoSpace);
 			// Clearing the key stops the next request from picking up a space that may now belong
 			// to the pool or be inactive.
-			HttpContext.Current.Session[m_SessionStateKey] = null;
+			HttpSessionState session = HttpContext.Current.Session;
+			if (session != null)
+			{
+				session[m_SessionStateKey] = null;
+			}
 		}
 
 		private bool IsPooled
