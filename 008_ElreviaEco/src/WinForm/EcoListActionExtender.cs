@@ -164,8 +164,9 @@ namespace Eco.WinForm
 			else
 			{
 				m_ExtendedComponents[control] = value;
-				// Setting another action on a button that already has one adds the handler a
-				// second time, so OnClick would then run twice per click.
+				// Detaching first keeps a single handler when a button that already has an
+				// action is given another one.
+				control.Click -= new EventHandler(OnClick);
 				control.Click += new EventHandler(OnClick);
 
                 if (MaySetCaption(control))
