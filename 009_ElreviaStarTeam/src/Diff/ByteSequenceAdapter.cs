@@ -49,8 +49,8 @@ namespace Elrevia.StarTeam.Diff {
             //------------------------------------------------------------------------
             public sbyte byteAt(int n)
             {
-                return (sbyte)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap
-                    ((object)m_arg.ByteAt(n));
+                return unchecked((sbyte)(byte)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap
+                    ((object)m_arg.ByteAt(n)));
             }
 
             //------------------------------------------------------------------------
