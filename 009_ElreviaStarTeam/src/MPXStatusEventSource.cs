@@ -39,9 +39,9 @@ namespace Elrevia.StarTeam {
         public event Handler OnException {
             add {
                 m_ExceptionHandler = ((Handler)System.Delegate.Combine(m_ExceptionHandler, value));
-                // The count covers all five events, so only the first handler of any kind
-                // attaches; attach itself is guarded against a second registration.
-                if ((1 == NumHandlers)) {
+                // The count covers all five events, so any handler of any kind attaches;
+                // attach itself is guarded against a second registration.
+                if ((0 < NumHandlers)) {
                     attach();
                 }
             }
@@ -63,7 +63,7 @@ namespace Elrevia.StarTeam {
         public event Handler OnOnline {
             add {
                 m_OnlineHandler = ((Handler)System.Delegate.Combine(m_OnlineHandler, value));
-                if ((1 == NumHandlers)) {
+                if ((0 < NumHandlers)) {
                     attach();
                 }
             }
@@ -81,7 +81,7 @@ namespace Elrevia.StarTeam {
         public event Handler OnOffline {
             add {
                 m_OfflineHandler = ((Handler)System.Delegate.Combine(m_OfflineHandler, value));
-                if ((1 == NumHandlers)) {
+                if ((0 < NumHandlers)) {
                     attach();
                 }
             }
@@ -99,7 +99,7 @@ namespace Elrevia.StarTeam {
         public event Handler OnDisabled {
             add {
                 m_DisabledHandler = ((Handler)System.Delegate.Combine(m_DisabledHandler, value));
-                if ((1 == NumHandlers)) {
+                if ((0 < NumHandlers)) {
                     attach();
                 }
             }
@@ -117,7 +117,7 @@ namespace Elrevia.StarTeam {
         public event Handler OnEnabled {
             add {
                 m_EnabledHandler = ((Handler)System.Delegate.Combine(m_EnabledHandler, value));
-                if ((1 == NumHandlers)) {
+                if ((0 < NumHandlers)) {
                     attach();
                 }
             }
