@@ -32,9 +32,9 @@ namespace Elrevia.StarTeam {
         public event Handler OnError {
             add {
                 m_ErrorHandler = ((Handler)System.Delegate.Combine(m_ErrorHandler, value));
-                // The count spans error, end and start handlers, so only the first subscriber of
-                // any kind registers the Java listener.
-                if ((1 == NumHandlers)) {
+                // The count spans error, end and start handlers, so the Java listener is registered
+                // once while a handler of any kind exists.
+                if ((0 < NumHandlers)) {
                     attach();
                 }
             }
@@ -54,7 +54,7 @@ namespace Elrevia.StarTeam {
         public event Handler OnEnd {
             add {
                 m_EndHandler = ((Handler)System.Delegate.Combine(m_EndHandler, value));
-                if ((1 == NumHandlers)) {
+                if ((0 < NumHandlers)) {
                     attach();
                 }
             }
@@ -72,7 +72,7 @@ namespace Elrevia.StarTeam {
         public event Handler OnStart {
             add {
                 m_StartHandler = ((Handler)System.Delegate.Combine(m_StartHandler, value));
-                if ((1 == NumHandlers)) {
+                if ((0 < NumHandlers)) {
                     attach();
                 }
             }
