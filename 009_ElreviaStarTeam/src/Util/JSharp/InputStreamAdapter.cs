@@ -170,10 +170,13 @@ namespace Elrevia.StarTeam.Util.JSharp {
                 {   // -- java.io.InputStream.skip() returns "long" not "void"
                     return 0;
                 }
+                if (!m_impl.CanSeek) {
+                    return base.skip(n);
+                }
                 try {
                     long start = m_impl.Position;
-                    // This needs a seekable stream; a stream that cannot seek throws
-                    // NotSupportedException, which the catch below does not convert.
+                    // This needs a seekable stream; a stream that cannot seek is skipped by
+                    // reading above instead.
                     m_impl.Seek( n, SeekOrigin.Current );
                     // The position is measured before and after the seek, so the count reflects
                     // how far the stream actually moved.
