@@ -58,6 +58,12 @@ namespace Elrevia.StarTeam.Util.JSharp {
             public override void Flush() {
                 m_impl.flush();
             }
+            protected override void Dispose(bool disposing) {
+                if(disposing) {
+                    m_impl.close();
+                }
+                base.Dispose(disposing);
+            }
             public override void Write(byte[] buffer, int offset, int count) {
                 if(buffer == null) {
                     throw new System.ArgumentNullException();
@@ -141,6 +147,14 @@ namespace Elrevia.StarTeam.Util.JSharp {
                 // Only the low eight bits are written, as java.io.OutputStream.write(int) expects:
                 // 0x1FF writes 0xFF.
                 m_impl.WriteByte((byte) (i & 0xff));
+            }
+
+            public override void flush() {
+                m_impl.Flush();
+            }
+
+            public override void close() {
+                m_impl.Close();
             }
         }
     }
