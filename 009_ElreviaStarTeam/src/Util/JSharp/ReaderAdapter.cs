@@ -58,6 +58,12 @@ namespace Elrevia.StarTeam.Util.JSharp {
                 m_current = 0;
                 m_end     = 0;
             }
+            public override int Peek() {
+                return Fill() ? m_buffer[m_current] : -1;
+            }
+            public override int Read() {
+                return Fill() ? m_buffer[m_current++] : -1;
+            }
             public override int Read(char[] buffer, int offset, int count) {
 
                 if(buffer == null) {
