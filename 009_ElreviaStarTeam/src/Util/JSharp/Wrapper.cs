@@ -204,6 +204,9 @@ namespace Elrevia.StarTeam.Util.JSharp {
 
             // -- Check for a registered Translation:
 
+            if(arg == null) {
+                return null;
+            }
             Translation trans = Translation.FromType(arg.GetType());
             if(trans != null) {
                 return trans.Apply(arg);
