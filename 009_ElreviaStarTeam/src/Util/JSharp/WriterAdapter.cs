@@ -74,6 +74,10 @@ namespace Elrevia.StarTeam.Util.JSharp
                     throw new System.NotSupportedException(); 
                 }
             }
+            public override void Write(char value) 
+            {
+                Write(new char[] { value }, 0, 1);
+            }
             public override void Write(char[] buffer, int offset, int count) 
             {
                 if(buffer == null) 
