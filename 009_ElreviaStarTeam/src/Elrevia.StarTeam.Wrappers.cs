@@ -1298,7 +1298,7 @@ namespace Elrevia.StarTeam {
         }
         
         public override bool Equals(object obj) {
-            return (m_impl.Equals(obj));
+            return (m_impl.Equals(obj is Elrevia.StarTeam.Util.JSharp.IWrapper ? ((Elrevia.StarTeam.Util.JSharp.IWrapper)obj).Unwrap() : obj));
         }
         
         public override int GetHashCode() {

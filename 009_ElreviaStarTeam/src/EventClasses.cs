@@ -899,7 +899,7 @@ namespace Elrevia.StarTeam
 
 		public override bool Equals(object obj)
 		{
-			return m_impl.Equals(obj);
+			return m_impl.Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj);
 		}
 
 		public override int GetHashCode()
@@ -1800,7 +1800,7 @@ namespace Elrevia.StarTeam
 
 	    public override bool Equals(object obj)
 	    {
-	        return m_impl.Equals(obj);
+	        return m_impl.Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj);
 	    }
 
 	    public override int GetHashCode()

@@ -61,12 +61,12 @@ public class FilterEventArgs : EventArgs, IWrapper
 	}
 
 	/// <summary>
-	/// Compares the library event with obj as given, so a FilterEventArgs is not unwrapped before
-	/// the comparison.
+	/// Compares the library event with obj, a FilterEventArgs being unwrapped before the
+	/// comparison.
 	/// </summary>
 	public override bool Equals(object obj)
 	{
-		return m_impl.Equals(obj);
+		return m_impl.Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj);
 	}
 
 	public override int GetHashCode()

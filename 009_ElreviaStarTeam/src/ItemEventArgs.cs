@@ -65,9 +65,9 @@ namespace Elrevia.StarTeam {
       return m_impl.ToString();
     }
     public override Boolean Equals(System.Object obj) {
-      // The argument goes to the Java Equals as it is, so another ItemEventArgs is compared as a
-      // wrapper, not as its Java event.
-      return m_impl.Equals(obj);
+      // A wrapper argument is unwrapped first, so another ItemEventArgs is compared as its Java
+      // event.
+      return m_impl.Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj);
     }
     public override Int32 GetHashCode() {
       return m_impl.GetHashCode();

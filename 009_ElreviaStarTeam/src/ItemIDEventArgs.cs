@@ -56,8 +56,8 @@ namespace Elrevia.StarTeam {
       return m_impl.ToString();
     }
     public override Boolean Equals(System.Object obj) {
-      // Passes the argument to the Java Equals as it is. The wrapper is not unwrapped first.
-      return m_impl.Equals(obj);
+      // A wrapper argument is unwrapped before the Java Equals.
+      return m_impl.Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj);
     }
     public override Int32 GetHashCode() {
       return m_impl.GetHashCode();

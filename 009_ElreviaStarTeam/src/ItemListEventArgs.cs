@@ -66,8 +66,8 @@ namespace Elrevia.StarTeam {
       return m_impl.ToString();
     }
     public override Boolean Equals(System.Object obj) {
-      // Uses Java equality with the argument as it is, like the other event wrappers.
-      return m_impl.Equals(obj);
+      // Uses Java equality with a wrapper argument unwrapped, like the other event wrappers.
+      return m_impl.Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj);
     }
     public override Int32 GetHashCode() {
       return m_impl.GetHashCode();

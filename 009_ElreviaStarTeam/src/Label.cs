@@ -672,7 +672,7 @@ namespace Elrevia.StarTeam
 		}
 		public override System.Boolean Equals(System.Object obj)
 		{
-			return m_impl.Equals(obj);
+			return m_impl.Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj);
 		}
 		public override int GetHashCode()
 		{

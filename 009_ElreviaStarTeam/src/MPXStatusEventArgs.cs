@@ -25,9 +25,9 @@ namespace Elrevia.StarTeam {
         }
         
         public override bool Equals(object obj) {
-            // The argument is handed straight to the Java object's Equals, so comparing two of
-            // these facades depends on how the Java side treats a .NET wrapper.
-            return m_impl.Equals(obj);
+            // A wrapper argument is unwrapped first, so two of these facades compare as their Java
+            // objects.
+            return m_impl.Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj);
         }
         
         public override int GetHashCode() {

@@ -27,9 +27,9 @@ namespace Elrevia.StarTeam
 		}
 		public override bool Equals( object obj )
 		{
-			// Compares the wrapped event with obj as given, so another ProjectEventArgs around the
-			// same event is not unwrapped first.
-			return m_impl.Equals( obj );
+			// A wrapper argument is unwrapped first, so another ProjectEventArgs around the same
+			// event is equal.
+			return m_impl.Equals( obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj );
 		}
 		public override int GetHashCode()
 		{

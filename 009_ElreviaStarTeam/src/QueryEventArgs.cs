@@ -31,9 +31,8 @@ namespace Elrevia.StarTeam
         }
 		public override bool Equals( object obj )
 		{
-			// Compares the wrapped event with obj itself, not with obj's wrapped event, so two
-			// QueryEventArgs for one event need not be equal.
-			return m_impl.Equals( obj );
+			// A wrapper argument is unwrapped first, so two QueryEventArgs for one event are equal.
+			return m_impl.Equals( obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj );
 		}
 		public override int GetHashCode()
 		{

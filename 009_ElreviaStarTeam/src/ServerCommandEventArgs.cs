@@ -23,12 +23,12 @@ namespace Elrevia.StarTeam
       return m_impl.ToString();
     }
     /// <summary>
-    /// obj is handed to the underlying event as is, without being unwrapped first, so the result
-    /// follows the Java object's own equality rule.
+    /// A wrapper argument is unwrapped first, so the result follows the Java object's own
+    /// equality rule.
     /// </summary>
     public override bool Equals(object obj)
     {
-      return m_impl.Equals(obj);
+      return m_impl.Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj);
     }
     public override int GetHashCode()
     {

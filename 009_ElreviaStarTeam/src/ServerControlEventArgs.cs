@@ -27,7 +27,7 @@ namespace Elrevia.StarTeam
 		} //unwrap
 		
 	   	public override String ToString() { return m_impl.ToString();}
-		public override bool Equals( Object obj ) { return ((object)m_impl).Equals(obj); }
+		public override bool Equals( Object obj ) { return ((object)m_impl).Equals(obj is IWrapper ? ((IWrapper)obj).Unwrap() : obj); }
 		public override int GetHashCode() { return ((object)m_impl).GetHashCode(); }
 		
 		public static implicit operator com.quavavio.starteam.ServerControlEvent(ServerControlEventArgs arg)

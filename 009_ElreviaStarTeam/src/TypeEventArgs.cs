@@ -25,8 +25,8 @@ namespace Elrevia.StarTeam
 		}
 		public override bool Equals(object obj)
 		{
-			// Compares the wrapped event to obj itself, not to obj's wrapped event.
-			return this.m_impl.Equals(obj);
+			// A wrapper argument is unwrapped first, so it compares as its wrapped event.
+			return this.m_impl.Equals(obj is Elrevia.StarTeam.Util.JSharp.IWrapper ? ((Elrevia.StarTeam.Util.JSharp.IWrapper)obj).Unwrap() : obj);
 		}
 		public override int GetHashCode()
 		{

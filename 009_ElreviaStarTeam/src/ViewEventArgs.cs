@@ -29,11 +29,14 @@ namespace Elrevia.StarTeam
 		}
 
 		/// <summary>
-		/// Unlike the other wrappers, the argument is passed to the impl unchanged, so a wrapper
-		/// compared with another wrapper is not unwrapped first.
+		/// As with the other wrappers, a wrapper argument is unwrapped before it is
+		/// compared with the impl.
 		/// </summary>
 		public override bool Equals( Object obj )
 		{
+			if( obj is IWrapper ) {
+				obj = ((IWrapper)obj).Unwrap();
+			}
 			return m_impl.Equals(obj);
 		}
 
