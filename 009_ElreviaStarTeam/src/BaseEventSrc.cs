@@ -24,9 +24,9 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_UserDeletedHandler += value;
-				// The total reaches 1 only for the first handler across all three events, so
-				// subscribing to a second event reuses the one listener already attached.
-				if (NumHandlers == 1)
+				// The total counts handlers across all three events, and attach ignores a second
+				// call, so subscribing to a second event reuses the one listener already attached.
+				if (NumHandlers > 0)
 				{
 					attach();
 				}
@@ -58,7 +58,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_UserChangedHandler += value;
-				if (NumHandlers == 1)
+				if (NumHandlers > 0)
 				{
 					attach();
 				}
@@ -86,7 +86,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_UserAddedHandler += value;
-				if (NumHandlers == 1)
+				if (NumHandlers > 0)
 				{
 					attach();
 				}
@@ -149,7 +149,7 @@ namespace Elrevia.StarTeam
 			{
 				MyListener tmp = new MyListener(this);
 				// The listener is registered before it is stored, so if addListener throws,
-				// m_listener stays null and the next first subscriber tries again.
+				// m_listener stays null and the next subscriber tries again.
 				this.addListener(tmp);
 				m_listener = tmp;
 			}
@@ -269,8 +269,8 @@ namespace Elrevia.StarTeam
 			{
 				m_TypeChangedHandler += value;
 				// Only one event exists here, so the total equals the OnTypeChanged count and
-				// attach runs on its first handler.
-				if (NumHandlers == 1)
+				// attach registers on its first handler.
+				if (NumHandlers > 0)
 				{
 					attach();
 				}
@@ -418,9 +418,9 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ServerStartedHandler += value;
-				// Counted across OnServerStarted and OnServerStopped, so the single listener is
-				// attached only by the first handler of either event.
-				if (NumHandlers == 1)
+				// Counted across OnServerStarted and OnServerStopped; attach ignores a second call,
+				// so the single listener is attached once for either event.
+				if (NumHandlers > 0)
 				{
 					attach();
 				}
@@ -449,7 +449,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ServerStoppedHandler += value;
-				if (NumHandlers == 1)
+				if (NumHandlers > 0)
 				{
 					attach();
 				}
@@ -505,7 +505,7 @@ namespace Elrevia.StarTeam
 			{
 				MyListener tmp = new MyListener(this);
 				// Registered before being stored, so if addListener throws, attach is retried by
-				// the next first subscriber.
+				// the next subscriber.
 				this.addListener(tmp);
 				m_listener = tmp;
 			}

@@ -129,7 +129,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ItemRemovedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			// The count check keeps a remove on a source with no subscribers from reaching the
@@ -157,7 +157,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ItemChangedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -190,7 +190,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ItemMovedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -218,7 +218,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ItemAddedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -365,7 +365,7 @@ namespace Elrevia.StarTeam
 				// Only one event exists here, so the listener attaches on the first handler and
 				// detaches when the last one is removed.
 				m_ItemsChangedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -501,7 +501,7 @@ namespace Elrevia.StarTeam
 				// The first handler registers the notification listener with the server. The guard
 				// in attach keeps later handlers from registering a second one.
 				m_NotifyHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -1496,7 +1496,7 @@ namespace Elrevia.StarTeam
 				// The first delegate on any of the four folder events attaches the one shared
 				// listener, and it stays attached until all four are empty.
 				m_FolderRemovedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -1521,7 +1521,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_FolderChangedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -1545,7 +1545,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_FolderMovedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -1570,7 +1570,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_FolderAddedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -1715,7 +1715,7 @@ namespace Elrevia.StarTeam
 				// The single tree-change handler list decides attach and detach. The first handler
 				// attaches and the last removal detaches.
 				m_FolderTreeChangedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove

@@ -27,10 +27,10 @@ public abstract class FilterEventSource
 	{
 		add
 		{
-			// The count includes the handler just added, so attach runs only for the first handler
-			// across all three events.
+			// The count includes the handler just added; attach registers the listener only if
+			// none is registered yet.
 			m_FilterDeletedHandler += value;
-			if (NumHandlers == 1)
+			if (NumHandlers > 0)
 				attach();
 		}
 
@@ -53,7 +53,7 @@ public abstract class FilterEventSource
 		add
 		{
 			m_FilterChangedHandler += value;
-			if (NumHandlers == 1)
+			if (NumHandlers > 0)
 				attach();
 		}
 
@@ -74,7 +74,7 @@ public abstract class FilterEventSource
 		add
 		{
 			m_FilterAddedHandler += value;
-			if (NumHandlers == 1)
+			if (NumHandlers > 0)
 				attach();
 		}
 

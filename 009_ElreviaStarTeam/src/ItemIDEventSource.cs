@@ -83,10 +83,10 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ItemRemovedHandler = (Handler)System.Delegate.Combine(m_ItemRemovedHandler, value);
-				// NumHandlers counts handlers across all three events, so attaching happens only
-				// for the first handler of any kind; for example, adding OnItemAdded after
-				// OnItemChanged leaves the count at 2 and nothing is attached again.
-				if (NumHandlers == 1)
+				// NumHandlers counts handlers across all three events, and attach registers the
+				// listener only if none is registered yet; for example, adding OnItemAdded after
+				// OnItemChanged attaches nothing again.
+				if (NumHandlers > 0)
 				{
 					attach();
 				}
@@ -113,7 +113,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ItemChangedHandler = (Handler)System.Delegate.Combine(m_ItemChangedHandler, value);
-				if (NumHandlers == 1)
+				if (NumHandlers > 0)
 				{
 					attach();
 				}
@@ -136,7 +136,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ItemAddedHandler = (Handler)System.Delegate.Combine(m_ItemAddedHandler, value);
-				if (NumHandlers == 1)
+				if (NumHandlers > 0)
 				{
 					attach();
 				}

@@ -749,10 +749,10 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_LabelDeletedHandler += value;
-				// The Java listener is shared by all three events. It is registered only when the
-				// total handler count across them first reaches 1, so adding to a second event
+				// The Java listener is shared by all three events. It is registered while any
+				// handler exists, and attach ignores a second call, so adding to a second event
 				// does not register it again.
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -772,7 +772,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_LabelChangedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove
@@ -790,7 +790,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_LabelAddedHandler += value;
-				if(NumHandlers == 1)
+				if(NumHandlers > 0)
 					attach();
 			}
 			remove

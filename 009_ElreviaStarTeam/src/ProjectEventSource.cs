@@ -37,7 +37,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ProjectDeletedHandler += value;
-				if ( NumHandlers == 1 )
+				if ( NumHandlers > 0 )
 					attach();
 			}
 			// A remove made while no handlers exist does nothing. Reaching zero unregisters the
@@ -57,7 +57,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ProjectChangedHandler += value;
-				if ( NumHandlers == 1 )
+				if ( NumHandlers > 0 )
 					attach();
 			}
 			remove
@@ -75,7 +75,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ProjectAddedHandler += value;
-				if ( NumHandlers == 1 )
+				if ( NumHandlers > 0 )
 					attach();
 			}
 			remove

@@ -34,9 +34,9 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_QueryDeletedHandler += value;
-				// The count counts all three events, so only the first handler of any kind adds
-				// the listener.
-				if ( NumHandlers == 1 )
+				// The count covers all three events; attach adds the listener only if none is
+				// registered yet.
+				if ( NumHandlers > 0 )
 					attach();   
 			}
 			remove
@@ -58,7 +58,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_QueryChangedHandler += value;
-				if ( NumHandlers == 1 )
+				if ( NumHandlers > 0 )
 					attach();   
 			}
 			remove
@@ -76,7 +76,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_QueryAddedHandler += value;
-				if ( NumHandlers == 1 )
+				if ( NumHandlers > 0 )
 					attach();   
 			}
 			remove

@@ -31,14 +31,14 @@ namespace Elrevia.StarTeam
 
 		/// <summary>
 		/// The listener is registered when the first handler of any of the three events is added. A
-		/// total of 1 after adding means the count has just gone from zero.
+		/// nonzero total after adding calls attach, which does nothing if already attached.
 		/// </summary>
 		public event Handler OnViewDeleted
 		{
 			add
 			{
 				m_ViewDeletedHandler += value;
-				if ( NumHandlers == 1 )
+				if ( NumHandlers > 0 )
 					attach();
 			}
 			// Nothing is removed once the count is zero. The listener is unregistered when the
@@ -58,7 +58,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ViewChangedHandler += value;
-				if ( NumHandlers == 1 )
+				if ( NumHandlers > 0 )
 					attach();
 			}
 			remove
@@ -76,7 +76,7 @@ namespace Elrevia.StarTeam
 			add
 			{
 				m_ViewAddedHandler += value;
-				if ( NumHandlers == 1 )
+				if ( NumHandlers > 0 )
 					attach();
 			}
 			remove
