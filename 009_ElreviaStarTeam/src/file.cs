@@ -351,14 +351,14 @@ namespace Elrevia.StarTeam
 		/// <param name="syncMD5">The previous MD5 of the file last time it was synchronized.</param>
 		/// <param name="syncSize">The previous size of the file last time it was synchronized.</param>
 		/// <param name="syncTime">The previous timestamp of the file last time it was synchronized.</param>
-		/// <returns>new sync information object</returns>
+		/// <returns>new sync information object, or null when the library has none</returns>
 		public virtual FileSyncInfo GetFileSyncInfo(Util.MD5 compareMD5, int compareSize, Util.MD5 syncMD5, int syncSize, System.DateTime syncTime)
 		{
 			try
 			{
-				// The library result is always wrapped in FileSyncInfoAdapter, even if it is null,
-				// so this method never returns null itself.
-				return new FileSyncInfoAdapter(m_impl.getFileSyncInfo(compareMD5, compareSize, syncMD5, syncSize, new Util.OLEDateAdapter(syncTime)));
+				// A null result from the library is returned as null; any other result is wrapped.
+				var info = m_impl.getFileSyncInfo(compareMD5, compareSize, syncMD5, syncSize, new Util.OLEDateAdapter(syncTime));
+				return info != null ? new FileSyncInfoAdapter(info) : null;
 			}
 			catch (global::java.lang.Throwable t)
 			{

@@ -109,9 +109,9 @@ namespace Elrevia.StarTeam
 		{
 			try
 			{
-				// Although the doc says null is returned for a cache miss, the result is always
-				// wrapped, so this method does not return null itself.
-				return new FileSyncInfoAdapter(m_impl.getFileSyncInfo(new JSharp.FileAdapter(file), cs));
+				// A cache miss from the library is returned as null; any other result is wrapped.
+				var info = m_impl.getFileSyncInfo(new JSharp.FileAdapter(file), cs);
+				return info != null ? new FileSyncInfoAdapter(info) : null;
 			}
 			catch (global::java.lang.Throwable t)
 			{
