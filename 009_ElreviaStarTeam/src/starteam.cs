@@ -211,8 +211,9 @@ namespace Elrevia.StarTeam
         
         public override bool Equals(object obj)
         {
-            // The argument is passed as is, not unwrapped first, to the wrapped event's Equals.
-            return m_impl.Equals(obj);
+            NotificationEventArgs cobj = obj as NotificationEventArgs;
+            // The argument is unwrapped first and compared with the wrapped event's Equals.
+            return cobj != null && (m_impl.Equals((com.quavavio.starteam.NotificationEvent)cobj));
         }
         
         public override int GetHashCode()
