@@ -537,7 +537,7 @@ namespace com.elrevia.starteam.util
 			m_registeredID = id;
 			m_mime = mimeName;
 			// Sized for the name plus every alias. When the MIME name equals the name or is one of
-			// the aliases it is written only once, so the trailing slots stay null. For example
+			// the aliases it is written only once, so the array is trimmed to the slots filled. For example
 			// name "UTF-8", mime "UTF-8" and 3 aliases fill 4 of 4 slots.
 			m_allNames = new String[1 + aliases.Length];
 
@@ -558,6 +558,10 @@ namespace com.elrevia.starteam.util
 				{
 					m_allNames[n++] = aliases[i];
 				}
+			}
+			if (n < m_allNames.Length)
+			{
+				Array.Resize(ref m_allNames, n);
 			}
 
 			// Must run after m_allNames is complete, since the code page is derived from every
