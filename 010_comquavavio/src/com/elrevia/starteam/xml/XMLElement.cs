@@ -206,7 +206,7 @@ namespace com.elrevia.starteam.xml
         while (e.MoveNext())
         {
           name = (String)(e.Current);
-          value = getAttributeValue(name);
+          value = (string)(m_attributes[name]);
           XMLAttrs[ii++] = new XMLAttribute(this, name, value);
         } //# while
         return XMLAttrs;
