@@ -466,17 +466,19 @@ namespace com.quavavio.diff
 			StringBuffer line = new StringBuffer();
 			
 			bool lastCharWasSpace = false;
+			int extra = 0;
 			for (int i = 0; i < len; i++)
 			{
 				char ch = sequence.charAt(i);
 				
 				if (m_tabs > 0 && ch == '\t')
 				{
-					// Pads to the next multiple of m_tabs. Example: m_tabs 4 and i + iColumn 6
+					// Pads to the next multiple of m_tabs. Example: m_tabs 4 and output column 6
 					// give count 2.
-					int count = m_tabs - ((i + iColumn) % m_tabs);
+					int count = m_tabs - ((i + iColumn + extra) % m_tabs);
 					for (int j = 0; j < count; j++)
 						line.append(HTML_SP);
+					extra += count - 1;
 					lastCharWasSpace = false;
 				}
 				else if (ch == ' ')
