@@ -80,7 +80,7 @@ namespace com.quavavio.diff
 					int newType = getCharType(chars.charAt(i));
 
 					// Treat symbols via character-based compares
-					if (type != newType || type == SYMBOLS || i == chars.length() - 1)
+					if (type != newType || type == SYMBOLS)
 					{
 						// Alert! Alert! There be a change! Capture the inversion!
 						this.addFragment(chars, start, i);
