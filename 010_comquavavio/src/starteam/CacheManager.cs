@@ -106,16 +106,20 @@ namespace com.quavavio.starteam {
         /// </summary>
         public virtual void enableMPX(Server server, EventHandlerProfile profile) {
             // A client may exist but be stopped; it is then started again rather than replaced.
-            if ((isMPXEnabled() == false)) {
-                if ((m_MPXClient == null)) {
-                    // Double-checked creation so concurrent callers build only one client.
-                    lock(this) {
-                        if ((m_MPXClient == null)) {
-                            m_MPXClient = newMPXClient(server, profile);
-                        }
+            bool started = false;
+            lock(this) {
+                if ((isMPXEnabled() == false)) {
+                    MPXClient mpxClient = m_MPXClient;
+                    if ((mpxClient == null)) {
+                        // Creation and start happen under the lock so concurrent callers build and start only one client.
+                        mpxClient = newMPXClient(server, profile);
+                        m_MPXClient = mpxClient;
                     }
+                    mpxClient.start();
+                    started = true;
                 }
-                m_MPXClient.start();
+            }
+            if (started) {
                 // While MPX was off, changes could have been missed, so every entry is marked
                 // dirty to force a fetch.
                 setAllDirty();
