@@ -53,14 +53,16 @@ namespace com.quavavio.starteam {
         /// </summary>
         [MethodImpl(MethodImplOptions.Synchronized)]
         protected internal virtual CacheManager get(Server server) {
-            // Subclasses pick the key scheme, such as getRepositoryKey or getWorkstationKey.
-            string key = getKey(server);
-            CacheManager manager = ((CacheManager)(m_cache.get(key)));
-            if ((manager == null)) {
-                manager = newCacheManager(server);
-                m_cache.put(key, manager);
+            lock (m_classObject) {
+                // Subclasses pick the key scheme, such as getRepositoryKey or getWorkstationKey.
+                string key = getKey(server);
+                CacheManager manager = ((CacheManager)(m_cache.get(key)));
+                if ((manager == null)) {
+                    manager = newCacheManager(server);
+                    m_cache.put(key, manager);
+                }
+                return manager;
             }
-            return manager;
         }
         
         [MethodImpl(MethodImplOptions.Synchronized)]
