@@ -152,7 +152,7 @@ namespace com.quavavio.starteam {
         public virtual CacheRef getByID(int ID) {
             this.populate();
             // The index is rebuilt only after a refresh has advanced the timestamp. An empty list
-            // leaves any old table in place, which clear() has already emptied.
+            // empties any old table.
             if ((m_idHashtableTimestamp < m_timestamp)) {
                 int count = m_refs.size();
                 if ((count > 0)) {
@@ -165,6 +165,9 @@ namespace com.quavavio.starteam {
                         m_idHashedRefs.put(new Integer(cref.getCachedObject().getID()), cref);
                     }
                     m_idHashtableTimestamp = m_timestamp;
+                }
+                else if ((m_idHashedRefs != null)) {
+                    m_idHashedRefs.clear();
                 }
             }
             if ((m_idHashedRefs == null)) {
