@@ -1931,6 +1931,8 @@ namespace com.quavavio.starteam
 			CmdResyncFile cmd = null;
 			
 			FileStream.Sender fileSender = FileStream.getSender(file, binary, keywords, eolflag);
+			try
+			{
 			// When an MD5 is wanted, or status is client-managed, only the transformed stream's
 			// MD5 and length are sent. Otherwise the whole transformed stream is sent for the
 			// server to compare.
@@ -1951,6 +1953,11 @@ namespace com.quavavio.starteam
 					fileSize, fileMD5);
 			cmd.execute(getServer().useConnection(), getServer().getSession().getID(),
 				getServer().getViewSession(getView()).getID(), getRoutingComponentID());
+			}
+			finally
+			{
+				fileSender.close();
+			}
 			
 			// With client-managed status, a cache entry is built from the revision the server
 			// matched, and nothing is cached if no revision matched. Otherwise the server's status
@@ -2815,15 +2822,15 @@ namespace com.quavavio.starteam
 				keywordStream.close();
 				destination.close();
 				// The original is deleted before the rename because renameTo may not overwrite an
-				// existing file. Whatever temp file is left behind is removed in the finally
-				// block.
+				// existing file. A temp file left behind is removed in the finally block,
+				// unless the original is gone, so the expanded content is kept.
 				source.delete();
 				temp.renameTo(source);
 			}
 			finally {
 				keywordStream.close();
 				destination.close();
-				if (temp.exists()) {
+				if (temp.exists() && source.exists()) {
 					temp.delete();
 				}
 			}
