@@ -125,10 +125,16 @@ namespace com.quavavio.starteam
         [MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private void removeAll()
         {
-            // The list is emptied first so that the null listener passed to removeListener matches
-            // nothing and the size check below always triggers the full unhook.
+            // Without listeners the marshaler is not hooked; otherwise the list is emptied and the
+            // last-listener unhook of removeListener runs here.
+            if (m_listeners.size() == 0)
+            {
+                return;
+            }
             m_listeners.setSize(0);
-            removeListener(null, null);
+            getEventQueue().stop();
+            m_source.removeListener(this, null);
+            m_items.removeMPXItemEventMarshaler(this);
         }
 
         /// <summary>
