@@ -81,11 +81,13 @@ namespace com.quavavio.starteam
 		{
 			lock (this)
 			{
-                // Emptying the vector first makes removeListener fall through to the
-                // stop-and-unsubscribe step; after that its early return makes a second call do
-                // nothing.
+                // Emptying the vector goes with the stop-and-unsubscribe step; once it is empty
+                // a second call does nothing.
+                if (m_listeners.size() == 0)
+                    return ;
                 m_listeners.setSize(0);
-				removeListener(null, null);
+                getEventQueue().stop();
+                m_source.removeMPXFolderHierarchyEventMarshaler(this);
 			}
 		}
 		
