@@ -831,6 +831,11 @@ namespace com.quavavio.starteam
 				return getIntArray(resultIDs);
 			}
 			
+			// A group not yet saved has no members on the server.
+			if (getID() == -1)
+			{
+				return new int[0];
+			}
 			CmdGetGroupMemberIDs cmdGetMembers = new CmdGetGroupMemberIDs(m_server, getID());
 			cmdGetMembers.execute();
 			// Only one group was asked for, so its list is the first row.
