@@ -51,19 +51,17 @@ namespace com.quavavio.starteam
 		
 		public override int compareScratchpad(int x, int y)
 		{
-			// The result comes from subtraction, so only its sign counts; values more than int
-			// range apart overflow and flip the sign, e.g. int.MinValue minus 1 wraps around to a
-			// positive number.
+			// Only the sign of the result counts.
 			if (m_bAscending)
-				return (m_scratchpad[x] - m_scratchpad[y]);
-			return (m_scratchpad[y] - m_scratchpad[x]);
+				return m_scratchpad[x].CompareTo(m_scratchpad[y]);
+			return m_scratchpad[y].CompareTo(m_scratchpad[x]);
 		}
 		
 		public override int compare(int x, int y)
 		{
 			if (m_bAscending)
-				return (m_dest[x] - m_dest[y]);
-			return (m_dest[y] - m_dest[x]);
+				return m_dest[x].CompareTo(m_dest[y]);
+			return m_dest[y].CompareTo(m_dest[x]);
 		}
 	}
 }
