@@ -701,7 +701,7 @@ namespace com.quavavio.starteam
       [JavaThrownExceptions("1;java/io/IOException;")]
       public virtual int createAttachmentFromFile(string name, java.io.File source)
       {
-         // Any failure while creating the attachment is swallowed and -1 is returned. The stream
+         // Any failure while creating the attachment is passed on to the caller. The stream
          // is always closed.
          FileInputStream inputStream = new FileInputStream(source);
          BufferedInputStream inputStream2 = new BufferedInputStream(inputStream);
@@ -709,9 +709,6 @@ namespace com.quavavio.starteam
          try
          {
             result = this.createAttachment(name, inputStream2);
-         }
-         catch (System.Exception)
-         {
          }
          finally
          {
