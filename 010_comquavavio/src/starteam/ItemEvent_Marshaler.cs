@@ -95,10 +95,15 @@ namespace com.quavavio.starteam
 		{
 			lock (this)
 			{
-				// Emptying the vector first sends removeListener straight to teardown; a second
-				// call hits the early return and does nothing.
+				// Emptying the vector releases the subscriptions made by the first listener; a
+				// second call finds it empty and does nothing.
+				if (m_listeners.size() == 0)
+					return ;
 				m_listeners.setSize(0);
-				removeListener(null, null);
+				getEventQueue().stop();
+				m_source.removeListener(this, null);
+				m_items.removeMPXItemEventMarshaler(this);
+				m_folders.removeListener(this, null);
 			}
 		}
 		
