@@ -97,14 +97,21 @@ namespace com.quavavio.starteam
 		}
 		
 		/// <summary>
-		/// Clears every registration and then calls removeListener with nulls. The count drops to
-		/// zero, so the unhook path runs.
+		/// Clears every registration and, if any were registered, stops the queue and unhooks
+		/// from every source.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		private void  removeAll()
 		{
+			if (m_listeners.size() == 0)
+			{
+				return ;
+			}
 			m_listeners.setSize(0);
-			removeListener(null, null);
+			getEventQueue().stop();
+			m_source.removeListener(this, null);
+			m_items.removeMPXItemEventMarshaler(this);
+			m_folders.removeListener(this, null);
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -197,9 +204,13 @@ namespace com.quavavio.starteam
 						onItemRemoved(folder, key.intValue());
 					}
 					// An item that moves between folders can be removed here after the other
-					// folder has already claimed it. The order in which folders are processed
-					// decides the final entry.
-					setFolderForItem(key, null);
+					// folder has already claimed it, so the entry is cleared only if it still
+					// names this folder.
+					Folder current = getFolderForItemID(key);
+					if (current != null && current.getItemID() == folder.getItemID())
+					{
+						setFolderForItem(key, null);
+					}
 				}
 			}
 			
