@@ -151,6 +151,7 @@ namespace com.quavavio.starteam
 			startThread();
 		}
 
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public virtual void startThread()
 		{
 			// A zero chunk size would make the thread fetch nothing and loop forever, so it
@@ -329,16 +330,22 @@ namespace com.quavavio.starteam
 				}
 				if (startIndex == -1)
 				{
-					more = false;
+					lock (this)
+					{
+						// Cleared so the next startThread creates a fresh thread instead of resuming a
+						// finished one.
+						if (m_ThreadStartFrom == -1)
+						{
+							more = false;
+							m_Thread = null;
+						}
+					}
 				}
 				else
 				{
 					self.fetchChunk(startIndex, m_ChunkSize);
 				}
 			}
-			// Cleared so the next startThread creates a fresh thread instead of resuming a
-			// finished one.
-			m_Thread = null;
 		}
 
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/lang/CloneNotSupportedException;")][com.ms.vjsharp.cor.JavaFlags(32772)]
