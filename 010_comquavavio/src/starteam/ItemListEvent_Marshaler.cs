@@ -45,7 +45,7 @@ namespace com.quavavio.starteam
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public virtual void  removeListener(ItemListListener listener, ItemEventScope scope)
 		{
-			// An empty list returns at once, so a repeated removeAll does not stop the queue or
+			// An empty list returns at once, so a call after removeAll does not stop the queue or
 			// unhook twice.
 			int size = m_listeners.size();
 			
@@ -87,13 +87,19 @@ namespace com.quavavio.starteam
 		}
 		
 		/// <summary>
-		/// Empties the list and then runs the last-listener teardown through removeListener.
+		/// Empties the list and runs the last-listener teardown if any listeners were registered.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		private void  removeAll()
 		{
+			if (m_listeners.size() == 0)
+			{
+				return ;
+			}
 			m_listeners.setSize(0);
-			removeListener(null, null);
+			getEventQueue().stop();
+			m_source.removeMPXFolderContentEventMarshaler(this);
+			m_folders.removeListener(this, null);
 		}
 		
 		/// <summary>
