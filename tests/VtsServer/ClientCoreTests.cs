@@ -43,5 +43,25 @@ namespace Tests.VtsServer
             user.update();
             Assert.False(new GroupAccount(server).isMember(user.getID()));
         }
+
+        [Fact]
+        public void FileListWithLocalFilesNotInTheView()
+        {
+            Server server = LogOn();
+            string dir = NewDir();
+            Project project = new Project(server, "Local", dir);
+            project.update();
+            View view = project.getDefaultView();
+            string local = Path.Combine(dir, "in.txt");
+            System.IO.File.WriteAllText(local, "x\n");
+            new File(view.getRootFolder()).add(new java.io.File(local), "in.txt", "", "first", 0, false, true);
+            System.IO.File.WriteAllText(Path.Combine(dir, "local.txt"), "y\n");
+
+            FolderListManager folders = new FolderListManager(view);
+            folders.includeFolder(view.getRootFolder());
+            ItemListManager files = new ItemListManager(server.typeForName("File"), folders);
+            files.setFilter(new Filter(server.typeForName("File"), "all", 3, false));
+            Assert.Equal(2, files.getItems().size());
+        }
     }
 }

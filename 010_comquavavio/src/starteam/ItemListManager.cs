@@ -19,8 +19,8 @@ namespace com.quavavio.starteam
     ///</remarks>
     public partial class ItemListManager
 	{
-		private static java.util.Hashtable m_NotInViewFilePathsToIDs;
-		private static java.util.Hashtable m_NotInViewFilePathsToItems;
+		private static java.util.Hashtable m_NotInViewFilePathsToIDs = new java.util.Hashtable();
+		private static java.util.Hashtable m_NotInViewFilePathsToItems = new java.util.Hashtable();
 
 		/// <summary>The dirty flag index tracking whether the items need to be re-sorted and re-grouped.</summary>
 		/// <seealso cref="setDirtyFlag">
@@ -54,8 +54,6 @@ namespace com.quavavio.starteam
 		/// <seealso cref="setDirtyFlag">
 		/// </seealso>
 		internal const int DIRTY_FOLDERS = 4;
-		
-		private int m_nNextNotInViewFileID;
 		
 		private bool m_bIsFileType;
 		
@@ -836,7 +834,7 @@ namespace com.quavavio.starteam
 			for (int i = 0; i < m_items.size(); i++)
 			{
 				_.getGroupingValues(m_items.getAt(i), props, groupProps, groupDepth);
-				int changeIndex = _.findPropertyIndexForGroupBreak(groupValues, props, gs, groupProps, groupDepth);
+				int changeIndex = (i == 0) ? 0 : _.findPropertyIndexForGroupBreak(groupValues, props, gs, groupProps, groupDepth);
 				
 				// Compare props to groupValues
 				// If we can't find a group break, then the node is the last
@@ -1190,10 +1188,10 @@ namespace com.quavavio.starteam
 			java.lang.Integer nID = (java.lang.Integer) m_NotInViewFilePathsToIDs.get(fullPath);
 			if (nID == null)
 			{
-				// The static maps are keyed by full path, but the counter belongs to each
-				// instance. Two managers can therefore hand out the same negative ID to different
-				// paths, and whichever registers a path first fixes its ID.
-				m_NotInViewFilePathsToIDs.put(fullPath, new java.lang.Integer(m_nNextNotInViewFileID--));
+				// The static maps are keyed by full path, and the next ID follows from the number
+				// of paths already mapped, so IDs stay distinct across managers. Whichever
+				// registers a path first fixes its ID.
+				m_NotInViewFilePathsToIDs.put(fullPath, new java.lang.Integer(-2 - m_NotInViewFilePathsToIDs.size()));
 				m_NotInViewFilePathsToItems.put(fullPath, item);
 			}
 			return (Item) m_NotInViewFilePathsToItems.get(fullPath);
@@ -1202,8 +1200,6 @@ namespace com.quavavio.starteam
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
 		private void  initFields()
 		{
-			// Starts at -2 so that -1 stays free to mean "not found" in getItemID.
-			m_nNextNotInViewFileID = - 2;
 			m_bIsFileType = false;
 			m_bNotInViewFiles = false;
 			m_bSyncStoredLocally = false;
