@@ -116,9 +116,9 @@ namespace com.quavavio.starteam
 		[JavaFlags(0)]
 		internal virtual void  setRefreshItemListRequired(Folder folder)
 		{
-			// Removing the entry makes the folder read as dirty time 0, which only the timestamp
-			// and MPX checks above can override.
-			resetItemListDirtyTime(folder);
+			// Recording the current server timestamp makes a refresh attempted before this moment
+			// read as stale.
+			setItemListDirty(((Item)folder).getItemID());
 		}
 		
 		
