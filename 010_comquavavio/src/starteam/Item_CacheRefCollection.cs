@@ -494,9 +494,9 @@ namespace com.quavavio.starteam
                                 if (collection.m_prevBits == null)
                                 {
                                     // Later calls grow this set with or(), which changes the
-                                    // object in place. Because the same reference is stored, that
-                                    // set is shared with whatever else holds this BitSet.
-                                    collection.m_prevBits = bits; // NOTE: using same reference, okay since bits is only cloned not changed.
+                                    // object in place. A copy is stored, so that set is not
+                                    // shared with whatever else holds this BitSet.
+                                    collection.m_prevBits = (BitSet) bits.clone(); // NOTE: own copy, since it is changed later.
                                 }
                                 else
                                     collection.m_prevBits.or(bits);
