@@ -312,8 +312,8 @@ namespace com.quavavio.starteam
 					for (int index = 0; index < links.Length; index++)
 					{
 						// An existing link counts as a match when the child's item ID appears at
-						// either end, so a link stored in the reverse direction is reused too.
-						if (childItemID == links[index].getParentEndpoint().getItemID() || childItemID == links[index].getChildEndpoint().getItemID())
+						// its child end, so each endpoint is pinned to the item it holds.
+						if (childItemID == links[index].getChildEndpoint().getItemID())
 						{
 							link = links[index];
 							break;
