@@ -52,8 +52,7 @@ namespace com.quavavio.starteam
 				return ;
 			}
 			
-			// A null listener removes nothing, but the zero-count teardown below still runs.
-			// removeAll relies on this.
+			// A null listener removes nothing; removeAll performs its own teardown.
 			if (listener != null)
 			{
 				m_listeners.removeElement(listener);
@@ -119,9 +118,14 @@ namespace com.quavavio.starteam
         [MethodImpl(MethodImplOptions.Synchronized)]
 		private void  removeAll()
 		{
-			// Empties the list first, so the call that follows performs the teardown.
+			// Empties the list and, if any listener was registered, performs the teardown.
+			if (m_listeners.size() == 0)
+			{
+				return ;
+			}
 			m_listeners.setSize(0);
-			removeListener(null);
+			getEventQueue().stop();
+			m_source.removeMPXLabelEventMarshaler(this);
 		}
 		
         
