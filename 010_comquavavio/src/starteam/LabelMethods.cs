@@ -571,20 +571,20 @@ namespace com.quavavio.starteam
                 Assert.nullArgument("OLEDate");
             }
 
-            // objectID is not passed on. The command writes itemID in both of the slots that
-            // follow labelID.
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper8(this, labelID, itemID, revisionTime, fullTree);
+            // The command writes itemID and then objectID in the slots that follow labelID.
+            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper8(this, labelID, itemID, objectID, revisionTime, fullTree);
             cmd.execute();
         }
 
         private class LabelCommandAnonymousInnerClassHelper8 : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper8(LabelMethods enclosingInstance, int labelID, int itemID, OLEDate revisionTime, bool fullTree)
+            public LabelCommandAnonymousInnerClassHelper8(LabelMethods enclosingInstance, int labelID, int itemID, int objectID, OLEDate revisionTime, bool fullTree)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
                 this.labelID = labelID;
                 this.itemID = itemID;
+                this.objectID = objectID;
                 this.revisionTime = revisionTime;
                 this.fullTree = fullTree;
             }
@@ -598,9 +598,8 @@ namespace com.quavavio.starteam
             {
                 cmd.writeInt(labelID);
                 cmd.writeInt(itemID);
-                // itemID is written a second time where a revision ID would go, because the
-                // caller's objectID is not kept.
-                cmd.writeInt(itemID);
+                // The revision ID follows the item ID.
+                cmd.writeInt(objectID);
                 cmd.writeTime(revisionTime.getDoubleValue());
                 cmd.writeBoolean(fullTree);
             }
@@ -618,6 +617,7 @@ namespace com.quavavio.starteam
             private LabelMethods enclosingInstance;
             private int labelID;
             private int itemID;
+            private int objectID;
             private OLEDate revisionTime;
             private bool fullTree;
         }
@@ -637,18 +637,19 @@ namespace com.quavavio.starteam
                 Assert.nullArgument("OLEDate");
             }
 
-            // objectID is dropped here as well; labelID is written last in this command's layout.
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper9(this, itemID, revisionTime, labelID);
+            // labelID is written last in this command's layout.
+            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper9(this, itemID, objectID, revisionTime, labelID);
             cmd.execute();
         }
 
         private class LabelCommandAnonymousInnerClassHelper9 : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper9(LabelMethods enclosingInstance, int itemID, OLEDate revisionTime, int labelID)
+            public LabelCommandAnonymousInnerClassHelper9(LabelMethods enclosingInstance, int itemID, int objectID, OLEDate revisionTime, int labelID)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
                 this.itemID = itemID;
+                this.objectID = objectID;
                 this.revisionTime = revisionTime;
                 this.labelID = labelID;
             }
@@ -660,9 +661,9 @@ namespace com.quavavio.starteam
 
             protected internal override void push(Command cmd)
             {
-                // itemID fills both leading slots, then the time, then the label.
+                // itemID and objectID fill the leading slots, then the time, then the label.
                 cmd.writeInt(itemID);
-                cmd.writeInt(itemID);
+                cmd.writeInt(objectID);
                 cmd.writeTime(revisionTime.getDoubleValue());
                 cmd.writeInt(labelID);
             }
@@ -679,6 +680,7 @@ namespace com.quavavio.starteam
 
             private LabelMethods enclosingInstance;
             private int itemID;
+            private int objectID;
             private OLEDate revisionTime;
             private int labelID;
         }
