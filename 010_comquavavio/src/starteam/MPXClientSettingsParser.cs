@@ -44,6 +44,11 @@ namespace com.quavavio.starteam
 								expected("ServerDescription", name);
 							textBuffer = new System.Text.StringBuilder();
 							bReadServerDescription = true;
+							if (reader.IsEmptyElement)
+							{
+								serverDescription = "";
+								textBuffer = null;
+							}
 						}
 						else if (profileName == null)
 						{
