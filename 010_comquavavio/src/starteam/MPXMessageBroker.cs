@@ -103,17 +103,16 @@ namespace com.quavavio.starteam
 		
 		public virtual /*synchronized*/ void  disconnect(MPXClient client)
 		{
-			System.Threading.Monitor.Enter(this);
+			System.Threading.Monitor.Enter(typeof(MPXMessageBroker));
 			try
 			{
-				// Removal from the registry takes the instance lock, not the class lock that
-				// connect holds.
+				// Removal from the registry takes the same class lock that connect holds.
 				if (release(client) == 0)
 					m_brokers.removeElement(this);
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(this);
+				System.Threading.Monitor.Exit(typeof(MPXMessageBroker));
 			}
 		}
 		
@@ -418,6 +417,17 @@ namespace com.quavavio.starteam
 				catch (MPXException e)
 				{
 					enclosingInstance.m_InitializationException = e;
+				}
+				catch (System.Exception)
+				{
+					try
+					{
+						MPXException.throwConnectException();
+					}
+					catch (MPXException ce)
+					{
+						enclosingInstance.m_InitializationException = ce;
+					}
 				}
 				// Set after either outcome so the constructor's wait always ends.
 				enclosingInstance.m_bInitialized = true;
