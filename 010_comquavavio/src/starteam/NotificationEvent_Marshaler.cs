@@ -125,10 +125,14 @@ namespace com.quavavio.starteam
 		{
 			lock(this)
 			{
-				// Clearing the list first and then calling removeListener with nulls still runs
-				// the teardown, since the list is empty after the unchanged removal loop.
+				// Without listeners nothing is subscribed; otherwise the list is cleared and the
+				// last-listener teardown of removeListener runs here.
+				if (m_listeners.size() == 0)
+					return ;
 				m_listeners.setSize(0);
-				removeListener(null, null);
+				getEventQueue().stop();
+				m_source.removeMPXNotifyEventMarshaler(this);
+				m_folders.removeListener((FolderTreeListener)this, (FolderEventScope)null);
 			}
 		}
 		
