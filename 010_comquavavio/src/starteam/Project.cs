@@ -50,8 +50,8 @@ namespace com.quavavio.starteam
         /// <summary>
         /// The setters are called before the fields are assigned. put() buffers nothing while
         /// m_isNew is still false, so the name and description are stored at once. Note that
-        /// setMailUsed(false) sets the mail property, while createProject sends isMailUsed(), not
-        /// bUseMail.
+        /// setMailUsed(bUseMail) sets the mail property, which createProject sends through
+        /// isMailUsed().
         /// </summary>
         public Project(Server server, string name, string description, int nCompaction, int nEncryption, bool bUseMail, string rootDirectory, int projectType, string configSource1, string configSource2, Folder folderTree) : base(getType(server), newData(server))
         {
@@ -61,7 +61,7 @@ namespace com.quavavio.starteam
             this.setDescription(description);
             this.setExpandKeywords(false);
             this.setKeywordExpansionFileExtensions("");
-            this.setMailUsed(false);
+            this.setMailUsed(bUseMail);
             this.m_description = description;
             this.m_nCompaction = nCompaction;
             this.m_nEncryption = nEncryption;
