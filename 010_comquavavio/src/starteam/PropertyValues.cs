@@ -102,8 +102,8 @@ namespace com.quavavio.starteam
 		[JavaFlags(0)]
 		internal virtual void copyInto(PropertyValues pv)
 		{
-			// The stored objects are Variants, so put wraps each one again inside a new Variant in
-			// the target.
+			// The stored objects are Variants; put copies each one through Variant's copy
+			// constructor, so the target shares no Variant with this one.
 			for (java.util.Enumeration names = this.m_keyedValueTable.keys(); names.hasMoreElements(); )
 			{
 				System.String key = ((System.String) names.nextElement());
