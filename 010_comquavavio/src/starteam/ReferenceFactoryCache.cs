@@ -113,6 +113,11 @@ namespace com.quavavio.starteam
 			for (int j = refs.size() - 1; j >= 0; j--)
 			{
 				CacheRef ref_Renamed = (CacheRef) refs.elementAt(j);
+				if (ref_Renamed == null)
+				{
+					refs.removeElementAt(j);
+					continue;
+				}
 				int id = ref_Renamed.getCachedObject().getID();
 				java.lang.Integer val = new java.lang.Integer(id);
 				if (map.containsKey(val))
