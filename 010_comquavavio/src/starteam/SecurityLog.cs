@@ -14,7 +14,7 @@ namespace com.quavavio.starteam
 	{
 		#region Private static variables
 		private static java.util.Vector s_SEC_LOG_ENTRIES;
-		private static java.util.Hashtable s_WORKSTATIONS;    	// iWorkstationID -> Workstation object
+		private static java.util.Hashtable s_WORKSTATIONS = new java.util.Hashtable();    	// iWorkstationID -> Workstation object
 		private static Server s_SERVER;
 		#endregion
 
