@@ -2361,9 +2361,9 @@ namespace com.quavavio.starteam
 					/// <summary>stop keepalive</summary>
 					if (m_keepAliveThread != null)
 					{
-						// The runner sleeps while holding its own thread monitor, so this Enter
-						// blocks until the current sleep ends. Clearing the field then makes the
-						// runner's loop condition false, and it exits after that sleep.
+						// The runner waits on its own thread monitor, releasing it, so this Enter
+						// does not block on the wait and notifyAll wakes the runner. Clearing the
+						// field then makes the runner's loop condition false, and it exits.
 						System.Object TryEnter_object = m_keepAliveThread;
 						System.Threading.Monitor.Enter(TryEnter_object);
 						try
@@ -2518,7 +2518,7 @@ namespace com.quavavio.starteam
 					{
 						lock (me)
 						{
-							Thread.sleep(keepalivemillis);
+							ObjectImpl.wait(me, keepalivemillis);
 						}
 					}
 					catch (java.lang.InterruptedException)
