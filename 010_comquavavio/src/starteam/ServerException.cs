@@ -180,9 +180,9 @@ namespace com.quavavio.starteam
 			m_logged = logged;
 			m_loggedTime = loggedTime;
 			m_logEntry = logEntry;
-			// The caller's table is stored as is, not copied, and it is read at once below, so a
-			// null table fails here.
-			m_auxdata = auxiliaryData;
+			// The caller's table is stored as is, not copied; a null table keeps the empty one
+			// from nr().
+			if (auxiliaryData != null) m_auxdata = auxiliaryData;
 
 			// When this key is present, its value is what users see and the raw errorMessage is
 			// kept as the non-localized text.
