@@ -63,5 +63,13 @@ namespace Tests.VtsServer
             files.setFilter(new Filter(server.typeForName("File"), "all", 3, false));
             Assert.Equal(2, files.getItems().size());
         }
+
+        [Fact]
+        public void OpenFolderByAProjectOnlyUrl()
+        {
+            new Project(LogOn(), "UrlProject", NewDir()).update();
+            Folder root = StarTeamFinder.openFolder("Administrator:Administrator@127.0.0.1:" + port + "/UrlProject");
+            Assert.Equal("UrlProject", root.getName());
+        }
     }
 }

@@ -236,7 +236,7 @@ namespace com.quavavio.starteam
 		java.util.StringTokenizer folders = stURL.getFolders();
 
 		// eat up the view name
-		folders.nextToken();
+		if (folders.hasMoreTokens()) folders.nextToken();
 
 		// After the view name is skipped, the remaining tokens are resolved from the view's root
 		// folder. With no folder tokens left, the root folder itself is returned.
