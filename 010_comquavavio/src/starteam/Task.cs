@@ -83,9 +83,9 @@ namespace com.quavavio.starteam
 		public Task(Task parentTask):this(parentTask.getParentFolder())
 		{
 			// The child reuses the parent's folder and is linked only by TASK_PARENT_ID. The
-			// parent's item id is copied at this point, so a later change to the parent is not
+			// parent's object id is copied at this point, so a later change to the parent is not
 			// followed.
-			this.setParentID(parentTask.getItemID());
+			this.setParentID(parentTask.getObjectID());
 		}
 		
 		//--------------------------------------------------------------------------
@@ -758,8 +758,12 @@ namespace com.quavavio.starteam
 			{
 				Query query = Query.newQueryContainedBy(getTypeNames().WORKRECORD, this);
 				// The server result takes the place of m_records. Records added before the first
-				// fetch stay in m_newRecords but are not in the list that is returned.
-				m_records = ((Server) getServer()).getItems(query);
+				// fetch and not yet saved are kept and appended to the fetched list.
+				java.util.Vector fetched = ((Server) getServer()).getItems(query);
+				for (int i = 0; i < m_records.size(); i++)
+					if (m_newRecords.contains(m_records.elementAt(i)))
+						fetched.addElement(m_records.elementAt(i));
+				m_records = fetched;
 				
 				// Note that we should only do this if query gets run and we retrieve new values.
 				m_cachedWorkRecords = true;
