@@ -71,5 +71,36 @@ namespace Tests.VtsServer
             Folder root = StarTeamFinder.openFolder("Administrator:Administrator@127.0.0.1:" + port + "/UrlProject");
             Assert.Equal("UrlProject", root.getName());
         }
+
+        [Fact]
+        public void RepliesAndSubtasksCountInAChildView()
+        {
+            Server server = LogOn();
+            Project project = new Project(server, "Threads", NewDir());
+            project.update();
+            View main = project.getDefaultView();
+            Task task = new Task(main.getRootFolder());
+            task.put(server.getPropertyNames().TASK_NAME, "plan");
+            task.update();
+            Topic topic = new Topic(main.getRootFolder());
+            topic.put(server.getPropertyNames().TOPIC_TITLE, "ideas");
+            topic.update();
+            new View(main, "Shared", "a reference view", NewDir()).update();
+            project.refresh();
+
+            Folder root = Array.Find(project.getViews(), v => v.getName() == "Shared").getRootFolder();
+            Task parentTask = (Task)Assert.Single(root.getItems("Task"));
+            Topic parentTopic = (Topic)Assert.Single(root.getItems("Topic"));
+            // In a reference view an item's id differs from its object's id.
+            Assert.NotEqual(parentTask.getItemID(), parentTask.getObjectID());
+            Task subtask = new Task(parentTask);
+            subtask.put(server.getPropertyNames().TASK_NAME, "step");
+            subtask.update();
+            Topic reply = new Topic(parentTopic);
+            reply.put(server.getPropertyNames().TOPIC_TITLE, "re: ideas");
+            reply.update();
+            Assert.Equal(1, parentTask.getChildrenCount());
+            Assert.Equal(1, parentTopic.getChildrenCount());
+        }
     }
 }

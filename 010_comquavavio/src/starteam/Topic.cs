@@ -80,9 +80,9 @@ namespace com.quavavio.starteam
 		//##ModelId=3DCE16400181
 		public Topic(Topic parentTopic):this(parentTopic.getParentFolder())
 		{
-			// The parent's item id is copied at construction time. The child also takes the
+			// The parent's object id is copied at construction time. The child also takes the
 			// parent's folder from the chained constructor.
-			setParentTopic(parentTopic.getItemID());
+			setParentTopic(parentTopic.getObjectID());
 		}
 		//--------------------------------------------------------------------------
 		[JavaFlags(0)] //##ModelId=3DCE16400197
