@@ -187,7 +187,7 @@ namespace com.quavavio.starteam
 				if (this.m_values != null)
 				{
 					System.Object[] values = new System.Object[m_nSize];
-					for (int i = 0; i < oldSize; i++)
+					for (int i = 0; i < oldSize && i < m_nSize; i++)
 					{
 						Variant v = com.quavavio.starteam.vts.pickle.Variant.createVariant(m_values[i]);
 						values[i] = v.getData();
