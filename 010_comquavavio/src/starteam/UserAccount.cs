@@ -92,10 +92,10 @@ namespace com.quavavio.starteam
     /// the original and can be modified without affecting the original.</returns>
     public UserAccount copy()
     {
-      // The data is deep-copied through copy(), but the group list is the same Vector instance.
-      // Membership edits through either object are seen by both.
+      // The data is deep-copied through copy(), and the group list is copied into a new Vector.
+      // Membership edits through one object are not seen by the other.
       UserAccount userCopy = new UserAccount(m_server, (UserAccount_Data) getData().copy());
-      userCopy.m_groupList = m_groupList;
+      userCopy.m_groupList = (java.util.Vector) m_groupList.clone();
       return userCopy;
     }
 
