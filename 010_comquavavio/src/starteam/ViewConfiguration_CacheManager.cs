@@ -137,6 +137,7 @@ namespace com.quavavio.starteam
 		/// given ClassID then null is returned.
 		///
 		/// </returns>
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		protected internal virtual ItemType_CacheManager getItemTypeCacheManager(int classID, bool bCreateNew)
 		{
 			// When the server has any event queues, creation is forced even if the caller passed
