@@ -118,6 +118,10 @@ namespace com.quavavio.starteam.vts.comm
                         this.m_blockSize -= count;
                     }
                 }
+                else if (num == 0)
+                {
+                    return -1;
+                }
                 return num;
             }
             throw new IndexOutOfBoundsException();
