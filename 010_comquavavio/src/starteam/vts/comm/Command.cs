@@ -459,13 +459,13 @@ namespace com.quavavio.starteam.vts.comm
             }
             try
             {
-                // Only the low 24 bits of the tag are compared to the expected size; the type bits
-                // are not checked here.
+                // The low 24 bits of the tag, less the expected type's bits, are compared to the
+                // expected size; the type bits are not checked here.
                 if (this.m_checkingParameters)
                 {
                     this.m_aReceiveFile.read(this.m_parameterTypeBuffer, 4);
                     int num = com.quavavio.util.ByteOrder.readInt(this.m_parameterTypeBuffer);
-                    int num2 = num & 0xffffff;
+                    int num2 = (num & ~typeExpected) & 0xffffff;
                     if (num2 != nBytes)
                     {
                         com.quavavio.util.Assert.internalError("Command.op(), bytesReceived != nBytes");
