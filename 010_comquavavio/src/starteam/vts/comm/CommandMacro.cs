@@ -18,8 +18,8 @@ namespace com.quavavio.starteam.vts.comm
 		[vjso.JavaFlags(1028)]
 		protected internal abstract bool isRetrySupported();
 		/// <summary>
-		/// Edit commands start out retryable; handleForeignPasswordException sets the flag true
-		/// again before retrying.
+		/// Edit commands start out not retryable; handleForeignPasswordException sets the flag true
+		/// before retrying.
 		/// </summary>
 		public CommandMacro()
 		{
@@ -284,7 +284,7 @@ namespace com.quavavio.starteam.vts.comm
 		[System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
 		private void  InitBlock()
 		{
-			m_bEditCommandsCanBeRetried = true;
+			m_bEditCommandsCanBeRetried = false;
 			m_nReconnectTested = false;
 		}
 		[vjso.JavaFlags(32772)]
