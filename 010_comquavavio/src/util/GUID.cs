@@ -21,6 +21,9 @@ namespace com.quavavio.util
         // The last clock tick a GUID was generated at.
         private static long _lastTick;
 
+        // Guards _lastTick across all instances.
+        private static readonly Object _tickLock = new Object();
+
         private String m_stringRep;
 
         // Waits until the clock has moved on from the last tick used,
@@ -30,14 +33,17 @@ namespace com.quavavio.util
         {
             // Spins until currentTimeMillis moves past the last value handed out; synchronized so
             // two threads never get the same tick.
-            long j = _lastTick;
-            while (j == _lastTick)
+            lock (_tickLock)
             {
-                j = java.lang.System.currentTimeMillis();
-            }
-            _lastTick = j;
+                long j = _lastTick;
+                while (j == _lastTick)
+                {
+                    j = java.lang.System.currentTimeMillis();
+                }
+                _lastTick = j;
 
-            return _lastTick;
+                return _lastTick;
+            }
         }
 
         /// <summary>
