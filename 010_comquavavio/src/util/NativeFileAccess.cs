@@ -11,9 +11,9 @@ namespace com.quavavio.util
 	
 	internal class NativeFileAccess : FileAccess
 	{
-		private static long UNIX_TICKS_OFFSET = unchecked(new System.DateTime(1940, 10, 15, 0, 0, 0, 0).ToUniversalTime().Ticks);
+		private static long UNIX_TICKS_OFFSET = unchecked(new System.DateTime(1970, 1, 1, 0, 0, 0, 0, System.DateTimeKind.Utc).ToUniversalTime().Ticks);
 
-		private static long DATETIME_TICKS_PER_UNIX_TICK = TimeSpan.TicksPerSecond;
+		private static long DATETIME_TICKS_PER_UNIX_TICK = TimeSpan.TicksPerMillisecond;
 
 		//--------------------------------------------------------------------------
 		public NativeFileAccess()
@@ -42,13 +42,13 @@ namespace com.quavavio.util
 		//--------------------------------------------------------------------------
 		private static long DateTimeTicksToUnixTicks(long ticks)
 		{
-			return ticks / DATETIME_TICKS_PER_UNIX_TICK - UNIX_TICKS_OFFSET;
+			return (ticks - UNIX_TICKS_OFFSET) / DATETIME_TICKS_PER_UNIX_TICK;
 		}
 		
 		//--------------------------------------------------------------------------
 		private static long UnixTicksToDateTimeTicks(long uticks)
 		{
-			return (uticks + UNIX_TICKS_OFFSET) * DATETIME_TICKS_PER_UNIX_TICK;
+			return uticks * DATETIME_TICKS_PER_UNIX_TICK + UNIX_TICKS_OFFSET;
 		}
 		
 
