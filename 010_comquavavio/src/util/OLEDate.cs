@@ -178,8 +178,11 @@ namespace com.quavavio.util
             java.text.DateFormat dateFormat = m_DefaultDateFormat;
             // The time zone is set on the shared static formatter on every call, so callers always
             // get local time even if another caller changed it.
-            dateFormat.setTimeZone(java.util.TimeZone.getDefault());
-            return dateFormat.format(javaDate);
+            lock (dateFormat)
+            {
+                dateFormat.setTimeZone(java.util.TimeZone.getDefault());
+                return dateFormat.format(javaDate);
+            }
         }
 
         public virtual string localString(int dateFormat, int timeFormat)
