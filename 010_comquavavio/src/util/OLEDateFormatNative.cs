@@ -29,7 +29,7 @@ namespace com.quavavio.util
 		{
 			DateTime dt = new DateTime(DateTime.FromOADate(date).Ticks);
 			dt = dt.ToLocalTime();
-			return dt.ToString("G");
+			return dt.ToString(bDateOnly ? "d" : "G");
 		}
 		
 		//--------------------------------------------------------------------------
