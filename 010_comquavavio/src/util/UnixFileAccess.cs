@@ -153,7 +153,7 @@ namespace com.quavavio.util
 			{
 				e = null;
 			}
-			if (e != null)
+			if (e != null && executable)
 			{
 				cmd = me.expandCmdArray(e, file);
 				me.runCommand(cmd, "executable");
