@@ -114,9 +114,20 @@ namespace Elrevia.StarTeam.IDE.RefactorSupport
         public static bool HandleRefactoring(FileEvent displayedEvent, VcsProject vcsProject)
         {   
             EventClosure eventClosure = vcsProject.EventClosure;      
-            // Null if the cache was rebuilt since displayedEvent was taken, which throws at
-            // Length.
+            // Null if the cache was rebuilt since displayedEvent was taken; the group is then
+            // looked up by the final path of that event.
             FileEvent[] refactorGroup = eventClosure.GetRefactorGroup(displayedEvent);
+            if (refactorGroup == null)
+            {
+                DeleteEvent staleDelete = displayedEvent as DeleteEvent;
+                RenameEvent staleRename = displayedEvent as RenameEvent;
+                System.String finalPath = staleDelete != null ? staleDelete.Path : (staleRename != null ? staleRename.ToPath : null);
+                refactorGroup = finalPath == null ? null : eventClosure.GetRefactorGroup(finalPath);
+                if (refactorGroup == null)
+                {
+                    return false;
+                }
+            }
             
             if (refactorGroup.Length > 1)
             {
