@@ -98,9 +98,9 @@ namespace Elrevia.StarTeam.IDE.UI.Controls
 			for		(int i=editors.Count - 1; i>=0; i--)	
 			{
 				ItemEditorControl iec = (ItemEditorControl)editors[i];
-				if (iec.IsDirty())
+				if (iec.IsDirty() && !iec.Save())
 				{
-					iec.Save();
+					continue;
 				}
 				iec.Close();
 			}
