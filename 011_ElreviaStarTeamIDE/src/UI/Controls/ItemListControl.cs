@@ -149,9 +149,9 @@ namespace Elrevia.StarTeam.IDE.UI.Controls
             return itemsPaneFile;
             if (tabText.Equals(itemsPaneCR.getType().getDisplayName()))
                 return itemsPaneCR;
-            if (itemsPaneRequirement!= null && tabText.Equals(itemsPaneRequirement.getType().getDisplayName()))
+            if (tabControl.Controls.Contains(tabPageRequirement) && tabText.Equals(itemsPaneRequirement.getType().getDisplayName()))
                 return itemsPaneRequirement;
-            if (itemsPaneTask != null && tabText.Equals(itemsPaneTask.getType().getDisplayName()))
+            if (tabControl.Controls.Contains(tabPageTask) && tabText.Equals(itemsPaneTask.getType().getDisplayName()))
                 return itemsPaneTask;
             if (tabText.Equals(itemsPaneTopic.getType().getDisplayName()))
                 return itemsPaneTopic;
