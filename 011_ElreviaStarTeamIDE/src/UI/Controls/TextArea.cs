@@ -13,6 +13,8 @@ namespace Elrevia.StarTeam.IDE.UI.Controls
 		
 		private TextBox labelMsg;
 
+		private Size savedSize = Size.Empty;
+
 		public TextArea()
 		{
 
@@ -50,12 +52,21 @@ namespace Elrevia.StarTeam.IDE.UI.Controls
 				if (message != null && message.Length > 0)
 				{
 					labelMsg.Text = message;
+					if (this.Height == 0 && !savedSize.IsEmpty)
+					{
+						this.Size = savedSize;
+					}
 				}
 				else
 				{
-					// An empty or null message leaves the previous text in place and collapses the
-					// panel to zero size instead, so the panel takes no room when there is nothing
+					// An empty or null message clears the previous text and collapses the
+					// panel to zero size, so the panel takes no room when there is nothing
 					// to show.
+					labelMsg.Text = String.Empty;
+					if (this.Height != 0)
+					{
+						savedSize = this.Size;
+					}
 					this.Size = new Size(0,0);
 				}
 			}
