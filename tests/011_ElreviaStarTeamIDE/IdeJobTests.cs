@@ -231,6 +231,47 @@ namespace Tests.ElreviaStarTeamIDE
         }
 
         [Fact]
+        public void CommitChecksInAProjectFileChangedBeyondWhitespace()
+        {
+            Folder root = NewServerProject("Proj", "app.bdsproj");
+            VcsProject vcsProject = Associate(root, "app.bdsproj");
+            StarTeamUtils.StartMessageOperation(vcsProject);
+            StarTeamOperations.UpdateFiles(vcsProject, new string[] { vcsProject.ProjectFilePath });
+            StarTeamUtils.EndMessageOperation("pull");
+
+            // The project file's status is read ignoring whitespace, against the revision on disk.
+            System.IO.File.WriteAllText(vcsProject.ProjectFilePath, "app.bdsproj second\n");
+            vcsProject.RefreshFiles();
+            Dialogs.Accept(() => StarTeamOperations.CommitFiles(vcsProject, new string[] { vcsProject.ProjectFilePath }));
+            Assert.Null(ui.GetLastError());
+            Assert.Equal(1, vcsProject.getStFile(vcsProject.ProjectFilePath).getRevisionNumber());
+        }
+
+        [Fact]
+        public void RevertRestoresTheRevisionTheWorkingFileCameFrom()
+        {
+            Folder root = NewServerProject("Revert", "app.bdsproj", "a.pas");
+            VcsProject vcsProject = Associate(root, "app.bdsproj");
+            string a = Path.Combine(Path.GetDirectoryName(vcsProject.ProjectFilePath), "a.pas");
+            File other = FileMethods.findFile(root, "a.pas", true);
+            string copy = Path.Combine(NewDir(), "a.pas");
+            System.IO.File.WriteAllText(copy, "a.pas two\n");
+            other.checkinFrom(new java.io.File(copy), "second", 0, true, false, false);
+            StarTeamUtils.StartMessageOperation(vcsProject);
+            StarTeamOperations.UpdateFiles(vcsProject, new string[] { a });
+            StarTeamUtils.EndMessageOperation("pull");
+
+            // Another user checks in a third revision; the working file still comes from the second.
+            System.IO.File.WriteAllText(copy, "a.pas three\n");
+            other.checkinFrom(new java.io.File(copy), "third", 0, true, false, false);
+            System.IO.File.WriteAllText(a, "spoiled\n");
+            vcsProject.RefreshFiles();
+            StarTeamOperations.revertFiles(vcsProject, new string[] { a });
+            Assert.Null(ui.GetLastError());
+            Assert.Equal("a.pas two\n", System.IO.File.ReadAllText(a));
+        }
+
+        [Fact]
         public void ItemsPaneAndItemEditorShowAFolder()
         {
             Folder root = NewServerProject("Pane", "app.bdsproj", "unit1.pas");

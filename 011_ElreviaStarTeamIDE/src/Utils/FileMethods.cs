@@ -968,10 +968,8 @@ namespace Elrevia.StarTeam.IDE.Utils
 					int version = GetLastKnownVersionOnDisk(stFile);
 					if (version == -1)
 						return status;
-					Item[] vh = stFile.getHistory();
-					// The version number is used directly as an index into the history array, so
-					// this relies on the array being ordered by version.
-					tempFile = (com.quavavio.starteam.File)vh[version];
+					// The history entry for that version is looked up by its version number.
+					tempFile = (com.quavavio.starteam.File)stFile.getFromHistoryByVersion(version);
 				}
 				// When the two copies differ only in whitespace, the server version is checked out
 				// unlocked over the working file, and the status is then computed again.

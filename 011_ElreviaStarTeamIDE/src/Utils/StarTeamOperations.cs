@@ -466,8 +466,7 @@ namespace Elrevia.StarTeam.IDE.Utils
 					{
 						if (mergeVersion != file.getViewVersion())
 						{
-							Item[] items = file.getHistory();
-							file = (StarTeamFile)items[mergeVersion];
+							file = (StarTeamFile)file.getFromHistoryByVersion(mergeVersion);
 						}
 						FileMethods.checkout(file, 0);
 						string msg = string.Format(Res.getString(ResIDs.STARTEAMOPERATIONS_REVERTED_FILE),
