@@ -112,6 +112,22 @@ namespace Tests.ElreviaStarTeamIDE
         }
 
         [Fact]
+        public void AssociationWithAnAddressMissingFromTheServerListIsStoredAgainAsItWas()
+        {
+            Folder root = NewServerProject("Moved", "a.txt");
+            string stored = Associate(root, "app.bdsproj").GetAssociationToString();
+            // The project was associated on a machine that knew a server at another address.
+            string moved = stored.Replace("127.0.0.1:" + port, "127.0.0.2:" + port);
+            Assert.NotEqual(stored, moved);
+
+            VcsProject reopened = new VcsProject(Path.Combine(NewDir(), "app.bdsproj"));
+            // The user declines to pick a server for the unknown address, which then stands for the server.
+            Dialogs.Decline(() => reopened.SetAssociationFromString(moved));
+            Assert.Equal("127.0.0.2:" + port, reopened.Association.ServerDescription);
+            Assert.Equal(moved, reopened.GetAssociationToString());
+        }
+
+        [Fact]
         public void AssociationDialogKeepsTheFolderOnOk()
         {
             Folder root = NewServerProject("Dialog", "a.txt");
@@ -316,6 +332,24 @@ namespace Tests.ElreviaStarTeamIDE
                             form.DialogResult = DialogResult.OK;
                         break;
                     }
+                };
+                timer.Start();
+                try { action(); }
+                finally { timer.Dispose(); }
+            }
+
+            /// <summary>Closes the dialogs an operation shows as a user pressing Cancel would.</summary>
+            public static void Decline(Action action)
+            {
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form.Modal && form.Visible)
+                        {
+                            form.DialogResult = DialogResult.Cancel;
+                            break;
+                        }
                 };
                 timer.Start();
                 try { action(); }

@@ -54,7 +54,26 @@ namespace Elrevia.StarTeam.IDE.Utils
 		private static string buildIPFromServerDesc(string serverDesc)
 		{
 			com.quavavio.starteam.ServerInfo serverInfo = StarTeamUtils.getServerList().find(serverDesc);
+			if (null == serverInfo)
+			{
+				return serverDesc;
+			}
 			return serverInfo.getHost() + ":" + serverInfo.getEndpoint();
+		}
+
+		private static bool hasMultipleServersAtIP(string ip)
+		{
+			string hostName = getHostNameFromIP(ip);
+			string endpoint = getEndpointFromIP(ip);
+			int count = 0;
+			foreach (com.quavavio.starteam.ServerInfo serverInfo in StarTeamUtils.getServerList().getSocketBasedServers())
+			{
+				if (StarTeamUtils.equalsIgnoreCase(serverInfo.getHost(), hostName) && StarTeamUtils.equalsIgnoreCase(serverInfo.getEndpoint(), endpoint))
+				{
+					++count;
+				}
+			}
+			return count > 1;
 		}
 
 		public static string GetServerDescFromIP(string ip)
@@ -145,9 +164,9 @@ namespace Elrevia.StarTeam.IDE.Utils
 		{
 			TestForResetOfMap();
 			string savedIP = buildIPFromServerDesc(serverDesc);
-			// A mapping that buildIPFromServerDesc already produces is not stored, which keeps the
-			// saved map to overrides only.
-			if (StarTeamUtils.equalsIgnoreCase(ip, savedIP))
+			// A mapping that buildIPFromServerDesc already produces is not stored, unless several
+			// saved servers share that address, which keeps the saved map to overrides only.
+			if (StarTeamUtils.equalsIgnoreCase(ip, savedIP) && !hasMultipleServersAtIP(ip))
 			{
 				return;
 			}
