@@ -809,7 +809,7 @@ namespace Elrevia.StarTeam.IDE.Utils
 			string rel1To2W = getRelativePath(working1, relWorking2);
 			if (rel1To2W != null)
 			{					
-				string newFolderPath2 = folderPath1 + rel1To2W;
+				string newFolderPath2 = isEmpty(rel1To2W) ? folderPath1 : RemoveEndSlash(Path.Combine(folderPath1, rel1To2W));
 				folderPath2 = RemoveEndSlash(folderPath2); 
 				bool areEqual = newFolderPath2.Equals(folderPath2);
 				if (!areEqual)
@@ -1029,7 +1029,10 @@ namespace Elrevia.StarTeam.IDE.Utils
 			w.WriteLine(tmp);
 			com.quavavio.starteam.Server server = folder.getServer();
 			tmp = string.Format("<component guid=\"{0}\">\n", server.typeForName(server.getTypeNames().FILE).getComponentGUID());
+			w.WriteLine(tmp);
 			tmp = string.Format("<selectedfolder id=\"{0}\"/>\n", folder.getItemID());			
+			w.WriteLine(tmp);
+			w.WriteLine("</component>\n");
 			w.WriteLine("</projectshortcut>\n");
 			w.WriteLine("</starteamshortcut>\n");
 			w.Close();		
