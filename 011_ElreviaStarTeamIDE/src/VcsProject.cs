@@ -1045,6 +1045,10 @@ namespace Elrevia.StarTeam.IDE
 
 			com.quavavio.starteam.Folder folder = 
 				com.quavavio.starteam.StarTeamFinder.findFolder(view.getRootFolder(), folderPath);
+			if (folder == null)
+			{
+				return;
+			}
 
 			RemoveAlternateFolderSettings(folder, opts);
 		}
