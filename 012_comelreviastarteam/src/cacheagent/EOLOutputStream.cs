@@ -41,6 +41,10 @@ namespace com.elrevia.starteam.cacheagent
 					@out.write(m_eol);
 				@out.write(b);
 			}
+			else if (m_last == 13)
+			{
+				@out.write(m_eol);
+			}
 			m_last = b;
 		}
 		[JavaThrownExceptions("1;java/io/IOException;")]
