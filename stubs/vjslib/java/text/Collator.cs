@@ -61,6 +61,12 @@ namespace java.text
 			return r < 0 ? -1 : (r > 0 ? 1 : 0);
 		}
 
+		/// <summary>A key that is the same for two strings whenever compare finds them equal.</summary>
+		public virtual CollationKey getCollationKey(string source)
+		{
+			return new CollationKey(compareInfo.GetSortKey(source, options()).KeyData);
+		}
+
 		public virtual bool equals(string source, string target)
 		{
 			return compare(source, target) == 0;

@@ -26,7 +26,7 @@ namespace com.elrevia.starteam.gui.model.sort
                 string foo = (string)comp.m_val;
                 string bar = (string)m_val;
                 // Equality uses the collator when present, which can treat different strings as
-                // equal. The hash code does not use the collator.
+                // equal. The hash code uses the collator's key when present.
                 if (m_collator == null)
                     return com.ms.vjsharp.lang.StringImpl.equals(bar, foo);
                 else
@@ -37,6 +37,8 @@ namespace com.elrevia.starteam.gui.model.sort
         public override int GetHashCode()
         {
             object test = m_val;
+            if (m_collator != null && test is string)
+                return m_collator.getCollationKey((string)test).GetHashCode();
             return (test is string) ? com.ms.vjsharp.lang.StringImpl.hashCode((string)test) : test.GetHashCode();
         }
     }
