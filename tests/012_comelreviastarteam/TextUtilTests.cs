@@ -1,4 +1,5 @@
 using com.elrevia.starteam.cacheagent;
+using com.elrevia.starteam.gui.util;
 using Xunit;
 
 namespace Tests.StarTeamGui
@@ -17,5 +18,15 @@ namespace Tests.StarTeamGui
             Assert.Equal("a\r\n\r\nb", bytes.ToString());
         }
 
+        [Fact]
+        public void SubstituteReplacesEachPatternOnce()
+        {
+            string result = null;
+            // A file path that itself holds the pattern, as FileUtils.edit passes it.
+            System.Threading.Tasks.Task run = System.Threading.Tasks.Task.Run(() => result = CommandLineUtils.substitute("-f=$file,$file", "$file", "/home/$file/a.txt"));
+            Assert.True(run.Wait(10000));
+            Assert.Equal("-f=/home/$file/a.txt,/home/$file/a.txt", result);
+            Assert.Equal("a.txt:b", CommandLineUtils.substitute("a.txt:$", "$", "b"));
+        }
     }
 }

@@ -3,13 +3,13 @@ namespace com.elrevia.starteam.gui.util
     public class CommandLineUtils
     {
         /// <summary>
-        /// Replaces each occurrence of patt with value, rescanning from the start after each
-        /// replacement. If value itself contains patt, this never ends.
+        /// Replaces each occurrence of patt with value, continuing the search after each
+        /// inserted value.
         /// </summary>
         public static string substitute(string source, string patt, string value)
         {
             string str = source;
-            for (int i = com.ms.vjsharp.lang.StringImpl.indexOf(str, patt); i != -1; i = com.ms.vjsharp.lang.StringImpl.indexOf(str, patt))
+            for (int i = com.ms.vjsharp.lang.StringImpl.indexOf(str, patt); i != -1; i = com.ms.vjsharp.lang.StringImpl.indexOf(str, patt, i + (value == null ? 0 : com.ms.vjsharp.lang.StringImpl.length(value))))
             {
                 if (i == 0)
                 {
@@ -20,9 +20,8 @@ namespace com.elrevia.starteam.gui.util
                 }
                 else if (i == com.ms.vjsharp.lang.StringImpl.length(str) - 1)
                 {
-                    // A match on the last character stops the replacement and leaves the rest of
-                    // the string as it is.
-                    break;
+                    // A match on the last character replaces that character.
+                    str = com.ms.vjsharp.lang.StringImpl.substring(str, 0, i) + value;
                 }
                 else
                 {
