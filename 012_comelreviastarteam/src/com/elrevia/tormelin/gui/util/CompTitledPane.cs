@@ -25,6 +25,8 @@ namespace com.elrevia.starteam.gui.util
             this.m_centerControl = null;
             InitializeComponent();
             m_control = control;
+            if (m_control != null)
+                this.Controls.Add(m_control);
             redisplay();
         }
         public virtual void setTitleControl(System.Windows.Forms.Control control)
@@ -93,8 +95,8 @@ namespace com.elrevia.starteam.gui.util
             {
                 layoutControl(this, "m_group.left=form.left,m_group.right=form.right,m_group.top=form.top,m_group.bottom=form.bottom");
             }
-            // The base size covers the insets and frame. The width is then capped at the title's
-            // width whenever a title control is present.
+            // The base size covers the insets and frame. The width is then widened to the title's
+            // width whenever a title control is wider.
             int height = 41;
             int width = 18;
             if (m_centerControl != null)
@@ -106,7 +108,7 @@ namespace com.elrevia.starteam.gui.util
             {
                 height += m_control.Size.Height;
                 int foo = m_control.Size.Width;
-                if (foo < width)
+                if (foo > width)
                     width = foo;
             }
             this.Size = new System.Drawing.Size(width, height);
