@@ -140,7 +140,7 @@ namespace com.elrevia.starteam.gui
 
 				// Nodes tagged with the root name stay, and the walk continues into their
 				// children.
-				if (node != null && !node.Tag.Equals(m_rootName))
+				if (node != null && !Object.Equals(node.Tag, m_rootName))
 				{
 					col.Remove(node);
 				}
