@@ -12,9 +12,9 @@ namespace com.elrevia.starteam.gui
 	/// </summary>
 	public class CustomButtonControl : CustomControl
 	{
-		public static string FILE;
-		public static string FOLDER;
-		public static string RUN;
+		public static string FILE = "FILE";
+		public static string FOLDER = "FOLDER";
+		public static string RUN = "RUN";
 		
 		private bool m_hasChanged = false;
 		private Object m_initialValue = null;
