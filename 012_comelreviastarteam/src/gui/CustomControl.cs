@@ -13,7 +13,7 @@ namespace com.elrevia.starteam.gui {
 	/// and moves values between it and an item.
 	/// </summary>
 	public abstract class CustomControl : ItemBinding {
-		private static String EMPTY;
+		private static String EMPTY = "";
 		private Control m_control;
 		public String m_name;
 		public String m_propertyName;
