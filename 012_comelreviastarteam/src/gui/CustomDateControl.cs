@@ -50,7 +50,7 @@ namespace com.elrevia.starteam.gui {
 		public override void updateControlValue(com.quavavio.starteam.Item it,System.Object val) {
 			if (isPropertyControl()) {
 				com.quavavio.util.OLEDate o=(com.quavavio.util.OLEDate)val;
-				if (o.getDoubleValue()==0) o=new com.quavavio.util.OLEDate(new java.util.Date());
+				if (o!=null && o.getDoubleValue()==0) o=new com.quavavio.util.OLEDate(new java.util.Date());
 				if (o!=null) {
 					// Both pickers get the same instant; the date picker shows only its date part
 					// and the time picker only its time part.
@@ -72,9 +72,9 @@ namespace com.elrevia.starteam.gui {
 				if (p!=null) {
 					System.Object o=it.get(p.getName());
 					com.quavavio.util.OLEDate date=(com.quavavio.util.OLEDate)o;
-					// A zero stored date is replaced by the current time, and init stores that
-					// substitute as the baseline.
-					if (date.getDoubleValue()==0) date=new com.quavavio.util.OLEDate(new java.util.Date());
+					// A zero or missing stored date is replaced by the current time, and init stores
+					// that substitute as the baseline.
+					if (date==null || date.getDoubleValue()==0) date=new com.quavavio.util.OLEDate(new java.util.Date());
 					if (date!=null) {
 						if (init)
 							m_initDate=date;
