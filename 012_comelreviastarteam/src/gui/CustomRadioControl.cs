@@ -29,8 +29,8 @@ namespace com.elrevia.starteam.gui {
 		}
 
 		/// <summary>
-		/// Without a parent set, or when the property value is null, the button stays untouched and
-		/// no click handler is attached.
+		/// Without a parent set the button stays untouched and no click handler is attached. When the
+		/// property value is null, the check state stays untouched.
 		/// </summary>
 		public override void setControlValue(com.quavavio.starteam.Item it,bool init) {
 			com.quavavio.starteam.Property p;
@@ -41,10 +41,10 @@ namespace com.elrevia.starteam.gui {
 					System.Object val=it.get(p.getName());
 					if (val!=null) {
 						((System.Windows.Forms.RadioButton)getControl()).Checked=com.ms.vjsharp.lang.ObjectImpl.toString(val).Equals(m_value);
-						if (init) {
-							m_initSelected=((System.Windows.Forms.RadioButton)getControl()).Checked;
-							getControl().Click+=new System.EventHandler(this.radio_Click);
-						}
+					}
+					if (init) {
+						m_initSelected=((System.Windows.Forms.RadioButton)getControl()).Checked;
+						getControl().Click+=new System.EventHandler(this.radio_Click);
 					}
 				}
 			}
@@ -52,15 +52,14 @@ namespace com.elrevia.starteam.gui {
 
 		/// <summary>
 		/// A button that changes from unselected to selected writes its value. One that changes
-		/// from selected to unselected also returns true, and with doChange writes its own value
-		/// too.
+		/// from selected to unselected also returns true, but writes nothing.
 		/// </summary>
 		public override bool doUpdateOfValue(com.quavavio.starteam.Item it,bool doChange) {
 			com.quavavio.starteam.Property p;
 			if (m_parent!=null) {
 				p=it.getType().propertyForName(m_parent.getPropertyAtt());
 				if (p!=null && m_initSelected!=((System.Windows.Forms.RadioButton)getControl()).Checked) {
-					if (doChange)
+					if (doChange && ((System.Windows.Forms.RadioButton)getControl()).Checked)
 						it.put(p.getName(),new java.lang.Integer(m_value));
 					return true;
 				}
