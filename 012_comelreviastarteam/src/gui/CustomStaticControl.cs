@@ -75,7 +75,7 @@ namespace com.elrevia.starteam.gui
 			{
 
 			  String newvalue = ((StarTeamLabel)getControl()).getLabelText();
-			  if (!m_initValue.Equals(newvalue))
+			  if (!String.Equals(m_initValue, newvalue))
 				  return true;
 
 			}
