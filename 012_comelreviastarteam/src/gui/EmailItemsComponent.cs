@@ -133,6 +133,7 @@ namespace com.elrevia.starteam.gui {
 				if (selected != null) {
 					m_to = selected;
 					setUserList(toUsersTxt, m_to);
+					fixEnablement();
 				}
 			}
 			
@@ -152,6 +153,7 @@ namespace com.elrevia.starteam.gui {
 				if (selected != null) {
 					m_cc = selected;
 					setUserList(ccUsersTxt, m_cc);
+					fixEnablement();
 				}
 			}
 
