@@ -172,7 +172,7 @@ namespace com.elrevia.starteam.gui
 		public virtual bool getLinkProcessItem() { return chkLinkProcess.Checked; }
 		public virtual bool getMarkProcessItemFixed() { return chkMarkProcessFixed.Checked; }
 		public virtual bool getMarkUnlockedFilesReadOnly() { return m_markUnlockedFilesRO; }
-		public virtual string getFileEncoding() { return cmbEncoding.getSelectedEncoding().getPlatformName(); }
+		public virtual string getFileEncoding() { com.elrevia.starteam.util.Encoding enc = cmbEncoding.getSelectedEncoding(); return enc == null ? null : enc.getPlatformName(); }
 
 		/// <summary>
 		/// The change requests linked to the files, when they are to be marked fixed.

@@ -31,9 +31,11 @@ namespace com.elrevia.starteam.gui {
 		}
 		
 		public virtual Encoding getSelectedEncoding() {
-			// SelectedIndex is -1 when nothing is selected, and that value is used as an index
-			// here.
+			// SelectedIndex is -1 when nothing is selected, and then no encoding is
+			// returned.
 			int selNdx = SelectedIndex;
+			if (selNdx < 0)
+				return null;
 			return m_model[selNdx];
 		}
 		

@@ -297,9 +297,10 @@ namespace com.elrevia.starteam.gui
 		 */
 		public virtual String getFileEncoding() 
 		{
-            // Returns the platform name of the encoding chosen in the advanced dialog. The chooser
-            // starts on the default encoding.
-            return cmbEncoding.getSelectedEncoding().getPlatformName();
+            // Returns the platform name of the encoding chosen in the advanced dialog, or null when
+            // none is selected. The chooser starts on the default encoding.
+            com.elrevia.starteam.util.Encoding enc = cmbEncoding.getSelectedEncoding();
+            return enc == null ? null : enc.getPlatformName();
 		} 
 
 		/**

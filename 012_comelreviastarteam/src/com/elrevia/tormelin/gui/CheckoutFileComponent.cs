@@ -388,7 +388,8 @@ public class CheckoutFileComponent : com.elrevia.starteam.gui.FormLayoutControl,
     }
 
     public virtual System.String getFileEncoding() {
-        return this.cmbEncoding.getSelectedEncoding().getPlatformName();
+        com.elrevia.starteam.util.Encoding enc = this.cmbEncoding.getSelectedEncoding();
+        return enc == null ? null : enc.getPlatformName();
     }
 
     /// <summary>
