@@ -468,7 +468,8 @@ namespace com.elrevia.starteam.gui
         
         private void cacheSortCollection()
         {
-            if ((m_filter == null))
+            if (((m_filter == null) 
+                        || (m_filter.getGroupSortInfo() == null)))
             {
                 this.m_sort = new DevExpress.Data.SortColumnInfoCollection(new DevExpress.Data.SortColumnInfo[0]);
             }
