@@ -249,8 +249,8 @@ namespace com.elrevia.starteam.gui
                     {
                         // make sure the user selected a different thing than when we started.
                         System.String strValue = customDialog.getValue();
-                        // Throws if the property currently has no value (null).
-                        if (!value_Renamed.Equals(strValue))
+                        // A property that currently has no value (null) counts as different.
+                        if (!Object.Equals(value_Renamed, strValue))
                         {
                             m_item.put(prop.getName(), strValue);
                             // Refreshes the list so the new display value shows at once.
@@ -352,6 +352,8 @@ namespace com.elrevia.starteam.gui
                     Object val = item.getByProperty(prop);
                     m_value = new System.Windows.Forms.NumericUpDown();
                     ((System.Windows.Forms.NumericUpDown) m_value).ThousandsSeparator = false;
+                    ((System.Windows.Forms.NumericUpDown) m_value).Minimum = new decimal(int.MinValue);
+                    ((System.Windows.Forms.NumericUpDown) m_value).Maximum = new decimal(int.MaxValue);
                     // A value that is not an Integer, such as null, leaves the spinner at its
                     // default.
                     if (val is java.lang.Integer)
@@ -366,20 +368,24 @@ namespace com.elrevia.starteam.gui
                     Object val = item.getByProperty(prop);
                     m_value = new System.Windows.Forms.NumericUpDown();
                     ((System.Windows.Forms.NumericUpDown) m_value).ThousandsSeparator = true;
+                    ((System.Windows.Forms.NumericUpDown) m_value).Minimum = decimal.MinValue;
+                    ((System.Windows.Forms.NumericUpDown) m_value).Maximum = decimal.MaxValue;
                     if (val is java.lang.Double)
                     {
                         java.lang.Double d = (java.lang.Double) val;
-                        ((System.Windows.Forms.NumericUpDown) m_value).Value = new decimal(d.doubleValue());
+                        decimal dv = new decimal(d.doubleValue());
+                        ((System.Windows.Forms.NumericUpDown) m_value).DecimalPlaces = (decimal.GetBits(dv)[3] >> 16) & 0xFF;
+                        ((System.Windows.Forms.NumericUpDown) m_value).Value = dv;
                     }
                     ((System.Windows.Forms.NumericUpDown) m_value).Size = new Size(200, 24);
                 }
                 else if (prop.getTypeCode() == 7)
                 {
                     bool enabled = true;
-                    // A stored date whose double value is zero counts as unset, so the picker
-                    // starts disabled and the checkbox unchecked.
+                    // A missing stored date, or one whose double value is zero, counts as unset, so
+                    // the picker starts disabled and the checkbox unchecked.
                     OLEDate temp = (OLEDate) m_owner.m_item.getByProperty(prop);
-                    if (temp.getDoubleValue() == 0)
+                    if (temp == null || temp.getDoubleValue() == 0)
                         enabled = false;
 					
                     cdc = new CustomDateControl("Both");
