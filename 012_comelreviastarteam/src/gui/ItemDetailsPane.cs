@@ -233,8 +233,8 @@ namespace com.elrevia.starteam.gui
 		public virtual void setProperties(Property[] props)
 		{
 			// The array is always stored. It reaches the details component right away only if the
-			// Details tab is showing; otherwise it is passed on the next setItem made while
-			// Details is selected.
+			// Details tab is showing; otherwise it is passed when the Details tab is next
+			// selected.
 			m_props = props;
 			if(this.isDetailsSelected())
 				detailsComponent.setProperties(props);
@@ -343,6 +343,7 @@ namespace com.elrevia.starteam.gui
 				item = detailsComponent.getItem();
 				if(item != m_item)
 					detailsComponent.setItem(m_item);
+				detailsComponent.setProperties(m_props);
 			}
 			else if(isHistorySelected())
 			{
