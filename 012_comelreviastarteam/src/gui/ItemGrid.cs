@@ -185,6 +185,7 @@ namespace com.elrevia.starteam.gui {
 		public virtual void syncUIFromFilter()
 		{
 			m_gridItems.BeginUpdate();
+			myupdate = true;
 			try {
 				GridView gv = (GridView)m_grid.MainView;
 				gv.BeginUpdate();
@@ -195,6 +196,7 @@ namespace com.elrevia.starteam.gui {
 					gv.EndUpdate();
 				}
 			} finally {
+				myupdate = false;
 				m_gridItems.EndUpdate();
 			}
 		}
@@ -265,6 +267,11 @@ namespace com.elrevia.starteam.gui {
 					// nothing is written.
 					if (columnInfo.Length != oldinfo.Length)
 						return;
+					int visible = 0;
+					foreach (DevExpress.XtraGrid.Columns.GridColumn vc in gc)
+						if (vc.VisibleIndex >= 0)
+							visible++;
+					columnInfo = new ColumnInfo[visible];
 					foreach (DevExpress.XtraGrid.Columns.GridColumn c in gc) {
 						int distance = c.VisibleIndex;
 						if (distance >= 0) {
@@ -436,9 +443,9 @@ namespace com.elrevia.starteam.gui {
 				DevExpress.XtraGrid.Columns.GridColumn c = grouplist[i];
 				int absidx = c.AbsoluteIndex;
 				// For a grouped column, its absolute index is looked up in the Filter's column
-				// list.
-				ColumnInfo ci = gridInfo[absidx];
-				list[i] = new GroupSortInfo(true, ci.getPropertyID(), c.SortOrder.Equals(DevExpress.Data.ColumnSortOrder.Ascending));
+				// list, or in the model when it lies past that list.
+				int propID = absidx < gridInfo.Length ? gridInfo[absidx].getPropertyID() : m_gridItems.getProperty(absidx).getID();
+				list[i] = new GroupSortInfo(true, propID, c.SortOrder.Equals(DevExpress.Data.ColumnSortOrder.Ascending));
 			}
 			int x = grpcnt;
 			for (int i = 0; i < sortcnt; i++) {
@@ -713,8 +720,12 @@ namespace com.elrevia.starteam.gui {
 		/// </summary>
 		private void expandToRow(GridView gv, int rowHandle)
 		{
-			if (gv.IsGroupRow(rowHandle))
+			if (gv.IsGroupRow(rowHandle)) {
 				gv.SetRowExpanded(rowHandle, true);
+				int gparent = gv.GetParentRowHandle(rowHandle);
+				if (gv.IsGroupRow(gparent))
+					expandToRow(gv, gparent);
+			}
 			else {
 				int parent = gv.GetParentRowHandle(rowHandle);
 				if (gv.IsGroupRow(parent)) {
