@@ -228,7 +228,11 @@ namespace com.elrevia.starteam.gui
 				selected = selection.getAt(0);
 
 			if (value == null)
+			{
 				m_context = null;
+				this.setContextMenu();
+				return;
+			}
 			else
 			{
 				//make a copy.  this means that changes we make to the
@@ -492,9 +496,9 @@ namespace com.elrevia.starteam.gui
 		{
 			Filter theFilter = null;
 			if (m_isTree)
-				itemTree.getFilter();
+				theFilter = itemTree.getFilter();
 			else
-				itemTable.getFilter();
+				theFilter = itemTable.getFilter();
 
 			if (theFilter == null)
 				theFilter = m_context.getFilter();
