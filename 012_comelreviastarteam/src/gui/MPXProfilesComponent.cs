@@ -122,6 +122,7 @@ public class MPXProfilesComponent : UserControl
             m_current = profile;
         else
             m_current = getDefaultProfile();
+        m_table.fireStructureChanged();
     }
 
     public virtual String getProfileName()
