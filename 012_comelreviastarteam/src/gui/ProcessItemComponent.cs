@@ -198,7 +198,7 @@ namespace com.elrevia.starteam.gui
 			ContextMenu menu = builder.startContextMenu();
 			menu.Popup += new EventHandler(fixContextMenu);
 			builder.addMenuItem(Res.getActionInfo(ResIDs.LINKED_ITEM_LIST_COMPONENT_PROPERTIES_ACTION), new ItemEditOp());
-			this.ContextMenu = menu;
+			table.ContextMenu = menu;
 		}
 		
 		private void fixContextMenu(Object source, EventArgs e)
