@@ -351,6 +351,7 @@ namespace com.elrevia.starteam.gui
 			
 			this.populate();
 			
+			m_changingModel = true;
 			for (int i = 0; i < MAX; i++)
 			{
 				if (currentSelections[i] != null)
@@ -369,6 +370,8 @@ namespace com.elrevia.starteam.gui
 					m_sortBy[i].SelectedIndex = 0;
 				}
 			}
+			m_changingModel = false;
+			this.fixEnabled();
 		}
 		
 		/// <summary>
