@@ -122,8 +122,8 @@ namespace com.elrevia.starteam.gui
      */
     public virtual bool isValidInput()
     {
-      // Leading and trailing spaces are ignored, so "abc " and "abc" count as a match.
-      if (this.txtPassword.Text.Trim().Equals(this.txtConfirm.Text.Trim()) == false)
+      // Leading and trailing spaces count, so "abc " and "abc" do not match.
+      if (this.txtPassword.Text.Equals(this.txtConfirm.Text) == false)
         return false;
       return true;
     }
