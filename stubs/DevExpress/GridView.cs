@@ -455,6 +455,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		#region row handles and groups
 
+		/// <summary>A data row's handle here is its index in the data source, whatever the sort.</summary>
+		public int GetDataSourceRowIndex(int rowHandle)
+		{
+			return rowHandle;
+		}
+
 		public bool IsGroupRow(int rowHandle)
 		{
 			return groups.ContainsKey(rowHandle);

@@ -208,9 +208,9 @@ namespace com.elrevia.starteam.gui
 			System.Int32 columnIndex = e.Column.AbsoluteIndex;
 			ITableColumn col = m_model.getTableColumn(columnIndex);
 
-			// The row handle is passed straight to the model as a row index; this holds only for
+			// The row handle is mapped to the model's row index; this holds only for
 			// data rows, whose handles are non-negative.
-			System.Object rowObject = m_model.getRowObject(e.RowHandle);
+			System.Object rowObject = m_model.getRowObject(gv.GetDataSourceRowIndex(e.RowHandle));
 			IconInfo icon = col.getIcon(rowObject);
 			System.Boolean isBold = col.isBold(rowObject);
 			System.String value = col.getDisplayValue(rowObject);
@@ -266,8 +266,7 @@ namespace com.elrevia.starteam.gui
 		
 		public virtual object getSingleSelection()
 		{
-			GridView gv = (GridView) m_grid.MainView;
-            int[] rows = gv.GetSelectedRows();
+            int[] rows = getSelectedRows();
 			if (rows == null || rows.Length != 1)
 				return null;
 			return m_model.getRowObject(rows[0]);
@@ -288,6 +287,9 @@ namespace com.elrevia.starteam.gui
 		{
 			GridView gv = (GridView)m_grid.MainView;
 			int[] rows = gv.GetSelectedRows();
+			// Row handles are mapped to the model's row indices.
+			for (int idx = 0; rows != null && idx < rows.Length; idx++)
+				rows[idx] = gv.GetDataSourceRowIndex(rows[idx]);
 			return rows;
 		}
 		
@@ -297,7 +299,7 @@ namespace com.elrevia.starteam.gui
 			// a group gathers every data row beneath it.
 			if (row >= 0)  // active row, non<0 folder (group) rows
 			{
-				System.Object o = m_model.getRowObject(row);
+				System.Object o = m_model.getRowObject(gv.GetDataSourceRowIndex(row));
 				if(o != null)
 					gatherSelection(o);
 			}
