@@ -95,9 +95,17 @@ namespace com.elrevia.starteam.gui
             if (m_model != null)
                 m_model.addViewConfigModelListener(this);
 
-            fixRadioEnablement();
-            updatePromotionStates();
-            updateLabels();
+            try
+            {
+                modelUpdating = true;
+                fixRadioEnablement();
+                updatePromotionStates();
+                updateLabels();
+            }
+            finally
+            {
+                modelUpdating = false;
+            }
             refreshFromModel(); 
         }
 
