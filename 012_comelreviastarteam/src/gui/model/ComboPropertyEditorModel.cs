@@ -55,10 +55,10 @@ namespace com.elrevia.starteam.gui.model
 			m_names = new System.String[m_values.Length];
 			for (int i = 0; i < m_values.Length; i++)
 				m_names[i] = getValueDisplay(m_values[i]);
-			// Sorting reorders only m_names, not m_values, so index i in the two arrays no longer
+			// Sorting reorders m_names and m_values together, so index i in the two arrays
 			// refers to the same value.
 			if (m_sort)
-				L10N.sort(m_names);
+				sortByNames();
 		}
 		
 		public virtual void  restrictValues(int[] possibleValues)
@@ -68,7 +68,25 @@ namespace com.elrevia.starteam.gui.model
 			for (int i = 0; i < m_values.Length; i++)
 				m_names[i] = getValueDisplay(m_values[i]);
 			if (m_sort)
-				L10N.sort(m_names);
+				sortByNames();
+		}
+		
+		private void  sortByNames()
+		{
+			System.String[] unsorted = m_names;
+			int[] unsortedValues = m_values;
+			m_names = (System.String[]) unsorted.Clone();
+			L10N.sort(m_names);
+			bool[] used = new bool[unsorted.Length];
+			m_values = new int[unsortedValues.Length];
+			for (int i = 0; i < m_names.Length; i++)
+				for (int j = 0; j < unsorted.Length; j++)
+					if (!used[j] && System.Object.Equals(unsorted[j], m_names[i]))
+					{
+						used[j] = true;
+						m_values[i] = unsortedValues[j];
+						break;
+					}
 		}
 		
 		/// <summary>
