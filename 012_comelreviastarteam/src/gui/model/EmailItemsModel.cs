@@ -121,9 +121,10 @@ namespace com.elrevia.starteam.gui.model
 
 			// build the body to be used when sending a plain email
 			System.String regularBody = null;
-			// With HTML details, the typed body goes out alone because the details travel in an
-			// attachment. Otherwise the column values are folded into the text body.
-			if (itemsAsHTML)
+			// With HTML details on a server that takes attachments (revision 74 on), the typed body
+			// goes out alone because the details travel in an attachment. Otherwise the column
+			// values are folded into the text body.
+			if (itemsAsHTML && !lt74Server)
 				regularBody = body;
 			else
 				regularBody = Res.formatKey(ResIDs.EMAIL_ITEMS_FULL_BODY, new System.Object[]{body, generateEmbeddedInfo(items, container)});
