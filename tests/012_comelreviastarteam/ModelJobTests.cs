@@ -71,5 +71,24 @@ namespace Tests.StarTeamGui
             box.SelectedItem = status.getEnumDisplayName(fixedStatus);
             Assert.Equal(fixedStatus, editor.getSelectedValue());
         }
+
+        [Fact]
+        public void ExportFoldsALoneCarriageReturnIntoASpace()
+        {
+            Folder root = NewProject("Export", out string dir);
+            Task task = new Task(root);
+            task.put(root.getServer().getPropertyNames().TASK_NAME, "one\rtwo");
+            task.update();
+            root.refreshItems("Task", null, 0);
+
+            ExportComponent component = new ExportComponent();
+            component.initFromFilter(root.getServer().getFilterList(root.getServer().typeForName("Task"), true)[0]);
+            component.setAllItems(new ItemCollection(root.getItems("Task")));
+            string output = Path.Combine(dir, "tasks.txt");
+            component.Controls["m_outputField"].Text = output;
+            ((CheckBox)component.Controls.Find("m_replaceCarriage", true)[0]).Checked = true;
+            Assert.True(ExportModel.doExport(component, new Dismisser()));
+            Assert.Contains("\"one two\"", System.IO.File.ReadAllText(output));
+        }
     }
 }

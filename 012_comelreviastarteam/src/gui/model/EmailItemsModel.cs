@@ -374,6 +374,7 @@ namespace com.elrevia.starteam.gui.model
 				{
 					builder.Append(EmailItemsModel.HTML_BR);
 					found = false;
+					builder.Append(c);
 				}
 				else
 					builder.Append(c);

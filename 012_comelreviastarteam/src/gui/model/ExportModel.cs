@@ -176,6 +176,7 @@ namespace com.elrevia.starteam.gui.model
                 {
 					builder.Append(ExportModel.ONE_SPACE_STRING);
                     found = false;
+					builder.Append(c);
 				}
                 else
 					builder.Append(c);

@@ -1250,6 +1250,7 @@ namespace com.elrevia.starteam.gui.model
 				{
 					output.Append(HTML_BR);
 					inRet = false;
+					output.Append(ch);
 				}
 				else
 					output.Append(ch);
