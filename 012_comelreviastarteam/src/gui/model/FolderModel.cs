@@ -32,7 +32,9 @@ namespace com.elrevia.starteam.gui.model {
 				if (StringImpl.equals(StringImpl.trim(workingFolder), EMPTY_STRING)) {
 					workingFolder = name;
 				}
-				else if (StringImpl.startsWith(StringImpl.trim(workingFolder), parent.getPath())) {
+				else if (StringImpl.startsWith(StringImpl.trim(workingFolder), parent.getPath())
+						&& ((StringImpl.length(StringImpl.trim(workingFolder)) == StringImpl.length(parent.getPath()))
+							|| StringImpl.startsWith(StringImpl.substring(StringImpl.trim(workingFolder), StringImpl.length(parent.getPath())), java.lang.System.getProperty(FILE_SEPARATOR)))) {
 					if (StringImpl.length(StringImpl.trim(workingFolder)) != StringImpl.length(parent.getPath())) {
 						workingFolder = StringImpl.substring(workingFolder, StringImpl.length(parent.getPath()) + 1);
 					}
