@@ -85,12 +85,12 @@ namespace com.elrevia.starteam.gui.model
             if (m_item.isNew() && !(m_item is com.quavavio.starteam.File))
                 m_isNewItem = true;
 
-            // Locking comes before the layout and workflow setup. If it throws, m_item has already
-            // been replaced but the model is not reinitialized.
-            lockForEdit(handle); // may throw LockFailedException
+            // The layout and workflow setup comes before locking, so the model matches m_item
+            // even if locking throws.
             initItemModel(); // sets up everything for this item, may throw an exception if something happens
 
             setWorkflowItem(); // sets the item in the type handler
+            lockForEdit(handle); // may throw LockFailedException
 
             // Runs last, so a read-status change is made only after locking and setup have
             // succeeded.
@@ -457,11 +457,16 @@ namespace com.elrevia.starteam.gui.model
                 return;
 
             m_isProcessing = true;
-            propertyChanged(prop, value);
-            processPropertyChange(prop, value); // this will call setPropertyValue() (this method).
-            // If a listener or the handler throws, this reset is skipped and all later changes are
-            // ignored.
-            m_isProcessing = false;
+            try
+            {
+                propertyChanged(prop, value);
+                processPropertyChange(prop, value); // this will call setPropertyValue() (this method).
+            }
+            finally
+            {
+                // Reset even if a listener or the handler throws.
+                m_isProcessing = false;
+            }
         }
 
         /// <summary>
