@@ -150,6 +150,8 @@ namespace com.elrevia.starteam.gui.model
 		{
 			// Counts first, then copies, so the array is sized exactly for the included labels.
 			Label[] labels = this.m_labels;
+			if (labels == null)
+				return null;
 			int i = 0;
 
 			for (int j = 0; j < labels.Length; ++j)
