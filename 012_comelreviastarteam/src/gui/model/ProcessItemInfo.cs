@@ -191,7 +191,7 @@ namespace com.elrevia.starteam.gui.model
 			PropertyColumn[] result;
 			int ct = m_columns.Length + 1;
 			result = new PropertyColumn[ct];
-			result[0] = m_fileName;
+			result[0] = (PropertyColumn) getTableColumn(0);
 			for (int i = 1; i < result.Length; i++)
 				result[i] = m_columns[i - 1];
 			return result;
