@@ -97,9 +97,9 @@ namespace com.elrevia.starteam.gui.model
             {
                 try
                 {
-                    // getFile gives only the path part of the URL. Escaped characters, such as %20
-                    // for a space, are not decoded, so a path that contains them may fail to open.
-                    zipFile = new java.util.zip.ZipFile(reportZipURL.getFile());
+                    // getFile gives only the path part of the URL, so escaped characters, such as %20
+                    // for a space, are decoded before it is opened.
+                    zipFile = new java.util.zip.ZipFile(System.Uri.UnescapeDataString(reportZipURL.getFile()));
                 }
                 catch (java.io.IOException)
                 {
