@@ -429,7 +429,7 @@ namespace com.elrevia.starteam.gui.model
 
         /// <summary>Exception message when a key pair cannot be found.</summary>
         public static readonly System.String REPORT_KEY_PAIR_NOT_FOUND_EX =
-            "{77F742D0-5A34-45F2-80E5-E9A27A1964B4.";
+            "{77F742D0-5A34-45F2-80E5-E9A27A1964B4}";
 
         /// <summary>Exception message when no template files can be found.</summary>
         public static readonly System.String REPORT_NO_TEMPLATE_FILES_FOUND_EX =
