@@ -71,7 +71,8 @@ namespace com.elrevia.starteam.gui.model
       Vector vector = new Vector();
       Folder parentFolder = item.getParentFolder();
       Item[] items = parentFolder.getItems(item.getType().getName());
-      // The item itself is never added here, so a childless item yields an empty collection.
+      // The item itself comes first, so a childless item yields a collection holding only itself.
+      vector.addElement((object) item);
       SDKTreeItemUtils.getDescendants(item, items, vector);
       int num = vector.size();
       ItemCollection childrenOnlyTree = new ItemCollection();
