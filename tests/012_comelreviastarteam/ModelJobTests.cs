@@ -90,5 +90,20 @@ namespace Tests.StarTeamGui
             Assert.True(ExportModel.doExport(component, new Dismisser()));
             Assert.Contains("\"one two\"", System.IO.File.ReadAllText(output));
         }
+
+        [Fact]
+        public void RenamingAServerToADescriptionInUseIsRefused()
+        {
+            ServerList list = new ServerList();
+            ServerInfo one = new ServerInfo("one", 6, "127.0.0.1", "" + port, false, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL);
+            ServerInfo two = new ServerInfo("two", 6, "127.0.0.1", "" + port, false, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL);
+            list.addServer(one);
+            list.addServer(two);
+            Dismisser h = new Dismisser();
+            ServerInfo renamed = new ServerInfo("one", 6, "127.0.0.1", "" + port, true, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL);
+            Assert.False(ServerInfoModel.updateServerInfo(list, renamed, two, h));
+            Assert.Equal(1, h.Count);
+            Assert.True(list.contains(one) && list.contains(two));
+        }
     }
 }

@@ -70,6 +70,11 @@ namespace com.elrevia.starteam.gui.model
             {
                 if(validateServerInfo(add, handle))
                 {
+                    if((null == remove || !System.String.Equals(add.getDescription(), remove.getDescription())) && list.descriptionExists(add.getDescription()))
+                    {
+                        handle.handleMessage(null, Res.formatKey(ResIDs.SERVER_ALREADY_EXISTS_WARNING_MSG, new object[] { add.getDescription() }), null, 0, 0, 0);
+                        return false;
+                    }
                     // The old entry is replaced before saving; rename then either moves the cached
                     // sessions or, if host or endpoint changed, disconnects them.
                     list.removeServer(remove);
