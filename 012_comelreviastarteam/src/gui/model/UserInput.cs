@@ -24,7 +24,7 @@ namespace com.elrevia.starteam.gui.model
 			// OK is the default button (index 0); any other choice, including Cancel, gives false.
 			// Unlike its siblings there is no null check on h.
 			return ErrorHandlerOption.OK == h.handleMessage(null, msg, new ErrorHandlerOption[]{ErrorHandlerOption.OK,
-                ErrorHandlerOption.CANCEL}, 0, 0, 0);
+                ErrorHandlerOption.CANCEL}, 0, 1, 0);
 		}
 
 		/// <summary> Give the user a chance to cancel the dialog.
