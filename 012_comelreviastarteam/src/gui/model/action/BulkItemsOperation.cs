@@ -158,9 +158,9 @@ namespace com.elrevia.starteam.gui.model.action
 			}
 			else
 			{
-				// On failure the chunk's valid items count as skipped overall and are reported to
+				// On failure the chunk's valid items count as failed overall and are reported to
 				// the sub-hook with the rejected items in its failed argument.
-				skipped.addAll(valid);
+				failed.addAll(valid);
 				temp.addAll(valid);
 				mgr.postSubHookItems(new PostItemsOpEvent(container, null, null, temp, this));
 			}
