@@ -137,6 +137,10 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 
 		public virtual bool write(sbyte[] buffer, int dataLen)
 		{
+			if (m_outStream == null)
+			{
+				return false;
+			}
 			try
 			{
 				m_outStream.write(buffer, 0, dataLen);
@@ -168,6 +172,10 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 
 		public virtual void finish()
 		{
+			if (m_outStream == null)
+			{
+				return;
+			}
 			try
 			{
 				bool isEOLOuputStream = false;
@@ -178,7 +186,18 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 				m_outStream.close();
 				// The stream must be closed before the rename so all buffered bytes reach the
 				// temporary file before it takes the target name.
-				tempFile.renameTo(m_file);
+				if (!tempFile.renameTo(m_file))
+				{
+					if (m_file.exists())
+					{
+						Platform.setFileWritable(m_file, true);
+						m_file.delete();
+					}
+					if (!tempFile.renameTo(m_file))
+					{
+						throw new java.io.IOException("Cannot rename " + tempFile.getPath() + " to " + m_file.getPath());
+					}
+				}
 				MD5 md5 = new MD5();
 				// When EOL conversion rewrote the bytes, the server MD5 no longer matches the
 				// local file, so the hash is computed from disk. Otherwise the server's MD5 is
