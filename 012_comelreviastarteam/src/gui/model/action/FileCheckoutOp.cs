@@ -295,6 +295,8 @@ namespace com.elrevia.starteam.gui.model.action  {
             }
 
             public virtual bool  write(sbyte[] buffer, int dataLen)  {
+                if (m_outStream == null)
+                    return false;
                 try  {
                     m_outStream.write(buffer, 0, dataLen);
                 }
@@ -309,6 +311,8 @@ namespace com.elrevia.starteam.gui.model.action  {
             /// timestamp and the status from the final file.
             /// </summary>
             public virtual void  finish()  {
+                if (m_outStream == null)
+                    return;
                 try  {
                     bool flag = false;
                     // When line endings were converted the bytes differ from the server copy, so
@@ -317,7 +321,14 @@ namespace com.elrevia.starteam.gui.model.action  {
                     if(m_outStream is com.elrevia.starteam.cacheagent.EOLOutputStream)
                         flag = true;
                     m_outStream.close();
-                    tempFile.renameTo(m_file);
+                    if (!tempFile.renameTo(m_file))  {
+                        if (m_file.exists())  {
+                            com.quavavio.util.Platform.setFileWritable(m_file, true);
+                            m_file.delete();
+                        }
+                        if (!tempFile.renameTo(m_file))
+                            throw new java.io.IOException("Unable to rename " + tempFile + " to " + m_file);
+                    }
                     com.quavavio.util.MD5 md5 = new com.quavavio.util.MD5();
                     if(flag)
                         md5.computeFileMD5(m_file);
