@@ -474,7 +474,7 @@ namespace com.elrevia.starteam.gui.model.action {
                     // Also reached when no promotion state matches the configured ID, because the
                     // loop then leaves fromHistorical null.
                     if (fromHistorical == null) {
-                        control.warn(VERSION_NOT_FOUND, getFullPath(file), Res.getString(ResIDs.FILE_METHOD_FILE_VERSION_NOT_FOUND_WARNING_MSG));
+                        if (control != null) control.warn(VERSION_NOT_FOUND, getFullPath(file), Res.getString(ResIDs.FILE_METHOD_FILE_VERSION_NOT_FOUND_WARNING_MSG));
                         return false;
                     }
                 } else {
@@ -517,7 +517,7 @@ namespace com.elrevia.starteam.gui.model.action {
                         } else if (ErrorHandlerOption.NO.Equals(opt)) {
                             return false; //return without throwing exception.
                         } else {
-                            control.userCancled();
+                            if (control != null) control.userCancled();
                             return false; //return without throwing exception.
                         }
                     } else if (status == STATUS_UNKNOWN || status == STATUS_MERGE) {
@@ -528,7 +528,7 @@ namespace com.elrevia.starteam.gui.model.action {
                         } else if (ErrorHandlerOption.NO.Equals(opt)) {
                             return false; //return without throwing exception.
                         } else {
-                            control.userCancled();
+                            if (control != null) control.userCancled();
                             return false; //return without throwing exception.
                         }
                     } else if (status == STATUS_NEW) {
