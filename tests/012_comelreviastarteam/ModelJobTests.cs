@@ -105,5 +105,20 @@ namespace Tests.StarTeamGui
             Assert.Equal(1, h.Count);
             Assert.True(list.contains(one) && list.contains(two));
         }
+
+        [Fact]
+        public void HistoryCheckoutAsksBeforeOverwritingLocalEdits()
+        {
+            Folder root = NewProject("History", out string dir);
+            File file = (File)root.getItems("File")[0];
+            string local = Path.Combine(dir, "a.txt");
+            System.IO.File.WriteAllText(local, "my edit\n");
+            HistoryComponent history = new HistoryComponent();
+            history.setItem(file);
+            Dismisser h = new Dismisser();
+            new HistoryCheckoutOp().performSingleItemAction(file.getHistory()[0], true, history, null, h);
+            Assert.Equal(1, h.Count);
+            Assert.Equal("my edit\n", System.IO.File.ReadAllText(local));
+        }
     }
 }

@@ -100,10 +100,11 @@ namespace com.elrevia.starteam.gui.model.action
 				
 				bool ok = true;
 				int status = head.getStatus();
-				// Writing an old revision over a working file whose status is out of date, merge
-				// or unknown asks for confirmation first; without a handler the checkout is
+				// Writing an old revision over a working file whose status is out of date, modified,
+				// merge or unknown asks for confirmation first; without a handler the checkout is
 				// refused.
 				if (status == com.quavavio.starteam.Status.OUTOFDATE
+						|| status == com.quavavio.starteam.Status.MODIFIED
 						|| status == com.quavavio.starteam.Status.MERGE
 						|| status == com.quavavio.starteam.Status.UNKNOWN)
 				{
