@@ -92,7 +92,7 @@ namespace com.elrevia.starteam.gui.model.action
 							newer = (com.quavavio.starteam.File) validItems.getAt(0);
 							
 							// can't diff against itself!
-							if (file.getStatus() == com.quavavio.starteam.Status.MODIFIED)
+							if (file.getStatus() == com.quavavio.starteam.Status.CURRENT && file.getModifiedTime().getDoubleValue() == newer.getModifiedTime().getDoubleValue())
 								return false;
 							FileDiffUtils.diffLocalRemote(this, h, new File(file.getFullName()), newer, FileUtils.getClientAutoEOL() != null);
 							break;
