@@ -37,12 +37,13 @@ namespace com.elrevia.starteam.gui.model.action
                 {
                     proceed = true;
                 }
-                // When the workspace option turns confirmation off, the method returns false and
-                // no links are deleted.
+                // When the workspace option turns confirmation off, the links are deleted
+                // without a prompt.
                 if (proceed)
                 {
                     return UserInput.okCancelWarn(h, Res.getString(ResIDs.DELETE_SELECTED_LINK_CONFIRM_MSG));
                 }
+                return true;
             }
             return false;
         }
