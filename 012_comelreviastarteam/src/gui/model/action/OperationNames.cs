@@ -60,9 +60,9 @@ namespace com.elrevia.starteam.gui.model.action
         public const System.String FOLDER_CREATE_LINK = "starteam.folder.createlink";
         public const System.String FOLDER_COMPLETE_LINK = "starteam.folder.completelink";
         /// <summary>
-        /// This value matches FOLDER_NEW.
+        /// Identifier for cancelling a folder link.
         /// </summary>
-        public const System.String FOLDER_CANCEL_LINK = "starteam.folder.new";
+        public const System.String FOLDER_CANCEL_LINK = "starteam.folder.cancellink";
 		
 		// History Actions
         public const System.String HISTORY_PROPS = "starteam.history.props";
