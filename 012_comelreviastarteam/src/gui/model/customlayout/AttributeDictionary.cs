@@ -124,10 +124,7 @@ public class AttributeDictionary
 	{
 		if (!AttributeDictionary.m_inited)
 			AttributeDictionary.initDictionary();
-		ElementAttributeInfo attrib = (ElementAttributeInfo) AttributeDictionary.m_AttribsByTags.get(tag);
-		if (attrib == null)
-			return null;
-		return attrib.getAttrib();
+		return (ElementInfo.ElementAttribute) AttributeDictionary.m_AttribsByTags.get(tag);
 	}
 	
 	/// <summary>
