@@ -43,6 +43,8 @@ namespace com.elrevia.starteam.gui.model.customlayout
 		/// </summary>
 		public virtual string toLayoutAttribute(string elementInfoValue)
 		{
+			if (elementInfoValue == null)
+				return null;
 			if (com.ms.vjsharp.lang.StringImpl.equals(elementInfoValue, (System.Object) "above"))
 				return "Above";
 			if (com.ms.vjsharp.lang.StringImpl.equals(elementInfoValue, (System.Object) "below"))
