@@ -47,6 +47,10 @@ namespace com.elrevia.starteam.gui.model.customlayout
             if (!(value is Integer))
                 throw new RuntimeException(java.text.MessageFormat.format(ATTRIBUTE_INTEGER_FORMAT, new object[] {
                                     this.getName()}));
+            int intValue = ((Integer)value).intValue();
+            if (intValue < m_min || intValue > m_max)
+                throw new RuntimeException(java.text.MessageFormat.format(INTEGER_BETWEEN_FORMAT, new object[] {
+                                    value, new Integer(m_min), new Integer(m_max)}));
         }
         
         /// <summary>
