@@ -57,13 +57,13 @@ namespace com.elrevia.starteam.gui.model.customlayout
                 if (key == ElementInfo.ElementAttribute.PROPERTYLIST)
                     propertyList = (java.util.Vector) value_Renamed;
                 else
-                    out_Renamed.write(" " + key.getName() + "=\"" + value_Renamed.ToString() + "\"");
+                    out_Renamed.write(" " + key.getName() + "=\"" + com.quavavio.util.XMLUtils.escape(value_Renamed.ToString()) + "\"");
             }
             out_Renamed.write(">");
             if (propertyList != null)
             {
                 for (int i = 0; i < propertyList.size(); i++)
-                    out_Renamed.write("<property name=\"" + propertyList.elementAt(i) + "\"/>");
+                    out_Renamed.write("<property name=\"" + com.quavavio.util.XMLUtils.escape("" + propertyList.elementAt(i)) + "\"/>");
             }
             out_Renamed.write("</" + m_type.getName() + ">");
         }
