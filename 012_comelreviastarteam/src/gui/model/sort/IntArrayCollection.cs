@@ -69,12 +69,19 @@ namespace com.elrevia.starteam.gui.model.sort
         }
         
         /// <summary>
-        /// Orders by array length alone, so arrays of equal length compare as 0 whatever they
-        /// contain. For example, lengths 2 and 5 give -3.
+        /// Orders by array length first, then element by element for arrays of equal length.
+        /// For example, lengths 2 and 5 give -3.
         /// </summary>
         private int compare(int[] x, int[] y)
         {
-            return x.Length - y.Length;
+            if (x.Length != y.Length)
+                return x.Length - y.Length;
+            for (int i = 0; i < x.Length; i++)
+            {
+                if (x[i] != y[i])
+                    return x[i] < y[i] ? -1 : 1;
+            }
+            return 0;
         }
     }
 }
