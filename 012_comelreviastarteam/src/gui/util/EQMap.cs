@@ -59,8 +59,8 @@ namespace com.elrevia.starteam.gui.util
 			}
 
 			/// <summary>
-			/// Falls back to the key's own hash; equal-reference keys always share it, so identity
-			/// lookup still works.
+			/// Uses the identity hash, so a key whose contents change is still found; equal-reference
+			/// keys always share it, so identity lookup still works.
 			/// </summary>
 			public override int GetHashCode()
 			{
@@ -71,7 +71,7 @@ namespace com.elrevia.starteam.gui.util
 				if (keyobj is String)
 					return ((System.String) keyobj).GetHashCode();
 
-				return keyobj.GetHashCode();
+				return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(keyobj);
 			}
 		}
 	}
