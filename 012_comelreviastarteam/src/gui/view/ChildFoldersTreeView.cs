@@ -23,7 +23,7 @@ namespace com.elrevia.starteam.gui.view
 			else if (userObject is System.String)
 				return (System.String) userObject;
 			else
-				return userObject.ToString();
+				return userObject == null ? EMPTY_STRING : userObject.ToString();
 		}
 		private const System.String EMPTY_STRING = "";
 		
