@@ -378,7 +378,7 @@ namespace Elrevia.Studio.StarTeam
 				{
 					// Compare to that stored in group file
 					if (IsGroupModified() && StarTeamUtils.showQuestionMessage(
-						string.Format(GlobalResources.GetString("strStarTeamGroupFileModified"))))
+						GlobalResources.GetString("strStarTeamGroupFileModified")))
 						StarTeamOperations.CommitFiles(VcsProject.ParentProject, new string[] { VcsProject.ParentProject.ProjectFilePath });
 
 					// First collect the unique files since project file may have changed #tcc 3864929
@@ -436,7 +436,7 @@ namespace Elrevia.Studio.StarTeam
 					{
 						IOTAProject project = projectGroup[i];
 						VcsProject vcsProject = MenuContext.GetVcsProject(project);
-						RemoveSccBinding(vcsGroup);
+						RemoveSccBinding(vcsProject);
 						// Projects that already have an association are reported and left as they
 						// are. They are not re-placed under the group.
 						if (vcsProject.isAssociated())
@@ -550,7 +550,7 @@ namespace Elrevia.Studio.StarTeam
 			{
 				IOTAProjectGroup group = (IOTAProjectGroup)projectOrGroup;
 				int count = group.ProjectCount;
-				if (count > 1 && StarTeamUtils.showQuestionMessage(GlobalResources.GetString("strStarTeamDisconnectAllProjects")))
+				if (count > 1 && !StarTeamUtils.showQuestionMessage(GlobalResources.GetString("strStarTeamDisconnectAllProjects")))
 					return;
 
 				for (int i = 0; i < count; i++)
@@ -1011,7 +1011,7 @@ namespace Elrevia.Studio.StarTeam
 
 				// Checkin parent project file too after project
 				// file is committed #tcc 3576125
-				if (IsGroupModified() && StarTeamUtils.showQuestionMessage(string.Format(GlobalResources.GetString("strStarTeamGroupFileModified"))))
+				if (IsGroupModified() && StarTeamUtils.showQuestionMessage(GlobalResources.GetString("strStarTeamGroupFileModified")))
 				{
 					// Compare to that stored in group file
 					StarTeamOperations.CommitFiles(VcsProject.ParentProject, new string[] { VcsProject.ParentProject.ProjectFilePath });
