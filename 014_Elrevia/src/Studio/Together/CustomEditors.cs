@@ -37,8 +37,9 @@ namespace Elrevia.Studio.Together
 
                 PropertyDescriptor desc = context.PropertyDescriptor;
                 // The text is read again from the descriptor, not taken from the value argument.
-                // ToString throws if the current value is null.
-                txtBox.Text = desc.GetValue(context.Instance).ToString();
+                // If the current value is null, the value argument is used instead.
+                object current = desc.GetValue(context.Instance) ?? value;
+                txtBox.Text = current != null ? current.ToString() : "";
 
                 // DropDownControl blocks until the drop-down closes, and the text box's text at
                 // that point becomes the new value.
