@@ -63,12 +63,12 @@ namespace Elrevia.Together.EcoDiagram.Viewmap {
 			string navigable = diagel.getEntityProperty("SupplierNavigable");
 			// The string is compared with bool.FalseString, so only the exact text "False"
 			// switches the arrow on.
-			if (navigable.Equals(bool.FalseString)) {
+			if (bool.FalseString.Equals(navigable)) {
 				shape.setPropertyValue("linkprops_end_arrow", "pointer_arrow" );
 			}
 
 			navigable = diagel.getEntityProperty("ClientNavigable");
-			if (navigable.Equals(bool.FalseString)) {
+			if (bool.FalseString.Equals(navigable)) {
 				shape.setPropertyValue("linkprops_start_arrow", "pointer_arrow" );
 			}
 
