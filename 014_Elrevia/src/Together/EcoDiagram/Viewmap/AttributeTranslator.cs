@@ -51,7 +51,7 @@ namespace Elrevia.Together.EcoDiagram.Viewmap {
 
 
 		public static void parseDisplayString(string display, Elrevia.Together.OpenAPI3.Model.Elements.Reference reference, IDiagramOptions options) {
-			string [] parts = display.Split(' ', ':', ';', '=');
+			string [] parts = display.Trim().Split(' ', ':', ';', '=');
 			bool has_eq_part = display.IndexOf('=') != -1;
 			// Text with ':' is parsed fully; otherwise only the first word becomes the name, and
 			// type, value and visibility are kept.
@@ -98,7 +98,14 @@ namespace Elrevia.Together.EcoDiagram.Viewmap {
 		}
 
 		private static void parseSimpleFormat(string [] display, Elrevia.Together.OpenAPI3.Model.Elements.Reference reference, bool hasInitValue) {
-			reference.getEntity().setPropertyValue("$name", display[0]);
+			string name = display[0];
+			// The derived slash stays in front of the name, where the name property reads it; the
+			// visibility sign after it is dropped.
+			string slash = name.StartsWith("/") ? "/" : "";
+			name = name.Substring(slash.Length);
+			if (name.Length > 0 && ViewmapUtil.getVisibilityValue(name[0]) != null)
+				name = name.Substring(1);
+			reference.getEntity().setPropertyValue("$name", slash + name);
 		}
 
 		private static string getTransientValue(Entity entity, string key) {
