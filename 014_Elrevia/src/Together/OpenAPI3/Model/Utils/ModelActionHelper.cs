@@ -286,9 +286,8 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils
 				if("Note Link" == sMetaclass)
 				{
 					Element linkSupplier = ModelActionHelper.FindRealElement(nSupplierId);
-					// linkSupplier is not null-checked before use, so an unknown supplier ID
-					// throws here.
-					if("Note".Equals(linkSupplier.getUniqueName().getMetaclass()))
+					// An unknown supplier ID leaves the original parent in place.
+					if(linkSupplier != null && "Note".Equals(linkSupplier.getUniqueName().getMetaclass()))
 					{
 						nParentId = nSupplierId;
 						entityParent = linkSupplier as Entity;
@@ -343,10 +342,9 @@ namespace Elrevia.Together.OpenAPI3.Model.Utils
 					}
 				}
 
-				// These checks are not chained with else. An element that is both a
-				// ReferenceCollection and an Entity is resolved to itself here, which overrides
-				// the diagram redirection above.
-				if(objParent is Entity) 
+				// This check is chained with else, so an element that is both a
+				// ReferenceCollection and an Entity keeps the diagram redirection above.
+				else if(objParent is Entity) 
 				{
 					retParent = objParent as Entity;
 				}
