@@ -560,6 +560,15 @@ namespace Elrevia.Together.InternalAPI.Util
 
 		public bool Contains(object item) { return item != null && mIndex.ContainsKey(item); }
 
+		public void Remove(object item)
+		{
+			if (item != null && mIndex.ContainsKey(item))
+			{
+				mIndex.Remove(item);
+				mItems.Remove(item);
+			}
+		}
+
 		public void Clear() { mItems.Clear(); mIndex.Clear(); }
 
 		public int Count { get { return mItems.Count; } }

@@ -145,7 +145,8 @@ namespace Elrevia.Together.EcoPerformers.Basics
 
 		/// <summary>
 		/// Returns true when no cycle is found and false when either argument is null; false
-		/// otherwise means following links from destination reached source or revisited an entity.
+		/// otherwise means following links from destination reached source or an entity still on
+		/// the path.
 		/// </summary>
 		internal static bool IsCyclicGeneralization(Elrevia.Together.OpenAPI3.Model.Elements.Entity source, Elrevia.Together.OpenAPI3.Model.Elements.Entity destination)
 		{
@@ -175,8 +176,8 @@ namespace Elrevia.Together.EcoPerformers.Basics
 		{
 			bool acyclic = true;
 			int id = entity.getUniqueName().getID();
-			// Visited ids are never removed during a walk, so reaching one entity by two paths
-			// also returns false.
+			// Visited ids are removed once their walk ends, so only reaching an entity that is
+			// still on the current path returns false.
 			if (visited.Contains(id))
 				acyclic = false;
 			else
@@ -199,6 +200,7 @@ namespace Elrevia.Together.EcoPerformers.Basics
 						}
 					}
 				}
+				visited.Remove(id);
 			}
 			return acyclic;
 		}
