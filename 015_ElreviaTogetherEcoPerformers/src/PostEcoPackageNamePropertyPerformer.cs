@@ -80,10 +80,13 @@ namespace Elrevia.Together.EcoPerformers
 				Directory.Move(oldFolder,newFolder);
 				ecoProject.IncludeFolder(newFolder); 			
 				
-				DSDiagram diag = (DSDiagram) dsStore.FindById(packageDiagramCollection.getUniqueName().getID());
-				// The cached diagram path is pointed at the new folder so the diagram file is
-				// found after the move.
-				diag.CachedFullPath = newFolder + "\\" + diag.FileName;		
+				if (packageDiagramCollection != null)
+				{
+					DSDiagram diag = (DSDiagram) dsStore.FindById(packageDiagramCollection.getUniqueName().getID());
+					// The cached diagram path is pointed at the new folder so the diagram file is
+					// found after the move.
+					diag.CachedFullPath = newFolder + "\\" + diag.FileName;
+				}
 			}				                
 			finally
 			{
