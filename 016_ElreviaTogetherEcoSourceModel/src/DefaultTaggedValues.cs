@@ -103,13 +103,15 @@ namespace Elrevia.Together.EcoSourceModel
 			{
 				Hashtable dict = GetDefinitions(name);
 
-				foreach(XmlElement el in root.ChildNodes)
+				foreach(XmlNode node in root.ChildNodes)
 				{							
+					XmlElement el = node as XmlElement;
+					if (el == null)
+						continue;
 					TaggedValueDefinition def = new TaggedValueDefinition(
 						el.GetAttribute("tag"), el.GetAttribute("type"), el.GetAttribute("default"));
 					// Hashtable.Add throws when a tag appears twice within one metaclass. The loop
-					// casts every child to XmlElement, so other node types such as comments fail
-					// the cast.
+					// skips every child that is not an XmlElement, such as comments.
 					dict.Add(def.Tag, def);
 				}
 			}
