@@ -536,7 +536,8 @@ namespace Elrevia.Together.EcoSourceModel
                 // members and subclass base types, so each of them is regenerated as well.
                 foreach (EcoAssociationEnd assocEnd in AssociationEnds)
                 {
-                    assocEnd.OtherEndClass.MaintainAutoCode();
+                    if (assocEnd.OtherEndClass != null)
+                        assocEnd.OtherEndClass.MaintainAutoCode();
                     assocEnd.OtherAssociationEnd.ResetMultiplicity();
                     if (assocEnd.Association.LinkClass != null)
                         assocEnd.Association.LinkClass.MaintainAutoCode();
@@ -1988,6 +1989,7 @@ namespace Elrevia.Together.EcoSourceModel
 
                 // The list interface's class is looked up again by name because the cached
                 // reference may be missing or stale.
+                csc = null;
                 foreach (SciClass cl in this.GetSciClass().ContainingNamespace.Classes)
                 {
                     if (cl.Name == this.ListName)
@@ -1998,7 +2000,8 @@ namespace Elrevia.Together.EcoSourceModel
                 }
 
                 Owner.ClassDeleted(this);
-                csc.Delete();
+                if (csc != null)
+                    csc.Delete();
 
                 base.Delete();
 
