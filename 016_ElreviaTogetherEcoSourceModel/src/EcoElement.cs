@@ -359,6 +359,8 @@ namespace Elrevia.Together.EcoSourceModel {
 				// The name is normalised before CanSetName, which rejects it when it equals the
 				// current name, so setting the same name does nothing.
 				value = hlp.MakeValidIdentifier(value);
+				if (value == null)
+					return;
 				value = MakeValidName(value,false);
 				if (CanSetName(value)) {
 					String oldname;
@@ -669,6 +671,8 @@ namespace Elrevia.Together.EcoSourceModel {
 					}
 
 				} else {
+					if (csard == null)
+						continue;
 					if (currentAttrib != null) {
 
 						if (currentAttrib.Arguments.Count == 1 &&
