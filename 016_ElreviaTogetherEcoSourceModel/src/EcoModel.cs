@@ -127,18 +127,22 @@ namespace Elrevia.Together.EcoSourceModel
 			if (list.Count>1)
 			{
 				Hashtable found = new Hashtable();
-				// Walks backwards and keeps the lowest index of each element; for [A,B,A] the A at
-				// index 2 is removed and [A,B] remains. Removing an index above i leaves the
-				// stored indexes below it valid.
-				for (int i=list.Count-1;i>=0;i--)
+				// Walks forwards and keeps the lowest index of each element; for [A,B,A] the A at
+				// index 2 is removed and [A,B] remains. Only the current index is removed, so no
+				// stored position goes stale.
+				for (int i=0;i<list.Count;i++)
 				{
 					object obj = list[i];
 					object indexObj = found[obj];
 					if (indexObj!=null)
 					{
-						list.RemoveAt((int)indexObj);
+						list.RemoveAt(i);
+						i--;
 					}
-					found[obj]=i;
+					else
+					{
+						found[obj]=i;
+					}
 				}
 			}
 		}
@@ -449,9 +453,8 @@ namespace Elrevia.Together.EcoSourceModel
 				// New packages were just built, so they are not updated again.
 				if (elementsChanged.IndexOf(package)<0)
 				{
-					// Once modelRefresh is true, the short-circuit skips Update on the remaining
-					// packages.
-					modelRefresh = modelRefresh || package.Update(updatedObjects);
+					// Every remaining package is updated, even once modelRefresh is true.
+					modelRefresh = package.Update(updatedObjects) || modelRefresh;
 				}
 			}
 
