@@ -85,8 +85,9 @@ namespace Elrevia.Together.EcoSourceModel
 		/// </summary>
 		public void ReloadAssociations()
 		{
-			// Refresh only passes down to existing children and leaves this package's own lists as
-			// they are, which is why every class has to exist before this is called.
+			// This package's own lists are rebuilt from the source and then the children are
+			// refreshed, which is why every class has to exist before this is called.
+			this.ReloadAssociations(null);
 			this.Refresh(null);
 		}
 
