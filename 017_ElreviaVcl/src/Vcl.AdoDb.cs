@@ -1870,7 +1870,6 @@ namespace Elrevia.Vcl
 			int KeyCount;
 			OnlyDataFields = ((Options & TLocateOptions.loPartialKey) != 0);
 			FieldList = new TObjectList();
-			DoBeforeScroll();
 			string SortStr = "";
 			string FilterStr = "";
 			string Filter;
@@ -3286,7 +3285,7 @@ namespace Elrevia.Vcl
 
 		public override bool Locate(string KeyFields, object KeyValues, TLocateOptions Options)
 		{
-			// LocateRecord also calls DoBeforeScroll, so BeforeScroll runs twice per Locate.
+			// LocateRecord does not call DoBeforeScroll, so BeforeScroll runs once here per Locate.
 			DoBeforeScroll();
 			bool Result = LocateRecord(KeyFields, KeyValues, Options, true);
 			if (Result)
@@ -4294,7 +4293,7 @@ namespace Elrevia.Vcl
 				case TFieldType.ftSmallint:
 					if (Frame.LData.VT == VT_UI1)
 					{
-						Marshal.WriteInt16(Frame.Buffer, (short)Frame.LData.cVal);
+						Marshal.WriteInt16(Frame.Buffer, (short)Frame.LData.bVal);
 					}
 					else
 					{
