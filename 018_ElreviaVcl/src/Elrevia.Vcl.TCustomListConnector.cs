@@ -660,7 +660,7 @@ namespace Elrevia.Vcl
                 {
                     Index = BufferToIndex(RecBuf);
                     Data = Elrevia.Vcl.Units.ADONETDb.CoerceDataType(Data,
-                        Field.DataType, ((System.ComponentModel.ITypedList)DataObject).GetItemProperties(null)[Field.FieldNo - 1].GetType());
+                        Field.DataType, ((System.ComponentModel.ITypedList)DataObject).GetItemProperties(null)[Field.FieldNo - 1].PropertyType);
                     ((object[])FRecordCache[Index].FieldBuffer)[Field.FieldNo - 1] = Data;
                 }
                 else
