@@ -712,7 +712,16 @@ namespace Elrevia.Vcl
 			DataView Detailed;
 			if (!this.Filtered && (this.Filter == null ? 0 : this.Filter.Length) > 0)
 			{
-				Detailed = new DataView(this.DataTable, this.GetDetailFilterStr(), this.Sort, DataViewRowState.Added | DataViewRowState.CurrentRows);
+				string FindFilter = this.GetDetailFilterStr();
+				if ((FindFilter == null ? 0 : FindFilter.Length) > 0)
+				{
+					FindFilter = "(" + this.Filter + ") AND " + FindFilter;
+				}
+				else
+				{
+					FindFilter = this.Filter;
+				}
+				Detailed = new DataView(this.DataTable, FindFilter, this.Sort, DataViewRowState.Added | DataViewRowState.CurrentRows);
 			}
 			else
 			{
@@ -1862,6 +1871,7 @@ namespace Elrevia.Vcl
 				// Setting Sort replaces the index fields with those named in the sort string,
 				// keeping the sort and the index fields in step.
 				this.FIndexFields.Clear();
+				this.FSort = value;
 				if (string.IsNullOrEmpty(value))
 				{
 					this.FIndexFieldNames = value;
