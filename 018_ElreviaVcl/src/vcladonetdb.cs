@@ -284,10 +284,10 @@ internal static object CoerceDataType(object Data, TFieldType FieldType, Type Co
 			{
 				if (Type.Equals(ColType, typeof(AnsiString)))
 				{
-					return new AnsiString((System.String)(Data as System.String));
+					return new AnsiString(Variants.VarToStr(Data));
 				}
 				else
-					return Data as System.String;
+					return Variants.VarToStr(Data);
 			}
 			
 			case TFieldType.ftDate: 
@@ -313,7 +313,7 @@ internal static object CoerceDataType(object Data, TFieldType FieldType, Type Co
 					V = (TSQLTimeStamp) Data;
 					// A timestamp going into a non-timestamp column is stored as text in the short
 					// date plus long time format.
-					return V.ToString(SysUtils.FormatSettings.ShortDateFormat + SysUtils.FormatSettings.LongTimeFormat);
+					return V.ToString(SysUtils.FormatSettings.ShortDateFormat + " " + SysUtils.FormatSettings.LongTimeFormat);
 				}
 				else
 					return Variants.VarToStr(Data);
@@ -474,7 +474,8 @@ internal static void GenerateColumns(DataTable ADataTable, TFields FieldData)
 		AColumn.AllowDBNull = !FField.Required;
 		AColumn.Caption = FField.DisplayLabel;
 		AColumn.ColumnName = FField.FieldName;
-		AColumn.MaxLength = FField.Size;
+		if (AColumn.DataType == typeof(string))
+			AColumn.MaxLength = FField.Size;
 		
 		if (FField.DataType == TFieldType.ftAutoInc)
 		{

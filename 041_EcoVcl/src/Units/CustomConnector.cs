@@ -50,16 +50,16 @@ namespace Eco.Vcl.Units
 				case TFieldType.ftString :
                 {
 					// AnsiString columns take bytes in the system default code page; a non-string
-					// value becomes an empty byte array.
+					// value is converted to its text first.
 					if (object.Equals(ColType, typeof(AnsiString)))
 					{
 						AnsiString NewData = new AnsiString();
-						string Text = Data as string;
+						string Text = Variants.VarToStr(Data);
 						NewData.Data = Text == null ? new byte[0] : Encoding.Default.GetBytes(Text);
 						return NewData;
 					}
 					else
-						return Data as string;
+						return Variants.VarToStr(Data);
                 }
                 case TFieldType.ftTimeStamp :
                 {
