@@ -657,6 +657,11 @@ namespace Elrevia.Vcl
         {
             FSQLText = new TStrings[3];
             FQueries = new TQuery[3];
+            for (int Kind = 0; Kind < FSQLText.Length; Kind++)
+            {
+                FSQLText[Kind] = new TStringList();
+                (FSQLText[Kind] as TStringList).OnChange = new TNotifyEvent(SQLChanged);
+            }
         }
 
         /// <summary>
