@@ -103,7 +103,7 @@ namespace Elrevia.Vcl
 					j++;
 					do
 					{
-						global::System.Runtime.InteropServices.Marshal.WriteInt32(Buffer, (int)this.FBlobCacheOfs + num * sizeof(nint), 0);
+						global::System.Runtime.InteropServices.Marshal.WriteIntPtr(Buffer, (int)this.FBlobCacheOfs + num * sizeof(nint), global::System.IntPtr.Zero);
 						num++;
 					}
 					while (num != j);
@@ -2224,11 +2224,11 @@ namespace Elrevia.Vcl
 		}
 		protected internal void SetOnUpdateError(global::Elrevia.Vcl.TUpdateErrorEvent UpdateEvent)
 		{
+			this.FOnUpdateError = UpdateEvent;
 			if (this.Active)
 			{
 				this.SetupCallBack(this.UpdateCallbackRequired());
 			}
-			this.FOnUpdateError = UpdateEvent;
 		}
 		/// <summary>
 		/// Record numbers can be set only on tables that number records sequentially. Elsewhere the
