@@ -913,6 +913,15 @@ namespace Elrevia.Vcl
 				if (Elrevia.Vcl.Units.BDE.DbiGetProp(TempStmt, 393236, out Result, (ushort)4, out Size) != 0)
 					Result = 0;
 			}
+			if (I.Cursor != IntPtr.Zero)
+			{
+				// A caller that passed the address of a cursor handle receives the cursor there and
+				// closes it; any other cursor is closed here.
+				if (Cursor != IntPtr.Zero)
+					Marshal.WriteIntPtr(Cursor, I.Cursor);
+				else
+					Elrevia.Vcl.Units.BDE.DbiCloseCursor(ref I.Cursor);
+			}
 			return Result;
 		}
 
