@@ -2550,7 +2550,7 @@ public sealed class BDE
     public static extern ushort DbiQSetProcParams(IntPtr hStmt, ushort uParamDescs, [In] Elrevia.Vcl.SPParamDesc[] paParamDescs, IntPtr pRecBuff);
 
     [DllImport("idapi32.dll", EntryPoint = "DbiQGetBaseDescs", CharSet = CharSet.Ansi)]
-    public static extern ushort DbiQGetBaseDescs(IntPtr hStmt, [In, Out] IntPtr hCur);
+    public static extern ushort DbiQGetBaseDescs(IntPtr hStmt, out IntPtr hCur);
 
     [DllImport("idapi32.dll", EntryPoint = "DbiSetToBookMark", CharSet = CharSet.Ansi)]
     public static extern ushort DbiSetToBookMark(IntPtr hCur, IntPtr pBookMark);
