@@ -73,14 +73,15 @@ namespace ValvoTix.EcoExtensions.Validation
 		#endregion
 
 		/// <summary>
-		/// Handlers may supply the rule object; when there are none, or the handler leaves
-		/// Constraint null, a default Constraint is built.
+		/// Handlers may supply the rule object; when there are none, the rule has no name or
+		/// expression for the handler's args, or the handler leaves Constraint null, a default
+		/// Constraint is built.
 		/// </summary>
 		protected virtual IConstraint OnCreateConstraint(IObject instance, string name, string expression)
 		{
 			IConstraint constraint = null;
 			CreateConstraintHandler eventHandler = CreateConstraint;
-			if(CreateConstraint != null)
+			if(CreateConstraint != null && !string.IsNullOrEmpty(name) && !string.IsNullOrEmpty(expression))
 			{
 				CreateConstraintArgs e = new CreateConstraintArgs(instance, name, expression);
 				// With several subscribers, each sees the same args, so the last one to set
