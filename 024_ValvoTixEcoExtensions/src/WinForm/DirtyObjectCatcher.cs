@@ -347,6 +347,7 @@ namespace ValvoTix.EcoExtensions.WinForm
 				UndoChanges();
 			KillRedoBlock();
 			KillUndoBlock();
+			UnHookFormEvents();
 		}
 
 		private void Subscriber_Receive(object sender, EventArgs e)
