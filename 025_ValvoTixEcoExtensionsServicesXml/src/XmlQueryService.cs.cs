@@ -691,6 +691,7 @@ namespace ValvoTix.EcoExtensions.Services.XmlQueryService
 
       // Parse the xml
       XmlDocument queryDocument = new XmlDocument();
+      queryDocument.XmlResolver = null;
       queryDocument.LoadXml(queryString);
 
       XmlNode queryDocumentElement = queryDocument.DocumentElement;
@@ -743,7 +744,7 @@ namespace ValvoTix.EcoExtensions.Services.XmlQueryService
 
       // Convert to string
       responseStream.Position = 0;
-      StreamReader reader = new StreamReader(responseStream);
+      StreamReader reader = new StreamReader(responseStream, encoding);
 
       return reader.ReadToEnd();
     }
