@@ -583,6 +583,7 @@ namespace Eco.Internal
       // The argument's query is taken over here, and the alias lookups below resolve against it
       // without creating a new alias.
       TBoldSQLQuery ArgQuery = OperationNode.Args[0].RelinquishQuery();
+      OperationNode.Query = ArgQuery;
       TBoldSQLAliasReference AliasRef = OperationNode.Args[0].AliasReferenceForAlias(TimeMapper.ColumnReferences[0].Alias, ArgQuery, false);
       OperationNode.WCF = new TBoldSQLWCFBinaryInfix(new TBoldSQLWCFColumnRef(AliasRef.GetColumnReference(ColumnName)),
                                                      OperationNode.Args[1].RelinquishWCF(),
