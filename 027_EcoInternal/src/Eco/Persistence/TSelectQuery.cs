@@ -132,9 +132,10 @@ public class TSelectQuery
 			}
 			// Each round must join at least one alias. Without this check an alias with no key
 			// path to the others would keep the loop running forever.
-			System.Diagnostics.Debug.Assert(
-				ToBeJoined.Count > NextToBeJoined.Count,
-				"No new aliases could be joined to already joined aliases!");
+			if ( !(ToBeJoined.Count > NextToBeJoined.Count) )
+			{
+				throw new EcoException("No new aliases could be joined to already joined aliases!");
+			}
 			ToBeJoined = NextToBeJoined;
 		}
 		return J;
