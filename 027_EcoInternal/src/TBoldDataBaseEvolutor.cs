@@ -907,7 +907,7 @@ namespace Eco.Internal
         /// </summary>
         private void DropOldColumns()
         {
-            DataTable LocalIndexData;
+            DataTable LocalIndexData = null;
             bool FirstTable = ((bool)true);
             string TableName;
             string ColumnName;
@@ -922,7 +922,6 @@ namespace Eco.Internal
                 if (!NewColumns.ContainsKey(TableAndColumnName) && NewTables.ContainsKey(TableName))
                 {
                     // Delete indexes
-                    LocalIndexData = null;
                     // Index data is fetched when the table name differs from the entry just
                     // before. Hashtable order does not group keys by table.
                     if (FirstTable || DelphiSystem.CompareStrings(TableName, LastTableName) != 0)
