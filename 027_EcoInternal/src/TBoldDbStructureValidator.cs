@@ -68,7 +68,7 @@ namespace Eco.Internal
 				try
 				{
 					q.Open();
-					ColumnExist = (q.FieldByName(BoldSQLColumnDescription.Name) != null);
+					ColumnExist = (q.FieldByName(T) != null);
 				}
 
 				catch (Exception)
