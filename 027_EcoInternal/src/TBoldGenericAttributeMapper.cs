@@ -125,9 +125,8 @@ namespace Eco.Internal
             {
                 fAllowNull = AttributeDef.Columns[0].AllowNull;
             }
-            // Reads AttributeDef unguarded, so a null AttributeDef fails here despite the check
-            // above.
-            fColumnCount = AttributeDef.Columns.Count;
+            // A null AttributeDef counts as no columns, matching the check above.
+            fColumnCount = AttributeDef != null ? AttributeDef.Columns.Count : 0;
         }
     }
 }
