@@ -1196,6 +1196,10 @@ namespace Eco.Internal
                     ancestor = ancestor.SuperClass;
                 }
             }
+            else
+            {
+                AllSubClassesIncludingSelf.Add(this);
+            }
             FillInMembers(UmlClass, classDef, database);
             fOptimisticLockingMode = UmlClass.OptimisticLockingMode;
             if (database != null && database.Config.UseTimestampColumn)
@@ -1666,7 +1670,7 @@ namespace Eco.Internal
             for (int subClassIndex = 0; subClassIndex < DirectSubClasses.Count(); subClassIndex++)
             {
                 string subClassValues = DirectSubClasses[subClassIndex].GetDiscriminatorValuesForSubtree(DiscriminatorImpl);
-                if (subClassValues != "")
+                if (subClassValues != "" && values.Length > 0)
                 {
                     values.Append(", ");
                 }
