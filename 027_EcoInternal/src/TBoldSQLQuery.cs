@@ -38,6 +38,8 @@ namespace Eco.Internal
 
 		private SqlDatabaseConfig fSQLDatabaseConfig;
 
+		private int fLocalParamNumber;
+
 		internal string fGroupOperation;
 
 		protected TBoldSqlAliasReferenceList AliasReferences
@@ -321,10 +323,18 @@ namespace Eco.Internal
 		{
 			string paramName;
 			// An empty name gets a generated name such as Param0, Param1 and so on, numbered by
-			// the shared namespace so it stays unique across queries.
+			// the shared namespace so it stays unique across queries, or by this query when
+			// there is no namespace.
 			if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(name, "") == 0)
 			{
-				paramName = "Param" + this.fNameSpace.GetUnusedParamNumber().ToString(CultureInfo.InvariantCulture);
+				if (this.fNameSpace != null)
+				{
+					paramName = "Param" + this.fNameSpace.GetUnusedParamNumber().ToString(CultureInfo.InvariantCulture);
+				}
+				else
+				{
+					paramName = "Param" + (this.fLocalParamNumber++).ToString(CultureInfo.InvariantCulture);
+				}
 			}
 			else
 			{
