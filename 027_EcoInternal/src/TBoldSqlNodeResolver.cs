@@ -58,12 +58,10 @@ namespace Eco.Internal
 
       protected internal override void VisitTBoldSqlIteration(TBoldSqlIteration N)
       {
-         // Only the first argument, the collection iterated over, is resolved before the symbol;
-         // the loop variable takes its mapper from the result.
+         // The first argument, the collection iterated over, is resolved first;
+         // the loop variable takes its mapper from that collection.
          N.Args[0].AcceptVisitor(this);
-         N.Symbol = TBoldSqlSymbols.FindSymbolByName(N.OperationName);
-         N.ObjectMapper = N.Symbol.ResolveObjectMapper(N);
-         N.LoopVar.ObjectMapper = N.ObjectMapper;
+         N.LoopVar.ObjectMapper = N.Args[0].ObjectMapper;
          // The loop variable needs its mapper before the remaining arguments are visited, since
          // they may refer to it.
          N.LoopVar.AcceptVisitor(this);
@@ -75,6 +73,8 @@ namespace Eco.Internal
          {
             N.Args[(I)].AcceptVisitor(this);
          }
+         N.Symbol = TBoldSqlSymbols.FindSymbolByName(N.OperationName);
+         N.ObjectMapper = N.Symbol.ResolveObjectMapper(N);
       }
 
       protected internal override void VisitTBoldSqlMember(TBoldSqlMember N)
