@@ -1953,6 +1953,7 @@ namespace Eco.Internal
         {
             ObjectId NewId;
             ObjectId DeleteId;
+            ArrayList Moved = new ArrayList();
             foreach (object Item in (NewObjectIds))
             {
                 DeleteId = Item as ObjectId;
@@ -1962,7 +1963,12 @@ namespace Eco.Internal
                     Changes.DeletedObjectIDList.Remove(NewId);
                     Changes.ModifiedObjectIDList.Add(DeleteId);
                     Changes.NewObjectIDList.Remove(DeleteId);
+                    Moved.Add(DeleteId);
                 }
+            }
+            foreach (object Item in Moved)
+            {
+                NewObjectIds.Remove(Item as ObjectId);
             }
         }
 
