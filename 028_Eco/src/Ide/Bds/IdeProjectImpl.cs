@@ -12,11 +12,14 @@ namespace Eco.Ide.Bds
 	using Elrevia.Studio.ToolsAPI;
 
 	/// <summary>
-	/// Adapts an IDE project to IIdeProject; the wrapped project is its only state.
+	/// Adapts an IDE project to IIdeProject; its state is the wrapped project and the adapters
+	/// attached to that project's events.
 	/// </summary>
 	public sealed class IdeProjectImpl:IIdeProject
 	{
 		private readonly IOTAProject m_OTAProject;
+		private readonly Dictionary<RenamedEventHandler, List<ModuleRenamedEventHandler>> m_RenamedReceivers = new Dictionary<RenamedEventHandler, List<ModuleRenamedEventHandler>>();
+		private readonly Dictionary<NamedEventHandler, List<ModuleAddedRemovedEventHandler>> m_RemovedReceivers = new Dictionary<NamedEventHandler, List<ModuleAddedRemovedEventHandler>>();
 
 		#region nested classes
 		/// <summary>
@@ -294,13 +297,26 @@ namespace Eco.Ide.Bds
 			{
 				// Each subscription gets its own adapter; the IDE event holds the adapter, which
 				// holds the caller's handler.
+				if( value == null )
+					return;
 				RenamedAdapter receiver = new RenamedAdapter( value );
-				m_OTAProject.ModuleRenamed += new ModuleRenamedEventHandler( receiver.Receive );
+				ModuleRenamedEventHandler handler = new ModuleRenamedEventHandler( receiver.Receive );
+				List<ModuleRenamedEventHandler> handlers;
+				if( !m_RenamedReceivers.TryGetValue( value, out handlers ) )
+					m_RenamedReceivers[value] = handlers = new List<ModuleRenamedEventHandler>();
+				handlers.Add( handler );
+				m_OTAProject.ModuleRenamed += handler;
 			}
 			remove
 			{
-				RenamedAdapter receiver = new RenamedAdapter( value );
-				m_OTAProject.ModuleRenamed -= new ModuleRenamedEventHandler( receiver.Receive );
+				List<ModuleRenamedEventHandler> handlers;
+				if( value != null && m_RenamedReceivers.TryGetValue( value, out handlers ) )
+				{
+					m_OTAProject.ModuleRenamed -= handlers[handlers.Count - 1];
+					handlers.RemoveAt( handlers.Count - 1 );
+					if( handlers.Count == 0 )
+						m_RenamedReceivers.Remove( value );
+				}
 			}
 		}
 
@@ -308,13 +324,26 @@ namespace Eco.Ide.Bds
 		{
 			add
 			{
+				if( value == null )
+					return;
 				RemovedAdapter receiver = new RemovedAdapter( value );
-				m_OTAProject.ModuleRemoved += new ModuleAddedRemovedEventHandler( receiver.Receive );
+				ModuleAddedRemovedEventHandler handler = new ModuleAddedRemovedEventHandler( receiver.Receive );
+				List<ModuleAddedRemovedEventHandler> handlers;
+				if( !m_RemovedReceivers.TryGetValue( value, out handlers ) )
+					m_RemovedReceivers[value] = handlers = new List<ModuleAddedRemovedEventHandler>();
+				handlers.Add( handler );
+				m_OTAProject.ModuleRemoved += handler;
 			}
 			remove
 			{
-				RemovedAdapter receiver = new RemovedAdapter( value );
-				m_OTAProject.ModuleRemoved -= new ModuleAddedRemovedEventHandler( receiver.Receive );
+				List<ModuleAddedRemovedEventHandler> handlers;
+				if( value != null && m_RemovedReceivers.TryGetValue( value, out handlers ) )
+				{
+					m_OTAProject.ModuleRemoved -= handlers[handlers.Count - 1];
+					handlers.RemoveAt( handlers.Count - 1 );
+					if( handlers.Count == 0 )
+						m_RemovedReceivers.Remove( value );
+				}
 			}
 		}
 	}
