@@ -37,7 +37,8 @@ namespace Eco.Ide.Bds
 
 			public override bool Equals(Object obj)
 			{
-				return m_FinalDestination.Equals (obj);
+				PostCompileAdapter other = obj as PostCompileAdapter;
+				return other != null && m_FinalDestination.Equals (other.m_FinalDestination);
 			}
 
 			public override int GetHashCode()
@@ -45,22 +46,39 @@ namespace Eco.Ide.Bds
 				return m_FinalDestination.GetHashCode ();
 			}
 		}
+		private readonly Dictionary<PostCompileEventHandler, List<AfterCompileHandler>> m_PostCompileReceivers = new Dictionary<PostCompileEventHandler, List<AfterCompileHandler>>();
+
 		event PostCompileEventHandler IIdeService.PostCompile
 		{
 			add
 			{
 				// Every subscription adds a separate AfterCompile handler, so subscribing the same
 				// handler twice delivers each compile twice.
+				if( value == null )
+					return;
 				PostCompileAdapter receiver = new PostCompileAdapter( value );
+				AfterCompileHandler handler = new AfterCompileHandler(receiver.Receive);
+				List<AfterCompileHandler> handlers;
+				if( !m_PostCompileReceivers.TryGetValue( value, out handlers ) )
+					m_PostCompileReceivers[value] = handlers = new List<AfterCompileHandler>();
+				handlers.Add( handler );
 				IOTAService s = ElreviaIDE.GetService(typeof(IOTAService)) as IOTAService;
-				s.AfterCompile += new AfterCompileHandler(receiver.Receive);
+				s.AfterCompile += handler;
 			}
 
 			remove
 			{
-				PostCompileAdapter receiver = new PostCompileAdapter( value );
-				IOTAService s = ElreviaIDE.GetService(typeof(IOTAService)) as IOTAService;
-				s.AfterCompile -= new AfterCompileHandler(receiver.Receive);
+				// The runtime compares a delegate's target by reference, so the handler attached
+				// by add is the one removed.
+				List<AfterCompileHandler> handlers;
+				if( value != null && m_PostCompileReceivers.TryGetValue( value, out handlers ) )
+				{
+					IOTAService s = ElreviaIDE.GetService(typeof(IOTAService)) as IOTAService;
+					s.AfterCompile -= handlers[handlers.Count - 1];
+					handlers.RemoveAt( handlers.Count - 1 );
+					if( handlers.Count == 0 )
+						m_PostCompileReceivers.Remove( value );
+				}
 			}
 		}
 
