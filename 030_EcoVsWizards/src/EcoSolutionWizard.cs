@@ -153,6 +153,9 @@ namespace Eco.VsWizards
       if (ecoSpaceProjectHandler != null)
         ecoSpaceProjectHandler.SetVariables(variables);
 
+      if (winformProjectHandler != null)
+        winformProjectHandler.SetVariables(variables);
+
       if (aspProjectHandler != null)
         aspProjectHandler.SetVariables(variables);
 
