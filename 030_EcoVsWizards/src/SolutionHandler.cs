@@ -211,9 +211,8 @@ namespace Eco.VsWizards
       // Get Hierarchy's name
       propOpResult = hierarchy.GetProperty(itemid, (int)Microsoft.VisualStudio.Shell.Interop.__VSHPROPID.VSHPROPID_Name, out propertyObj);
       indent += (string)propertyObj;
-      // Only EXPF_SelectItem is passed, so each item is selected rather than explicitly collapsed
-      // or expanded.
-      Microsoft.VisualStudio.Shell.Interop.EXPANDFLAGS flags = Microsoft.VisualStudio.Shell.Interop.EXPANDFLAGS.EXPF_SelectItem;
+      // EXPF_CollapseFolder is passed, so each item is explicitly collapsed.
+      Microsoft.VisualStudio.Shell.Interop.EXPANDFLAGS flags = Microsoft.VisualStudio.Shell.Interop.EXPANDFLAGS.EXPF_CollapseFolder;
       hierwindow.ExpandItem(hierarchy as Microsoft.VisualStudio.Shell.Interop.IVsUIHierarchy, itemid, flags);
     }
 
