@@ -62,17 +62,16 @@ namespace Eco.ModelLayer.Bds
       isSettable = !IsMulti && (!isDerived || isReverseDerived);
       if (mainCodeProperty != null)
       {
-        isTypeChanged = !TypesEqual(mainCodeProperty.Type, EffectiveTypeOfOtherEnd);
         isRename = (ecoAssociationEnd.RuntimeName != mainCodeProperty.Name);
         internalProperty = classMapping.codeMembers["_" + mainCodeProperty.Name] as CodeMemberProperty;
         loopbackIndexField = classMapping.loopbackIndicesMembers[getLoopbackIndexFieldName(mainCodeProperty.Name)] as CodeMemberField;
         // A setter is present exactly when SetStatements is non-empty, so a mismatch with
         // isSettable means the accessors must be rebuilt.
-        if (isSettable != (mainCodeProperty.SetStatements.Count == 0))
+        if (isSettable != (mainCodeProperty.SetStatements.Count != 0))
           hasGetterSetterChanged = true;
         // An internal property is expected exactly when hasInternalProperty holds; a mismatch also
         // forces the accessors to be rebuilt.
-        if ((ecoAssociationEnd.HasUserCode || isReverseDerived) != (internalProperty == null))
+        if ((ecoAssociationEnd.HasUserCode || isReverseDerived) != (internalProperty != null))
           hasGetterSetterChanged = true;
         foreach (CodeAttributeDeclaration attrDecl in mainCodeProperty.CustomAttributes)
           if (attrDecl.Name == "UmlElement")
@@ -102,6 +101,8 @@ namespace Eco.ModelLayer.Bds
         useDelphiCrossUnitTyping = nsOtherEnd != nsThisEnd;
         useDelphiCrossUnitAssociation = nsOtherEnd != codeGenerator.NamespaceForUses(ecoAssociationEnd.Association);
       }
+      if (mainCodeProperty != null && !TypesEqual(mainCodeProperty.Type, EffectiveTypeOfOtherEnd))
+        isTypeChanged = true;
 
       // Final keeps the property non-virtual; a visibility outside the four listed kinds leaves
       // only Final set.
