@@ -272,14 +272,14 @@ namespace Eco.ModelLayer.Bds
 				typedProperty.HasSet = isSettable;
 				// Plain attributes get a forwarding setter between two user code markers; a
 				// reverse-derived one only gets a marker to fill in.
-				if (!isDerived && !isStateAttribute) 
+				if (isSettable && !isDerived) 
 				{
 					typedProperty.SetStatements.Add(new CodeCommentStatement(ModelLayerStringRes.sUserCodeHere));
 					typedProperty.SetStatements.Add(
 						new CodeAssignStatement(backingRef, new CodePropertySetValueReferenceExpression()));
 					typedProperty.SetStatements.Add(new CodeCommentStatement(ModelLayerStringRes.sUserCodeHere));
 				}
-				else if (isReverseDerived)
+				else if (isSettable && isReverseDerived)
 				{
 					// derived setter & reverse derived
 					typedProperty.SetStatements.Add(new CodeCommentStatement(ModelLayerStringRes.sUserCodeHere));
