@@ -1221,9 +1221,9 @@ namespace Eco.ModelLayer.Bds
 						getByIndexMethod.Statements.Clear();
 					}
 	
-					// The snippet is used only when there are items. Otherwise the method body is
-					// a plain throw, even in subclasses.
-					if (hasItems)
+					// The snippet is used when there are items or when the class is a subclass,
+					// so it forwards to the base. Otherwise the method body is a plain throw.
+					if (hasItems || !isRootClass)
 						getByIndexMethod.Statements.Add(new CodeSnippetStatement(sb.ToString()));
 					else
 						getByIndexMethod.Statements.Add(new CodeThrowExceptionStatement(
@@ -1370,7 +1370,7 @@ namespace Eco.ModelLayer.Bds
 
 					setByIndexMethod.Statements.Clear();
 
-					if (hasWritable)
+					if (hasWritable || !isRootClass)
 						setByIndexMethod.Statements.Add(new CodeSnippetStatement(sb.ToString()));
 					else
 						setByIndexMethod.Statements.Add(new CodeThrowExceptionStatement(
