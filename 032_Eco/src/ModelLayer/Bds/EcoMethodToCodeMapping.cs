@@ -216,7 +216,10 @@ namespace Eco.ModelLayer.Bds
       foreach (EcoParameterToCodeMapping pm in parameterMappings)
         pm.Perform();
       if (isReturnTypeChanged || isCreate || repair)
+      {
+        codeMethod.ReturnType.TypeArguments.Clear();
         codeMethod.ReturnType.BaseType = returnType;
+      }
       isQueryMapping.Perform();
       taggedValueMapping.Perform();
     }

@@ -71,7 +71,10 @@ namespace Eco.ModelLayer.Bds
       if (isRename)
         codeParameter.Name = ecoParameter.RuntimeName;
       if (isChangeType)
+      {
+        codeParameter.Type.TypeArguments.Clear();
         codeParameter.Type.BaseType = parameterType;
+      }
       if (isChangeDirection)
         codeParameter.Direction = newDirection;
     }
