@@ -57,7 +57,7 @@ namespace Eco.ModelLayer.Bds
 		{
 			// The attribute is always rebuilt whole rather than edited, so name and transport
 			// string stay in step.
-			if (isCreate || isModify || repair)
+			if ((isCreate || isModify || repair) && !isDelete)
 			{
 				CodeAttributeDeclaration oldAttribute = stateMachineAttribute;
 				stateMachineAttribute = new CodeAttributeDeclaration("StateMachine");
