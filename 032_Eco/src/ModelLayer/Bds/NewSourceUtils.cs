@@ -46,11 +46,13 @@ namespace Eco.ModelLayer.Bds
             defaultContent.AppendFormat("using {0};\r\n", use); //No Localization
           }
           defaultContent.Append("\r\n"); //No Localization
-          // With a null or empty namespaceName this writes "namespace " with no name, which is not
-          // valid C#.
-          defaultContent.AppendFormat("namespace {0}\r\n", namespaceName); //No Localization
-          defaultContent.Append("{\r\n"); //No Localization
-          defaultContent.Append("}\r\n"); //No Localization
+          // With a null or empty namespaceName no namespace declaration is written.
+          if (!string.IsNullOrEmpty(namespaceName))
+          {
+            defaultContent.AppendFormat("namespace {0}\r\n", namespaceName); //No Localization
+            defaultContent.Append("{\r\n"); //No Localization
+            defaultContent.Append("}\r\n"); //No Localization
+          }
           break;
         case ".pas":
           defaultContent.Append(ModelLayerStringRes.sFileCreatedPas(DateTime.Now));
