@@ -1006,7 +1006,7 @@ namespace Eco.ModelLayer.Bds
 
 		internal void SetReferredPackagesStorage(string data)
 		{
-			ecoCodeModules.Clear();
+			referredPackageNames.Clear();
 			if (data != null) 
 			{
 				string directory = Path.GetDirectoryName(IdeProject.FileName);
