@@ -179,7 +179,8 @@ namespace Eco.ModelLayer.Bds
 		{
 			object model = models[oldName];
 			models.Remove(oldName);
-			models[newName] = model;
+			if (model != null)
+				models[newName] = model;
 		}
 		#endregion
 
