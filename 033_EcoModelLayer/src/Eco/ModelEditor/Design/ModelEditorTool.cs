@@ -49,9 +49,12 @@ namespace Eco.ModelEditor.Design
 			// A handler is added on every click, so repeated clicks attach it more than once.
 			ideProject.Closed += ProjectClosed; // To close the window when project is closed
 
+			ModelEditorForm oldForm;
+			if (forms.TryGetValue(ideProject, out oldForm))
+				oldForm.Close();
 			ModelEditorForm form = new ModelEditorForm(model.Space);
-			// A second click replaces the stored form; only the latest form is closed along with
-			// the project.
+			// A second click closes the earlier form and stores the new one, which is closed along
+			// with the project.
 			forms[ideProject] = form;
 			form.Show();
 		}
