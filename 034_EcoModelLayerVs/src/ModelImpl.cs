@@ -544,9 +544,9 @@ namespace Eco.ModelLayer.Vs
     }
 
     internal void SetReferredPackagesStorage (string data) {
-      // This clears the code-file list, not referredPackageNames, so repeated calls append
-      // duplicate referred names.
-      ecoCodeModules.Clear();
+      // The referred names are replaced by the stored ones, so repeated calls do not append
+      // duplicates.
+      referredPackageNames.Clear();
 
       if (data != null) {
         string projPath = Path.GetDirectoryName(IdeProject.FileName);
