@@ -34,12 +34,12 @@ namespace Eco.Persistence.SqlServer.Bdp
 			// Only a Byte or null is accepted, even though the parameter type is Int16.
 			EnsureType(value,typeof(Byte));
 
-			// The parameter is declared as Int16 while the value stays a boxed Byte.
+			// The parameter is declared as Int16 and the Byte value is widened to Int16.
 			parameter.DbType=DbType.Int16;
 			if (value == null)
 				parameter.Value=DBNull.Value;
 			else
-				parameter.Value=value;
+				parameter.Value=(Int16)(Byte)value;
 		}
 		
 		/// <summary>
