@@ -30,8 +30,14 @@ namespace Eco.Persistence
       if (ContextUtil.IsInTransaction)
       {
         transactionUtil.EnlistDatabases(databases, (ITransaction)ContextUtil.Transaction);
-        callback.PerformUpdate(operationParams);
-        transactionUtil.EnlistDatabases(databases, null);
+        try
+        {
+          callback.PerformUpdate(operationParams);
+        }
+        finally
+        {
+          transactionUtil.EnlistDatabases(databases, null);
+        }
       }
       else
         transactionUtil.PerformUpdateInTransaction(operationParams, callback, databases);
