@@ -149,8 +149,11 @@ namespace Eco.Persistence
     /// <returns>The current sync version</returns>
     override public SyncVersion CurrentSyncVersion()
     {
-      EmptyCommitQueue();
-      return new SyncVersion(m_CurrentVersion, m_Guid);
+      lock (this)
+      {
+        EmptyCommitQueue();
+        return new SyncVersion(m_CurrentVersion, m_Guid);
+      }
     }
 
     /// <summary>
