@@ -62,8 +62,11 @@ namespace Eco.Persistence
         ContextUtil.SetAbort();
         throw;
       }
-      // Databases are released only on the normal path. After an exception they stay enlisted.
-      EnlistDatabases(databases, null);
+      finally
+      {
+        // Databases are released on every path, including after an exception.
+        EnlistDatabases(databases, null);
+      }
     }
   }
 }
