@@ -10,7 +10,7 @@ namespace BoldDefaultTaggedValues
   /// TUnitName ties this class to the BoldDefaultTaggedValues unit.
   /// </summary>
   [TUnitName("BoldDefaultTaggedValues")]
-  public class TBoldDefaultTaggedValues
+  public partial class TBoldDefaultTaggedValues
   {
   }
 
