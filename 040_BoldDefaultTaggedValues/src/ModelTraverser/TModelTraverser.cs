@@ -51,7 +51,7 @@ namespace ModelTraverser
 		/// Each CRLF-separated line becomes one Constraint named by the text before the first '='
 		/// and with the text after it as body, for example "MaxAge=age &lt; 10" gives name "MaxAge"
 		/// and body "age &lt; 10". A line with no '=' throws IndexOutOfRangeException, and text
-		/// after a second '=' is dropped.
+		/// after a second '=' stays part of the body.
 		/// </summary>
 		protected internal void ConvertConstraints(Class c, string constraintString)
 		{
@@ -74,7 +74,7 @@ namespace ModelTraverser
 				}
 				Constraint constraint = new Constraint(c.AsIObject().ServiceProvider);
 				c.Constraint.Add(constraint);
-				string[] parts = line.Split(separator);
+				string[] parts = line.Split(separator, 2);
 				constraint.Name = parts[0];
 				constraint.Body = new Expression(parts[1]);
 			}
