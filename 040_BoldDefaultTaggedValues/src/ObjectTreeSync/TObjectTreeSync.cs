@@ -349,9 +349,9 @@ namespace ObjectTreeSync
 			while(fToBeDeleted.Count > 0)
 			{
 				// Deletion runs in rounds: an object that reports it is not deletable yet is kept
-				// for the next round, and the loop ends only when every registered object is
-				// deleted or was already deleted by an earlier one. If an object never becomes
-				// deletable, this loop does not end.
+				// for the next round, and the loop ends when every registered object is
+				// deleted or was already deleted by an earlier one. If a round deletes nothing,
+				// the loop stops and the objects that are not deletable stay registered.
 				remaining = new Hashtable();
 				IEnumerator tempEnum_targetObj = fToBeDeleted.Keys.GetEnumerator();
 				while(tempEnum_targetObj.MoveNext())
@@ -369,7 +369,12 @@ namespace ObjectTreeSync
 						}
 					}
 				}
+				bool progress = remaining.Count < fToBeDeleted.Count;
 				fToBeDeleted = remaining;	
+				if(!progress)
+				{
+					break;
+				}
 			}
 		}
 		/// <summary>
