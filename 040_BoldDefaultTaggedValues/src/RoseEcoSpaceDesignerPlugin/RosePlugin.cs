@@ -166,6 +166,8 @@ public class RosePlugin: IOTAProjectFileStorageNotifier
       ms = (IModelService)EcoIdeIntegration.GetService(typeof(IModelService));
       // OnPopup enables the menu entry only when this call returns a model.
       model = ms.GetModelForProject(new IdeProjectImpl(proj));
+      if (model == null)
+        return;
       rif.EcoSpace = model.Space;
       rif.ShowDialog();
       // The dialog result is not checked, so the values are copied back after any close.
