@@ -712,8 +712,8 @@ namespace RoseImportForm
 			[param: In]
 			set
 			{
-				// The setter ignores its value and always checks the box.
-				cbIncludeSubPackages.Checked = true;
+				// The setter checks or clears the box to match its value.
+				cbIncludeSubPackages.Checked = value;
 			}
 		}
 		[Browsable(false)]
