@@ -192,7 +192,7 @@ namespace Eco.Vcl
 			{
 				// One byte is read as unsigned, so 0xFF gives 255 and not -1.
 				case 1: V = ((Int64)(Value[0])); break;
-				case 2: V = BitConverter.ToInt16(Value, 0); break;
+				case 2: V = (DataType == TFieldType.ftWord) ? ((Int64)(BitConverter.ToUInt16(Value, 0))) : BitConverter.ToInt16(Value, 0); break;
 				case 4: V = BitConverter.ToInt32(Value, 0); break;
 				case 8: V = BitConverter.ToInt64(Value, 0); break;
 				default: Db.DatabaseErrorFmt(DBConsts.SInvalidVarByteArray, new object[] {DisplayName}, ((Component)(null))); break;
