@@ -1075,7 +1075,7 @@ namespace Elrevia.Vcl
 				// fields, indexed by Field.Index, so the slots start sizeof(e) bytes into the
 				// buffer, just like data slots. Only calculated and lookup slots are reset to a
 				// null variant here; data slots keep what was fetched.
-				int CalcFieldsPtr = Buffer.ToInt32() + sizeof(e);
+				long CalcFieldsPtr = Buffer.ToInt64() + sizeof(e);
 				for (I = 0; I <= Fields.Count - 1; I++)
 				{
 					Field = Fields[I];
@@ -2302,7 +2302,7 @@ namespace Elrevia.Vcl
 			{
 				bu(this, ref FieldInfo, ref TempData);
 			}
-			DataPtr = new IntPtr(ActiveRecBuf.ToInt32() + sizeof(e) + (FieldInfo.Field.Index * sizeof(TOleVarData)));
+			DataPtr = new IntPtr(ActiveRecBuf.ToInt64() + sizeof(e) + (FieldInfo.Field.Index * sizeof(TOleVarData)));
 			Marshal.StructureToPtr(TempData, DataPtr, false);
 			// Writes made while computing calculated fields, during filtering or for a new value
 			// are internal, so no field-change notification is raised for them.
@@ -3221,7 +3221,7 @@ namespace Elrevia.Vcl
 			Result = GetActiveRecBuf(ref RecBuf);
 			if (Result)
 			{
-				Frame.DataPtr = new IntPtr(RecBuf.ToInt32() + sizeof(e) + (Frame.Field.Index * sizeof(TOleVarData)));
+				Frame.DataPtr = new IntPtr(RecBuf.ToInt64() + sizeof(e) + (Frame.Field.Index * sizeof(TOleVarData)));
 				Frame.LData = (TOleVarData)Marshal.PtrToStructure(Frame.DataPtr, typeof(TOleVarData));
 				// An empty slot means the value has not been fetched yet. The recordset is moved
 				// to this row and the value is cached in the buffer. Deleted rows read as null

@@ -1979,13 +1979,13 @@ namespace Elrevia.Vcl
 			}
 			else
 			{
-				intPtr = (global::System.IntPtr)((int)intPtr + (int)this.FRecordSize + Field.Offset);
+				intPtr = (global::System.IntPtr)((long)intPtr + (int)this.FRecordSize + Field.Offset);
 				// The leading byte is 1 when a value is present and 0 for null. GetFieldData reads
 				// the same byte.
 				global::System.Runtime.InteropServices.Marshal.WriteByte(intPtr, (byte)((Buffer != (nint)global::System.IntPtr.Zero) ? 1 : 0));
 				if (Buffer != (nint)global::System.IntPtr.Zero)
 				{
-					global::Elrevia.Vcl.Units.DBCommon.CopyBuffer(Buffer, (global::System.IntPtr)((int)intPtr + 1), (uint)Field.DataSize);
+					global::Elrevia.Vcl.Units.DBCommon.CopyBuffer(Buffer, (global::System.IntPtr)((long)intPtr + 1), (uint)Field.DataSize);
 				}
 			}
 			global::Elrevia.Vcl.TDataSetState state3 = this.State;
@@ -2681,11 +2681,11 @@ namespace Elrevia.Vcl
 					global::Elrevia.Vcl.TDataSetState state = this.State;
 					if (state >= global::Elrevia.Vcl.TDataSetState.dsBrowse && (state < global::Elrevia.Vcl.TDataSetState.dsSetKey || state == global::Elrevia.Vcl.TDataSetState.dsCalcFields || state == global::Elrevia.Vcl.TDataSetState.dsBlockRead))
 					{
-						intPtr = (global::System.IntPtr)((int)intPtr + (int)this.FRecordSize + Field.Offset);
+						intPtr = (global::System.IntPtr)((long)intPtr + (int)this.FRecordSize + Field.Offset);
 						flag = (global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr) != 0);
 						if (flag && Buffer != (nint)global::System.IntPtr.Zero)
 						{
-							global::Elrevia.Vcl.Units.DBCommon.CopyBuffer((global::System.IntPtr)((int)intPtr + 1), Buffer, (uint)Field.DataSize);
+							global::Elrevia.Vcl.Units.DBCommon.CopyBuffer((global::System.IntPtr)((long)intPtr + 1), Buffer, (uint)Field.DataSize);
 						}
 					}
 				}

@@ -193,7 +193,7 @@ namespace Elrevia.Vcl {
 			LSrc = FCalcFieldsBuffer;
 			if((Field.FieldNo < 1)) {
 {
-					LSrc = ((System.IntPtr)(((int)(LSrc)) + Field.Offset));
+					LSrc = ((System.IntPtr)(LSrc.ToInt64() + Field.Offset));
 					// A zero flag means the value was never set or was cleared. The method then
 					// returns false and leaves Buffer untouched.
 					if((System.Runtime.InteropServices.Marshal.ReadByte(LSrc) != 0)) {
@@ -1731,9 +1731,7 @@ namespace Elrevia.Vcl {
 													Elrevia.Vcl.Units.SqlExpr.FreeProcParams(ref FProcParams);
 												}
 											}
-											else {
-												FProcParams = new Elrevia.Vcl.TList();
-											}
+											FProcParams = new Elrevia.Vcl.TList();
 											Elrevia.Vcl.Units.SqlExpr.LoadProcParamListItems(Params, FProcParams);
 										}
 									}
@@ -2099,6 +2097,7 @@ namespace Elrevia.Vcl {
 						Next();
 					}
 				}
+				Result = ( ! Eof );
 				// Reaching Eof means no match, so the cursor is moved back to the row that was
 				// current before the search.
 				if(Eof) {
@@ -2116,7 +2115,6 @@ namespace Elrevia.Vcl {
 						}
 					}
 				}
-				Result = ( ! Eof );
 			}
 			finally {
 				FieldList.Free();
@@ -2324,7 +2322,7 @@ namespace Elrevia.Vcl {
 			LDest = FCalcFieldsBuffer;
 			if((Field.FieldNo < 1)) {
 {
-					LDest = ((System.IntPtr)(((int)(LDest)) + Field.Offset));
+					LDest = ((System.IntPtr)(LDest.ToInt64() + Field.Offset));
 					if((Buffer != System.IntPtr.Zero)) {
 {
 							System.Runtime.InteropServices.Marshal.WriteByte(LDest, ((byte)'\x0001'));
@@ -3034,15 +3032,12 @@ namespace Elrevia.Vcl {
 			}
 			Pos = 1;
 			Token = Elrevia.Vcl.Units.DBCommon.NextSQLToken(CommandText, ref Pos, out TokenText, Token);
-			if((Token == Elrevia.Vcl.TSQLToken.stSelect)) {
-				// FSelectStatements is raised for SELECT text. FreeStatement lowers it again.
-				FSQLConnection.FSelectStatements += 1;
-			}
 			CheckStatement(false);
 			SQL = GetQueryFromType();
 			Pos = 1;
 			Token = Elrevia.Vcl.Units.DBCommon.NextSQLToken(SQL, ref Pos, out TokenText, Token);
 			if((Token == Elrevia.Vcl.TSQLToken.stSelect)) {
+				// FSelectStatements is raised for SELECT text. FreeStatement lowers it again.
 				FSQLConnection.FSelectStatements += 1;
 			}
 			// Detail parameters are added only when Params exist, and only to the generated SQL.
