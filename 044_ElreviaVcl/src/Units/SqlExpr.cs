@@ -472,7 +472,7 @@ namespace Elrevia.Vcl.Units {
                         pArgDesc.iUnits2 = ((short)((pArgDesc.iUnits2 + TempPDesc.iUnits2)));
                         // The nested descriptor is a reference, so the counts written by the
                         // recursive call stay on the list entry as well.
-                        I = (I + TempPDesc.iUnits2);
+                        I = ((I + TempPDesc.iUnits2) + 1);
                     }
                     else {
                         I = (I + 1);
