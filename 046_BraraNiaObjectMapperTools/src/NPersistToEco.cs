@@ -230,8 +230,8 @@ namespace BraraNia.ObjectMapper.Tools
 					}
 
 					// When the type column is part of the primary key, it also becomes a key
-					// column and is added to the signature. It is typed using the property from
-					// the last pass of the loop above.
+					// column and is added to the signature. It is typed from the type column
+					// itself.
 					if (columnMap.IsPrimaryKey)
 					{
 						col = new EcoColumn();
@@ -243,9 +243,6 @@ namespace BraraNia.ObjectMapper.Tools
 						{
 							if (Strings.Len(ecoKey.Signature) > 0)
 								ecoKey.Signature = ecoKey.Signature + ", ";
-							if (propertyMap.ReferenceType == 0)
-								ecoKey.Signature = ecoKey.Signature + propertyMap.DataType;
-							else
 							{
 								ecoKey.Signature = ecoKey.Signature + t2c.GetPropertyTypeFromColumn(columnMap);
 							}
@@ -999,17 +996,18 @@ namespace BraraNia.ObjectMapper.Tools
 		}
 
 		/// <summary>
-		/// Parses the metadata as XML and converts each root "Alias" element into an alias of
-		/// ecoClass. Malformed XML makes LoadXml throw.
+		/// Parses the metadata as XML and converts each top-level "Alias" element, or each one
+		/// inside a single wrapping element, into an alias of ecoClass. Malformed XML makes
+		/// LoadXml throw.
 		/// </summary>
 		public void AddAdditionalAliases(EcoClass ecoClass, EcoClassList ecoclasslist, string xml)
 		{
 			System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
 			// With no resolver, external entities and DTDs are not fetched while loading.
 			doc.XmlResolver = null;
-			doc.LoadXml(xml);
+			doc.LoadXml("<Aliases>" + xml + "</Aliases>");
 			XmlToEco converter = new XmlToEco();
-			foreach (System.Xml.XmlNode node in doc.SelectNodes("/Alias"))
+			foreach (System.Xml.XmlNode node in doc.SelectNodes("/Aliases/Alias | /Aliases/*/Alias"))
 			{
 				converter.XmlAliasToEco(node, ecoclasslist, ecoClass);
 			}
