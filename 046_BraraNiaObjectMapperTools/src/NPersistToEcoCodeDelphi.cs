@@ -243,8 +243,9 @@ namespace BraraNia.ObjectMapper.Tools
 			// FirstMember + 0, B = FirstMember + 1, R = FirstMember + 2.
 			stringBuilder.Append("function " + ((IMap)(classMap)).Name + ".get_MemberByIndex(index: Integer): System.Object;\r\n");
 			stringBuilder.Append("begin\r\n");
-			// With no own properties, the body only raises IndexOutOfRangeException and emits no
-			// case statement. An empty case would not give a meaningful body.
+			// With no own properties, the body only raises IndexOutOfRangeException, or defers to
+			// the inherited accessor, and emits no case statement. An empty case would not give a
+			// meaningful body.
 			if ((nonInheritedPropertyMaps.Count > 0)) {
 				stringBuilder.Append((GetTabs(0) + "case index of\r\n"));
 				i = 0;
@@ -285,11 +286,11 @@ namespace BraraNia.ObjectMapper.Tools
 					}
 				}
 				stringBuilder.Append((GetTabs(1) + "else\r\n"));
-				stringBuilder.Append((GetTabs(2) + "raise System.IndexOutOfRangeException.Create();\r\n"));
+				stringBuilder.Append(GetTabs(2) + ((inheritedClassMap == null) ? "raise System.IndexOutOfRangeException.Create();\r\n" : "result := inherited get_MemberByIndex(index);\r\n"));
 				stringBuilder.Append((GetTabs(0) + "end;\r\n"));
 			}
 			else {
-				stringBuilder.Append((GetTabs(0) + "raise System.IndexOutOfRangeException.Create();\r\n"));
+				stringBuilder.Append(GetTabs(0) + ((inheritedClassMap == null) ? "raise System.IndexOutOfRangeException.Create();\r\n" : "result := inherited get_MemberByIndex(index);\r\n"));
 			}
 			stringBuilder.Append("end;\r\n");
 			stringBuilder.Append("\r\n");
@@ -319,7 +320,8 @@ namespace BraraNia.ObjectMapper.Tools
 					((System.IDisposable)(enumerator)).Dispose();
 				}
 			}
-			// With zero settable members, every index raises IndexOutOfRangeException.
+			// With zero settable members, every index raises IndexOutOfRangeException or goes to
+			// the inherited accessor.
 			if ((nonReferenceProperties > 0)) {
 				stringBuilder.Append((GetTabs(0) + "case index of\r\n"));
 				i = 0;
@@ -379,7 +381,7 @@ namespace BraraNia.ObjectMapper.Tools
 								// A single-valued reference is cast to the referenced type,
 								// qualified with "<domain name>CoreClasses".
 								dataType = ((IMap)(classMap.DomainMap)).Name + "CoreClasses." + propertyMap.DataType;
-								isReadOnly = propertyMap.IsReadOnly;
+								isReadOnly = (propertyMap.IsReadOnly && (propertyMap.ReferenceType != ReferenceTypeEnum.OneToOne));
 							}
 							dataType = ConvertArrayType(dataType);
 							if (!isReadOnly) {
@@ -398,11 +400,11 @@ namespace BraraNia.ObjectMapper.Tools
 					}
 				}
 				stringBuilder.Append((GetTabs(1) + "else\r\n"));
-				stringBuilder.Append((GetTabs(2) + "raise System.IndexOutOfRangeException.Create();\r\n"));
+				stringBuilder.Append(GetTabs(2) + ((inheritedClassMap == null) ? "raise System.IndexOutOfRangeException.Create();\r\n" : "inherited set_MemberByIndex(index, value);\r\n"));
 				stringBuilder.Append((GetTabs(0) + "end;\r\n"));
 			}
 			else {
-				stringBuilder.Append((GetTabs(0) + "raise System.IndexOutOfRangeException.Create();\r\n"));
+				stringBuilder.Append(GetTabs(0) + ((inheritedClassMap == null) ? "raise System.IndexOutOfRangeException.Create();\r\n" : "inherited set_MemberByIndex(index, value);\r\n"));
 			}
 			stringBuilder.Append("end;\r\n");
 			stringBuilder.Append("\r\n");
@@ -794,9 +796,9 @@ namespace BraraNia.ObjectMapper.Tools
 				}
 			}
 			stringBuilder.Append((GetTabs(0) + "protected\r\n"));
-			// Member indexes start at 0 for every class. The count covers only this class's own
-			// properties.
-			stringBuilder.Append(GetTabs(1) + "const " + ((IMap)(classMap)).Name + "FirstMember = 0;\r\n");
+			// Member indexes start at 0 for a root class, and after the base class's members for a
+			// derived class. The count covers only this class's own properties.
+			stringBuilder.Append(GetTabs(1) + "const " + ((IMap)(classMap)).Name + "FirstMember = " + ((inheritedClassMap == null) ? "0" : ((IMap)(inheritedClassMap)).Name + "." + ((IMap)(inheritedClassMap)).Name + "MemberCount") + ";\r\n");
 			stringBuilder.Append(GetTabs(1) + "const " + ((IMap)(classMap)).Name + "MemberCount = (" + ((IMap)(classMap)).Name + "." + ((IMap)(classMap)).Name + "FirstMember + " + Microsoft.VisualBasic.CompilerServices.StringType.FromInteger(nonInheritedPropertyMaps.Count) + ");\r\n");
 			stringBuilder.Append((GetTabs(0) + "public\r\n"));
 			// Implements IObject if root
