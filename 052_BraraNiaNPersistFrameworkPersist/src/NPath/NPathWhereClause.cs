@@ -124,6 +124,8 @@ namespace BraraNia.NPersist.Framework.Persistence.NPath
 				if (Strings.Len(sAdditional) > 0) {
 					whereSql += " And ("+sAdditional + ")";
 				}
+			} else if (Strings.Len(sAdditional) > 0) {
+				whereSql = " Where ("+sAdditional + ")";
 			}
 			return whereSql;
 		}
