@@ -485,10 +485,10 @@ namespace MelviLio.Eco4Modeler.Support
         
         private string bool2persistence (bool value)
         {
-            // The mapping is inverted on purpose: persistent="true" yields "transient" and
-            // persistent="false" yields "persistent". Both the attribute and the association
+            // The mapping is direct: persistent="true" yields "persistent" and
+            // persistent="false" yields "transient". Both the attribute and the association
             // tagged values go through this helper, so a change here flips both.
-            return value ? "transient" : "persistent";
+            return value ? "persistent" : "transient";
         }
 
         private void ImportAssociation(XmlNode associationNode)
