@@ -132,6 +132,21 @@ namespace Tests.Together
             Assert.Equal(source.IndexOf(accessor), source.LastIndexOf(accessor));
         }
 
+        [Fact]
+        public void AnAttributeEditedWithAVisibilitySignKeepsItsNameAndDerivedMark()
+        {
+            Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));
+            Entity customer = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Entity attribute = Run("$diagram.class.tbx.create_attribute", new ActionContext(customer, null));
+            Reference shown = new Reference { Entity = attribute };
+
+            Elrevia.Together.EcoDiagram.Viewmap.AttributeTranslator.parseDisplayString("+count", shown, null);
+            Assert.Equal("count", Eco(attribute).Name);
+            Elrevia.Together.EcoDiagram.Viewmap.AttributeTranslator.parseDisplayString("/-total", shown, null);
+            Assert.Equal("total", Eco(attribute).Name);
+            Assert.Equal("/total", attribute.getPropertyValue("$name"));
+        }
+
         static System.Collections.Generic.List<string> Names(IEnumerable elements)
         {
             var res = new System.Collections.Generic.List<string>();
