@@ -147,6 +147,19 @@ namespace Tests.Together
             Assert.Equal("/total", attribute.getPropertyValue("$name"));
         }
 
+        [Fact]
+        public void AClassMadeOnAClassDiagramGoesIntoTheDiagramsPackage()
+        {
+            Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));
+            ReferenceCollection diagram = new ReferenceCollection { UniqueName = new UniqueNameDescriptor("Class Diagram", "Shop") };
+            diagram.setParent(package);
+
+            Entity customer = Elrevia.Together.OpenAPI3.Model.Utils.ModelActionHelper.Create(diagram, "EcoClass");
+            Assert.NotNull(customer);
+            Assert.Same(package, customer.getParent());
+            Assert.Same(Eco(package), ((EcoClass)Eco(customer)).Owner);
+        }
+
         static System.Collections.Generic.List<string> Names(IEnumerable elements)
         {
             var res = new System.Collections.Generic.List<string>();
