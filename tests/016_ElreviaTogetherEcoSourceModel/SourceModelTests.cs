@@ -42,5 +42,25 @@ namespace Tests.Together
             Assert.False(built.Errors.HasErrors);
             ElreviaIDE.Services = savedHost;
         }
+
+        [Fact]
+        public void TaggedValueDefinitionsWithACommentAmongThemAreRead()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "EcoTaggedValues.xml"), "<TagDefinitions><MetaClasses><Class><!-- mapping -->"
+                + "<Tag tag=\"Shop.Note\" type=\"String\" default=\"\"/></Class></MetaClasses></TagDefinitions>");
+            System.IServiceProvider savedHost = ElreviaIDE.Services;
+            ElreviaIDE.Services = new HostProject(Path.Combine(dir, "Shop.bdsproj"), dir);
+            try
+            {
+                TaggedValueDefinition tag = (TaggedValueDefinition)new DefaultTaggedValues().GetDefinitions("Class")["Shop.Note"];
+                Assert.Equal("String", tag.Type);
+            }
+            finally
+            {
+                ElreviaIDE.Services = savedHost;
+            }
+        }
     }
 }
