@@ -160,6 +160,32 @@ namespace Tests.Together
             Assert.Same(Eco(package), ((EcoClass)Eco(customer)).Owner);
         }
 
+        [Fact]
+        public void TheMultiLineEditorOpensOnABodyThatHasNoTextYet()
+        {
+            BodyDefinition body = new BodyDefinition { Body = null };
+            EditorSite site = new EditorSite { Instance = body, PropertyDescriptor = System.ComponentModel.TypeDescriptor.GetProperties(body)["Body"] };
+
+            object edited = new MultiLineEditor().EditValue(site, site, "draft");
+            Assert.Equal("draft", site.Shown);
+            Assert.Equal("draft", edited);
+        }
+
+        // The property grid around the editor: it hands over the instance and shows the drop-down.
+        class EditorSite : System.ComponentModel.ITypeDescriptorContext, System.Windows.Forms.Design.IWindowsFormsEditorService
+        {
+            public string Shown;
+            public object Instance { get; set; }
+            public System.ComponentModel.PropertyDescriptor PropertyDescriptor { get; set; }
+            public System.ComponentModel.IContainer Container { get { return null; } }
+            public bool OnComponentChanging() { return true; }
+            public void OnComponentChanged() { }
+            public object GetService(System.Type type) { return type == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : null; }
+            public void DropDownControl(System.Windows.Forms.Control control) { Shown = control.Text; }
+            public void CloseDropDown() { }
+            public System.Windows.Forms.DialogResult ShowDialog(System.Windows.Forms.Form dialog) { return System.Windows.Forms.DialogResult.Cancel; }
+        }
+
         static System.Collections.Generic.List<string> Names(IEnumerable elements)
         {
             var res = new System.Collections.Generic.List<string>();
