@@ -44,6 +44,43 @@ namespace Tests.Vcl
             Assert.Equal(2, table.Rows.Count);
         }
 
+        private static DataTable People()
+        {
+            DataTable table = new DataTable("people");
+            table.Columns.Add("Id", typeof(int));
+            table.Columns.Add("Name", typeof(string));
+            table.Rows.Add(1, "Ann");
+            table.Rows.Add(2, "Bob");
+            table.Rows.Add(3, "Cy");
+            new DataSet().Tables.Add(table);
+            return table;
+        }
+
+        [Fact]
+        public void AdoNetConnectorFindFirstHonoursTheFilterWhenNotFiltered()
+        {
+            TADONETConnector ds = new TADONETConnector(null);
+            ds.DataTable = People();
+            ds.Filter = "Name = 'Cy'";
+            ds.Open();
+            Assert.Equal(3, ds.RecordCount);
+            Assert.True(ds.FindFirst());
+            Assert.Equal("Cy", ds.FieldByName("Name").AsString);
+        }
+
+        [Fact]
+        public void AdoNetConnectorKeepsADescendingSortAcrossReopen()
+        {
+            TADONETConnector ds = new TADONETConnector(null);
+            ds.DataTable = People();
+            ds.Open();
+            ds.Sort = "Name DESC";
+            Assert.Equal("Cy", ds.FieldByName("Name").AsString);
+            ds.Close();
+            ds.Open();
+            Assert.Equal("Cy", ds.FieldByName("Name").AsString);
+        }
+
         public class Person { public string Name { get; set; } public int Age { get; set; } }
 
         public class PersonList : BindingList<Person>, ITypedList
