@@ -81,6 +81,25 @@ namespace Tests.Vcl
             Assert.Equal("Cy", ds.FieldByName("Name").AsString);
         }
 
+        [Fact]
+        public void AdoNetConnectorBuildsItsTableFromPersistentFields()
+        {
+            TADONETConnector ds = new TADONETConnector(null);
+            TIntegerField id = new TIntegerField(null);
+            id.FieldName = "Id";
+            id.DataSet = ds;
+            TStringField name = new TStringField(null);
+            name.FieldName = "Name";
+            name.DataSet = ds;
+            ds.Open();
+            ds.Append();
+            id.AsInteger = 1;
+            name.AsString = "Ann";
+            ds.Post();
+            Assert.Equal(1, ds.DataTable.Rows.Count);
+            Assert.Equal("Ann", ds.DataTable.Rows[0]["Name"]);
+        }
+
         public class Person { public string Name { get; set; } public int Age { get; set; } }
 
         public class PersonList : BindingList<Person>, ITypedList
