@@ -126,6 +126,27 @@ namespace Tests.Vcl
             Assert.Equal("Cy", people[2].Name);
         }
 
+        public class Coded { public Elrevia.Delphi.AnsiString Code { get; set; } }
+
+        public class CodedList : BindingList<Coded>, ITypedList
+        {
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) { return TypeDescriptor.GetProperties(typeof(Coded)); }
+            public string GetListName(PropertyDescriptor[] listAccessors) { return "Coded"; }
+        }
+
+        [Fact]
+        public void ListConnectorStoresValuesAsThePropertyType()
+        {
+            CodedList codes = new CodedList { new Coded { Code = "A1" } };
+            TListConnector ds = new TListConnector(null);
+            ds.DataObject = codes;
+            ds.Open();
+            ds.Edit();
+            ds.FieldByName("Code").AsString = "B2";
+            ds.Post();
+            Assert.Equal("B2", codes[0].Code.ToString());
+        }
+
         [Fact]
         public void BcdArithmeticAndConversions()
         {
