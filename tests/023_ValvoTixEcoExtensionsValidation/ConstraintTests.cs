@@ -20,6 +20,13 @@ namespace Tests.Constrained
         [UmlElement] public int Age { get; set; }
     }
 
+    [UmlElement]
+    [UmlMetaAttribute("constraint", "Unfinished:")]
+    public class Draft
+    {
+        [UmlElement] public int Age { get; set; }
+    }
+
     [EcoSpace]
     [EcoSpacePackage(typeof(ConstrainedPackage))]
     public class ConstrainedSpace : DefaultEcoSpace
@@ -48,6 +55,21 @@ namespace Tests.Constrained
             Assert.Equal(new[] { "AgeNotNegative", "AgeBelow150" }, constraints.ConvertAll(c => c.Name).ToArray());
             Assert.False(constraints[0].IsValid);
             Assert.True(constraints[1].IsValid);
+        }
+
+        [Fact]
+        public void ARuleWithoutABodyIsYieldedWhenAHandlerListens()
+        {
+            ConstrainedSpace space = new ConstrainedSpace();
+            space.Active = true;
+            IClass draft = (IClass)space.TypeSystem.GetClassifierByName("Draft");
+            IObjectInstance sketch = ((IObjectFactoryService)space.GetEcoService(typeof(IObjectFactoryService))).CreateNewObject(draft);
+
+            ModeledConstraintProvider provider = new ModeledConstraintProvider();
+            provider.CreateConstraint += delegate(object sender, CreateConstraintArgs e) { };
+            List<IConstraint> constraints = new List<IConstraint>();
+            provider.GetConstraintsForObject(sketch, constraints);
+            Assert.Equal(new[] { "Unfinished" }, constraints.ConvertAll(c => c.Name).ToArray());
         }
     }
 }
