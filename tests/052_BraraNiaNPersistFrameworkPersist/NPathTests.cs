@@ -57,5 +57,43 @@ namespace Tests.NPersist
             Assert.Equal("Select [dbo].[Customers].[Id], [dbo].[Customers].[Name] From [dbo].[Customers] Where ([dbo].[Customers].[Name] = 'O''Brien') Order By [dbo].[Customers].[Name] Desc", sql);
             Assert.Throws<NPathException>(() => new NPathEngine().GetNPathSelectClause("Select Nope From Customer").ToSql(domain));
         }
+
+        [Fact]
+        public void AJoinWithoutAWhereClauseKeepsItsCondition()
+        {
+            IDomainMap domain = new DomainMap();
+            domain.Name = "Shop";
+            ISourceMap source = new SourceMap();
+            source.Name = "ShopSource";
+            source.SourceType = SourceTypeEnum.MSSqlServer;
+            source.Schema = "dbo";
+            source.DomainMap = domain;
+            domain.Source = source.Name;
+            ITableMap customers = new TableMap();
+            customers.Name = "Customers";
+            customers.SourceMap = source;
+            Column(customers, "Id", DbType.Int32, true);
+            Column(customers, "Name", DbType.String, false);
+            ITableMap invoices = new TableMap();
+            invoices.Name = "Invoices";
+            invoices.SourceMap = source;
+            Column(invoices, "Id", DbType.Int32, true);
+            Column(invoices, "CustomerId", DbType.Int32, false);
+            IClassMap customer = new ClassMap();
+            customer.Name = "Customer";
+            customer.Table = "Customers";
+            customer.DomainMap = domain;
+            Property(customer, "Id", "Id", "System.Int32").IsIdentity = true;
+            Property(customer, "Name", "Name", "System.String");
+            IClassMap invoice = new ClassMap();
+            invoice.Name = "Invoice";
+            invoice.Table = "Invoices";
+            invoice.DomainMap = domain;
+            Property(invoice, "Id", "Id", "System.Int32").IsIdentity = true;
+            Property(invoice, "Customer", "CustomerId", "Customer").ReferenceType = ReferenceTypeEnum.ManyToOne;
+
+            string sql = new NPathEngine().GetNPathSelectClause("Select * From Invoice Order By Customer.Name").ToSql(domain);
+            Assert.Equal("Select [dbo].[Invoices].[Id] From [dbo].[Invoices], [dbo].[Customers] Where ([dbo].[Invoices].[CustomerId] = [dbo].[Customers].[Id]) Order By [dbo].[Customers].[Name] Asc", sql);
+        }
     }
 }
