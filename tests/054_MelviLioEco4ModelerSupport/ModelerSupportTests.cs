@@ -42,5 +42,21 @@ namespace Tests.ModelerSupport
                 Assert.Equal(1, ocl.Evaluate("Person.allInstances->first.orders->size").AsObject);
             }
         }
+
+        [Fact]
+        public void ThePersistentFlagOfAnAttributeIsKept()
+        {
+            const string model = @"<ecoModel triggerMethod='' expectedReturnType='Integer'>
+  <classes>
+    <class name='Person'><attributes><attribute name='Name' type='String' persistent='true' /><attribute name='Nick' type='String' persistent='false' /></attributes></class>
+  </classes>
+</ecoModel>";
+            using (XmlToModelSpaceConverter converter = new XmlToModelSpaceConverter(model, null))
+            {
+                IStructuralFeatureCollection features = ((IClass)converter.TypeSystem.GetClassifierByName("Person")).AllStructuralFeatures;
+                Assert.True(features.GetItemByName("Name").Persistent);
+                Assert.False(features.GetItemByName("Nick").Persistent);
+            }
+        }
     }
 }
