@@ -196,4 +196,22 @@ namespace Tests.Eco
             }
         }
     }
+
+    /// <summary>The framework's SQL building, without a database.</summary>
+    public class SqlBuildingTests
+    {
+        [Fact]
+        public void SelectWithAnAliasThatCannotBeJoinedFailsInsteadOfHanging()
+        {
+            // Two tables of a mapping that share no key: Garage cannot be joined to Person.
+            TSelectQuery select = new TSelectQuery(new SqlDatabaseConfig());
+            global::Eco.Persistence.ORMapping.AliasDefinition person = new global::Eco.Persistence.ORMapping.AliasDefinition("Person", new global::Eco.Persistence.ORMapping.TableDefinition(null, "Person"));
+            person.IsMainAlias = true;
+            select.AddAlias(person);
+            select.AddAlias(new global::Eco.Persistence.ORMapping.AliasDefinition("Garage", new global::Eco.Persistence.ORMapping.TableDefinition(null, "Garage")));
+            System.Threading.Tasks.Task run = System.Threading.Tasks.Task.Run(() => select.GenerateSql(null, null, null, false, null, null));
+            Assert.True(System.Threading.Tasks.Task.WaitAny(new System.Threading.Tasks.Task[] { run }, 10000) == 0);
+            Assert.IsType<global::Eco.Exceptions.EcoException>(run.Exception.InnerException);
+        }
+    }
 }
