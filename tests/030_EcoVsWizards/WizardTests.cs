@@ -118,8 +118,8 @@ namespace Tests.VsWizards
 				Assert.Equal(new object[] { winForm.ProjectFile, dte.HostSolution.Projects[3].ProjectFile }, dte.HostSolution.Build.Startup);
 				Assert.Equal(VSLangProj.prjBuildAction.prjBuildActionNone, winForm.ItemProperties[Path.Combine(winForm.Folder, "ReadMe.html")]["BuildAction"]);
 
-				// Solution Explorer: every project's items were walked and selected.
-				Assert.Contains("EXPF_SelectItem App.Asp: Images/FirstDisabled.gif", dte.Shell.SolutionExplorerFrame.Window.Log);
+				// Solution Explorer: every project's items were walked and collapsed.
+				Assert.Contains("EXPF_CollapseFolder App.Asp: Images/FirstDisabled.gif", dte.Shell.SolutionExplorerFrame.Window.Log);
 			}
 		}
 
