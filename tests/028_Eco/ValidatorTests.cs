@@ -1,10 +1,13 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using Eco.Ide;
 using Eco.Ide.Bds;
 using Eco.ModelLayer;
 using Eco.ModelLayer.Design;
 using IdeHost;
+using Elrevia.Studio.ToolsAPI;
 using Tests.ModelService;
 using Xunit;
 
@@ -37,6 +40,39 @@ namespace Tests.EcoIde
 			validate.Click();
 
 			Assert.Contains(ModelLayerStringRes.sModelError + ": " + DesignStringRes.sDuplicateSymbolName("CorePackage", "Person"), ModelServiceSetup.EcoMessages());
+		}
+
+		[Fact]
+		public void APostCompileHandlerTakenOffTheIdeServiceHearsNoLaterCompile()
+		{
+			IdeHostSetup.Start();
+			IIdeService ideService = (IIdeService)EcoIdeIntegration.GetService(typeof(IIdeService));
+			HostProject project = new HostProject(Path.Combine(IdeHostSetup.Root, "Compiled.dpr"), null);
+			int compiles = 0;
+			PostCompileEventHandler handler = delegate { compiles++; };
+			ideService.PostCompile += handler;
+			project.BuildProject(OTACompileMode.cmOTAMake, true, false);
+			ideService.PostCompile -= handler;
+			project.BuildProject(OTACompileMode.cmOTAMake, true, false);
+
+			Assert.Equal(1, compiles);
+		}
+
+		[Fact]
+		public void AFileRenamedHandlerTakenOffTheProjectHearsNoLaterRename()
+		{
+			IdeHostSetup.Start();
+			HostProject project = new HostProject(Path.Combine(IdeHostSetup.Root, "Renamed.csproj"), null);
+			project.AddFile(Path.Combine(IdeHostSetup.Root, "First.cs"));
+			IIdeProject ideProject = new IdeProjectImpl(project);
+			List<string> renamed = new List<string>();
+			global::Eco.Ide.RenamedEventHandler handler = delegate(object sender, global::Eco.Ide.RenamedEventArgs args) { renamed.Add(Path.GetFileName(args.Name)); };
+			ideProject.FileRenamed += handler;
+			project.Rename(Path.Combine(IdeHostSetup.Root, "First.cs"), Path.Combine(IdeHostSetup.Root, "Second.cs"));
+			ideProject.FileRenamed -= handler;
+			project.Rename(Path.Combine(IdeHostSetup.Root, "Second.cs"), Path.Combine(IdeHostSetup.Root, "Third.cs"));
+
+			Assert.Equal(new[] { "Second.cs" }, renamed);
 		}
 	}
 }
