@@ -171,5 +171,51 @@ namespace Demo {
 			Assert.Equal("Ann", ((global::Eco.ObjectRepresentation.IObjectProvider)ann).AsIObject().Properties["Name"].AsObject);
 			Assert.Same(volvo, Assert.Single((IEnumerable)demo.GetType("Demo.Person").GetProperty("Cars").GetValue(ann)));
 		}
+
+		[Fact]
+		public void ASubclassReadsAndWritesItsInheritedMembersByIndex()
+		{
+			TypeDictionary dict = new TypeDictionary();
+			TypeDictionaryEntry text = new TypeDictionaryEntry("String", dict);
+			text.Type = typeof(string);
+			dict.AddType(text);
+			MemModel model = new MemModel();
+			model.dict = dict;
+			model.space = new EcoModelLayerSpace(dict, null);
+			model.space.Active = true;
+			EcoModelLayerSpace s = model.space;
+			Package pack = new Package(s);
+			pack.Name = "CorePackage";
+			Class person = new Class(s);
+			person.Name = "Person";
+			person.Package_ = pack;
+			Class employee = new Class(s);
+			employee.Name = "Employee";
+			employee.Package_ = pack;
+			employee.Superclass = person;
+			// user code on the attribute: its internal property is reached by index
+			global::Eco.ModelLayer.Attribute name = new global::Eco.ModelLayer.Attribute(s);
+			name.Name = "Name";
+			name.AttributeType = "String";
+			name.Owner = person;
+			name.HasUserCode = true;
+
+			new global::Eco.ModelLayer.Bds.CodeGenerator(model, TypeDictionary.CSharp).Generate(true, new object[] { pack }, new object[] { person, employee }, new object[0], new object[0], model.project, false);
+			string source = ((MemFile)Assert.Single(model.project.files)).content;
+			CompilerParameters options = new CompilerParameters(new string[] { "System.dll", typeof(global::Eco.Handles.DefaultEcoSpace).Assembly.Location, typeof(Elrevia.Delphi.TUnitNameAttribute).Assembly.Location });
+			options.GenerateInMemory = true;
+			CompilerResults built = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromSource(options, source, SpaceSource);
+			Assert.False(built.Errors.HasErrors);
+			System.Reflection.Assembly demo = built.CompiledAssembly;
+			global::Eco.Handles.DefaultEcoSpace space = (global::Eco.Handles.DefaultEcoSpace)Activator.CreateInstance(demo.GetType("Demo.DemoEcoSpace"));
+			space.Active = true;
+			Type employeeType = demo.GetType("Demo.Employee");
+			object bob = Activator.CreateInstance(employeeType, space);
+			int index = (int)demo.GetType("Demo.Person+Eco_LoopbackIndices").GetField("Name").GetValue(null);
+
+			employeeType.GetMethod("set_MemberByIndex").Invoke(bob, new object[] { index, "Bob" });
+			Assert.Equal("Bob", employeeType.GetProperty("Name").GetValue(bob));
+			Assert.Equal("Bob", employeeType.GetMethod("get_MemberByIndex").Invoke(bob, new object[] { index }));
+		}
 	}
 }
