@@ -173,6 +173,55 @@ namespace Demo {
 		}
 
 		[Fact]
+		public void UserCodeInAnAssociationEndsPropertySurvivesTheNextGeneration()
+		{
+			TypeDictionary dict = new TypeDictionary();
+			MemModel model = new MemModel();
+			model.dict = dict;
+			model.space = new EcoModelLayerSpace(dict, null);
+			model.space.Active = true;
+			EcoModelLayerSpace s = model.space;
+			Package pack = new Package(s);
+			pack.Name = "CorePackage";
+			Class person = new Class(s);
+			person.Name = "Person";
+			person.Package_ = pack;
+			Class car = new Class(s);
+			car.Name = "Car";
+			car.Package_ = pack;
+			Association owns = new Association(s);
+			owns.Package_ = pack;
+			AssociationEnd owner = new AssociationEnd(s);
+			owner.Name = "Owner";
+			owner.Association = owns;
+			owner.Participant = person;
+			owner.Multiplicity = "0..1";
+			owner.IsNavigable = true;
+			owner.HasUserCode = true;
+			AssociationEnd cars = new AssociationEnd(s);
+			cars.Name = "Cars";
+			cars.Association = owns;
+			cars.Participant = car;
+			cars.Multiplicity = "0..*";
+			cars.IsNavigable = true;
+			global::Eco.ModelLayer.Bds.CodeGenerator generator = new global::Eco.ModelLayer.Bds.CodeGenerator(model, TypeDictionary.CSharp);
+			generator.Generate(true, new object[] { pack }, new object[] { person, car }, new object[0], new object[] { owns }, model.project, false);
+			MemFile file = (MemFile)Assert.Single(model.project.files);
+			CodeMemberProperty ownerProperty = null;
+			foreach (CodeNamespace ns in file.unit.Namespaces)
+				foreach (CodeTypeDeclaration type in ns.Types)
+					foreach (CodeTypeMember member in type.Members)
+						if (type.Name == "Car" && member.Name == "Owner")
+							ownerProperty = (CodeMemberProperty)member;
+			ownerProperty.GetStatements.Insert(0, new CodeCommentStatement("the user's own line"));
+
+			// the model is unchanged, so the next generation keeps the property's body
+			generator.Generate(true, new object[] { pack }, new object[] { person, car }, new object[0], new object[] { owns }, model.project, false);
+			file.WriteCodeDom();
+			Assert.Contains("the user's own line", file.content);
+		}
+
+		[Fact]
 		public void ASubclassReadsAndWritesItsInheritedMembersByIndex()
 		{
 			TypeDictionary dict = new TypeDictionary();
