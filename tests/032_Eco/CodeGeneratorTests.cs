@@ -222,6 +222,47 @@ namespace Demo {
 		}
 
 		[Fact]
+		public void ADatabaseAssignedAttributeGetsNoSetterAndKeepsItsUserCode()
+		{
+			TypeDictionary dict = new TypeDictionary();
+			TypeDictionaryEntry number = new TypeDictionaryEntry("Integer", dict);
+			number.Type = typeof(int);
+			dict.AddType(number);
+			MemModel model = new MemModel();
+			model.dict = dict;
+			model.space = new EcoModelLayerSpace(dict, null);
+			model.space.Active = true;
+			EcoModelLayerSpace s = model.space;
+			Package pack = new Package(s);
+			pack.Name = "CorePackage";
+			Class invoice = new Class(s);
+			invoice.Name = "Invoice";
+			invoice.Package_ = pack;
+			global::Eco.ModelLayer.Attribute serial = new global::Eco.ModelLayer.Attribute(s);
+			serial.Name = "Serial";
+			serial.AttributeType = "Integer";
+			serial.Owner = invoice;
+			serial.HasUserCode = true;
+			serial.SetTaggedValue("Eco.SaveAction", "DbAssign");
+			global::Eco.ModelLayer.Bds.CodeGenerator generator = new global::Eco.ModelLayer.Bds.CodeGenerator(model, TypeDictionary.CSharp);
+			generator.Generate(true, new object[] { pack }, new object[] { invoice }, new object[0], new object[0], model.project, false);
+			MemFile file = (MemFile)Assert.Single(model.project.files);
+			CodeMemberProperty serialProperty = null;
+			foreach (CodeNamespace ns in file.unit.Namespaces)
+				foreach (CodeTypeDeclaration type in ns.Types)
+					foreach (CodeTypeMember member in type.Members)
+						if (type.Name == "Invoice" && member.Name == "Serial")
+							serialProperty = (CodeMemberProperty)member;
+			Assert.False(serialProperty.HasSet);
+			serialProperty.GetStatements.Insert(0, new CodeCommentStatement("the user's own line"));
+
+			// the model is unchanged, so the next generation keeps the property's body
+			generator.Generate(true, new object[] { pack }, new object[] { invoice }, new object[0], new object[0], model.project, false);
+			file.WriteCodeDom();
+			Assert.Contains("the user's own line", file.content);
+		}
+
+		[Fact]
 		public void ASubclassReadsAndWritesItsInheritedMembersByIndex()
 		{
 			TypeDictionary dict = new TypeDictionary();
