@@ -263,6 +263,51 @@ namespace Demo {
 		}
 
 		[Fact]
+		public void AMethodWhoseTypesChangedFromAListIsWrittenWithTheNewTypes()
+		{
+			TypeDictionary dict = new TypeDictionary();
+			TypeDictionaryEntry text = new TypeDictionaryEntry("String", dict);
+			text.Type = typeof(string);
+			dict.AddType(text);
+			MemModel model = new MemModel();
+			model.dict = dict;
+			model.space = new EcoModelLayerSpace(dict, null);
+			model.space.Active = true;
+			EcoModelLayerSpace s = model.space;
+			Package pack = new Package(s);
+			pack.Name = "CorePackage";
+			Class person = new Class(s);
+			person.Name = "Person";
+			person.Package_ = pack;
+			Method title = new Method(s);
+			title.Name = "Title";
+			title.Owner = person;
+			Parameter result = new Parameter(s);
+			result.SetParameterType("String");
+			title.ReturnParameter = result;
+			Parameter prefix = new Parameter(s);
+			prefix.Name = "prefix";
+			prefix.SetParameterType("String");
+			prefix.BehavioralFeature = title;
+			global::Eco.ModelLayer.Bds.CodeGenerator generator = new global::Eco.ModelLayer.Bds.CodeGenerator(model, TypeDictionary.CSharp);
+			generator.Generate(true, new object[] { pack }, new object[] { person }, new object[0], new object[0], model.project, false);
+			MemFile file = (MemFile)Assert.Single(model.project.files);
+			// the code as it stood while the method took and returned a list of persons
+			foreach (CodeNamespace ns in file.unit.Namespaces)
+				foreach (CodeTypeDeclaration type in ns.Types)
+					foreach (CodeTypeMember member in type.Members)
+						if (type.Name == "Person" && member.Name == "Title")
+						{
+							((CodeMemberMethod)member).ReturnType = new CodeTypeReference("IList", new CodeTypeReference("Person"));
+							((CodeMemberMethod)member).Parameters[0].Type = new CodeTypeReference("IList", new CodeTypeReference("Person"));
+						}
+
+			generator.Generate(true, new object[] { pack }, new object[] { person }, new object[0], new object[0], model.project, false);
+			file.WriteCodeDom();
+			Assert.Contains("public string Title(string prefix)", file.content);
+		}
+
+		[Fact]
 		public void ASubclassReadsAndWritesItsInheritedMembersByIndex()
 		{
 			TypeDictionary dict = new TypeDictionary();
