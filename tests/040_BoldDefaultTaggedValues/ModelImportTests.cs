@@ -141,6 +141,20 @@ namespace Tests.ModelImport
             Assert.False(method.IsOverride);
         }
 
+        [Fact]
+        public void UnBoldifyKeepsTheWholeBodyOfAConstraintThatHoldsAnEqualsSign()
+        {
+            EcoModelLayerSpace space = NewSpace();
+            Class person = new Class(space);
+            person.Name = "Person";
+            person.SetTaggedValue("Bold.Constraints", "Adult=age >= 18\r\nNamed=name <> ''");
+
+            new TUnBoldify().ProcessClass(person);
+
+            Assert.Equal(new[] { "Adult", "Named" }, person.Constraint.Select(c => c.Name).ToArray());
+            Assert.Equal(new[] { "age >= 18", "name <> ''" }, person.Constraint.Select(c => c.Body.Body).ToArray());
+        }
+
         private static RoseModel ShopModel(out RoseClass customer)
         {
             RoseModel model = new RoseModel();
