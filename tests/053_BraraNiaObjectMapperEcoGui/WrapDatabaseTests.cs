@@ -59,5 +59,71 @@ namespace Tests.NPersist
             Assert.False(mapping.HasErrors);
             Assert.Equal("Customer", ((SingleLinkDefinition)mapping.Classes["Order"].Features["Customer"]).OtherEnd.Name);
         }
+
+        /// <summary>A class Person (Id, Name) on table people and its subclass Customer (Email) on the same table.</summary>
+        private static IDomainMap InheritingDomain()
+        {
+            WizardSettings settings = new WizardSettings();
+            settings.Name = "Shop";
+            settings.ConnectionString = "";
+            settings.Database = "MySql";
+            settings.Provider = "Bdp";
+            IDomainMap domain = new DomainMap();
+            domain.Name = settings.Name;
+            SettingsService.ApplySettings(domain, settings);
+            TableMap people = new TableMap();
+            people.Name = "people";
+            people.SourceMap = domain.GetSourceMap();
+            Column(people, "id", DbType.Int32, true, null);
+            Column(people, "name", DbType.AnsiString, false, null);
+            Column(people, "email", DbType.AnsiString, false, null);
+            ClassMap person = new ClassMap();
+            person.Name = "Person";
+            person.Table = "people";
+            person.DomainMap = domain;
+            ClassMap customer = new ClassMap();
+            customer.Name = "Customer";
+            customer.InheritsClass = "Person";
+            customer.DomainMap = domain;
+            foreach (string[] p in new[] { new[] { "Person", "Id", "id", "System.Int32" }, new[] { "Person", "Name", "name", "System.String" }, new[] { "Customer", "Email", "email", "System.String" } })
+            {
+                PropertyMap property = new PropertyMap();
+                property.Name = p[1];
+                property.Column = p[2];
+                property.DataType = p[3];
+                property.IsIdentity = p[1] == "Id";
+                property.ClassMap = p[0] == "Person" ? person : customer;
+            }
+            return domain;
+        }
+
+        [Fact]
+        public void GeneratedCodeOfASubclassNumbersItsMembersAfterItsSuperclassesAndHandsThoseOn()
+        {
+            Hashtable taken = new Hashtable();
+            string code = new NPersistToEcoCodeCs().NPersistToEcoCode(InheritingDomain(), ref taken);
+
+            string customerCode = code.Substring(code.IndexOf("public class Customer : Person"));
+            Assert.Contains("CustomerFirstMember = (Person.PersonFirstMember + Person.PersonMemberCount);", customerCode);
+            Assert.Contains("return base.get_MemberByIndex(index);", customerCode);
+            Assert.Contains("base.set_MemberByIndex(index, value);", customerCode);
+            string personCode = code.Substring(0, code.IndexOf("public class Customer : Person"));
+            Assert.Contains("PersonFirstMember = 0;", personCode);
+            Assert.DoesNotContain("base.get_MemberByIndex", personCode);
+        }
+
+        [Fact]
+        public void GeneratedDelphiCodeOfASubclassNumbersItsMembersAfterItsSuperclassesAndHandsThoseOn()
+        {
+            Hashtable taken = new Hashtable();
+            string code = new NPersistToEcoCodeDelphi().NPersistToEcoCode(InheritingDomain(), ref taken);
+
+            Assert.Contains("const CustomerFirstMember = Person.PersonMemberCount;", code);
+            Assert.Contains("const PersonFirstMember = 0;", code);
+            string customerGet = code.Substring(code.IndexOf("function Customer.get_MemberByIndex"));
+            Assert.Contains("result := inherited get_MemberByIndex(index);", customerGet.Substring(0, customerGet.IndexOf("end;\r\n\r\n")));
+            string customerSet = code.Substring(code.IndexOf("procedure Customer.set_MemberByIndex"));
+            Assert.Contains("inherited set_MemberByIndex(index, value);", customerSet.Substring(0, customerSet.IndexOf("end;\r\n\r\n")));
+        }
     }
 }
