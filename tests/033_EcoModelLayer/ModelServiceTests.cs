@@ -477,6 +477,24 @@ namespace Tests.ModelService
 		}
 
 		[Fact]
+		public void ModelEditorOpenedTwiceLeavesNoEditorOpenAfterItsProjectCloses()
+		{
+			string dir;
+			HostProject project = ModelServiceSetup.OpenDemo(out dir);
+			ModelServiceSetup.ModelOf(project);
+
+			ModelServiceSetup.ClickEcoMenu("mnuModelEditor");
+			ModelEditorForm first = Application.OpenForms.OfType<ModelEditorForm>().Last();
+			ModelServiceSetup.ClickEcoMenu("mnuModelEditor");
+			ModelEditorForm second = Application.OpenForms.OfType<ModelEditorForm>().Last();
+			Assert.NotSame(first, second);
+
+			project.Close(true);
+			Assert.DoesNotContain(first, Application.OpenForms.OfType<ModelEditorForm>());
+			Assert.DoesNotContain(second, Application.OpenForms.OfType<ModelEditorForm>());
+		}
+
+		[Fact]
 		public void ModelEditorShowsTheClassesAssociationEndsAndASelectedAssociationWithTheClassesToChooseItsClassFrom()
 		{
 			string dir;
