@@ -155,6 +155,27 @@ namespace Tests.ModelImport
             Assert.Equal(new[] { "age >= 18", "name <> ''" }, person.Constraint.Select(c => c.Body.Body).ToArray());
         }
 
+        [Fact]
+        public void RoseImportOfASelectedProjectWithoutAModelOpensNothing()
+        {
+            string dir;
+            IdeHost.HostProject eco = Tests.ModelService.ModelServiceSetup.OpenDemo(out dir);
+            // As the loader registers the plug-in after its licence check.
+            if (IdeHost.Host.Window.MainMenu.Item("mnuRoseImport") == null)
+                RoseEcoSpaceDesignerPlugin.Units.RoseEcoSpaceDesignerPlugin.IDERegister();
+            string win32File = System.IO.Path.Combine(dir, "Win32.bdsproj");
+            System.IO.File.WriteAllText(win32File, "<Project Personality=\"Delphi.Personality\" />");
+            IdeHost.HostProject win32 = IdeHost.Host.OpenProject(win32File);
+            IdeHost.Host.Group.ActiveProject = eco;
+            IdeHost.Host.Window.ProjectManager.Select(win32);
+
+            Tests.ModelService.ModelServiceSetup.ClickEcoMenu("mnuRoseImport");
+
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is TRoseImportForm);
+            win32.Close(true);
+            eco.Close(true);
+        }
+
         private static RoseModel ShopModel(out RoseClass customer)
         {
             RoseModel model = new RoseModel();
