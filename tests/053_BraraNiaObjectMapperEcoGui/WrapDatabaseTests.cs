@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Data;
+using System.Linq;
 using BraraNia.NPersist.Framework;
 using BraraNia.NPersist.Framework.Mapping;
 using BraraNia.ObjectMapper.EcoGui;
@@ -58,6 +59,59 @@ namespace Tests.NPersist
             mapping.Validate(null, null);
             Assert.False(mapping.HasErrors);
             Assert.Equal("Customer", ((SingleLinkDefinition)mapping.Classes["Order"].Features["Customer"]).OtherEnd.Name);
+        }
+
+        /// <summary>A class Party with the key Id on table parties, whose type column kind is part of the primary key.</summary>
+        private static IDomainMap PartyDomain()
+        {
+            WizardSettings settings = new WizardSettings();
+            settings.Name = "Shop";
+            settings.ConnectionString = "";
+            settings.Database = "MySql";
+            settings.Provider = "Bdp";
+            IDomainMap domain = new DomainMap();
+            domain.Name = settings.Name;
+            SettingsService.ApplySettings(domain, settings);
+            TableMap parties = new TableMap();
+            parties.Name = "parties";
+            parties.SourceMap = domain.GetSourceMap();
+            Column(parties, "id", DbType.Int32, true, null);
+            Column(parties, "kind", DbType.AnsiString, true, null);
+            parties.GetColumnMap("kind").IsAutoIncrease = false;
+            ClassMap party = new ClassMap();
+            party.Name = "Party";
+            party.Table = "parties";
+            party.TypeColumn = "kind";
+            party.TypeValue = "P";
+            party.DomainMap = domain;
+            PropertyMap id = new PropertyMap();
+            id.Name = "Id";
+            id.Column = "id";
+            id.DataType = "Int32";
+            id.IsIdentity = true;
+            id.ClassMap = party;
+            return domain;
+        }
+
+        [Fact]
+        public void AKeyTypeColumnIsTypedFromItsOwnColumn()
+        {
+            Hashtable taken = new Hashtable();
+            EcoClass party = (EcoClass)new NPersistToEco().ConvertDomainModel(PartyDomain(), ref taken).EcoClasses[0];
+
+            Assert.Equal("Int32, String", ((EcoKey)party.EcoKeys[0]).Signature);
+        }
+
+        [Fact]
+        public void EveryAdditionalAliasOfAClassIsAdded()
+        {
+            IDomainMap domain = PartyDomain();
+            domain.GetClassMap("Party").SetMetaData("Eco.AdditionalAliases", "<Alias Name=\"Archive\" Table=\"old_parties\" /><Alias Name=\"Copy\" Table=\"party_copies\" />");
+            Hashtable taken = new Hashtable();
+            EcoClass party = (EcoClass)new NPersistToEco().ConvertDomainModel(domain, ref taken).EcoClasses[0];
+
+            Assert.Equal(new[] { "Party_1", "Archive", "Copy" }, party.EcoAliases.Cast<EcoAlias>().Select(a => a.Name).ToArray());
+            Assert.Equal("party_copies", ((EcoAlias)party.EcoAliases[2]).Table);
         }
 
         /// <summary>A class Person (Id, Name) on table people and its subclass Customer (Email) on the same table.</summary>
