@@ -155,14 +155,20 @@ namespace Tests.ModelImport
             Assert.Equal(new[] { "age >= 18", "name <> ''" }, person.Constraint.Select(c => c.Body.Body).ToArray());
         }
 
+        /// <summary>As the loader registers the plug-in after its licence check, into the ECO menu the open ECO project shows.</summary>
+        private static void RegisterRosePlugin()
+        {
+            Application.RaiseIdle(System.EventArgs.Empty);
+            if (IdeHost.Host.Window.MainMenu.Item("mnuRoseImport") == null)
+                RoseEcoSpaceDesignerPlugin.Units.RoseEcoSpaceDesignerPlugin.IDERegister();
+        }
+
         [Fact]
         public void RoseImportOfASelectedProjectWithoutAModelOpensNothing()
         {
             string dir;
             IdeHost.HostProject eco = Tests.ModelService.ModelServiceSetup.OpenDemo(out dir);
-            // As the loader registers the plug-in after its licence check.
-            if (IdeHost.Host.Window.MainMenu.Item("mnuRoseImport") == null)
-                RoseEcoSpaceDesignerPlugin.Units.RoseEcoSpaceDesignerPlugin.IDERegister();
+            RegisterRosePlugin();
             string win32File = System.IO.Path.Combine(dir, "Win32.bdsproj");
             System.IO.File.WriteAllText(win32File, "<Project Personality=\"Delphi.Personality\" />");
             IdeHost.HostProject win32 = IdeHost.Host.OpenProject(win32File);
@@ -174,6 +180,29 @@ namespace Tests.ModelImport
             Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is TRoseImportForm);
             win32.Close(true);
             eco.Close(true);
+        }
+
+        [Fact]
+        public void RoseImportKeepsAnUncheckedIncludeSubpackagesForTheNextImport()
+        {
+            string dir;
+            IdeHost.HostProject eco = Tests.ModelService.ModelServiceSetup.OpenDemo(out dir);
+            RegisterRosePlugin();
+            FieldInfo box = typeof(TRoseImportForm).GetField("cbIncludeSubPackages", BindingFlags.NonPublic | BindingFlags.Instance);
+            int listeners = Trace.Listeners.Count;
+
+            Tests.ModelService.ModelServiceSetup.ConfirmingDialogs<TRoseImportForm>(
+                () => Tests.ModelService.ModelServiceSetup.ClickEcoMenu("mnuRoseImport"),
+                form => ((CheckBox)box.GetValue(form)).Checked = false);
+            bool? checkedAgain = null;
+            Tests.ModelService.ModelServiceSetup.ConfirmingDialogs<TRoseImportForm>(
+                () => Tests.ModelService.ModelServiceSetup.ClickEcoMenu("mnuRoseImport"),
+                form => checkedAgain = ((CheckBox)box.GetValue(form)).Checked);
+
+            while (Trace.Listeners.Count > listeners)
+                Trace.Listeners.RemoveAt(listeners);
+            eco.Close(true);
+            Assert.False(checkedAgain.Value);
         }
 
         private static RoseModel ShopModel(out RoseClass customer)
