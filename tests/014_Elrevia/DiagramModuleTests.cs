@@ -132,6 +132,60 @@ namespace Tests.Together
             Assert.Equal(source.IndexOf(accessor), source.LastIndexOf(accessor));
         }
 
+        [Fact]
+        public void AnAttributeEditedWithAVisibilitySignKeepsItsNameAndDerivedMark()
+        {
+            Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));
+            Entity customer = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Entity attribute = Run("$diagram.class.tbx.create_attribute", new ActionContext(customer, null));
+            Reference shown = new Reference { Entity = attribute };
+
+            Elrevia.Together.EcoDiagram.Viewmap.AttributeTranslator.parseDisplayString("+count", shown, null);
+            Assert.Equal("count", Eco(attribute).Name);
+            Elrevia.Together.EcoDiagram.Viewmap.AttributeTranslator.parseDisplayString("/-total", shown, null);
+            Assert.Equal("total", Eco(attribute).Name);
+            Assert.Equal("/total", attribute.getPropertyValue("$name"));
+        }
+
+        [Fact]
+        public void AClassMadeOnAClassDiagramGoesIntoTheDiagramsPackage()
+        {
+            Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));
+            ReferenceCollection diagram = new ReferenceCollection { UniqueName = new UniqueNameDescriptor("Class Diagram", "Shop") };
+            diagram.setParent(package);
+
+            Entity customer = Elrevia.Together.OpenAPI3.Model.Utils.ModelActionHelper.Create(diagram, "EcoClass");
+            Assert.NotNull(customer);
+            Assert.Same(package, customer.getParent());
+            Assert.Same(Eco(package), ((EcoClass)Eco(customer)).Owner);
+        }
+
+        [Fact]
+        public void TheMultiLineEditorOpensOnABodyThatHasNoTextYet()
+        {
+            BodyDefinition body = new BodyDefinition { Body = null };
+            EditorSite site = new EditorSite { Instance = body, PropertyDescriptor = System.ComponentModel.TypeDescriptor.GetProperties(body)["Body"] };
+
+            object edited = new MultiLineEditor().EditValue(site, site, "draft");
+            Assert.Equal("draft", site.Shown);
+            Assert.Equal("draft", edited);
+        }
+
+        // The property grid around the editor: it hands over the instance and shows the drop-down.
+        class EditorSite : System.ComponentModel.ITypeDescriptorContext, System.Windows.Forms.Design.IWindowsFormsEditorService
+        {
+            public string Shown;
+            public object Instance { get; set; }
+            public System.ComponentModel.PropertyDescriptor PropertyDescriptor { get; set; }
+            public System.ComponentModel.IContainer Container { get { return null; } }
+            public bool OnComponentChanging() { return true; }
+            public void OnComponentChanged() { }
+            public object GetService(System.Type type) { return type == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : null; }
+            public void DropDownControl(System.Windows.Forms.Control control) { Shown = control.Text; }
+            public void CloseDropDown() { }
+            public System.Windows.Forms.DialogResult ShowDialog(System.Windows.Forms.Form dialog) { return System.Windows.Forms.DialogResult.Cancel; }
+        }
+
         static System.Collections.Generic.List<string> Names(IEnumerable elements)
         {
             var res = new System.Collections.Generic.List<string>();

@@ -44,6 +44,62 @@ namespace Tests.Vcl
             Assert.Equal(2, table.Rows.Count);
         }
 
+        private static DataTable People()
+        {
+            DataTable table = new DataTable("people");
+            table.Columns.Add("Id", typeof(int));
+            table.Columns.Add("Name", typeof(string));
+            table.Rows.Add(1, "Ann");
+            table.Rows.Add(2, "Bob");
+            table.Rows.Add(3, "Cy");
+            new DataSet().Tables.Add(table);
+            return table;
+        }
+
+        [Fact]
+        public void AdoNetConnectorFindFirstHonoursTheFilterWhenNotFiltered()
+        {
+            TADONETConnector ds = new TADONETConnector(null);
+            ds.DataTable = People();
+            ds.Filter = "Name = 'Cy'";
+            ds.Open();
+            Assert.Equal(3, ds.RecordCount);
+            Assert.True(ds.FindFirst());
+            Assert.Equal("Cy", ds.FieldByName("Name").AsString);
+        }
+
+        [Fact]
+        public void AdoNetConnectorKeepsADescendingSortAcrossReopen()
+        {
+            TADONETConnector ds = new TADONETConnector(null);
+            ds.DataTable = People();
+            ds.Open();
+            ds.Sort = "Name DESC";
+            Assert.Equal("Cy", ds.FieldByName("Name").AsString);
+            ds.Close();
+            ds.Open();
+            Assert.Equal("Cy", ds.FieldByName("Name").AsString);
+        }
+
+        [Fact]
+        public void AdoNetConnectorBuildsItsTableFromPersistentFields()
+        {
+            TADONETConnector ds = new TADONETConnector(null);
+            TIntegerField id = new TIntegerField(null);
+            id.FieldName = "Id";
+            id.DataSet = ds;
+            TStringField name = new TStringField(null);
+            name.FieldName = "Name";
+            name.DataSet = ds;
+            ds.Open();
+            ds.Append();
+            id.AsInteger = 1;
+            name.AsString = "Ann";
+            ds.Post();
+            Assert.Equal(1, ds.DataTable.Rows.Count);
+            Assert.Equal("Ann", ds.DataTable.Rows[0]["Name"]);
+        }
+
         public class Person { public string Name { get; set; } public int Age { get; set; } }
 
         public class PersonList : BindingList<Person>, ITypedList
@@ -68,6 +124,27 @@ namespace Tests.Vcl
             ds.Post();
             Assert.Equal(41, people[1].Age);
             Assert.Equal("Cy", people[2].Name);
+        }
+
+        public class Coded { public Elrevia.Delphi.AnsiString Code { get; set; } }
+
+        public class CodedList : BindingList<Coded>, ITypedList
+        {
+            public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors) { return TypeDescriptor.GetProperties(typeof(Coded)); }
+            public string GetListName(PropertyDescriptor[] listAccessors) { return "Coded"; }
+        }
+
+        [Fact]
+        public void ListConnectorStoresValuesAsThePropertyType()
+        {
+            CodedList codes = new CodedList { new Coded { Code = "A1" } };
+            TListConnector ds = new TListConnector(null);
+            ds.DataObject = codes;
+            ds.Open();
+            ds.Edit();
+            ds.FieldByName("Code").AsString = "B2";
+            ds.Post();
+            Assert.Equal("B2", codes[0].Code.ToString());
         }
 
         [Fact]
