@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using com.elrevia.starteam.gui.model;
@@ -19,9 +20,10 @@ namespace Tests.ElreviaStarTeamIDE
     /// Global.init(), the plug-in's UIUpdater in the host stand-in, a logged-on server of the
     /// client's server list, and 011's classes.
     /// </summary>
-    public class IdeJobTests : IClassFixture<VtsServerFixture>
+    public class IdeJobTests : IClassFixture<VtsServerFixture>, IDisposable
     {
         private static bool initialized;
+        private readonly List<VcsProject> projects = new List<VcsProject>();
         private readonly int port;
         private readonly string desc;
         private readonly Server admin;
@@ -85,7 +87,15 @@ namespace Tests.ElreviaStarTeamIDE
             StarTeamAssociation association = new StarTeamAssociation();
             association.Init(desc, folder.getView().getProject().getName(), folder.getView().getFullName(), folder.getFolderHierarchy(), dir, null);
             vcsProject.Association = association;
+            projects.Add(vcsProject);
             return vcsProject;
+        }
+
+        /// <summary>The test's projects close as the IDE closes them, so no later test finds them (and this server) among the open ones.</summary>
+        public void Dispose()
+        {
+            foreach (VcsProject vcsProject in projects)
+                vcsProject.Close(false);
         }
 
         [Fact]
