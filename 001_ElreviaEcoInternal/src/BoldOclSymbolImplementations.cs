@@ -43,7 +43,7 @@ namespace Eco.Internal {
 	/// <summary>
 	/// Query operation strToDateTime(text): parses a string into a DateTime.
 	/// </summary>
-	class OclIteratorSymbol2 : TBoldOclSymbol {
+	class StrToDateTimeSymbol : TBoldOclSymbol {
 		protected override void Init() {
 			this.InternalInit("strToDateTime", new TOclType[] { this.Help.StringType }, TBoldOclDeduceMethod.tbodNo, this.Help.DateTimeType, true, 124, false);
 		}
@@ -55,10 +55,10 @@ namespace Eco.Internal {
 			dateTime = Convert.ToDateTime(text);
 			this.Help.MakeNewDateTime(Params.Result, dateTime);
 		}
-		static OclIteratorSymbol2() {
+		static StrToDateTimeSymbol() {
 			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
-		public OclIteratorSymbol2(TBoldOclSymbolHelp Help) : 
+		public StrToDateTimeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
 		}
 	}
@@ -66,7 +66,7 @@ namespace Eco.Internal {
 	/// Query operation strToDate(text). Parsing is the same as strToDateTime, so any time part in
 	/// the text is kept, not cut off.
 	/// </summary>
-	class OclTypeSymbol : TBoldOclSymbol {
+	class StrToDateSymbol : TBoldOclSymbol {
 		protected override void Init() {
 			this.InternalInit("strToDate", new TOclType[] { this.Help.StringType }, TBoldOclDeduceMethod.tbodNo, this.Help.DateTimeType, true, 124, false);
 		}
@@ -77,17 +77,17 @@ namespace Eco.Internal {
 			dateTime = Convert.ToDateTime(text);
 			this.Help.MakeNewDateTime(Params.Result, dateTime);
 		}
-		static OclTypeSymbol() {
+		static StrToDateSymbol() {
 			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
-		public OclTypeSymbol(TBoldOclSymbolHelp Help) : 
+		public StrToDateSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
 		}
 	}
 	/// <summary>
 	/// Query operation strToTime(text): gives a TimeSpan, not a DateTime.
 	/// </summary>
-	class OclVariableSymbol : TBoldOclSymbol {
+	class StrToTimeSymbol : TBoldOclSymbol {
 		protected override void Init() {
 			this.InternalInit("strToTime", new TOclType[] { this.Help.StringType }, TBoldOclDeduceMethod.tbodNo, this.Help.TimeSpanType, true, 124, false);
 		}
@@ -101,10 +101,10 @@ namespace Eco.Internal {
 			timeSpan = TimeSpan.Parse(text);
 			this.Help.MakeNewTimeSpan(Params.Result, timeSpan);
 		}
-		static OclVariableSymbol() {
+		static StrToTimeSymbol() {
 			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
-		public OclVariableSymbol(TBoldOclSymbolHelp Help) : 
+		public StrToTimeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
 		}
 	}
@@ -244,7 +244,7 @@ namespace Eco.Internal {
 	/// <summary>
 	/// Query operation timeStampToTime(timestamp): the clock time recorded for a version.
 	/// </summary>
-	class OclEnumSymbol2 : TBoldOclSymbol {
+	class TimeStampToTimeSymbol : TBoldOclSymbol {
 		protected override void Init() {
 			this.InternalInit("timeStampToTime", new TOclType[] { this.Help.IntegerType }, TBoldOclDeduceMethod.tbodNo, this.Help.DateTimeType, true, 187, false);
 		}
@@ -255,10 +255,10 @@ namespace Eco.Internal {
 			dateTime = this.Help.VersionService.TimeForVersion(timeStamp);
 			this.Help.MakeNewDateTime(Params.Result, dateTime);
 		}
-		static OclEnumSymbol2() {
+		static TimeStampToTimeSymbol() {
 			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
-		public OclEnumSymbol2(TBoldOclSymbolHelp Help) : 
+		public TimeStampToTimeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
 		}
 	}
@@ -266,7 +266,7 @@ namespace Eco.Internal {
 	/// Query operation timeToTimeStamp(dateTime): the version that was current at a clock time. It
 	/// is the inverse of timeStampToTime.
 	/// </summary>
-	class OclStringSymbol : TBoldOclSymbol {
+	class TimeToTimeStampSymbol : TBoldOclSymbol {
 		protected override void Init() {
 			this.InternalInit("timeToTimeStamp", new TOclType[] { this.Help.DateTimeType }, TBoldOclDeduceMethod.tbodNo, this.Help.IntegerType, true, 188, false);
 		}
@@ -277,10 +277,10 @@ namespace Eco.Internal {
 			timeStamp = this.Help.VersionService.VersionAtTime(dateTime);
 			this.Help.MakeNewInteger(Params.Result, timeStamp);
 		}
-		static OclStringSymbol() {
+		static TimeToTimeStampSymbol() {
 			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
-		public OclStringSymbol(TBoldOclSymbolHelp Help) : 
+		public TimeToTimeStampSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
 		}
 	}
@@ -288,7 +288,7 @@ namespace Eco.Internal {
 	/// Query operation sqlLike(text, pattern). The SQL LIKE pattern is turned into a regex, and the
 	/// regex is built again on every evaluation.
 	/// </summary>
-	class OclNumberSymbol : TBoldOclSymbol {
+	class SqlLikeSymbol : TBoldOclSymbol {
 		protected override void Init() {
 			this.InternalInit("sqlLike", new TOclType[] { this.Help.StringType, this.Help.StringType }, TBoldOclDeduceMethod.tbodNo, this.Help.BooleanType, true, 175, false);
 		}
@@ -297,10 +297,10 @@ namespace Eco.Internal {
 			regex = new Regex(Eco.Internal.Units.BoldOclSymbolImplementations.ToLikeRegex(this.XString(Params.Nodes[1])));
 			this.Help.MakeNewBoolean(Params.Result, regex.IsMatch(this.XString(Params.Nodes[0])));
 		}
-		static OclNumberSymbol() {
+		static SqlLikeSymbol() {
 			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
-		public OclNumberSymbol(TBoldOclSymbolHelp Help) : 
+		public SqlLikeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
 		}
 	}
@@ -308,7 +308,7 @@ namespace Eco.Internal {
 	/// Query operation sqlLikeCaseInsensitive: the same as sqlLike, but with
 	/// RegexOptions.IgnoreCase.
 	/// </summary>
-	class OclDateSymbol : TBoldOclSymbol {
+	class SqlLikeCaseInsensitiveSymbol : TBoldOclSymbol {
 		protected override void Init() {
 			this.InternalInit("sqlLikeCaseInsensitive", new TOclType[] { this.Help.StringType, this.Help.StringType }, TBoldOclDeduceMethod.tbodNo, this.Help.BooleanType, true, 176, false);
 		}
@@ -317,10 +317,10 @@ namespace Eco.Internal {
 			regex = new Regex(Eco.Internal.Units.BoldOclSymbolImplementations.ToLikeRegex(this.XString(Params.Nodes[1])), RegexOptions.IgnoreCase);
 			this.Help.MakeNewBoolean(Params.Result, regex.IsMatch(this.XString(Params.Nodes[0])));
 		}
-		static OclDateSymbol() {
+		static SqlLikeCaseInsensitiveSymbol() {
 			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
-		public OclDateSymbol(TBoldOclSymbolHelp Help) : 
+		public SqlLikeCaseInsensitiveSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
 		}
 	}
@@ -329,7 +329,7 @@ namespace Eco.Internal {
 	/// if any substring matches, unless the pattern uses ^ and $. An invalid pattern throws
 	/// ArgumentException.
 	/// </summary>
-	class OclBagSymbol2 : TBoldOclSymbol {
+	class RegExpMatchSymbol : TBoldOclSymbol {
 		protected override void Init() {
 			this.InternalInit("regExpMatch", new TOclType[] { this.Help.StringType, this.Help.StringType }, TBoldOclDeduceMethod.tbodNo, this.Help.BooleanType, true, 177, false);
 		}
@@ -338,17 +338,17 @@ namespace Eco.Internal {
 			regex = new Regex(this.XString(Params.Nodes[1]));
 			this.Help.MakeNewBoolean(Params.Result, regex.IsMatch(this.XString(Params.Nodes[0])));
 		}
-		static OclBagSymbol2() {
+		static RegExpMatchSymbol() {
 			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
-		public OclBagSymbol2(TBoldOclSymbolHelp Help) : 
+		public RegExpMatchSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
 		}
 	}
 	/// <summary>
 	/// Query operation sumTime(list): adds up a list of TimeSpans.
 	/// </summary>
-	class OclSetSymbol2 : TBoldOclSymbol {
+	class SumTimeSymbol : TBoldOclSymbol {
 		protected override void Init() {
 			this.InternalInit("sumTime", new TOclType[] { this.Help.TimeSpanListType }, TBoldOclDeduceMethod.tbodNo, this.Help.TimeSpanType, true, 189, false);
 		}
@@ -375,10 +375,10 @@ namespace Eco.Internal {
 			}
 			this.Help.MakeNewTimeSpan(Params.Result, sum);
 		}
-		static OclSetSymbol2() {
+		static SumTimeSymbol() {
 			RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 		}
-		public OclSetSymbol2(TBoldOclSymbolHelp Help) : 
+		public SumTimeSymbol(TBoldOclSymbolHelp Help) : 
 			base(Help) {
 		}
 	}

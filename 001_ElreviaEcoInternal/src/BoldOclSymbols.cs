@@ -203,7 +203,7 @@ internal class EmptyListSymbol : TBoldOclSymbol {
     public EmptyListSymbol(TBoldOclSymbolHelp Help) : base(Help) { }
 }
 
-internal class OclPreconditionSymbol : TBoldOclSymbol {
+internal class OclTypeSymbol : TBoldOclSymbol {
     protected override void Init() {
         InternalInit(
             "oclType",
@@ -225,10 +225,10 @@ internal class OclPreconditionSymbol : TBoldOclSymbol {
             Params.Result.SetReferenceElement(null);
         }
     }
-    static OclPreconditionSymbol() {
+    static OclTypeSymbol() {
         RuntimeHelpers.RunClassConstructor(typeof(BoldOclSymbolImplementations).TypeHandle);
     }
-    public OclPreconditionSymbol(TBoldOclSymbolHelp Help) : base(Help) { }
+    public OclTypeSymbol(TBoldOclSymbolHelp Help) : base(Help) { }
 }
 
 internal class OclIsKindOfSymbol : TBoldOclSymbol {
@@ -268,7 +268,7 @@ internal class OclIsKindOfSymbol : TBoldOclSymbol {
     public OclIsKindOfSymbol(TBoldOclSymbolHelp Help) : base(Help) { }
 }
 
-internal class OclBodySymbol : TBoldOclSymbol {
+internal class OclIsTypeOfSymbol : TBoldOclSymbol {
     protected override void Init() {
         InternalInit(
             "oclIsTypeOf",
@@ -299,10 +299,10 @@ internal class OclBodySymbol : TBoldOclSymbol {
         }
         Help.MakeNewBoolean(Result, isType);
     }
-    static OclBodySymbol() {
+    static OclIsTypeOfSymbol() {
         RuntimeHelpers.RunClassConstructor(typeof(BoldOclSymbolImplementations).TypeHandle);
     }
-    public OclBodySymbol(TBoldOclSymbolHelp Help) : base(Help) { }
+    public OclIsTypeOfSymbol(TBoldOclSymbolHelp Help) : base(Help) { }
 }
 
 internal class OclAsTypeSymbol : TBoldOclSymbol {
@@ -338,7 +338,7 @@ internal class OclAsTypeSymbol : TBoldOclSymbol {
     public OclAsTypeSymbol(TBoldOclSymbolHelp Help) : base(Help) { }
 }
 
-internal class OclNavigationSymbol : TBoldOclSymbol {
+internal class SafeCastSymbol : TBoldOclSymbol {
     protected override void Init() {
         InternalInit(
             "safeCast",
@@ -365,10 +365,10 @@ internal class OclNavigationSymbol : TBoldOclSymbol {
             Params.Result.SetReferenceElement(null);
         }
     }
-    static OclNavigationSymbol() {
+    static SafeCastSymbol() {
         RuntimeHelpers.RunClassConstructor(typeof(BoldOclSymbolImplementations).TypeHandle);
     }
-    public OclNavigationSymbol(TBoldOclSymbolHelp Help) : base(Help) { }
+    public SafeCastSymbol(TBoldOclSymbolHelp Help) : base(Help) { }
 }
 
 internal class ConstraintsSymbol : TBoldOclSymbol {

@@ -89,7 +89,7 @@ public ExcludingSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclOperationSymbol : TBoldOclSymbol // symmetricDifference
+    internal class SymmetricDifferenceSymbol : TBoldOclSymbol // symmetricDifference
     {
         protected override void  Init()
 {
@@ -143,15 +143,15 @@ InternalInit("symmetricDifference", argTypes, TBoldOclDeduceMethod.tbodLCC, null
 	}
 }
 
-        static OclOperationSymbol()
+        static SymmetricDifferenceSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclOperationSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public SymmetricDifferenceSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclIteratorSymbol : TBoldOclSymbol // select
+    internal class SelectSymbol : TBoldOclSymbol // select
     {
         protected override void  Init()
 {
@@ -176,15 +176,15 @@ InternalInit("select", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, true, 
 	}
 }
 
-        static OclIteratorSymbol()
+        static SelectSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclIteratorSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public SelectSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclLetSymbol : TBoldOclSymbol // reject
+    internal class RejectSymbol : TBoldOclSymbol // reject
     {
         protected override void  Init()
 {
@@ -209,11 +209,11 @@ InternalInit("reject", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, true, 
 	}
 }
 
-        static OclLetSymbol()
+        static RejectSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclLetSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public RejectSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
@@ -367,7 +367,7 @@ public AppendSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclIterateSymbol : TBoldOclSymbol // prepend
+    internal class PrependSymbol : TBoldOclSymbol // prepend
     {
         protected override void  Init()
 {
@@ -388,15 +388,15 @@ InternalInit("prepend", argTypes, TBoldOclDeduceMethod.tbodLCC, null, true, 156,
 	}
 }
 
-        static OclIterateSymbol()
+        static PrependSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclIterateSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public PrependSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclSelectSymbol : TBoldOclSymbol // subSequence
+    internal class SubSequenceSymbol : TBoldOclSymbol // subSequence
     {
         protected override void  Init()
 {
@@ -446,11 +446,11 @@ InternalInit("subSequence", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, t
 	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(result));
 }
 
-        static OclSelectSymbol()
+        static SubSequenceSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclSelectSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public SubSequenceSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
@@ -586,7 +586,7 @@ public LastSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclForAllSymbol : OclSumSymbol // orderby
+    internal class OrderBySymbol : OrderingSymbol // orderby
     {
         protected override void  Init()
 {
@@ -598,15 +598,15 @@ InternalInit("orderby", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, true,
 }
 }
 
-        static OclForAllSymbol()
+        static OrderBySymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclForAllSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public OrderBySymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal abstract class OclSumSymbol : TBoldOclSymbol
+    internal abstract class OrderingSymbol : TBoldOclSymbol
     {
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
@@ -631,15 +631,15 @@ public OclForAllSymbol(TBoldOclSymbolHelp Help) : base(Help)
 	}
 }
 
-        static OclSumSymbol()
+        static OrderingSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclSumSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public OrderingSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclSizeSymbol : OclSumSymbol // orderdescending
+    internal class OrderDescendingSymbol : OrderingSymbol // orderdescending
     {
         protected override void  Init()
 {
@@ -651,11 +651,11 @@ InternalInit("orderdescending", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, nul
 }
 }
 
-        static OclSizeSymbol()
+        static OrderDescendingSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclSizeSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public OrderDescendingSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
@@ -757,7 +757,7 @@ public AsStringSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclLastSymbol : TBoldOclSymbol // taggedValue
+    internal class TaggedValueSymbol : TBoldOclSymbol // taggedValue
     {
         protected override void  Init()
 {
@@ -790,15 +790,15 @@ InternalInit("taggedValue", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringTy
 	  result);
 }
 
-        static OclLastSymbol()
+        static TaggedValueSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclLastSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public TaggedValueSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclUnionSymbol : TBoldOclSymbol // typename
+    internal class TypeNameSymbol : TBoldOclSymbol // typename
     {
         protected override void  Init()
 {
@@ -823,11 +823,11 @@ InternalInit("typename", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 	}
 }
 
-        static OclUnionSymbol()
+        static TypeNameSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclUnionSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public TypeNameSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
@@ -924,7 +924,7 @@ public AssociationEndsSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclIncludingSymbol : TBoldOclSymbol // superTypes
+    internal class SuperTypesSymbol : TBoldOclSymbol // superTypes
     {
         protected override void  Init()
 {
@@ -952,11 +952,11 @@ InternalInit("superTypes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	}
 }
 
-        static OclIncludingSymbol()
+        static SuperTypesSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclIncludingSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public SuperTypesSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }

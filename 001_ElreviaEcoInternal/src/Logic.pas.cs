@@ -150,7 +150,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclSymbolThirtieth : TBoldOclSymbol {
+    internal class OclXor : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.BooleanType, Help.BooleanType };
@@ -163,7 +163,7 @@ namespace Eco.Internal {
             Help.MakeNewBoolean(Params.Result, XBoolean(Params.Nodes[0]) != XBoolean(Params.Nodes[1]));
         }
 
-        public OclSymbolThirtieth(TBoldOclSymbolHelp Help) : base(Help)
+        public OclXor(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -190,7 +190,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclCollectionSymbol : TBoldOclSymbol {
+    internal class OclIf : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.BooleanType, null, null };
@@ -218,14 +218,14 @@ namespace Eco.Internal {
             }
         }
 
-        public OclCollectionSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclIf(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
 }
 
 namespace Eco.Internal {
-    internal class OclSetSymbol : TBoldOclSymbol {
+    internal class OclSize : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType };
@@ -246,14 +246,14 @@ namespace Eco.Internal {
             }
         }
 
-        public OclSetSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclSize(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
 }
 
 namespace Eco.Internal {
-    internal class OclBagSymbol : TBoldOclSymbol {
+    internal class OclIncludes : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType, null };
@@ -279,7 +279,7 @@ namespace Eco.Internal {
             Help.MakeNewBoolean(Params.Result, Result);
         }
 
-        public OclBagSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclIncludes(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -368,7 +368,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclIntegerSymbol : TBoldOclSymbol {
+    internal class OclIsEmpty : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType };
@@ -389,7 +389,7 @@ namespace Eco.Internal {
             }
         }
 
-        public OclIntegerSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclIsEmpty(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -445,7 +445,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclBooleanSymbol : TBoldOclSymbol {
+    internal class OclSum : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.NumericListType };
@@ -490,14 +490,14 @@ namespace Eco.Internal {
             Help.MakeNewNumeric(Params.Result, Result);
         }
 
-        public OclBooleanSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclSum(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
 }
 
 namespace Eco.Internal {
-    internal class OclEnumSymbol : TBoldOclSymbol {
+    internal class OclMaxValue : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.NumericListType };
@@ -538,7 +538,7 @@ namespace Eco.Internal {
             Help.MakeNewNumeric(Params.Result, Result);
         }
 
-        public OclEnumSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclMaxValue(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -634,7 +634,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclAnySymbol : TBoldOclSymbol {
+    internal class OclExists : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType, Help.BooleanType };
@@ -648,7 +648,7 @@ namespace Eco.Internal {
             Params.Result.Element.AsObject = TBoxedBoolean.Box(XBoolean(Params.Result) || XBoolean(Params.Nodes[0]));
         }
 
-        public OclAnySymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclExists(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -676,7 +676,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclUndefinedSymbol : TBoldOclSymbol {
+    internal class OclUnion : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType, Help.ListType };
@@ -722,7 +722,7 @@ namespace Eco.Internal {
             }
         }
 
-        public OclUndefinedSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclUnion(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
 

@@ -23,26 +23,26 @@ namespace Eco.Internal {
         new OclToUpperSymbol(h), new OclToLowerSymbol(h), new OclTrimSymbol(h), new OclSubstringSymbol(h), new OclStrToIntSymbol(h),
         new OclPadLeft(h), new OclPadRight(h),
         // Logic
-        new OclOr(h), new OclAnd(h), new OclNot(h), new OclSymbolThirtieth(h), new OclImplies(h), new OclCollectionSymbol(h),
+        new OclOr(h), new OclAnd(h), new OclNot(h), new OclXor(h), new OclImplies(h), new OclIf(h),
         // Collections
-        new OclSetSymbol(h), new OclBagSymbol(h), new OclCount(h), new OclIncludesAll(h), new OclIntegerSymbol(h),
-        new OclIsNull(h), new OclNotEmpty(h), new OclBooleanSymbol(h), new OclEnumSymbol(h), new OclMinValue(h),
-        new OclAverage(h), new OclAnySymbol(h), new OclForAll(h), new OclUndefinedSymbol(h), new OclIntersection(h),
-        new OclDifference(h), new IncludingSymbol(h), new ExcludingSymbol(h), new OclOperationSymbol(h),
-        new OclIteratorSymbol(h), new OclLetSymbol(h), new CollectSymbol(h), new AsSequenceSymbol(h), new AsBagSymbol(h),
-        new AsSetSymbol(h), new AppendSymbol(h), new OclIterateSymbol(h), new OclSelectSymbol(h), new AtIndexSymbol(h),
-        new FirstSymbol(h), new LastSymbol(h), new OclForAllSymbol(h), new OclSizeSymbol(h),
+        new OclSize(h), new OclIncludes(h), new OclCount(h), new OclIncludesAll(h), new OclIsEmpty(h),
+        new OclIsNull(h), new OclNotEmpty(h), new OclSum(h), new OclMaxValue(h), new OclMinValue(h),
+        new OclAverage(h), new OclExists(h), new OclForAll(h), new OclUnion(h), new OclIntersection(h),
+        new OclDifference(h), new IncludingSymbol(h), new ExcludingSymbol(h), new SymmetricDifferenceSymbol(h),
+        new SelectSymbol(h), new RejectSymbol(h), new CollectSymbol(h), new AsSequenceSymbol(h), new AsBagSymbol(h),
+        new AsSetSymbol(h), new AppendSymbol(h), new PrependSymbol(h), new SubSequenceSymbol(h), new AtIndexSymbol(h),
+        new FirstSymbol(h), new LastSymbol(h), new OrderBySymbol(h), new OrderDescendingSymbol(h),
         // Values, types and the model
-        new AsStringSymbol(h), new OclLastSymbol(h), new OclUnionSymbol(h), new AttributesSymbol(h),
-        new AssociationEndsSymbol(h), new OclIncludingSymbol(h), new AllSuperTypesSymbol(h), new AllSubClassesSymbol(h),
-        new AllInstancesSymbol(h), new AllLoadedObjectsSymbol(h), new EmptyListSymbol(h), new OclPreconditionSymbol(h),
-        new OclIsKindOfSymbol(h), new OclBodySymbol(h), new OclAsTypeSymbol(h), new OclNavigationSymbol(h),
+        new AsStringSymbol(h), new TaggedValueSymbol(h), new TypeNameSymbol(h), new AttributesSymbol(h),
+        new AssociationEndsSymbol(h), new SuperTypesSymbol(h), new AllSuperTypesSymbol(h), new AllSubClassesSymbol(h),
+        new AllInstancesSymbol(h), new AllLoadedObjectsSymbol(h), new EmptyListSymbol(h), new OclTypeSymbol(h),
+        new OclIsKindOfSymbol(h), new OclIsTypeOfSymbol(h), new OclAsTypeSymbol(h), new SafeCastSymbol(h),
         new ConstraintsSymbol(h), new FormatNumericSymbol(h),
         // Dates, times, versions, patterns
-        new DateTimeFormatSymbol(h), new OclIteratorSymbol2(h), new OclTypeSymbol(h), new OclVariableSymbol(h),
+        new DateTimeFormatSymbol(h), new StrToDateTimeSymbol(h), new StrToDateSymbol(h), new StrToTimeSymbol(h),
         new ObjectAtTimeSymbol(h), new ObjectTimeStampSymbol(h), new AllInstancesAtTimeSymbol(h), new ExistingObjectSymbol(h),
-        new FilterOnTypeSymbol(h), new OclEnumSymbol2(h), new OclStringSymbol(h), new OclNumberSymbol(h), new OclDateSymbol(h),
-        new OclBagSymbol2(h), new OclSetSymbol2(h), new InDateRangeSymbol(h), new InTimeRangeSymbol(h), new ExternalIdSymbol(h)
+        new FilterOnTypeSymbol(h), new TimeStampToTimeSymbol(h), new TimeToTimeStampSymbol(h), new SqlLikeSymbol(h), new SqlLikeCaseInsensitiveSymbol(h),
+        new RegExpMatchSymbol(h), new SumTimeSymbol(h), new InDateRangeSymbol(h), new InTimeRangeSymbol(h), new ExternalIdSymbol(h)
       };
       foreach (TBoldOclSymbol symbol in all)
         Symbols.Add(symbol);
