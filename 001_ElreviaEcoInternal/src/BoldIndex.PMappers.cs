@@ -18,16 +18,16 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class DbStructureValidatorFactory : TBoldDbValidator.DbValidatorFactory {
-			internal static DbStructureValidatorFactory bgc;
+			internal static DbStructureValidatorFactory Instance;
 			
 			public DbStructureValidatorFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldDbStructureValidator).TypeHandle;
 				// This links to the abstract validator's factory, so class checks follow the .NET
 				// inheritance.
-				this.FClassParent = DbValidatorFactory.bgd;
+				this.FClassParent = DbValidatorFactory.Instance;
 			}
 			static DbStructureValidatorFactory() {
-				DbStructureValidatorFactory.bgc = new TBoldDbStructureValidator.DbStructureValidatorFactory();
+				DbStructureValidatorFactory.Instance = new TBoldDbStructureValidator.DbStructureValidatorFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldDbStructureValidator).TypeHandle);
 			}
 			/// <summary>
@@ -48,13 +48,13 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class DbValidatorFactory : DelphiClassRef {
-			internal static DbValidatorFactory bgd;
+			internal static DbValidatorFactory Instance;
 			
 			public DbValidatorFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldDbValidator).TypeHandle;
 			}
 			static DbValidatorFactory() {
-				DbValidatorFactory.bgd = new TBoldDbValidator.DbValidatorFactory();
+				DbValidatorFactory.Instance = new TBoldDbValidator.DbValidatorFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldDbValidator).TypeHandle);
 			}
 			public virtual System.Object CreateInstance(Eco.Persistence.Connection.IDatabase Database, TBoldSystemPersistenceMapper Mapper) {
@@ -75,13 +75,13 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class ClassReference : DelphiClassRef {
-			internal static ClassReference bge;
+			internal static ClassReference Instance;
 			
 			public ClassReference() {
 				this.FInstanceTypeHandle = typeof(TBoldSystemPersistenceMapper).TypeHandle;
 			}
 			static ClassReference() {
-				ClassReference.bge = new TBoldSystemPersistenceMapper.ClassReference();
+				ClassReference.Instance = new TBoldSystemPersistenceMapper.ClassReference();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldSystemPersistenceMapper).TypeHandle);
 			}
 			/// <summary>

@@ -16,7 +16,7 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class HashIndexItemEntryFactory : DelphiClassRef {
-			internal static HashIndexItemEntryFactory bfq;
+			internal static HashIndexItemEntryFactory Instance;
 			
 			/// <summary>
 			/// The factory records which type it creates, so the class helpers can resolve names
@@ -30,7 +30,7 @@ namespace Eco.Internal {
 			/// Code started from that constructor can therefore already see the factory.
 			/// </summary>
 			static HashIndexItemEntryFactory() {
-				HashIndexItemEntryFactory.bfq = new TBoldHashIndexItemEntry.HashIndexItemEntryFactory();
+				HashIndexItemEntryFactory.Instance = new TBoldHashIndexItemEntry.HashIndexItemEntryFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldHashIndexItemEntry).TypeHandle);
 			}
 			public virtual System.Object CreateInstance(System.Object Item) {
@@ -48,13 +48,13 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class IndexTraverserFactory : DelphiClassRef {
-			internal static IndexTraverserFactory bfr;
+			internal static IndexTraverserFactory Instance;
 			
 			public IndexTraverserFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldIndexTraverser).TypeHandle;
 			}
 			static IndexTraverserFactory() {
-				IndexTraverserFactory.bfr = new TBoldIndexTraverser.IndexTraverserFactory();
+				IndexTraverserFactory.Instance = new TBoldIndexTraverser.IndexTraverserFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldIndexTraverser).TypeHandle);
 			}
 			/// <summary>
@@ -75,13 +75,13 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class IndexFactory : DelphiClassRef {
-			internal static IndexFactory bfs;
+			internal static IndexFactory Instance;
 			
 			public IndexFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldIndex).TypeHandle;
 			}
 			static IndexFactory() {
-				IndexFactory.bfs = new TBoldIndex.IndexFactory();
+				IndexFactory.Instance = new TBoldIndex.IndexFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldIndex).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
@@ -99,7 +99,7 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class IntegerIndexFactory : TBoldIndex.IndexFactory {
-			internal static IntegerIndexFactory bft;
+			internal static IntegerIndexFactory Instance;
 			
 			/// <summary>
 			/// Setting FClassParent to the base factory links the class-reference chain, so checks
@@ -109,10 +109,10 @@ namespace Eco.Internal {
 				this.FInstanceTypeHandle = typeof(TBoldIntegerIndex).TypeHandle;
 				// This depends on the base factory's static field, which the runtime fills in by
 				// running the base static constructor before this value is read.
-				this.FClassParent = IndexFactory.bfs;
+				this.FClassParent = IndexFactory.Instance;
 			}
 			static IntegerIndexFactory() {
-				IntegerIndexFactory.bft = new TBoldIntegerIndex.IntegerIndexFactory();
+				IntegerIndexFactory.Instance = new TBoldIntegerIndex.IntegerIndexFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldIntegerIndex).TypeHandle);
 			}
 			public override System.Object CreateInstance() {
@@ -131,7 +131,7 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class BoxedCardinalFactory : TBoxed.BoxedFactory {
-			internal static BoxedCardinalFactory bfu;
+			internal static BoxedCardinalFactory Instance;
 			
 			/// <summary>
 			/// Links this reference to the base boxed factory, so it counts as a descendant for
@@ -139,10 +139,10 @@ namespace Eco.Internal {
 			/// </summary>
 			public BoxedCardinalFactory() {
 				this.FInstanceTypeHandle = typeof(TBoxedCardinal).TypeHandle;
-				this.FClassParent = BoxedFactory.bfv;
+				this.FClassParent = BoxedFactory.Instance;
 			}
 			static BoxedCardinalFactory() {
-				BoxedCardinalFactory.bfu = new TBoxedCardinal.BoxedCardinalFactory();
+				BoxedCardinalFactory.Instance = new TBoxedCardinal.BoxedCardinalFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoxedCardinal).TypeHandle);
 			}
 			public override System.Object CreateInstance() {
@@ -160,7 +160,7 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class BoxedFactory : DelphiClassRef {
-			internal static BoxedFactory bfv;
+			internal static BoxedFactory Instance;
 			
 			/// <summary>
 			/// The base boxed factory has no parent set, so the chain of boxed types ends here.
@@ -169,7 +169,7 @@ namespace Eco.Internal {
 				this.FInstanceTypeHandle = typeof(TBoxed).TypeHandle;
 			}
 			static BoxedFactory() {
-				BoxedFactory.bfv = new TBoxed.BoxedFactory();
+				BoxedFactory.Instance = new TBoxed.BoxedFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoxed).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
@@ -186,13 +186,13 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class EcoExceptionFactory : DelphiClassRef {
-			internal static EcoExceptionFactory bfw;
+			internal static EcoExceptionFactory Instance;
 			
 			public EcoExceptionFactory() {
 				this.FInstanceTypeHandle = typeof(EcoException).TypeHandle;
 			}
 			static EcoExceptionFactory() {
-				EcoExceptionFactory.bfw = new EcoException.EcoExceptionFactory();
+				EcoExceptionFactory.Instance = new EcoException.EcoExceptionFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(EcoException).TypeHandle);
 			}
 			/// <summary>
@@ -238,14 +238,14 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class BoxedStringFactory : TBoxed.BoxedFactory {
-			internal static BoxedStringFactory bfx;
+			internal static BoxedStringFactory Instance;
 			
 			public BoxedStringFactory() {
 				this.FInstanceTypeHandle = typeof(TBoxedString).TypeHandle;
-				this.FClassParent = BoxedFactory.bfv;
+				this.FClassParent = BoxedFactory.Instance;
 			}
 			static BoxedStringFactory() {
-				BoxedStringFactory.bfx = new TBoxedString.BoxedStringFactory();
+				BoxedStringFactory.Instance = new TBoxedString.BoxedStringFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoxedString).TypeHandle);
 			}
 			public override System.Object CreateInstance() {
@@ -263,14 +263,14 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class HashIndexTraverserFactory : TBoldIndexTraverser.IndexTraverserFactory {
-			internal static HashIndexTraverserFactory bfy;
+			internal static HashIndexTraverserFactory Instance;
 			
 			public HashIndexTraverserFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldHashIndexTraverser).TypeHandle;
-				this.FClassParent = IndexTraverserFactory.bfr;
+				this.FClassParent = IndexTraverserFactory.Instance;
 			}
 			static HashIndexTraverserFactory() {
-				HashIndexTraverserFactory.bfy = new TBoldHashIndexTraverser.HashIndexTraverserFactory();
+				HashIndexTraverserFactory.Instance = new TBoldHashIndexTraverser.HashIndexTraverserFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldHashIndexTraverser).TypeHandle);
 			}
 			/// <summary>
@@ -291,14 +291,14 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class HashIndexFactory : TBoldIndex.IndexFactory {
-			internal static HashIndexFactory bfz;
+			internal static HashIndexFactory Instance;
 			
 			public HashIndexFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldHashIndex).TypeHandle;
-				this.FClassParent = IndexFactory.bfs;
+				this.FClassParent = IndexFactory.Instance;
 			}
 			static HashIndexFactory() {
-				HashIndexFactory.bfz = new TBoldHashIndex.HashIndexFactory();
+				HashIndexFactory.Instance = new TBoldHashIndex.HashIndexFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldHashIndex).TypeHandle);
 			}
 			/// <summary>
@@ -320,13 +320,13 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class CompilerSettingsFactory : DelphiClassRef {
-			internal static CompilerSettingsFactory bga;
+			internal static CompilerSettingsFactory Instance;
 			
 			public CompilerSettingsFactory() {
 				this.FInstanceTypeHandle = typeof(CompilerSettings).TypeHandle;
 			}
 			static CompilerSettingsFactory() {
-				CompilerSettingsFactory.bga = new CompilerSettings.CompilerSettingsFactory();
+				CompilerSettingsFactory.Instance = new CompilerSettings.CompilerSettingsFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(CompilerSettings).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
@@ -348,7 +348,7 @@ namespace Eco.Internal {
 				this.FInstanceTypeHandle = typeof(TBoldLogHandler).TypeHandle;
 			}
 			static LogHandlerFactory() {
-				LogHandlerFactory.bgb = new TBoldLogHandler.LogHandlerFactory();
+				LogHandlerFactory.Instance = new TBoldLogHandler.LogHandlerFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldLogHandler).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
@@ -366,16 +366,16 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class SQLColumnDescriptionFactory : TBoldSQLDescriptionElement.SQLDescriptionElementFactory {
-			internal static SQLColumnDescriptionFactory bgf;
+			internal static SQLColumnDescriptionFactory Instance;
 			
 			public SQLColumnDescriptionFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldSQLColumnDescription).TypeHandle;
 				// Column and table descriptions share the description-element factory as their
 				// parent, so both pass InheritsFrom checks against it.
-				this.FClassParent = SQLDescriptionElementFactory.bgg;
+				this.FClassParent = SQLDescriptionElementFactory.Instance;
 			}
 			static SQLColumnDescriptionFactory() {
-				SQLColumnDescriptionFactory.bgf = new TBoldSQLColumnDescription.SQLColumnDescriptionFactory();
+				SQLColumnDescriptionFactory.Instance = new TBoldSQLColumnDescription.SQLColumnDescriptionFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLColumnDescription).TypeHandle);
 			}
 			public virtual System.Object CreateInstance(TBoldSQLTableDescription aOwner, System.String ColumnName) {
@@ -392,13 +392,13 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class SQLDescriptionElementFactory : DelphiClassRef {
-			internal static SQLDescriptionElementFactory bgg;
+			internal static SQLDescriptionElementFactory Instance;
 			
 			public SQLDescriptionElementFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldSQLDescriptionElement).TypeHandle;
 			}
 			static SQLDescriptionElementFactory() {
-				SQLDescriptionElementFactory.bgg = new TBoldSQLDescriptionElement.SQLDescriptionElementFactory();
+				SQLDescriptionElementFactory.Instance = new TBoldSQLDescriptionElement.SQLDescriptionElementFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLDescriptionElement).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
@@ -417,13 +417,13 @@ namespace Eco.Internal {
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
 		public partial class SQLSystemDescriptionFactory : DelphiClassRef {
-			internal static SQLSystemDescriptionFactory bgh;
+			internal static SQLSystemDescriptionFactory Instance;
 			
 			public SQLSystemDescriptionFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldSQLSystemDescription).TypeHandle;
 			}
 			static SQLSystemDescriptionFactory() {
-				SQLSystemDescriptionFactory.bgh = new TBoldSQLSystemDescription.SQLSystemDescriptionFactory();
+				SQLSystemDescriptionFactory.Instance = new TBoldSQLSystemDescription.SQLSystemDescriptionFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLSystemDescription).TypeHandle);
 			}
 			public virtual System.Object CreateInstance(Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig) {
@@ -441,14 +441,14 @@ namespace Eco.Internal {
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class SQLTableDescriptionFactory : TBoldSQLDescriptionElement.SQLDescriptionElementFactory {
-			internal static SQLTableDescriptionFactory bgi;
+			internal static SQLTableDescriptionFactory Instance;
 			
 			public SQLTableDescriptionFactory() {
 				this.FInstanceTypeHandle = typeof(TBoldSQLTableDescription).TypeHandle;
-				this.FClassParent = SQLDescriptionElementFactory.bgg;
+				this.FClassParent = SQLDescriptionElementFactory.Instance;
 			}
 			static SQLTableDescriptionFactory() {
-				SQLTableDescriptionFactory.bgi = new TBoldSQLTableDescription.SQLTableDescriptionFactory();
+				SQLTableDescriptionFactory.Instance = new TBoldSQLTableDescription.SQLTableDescriptionFactory();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLTableDescription).TypeHandle);
 			}
 			/// <summary>

@@ -34,9 +34,9 @@ namespace Eco.Internal
 		internal TBoldSQLDescriptionElement ElementBySqlName(string SQLName)
 		{
             // Looks the name up in the index whose slot number the constructor stored in
-            // BoldPSDescriptionsSQL.a, and yields null when the found item is not a description
+            // BoldPSDescriptionsSQL.IndexSqlName, and yields null when the found item is not a description
             // element.
-            TBoldSQLDescriptionElement Result = ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLDescriptionElement;
+            TBoldSQLDescriptionElement Result = ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.IndexSqlName] as SqlNameIndex).FindByString(SQLName) as TBoldSQLDescriptionElement;
 			return Result;
 		}
         [System.Runtime.CompilerServices.SpecialName]
@@ -53,7 +53,7 @@ namespace Eco.Internal
 			// The index slot is reserved before AddIndex is called, so the slot number can be
 			// recorded in the shared variable.
 			SetIndexCapacity(1);
-			Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Eco.Internal.Units.BoldPSDescriptionsSQL.a,AddIndex(new SqlNameIndex()));
+			Eco.Internal.Units.BoldIndexableList.SetIndexVariable(ref Eco.Internal.Units.BoldPSDescriptionsSQL.IndexSqlName,AddIndex(new SqlNameIndex()));
             this.SystemDescription = SystemDescription;
 		}
     }
@@ -101,7 +101,7 @@ namespace Eco.Internal
 		internal new TBoldSQLTableDescription ElementBySqlName(string SQLName)
 		{
             // Uses the same index slot as the base class and casts the hit to a table description.
-            TBoldSQLTableDescription Result = ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.a] as SqlNameIndex).FindByString(SQLName) as TBoldSQLTableDescription;
+            TBoldSQLTableDescription Result = ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.IndexSqlName] as SqlNameIndex).FindByString(SQLName) as TBoldSQLTableDescription;
 			return Result;
 		}
         [System.Runtime.CompilerServices.SpecialName]

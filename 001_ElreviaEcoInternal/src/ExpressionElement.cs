@@ -5,14 +5,14 @@ namespace Eco.Internal {
 
     internal partial class ExpressionElement : Eco.UmlRt.IExpression {
         
-        private TBoldAttributeRTInfo a;
+        private TBoldAttributeRTInfo attribute;
         
         /// <summary>
         /// Returns the attribute's initial value text unchanged; the language is always reported as
         /// OCL.
         /// </summary>
         public string Body { get {
-            return a.InternalInitialValue;
+            return attribute.InternalInitialValue;
         } }
         
         public string Language { get {
@@ -20,7 +20,7 @@ namespace Eco.Internal {
         } }
         
         public ExpressionElement(TBoldAttributeRTInfo Attribute) {
-            this.a = Attribute;
+            this.attribute = Attribute;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Eco.Internal
 	{
 		public partial class LogHandlerFactory
 		{
-			internal static LogHandlerFactory bgb;
+			internal static LogHandlerFactory Instance;
 		}
 
 		private readonly object m_Lock = new object();

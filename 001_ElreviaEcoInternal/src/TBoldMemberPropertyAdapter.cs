@@ -183,7 +183,6 @@ namespace Eco.Internal
         public class MemberAdapterFactoryBase : DelphiClassRef
         {
             public static MemberAdapterFactoryBase ClassObject = new MemberAdapterFactoryBase();
-            public static MemberAdapterFactoryBase ccf = ClassObject;
             public static MemberAdapterFactoryBase paramClassObject;
 
             public MemberAdapterFactoryBase()

@@ -449,7 +449,7 @@ namespace Eco.Internal
         : base()
       {
         FInstanceTypeHandle = typeof(TBoldObjectListPropertyAdapter).TypeHandle;
-        FClassParent = TBoldMemberPropertyAdapter.MemberAdapterFactoryBase.ccf;
+        FClassParent = TBoldMemberPropertyAdapter.MemberAdapterFactoryBase.ClassObject;
       }
 
       static ObjectListAdapterFactory()

@@ -7,20 +7,20 @@ namespace Eco.Internal
     /// </summary>
     public partial class TBoldObjectReference
     {
-        internal TBoldAbstractObjectReferenceController bbt;
+        internal TBoldAbstractObjectReferenceController controller;
 
         [Browsable(false)]
         public TBoldAbstractObjectReferenceController LinkController
         {
             get
             {
-                return this.bbt;
+                return this.controller;
             }
         }
 
         public TBoldAbstractObjectReferenceController get_Controller()
         {
-            return this.bbt;
+            return this.controller;
         }
     }
 }

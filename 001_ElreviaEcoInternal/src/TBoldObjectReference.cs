@@ -169,7 +169,7 @@ namespace Eco.Internal {
         ]
         internal TBoldAbstractObjectReferenceController GetRTInfo() {
             TBoldAbstractObjectReferenceController result;
-            result = this.bbt;
+            result = this.controller;
             return result;
         }
         
@@ -179,16 +179,16 @@ namespace Eco.Internal {
             // handled before the association-class check, and a direct single link is the
             // fallback.
             if ((AssociationEnd.AssociationEndKind == AssociationEndKind.InnerLink)) {
-                bbt = new TBoldLinkObjectSingleLinkController(this);
+                controller = new TBoldLinkObjectSingleLinkController(this);
             }
             else if ((AssociationEnd.AssociationEndKind == AssociationEndKind.ToLinkObject)) {
-                bbt = new TBoldLinkObjectReferenceController(this);
+                controller = new TBoldLinkObjectReferenceController(this);
             }
             else if ((AssociationEnd.EcoAssociationEnd.AssociationClassEndPointingHere != null)) {
-                bbt = new TBoldIndirectSingleLinkController(this);
+                controller = new TBoldIndirectSingleLinkController(this);
             }
             else {
-                bbt = new TBoldDirectSingleLinkController(this);
+                controller = new TBoldDirectSingleLinkController(this);
             }
         }
         
@@ -382,7 +382,7 @@ namespace Eco.Internal {
         
         public TBoldAbstractController GetController() {
             TBoldAbstractController result;
-            result = this.bbt;
+            result = this.controller;
             return result;
         }
     }

@@ -294,7 +294,7 @@ namespace Eco.Internal
         : base()
       {
         FInstanceTypeHandle = typeof(TBoldObjectReferencePropertyAdapter).TypeHandle;
-        FClassParent = TBoldMemberPropertyAdapter.MemberAdapterFactoryBase.ccf;
+        FClassParent = TBoldMemberPropertyAdapter.MemberAdapterFactoryBase.ClassObject;
       }
 
       static ObjectReferenceAdapterFactory()

@@ -12,13 +12,13 @@ namespace Eco.Internal {
 	/* Eco.Internal.BoldLogHandlerSimple.TBoldSimpleLogReceiver */
 	[TUnitNameAttribute("Elrevia.Eco.Internal.BoldLogHandlerSimple")]
 	public partial class TBoldSimpleLogReceiver : ILogReceiver {
-		internal StringCollection bey;
+		internal StringCollection logLines;
 		
 		
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public partial class SimpleLogReceiverFactory : DelphiClassRef {
-			internal static SimpleLogReceiverFactory ccm;
+			internal static SimpleLogReceiverFactory Instance;
 			
 			/// <summary>
 			/// Each factory object stands for its class as a Delphi class reference, so the
@@ -33,7 +33,7 @@ namespace Eco.Internal {
 			/// uses the reference.
 			/// </summary>
 			static SimpleLogReceiverFactory() {
-				SimpleLogReceiverFactory.ccm = new TBoldSimpleLogReceiver.SimpleLogReceiverFactory();
+				SimpleLogReceiverFactory.Instance = new TBoldSimpleLogReceiver.SimpleLogReceiverFactory();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBoldSimpleLogReceiver).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
@@ -48,11 +48,11 @@ namespace Eco.Internal {
 		/// before the first call to StartLog.
 		/// </summary>
 		internal StringCollection GetLogLines() {
-			if (this.bey == null) {
-				this.bey = new StringCollection();
+			if (this.logLines == null) {
+				this.logLines = new StringCollection();
 			}
 			StringCollection b;
-			b = this.bey;
+			b = this.logLines;
 			return b;
 		}
 		/// <summary>
