@@ -169,15 +169,15 @@ namespace Eco.Internal
 
         public IObjectList AllDirtyObjects()
         {
-            int num;
+            int lastIndex;
             IObjectList result;
             // Built from GetDirtyList, so a pending refresh is applied first and objects that
             // became clean are left out.
             IObjectList iObjectList = boldSystem.VariableFactoryService.CreateUntypedObjectList(false);
-            int num2 = 0;
-            num = GetDirtyList().Count - 1;
-            for (int num3 = num2; num3 <= num; num3++)
-                iObjectList.Add(((IObject)(GetDirtyList()[num3])));
+            int firstIndex = 0;
+            lastIndex = GetDirtyList().Count - 1;
+            for (int i = firstIndex; i <= lastIndex; i++)
+                iObjectList.Add(((IObject)(GetDirtyList()[i])));
             // The result is a clone, so later changes to the dirty list do not show in a list
             // already handed out.
             result = (IObjectList)iObjectList.CloneValue(true);
@@ -418,15 +418,15 @@ namespace Eco.Internal
             try
             {
                 ValueSpace.AllObjectIds(ObjectIdList, true);
-                int num;
-                int num2;
+                int firstIndex;
+                int lastIndex;
                 TBoldObject ProxedObject;
                 ObjectId ObjectId;
-                num = 0;
-                num2 = ((CollectionBase)(ObjectIdList)).Count - 1;
-                for (int num3 = num; num3 <= num2; num3++)
+                firstIndex = 0;
+                lastIndex = ((CollectionBase)(ObjectIdList)).Count - 1;
+                for (int i = firstIndex; i <= lastIndex; i++)
                 {
-                    ObjectId = ObjectIdList[num3];
+                    ObjectId = ObjectIdList[i];
                     ProxedObject = GetProxiedSystem().Locators.get_ObjectByID(ObjectId);
                     if (ProxedObject == null)
                         ProxedObject = GetProxiedSystem().CreateExistingObjectByID(ObjectId);

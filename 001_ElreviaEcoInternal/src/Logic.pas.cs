@@ -305,8 +305,8 @@ namespace Eco.Internal {
 
             var element = Params.Nodes[1].Element;
             var index = 0;
-            var num2 = list.Count - 1;
-            for (var i = index; i <= num2; i++)
+            var lastIndex = list.Count - 1;
+            for (var i = index; i <= lastIndex; i++)
             {
                 if (list[i].IsEqual(element))
                 {
@@ -830,19 +830,19 @@ namespace Eco.Internal {
             Help.TransferOrClone(Params.Nodes[0], Params.Result);
             var ecoCollection = XList(Params.Nodes[1]);
             var ecoCollection2 = XList(Params.Result);
-            var num = ecoCollection.Count - 1;
-            int num2;
+            var lastIndex = ecoCollection.Count - 1;
+            int foundIndex;
             checked
             {
                 var index = 0;
-                for (var i = index; i <= num; i++)
+                for (var i = index; i <= lastIndex; i++)
                 {
                     // Each element of the second list removes at most one occurrence, the first
                     // match found. For example, [a, a, b] minus [a] gives [a, b].
-                    num2 = ecoCollection2.IndexOf(ecoCollection[i]);
-                    if (num2 != -1)
+                    foundIndex = ecoCollection2.IndexOf(ecoCollection[i]);
+                    if (foundIndex != -1)
                     {
-                        ecoCollection2.RemoveAt(num2);
+                        ecoCollection2.RemoveAt(foundIndex);
                     }
                 }
             }

@@ -106,16 +106,16 @@ namespace Eco.Internal
         /// </summary>
         public void SetCurrentValue(Locator locator, int memberIndex, object value)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             member.SetCurrentValue_cache(ensuredBoldObjectWithoutFetching, value);
         }
 
         public object GetCurrentValue(Locator locator, int memberIndex)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             object currentValue_cache = member.GetCurrentValue_cache(ensuredBoldObjectWithoutFetching);
             return currentValue_cache;
@@ -123,8 +123,8 @@ namespace Eco.Internal
 
         public PersistenceState GetMemberPersistenceState(Locator locator, int memberIndex)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             PersistenceState boldPersistenceState = member.GetBoldPersistenceState(ensuredBoldObjectWithoutFetching);
             return boldPersistenceState;
@@ -132,8 +132,8 @@ namespace Eco.Internal
 
         public void SetMemberPersistenceState(Locator locator, int memberIndex, PersistenceState value)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             member.SetBoldPersistenceState(ensuredBoldObjectWithoutFetching, value);
         }
@@ -144,8 +144,8 @@ namespace Eco.Internal
         /// </summary>
         public Locator CreateNewObject(Eco.UmlRt.IClass class_)
         {
-            TBoldObject obj2 = new TBoldObject((TBoldClassTypeInfo)class_, ProxedSystem, true, 0);
-            Locator boldObjectLocator = (Locator)obj2.BoldObjectLocator;
+            TBoldObject boldObject = new TBoldObject((TBoldClassTypeInfo)class_, ProxedSystem, true, 0);
+            Locator boldObjectLocator = (Locator)boldObject.BoldObjectLocator;
             return boldObjectLocator;
         }
 
@@ -155,8 +155,8 @@ namespace Eco.Internal
         /// </summary>
         public void SetCurrentOrderNo(Locator locator, int memberIndex, int orderNo)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             if (!(member is TBoldObjectReference))
             {
@@ -171,8 +171,8 @@ namespace Eco.Internal
         /// </summary>
         public void SetCurrentAndFetchedOrderNo(Locator locator, int memberIndex, int orderNo)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             if (!(member is TBoldObjectReference))
             {
@@ -186,8 +186,8 @@ namespace Eco.Internal
         /// </summary>
         public int GetCurrentOrderNo(Locator locator, int memberIndex)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             if (!(member is TBoldObjectReference))
             {
@@ -262,16 +262,16 @@ namespace Eco.Internal
         /// </summary>
         public bool Contains(Locator locator)
         {
-            int containerTitle;
+            int found;
             if ((!(locator is IDefaultCacheLocatorInternal)) || (!BoldSystem.Locators.Contains((IDefaultCacheLocatorInternal)locator)))
             {
-                containerTitle = 0;
+                found = 0;
             }
             else
             {
-                containerTitle = 1;
+                found = 1;
             }
-            bool flag = containerTitle != 0;
+            bool flag = found != 0;
             return flag;
         }
 
@@ -295,8 +295,8 @@ namespace Eco.Internal
         /// </summary>
         public void SetCurrentAndFetchedValue(Locator locator, int index, object value)
         {
-            IDefaultCacheLocatorInternal internal3 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internal3);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(index);
             member.SetCurrentAndFetchedValue(value, ensuredBoldObjectWithoutFetching);
         }
@@ -307,8 +307,8 @@ namespace Eco.Internal
         /// </summary>
         public object GetFetchedValue(Locator locator, int index)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(index);
             object fetchedValue;
             if (member.GetHasOldValue(ensuredBoldObjectWithoutFetching))
@@ -327,8 +327,8 @@ namespace Eco.Internal
         /// </summary>
         public void SetFetchedValue(Locator locator, int index, object value)
         {
-            IDefaultCacheLocatorInternal internal3 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internal3);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(index);
             member.SetFetchedValue(ensuredBoldObjectWithoutFetching, value);
         }
