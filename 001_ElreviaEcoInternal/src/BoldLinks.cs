@@ -26,28 +26,28 @@ namespace Eco.Internal
 
 
         /// <summary>
-        /// Returns the controller for this role's own single link inside a link object; its bca
+        /// Returns the controller for this role's own single link inside a link object; its _OrderNo
         /// value is the order number that CompareOrderNo and IsInOrder read.
         /// </summary>
-        private TBoldLinkObjectSingleLinkController GetLinkObjectController(TBoldObject c)
+        private TBoldLinkObjectSingleLinkController GetLinkObjectController(TBoldObject linkObject)
         {
-            TBoldLinkObjectSingleLinkController d = (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(c.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.OwnIndexInLinkClass));
+            TBoldLinkObjectSingleLinkController d = (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(linkObject.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.OwnIndexInLinkClass));
             return d;
         }
 
         /// <summary>
-        /// Returns the controller for the link object's reference to the far end; its bcb is the
+        /// Returns the controller for the link object's reference to the far end; its FLocator is the
         /// far-end locator added beside each new link.
         /// </summary>
-        private TBoldLinkObjectSingleLinkController GetOtherEndController(TBoldObject c)
+        private TBoldLinkObjectSingleLinkController GetOtherEndController(TBoldObject linkObject)
         {
-            TBoldLinkObjectSingleLinkController d = (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(c.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.OtherIndexInLinkClass));
+            TBoldLinkObjectSingleLinkController d = (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(linkObject.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.OtherIndexInLinkClass));
             return d;
         }
 
-        private TBoldLinkObjectListController GetLinkObjectListController(TBoldObject c)
+        private TBoldLinkObjectListController GetLinkObjectListController(TBoldObject OwningObject)
         {
-            TBoldLinkObjectListController d = (TBoldLinkObjectListController)this.GetObjectListController(c);
+            TBoldLinkObjectListController d = (TBoldLinkObjectListController)this.GetObjectListController(OwningObject);
             return d;
         }
 
@@ -55,10 +55,10 @@ namespace Eco.Internal
         /// Reads the member one index past this role in the owning object, which is taken to hold
         /// the matching list of link objects.
         /// </summary>
-        private TBoldAbstractObjectListController GetObjectListController(TBoldObject c)
+        private TBoldAbstractObjectListController GetObjectListController(TBoldObject OwningObject)
         {
-            TBoldMember d = c.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.index + 1);
-            TBoldAbstractObjectListController e = (TBoldAbstractObjectListController)TBoldAbstractController.GetControllerForMember(d);
+            TBoldMember member = OwningObject.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.index + 1);
+            TBoldAbstractObjectListController e = (TBoldAbstractObjectListController)TBoldAbstractController.GetControllerForMember(member);
             return e;
         }
 
@@ -194,9 +194,9 @@ namespace Eco.Internal
             int result = default;
             if (base.OwningObjectList.BoldRoleRTInfo.RoleRTInfoOfOtherEnd.IsSingleRole)
             {
-                int local = this.GetLinkObjectController(TLocatorHelper.GetBoldObject(this.LinkLocatorList()[Index1]))._OrderNo;
-                int local_0 = this.GetLinkObjectController(TLocatorHelper.GetBoldObject(this.LinkLocatorList()[Index2]))._OrderNo;
-                result = local - local_0;
+                int orderNo1 = this.GetLinkObjectController(TLocatorHelper.GetBoldObject(this.LinkLocatorList()[Index1]))._OrderNo;
+                int orderNo2 = this.GetLinkObjectController(TLocatorHelper.GetBoldObject(this.LinkLocatorList()[Index2]))._OrderNo;
+                result = orderNo1 - orderNo2;
             }
             else
             {
@@ -221,24 +221,24 @@ namespace Eco.Internal
         /// </summary>
         protected internal override bool IsInOrder()
         {
-            int local = 0;
+            int index = 0;
             bool result = true;
             if (base.OwningObjectList.AssociationEnd.Ordering == 0)
             {
-                local = 0;
-                TBoldObject local_0 = null;
-                while (result && local <= this.LinkLocatorList().Count - 1)
+                index = 0;
+                TBoldObject current = null;
+                while (result && index <= this.LinkLocatorList().Count - 1)
                 {
-                    if (TLocatorHelper.GetBoldObject(this.LinkLocatorList()[local]) != null)
+                    if (TLocatorHelper.GetBoldObject(this.LinkLocatorList()[index]) != null)
                     {
-                        TBoldObject local_1 = local_0;
-                        local_0 = TLocatorHelper.GetBoldObject(this.LinkLocatorList()[local]);
-                        if (local_1 != null)
+                        TBoldObject previous = current;
+                        current = TLocatorHelper.GetBoldObject(this.LinkLocatorList()[index]);
+                        if (previous != null)
                         {
-                            result = this.GetLinkObjectController(local_1)._OrderNo <= this.GetLinkObjectController(local_0)._OrderNo;
+                            result = this.GetLinkObjectController(previous)._OrderNo <= this.GetLinkObjectController(current)._OrderNo;
                         }
                     }
-                    local = local + 1;
+                    index = index + 1;
                 }
             }
             return result;
@@ -268,9 +268,9 @@ namespace Eco.Internal
         public override void LinkTo(IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
         {
             base.PreChange(OwningObject);
-            IDefaultCacheLocatorInternal local = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).FLocator;
+            IDefaultCacheLocatorInternal otherEndLocator = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).FLocator;
             this.LinkLocatorList().Add(NewLocator);
-            this.OtherEndLocatorList().Add(local);
+            this.OtherEndLocatorList().Add(otherEndLocator);
             base.Changed(OwningObject);
             this.GetLinkObjectListController(OwningObject).Changed(OwningObject);
         }
@@ -278,9 +278,9 @@ namespace Eco.Internal
         public override void LinkTo_cache(IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
         {
             base.PreChange(OwningObject);
-            IDefaultCacheLocatorInternal local = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).FLocator;
+            IDefaultCacheLocatorInternal otherEndLocator = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).FLocator;
             this.LinkLocatorList().Add(NewLocator);
-            this.OtherEndLocatorList().Add(local);
+            this.OtherEndLocatorList().Add(otherEndLocator);
             base.Changed(OwningObject);
             this.GetLinkObjectListController(OwningObject).Changed(OwningObject);
         }
@@ -292,15 +292,15 @@ namespace Eco.Internal
         public override void LinkTo_fcache(IDefaultCacheLocatorInternal NewLocator, TBoldObject OwningObject)
         {
             OwningObject.BoldSystem.OldValueHandler.MemberValuePreChange(OwningObject, base.OwningMember);
-            int local = 0;
-            IDefaultCacheLocatorInternal local_0 = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).FLocator;
+            int orderNo = 0;
+            IDefaultCacheLocatorInternal otherEndLocator = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator)).FLocator;
             if (!this.LinkLocatorList().get_LocatorInList(NewLocator))
             {
                 this.LinkLocatorList().Add(NewLocator);
             }
-            if (!object.ReferenceEquals(local_0, null) && !this.OtherEndLocatorList().get_LocatorInList(local_0))
+            if (!object.ReferenceEquals(otherEndLocator, null) && !this.OtherEndLocatorList().get_LocatorInList(otherEndLocator))
             {
-                this.OtherEndLocatorList().Add(local_0);
+                this.OtherEndLocatorList().Add(otherEndLocator);
             }
             // For an ordered end, the new link gets the order number of the entry before the last
             // plus one. Example: if that link has OrderNo 4, the new one gets 5; if the list holds
@@ -309,13 +309,13 @@ namespace Eco.Internal
             {
                 if (this.LinkLocatorList().Count > 1)
                 {
-                    local = this.GetLinkObjectController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(this.LinkLocatorList()[this.LinkLocatorList().Count - 2])).OrderNo + 1;
+                    orderNo = this.GetLinkObjectController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(this.LinkLocatorList()[this.LinkLocatorList().Count - 2])).OrderNo + 1;
                 }
                 else
                 {
-                    local = 0;
+                    orderNo = 0;
                 }
-                this.GetLinkObjectController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator))._OrderNo = local;
+                this.GetLinkObjectController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(NewLocator))._OrderNo = orderNo;
             }
             base.Changed(OwningObject);
             this.GetLinkObjectListController(OwningObject).Changed(OwningObject);
@@ -328,9 +328,9 @@ namespace Eco.Internal
         public override void Unlink(IDefaultCacheLocatorInternal OldLocator, TBoldObject OwningObject)
         {
             base.PreChange(OwningObject);
-            int local = this.LinkLocatorList().IndexOf(OldLocator);
+            int index = this.LinkLocatorList().IndexOf(OldLocator);
             this.LinkLocatorList().Remove(OldLocator);
-            this.OtherEndLocatorList().RemoveByIndex(local);
+            this.OtherEndLocatorList().RemoveByIndex(index);
             base.Changed(OwningObject);
             this.GetLinkObjectListController(OwningObject).Changed(OwningObject);
         }
@@ -338,9 +338,9 @@ namespace Eco.Internal
         public override void Unlink_cache(IDefaultCacheLocatorInternal OldLocator, TBoldObject OwningObject)
         {
             base.PreChange(OwningObject);
-            int local = this.LinkLocatorList().IndexOf(OldLocator);
+            int index = this.LinkLocatorList().IndexOf(OldLocator);
             this.LinkLocatorList().Remove(OldLocator);
-            this.OtherEndLocatorList().RemoveByIndex(local);
+            this.OtherEndLocatorList().RemoveByIndex(index);
             base.Changed(OwningObject);
             this.GetLinkObjectListController(OwningObject).Changed(OwningObject);
         }
@@ -353,10 +353,10 @@ namespace Eco.Internal
         {
             OwningObject.BoldSystem.OldValueHandler.MemberValuePreChange(OwningObject, base.OwningMember);
             this.LinkLocatorList().Remove(OldLocator);
-            IDefaultCacheLocatorInternal local = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(OldLocator)).FLocator;
-            if (!object.ReferenceEquals(local, null))
+            IDefaultCacheLocatorInternal otherEndLocator = this.GetOtherEndController(TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(OldLocator)).FLocator;
+            if (!object.ReferenceEquals(otherEndLocator, null))
             {
-                this.OtherEndLocatorList().Remove(local);
+                this.OtherEndLocatorList().Remove(otherEndLocator);
             }
             base.Changed(OwningObject);
             this.GetLinkObjectListController(OwningObject).Changed(OwningObject);
@@ -444,20 +444,20 @@ namespace Eco.Internal
         /// </summary>
         public override object GetBoxedContent(TBoldObject OwningObject)
         {
-            ObjectIdList local_1 = new ObjectIdList();
+            ObjectIdList linkIds = new ObjectIdList();
             object result = default;
-            ObjectIdList local_2 = new ObjectIdList();
+            ObjectIdList otherEndIds = new ObjectIdList();
             int linkCount = this.LinkLocatorList().Count;
             for (int i = 0; i < linkCount; i++)
             {
-                local_1.Add(TLocatorHelper.GetBoldObjectId(this.LinkLocatorList()[i]));
+                linkIds.Add(TLocatorHelper.GetBoldObjectId(this.LinkLocatorList()[i]));
             }
             int otherEndCount = this.OtherEndLocatorList().Count;
             for (int i = 0; i < otherEndCount; i++)
             {
-                local_2.Add(TLocatorHelper.GetBoldObjectId(this.OtherEndLocatorList()[i]));
+                otherEndIds.Add(TLocatorHelper.GetBoldObjectId(this.OtherEndLocatorList()[i]));
             }
-            result = new IndirectMultiAssociationEnd(local_1, local_2);
+            result = new IndirectMultiAssociationEnd(linkIds, otherEndIds);
             return result;
         }
 

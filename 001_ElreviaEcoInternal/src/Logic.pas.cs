@@ -267,8 +267,8 @@ namespace Eco.Internal {
             if (list != null)
             {
                 var index = 0;
-                var num = list.Count - 1;
-                for (var i = index; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = index; i <= lastIndex; i++)
                 {
                     // Once a match is found, the short-circuit skips further IsEqual calls, but
                     // the loop still runs to the end of the list.
@@ -466,8 +466,8 @@ namespace Eco.Internal {
             else
             {
                 var index = 0;
-                var num = list.Count - 1;
-                for (var i = index; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = index; i <= lastIndex; i++)
                 {
                     Result += XNumeric(list[i]);
                     // Stops as soon as the running total becomes infinite or NaN. A single NaN
@@ -518,8 +518,8 @@ namespace Eco.Internal {
             {
                 // Seeded from the first element, so negative-only lists give the correct maximum.
                 Result = XNumeric(list[0]);
-                var num = list.Count - 1;
-                for (var i = 1; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = 1; i <= lastIndex; i++)
                 {
                     if (Result < XNumeric(list[i]))
                     {
@@ -566,8 +566,8 @@ namespace Eco.Internal {
             {
                 // Seeded from the first element, so positive-only lists give the correct minimum.
                 Result = XNumeric(list[0]);
-                var num = list.Count - 1;
-                for (var i = 1; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = 1; i <= lastIndex; i++)
                 {
                     if (Result > XNumeric(list[i]))
                     {
@@ -606,8 +606,8 @@ namespace Eco.Internal {
             if (list != null && list.Count != 0)
             {
                 var index = 0;
-                var num = list.Count - 1;
-                for (var i = index; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = index; i <= lastIndex; i++)
                 {
                     Result += XNumeric(list[i]);
                     // Overflow is checked on the running total before dividing. For example, [1,
@@ -733,8 +733,8 @@ namespace Eco.Internal {
         /// </summary>
         private static void AddMissingElements(IElementCollection target, IElementCollection source)
         {
-            var num = source.Count - 1;
-            for (var i = 0; i <= num; i++)
+            var lastIndex = source.Count - 1;
+            for (var i = 0; i <= lastIndex; i++)
             {
                 if (!target.Contains(source[i]))
                 {
@@ -784,8 +784,8 @@ namespace Eco.Internal {
             }
 
             elementCollection = (IElementCollection)Help.CreateNewVariable(Params.Result.OCLType);
-            var num = list.Count - 1;
-            for (i = 0; i <= num; i++)
+            var lastIndex = list.Count - 1;
+            for (i = 0; i <= lastIndex; i++)
             {
                 if (list2.Contains(list[i]))
                 {
