@@ -31,8 +31,7 @@ namespace Eco.Internal
         /// </summary>
         private TBoldLinkObjectSingleLinkController GetLinkObjectController(TBoldObject linkObject)
         {
-            TBoldLinkObjectSingleLinkController d = (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(linkObject.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.OwnIndexInLinkClass));
-            return d;
+            return (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(linkObject.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.OwnIndexInLinkClass));
         }
 
         /// <summary>
@@ -41,14 +40,12 @@ namespace Eco.Internal
         /// </summary>
         private TBoldLinkObjectSingleLinkController GetOtherEndController(TBoldObject linkObject)
         {
-            TBoldLinkObjectSingleLinkController d = (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(linkObject.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.OtherIndexInLinkClass));
-            return d;
+            return (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(linkObject.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.OtherIndexInLinkClass));
         }
 
         private TBoldLinkObjectListController GetLinkObjectListController(TBoldObject OwningObject)
         {
-            TBoldLinkObjectListController d = (TBoldLinkObjectListController)this.GetObjectListController(OwningObject);
-            return d;
+            return (TBoldLinkObjectListController)this.GetObjectListController(OwningObject);
         }
 
         /// <summary>
@@ -58,20 +55,17 @@ namespace Eco.Internal
         private TBoldAbstractObjectListController GetObjectListController(TBoldObject OwningObject)
         {
             TBoldMember member = OwningObject.get_BoldMembers(base.OwningObjectList.BoldRoleRTInfo.index + 1);
-            TBoldAbstractObjectListController e = (TBoldAbstractObjectListController)TBoldAbstractController.GetControllerForMember(member);
-            return e;
+            return (TBoldAbstractObjectListController)TBoldAbstractController.GetControllerForMember(member);
         }
 
         internal TBoldObjectLocatorList LinkLocatorList()
         {
-            TBoldObjectLocatorList c = this.linkLocators;
-            return c;
+            return this.linkLocators;
         }
 
         internal TBoldObjectLocatorList OtherEndLocatorList()
         {
-            TBoldObjectLocatorList c = this.otherEndLocators;
-            return c;
+            return this.otherEndLocators;
         }
 
         /// <summary>

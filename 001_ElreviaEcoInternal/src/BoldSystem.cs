@@ -79,8 +79,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldSystem boldSystem = this.boldSystem;
-                return boldSystem;
+                return this.boldSystem;
             }
         }
 
@@ -192,8 +191,7 @@ namespace Eco.Internal
             {
                 throw new EBoldInternal(Eco.Internal.Units.BORepresentationConst.sIDIsNil);
             }
-            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal internal2 = LocatorForID(BoldSystem, ObjectId);
-            return internal2;
+            return LocatorForID(BoldSystem, ObjectId);
         }
         /// <summary>
         /// Must be called before the owning member is changed, so pre-change handling sees the old
@@ -276,8 +274,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldMember owningMember = GetOwningMember();
-                return owningMember;
+                return GetOwningMember();
             }
         }
 

@@ -63,8 +63,7 @@ namespace Eco.Internal
         /// </summary>
         public Eco.UmlRt.IClass GetUmlClass(Locator locator)
         {
-            Eco.UmlRt.IClass boldType = TLocatorHelper.GetExactBoldType((IDefaultCacheLocatorInternal)locator);
-            return boldType;
+            return TLocatorHelper.GetExactBoldType((IDefaultCacheLocatorInternal)locator);
         }
 
         /// <summary>
@@ -77,8 +76,7 @@ namespace Eco.Internal
 
         public ExistenceState GetExistenceState(Locator locator)
         {
-            ExistenceState get_BoldExistenceState = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldExistenceState;
-            return get_BoldExistenceState;
+            return TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldExistenceState;
         }
 
         public void SetPersistenceState(Locator locator, PersistenceState value)
@@ -88,8 +86,7 @@ namespace Eco.Internal
 
         public PersistenceState GetPersistenceState(Locator locator)
         {
-            PersistenceState get_BoldPersistenceState = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistenceState;
-            return get_BoldPersistenceState;
+            return TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistenceState;
         }
 
         /// <summary>
@@ -117,8 +114,7 @@ namespace Eco.Internal
             IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
             TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
-            object currentValue_cache = member.GetCurrentValue_cache(ensuredBoldObjectWithoutFetching);
-            return currentValue_cache;
+            return member.GetCurrentValue_cache(ensuredBoldObjectWithoutFetching);
         }
 
         public PersistenceState GetMemberPersistenceState(Locator locator, int memberIndex)
@@ -126,8 +122,7 @@ namespace Eco.Internal
             IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
             TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
-            PersistenceState boldPersistenceState = member.GetBoldPersistenceState(ensuredBoldObjectWithoutFetching);
-            return boldPersistenceState;
+            return member.GetBoldPersistenceState(ensuredBoldObjectWithoutFetching);
         }
 
         public void SetMemberPersistenceState(Locator locator, int memberIndex, PersistenceState value)
@@ -145,8 +140,7 @@ namespace Eco.Internal
         public Locator CreateNewObject(Eco.UmlRt.IClass class_)
         {
             TBoldObject boldObject = new TBoldObject((TBoldClassTypeInfo)class_, ProxedSystem, true, 0);
-            Locator boldObjectLocator = (Locator)boldObject.BoldObjectLocator;
-            return boldObjectLocator;
+            return (Locator)boldObject.BoldObjectLocator;
         }
 
         /// <summary>
@@ -193,8 +187,7 @@ namespace Eco.Internal
             {
                 throw new System.InvalidOperationException(Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
             }
-            int orderNo_fcache = ((member as TBoldObjectReference).LinkController).GetOrderNo_fcache(ensuredBoldObjectWithoutFetching);
-            return orderNo_fcache;
+            return ((member as TBoldObjectReference).LinkController).GetOrderNo_fcache(ensuredBoldObjectWithoutFetching);
         }
 
         /// <summary>
@@ -231,8 +224,7 @@ namespace Eco.Internal
         /// </summary>
         public Locator GetEnsuredLocatorById(ObjectId objectId)
         {
-            Locator locator = (Locator)ProxedSystem[objectId];
-            return locator;
+            return (Locator)ProxedSystem[objectId];
         }
 
         /// <summary>
@@ -240,20 +232,17 @@ namespace Eco.Internal
         /// </summary>
         public Locator GetLocatorById(ObjectId objectId)
         {
-            Locator locator = (Locator)ProxedSystem.Locators[objectId];
-            return locator;
+            return (Locator)ProxedSystem.Locators[objectId];
         }
 
         public ObjectId GetIdByLocator(Locator locator)
         {
-            ObjectId boldObjectId = TLocatorHelper.GetBoldObjectId((IDefaultCacheLocatorInternal)locator);
-            return boldObjectId;
+            return TLocatorHelper.GetBoldObjectId((IDefaultCacheLocatorInternal)locator);
         }
 
         public bool IsPersistent(Locator locator)
         {
-            bool boldPersistent = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistent;
-            return boldPersistent;
+            return TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistent;
         }
 
         /// <summary>
@@ -271,8 +260,7 @@ namespace Eco.Internal
             {
                 found = 1;
             }
-            bool flag = found != 0;
-            return flag;
+            return found != 0;
         }
 
         /// <summary>
@@ -280,8 +268,7 @@ namespace Eco.Internal
         /// </summary>
         public int GetTimestamp(Locator locator)
         {
-            int czs = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).InternalBoldGetTimeStamp();
-            return czs;
+            return TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).InternalBoldGetTimeStamp();
         }
 
         public void SetTimestamp(Locator locator, int value)
@@ -340,8 +327,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldSystem proxedSystem = this.BoldSystem;
-                return proxedSystem;
+                return this.BoldSystem;
             }
         }
 

@@ -51,9 +51,7 @@ namespace Eco.Internal {
 			if (this.logLines == null) {
 				this.logLines = new StringCollection();
 			}
-			StringCollection b;
-			b = this.logLines;
-			return b;
+			return this.logLines;
 		}
 		/// <summary>
 		/// This receiver does not show progress, so the progress setters, the interruption hook and
@@ -118,9 +116,7 @@ namespace Eco.Internal {
 		[BrowsableAttribute(false)]
 		public StringCollection LogLines {
 			get {
-				StringCollection b;
-				b = this.GetLogLines();
-				return b;
+				return this.GetLogLines();
 			}
 		}
 		public void Free() {
