@@ -33,7 +33,7 @@ InternalInit("including", argTypes, TBoldOclDeduceMethod.tbodLCC, null, true, 14
 	IElementCollection tmpResult;
 	list = XList(Params.Nodes[0]);
 	tmpResult = ((IElementCollection)(Help.CreateNewVariable(Params.Result.OCLType)));
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(tmpResult));
+	Params.Result.SetOwnedElement(tmpResult);
 	if (list != null)
 	{
 	  for (I = 0; I < list.Count; I++)
@@ -139,7 +139,7 @@ InternalInit("symmetricDifference", argTypes, TBoldOclDeduceMethod.tbodLCC, null
 	      tmpResult.Add(List2[I]);
 	    }
 	  }
-	  Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(tmpResult));
+	  Params.Result.SetOwnedElement(tmpResult);
 	}
 }
 
@@ -285,7 +285,7 @@ public AsSequenceSymbol(TBoldOclSymbolHelp Help) : base(Help)
     {
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
+	Params.Result.SetOwnedElement(Help.CreateNewVariable(Params.Result.OCLType));
 	if (Params.Nodes[0].Element != null)
 	{
 	  Params.Result.Element.Assign(Params.Nodes[0].Element);
@@ -443,7 +443,7 @@ InternalInit("subSequence", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, t
 	{
 	  result.Add(List[I]);
 	}
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(result));
+	Params.Result.SetOwnedElement(result);
 }
 
         static SubSequenceSymbol()
@@ -485,12 +485,12 @@ InternalInit("at", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, true, 
           // three-element list reads index -1, fails, and gives null.
           try
           {
-	    Value = (Eco.ObjectRepresentation.IElement)(list[Pos].CloneValue(false));
+	    Value = list[Pos].CloneValue(false);
           }
           catch (Exception)
           {
           }
-	  Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Value));
+	  Params.Result.SetOwnedElement(Value);
 	}
 }
 
@@ -527,7 +527,7 @@ InternalInit("first", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, tru
 	  element = list[0];
 	  if (element != null)
 	  {
-	    Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(element.CloneValue(false)));
+	    Params.Result.SetOwnedElement(element.CloneValue(false));
 	  }
 	  else
 	  {
@@ -569,7 +569,7 @@ InternalInit("last", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, true
 	  element = list[(list.Count - 1)];
 	  if (element != null)
 	  {
-	    Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(element.CloneValue(false)));
+	    Params.Result.SetOwnedElement(element.CloneValue(false));
 	  }
 	  else
 	  {
@@ -625,7 +625,7 @@ public OrderBySymbol(TBoldOclSymbolHelp Help) : base(Help)
 	  }
 	  else
 	  {
-	    tmpElement = (Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Nodes[0].OCLType));
+	    tmpElement = Help.CreateNewVariable(Params.Nodes[0].OCLType);
 	    list.Add(tmpElement);
 	  }
 	}
@@ -697,7 +697,7 @@ InternalInit("asString", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 	    {
 	      case Eco.ObjectRepresentation.ContentType.Primitive:
 	      {
-	        result = ((object)(O.AsObject)).ToString();
+	        result = O.AsObject.ToString();
 	      }
 	      break;
 	      case Eco.ObjectRepresentation.ContentType.List:
@@ -848,7 +848,7 @@ InternalInit("attributes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	Eco.UmlRt.IClass cls;
 	Eco.UmlRt.IFeature tmpFeature;
 	Eco.ObjectRepresentation.IElement tmpStr;
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
+	Params.Result.SetOwnedElement(Help.CreateNewVariable(Params.Result.OCLType));
 	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Eco.UmlRt.ClassifierType.Class)
 	{
 	  cls = (Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
@@ -857,7 +857,7 @@ InternalInit("attributes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	    tmpFeature = cls.EcoClass.AllStructuralFeatures[I];
 	    if (tmpFeature.FeatureType == Eco.UmlRt.FeatureType.Attribute)
 	    {
-	      tmpStr = (Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Help.StringType));
+	      tmpStr = Help.CreateNewVariable(Help.StringType);
 	      tmpStr.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(tmpFeature)).Name);
 	      ((IElementCollection)(Params.Result.Element)).Add(tmpStr);
 	    }
@@ -895,7 +895,7 @@ InternalInit("associationEnds", argTypes, TBoldOclDeduceMethod.tbodNo, Help.Stri
 	Eco.UmlRt.IClass cls;
 	Eco.UmlRt.IFeature tmpFeature;
 	Eco.ObjectRepresentation.IElement tmpStr;
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
+	Params.Result.SetOwnedElement(Help.CreateNewVariable(Params.Result.OCLType));
 	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Eco.UmlRt.ClassifierType.Class)
 	{
 	  cls = (Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
@@ -904,7 +904,7 @@ InternalInit("associationEnds", argTypes, TBoldOclDeduceMethod.tbodNo, Help.Stri
 	    tmpFeature = cls.EcoClass.AllStructuralFeatures[I];
 	    if (tmpFeature.FeatureType == Eco.UmlRt.FeatureType.AssociationEnd)
 	    {
-	      tmpStr = (Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Help.StringType));
+	      tmpStr = Help.CreateNewVariable(Help.StringType);
 	      tmpStr.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(tmpFeature)).Name);
 	      ((IElementCollection)(Params.Result.Element)).Add(tmpStr);
 	    }
@@ -941,7 +941,7 @@ InternalInit("superTypes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	IElementCollection result;
 	Eco.UmlRt.IClassifier classifier;
 	result = ((IElementCollection)(Help.CreateNewVariable(Help.StringListType)));
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(result));
+	Params.Result.SetOwnedElement(result);
 	classifier = Params.Nodes[0].ClassifierValue;
         if (classifier != null)
         {
