@@ -264,7 +264,7 @@ namespace Eco.Internal
             if (!GetElementFlag(8))
             {
                 SetElementFlag(8, true);
-                OwningObject.SetElementFlag(8, true);
+                OwningObject.SetElementFlag(TBoldObject.befTouched, true);
             }
 
         }
