@@ -376,7 +376,7 @@ namespace Eco.Internal {
                 return result;
             }
             set {
-                this.SetElementFlag(1024, (bool)(value));
+                this.SetElementFlag(1024, value);
             }
         }
         
