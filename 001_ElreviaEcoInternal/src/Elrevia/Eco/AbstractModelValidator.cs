@@ -33,31 +33,31 @@ namespace Eco
 		/// Tags the text with the element's name. For a member the tag is "Class.Member", e.g.
 		/// "Person.Age: ..."; for a null element the tag is empty, so the line starts with ": ".
 		/// </summary>
-		internal void RecordViolation(string b, TMoldElement c)
+		internal void RecordViolation(string message, TMoldElement element)
 		{
-			TMoldMember d;
-			string e;
+			TMoldMember member;
+			string tag;
 			// The member test must come before the plain-name case, or members would be tagged
 			// without their class name.
-			if ((c as object) is TMoldMember)
+			if ((element as object) is TMoldMember)
 			{
-				d = (TMoldMember)(c as object);
-				e = string.Concat(d.MoldClass.Name, ".", d.Name);
+				member = (TMoldMember)(element as object);
+				tag = string.Concat(member.MoldClass.Name, ".", member.Name);
 			}
 			else
 			{
-				if (c != null)
+				if (element != null)
 				{
-					e = c.Name;
+					tag = element.Name;
 				}
 				else
 				{
-					e = "";
+					tag = "";
 				}
 			}
 			// Lines are only appended, never merged, so recording the same problem twice gives two
 			// identical lines.
-			Violations.Add(string.Concat(e, ": ", b));
+			Violations.Add(string.Concat(tag, ": ", message));
 		}
 		
 		
@@ -100,37 +100,37 @@ namespace Eco
 		/// </summary>
 		protected internal void AddError(string description, object[] args, TMoldElement element)
 		{
-			string d;
-			object[] b;
-			d = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationMessage");
-			b = new object[2];
-			b[0] = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationError");
+			string messageFormat;
+			object[] messageArgs;
+			messageFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationMessage");
+			messageArgs = new object[2];
+			messageArgs[0] = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationError");
 			// The description is formatted with its own arguments first, so the outer pattern
 			// receives finished text as its second argument.
-			b[1] = BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), description), args);
-			RecordViolation(BoldUtils.Format(d, b), element);
+			messageArgs[1] = BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), description), args);
+			RecordViolation(BoldUtils.Format(messageFormat, messageArgs), element);
 		}
 		
 		protected internal void AddHint(string description, object[] args, TMoldElement element)
 		{
-			string d;
-			object[] b;
-			d = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationMessage");
-			b = new object[2];
-			b[0] = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationHint");
-			b[1] = BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), description), args);
-			RecordViolation(BoldUtils.Format(d, b), element);
+			string messageFormat;
+			object[] messageArgs;
+			messageFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationMessage");
+			messageArgs = new object[2];
+			messageArgs[0] = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationHint");
+			messageArgs[1] = BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), description), args);
+			RecordViolation(BoldUtils.Format(messageFormat, messageArgs), element);
 		}
 		
 		protected internal void AddWarning(string description, object[] args, TMoldElement element)
 		{
-			string d;
-			object[] b;
-			d = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationMessage");
-			b = new object[2];
-			b[0] = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationWarning");
-			b[1] = BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), description), args);
-			RecordViolation(BoldUtils.Format(d, b), element);
+			string messageFormat;
+			object[] messageArgs;
+			messageFormat = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationMessage");
+			messageArgs = new object[2];
+			messageArgs[0] = Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), "Elrevia.Eco.Internal.BoldMoldConsts:sValidationWarning");
+			messageArgs[1] = BoldUtils.Format(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldMoldConsts), description), args);
+			RecordViolation(BoldUtils.Format(messageFormat, messageArgs), element);
 		}
 		
 		/// <summary>
