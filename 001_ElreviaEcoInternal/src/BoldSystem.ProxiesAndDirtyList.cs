@@ -522,13 +522,13 @@ namespace Eco.Internal
             ProxedObject.SetBoldExistenceState(Contents.BoldExistenceState);
             ProxedObject.SetBoldPersistenceState(Contents.BoldPersistenceState);
             int i;
-            int Member__1;
+            int lastMember;
             i = 0;
-            Member__1 = ProxedObject.BoldMemberCount - 1;
+            lastMember = ProxedObject.BoldMemberCount - 1;
             // Iterates the target's member count, so the source contents must have at least that
             // many members. A null source value means "not loaded" and leaves the target member as
             // it was.
-            for (int Member = i; Member <= Member__1; Member++)
+            for (int Member = i; Member <= lastMember; Member++)
             {
                 IBoldValue TmpValue = Contents.get_ValueByIndex(Member);
                 if (TmpValue != null)
