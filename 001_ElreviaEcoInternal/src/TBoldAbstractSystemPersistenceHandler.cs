@@ -52,17 +52,13 @@ namespace Eco.Internal {
 		[Browsable(false)]
 		public int TimeStampOfLatestUpdate {
 			get {
-				int r;
-				r = this.GetTimeStampOfLatestUpdate();
-				return r;
+				return this.GetTimeStampOfLatestUpdate();
 			}
 		}
 		[Browsable(false)]
 		public TBoldSystem System {
 			get {
-				TBoldSystem r;
-				r = this.boldSystem;
-				return r;
+				return this.boldSystem;
 			}
 			set {
 				this.boldSystem = value;

@@ -269,11 +269,10 @@ namespace Eco.Internal {
         [System.Runtime.CompilerServices.SpecialName]
         public IBoldValue get_ValueByIndex(int I) {
             IBoldValue result;
-            int d = I;
             TBoldFreeStandingValue[] values;
             values = memberValues;
             // Indexes past the end give null instead of throwing; a negative index is not guarded.
-            if ((d < ((values == null) ? 0 : (values.Length - 0)))) {
+            if ((I < ((values == null) ? 0 : (values.Length - 0)))) {
                 result = memberValues[I];
             }
             else {

@@ -65,9 +65,7 @@ namespace Eco
 		{
 			get
 			{
-				SqlDatabaseConfig b;
-				b = sqlDatabaseConfig;
-				return b;
+				return sqlDatabaseConfig;
 			}
 		}
 		
@@ -76,9 +74,7 @@ namespace Eco
 		{
 			get
 			{
-				TMoldModel b;
-				b = umlModel;
-				return b;
+				return umlModel;
 			}
 		}
 		
@@ -87,9 +83,7 @@ namespace Eco
 		{
 			get
 			{
-				StringCollection b;
-				b = violations;
-				return b;
+				return violations;
 			}
 		}
 		

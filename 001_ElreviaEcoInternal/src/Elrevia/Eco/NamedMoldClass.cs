@@ -28,9 +28,7 @@ namespace Eco
 		/// </summary>
 		public int CompareTo(object o)
 		{
-			int b;
-			b = className.CompareTo((o as NamedMoldClass).Name);
-			return b;
+			return className.CompareTo((o as NamedMoldClass).Name);
 		}
 		
 		public void Free()
@@ -95,9 +93,7 @@ namespace Eco
 		{
 			get
 			{
-				string b;
-				b = className;
-				return b;
+				return className;
 			}
 		}
 		
@@ -106,9 +102,7 @@ namespace Eco
 		{
 			get
 			{
-				TMoldClass b;
-				b = moldClass;
-				return b;
+				return moldClass;
 			}
 		}
 		
