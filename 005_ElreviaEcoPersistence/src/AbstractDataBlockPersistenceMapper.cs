@@ -85,7 +85,7 @@ namespace Eco.Persistence
 		/// </exception>
 		public override void ReturnPersistenceMapper(IPersistenceMapper persistenceMapper)
 		{
-			if (persistenceMapper != (IPersistenceMapper)this)
+			if (persistenceMapper != this)
 			{
 				throw new Exception(ResManager.GetString(this, "sWrongPMapperReturned"));
 			}
@@ -442,7 +442,7 @@ namespace Eco.Persistence
 				}
 				else
 				{
-					IClass ourClass = (IClass)this.TypeSystem.AllClasses[id.ClassId];
+					IClass ourClass = this.TypeSystem.AllClasses[id.ClassId];
 					target.ExistenceState = source.ExistenceState;
 					if (memberIds.Length == 0)
 					{

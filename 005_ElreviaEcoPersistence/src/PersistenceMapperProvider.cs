@@ -232,7 +232,7 @@ namespace Eco.Persistence
                 // Counted before the call, so the count is already raised if the provider lookup
                 // or GetPersistenceMapper throws.
                 opencount ++;
-                result = (IPersistenceMapper)
+                result =
                     PersistenceMapperProvider.GetInstance(MapperProviderType).
                     GetPersistenceMapper(typeSystemService);
             }

@@ -88,7 +88,7 @@ namespace Eco.Web
 			}
 			else
 			{
-				((EcoSpace)ecoSpace).Active = false;
+				ecoSpace.Active = false;
 			}
 		}
 
@@ -139,7 +139,7 @@ namespace Eco.Web
 				ecoSpace = (EcoSpace)Activator.CreateInstance(m_EcoSpaceType);
 			}
 
-			((EcoSpace)ecoSpace).Active = true;
+			ecoSpace.Active = true;
 			return ecoSpace;
 		}
 

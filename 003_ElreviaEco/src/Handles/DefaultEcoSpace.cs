@@ -118,7 +118,7 @@ namespace Eco.Handles
 			// A throwaway EcoSpaceImpl is created only to build the type service; it is not wired
 			// to this space.
 			EcoSpaceImpl ecoSpaceImpl = new EcoSpaceImpl();
-			return (ITypeSystemService) ecoSpaceImpl.MakeTypeService(ecoSpaceType);
+			return ecoSpaceImpl.MakeTypeService(ecoSpaceType);
 		}
 
 		public override object GetEcoService(System.Type serviceType)

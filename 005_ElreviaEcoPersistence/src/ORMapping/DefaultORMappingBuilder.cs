@@ -577,7 +577,7 @@ namespace Eco.Persistence.ORMapping {
             }
             if (typeSystem != null) {
                 for (int i = 0; i < typeSystem.AllClasses.Count; i++) {
-                    newMapping.Classes.Add(GenerateClassDefinition(typeSystem.AllClasses[i] as IClass));
+                    newMapping.Classes.Add(GenerateClassDefinition(typeSystem.AllClasses[i]));
                 }
             }
             // Classes that have no code yet get the next free ones now, so that the mapping is
