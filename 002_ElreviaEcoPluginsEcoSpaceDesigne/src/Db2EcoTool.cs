@@ -409,13 +409,13 @@ namespace Elrevia.Eco.Plugins.EcoSpaceDesignerPlugins
             // refine filename (remove path and file type
             if (sReturn.IndexOf("\\") > 0)
             {
-                string[] s1 = sReturn.Split(new char[] {'\\'});
-                sReturn = s1[s1.Length - 1];
+                string[] segments = sReturn.Split(new char[] {'\\'});
+                sReturn = segments[segments.Length - 1];
 
                 if (sReturn.IndexOf(".") > 0)
                 {
-                    s1 = sReturn.Split(new char[] {'.'});
-                    sReturn = s1[0];
+                    segments = sReturn.Split(new char[] {'.'});
+                    sReturn = segments[0];
                 }
             }
 
@@ -451,10 +451,10 @@ namespace Elrevia.Eco.Plugins.EcoSpaceDesignerPlugins
             {
                 // A part without '=' gives a one-element array; that element is compared to the
                 // key, and a match would then index past its end.
-                string[] s1 = s.Split(new char[] {'='}, 2);
-                if (s1[0].ToLower() == key.ToLower())
+                string[] keyAndValue = s.Split(new char[] {'='}, 2);
+                if (keyAndValue[0].ToLower() == key.ToLower())
                 {
-                    return s1[1].Trim(new char[] {'"'});
+                    return keyAndValue[1].Trim(new char[] {'"'});
                 }
             }
             return "";

@@ -232,7 +232,7 @@ namespace Eco.Handles
 			}
 		}
 
-		private void ColumnsOrNestingsChanged(object dummy1, EventArgs dummy2)
+		private void ColumnsOrNestingsChanged(object sender, EventArgs e)
 		{
 			// Properties are rebuilt only when a descriptor already exists. Otherwise the first
 			// access builds it with the current settings.
