@@ -103,8 +103,7 @@ namespace Elrevia.Eco.Plugins.EcoSpaceDesignerPlugins
 
         IOTAFile IOTAModuleCreator.NewImplSource(string moduleIdent, string formIdent, string ancestorIdent)
         {
-            IOTAFile file = new SourceFile(m_source);
-            return file;
+            return new SourceFile(m_source);
         }
 
         IOTAFile IOTAModuleCreator.NewIntfSource(string moduleIdent, string formIdent, string ancestorIdent)

@@ -183,8 +183,7 @@ namespace Elrevia.Eco.Plugins.EcoSpaceDesignerPlugins
 		/// <returns>Impl file</returns>
 		IOTAFile IOTAModuleCreator.NewImplSource( string moduleIdent, string formIdent, string ancestorIdent )
 		{
-			IOTAFile iotaFile = new SourceFile( m_source );
-			return iotaFile;
+			return new SourceFile( m_source );
 		}
 
 		/// <summary>
