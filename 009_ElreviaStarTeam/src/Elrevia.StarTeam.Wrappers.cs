@@ -274,8 +274,8 @@ namespace Elrevia.StarTeam {
             try {
                 return (Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(((System.ICloneable)m_impl).Clone()));
             }
-            catch (java.lang.Throwable e_1) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_1)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -286,8 +286,8 @@ namespace Elrevia.StarTeam {
             try {
                 return (m_impl.isEqualTo(((com.quavavio.starteam.UserAccount)(account))));
             }
-            catch (java.lang.Throwable e_2) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_2)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -295,8 +295,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.forceLogoff();
             }
-            catch (java.lang.Throwable e_3) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_3)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -308,8 +308,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.forcePasswordChange();
             }
-            catch (java.lang.Throwable e_4) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_4)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -317,8 +317,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.suspend();
             }
-            catch (java.lang.Throwable e_5) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_5)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -326,8 +326,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.reactivate();
             }
-            catch (java.lang.Throwable e_6) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_6)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -335,8 +335,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.unlock();
             }
-            catch (java.lang.Throwable e_7) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_7)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -344,8 +344,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.remove();
             }
-            catch (java.lang.Throwable e_8) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_8)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -356,8 +356,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.update();
             }
-            catch (java.lang.Throwable e_9) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_9)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -365,8 +365,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.removeFromGroupAccount(((com.quavavio.starteam.GroupAccount)(groupAccount)));
             }
-            catch (java.lang.Throwable e_10) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_10)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -374,8 +374,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.addToGroupAccount(((com.quavavio.starteam.GroupAccount)(groupAccount)));
             }
-            catch (java.lang.Throwable e_11) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_11)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -386,8 +386,8 @@ namespace Elrevia.StarTeam {
             try {
                 m_impl.setAccessTimes(dayOfWeek, start1, end1, start2, end2);
             }
-            catch (java.lang.Throwable e_12) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_12)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -395,8 +395,8 @@ namespace Elrevia.StarTeam {
             try {
                 return (m_impl.getAccessEndTime2(dayOfWeek));
             }
-            catch (java.lang.Throwable e_13) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_13)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -404,8 +404,8 @@ namespace Elrevia.StarTeam {
             try {
                 return (m_impl.getAccessEndTime1(dayOfWeek));
             }
-            catch (java.lang.Throwable e_14) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_14)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -413,8 +413,8 @@ namespace Elrevia.StarTeam {
             try {
                 return (m_impl.getAccessStartTime2(dayOfWeek));
             }
-            catch (java.lang.Throwable e_15) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_15)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -422,8 +422,8 @@ namespace Elrevia.StarTeam {
             try {
                 return (m_impl.getAccessStartTime1(dayOfWeek));
             }
-            catch (java.lang.Throwable e_16) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_16)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -435,8 +435,8 @@ namespace Elrevia.StarTeam {
             try {
                 return (Wrap(m_impl.copy()));
             }
-            catch (java.lang.Throwable e_17) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_17)));
+            catch (java.lang.Throwable e) {
+                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
             }
         }
         
@@ -448,16 +448,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getAccountStatus());
                 }
-                catch (java.lang.Throwable e_18) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_18)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setAccountStatus(value);
                 }
-                catch (java.lang.Throwable e_19) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_19)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -470,16 +470,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getAccessPolicy());
                 }
-                catch (java.lang.Throwable e_20) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_20)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setAccessPolicy(value);
                 }
-                catch (java.lang.Throwable e_21) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_21)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -489,8 +489,8 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getLogOnCount());
                 }
-                catch (java.lang.Throwable e_22) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_22)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -500,8 +500,8 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getID());
                 }
-                catch (java.lang.Throwable e_23) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_23)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -511,16 +511,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getPolicyTimeZoneShift());
                 }
-                catch (java.lang.Throwable e_24) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_24)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setPolicyTimeZoneShift(value);
                 }
-                catch (java.lang.Throwable e_25) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_25)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -530,16 +530,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getVoiceMailNumber());
                 }
-                catch (java.lang.Throwable e_26) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_26)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setVoiceMailNumber(value);
                 }
-                catch (java.lang.Throwable e_27) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_27)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -552,8 +552,8 @@ namespace Elrevia.StarTeam {
                 try {
                     m_impl.setPassword(value);
                 }
-                catch (java.lang.Throwable e_28) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_28)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -563,16 +563,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getFaxNumber());
                 }
-                catch (java.lang.Throwable e_29) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_29)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setFaxNumber(value);
                 }
-                catch (java.lang.Throwable e_30) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_30)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -582,8 +582,8 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.isNew());
                 }
-                catch (java.lang.Throwable e_31) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_31)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -593,16 +593,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getValidateThroughDirectoryService());
                 }
-                catch (java.lang.Throwable e_32) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_32)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setValidateThroughDirectoryService(value);
                 }
-                catch (java.lang.Throwable e_33) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_33)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -612,16 +612,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getPhoneNumber());
                 }
-                catch (java.lang.Throwable e_34) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_34)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setPhoneNumber(value);
                 }
-                catch (java.lang.Throwable e_35) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_35)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -631,16 +631,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getPostalAddress());
                 }
-                catch (java.lang.Throwable e_36) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_36)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setPostalAddress(value);
                 }
-                catch (java.lang.Throwable e_37) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_37)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -650,16 +650,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getLogOnName());
                 }
-                catch (java.lang.Throwable e_38) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_38)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setLogOnName(value);
                 }
-                catch (java.lang.Throwable e_39) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_39)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -669,16 +669,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getName());
                 }
-                catch (java.lang.Throwable e_40) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_40)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setName(value);
                 }
-                catch (java.lang.Throwable e_41) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_41)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -692,8 +692,8 @@ namespace Elrevia.StarTeam {
                 try {
                     return (GroupAccountCollection.Wrap(m_impl.getGroupAccounts()));
                 }
-                catch (java.lang.Throwable e_42) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_42)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -703,16 +703,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getPagerNumber());
                 }
-                catch (java.lang.Throwable e_43) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_43)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setPagerNumber(value);
                 }
-                catch (java.lang.Throwable e_44) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_44)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -722,16 +722,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getEmailAddress());
                 }
-                catch (java.lang.Throwable e_45) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_45)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setEmailAddress(value);
                 }
-                catch (java.lang.Throwable e_46) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_46)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -741,16 +741,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getHasFixedLicense());
                 }
-                catch (java.lang.Throwable e_47) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_47)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setHasFixedLicense(value);
                 }
-                catch (java.lang.Throwable e_48) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_48)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -763,8 +763,8 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getWorkstations());
                 }
-                catch (java.lang.Throwable e_49) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_49)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }
@@ -774,16 +774,16 @@ namespace Elrevia.StarTeam {
                 try {
                     return (m_impl.getDistinguishedName());
                 }
-                catch (java.lang.Throwable e_50) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_50)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
             set {
                 try {
                     m_impl.setDistinguishedName(value);
                 }
-                catch (java.lang.Throwable e_51) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e_51)));
+                catch (java.lang.Throwable e) {
+                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
                 }
             }
         }

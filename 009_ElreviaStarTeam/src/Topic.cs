@@ -86,8 +86,8 @@ namespace Elrevia.StarTeam
             try {
                 m_impl.addRecipient(userID);
             }
-            catch (java.lang.Throwable thisException1) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException1));
+            catch (java.lang.Throwable thisException) {
+                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
             }
         }
 
@@ -100,8 +100,8 @@ namespace Elrevia.StarTeam
             try {
                 return m_impl.getStatusDisplayName(value);
             }
-            catch (java.lang.Throwable thisException2) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException2));
+            catch (java.lang.Throwable thisException) {
+                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
             }
         }
 
@@ -114,8 +114,8 @@ namespace Elrevia.StarTeam
             try {
                 return m_impl.getPriorityDisplayName(value);
             }
-            catch (java.lang.Throwable thisException3) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException3));
+            catch (java.lang.Throwable thisException) {
+                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
             }
         }
 #line 106 "SDKWrap.jsl"
@@ -124,16 +124,16 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getText();
                 }
-                catch (java.lang.Throwable thisException4) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException4));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
             set {
                 try {
                     m_impl.setText(value);
                 }
-                catch (java.lang.Throwable thisException5) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException5));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -143,8 +143,8 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getNumber();
                 }
-                catch (java.lang.Throwable thisException6) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException6));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -154,8 +154,8 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getPossibleStatus();
                 }
-                catch (java.lang.Throwable thisException7) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException7));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -165,8 +165,8 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getChildrenCount();
                 }
-                catch (java.lang.Throwable thisException8) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException8));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -179,8 +179,8 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getAmIRecipient();
                 }
-                catch (java.lang.Throwable thisException9) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException9));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -190,16 +190,16 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getStatus();
                 }
-                catch (java.lang.Throwable thisException10) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException10));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
             set {
                 try {
                     m_impl.setStatus(value);
                 }
-                catch (java.lang.Throwable thisException11) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException11));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -209,8 +209,8 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getRecipientCount();
                 }
-                catch (java.lang.Throwable thisException12) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException12));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -220,8 +220,8 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getPossiblePriority();
                 }
-                catch (java.lang.Throwable thisException13) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException13));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -234,8 +234,8 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getRecipients();
                 }
-                catch (java.lang.Throwable thisException14) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException14));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -245,16 +245,16 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getPriority();
                 }
-                catch (java.lang.Throwable thisException15) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException15));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
             set {
                 try {
                     m_impl.setPriority(value);
                 }
-                catch (java.lang.Throwable thisException16) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException16));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -267,8 +267,8 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getParentTopic();
                 }
-                catch (java.lang.Throwable thisException17) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException17));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }
@@ -278,16 +278,16 @@ namespace Elrevia.StarTeam
                 try {
                     return m_impl.getTitle();
                 }
-                catch (java.lang.Throwable thisException18) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException18));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
             set {
                 try {
                     m_impl.setTitle(value);
                 }
-                catch (java.lang.Throwable thisException19) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException19));
+                catch (java.lang.Throwable thisException) {
+                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
                 }
             }
         }

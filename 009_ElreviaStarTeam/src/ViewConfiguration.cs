@@ -88,8 +88,8 @@ namespace Elrevia.StarTeam
 			try {
 				return Wrap(com.quavavio.starteam.ViewConfiguration.createTip());
 			}
-			catch (java.lang.Throwable impl) {
-				throw (Exception)Wrapper.Wrap(impl);
+			catch (java.lang.Throwable e) {
+				throw (Exception)Wrapper.Wrap(e);
 			}
 		}
 
@@ -103,8 +103,8 @@ namespace Elrevia.StarTeam
 			try {
 				return Wrap(com.quavavio.starteam.ViewConfiguration.createFromLabel(labelID));
 			}
-			catch (java.lang.Throwable impl) {
-				throw (Exception)Wrapper.Wrap(impl);
+			catch (java.lang.Throwable e) {
+				throw (Exception)Wrapper.Wrap(e);
 			}
 		}
 
@@ -120,8 +120,8 @@ namespace Elrevia.StarTeam
 				// .NET and the library's date form.
 				return Wrap(com.quavavio.starteam.ViewConfiguration.createFromTime(new Elrevia.StarTeam.Util.OLEDateAdapter(oleTime)));
 			}
-			catch (java.lang.Throwable impl) {
-				throw (Exception)Wrapper.Wrap(impl);
+			catch (java.lang.Throwable e) {
+				throw (Exception)Wrapper.Wrap(e);
 			}
 		}
 
@@ -135,8 +135,8 @@ namespace Elrevia.StarTeam
 			try {
 				return Wrap(com.quavavio.starteam.ViewConfiguration.createFromPromotionState(stateID));
 			}
-			catch (java.lang.Throwable impl) {
-				throw (Exception)Wrapper.Wrap(impl);
+			catch (java.lang.Throwable e) {
+				throw (Exception)Wrapper.Wrap(e);
 			}
 		}
 
@@ -151,8 +151,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.isTimeBased();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -167,8 +167,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.isPromotionStateBased();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -184,8 +184,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.isTip();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -200,8 +200,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.getLabelID();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -217,8 +217,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.getPromotionStateID();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -235,8 +235,8 @@ namespace Elrevia.StarTeam
 					// when creating it.
 					return (DateTime)new Elrevia.StarTeam.Util.OLEDateAdapter(m_impl.getTime());
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -251,8 +251,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.isLabelBased();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}

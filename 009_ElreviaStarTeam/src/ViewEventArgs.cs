@@ -75,8 +75,8 @@ namespace Elrevia.StarTeam
 				try {
 					// Returns null when the event carries no view, since Wrap maps null to null.
 					return Elrevia.StarTeam.View.Wrap( m_impl.getView() );
-				} catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				} catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -91,8 +91,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.getNotes();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -102,8 +102,8 @@ namespace Elrevia.StarTeam
 					// reports that state.
 					m_impl.setNotes( value );
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -118,8 +118,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.getID();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -134,8 +134,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.getHoursWorked();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -143,8 +143,8 @@ namespace Elrevia.StarTeam
 				try {
 					m_impl.setHoursWorked( value );
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -160,8 +160,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.isDirty();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -176,8 +176,8 @@ namespace Elrevia.StarTeam
 				try {
 					return (DateTime)new Elrevia.StarTeam.Util.OLEDateAdapter(m_impl.getDateWorkBegan());
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -187,8 +187,8 @@ namespace Elrevia.StarTeam
 					// stores it.
 					m_impl.setDateWorkBegan( new Elrevia.StarTeam.Util.OLEDateAdapter(value) );
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -203,8 +203,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.getHoursRemaining();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -212,8 +212,8 @@ namespace Elrevia.StarTeam
 				try {
 					m_impl.setHoursRemaining( value );
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -228,8 +228,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.getWorkPerformedBy();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -237,8 +237,8 @@ namespace Elrevia.StarTeam
 				try {
 					m_impl.setWorkPerformedBy( value );
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}	}

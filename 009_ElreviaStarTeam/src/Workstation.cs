@@ -83,8 +83,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.getID();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -99,8 +99,8 @@ namespace Elrevia.StarTeam
 				try {
 					return m_impl.getName();
 				}
-				catch (java.lang.Throwable impl) {
-					throw (Exception)Wrapper.Wrap(impl);
+				catch (java.lang.Throwable e) {
+					throw (Exception)Wrapper.Wrap(e);
 				}
 			}
 		}
