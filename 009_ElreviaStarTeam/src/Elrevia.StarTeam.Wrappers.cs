@@ -93,7 +93,7 @@ namespace Elrevia.StarTeam {
                     return 0;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -104,7 +104,7 @@ namespace Elrevia.StarTeam {
                     return 1;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -115,7 +115,7 @@ namespace Elrevia.StarTeam {
                     return 2;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -126,7 +126,7 @@ namespace Elrevia.StarTeam {
                     return 3;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -137,7 +137,7 @@ namespace Elrevia.StarTeam {
                     return 4;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -151,7 +151,7 @@ namespace Elrevia.StarTeam {
                     return 0;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -162,7 +162,7 @@ namespace Elrevia.StarTeam {
                     return 1;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -173,7 +173,7 @@ namespace Elrevia.StarTeam {
                     return 2;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -187,7 +187,7 @@ namespace Elrevia.StarTeam {
                     return 0;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -198,7 +198,7 @@ namespace Elrevia.StarTeam {
                     return 1;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -209,7 +209,7 @@ namespace Elrevia.StarTeam {
                     return 2;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -220,7 +220,7 @@ namespace Elrevia.StarTeam {
                     return 3;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -231,7 +231,7 @@ namespace Elrevia.StarTeam {
                     return 4;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -242,7 +242,7 @@ namespace Elrevia.StarTeam {
                     return 5;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -253,7 +253,7 @@ namespace Elrevia.StarTeam {
                     return 6;
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -275,7 +275,7 @@ namespace Elrevia.StarTeam {
                 return (Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(((System.ICloneable)m_impl).Clone()));
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -287,7 +287,7 @@ namespace Elrevia.StarTeam {
                 return (m_impl.isEqualTo(((com.quavavio.starteam.UserAccount)(account))));
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -296,7 +296,7 @@ namespace Elrevia.StarTeam {
                 m_impl.forceLogoff();
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -309,7 +309,7 @@ namespace Elrevia.StarTeam {
                 m_impl.forcePasswordChange();
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -318,7 +318,7 @@ namespace Elrevia.StarTeam {
                 m_impl.suspend();
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -327,7 +327,7 @@ namespace Elrevia.StarTeam {
                 m_impl.reactivate();
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -336,7 +336,7 @@ namespace Elrevia.StarTeam {
                 m_impl.unlock();
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -345,7 +345,7 @@ namespace Elrevia.StarTeam {
                 m_impl.remove();
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -357,7 +357,7 @@ namespace Elrevia.StarTeam {
                 m_impl.update();
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -366,7 +366,7 @@ namespace Elrevia.StarTeam {
                 m_impl.removeFromGroupAccount(((com.quavavio.starteam.GroupAccount)(groupAccount)));
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -375,7 +375,7 @@ namespace Elrevia.StarTeam {
                 m_impl.addToGroupAccount(((com.quavavio.starteam.GroupAccount)(groupAccount)));
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -387,7 +387,7 @@ namespace Elrevia.StarTeam {
                 m_impl.setAccessTimes(dayOfWeek, start1, end1, start2, end2);
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -396,7 +396,7 @@ namespace Elrevia.StarTeam {
                 return (m_impl.getAccessEndTime2(dayOfWeek));
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -405,7 +405,7 @@ namespace Elrevia.StarTeam {
                 return (m_impl.getAccessEndTime1(dayOfWeek));
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -414,7 +414,7 @@ namespace Elrevia.StarTeam {
                 return (m_impl.getAccessStartTime2(dayOfWeek));
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -423,7 +423,7 @@ namespace Elrevia.StarTeam {
                 return (m_impl.getAccessStartTime1(dayOfWeek));
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -436,7 +436,7 @@ namespace Elrevia.StarTeam {
                 return (Wrap(m_impl.copy()));
             }
             catch (java.lang.Throwable e) {
-                throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         
@@ -449,7 +449,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getAccountStatus());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -457,7 +457,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setAccountStatus(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -471,7 +471,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getAccessPolicy());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -479,7 +479,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setAccessPolicy(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -490,7 +490,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getLogOnCount());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -501,7 +501,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getID());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -512,7 +512,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getPolicyTimeZoneShift());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -520,7 +520,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setPolicyTimeZoneShift(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -531,7 +531,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getVoiceMailNumber());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -539,7 +539,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setVoiceMailNumber(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -553,7 +553,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setPassword(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -564,7 +564,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getFaxNumber());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -572,7 +572,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setFaxNumber(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -583,7 +583,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.isNew());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -594,7 +594,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getValidateThroughDirectoryService());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -602,7 +602,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setValidateThroughDirectoryService(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -613,7 +613,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getPhoneNumber());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -621,7 +621,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setPhoneNumber(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -632,7 +632,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getPostalAddress());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -640,7 +640,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setPostalAddress(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -651,7 +651,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getLogOnName());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -659,7 +659,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setLogOnName(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -670,7 +670,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getName());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -678,7 +678,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setName(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -693,7 +693,7 @@ namespace Elrevia.StarTeam {
                     return (GroupAccountCollection.Wrap(m_impl.getGroupAccounts()));
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -704,7 +704,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getPagerNumber());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -712,7 +712,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setPagerNumber(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -723,7 +723,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getEmailAddress());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -731,7 +731,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setEmailAddress(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -742,7 +742,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getHasFixedLicense());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -750,7 +750,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setHasFixedLicense(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -764,7 +764,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getWorkstations());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -775,7 +775,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getDistinguishedName());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -783,7 +783,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setDistinguishedName(value);
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1323,7 +1323,7 @@ namespace Elrevia.StarTeam {
                     return (Elrevia.StarTeam.User.Wrap(m_impl.getUser()));
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1393,7 +1393,7 @@ namespace Elrevia.StarTeam {
                     return (m_impl.getUserGroupID());
                 }
                 catch (java.lang.Throwable e) {
-                    throw ((System.Exception)(Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e)));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }

@@ -77,7 +77,7 @@ namespace Elrevia.StarTeam
             catch (java.lang.Throwable thisException) {
                 // The result of Wrapper.Wrap is cast to System.Exception, so it must return an
                 // exception type here or the cast itself throws.
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
             }
         }
 
@@ -87,7 +87,7 @@ namespace Elrevia.StarTeam
                 m_impl.addRecipient(userID);
             }
             catch (java.lang.Throwable thisException) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
             }
         }
 
@@ -101,7 +101,7 @@ namespace Elrevia.StarTeam
                 return m_impl.getStatusDisplayName(value);
             }
             catch (java.lang.Throwable thisException) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
             }
         }
 
@@ -115,7 +115,7 @@ namespace Elrevia.StarTeam
                 return m_impl.getPriorityDisplayName(value);
             }
             catch (java.lang.Throwable thisException) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
             }
         }
 #line 106 "SDKWrap.jsl"
@@ -125,7 +125,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getText();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
             set {
@@ -133,7 +133,7 @@ namespace Elrevia.StarTeam
                     m_impl.setText(value);
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -144,7 +144,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getNumber();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -155,7 +155,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getPossibleStatus();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -166,7 +166,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getChildrenCount();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -180,7 +180,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getAmIRecipient();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -191,7 +191,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getStatus();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
             set {
@@ -199,7 +199,7 @@ namespace Elrevia.StarTeam
                     m_impl.setStatus(value);
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -210,7 +210,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getRecipientCount();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -221,7 +221,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getPossiblePriority();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -235,7 +235,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getRecipients();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -246,7 +246,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getPriority();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
             set {
@@ -254,7 +254,7 @@ namespace Elrevia.StarTeam
                     m_impl.setPriority(value);
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -268,7 +268,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getParentTopic();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }
@@ -279,7 +279,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getTitle();
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
             set {
@@ -287,7 +287,7 @@ namespace Elrevia.StarTeam
                     m_impl.setTitle(value);
                 }
                 catch (java.lang.Throwable thisException) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(thisException);
                 }
             }
         }

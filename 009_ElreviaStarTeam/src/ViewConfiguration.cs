@@ -89,7 +89,7 @@ namespace Elrevia.StarTeam
 				return Wrap(com.quavavio.starteam.ViewConfiguration.createTip());
 			}
 			catch (java.lang.Throwable e) {
-				throw (Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -104,7 +104,7 @@ namespace Elrevia.StarTeam
 				return Wrap(com.quavavio.starteam.ViewConfiguration.createFromLabel(labelID));
 			}
 			catch (java.lang.Throwable e) {
-				throw (Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -121,7 +121,7 @@ namespace Elrevia.StarTeam
 				return Wrap(com.quavavio.starteam.ViewConfiguration.createFromTime(new Elrevia.StarTeam.Util.OLEDateAdapter(oleTime)));
 			}
 			catch (java.lang.Throwable e) {
-				throw (Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -136,7 +136,7 @@ namespace Elrevia.StarTeam
 				return Wrap(com.quavavio.starteam.ViewConfiguration.createFromPromotionState(stateID));
 			}
 			catch (java.lang.Throwable e) {
-				throw (Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -152,7 +152,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isTimeBased();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -168,7 +168,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isPromotionStateBased();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -185,7 +185,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isTip();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -201,7 +201,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getLabelID();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -218,7 +218,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getPromotionStateID();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -236,7 +236,7 @@ namespace Elrevia.StarTeam
 					return (DateTime)new Elrevia.StarTeam.Util.OLEDateAdapter(m_impl.getTime());
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -252,7 +252,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isLabelBased();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

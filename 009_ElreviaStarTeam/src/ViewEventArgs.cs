@@ -76,7 +76,7 @@ namespace Elrevia.StarTeam
 					// Returns null when the event carries no view, since Wrap maps null to null.
 					return Elrevia.StarTeam.View.Wrap( m_impl.getView() );
 				} catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -92,7 +92,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getNotes();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -103,7 +103,7 @@ namespace Elrevia.StarTeam
 					m_impl.setNotes( value );
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -119,7 +119,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getID();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -135,7 +135,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getHoursWorked();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -144,7 +144,7 @@ namespace Elrevia.StarTeam
 					m_impl.setHoursWorked( value );
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -161,7 +161,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isDirty();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -177,7 +177,7 @@ namespace Elrevia.StarTeam
 					return (DateTime)new Elrevia.StarTeam.Util.OLEDateAdapter(m_impl.getDateWorkBegan());
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -188,7 +188,7 @@ namespace Elrevia.StarTeam
 					m_impl.setDateWorkBegan( new Elrevia.StarTeam.Util.OLEDateAdapter(value) );
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -204,7 +204,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getHoursRemaining();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -213,7 +213,7 @@ namespace Elrevia.StarTeam
 					m_impl.setHoursRemaining( value );
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -229,7 +229,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getWorkPerformedBy();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -238,7 +238,7 @@ namespace Elrevia.StarTeam
 					m_impl.setWorkPerformedBy( value );
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}	}

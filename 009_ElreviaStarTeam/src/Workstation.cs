@@ -84,7 +84,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getID();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -100,7 +100,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getName();
 				}
 				catch (java.lang.Throwable e) {
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
