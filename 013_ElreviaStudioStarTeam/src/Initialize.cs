@@ -412,10 +412,10 @@ namespace Elrevia.Studio.StarTeam
 			ItemList filesToAdd = new ItemList();
 			// The root working path must be set before the dialog opens so the dialog starts at
 			// the group's location.
-			vcsGroup.Association.RootWorkingPath = DelphiUtils.FindRootWorkingPath(projectGroup); // Bug47
+			vcsGroup.Association.RootWorkingPath = DelphiUtils.FindRootWorkingPath(projectGroup);
 
 			// Note: May not need to navigate to root path and user can locate folder closser to where projectGroup resides. (Future?)
-			ConfigDialog dialog = new ConfigDialog(vcsGroup, true); // Bug47
+			ConfigDialog dialog = new ConfigDialog(vcsGroup, true);
 			// Placing happens only on OK. The dialog is disposed either way after this block.
 			if (DialogResult.OK == dialog.ShowDialog())
 			{
