@@ -288,7 +288,7 @@ namespace Elrevia.StarTeam.IDE.UI.Controls
                             com.quavavio.starteam.File file = (com.quavavio.starteam.File)item;
                             int status = file.getStatus();
 
-                            toolBarButtonDiff.Enabled = (status != 2);
+                            toolBarButtonDiff.Enabled = (status != com.quavavio.starteam.Status.MISSING);
                         }
                         else
                         {
