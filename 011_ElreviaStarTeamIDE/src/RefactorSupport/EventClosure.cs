@@ -311,8 +311,7 @@ namespace Elrevia.StarTeam.IDE.RefactorSupport
             ResetIfNeeded();
       
             System.Collections.ICollection objectsI = m_eventToRefactorEventGroup.Values;
-            ArrayList refactorGroups = new ArrayList(objectsI);
-            return refactorGroups;
+            return new ArrayList(objectsI);
         }
       
         public FileEvent[] GetRefactorGroup(System.String path)

@@ -866,8 +866,7 @@ namespace Elrevia.StarTeam.IDE.Utils
 			{
 				altMergePath = stco.getFileMergePath();
 			}
-			bool _Success = internalMerge(userTip,userTipTitle, branchTip, branchTipTitle, baseFile, baseFileTitle, resultFile, eol);
-			return _Success;
+			return internalMerge(userTip,userTipTitle, branchTip, branchTipTitle, baseFile, baseFileTitle, resultFile, eol);
 		}
 
 		public static bool internalMerge(java.io.File userTip, string userTipTitle, java.io.File branchTip, string branchTipTitle, java.io.File baseFile, string baseFileTitle, java.io.File resultFile, string eol)

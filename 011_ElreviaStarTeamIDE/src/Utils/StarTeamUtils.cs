@@ -1152,8 +1152,7 @@ namespace Elrevia.StarTeam.IDE.Utils
             
 			bool isCaseSensitive = newFolder.getCaseSensitiveFileNames();
 			string fileName = Path.GetFileName(filePath);			
-			com.quavavio.starteam.File file = FileMethods.findFile(newFolder, fileName, isCaseSensitive);            
-			return file;
+			return FileMethods.findFile(newFolder, fileName, isCaseSensitive);
 		}
 
 		
