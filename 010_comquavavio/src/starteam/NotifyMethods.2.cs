@@ -8,10 +8,10 @@ namespace com.quavavio.starteam
 	internal partial class NotifyMethods
 	{
 		 ////////////////////////////////////////////////
-		// inner class NotifyMethods.bc
+		// inner class NotifyMethods.ListSetReadCommand
 		////////////////////////////////////////////////
 		[Inner, JavaFlags(32)]
-		internal class bc : NotifyCommand
+		internal class ListSetReadCommand : NotifyCommand
 		{
 			/// <summary>
 			/// Sends a list of item IDs with one read flag to the server and expects no reply data.
@@ -54,7 +54,7 @@ namespace com.quavavio.starteam
 			/// The IDs array is kept by reference, so changes the caller makes before the command
 			/// runs are what gets sent.
 			/// </summary>
-			public bc(NotifyMethods _super, Type type, int[] ids, bool isRead) : base(_super, type)
+			public ListSetReadCommand(NotifyMethods _super, Type type, int[] ids, bool isRead) : base(_super, type)
 			{
 				NotifyMethods outer = (NotifyMethods) _super;
 				this.m_outer = (NotifyMethods) outer;
@@ -64,10 +64,10 @@ namespace com.quavavio.starteam
 			}
 		}
 		////////////////////////////////////////////////
-		// inner class NotifyMethods.bd
+		// inner class NotifyMethods.ListAnyNewItemsCommand
 		////////////////////////////////////////////////
 		[Inner, JavaFlags(32)]
-		internal class bd : NotifyCommand
+		internal class ListAnyNewItemsCommand : NotifyCommand
 		{
 			/// <summary>
 			/// Asks the server whether any new items exist and returns the answer through the
@@ -105,7 +105,7 @@ namespace com.quavavio.starteam
 				return "PROJ_CMD_LIST_ANY_NEWITEMS";
 			}
 
-			public bd(NotifyMethods _super, Type type, bool[] result) : base(_super, type)
+			public ListAnyNewItemsCommand(NotifyMethods _super, Type type, bool[] result) : base(_super, type)
 			{
 				NotifyMethods outer = (NotifyMethods) _super;
 				this.m_outer = (NotifyMethods) outer;
@@ -114,10 +114,10 @@ namespace com.quavavio.starteam
 			}
 		}
 		////////////////////////////////////////////////
-		// inner class NotifyMethods.be
+		// inner class NotifyMethods.ListGetNewItemsCommand
 		////////////////////////////////////////////////
 		[Inner, JavaFlags(32)]
-		internal class be : NotifyCommand
+		internal class ListGetNewItemsCommand : NotifyCommand
 		{
 			/// <summary>
 			/// Fetches new items as three parallel arrays and builds one NotificationItem per ID.
@@ -170,7 +170,7 @@ namespace com.quavavio.starteam
 			  {
 				return "PROJ_CMD_LIST_GET_NEWITEMS";
 			  }
-			  public be(NotifyMethods _super, Type type, NotificationItem[][] result) : base(_super, type)
+			  public ListGetNewItemsCommand(NotifyMethods _super, Type type, NotificationItem[][] result) : base(_super, type)
 			  {
 				NotifyMethods outer = (NotifyMethods) _super;
 				this.m_outer = (NotifyMethods) outer;

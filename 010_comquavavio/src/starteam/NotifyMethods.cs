@@ -27,7 +27,7 @@ namespace com.quavavio.starteam
             if (itemIDs == null)
                 com.quavavio.util.Assert.internalError("NotifyMethods.listSetRead()");
 
-            NotifyCommand cmd = new bc(this, type, itemIDs, readStatus);
+            NotifyCommand cmd = new ListSetReadCommand(this, type, itemIDs, readStatus);
 
 			cmd.invokeCommand();
 
@@ -39,7 +39,7 @@ namespace com.quavavio.starteam
 			// A one-element array lets the command write its result back into this method.
 			bool[] anyNew = new bool[]{false};
 
-            NotifyCommand cmd = new bd(this, type, anyNew);
+            NotifyCommand cmd = new ListAnyNewItemsCommand(this, type, anyNew);
 
 			cmd.invokeCommand();
 			
@@ -57,7 +57,7 @@ namespace com.quavavio.starteam
 			// A one-element array lets the command write its result back into this method.
 			NotificationItem[][] result = new NotificationItem[1][];
 
-            NotifyCommand cmd = new be(this, type, result);
+            NotifyCommand cmd = new ListGetNewItemsCommand(this, type, result);
 
 			cmd.invokeCommand();
 
