@@ -57,12 +57,12 @@ namespace com.quavavio.starteam
         }
 
         [JavaFlags(26)]
-        private static PopulateMethods.PopulateMethod ITEM = new PopulateMethods.bf();
+        private static PopulateMethods.PopulateMethod ITEM = new PopulateMethods.ItemPopulateMethod();
 
         [JavaInterfaces("1;com/quavavio/starteam/PopulateMethods+PopulateMethod;")]
         [JavaFlags(32)]
         [Inner]
-        internal class bf : PopulateMethods.PopulateMethod
+        internal class ItemPopulateMethod : PopulateMethods.PopulateMethod
         {
             /// <summary>
             /// Splits the items into three groups, each fetched by its own route. All items are
@@ -154,7 +154,7 @@ namespace com.quavavio.starteam
                 }
             }
 
-            public bf()
+            public ItemPopulateMethod()
             {
             }
 
@@ -174,12 +174,12 @@ namespace com.quavavio.starteam
         } // InnerClass
 
         [JavaFlags(26)]
-        private static PopulateMethods.PopulateMethod PROJECT = new PopulateMethods.bg();
+        private static PopulateMethods.PopulateMethod PROJECT = new PopulateMethods.ProjectPopulateMethod();
 
         [JavaInterfaces("1;com/quavavio/starteam/PopulateMethods+PopulateMethod;")]
         [JavaFlags(32)]
         [Inner]
-        internal class bg : PopulateMethods.PopulateMethod
+        internal class ProjectPopulateMethod : PopulateMethods.PopulateMethod
         {
             /// <summary>
             /// Projects have no populate path here; reaching this reports an internal error.
@@ -190,7 +190,7 @@ namespace com.quavavio.starteam
                 Assert.internalError(fullName);
             }
 
-            public bg()
+            public ProjectPopulateMethod()
             {
             }
 
@@ -210,12 +210,12 @@ namespace com.quavavio.starteam
         } // InnerClass
 
         [JavaFlags(26)]
-        private static PopulateMethods.PopulateMethod VIEW = new PopulateMethods.bh();
+        private static PopulateMethods.PopulateMethod VIEW = new PopulateMethods.ViewPopulateMethod();
 
         [JavaInterfaces("1;com/quavavio/starteam/PopulateMethods+PopulateMethod;")]
         [JavaFlags(32)]
         [Inner]
-        internal class bh : PopulateMethods.PopulateMethod
+        internal class ViewPopulateMethod : PopulateMethods.PopulateMethod
         {
             /// <summary>
             /// Views have no populate path here; reaching this reports an internal error.
@@ -226,7 +226,7 @@ namespace com.quavavio.starteam
                 Assert.internalError(fullName);
             }
 
-            public bh()
+            public ViewPopulateMethod()
             {
             }
 
