@@ -20,7 +20,7 @@ namespace com.quavavio.starteam
 			void execute(Server server, object @object);
 		}
 		[JavaFlags(32), JavaInterfaces(("1;com/quavavio/starteam/PutMethods+PutMethod;")), Inner]
-		internal class bi : PutMethod
+		internal class ItemPutMethod : PutMethod
 		{
 			public virtual void execute(Server server, object @object)
 			{
@@ -54,7 +54,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		[JavaFlags(32), JavaInterfaces(("1;com/quavavio/starteam/PutMethods+PutMethod;")), Inner]
-		internal class bj : PutMethod
+		internal class FolderPutMethod : PutMethod
 		{
 			public virtual void execute(Server server, object @object)
 			{
@@ -91,7 +91,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		[JavaFlags(32), JavaInterfaces(("1;com/quavavio/starteam/PutMethods+PutMethod;")), Inner]
-		internal class bk : PutMethod
+		internal class LinkPutMethod : PutMethod
 		{
 			public virtual void execute(Server server, object @object)
 			{
@@ -121,7 +121,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		[JavaFlags(32), JavaInterfaces(("1;com/quavavio/starteam/PutMethods+PutMethod;")), Inner]
-		internal class bl : PutMethod
+		internal class PromotionModelPutMethod : PutMethod
 		{
 			public virtual void execute(Server server, object @object)
 			{
@@ -146,7 +146,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		[JavaFlags(32), JavaInterfaces(("1;com/quavavio/starteam/PutMethods+PutMethod;")), Inner]
-		internal class bm : PutMethod
+		internal class ProjectPutMethod : PutMethod
 		{
 			public virtual void execute(Server server, object @object)
 			{
@@ -165,7 +165,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		[JavaFlags(32), JavaInterfaces(("1;com/quavavio/starteam/PutMethods+PutMethod;")), Inner]
-		internal class bn : PutMethod
+		internal class TaskPutMethod : PutMethod
 		{
 			public virtual void execute(Server server, object @object)
 			{
@@ -238,7 +238,7 @@ namespace com.quavavio.starteam
 			}
 		}
 		[JavaFlags(32), JavaInterfaces(("1;com/quavavio/starteam/PutMethods+PutMethod;")), Inner]
-		internal class bo : PutMethod
+		internal class ViewPutMethod : PutMethod
 		{
 			public virtual void execute(Server server, object @object)
 			{
@@ -257,19 +257,19 @@ namespace com.quavavio.starteam
 			}
 		}
 		[JavaFlags(26)]
-		private static readonly PutMethod ITEM = new PutMethods.bi();
+		private static readonly PutMethod ITEM = new PutMethods.ItemPutMethod();
 		[JavaFlags(26)]
-		private static readonly PutMethod FOLDER = new PutMethods.bj();
+		private static readonly PutMethod FOLDER = new PutMethods.FolderPutMethod();
 		[JavaFlags(26)]
-		private static readonly PutMethod LINK = new PutMethods.bk();
+		private static readonly PutMethod LINK = new PutMethods.LinkPutMethod();
 		[JavaFlags(26)]
-		private static readonly PutMethod PROMOTIONMODEL = new PutMethods.bl();
+		private static readonly PutMethod PROMOTIONMODEL = new PutMethods.PromotionModelPutMethod();
 		[JavaFlags(26)]
-		private static readonly PutMethod PROJECT = new PutMethods.bm();
+		private static readonly PutMethod PROJECT = new PutMethods.ProjectPutMethod();
 		[JavaFlags(26)]
-		private static readonly PutMethod TASK = new PutMethods.bn();
+		private static readonly PutMethod TASK = new PutMethods.TaskPutMethod();
 		[JavaFlags(26)]
-		private static readonly PutMethod VIEW = new PutMethods.bo();
+		private static readonly PutMethod VIEW = new PutMethods.ViewPutMethod();
 		[JavaFlags(8)]
 		internal static void  createNewLink(Link link, bool bUseNewCreate, bool updateExistingLink)
 		{
