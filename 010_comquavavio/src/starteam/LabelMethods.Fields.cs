@@ -19,7 +19,7 @@ namespace com.quavavio.starteam
 				return itemIDs;
 			}
 			int[][] result = new int[1][];
-			LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper6(this, labelID, itemIDs, result);
+			LabelCommand cmd = new GetLabeledItemsCommand(this, labelID, itemIDs, result);
 			cmd.execute();
 			return (result[0] == null || result[0].Length == 0) ? null : result[0];
 		}

@@ -52,7 +52,7 @@ namespace com.quavavio.starteam
             verifyServerSupport(53, "PROJ_CMD_LABEL_GET_INFO_EX", "getLabelsData");
             Vector labelVector = new Vector();
 
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper(this, projectID, viewID, itemID, includeView, includeRevision, includeDeleted, labelVector);
+            LabelCommand cmd = new GetLabelsDataCommand(this, projectID, viewID, itemID, includeView, includeRevision, includeDeleted, labelVector);
             cmd.execute();
 
             // Check for deleted label objects
@@ -72,9 +72,9 @@ namespace com.quavavio.starteam
             return labelData;
         }
 
-        private class LabelCommandAnonymousInnerClassHelper : LabelCommand
+        private class GetLabelsDataCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper(LabelMethods enclosingInstance, int projectID, int viewID, int itemID, bool includeView, bool includeRevision, bool includeDeleted, Vector labelVector)
+            public GetLabelsDataCommand(LabelMethods enclosingInstance, int projectID, int viewID, int itemID, bool includeView, bool includeRevision, bool includeDeleted, Vector labelVector)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -172,13 +172,13 @@ namespace com.quavavio.starteam
                 Assert.nullArgument("OLEDate");
             }
 
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper2(this, labelID, itemID, objectID, revisionTime, scope);
+            LabelCommand cmd = new AttachLabelCommand(this, labelID, itemID, objectID, revisionTime, scope);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper2 : LabelCommand
+        private class AttachLabelCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper2(LabelMethods enclosingInstance, int labelID, int itemID, int objectID, OLEDate revisionTime, int scope)
+            public AttachLabelCommand(LabelMethods enclosingInstance, int labelID, int itemID, int objectID, OLEDate revisionTime, int scope)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -238,13 +238,13 @@ namespace com.quavavio.starteam
 
             validateScope("detachLabel", scope);
 
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper3(this, labelID, itemID, scope);
+            LabelCommand cmd = new DetachLabelCommand(this, labelID, itemID, scope);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper3 : LabelCommand
+        private class DetachLabelCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper3(LabelMethods enclosingInstance, int labelID, int itemID, int scope)
+            public DetachLabelCommand(LabelMethods enclosingInstance, int labelID, int itemID, int scope)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -305,13 +305,13 @@ namespace com.quavavio.starteam
                 Assert.nullArgument("ViewConfiguration");
             }
 
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper4(this, labelID, itemIDs, config);
+            LabelCommand cmd = new AttachToItemsCommand(this, labelID, itemIDs, config);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper4 : LabelCommand
+        private class AttachToItemsCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper4(LabelMethods enclosingInstance, int labelID, int[] itemIDs, ViewConfiguration config)
+            public AttachToItemsCommand(LabelMethods enclosingInstance, int labelID, int[] itemIDs, ViewConfiguration config)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -366,13 +366,13 @@ namespace com.quavavio.starteam
                 Assert.nullArgument("int[]");
             }
 
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper5(this, labelID, itemIDs);
+            LabelCommand cmd = new DetachFromItemsCommand(this, labelID, itemIDs);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper5 : LabelCommand
+        private class DetachFromItemsCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper5(LabelMethods enclosingInstance, int labelID, int[] itemIDs)
+            public DetachFromItemsCommand(LabelMethods enclosingInstance, int labelID, int[] itemIDs)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -406,15 +406,15 @@ namespace com.quavavio.starteam
             private int[] itemIDs;
         }
 
-        private class LabelCommandAnonymousInnerClassHelper6 : LabelCommand
+        private class GetLabeledItemsCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper6(LabelMethods enclosingInstance, int labelID, int[] itemIDs, int[][] int2ByX)
+            public GetLabeledItemsCommand(LabelMethods enclosingInstance, int labelID, int[] itemIDs, int[][] result)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
                 this.labelID = labelID;
                 this.itemIDs = itemIDs;
-                this.int2ByX = int2ByX;
+                this.result = result;
             }
 
             protected internal override bool isRetrySupported()
@@ -432,7 +432,7 @@ namespace com.quavavio.starteam
             {
                 // The reply array goes back through slot 0 of a one-element outer array, since the
                 // result has to reach the caller from inside pop.
-                int2ByX[0] = cmd.readIntArray();
+                result[0] = cmd.readIntArray();
             }
 
             protected internal override int getCommandID()
@@ -448,7 +448,7 @@ namespace com.quavavio.starteam
             private LabelMethods enclosingInstance;
             private int labelID;
             private int[] itemIDs;
-            private int[][] int2ByX;
+            private int[][] result;
         }
 
         /// <summary>
@@ -465,7 +465,7 @@ namespace com.quavavio.starteam
             // Same flow as getLabelsData, but with no server-revision check and no project or view
             // IDs in the request.
             Vector labelVector = new Vector();
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper7(this, itemID, includeView, includeRevision, includeDeleted, labelVector);
+            LabelCommand cmd = new GetLabelsOldDataCommand(this, itemID, includeView, includeRevision, includeDeleted, labelVector);
             cmd.execute();
 
             // Check for deleted label objects
@@ -479,9 +479,9 @@ namespace com.quavavio.starteam
             return labelData;
         }
 
-        private class LabelCommandAnonymousInnerClassHelper7 : LabelCommand
+        private class GetLabelsOldDataCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper7(LabelMethods enclosingInstance, int itemID, bool includeView, bool includeRevision, bool includeDeleted, Vector labelVector)
+            public GetLabelsOldDataCommand(LabelMethods enclosingInstance, int itemID, bool includeView, bool includeRevision, bool includeDeleted, Vector labelVector)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -572,13 +572,13 @@ namespace com.quavavio.starteam
             }
 
             // The command writes itemID and then objectID in the slots that follow labelID.
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper8(this, labelID, itemID, objectID, revisionTime, fullTree);
+            LabelCommand cmd = new AttachLabelOldCommand(this, labelID, itemID, objectID, revisionTime, fullTree);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper8 : LabelCommand
+        private class AttachLabelOldCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper8(LabelMethods enclosingInstance, int labelID, int itemID, int objectID, OLEDate revisionTime, bool fullTree)
+            public AttachLabelOldCommand(LabelMethods enclosingInstance, int labelID, int itemID, int objectID, OLEDate revisionTime, bool fullTree)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -638,13 +638,13 @@ namespace com.quavavio.starteam
             }
 
             // labelID is written last in this command's layout.
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper9(this, itemID, objectID, revisionTime, labelID);
+            LabelCommand cmd = new MoveLabelOldCommand(this, itemID, objectID, revisionTime, labelID);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper9 : LabelCommand
+        private class MoveLabelOldCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper9(LabelMethods enclosingInstance, int itemID, int objectID, OLEDate revisionTime, int labelID)
+            public MoveLabelOldCommand(LabelMethods enclosingInstance, int itemID, int objectID, OLEDate revisionTime, int labelID)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -697,13 +697,13 @@ namespace com.quavavio.starteam
             // This older variant sends command 10225, the same ID and name as detachLabel, but
             // with a different argument layout (item, label, boolean). The server has to be able
             // to read both layouts under that ID.
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper10(this, itemID, labelID, fullTree);
+            LabelCommand cmd = new DetachLabelOldCommand(this, itemID, labelID, fullTree);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper10 : LabelCommand
+        private class DetachLabelOldCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper10(LabelMethods enclosingInstance, int itemID, int labelID, bool fullTree)
+            public DetachLabelOldCommand(LabelMethods enclosingInstance, int itemID, int labelID, bool fullTree)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -747,13 +747,13 @@ namespace com.quavavio.starteam
         /// <param name="label">A Label object that contains a valid id.</param>
         public virtual void getLabelInfo(Label label)
         {
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper11(this, label);
+            LabelCommand cmd = new GetLabelInfoCommand(this, label);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper11 : LabelCommand
+        private class GetLabelInfoCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper11(LabelMethods enclosingInstance, Label label)
+            public GetLabelInfoCommand(LabelMethods enclosingInstance, Label label)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -805,13 +805,13 @@ namespace com.quavavio.starteam
         /// <param name="label">A Label object holding the properties for the label .</param>
         public virtual void modifyLabel(Label label)
         {
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper12(this, label);
+            LabelCommand cmd = new ModifyLabelCommand(this, label);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper12 : LabelCommand
+        private class ModifyLabelCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper12(LabelMethods enclosingInstance, Label label)
+            public ModifyLabelCommand(LabelMethods enclosingInstance, Label label)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -854,13 +854,13 @@ namespace com.quavavio.starteam
         /// <param name="labelID">The id of the label to be deleted.</param>
         public virtual void deleteLabel(int labelID)
         {
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper13(this, labelID);
+            LabelCommand cmd = new DeleteLabelCommand(this, labelID);
             cmd.execute();
         }
 
-        private class LabelCommandAnonymousInnerClassHelper13 : LabelCommand
+        private class DeleteLabelCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper13(LabelMethods enclosingInstance, int labelID)
+            public DeleteLabelCommand(LabelMethods enclosingInstance, int labelID)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -926,15 +926,15 @@ namespace com.quavavio.starteam
                 Assert.nullArgument("String", "desc");
             }
 
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper14(this, name, desc, build, time, isRevision, frozen, cloneID, labelID_OUT);
+            LabelCommand cmd = new CreateLabelCommand(this, name, desc, build, time, isRevision, frozen, cloneID, labelID_OUT);
             cmd.execute();
 
             return labelID_OUT[0];
         }
 
-        private class LabelCommandAnonymousInnerClassHelper14 : LabelCommand
+        private class CreateLabelCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper14(LabelMethods enclosingInstance, string name, string desc, bool build, double time, bool isRevision, bool frozen, int cloneID, int[] labelID_OUT)
+            public CreateLabelCommand(LabelMethods enclosingInstance, string name, string desc, bool build, double time, bool isRevision, bool frozen, int cloneID, int[] labelID_OUT)
                 : base(enclosingInstance)
             {
                 this.enclosingInstance = enclosingInstance;
@@ -1016,15 +1016,15 @@ namespace com.quavavio.starteam
                 Assert.nullArgument("String", "desc");
             }
 
-            LabelCommand cmd = new LabelCommandAnonymousInnerClassHelper15(this, name, desc, build, time, isRevision, labelID);
+            LabelCommand cmd = new CreateLabelOldCommand(this, name, desc, build, time, isRevision, labelID);
             cmd.execute();
 
             return labelID[0];
         }
 
-        private class LabelCommandAnonymousInnerClassHelper15 : LabelCommand
+        private class CreateLabelOldCommand : LabelCommand
         {
-            public LabelCommandAnonymousInnerClassHelper15(LabelMethods enclosingInstance, string name, string desc, bool build, double time, bool isRevision, int[] labelID)
+            public CreateLabelOldCommand(LabelMethods enclosingInstance, string name, string desc, bool build, double time, bool isRevision, int[] labelID)
                 : base(enclosingInstance)
             {
 				this.enclosingInstance = enclosingInstance;
