@@ -34,42 +34,42 @@ namespace com.quavavio.starteam
 		protected internal override void pop(Command cmd)
 		{
 			// A leading list of ints is read and thrown away, so the stream stays aligned.
-			int num = cmd.readInt();
-			for (int i = 0; i < num; i++)
+			int skippedCount = cmd.readInt();
+			for (int i = 0; i < skippedCount; i++)
 			{
 				cmd.readInt();
 			}
-			int num2 = cmd.readInt();
+			int rowCount = cmd.readInt();
 			Vector vector = new Vector();
 			// A row count of zero means no column types follow.
-			if (num2 > 0)
+			if (rowCount > 0)
 			{
 				// A list of column type codes comes first; each row then has fixed fields plus one
 				// value per remaining column.
-				int num3 = cmd.readInt();
-				int[] array = new int[num3];
-				for (int j = 0; j < num3; j++)
+				int columnCount = cmd.readInt();
+				int[] columnTypes = new int[columnCount];
+				for (int j = 0; j < columnCount; j++)
 				{
-					array[j] = cmd.readInt();
+					columnTypes[j] = cmd.readInt();
 				}
-				for (int k = 0; k < num2; k++)
+				for (int k = 0; k < rowCount; k++)
 				{
-					int num4 = cmd.readInt();
+					int objectID = cmd.readInt();
 					cmd.readTime();
 					// A second time that is not zero marks the row as deleted; for example, 0.0
 					// means the object is still present.
-					double num5 = cmd.readTime();
-					bool flag2 = num5 != 0.0;
+					double deletedTime = cmd.readTime();
+					bool flag2 = deletedTime != 0.0;
 					if (flag2)
 					{
-						vector.addElement(new Integer(num4));
+						vector.addElement(new Integer(objectID));
 					}
 					cmd.readString();
 					// Columns from index 3 on are skipped by type, so that the next row starts in
 					// the right place.
-					for (int l = 3; l < num3; l++)
+					for (int l = 3; l < columnCount; l++)
 					{
-						Variant.gobbleType(cmd, array[l]);
+						Variant.gobbleType(cmd, columnTypes[l]);
 					}
 				}
 			}

@@ -42,11 +42,11 @@ namespace com.quavavio.starteam
 			/// </summary>
 			public override int GetHashCode()
 			{
-				int num = 0;
-				num = num * 37 + m_vmid;
-				num = num * 37 + m_objid;
-				num = num * 37 + m_rev;
-				return num;
+				int hash = 0;
+				hash = hash * 37 + m_vmid;
+				hash = hash * 37 + m_objid;
+				hash = hash * 37 + m_rev;
+				return hash;
 			}
 
 			public override bool Equals(object other)
@@ -122,26 +122,26 @@ namespace com.quavavio.starteam
 		/// </summary>
 		protected internal override void push(Command cmd)
 		{
-			int num = m_items.size();
-			int[] array = new int[num];
-			int[] array2 = new int[num];
-			cmd.writeInt(num);
-			for (int i = 0; i < num; i++)
+			int count = m_items.size();
+			int[] objectIDs = new int[count];
+			int[] revisionNumbers = new int[count];
+			cmd.writeInt(count);
+			for (int i = 0; i < count; i++)
 			{
 				Item item = (Item)m_items.elementAt(i);
 				PropertyNames propertyNames = item.getPropertyNames();
 				cmd.writeInt(item.getItemID());
 				// Each item must already hold OBJECT_ID and REVISION_NUMBER as Integers or the
 				// casts fail.
-				array[i] = ((Integer)item.get(propertyNames.OBJECT_ID)).intValue();
-				array2[i] = ((Integer)item.get(propertyNames.REVISION_NUMBER)).intValue();
-				m_IDsToItems.put(new MultiKey(this, item.getItemID(), array[i], array2[i]), item);
+				objectIDs[i] = ((Integer)item.get(propertyNames.OBJECT_ID)).intValue();
+				revisionNumbers[i] = ((Integer)item.get(propertyNames.REVISION_NUMBER)).intValue();
+				m_IDsToItems.put(new MultiKey(this, item.getItemID(), objectIDs[i], revisionNumbers[i]), item);
 			}
-			cmd.writeInt(num);
-			for (int j = 0; j < num; j++)
+			cmd.writeInt(count);
+			for (int j = 0; j < count; j++)
 			{
-				cmd.writeInt(array[j]);
-				cmd.writeInt(array2[j]);
+				cmd.writeInt(objectIDs[j]);
+				cmd.writeInt(revisionNumbers[j]);
 			}
 			// Property IDs go out in the map's key order; the reply gives its own order, which pop
 			// honours.
@@ -155,33 +155,33 @@ namespace com.quavavio.starteam
 
 		protected internal override void pop(Command cmd)
 		{
-			int num = cmd.readInt();
-			int num2 = num;
+			int count = cmd.readInt();
+			int num2 = count;
 			if (num2 < 0)
 			{
 				throw new NegativeArraySizeException();
 			}
 			// Slots for IDs not in the map stay null.
-			Property[] array = new Property[num2];
-			for (int i = 0; i < num; i++)
+			Property[] properties = new Property[num2];
+			for (int i = 0; i < count; i++)
 			{
 				Integer key = new Integer(cmd.readInt());
-				array[i] = (Property)m_PIDsToProperties.get(key);
+				properties[i] = (Property)m_PIDsToProperties.get(key);
 			}
-			num = cmd.readInt();
-			for (int j = 0; j < num; j++)
+			count = cmd.readInt();
+			for (int j = 0; j < count; j++)
 			{
-				int num3 = cmd.readInt();
-				int num4 = cmd.readInt();
-				int num5 = cmd.readInt();
+				int itemID = cmd.readInt();
+				int objectID = cmd.readInt();
+				int revisionNumber = cmd.readInt();
 				// A row for a key that was not sent has no item, which is reported as an internal
 				// error.
-				Item item = (Item)m_IDsToItems.get(new MultiKey(this, num3, num4, num5));
+				Item item = (Item)m_IDsToItems.get(new MultiKey(this, itemID, objectID, revisionNumber));
 				if (item == null)
 				{
 					Assert.internalError("CmdGetVersionData.pop(), item = null");
 				}
-				m_marshaler.readItemProperties(item, cmd, array);
+				m_marshaler.readItemProperties(item, cmd, properties);
 			}
 		}
 

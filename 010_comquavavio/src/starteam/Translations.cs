@@ -46,33 +46,33 @@ namespace com.quavavio.starteam
 		
 		public virtual java.util.Locale[] getLocales()
 		{
-			java.util.Locale[] array;
-			int num = this.m_values.size();
-			if (num >= 0)
+			java.util.Locale[] locales;
+			int count = this.m_values.size();
+			if (count >= 0)
 			{
-				array = new java.util.Locale[num];
+				locales = new java.util.Locale[count];
 			}
 			else
 			{
 				throw new java.lang.NegativeArraySizeException();
 			}
 			java.util.Enumeration enumeration = this.m_values.keys();
-			int num2 = 0;
+			int index = 0;
 			while (enumeration.hasMoreElements())
 			{
-				array[num2++] = (java.util.Locale) enumeration.nextElement();
+				locales[index++] = (java.util.Locale) enumeration.nextElement();
 			}
-			return array;
+			return locales;
 		}
 		
 		public virtual string[] getLocaleNames()
 		{
 			java.util.Locale[] locales = this.getLocales();
-			int num = locales.Length;
-			string[] array;
-			if (num >= 0)
+			int count = locales.Length;
+			string[] names;
+			if (count >= 0)
 			{
-				array = new string[num];
+				names = new string[count];
 			}
 			else
 			{
@@ -80,9 +80,9 @@ namespace com.quavavio.starteam
 			}
 			for (int i = 0; i < locales.Length; i++)
 			{
-				array[i] = Translations.toString(locales[i]);
+				names[i] = Translations.toString(locales[i]);
 			}
-			return array;
+			return names;
 		}
 		
 		public virtual void removeLocale(java.util.Locale locale)
@@ -233,20 +233,20 @@ namespace com.quavavio.starteam
 			{
 				return "";
 			}
-			string text = locale.getLanguage();
-			string text2 = locale.getCountry();
-			string text3 = locale.getVariant();
-			bool flag = com.ms.vjsharp.lang.StringImpl.length(text) != 0;
-			bool flag2 = com.ms.vjsharp.lang.StringImpl.length(text2) != 0;
-			bool flag3 = com.ms.vjsharp.lang.StringImpl.length(text3) != 0;
-			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer(text);
-			if (flag2 || (flag && flag3))
+			string language = locale.getLanguage();
+			string country = locale.getCountry();
+			string variant = locale.getVariant();
+			bool hasLanguage = com.ms.vjsharp.lang.StringImpl.length(language) != 0;
+			bool hasCountry = com.ms.vjsharp.lang.StringImpl.length(country) != 0;
+			bool hasVariant = com.ms.vjsharp.lang.StringImpl.length(variant) != 0;
+			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer(language);
+			if (hasCountry || (hasLanguage && hasVariant))
 			{
-				stringBuffer.append('-').append(text2);
+				stringBuffer.append('-').append(country);
 			}
-			if (flag3 && (flag || flag2))
+			if (hasVariant && (hasLanguage || hasCountry))
 			{
-				stringBuffer.append('-').append(text3);
+				stringBuffer.append('-').append(variant);
 			}
 			return stringBuffer.ToString();
 		}
@@ -264,23 +264,23 @@ namespace com.quavavio.starteam
 			string language = "";
 			string country = "";
 			string variant = "";
-			int num = com.ms.vjsharp.lang.StringImpl.indexOf(pattern, '-');
-			if (num == - 1)
+			int firstDash = com.ms.vjsharp.lang.StringImpl.indexOf(pattern, '-');
+			if (firstDash == - 1)
 			{
 				language = pattern;
 			}
 			else
 			{
-				language = com.ms.vjsharp.lang.StringImpl.substring(pattern, 0, num);
-				int num2 = com.ms.vjsharp.lang.StringImpl.indexOf(pattern, '-', num + 1);
-				if (num2 == - 1)
+				language = com.ms.vjsharp.lang.StringImpl.substring(pattern, 0, firstDash);
+				int secondDash = com.ms.vjsharp.lang.StringImpl.indexOf(pattern, '-', firstDash + 1);
+				if (secondDash == - 1)
 				{
-					country = com.ms.vjsharp.lang.StringImpl.substring(pattern, num + 1);
+					country = com.ms.vjsharp.lang.StringImpl.substring(pattern, firstDash + 1);
 				}
 				else
 				{
-					country = com.ms.vjsharp.lang.StringImpl.substring(pattern, num + 1, num2);
-					variant = com.ms.vjsharp.lang.StringImpl.substring(pattern, num2 + 1);
+					country = com.ms.vjsharp.lang.StringImpl.substring(pattern, firstDash + 1, secondDash);
+					variant = com.ms.vjsharp.lang.StringImpl.substring(pattern, secondDash + 1);
 				}
 			}
 			return new java.util.Locale(language, country, variant);

@@ -257,19 +257,19 @@ namespace com.quavavio.starteam.vts.comm
                         this.m_End = java.lang.System.currentTimeMillis();
                         tally(false);
                         this.m_bRunning = false;
-                        string str = java.lang.System.getProperty("line.separator");
+                        string lineSeparator = java.lang.System.getProperty("line.separator");
                         // Elapsed time, e.g. start 1000 and end 1250 gives "Time: 250 millis".
                         // Values are passed as strings to avoid locale grouping.
                         object[] args = new object[] { java.lang.Long.toString(this.m_End - this.m_Start), java.lang.Integer.toString(this.m_Sent), java.lang.Integer.toString(this.m_Got) };
-                        string str2 = "Time: {0} millis; Sent: {1} bytes; Got: {2} bytes";
-                        str2 = java.text.MessageFormat.format(str2, args);
+                        string message = "Time: {0} millis; Sent: {1} bytes; Got: {2} bytes";
+                        message = java.text.MessageFormat.format(message, args);
                         NetMonitorImpl mImpl = m_delegate;
                         if (mImpl != null)
                         {
                             lock (mImpl)
                             {
                                 mImpl.showVM();
-                                mImpl.display(str2 + str);
+                                mImpl.display(message + lineSeparator);
                             }
                         }
                         this.onEnd();
@@ -285,8 +285,8 @@ namespace com.quavavio.starteam.vts.comm
         internal static string getVMEM()
         {
             long bytes = java.lang.Runtime.getRuntime().totalMemory();
-            long num2 = java.lang.Runtime.getRuntime().freeMemory();
-            object[] args = new object[] { java.lang.Long.toString(bytes), java.lang.Long.toString(num2) };
+            long freeBytes = java.lang.Runtime.getRuntime().freeMemory();
+            object[] args = new object[] { java.lang.Long.toString(bytes), java.lang.Long.toString(freeBytes) };
             return java.text.MessageFormat.format("Memory: Total: {0}; Free: {1}", args);
         }
 
@@ -734,7 +734,7 @@ namespace com.quavavio.starteam.vts.comm
             // Loops until the full count is produced, fetching packets as needed; it always
             // returns nCount or throws.
             int nDestSize = nCount;
-            int num2 = 0;
+            int totalProduced = 0;
             while (nDestSize != 0)
             {
                 // A new packet is needed only when the unzipper holds no more output of the last one.
@@ -751,10 +751,10 @@ namespace com.quavavio.starteam.vts.comm
                     // needs to be done.
                     this.prepareToReceive(this.m_aBuf, 0, this.getAvailableByteCount());
                 }
-                this.processReceiveData(this.m_aBuf, this.m_nBufPos, this.getAvailableByteCount(), lpBuf, num2 + off, nDestSize, this.m_consumed, this.m_produced);
+                this.processReceiveData(this.m_aBuf, this.m_nBufPos, this.getAvailableByteCount(), lpBuf, totalProduced + off, nDestSize, this.m_consumed, this.m_produced);
                 this.m_nBufPos += this.m_consumed[0];
                 nDestSize -= this.m_produced[0];
-                num2 += this.m_produced[0];
+                totalProduced += this.m_produced[0];
             }
             return nCount;
         }
@@ -777,17 +777,17 @@ namespace com.quavavio.starteam.vts.comm
             {
                 return 0;
             }
-            int num = nCount;
-            while (num > 0)
+            int remaining = nCount;
+            while (remaining > 0)
             {
                 // Writes after the bytes already received: for count 16 with 6 bytes left, the
                 // offset is 10.
-                int num2 = this.m_inputStream.read(aBuf, nCount - num, num);
-                if (num2 == -1)
+                int bytesRead = this.m_inputStream.read(aBuf, nCount - remaining, remaining);
+                if (bytesRead == -1)
                 {
                     throw new java.io.IOException(Res.getString(ResIDs.CANNOT_READ_FROM_SOCKET));
                 }
-                num -= num2;
+                remaining -= bytesRead;
             }
             this.m_cmd.read(nCount);
             return nCount;
@@ -852,28 +852,28 @@ namespace com.quavavio.starteam.vts.comm
         {
             if (this.compressingData())
             {
-                int num = nDestPos;
-                int num2 = nDestSize;
+                int destPos = nDestPos;
+                int destLeft = nDestSize;
                 nConsumed[0] = 0;
                 // Inflates until the unzipper wants more input or the destination is full.
-                for (nProduced[0] = 0; (!this.m_unzipper.isInputNeeded() && (num2 != 0)); )
+                for (nProduced[0] = 0; (!this.m_unzipper.isInputNeeded() && (destLeft != 0)); )
                 {
-                    int num3 = this.m_unzipper.getTotalBytesOut();
-                    int num5 = this.m_unzipper.unzip(pDest, num, num2);
-                    nProduced[0] += num5;
-                    nConsumed[0] += this.m_unzipper.getTotalBytesOut() - num3;
-                    num += num5;
-                    num2 -= num5;
+                    int totalOutBefore = this.m_unzipper.getTotalBytesOut();
+                    int unzipped = this.m_unzipper.unzip(pDest, destPos, destLeft);
+                    nProduced[0] += unzipped;
+                    nConsumed[0] += this.m_unzipper.getTotalBytesOut() - totalOutBefore;
+                    destPos += unzipped;
+                    destLeft -= unzipped;
                 }
             }
             else
             {
                 // Uncompressed data is copied straight across, limited by the smaller of source
                 // and destination: with 100 available and 40 wanted, 40 are copied and consumed.
-                int num4 = (nDestSize > nSourceSize) ? nSourceSize : nDestSize;
-                java.lang.System.arraycopy(pSource, nSrcPos, pDest, nDestPos, num4);
-                nProduced[0] = num4;
-                nConsumed[0] = num4;
+                int copyCount = (nDestSize > nSourceSize) ? nSourceSize : nDestSize;
+                java.lang.System.arraycopy(pSource, nSrcPos, pDest, nDestPos, copyCount);
+                nProduced[0] = copyCount;
+                nConsumed[0] = copyCount;
             }
         }
     }
