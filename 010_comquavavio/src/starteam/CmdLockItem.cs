@@ -46,14 +46,14 @@ namespace com.quavavio.starteam
 		protected internal override void push(Command cmd)
 		{
 			cmd.writeInt(m_FileID);
-			int num = m_LockStatus;
+			int status = m_LockStatus;
 			// Breaking a lock is sent as bit 16 added to the status, so the given status should
 			// leave that bit clear.
 			if (m_break)
 			{
-				num |= 16;
+				status |= 16;
 			}
-			cmd.writeInt(num);
+			cmd.writeInt(status);
 		}
 
 		protected internal override void pop(Command cmd)
@@ -63,14 +63,14 @@ namespace com.quavavio.starteam
 			if (cmd.getRevisionLevel() >= 49)
 			{
 				m_exclusiveID = cmd.readInt();
-				int num = cmd.readInt();
-				int num2 = num;
+				int count = cmd.readInt();
+				int num2 = count;
 				if (num2 < 0)
 				{
 					throw new NegativeArraySizeException();
 				}
 				m_nonEx = new int[num2];
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < count; i++)
 				{
 					m_nonEx[i] = cmd.readInt();
 				}

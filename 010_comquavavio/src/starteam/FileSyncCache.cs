@@ -63,25 +63,25 @@ namespace com.quavavio.starteam
             {
                 return;
             }
-            int num = fileSyncCache.getFileDestID(folder, localfile);
+            int destID = fileSyncCache.getFileDestID(folder, localfile);
             ClientContext clientContext = ((Item) folder).getServer().getClientContext();
-            string str2 = FileUtils.getName(localfile, clientContext.getFilePathDelimiter());
-            bool flag = clientContext.getCaseSensitiveFileNames();
+            string name = FileUtils.getName(localfile, clientContext.getFilePathDelimiter());
+            bool caseSensitive = clientContext.getCaseSensitiveFileNames();
             // Lazily creates the per-destination table on the first store for that ID.
-            java.util.Hashtable table = (java.util.Hashtable) this.m_cache.get(new java.lang.Integer(num));
+            java.util.Hashtable table = (java.util.Hashtable) this.m_cache.get(new java.lang.Integer(destID));
             if (table == null)
             {
                 table = new java.util.Hashtable();
-                this.m_cache.put(new java.lang.Integer(num), table);
+                this.m_cache.put(new java.lang.Integer(destID), table);
             }
             // Must be keyed the same way as lookup and removeCache, or entries written here will
             // never be found or removed.
-            string str3 = str2;
-            if (!flag)
+            string key = name;
+            if (!caseSensitive)
             {
-                str3 = StringImpl.toLowerCase(str3);
+                key = StringImpl.toLowerCase(key);
             }
-            table.put(str3, statusData);
+            table.put(key, statusData);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

@@ -52,9 +52,9 @@ namespace com.quavavio.starteam
 		{
 			Project project = (Project)repository;
 			Server server = project.getServer();
-			int num = ids.Length;
+			int count = ids.Length;
 			TypedResource_Data[] array = new TypedResource_Data[ids.Length];
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < count; i++)
 			{
 				array[i] = (TypedResource_Data)this.getCached(ids[i]);
 				View view = new View(server, project, array[i]);
@@ -271,12 +271,12 @@ namespace com.quavavio.starteam
 				this.this0.invokeMPXViewEventMarshalers(this.val_Q, this.val_event, this.val_data);
 			}
 
-			public ViewEventTask(View_Cache A_1, MPXEventQueue A_2, MPXObjectEvent A_3, TypedResource_Data A_4)
+			public ViewEventTask(View_Cache viewCache, MPXEventQueue queue, MPXObjectEvent objectEvent, TypedResource_Data data)
 			{
-				this.this0 = A_1;
-				this.val_Q = A_2;
-				this.val_data = A_4;
-				this.val_event = A_3;
+				this.this0 = viewCache;
+				this.val_Q = queue;
+				this.val_data = data;
+				this.val_event = objectEvent;
 			}
 
 			[JavaThrownExceptions("1;java/lang/CloneNotSupportedException;"), JavaFlags(32772)]

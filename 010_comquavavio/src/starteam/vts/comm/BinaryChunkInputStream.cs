@@ -80,20 +80,20 @@ namespace com.quavavio.starteam.vts.comm
                 {
                     // A chunk header of -1 ends the data; other values are the byte count of the
                     // next chunk.
-                    int num = this.m_cmd.readInt();
-                    if (num == -1)
+                    int chunkSize = this.m_cmd.readInt();
+                    if (chunkSize == -1)
                     {
                         this.m_Done = true;
                         return -1;
                     }
-                    this.m_left = num;
+                    this.m_left = chunkSize;
                 }
             }
-            int num2 = (len <= this.m_left) ? len : this.m_left;
+            int count = (len <= this.m_left) ? len : this.m_left;
             // Data is taken as raw typed parameters, matching PARAM_TYPE_RAW.
-            this.m_cmd.pop(data, off, num2, 0x50000000);
-            this.m_left -= num2;
-            return num2;
+            this.m_cmd.pop(data, off, count, 0x50000000);
+            this.m_left -= count;
+            return count;
         }
 
         public override int read(sbyte[] data)

@@ -327,26 +327,26 @@ namespace com.quavavio.starteam.vts.comm
 			Connection connection = this;
 			for (int i = 0, iEnd_40 = revs.Length; i < iEnd_40; i++)
 			{
-				short num = revs[i];
-				if (num >= 100)
+				short revision = revs[i];
+				if (revision >= 100)
 				{
 					try
 					{
-						connection.setRevisionLevel(num);
+						connection.setRevisionLevel(revision);
 						CmdGetServerParams cmdGetServerParams = new CmdGetServerParams();
 						cmdGetServerParams.execute(this, null, 0, 0);
 						int globalRevisionLevel = cmdGetServerParams.getGlobalRevisionLevel();
-						bool flag = false;
+						bool serverRevisionListed = false;
 						int i2;
 						for (i2 = 0; i2 < revs.Length; i2++)
 						{
 							if (globalRevisionLevel == revs[i2])
 							{
-								flag = true;
+								serverRevisionListed = true;
 								break;
 							}
 						}
-						if (!flag)
+						if (!serverRevisionListed)
 						{
 							string incompatibleSDKFmt = ResIDs.INCOMPATIBLE_SDK_FMT;
 
@@ -356,16 +356,16 @@ namespace com.quavavio.starteam.vts.comm
 									cmdGetServerParams.getServerBuild()
 								}));
 						}
-						string str = SystemRevisionNumbers.chooseAPIRevision(
+						string apiRevision = SystemRevisionNumbers.chooseAPIRevision(
 							(short)globalRevisionLevel,
 							cmdGetServerParams.getCommandAPIRevision());
-						CmdServerConnect cmdServerConnect = new CmdServerConnect(wsid, hostname, str);
+						CmdServerConnect cmdServerConnect = new CmdServerConnect(wsid, hostname, apiRevision);
 						cmdServerConnect.execute(this, null, 0, 0);
 						connection.m_clientID = cmdServerConnect.getClientID();
 						connection.m_serverGUID = cmdGetServerParams.getServerGuid();
 						connection.m_serverBuild = cmdGetServerParams.getServerBuild();
 						connection.m_serverDesc = cmdGetServerParams.getServerBuildDescription();
-						connection.m_commandAPIRevision = str;
+						connection.m_commandAPIRevision = apiRevision;
 						return true;
 					}
 					catch (ServerException)
@@ -380,17 +380,17 @@ namespace com.quavavio.starteam.vts.comm
 		private void negotiateOldRevision(short[] revs)
 		{
 			Connection connection = this;
-			bool flag = false;
+			bool negotiated = false;
 			for (int i = 0, iEnd_40 = revs.Length; i < iEnd_40; i++)
 			{
-				short num = revs[i];
-				if (num < 100)
+				short revision = revs[i];
+				if (revision < 100)
 				{
 					try
 					{
-						connection.setRevisionLevel(num);
+						connection.setRevisionLevel(revision);
 						connection.m_SessionTag = querySessionTag(connection.m_SessionTag);
-						flag = true;
+						negotiated = true;
 					}
 					catch (ServerException e)
 					{
@@ -401,7 +401,7 @@ namespace com.quavavio.starteam.vts.comm
 					break;
 				}
 			}
-			if (!flag)
+			if (!negotiated)
 			{
 				throw new RuntimeException(Res.getString(ResIDs.INCOMPATIBLE_CLIENT));
 			}
