@@ -12,7 +12,7 @@ namespace com.quavavio.starteam
 		{
 			// -1 means no ID has been received yet; getLoginID returns it until pop runs.
 			this.m_nLoginID = -1;
-			this.m_route = new CommandRoute(this.m_commandRouteFlag, 0, 10, "SRVR_CMD_BEGIN_LOGIN");
+			this.m_route = new CommandRoute(this.m_commandRouteFlag, 0, com.quavavio.starteam.vts.commands.ServerCommands.SRVR_CMD_BEGIN_LOGIN, "SRVR_CMD_BEGIN_LOGIN");
 		}
 		public CmdBeginLogin(Server server) : base(server, 2)
 		{

@@ -13,7 +13,7 @@ namespace com.quavavio.starteam
 		{
 			this.m_names = null;
 			this.m_descriptions = null;
-			this.m_route = new CommandRoute(this.m_commandRouteFlag, 0, 109, "SRVR_COMMAND_GET_EVENT_HANDLER_NAMES");
+			this.m_route = new CommandRoute(this.m_commandRouteFlag, 0, com.quavavio.starteam.vts.commands.ServerCommands.SRVR_COMMAND_GET_EVENT_HANDLER_NAMES, "SRVR_COMMAND_GET_EVENT_HANDLER_NAMES");
 		}
 		public CmdGetEventHandlerNames(Server server) : base(server, 0)
 		{

@@ -73,7 +73,7 @@ internal class CmdGetEventHandlerProfileNames : CmdMacroServerCommand
 		m_handlerName = null;
 		m_names = null;
 		m_descriptions = null;
-		m_route = new CommandRoute(m_commandRouteFlag, 0, 107, "SRVR_COMMAND_GET_EVENT_HANDLER_PROFILE_NAMES");
+		m_route = new CommandRoute(m_commandRouteFlag, 0, com.quavavio.starteam.vts.commands.ServerCommands.SRVR_COMMAND_GET_EVENT_HANDLER_PROFILE_NAMES, "SRVR_COMMAND_GET_EVENT_HANDLER_PROFILE_NAMES");
 	}
 }
 }

@@ -20,7 +20,7 @@ internal class CmdGetHives : CmdMacroServerCommand
 	private void initFields()
 	{
 		// The route is built per instance with command code 115.
-		m_route = new CommandRoute(m_commandRouteFlag, 0, 115, "SRVR_COMMAND_GET_HIVES");
+		m_route = new CommandRoute(m_commandRouteFlag, 0, com.quavavio.starteam.vts.commands.ServerCommands.SRVR_COMMAND_GET_HIVES, "SRVR_COMMAND_GET_HIVES");
 	}
 
 	public CmdGetHives(Server server) : base(server, 0)

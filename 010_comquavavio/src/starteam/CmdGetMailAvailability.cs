@@ -41,7 +41,7 @@ namespace com.quavavio.starteam
 		internal override CommandRoute getCommandRoute()
 		{
 			// Builds a new route on every call instead of using a static one.
-			return new CommandRoute(268435456, 0, 102, "SRVR_CMD_GET_MAIL_AVAILABILITY");
+			return new CommandRoute(Command.CMDFLAG_PUBLIC_SERVER_COMMAND, 0, com.quavavio.starteam.vts.commands.ServerCommands.SRVR_CMD_GET_MAIL_AVAILABILITY, "SRVR_CMD_GET_MAIL_AVAILABILITY");
 		}
 	}
 }

@@ -83,7 +83,7 @@ namespace com.quavavio.starteam
 		{
 			this.m_keys = null;
 			this.m_options = null;
-			this.m_route = new CommandRoute(this.m_commandRouteFlag, 0, 51, "SRVR_CMD_CONFIGURATION_GET");
+			this.m_route = new CommandRoute(this.m_commandRouteFlag, 0, com.quavavio.starteam.vts.commands.ServerCommands.SRVR_CMD_CONFIGURATION_GET, "SRVR_CMD_CONFIGURATION_GET");
 		}
 	}
 }

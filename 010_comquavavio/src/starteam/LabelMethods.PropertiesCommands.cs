@@ -3,6 +3,7 @@ using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using com.quavavio.starteam;
 using com.quavavio.starteam.vts.comm;
+using com.quavavio.starteam.vts.commands;
 using com.quavavio.util;
 
 namespace com.quavavio.starteam
@@ -40,7 +41,7 @@ internal partial class LabelMethods
 		{
 			// Command IDs 10202 (get) and 10203 (set) must match what the server expects for these
 			// command names.
-			return 10202;
+			return ProjectCommands.PROJ_CMD_LABEL_GET_PROPERTIES;
 		}
 		
 		protected internal override string getCommandName()
@@ -79,7 +80,7 @@ internal partial class LabelMethods
 		
 		protected internal override int getCommandID()
 		{
-			return 10203;
+			return ProjectCommands.PROJ_CMD_LABEL_SET_PROPERTIES;
 		}
 		
 		protected internal override string getCommandName()

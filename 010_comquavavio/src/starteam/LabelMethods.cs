@@ -2,6 +2,7 @@ using System;
 using java.util;
 using com.quavavio.util;
 using com.quavavio.starteam.vts.comm;
+using com.quavavio.starteam.vts.commands;
 using com.ms.vjsharp.cor;
 
 namespace com.quavavio.starteam
@@ -132,7 +133,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10221;
+                return ProjectCommands.PROJ_CMD_LABEL_GET_INFO_EX;
             }
 
             protected internal override string getCommandName()
@@ -209,7 +210,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10223;
+                return ProjectCommands.PROJ_CMD_LABEL_ATTACH_EX;
             }
 
             protected internal override string getCommandName()
@@ -273,7 +274,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10225;
+                return ProjectCommands.PROJ_CMD_LABEL_DETACH_EX;
             }
 
             protected internal override string getCommandName()
@@ -336,7 +337,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10224;
+                return ProjectCommands.PROJ_CMD_LABEL_ATTACH_ITEMS;
             }
 
             protected internal override string getCommandName()
@@ -393,7 +394,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10226;
+                return ProjectCommands.PROJ_CMD_LABEL_DETACH_ITEMS;
             }
 
             protected internal override string getCommandName()
@@ -437,7 +438,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10229;
+                return ProjectCommands.PROJ_CMD_LABEL_GETITEMIDS;
             }
 
             protected internal override string getCommandName()
@@ -525,7 +526,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10201;
+                return ProjectCommands.PROJ_CMD_LABEL_GET_INFO;
             }
 
             protected internal override string getCommandName()
@@ -606,7 +607,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10207;
+                return ProjectCommands.PROJ_CMD_LABEL_ATTACH;
             }
 
             protected internal override string getCommandName()
@@ -670,7 +671,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10208;
+                return ProjectCommands.PROJ_CMD_LABEL_MOVE;
             }
 
             protected internal override string getCommandName()
@@ -726,7 +727,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10225;
+                return ProjectCommands.PROJ_CMD_LABEL_DETACH_EX;
             }
 
             protected internal override string getCommandName()
@@ -786,7 +787,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10201;
+                return ProjectCommands.PROJ_CMD_LABEL_GET_INFO;
             }
 
             protected internal override string getCommandName()
@@ -879,7 +880,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10206;
+                return ProjectCommands.PROJ_CMD_LABEL_DELETE;
             }
 
             protected internal override string getCommandName()
@@ -968,7 +969,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10222;
+                return ProjectCommands.PROJ_CMD_LABEL_CREATE_EX;
             }
 
             protected internal override string getCommandName()
@@ -1055,7 +1056,7 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return 10205;
+                return ProjectCommands.PROJ_CMD_LABEL_CREATE;
             }
 
             protected internal override string getCommandName()
@@ -1239,7 +1240,7 @@ namespace com.quavavio.starteam
             {
                 // Every label command uses the same route. Only the command ID and name differ
                 // between subclasses; the first two values are fixed for all of them.
-                return new CommandRoute(unchecked((int)0x80000000), 0, this.getCommandID(), this.getCommandName());
+                return new CommandRoute(Command.CMDFLAG_SECURE_PROJECT_COMMAND, 0, this.getCommandID(), this.getCommandName());
             }
         }
     }

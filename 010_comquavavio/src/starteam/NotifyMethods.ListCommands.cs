@@ -2,6 +2,7 @@ using System;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using com.quavavio.starteam.vts.comm;
+using com.quavavio.starteam.vts.commands;
 
 namespace com.quavavio.starteam
 {
@@ -42,7 +43,7 @@ namespace com.quavavio.starteam
 
 			public override int getCommandID()
 			{
-				return 1014;
+				return NotifyCommands.PROJ_CMD_LIST_SET_READ;
 			}
 
 			public override string getCommandName()
@@ -97,7 +98,7 @@ namespace com.quavavio.starteam
 
 			public override int getCommandID()
 			{
-				return 1020;
+				return NotifyCommands.PROJ_CMD_LIST_ANY_NEWITEMS;
 			}
 
 			public override string getCommandName()
@@ -163,7 +164,7 @@ namespace com.quavavio.starteam
 
 			public override int getCommandID()
 			{
-				return 1021;
+				return NotifyCommands.PROJ_CMD_LIST_GET_NEWITEMS;
 			}
 
 			  public override string getCommandName()

@@ -108,7 +108,7 @@ namespace com.quavavio.starteam
 			internal override CommandRoute getCommandRoute()
 			{
 				// Routes the command by the subclass's own ID and name.
-				return new CommandRoute(System.Int32.MinValue, 65536, this.getCommandID(), this.getCommandName());
+				return new CommandRoute(Command.CMDFLAG_SECURE_PROJECT_COMMAND, com.quavavio.starteam.vts.commands.ServiceID.NOTIFY, this.getCommandID(), this.getCommandName());
 			}
 			
             [com.ms.vjsharp.cor.JavaFlags(32770)]

@@ -91,7 +91,7 @@ namespace com.quavavio.starteam.vts.comm
             }
             int count = (len <= this.m_left) ? len : this.m_left;
             // Data is taken as raw typed parameters, matching PARAM_TYPE_RAW.
-            this.m_cmd.pop(data, off, count, 0x50000000);
+            this.m_cmd.pop(data, off, count, Command.PARAM_TYPE_RAW);
             this.m_left -= count;
             return count;
         }
