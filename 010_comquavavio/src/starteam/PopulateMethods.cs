@@ -21,8 +21,8 @@ namespace com.quavavio.starteam
         {
             if (objects.size() > 0)
             {
-                Object aircraft = objects.elementAt(0);
-                PopulateMethods.PopulateMethod method = methodFor(aircraft);
+                Object first = objects.elementAt(0);
+                PopulateMethods.PopulateMethod method = methodFor(first);
                 method.execute(server, objects, propertyNames);
             }
         }
@@ -76,9 +76,9 @@ namespace com.quavavio.starteam
                     java.util.Vector unpopulatedItems = new java.util.Vector();
                     java.util.Vector unpopulatedVersions = new java.util.Vector();
                     java.util.Vector unpopulatedDisembodiedItems = new java.util.Vector();
-                    Item itemObject1 = (Item)objects.elementAt(0);
-                    View viewObject = itemObject1.getView();
-                    Type itemType = itemObject1.getType();
+                    Item firstItem = (Item)objects.elementAt(0);
+                    View viewObject = firstItem.getView();
+                    Type itemType = firstItem.getType();
                     int size = objects.size();
                     // An item holding both its object ID and revision number is treated as a
                     // specific version and fetched by version.
@@ -128,7 +128,7 @@ namespace com.quavavio.starteam
                         // All version items go in one command, sent with the first item's view
                         // session and class ID.
                         com.quavavio.starteam.vts.comm.CommandMacro command = new CmdGetVersionData(unpopulatedVersions, pidsToProperties, new TypedResource_Marshaler());
-                        command.execute(server.useConnection(), server.getSession().getID(), server.getViewSession(viewObject).getID(), server.getClassID(itemObject1.getType().getName()));
+                        command.execute(server.useConnection(), server.getSession().getID(), server.getViewSession(viewObject).getID(), server.getClassID(firstItem.getType().getName()));
                     }
 
                     if (unpopulatedDisembodiedItems.size() != 0)
