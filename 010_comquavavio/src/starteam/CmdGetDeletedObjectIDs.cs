@@ -59,8 +59,7 @@ namespace com.quavavio.starteam
 					// A second time that is not zero marks the row as deleted; for example, 0.0
 					// means the object is still present.
 					double deletedTime = cmd.readTime();
-					bool flag2 = deletedTime != 0.0;
-					if (flag2)
+					if (deletedTime != 0.0)
 					{
 						vector.addElement(new Integer(objectID));
 					}

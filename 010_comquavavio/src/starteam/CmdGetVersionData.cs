@@ -156,13 +156,12 @@ namespace com.quavavio.starteam
 		protected internal override void pop(Command cmd)
 		{
 			int count = cmd.readInt();
-			int num2 = count;
-			if (num2 < 0)
+			if (count < 0)
 			{
 				throw new NegativeArraySizeException();
 			}
 			// Slots for IDs not in the map stay null.
-			Property[] properties = new Property[num2];
+			Property[] properties = new Property[count];
 			for (int i = 0; i < count; i++)
 			{
 				Integer key = new Integer(cmd.readInt());

@@ -43,20 +43,18 @@ namespace com.quavavio.starteam
 		/// </summary>
 		protected internal override void pop(Command cmd)
 		{
-			int num = cmd.readInt();
-			int num2 = num;
-			if (num2 < 0)
+			int count = cmd.readInt();
+			if (count < 0)
 			{
 				throw new NegativeArraySizeException();
 			}
-			m_classNames = new string[num2];
-			num2 = num;
-			if (num2 < 0)
+			m_classNames = new string[count];
+			if (count < 0)
 			{
 				throw new NegativeArraySizeException();
 			}
-			m_classNumbers = new int[num2];
-			for (int i = 0; i < num; i++)
+			m_classNumbers = new int[count];
+			for (int i = 0; i < count; i++)
 			{
 				m_classNames[i] = cmd.readString();
 				m_classNumbers[i] = cmd.readInt();

@@ -64,12 +64,11 @@ namespace com.quavavio.starteam
 			{
 				m_exclusiveID = cmd.readInt();
 				int count = cmd.readInt();
-				int num2 = count;
-				if (num2 < 0)
+				if (count < 0)
 				{
 					throw new NegativeArraySizeException();
 				}
-				m_nonEx = new int[num2];
+				m_nonEx = new int[count];
 				for (int i = 0; i < count; i++)
 				{
 					m_nonEx[i] = cmd.readInt();

@@ -55,11 +55,10 @@ namespace com.quavavio.starteam
 			/// The IDs array is kept by reference, so changes the caller makes before the command
 			/// runs are what gets sent.
 			/// </summary>
-			public ListSetReadCommand(NotifyMethods _super, Type type, int[] ids, bool isRead) : base(_super, type)
+			public ListSetReadCommand(NotifyMethods outer, Type type, int[] ids, bool isRead) : base(outer, type)
 			{
-				NotifyMethods outer = (NotifyMethods) _super;
-				this.m_outer = (NotifyMethods) outer;
-				ObjectImpl.getClass(_super);
+				this.m_outer = outer;
+				ObjectImpl.getClass(outer);
 				this.m_ids = ids;
 				this.m_isRead = isRead;
 			}
@@ -106,11 +105,10 @@ namespace com.quavavio.starteam
 				return "PROJ_CMD_LIST_ANY_NEWITEMS";
 			}
 
-			public ListAnyNewItemsCommand(NotifyMethods _super, Type type, bool[] result) : base(_super, type)
+			public ListAnyNewItemsCommand(NotifyMethods outer, Type type, bool[] result) : base(outer, type)
 			{
-				NotifyMethods outer = (NotifyMethods) _super;
-				this.m_outer = (NotifyMethods) outer;
-				ObjectImpl.getClass(_super);
+				this.m_outer = outer;
+				ObjectImpl.getClass(outer);
 				this.m_result = result;
 			}
 		}
@@ -171,11 +169,10 @@ namespace com.quavavio.starteam
 			  {
 				return "PROJ_CMD_LIST_GET_NEWITEMS";
 			  }
-			  public ListGetNewItemsCommand(NotifyMethods _super, Type type, NotificationItem[][] result) : base(_super, type)
+			  public ListGetNewItemsCommand(NotifyMethods outer, Type type, NotificationItem[][] result) : base(outer, type)
 			  {
-				NotifyMethods outer = (NotifyMethods) _super;
-				this.m_outer = (NotifyMethods) outer;
-				ObjectImpl.getClass(_super);
+				this.m_outer = outer;
+				ObjectImpl.getClass(outer);
 				this.m_result = result;
 			  }
 		}

@@ -186,8 +186,7 @@ namespace com.quavavio.starteam
             /// </summary>
             public virtual void execute(Server server, java.util.Vector objects, String[] propertyNames)
             {
-                String fullName = "PopulateMethods.PROJECT.execute()";
-                Assert.internalError(fullName);
+                Assert.internalError("PopulateMethods.PROJECT.execute()");
             }
 
             public ProjectPopulateMethod()
@@ -222,8 +221,7 @@ namespace com.quavavio.starteam
             /// </summary>
             public virtual void execute(Server server, java.util.Vector objects, String[] propertyNames)
             {
-                String fullName = "PopulateMethods.VIEW.execute()";
-                Assert.internalError(fullName);
+                Assert.internalError("PopulateMethods.VIEW.execute()");
             }
 
             public ViewPopulateMethod()

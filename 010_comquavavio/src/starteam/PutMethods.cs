@@ -298,7 +298,7 @@ namespace com.quavavio.starteam
 				for (int i = 0; i < links.Length; i++)
 				{
 					// getComment is assumed non-null for every link returned here.
-					if (((System.String) links[i].getComment()).Equals((System.Object) uniqueString))
+					if (links[i].getComment().Equals((System.Object) uniqueString))
 					{
 						link.setID(links[i].getID());
 						// The real comment is restored and then sent by updateLink, which replaces
