@@ -28,7 +28,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		private AccessCheckSecLogID()
 		{
-			this.fa();
+			this.initFields();
 		}
 		
 		/// <summary>
@@ -38,7 +38,7 @@ namespace com.quavavio.starteam
 		{
 			// Sets both IDs to -1 first, so a field the caller never assigns still reads as -1
 			// rather than zero.
-			this.fa();
+			this.initFields();
 			m_classID = classID;
 			m_objectID = objectID;
 		}
@@ -72,7 +72,7 @@ namespace com.quavavio.starteam
 		/// Metadata initialization method.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		private void fa()
+		private void initFields()
 		{
 			// -1 marks an ID that was never filled in; the private constructor relies on the
 			// caller to overwrite both fields.

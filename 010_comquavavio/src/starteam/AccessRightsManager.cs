@@ -32,7 +32,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		public AccessRightsManager(Server s)
 		{
-			this.fb();
+			this.initFields();
 			m_server = s;
 		}
 		
@@ -862,7 +862,7 @@ namespace com.quavavio.starteam
 		/// Metadata initialization method.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		private void fb()
+		private void initFields()
 		{
 			m_server = null;
 			m_policy = null;

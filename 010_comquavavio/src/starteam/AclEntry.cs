@@ -32,7 +32,7 @@ namespace com.quavavio.starteam
 		{
 			// Flag bit 2 means granted and bit 1 means denied; the constructor sets exactly one of
 			// them and starts with no permissions.
-			this.fc();
+			this.initFields();
 			m_id = id;
 			m_flags = 0;
 			if (isGranted)
@@ -271,7 +271,7 @@ namespace com.quavavio.starteam
 		/// Metadata initialization method.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		private void fc()
+		private void initFields()
         {
             m_flags = 0;
             m_id = -1;

@@ -28,7 +28,7 @@ namespace com.quavavio.starteam
 		
 		public BaseKeywords()
 		{
-			this.fd();
+			this.initFields();
 			m_keywords = new java.util.Vector();
 			initBlank();
 		}
@@ -96,7 +96,7 @@ namespace com.quavavio.starteam
 		/// Metadata initialization method.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		private void fd()
+		private void initFields()
 		{
 			m_keywords = null;
 		}

@@ -20,7 +20,7 @@ namespace com.quavavio.starteam
 		/// for each folder, and the folder's items{id,type} are not already in the cache. </summary>
 		public Item_CacheRefCollection(Folder folder, Type type)
 		{
-            hn();
+            initFields();
             m_folder = folder;
 			m_type = type;
 			m_mgr = ((Item) folder).getView().getViewConfigCacheManager().getItemTypeCacheManager(type);
@@ -527,7 +527,7 @@ namespace com.quavavio.starteam
 
 		/// <summary>Initialize class fields</summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		private void  hn()
+		private void  initFields()
 		{
             // Called first in the constructor so that every field has a defined starting value
             // before the real ones are assigned.

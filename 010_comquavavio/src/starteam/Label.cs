@@ -20,7 +20,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 	{
 		// Clears every field to its unset value before the view and owning IDs are assigned, so
 		// the -1 defaults never overwrite them.
-		ho();
+		initFields();
 		m_view = view;
 		// The owning project and view IDs are copied once here and kept on this handle, not in the
 		// label data, so they survive copies of the data.
@@ -773,7 +773,7 @@ public partial class Label : com.quavavio.starteam.CacheRef
 
 	
 	[EditorBrowsable(EditorBrowsableState.Never), JavaFlags(32770)]
-	private void ho()
+	private void initFields()
 	{
 		m_view = null;
 		m_owningProjectID = - 1;

@@ -14,7 +14,7 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	[JavaFlags(0)]
 	internal Label_Data()
 	{
-		ko();
+		initFields();
 	}
 	
 	[JavaFlags(0)]
@@ -249,7 +249,7 @@ public partial class Label_Data : com.quavavio.starteam.Cacheable
 	}
 	
 	[EditorBrowsable(EditorBrowsableState.Never), JavaFlags(32770)]
-	private void ko()
+	private void initFields()
 	{
 		// -1 marks the data as new; empty strings and a zero time keep the fields non-null for
 		// isEqualTo.

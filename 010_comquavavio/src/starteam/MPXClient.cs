@@ -48,7 +48,7 @@ namespace com.quavavio.starteam
 
         public MPXClient(System.String strSubject, com.quavavio.starteam.Server server, com.quavavio.starteam.EventHandlerProfile profile)
         {
-            rw();
+            initFields();
 
             // Make sure we have a root repository subject
             if (!strSubject.StartsWith("/STEvent/", System.StringComparison.Ordinal))
@@ -679,7 +679,7 @@ namespace com.quavavio.starteam
             return cmd.getPropertyValues();
         }
 
-        private void rw()
+        private void initFields()
         {
             m_strSubjectBase = null;
             m_strRootSubject = null;

@@ -12,14 +12,14 @@ namespace com.quavavio.starteam {
     public partial class Property : CacheRef
     {
         /// <summary>
-        /// Wraps existing property data; mt() resets fields before the owner is assigned.
+        /// Wraps existing property data; initFields() resets fields before the owner is assigned.
         /// </summary>
         [JavaFlags(0)]
 		internal Property(Type owner, Property_Data data) : base(data)
 		{
 			// The base class handles storing the object.
 			Property property = this;
-			property.mt();
+			property.initFields();
 			this.m_type = owner;
 		}
 
@@ -31,7 +31,7 @@ namespace com.quavavio.starteam {
 		internal Property(Type owner, int id, int flags, string name, Translations trans, int typeCode, int classID, com.quavavio.starteam.vts.pickle.Variant defaultValue, enum_t[] enums) : base(null)
 		{
 			Property property = this;
-			property.mt();
+			property.initFields();
 			this.m_type = owner;
 			com.quavavio.starteam.vts.pickle.PropertyInfo2 info2 = new com.quavavio.starteam.vts.pickle.PropertyInfo2();
 			info2.m_ID = id;
@@ -889,7 +889,7 @@ namespace com.quavavio.starteam {
 
 		[JavaFlags(32770)]
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		private void mt()
+		private void initFields()
 		{
 			// Resets the fields so every constructor starts with a non-null, empty dependents
 			// array.

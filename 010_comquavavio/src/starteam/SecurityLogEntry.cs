@@ -122,19 +122,19 @@ namespace com.quavavio.starteam
 		#endregion Private variables
 		#region SecurityLogEntry methods
 		/// <summary>
-		/// The private constructor only applies the defaults in nj.
+		/// The private constructor only applies the defaults in initFields.
 		/// </summary>
 		private SecurityLogEntry()
 		{
 			SecurityLogEntry _this = this;
-			_this.nj();
+			_this.initFields();
 		}
 		
 		internal SecurityLogEntry(Server server, int eSecEventType, int userID, int workstationID, OLEDate timestamp, bool bFailure, string objectDisplayText, UserGroupSecLogID userGroupSecLogID, ContainerACLSecLogID containerACLSecLogID, ObjectACLSecLogID objectACLSecLogID, AccessCheckSecLogID accessCheckSecLogID)
 		{
 			SecurityLogEntry _this = this;
 			// Defaults are set first, and every field is then overwritten from the arguments.
-			_this.nj();
+			_this.initFields();
 			m_server = server;
 			m_eSecEventType = eSecEventType;
 			m_userID = userID;
@@ -330,7 +330,7 @@ namespace com.quavavio.starteam
 	
 		[System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
 		[com.ms.vjsharp.cor.JavaFlags(32770)]
-		private void nj()
+		private void initFields()
 		{
 			m_server = null;
 			m_eSecEventType = 0;

@@ -165,14 +165,14 @@ namespace com.quavavio.starteam
 
 
 		/// <summary>
-		/// Every exception built here carries a non-null aux table, because nr() creates an empty
+		/// Every exception built here carries a non-null aux table, because initFields() creates an empty
 		/// one before auxiliaryData replaces it.
 		/// </summary>
 		internal ServerException(string className, string errorSource, int errorCode, string errorMessage, bool logged, double loggedTime, int logEntry, java.util.Hashtable auxiliaryData)
 		{
 			// Resets the fields first, so the -1 defaults for code and log entry apply only until
 			// the assignments below overwrite them.
-			this.nr();
+			this.initFields();
 			m_className = className;
 			m_errorSource = errorSource;
 			m_errorCode = errorCode;
@@ -181,7 +181,7 @@ namespace com.quavavio.starteam
 			m_loggedTime = loggedTime;
 			m_logEntry = logEntry;
 			// The caller's table is stored as is, not copied; a null table keeps the empty one
-			// from nr().
+			// from initFields().
 			if (auxiliaryData != null) m_auxdata = auxiliaryData;
 
 			// When this key is present, its value is what users see and the raw errorMessage is
@@ -323,7 +323,7 @@ namespace com.quavavio.starteam
 		/// <summary> Sets all non-inherited and non-static variables to their initial values.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never), JavaFlags(32770)]
-		private void nr()
+		private void initFields()
 		{
 			m_className = null;
 			m_errorSource = null;

@@ -48,7 +48,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		private ServerInfo()
 		{
-			this.ns();
+			this.initFields();
 			m_owner = null;
 		}
 		/// <summary>
@@ -71,7 +71,7 @@ namespace com.quavavio.starteam
 		/// to use.</param>
 		public ServerInfo(string description, int connectionType, string host, string endpoint, bool compression, EncryptionAlgorithm encryption)
 		{
-			this.ns();
+			this.initFields();
 			m_connectionType = connectionType;
 			m_host = host;
 			m_endpoint = endpoint;
@@ -529,7 +529,7 @@ namespace com.quavavio.starteam
 		/// <summary> Sets all non-inherited and non-static variables to their initial values.
 		/// </summary>
 		[EditorBrowsable(EditorBrowsableState.Never), JavaFlags(32770)]
-		private void ns()
+		private void initFields()
 		{
 			m_MPXProfileName = "";
 			m_userName = "";

@@ -122,9 +122,9 @@ namespace com.quavavio.starteam
 		public StarTeamURL(string url)
 		{
 			StarTeamURL _this = this;
-			// oj sets every field to its default before parse runs. parse resets them again
+			// initFields sets every field to its default before parse runs. parse resets them again
 			// through reset.
-			_this.oj();
+			_this.initFields();
 			m_Source = url;
 			_this.parse(url);
 		}
@@ -659,7 +659,7 @@ namespace com.quavavio.starteam
 			return sb.ToString();
 		}
 		[EditorBrowsable(EditorBrowsableState.Never), JavaFlags(32770)]
-		private void oj()
+		private void initFields()
 		{
 			m_Source = null;
 			m_UserName = null;

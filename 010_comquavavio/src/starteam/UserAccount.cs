@@ -24,7 +24,7 @@ namespace com.quavavio.starteam
     /// </summary>
     internal UserAccount(Server s, UserAccount_Data userData) : base(userData)
     {
-      ph();
+      initFields();
       m_server = s;
     }
 
@@ -33,7 +33,7 @@ namespace com.quavavio.starteam
     /// edits.
     /// </summary>
     [EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-    void ph()
+    void initFields()
     {
       m_groupList = new java.util.Vector();
       m_newData = null;
@@ -108,7 +108,7 @@ namespace com.quavavio.starteam
     {
       // setPassword("") goes through getNewData(), so a new account always holds a pending copy
       // from construction on.
-      ph();
+      initFields();
       m_server = server;
       setPassword("");
     }

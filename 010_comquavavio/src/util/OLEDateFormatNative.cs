@@ -21,7 +21,7 @@ namespace com.quavavio.util
 		[JavaFlags(4)]
 		protected internal OLEDateFormatNative()
 		{
-		this.sk();
+		this.initFields();
 		}
 
 		//--------------------------------------------------------------------------
@@ -90,7 +90,7 @@ namespace com.quavavio.util
 
 		//--------------------------------------------------------------------------
 		[EditorBrowsable(EditorBrowsableState.Never)][JavaFlags(2+32768)]
-		private void sk()
+		private void initFields()
 		{
 			m_df = null;
 			m_bUseNative = false;

@@ -26,7 +26,7 @@ namespace com.quavavio.starteam.vts.comm
 		//--------------------------------------------------------------------------
 		public CAPIEncryptContext()
 		{
-		this.si();
+		this.initFields();
 			m_NativeObjectPointer = NativeConstructNativeObject();
 			if(m_NativeObjectPointer == -1)
 				throw new RuntimeException(NativeGetLastErrorMessage());
@@ -293,7 +293,7 @@ namespace com.quavavio.starteam.vts.comm
 
 		//--------------------------------------------------------------------------
 		[EditorBrowsable(EditorBrowsableState.Never)][JavaFlags(2+32768)]
-		private void si()
+		private void initFields()
 		{
 			m_NativeObjectPointer = 0;
 		}

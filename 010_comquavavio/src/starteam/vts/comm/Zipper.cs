@@ -29,7 +29,7 @@ namespace com.quavavio.starteam.vts.comm
 		//--------------------------------------------------------------------------
 		public Zipper()
 		{
-		this.sj();
+		this.initFields();
 			m_ZStream = new C1.C1Zip.ZLib.ZStream(false);
 			m_ZStream.next_in = new byte[DEFAULT_BUFFER_LEN];
 			m_ZStream.next_out = new byte[DEFAULT_BUFFER_LEN];
@@ -168,7 +168,7 @@ namespace com.quavavio.starteam.vts.comm
 
 		//--------------------------------------------------------------------------
 		[EditorBrowsable(EditorBrowsableState.Never)][JavaFlags(2+32768)]
-		private void sj()
+		private void initFields()
 		{
 			m_deflateArg = 0;
 			m_bFinished = false;
