@@ -242,7 +242,7 @@ namespace com.quavavio.starteam
 
 		private partial class LockImpl
 		{
-			internal SyncDB os;
+			internal SyncDB m_owner;
 		}
 	}
 

@@ -890,7 +890,7 @@ namespace com.quavavio.starteam
 			[com.ms.vjsharp.cor.JavaFlags(2)]
 			internal LockImpl(SyncDB owner)
 			{
-				os = owner;
+				m_owner = owner;
 				com.ms.vjsharp.lang.ObjectImpl.getClass((object)owner);
 			}
 			
@@ -899,16 +899,16 @@ namespace com.quavavio.starteam
 			public virtual void dispose()
 			{
 				java.io.FileOutputStream lockOutput;
-				object monitor = os;
+				object monitor = m_owner;
 				System.Threading.Monitor.Enter(monitor);
 				try
 				{
 					// Clears the in-memory lock first, then recreates the empty lock file that
 					// obtainLock deletes to acquire. A failure to recreate it is ignored.
-					os.currentLock = null;
+					m_owner.currentLock = null;
 					try
 					{
-						lockOutput = new java.io.FileOutputStream(os.lockfile);
+						lockOutput = new java.io.FileOutputStream(m_owner.lockfile);
 						lockOutput.close();
 					}
 					catch (java.io.IOException)

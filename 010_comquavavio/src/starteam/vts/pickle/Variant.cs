@@ -91,12 +91,12 @@ namespace com.quavavio.starteam.vts.pickle
 			{
 				return new Variant((Variant) value);
 			}
-			string str = value.GetType().ToString();
-			string str2 = ResIDs.TYPE_NOT_SUPPORTED_FMT;
+			string typeName = value.GetType().ToString();
+			string format = ResIDs.TYPE_NOT_SUPPORTED_FMT;
 			object[] messageArgs = new object[1];
-			messageArgs[0] = str;
-			string str3 = Res.formatKey(str2, messageArgs);
-			throw new java.lang.IllegalArgumentException(str3);
+			messageArgs[0] = typeName;
+			string message = Res.formatKey(format, messageArgs);
+			throw new java.lang.IllegalArgumentException(message);
 		}
 
 		public Variant(int lValue)
@@ -263,12 +263,12 @@ namespace com.quavavio.starteam.vts.pickle
 				}
 				case 2:
 				{
-					double num = this.getDouble() - aSrc.getDouble();
-					if (num > 0.0)
+					double difference = this.getDouble() - aSrc.getDouble();
+					if (difference > 0.0)
 					{
 						return 1;
 					}
-					if (num == 0.0)
+					if (difference == 0.0)
 					{
 						return 0;
 					}
@@ -276,22 +276,22 @@ namespace com.quavavio.starteam.vts.pickle
 				}
 				case 3:
 				{
-					double num2;
+					double difference;
 					// With ignoreTime the day-number doubles are cut to whole days before
 					// subtracting, so two times on the same day compare equal.
 					if (ignoreTime)
 					{
-						num2 = com.ms.vjsharp.util.Utilities.doubleToLong(this.getTime().getDoubleValue()) - com.ms.vjsharp.util.Utilities.doubleToLong(aSrc.getTime().getDoubleValue());
+						difference = com.ms.vjsharp.util.Utilities.doubleToLong(this.getTime().getDoubleValue()) - com.ms.vjsharp.util.Utilities.doubleToLong(aSrc.getTime().getDoubleValue());
 					}
 					else
 					{
-						num2 = this.getTime().getDoubleValue() - aSrc.getTime().getDoubleValue();
+						difference = this.getTime().getDoubleValue() - aSrc.getTime().getDoubleValue();
 					}
-					if (num2 > 0.0)
+					if (difference > 0.0)
 					{
 						return 1;
 					}
-					if (num2 == 0.0)
+					if (difference == 0.0)
 					{
 						return 0;
 					}
@@ -332,13 +332,13 @@ namespace com.quavavio.starteam.vts.pickle
 			{
 				return a.Length - b.Length;
 			}
-			int num = a.Length;
-			for (int i = 0; i < num; i++)
+			int length = a.Length;
+			for (int i = 0; i < length; i++)
 			{
-				int num2 = a[i] - b[i];
-				if (num2 != 0)
+				int difference = a[i] - b[i];
+				if (difference != 0)
 				{
-					return num2;
+					return difference;
 				}
 			}
 			return 0;
@@ -354,13 +354,13 @@ namespace com.quavavio.starteam.vts.pickle
 			{
 				return a.Length - b.Length;
 			}
-			int num = a.Length;
-			for (int i = 0; i < num; i++)
+			int length = a.Length;
+			for (int i = 0; i < length; i++)
 			{
-				int num2 = a[i] - b[i];
-				if (num2 != 0)
+				int difference = a[i] - b[i];
+				if (difference != 0)
 				{
-					return num2;
+					return difference;
 				}
 			}
 			return 0;
@@ -383,44 +383,44 @@ namespace com.quavavio.starteam.vts.pickle
 			}
 			if (aClass != DOUBLE_CLASS)
 			{
-				double num;
+				double timeDifference;
 				if (aClass == TIME_CLASS)
 				{
-					num = 0.0;
+					timeDifference = 0.0;
 					if (ignoreTime)
 					{
-						num = com.ms.vjsharp.util.Utilities.doubleToLong(((OLEDate) a).getDoubleValue()) - com.ms.vjsharp.util.Utilities.doubleToLong(((OLEDate) b).getDoubleValue());
+						timeDifference = com.ms.vjsharp.util.Utilities.doubleToLong(((OLEDate) a).getDoubleValue()) - com.ms.vjsharp.util.Utilities.doubleToLong(((OLEDate) b).getDoubleValue());
 					}
 					else
 					{
-						num = ((OLEDate) a).getDoubleValue() - ((OLEDate) b).getDoubleValue();
+						timeDifference = ((OLEDate) a).getDoubleValue() - ((OLEDate) b).getDoubleValue();
 					}
-					if (num == 0.0)
+					if (timeDifference == 0.0)
 					{
 						return 0;
 					}
-					return (num <= 0.0) ? -1 : 1;
+					return (timeDifference <= 0.0) ? -1 : 1;
 				}
 				if (aClass != TEXT_CLASS)
 				{
 					if (aClass == BINARY_CLASS)
 					{
-						sbyte[] a3 = (sbyte[]) a;
-						sbyte[] b3 = (sbyte[]) b;
-						return compare(a3, b3);
+						sbyte[] aBytes = (sbyte[]) a;
+						sbyte[] bBytes = (sbyte[]) b;
+						return compare(aBytes, bBytes);
 					}
 					if (aClass == IDARRAY_CLASS)
 					{
-						int[] a5 = (int[]) a;
-						int[] b5 = (int[]) b;
-						return compare(a5, b5);
+						int[] aIDs = (int[]) a;
+						int[] bIDs = (int[]) b;
+						return compare(aIDs, bIDs);
 					}
-					string str = aClass.getName();
+					string className = aClass.getName();
 					string s = ResIDs.TYPE_NOT_SUPPORTED_FMT;
 					object[] messageArgs = new object[1];
-					messageArgs[0] = str;
-					string str2 = Res.formatKey(s, messageArgs);
-					throw new java.lang.IllegalArgumentException(str2);
+					messageArgs[0] = className;
+					string message = Res.formatKey(s, messageArgs);
+					throw new java.lang.IllegalArgumentException(message);
 				}
 				if (ignoreCase)
 				{
@@ -428,12 +428,12 @@ namespace com.quavavio.starteam.vts.pickle
 				}
 				return string.CompareOrdinal((string) a, (string) b);
 			}
-			double num3 = ((java.lang.Double) a).doubleValue() - ((java.lang.Double) b).doubleValue();
-			if (num3 == 0.0)
+			double difference = ((java.lang.Double) a).doubleValue() - ((java.lang.Double) b).doubleValue();
+			if (difference == 0.0)
 			{
 				return 0;
 			}
-			return (num3 <= 0.0) ? -1 : 1;
+			return (difference <= 0.0) ? -1 : 1;
 		}
 
 		public virtual int getType()
@@ -461,41 +461,41 @@ namespace com.quavavio.starteam.vts.pickle
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int num = this.m_eType;
+			int hash = this.m_eType;
 			switch (this.m_eType)
 			{
 				case 1:
 				{
-					num = num * 37 + this.getLong();
+					hash = hash * 37 + this.getLong();
 					break;
 				}
 				case 2:
 				{
-					num = num * 37 + com.ms.vjsharp.util.Utilities.doubleToInt(this.getDouble());
+					hash = hash * 37 + com.ms.vjsharp.util.Utilities.doubleToInt(this.getDouble());
 					break;
 				}
 				case 3:
 				{
-					num = num * 37 + (int) this.getTime().getLongValue();
+					hash = hash * 37 + (int) this.getTime().getLongValue();
 					break;
 				}
 				case 4:
 				{
-					num = num * 37 + (this.getString()).GetHashCode();
+					hash = hash * 37 + (this.getString()).GetHashCode();
 					break;
 				}
 				case 5:
 				{
-					num = num * 37 + this.getBytes().Length;
+					hash = hash * 37 + this.getBytes().Length;
 					break;
 				}
 				case 6:
 				{
-					num = num * 37 + this.getIDArray().Length;
+					hash = hash * 37 + this.getIDArray().Length;
 					break;
 				}
 			}
-			return num;
+			return hash;
 		}
 
 		public virtual int getLong()
