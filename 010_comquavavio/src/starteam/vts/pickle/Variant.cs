@@ -27,7 +27,7 @@ namespace com.quavavio.starteam.vts.pickle
 		private static IntegerFactory m_Integers;
 		private static OLEDate m_zeroDate;
 		private static java.lang.Double m_zeroDouble;
-		private int m_eType = 0;
+		private int m_eType = UNKNOWN;
 		private object m_data = null;
 
 		// The lost static initialiser: the shared integer factory, the zero values and the value
@@ -47,7 +47,7 @@ namespace com.quavavio.starteam.vts.pickle
 
 		public Variant()
 		{
-			this.m_eType = 0;
+			this.m_eType = UNKNOWN;
 			this.m_data = null;
 		}
 
@@ -101,37 +101,37 @@ namespace com.quavavio.starteam.vts.pickle
 
 		public Variant(int lValue)
 		{
-			this.m_eType = 1;
+			this.m_eType = LONG;
 			this.m_data = new java.lang.Integer(lValue);
 		}
 
 		public Variant(double fValue)
 		{
-			this.m_eType = 2;
+			this.m_eType = DOUBLE;
 			this.m_data = new java.lang.Double(fValue);
 		}
 
 		public Variant(OLEDate time)
 		{
-			this.m_eType = 3;
+			this.m_eType = TIME;
 			this.m_data = time;
 		}
 
 		public Variant(string str)
 		{
-			this.m_eType = 4;
+			this.m_eType = TEXT;
 			this.m_data = str;
 		}
 
 		public Variant(sbyte[] array)
 		{
-			this.m_eType = 5;
+			this.m_eType = BINARY;
 			this.m_data = array;
 		}
 
 		public Variant(int[] array)
 		{
-			this.m_eType = 6;
+			this.m_eType = IDARRAY;
 			this.m_data = array;
 		}
 
@@ -146,27 +146,27 @@ namespace com.quavavio.starteam.vts.pickle
 			// initializer.
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
 					this.m_data = new java.lang.Integer(aVariant.getLong());
 					return;
 				}
-				case 2:
+				case DOUBLE:
 				{
 					this.m_data = new java.lang.Double(aVariant.getDouble());
 					return;
 				}
-				case 3:
+				case TIME:
 				{
 					this.m_data = new OLEDate(aVariant.getTime());
 					return;
 				}
-				case 4:
+				case TEXT:
 				{
 					this.m_data = aVariant.getString();
 					return;
 				}
-				case 5:
+				case BINARY:
 				{
 					sbyte[] b = aVariant.getBytes();
 					sbyte[] bytesCopy = new sbyte[b.Length];
@@ -174,7 +174,7 @@ namespace com.quavavio.starteam.vts.pickle
 					this.m_data = bytesCopy;
 					return;
 				}
-				case 6:
+				case IDARRAY:
 				{
 					int[] iDArray = aVariant.getIDArray();
 					int[] idsCopy = new int[iDArray.Length];
@@ -204,27 +204,27 @@ namespace com.quavavio.starteam.vts.pickle
 			this.m_eType = aVariant.getType();
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
 					this.m_data = new java.lang.Integer(aVariant.getLong());
 					break;
 				}
-				case 2:
+				case DOUBLE:
 				{
 					this.m_data = new java.lang.Double(aVariant.getDouble());
 					break;
 				}
-				case 3:
+				case TIME:
 				{
 					this.m_data = new OLEDate(aVariant.getTime());
 					break;
 				}
-				case 4:
+				case TEXT:
 				{
 					this.m_data = aVariant.getString();
 					break;
 				}
-				case 5:
+				case BINARY:
 				{
 					sbyte[] b = aVariant.getBytes();
 					sbyte[] bytesCopy = new sbyte[b.Length];
@@ -232,7 +232,7 @@ namespace com.quavavio.starteam.vts.pickle
 					this.m_data = bytesCopy;
 					break;
 				}
-				case 6:
+				case IDARRAY:
 				{
 					int[] iDArray = aVariant.getIDArray();
 					int[] idsCopy = new int[iDArray.Length];
@@ -255,13 +255,13 @@ namespace com.quavavio.starteam.vts.pickle
 			}
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
 					// Plain int subtraction can overflow and flip the sign, e.g. int.MinValue - 1
 					// wraps to int.MaxValue and reports "greater".
 					return this.getLong() - aSrc.getLong();
 				}
-				case 2:
+				case DOUBLE:
 				{
 					double difference = this.getDouble() - aSrc.getDouble();
 					if (difference > 0.0)
@@ -274,7 +274,7 @@ namespace com.quavavio.starteam.vts.pickle
 					}
 					return -1;
 				}
-				case 3:
+				case TIME:
 				{
 					double difference;
 					// With ignoreTime the day-number doubles are cut to whole days before
@@ -297,7 +297,7 @@ namespace com.quavavio.starteam.vts.pickle
 					}
 					return -1;
 				}
-				case 4:
+				case TEXT:
 				{
 					if (ignoreCase)
 					{
@@ -307,11 +307,11 @@ namespace com.quavavio.starteam.vts.pickle
 					}
 					return string.CompareOrdinal(this.getString(), aSrc.getString());
 				}
-				case 5:
+				case BINARY:
 				{
 					return compare(this.getBytes(), aSrc.getBytes());
 				}
-				case 6:
+				case IDARRAY:
 				{
 					return compare(this.getIDArray(), aSrc.getIDArray());
 				}
@@ -464,32 +464,32 @@ namespace com.quavavio.starteam.vts.pickle
 			int hash = this.m_eType;
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
 					hash = hash * 37 + this.getLong();
 					break;
 				}
-				case 2:
+				case DOUBLE:
 				{
 					hash = hash * 37 + com.ms.vjsharp.util.Utilities.doubleToInt(this.getDouble());
 					break;
 				}
-				case 3:
+				case TIME:
 				{
 					hash = hash * 37 + (int) this.getTime().getLongValue();
 					break;
 				}
-				case 4:
+				case TEXT:
 				{
 					hash = hash * 37 + (this.getString()).GetHashCode();
 					break;
 				}
-				case 5:
+				case BINARY:
 				{
 					hash = hash * 37 + this.getBytes().Length;
 					break;
 				}
-				case 6:
+				case IDARRAY:
 				{
 					hash = hash * 37 + this.getIDArray().Length;
 					break;
@@ -557,7 +557,7 @@ namespace com.quavavio.starteam.vts.pickle
 		/// </summary>
 		public override string ToString()
 		{
-			if (this.m_eType == 5)
+			if (this.m_eType == BINARY)
 			{
 				sbyte[] bytes = this.getBytes();
 				int num = bytes.Length;
@@ -577,7 +577,7 @@ namespace com.quavavio.starteam.vts.pickle
 				}
 				return buffer.ToString();
 			}
-			if (this.m_eType == 6)
+			if (this.m_eType == IDARRAY)
 			{
 				int[] iDArray = this.getIDArray();
 				int num2 = iDArray.Length;
@@ -622,32 +622,32 @@ namespace com.quavavio.starteam.vts.pickle
 		{
 			switch (type)
 			{
-				case 1:
+				case LONG:
 				{
 					// Integers come through the shared factory, and zero doubles and times reuse
 					// one static instance, so read values may be shared objects and must not be
 					// mutated.
 					return m_Integers.get(store.readInt());
 				}
-				case 2:
+				case DOUBLE:
 				{
 					double num2 = store.readDouble();
 					return (num2 != 0.0) ? new java.lang.Double(num2) : m_zeroDouble;
 				}
-				case 3:
+				case TIME:
 				{
 					double num = store.readTime();
 					return (num != 0.0) ? new OLEDate(num) : m_zeroDate;
 				}
-				case 4:
+				case TEXT:
 				{
 					return store.readString();
 				}
-				case 5:
+				case BINARY:
 				{
 					return store.readVariantBytes();
 				}
-				case 6:
+				case IDARRAY:
 				{
 					return store.readVariantIDs();
 				}
@@ -664,32 +664,32 @@ namespace com.quavavio.starteam.vts.pickle
 		{
 			switch (type)
 			{
-				case 1:
+				case LONG:
 				{
 					store.readInt();
 					return;
 				}
-				case 2:
+				case DOUBLE:
 				{
 					store.readDouble();
 					return;
 				}
-				case 3:
+				case TIME:
 				{
 					store.readTime();
 					return;
 				}
-				case 4:
+				case TEXT:
 				{
 					store.readString();
 					return;
 				}
-				case 5:
+				case BINARY:
 				{
 					store.readVariantBytes();
 					return;
 				}
-				case 6:
+				case IDARRAY:
 				{
 					store.readVariantIDs();
 					return;
@@ -711,32 +711,32 @@ namespace com.quavavio.starteam.vts.pickle
 		{
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
 					store.writeInt(this.getLong());
 					break;
 				}
-				case 2:
+				case DOUBLE:
 				{
 					store.writeDouble(this.getDouble());
 					break;
 				}
-				case 3:
+				case TIME:
 				{
 					store.writeTime(this.getTime().getDoubleValue());
 					break;
 				}
-				case 4:
+				case TEXT:
 				{
 					store.writeString(this.getString());
 					break;
 				}
-				case 5:
+				case BINARY:
 				{
 					store.writeVariantBytes(this.getBytes());
 					break;
 				}
-				case 6:
+				case IDARRAY:
 				{
 					store.writeVariantIDs(this.getIDArray());
 					break;
