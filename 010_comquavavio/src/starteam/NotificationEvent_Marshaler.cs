@@ -18,7 +18,7 @@ namespace com.quavavio.starteam
 			this.m_folders=this.m_view.getFolderTreeEventMarshaler();
 			// When the view is deleted, every listener is dropped and the server and folder-tree
 			// subscriptions are released.
-			this.m_view.addViewListener(new NotificationEvent_Marshaler.ViewListener1(this));
+			this.m_view.addViewListener(new NotificationEvent_Marshaler.ViewDeletedListener(this));
 		}
 
 
@@ -288,12 +288,12 @@ namespace com.quavavio.starteam
 		private System.Collections.Hashtable m_notifications = new System.Collections.Hashtable();
 
 		////////////////////////////////////////////////////////////////////////////
-		// ViewListener1
+		// ViewDeletedListener
 		////////////////////////////////////////////////////////////////////////////
 
-		internal class ViewListener1:ViewAdapter
+		internal class ViewDeletedListener:ViewAdapter
 		{
-			internal ViewListener1(NotificationEvent_Marshaler enclosingInstance)
+			internal ViewDeletedListener(NotificationEvent_Marshaler enclosingInstance)
 			{
 				this.myEnclosingInstance = enclosingInstance;
 			}
