@@ -444,22 +444,22 @@ namespace com.quavavio.starteam
       private string getNonExclusiveLockers(int[] ids)
       {
          Catalog catalog = this.getServer().typeForName(this.getServer().getTypeNames().USER).getCatalog();
-         string text = "";
+         string lockers = "";
          for (int i = 0; i < ids.Length; i++)
          {
-            int num = ids[i];
-            object primaryDescriptor = catalog.getPrimaryDescriptor(num);
+            int userID = ids[i];
+            object primaryDescriptor = catalog.getPrimaryDescriptor(userID);
             if (primaryDescriptor == null)
             {
                catalog.refresh();
             }
-            if (!text.Equals(""))
+            if (!lockers.Equals(""))
             {
-               text = text + ", ";
+               lockers = lockers + ", ";
             }
-            text += catalog.getPrimaryDescriptor(num);
+            lockers += catalog.getPrimaryDescriptor(userID);
          }
-         return text;
+         return lockers;
       }
       
       /// <summary>
@@ -742,16 +742,16 @@ namespace com.quavavio.starteam
          com.quavavio.starteam.PropertyNames propertyNames = this.getPropertyNames();
          this.addToIntArray(propertyNames.ATTACHMENT_COUNT, propertyNames.ATTACHMENT_IDS, attachmentID);
          object value = this.get(propertyNames.ATTACHMENT_NAMES);
-         string text = (value == null) ? "" : ((string) value);
-         if (text.Length == 0)
+         string names = (value == null) ? "" : ((string) value);
+         if (names.Length == 0)
          {
-            text = name;
+            names = name;
          }
          else
          {
-            text = text + "\n" + name;
+            names = names + "\n" + name;
          }
-         this.setCachedValue(propertyNames.ATTACHMENT_NAMES, text);
+         this.setCachedValue(propertyNames.ATTACHMENT_NAMES, names);
       }
       
       /// <summary>
@@ -799,8 +799,8 @@ namespace com.quavavio.starteam
          {
             throw new java.lang.IllegalArgumentException(Res.getString(ResIDs.ATTACHMENT_ID_MISSING));
          }
-         string text = "";
-         int num = 0;
+         string names = "";
+         int keptCount = 0;
          string[] attachmentNames = this.getAttachmentNames();
          // A names list shorter than the IDs list means the two are out of step, which is reported
          // as an internal error.
@@ -812,19 +812,19 @@ namespace com.quavavio.starteam
          {
             if (j != index)
             {
-               if (num++ == 0)
+               if (keptCount++ == 0)
                {
-                  text = attachmentNames[j];
+                  names = attachmentNames[j];
                }
                else
                {
-                  text = text + "\n" + attachmentNames[j];
+                  names = names + "\n" + attachmentNames[j];
                }
             }
          }
          com.quavavio.starteam.PropertyNames propertyNames = this.getPropertyNames();
          this.removeFromIntArray(propertyNames.ATTACHMENT_COUNT, propertyNames.ATTACHMENT_IDS, attachmentID);
-         this.setCachedValue(propertyNames.ATTACHMENT_NAMES, text);
+         this.setCachedValue(propertyNames.ATTACHMENT_NAMES, names);
       }
       
       [JavaThrownExceptions("2;com/quavavio/starteam/NoSuchPropertyException;java/lang/ClassCastException;")]
@@ -1525,14 +1525,14 @@ namespace com.quavavio.starteam
       {
          java.util.Enumeration enumeration = this.m_type.getCachedPropertyNames();
          int cacheablePropertyCount = this.m_type.getCacheablePropertyCount();
-         string[] array = new string[cacheablePropertyCount];
-         int num = 0;
+         string[] names = new string[cacheablePropertyCount];
+         int index = 0;
          while (enumeration.hasMoreElements())
          {
-            array[num] = (string)enumeration.nextElement();
-            num++;
+            names[index] = (string)enumeration.nextElement();
+            index++;
          }
-         return array;
+         return names;
       }
       
       [JavaFlags(4)]
