@@ -69,8 +69,8 @@ namespace com.quavavio.starteam
 		{
 			Type type = ((Item)m_task).getServer().typeForName(((Item)m_task).getTypeNames().TASKDEPENDENCY);
 			m_dependencies = new Vector();
-			int num = cmd.readInt();
-			for (int i = 0; i < num; i++)
+			int count = cmd.readInt();
+			for (int i = 0; i < count; i++)
 			{
 				StDependency stDependency = new StDependency();
 				stDependency.readGuts(cmd);
@@ -80,8 +80,8 @@ namespace com.quavavio.starteam
 			}
 			// A second list of ints follows; it must be read to consume the reply, but its values
 			// are dropped.
-			num = cmd.readInt();
-			for (int j = 0; j < num; j++)
+			count = cmd.readInt();
+			for (int j = 0; j < count; j++)
 			{
 				cmd.readInt();
 			}

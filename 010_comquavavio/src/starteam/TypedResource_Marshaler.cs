@@ -11,8 +11,8 @@ namespace com.quavavio.starteam
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
 		public virtual void readItemProperties(TypedResource item, com.quavavio.starteam.vts.comm.Command cmd, Property[] properties)
 		{
-			int num = cmd.readInt();
-			for (int i = 0; i < num; i++)
+			int count = cmd.readInt();
+			for (int i = 0; i < count; i++)
 			{
 				Property property = properties[i];
 				int typecode = cmd.readInt();
@@ -35,7 +35,7 @@ namespace com.quavavio.starteam
 			int typecode = 0;
 			// Each entry is a property ID, a type code and data. IDs this type does not know are
 			// read and discarded rather than failing the whole item.
-			for (int num = cmd.readInt(); num > 0; num--)
+			for (int count = cmd.readInt(); count > 0; count--)
 			{
 				try
 				{
@@ -58,20 +58,20 @@ namespace com.quavavio.starteam
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
 		public virtual void writeItem(com.quavavio.starteam.vts.comm.Command cmd, TypedResource item, Property[] properties)
 		{
-			int num = properties.Length;
-			cmd.writeInt(num);
-			for (int i = 0; i < num; i++)
+			int count = properties.Length;
+			cmd.writeInt(count);
+			for (int i = 0; i < count; i++)
 			{
 				cmd.writeInt(properties[i].getID());
 			}
 			cmd.writeInt(1);
-			cmd.writeInt(num);
-			for (int j = 0; j < num; j++)
+			cmd.writeInt(count);
+			for (int j = 0; j < count; j++)
 			{
 				com.quavavio.starteam.vts.pickle.Variant.createVariant(properties[j].getDefaultValue()).writeType(cmd);
 			}
 			cmd.writeInt(item.getRefID());
-			for (int k = 0; k < num; k++)
+			for (int k = 0; k < count; k++)
 			{
 				if (properties[k] == null)
 				{
