@@ -21,8 +21,8 @@ namespace com.quavavio.starteam
         {
             if (objects.size() > 0)
             {
-                Object aircraft = objects.elementAt(0);
-                PopulateMethods.PopulateMethod method = methodFor(aircraft);
+                Object first = objects.elementAt(0);
+                PopulateMethods.PopulateMethod method = methodFor(first);
                 method.execute(server, objects, propertyNames);
             }
         }
@@ -57,12 +57,12 @@ namespace com.quavavio.starteam
         }
 
         [JavaFlags(26)]
-        private static PopulateMethods.PopulateMethod ITEM = new PopulateMethods.bf();
+        private static PopulateMethods.PopulateMethod ITEM = new PopulateMethods.ItemPopulateMethod();
 
         [JavaInterfaces("1;com/quavavio/starteam/PopulateMethods+PopulateMethod;")]
         [JavaFlags(32)]
         [Inner]
-        internal class bf : PopulateMethods.PopulateMethod
+        internal class ItemPopulateMethod : PopulateMethods.PopulateMethod
         {
             /// <summary>
             /// Splits the items into three groups, each fetched by its own route. All items are
@@ -76,9 +76,9 @@ namespace com.quavavio.starteam
                     java.util.Vector unpopulatedItems = new java.util.Vector();
                     java.util.Vector unpopulatedVersions = new java.util.Vector();
                     java.util.Vector unpopulatedDisembodiedItems = new java.util.Vector();
-                    Item itemObject1 = (Item)objects.elementAt(0);
-                    View viewObject = itemObject1.getView();
-                    Type itemType = itemObject1.getType();
+                    Item firstItem = (Item)objects.elementAt(0);
+                    View viewObject = firstItem.getView();
+                    Type itemType = firstItem.getType();
                     int size = objects.size();
                     // An item holding both its object ID and revision number is treated as a
                     // specific version and fetched by version.
@@ -128,7 +128,7 @@ namespace com.quavavio.starteam
                         // All version items go in one command, sent with the first item's view
                         // session and class ID.
                         com.quavavio.starteam.vts.comm.CommandMacro command = new CmdGetVersionData(unpopulatedVersions, pidsToProperties, new TypedResource_Marshaler());
-                        command.execute(server.useConnection(), server.getSession().getID(), server.getViewSession(viewObject).getID(), server.getClassID(itemObject1.getType().getName()));
+                        command.execute(server.useConnection(), server.getSession().getID(), server.getViewSession(viewObject).getID(), server.getClassID(firstItem.getType().getName()));
                     }
 
                     if (unpopulatedDisembodiedItems.size() != 0)
@@ -154,7 +154,7 @@ namespace com.quavavio.starteam
                 }
             }
 
-            public bf()
+            public ItemPopulateMethod()
             {
             }
 
@@ -174,23 +174,22 @@ namespace com.quavavio.starteam
         } // InnerClass
 
         [JavaFlags(26)]
-        private static PopulateMethods.PopulateMethod PROJECT = new PopulateMethods.bg();
+        private static PopulateMethods.PopulateMethod PROJECT = new PopulateMethods.ProjectPopulateMethod();
 
         [JavaInterfaces("1;com/quavavio/starteam/PopulateMethods+PopulateMethod;")]
         [JavaFlags(32)]
         [Inner]
-        internal class bg : PopulateMethods.PopulateMethod
+        internal class ProjectPopulateMethod : PopulateMethods.PopulateMethod
         {
             /// <summary>
             /// Projects have no populate path here; reaching this reports an internal error.
             /// </summary>
             public virtual void execute(Server server, java.util.Vector objects, String[] propertyNames)
             {
-                String fullName = "PopulateMethods.PROJECT.execute()";
-                Assert.internalError(fullName);
+                Assert.internalError("PopulateMethods.PROJECT.execute()");
             }
 
-            public bg()
+            public ProjectPopulateMethod()
             {
             }
 
@@ -210,23 +209,22 @@ namespace com.quavavio.starteam
         } // InnerClass
 
         [JavaFlags(26)]
-        private static PopulateMethods.PopulateMethod VIEW = new PopulateMethods.bh();
+        private static PopulateMethods.PopulateMethod VIEW = new PopulateMethods.ViewPopulateMethod();
 
         [JavaInterfaces("1;com/quavavio/starteam/PopulateMethods+PopulateMethod;")]
         [JavaFlags(32)]
         [Inner]
-        internal class bh : PopulateMethods.PopulateMethod
+        internal class ViewPopulateMethod : PopulateMethods.PopulateMethod
         {
             /// <summary>
             /// Views have no populate path here; reaching this reports an internal error.
             /// </summary>
             public virtual void execute(Server server, java.util.Vector objects, String[] propertyNames)
             {
-                String fullName = "PopulateMethods.VIEW.execute()";
-                Assert.internalError(fullName);
+                Assert.internalError("PopulateMethods.VIEW.execute()");
             }
 
-            public bh()
+            public ViewPopulateMethod()
             {
             }
 

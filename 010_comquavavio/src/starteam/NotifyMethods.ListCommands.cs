@@ -2,16 +2,17 @@ using System;
 using com.ms.vjsharp.cor;
 using com.ms.vjsharp.lang;
 using com.quavavio.starteam.vts.comm;
+using com.quavavio.starteam.vts.commands;
 
 namespace com.quavavio.starteam
 {
 	internal partial class NotifyMethods
 	{
 		 ////////////////////////////////////////////////
-		// inner class NotifyMethods.bc
+		// inner class NotifyMethods.ListSetReadCommand
 		////////////////////////////////////////////////
 		[Inner, JavaFlags(32)]
-		internal class bc : NotifyCommand
+		internal class ListSetReadCommand : NotifyCommand
 		{
 			/// <summary>
 			/// Sends a list of item IDs with one read flag to the server and expects no reply data.
@@ -42,7 +43,7 @@ namespace com.quavavio.starteam
 
 			public override int getCommandID()
 			{
-				return 1014;
+				return NotifyCommands.PROJ_CMD_LIST_SET_READ;
 			}
 
 			public override string getCommandName()
@@ -54,20 +55,19 @@ namespace com.quavavio.starteam
 			/// The IDs array is kept by reference, so changes the caller makes before the command
 			/// runs are what gets sent.
 			/// </summary>
-			public bc(NotifyMethods _super, Type type, int[] ids, bool isRead) : base(_super, type)
+			public ListSetReadCommand(NotifyMethods outer, Type type, int[] ids, bool isRead) : base(outer, type)
 			{
-				NotifyMethods outer = (NotifyMethods) _super;
-				this.m_outer = (NotifyMethods) outer;
-				ObjectImpl.getClass(_super);
+				this.m_outer = outer;
+				ObjectImpl.getClass(outer);
 				this.m_ids = ids;
 				this.m_isRead = isRead;
 			}
 		}
 		////////////////////////////////////////////////
-		// inner class NotifyMethods.bd
+		// inner class NotifyMethods.ListAnyNewItemsCommand
 		////////////////////////////////////////////////
 		[Inner, JavaFlags(32)]
-		internal class bd : NotifyCommand
+		internal class ListAnyNewItemsCommand : NotifyCommand
 		{
 			/// <summary>
 			/// Asks the server whether any new items exist and returns the answer through the
@@ -97,7 +97,7 @@ namespace com.quavavio.starteam
 
 			public override int getCommandID()
 			{
-				return 1020;
+				return NotifyCommands.PROJ_CMD_LIST_ANY_NEWITEMS;
 			}
 
 			public override string getCommandName()
@@ -105,19 +105,18 @@ namespace com.quavavio.starteam
 				return "PROJ_CMD_LIST_ANY_NEWITEMS";
 			}
 
-			public bd(NotifyMethods _super, Type type, bool[] result) : base(_super, type)
+			public ListAnyNewItemsCommand(NotifyMethods outer, Type type, bool[] result) : base(outer, type)
 			{
-				NotifyMethods outer = (NotifyMethods) _super;
-				this.m_outer = (NotifyMethods) outer;
-				ObjectImpl.getClass(_super);
+				this.m_outer = outer;
+				ObjectImpl.getClass(outer);
 				this.m_result = result;
 			}
 		}
 		////////////////////////////////////////////////
-		// inner class NotifyMethods.be
+		// inner class NotifyMethods.ListGetNewItemsCommand
 		////////////////////////////////////////////////
 		[Inner, JavaFlags(32)]
-		internal class be : NotifyCommand
+		internal class ListGetNewItemsCommand : NotifyCommand
 		{
 			/// <summary>
 			/// Fetches new items as three parallel arrays and builds one NotificationItem per ID.
@@ -163,18 +162,17 @@ namespace com.quavavio.starteam
 
 			public override int getCommandID()
 			{
-				return 1021;
+				return NotifyCommands.PROJ_CMD_LIST_GET_NEWITEMS;
 			}
 
 			  public override string getCommandName()
 			  {
 				return "PROJ_CMD_LIST_GET_NEWITEMS";
 			  }
-			  public be(NotifyMethods _super, Type type, NotificationItem[][] result) : base(_super, type)
+			  public ListGetNewItemsCommand(NotifyMethods outer, Type type, NotificationItem[][] result) : base(outer, type)
 			  {
-				NotifyMethods outer = (NotifyMethods) _super;
-				this.m_outer = (NotifyMethods) outer;
-				ObjectImpl.getClass(_super);
+				this.m_outer = outer;
+				ObjectImpl.getClass(outer);
 				this.m_result = result;
 			  }
 		}
