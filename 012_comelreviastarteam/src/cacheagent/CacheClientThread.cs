@@ -11,14 +11,14 @@ namespace com.elrevia.starteam.cacheagent
 	{
         [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
         [JavaFlags(32778)]
-        private static java.lang.Class ds = java.lang.Class.FromType(typeof(CacheClientThread));
+        private static java.lang.Class classLock = java.lang.Class.FromType(typeof(CacheClientThread));
  
 		private static int g_nextThreadID;
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		[JavaFlags(40)]
 		public static int getNextThreadID()
 		{
-			lock (ds)
+			lock (classLock)
 			{
 				int tmp0_val_;
 				g_nextThreadID = (tmp0_val_ = g_nextThreadID) + 1;

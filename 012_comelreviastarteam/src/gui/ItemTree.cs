@@ -23,13 +23,13 @@ namespace com.elrevia.starteam.gui
 
 		public virtual event ItemSelectionChangedHandler OnItemSelectionChanged
 		{
-			add { dv += value; }
-			remove { dv -= value; }
+			add { m_selectionChangedHandlers += value; }
+			remove { m_selectionChangedHandlers -= value; }
 		}
 
 		private void fireChanged(ItemSelectionChangedEventArgs args)
 		{
-			if(dv != null) dv(this, args);
+			if(m_selectionChangedHandlers != null) m_selectionChangedHandlers(this, args);
 		} ///////////////////////////////////////////////////////
 
 		public ItemTree()
@@ -47,7 +47,7 @@ namespace com.elrevia.starteam.gui
 		private System.ComponentModel.Container components = null;
 		private Items m_allItems = null;
 		private Items m_selection = new ItemCollection();
-		private ItemSelectionChangedHandler dv = null; // delegate
+		private ItemSelectionChangedHandler m_selectionChangedHandlers = null; // delegate
 
 		protected override void Dispose(bool disposing)
 		{

@@ -23,8 +23,8 @@ namespace com.elrevia.starteam.gui
 	{
 		public virtual event ItemSelectionChangedHandler OnItemSelectionChanged
 		{
-			add { el += value; }
-			remove { el -= value; }
+			add { m_selectionChangedHandlers += value; }
+			remove { m_selectionChangedHandlers -= value; }
 		}
 		/// <summary>
 		/// Listeners are skipped entirely while a reconfig is in progress; see SuspendSelection.
@@ -32,7 +32,7 @@ namespace com.elrevia.starteam.gui
 		private void fireChanged(ItemSelectionChangedEventArgs args)
 		//================================================={
 		{
-			if (el != null && m_fireSelectionChanged) el(this, args);
+			if (m_selectionChangedHandlers != null && m_fireSelectionChanged) m_selectionChangedHandlers(this, args);
 		} //=========================================================================}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace com.elrevia.starteam.gui
 		private ItemsManager    m_manager = new ItemsManager();
 		private Items           m_selection = new ItemCollection();
 		private FindContext     m_findContext = new FindContext();
-		private ItemSelectionChangedHandler el = null;
+		private ItemSelectionChangedHandler m_selectionChangedHandlers = null;
 
 		private bool m_isTree = false;
 		private bool m_changingFilter = false;

@@ -144,23 +144,23 @@ namespace com.elrevia.starteam.gui
                 // btns6 and shares its top and bottom.
                 for (int j = 0; j < buttonArray.Length; j++)
                 {
-                    string str2 = "btns" + j;
-                    string str3 = "";
+                    string buttonName = "btns" + j;
+                    string buttonConstraints = "";
                     if (j == 0)
                     {
-                        str3 = str2 + ".left=form.left+6," + str2 + ".top=form.top+6";
+                        buttonConstraints = buttonName + ".left=form.left+6," + buttonName + ".top=form.top+6";
                     }
                     else if ((j % this.BUTTONS_PER_ROW) == 0)
                     {
-                        string str4 = "btns" + (j - this.BUTTONS_PER_ROW);
-                        str3 = str2 + ".left=form.left+6," + str2 + ".top=" + str4 + ".bottom+6";
+                        string aboveName = "btns" + (j - this.BUTTONS_PER_ROW);
+                        buttonConstraints = buttonName + ".left=form.left+6," + buttonName + ".top=" + aboveName + ".bottom+6";
                     }
                     else
                     {
-                        string str5 = "btns" + (j - 1);
-                        str3 = str2 + ".left=" + str5 + ".right+6," + str2 + ".top=" + str5 + ".top," + str2 + ".bottom=" + str5 + ".bottom";
+                        string leftName = "btns" + (j - 1);
+                        buttonConstraints = buttonName + ".left=" + leftName + ".right+6," + buttonName + ".top=" + leftName + ".top," + buttonName + ".bottom=" + leftName + ".bottom";
                     }
-                    constraints = constraints + str3;
+                    constraints = constraints + buttonConstraints;
                     // The comma goes between entries only, never after the last one.
                     if (j < (buttonArray.Length - 1))
                     {
@@ -172,29 +172,29 @@ namespace com.elrevia.starteam.gui
                 engine.SetEnabled(this.testForm, true);
                 // Groups buttons by column index k % BUTTONS_PER_ROW. With 20 buttons, column 0
                 // holds btns0, btns5, btns10 and btns15.
-                java.util.Vector[] vectorArray1 = new java.util.Vector[this.BUTTONS_PER_ROW];
+                java.util.Vector[] columns = new java.util.Vector[this.BUTTONS_PER_ROW];
                 for (int k = 0; k < buttonArray.Length; k++)
                 {
                     int index = k % this.BUTTONS_PER_ROW;
-                    if (vectorArray1[index] == null)
+                    if (columns[index] == null)
                     {
-                        vectorArray1[index] = new java.util.Vector();
+                        columns[index] = new java.util.Vector();
                     }
-                    vectorArray1[index].addElement(buttonArray[k]);
+                    columns[index].addElement(buttonArray[k]);
                 }
                 // For each column, this finds the widest button and pins every other button's
                 // right edge to it. The buttons in a column then end at the same x. When widths
                 // tie, the first button found is kept.
-                for (int m = 0; m < vectorArray1.Length; m++)
+                for (int m = 0; m < columns.Length; m++)
                 {
-                    java.util.Vector vector2 = vectorArray1[m];
-                    if (vector2 != null)
+                    java.util.Vector column = columns[m];
+                    if (column != null)
                     {
                         Button button = null;
                         int index2 = 0;
-                        while (index2 < vector2.size())
+                        while (index2 < column.size())
                         {
-                            Button button2 = (Button) vector2.elementAt(index2);
+                            Button button2 = (Button) column.elementAt(index2);
                             if (button == null)
                             {
                                 button = button2;
@@ -207,15 +207,15 @@ namespace com.elrevia.starteam.gui
                         }
                         // The widest button is taken out of its own column list so that it is
                         // never constrained to itself.
-                        vector2.removeElement(button);
+                        column.removeElement(button);
                         int index3 = 0;
-                        while (index3 < vector2.size())
+                        while (index3 < column.size())
                         {
-                            string text1 = ((Button) vector2.elementAt(index3)).Name;
-                            string text2 = button.Name;
+                            string otherName = ((Button) column.elementAt(index3)).Name;
+                            string widestName = button.Name;
                             // Each new entry starts with a comma because the first-pass string has
                             // no trailing comma. Empty columns stay null and add nothing.
-                            constraints = constraints + "," + text1 + ".right=" + text2 + ".right";
+                            constraints = constraints + "," + otherName + ".right=" + widestName + ".right";
                             index3++;
                         }
                     }
@@ -228,26 +228,26 @@ namespace com.elrevia.starteam.gui
                 if (buttonArray.Length > 0)
                 {
                     int height = buttonArray[0].Size.Height;
-                    int num6 = buttonArray.Length / this.BUTTONS_PER_ROW;
+                    int rows = buttonArray.Length / this.BUTTONS_PER_ROW;
                     if ((buttonArray.Length % this.BUTTONS_PER_ROW) > 0)
                     {
-                        num6++;
+                        rows++;
                     }
                     // Rows are the ceiling of count over BUTTONS_PER_ROW, and each row adds a
                     // button height plus a 6-pixel gap, with one more 6 at the bottom. Every
                     // button is taken to be as tall as btns0. With 20 buttons 23 high, that is 4
                     // rows and (23 + 6) * 4 + 6 = 122.
-                    height = ((height + 6) * num6) + 6;
-                    int num7 = 0;
+                    height = ((height + 6) * rows) + 6;
+                    int width = 0;
                     for (int n = 0; n < this.BUTTONS_PER_ROW; n++)
                     {
-                        num7 += buttonArray[n].Size.Width;
+                        width += buttonArray[n].Size.Width;
                     }
                     // Width is the first row's button widths plus 36, which is six 6-pixel gaps: a
                     // left margin, four gaps between buttons and a right margin. That count
                     // matches five buttons per row.
-                    num7 += 36;
-                    this.testForm.ClientSize = new System.Drawing.Size(num7, height);
+                    width += 36;
+                    this.testForm.ClientSize = new System.Drawing.Size(width, height);
                 }
                 this.testForm.Show();
             }
@@ -578,10 +578,10 @@ namespace com.elrevia.starteam.gui
                 }
                 try
                 {
-                    object obj2 = null;
+                    object nullObject = null;
                     // Dereferences null on purpose, so the handler also receives a .NET runtime
                     // exception.
-                    obj2.ToString();
+                    nullObject.ToString();
                 }
                 catch (System.Exception exception2)
                 {

@@ -320,23 +320,23 @@ namespace com.elrevia.starteam.gui.model
         private class LinkColumn : AbstractTableColumn
 		{
 		    private int m_col = 0;
-		    private ItemLinksTableModel es;
+		    private ItemLinksTableModel m_model;
 
-		    public LinkColumn(ItemLinksTableModel a, int col)
+		    public LinkColumn(ItemLinksTableModel model, int col)
 			{
-				es = a;
+				m_model = model;
 				m_col = 0;
                 m_col = col;
 			}
 
             public override String getColumnDisplayName()
             {
-                return es.columnName(m_col);
+                return m_model.columnName(m_col);
             }
  
             public override String getDisplayValue(Object o)
             {
-                return es.getValueAt(o, m_col);
+                return m_model.getValueAt(o, m_col);
             }
 		}
 	}

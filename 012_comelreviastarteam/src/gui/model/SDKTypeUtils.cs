@@ -229,35 +229,35 @@ namespace com.elrevia.starteam.gui.model
     {
       if (it == null)
         return (Item) null;
-      Item obj1 = (Item) null;
+      Item child = (Item) null;
       Type type = it.getType();
       if (SDKTypeUtils.isTask(type))
       {
         // Tasks and topics are built through the child constructor that takes the parent item.
-        obj1 = (Item) new Task((Task) it);
+        child = (Item) new Task((Task) it);
         OLEDate oleDate = new OLEDate();
-        obj1.put(obj1.getPropertyNames().TASK_ESTIMATED_START, (object) oleDate);
-        obj1.put(obj1.getPropertyNames().TASK_ESTIMATED_FINISH, (object) oleDate);
+        child.put(child.getPropertyNames().TASK_ESTIMATED_START, (object) oleDate);
+        child.put(child.getPropertyNames().TASK_ESTIMATED_FINISH, (object) oleDate);
       }
       else if (SDKTypeUtils.isTopic(type))
       {
-        obj1 = (Item) new Topic((Topic) it);
+        child = (Item) new Topic((Topic) it);
         // A child topic copies every recipient of its parent.
         int[] recipients = ((Topic) it).getRecipients();
         for (int index = 0; index < recipients.Length; ++index)
-          ((Topic) obj1).addRecipient(recipients[index]);
+          ((Topic) child).addRecipient(recipients[index]);
       }
       else if (SDKTypeUtils.isRequirement(type))
       {
         // Requirements have no child constructor, so the item is created in the parent's folder
         // and the link is stored in the parent property.
-        Item obj2 = Item.createItem(type.getName(), it.getParentFolder());
+        Item requirement = Item.createItem(type.getName(), it.getParentFolder());
         // The link is written as the parent's item ID, while SDKTreeItemUtils.isParent compares it
         // with the object ID.
-        obj2.put("ParentRequirementID", (object) new java.lang.Integer(it.getItemID()));
-        obj1 = obj2;
+        requirement.put("ParentRequirementID", (object) new java.lang.Integer(it.getItemID()));
+        child = requirement;
       }
-      return obj1;
+      return child;
     }
 
     static SDKTypeUtils()

@@ -512,28 +512,28 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 				}
 			}
 		}
-		com.quavavio.starteam.Property[] array = new com.quavavio.starteam.Property[hashtable.size()];
+		com.quavavio.starteam.Property[] properties = new com.quavavio.starteam.Property[hashtable.size()];
 		java.util.Enumeration enumeration = hashtable.elements();
 		int num = 0;
 		while (enumeration.hasMoreElements())
 		{
-			array[num++] = (com.quavavio.starteam.Property)enumeration.nextElement();
+			properties[num++] = (com.quavavio.starteam.Property)enumeration.nextElement();
 		}
 		// Dependencies are resolved before client-calculated properties are dropped, so
 		// server-side properties that those need are still requested.
-		com.quavavio.starteam.Property[] array2 = com.quavavio.starteam.Property.resolveAllDependencies(array);
+		com.quavavio.starteam.Property[] resolved = com.quavavio.starteam.Property.resolveAllDependencies(properties);
 		java.util.Vector vector = new java.util.Vector();
-		for (int l = 0; l < array2.Length; l++)
+		for (int l = 0; l < resolved.Length; l++)
 		{
-			property = array2[l];
+			property = resolved[l];
 			if (!property.isClientCalculated())
 			{
 				vector.addElement(property.getName());
 			}
 		}
-		string[] array3 = new string[vector.size()];
-		vector.copyInto(array3);
-		return array3;
+		string[] names = new string[vector.size()];
+		vector.copyInto(names);
+		return names;
 	}
 
 	private CacheRequestList setupCacheAgent(Items items, ErrorHandler handle)
