@@ -20,9 +20,7 @@ namespace com.elrevia.starteam.cacheagent
 		{
 			lock (classLock)
 			{
-				int tmp0_val_;
-				g_nextThreadID = (tmp0_val_ = g_nextThreadID) + 1;
-				return tmp0_val_;
+				return g_nextThreadID++;
 			}
 		}
 

@@ -390,11 +390,9 @@ namespace com.elrevia.starteam.gui.model.action {
 		private int[] getValidItemIDs(com.quavavio.starteam.Items list) {
 			int size = list.size();
 			int[] collection;
-			int[] tmpObject;
 			// The buffer is sized to the whole list and trimmed afterwards. For example, 5 items
 			// with two IDs of -1 leave a filled count of 3, and 3 IDs are copied into ret.
-			tmpObject = new int[size];
-			collection = tmpObject;
+			collection = new int[size];
 			int items = 0;
 			for (int n = 0; n < size; n++)
 			{

@@ -250,18 +250,7 @@ namespace com.elrevia.starteam.gui.model.action
 							}
 						}
 					}
-					{
-						ErrorHandler tmpHandler_2;
-						System.String tmpKey_2;
-						tmpKey_2 = ResIDs.SEARCH_STRING_NOT_FOUND_MESSAGE;
-						System.Object[] tmpSet_2;
-						System.Object[] tmpObject_2;
-						tmpObject_2 = new System.Object[1];
-						tmpObject_2[0] = originalSearch;
-						tmpSet_2 = tmpObject_2;
-						tmpHandler_2 = h;
-						tmpHandler_2.handleMessage(null, Res.formatKey(tmpKey_2, tmpSet_2), null, 0, 0, 0);
-					}
+					h.handleMessage(null, Res.formatKey(ResIDs.SEARCH_STRING_NOT_FOUND_MESSAGE, new System.Object[] { originalSearch }), null, 0, 0, 0);
 				}
 			}
 			
