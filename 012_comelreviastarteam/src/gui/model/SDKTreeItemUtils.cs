@@ -18,7 +18,7 @@ namespace com.elrevia.starteam.gui.model
     public static void deleteTreeItem(Item item)
     {
       Vector vector = new Vector();
-      vector.addElement((object) item);
+      vector.addElement(item);
       Folder parentFolder = item.getParentFolder();
       // Only items of the same type in the same folder are searched, so descendants stored in
       // other folders are neither found nor removed.
@@ -48,7 +48,7 @@ namespace com.elrevia.starteam.gui.model
       // Walks up the parent links first, so passing any member of a tree yields the same root and
       // the same collection.
       Item root = SDKTreeItemUtils.getRoot(item, items);
-      vector.addElement((object) root);
+      vector.addElement(root);
       SDKTreeItemUtils.getDescendants(root, items, vector);
       ItemCollection wholeTree = new ItemCollection();
       int num = vector.size();
@@ -72,7 +72,7 @@ namespace com.elrevia.starteam.gui.model
       Folder parentFolder = item.getParentFolder();
       Item[] items = parentFolder.getItems(item.getType().getName());
       // The item itself comes first, so a childless item yields a collection holding only itself.
-      vector.addElement((object) item);
+      vector.addElement(item);
       SDKTreeItemUtils.getDescendants(item, items, vector);
       int num = vector.size();
       ItemCollection childrenOnlyTree = new ItemCollection();
@@ -95,7 +95,7 @@ namespace com.elrevia.starteam.gui.model
         if (SDKTreeItemUtils.isParent(all[index], child))
           return all[index];
       }
-      return (Item) null;
+      return null;
     }
 
     /// <summary>
@@ -125,7 +125,7 @@ namespace com.elrevia.starteam.gui.model
       {
         if (SDKTreeItemUtils.isParent(item, all[index]))
         {
-          result.addElement((object) all[index]);
+          result.addElement(all[index]);
           SDKTreeItemUtils.getDescendants(all[index], all, result);
         }
       }
@@ -147,10 +147,10 @@ namespace com.elrevia.starteam.gui.model
       string name1 = item.getType().getName();
       TypeNames typeNames = item.getServer().getTypeNames();
       PropertyNames propertyNames = item.getServer().getPropertyNames();
-      string name2 = (string) null;
-      if (StringImpl.equals(name1, (object) typeNames.TASK))
+      string name2 = null;
+      if (StringImpl.equals(name1, typeNames.TASK))
         name2 = propertyNames.TASK_PARENT_ID;
-      if (StringImpl.equals(name1, (object) typeNames.TOPIC))
+      if (StringImpl.equals(name1, typeNames.TOPIC))
         name2 = propertyNames.TOPIC_PARENT;
       // Requirements are recognised by component GUID rather than type name, and this check wins
       // if it also matches.
@@ -166,17 +166,17 @@ namespace com.elrevia.starteam.gui.model
       string name1 = item.getType().getName();
       TypeNames typeNames = item.getServer().getTypeNames();
       PropertyNames propertyNames = item.getServer().getPropertyNames();
-      string name2 = (string) null;
-      if (StringImpl.equals(name1, (object) typeNames.TASK))
+      string name2 = null;
+      if (StringImpl.equals(name1, typeNames.TASK))
         name2 = propertyNames.TASK_PARENT_ID;
-      if (StringImpl.equals(name1, (object) typeNames.TOPIC))
+      if (StringImpl.equals(name1, typeNames.TOPIC))
         name2 = propertyNames.TOPIC_PARENT;
       if (SDKTypeUtils.isRequirement(item.getType()))
         name2 = "ParentRequirementID";
       // Types without a parent property are left unchanged.
       if (name2 == null)
         return;
-      item.put(name2, (object) new java.lang.Integer(id));
+      item.put(name2, new java.lang.Integer(id));
     }
   }
 }

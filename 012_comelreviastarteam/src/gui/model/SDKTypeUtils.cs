@@ -33,7 +33,7 @@ namespace com.elrevia.starteam.gui.model
     {
       if (t == null)
         return false;
-      return StringImpl.equals(t.getName(), (object) t.getServer().getTypeNames().FILE);
+      return StringImpl.equals(t.getName(), t.getServer().getTypeNames().FILE);
     }
 
     /// <summary>
@@ -47,7 +47,7 @@ namespace com.elrevia.starteam.gui.model
     {
       if (t == null)
         return false;
-      return StringImpl.equals(t.getName(), (object) t.getServer().getTypeNames().AUDIT);
+      return StringImpl.equals(t.getName(), t.getServer().getTypeNames().AUDIT);
     }
 
     /// <summary>
@@ -61,7 +61,7 @@ namespace com.elrevia.starteam.gui.model
     {
       if (t == null)
         return false;
-      return StringImpl.equals(t.getName(), (object) t.getServer().getTypeNames().FOLDER);
+      return StringImpl.equals(t.getName(), t.getServer().getTypeNames().FOLDER);
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ namespace com.elrevia.starteam.gui.model
     {
       if (t == null)
         return false;
-      return StringImpl.equals(t.getName(), (object) t.getServer().getTypeNames().CHANGEREQUEST);
+      return StringImpl.equals(t.getName(), t.getServer().getTypeNames().CHANGEREQUEST);
     }
 
     /// <summary>Determines if a Type object represents a Topic Type.</summary>
@@ -87,7 +87,7 @@ namespace com.elrevia.starteam.gui.model
     {
       if (t == null)
         return false;
-      return StringImpl.equals(t.getName(), (object) t.getServer().getTypeNames().TOPIC);
+      return StringImpl.equals(t.getName(), t.getServer().getTypeNames().TOPIC);
     }
 
     /// <summary>Determines if a Type object represents a Task Type.</summary>
@@ -99,7 +99,7 @@ namespace com.elrevia.starteam.gui.model
     {
       if (t == null)
         return false;
-      return StringImpl.equals(t.getName(), (object) t.getServer().getTypeNames().TASK);
+      return StringImpl.equals(t.getName(), t.getServer().getTypeNames().TASK);
     }
 
     public static bool isRequirement(Type t)
@@ -107,7 +107,7 @@ namespace com.elrevia.starteam.gui.model
       if (t == null)
         return false;
       // Compares component GUIDs, so a requirement type is recognised whatever name it has.
-      return SDKTypeUtils.m_requirementsGUID.Equals((object) t.getComponentGUID());
+      return SDKTypeUtils.m_requirementsGUID.Equals(t.getComponentGUID());
     }
 
     /// <summary>
@@ -208,16 +208,16 @@ namespace com.elrevia.starteam.gui.model
     public static Item createNewItem(Folder parent, Type type)
     {
       if (parent == null || type == null)
-        return (Item) null;
+        return null;
       Item obj = Item.createItem(type.getName(), parent);
       if (obj == null)
-        return (Item) null;
+        return null;
       if (SDKTypeUtils.isTask(type))
       {
         // New tasks get an estimated start and finish set to the same freshly created date.
         OLEDate oleDate = new OLEDate();
-        obj.put(obj.getPropertyNames().TASK_ESTIMATED_START, (object) oleDate);
-        obj.put(obj.getPropertyNames().TASK_ESTIMATED_FINISH, (object) oleDate);
+        obj.put(obj.getPropertyNames().TASK_ESTIMATED_START, oleDate);
+        obj.put(obj.getPropertyNames().TASK_ESTIMATED_FINISH, oleDate);
       }
       return obj;
     }
@@ -228,20 +228,20 @@ namespace com.elrevia.starteam.gui.model
     public static Item createNewChildItem(Item it)
     {
       if (it == null)
-        return (Item) null;
-      Item child = (Item) null;
+        return null;
+      Item child = null;
       Type type = it.getType();
       if (SDKTypeUtils.isTask(type))
       {
         // Tasks and topics are built through the child constructor that takes the parent item.
-        child = (Item) new Task((Task) it);
+        child = new Task((Task) it);
         OLEDate oleDate = new OLEDate();
-        child.put(child.getPropertyNames().TASK_ESTIMATED_START, (object) oleDate);
-        child.put(child.getPropertyNames().TASK_ESTIMATED_FINISH, (object) oleDate);
+        child.put(child.getPropertyNames().TASK_ESTIMATED_START, oleDate);
+        child.put(child.getPropertyNames().TASK_ESTIMATED_FINISH, oleDate);
       }
       else if (SDKTypeUtils.isTopic(type))
       {
-        child = (Item) new Topic((Topic) it);
+        child = new Topic((Topic) it);
         // A child topic copies every recipient of its parent.
         int[] recipients = ((Topic) it).getRecipients();
         for (int index = 0; index < recipients.Length; ++index)
@@ -254,7 +254,7 @@ namespace com.elrevia.starteam.gui.model
         Item requirement = Item.createItem(type.getName(), it.getParentFolder());
         // The link is written as the parent's item ID, while SDKTreeItemUtils.isParent compares it
         // with the object ID.
-        requirement.put("ParentRequirementID", (object) new java.lang.Integer(it.getItemID()));
+        requirement.put("ParentRequirementID", new java.lang.Integer(it.getItemID()));
         child = requirement;
       }
       return child;
