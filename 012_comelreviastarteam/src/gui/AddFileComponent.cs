@@ -645,7 +645,7 @@ namespace com.elrevia.starteam.gui
                 {
                     // The error goes to the handler and the dialog stays open. m_processItem and
                     // the text are left unchanged if the failure came before they were set.
-                    m_handler.handleError(null, null, e0, null, null, 0, 0, 1);
+                    m_handler.handleError(null, null, e0, null, null, 0, 0, com.elrevia.starteam.gui.model.ErrorHandler.ERROR);
                 }
             }            
             // Unlike advancedDialog, this dialog is created for each click, so it is disposed

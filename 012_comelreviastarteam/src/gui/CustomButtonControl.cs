@@ -169,7 +169,7 @@ namespace com.elrevia.starteam.gui
 				catch (System.Exception e) 
 				{
 					ErrorHandlerImpl handler = new ErrorHandlerImpl(this.getControl());
-					handler.handleError(null, null, e, null, null, 0, 0, 1);
+					handler.handleError(null, null, e, null, null, 0, 0, ErrorHandler.ERROR);
 				}
 			}
 		}

@@ -248,7 +248,7 @@ namespace com.elrevia.starteam.gui {
             } catch (java.io.IOException saveE) {
                 // A failed save is reported through a fresh ownerless handler, so this dialog's
                 // count and report are untouched.
-                new com.elrevia.starteam.gui.ErrorHandlerImpl(null).handleError(null, null, saveE, null, null, 0, 0, 1);
+                new com.elrevia.starteam.gui.ErrorHandlerImpl(null).handleError(null, null, saveE, null, null, 0, 0, com.elrevia.starteam.gui.model.ErrorHandler.ERROR);
             } finally {
                 if (writer != null) {
                     try {

@@ -367,7 +367,7 @@ namespace com.elrevia.starteam.gui
                         // YES saves and then moves one item forward, and NO discards the changes
                         // and moves forward. CANCEL, or any other answer, keeps the dialog on the
                         // current item.
-                        value_Renamed = m_handler.handleMessage(null, Res.formatKey(ResIDs.ITEM_CHANGED_WARNING_MSG, new Object[] { getItemText(m_itemList.getAt(m_currentItemIndex)) }), options, 0, 2, 0);
+                        value_Renamed = m_handler.handleMessage(null, Res.formatKey(ResIDs.ITEM_CHANGED_WARNING_MSG, new Object[] { getItemText(m_itemList.getAt(m_currentItemIndex)) }), options, 0, 2, ErrorHandler.WARNING);
 
                         if (value_Renamed.Equals(ErrorHandlerOption.YES))
                         {
@@ -399,7 +399,7 @@ namespace com.elrevia.starteam.gui
                         {
                             reason = Res.getString(ResIDs.ITEM_EDITOR_READ_ONLY_EXCEPTION);
                         }
-                        m_handler.handleMessage(null, reason, null, 0, 0, 1);
+                        m_handler.handleMessage(null, reason, null, 0, 0, ErrorHandler.ERROR);
                         return;
                     }
                     // Step +1 without saving: either the editor is clean or it is a new file.
@@ -430,7 +430,7 @@ namespace com.elrevia.starteam.gui
                     {
                         options = new ErrorHandlerOption[] { ErrorHandlerOption.YES, ErrorHandlerOption.NO, ErrorHandlerOption.CANCEL };
                         // This prompt works the same way as in Next, with step -1 to move back.
-                        value_Renamed = m_handler.handleMessage(null, Res.formatKey(ResIDs.ITEM_CHANGED_WARNING_MSG, new Object[] { getItemText(m_itemList.getAt(m_currentItemIndex)) }), options, 0, 2, 0);
+                        value_Renamed = m_handler.handleMessage(null, Res.formatKey(ResIDs.ITEM_CHANGED_WARNING_MSG, new Object[] { getItemText(m_itemList.getAt(m_currentItemIndex)) }), options, 0, 2, ErrorHandler.WARNING);
 
                         if (value_Renamed.Equals(ErrorHandlerOption.YES))
                         {
@@ -462,7 +462,7 @@ namespace com.elrevia.starteam.gui
                         {
                             reason = Res.getString(ResIDs.ITEM_EDITOR_READ_ONLY_EXCEPTION);
                         }
-                        m_handler.handleMessage(null, reason, null, 0, 0, 1);
+                        m_handler.handleMessage(null, reason, null, 0, 0, ErrorHandler.ERROR);
                         return;
                     }
                     updatePanels(false, -1);
@@ -502,7 +502,7 @@ namespace com.elrevia.starteam.gui
 						{
 							reason = Res.getString(ResIDs.ITEM_EDITOR_READ_ONLY_EXCEPTION);
 						}
-						m_handler.handleMessage(null, reason, null, 0, 0, 1);
+						m_handler.handleMessage(null, reason, null, 0, 0, ErrorHandler.ERROR);
 					}
 				}
 			}

@@ -297,7 +297,7 @@ namespace com.elrevia.starteam.gui
 			{
 				// An exception from the validator goes to the error handler and counts as invalid
 				// input, so OK leaves the dialog open.
-				m_handler.handleError(null, null, t, null, null, 0, 0, 1);
+				m_handler.handleError(null, null, t, null, null, 0, 0, ErrorHandler.ERROR);
 				return false;
 			}
 		}

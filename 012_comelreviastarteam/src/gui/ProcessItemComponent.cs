@@ -317,19 +317,19 @@ namespace com.elrevia.starteam.gui
 					else
 					{
 						m_handler.handleMessage(null, ProcessItem.getProcessItemErrorMsg(),
-							null, 0, 0, 1);
+							null, 0, 0, ErrorHandler.ERROR);
 					}
 				}
 				else
 				{
 					m_handler.handleMessage(null, Res.getString(ResIDs.SELECT_PROCESS_ITEM_WARNING_MESSAGE),
-						null, 0, 0, 1);
+						null, 0, 0, ErrorHandler.ERROR);
 				}
 			}
 			else
 			{
 				m_handler.handleMessage(null, Res.getString(ResIDs.NO_VALID_TYPES_WARNING_MESSAGE),
-					null, 0, 0, 1);
+					null, 0, 0, ErrorHandler.ERROR);
 			}
 			return false;
 		}

@@ -267,7 +267,7 @@ namespace com.elrevia.starteam.gui
 											opts, 
 											1, 
 											1, 
-											1);
+											ErrorHandler.ERROR);
 			
 			if (opt.Equals(ErrorHandlerOption.YES))
 			{

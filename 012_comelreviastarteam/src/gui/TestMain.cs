@@ -62,7 +62,7 @@ namespace com.elrevia.starteam.gui
             {
                 // m_testHandler is always set in button1_Click before any test button exists, so
                 // this handler is present whenever an action button fires.
-                this.m_testHandler.handleError(null, null, exception, null, null, 0, 0, 1);
+                this.m_testHandler.handleError(null, null, exception, null, null, 0, 0, com.elrevia.starteam.gui.model.ErrorHandler.ERROR);
             }
         }
 
@@ -253,7 +253,7 @@ namespace com.elrevia.starteam.gui
             }
             catch (System.Exception exception)
             {
-                this.m_handler.handleError(null, null, exception, null, null, 0, 0, 1);
+                this.m_handler.handleError(null, null, exception, null, null, 0, 0, com.elrevia.starteam.gui.model.ErrorHandler.ERROR);
             }
         }
 
@@ -574,7 +574,7 @@ namespace com.elrevia.starteam.gui
                 }
                 catch (java.io.IOException exception)
                 {
-                    handler.handleError("title", null, exception, null, null, 0, 0, 0);
+                    handler.handleError("title", null, exception, null, null, 0, 0, com.elrevia.starteam.gui.model.ErrorHandler.WARNING);
                 }
                 try
                 {
@@ -585,7 +585,7 @@ namespace com.elrevia.starteam.gui
                 }
                 catch (System.Exception exception2)
                 {
-                    handler.handleError("title", null, exception2, null, null, 0, 0, 0);
+                    handler.handleError("title", null, exception2, null, null, 0, 0, com.elrevia.starteam.gui.model.ErrorHandler.WARNING);
                 }
             }
         }
@@ -638,7 +638,7 @@ namespace com.elrevia.starteam.gui
                     }
                     catch (java.io.IOException exception)
                     {
-                        handler.handleError(null, null, exception, null, null, 0, 0, 1);
+                        handler.handleError(null, null, exception, null, null, 0, 0, com.elrevia.starteam.gui.model.ErrorHandler.ERROR);
                     }
                 }
             }

@@ -33,7 +33,7 @@ namespace com.elrevia.starteam.gui.model
 		{
 			if (filePath.Equals(ExportModel.EMPTY))
 			{	
-                handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, 1);
+                handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, ErrorHandler.ERROR);
 				return false;
 			}
 
@@ -45,19 +45,19 @@ namespace com.elrevia.starteam.gui.model
 			}
 			catch (java.io.IOException)
 			{
-				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, 1);
+				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, ErrorHandler.ERROR);
 				return false;
 			}
 			
             if (file.exists() && file.isDirectory())
 			{
-				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, 1);
+				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, ErrorHandler.ERROR);
 				return false;
 			}
 			
 			if (file.exists())
 			{
-                System.Object result = handler.handleMessage(null, Res.getString(ResIDs.REPORT_EXISTS_CONFIRM_MSG), new ErrorHandlerOption[]{ErrorHandlerOption.YES, ErrorHandlerOption.NO}, 1, 1, 0);
+                System.Object result = handler.handleMessage(null, Res.getString(ResIDs.REPORT_EXISTS_CONFIRM_MSG), new ErrorHandlerOption[]{ErrorHandlerOption.YES, ErrorHandlerOption.NO}, 1, 1, ErrorHandler.WARNING);
 				return result.Equals(ErrorHandlerOption.YES);
 			}
 
@@ -67,7 +67,7 @@ namespace com.elrevia.starteam.gui.model
                 java.io.File outputDir = new java.io.File(dirPath);
                 if (!outputDir.exists())
                 {
-                    System.Object result = handler.handleMessage(null, Res.formatKey(ResIDs.CREATE_FOLDER_CONFIRM_MSG, new System.Object[] { outputDir.getAbsolutePath() }), new ErrorHandlerOption[] { ErrorHandlerOption.YES, ErrorHandlerOption.NO }, 1, 1, 0);
+                    System.Object result = handler.handleMessage(null, Res.formatKey(ResIDs.CREATE_FOLDER_CONFIRM_MSG, new System.Object[] { outputDir.getAbsolutePath() }), new ErrorHandlerOption[] { ErrorHandlerOption.YES, ErrorHandlerOption.NO }, 1, 1, ErrorHandler.WARNING);
                     if (result.Equals(ErrorHandlerOption.YES))
                     {
                         // The result of mkdirs is not checked. The later file open reports any

@@ -144,7 +144,7 @@ namespace com.elrevia.starteam.gui.model
 			// canonical path check or the directory check.
 			if (StringImpl.equals(filePath, EMPTY_STRING))
 			{
-				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, 1);
+				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, ErrorHandler.ERROR);
 				return false;
 			}
 			var temp = new File(filePath);
@@ -157,12 +157,12 @@ namespace com.elrevia.starteam.gui.model
 			}
 			catch (IOException)
 			{
-				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, 1);
+				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, ErrorHandler.ERROR);
 				return false;
 			}
 			if (temp.exists() && temp.isDirectory())
 			{
-				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, 1);
+				handler.handleMessage(null, Res.getString(ResIDs.INVALID_FILE_PATH_ERROR_MSG), null, 0, 0, ErrorHandler.ERROR);
 				return false;
 			}
 			object returnObj;
@@ -170,7 +170,7 @@ namespace com.elrevia.starteam.gui.model
 			// false, and no report is written.
 			if (temp.exists())
 			{
-				returnObj = handler.handleMessage(null, Res.getString(ResIDs.REPORT_EXISTS_CONFIRM_MSG), new ErrorHandlerOption[] { ErrorHandlerOption.YES, ErrorHandlerOption.NO }, 1, 1, 0);
+				returnObj = handler.handleMessage(null, Res.getString(ResIDs.REPORT_EXISTS_CONFIRM_MSG), new ErrorHandlerOption[] { ErrorHandlerOption.YES, ErrorHandlerOption.NO }, 1, 1, ErrorHandler.WARNING);
 				return returnObj.Equals(ErrorHandlerOption.YES);
 			}
 			// A path with no parent part is relative to the working directory, so no folder needs
@@ -181,7 +181,7 @@ namespace com.elrevia.starteam.gui.model
 				var file = new File(parent);
 				if (!file.exists())
 				{
-					returnObj = handler.handleMessage(null, Res.formatKey(ResIDs.CREATE_FOLDER_CONFIRM_MSG, new object[] { file.getAbsolutePath() }), new ErrorHandlerOption[] { ErrorHandlerOption.YES, ErrorHandlerOption.NO }, 1, 1, 0);
+					returnObj = handler.handleMessage(null, Res.formatKey(ResIDs.CREATE_FOLDER_CONFIRM_MSG, new object[] { file.getAbsolutePath() }), new ErrorHandlerOption[] { ErrorHandlerOption.YES, ErrorHandlerOption.NO }, 1, 1, ErrorHandler.WARNING);
 					if (returnObj.Equals(ErrorHandlerOption.YES))
 					{
 						// The folder is created before returning true, so FileOutputStream can

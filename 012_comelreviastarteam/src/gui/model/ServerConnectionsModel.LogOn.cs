@@ -71,7 +71,7 @@ namespace com.elrevia.starteam.gui.model
 				}
 				catch (LogonException e)
 				{
-					handler.handleError(null, null, e, null, null, 0, 0, 1);
+					handler.handleError(null, null, e, null, null, 0, 0, ErrorHandler.ERROR);
 					if (null == authenticator)
 						return null;
 					alwaysShow = true;

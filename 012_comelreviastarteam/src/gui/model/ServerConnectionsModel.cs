@@ -967,14 +967,14 @@ namespace com.elrevia.starteam.gui.model
             {
                 // Failures are passed to the handler and not thrown, so a logon still goes on when
                 // MPX cannot be enabled.
-                handler.handleError(null, null, e, null, null, 0, 0, 1);
+                handler.handleError(null, null, e, null, null, 0, 0, ErrorHandler.ERROR);
             }
             catch(MPXException e)
             {
                 if(e.getErrorCode() == 12)
-                    handler.handleMessage(null, Res.getString(ResIDs.SERVER_UTIL_MPX_MULTICAST_NOT_SUPPORTED_INFO_MSG), null, 0, 0, 2);
+                    handler.handleMessage(null, Res.getString(ResIDs.SERVER_UTIL_MPX_MULTICAST_NOT_SUPPORTED_INFO_MSG), null, 0, 0, ErrorHandler.INFORMATION);
                 else
-                    handler.handleMessage(null, Res.getString(ResIDs.SERVER_UTIL_MPX_NOT_STARTED_INFO_MSG), null, 0, 0, 2);
+                    handler.handleMessage(null, Res.getString(ResIDs.SERVER_UTIL_MPX_NOT_STARTED_INFO_MSG), null, 0, 0, ErrorHandler.INFORMATION);
             }
         }
 

@@ -31,7 +31,7 @@ namespace com.elrevia.starteam.gui.model
                     // and nothing is saved.
                     if(list.descriptionExists(info.getDescription()))
                     {
-                        handle.handleMessage(null, Res.formatKey(ResIDs.SERVER_ALREADY_EXISTS_WARNING_MSG, new object[] { info.getDescription() }), null, 0, 0, 0);
+                        handle.handleMessage(null, Res.formatKey(ResIDs.SERVER_ALREADY_EXISTS_WARNING_MSG, new object[] { info.getDescription() }), null, 0, 0, ErrorHandler.WARNING);
                         return false;
                     }
                     else
@@ -72,7 +72,7 @@ namespace com.elrevia.starteam.gui.model
                 {
                     if((null == remove || !System.String.Equals(add.getDescription(), remove.getDescription())) && list.descriptionExists(add.getDescription()))
                     {
-                        handle.handleMessage(null, Res.formatKey(ResIDs.SERVER_ALREADY_EXISTS_WARNING_MSG, new object[] { add.getDescription() }), null, 0, 0, 0);
+                        handle.handleMessage(null, Res.formatKey(ResIDs.SERVER_ALREADY_EXISTS_WARNING_MSG, new object[] { add.getDescription() }), null, 0, 0, ErrorHandler.WARNING);
                         return false;
                     }
                     // The old entry is replaced before saving; rename then either moves the cached

@@ -212,7 +212,7 @@ namespace com.elrevia.starteam.gui.model
 			Date fDate = planEnd.createDate();
 			if(sDate.after(fDate) == true)
 			{
-				handle.handleMessage(null, Res.getString(ResIDs.PLANNED_FINISH_TIME_WARNING_MSG), null, 0, 0, 1);
+				handle.handleMessage(null, Res.getString(ResIDs.PLANNED_FINISH_TIME_WARNING_MSG), null, 0, 0, ErrorHandler.ERROR);
 				ret = false;
 			}
 			return ret;

@@ -24,7 +24,7 @@ namespace com.elrevia.starteam.gui.model
 			// OK is the default button (index 0); any other choice, including Cancel, gives false.
 			// Unlike its siblings there is no null check on h.
 			return ErrorHandlerOption.OK == h.handleMessage(null, msg, new ErrorHandlerOption[]{ErrorHandlerOption.OK,
-                ErrorHandlerOption.CANCEL}, 0, 1, 0);
+                ErrorHandlerOption.CANCEL}, 0, 1, ErrorHandler.WARNING);
 		}
 
 		/// <summary> Give the user a chance to cancel the dialog.
@@ -95,7 +95,7 @@ namespace com.elrevia.starteam.gui.model
 
 			// Default is Yes; No (index 1) is the escape choice; message type 0 makes it a
 			// warning.
-			return ErrorHandlerOption.YES.Equals(h.handleMessage(title, msg, new ErrorHandlerOption[] { ErrorHandlerOption.YES, ErrorHandlerOption.NO }, 0, 1, 0));
+			return ErrorHandlerOption.YES.Equals(h.handleMessage(title, msg, new ErrorHandlerOption[] { ErrorHandlerOption.YES, ErrorHandlerOption.NO }, 0, 1, ErrorHandler.WARNING));
 		}
 
 		/// <summary> Display an error dialog from a java exception.
@@ -113,7 +113,7 @@ namespace com.elrevia.starteam.gui.model
 			if (h != null)
 			{
                 // Message type 1 makes this an error prompt.
-                h.handleError(null, null, t, null, new ErrorHandlerOption[] {ErrorHandlerOption.OK}, 0, 0, 1);
+                h.handleError(null, null, t, null, new ErrorHandlerOption[] {ErrorHandlerOption.OK}, 0, 0, ErrorHandler.ERROR);
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace com.elrevia.starteam.gui.model
 		{
 			if (h != null)
 			{
-				h.handleMessage(null, msg, new ErrorHandlerOption[] {ErrorHandlerOption.OK}, 0, 0, 1);
+				h.handleMessage(null, msg, new ErrorHandlerOption[] {ErrorHandlerOption.OK}, 0, 0, ErrorHandler.ERROR);
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace com.elrevia.starteam.gui.model
 			if (h != null)
 			{
 				// Type 0 is a warning.
-				h.handleMessage(null, msg, new ErrorHandlerOption[] {ErrorHandlerOption.OK}, 0, 0, 0);
+				h.handleMessage(null, msg, new ErrorHandlerOption[] {ErrorHandlerOption.OK}, 0, 0, ErrorHandler.WARNING);
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace com.elrevia.starteam.gui.model
 			if (h != null)
 			{
 				// Type 2 is an information prompt.
-				h.handleMessage(null, msg, new ErrorHandlerOption[] {ErrorHandlerOption.OK}, 0, 0, 2);
+				h.handleMessage(null, msg, new ErrorHandlerOption[] {ErrorHandlerOption.OK}, 0, 0, ErrorHandler.INFORMATION);
 			}
 		}
 
@@ -189,7 +189,7 @@ namespace com.elrevia.starteam.gui.model
 				{
 					// OK continues and Cancel (index 1) stops.
 					ErrorHandlerOption selOpt = h.handleError(null, null, err, null, new ErrorHandlerOption[] {ErrorHandlerOption.OK, 
-                                                  ErrorHandlerOption.CANCEL}, 0, 1, 1);
+                                                  ErrorHandlerOption.CANCEL}, 0, 1, ErrorHandler.ERROR);
 					return ErrorHandlerOption.OK.Equals(selOpt);
 				}
 			}

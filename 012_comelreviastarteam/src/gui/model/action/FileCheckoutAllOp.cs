@@ -130,7 +130,7 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 			}
 			catch (java.io.IOException ex)
 			{
-				op.m_control.getErrorHandler().handleError(null, null, ex, this, null, 0, 0, 1);
+				op.m_control.getErrorHandler().handleError(null, null, ex, this, null, 0, 0, ErrorHandler.ERROR);
 				m_outStream = null;
 			}
 		}

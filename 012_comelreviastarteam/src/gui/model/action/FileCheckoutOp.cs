@@ -287,7 +287,7 @@ namespace com.elrevia.starteam.gui.model.action  {
                         m_outStream = new java.io.BufferedOutputStream(new java.io.FileOutputStream(tempFile));
                 }
                 catch(java.io.IOException e)  {
-                    a.m_control.getErrorHandler().handleError(null, null, e, this, null, 0, 0, 1);
+                    a.m_control.getErrorHandler().handleError(null, null, e, this, null, 0, 0, ErrorHandler.ERROR);
                     // A null stream marks this receiver as unusable after the error has been
                     // reported.
                     m_outStream = null;

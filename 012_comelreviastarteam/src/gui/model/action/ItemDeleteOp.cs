@@ -304,7 +304,7 @@ namespace com.elrevia.starteam.gui.model.action {
             }
         
             // show the message and get the user's response
-            object value = target.handleMessage(null, details, options, severity, flags, 3);
+            object value = target.handleMessage(null, details, options, severity, flags, ErrorHandler.QUESTION);
         
             // if work file details, make sure to get and cache that value
             if (details is DeleteWorkingFileComponent) {

@@ -81,7 +81,7 @@ namespace com.elrevia.starteam.gui.model.action {
                 try {
                     return ExportModel.doExport(m_component, m_errorHandler);
                 } catch (java.io.IOException e) {
-                    m_errorHandler.handleError(null, null, e, null, null, 0, 0, 1);
+                    m_errorHandler.handleError(null, null, e, null, null, 0, 0, ErrorHandler.ERROR);
                     return false;
                 }
             }

@@ -250,7 +250,7 @@ namespace com.elrevia.starteam.gui.model.action
 							}
 						}
 					}
-					h.handleMessage(null, Res.formatKey(ResIDs.SEARCH_STRING_NOT_FOUND_MESSAGE, new System.Object[] { originalSearch }), null, 0, 0, 0);
+					h.handleMessage(null, Res.formatKey(ResIDs.SEARCH_STRING_NOT_FOUND_MESSAGE, new System.Object[] { originalSearch }), null, 0, 0, ErrorHandler.WARNING);
 				}
 			}
 			

@@ -46,12 +46,12 @@ namespace com.elrevia.starteam.gui.model.action
 					catch (java.lang.Throwable e)
 					{
 						failures.add(item);
-						getValidHandler(progress, itemHandler).handleError(getOperationDisplayName(), getItemDisplayName(item), e, this, null, 0, 0, 1);
+						getValidHandler(progress, itemHandler).handleError(getOperationDisplayName(), getItemDisplayName(item), e, this, null, 0, 0, ErrorHandler.ERROR);
 					}
 					catch (vjsharp.Exception e)
 					{
 						failures.add(item);
-						getValidHandler(progress, itemHandler).handleError(getOperationDisplayName(), getItemDisplayName(item), new NestedException(e.Message), this, null, 0, 0, 1);
+						getValidHandler(progress, itemHandler).handleError(getOperationDisplayName(), getItemDisplayName(item), new NestedException(e.Message), this, null, 0, 0, ErrorHandler.ERROR);
 					}
 				}
 				if (skipped.size() > 0 && progress != null)
