@@ -25,13 +25,13 @@ namespace com.elrevia.starteam.gui {
 			this.m_typeCode = prop.getTypeCode();
 			// Type code 2 takes enumerated values; this check comes first, so such a property
 			// never reaches the user or label branches.
-			if (this.m_typeCode == 2){ //EnumeratedProperties
+			if (this.m_typeCode == Property.Types.ENUMERATED){ //EnumeratedProperties
 				int val = it.getInt(prop.getName());
 				this.m_editor = new ComboPropertyEditor();
 				this.m_editor.setModel(new EnumPropertyEditorModel(prop, val, enableSorting));
 				this.setControl(this.m_editor.getComboBox());
 			}
-			else if (m_typeCode == 3 || prop.getClassIDOfValue() == 3) { // Assigments
+			else if (m_typeCode == Property.Types.USER_ID || prop.getClassIDOfValue() == 3) { // Assigments
 				int val = it.getInt(prop.getName());
 				this.m_editor = new ComboPropertyEditor();
 				this.m_editor.setModel(new UserPropertyEditorModel(it.getServer(), val, enableSorting));

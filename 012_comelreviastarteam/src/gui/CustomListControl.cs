@@ -20,13 +20,13 @@ namespace com.elrevia.starteam.gui {
 			// Only the exact string "Yes" turns on sorting.
 			bool sorted=sort.Equals("Yes");
 			m_typeCode=prop.getTypeCode();
-			if (m_typeCode==2) {
+			if (m_typeCode==com.quavavio.starteam.Property.Types.ENUMERATED) {
 				int v=it.getInt(prop.getName());
 				m_editor=new ComboPropertyEditor();
 				m_editor.setIsCombo(false);
 				m_editor.setModel(new com.elrevia.starteam.gui.model.EnumPropertyEditorModel(prop,v,sorted));
 				setControl(m_editor.getListBox());
-			} else if (m_typeCode==3 || prop.getClassIDOfValue()==3) {
+			} else if (m_typeCode==com.quavavio.starteam.Property.Types.USER_ID || prop.getClassIDOfValue()==3) {
 				int v=it.getInt(prop.getName());
 				m_editor=new ComboPropertyEditor();
 				m_editor.setIsCombo(false);

@@ -335,7 +335,7 @@ namespace com.elrevia.starteam.gui
                 // The editor control depends on the type code: 8 multiline text, 1 integer
                 // spinner, 6 decimal spinner, 7 date with an enabling checkbox, 2 enumeration
                 // combo, anything else a user combo.
-                if (prop.getTypeCode() == 8)
+                if (prop.getTypeCode() == Property.Types.TEXT)
                 {
                     m_value = new System.Windows.Forms.TextBox();
                     m_value.Text = SDKDisplayNames.getDisplayValue(item, prop);
@@ -347,7 +347,7 @@ namespace com.elrevia.starteam.gui
                     ((System.Windows.Forms.TextBox) m_value).MaxLength = prop.getMaxLength();
                     ((System.Windows.Forms.TextBox) m_value).Size = new Size(200, 100);
                 }
-                else if (prop.getTypeCode() == 1)
+                else if (prop.getTypeCode() == Property.Types.INT32)
                 {
                     Object val = item.getByProperty(prop);
                     m_value = new System.Windows.Forms.NumericUpDown();
@@ -363,7 +363,7 @@ namespace com.elrevia.starteam.gui
                     }
                     ((System.Windows.Forms.NumericUpDown) m_value).Size = new Size(200, 24);
                 }
-                else if (prop.getTypeCode() == 6)
+                else if (prop.getTypeCode() == Property.Types.FLOAT64)
                 {
                     Object val = item.getByProperty(prop);
                     m_value = new System.Windows.Forms.NumericUpDown();
@@ -379,7 +379,7 @@ namespace com.elrevia.starteam.gui
                     }
                     ((System.Windows.Forms.NumericUpDown) m_value).Size = new Size(200, 24);
                 }
-                else if (prop.getTypeCode() == 7)
+                else if (prop.getTypeCode() == Property.Types.TIME)
                 {
                     bool enabled = true;
                     // A missing stored date, or one whose double value is zero, counts as unset, so
@@ -401,7 +401,7 @@ namespace com.elrevia.starteam.gui
                     m_value.Size = new Size(225, 32);
                     mainPanel.Controls.Add(m_dateCheckBox);
                 }
-                else if (prop.getTypeCode() == 2)
+                else if (prop.getTypeCode() == Property.Types.ENUMERATED)
                 {
                     // The value is cast straight to Integer and unboxed, so a null or non-integer
                     // value throws here.
@@ -429,7 +429,7 @@ namespace com.elrevia.starteam.gui
                 flow.SetEnabled(mainPanel, true);
                 // The date layout adds the checkbox row between the labels and the picker, which
                 // sits 6 pixels below it.
-                if (prop.getTypeCode() == 7)
+                if (prop.getTypeCode() == Property.Types.TIME)
                     flow.setConstraints("fieldLabel.left=form.left+6, fieldLabel.top=form.top+6, valueLabel.left=form.left+6, " +
 					"valueLabel.top=fieldLabel.bottom+12, field.left=fieldLabel.right+12, field.top=fieldLabel.top, " +
 					"m_dateCheckBox.left=field.left, m_dateCheckBox.top=valueLabel.top, m_value.left=field.left, " +

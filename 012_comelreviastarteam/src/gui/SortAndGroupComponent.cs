@@ -223,11 +223,11 @@ namespace com.elrevia.starteam.gui
 					{
 						// Only these type codes get an options button; selectionChanged, in its
 						// own switch, gives the first four internal-key sorting by default.
-						case 3: 
-						case 4: 
-						case 2: 
-						case 10: 
-						case 8: 
+						case Property.Types.USER_ID: 
+						case Property.Types.OBJECT_ID: 
+						case Property.Types.ENUMERATED: 
+						case Property.Types.VIEW_ID: 
+						case Property.Types.TEXT: 
 							m_sortOptions[lastSort].Enabled = true;
 							break;
 						
@@ -490,10 +490,10 @@ namespace com.elrevia.starteam.gui
 						switch (prop.getTypeCode())
 						{
 							
-							case 3: 
-							case 4: 
-							case 2: 
-							case 10: 
+							case Property.Types.USER_ID: 
+							case Property.Types.OBJECT_ID: 
+							case Property.Types.ENUMERATED: 
+							case Property.Types.VIEW_ID: 
 								// These types default to sorting by internal key; every other type
 								// sorts by text.
 								m_sortOpts[index] = new com.elrevia.starteam.gui.model.SortOpts(false, false);

@@ -41,10 +41,10 @@ namespace com.elrevia.starteam.gui
 				// sorted as text.
 				switch (m_prop.getTypeCode())
 				{
-					case 3: 
-					case 4: 
-					case 2: 
-					case 10: 
+					case Property.Types.USER_ID: 
+					case Property.Types.OBJECT_ID: 
+					case Property.Types.ENUMERATED: 
+					case Property.Types.VIEW_ID: 
 						m_internal.Enabled = true;
 						break;
 					

@@ -194,7 +194,7 @@ namespace com.elrevia.starteam.gui.model.action
 										c.setSelectedItems(lst);
 										return true;
 									}
-									else if (formatType == 1 || formatType == 6)
+									else if (formatType == Property.Types.INT32 || formatType == Property.Types.FLOAT64)
 									{
 										//	Time to break out the prop map and look at the actual value.
 										System.String actualStringValue = System.Convert.ToString(item.get(searchProps[f].getName()));
@@ -233,7 +233,7 @@ namespace com.elrevia.starteam.gui.model.action
 										c.setSelectedItems(lst);
 										return true;
 									}
-									else if (formatType == 1 || formatType == 6)
+									else if (formatType == Property.Types.INT32 || formatType == Property.Types.FLOAT64)
 									{
 										//	Time to break out the prop map and look at the actual value.
 										System.String actualStringValue = System.Convert.ToString(item.get(searchProps[f].getName()));

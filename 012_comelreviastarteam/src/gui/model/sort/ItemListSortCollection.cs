@@ -169,18 +169,18 @@ namespace com.elrevia.starteam.gui.model.sort
             com.quavavio.starteam.Property prop = source.getAt(0).getType().propertyForPID(info.getPropertyID());
             switch (prop.getTypeCode())
             {
-                case 9:
+                case com.quavavio.starteam.Property.Types.BINARY:
                 {
                     return new ByteArrayCollection(source, info, prop);
                 }
-                case 11:
+                case com.quavavio.starteam.Property.Types.IDARRAY:
                 {
                     return new IntArrayCollection(source, info, prop);
                 }
-                case 3:
-                case 4:
-                case 2:
-                case 10:
+                case com.quavavio.starteam.Property.Types.USER_ID:
+                case com.quavavio.starteam.Property.Types.OBJECT_ID:
+                case com.quavavio.starteam.Property.Types.ENUMERATED:
+                case com.quavavio.starteam.Property.Types.VIEW_ID:
                 {
                     if (info.isByTextValue())
                     {
@@ -188,23 +188,23 @@ namespace com.elrevia.starteam.gui.model.sort
                     }
                     return new IntCollection(source, info, prop);
                 }
-                case 5:
+                case com.quavavio.starteam.Property.Types.COMMENT_ID:
                 {
                     return new IntCollection(source, info, prop);
                 }
-                case 1:
+                case com.quavavio.starteam.Property.Types.INT32:
                 {
                     return new IntCollection(source, info, prop);
                 }
-                case 6:
+                case com.quavavio.starteam.Property.Types.FLOAT64:
                 {
                     return new DoubleCollection(source, info, prop);
                 }
-                case 8:
+                case com.quavavio.starteam.Property.Types.TEXT:
                 {
                     return new TextCollection(source, info, prop);
                 }
-                case 7:
+                case com.quavavio.starteam.Property.Types.TIME:
                 {
                     return new TimeCollection(source, info, prop);
                 }
