@@ -144,39 +144,39 @@ namespace com.elrevia.starteam.gui.model
     /// </summary>
     public static int getTreeParentID(Item item)
     {
-      string name1 = item.getType().getName();
+      string typeName = item.getType().getName();
       TypeNames typeNames = item.getServer().getTypeNames();
       PropertyNames propertyNames = item.getServer().getPropertyNames();
-      string name2 = null;
-      if (StringImpl.equals(name1, typeNames.TASK))
-        name2 = propertyNames.TASK_PARENT_ID;
-      if (StringImpl.equals(name1, typeNames.TOPIC))
-        name2 = propertyNames.TOPIC_PARENT;
+      string parentProperty = null;
+      if (StringImpl.equals(typeName, typeNames.TASK))
+        parentProperty = propertyNames.TASK_PARENT_ID;
+      if (StringImpl.equals(typeName, typeNames.TOPIC))
+        parentProperty = propertyNames.TOPIC_PARENT;
       // Requirements are recognised by component GUID rather than type name, and this check wins
       // if it also matches.
       if (SDKTypeUtils.isRequirement(item.getType()))
-        name2 = "ParentRequirementID";
-      if (name2 != null)
-        return item.getInt(name2);
+        parentProperty = "ParentRequirementID";
+      if (parentProperty != null)
+        return item.getInt(parentProperty);
       return -1;
     }
 
     public static void setTreeParentID(Item item, int id)
     {
-      string name1 = item.getType().getName();
+      string typeName = item.getType().getName();
       TypeNames typeNames = item.getServer().getTypeNames();
       PropertyNames propertyNames = item.getServer().getPropertyNames();
-      string name2 = null;
-      if (StringImpl.equals(name1, typeNames.TASK))
-        name2 = propertyNames.TASK_PARENT_ID;
-      if (StringImpl.equals(name1, typeNames.TOPIC))
-        name2 = propertyNames.TOPIC_PARENT;
+      string parentProperty = null;
+      if (StringImpl.equals(typeName, typeNames.TASK))
+        parentProperty = propertyNames.TASK_PARENT_ID;
+      if (StringImpl.equals(typeName, typeNames.TOPIC))
+        parentProperty = propertyNames.TOPIC_PARENT;
       if (SDKTypeUtils.isRequirement(item.getType()))
-        name2 = "ParentRequirementID";
+        parentProperty = "ParentRequirementID";
       // Types without a parent property are left unchanged.
-      if (name2 == null)
+      if (parentProperty == null)
         return;
-      item.put(name2, new java.lang.Integer(id));
+      item.put(parentProperty, new java.lang.Integer(id));
     }
   }
 }
