@@ -31,7 +31,7 @@ namespace com.elrevia.starteam.gui.model.action  {
         /// </summary>
         public static void diffLocalRemote(object parent, ErrorHandler handler, java.io.File source, string sourceTitle, com.quavavio.starteam.File remote, string remoteTitle, bool convertEOL)  {
             java.io.File tmp = createTempFileFor(remote.getName());
-            remote.checkoutTo(tmp, 3, false, convertEOL, false);
+            remote.checkoutTo(tmp, com.quavavio.starteam.Item.LockType.UNCHANGED, false, convertEOL, false);
 
             string label1 = sourceTitle;
             string label2 = remoteTitle;
@@ -53,8 +53,8 @@ namespace com.elrevia.starteam.gui.model.action  {
             java.io.File tmp1 = createTempFileFor(source.getName());
             java.io.File tmp2 = createTempFileFor(remote.getName());
 
-            source.checkoutTo(tmp1, 3, false, convertEOL, false);
-            remote.checkoutTo(tmp2, 3, false, convertEOL, false);
+            source.checkoutTo(tmp1, com.quavavio.starteam.Item.LockType.UNCHANGED, false, convertEOL, false);
+            remote.checkoutTo(tmp2, com.quavavio.starteam.Item.LockType.UNCHANGED, false, convertEOL, false);
 
             diffLocal(parent, handler,
                     tmp1, Res.formatKey(ResIDs.FILE_METHOD_DIFF_LOCAL_FULL_NAME, new object[]{

@@ -124,7 +124,7 @@ namespace com.elrevia.starteam.gui.model.action
 							history_file.getServer().getClientContext().setEOL(chosen_EOL);
 						// Targets the head file's full local name, so the selected revision
 						// replaces the working copy.
-						history_file.checkoutTo(new java.io.File(head.getFullName()), 3, FileUtils.getClientTimestampNow(), (chosen_EOL != null), true);
+						history_file.checkoutTo(new java.io.File(head.getFullName()), com.quavavio.starteam.Item.LockType.UNCHANGED, FileUtils.getClientTimestampNow(), (chosen_EOL != null), true);
 					}
 					finally
 					{

@@ -96,7 +96,7 @@ namespace com.elrevia.starteam.gui.model.action
 				{
 					if (chosen_EOL != null)
 						file.getServer().getClientContext().setEOL(chosen_EOL);
-					file.checkoutTo(f, 3, true, (chosen_EOL != null), false);
+					file.checkoutTo(f, com.quavavio.starteam.Item.LockType.UNCHANGED, true, (chosen_EOL != null), false);
 				}
 				finally
 				{

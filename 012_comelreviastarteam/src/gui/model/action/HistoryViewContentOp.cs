@@ -97,7 +97,7 @@ namespace com.elrevia.starteam.gui.model.action {
                     if (clientAutoEOL != null) {
                         hFile.getServer().getClientContext().setEOL(clientAutoEOL);
                     }
-                    hFile.checkoutTo(tFile, 3, true, clientAutoEOL != null, false);
+                    hFile.checkoutTo(tFile, com.quavavio.starteam.Item.LockType.UNCHANGED, true, clientAutoEOL != null, false);
                 }
                 finally {
                     hFile.getServer().getClientContext().setEOL(savedEOL);

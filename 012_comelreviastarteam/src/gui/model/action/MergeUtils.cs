@@ -55,8 +55,8 @@ namespace com.elrevia.starteam.gui.model.action
                 bool hasEol = (context.getEOL() != null);
                 string eol = hasEol ? context.getEOL() : com.quavavio.util.Platform.getEOL();
 
-                mergeSource.checkoutTo(sourceTemp, 3, true, hasEol, false);
-                revisionToCheckout.checkoutTo(revisionTemp, 3, true, hasEol, false);
+                mergeSource.checkoutTo(sourceTemp, com.quavavio.starteam.Item.LockType.UNCHANGED, true, hasEol, false);
+                revisionToCheckout.checkoutTo(revisionTemp, com.quavavio.starteam.Item.LockType.UNCHANGED, true, hasEol, false);
 
                 // With keywords, all three inputs are rewritten with blank keywords so that
                 // expanded values do not show up as differences.

@@ -29,7 +29,7 @@ namespace com.elrevia.starteam.gui.model.customlayout
             dir.mkdirs();
             java.io.File cached = new java.io.File(dir, fileName(layout.getMD5()));
             if (!cached.exists())
-                layout.checkoutTo(cached, 0, false, false, false);
+                layout.checkoutTo(cached, com.quavavio.starteam.Item.LockType.UNLOCKED, false, false, false);
             return new DialogRuntimeInfo(cached).getLayoutInfo();
         }
 
