@@ -30,24 +30,24 @@ namespace com.elrevia.starteam.cacheagent
 		public virtual CacheRequest addRequest(MD5 rawMD5, System.Object reqArg)
 		{
 			CacheRequest request = new CacheRequest(rawMD5, reqArg);
-			m_requestVector.addElement((object) request);
+			m_requestVector.addElement(request);
 			java.util.Vector md5Vector = (java.util.Vector) m_rawMD5Table.@get(rawMD5);
 			
 			if (md5Vector == null)
 			{
 				md5Vector = new java.util.Vector();
-				m_rawMD5Table.put(rawMD5,(object)md5Vector);
+				m_rawMD5Table.put(rawMD5,md5Vector);
 			}
-			md5Vector.addElement((object) request);
+			md5Vector.addElement(request);
 			
 			System.String publicMD5 = request.getPublicMD5();
 			md5Vector = (java.util.Vector) m_publicMD5Table.@get(publicMD5);
 			if (md5Vector == null)
 			{
 				md5Vector = new java.util.Vector();
-				m_publicMD5Table.put(publicMD5,(object)md5Vector);
+				m_publicMD5Table.put(publicMD5,md5Vector);
 			}
-			md5Vector.addElement((object) request);
+			md5Vector.addElement(request);
 			return request;
 		}
 		

@@ -216,7 +216,7 @@ namespace com.elrevia.starteam.gui
 				if (name.Equals(EMPTY))
 				{
 					ErrorHandlerImpl errorHandler = new ErrorHandlerImpl(this);
-					errorHandler.handleMessage((string) null, (object) Res.getString(ResIDs.ENTER_PROJECT_NAME_WARNING_MSG), (com.elrevia.starteam.gui.model.ErrorHandlerOption[]) null, 0, 0, com.elrevia.starteam.gui.model.ErrorHandler.WARNING);
+					errorHandler.handleMessage(null, Res.getString(ResIDs.ENTER_PROJECT_NAME_WARNING_MSG), null, 0, 0, com.elrevia.starteam.gui.model.ErrorHandler.WARNING);
 					return false;
 				}
 			}

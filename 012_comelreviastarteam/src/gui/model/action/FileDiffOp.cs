@@ -63,7 +63,7 @@ namespace com.elrevia.starteam.gui.model.action  {
                                 case 4:
                                     break;
                                 default:
-                                    FileDiffUtils.diffLocalRemote((object)container, h, new java.io.File(newFile.getFullName()), newFile, m_convertEOL);
+                                    FileDiffUtils.diffLocalRemote(container, h, new java.io.File(newFile.getFullName()), newFile, m_convertEOL);
                                     break;
                             }
                             // Statuses 2 and 4 still count as handled, even though no comparison
@@ -88,17 +88,17 @@ namespace com.elrevia.starteam.gui.model.action  {
                         // compare locally, and otherwise both server versions are fetched.
                         try  {
                             if (left.isNew() && right.isNew())
-                                FileDiffUtils.diffLocal((object)container, h, new java.io.File(left.getFullName()), Res.formatKey(ResIDs.DIFF_LOCAL_FILE_TITLE, new object[]{
+                                FileDiffUtils.diffLocal(container, h, new java.io.File(left.getFullName()), Res.formatKey(ResIDs.DIFF_LOCAL_FILE_TITLE, new object[]{
                                     left.getFullName()
                                 }), false, new java.io.File(right.getFullName()), Res.formatKey(ResIDs.DIFF_LOCAL_FILE_TITLE, new object[]{
                                     right.getFullName()
                                 }), false);
                             else
                             if (left.isNew())
-                                FileDiffUtils.diffLocalRemote((object)container, h, new java.io.File(left.getFullName()), right, m_convertEOL);
+                                FileDiffUtils.diffLocalRemote(container, h, new java.io.File(left.getFullName()), right, m_convertEOL);
                             else
                             if (right.isNew())
-                                FileDiffUtils.diffLocalRemote((object)container, h, new java.io.File(right.getFullName()), left, m_convertEOL);
+                                FileDiffUtils.diffLocalRemote(container, h, new java.io.File(right.getFullName()), left, m_convertEOL);
                             else
                                 FileDiffUtils.diffRemote(container, h, left, right, m_convertEOL);
                             return true;

@@ -53,7 +53,7 @@ namespace com.elrevia.starteam.gui.model.customlayout
 			string str = com.ms.vjsharp.lang.StringImpl.toLowerCase((string) value);
 			for (int i = 0; i < m_possible.Length; i++)
 			{
-				if (com.ms.vjsharp.lang.StringImpl.equals(str, (object) m_possible[i]))
+				if (com.ms.vjsharp.lang.StringImpl.equals(str, m_possible[i]))
 				{
 					return ;
 				}
