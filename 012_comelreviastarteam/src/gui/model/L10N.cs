@@ -125,10 +125,10 @@ public class L10N
 			    return com.ms.vjsharp.lang.StringImpl.compareTo(sa, sb);
 			}
 		}
-		public SortImpl(StringView a, Collator b)
+		public SortImpl(StringView view, Collator collator)
 		{
-			this.view = a;
-			this.collator = b;
+			this.view = view;
+			this.collator = collator;
 		}
 		public readonly java.text.Collator collator;
 		public readonly StringView view;
@@ -167,11 +167,11 @@ public class L10N
 		{
 			return data.size();
 		}
-		public SortableImpl(StringView a, Collator b, java.util.Vector c)
+		public SortableImpl(StringView view, Collator collator, java.util.Vector data)
 		{
-			this.view = a;
-			this.collator = b;
-			this.data = c;
+			this.view = view;
+			this.collator = collator;
+			this.data = data;
 		}
 		public readonly java.text.Collator collator;
 		public readonly java.util.Vector data;

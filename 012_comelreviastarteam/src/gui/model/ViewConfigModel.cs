@@ -101,9 +101,9 @@ namespace com.elrevia.starteam.gui.model
 					return - 1;
 			}
 			
-			public LabelTimeComparer(ViewConfigModel a) : base()
+			public LabelTimeComparer(ViewConfigModel model) : base()
 			{
-				this.m_model = a;
+				this.m_model = model;
 			}
 		} // LabelTimeComparer
 		
@@ -125,9 +125,9 @@ namespace com.elrevia.starteam.gui.model
 				return m_model.formatPromotionState((PromotionState) o);
 			}
 			
-			public PromotionStateView(ViewConfigModel a) : base()
+			public PromotionStateView(ViewConfigModel model) : base()
 			{
-				this.m_model = a;
+				this.m_model = model;
 			}
 		} // PromotionStateView
 		

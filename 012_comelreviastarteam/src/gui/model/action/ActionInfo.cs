@@ -83,7 +83,7 @@ namespace com.elrevia.starteam.gui.model.action
 			return o is string ? ((string)obj).GetHashCode() : obj.GetHashCode();
 		}
 		
-		private bool oeq(System.Object a, System.Object b)
+		private bool objectsEqual(System.Object a, System.Object b)
 		{
 			if (a == null)
 			{
@@ -118,7 +118,7 @@ namespace com.elrevia.starteam.gui.model.action
 				return false;
 			ActionInfo oai = (ActionInfo) o;
 			
-			if (!oeq(this.m_rawtext, oai.m_rawtext) || !oeq(this.m_tooltip, oai.m_tooltip))
+			if (!objectsEqual(this.m_rawtext, oai.m_rawtext) || !objectsEqual(this.m_tooltip, oai.m_tooltip))
 				return false;
 			
 			return true;

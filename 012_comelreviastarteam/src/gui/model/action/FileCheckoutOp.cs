@@ -252,8 +252,8 @@ namespace com.elrevia.starteam.gui.model.action  {
             public java.io.File tempFile;
             private FileCheckoutOp m_op;
 
-            public RequestFile(FileCheckoutOp a, com.quavavio.starteam.File file)   {
-                this.m_op = a;
+            public RequestFile(FileCheckoutOp op, com.quavavio.starteam.File file)   {
+                this.m_op = op;
                 m_sdkFile = null;
                 m_file = null;
                 m_outStream = null;
@@ -261,16 +261,16 @@ namespace com.elrevia.starteam.gui.model.action  {
                 m_sdkFile = file;
                 // An alternate location flattens the tree: every file goes straight into that
                 // folder under its own name.
-                bool altLocation = (a.m_context.getAlternateLocation() != null);
+                bool altLocation = (op.m_context.getAlternateLocation() != null);
                 if (altLocation)
-                    m_file = new java.io.File(a.m_context.getAlternateLocation(), m_sdkFile.getName());
+                    m_file = new java.io.File(op.m_context.getAlternateLocation(), m_sdkFile.getName());
                 else
                     m_file = new java.io.File(m_sdkFile.getFullName());
                 try  {
                     if(m_file.exists())  {
                     }
                     else if(altLocation)  {
-                        java.io.File localFile = a.m_context.getAlternateLocation();
+                        java.io.File localFile = op.m_context.getAlternateLocation();
                         if(!localFile.exists())
                             localFile.mkdirs();
                     }
@@ -281,13 +281,13 @@ namespace com.elrevia.starteam.gui.model.action  {
                             nativeFolder.mkdirs();
                     }
                     tempFile = createTempFile(m_file);
-                    if (!m_sdkFile.isBinary() && a.m_context.getEOL() != null)
-                        m_outStream = new com.elrevia.starteam.cacheagent.EOLOutputStream(new java.io.BufferedOutputStream(new java.io.FileOutputStream(tempFile)), a.m_context.getEOL());
+                    if (!m_sdkFile.isBinary() && op.m_context.getEOL() != null)
+                        m_outStream = new com.elrevia.starteam.cacheagent.EOLOutputStream(new java.io.BufferedOutputStream(new java.io.FileOutputStream(tempFile)), op.m_context.getEOL());
                     else
                         m_outStream = new java.io.BufferedOutputStream(new java.io.FileOutputStream(tempFile));
                 }
                 catch(java.io.IOException e)  {
-                    a.m_control.getErrorHandler().handleError(null, null, e, this, null, 0, 0, ErrorHandler.ERROR);
+                    op.m_control.getErrorHandler().handleError(null, null, e, this, null, 0, 0, ErrorHandler.ERROR);
                     // A null stream marks this receiver as unusable after the error has been
                     // reported.
                     m_outStream = null;
