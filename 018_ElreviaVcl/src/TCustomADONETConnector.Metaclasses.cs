@@ -8,7 +8,7 @@ namespace Elrevia.Vcl
   {
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [CLSCompliant(false)]
-    public class MetaTCustomADONETConnector : TCustomConnector.e
+    public class MetaTCustomADONETConnector : TCustomConnector.MetaTCustomConnector
     {
       public static MetaTCustomADONETConnector Instance;
 
@@ -27,7 +27,7 @@ namespace Elrevia.Vcl
         FInstanceTypeHandle = typeof(TCustomADONETConnector).TypeHandle;
         // The parent is the base connector's class reference, mirroring TCustomADONETConnector
         // deriving from TCustomConnector.
-        FClassParent = TCustomConnector.e.ae;
+        FClassParent = TCustomConnector.MetaTCustomConnector.Instance;
       }
 
       /// <summary>

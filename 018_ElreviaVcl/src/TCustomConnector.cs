@@ -15,12 +15,12 @@ namespace Elrevia.Vcl
     {
         /// <summary>
         /// The class reference of TCustomConnector under the name the descendants' class
-        /// references derive from; ae is its instance.
+        /// references derive from; Instance is its instance.
         /// </summary>
         [CLSCompliant(false)]
-        public class e : _Class
+        public class MetaTCustomConnector : _Class
         {
-            public static readonly e ae = new e();
+            public static readonly new MetaTCustomConnector Instance = new MetaTCustomConnector();
         }
 
         protected internal TDataRowInfo[] FRecordCache = new TDataRowInfo[0];

@@ -12,7 +12,7 @@ namespace Elrevia.Vcl
     /// </summary>
     [System.Runtime.InteropServices.ComVisibleAttribute(false)]
     [CLSCompliant(false)]
-    public class MetaTCustomListConnector : TCustomConnector.e
+    public class MetaTCustomListConnector : TCustomConnector.MetaTCustomConnector
     {
       public static MetaTCustomListConnector Instance;
 
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
         FInstanceTypeHandle = typeof(TCustomListConnector).TypeHandle;
         // The parent reference is the base connector's class reference, keeping the
         // class-reference chain parallel to the component hierarchy.
-        FClassParent = TCustomConnector.e.ae;
+        FClassParent = TCustomConnector.MetaTCustomConnector.Instance;
       }
 
       /// <summary>

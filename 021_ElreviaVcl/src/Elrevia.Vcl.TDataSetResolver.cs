@@ -176,12 +176,12 @@ namespace Elrevia.Vcl
         
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class TDataSetResolverClass : TCustomResolver.at {
+        public class TDataSetResolverClass : TCustomResolver.TCustomResolverClass {
             
             public TDataSetResolverClass() { this.FInstanceTypeHandle = typeof(TDataSetResolver).TypeHandle;
-                this.FClassParent = TCustomResolver.at.eb; }
+                this.FClassParent = TCustomResolver.TCustomResolverClass.Reference; }
             
-            static TDataSetResolverClass() { ee = new TDataSetResolver.TDataSetResolverClass();
+            static TDataSetResolverClass() { Instance = new TDataSetResolver.TDataSetResolverClass();
                 RuntimeHelpers.RunClassConstructor(typeof(TDataSetResolver).TypeHandle);
                  }
             

@@ -17,18 +17,18 @@ namespace Elrevia.Vcl
     public class TCustomResolver : TComponent
     {
         [CLSCompliant(false)]
-        public class at : TComponent.ComponentClass
+        public class TCustomResolverClass : TComponent.ComponentClass
         {
-            public static readonly at eb = new at(typeof(TCustomResolver));
+            public static readonly TCustomResolverClass Reference = new TCustomResolverClass(typeof(TCustomResolver));
 
-            public static at ee;
+            public static new TCustomResolverClass Instance;
 
-            public at()
+            public TCustomResolverClass()
             {
                 FInstanceTypeHandle = typeof(TCustomResolver).TypeHandle;
             }
 
-            private at(Type AType)
+            private TCustomResolverClass(Type AType)
             {
                 FInstanceTypeHandle = AType.TypeHandle;
             }

@@ -7,12 +7,12 @@ namespace Elrevia.Vcl
         /// </summary>
         protected bool Disposed_;
 
-        public partial class e
+        public partial class MetaClass
         {
             /// <summary>
             /// The shared class record of TCustomObjectBroker.
             /// </summary>
-            public static e u;
+            public static MetaClass Instance;
         }
     }
 }

@@ -449,35 +449,35 @@ namespace Elrevia.Vcl
             TObjectHelper.ClassType(this);
 
         /// <summary>
-        /// The class-level methods take the class record e as Self, since they work on the class
+        /// The class-level methods take the class record MetaClass as Self, since they work on the class
         /// and not on an instance.
         /// </summary>
         [TMethod(4)]
-        public static string ClassName(e Self) => 
+        public static string ClassName(MetaClass Self) => 
             TObjectHelper.ClassName(Self);
 
         [TMethod(4)]
-        public static bool ClassNameIs(e Self, [In] string Name) => 
+        public static bool ClassNameIs(MetaClass Self, [In] string Name) => 
             TObjectHelper.ClassNameIs(Self, Name);
 
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b)), TMethod(4)]
-        public static __na21253d601aa31a4612b438b ClassParent(e Self) => 
+        public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) => 
             TObjectHelper.ClassParent(Self);
 
         [TMethod(4)]
-        public static Type ClassInfo(e Self) => 
+        public static Type ClassInfo(MetaClass Self) => 
             TObjectHelper.ClassInfo(Self);
 
         [TMethod(4)]
-        public static bool InheritsFrom(e Self, __na21253d601aa31a4612b438b AClass) => 
+        public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) => 
             TObjectHelper.InheritsFrom(Self, AClass);
 
         [TMethod(4)]
-        public static MemberInfo MethodAddress(e Self, [In] string AName) => 
+        public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) => 
             TObjectHelper.MethodAddress(Self, AName);
 
         [TMethod(4)]
-        public static string MethodName(e Self, MemberInfo ACode) => 
+        public static string MethodName(MetaClass Self, MemberInfo ACode) => 
             TObjectHelper.MethodName(Self, ACode);
 
         public object FieldAddress([In] string AName) => 
@@ -502,21 +502,21 @@ namespace Elrevia.Vcl
         }
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class e : __na21253d601aa31a4612b438b
+        public partial class MetaClass : __na21253d601aa31a4612b438b
         {
             /// <summary>
             /// Class record for TCustomObjectBroker; it holds the handle of the instance type.
             /// </summary>
-            public e()
+            public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.TCustomObjectBroker).TypeHandle;
             }
 
-            static e()
+            static MetaClass()
             {
-                // The shared record u is created before the TCustomObjectBroker class constructor
-                // is forced to run; the TSimpleObjectBroker record uses u as its parent.
-                u = new Elrevia.Vcl.TCustomObjectBroker.e();
+                // The shared record Instance is created before the TCustomObjectBroker class constructor
+                // is forced to run; the TSimpleObjectBroker record uses Instance as its parent.
+                Instance = new Elrevia.Vcl.TCustomObjectBroker.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TCustomObjectBroker).TypeHandle);
             }
 

@@ -7,12 +7,12 @@ namespace Elrevia.Vcl
         /// </summary>
         internal IAppServerDisp FAppServer;
 
-        public partial class g
+        public partial class MetaClass
         {
             /// <summary>
             /// The shared class record of TDispatchAppServer.
             /// </summary>
-            public static g w;
+            public static MetaClass Instance;
         }
     }
 }

@@ -119,32 +119,32 @@ namespace Elrevia.Vcl
             TObjectHelper.ClassType(this);
 
         [TMethod(4)]
-        public static string ClassName(g Self) => 
+        public static string ClassName(MetaClass Self) => 
             TObjectHelper.ClassName(Self);
 
         [TMethod(4)]
-        public static bool ClassNameIs(g Self, [In] string Name) => 
+        public static bool ClassNameIs(MetaClass Self, [In] string Name) => 
             TObjectHelper.ClassNameIs(Self, Name);
 
         [TMethod(4)]
         [return: TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(g Self) => 
+        public static __na21253d601aa31a4612b438b ClassParent(MetaClass Self) => 
             TObjectHelper.ClassParent(Self);
 
         [TMethod(4)]
-        public static Type ClassInfo(g Self) => 
+        public static Type ClassInfo(MetaClass Self) => 
             TObjectHelper.ClassInfo(Self);
 
         [TMethod(4)]
-        public static bool InheritsFrom(g Self, __na21253d601aa31a4612b438b AClass) => 
+        public static bool InheritsFrom(MetaClass Self, __na21253d601aa31a4612b438b AClass) => 
             TObjectHelper.InheritsFrom(Self, AClass);
 
         [TMethod(4)]
-        public static MemberInfo MethodAddress(g Self, [In] string AName) => 
+        public static MemberInfo MethodAddress(MetaClass Self, [In] string AName) => 
             TObjectHelper.MethodAddress(Self, AName);
 
         [TMethod(4)]
-        public static string MethodName(g Self, MemberInfo ACode) => 
+        public static string MethodName(MetaClass Self, MemberInfo ACode) => 
             TObjectHelper.MethodName(Self, ACode);
 
         public object FieldAddress([In] string AName) => 
@@ -164,20 +164,20 @@ namespace Elrevia.Vcl
         }
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class g : __na21253d601aa31a4612b438b
+        public partial class MetaClass : __na21253d601aa31a4612b438b
         {
             /// <summary>
-            /// Class record for TDispatchAppServer; the shared record w is created in its class
+            /// Class record for TDispatchAppServer; the shared record Instance is created in its class
             /// constructor.
             /// </summary>
-            public g()
+            public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.TDispatchAppServer).TypeHandle;
             }
 
-            static g()
+            static MetaClass()
             {
-                w = new Elrevia.Vcl.TDispatchAppServer.g();
+                Instance = new Elrevia.Vcl.TDispatchAppServer.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TDispatchAppServer).TypeHandle);
             }
 

@@ -12,12 +12,12 @@ namespace Elrevia.Vcl
         /// </summary>
         internal bool FLoadBalanced;
 
-        public partial class d
+        public partial class MetaClass
         {
             /// <summary>
             /// The shared class record of TSimpleObjectBroker.
             /// </summary>
-            public static d t;
+            public static new MetaClass Instance;
         }
     }
 }

@@ -229,23 +229,23 @@ namespace Elrevia.Vcl
         }
 
         [CLSCompliant(false), ComVisible(false)]
-        public partial class d : TCustomObjectBroker.e
+        public new partial class MetaClass : TCustomObjectBroker.MetaClass
         {
             /// <summary>
             /// Class record for TSimpleObjectBroker: it points at the instance type and takes the
             /// TCustomObjectBroker record as its parent.
             /// </summary>
-            public d()
+            public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(Elrevia.Vcl.TSimpleObjectBroker).TypeHandle;
-                this.FClassParent = TCustomObjectBroker.e.u;
+                this.FClassParent = TCustomObjectBroker.MetaClass.Instance;
             }
 
-            static d()
+            static MetaClass()
             {
-                // The shared record t is created before the TSimpleObjectBroker class constructor
+                // The shared record Instance is created before the TSimpleObjectBroker class constructor
                 // is forced to run.
-                t = new Elrevia.Vcl.TSimpleObjectBroker.d();
+                Instance = new Elrevia.Vcl.TSimpleObjectBroker.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TSimpleObjectBroker).TypeHandle);
             }
 
