@@ -25,7 +25,7 @@ namespace Elrevia.Vcl
 		/// The field slots follow it.
 		/// </summary>
 		[StructLayout(LayoutKind.Explicit, Size = 25)]
-		internal struct e
+		internal struct TADORecInfo
 		{
 			[FieldOffset(0)]
 			public TOleVarData Bookmark;
@@ -47,7 +47,7 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>OpenCursor: what the recordset is opened from and on.</summary>
-		internal struct c
+		internal struct OpenCursorFrame
 		{
 			public object Source;
 
@@ -55,25 +55,25 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>PSSetParams: the parameters given.</summary>
-		internal struct d
+		internal struct PSSetParamsFrame
 		{
 			public TParams AParams;
 		}
 
 		/// <summary>DefineProperties: the filer.</summary>
-		internal struct f
+		internal struct DefinePropertiesFrame
 		{
 			public TFiler Filer;
 		}
 
 		/// <summary>InternalInitFieldDefs: whether the provider reports auto-increment columns.</summary>
-		internal struct g
+		internal struct InternalInitFieldDefsFrame
 		{
 			public bool HasAutoIncProp;
 		}
 
 		/// <summary>SetFieldData: the field and the value's buffer.</summary>
-		internal struct i
+		internal struct SetFieldDataFrame
 		{
 			public TField Field;
 
@@ -83,7 +83,7 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>GetFieldData: the field, the caller's buffer and the field's variant slot.</summary>
-		internal struct k
+		internal struct GetFieldDataFrame
 		{
 			public TField Field;
 
@@ -97,7 +97,7 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>Names of provider properties.</summary>
-		internal static class h
+		internal static class InternalInitFieldDefsConsts
 		{
 			internal const string SIsAutoInc = "ISAUTOINCREMENT";
 		}
@@ -106,7 +106,7 @@ namespace Elrevia.Vcl
 		/// CompareBookmarks' result by [Bookmark1 is null, Bookmark2 is null]: two bookmarks (2)
 		/// are compared by the recordset; a null one sorts first; two nulls are equal.
 		/// </summary>
-		internal static class j
+		internal static class CompareBookmarksConsts
 		{
 			internal static readonly int[,] RetCodes = { { 2, 1 }, { -1, 0 } };
 		}
@@ -199,7 +199,7 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>Adds the field def of one recordset column.</summary>
-		private static void bo(ref g Frame, [In] TCustomADODataSet Self, Field F, TFieldDefs FieldDefs)
+		private static void AddFieldDef(ref InternalInitFieldDefsFrame Frame, [In] TCustomADODataSet Self, Field F, TFieldDefs FieldDefs)
 		{
 			TFieldType dataType = ADOTypeToFieldType(F.Type_, Self.EnableBCD);
 			int attributes = F.Attributes;
@@ -245,7 +245,7 @@ namespace Elrevia.Vcl
 			}
 			if (dataType == TFieldType.ftInteger && Frame.HasAutoIncProp)
 			{
-				Property_ autoInc = F.Properties[(object)h.SIsAutoInc];
+				Property_ autoInc = F.Properties[(object)InternalInitFieldDefsConsts.SIsAutoInc];
 				if (autoInc != null && autoInc.Value is bool && (bool)autoInc.Value)
 				{
 					dataType = TFieldType.ftAutoInc;
@@ -272,7 +272,7 @@ namespace Elrevia.Vcl
 		/// Turns a value written by a field (in the field's data or native format) into the
 		/// variant stored in the field's slot: the reverse of CopyFieldValue.
 		/// </summary>
-		private static void bu([In] TCustomADODataSet Self, ref i FieldInfo, ref TOleVarData TempData)
+		private static void BufferToVarData([In] TCustomADODataSet Self, ref SetFieldDataFrame FieldInfo, ref TOleVarData TempData)
 		{
 			IntPtr buffer = FieldInfo.Buffer;
 			TField field = FieldInfo.Field;
@@ -372,9 +372,9 @@ namespace Elrevia.Vcl
 	public partial class TADODataSet
 	{
 		/// <summary>The class reference of TADODataSet (nested datasets are created as this class).</summary>
-		internal static class ab
+		internal static class ClassRef
 		{
-			internal static DelphiClassRef cl
+			internal static DelphiClassRef Value
 			{
 				get { return DelphiClassRef.Of(typeof(TADODataSet)); }
 			}

@@ -937,7 +937,7 @@ namespace Elrevia.Vcl
 
 		protected internal override void PSSetParams(TParams AParams)
 		{
-			d Frame;
+			PSSetParamsFrame Frame;
 			Frame.AParams = AParams;
 			if (Frame.AParams.Count > 0)
 			{
@@ -1072,10 +1072,10 @@ namespace Elrevia.Vcl
 			if (CalcFieldsSize > 0)
 			{
 				// Calculated and lookup values sit in the same per-field slot array as data
-				// fields, indexed by Field.Index, so the slots start sizeof(e) bytes into the
+				// fields, indexed by Field.Index, so the slots start sizeof(TADORecInfo) bytes into the
 				// buffer, just like data slots. Only calculated and lookup slots are reset to a
 				// null variant here; data slots keep what was fetched.
-				long CalcFieldsPtr = Buffer.ToInt64() + sizeof(e);
+				long CalcFieldsPtr = Buffer.ToInt64() + sizeof(TADORecInfo);
 				for (I = 0; I <= Fields.Count - 1; I++)
 				{
 					Field = Fields[I];
@@ -1124,7 +1124,7 @@ namespace Elrevia.Vcl
 
 		protected internal override void DefineProperties(TFiler Filer)
 		{
-			f Frame;
+			DefinePropertiesFrame Frame;
 			Frame.Filer = Filer;
 			base.DefineProperties(Frame.Filer);
 			Frame.Filer.DefineProperty("DesignerData", new TReaderProc(ReadDesignerData), new TWriterProc(WriteDesignerData), DesignerDataStored(this, ref Frame));
@@ -1235,7 +1235,7 @@ namespace Elrevia.Vcl
 			VariantClear(Buffer);
 			if (Fields.Count > 0)
 			{
-				FinalizeNativeVariants(Buffer, sizeof(e), Fields.Count);
+				FinalizeNativeVariants(Buffer, sizeof(TADORecInfo), Fields.Count);
 			}
 			NativeBuffers.FreeHGlobal(Buffer);
 		}
@@ -1548,7 +1548,7 @@ namespace Elrevia.Vcl
 		protected internal unsafe TGetResult InternalGetRecord(IntPtr Buffer, TGetMode GetMode, bool DoCheck)
 		{
 			TGetResult Result;
-			e FVarBookmark = default(e);
+			TADORecInfo FVarBookmark = default(TADORecInfo);
 			// A detail with an empty master, or a master in insert mode, shows no rows. The same
 			// applies to a nested child whose parent is empty or inserting.
 			if (((FParentDataSet != null) && FParentDataSet.Active && (FParentDataSet.IsEmpty() || (FParentDataSet.State == TDataSetState.dsInsert))) || (MasterDataLink.Active && (DataSource.DataSet.IsEmpty() || (DataSource.DataSet.State == TDataSetState.dsInsert))))
@@ -1580,7 +1580,7 @@ namespace Elrevia.Vcl
 							// are released so the new row's values are read fresh.
 							if (BookmarkSize == 0)
 							{
-								FinalizeNativeVariants(ActiveBuffer(), sizeof(e), Fields.Count);
+								FinalizeNativeVariants(ActiveBuffer(), sizeof(TADORecInfo), Fields.Count);
 							}
 							break;
 						case TGetMode.gmPrior:
@@ -1633,7 +1633,7 @@ namespace Elrevia.Vcl
 						Marshal.StructureToPtr(FVarBookmark, Buffer, false);
 						// The field slots after the header are cleared so that each value is
 						// fetched lazily by GetFieldData on first access.
-						FinalizeNativeVariants(Buffer, sizeof(e), Fields.Count);
+						FinalizeNativeVariants(Buffer, sizeof(TADORecInfo), Fields.Count);
 						GetCalcFields(Buffer);
 					}
 				}
@@ -1668,25 +1668,25 @@ namespace Elrevia.Vcl
 		protected internal override void InternalInitFieldDefs()
 		{
 			FieldDefs.Clear();
-			g Frame = default(g);
+			InternalInitFieldDefsFrame Frame = default(InternalInitFieldDefsFrame);
 			int I;
 			int Count = Recordset.Fields.Count;
 			if (Count > 0)
 			{
 				// Whether the auto-increment property exists is checked once, on the first field,
 				// and reused for all field defs.
-				Frame.HasAutoIncProp = PropertyExists(Recordset.Fields[(object)0].Properties, h.SIsAutoInc);
+				Frame.HasAutoIncProp = PropertyExists(Recordset.Fields[(object)0].Properties, InternalInitFieldDefsConsts.SIsAutoInc);
 			}
 			for (I = 0; I <= Count - 1; I++)
 			{
-				bo(ref Frame, this, Recordset.Fields[(object)I], FieldDefs);
+				AddFieldDef(ref Frame, this, Recordset.Fields[(object)I], FieldDefs);
 			}
 		}
 
 		protected internal unsafe override void InternalInitRecord(IntPtr Buffer)
 		{
 			int I;
-			int FldPtr = Buffer.ToInt32() + sizeof(e);
+			int FldPtr = Buffer.ToInt32() + sizeof(TADORecInfo);
 			for (I = 0; I <= Fields.Count - 1; I++)
 			{
 				Marshal.StructureToPtr(NullVariantData, new IntPtr(FldPtr + I * sizeof(TOleVarData)), false);
@@ -1730,11 +1730,11 @@ namespace Elrevia.Vcl
 			}
 			Reserved = FieldListCheckSum(this);
 			BindFields(true);
-			// Record buffer layout: a fixed header of sizeof(e) bytes, then one variant slot per
-			// field in Fields order. With 3 fields and a 16-byte variant, the buffer is sizeof(e)
+			// Record buffer layout: a fixed header of sizeof(TADORecInfo) bytes, then one variant slot per
+			// field in Fields order. With 3 fields and a 16-byte variant, the buffer is sizeof(TADORecInfo)
 			// + 48 bytes. AllocRecordBuffer, GetFieldData, SetFieldData and InternalInitRecord all
 			// rely on this layout.
-			FRecBufSize = sizeof(e) + (Fields.Count * sizeof(TOleVarData));
+			FRecBufSize = sizeof(TADORecInfo) + (Fields.Count * sizeof(TOleVarData));
 			PrepareCursor();
 		}
 
@@ -1987,7 +1987,7 @@ namespace Elrevia.Vcl
 							if (Field.FieldKind == TFieldKind.fkData)
 							{
 								FieldValues = StructureToBytes(FLookupCursor.Fields[(object)(Field.FieldNo - 1)].Value);
-								IntPtr Target = (IntPtr)(TempBuffer.ToInt32() + sizeof(e) + Field.Index * sizeof(TOleVarData));
+								IntPtr Target = (IntPtr)(TempBuffer.ToInt32() + sizeof(TADORecInfo) + Field.Index * sizeof(TOleVarData));
 								int Length;
 								if (FieldValues == null)
 								{
@@ -2044,7 +2044,7 @@ namespace Elrevia.Vcl
 
 		protected internal override void OpenCursor(bool InfoQuery)
 		{
-			c Frame = default(c);
+			OpenCursorFrame Frame = default(OpenCursorFrame);
 			if (Recordset == null)
 			{
 				InitializeSource(ref Frame, this);
@@ -2252,7 +2252,7 @@ namespace Elrevia.Vcl
 		{
 			TOleVarData TempData = default(TOleVarData);
 			IntPtr ActiveRecBuf = IntPtr.Zero;
-			i FieldInfo = default(i);
+			SetFieldDataFrame FieldInfo = default(SetFieldDataFrame);
 			FieldInfo.NativeFormat = NativeFormat;
 			FieldInfo.Buffer = Buffer;
 			FieldInfo.Field = Field;
@@ -2300,9 +2300,9 @@ namespace Elrevia.Vcl
 			}
 			else
 			{
-				bu(this, ref FieldInfo, ref TempData);
+				BufferToVarData(this, ref FieldInfo, ref TempData);
 			}
-			DataPtr = new IntPtr(ActiveRecBuf.ToInt64() + sizeof(e) + (FieldInfo.Field.Index * sizeof(TOleVarData)));
+			DataPtr = new IntPtr(ActiveRecBuf.ToInt64() + sizeof(TADORecInfo) + (FieldInfo.Field.Index * sizeof(TOleVarData)));
 			Marshal.StructureToPtr(TempData, DataPtr, false);
 			// Writes made while computing calculated fields, during filtering or for a new value
 			// are internal, so no field-change notification is raised for them.
@@ -2928,7 +2928,7 @@ namespace Elrevia.Vcl
 			// Set through the property so the command also receives the type, not just the local
 			// field.
 			CommandType = TCommandType.cmdText;
-			NestedDataSetClass = TADODataSet.ab.cl;
+			NestedDataSetClass = TADODataSet.ClassRef.Value;
 			FMasterDataLink = new TMasterDataLink(this);
 			// Master link changes drive the detail filtering or the requery.
 			MasterDataLink.OnMasterChange = MasterChanged;
@@ -3038,7 +3038,7 @@ namespace Elrevia.Vcl
 		{
 			// The table is indexed by whether each bookmark is null. Only a result of 2 sends the
 			// pair to the recordset for comparison.
-			int Result = j.RetCodes[Bookmark1 == IntPtr.Zero ? 1 : 0, Bookmark2 == IntPtr.Zero ? 1 : 0];
+			int Result = CompareBookmarksConsts.RetCodes[Bookmark1 == IntPtr.Zero ? 1 : 0, Bookmark2 == IntPtr.Zero ? 1 : 0];
 			if (Result == 2)
 			{
 				try
@@ -3205,7 +3205,7 @@ namespace Elrevia.Vcl
 
 		public unsafe override bool GetFieldData(TField Field, IntPtr Buffer, bool NativeFormat)
 		{
-			k Frame = default(k);
+			GetFieldDataFrame Frame = default(GetFieldDataFrame);
 			Frame.NativeFormat = NativeFormat;
 			Frame.Buffer = Buffer;
 			Frame.Field = Field;
@@ -3221,7 +3221,7 @@ namespace Elrevia.Vcl
 			Result = GetActiveRecBuf(ref RecBuf);
 			if (Result)
 			{
-				Frame.DataPtr = new IntPtr(RecBuf.ToInt64() + sizeof(e) + (Frame.Field.Index * sizeof(TOleVarData)));
+				Frame.DataPtr = new IntPtr(RecBuf.ToInt64() + sizeof(TADORecInfo) + (Frame.Field.Index * sizeof(TOleVarData)));
 				Frame.LData = (TOleVarData)Marshal.PtrToStructure(Frame.DataPtr, typeof(TOleVarData));
 				// An empty slot means the value has not been fetched yet. The recordset is moved
 				// to this row and the value is cached in the buffer. Deleted rows read as null
@@ -4125,7 +4125,7 @@ namespace Elrevia.Vcl
 			}
 		}
 
-		private static void InitializeSource(ref c Frame, [In] TCustomADODataSet Self)
+		private static void InitializeSource(ref OpenCursorFrame Frame, [In] TCustomADODataSet Self)
 		{
 			// Asynchronous execution or fetching needs a TADOConnection component. A connection
 			// string alone is rejected.
@@ -4162,7 +4162,7 @@ namespace Elrevia.Vcl
 			}
 		}
 
-		private static void CreateRecordset(ref c Frame, [In] TCustomADODataSet Self)
+		private static void CreateRecordset(ref OpenCursorFrame Frame, [In] TCustomADODataSet Self)
 		{
 			Self.FRecordsetObject = (_Recordset)CreateADOObject(new System.Guid("{00000535-0000-0010-8000-00AA006D2EA4}"));
 			Self.Recordset.CursorLocation = CursorLocationValues[(int)Self.FCursorLocation];
@@ -4254,7 +4254,7 @@ namespace Elrevia.Vcl
 			}
 		}
 
-		private static bool DesignerDataStored([In] TCustomADODataSet Self, [In] ref f Frame)
+		private static bool DesignerDataStored([In] TCustomADODataSet Self, [In] ref DefinePropertiesFrame Frame)
 		{
 			bool Result;
 			if (Frame.Filer.Ancestor != null)
@@ -4270,7 +4270,7 @@ namespace Elrevia.Vcl
 			return Result;
 		}
 
-		private static void CopyFieldValue([In] TCustomADODataSet Self, [In] ref k Frame)
+		private static void CopyFieldValue([In] TCustomADODataSet Self, [In] ref GetFieldDataFrame Frame)
 		{
 			object V;
 			byte[] pData;
@@ -4460,7 +4460,7 @@ namespace Elrevia.Vcl
 				{
 					TField Field = Self.FModifiedFields[I] as TField;
 					IntPtr Buffer = Self.ActiveBuffer();
-					Data = new IntPtr(Buffer.ToInt32() + sizeof(e) + (Field.Index * sizeof(TOleVarData)));
+					Data = new IntPtr(Buffer.ToInt32() + sizeof(TADORecInfo) + (Field.Index * sizeof(TOleVarData)));
 					TOleVarData OleVarData = (TOleVarData)Marshal.PtrToStructure(Data, typeof(TOleVarData));
 					// Slots that are still empty were never fetched or set, and read-only columns
 					// cannot take a value. Writing either would fail or overwrite data with empty.
@@ -4557,7 +4557,7 @@ namespace Elrevia.Vcl
 			return Result;
 		}
 
-		private static void SetTableParamsFilter([In] ref d Frame, [In] TCustomADODataSet Self)
+		private static void SetTableParamsFilter([In] ref PSSetParamsFrame Frame, [In] TCustomADODataSet Self)
 		{
 			Self.Open();
 			int I;
