@@ -22,7 +22,7 @@ namespace Elrevia.Vcl
 	public delegate void TPaintPanelEvent(TDBCtrlGrid DBCtrlGrid, int Index);
 
 	/// <summary>Marks TDBCtrlPanel's constructor as the grid's own.</summary>
-	internal struct bf
+	internal struct GridPanelMarker
 	{
 	}
 
@@ -35,7 +35,7 @@ namespace Elrevia.Vcl
 	{
 		internal TDBCtrlGrid FDBCtrlGrid;
 
-		internal TDBCtrlPanel(TDBCtrlGrid DBCtrlGrid, bf Reserved) : base(DBCtrlGrid)
+		internal TDBCtrlPanel(TDBCtrlGrid DBCtrlGrid, GridPanelMarker Reserved) : base(DBCtrlGrid)
 		{
 			ControlStyle = TControlStyle.csAcceptsControls | TControlStyle.csCaptureMouse | TControlStyle.csClickEvents
 				| TControlStyle.csDoubleClicks | TControlStyle.csOpaque | TControlStyle.csReplicatable;

@@ -56,7 +56,7 @@ namespace Elrevia.Vcl
 			TabStop = true;
 			FDataLink = new TDBCtrlGridLink(this);
 			FCanvas = new TCanvas();
-			FPanel = new TDBCtrlPanel(this, default(bf));
+			FPanel = new TDBCtrlPanel(this, default(GridPanelMarker));
 			FColCount = 1;
 			FRowCount = 3;
 			FPanelWidth = 200;
