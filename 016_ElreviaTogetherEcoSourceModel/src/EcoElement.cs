@@ -482,12 +482,11 @@ namespace Elrevia.Together.EcoSourceModel {
 			{
 				return false;
 			}
-			int num1 = value.Length;
-			while (num1-- > 0)
+			int index = value.Length;
+			while (index-- > 0)
 			{
-				System.Globalization.UnicodeCategory category1 = Char.GetUnicodeCategory(value[num1]);
-				System.Globalization.UnicodeCategory category2 = category1;
-				switch (category2)
+				System.Globalization.UnicodeCategory category = Char.GetUnicodeCategory(value[index]);
+				switch (category)
 				{
 					case System.Globalization.UnicodeCategory.UppercaseLetter:
 					case System.Globalization.UnicodeCategory.LowercaseLetter:
@@ -503,7 +502,7 @@ namespace Elrevia.Together.EcoSourceModel {
 					}
 				}
 				// '@' is accepted only at index 0: "@class" passes, "a@b" fails.
-				if ((value[num1] != '@') || (num1 != 0))
+				if ((value[index] != '@') || (index != 0))
 				{
 					return false;
 				}
@@ -519,29 +518,29 @@ namespace Elrevia.Together.EcoSourceModel {
 			}
 			// Only an ASCII letter or underscore may start the name; non-ASCII letters are
 			// rejected.
-			char ch1 = value[0];
-			if (ch1 != '_')
+			char ch = value[0];
+			if (ch != '_')
 			{
-				if (ch1 < 'A' || ch1 > 'Z')
+				if (ch < 'A' || ch > 'Z')
 				{
-					if (ch1 < 'a' || ch1 > 'z')
+					if (ch < 'a' || ch > 'z')
 					{
 						return false;
 					}
 				}
 			}
 			// The remaining characters must be ASCII letters, digits or underscores.
-			int num1 = value.Length;
-			while (num1-- > 0)
+			int index = value.Length;
+			while (index-- > 0)
 			{
-				ch1 = value[num1];
-				if (ch1 != '_')
+				ch = value[index];
+				if (ch != '_')
 				{
-					if (ch1 < 'a' || ch1 > 'z')
+					if (ch < 'a' || ch > 'z')
 					{
-						if (ch1 < 'A' || ch1 > 'Z')
+						if (ch < 'A' || ch > 'Z')
 						{
-							if (ch1 < '0' || ch1 > '9')
+							if (ch < '0' || ch > '9')
 							{
 								return false;
 							}

@@ -185,9 +185,9 @@ namespace Elrevia.Together.EcoSourceModel
 						updateThese.Add(el2);
 					}
 				}
-				foreach(EcoElement obj2 in updateThese)
+				foreach(EcoElement element in updateThese)
 				{
-					obj2.Update(updatedObjects);
+					element.Update(updatedObjects);
 				}
 			}
 			//update the changed elements so that our queue contains all changed elements.

@@ -187,7 +187,7 @@ namespace Elrevia.Vcl
                 {
                     // The field, index and check buffers are freed in nested finally blocks, so
                     // each native allocation is released even when a later encoding step fails.
-                    IntPtr num = this.SetTempLocale(false);
+                    IntPtr locale = this.SetTempLocale(false);
                     try
                     {
                         EncodeFieldDescs(ref TableDesc, this);
@@ -206,7 +206,7 @@ namespace Elrevia.Vcl
                     }
                     finally
                     {
-                        this.RestoreLocale(num);
+                        this.RestoreLocale(locale);
                     }
                 }
                 finally
@@ -477,25 +477,23 @@ namespace Elrevia.Vcl
 
         internal bool FieldDefsStored()
         {
-            bool flag;
+            bool result;
             if (this.StoreDefs && (this.FieldDefs.Count > 0))
             {
-                flag = true;
+                result = true;
             }
             else
             {
-                flag = false;
+                result = false;
             }
-            return flag;
+            return result;
         }
 
         public bool FindKey(params object[] KeyValues)
         {
-            bool flag1;
             this.CheckBrowseMode();
             this.SetKeyFields(TKeyIndex.kiLookup, KeyValues);
-            flag1 = this.GotoKey();
-            return flag1;
+            return this.GotoKey();
         }
 
         public void FindNearest(params object[] KeyValues)
@@ -507,16 +505,16 @@ namespace Elrevia.Vcl
 
         protected internal override bool GetCanModify()
         {
-            bool flag1;
+            bool result;
             if (base.GetCanModify() && !this.ReadOnly)
             {
-                flag1 = true;
+                result = true;
             }
             else
             {
-                flag1 = false;
+                result = false;
             }
-            return flag1;
+            return result;
         }
 
         protected internal override TDataSource GetDataSource()
@@ -608,26 +606,26 @@ namespace Elrevia.Vcl
             bool Flag = this.SetDBFlag(9, true);
             try
             {
-                string str;
-                string str2 = this.Database.Directory;
-                if (!string.IsNullOrEmpty(str2))
+                string result;
+                string directory = this.Database.Directory;
+                if (!string.IsNullOrEmpty(directory))
                 {
-                    if (!SysUtils.IsPathDelimiter(str2, str2.Length))
+                    if (!SysUtils.IsPathDelimiter(directory, directory.Length))
                     {
-                        str2 = str2 + @"\";
+                        directory = directory + @"\";
                     }
                 }
                 string fileName = this.TableName;
                 // A table name without an extension gets the default extension for its TableType.
                 if (string.IsNullOrEmpty(Path.GetExtension(fileName)))
                 {
-                    str = str2 + SysUtils.ChangeFileExt(this.TableName, DBTables.Exts[(int) this.TableType]);
+                    result = directory + SysUtils.ChangeFileExt(this.TableName, DBTables.Exts[(int) this.TableType]);
                 }
                 else
                 {
-                    str = str2 + this.TableName;
+                    result = directory + this.TableName;
                 }
-                return str;
+                return result;
             }
             finally
             {
@@ -715,16 +713,16 @@ namespace Elrevia.Vcl
         internal void GetIndexParams(string IndexName, bool FieldsIndex, ref string IndexedName, ref string IndexTag)
         {
             bool NativeIndex;
-            int num2;
-            int num;
+            int index;
+            int stop;
             TIndexDefs indexDefs;
-            string str;
-            string str2 = "";
-            string str3 = "";
+            string indexStr;
+            string nativeName = "";
+            string tag = "";
             if (!string.IsNullOrEmpty(IndexName))
             {
                 this.IndexDefs.Update();
-                str = IndexName;
+                indexStr = IndexName;
                 // With ActiveCheck true, the locale comes from the open cursor when one exists.
                 // The previous locale is restored in every case.
                 IntPtr locale = this.SetTempLocale(true);
@@ -737,46 +735,46 @@ namespace Elrevia.Vcl
                             // Pseudo-indexes name a field order directly: "A;B" becomes "@A@B", so
                             // each ';' turns into '@' and a leading '@' is added.
                             int ind = 1;
-                            num = str.Length;
-                            num2 = ind;
-                            if (num >= num2)
+                            stop = indexStr.Length;
+                            index = ind;
+                            if (stop >= index)
                             {
-                                num++;
+                                stop++;
                                 do
                                 {
-                                    if (str[num2 - 1] == ';')
+                                    if (indexStr[index - 1] == ';')
                                     {
-                                        str = str.Remove(num2 - 1, 1).Insert(num2 - 1, "@");
+                                        indexStr = indexStr.Remove(index - 1, 1).Insert(index - 1, "@");
                                     }
-                                    num2++;
+                                    index++;
                                 }
-                                while (num2 != num);
+                                while (index != stop);
                             }
-                            str = "@" + str;
+                            indexStr = "@" + indexStr;
                         }
                         else
                         {
                             // Without pseudo-indexes, a field list has to match an existing index
                             // definition, and that index's name is used.
-                            str = this.IndexDefs.FindIndexForFields(IndexName).Name;
+                            indexStr = this.IndexDefs.FindIndexForFields(IndexName).Name;
                         }
                     }
                     if (this.IsXBaseTable())
                     {
-                        string fileName = Path.GetExtension(str);
-                        string str5;
-                        if (!string.IsNullOrEmpty(fileName))
+                        string ext = Path.GetExtension(indexStr);
+                        string upperExt;
+                        if (!string.IsNullOrEmpty(ext))
                         {
-                            str5 = fileName.ToUpper();
+                            upperExt = ext.ToUpper();
                         }
                         else
                         {
-                            str5 = "";
+                            upperExt = "";
                         }
                         // In xBase tables every index except a separate .NDX file is a tag inside
                         // an index file. For those, the name becomes the tag and the index
                         // definition's Source becomes the file name.
-                        NativeIndex = str5 != ".NDX";
+                        NativeIndex = upperExt != ".NDX";
                     }
                     else
                     {
@@ -784,12 +782,12 @@ namespace Elrevia.Vcl
                     }
                     if (NativeIndex)
                     {
-                        str3 = DBTables.AnsiToNative(this.Locale, str, 0x1f);
+                        tag = DBTables.AnsiToNative(this.Locale, indexStr, 0x1f);
                         indexDefs = this.IndexDefs;
-                        num2 = indexDefs.IndexOf(str);
-                        if (num2 != -1)
+                        index = indexDefs.IndexOf(indexStr);
+                        if (index != -1)
                         {
-                            str = indexDefs.get_Items(num2).Source;
+                            indexStr = indexDefs.get_Items(index).Source;
                         }
                         else
                         {
@@ -797,11 +795,11 @@ namespace Elrevia.Vcl
                         }
                         // The file name is converted with no locale, because it names a file
                         // rather than data in the table's language.
-                        str2 = DBTables.AnsiToNative(IntPtr.Zero, str, 0x7f);
+                        nativeName = DBTables.AnsiToNative(IntPtr.Zero, indexStr, 0x7f);
                     }
                     else
                     {
-                        str2 = DBTables.AnsiToNative(this.Locale, str, 0x7f);
+                        nativeName = DBTables.AnsiToNative(this.Locale, indexStr, 0x7f);
                     }
                 }
                 finally
@@ -809,8 +807,8 @@ namespace Elrevia.Vcl
                     this.RestoreLocale(locale);
                 }
             }
-            IndexedName = str2;
-            IndexTag = str3;
+            IndexedName = nativeName;
+            IndexTag = tag;
         }
 
         public void GetIndexNames(TStrings List)
@@ -822,50 +820,48 @@ namespace Elrevia.Vcl
         protected internal string GetLanguageDriverName()
         {
             StringBuilder BufName;
-            bool flag = this.SetDBFlag(9, true);
+            bool oldFlag = this.SetDBFlag(9, true);
             try
             {
-                string database;
-                string tableName;
+                string objectName;
+                string driverName;
                 BufName = new StringBuilder(260 + 1);
                 if (this.Database.IsSQLBased)
                 {
-                    tableName = this.DBSession.GetAliasDriverName(this.DatabaseName);
+                    driverName = this.DBSession.GetAliasDriverName(this.DatabaseName);
                     string fullName = null;
                     object[] args = new object[] { this.DatabaseName, this.TableName };
                     SysUtils.FmtStr(ref fullName, ":%s:%s", args);
-                    database = DBTables.AnsiToNative(this.DBLocale, fullName, 260);
+                    objectName = DBTables.AnsiToNative(this.DBLocale, fullName, 260);
                 }
                 else
                 {
                     BDE.DbiFormFullName(this.Database.Handle, this.NativeTableName(), IntPtr.Zero, BufName);
-                    database = BufName.ToString();
-                    tableName = this.GetTableTypeName();
+                    objectName = BufName.ToString();
+                    driverName = this.GetTableTypeName();
                 }
                 if (BufName.Length > 0)
                 {
                     BufName.Length = 0;
                 }
                 BufName.Capacity = 0x20;
-                if (BDE.DbiGetLdName(tableName, database, BufName) != 0)
+                if (BDE.DbiGetLdName(driverName, objectName, BufName) != 0)
                 {
-                    BDE.DbiGetLdName(tableName, IntPtr.Zero, BufName);
+                    BDE.DbiGetLdName(driverName, IntPtr.Zero, BufName);
                 }
             }
             finally
             {
-                this.SetDBFlag(9, flag);
+                this.SetDBFlag(9, oldFlag);
             }
-            string str = BufName.ToString();
-            return str;
+            return BufName.ToString();
         }
 
         protected internal override IntPtr GetLookupCursor(string KeyFields, bool CaseInsensitive)
         {
-            bool flag;
-            bool flag2;
+            bool fieldsIndex;
+            bool useIndex;
             TIndexDef def;
-            IntPtr zero;
             string SeqName = null;
             string IndexedName = null;
             string TagName = null;
@@ -874,8 +870,8 @@ namespace Elrevia.Vcl
             if (((KeyFields ?? "") != (this.FLookupKeyFields ?? "")) || (CaseInsensitive != this.FLookupCaseIns))
             {
                 this.DestroyLookupCursor();
-                flag = false;
-                flag2 = false;
+                fieldsIndex = false;
+                useIndex = false;
                 // A lookup cursor is built only when no range is active, that is, when the range
                 // start and end key buffers are both empty.
                 if ((Marshal.ReadByte(this.FKeyBuffers[3]) == 0) && (Marshal.ReadByte(this.FKeyBuffers[4]) == 0))
@@ -885,8 +881,8 @@ namespace Elrevia.Vcl
                         if (!CaseInsensitive)
                         {
                             SeqName = KeyFields;
-                            flag = true;
-                            flag2 = true;
+                            fieldsIndex = true;
+                            useIndex = true;
                         }
                     }
                     else
@@ -897,25 +893,24 @@ namespace Elrevia.Vcl
                         if ((def != null) && (CaseInsensitive == (((int) def.Options & 8) != 0)))
                         {
                             SeqName = def.Name;
-                            flag = false;
-                            flag2 = true;
+                            fieldsIndex = false;
+                            useIndex = true;
                         }
                     }
                     // Keys of 127 characters or more get no cloned cursor. FLookupHandle then
                     // stays zero while the key fields are still cached, so the caller has to
                     // handle a zero handle.
-                    if (flag2 && ((KeyFields?.Length ?? 0) < 0x7f))
+                    if (useIndex && ((KeyFields?.Length ?? 0) < 0x7f))
                     {
                         DBTables.Check(BDE.DbiCloneCursor(this.Handle, unchecked((LongBool) (-1)), (LongBool) 0, out this.FLookupHandle));
-                        this.GetIndexParams(SeqName, flag, ref IndexedName, ref TagName);
+                        this.GetIndexParams(SeqName, fieldsIndex, ref IndexedName, ref TagName);
                         DBTables.Check(BDE.DbiSwitchToIndex(ref this.FLookupHandle, IndexedName, TagName, 0, (LongBool) 0));
                     }
                     this.FLookupKeyFields = KeyFields;
                     this.FLookupCaseIns = CaseInsensitive;
                 }
             }
-            zero = this.FLookupHandle;
-            return zero;
+            return this.FLookupHandle;
         }
 
         internal string GetMasterFields()
@@ -926,26 +921,25 @@ namespace Elrevia.Vcl
 
         internal int GetTableLevel()
         {
-            int num2;
+            int level;
             if (this.Handle != IntPtr.Zero)
             {
-                num2 = DBTables.GetIntProp(this.Handle, 0x50003);
+                level = DBTables.GetIntProp(this.Handle, 0x50003);
             }
             else
             {
-                num2 = this.FTableLevel;
+                level = this.FTableLevel;
             }
-            return num2;
+            return level;
         }
 
         protected internal TTableType GetTableType()
         {
-            bool flag;
-            bool Flag;
-            bool flag3;
+            bool oldFlag;
+            bool isFoxPro;
             string fileName;
             TTableType ttDefault = TTableType.ttDefault;
-            flag = this.SetDBFlag(9, true);
+            oldFlag = this.SetDBFlag(9, true);
             try
             {
                 if (!this.Database.IsSQLBased)
@@ -964,21 +958,19 @@ namespace Elrevia.Vcl
                     {
                         // A .DBF table counts as FoxPro when a memo file (.FPT) or a compound
                         // index (.CDX) exists next to it. Otherwise it is dBASE.
-                        Flag = false;
+                        isFoxPro = false;
                         string DBFName = this.GetFileName();
                         string path = SysUtils.ChangeFileExt(DBFName, ".FPT");
-                        flag3 = File.Exists(path);
-                        if (flag3)
+                        if (File.Exists(path))
                         {
-                            Flag = true;
+                            isFoxPro = true;
                         }
                         else
                         {
                             path = SysUtils.ChangeFileExt(DBFName, ".CDX");
-                            bool flag4 = File.Exists(path);
-                            Flag = flag4;
+                            isFoxPro = File.Exists(path);
                         }
-                        if (Flag)
+                        if (isFoxPro)
                         {
                             ttDefault = TTableType.ttFoxPro;
                         }
@@ -997,7 +989,7 @@ namespace Elrevia.Vcl
             {
                 // The flag is cleared only if this call set it, so an outer caller that already
                 // held it keeps it.
-                if (!flag)
+                if (!oldFlag)
                 {
                     this.SetDBFlag(9, false);
                 }
@@ -1035,30 +1027,26 @@ namespace Elrevia.Vcl
 
         public void GotoCurrent(TTable Table)
         {
-            bool flag;
-            string databaseName;
-            string tableName;
-            int num1;
-            int num;
+            bool mismatch;
+            string ownName;
+            string otherName;
             this.CheckBrowseMode();
             Table.CheckBrowseMode();
-            databaseName = this.DatabaseName;
-            tableName = Table.DatabaseName;
+            ownName = this.DatabaseName;
+            otherName = Table.DatabaseName;
             // Both tables have to refer to the same database and table, compared without regard to
             // case, because the cursor position is copied straight across.
-            num1 = string.Compare(databaseName, tableName, true);
-            if (num1 != 0)
+            if (string.Compare(ownName, otherName, true) != 0)
             {
-                flag = true;
+                mismatch = true;
             }
             else
             {
-                databaseName = this.TableName;
-                tableName = Table.TableName;
-                num = string.Compare(databaseName, tableName, true);
-                flag = num != 0;
+                ownName = this.TableName;
+                otherName = Table.TableName;
+                mismatch = string.Compare(ownName, otherName, true) != 0;
             }
-            if (flag)
+            if (mismatch)
             {
                 Db.DatabaseError(BDEConst.STableMismatch, this);
             }
@@ -1075,7 +1063,7 @@ namespace Elrevia.Vcl
             this.CheckBrowseMode();
             this.DoBeforeScroll();
             this.CursorPosChanged();
-            bool flag1 = false;
+            bool keyExtracted = false;
             IntPtr keyBufFromKeyBuf_ = this.GetKeyBuffer(TKeyIndex.kiLookup);
             IntPtr a = Marshal.AllocHGlobal((int) this.KeySize);
             try
@@ -1087,14 +1075,14 @@ namespace Elrevia.Vcl
                 // If the engine can extract a key from the record buffer, the native key in 'a'
                 // replaces the raw field buffer, and the key-search flag tells the engine which
                 // form it got.
-                flag1 = BDE.DbiExtractKey(this.Handle, keyValues, a) == 0;
-                if (flag1)
+                keyExtracted = BDE.DbiExtractKey(this.Handle, keyValues, a) == 0;
+                if (keyExtracted)
                 {
                     keyValues = a;
                 }
                 // The scroll events fire only when a record was found, so on a miss AfterScroll
                 // does not run, even though BeforeScroll already did.
-                result = BDE.DbiGetRecordForKey(this.Handle, flag1 ? unchecked((LongBool) (-1)) : (LongBool) 0, (ushort) Marshal.ReadInt32(keyBufFromKeyBuf_, 2), 0, keyValues, IntPtr.Zero) == 0;
+                result = BDE.DbiGetRecordForKey(this.Handle, keyExtracted ? unchecked((LongBool) (-1)) : (LongBool) 0, (ushort) Marshal.ReadInt32(keyBufFromKeyBuf_, 2), 0, keyValues, IntPtr.Zero) == 0;
                 if (result)
                 {
                     this.Resync(TResyncMode.rmExact | TResyncMode.rmCenter);
@@ -1114,7 +1102,7 @@ namespace Elrevia.Vcl
         public void GotoNearest()
         {
             DBISearchCond cond;
-            bool flag1;
+            bool keyExtracted;
             this.CheckBrowseMode();
             this.CursorPosChanged();
             IntPtr keyBufFromKeyBuf_ = this.GetKeyBuffer(TKeyIndex.kiLookup);
@@ -1132,12 +1120,12 @@ namespace Elrevia.Vcl
             try
             {
                 IntPtr keyValues = (IntPtr) (((int) keyBufFromKeyBuf_) + Marshal.SizeOf(typeof(TKeyBuffer)));
-                flag1 = BDE.DbiExtractKey(this.Handle, keyValues, a) == 0;
-                if (flag1)
+                keyExtracted = BDE.DbiExtractKey(this.Handle, keyValues, a) == 0;
+                if (keyExtracted)
                 {
                     keyValues = a;
                 }
-                DBTables.Check(BDE.DbiSetToKey(this.Handle, cond, flag1 ? unchecked((LongBool) (-1)) : (LongBool) 0, (ushort) Marshal.ReadInt32(keyBufFromKeyBuf_, 2), 0, keyValues));
+                DBTables.Check(BDE.DbiSetToKey(this.Handle, cond, keyExtracted ? unchecked((LongBool) (-1)) : (LongBool) 0, (ushort) Marshal.ReadInt32(keyBufFromKeyBuf_, 2), 0, keyValues));
                 this.Resync(TResyncMode.rmCenter);
             }
             finally
@@ -1148,16 +1136,16 @@ namespace Elrevia.Vcl
 
         internal bool IndexDefsStored()
         {
-            bool flag;
+            bool result;
             if (this.StoreDefs && (this.IndexDefs.Count > 0))
             {
-                flag = true;
+                result = true;
             }
             else
             {
-                flag = false;
+                result = false;
             }
-            return flag;
+            return result;
         }
 
         protected internal override void InitFieldDefs()
@@ -1444,44 +1432,44 @@ namespace Elrevia.Vcl
 
         protected internal override string PSGetKeyFields()
         {
-            bool flag;
-            string str2 = base.PSGetKeyFields();
-            if (string.IsNullOrEmpty(str2) && this.Exists)
+            bool found;
+            string result = base.PSGetKeyFields();
+            if (string.IsNullOrEmpty(result) && this.Exists)
             {
-                flag = false;
+                found = false;
                 this.IndexDefs.Update();
                 for (int i = 0; i < this.IndexDefs.Count; i++)
                 {
                     if (((int) this.IndexDefs.get_Items(i).Options & 2) != 0)
                     {
-                        str2 = this.IndexDefs.get_Items(i).Fields;
+                        result = this.IndexDefs.get_Items(i).Fields;
                         // A unique index is accepted when no fields are instantiated, or when
                         // every field of the index has a TField. Otherwise the search moves on.
-                        flag = this.FieldCount == 0;
-                        if (!flag)
+                        found = this.FieldCount == 0;
+                        if (!found)
                         {
                             int currentPos = 1;
-                            while (currentPos <= (str2?.Length ?? 0))
+                            while (currentPos <= (result?.Length ?? 0))
                             {
-                                flag = base.FindField(Db.ExtractFieldName(str2, ref currentPos)) != null;
-                                if (!flag)
+                                found = base.FindField(Db.ExtractFieldName(result, ref currentPos)) != null;
+                                if (!found)
                                 {
                                     break;
                                 }
                             }
                         }
-                        if (flag)
+                        if (found)
                         {
                             break;
                         }
                     }
                 }
-                if (!flag)
+                if (!found)
                 {
-                    str2 = "";
+                    result = "";
                 }
             }
-            return str2;
+            return result;
         }
 
         protected internal override string PSGetTableName()
@@ -1563,8 +1551,8 @@ namespace Elrevia.Vcl
 
         internal void SetIndex(string Value, bool FieldsIndex)
         {
-            string str = null;
-            string str2 = null;
+            string indexedName = null;
+            string indexTag = null;
             if (this.Active)
             {
                 this.CheckBrowseMode();
@@ -1576,8 +1564,8 @@ namespace Elrevia.Vcl
             {
                 if (this.Active)
                 {
-                    this.GetIndexParams(Value, FieldsIndex, ref str, ref str2);
-                    this.SwitchToIndex(str, str2);
+                    this.GetIndexParams(Value, FieldsIndex, ref indexedName, ref indexTag);
+                    this.SwitchToIndex(indexedName, indexTag);
                     this.CheckMasterRange();
                 }
                 this.FIndexName = Value;
@@ -1674,7 +1662,7 @@ namespace Elrevia.Vcl
 
         internal IntPtr SetTempLocale(bool ActiveCheck)
         {
-            IntPtr intPtr2;
+            IntPtr result;
             string driverName;
             IntPtr LocaleLoc = IntPtr.Zero;
             // With no open cursor, the locale is loaded from the language driver name. A loaded
@@ -1682,7 +1670,7 @@ namespace Elrevia.Vcl
             // kept.
             if (!ActiveCheck || (this.FHandle == IntPtr.Zero))
             {
-                intPtr2 = this.Locale;
+                result = this.Locale;
                 driverName = this.GetLanguageDriverName();
                 if (!string.IsNullOrEmpty(driverName) && (BDE.OsLdLoadBySymbName(driverName, ref LocaleLoc) == 0))
                 {
@@ -1704,9 +1692,9 @@ namespace Elrevia.Vcl
                 }
                 // On this path the returned value is the cursor's locale, so RestoreLocale later
                 // finds it equal to Locale and unloads nothing.
-                intPtr2 = LocaleLoc;
+                result = LocaleLoc;
             }
-            return intPtr2;
+            return result;
         }
 
         public void UnlockTable(TLockType LockType)
