@@ -434,7 +434,7 @@ namespace Elrevia.Vcl
 			global::Elrevia.Vcl.FLDDesc fLDDesc = default(global::Elrevia.Vcl.FLDDesc);
 			fLDDesc.__Initialize__();
 			fLDDesc = FieldDescs[DescNo];
-			fLDDesc.bm();
+			fLDDesc.EnsureName();
 			DescNo++;
 			string text = null;
 			global::Elrevia.Vcl.Units.DBTables.NativeToAnsi(this.Locale, fLDDesc.szName, ref text);
@@ -2371,7 +2371,7 @@ namespace Elrevia.Vcl
 			nint locale = global::Elrevia.Vcl.Units.DBTables.DefaultSession().Locale;
 			this.SetLocale(locale);
 			this.FCacheBlobs = true;
-			this.NestedDataSetClass = (global::Elrevia.Vcl.TDataSet.DataSetFactoryBase)global::Elrevia.Vcl.TNestedTable.NestedTableFactory.dg;
+			this.NestedDataSetClass = global::Elrevia.Vcl.TNestedTable.NestedTableFactory.Instance;
 		}
 		public override void Destroy()
 		{

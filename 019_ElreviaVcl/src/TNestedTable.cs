@@ -45,7 +45,7 @@ namespace Elrevia.Vcl
         [CLSCompliant(false)]
         public class NestedTableFactory : TDataSet.DataSetFactoryBase
         {
-            public static readonly NestedTableFactory dg = new NestedTableFactory();
+            public static readonly new NestedTableFactory Instance = new NestedTableFactory();
 
             public NestedTableFactory()
             {

@@ -33,7 +33,7 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>Readies a copied record for use: the name is never null afterwards.</summary>
-		public void bm()
+		public void EnsureName()
 		{
 			if (this.szName == null)
 			{
@@ -41,10 +41,10 @@ namespace Elrevia.Vcl
 			}
 		}
 
-		/// <summary>The same preparation as bm, under the name the dbExpress code uses.</summary>
+		/// <summary>The same preparation as EnsureName, under the name the dbExpress code uses.</summary>
 		public void Prepare()
 		{
-			this.bm();
+			this.EnsureName();
 		}
 	}
 
