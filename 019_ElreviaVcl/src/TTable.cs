@@ -410,11 +410,11 @@ namespace Elrevia.Vcl
             bool flag;
             // Option bits: 1 primary, 2 unique, 4 descending, 8 case-insensitive, 0x10 expression,
             // 0x20 non-maintained. The engine's boolean true is -1, not 1.
-            IndexDesc.bPrimary = (((int) Options & 1) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
-            IndexDesc.bUnique = (((int) Options & 2) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
+            IndexDesc.bPrimary = ((Options & TIndexOptions.ixPrimary) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
+            IndexDesc.bUnique = ((Options & TIndexOptions.ixUnique) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
             // Whole-index descending applies only when no per-field DescFields list is given. When
             // one is given, it sets descending per field further down.
-            if ((((int) Options & 4) != 0) && string.IsNullOrEmpty(DescFields))
+            if (((Options & TIndexOptions.ixDescending) != 0) && string.IsNullOrEmpty(DescFields))
             {
                 flag = true;
             }
@@ -423,8 +423,8 @@ namespace Elrevia.Vcl
                 flag = false;
             }
             IndexDesc.bDescending = flag ? unchecked((WordBool) (-1)) : (WordBool) 0;
-            IndexDesc.bMaintained = !(((int) Options & 0x20) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
-            IndexDesc.bCaseInsensitive = (((int) Options & 8) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
+            IndexDesc.bMaintained = !((Options & TIndexOptions.ixNonMaintained) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
+            IndexDesc.bCaseInsensitive = ((Options & TIndexOptions.ixCaseInsensitive) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
             // For xBase tables a maintained index is a tag inside the production index file, so
             // the name goes into szTagName, limited to 31 characters. A non-maintained index is a
             // separate file, so the name goes into szName, up to 260 characters.
@@ -443,7 +443,7 @@ namespace Elrevia.Vcl
             {
                 IndexDesc.szName = DBTables.AnsiToNative(this.Locale, Name, 260);
             }
-            if (((int) Options & 0x10) != 0)
+            if ((Options & TIndexOptions.ixExpression) != 0)
             {
                 IndexDesc.bExpIdx = unchecked((WordBool) (-1));
                 IndexDesc.szKeyExp = DBTables.AnsiToNative(this.Locale, FieldExpression, 220);
@@ -544,7 +544,7 @@ namespace Elrevia.Vcl
                 {
                     for (int i = 0; i < this.IndexDefs.Count; i++)
                     {
-                        if (((int) this.IndexDefs.get_Items(i).Options & 1) != 0)
+                        if ((this.IndexDefs.get_Items(i).Options & TIndexOptions.ixPrimary) != 0)
                         {
                             IndexDef = this.IndexDefs.get_Items(i);
                             break;
@@ -890,7 +890,7 @@ namespace Elrevia.Vcl
                         def = this.IndexDefs.GetIndexForFields(KeyFields, CaseInsensitive);
                         // An index is used only if its case sensitivity matches exactly what was
                         // asked for.
-                        if ((def != null) && (CaseInsensitive == (((int) def.Options & 8) != 0)))
+                        if ((def != null) && (CaseInsensitive == ((def.Options & TIndexOptions.ixCaseInsensitive) != 0)))
                         {
                             SeqName = def.Name;
                             fieldsIndex = false;
@@ -1440,7 +1440,7 @@ namespace Elrevia.Vcl
                 this.IndexDefs.Update();
                 for (int i = 0; i < this.IndexDefs.Count; i++)
                 {
-                    if (((int) this.IndexDefs.get_Items(i).Options & 2) != 0)
+                    if ((this.IndexDefs.get_Items(i).Options & TIndexOptions.ixUnique) != 0)
                     {
                         result = this.IndexDefs.get_Items(i).Fields;
                         // A unique index is accepted when no fields are instantiated, or when
