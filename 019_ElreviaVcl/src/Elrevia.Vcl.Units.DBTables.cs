@@ -57,16 +57,16 @@ namespace Elrevia.Vcl
 			{
 				int i = 0;
 				int j = this.BlobFieldCount - 1;
-				int num = i;
-				if (j >= num)
+				int slot = i;
+				if (j >= slot)
 				{
 					j++;
 					do
 					{
 						// Slot i sits at FBlobCacheOfs + i * pointer size. For example, with
 						// 4-byte pointers, slot 2 is 8 bytes past FBlobCacheOfs.
-						int num2 = num * sizeof(nint);
-						nint ptr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + num2);
+						int offset = slot * sizeof(nint);
+						nint ptr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + offset);
 						if (ptr != (nint)global::System.IntPtr.Zero)
 						{
 							// A non-zero slot holds a GCHandle. Its handle is freed before the
@@ -78,11 +78,11 @@ namespace Elrevia.Vcl
 							}
 							// The slot is zeroed even when the handle was already released, so a
 							// stale value is never cast back into a GCHandle.
-							global::System.Runtime.InteropServices.Marshal.WriteIntPtr(Buffer, (int)this.FBlobCacheOfs + num2, global::System.IntPtr.Zero);
+							global::System.Runtime.InteropServices.Marshal.WriteIntPtr(Buffer, (int)this.FBlobCacheOfs + offset, global::System.IntPtr.Zero);
 						}
-						num++;
+						slot++;
 					}
-					while (num != j);
+					while (slot != j);
 				}
 			}
 		}
@@ -436,19 +436,19 @@ namespace Elrevia.Vcl
 			fLDDesc = FieldDescs[DescNo];
 			fLDDesc.EnsureName();
 			DescNo++;
-			string text = null;
-			global::Elrevia.Vcl.Units.DBTables.NativeToAnsi(this.Locale, fLDDesc.szName, ref text);
-			int num = 0;
-			string text2 = text;
+			string fieldName = null;
+			global::Elrevia.Vcl.Units.DBTables.NativeToAnsi(this.Locale, fLDDesc.szName, ref fieldName);
+			int suffix = 0;
+			string uniqueName = fieldName;
 			// Duplicate names get a numeric suffix: a second "NAME" becomes "NAME_1", a third
 			// becomes "NAME_2".
-			while (FieldDefs.IndexOf(text2) >= 0)
+			while (FieldDefs.IndexOf(uniqueName) >= 0)
 			{
-				num++;
-				text2 = global::Elrevia.Vcl.Units.SysUtils.Format("%s_%d", new object[]
+				suffix++;
+				uniqueName = global::Elrevia.Vcl.Units.SysUtils.Format("%s_%d", new object[]
 				{
-					text,
-					num
+					fieldName,
+					suffix
 				});
 			}
 			global::Elrevia.Vcl.TFieldType fieldType;
@@ -462,18 +462,18 @@ namespace Elrevia.Vcl
 			{
 				fieldType = global::Elrevia.Vcl.TFieldType.ftUnknown;
 			}
-			ushort num2 = 0;
-			int num3 = 0;
-			bool flag;
+			ushort size = 0;
+			int precision = 0;
+			bool required;
 			// Required bits are only indexed below the bit set's size; field numbers past it count
 			// as not required.
 			if (RequiredFields.Size > FieldID)
 			{
-				flag = RequiredFields.get_Bits(FieldID);
+				required = RequiredFields.get_Bits(FieldID);
 			}
 			else
 			{
-				flag = false;
+				required = false;
 			}
 			switch (fLDDesc.iFldType)
 			{
@@ -491,7 +491,7 @@ namespace Elrevia.Vcl
 				}
 				else
 				{
-					num2 = (ushort)fLDDesc.iUnits1;
+					size = (ushort)fLDDesc.iUnits1;
 				}
 				break;
 			case 5:
@@ -509,7 +509,7 @@ namespace Elrevia.Vcl
 					fieldType = global::Elrevia.Vcl.TFieldType.ftAutoInc;
 					// Auto-increment fields are never flagged required, because the engine
 					// supplies their value.
-					flag = false;
+					required = false;
 				}
 				break;
 			case 7:
@@ -521,11 +521,11 @@ namespace Elrevia.Vcl
 			case 8:
 				// For this type, precision comes from iUnits1 and size from the absolute value of
 				// iUnits2.
-				num2 = (ushort)global::System.Math.Abs((int)fLDDesc.iUnits2);
-				num3 = fLDDesc.iUnits1;
+				size = (ushort)global::System.Math.Abs((int)fLDDesc.iUnits2);
+				precision = fLDDesc.iUnits1;
 				break;
 			case 3:
-				num2 = (ushort)fLDDesc.iUnits1;
+				size = (ushort)fLDDesc.iUnits1;
 				// Blob subtypes 22 to 36 index BlobTypeMap from 0. For example, subtype 22 maps to
 				// entry 0.
 				if (fLDDesc.iSubType >= 22 && fLDDesc.iSubType <= 36)
@@ -537,11 +537,11 @@ namespace Elrevia.Vcl
 			global::Elrevia.Vcl.TFieldDef tFieldDef = FieldDefs.AddFieldDef();
 			tFieldDef.FieldNo = FieldID;
 			FieldID++;
-			tFieldDef.Name = text2;
+			tFieldDef.Name = uniqueName;
 			tFieldDef.DataType = fieldType;
-			tFieldDef.Size = (int)num2;
-			tFieldDef.Precision = num3;
-			if (flag)
+			tFieldDef.Size = (int)size;
+			tFieldDef.Precision = precision;
+			if (required)
 			{
 				tFieldDef.Attributes = global::Elrevia.Vcl.TFieldAttributes.faRequired;
 			}
@@ -574,9 +574,9 @@ namespace Elrevia.Vcl
 			{
 				// Only the first array element is described, named with a "[0]" suffix. A copy of
 				// FieldID is used, and FieldID then skips iUnits2 numbers to cover every element.
-				int num5 = FieldID;
+				int arrayFieldID = FieldID;
 				FieldDescs[DescNo].szName = string.Concat(fLDDesc.szName, "[0]");
-				this.AddFieldDesc(FieldDescs, ref DescNo, ref num5, RequiredFields, tFieldDef.ChildDefs);
+				this.AddFieldDesc(FieldDescs, ref DescNo, ref arrayFieldID, RequiredFields, tFieldDef.ChildDefs);
 				FieldID += fLDDesc.iUnits2;
 				break;
 			}
