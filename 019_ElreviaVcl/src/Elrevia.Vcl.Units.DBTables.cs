@@ -454,7 +454,7 @@ namespace Elrevia.Vcl
 			global::Elrevia.Vcl.TFieldType fieldType;
 			// Engine types beyond the 25-entry DataTypeMap map to ftUnknown instead of indexing
 			// out of range.
-			if (fLDDesc.iFldType < 25)
+			if (fLDDesc.iFldType < global::Elrevia.Vcl.Units.BDE.MAXLOGFLDTYPES)
 			{
 				fieldType = global::Elrevia.Vcl.Units.DBTables.DataTypeMap[(int)fLDDesc.iFldType];
 			}
@@ -477,12 +477,12 @@ namespace Elrevia.Vcl
 			}
 			switch (fLDDesc.iFldType)
 			{
-			case 1:
-			case 9:
-			case 15:
-			case 20:
-			case 21:
-			case 22:
+			case global::Elrevia.Vcl.Units.BDE.fldZSTRING:
+			case global::Elrevia.Vcl.Units.BDE.fldBYTES:
+			case global::Elrevia.Vcl.Units.BDE.fldVARBYTES:
+			case global::Elrevia.Vcl.Units.BDE.fldADT:
+			case global::Elrevia.Vcl.Units.BDE.fldARRAY:
+			case global::Elrevia.Vcl.Units.BDE.fldREF:
 				// For these types a zero iUnits1 leaves no usable size, so the field is marked
 				// unknown. Otherwise iUnits1 becomes the size.
 				if (fLDDesc.iUnits1 == 0)
@@ -494,8 +494,8 @@ namespace Elrevia.Vcl
 					size = (ushort)fLDDesc.iUnits1;
 				}
 				break;
-			case 5:
-			case 12:
+			case global::Elrevia.Vcl.Units.BDE.fldINT16:
+			case global::Elrevia.Vcl.Units.BDE.fldUINT16:
 				// These types are mapped only when their length is 2. Any other length makes the
 				// field unknown.
 				if (fLDDesc.iLen != 2)
@@ -503,8 +503,8 @@ namespace Elrevia.Vcl
 					fieldType = global::Elrevia.Vcl.TFieldType.ftUnknown;
 				}
 				break;
-			case 6:
-				if (fLDDesc.iSubType == 29)
+			case global::Elrevia.Vcl.Units.BDE.fldINT32:
+				if (fLDDesc.iSubType == global::Elrevia.Vcl.Units.BDE.fldstAUTOINC)
 				{
 					fieldType = global::Elrevia.Vcl.TFieldType.ftAutoInc;
 					// Auto-increment fields are never flagged required, because the engine
@@ -512,25 +512,25 @@ namespace Elrevia.Vcl
 					required = false;
 				}
 				break;
-			case 7:
-				if (fLDDesc.iSubType == 21)
+			case global::Elrevia.Vcl.Units.BDE.fldFLOAT:
+				if (fLDDesc.iSubType == global::Elrevia.Vcl.Units.BDE.fldstMONEY)
 				{
 					fieldType = global::Elrevia.Vcl.TFieldType.ftCurrency;
 				}
 				break;
-			case 8:
+			case global::Elrevia.Vcl.Units.BDE.fldBCD:
 				// For this type, precision comes from iUnits1 and size from the absolute value of
 				// iUnits2.
 				size = (ushort)global::System.Math.Abs((int)fLDDesc.iUnits2);
 				precision = fLDDesc.iUnits1;
 				break;
-			case 3:
+			case global::Elrevia.Vcl.Units.BDE.fldBLOB:
 				size = (ushort)fLDDesc.iUnits1;
 				// Blob subtypes 22 to 36 index BlobTypeMap from 0. For example, subtype 22 maps to
 				// entry 0.
-				if (fLDDesc.iSubType >= 22 && fLDDesc.iSubType <= 36)
+				if (fLDDesc.iSubType >= global::Elrevia.Vcl.Units.BDE.fldstMEMO && fLDDesc.iSubType <= global::Elrevia.Vcl.Units.BDE.fldstBFILE)
 				{
-					fieldType = global::Elrevia.Vcl.Units.DBTables.BlobTypeMap[fLDDesc.iSubType - 22];
+					fieldType = global::Elrevia.Vcl.Units.DBTables.BlobTypeMap[fLDDesc.iSubType - global::Elrevia.Vcl.Units.BDE.fldstMEMO];
 				}
 				break;
 			}
@@ -549,7 +549,7 @@ namespace Elrevia.Vcl
 			{
 				tFieldDef.Attributes = tFieldDef.Attributes | global::Elrevia.Vcl.TFieldAttributes.faReadonly;
 			}
-			if (fLDDesc.iSubType == 31)
+			if (fLDDesc.iSubType == global::Elrevia.Vcl.Units.BDE.fldstFIXED)
 			{
 				tFieldDef.Attributes = tFieldDef.Attributes | global::Elrevia.Vcl.TFieldAttributes.faFixed;
 			}
@@ -558,7 +558,7 @@ namespace Elrevia.Vcl
 			{
 			case global::Elrevia.Vcl.TFieldType.ftADT:
 			{
-				if (fLDDesc.iSubType == 35)
+				if (fLDDesc.iSubType == global::Elrevia.Vcl.Units.BDE.fldstADTNestedTable)
 				{
 					tFieldDef.Attributes = tFieldDef.Attributes | global::Elrevia.Vcl.TFieldAttributes.faUnNamed;
 				}
