@@ -1008,21 +1008,21 @@ namespace Elrevia.Vcl
 				if (Field.FieldNo > 0)
 				{
 					int i = 0;
-					int num = this.FIndexFieldCount - 1;
-					int num2 = i;
-					if (num >= num2)
+					int stop = this.FIndexFieldCount - 1;
+					int index = i;
+					if (stop >= index)
 					{
-						num++;
+						stop++;
 						do
 						{
-							if ((int)this.FIndexFieldMap[num2] == Field.FieldNo)
+							if ((int)this.FIndexFieldMap[index] == Field.FieldNo)
 							{
 								result = true;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 != num);
+						while (index != stop);
 					}
 				}
 			}
@@ -1048,8 +1048,7 @@ namespace Elrevia.Vcl
 		}
 		protected internal virtual nint GetLookupCursor([global::System.Runtime.InteropServices.In] string KeyFields, bool CaseInsensitive)
 		{
-			nint result = global::System.IntPtr.Zero;
-			return result;
+			return global::System.IntPtr.Zero;
 		}
 		/// <summary>
 		/// Fetches a record into Buffer and fills its TRecInfo. The record number depends on the
@@ -1057,42 +1056,42 @@ namespace Elrevia.Vcl
 		/// </summary>
 		protected internal override global::Elrevia.Vcl.TGetResult GetRecord(nint Buffer, global::Elrevia.Vcl.TGetMode GetMode, bool DoCheck)
 		{
-			ushort num;
+			ushort status;
 			switch (GetMode)
 			{
 			case global::Elrevia.Vcl.TGetMode.gmCurrent:
-				num = global::Elrevia.Vcl.Units.BDE.DbiGetRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
+				status = global::Elrevia.Vcl.Units.BDE.DbiGetRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
 				break;
 			case global::Elrevia.Vcl.TGetMode.gmNext:
-				num = global::Elrevia.Vcl.Units.BDE.DbiGetNextRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
+				status = global::Elrevia.Vcl.Units.BDE.DbiGetNextRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
 				break;
 			case global::Elrevia.Vcl.TGetMode.gmPrior:
-				num = global::Elrevia.Vcl.Units.BDE.DbiGetPriorRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
+				status = global::Elrevia.Vcl.Units.BDE.DbiGetPriorRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
 				break;
 			// Any other mode is treated as success without touching the cursor.
 			default:
-				num = 0;
+				status = 0;
 				break;
 			}
 			global::Elrevia.Vcl.TGetResult result;
-			switch (num)
+			switch (status)
 			{
 			case 0:
 			{
-				int num2;
+				int recNo;
 				if (this.FRecNoStatus == global::Elrevia.Vcl.TRecNoStatus.rnDbase)
 				{
-					num2 = this.FRecProps.iPhyRecNum;
+					recNo = this.FRecProps.iPhyRecNum;
 				}
 				else if (this.FRecNoStatus == global::Elrevia.Vcl.TRecNoStatus.rnParadox)
 				{
-					num2 = this.FRecProps.iSeqNum;
+					recNo = this.FRecProps.iSeqNum;
 				}
 				else
 				{
-					num2 = -1;
+					recNo = -1;
 				}
-				global::System.Runtime.InteropServices.Marshal.WriteInt32(Buffer, (int)this.FRecInfoOfs, num2);
+				global::System.Runtime.InteropServices.Marshal.WriteInt32(Buffer, (int)this.FRecInfoOfs, recNo);
 				global::System.Runtime.InteropServices.Marshal.WriteByte(Buffer, (int)this.FRecInfoOfs + 4, (byte)this.FRecProps.iRecStatus);
 				global::System.Runtime.InteropServices.Marshal.WriteByte(Buffer, (int)this.FRecInfoOfs + 5, 0);
 				// Blob values cached for the record that used this buffer before are released, so
@@ -1116,7 +1115,7 @@ namespace Elrevia.Vcl
 				result = global::Elrevia.Vcl.TGetResult.grError;
 				if (DoCheck)
 				{
-					global::Elrevia.Vcl.Units.DBTables.Check(num);
+					global::Elrevia.Vcl.Units.DBTables.Check(status);
 				}
 				break;
 			}
@@ -1323,15 +1322,15 @@ namespace Elrevia.Vcl
 			global::Elrevia.Vcl.CURProps cURProps = default(global::Elrevia.Vcl.CURProps);
 			cURProps.__Initialize__();
 			global::Elrevia.Vcl.Units.BDE.DbiGetCursorProps(this.FHandle, out cURProps);
-			int num = (int)cURProps.iFields;
-			int num2 = 0;
+			int fieldCount = (int)cURProps.iFields;
+			int hiddenCount = 0;
 			if (this.FieldDefs.HiddenFields && global::Elrevia.Vcl.Units.DBTables.SetBoolProp(this.Handle, 67436548, true))
 			{
 				global::Elrevia.Vcl.Units.BDE.DbiGetCursorProps(this.FHandle, out cURProps);
 				// Hidden columns are counted as the difference in field count after the property
 				// is enabled. They are assumed to come after the visible ones.
-				num2 = (int)cURProps.iFields - num;
-				num = (int)cURProps.iFields;
+				hiddenCount = (int)cURProps.iFields - fieldCount;
+				fieldCount = (int)cURProps.iFields;
 			}
 			global::Elrevia.Vcl.TBits tBits = new global::Elrevia.Vcl.TBits();
 			try
@@ -1345,7 +1344,7 @@ namespace Elrevia.Vcl
 				}
 				else
 				{
-					tBits.Size = num + 1;
+					tBits.Size = fieldCount + 1;
 				}
 				for (int i = 1; i <= (int)cURProps.iValChecks; i++)
 				{
@@ -1357,13 +1356,13 @@ namespace Elrevia.Vcl
 						tBits.set_Bits((int)vCHKDesc.iFldNum, true);
 					}
 				}
-				global::Elrevia.Vcl.FLDDesc[] array = new global::Elrevia.Vcl.FLDDesc[num];
-				for (int i = 0; i < num; i++)
+				global::Elrevia.Vcl.FLDDesc[] array = new global::Elrevia.Vcl.FLDDesc[fieldCount];
+				for (int i = 0; i < fieldCount; i++)
 				{
 					array[i].__Initialize__();
 				}
-				int num3 = global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.FLDDesc));
-				nint ptr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(num * num3);
+				int descSize = global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.FLDDesc));
+				nint ptr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(fieldCount * descSize);
 				try
 				{
 					global::Elrevia.Vcl.Units.BDE.DbiGetFieldDescs(this.FHandle, ptr);
@@ -1380,16 +1379,16 @@ namespace Elrevia.Vcl
 				this.FieldDefs.Clear();
 				// Each AddFieldDesc call consumes one or more descriptors, so the loop advances
 				// through descNo, not through its own counter.
-				while (descNo < num)
+				while (descNo < fieldCount)
 				{
 					this.AddFieldDesc(array, ref descNo, ref fieldNoOfs, tBits, this.FieldDefs);
 				}
 				if (this.FieldDefs.HiddenFields)
 				{
 					global::Elrevia.Vcl.Units.DBTables.SetBoolProp(this.Handle, 67436548, false);
-					if (num2 > 0)
+					if (hiddenCount > 0)
 					{
-						for (int i = num - num2; i < num; i++)
+						for (int i = fieldCount - hiddenCount; i < fieldCount; i++)
 						{
 							this.FieldDefs.get_Items(i).Attributes = this.FieldDefs.get_Items(i).Attributes | global::Elrevia.Vcl.TFieldAttributes.faHiddenCol;
 						}
@@ -1818,52 +1817,52 @@ namespace Elrevia.Vcl
 			{
 				// One scratch area holds both extracted keys: the start key at offset 0 and the
 				// end key at KeySize.
-				global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(this.KeySize * 2);
+				global::System.IntPtr keys = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(this.KeySize * 2);
 				try
 				{
-					bool flag = true;
-					bool flag2 = true;
-					global::System.IntPtr intPtr2 = this.FKeyBuffers[1];
-					global::System.IntPtr intPtr3;
-					if (global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr2) != 0)
+					bool startExtracted = true;
+					bool endExtracted = true;
+					global::System.IntPtr startBuf = this.FKeyBuffers[1];
+					global::System.IntPtr startKey;
+					if (global::System.Runtime.InteropServices.Marshal.ReadByte(startBuf) != 0)
 					{
-						intPtr3 = (global::System.IntPtr)(intPtr2.ToInt32() + global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)));
-						flag = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, intPtr3, intPtr) == 0);
+						startKey = (global::System.IntPtr)(startBuf.ToInt32() + global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)));
+						startExtracted = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, startKey, keys) == 0);
 					}
 					else
 					{
 						// A start or end buffer whose modified byte is 0 leaves that side of the
 						// range open.
-						intPtr3 = global::System.IntPtr.Zero;
+						startKey = global::System.IntPtr.Zero;
 					}
-					global::System.IntPtr intPtr4 = this.FKeyBuffers[2];
-					global::System.IntPtr intPtr5;
-					if (global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr4) != 0)
+					global::System.IntPtr endBuf = this.FKeyBuffers[2];
+					global::System.IntPtr endKey;
+					if (global::System.Runtime.InteropServices.Marshal.ReadByte(endBuf) != 0)
 					{
-						intPtr5 = (global::System.IntPtr)(intPtr4.ToInt32() + global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)));
-						flag2 = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, intPtr5, (global::System.IntPtr)((int)intPtr + this.KeySize)) == 0);
+						endKey = (global::System.IntPtr)(endBuf.ToInt32() + global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)));
+						endExtracted = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, endKey, (global::System.IntPtr)((int)keys + this.KeySize)) == 0);
 					}
 					else
 					{
-						intPtr5 = global::System.IntPtr.Zero;
+						endKey = global::System.IntPtr.Zero;
 					}
 					// If either key cannot be extracted, both sides are passed as record images
 					// instead of extracted keys.
-					bool flag3 = flag & flag2;
-					if (flag3)
+					bool keysExtracted = startExtracted & endExtracted;
+					if (keysExtracted)
 					{
-						if (intPtr3 != global::System.IntPtr.Zero)
+						if (startKey != global::System.IntPtr.Zero)
 						{
-							intPtr3 = intPtr;
+							startKey = keys;
 						}
-						if (intPtr5 != global::System.IntPtr.Zero)
+						if (endKey != global::System.IntPtr.Zero)
 						{
-							intPtr5 = (global::System.IntPtr)((int)intPtr + this.KeySize);
+							endKey = (global::System.IntPtr)((int)keys + this.KeySize);
 						}
 					}
 					// The field count is read from the Int32 at offset 2 of each header.
 					// Inclusiveness is the inverse of the exclusive byte at offset 1.
-					global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiSetRange(this.FHandle, flag3, (ushort)global::System.Runtime.InteropServices.Marshal.ReadInt32(intPtr2, 2), 0, intPtr3, global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr2, 1) == 0, (ushort)global::System.Runtime.InteropServices.Marshal.ReadInt32(intPtr4, 2), 0, intPtr5, global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr4, 1) == 0));
+					global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiSetRange(this.FHandle, keysExtracted, (ushort)global::System.Runtime.InteropServices.Marshal.ReadInt32(startBuf, 2), 0, startKey, global::System.Runtime.InteropServices.Marshal.ReadByte(startBuf, 1) == 0, (ushort)global::System.Runtime.InteropServices.Marshal.ReadInt32(endBuf, 2), 0, endKey, global::System.Runtime.InteropServices.Marshal.ReadByte(endBuf, 1) == 0));
 					global::Elrevia.Vcl.Units.DBCommon.CopyBuffer(this.FKeyBuffers[1], this.FKeyBuffers[3], (uint)(global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)) + this.FRecordSize));
 					global::Elrevia.Vcl.Units.DBCommon.CopyBuffer(this.FKeyBuffers[2], this.FKeyBuffers[4], (uint)(global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)) + this.FRecordSize));
 					this.DestroyLookupCursor();
@@ -1871,7 +1870,7 @@ namespace Elrevia.Vcl
 				}
 				finally
 				{
-					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(keys);
 				}
 			}
 			return result;
@@ -2603,54 +2602,54 @@ namespace Elrevia.Vcl
 		/// </summary>
 		public override int GetBlobFieldData(int FieldNo, ref byte[] Buffer)
 		{
-			nint intPtr = default(nint);
-			int num = 0;
-			bool flag = this.BlockReadSize == 0;
+			nint recBuf = default(nint);
+			int size = 0;
+			bool checkErrors = this.BlockReadSize == 0;
 			if (this.BlockReadSize > 0)
 			{
-				intPtr = (global::System.IntPtr)((int)(global::System.IntPtr)this.FBlockReadBuf + this.FBlockBufOfs * (int)this.FRecordSize);
+				recBuf = (global::System.IntPtr)((int)(global::System.IntPtr)this.FBlockReadBuf + this.FBlockBufOfs * (int)this.FRecordSize);
 			}
-			else if (!this.GetActiveRecBuf(ref intPtr))
+			else if (!this.GetActiveRecBuf(ref recBuf))
 			{
-				return num;
+				return size;
 			}
-			ushort num2 = global::Elrevia.Vcl.Units.BDE.DbiOpenBlob(this.FHandle, intPtr, (ushort)FieldNo, global::Elrevia.Vcl.DBIOpenMode.dbiREADONLY);
-			if (num2 == 0)
+			ushort status = global::Elrevia.Vcl.Units.BDE.DbiOpenBlob(this.FHandle, recBuf, (ushort)FieldNo, global::Elrevia.Vcl.DBIOpenMode.dbiREADONLY);
+			if (status == 0)
 			{
 				try
 				{
-					num2 = global::Elrevia.Vcl.Units.BDE.DbiGetBlobSize(this.FHandle, intPtr, (ushort)FieldNo, out num);
-					if (num2 == 0 && num != 0)
+					status = global::Elrevia.Vcl.Units.BDE.DbiGetBlobSize(this.FHandle, recBuf, (ushort)FieldNo, out size);
+					if (status == 0 && size != 0)
 					{
 						int bufferLength = (Buffer != null) ? Buffer.Length : 0;
 						// The buffer is also regrown when its length equals the blob size exactly.
-						if (bufferLength <= num)
+						if (bufferLength <= size)
 						{
-							byte[] newBuffer = new byte[num + num / 4];
+							byte[] newBuffer = new byte[size + size / 4];
 							if (bufferLength > 0)
 							{
 								global::System.Array.Copy(Buffer, newBuffer, bufferLength);
 							}
 							Buffer = newBuffer;
 						}
-						num2 = global::Elrevia.Vcl.Units.BDE.DbiGetBlob(this.FHandle, intPtr, (ushort)FieldNo, 0, num, Buffer, out num);
+						status = global::Elrevia.Vcl.Units.BDE.DbiGetBlob(this.FHandle, recBuf, (ushort)FieldNo, 0, size, Buffer, out size);
 					}
 				}
 				finally
 				{
-					if (num2 != 0)
+					if (status != 0)
 					{
-						num = 0;
+						size = 0;
 					}
 					// The blob is always released, even after a failed read.
-					global::Elrevia.Vcl.Units.BDE.DbiFreeBlob(this.FHandle, intPtr, (ushort)FieldNo);
-					if (flag)
+					global::Elrevia.Vcl.Units.BDE.DbiFreeBlob(this.FHandle, recBuf, (ushort)FieldNo);
+					if (checkErrors)
 					{
-						global::Elrevia.Vcl.Units.DBTables.Check(num2);
+						global::Elrevia.Vcl.Units.DBTables.Check(status);
 					}
 				}
 			}
-			return num;
+			return size;
 		}
 		/// <summary>
 		/// Physical fields are read through the engine. Calculated fields come from the area after
