@@ -1070,13 +1070,13 @@ namespace Elrevia.Vcl
 				break;
 			// Any other mode is treated as success without touching the cursor.
 			default:
-				status = 0;
+				status = global::Elrevia.Vcl.Units.BDE.DBIERR_NONE;
 				break;
 			}
 			global::Elrevia.Vcl.TGetResult result;
 			switch (status)
 			{
-			case 0:
+			case global::Elrevia.Vcl.Units.BDE.DBIERR_NONE:
 			{
 				int recNo;
 				if (this.FRecNoStatus == global::Elrevia.Vcl.TRecNoStatus.rnDbase)
@@ -1105,10 +1105,10 @@ namespace Elrevia.Vcl
 			}
 			// These two engine codes mean start and end of data and map to grBOF and grEOF. Every
 			// other failure becomes grError and raises only when DoCheck is set.
-			case 8705:
+			case global::Elrevia.Vcl.Units.BDE.DBIERR_BOF:
 				result = global::Elrevia.Vcl.TGetResult.grBOF;
 				break;
-			case 8706:
+			case global::Elrevia.Vcl.Units.BDE.DBIERR_EOF:
 				result = global::Elrevia.Vcl.TGetResult.grEOF;
 				break;
 			default:
