@@ -340,8 +340,7 @@ namespace Elrevia.Vcl
                     break;
             }
 
-            bool Result = !RecBuf.Equals(System.IntPtr.Zero);
-            return Result;
+            return !RecBuf.Equals(System.IntPtr.Zero);
         }
 
         /// <summary>
@@ -396,8 +395,7 @@ namespace Elrevia.Vcl
         protected internal override Elrevia.Vcl.TGetResult GetRecord(System.IntPtr Buffer,
             Elrevia.Vcl.TGetMode GetMode, bool DoCheck)
         {
-            Elrevia.Vcl.TGetResult Result = InternalGetRecord(Buffer, GetMode, DoCheck);
-            return Result;
+            return InternalGetRecord(Buffer, GetMode, DoCheck);
         }
 
         /// <summary>
@@ -406,8 +404,7 @@ namespace Elrevia.Vcl
         protected internal override int GetRecordCount()
         {
             CheckActive();
-            int Result = DataObject.Count;
-            return Result;
+            return DataObject.Count;
         }
 
         protected internal bool GetSupportSearch()
@@ -590,8 +587,7 @@ namespace Elrevia.Vcl
 
         protected internal override bool IsCursorOpen()
         {
-            bool Result = DataObject != null;
-            return Result;
+            return DataObject != null;
         }
 
         /// <summary>

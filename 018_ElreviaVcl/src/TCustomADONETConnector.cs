@@ -637,8 +637,7 @@ namespace Elrevia.Vcl
 
 		protected internal override bool PSUpdateRecord(TUpdateKind UpdateKind, TDataSet Delta)
 		{
-			bool Applied = false;
-			return Applied;
+			return false;
 		}
 
 		/// <summary>
@@ -862,21 +861,18 @@ namespace Elrevia.Vcl
 		protected internal override bool GetCanModify()
 		{
 			this.CheckActive();
-			bool Result = this.DataTable.DefaultView.AllowEdit;
-			return Result;
+			return this.DataTable.DefaultView.AllowEdit;
 		}
 
 		protected internal override TDataSource GetDataSource()
 		{
-			TDataSource Result = this.MasterDataLink.DataSource;
-			return Result;
+			return this.MasterDataLink.DataSource;
 		}
 
 		protected internal override int GetRecordCount()
 		{
 			this.CheckActive();
-			int Result = this.DataTable.DefaultView.Count;
-			return Result;
+			return this.DataTable.DefaultView.Count;
 		}
 
 		[return: Variant]
@@ -1114,8 +1110,7 @@ namespace Elrevia.Vcl
 
 		protected internal override bool IsCursorOpen()
 		{
-			bool Result = this.DataTable != null;
-			return Result;
+			return this.DataTable != null;
 		}
 
 		/// <summary>
@@ -1324,8 +1319,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TFieldDefs Result = base.FieldDefs;
-				return Result;
+				return base.FieldDefs;
 			}
 			set
 			{
@@ -1335,16 +1329,14 @@ namespace Elrevia.Vcl
 
 		protected internal bool stored_FieldDefs()
 		{
-			bool Result = this.FStoreDefs;
-			return Result;
+			return this.FStoreDefs;
 		}
 
 		protected internal bool StoreDefs
 		{
 			get
 			{
-				bool Result = this.FStoreDefs;
-				return Result;
+				return this.FStoreDefs;
 			}
 			set
 			{
@@ -1356,16 +1348,14 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TMasterDataLink Result = this.FMasterDataLink;
-				return Result;
+				return this.FMasterDataLink;
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		protected internal TDataSetNotifyEvent get_BeforeApplyUpdates()
 		{
-			TDataSetNotifyEvent Result = this.FBeforeApplyUpdates;
-			return Result;
+			return this.FBeforeApplyUpdates;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1399,8 +1389,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		protected internal TDataSetNotifyEvent get_AfterApplyUpdates()
 		{
-			TDataSetNotifyEvent Result = this.FAfterApplyUpdates;
-			return Result;
+			return this.FAfterApplyUpdates;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1430,8 +1419,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		protected internal TADONETUpdateErrorEvent get_BeforeUpdateError()
 		{
-			TADONETUpdateErrorEvent Result = this.FBeforeUpdateError;
-			return Result;
+			return this.FBeforeUpdateError;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1462,8 +1450,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string Result = this.GetIndexFieldNames();
-				return Result;
+				return this.GetIndexFieldNames();
 			}
 			[param: In]
 			set
@@ -1476,8 +1463,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string Result = this.GetMasterFields();
-				return Result;
+				return this.GetMasterFields();
 			}
 			[param: In]
 			set
@@ -1895,8 +1881,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = this.GetIndexFieldCount();
-				return Result;
+				return this.GetIndexFieldCount();
 			}
 		}
 
@@ -1921,8 +1906,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = this.FLogChanges;
-				return Result;
+				return this.FLogChanges;
 			}
 			[param: In]
 			set
@@ -1936,8 +1920,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				DataTable Result = this.FDataTable;
-				return Result;
+				return this.FDataTable;
 			}
 			set
 			{

@@ -758,8 +758,7 @@ namespace Elrevia.Vcl
 
 		protected internal TDBDataSet GetDataSet(int Index)
 		{
-			TDBDataSet __result = (TDBDataSet)(object)base.GetDataSet(Index);
-			return __result;
+			return (TDBDataSet)(object)base.GetDataSet(Index);
 		}
 
 		protected internal override void Loaded()
@@ -997,8 +996,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string __result = GetDirectory();
-				return __result;
+				return GetDirectory();
 			}
 			set
 			{
@@ -1064,8 +1062,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TSession __result = FSession;
-				return __result;
+				return FSession;
 			}
 		}
 
@@ -1102,8 +1099,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TTraceFlags __result = GetTraceFlags();
-				return __result;
+				return GetTraceFlags();
 			}
 			set
 			{
@@ -1116,8 +1112,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string __result = GetAliasName();
-				return __result;
+				return GetAliasName();
 			}
 			set
 			{
@@ -1146,8 +1141,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string __result = FDatabaseName;
-				return __result;
+				return FDatabaseName;
 			}
 			set
 			{
@@ -1160,8 +1154,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string __result = GetDriverName();
-				return __result;
+				return GetDriverName();
 			}
 			set
 			{
@@ -1238,8 +1231,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TStrings __result = FParams;
-				return __result;
+				return FParams;
 			}
 			set
 			{
@@ -1268,8 +1260,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string __result = FSessionName;
-				return __result;
+				return FSessionName;
 			}
 			set
 			{
@@ -1295,8 +1286,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_AfterConnect()
 		{
-			TNotifyEvent result = base.AfterConnect;
-			return result;
+			return base.AfterConnect;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1307,8 +1297,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_AfterDisconnect()
 		{
-			TNotifyEvent result = base.AfterDisconnect;
-			return result;
+			return base.AfterDisconnect;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1319,8 +1308,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_BeforeConnect()
 		{
-			TNotifyEvent result = base.BeforeConnect;
-			return result;
+			return base.BeforeConnect;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1331,8 +1319,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_BeforeDisconnect()
 		{
-			TNotifyEvent result = base.BeforeDisconnect;
-			return result;
+			return base.BeforeDisconnect;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1343,8 +1330,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDatabaseLoginEvent get_OnLogin()
 		{
-			TDatabaseLoginEvent result = FOnLogin;
-			return result;
+			return FOnLogin;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -282,14 +282,12 @@ namespace Elrevia.Vcl
 
         internal TDatabase GetDatabase(int Index)
         {
-            TDatabase Result = (TDatabase)FDatabases[Index];
-            return Result;
+            return (TDatabase)FDatabases[Index];
         }
 
         internal int GetDatabaseCount()
         {
-            int Result = FDatabases.Count;
-            return Result;
+            return FDatabases.Count;
         }
 
         internal IntPtr GetHandle()
@@ -298,8 +296,7 @@ namespace Elrevia.Vcl
                 DBTables.Check(BDE.DbiSetCurrSession(FHandle.FHandle));
             else
                 SetActive(true);
-            IntPtr Result = FHandle.FHandle;
-            return Result;
+            return FHandle.FHandle;
         }
 
         internal string GetNetFileDir()
@@ -475,8 +472,7 @@ namespace Elrevia.Vcl
         }
         internal bool SessionNameStored()
         {
-            bool Result = !FAutoSessionName;
-            return Result;
+            return !FAutoSessionName;
         }
 
         internal void LoadSMClient(bool DesignTime)
@@ -1076,8 +1072,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool Result = FBDEOwnsLoginCbDb;
-                return Result;
+                return FBDEOwnsLoginCbDb;
             }
             set
             {
@@ -1780,8 +1775,7 @@ namespace Elrevia.Vcl
 
         public TDatabase OpenDatabase([In] string DatabaseName)
         {
-            TDatabase Result = DoOpenDatabase(DatabaseName, null);
-            return Result;
+            return DoOpenDatabase(DatabaseName, null);
         }
 
         public void RemoveAllPasswords()
@@ -1834,8 +1828,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                int Result = GetDatabaseCount();
-                return Result;
+                return GetDatabaseCount();
             }
         }
 
@@ -1874,8 +1867,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TTraceFlags Result = FTraceFlags;
-                return Result;
+                return FTraceFlags;
             }
             set
             {
@@ -1892,8 +1884,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool Result = GetActive();
-                return Result;
+                return GetActive();
             }
             set
             {
@@ -1906,8 +1897,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool Result = FAutoSessionName;
-                return Result;
+                return FAutoSessionName;
             }
             set
             {
@@ -1920,8 +1910,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool Result = FKeepConnections;
-                return Result;
+                return FKeepConnections;
             }
             set
             {
@@ -1964,8 +1953,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                string Result = FSessionName;
-                return Result;
+                return FSessionName;
             }
             [param: In]
             set
@@ -1978,8 +1966,7 @@ namespace Elrevia.Vcl
         /// </summary>
         public bool stored_SessionName()
         {
-            bool Result = SessionNameStored();
-            return Result;
+            return SessionNameStored();
         }
 
         [DefaultValue((short)(-1)), Browsable(true)]
@@ -1987,8 +1974,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool Result = FSQLHourGlass;
-                return Result;
+                return FSQLHourGlass;
             }
             set
             {
