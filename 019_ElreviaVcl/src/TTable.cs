@@ -603,7 +603,7 @@ namespace Elrevia.Vcl
         {
             // SetDBFlag returns the earlier state of the flag, and the finally block restores that
             // state so nested callers keep their own setting.
-            bool Flag = this.SetDBFlag(9, true);
+            bool oldFlag = this.SetDBFlag(9, true);
             try
             {
                 string result;
@@ -629,7 +629,7 @@ namespace Elrevia.Vcl
             }
             finally
             {
-                this.SetDBFlag(9, Flag);
+                this.SetDBFlag(9, oldFlag);
             }
         }
 
@@ -637,7 +637,7 @@ namespace Elrevia.Vcl
         {
             ushort res;
             ushort indexId;
-            IntPtr zero = IntPtr.Zero;
+            IntPtr cursor = IntPtr.Zero;
             DBIOpenMode[] openModes = DBTables.OpenModes;
             // Index 1 of OpenModes is used when the table is ReadOnly or ForceUpdateCallback
             // holds. Otherwise index 0 is used.
@@ -654,7 +654,7 @@ namespace Elrevia.Vcl
             }
             while (true)
             {
-                res = BDE.DbiOpenTable(this.DBHandle, this.NativeTableName(), this.GetTableTypeName(), IndexName, IndexTag, indexId, dbiReadOnly, DBTables.ShareModes[this.FExclusive ? 1 : 0], XLTMode.xltFIELD, (LongBool) 0, IntPtr.Zero, out zero);
+                res = BDE.DbiOpenTable(this.DBHandle, this.NativeTableName(), this.GetTableTypeName(), IndexName, IndexTag, indexId, dbiReadOnly, DBTables.ShareModes[this.FExclusive ? 1 : 0], XLTMode.xltFIELD, (LongBool) 0, IntPtr.Zero, out cursor);
                 // If the engine refuses the requested open mode with this code, the open is
                 // retried read-only. Other results go to CheckOpen, which either accepts them,
                 // asks for another attempt, or raises.
@@ -672,14 +672,14 @@ namespace Elrevia.Vcl
             // page before it reaches the engine.
             if (this.IsXBaseTable())
             {
-                for (int num4 = 0; num4 < this.IndexFiles.Count; num4++)
+                for (int i = 0; i < this.IndexFiles.Count; i++)
                 {
                     StringBuilder IndexFileName = new StringBuilder(260 + 1);
-                    Windows.CharToOemA(this.IndexFiles.get_Strings(num4), IndexFileName);
-                    DBTables.CheckIndexOpen(BDE.DbiOpenIndex(zero, IndexFileName.ToString(), 0));
+                    Windows.CharToOemA(this.IndexFiles.get_Strings(i), IndexFileName);
+                    DBTables.CheckIndexOpen(BDE.DbiOpenIndex(cursor, IndexFileName.ToString(), 0));
                 }
             }
-            return zero;
+            return cursor;
         }
 
         internal string GetIndexFieldNames()
