@@ -147,14 +147,14 @@ namespace BoldDefaultTaggedValues {
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static string ClassName(TBoldDefaultTaggedValues.b Self) {
+        public static string ClassName(TBoldDefaultTaggedValues.MetaClass Self) {
             string result;
             result = TObjectHelper.ClassName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static bool ClassNameIs(TBoldDefaultTaggedValues.b Self, [In] string Name) {
+        public static bool ClassNameIs(TBoldDefaultTaggedValues.MetaClass Self, [In] string Name) {
             bool result;
             result = TObjectHelper.ClassNameIs(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
             return result;
@@ -162,34 +162,34 @@ namespace BoldDefaultTaggedValues {
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
         [return: Elrevia.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TBoldDefaultTaggedValues.b Self) {
+        public static __na21253d601aa31a4612b438b ClassParent(TBoldDefaultTaggedValues.MetaClass Self) {
             Elrevia.Delphi.__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static System.Type ClassInfo(TBoldDefaultTaggedValues.b Self) {
+        public static System.Type ClassInfo(TBoldDefaultTaggedValues.MetaClass Self) {
             System.Type result;
             result = TObjectHelper.ClassInfo(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static bool InheritsFrom(TBoldDefaultTaggedValues.b Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TBoldDefaultTaggedValues.MetaClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
             bool result;
             result = TObjectHelper.InheritsFrom(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static System.Reflection.MemberInfo MethodAddress(TBoldDefaultTaggedValues.b Self, [In] string AName) {
+        public static System.Reflection.MemberInfo MethodAddress(TBoldDefaultTaggedValues.MetaClass Self, [In] string AName) {
             System.Reflection.MemberInfo result;
             result = TObjectHelper.MethodAddress(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static string MethodName(TBoldDefaultTaggedValues.b Self, System.Reflection.MemberInfo ACode) {
+        public static string MethodName(TBoldDefaultTaggedValues.MetaClass Self, System.Reflection.MemberInfo ACode) {
             string result;
             result = TObjectHelper.MethodName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
             return result;

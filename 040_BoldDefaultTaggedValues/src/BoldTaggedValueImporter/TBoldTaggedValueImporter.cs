@@ -25,7 +25,7 @@ namespace BoldTaggedValueImporter {
             // Unprefixed tags are read under the "BoldStdUML" tool. DoSetDefaultValue is always
             // true, so every listed tag ends up set on the element, either from Rose or from the
             // default.
-            RosePropertySupport.TRosePropertySupport.ImportDefaultedTaggedValues(RosePropertySupport.TRosePropertySupport.d.an, RoseItem, UMLElement,
+            RosePropertySupport.TRosePropertySupport.ImportDefaultedTaggedValues(RosePropertySupport.TRosePropertySupport.MetaClass.Instance, RoseItem, UMLElement,
                 fDefaultTVs.GetDefaultForUmlClassName(UMLElement.AsIObject().UmlClass.Name), "BoldStdUML", true, force);
         }
 
@@ -40,14 +40,14 @@ namespace BoldTaggedValueImporter {
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static string ClassName(TBoldTaggedValueImporter.f Self) {
+        public static string ClassName(TBoldTaggedValueImporter.MetaClass Self) {
             string result;
             result = TObjectHelper.ClassName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static bool ClassNameIs(TBoldTaggedValueImporter.f Self, [In] string Name) {
+        public static bool ClassNameIs(TBoldTaggedValueImporter.MetaClass Self, [In] string Name) {
             bool result;
             result = TObjectHelper.ClassNameIs(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
             return result;
@@ -55,34 +55,34 @@ namespace BoldTaggedValueImporter {
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
         [return: Elrevia.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TBoldTaggedValueImporter.f Self) {
+        public static __na21253d601aa31a4612b438b ClassParent(TBoldTaggedValueImporter.MetaClass Self) {
             Elrevia.Delphi.__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static System.Type ClassInfo(TBoldTaggedValueImporter.f Self) {
+        public static System.Type ClassInfo(TBoldTaggedValueImporter.MetaClass Self) {
             System.Type result;
             result = TObjectHelper.ClassInfo(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static bool InheritsFrom(TBoldTaggedValueImporter.f Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TBoldTaggedValueImporter.MetaClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
             bool result;
             result = TObjectHelper.InheritsFrom(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static System.Reflection.MemberInfo MethodAddress(TBoldTaggedValueImporter.f Self, [In] string AName) {
+        public static System.Reflection.MemberInfo MethodAddress(TBoldTaggedValueImporter.MetaClass Self, [In] string AName) {
             System.Reflection.MemberInfo result;
             result = TObjectHelper.MethodAddress(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static string MethodName(TBoldTaggedValueImporter.f Self, System.Reflection.MemberInfo ACode) {
+        public static string MethodName(TBoldTaggedValueImporter.MetaClass Self, System.Reflection.MemberInfo ACode) {
             string result;
             result = TObjectHelper.MethodName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
             return result;

@@ -767,7 +767,7 @@ namespace EcoRoseLink
             // Default tagged values are looked up by the element's UML class name. After that come
             // properties of each additional tool, stored as "Tool.Property", and then each
             // registered importer. Later writes to the same tag overwrite earlier ones.
-            TRosePropertySupport.ImportDefaultedTaggedValues(TRosePropertySupport.d.an, RoseItem, UMLElement, Eco.UmlRt.Impl.DefaultTaggedValues.GetDefaultForUmlClassName(UMLElement.AsIObject().UmlClass.Name), "EcoStdUML", false, force);
+            TRosePropertySupport.ImportDefaultedTaggedValues(TRosePropertySupport.MetaClass.Instance, RoseItem, UMLElement, Eco.UmlRt.Impl.DefaultTaggedValues.GetDefaultForUmlClassName(UMLElement.AsIObject().UmlClass.Name), "EcoStdUML", false, force);
             tools = AdditionalTools.GetEnumerator();
             try
             {

@@ -16,7 +16,7 @@ namespace RosePropertySupport {
         /// element.
         /// </summary>
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static void ImportDefaultedTaggedValues(TRosePropertySupport.d Self, Rose98.IRoseItem RoseItem, Eco.ModelLayer.ModelElement UMLElement, Eco.UmlRt.ITaggedValueCollection DefaultTVs, string DefaultTool, bool DoSetDefaultValue, bool force) {
+        public static void ImportDefaultedTaggedValues(TRosePropertySupport.MetaClass Self, Rose98.IRoseItem RoseItem, Eco.ModelLayer.ModelElement UMLElement, Eco.UmlRt.ITaggedValueCollection DefaultTVs, string DefaultTool, bool DoSetDefaultValue, bool force) {
             // A null default collection, which comes from an unknown element kind, makes this a
             // no-op.
             if ((object)DefaultTVs != null) {
@@ -72,14 +72,14 @@ namespace RosePropertySupport {
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static string ClassName(TRosePropertySupport.d Self) {
+        public static string ClassName(TRosePropertySupport.MetaClass Self) {
             string result;
             result = TObjectHelper.ClassName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static bool ClassNameIs(TRosePropertySupport.d Self, [In] string Name) {
+        public static bool ClassNameIs(TRosePropertySupport.MetaClass Self, [In] string Name) {
             bool result;
             result = TObjectHelper.ClassNameIs(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
             return result;
@@ -87,34 +87,34 @@ namespace RosePropertySupport {
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
         [return: Elrevia.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TRosePropertySupport.d Self) {
+        public static __na21253d601aa31a4612b438b ClassParent(TRosePropertySupport.MetaClass Self) {
             Elrevia.Delphi.__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static System.Type ClassInfo(TRosePropertySupport.d Self) {
+        public static System.Type ClassInfo(TRosePropertySupport.MetaClass Self) {
             System.Type result;
             result = TObjectHelper.ClassInfo(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static bool InheritsFrom(TRosePropertySupport.d Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TRosePropertySupport.MetaClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
             bool result;
             result = TObjectHelper.InheritsFrom(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static System.Reflection.MemberInfo MethodAddress(TRosePropertySupport.d Self, [In] string AName) {
+        public static System.Reflection.MemberInfo MethodAddress(TRosePropertySupport.MetaClass Self, [In] string AName) {
             System.Reflection.MemberInfo result;
             result = TObjectHelper.MethodAddress(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static string MethodName(TRosePropertySupport.d Self, System.Reflection.MemberInfo ACode) {
+        public static string MethodName(TRosePropertySupport.MetaClass Self, System.Reflection.MemberInfo ACode) {
             string result;
             result = TObjectHelper.MethodName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
             return result;

@@ -11,18 +11,18 @@ namespace RosePropertySupport
         /// The class reference (metaclass) of TRosePropertySupport: the Self of its class methods.
         /// </summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class d : __na21253d601aa31a4612b438b
+        public class MetaClass : __na21253d601aa31a4612b438b
         {
-            public static TRosePropertySupport.d an;
+            public static TRosePropertySupport.MetaClass Instance;
 
-            public d()
+            public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(RosePropertySupport.TRosePropertySupport).TypeHandle;
             }
 
-            static d()
+            static MetaClass()
             {
-                an = new RosePropertySupport.TRosePropertySupport.d();
+                Instance = new RosePropertySupport.TRosePropertySupport.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(RosePropertySupport.TRosePropertySupport).TypeHandle);
             }
         }

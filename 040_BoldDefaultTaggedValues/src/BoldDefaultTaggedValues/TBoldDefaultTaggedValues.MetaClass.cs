@@ -11,18 +11,18 @@ namespace BoldDefaultTaggedValues
         /// The class reference (metaclass) of TBoldDefaultTaggedValues: the Self of its class methods.
         /// </summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class b : __na21253d601aa31a4612b438b
+        public class MetaClass : __na21253d601aa31a4612b438b
         {
-            public static TBoldDefaultTaggedValues.b Instance;
+            public static TBoldDefaultTaggedValues.MetaClass Instance;
 
-            public b()
+            public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(BoldDefaultTaggedValues.TBoldDefaultTaggedValues).TypeHandle;
             }
 
-            static b()
+            static MetaClass()
             {
-                Instance = new BoldDefaultTaggedValues.TBoldDefaultTaggedValues.b();
+                Instance = new BoldDefaultTaggedValues.TBoldDefaultTaggedValues.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(BoldDefaultTaggedValues.TBoldDefaultTaggedValues).TypeHandle);
             }
         }

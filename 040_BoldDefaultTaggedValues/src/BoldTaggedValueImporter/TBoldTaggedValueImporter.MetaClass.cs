@@ -11,18 +11,18 @@ namespace BoldTaggedValueImporter
         /// The class reference (metaclass) of TBoldTaggedValueImporter: the Self of its class methods.
         /// </summary>
         [CLSCompliant(false), ComVisible(false)]
-        public class f : __na21253d601aa31a4612b438b
+        public class MetaClass : __na21253d601aa31a4612b438b
         {
-            public static TBoldTaggedValueImporter.f Instance;
+            public static TBoldTaggedValueImporter.MetaClass Instance;
 
-            public f()
+            public MetaClass()
             {
                 this.FInstanceTypeHandle = typeof(BoldTaggedValueImporter.TBoldTaggedValueImporter).TypeHandle;
             }
 
-            static f()
+            static MetaClass()
             {
-                Instance = new BoldTaggedValueImporter.TBoldTaggedValueImporter.f();
+                Instance = new BoldTaggedValueImporter.TBoldTaggedValueImporter.MetaClass();
                 RuntimeHelpers.RunClassConstructor(typeof(BoldTaggedValueImporter.TBoldTaggedValueImporter).TypeHandle);
             }
         }
