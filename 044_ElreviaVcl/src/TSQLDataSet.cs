@@ -98,7 +98,7 @@ namespace Elrevia.Vcl {
 	/// The commands prepared on driver connections and not yet freed (the SqlExpr unit's
 	/// resource list). Commands left when the list is freed are released then.
 	/// </summary>
-	public class b : IDisposable {
+	public class TSQLResources : IDisposable {
 		private readonly List<IntPtr> FCommands = new List<IntPtr>();
 
 		public void AddCommand(IntPtr Command) {

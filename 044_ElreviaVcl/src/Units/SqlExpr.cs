@@ -38,7 +38,7 @@ namespace Elrevia.Vcl.Units {
 
         public static readonly Elrevia.Vcl.TFieldType[] BlobTypeMap;
         
-        internal static Elrevia.Vcl.b SQLResources;
+        internal static Elrevia.Vcl.TSQLResources SQLResources;
 
         internal static readonly string[] DbxError;
         
@@ -967,11 +967,11 @@ namespace Elrevia.Vcl.Units {
         public static void Finalization() {
             object tempObject = SqlExpr.SQLResources;
             SysUtils.FreeAndNil(ref tempObject);
-            SqlExpr.SQLResources = tempObject as Elrevia.Vcl.b;
+            SqlExpr.SQLResources = tempObject as Elrevia.Vcl.TSQLResources;
         }
         
         public static void InitializeResources() {
-            SqlExpr.SQLResources = new Elrevia.Vcl.b();
+            SqlExpr.SQLResources = new Elrevia.Vcl.TSQLResources();
         }
     }
 }
