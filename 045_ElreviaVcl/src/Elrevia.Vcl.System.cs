@@ -119,7 +119,7 @@ namespace Elrevia.Vcl
             int lastIndex = LiteralList.Count - 1;
             for (int index = 0; index <= lastIndex; index++)
             {
-                d literal = (d)LiteralList[index];
+                TLiteral literal = (TLiteral)LiteralList[index];
                 int position = literal.Position;
                 if (position == 0)
                 {
@@ -677,7 +677,7 @@ namespace Elrevia.Vcl
                 }
                 if (!inQuote && CompareStr(literal, "") != 0)
                 {
-                    LiteralList.Add(new d(literal, literalPosition));
+                    LiteralList.Add(new TLiteral(literal, literalPosition));
                     literal = "";
                 }
                 position++;
@@ -685,7 +685,7 @@ namespace Elrevia.Vcl
             int lastIndex = LiteralList.Count - 1;
             for (int index = 0; index <= lastIndex; index++)
             {
-                HoldFormat = SysUtils.StringReplace(HoldFormat, ((d)LiteralList[index]).Value, "", default(TReplaceFlags));
+                HoldFormat = SysUtils.StringReplace(HoldFormat, ((TLiteral)LiteralList[index]).Value, "", default(TReplaceFlags));
             }
         }
 
@@ -845,7 +845,7 @@ namespace Elrevia.Vcl
         {
             string result;
             string firstSection = default(string);
-            if (DelphiSystem.Pos(e.Separator.ToString(), Format) == 0)
+            if (DelphiSystem.Pos(FormatMask.Separator.ToString(), Format) == 0)
             {
                 result = Format;
             }
@@ -863,7 +863,7 @@ namespace Elrevia.Vcl
                     {
                         inQuote = !inQuote;
                     }
-                    else if (current == e.Separator && !inQuote)
+                    else if (current == FormatMask.Separator && !inQuote)
                     {
                         if ((int)Section == sectionIndex)
                         {
@@ -1796,7 +1796,7 @@ namespace Elrevia.Vcl
         }
 
         /// <summary>
-        /// A format may have positive, negative and zero sections split by e.Separator; the section
+        /// A format may have positive, negative and zero sections split by FormatMask.Separator; the section
         /// is picked from the value's sign and zero state.
         /// </summary>
         public string Format([In()] string Format)

@@ -9,13 +9,13 @@ namespace Elrevia.Vcl
         /// A literal run cut out of a format mask: its text and the 0-based mask position it is
         /// put back at.
         /// </summary>
-        private sealed class d
+        private sealed class TLiteral
         {
             internal readonly string Value;
 
             internal readonly int Position;
 
-            internal d(string AValue, int APosition)
+            internal TLiteral(string AValue, int APosition)
             {
                 Value = AValue;
                 Position = APosition;
@@ -32,7 +32,7 @@ namespace Elrevia.Vcl
         /// <summary>
         /// Format-mask constants: Separator splits the positive, negative and zero sections.
         /// </summary>
-        private static class e
+        private static class FormatMask
         {
             internal const char Separator = ';';
         }
