@@ -20,96 +20,96 @@ namespace BoldDefaultTaggedValues {
         /// instance fails.
         /// </summary>
         internal void InstallAssociationEndTVs() {
-            Eco.UmlRt.Impl.TaggedValueCollectionImpl vL;
-            vL = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
-            vL.Add("Bold.Ordered", "False");
+            Eco.UmlRt.Impl.TaggedValueCollectionImpl defaults;
+            defaults = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
+            defaults.Add("Bold.Ordered", "False");
             // "<Name>" is stored as literal text; nothing here substitutes the element's name into
             // it.
-            vL.Add("Bold.ColumnName", "<Name>");
-            vL.Add("Bold.Embed", "True");
+            defaults.Add("Bold.ColumnName", "<Name>");
+            defaults.Add("Bold.Embed", "True");
             // Empty string is a real default value, not an absent one, so the importer still
             // writes it when defaults are applied.
-            vL.Add("Bold.DerivationOCL", "");
-            vL.Add("Bold.VirtualDerive", "True");
-            vL.Add("Bold.DeleteAction", "<Default>");
-            vL.Add("Bold.FormerNames", "");
-            vL.Add("Bold.DefaultRegionMode", "Default");
-            vL.Add("Bold.Changeability", "changeable");
-            ht.Add("AssociationEnd", vL);
+            defaults.Add("Bold.DerivationOCL", "");
+            defaults.Add("Bold.VirtualDerive", "True");
+            defaults.Add("Bold.DeleteAction", "<Default>");
+            defaults.Add("Bold.FormerNames", "");
+            defaults.Add("Bold.DefaultRegionMode", "Default");
+            defaults.Add("Bold.Changeability", "changeable");
+            ht.Add("AssociationEnd", defaults);
         }
 
         internal void InstallAssociationTVs() {
-            Eco.UmlRt.Impl.TaggedValueCollectionImpl vL;
-            vL = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
-            vL.Add("Bold.LinkClassName", "<Name>");
-            vL.Add("Bold.FormerNames", "");
+            Eco.UmlRt.Impl.TaggedValueCollectionImpl defaults;
+            defaults = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
+            defaults.Add("Bold.LinkClassName", "<Name>");
+            defaults.Add("Bold.FormerNames", "");
             // Plain "persistence" has no "." prefix, so the importer reads it under its default
             // tool rather than as "Bold".
-            vL.Add("persistence", "persistent");
-            ht.Add("Association", vL);
+            defaults.Add("persistence", "persistent");
+            ht.Add("Association", defaults);
         }
 
         internal void InstallAttributeTVs() {
-            Eco.UmlRt.Impl.TaggedValueCollectionImpl vL;
-            vL = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
+            Eco.UmlRt.Impl.TaggedValueCollectionImpl defaults;
+            defaults = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
             // Default attribute length is the text "255"; every value in these tables is a string,
             // whatever type it names.
-            vL.Add("Bold.Length", "255");
-            vL.Add("Bold.AllowNULL", "False");
-            vL.Add("Bold.DelayedFetch", "False");
-            vL.Add("Bold.ColumnName", "<Name>");
-            vL.Add("Bold.PMapper", "<Default>");
-            vL.Add("Bold.DerivationOCL", "");
-            vL.Add("Bold.VirtualDerive", "True");
-            vL.Add("Bold.ReverseDerive", "False");
-            vL.Add("Bold.AttributeKind", "Bold");
-            vL.Add("Bold.FormerNames", "");
-            vL.Add("Bold.DefaultDBValue", "");
-            vL.Add("persistence", "persistent");
-            ht.Add("Attribute", vL);
+            defaults.Add("Bold.Length", "255");
+            defaults.Add("Bold.AllowNULL", "False");
+            defaults.Add("Bold.DelayedFetch", "False");
+            defaults.Add("Bold.ColumnName", "<Name>");
+            defaults.Add("Bold.PMapper", "<Default>");
+            defaults.Add("Bold.DerivationOCL", "");
+            defaults.Add("Bold.VirtualDerive", "True");
+            defaults.Add("Bold.ReverseDerive", "False");
+            defaults.Add("Bold.AttributeKind", "Bold");
+            defaults.Add("Bold.FormerNames", "");
+            defaults.Add("Bold.DefaultDBValue", "");
+            defaults.Add("persistence", "persistent");
+            ht.Add("Attribute", defaults);
         }
 
         internal void InstallClassTVs() {
-            Eco.UmlRt.Impl.TaggedValueCollectionImpl vL;
-            vL = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
-            vL.Add("Bold.TableMapping", "Own");
-            vL.Add("Bold.TableName", "<Name>");
-            vL.Add("Bold.DefaultStringRepresentation", "");
-            vL.Add("Bold.DerivationExpressions", "");
-            vL.Add("Bold.Versioned", "False");
-            vL.Add("Bold.OptimisticLocking", "<Default>");
-            vL.Add("Bold.FormerNames", "");
-            vL.Add("Bold.GenerateDefaultRegion", "True");
-            vL.Add("Bold.Constraints", "");
-            ht.Add("Class", vL);
+            Eco.UmlRt.Impl.TaggedValueCollectionImpl defaults;
+            defaults = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
+            defaults.Add("Bold.TableMapping", "Own");
+            defaults.Add("Bold.TableName", "<Name>");
+            defaults.Add("Bold.DefaultStringRepresentation", "");
+            defaults.Add("Bold.DerivationExpressions", "");
+            defaults.Add("Bold.Versioned", "False");
+            defaults.Add("Bold.OptimisticLocking", "<Default>");
+            defaults.Add("Bold.FormerNames", "");
+            defaults.Add("Bold.GenerateDefaultRegion", "True");
+            defaults.Add("Bold.Constraints", "");
+            ht.Add("Class", defaults);
         }
 
         internal void InstallMethodTVs() {
-            Eco.UmlRt.Impl.TaggedValueCollectionImpl vL;
-            vL = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
-            vL.Add("Bold.OperationKind", "Common");
-            vL.Add("Bold.OverrideInAllSubclasses", "False");
-            vL.Add("Bold.IsClassMethod", "False");
-            vL.Add("Bold.Constraints", "");
-            ht.Add("Method", vL);
+            Eco.UmlRt.Impl.TaggedValueCollectionImpl defaults;
+            defaults = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
+            defaults.Add("Bold.OperationKind", "Common");
+            defaults.Add("Bold.OverrideInAllSubclasses", "False");
+            defaults.Add("Bold.IsClassMethod", "False");
+            defaults.Add("Bold.Constraints", "");
+            ht.Add("Method", defaults);
         }
 
         internal void InstallPackageTVs() {
-            Eco.UmlRt.Impl.TaggedValueCollectionImpl vL;
-            vL = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
-            vL.Add("Bold.GenerateMultiplicityConstraints", "True");
-            vL.Add("Bold.DefaultSuperClass", "");
-            vL.Add("Bold.DefaultLinkClassSuperClass", "");
-            vL.Add("Bold.RootClass", "");
-            vL.Add("Bold.UseTimestamp", "True");
-            vL.Add("Bold.UseClockLog", "True");
-            vL.Add("Bold.UpdateWholeObjects", "False");
-            vL.Add("Bold.OptimisticLocking", "Off");
-            vL.Add("Bold.RegionDefinitions", "");
-            vL.Add("Bold.GenerateDefaultRegions", "False");
-            vL.Add("Bold.ModelName", "BusinessClasses");
-            vL.Add("Bold.Constraints", "");
-            ht.Add("Package", vL);
+            Eco.UmlRt.Impl.TaggedValueCollectionImpl defaults;
+            defaults = new Eco.UmlRt.Impl.TaggedValueCollectionImpl();
+            defaults.Add("Bold.GenerateMultiplicityConstraints", "True");
+            defaults.Add("Bold.DefaultSuperClass", "");
+            defaults.Add("Bold.DefaultLinkClassSuperClass", "");
+            defaults.Add("Bold.RootClass", "");
+            defaults.Add("Bold.UseTimestamp", "True");
+            defaults.Add("Bold.UseClockLog", "True");
+            defaults.Add("Bold.UpdateWholeObjects", "False");
+            defaults.Add("Bold.OptimisticLocking", "Off");
+            defaults.Add("Bold.RegionDefinitions", "");
+            defaults.Add("Bold.GenerateDefaultRegions", "False");
+            defaults.Add("Bold.ModelName", "BusinessClasses");
+            defaults.Add("Bold.Constraints", "");
+            ht.Add("Package", defaults);
         }
 
         /// <summary>

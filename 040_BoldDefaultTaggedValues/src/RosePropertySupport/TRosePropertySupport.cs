@@ -20,43 +20,43 @@ namespace RosePropertySupport {
             // A null default collection, which comes from an unknown element kind, makes this a
             // no-op.
             if ((object)DefaultTVs != null) {
-                string[] vL;
-                ITaggedValue vLR;
-                string vLTool;
-                string vLProperty;
-                System.Collections.IEnumerator GEV1 = ((System.Collections.IEnumerable)(DefaultTVs)).GetEnumerator();
+                string[] parts;
+                ITaggedValue taggedValue;
+                string tool;
+                string propertyName;
+                System.Collections.IEnumerator enumerator = ((System.Collections.IEnumerable)(DefaultTVs)).GetEnumerator();
                 try {
-                    while (GEV1.MoveNext()) {
-                        vLR = GEV1.Current as Eco.UmlRt.ITaggedValue;
+                    while (enumerator.MoveNext()) {
+                        taggedValue = enumerator.Current as Eco.UmlRt.ITaggedValue;
                         // Only the first two parts are used. "Bold.Ordered" gives tool "Bold" and
                         // property "Ordered"; any further parts are ignored.
-                        vL = vLR.Tag.Split(RosePropertySupport.Units.RosePropertySupport.splitchar);
+                        parts = taggedValue.Tag.Split(RosePropertySupport.Units.RosePropertySupport.splitchar);
                         // A one-part result means the tag has no separator. With "persistence",
                         // the tool becomes DefaultTool and the property is "persistence".
-                        if ((vL != null ? vL.Length : 0) == 1) {
-                            vLTool = DefaultTool;
-                            vLProperty = vL[0];
+                        if ((parts != null ? parts.Length : 0) == 1) {
+                            tool = DefaultTool;
+                            propertyName = parts[0];
                         } else {
-                            vLTool = vL[0];
-                            vLProperty = vL[1];
+                            tool = parts[0];
+                            propertyName = parts[1];
                         }
                         // Precedence: force, or a value overridden in Rose, takes the Rose value.
                         // Otherwise the default is written only when DoSetDefaultValue is set;
                         // else the element keeps what it has.
-                        if (force || RoseItem.IsOverriddenProperty(vLTool, vLProperty))
-                            UMLElement.SetTaggedValue(vLR.Tag, RoseItem.GetPropertyValue(vLTool, vLProperty));
+                        if (force || RoseItem.IsOverriddenProperty(tool, propertyName))
+                            UMLElement.SetTaggedValue(taggedValue.Tag, RoseItem.GetPropertyValue(tool, propertyName));
                         else 
                             if (DoSetDefaultValue)
-                                UMLElement.SetTaggedValue(vLR.Tag, vLR.Value);
+                                UMLElement.SetTaggedValue(taggedValue.Tag, taggedValue.Value);
                     }
                 } finally {
                     // The enumerator is disposed only if it implements IDisposable, and this runs
                     // even when SetTaggedValue throws partway through the loop.
-                    System.IDisposable disposeEnum = (GEV1 as System.IDisposable);
+                    System.IDisposable disposeEnum = (enumerator as System.IDisposable);
                     if (disposeEnum != null)
                         disposeEnum.Dispose();
                     disposeEnum = null;
-                    GEV1 = null;
+                    enumerator = null;
                 }
             }
         }

@@ -15,14 +15,14 @@ namespace RoseImportForm.Units
     {
       string __Result = default(string);
       TStringList D = new TStringList();
-      string[] s1;
+      string[] lines;
       // Format list of strings for CommaText property
-      s1 = s.Trim().Split(new string[] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+      lines = s.Trim().Split(new string[] { System.Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
       // remove empty lines and save the rest
-      foreach (string s2 in s1)
+      foreach (string line in lines)
       {
-        if (s2 != "")
-          D.Add(s2);
+        if (line != "")
+          D.Add(line);
       }
 
       __Result = D.CommaText;
