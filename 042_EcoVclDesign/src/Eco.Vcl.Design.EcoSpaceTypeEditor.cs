@@ -25,7 +25,7 @@ namespace Eco.Vcl.Design {
         }
 
         public override void GetValues(TGetStrProc Proc) {
-            int num, num2;
+            int moduleLimit, moduleIndex;
             Type value;
             IOTAModuleInfo oTAModuleInfo;
             ITypeResolutionService typeResolutionService;
@@ -40,13 +40,12 @@ namespace Eco.Vcl.Design {
                     if (typeResolutionService != null) {
                         // A blank entry comes first so the property can be cleared.
                         Proc("");
-                        int num3 = 0;
-                        num = (oTAProject.ModuleCount - 1);
-                        num2 = num3;
-                        if (num >= num2) {
-                            num++;
+                        moduleLimit = (oTAProject.ModuleCount - 1);
+                        moduleIndex = 0;
+                        if (moduleLimit >= moduleIndex) {
+                            moduleLimit++;
                             do {
-                                oTAModuleInfo = (IOTAModuleInfo)oTAProject.GetModuleInfo(num2);
+                                oTAModuleInfo = (IOTAModuleInfo)oTAProject.GetModuleInfo(moduleIndex);
                                 // Modules without a class name have no type to resolve and are
                                 // skipped.
                                 if ((Global.CompareStr(oTAModuleInfo.ClassName, "") != 0) && (oTAModuleInfo.ClassName.Length != 0)) {
@@ -57,8 +56,8 @@ namespace Eco.Vcl.Design {
                                         Proc(value.Name);
                                     }
                                 }
-                                num2++;
-                            } while (num2 != num);
+                                moduleIndex++;
+                            } while (moduleIndex != moduleLimit);
                         }
                     }
                 }

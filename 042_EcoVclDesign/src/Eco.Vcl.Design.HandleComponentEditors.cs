@@ -27,19 +27,19 @@ namespace Eco.Vcl.Design {
         }
 
         protected internal bool AllMayBeSetTo(MarshalByRefObject NewValue) {
-            int num;
+            int limit;
             bool flag = true;
 
             // Combines the check over all PropCount selected handles; any single rejection
             // excludes the name, and with none selected the result stays true.
-            num = PropCount - 1;
-            int num2 = 0;
-            if (num >= num2) {
-                num++;
+            limit = PropCount - 1;
+            int index = 0;
+            if (limit >= index) {
+                limit++;
                 do {
-                    flag = ((flag && ComponentMayBeSetTo((MarshalByRefObject)GetComponent(num2), NewValue)) ? 1 : 0) != 0;
-                    num2++;
-                } while (num2 != num);
+                    flag = ((flag && ComponentMayBeSetTo((MarshalByRefObject)GetComponent(index), NewValue)) ? 1 : 0) != 0;
+                    index++;
+                } while (index != limit);
             }
             return flag;
         }

@@ -108,11 +108,11 @@ namespace BraraNia.ObjectMapper.Tools
 				enumerator = domainMap.ClassMaps.GetEnumerator();
 				while (enumerator.MoveNext()) {
 					classMap = ((IClassMap)(enumerator.Current));
-					IEnumerator enumerator1 = default;
+					IEnumerator propertyEnumerator = default;
 					try {
-						enumerator1 = classMap.PropertyMaps.GetEnumerator();
-						while (enumerator1.MoveNext()) {
-							propertyMap = ((IPropertyMap)(enumerator1.Current));
+						propertyEnumerator = classMap.PropertyMaps.GetEnumerator();
+						while (propertyEnumerator.MoveNext()) {
+							propertyMap = ((IPropertyMap)(propertyEnumerator.Current));
 							if ((propertyMap.ReferenceType != ReferenceTypeEnum.None)) {
 								assocaitionAdded = true;
 								associationName = GetAssociationName(propertyMap, takenAssociationNames);
@@ -136,8 +136,8 @@ namespace BraraNia.ObjectMapper.Tools
 						}
 					}
 					finally {
-						if ((enumerator1 is IDisposable)) {
-							((System.IDisposable)(enumerator1)).Dispose();
+						if ((propertyEnumerator is IDisposable)) {
+							((System.IDisposable)(propertyEnumerator)).Dispose();
 						}
 					}
 				}
@@ -249,11 +249,11 @@ namespace BraraNia.ObjectMapper.Tools
 			if ((nonInheritedPropertyMaps.Count > 0)) {
 				stringBuilder.Append((GetTabs(0) + "case index of\r\n"));
 				i = 0;
-				IEnumerator enumerator2 = default;
+				IEnumerator attributeEnumerator = default;
 				try {
-					enumerator2 = nonInheritedPropertyMaps.GetEnumerator();
-					while (enumerator2.MoveNext()) {
-						propertyMap = ((IPropertyMap)(enumerator2.Current));
+					attributeEnumerator = nonInheritedPropertyMaps.GetEnumerator();
+					while (attributeEnumerator.MoveNext()) {
+						propertyMap = ((IPropertyMap)(attributeEnumerator.Current));
 						if ((propertyMap.ReferenceType == ReferenceTypeEnum.None)) {
 							stringBuilder.Append(GetTabs(1) + ((IMap)(classMap)).Name + "FirstMember + " + Microsoft.VisualBasic.CompilerServices.StringType.FromInteger(i) + ":\r\n");
 							stringBuilder.Append(GetTabs(2) + "result := System.Object(self." + ((IMap)(propertyMap)).Name + ");\r\n");
@@ -264,15 +264,15 @@ namespace BraraNia.ObjectMapper.Tools
 					}
 				}
 				finally {
-					if ((enumerator2 is IDisposable)) {
-						((System.IDisposable)(enumerator2)).Dispose();
+					if ((attributeEnumerator is IDisposable)) {
+						((System.IDisposable)(attributeEnumerator)).Dispose();
 					}
 				}
-				IEnumerator enumerator3 = default;
+				IEnumerator referenceEnumerator = default;
 				try {
-					enumerator3 = nonInheritedPropertyMaps.GetEnumerator();
-					while (enumerator3.MoveNext()) {
-						propertyMap = ((IPropertyMap)(enumerator3.Current));
+					referenceEnumerator = nonInheritedPropertyMaps.GetEnumerator();
+					while (referenceEnumerator.MoveNext()) {
+						propertyMap = ((IPropertyMap)(referenceEnumerator.Current));
 						if ((propertyMap.ReferenceType != ReferenceTypeEnum.None)) {
 							stringBuilder.Append(GetTabs(1) + ((IMap)(classMap)).Name + "FirstMember + " + Microsoft.VisualBasic.CompilerServices.StringType.FromInteger(i) + ":\r\n");
 							stringBuilder.Append(GetTabs(3) + "result := self." + ((IMap)(propertyMap)).Name + ";\r\n");
@@ -281,8 +281,8 @@ namespace BraraNia.ObjectMapper.Tools
 					}
 				}
 				finally {
-					if ((enumerator3 is IDisposable)) {
-						((System.IDisposable)(enumerator3)).Dispose();
+					if ((referenceEnumerator is IDisposable)) {
+						((System.IDisposable)(referenceEnumerator)).Dispose();
 					}
 				}
 				stringBuilder.Append((GetTabs(1) + "else\r\n"));
@@ -325,11 +325,11 @@ namespace BraraNia.ObjectMapper.Tools
 			if ((nonReferenceProperties > 0)) {
 				stringBuilder.Append((GetTabs(0) + "case index of\r\n"));
 				i = 0;
-				IEnumerator enumerator5 = default;
+				IEnumerator attributeEnumerator = default;
 				try {
-					enumerator5 = nonInheritedPropertyMaps.GetEnumerator();
-					while (enumerator5.MoveNext()) {
-						propertyMap = ((IPropertyMap)(enumerator5.Current));
+					attributeEnumerator = nonInheritedPropertyMaps.GetEnumerator();
+					while (attributeEnumerator.MoveNext()) {
+						propertyMap = ((IPropertyMap)(attributeEnumerator.Current));
 						if ((propertyMap.ReferenceType == ReferenceTypeEnum.None)) {
 							dataType = propertyMap.DataType;
 							isReadOnly = propertyMap.IsReadOnly;
@@ -353,15 +353,15 @@ namespace BraraNia.ObjectMapper.Tools
 					}
 				}
 				finally {
-					if ((enumerator5 is IDisposable)) {
-						((System.IDisposable)(enumerator5)).Dispose();
+					if ((attributeEnumerator is IDisposable)) {
+						((System.IDisposable)(attributeEnumerator)).Dispose();
 					}
 				}
-				IEnumerator enumerator6 = default;
+				IEnumerator referenceEnumerator = default;
 				try {
-					enumerator6 = nonInheritedPropertyMaps.GetEnumerator();
-					while (enumerator6.MoveNext()) {
-						propertyMap = ((IPropertyMap)(enumerator6.Current));
+					referenceEnumerator = nonInheritedPropertyMaps.GetEnumerator();
+					while (referenceEnumerator.MoveNext()) {
+						propertyMap = ((IPropertyMap)(referenceEnumerator.Current));
 						if ((propertyMap.ReferenceType != ReferenceTypeEnum.None)) {
 							isReadOnly = propertyMap.IsReadOnly;
 							if ((propertyMap.ReferenceType == ReferenceTypeEnum.OneToOne)) {
@@ -395,8 +395,8 @@ namespace BraraNia.ObjectMapper.Tools
 					}
 				}
 				finally {
-					if ((enumerator6 is IDisposable)) {
-						((System.IDisposable)(enumerator6)).Dispose();
+					if ((referenceEnumerator is IDisposable)) {
+						((System.IDisposable)(referenceEnumerator)).Dispose();
 					}
 				}
 				stringBuilder.Append((GetTabs(1) + "else\r\n"));

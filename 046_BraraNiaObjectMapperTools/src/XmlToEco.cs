@@ -239,9 +239,9 @@ namespace BraraNia.ObjectMapper.Tools
                 // the columns A, B and C in that order. Blank entries are dropped, and duplicates
                 // are kept.
                 ss = Strings.Split(col, ",", -1, CompareMethod.Binary);
-                foreach (string _s in ss)
+                foreach (string part in ss)
                 {
-                    s = _s;
+                    s = part;
                     s = Strings.Trim(s);
                     if (Strings.Len(s) > 0)
                     {
@@ -282,9 +282,9 @@ namespace BraraNia.ObjectMapper.Tools
                 // columns FK1 and FK2, in order. An empty or missing Columns attribute leaves the
                 // link with no columns.
                 ss = Strings.Split(col, ",", -1, CompareMethod.Binary);
-                foreach (string _s in ss)
+                foreach (string part in ss)
                 {
-                    s = _s;
+                    s = part;
                     s = Strings.Trim(s);
                     if (Strings.Len(s) > 0)
                     {

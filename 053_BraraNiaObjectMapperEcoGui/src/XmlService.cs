@@ -327,21 +327,21 @@ namespace BraraNia.ObjectMapper.EcoGui
 				string[] p = ecoSingleLink.Key.Split(".".ToCharArray());
 				if (p.Length == 2)
 				{
-					string n1 = p[0];
-					string n2 = p[1];
-					if (n1 != null && n1.Length > 0 && n2 != null && n2.Length > 0)
+					string className = p[0];
+					string keyName = p[1];
+					if (className != null && className.Length > 0 && keyName != null && keyName.Length > 0)
 					{
-						att.OtherEnd = cls.Mapping.Classes[n1];
+						att.OtherEnd = cls.Mapping.Classes[className];
 						// If the target class is not in the mapping, its name and the key name are
 						// stored as text instead of object references.
 						if (att.OtherEnd == null)
 						{
-							att.OtherEndName = n1;
-							att.KeyName = n2;
+							att.OtherEndName = className;
+							att.KeyName = keyName;
 						}
 						else
 						{
-							att.Key = Eco.Persistence.ORMapping.ORMappingDefinition.FindKeyDefinition(att.OtherEnd,n2);
+							att.Key = Eco.Persistence.ORMapping.ORMappingDefinition.FindKeyDefinition(att.OtherEnd,keyName);
 						}
 					}
 				}
