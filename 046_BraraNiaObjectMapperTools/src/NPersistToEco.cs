@@ -431,13 +431,7 @@ namespace BraraNia.ObjectMapper.Tools
 		/// </summary>
 		public static string GetAssociationName(IPropertyMap propertyMap, Hashtable takenNames)
 		{
-			string a2 = "";
-			string a3;
-			string a4 = "";
-			a3 = "";
-			a2 = NPersistToEco.GetLongAssociationName(propertyMap);
-			a3 = a2;
-			return a3;
+			return NPersistToEco.GetLongAssociationName(propertyMap);
 		}
 
 		/// <summary>
