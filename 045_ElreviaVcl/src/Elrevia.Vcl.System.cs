@@ -13,7 +13,7 @@ namespace Elrevia.Vcl
     /// (128) and the scale in its low six bits (mask 63), and FFraction packs two decimal digits
     /// per byte, high nibble first, from the most significant digit. FFraction is always 32 bytes,
     /// so at most 64 digits fit. Because FFraction is a reference-type array inside a struct, every
-    /// copy is followed by dz() to give the copy its own buffer; otherwise two values would share
+    /// copy is followed by CloneFraction() to give the copy its own buffer; otherwise two values would share
     /// and mutate the same digits.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
@@ -567,7 +567,7 @@ namespace Elrevia.Vcl
             if (ABcd.FPrecision <= MinSize)
             {
                 result = ABcd;
-                result.dz();
+                result.CloneFraction();
             }
             else
             {
@@ -719,7 +719,7 @@ namespace Elrevia.Vcl
         /// </summary>
         private static string FormatOneBcd([In()] string Format, TBcd Bcd)
         {
-            Bcd.dz();
+            Bcd.CloneFraction();
             string result;
             string decimalSeparator = SysUtils.DecimalSeparator;
             int precision = default(int), digits, reqIntDigits = default(int), currencyPos;
@@ -1315,9 +1315,9 @@ namespace Elrevia.Vcl
             TBcd bcd2 = default(TBcd);
             bcd2.__Initialize__();
             bcd1 = MakeEvenPrecision(BcdIn1);
-            bcd1.dz();
+            bcd1.CloneFraction();
             bcd2 = MakeEvenPrecision(BcdIn2);
-            bcd2.dz();
+            bcd2.CloneFraction();
             // Precisions above 32 are first compacted by dropping leading zero bytes, so the
             // common precision stays within the 64-digit buffer.
             if (bcd1.FPrecision > 32 || bcd2.FPrecision > 32)
@@ -1332,9 +1332,9 @@ namespace Elrevia.Vcl
                     precision = bcd2.FPrecision;
                 }
                 bcd1 = CompactBcd(bcd1, precision);
-                bcd1.dz();
+                bcd1.CloneFraction();
                 bcd2 = CompactBcd(bcd2, precision);
-                bcd2.dz();
+                bcd2.CloneFraction();
             }
             precision = checked((ushort)Math.Max(bcd1.FPrecision, bcd2.FPrecision));
             scale = checked((ushort)Math.Max(bcd1.Scale(), bcd2.Scale()));
@@ -1346,9 +1346,9 @@ namespace Elrevia.Vcl
                 precision = checked((ushort)(precision + 2));
             }
             bcdOut1 = bcd1.Normalize(precision, scale);
-            bcdOut1.dz();
+            bcdOut1.CloneFraction();
             bcdOut2 = bcd2.Normalize(precision, scale);
-            bcdOut2.dz();
+            bcdOut2.CloneFraction();
         }
 
         /// <summary>
@@ -1672,9 +1672,9 @@ namespace Elrevia.Vcl
         {
             FFraction = new byte[32];
             TBcd parsed = Parse(AValue);
-            parsed.dz();
+            parsed.CloneFraction();
             TBcd normalized = parsed.Normalize(APrecision, AScale);
-            normalized.dz();
+            normalized.CloneFraction();
             FPrecision = normalized.FPrecision;
             FSignSpecialPlaces = normalized.FSignSpecialPlaces;
             Array.Copy(normalized.FFraction, 0, FFraction, 0, 32);
@@ -1766,30 +1766,30 @@ namespace Elrevia.Vcl
             if (AObject == null)
             {
                 result = Empty();
-                result.dz();
+                result.CloneFraction();
             }
             else if (AObject is TBcd)
             {
                 result = (TBcd)AObject;
-                result.dz();
+                result.CloneFraction();
             }
             else if (AObject is DateTime)
             {
                 DateTime date = (DateTime)AObject;
                 result = date.ToOADate();
-                result.dz();
+                result.CloneFraction();
             }
             else
             {
                 try
                 {
                     result = Parse(VariantHelper.op_Implicit(AObject));
-                    result.dz();
+                    result.CloneFraction();
                 }
                 catch (Exception)
                 {
                     result = (TBcd)(double)VariantHelper.op_Implicit(AObject);
-                    result.dz();
+                    result.CloneFraction();
                 }
             }
             return result;
@@ -1850,7 +1850,7 @@ namespace Elrevia.Vcl
             if (FPrecision == APrecision && (ushort)(FSignSpecialPlaces & 63) == AScale)
             {
                 result = this;
-                result.dz();
+                result.CloneFraction();
             }
             else
             {
@@ -2028,7 +2028,7 @@ namespace Elrevia.Vcl
                 right = Right;
             }
             result = Parse(RoundAt(InternalDivide(left, right), roundPosition));
-            result.dz();
+            result.CloneFraction();
             if (negatives % 2 != 0)
             {
                 result.FSignSpecialPlaces = (byte)(result.FSignSpecialPlaces & 63 | 128);
@@ -2062,7 +2062,7 @@ namespace Elrevia.Vcl
                 right = Right;
             }
             result = Parse(InternalMultiply(left, right));
-            result.dz();
+            result.CloneFraction();
             if (negatives % 2 != 0)
             {
                 result.FSignSpecialPlaces = (byte)(result.FSignSpecialPlaces & 63 | 128);
@@ -2081,12 +2081,12 @@ namespace Elrevia.Vcl
             if (Truncate && AValue.Scale() > 0)
             {
                 value = AValue.Normalize(AValue.FPrecision, 0);
-                value.dz();
+                value.CloneFraction();
             }
             else
             {
                 value = AValue;
-                value.dz();
+                value.CloneFraction();
             }
             long result = SysUtils.StrToInt64(value.ToString());
             return result;
@@ -2128,7 +2128,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = Parse(AText, (IFormatProvider)null);
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2466,10 +2466,10 @@ namespace Elrevia.Vcl
             TBcd negated = default(TBcd);
             negated.__Initialize__();
             negated = Right;
-            negated.dz();
+            negated.CloneFraction();
             negated.FSignSpecialPlaces = ReverseNegative(negated.FSignSpecialPlaces);
             result = Left + negated;
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2483,7 +2483,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = StringMultiply(Left.ToString(), Right.ToString());
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2498,7 +2498,7 @@ namespace Elrevia.Vcl
             double value = Right;
             string text = SysUtils.FloatToStrF(value, TFloatFormat.ffGeneral, 15, 0);
             result = StringMultiply(Left.ToString(), text);
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2507,7 +2507,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = StringMultiply(Left.ToString(), Right);
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2516,7 +2516,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = StringDivide(Left.ToString(), Right.ToString());
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2527,7 +2527,7 @@ namespace Elrevia.Vcl
             double value = Right;
             string text = SysUtils.FloatToStrF(value, TFloatFormat.ffGeneral, 15, 0);
             result = StringDivide(Left.ToString(), text);
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2536,7 +2536,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = StringDivide(Left.ToString(), Right);
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2552,7 +2552,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = Value;
-            result.dz();
+            result.CloneFraction();
             result.FSignSpecialPlaces = ReverseNegative(result.FSignSpecialPlaces);
             return result;
         }
@@ -2598,7 +2598,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = new TBcd(AValue, 32, 4);
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2607,7 +2607,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = Parse(AValue.ToString());
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2616,7 +2616,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = Parse(AValue.ToString());
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2625,7 +2625,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = Parse(AValue.ToString());
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2634,7 +2634,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = Parse(AValue.ToString());
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2643,7 +2643,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = Parse(AValue.ToString());
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2652,7 +2652,7 @@ namespace Elrevia.Vcl
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = Parse(AValue.ToString());
-            result.dz();
+            result.CloneFraction();
             return result;
         }
 
@@ -2665,7 +2665,7 @@ namespace Elrevia.Vcl
             if (value is TBcd)
             {
                 result = (TBcd)value;
-                result.dz();
+                result.CloneFraction();
             }
             else if (!TryParse(VariantHelper.op_Implicit(AValue), ref result))
             {
@@ -2733,12 +2733,12 @@ namespace Elrevia.Vcl
             if (Right is TBcd)
             {
                 other = (TBcd)Right;
-                other.dz();
+                other.CloneFraction();
             }
             else
             {
                 other = FromObject(Right);
-                other.dz();
+                other.CloneFraction();
             }
             int result = Compare(this, other);
             return result;
@@ -2980,12 +2980,12 @@ namespace Elrevia.Vcl
             if (Scale() > 0)
             {
                 value = Normalize(FPrecision, 0);
-                value.dz();
+                value.CloneFraction();
             }
             else
             {
                 value = this;
-                value.dz();
+                value.CloneFraction();
             }
             ulong result = SysUtils.StrToUInt64(value.ToString(AProvider));
             return result;
@@ -3004,7 +3004,7 @@ namespace Elrevia.Vcl
         /// Replaces the digit buffer with a private clone. Call this after any struct copy, or
         /// writes through one copy would show up in the other.
         /// </summary>
-        public void dz()
+        public void CloneFraction()
         {
             FFraction = (byte[])FFraction.Clone();
         }
@@ -3040,11 +3040,11 @@ namespace Elrevia.Vcl
         /// </summary>
         private static TBcd MakeEvenPrecision(TBcd ABcd)
         {
-            ABcd.dz();
+            ABcd.CloneFraction();
             TBcd result = default(TBcd);
             result.__Initialize__();
             result = ABcd;
-            result.dz();
+            result.CloneFraction();
             if ((ABcd.FPrecision & 1) != 0)
             {
                 result.FFraction[0] = 0;
