@@ -45,7 +45,7 @@ namespace Eco.Vcl.Design {
                         if (moduleLimit >= moduleIndex) {
                             moduleLimit++;
                             do {
-                                oTAModuleInfo = (IOTAModuleInfo)oTAProject.GetModuleInfo(moduleIndex);
+                                oTAModuleInfo = oTAProject.GetModuleInfo(moduleIndex);
                                 // Modules without a class name have no type to resolve and are
                                 // skipped.
                                 if ((Global.CompareStr(oTAModuleInfo.ClassName, "") != 0) && (oTAModuleInfo.ClassName.Length != 0)) {

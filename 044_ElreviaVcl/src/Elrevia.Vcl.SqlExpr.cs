@@ -46,7 +46,7 @@ namespace Elrevia.Vcl {
 			Names = FieldNames;
 			int Pos;
 			Pos = 1;
-			while((Result && ((Pos <= ((Names!=null)?(Names.Length):(int)0))))) {
+			while((Result && ((Pos <= ((Names!=null)?(Names.Length):0))))) {
 {
 					Result = (FindField(Elrevia.Vcl.Units.Db.ExtractFieldName(Names, ref Pos)) != null);
 				}
@@ -136,7 +136,7 @@ namespace Elrevia.Vcl {
 			if(( !ForSchema )) {
 				string LCommandText;
 				LCommandText = FCommandText;
-				if((((LCommandText!=null)?(LCommandText.Length):(int)0) == 0)) {
+				if((((LCommandText!=null)?(LCommandText.Length):0) == 0)) {
 {
 						Elrevia.Vcl.Units.Db.DatabaseError(((string)(typeof(Elrevia.Vcl.Units.SqlConst).GetField("SEmptySQLStatement").GetValue(null))), ((System.ComponentModel.Component)(this)));
 					}
@@ -223,7 +223,7 @@ namespace Elrevia.Vcl {
 					// Prefixing " select * from " and dropping the first 7 characters of
 					// CommandText lets the table-name parser read text that does not start with a
 					// select.
-					TableName = Elrevia.Vcl.Units.DBCommon.GetTableNameFromSQL((string)((" select * from " + CopyString(CommandText, 8, ((CommandText!=null)?(CommandText.Length):(int)0) - 7))));
+					TableName = Elrevia.Vcl.Units.DBCommon.GetTableNameFromSQL((string)((" select * from " + CopyString(CommandText, 8, ((CommandText!=null)?(CommandText.Length):0) - 7))));
 				}
 			}
 			if((CompareStrings(TableName, "") == 0)) {
@@ -347,7 +347,7 @@ namespace Elrevia.Vcl {
 			string KDot = ".";
 			string LCommandText;
 			LCommandText = FCommandText;
-			TheStrB = new System.Text.StringBuilder(((int)2) * ((LCommandText!=null)?(LCommandText.Length):(int)0));
+			TheStrB = new System.Text.StringBuilder(2 * ((LCommandText!=null)?(LCommandText.Length):0));
 			switch(CommandType) {
 				case Elrevia.Vcl.TSQLCommandType.ctTable:
 {
@@ -474,7 +474,7 @@ namespace Elrevia.Vcl {
 		}
 		internal void LoadFieldDef(ushort FieldID, ref Elrevia.Vcl.FLDDesc FldDesc) {
 			FldDesc.iFldNum = FieldID;
-			System.Text.StringBuilder LName = new System.Text.StringBuilder(((int)32));
+			System.Text.StringBuilder LName = new System.Text.StringBuilder(32);
 			Elrevia.Vcl.Units.DBXpress.ISQLCursor_getColumnName(FSQLCursor, FieldID, LName);
 			FldDesc.szName = LName.ToString();
 			Elrevia.Vcl.Units.DBXpress.ISQLCursor_getColumnType(FSQLCursor, FieldID, ref FldDesc.iFldType, ref FldDesc.iSubType);
@@ -622,7 +622,7 @@ namespace Elrevia.Vcl {
 			bool OldActive;
 			string ObjectTable;
 			bool LCreatedDataSet = false;
-			FNativeCommand = CopyString(CommandText, 1, ((CommandText!=null)?(CommandText.Length):(int)0));
+			FNativeCommand = CopyString(CommandText, 1, ((CommandText!=null)?(CommandText.Length):0));
 			if((CommandType == Elrevia.Vcl.TSQLCommandType.ctStoredProc)) {
 {
 					SetParamsFromProcedure();
@@ -873,8 +873,8 @@ namespace Elrevia.Vcl {
 					try  {
 						// All three GetOption calls share one 256-byte buffer. It is zeroed before
 						// each call so earlier text cannot leak into later results.
-						LpOut = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)(256));
-						Elrevia.Vcl.Units.DBCommon.InitializeBuffer(LpOut, ((int)256), ((byte)('\0')));
+						LpOut = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
+						Elrevia.Vcl.Units.DBCommon.InitializeBuffer(LpOut, 256, ((byte)('\0')));
 						LResult = Elrevia.Vcl.Units.DBXpress.ISQLConnection_GetOption(GetInternalConnection().FISQLConnection, Elrevia.Vcl.TSQLConnectionOption.eConnCatalogName, LpOut, ((short)256), out LtoklenOut);
 						if((LResult != 0)) {
 {
@@ -882,7 +882,7 @@ namespace Elrevia.Vcl {
 							}
 						}
 						LDatabaseName = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(LpOut, ((int)LtoklenOut));
-						Elrevia.Vcl.Units.DBCommon.InitializeBuffer(LpOut, ((int)256), ((byte)('\0')));
+						Elrevia.Vcl.Units.DBCommon.InitializeBuffer(LpOut, 256, ((byte)('\0')));
 						LResult = Elrevia.Vcl.Units.DBXpress.ISQLConnection_GetOption(GetInternalConnection().FISQLConnection, Elrevia.Vcl.TSQLConnectionOption.eConnSchemaName, LpOut, ((short)256), out LtoklenOut);
 						if((LResult != 0)) {
 {
@@ -890,7 +890,7 @@ namespace Elrevia.Vcl {
 							}
 						}
 						LSchemaName = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(LpOut, ((int)LtoklenOut));
-						Elrevia.Vcl.Units.DBCommon.InitializeBuffer(LpOut, ((int)256), ((byte)('\0')));
+						Elrevia.Vcl.Units.DBCommon.InitializeBuffer(LpOut, 256, ((byte)('\0')));
 						LResult = Elrevia.Vcl.Units.DBXpress.ISQLConnection_GetOption(GetInternalConnection().FISQLConnection, Elrevia.Vcl.TSQLConnectionOption.eConnObjectName, LpOut, ((short)256), out LtoklenOut);
 						if((LResult != 0)) {
 {
@@ -906,12 +906,12 @@ namespace Elrevia.Vcl {
 					}
 				}
 			}
-			if((((LDatabaseName!=null)?(LDatabaseName.Length):(int)0) == 0)) {
+			if((((LDatabaseName!=null)?(LDatabaseName.Length):0) == 0)) {
 {
 					LDatabaseName = GetInternalConnection().FParams.get_Values("Database");
 				}
 			}
-			if((((LDatabaseName!=null)?(LDatabaseName.Length):(int)0) > 0)) {
+			if((((LDatabaseName!=null)?(LDatabaseName.Length):0) > 0)) {
 {
 					LResult = Elrevia.Vcl.Units.DBXpress.ISQLMetaData_SetOption(GetInternalConnection().FSQLMetaData, Elrevia.Vcl.TSQLMetaDataOption.eMetaCatalogName, LDatabaseName);
 				}
@@ -921,29 +921,29 @@ namespace Elrevia.Vcl {
 					SQLError(LResult, Elrevia.Vcl.TSQLExceptionType.exceptMetaData);
 				}
 			}
-			if((((LSchemaName!=null)?(LSchemaName.Length):(int)0) == 0)) {
+			if((((LSchemaName!=null)?(LSchemaName.Length):0) == 0)) {
 {
 					LSchemaName = SchemaName;
 				}
 			}
-			if((((LSchemaName!=null)?(LSchemaName.Length):(int)0) == 0)) {
+			if((((LSchemaName!=null)?(LSchemaName.Length):0) == 0)) {
 {
 					try  {
 						LtoklenOut = 0;
-						LpOut = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)(32));
-						Elrevia.Vcl.Units.DBCommon.InitializeBuffer(LpOut, ((int)32), ((byte)('\0')));
+						LpOut = System.Runtime.InteropServices.Marshal.AllocHGlobal(32);
+						Elrevia.Vcl.Units.DBCommon.InitializeBuffer(LpOut, 32, ((byte)('\0')));
 						LResult = Elrevia.Vcl.Units.DBXpress.ISQLMetaData_GetOption(GetInternalConnection().FSQLMetaData, Elrevia.Vcl.TSQLMetaDataOption.eMetaDefaultSchemaName, LpOut, ((short)32), out LtoklenOut);
 						if((LResult == 0)) {
 {
 								LSchemaName = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(LpOut, ((int)LtoklenOut));
 							}
 						}
-						if((((LSchemaName!=null)?(LSchemaName.Length):(int)0) <= 0)) {
+						if((((LSchemaName!=null)?(LSchemaName.Length):0) <= 0)) {
 {
 								LSchemaName = GetInternalConnection().GetLoginUsername();
 							}
 						}
-						if((((LSchemaName!=null)?(LSchemaName.Length):(int)0) <= 0)) {
+						if((((LSchemaName!=null)?(LSchemaName.Length):0) <= 0)) {
 {
 								LSchemaName = GetInternalConnection().FParams.get_Values("USER_NAME");
 							}
@@ -957,7 +957,7 @@ namespace Elrevia.Vcl {
 					}
 				}
 			}
-			if((((LSchemaName!=null)?(LSchemaName.Length):(int)0) > 0)) {
+			if((((LSchemaName!=null)?(LSchemaName.Length):0) > 0)) {
 {
 					LResult = Elrevia.Vcl.Units.DBXpress.ISQLMetaData_SetOption(GetInternalConnection().FSQLMetaData, Elrevia.Vcl.TSQLMetaDataOption.eMetaSchemaName, LSchemaName);
 				}
@@ -1079,7 +1079,7 @@ namespace Elrevia.Vcl {
 														if(( !(FoundIndex) )) {
 {
 																J = 1;
-																while(((J <= ((Result!=null)?(Result.Length):(int)0)))) {
+																while(((J <= ((Result!=null)?(Result.Length):0)))) {
 {
 																		FoundIndex = (FindField(Elrevia.Vcl.Units.Db.ExtractFieldName(Result, ref J)) != null);
 																		if(( !(FoundIndex) )) {
@@ -2632,9 +2632,9 @@ namespace Elrevia.Vcl {
 									SQLError(LResult, Elrevia.Vcl.TSQLExceptionType.exceptConnection);
 								}
 							}
-							System.IntPtr PVal = System.Runtime.InteropServices.Marshal.AllocHGlobal((int)(256));
+							System.IntPtr PVal = System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
 							try {
-								Elrevia.Vcl.Units.DBCommon.InitializeBuffer(PVal, ((int)256), ((byte)('\0')));
+								Elrevia.Vcl.Units.DBCommon.InitializeBuffer(PVal, 256, ((byte)('\0')));
 								LResult = Elrevia.Vcl.Units.DBXpress.ISQLConnection_GetOption(GetInternalConnection().FISQLConnection, Elrevia.Vcl.TSQLConnectionOption.eConnQuotedObjectName, PVal, ((short)256), out LNameLen);
 								if((LResult != 0)) {
 {
@@ -2687,7 +2687,7 @@ namespace Elrevia.Vcl {
 								// and then cuts it at " order by ". For "select a from t where x=1
 								// order by a" this gives "select count(*) from " followed by the
 								// quoted t and " where x=1 ".
-								S = S + GetQuoteChar() + TempTableName + GetQuoteChar() + CopyString(FCommandText, P, ((FCommandText!=null)?(FCommandText.Length):(int)0) - (P - 1));
+								S = S + GetQuoteChar() + TempTableName + GetQuoteChar() + CopyString(FCommandText, P, ((FCommandText!=null)?(FCommandText.Length):0) - (P - 1));
 								string tempLowerString;
 								if((S != (default(string)))) {
 									tempLowerString = S.ToLower();
@@ -3027,7 +3027,7 @@ namespace Elrevia.Vcl {
 			string SQL, TokenText;
 			int Pos;
 			string LCommandText = CommandText;
-			if((((LCommandText!=null)?(LCommandText.Length):(int)0) == 0)) {
+			if((((LCommandText!=null)?(LCommandText.Length):0) == 0)) {
 				Elrevia.Vcl.Units.Db.DatabaseError(((string)(typeof(Elrevia.Vcl.Units.SqlConst).GetField("SEmptySQLStatement").GetValue(null))), ((System.ComponentModel.Component)(this)));
 			}
 			Pos = 1;

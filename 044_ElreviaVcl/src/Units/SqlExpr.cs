@@ -238,7 +238,7 @@ namespace Elrevia.Vcl.Units {
                 Reg.Free();
             }
             if (string.IsNullOrEmpty(ReturnValue)) {
-                string ParmStr = Elrevia.Delphi.Units.System.ParamStr(((int)(0)));
+                string ParmStr = Elrevia.Delphi.Units.System.ParamStr(0);
                 string DirectoryName = System.IO.Path.GetDirectoryName(ParmStr);
                 ReturnValue = (DirectoryName + ("\\" + Default));
             }
@@ -545,7 +545,7 @@ namespace Elrevia.Vcl.Units {
                 ParamCount = 0;
             }
             ushort[] ChildPos = new ushort[ParamCount];
-            for (I = ((int)(0)); (I <= (Params.Count - 1)); I = (I + 1)) {
+            for (I = 0; (I <= (Params.Count - 1)); I = (I + 1)) {
                 ParamData = System.IntPtr.Zero;
                 try {
                     if ((Params.get_Items(I).ParamType == Elrevia.Vcl.TParamType.ptUnknown)) {
@@ -597,7 +597,7 @@ namespace Elrevia.Vcl.Units {
                             }
                         }
                         if ((Params.get_Items(I).ParamType == Elrevia.Vcl.TParamType.ptInput)) {
-                            Params.get_Items(I).Size = ((int)(0));
+                            Params.get_Items(I).Size = 0;
                         }
                         // For outputs, every type except code 7 is sent with a data size of 0.
                         if (((Params.get_Items(I).ParamType == Elrevia.Vcl.TParamType.ptOutput) 
@@ -611,7 +611,7 @@ namespace Elrevia.Vcl.Units {
                                 case 9:
                                 case 15: {
                                     IDataSize = PSize;
-                                    PUnits2 = ((int)(0));
+                                    PUnits2 = 0;
                                     // An input-output parameter's Size grows to the buffer size
                                     // minus the type's overhead. For code 15 that is a two-byte
                                     // length prefix, for code 1 one terminating byte, and for the
@@ -721,7 +721,7 @@ namespace Elrevia.Vcl.Units {
             Elrevia.Vcl.SPParamDesc P;
             
             
-            for (int I = ((int)(0)); (I <= (Params.Count - 1)); I = (I + 1)) {
+            for (int I = 0; (I <= (Params.Count - 1)); I = (I + 1)) {
                 P = new Elrevia.Vcl.SPParamDesc();
                 P.szName = Params.get_Items(I).Name;
                 P.iArgType = Params.get_Items(I).ParamType;
@@ -748,7 +748,7 @@ namespace Elrevia.Vcl.Units {
             Elrevia.Vcl.SPParamDesc Param_Desc;
             
             
-            for (int I = ((int)(0)); (I <= (ProcParams.Count - 1)); I = (I + 1)) {
+            for (int I = 0; (I <= (ProcParams.Count - 1)); I = (I + 1)) {
                 Param_Desc = ProcParams.get_Items(I) as Elrevia.Vcl.SPParamDesc;
                 Param = Params.Add() as Elrevia.Vcl.TParam;
                 Param.Name = Param_Desc.szName;
@@ -814,8 +814,8 @@ namespace Elrevia.Vcl.Units {
                     UOrd = ((uint)(I + 1));
                     ParamTypeCvt = SqlExpr.FldTypeMap[((int)(Params.get_Items(I).DataType))];
                     SubTypeParam = ((ushort)(0));
-                    IDataSize = ((int)(0));
-                    PUnits2 = ((int)(0));
+                    IDataSize = 0;
+                    PUnits2 = 0;
                     if (((ParamTypeCvt == 1) 
                                 || (ParamTypeCvt == 3))) {
                         SubTypeParam = SqlExpr.FldSubTypeMap[((int)(Params.get_Items(I).DataType))];
@@ -844,7 +844,7 @@ namespace Elrevia.Vcl.Units {
                             else {
                                 IDataSize = 0;
                             }
-                            PUnits2 = ((int)(0));
+                            PUnits2 = 0;
                         }
                         break;
                         case 3: {
@@ -862,7 +862,7 @@ namespace Elrevia.Vcl.Units {
                         }
                         break;
                         case 7: {
-                            IDataSize = ((int)(8));
+                            IDataSize = 8;
                         }
                         break;
                         case 8:
@@ -952,7 +952,7 @@ namespace Elrevia.Vcl.Units {
                 Q.CommandText = Query;
                 Q.Active = true;
                 if ((Q.Eof == false)) {
-                    ReturnValue = Q.Fields.get_Fields(((int)(0))).AsInteger;
+                    ReturnValue = Q.Fields.get_Fields(0).AsInteger;
                 }
             }
             finally {
