@@ -2065,7 +2065,7 @@ namespace Elrevia.Vcl {
 			try {
 				// Key field lists may be separated by ';' or ','. Both are turned into CommaText
 				// form.
-				FieldList.CommaText = Elrevia.Vcl.Units.SysUtils.StringReplace(KeyFields, ";", ",", ((Elrevia.Vcl.TReplaceFlags)(1)));
+				FieldList.CommaText = Elrevia.Vcl.Units.SysUtils.StringReplace(KeyFields, ";", ",", Elrevia.Vcl.TReplaceFlags.rfReplaceAll);
 				bool PartialKey = ((((int)(Options)) & (1 << ((int)(Elrevia.Vcl.TLocateOption.loPartialKey)))) != 0);
 				bool CaseInsensitive = ((((int)(Options)) & (1 << ((int)(Elrevia.Vcl.TLocateOption.loCaseInsensitive)))) != 0);
 				object LookupValues;
