@@ -28,7 +28,7 @@ namespace Eco.Vcl.Design {
 
         protected internal bool AllMayBeSetTo(MarshalByRefObject NewValue) {
             int limit;
-            bool flag = true;
+            bool allMayBeSet = true;
 
             // Combines the check over all PropCount selected handles; any single rejection
             // excludes the name, and with none selected the result stays true.
@@ -37,25 +37,25 @@ namespace Eco.Vcl.Design {
             if (limit >= index) {
                 limit++;
                 do {
-                    flag = ((flag && ComponentMayBeSetTo((MarshalByRefObject)GetComponent(index), NewValue)) ? 1 : 0) != 0;
+                    allMayBeSet = ((allMayBeSet && ComponentMayBeSetTo((MarshalByRefObject)GetComponent(index), NewValue)) ? 1 : 0) != 0;
                     index++;
                 } while (index != limit);
             }
-            return flag;
+            return allMayBeSet;
         }
 
         protected internal bool ComponentMayBeSetTo(MarshalByRefObject Component, MarshalByRefObject NewValue) {
             Global.Assert(Component is TRootedHandle, "Failed cast", "C:\\dev\\e4vs\\source\\Public.CLR\\Handles\\Vcl\\Design\\Eco.Vcl.Design.HandleComponentEditors.pas", 146);
 
-            bool flag;
+            bool mayBeSet;
             // Rejects the handle itself and any handle already root-linked to it, since either
             // choice would close a cycle.
             if ((object.Equals(NewValue, Component)) || ((NewValue is TRootedHandle) && ((NewValue as TRootedHandle).IsRootLinkedTo((TRootedHandle)Component)))) {
-                flag = false;
+                mayBeSet = false;
             } else {
-                flag = true;
+                mayBeSet = true;
             }
-            return flag;
+            return mayBeSet;
         }
 
         protected internal TGetStrProc OrgGetProc {
