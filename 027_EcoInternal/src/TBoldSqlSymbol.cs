@@ -60,7 +60,7 @@ namespace Eco.Internal
 		public partial class SqlSymbolFactory : DelphiClassType
 		{
 			/// <summary>The class reference of TBoldSqlSymbol, the parent of the symbols' class references.</summary>
-			public static SqlSymbolFactory nd = new SqlSymbolFactory();
+			public static SqlSymbolFactory SqlSymbolPrototype = new SqlSymbolFactory();
 
 			public SqlSymbolFactory()
 			{

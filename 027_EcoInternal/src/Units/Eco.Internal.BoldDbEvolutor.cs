@@ -596,7 +596,7 @@ public partial class TBSS_Symbol : TBoldSqlSymbol
         public SymbolFactory()
         {
             FInstanceTypeHandle = typeof(TBSS_Symbol).TypeHandle;
-            FClassParent = TBoldSqlSymbol.SqlSymbolFactory.nd;
+            FClassParent = TBoldSqlSymbol.SqlSymbolFactory.SqlSymbolPrototype;
         }
 
         /// <summary>

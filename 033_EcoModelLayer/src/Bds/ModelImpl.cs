@@ -56,12 +56,12 @@ namespace Eco.ModelLayer.Bds
 		private string projectName;
 		internal bool isRecentlyCompiled = false;
 		bool m_LogActivity = true;
-		private EventHandler b;
+		private EventHandler afterCodeGen;
 	
 		public event EventHandler AfterCodeGen 
 		{
-			add{b+=value;}
-			remove{b-=value;}
+			add{afterCodeGen+=value;}
+			remove{afterCodeGen-=value;}
 		}
 
 		private void LoadDatatypes(string fileName) 
@@ -470,8 +470,8 @@ namespace Eco.ModelLayer.Bds
 				}
 				// Raised after every attempt that passes the package and license checks, even when
 				// validation failed or generation threw.
-				if (this.b != null)
-					this.b(this, new EventArgs());
+				if (this.afterCodeGen != null)
+					this.afterCodeGen(this, new EventArgs());
 			}
 		}
 
@@ -1047,17 +1047,17 @@ namespace Eco.ModelLayer.Bds
 					// Each constraint body must evaluate to a Boolean, otherwise the cast throws.
 					bool b = (bool)e.AsObject;
 					if (!b) {
-						string obj = string.Empty;
+						string elementName = string.Empty;
 						if (o.AsObject is ModelElement)
 						{
 							ModelElement me = (ModelElement)o.AsObject;
-							obj = me.RuntimeName;
-							if(obj == "" && o.Properties["id"] != null)
-								obj = string.Format("[unnamed {0} with id: {1}]", o.UmlClass.Name, o.Properties["id"].AsObject.ToString());
-							obj = string.Format(" \"{0}\"", obj);
+							elementName = me.RuntimeName;
+							if(elementName == "" && o.Properties["id"] != null)
+								elementName = string.Format("[unnamed {0} with id: {1}]", o.UmlClass.Name, o.Properties["id"].AsObject.ToString());
+							elementName = string.Format(" \"{0}\"", elementName);
 						}
 						else
-							obj = o.UmlClass.Name;
+							elementName = o.UmlClass.Name;
 
 						string errorDescription;
 						try
@@ -1075,7 +1075,7 @@ namespace Eco.ModelLayer.Bds
 							MessageHelper.ClearEcoTab();
 							MessageHelper.AddMessage(ModelLayerStringRes.sValidationStart);
 						}
-						MessageHelper.AddMessage(ModelLayerStringRes.sModelError, obj+": "+errorDescription );
+						MessageHelper.AddMessage(ModelLayerStringRes.sModelError, elementName+": "+errorDescription );
 						result = false;
 					}
 				}
