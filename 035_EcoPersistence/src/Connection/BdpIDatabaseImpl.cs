@@ -43,12 +43,12 @@ namespace Eco.Persistence.Connection
 			{
 				// Column 3 of the metadata row holds the table name; it is trimmed because some
 				// providers pad names with blanks.
-				string text = dataRow[3].ToString().Trim();
+				string tableName = dataRow[3].ToString().Trim();
 				// An empty pattern lists every user table; otherwise only names equal to the
 				// pattern, ignoring case, are kept, so this is an exact match and not a wildcard.
-				if (pattern.Length == 0 || string.Compare(text, pattern, true, CultureInfo.InvariantCulture) == 0)
+				if (pattern.Length == 0 || string.Compare(tableName, pattern, true, CultureInfo.InvariantCulture) == 0)
 				{
-					stringCollection.Add(text);
+					stringCollection.Add(tableName);
 				}
 			}
 			return stringCollection;
@@ -78,18 +78,18 @@ namespace Eco.Persistence.Connection
 			// parameters and two marks leave the first two.
 			if (this.m_provider == "Interbase")
 			{
-				int num = 0;
-				int num2 = -1;
+				int markCount = 0;
+				int markIndex = -1;
 				do
 				{
-					num2 = text.IndexOf("?", num2 + 1);
-					if (num2 != -1)
+					markIndex = text.IndexOf("?", markIndex + 1);
+					if (markIndex != -1)
 					{
-						num++;
+						markCount++;
 					}
 				}
-				while (num2 != -1);
-				while (num < parameters.Count)
+				while (markIndex != -1);
+				while (markCount < parameters.Count)
 				{
 					parameters.RemoveAt(parameters.Count - 1);
 				}

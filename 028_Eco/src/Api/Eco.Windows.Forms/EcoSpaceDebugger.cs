@@ -148,11 +148,11 @@ namespace Eco.Windows.Forms
 				return;
 			IStructuralFeature feature = c.AllStructuralFeatures[e.ColumnIndex];
 			IElement property = shownObjects[e.RowIndex].Properties[feature];
-			object text = objectGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+			object cellValue = objectGrid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
 			try
 			{
 				Type type = feature.Type_ == null ? null : feature.Type_.ObjectType;
-				property.AsObject = text == null || type == null || type == typeof(string) ? text : Convert.ChangeType(text, type);
+				property.AsObject = cellValue == null || type == null || type == typeof(string) ? cellValue : Convert.ChangeType(cellValue, type);
 			}
 			catch (Exception ex)
 			{

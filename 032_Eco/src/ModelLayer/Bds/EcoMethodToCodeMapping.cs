@@ -172,7 +172,7 @@ namespace Eco.ModelLayer.Bds
         (isTriggerChanged || isRename || isParametersChanged || isALBodyChanged || isReturnTypeChanged || repair))
       {
         codeMethod.Statements.Clear();
-        CodeExpression obj1 = new CodeMethodInvokeExpression(new CodeThisReferenceExpression(), "AsIObject");
+        CodeExpression asIObject = new CodeMethodInvokeExpression(new CodeThisReferenceExpression(), "AsIObject");
         System.Collections.IList list = new System.Collections.ArrayList();
         // Out parameters are left out of the argument array passed to Invoke.
         foreach (Eco.ModelLayer.Parameter ep in ecoMethod.Parameter)
@@ -188,17 +188,15 @@ namespace Eco.ModelLayer.Bds
           else
             expressions[i] = expression;
         }
-        CodeExpression obj2 = new CodeArrayCreateExpression("object", expressions);
-        CodeExpression obj3 = new CodeMethodInvokeExpression(obj1, "Invoke", new CodePrimitiveExpression(ecoMethod.RuntimeName), obj2);
+        CodeExpression arguments = new CodeArrayCreateExpression("object", expressions);
+        CodeExpression invoke = new CodeMethodInvokeExpression(asIObject, "Invoke", new CodePrimitiveExpression(ecoMethod.RuntimeName), arguments);
         // The result of Invoke is cast to the return type; void methods just call it.
         if (ecoMethod.ReturnParameter != null)
         {
-          CodeExpression expression1 = new CodeCastExpression(returnType, obj3);
-          CodeStatement obj5 = new CodeMethodReturnStatement(expression1);
-          codeMethod.Statements.Add(obj5);
+          codeMethod.Statements.Add(new CodeMethodReturnStatement(new CodeCastExpression(returnType, invoke)));
         }
         else
-          codeMethod.Statements.Add(obj3);
+          codeMethod.Statements.Add(invoke);
       }
       // Once trigger or body is removed from the model, the statements generated for them are
       // cleared.
