@@ -27,8 +27,7 @@ namespace Eco.Internal
 			{
 				Fields = (IField[])Fields.Clone();
 			}
-			bool c = Fields[0].AsInt32 == ObjContents.Timestamp;
-			return c;
+			return Fields[0].AsInt32 == ObjContents.Timestamp;
 		}
 
 		/// <summary>
@@ -36,14 +35,12 @@ namespace Eco.Internal
 		/// </summary>
 		protected override bool SupportsComparingWithoutValue()
 		{
-			bool c = true;
-			return c;
+			return true;
 		}
 
 		protected override string InitialExpressionName(IStructuralFeature StructuralFeature)
 		{
-			string c = "_ECOTIMESTAMP";
-			return c;
+			return "_ECOTIMESTAMP";
 		}
 
 		protected override void Init3fields(IStructuralFeature StructuralFeature, IClass umlClass, out bool DelayedFetch, out bool IsStoredInObject, out System.Type ContentType)
@@ -60,8 +57,7 @@ namespace Eco.Internal
 
 		protected override string PesudoMemberRootColumnName()
 		{
-			string c = BoldPMDefs.TIMESTAMPCOLUMN_NAME;
-			return c;
+			return BoldPMDefs.TIMESTAMPCOLUMN_NAME;
 		}
 
 		public override void BuildMappingStructs(StructuralFeatureDefinition def, IDatabaseCollection Databases)
@@ -75,8 +71,7 @@ namespace Eco.Internal
 
 		public override bool IsPseudoMember { get
 		{
-			bool c = true;
-			return c;
+			return true;
 		} }
 
 		/// <summary>
@@ -84,14 +79,12 @@ namespace Eco.Internal
 		/// </summary>
 		public override bool IsDirty(ObjectContents ObjContents)
 		{
-			bool c = true;
-			return c;
+			return true;
 		}
 
 		public override bool ShouldFetch(ObjectContents ObjContents)
 		{
-			bool c = ObjectPersistenceMapper.fOptimisticLockingMode == OptimisticLockingMode.Timestamp;
-			return c;
+			return ObjectPersistenceMapper.fOptimisticLockingMode == OptimisticLockingMode.Timestamp;
 		}
 
 		/// <summary>
@@ -218,8 +211,7 @@ namespace Eco.Internal
 				}
 				fCalculatingGeneration = false;
 			}
-			int q = fGeneration;
-			return q;
+			return fGeneration;
 		}
 
 		public StaticDependencyEquivalenceGroup(string GroupName)
@@ -301,8 +293,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				int c = GetGeneration();
-				return c;
+				return GetGeneration();
 			}
 		}
 		[Browsable(false)]
@@ -310,8 +301,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				bool c = fContainsCycles;
-				return c;
+				return fContainsCycles;
 			}
 		}
 		[Browsable(false)]
@@ -319,8 +309,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				string c = fGroupName;
-				return c;
+				return fGroupName;
 			}
 		}
 		public void Free()
@@ -407,8 +396,7 @@ namespace Eco.Internal
 		/// </summary>
 		public int Compare(Object obj1, Object obj2)
 		{
-			int c = ((ObjectId)obj1).Timestamp - ((ObjectId)obj2).Timestamp;
-			return c;
+			return ((ObjectId)obj1).Timestamp - ((ObjectId)obj2).Timestamp;
 		}
 
 		public void Free()

@@ -178,8 +178,7 @@ namespace Eco.Internal
 					while (q != (_para2 + _incr));
 				}
 			}
-			bool s = c;
-			return s;
+			return c;
 		}
 
 		/// <summary>
@@ -200,8 +199,7 @@ namespace Eco.Internal
 		/// </summary>
 		public override TBoldObjectPersistenceMapper GetLinkClassObjectMapper()
 		{
-			TBoldObjectPersistenceMapper c = null;
-			return c;
+			return null;
 		}
 
 		static TBoldDirectMultiLinkDefaultMapper()
@@ -274,8 +272,7 @@ namespace Eco.Internal
 		/// </summary>
 		public override TBoldObjectPersistenceMapper GetLinkClassObjectMapper()
 		{
-			TBoldObjectPersistenceMapper c = this[ClosestOtherEndObjectMapperIndex];
-			return c;
+			return this[ClosestOtherEndObjectMapperIndex];
 		}
 
 		static TBoldIndirectSingleLinkDefaultMapper()
@@ -310,8 +307,7 @@ namespace Eco.Internal
 		/// </summary>
 		public override bool GetIsOrdered()
 		{
-			bool c = false;
-			return c;
+			return false;
 		}
 
 		static TBoldSingleLinkDefaultMapper()
@@ -370,8 +366,7 @@ namespace Eco.Internal
 
 		public override TBoldObjectPersistenceMapper GetLinkClassObjectMapper()
 		{
-			TBoldObjectPersistenceMapper c = null;
-			return c;
+			return null;
 		}
 
 		static TBoldDirectSingleLinkDefaultMapper()

@@ -38,8 +38,7 @@ namespace Eco.Internal
     /// </summary>
     private int GetOtherEndMemberPMIndex()
     {
-      var result = OtherEndObjectMapper[fOtherEndMemberIndex];
-      return result;
+      return OtherEndObjectMapper[fOtherEndMemberIndex];
     }
 
     /// <summary>
@@ -155,8 +154,7 @@ namespace Eco.Internal
 
     protected override TBoldObjectPersistenceMapper GetOtherEndObjectMapper()
     {
-      var result = this[OtherEndObjectPMIndex];
-      return result;
+      return this[OtherEndObjectPMIndex];
     }
 
     public TBoldEmbeddedSingleLinkDefaultMapper(SingleLinkDefinition SingleLinkDef, IClass umlClass,
@@ -388,8 +386,7 @@ namespace Eco.Internal
     {
       get
       {
-        var result = fOtherEndObjectPMIndex;
-        return result;
+        return fOtherEndObjectPMIndex;
       }
     }
 
@@ -398,8 +395,7 @@ namespace Eco.Internal
     {
       get
       {
-        var result = GetOtherEndMemberPMIndex();
-        return result;
+        return GetOtherEndMemberPMIndex();
       }
     }
 
@@ -408,8 +404,7 @@ namespace Eco.Internal
     {
       get
       {
-        var result = fOtherEndExact;
-        return result;
+        return fOtherEndExact;
       }
     }
 
@@ -418,8 +413,7 @@ namespace Eco.Internal
     {
       get
       {
-        var result = fOrderColumn;
-        return result;
+        return fOrderColumn;
       }
     }
 
@@ -428,8 +422,7 @@ namespace Eco.Internal
     {
       get
       {
-        var result = OrderColumn != null;
-        return result;
+        return OrderColumn != null;
       }
     }
 
@@ -438,8 +431,7 @@ namespace Eco.Internal
     {
       get
       {
-        var result = fKey;
-        return result;
+        return fKey;
       }
     }
 
@@ -448,8 +440,7 @@ namespace Eco.Internal
     {
       get
       {
-        var result = fKeyColumns;
-        return result;
+        return fKeyColumns;
       }
     }
 
@@ -458,8 +449,7 @@ namespace Eco.Internal
     {
       get
       {
-        var result = fIsConstrained;
-        return result;
+        return fIsConstrained;
       }
     }
 

@@ -16,8 +16,7 @@ namespace Eco.Internal
 		{
 			// Renders as Symbol(arg1, arg2) wrapped in outer parentheses, for example "(F(a, b))"
 			// with Symbol "F".
-			string c = "(" + fSymbol + "(" + fArg1.GetAsString(Query) + ", " + fArg2.GetAsString(Query) + "))";
-			return c;
+			return "(" + fSymbol + "(" + fArg1.GetAsString(Query) + ", " + fArg2.GetAsString(Query) + "))";
 		}
 		static TBoldSQLWCFBinaryPrefix()
 		{
@@ -64,8 +63,7 @@ namespace Eco.Internal
 			fParam.Value = fStr;
 			// The value is never written into the SQL text; only a colon-prefixed parameter
 			// reference is emitted.
-			string c = ":" + fParam.Name;
-			return c;
+			return ":" + fParam.Name;
 		}
 
 		[BrowsableAttribute(false)]
@@ -73,8 +71,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				string c = fStr;
-				return c;
+				return fStr;
 			}
 		}
 		static TBoldSQLWCFString()
@@ -96,8 +93,7 @@ namespace Eco.Internal
 		{
 			// Returned as is, with no quoting and no parameter, so the text must already be valid
 			// SQL.
-			string c = fStr;
-			return c;
+			return fStr;
 		}
 		static TBoldSQLWCFLiteralString()
 		{
@@ -118,8 +114,7 @@ namespace Eco.Internal
 		{
 			// Integers are written inline rather than bound; the invariant culture keeps the
 			// digits free of locale formatting.
-			string c = fInt.ToString(System.Globalization.CultureInfo.InvariantCulture);
-			return c;
+			return fInt.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		}
 		static TBoldSQLWCFInteger()
 		{
@@ -141,8 +136,7 @@ namespace Eco.Internal
 			if(fParam == null)
 					fParam = Query.AddParam("", System.Data.DbType.Double);
 			fParam.Value = fFloat;
-			string c = ":" + fParam.Name;
-			return c;
+			return ":" + fParam.Name;
 		}
 		static TBoldSQLWCFFloat()
 		{
@@ -164,8 +158,7 @@ namespace Eco.Internal
 			if(fParam == null)
 					fParam = Query.AddParam("", System.Data.DbType.DateTime);
 			fParam.Value = fDate;
-			string c = ":" + fParam.Name;
-			return c;
+			return ":" + fParam.Name;
 		}
 		static TBoldSQLWCFDate()
 		{
@@ -187,8 +180,7 @@ namespace Eco.Internal
 			if(fParam == null)
 					fParam = Query.AddParam("", System.Data.DbType.Time);
 			fParam.Value = fTime;
-			string c = ":" + fParam.Name;
-			return c;
+			return ":" + fParam.Name;
 		}
 		static TBoldSQLWCFTime()
 		{
@@ -209,8 +201,7 @@ namespace Eco.Internal
 		public override string GetAsString(TBoldSQLQuery Query)
 		{
 			// Emits an equality between the two prefixed column names, with no parentheses.
-			string c = fColumnref1.PrefixedColumnName + "=" + fColumnref2.PrefixedColumnName;
-			return c;
+			return fColumnref1.PrefixedColumnName + "=" + fColumnref2.PrefixedColumnName;
 		}
 		static TBoldSQLWCFJoin()
 		{
@@ -226,8 +217,7 @@ namespace Eco.Internal
 		{
 			StringCollection c = new StringCollection();
 			Query.GenerateSQL(c);
-			string i = EcoSupport.StringsToLines(c);
-			return i;
+			return EcoSupport.StringsToLines(c);
 		}
 		/// <summary>
 		/// Copies every parameter of the subquery into the outer Query by name. A name already
@@ -301,8 +291,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSQLQuery c = fQuery;
-				return c;
+				return fQuery;
 			}
 		}
 		static TBoldSQLWCFWithQuery()
@@ -376,8 +365,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSqlWCF c = fArg1;
-				return c;
+				return fArg1;
 			}
 		}
 		static TBoldSQLWCFInQuery()

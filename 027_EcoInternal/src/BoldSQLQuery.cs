@@ -218,8 +218,7 @@ namespace Eco.Internal
 		{
 		    // A join with its two columns swapped counts as the same join, so a.x = b.y matches
 		    // b.y = a.x.
-		    var Result = OrderedMatches(ColumnRef1, ColumnRef2) || OrderedMatches(ColumnRef2, ColumnRef1);
-			return Result;
+		    return OrderedMatches(ColumnRef1, ColumnRef2) || OrderedMatches(ColumnRef2, ColumnRef1);
 		}
 		public string JoinStatement
 		{

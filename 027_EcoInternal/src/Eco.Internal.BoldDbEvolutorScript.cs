@@ -22,8 +22,7 @@ namespace Eco.Internal {
 
         protected string QuoteName(string name)
         {
-            string result = Script.SQLDataBaseConfig.QuoteName(name);
-            return result;
+            return Script.SQLDataBaseConfig.QuoteName(name);
         }
 
 
@@ -134,44 +133,37 @@ namespace Eco.Internal {
 
         private TBoldAddTable GetAddedTables(int index)
         {
-            TBoldAddTable result = fAddedTables[index] as TBoldAddTable;
-            return result;
+            return fAddedTables[index] as TBoldAddTable;
         }
 
         private TBoldAddColumn GetAddedColumns(int index)
         {
-            TBoldAddColumn result = fAddedColumns[index] as TBoldAddColumn;
-            return result;
+            return fAddedColumns[index] as TBoldAddColumn;
         }
 
         private TBoldDropColumn GetDroppedColumns(int index)
         {
-            TBoldDropColumn result = fDroppedColumns[index] as TBoldDropColumn;
-            return result;
+            return fDroppedColumns[index] as TBoldDropColumn;
         }
 
         private TBoldDropTable GetDroppedTables(int index)
         {
-            TBoldDropTable result = fDroppedTables[index] as TBoldDropTable;
-            return result;
+            return fDroppedTables[index] as TBoldDropTable;
         }
 
         private TBoldCopyInstances GetCopiedInstances(int index)
         {
-            TBoldCopyInstances result = fCopiedInstances[index] as TBoldCopyInstances;
-            return result;
+            return fCopiedInstances[index] as TBoldCopyInstances;
         }
 
         private TBoldMoveData GetMovedData(int index)
         {
-            TBoldMoveData result = fMovedData[index] as TBoldMoveData;
-            return result;
+            return fMovedData[index] as TBoldMoveData;
         }
 
         private TBoldDeleteInstances GetDeletedInstances(int index)
         {
-            TBoldDeleteInstances result = fDeletedInstances[index] as TBoldDeleteInstances;
-            return result;
+            return fDeletedInstances[index] as TBoldDeleteInstances;
         }
 
         private void ExtendSchema()

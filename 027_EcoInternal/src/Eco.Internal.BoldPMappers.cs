@@ -61,14 +61,12 @@ namespace Eco.Internal
     /// </summary>
     protected virtual bool GetSupportsPolymorphicFetch()
     {
-      bool result = false;
-      return result;
+      return false;
     }
     
     protected virtual string InitialExpressionName(IStructuralFeature StructuralFeature)
     {
-      string result = ((IModelElement)StructuralFeature).Name;
-      return result;
+      return ((IModelElement)StructuralFeature).Name;
     }
     
     /// <summary>
@@ -76,8 +74,7 @@ namespace Eco.Internal
     /// </summary>
     protected virtual string PesudoMemberRootColumnName()
     {
-      string result = "";
-      return result;
+      return "";
     }
     
     /// <summary>
@@ -86,8 +83,7 @@ namespace Eco.Internal
     /// </summary>
     protected virtual bool SupportsComparingWithoutValue()
     {
-      bool result = false;
-      return result;
+      return false;
     }
     
     /// <summary>
@@ -245,8 +241,7 @@ namespace Eco.Internal
     /// </summary>
     public virtual bool IsDirty(ObjectContents ObjContents)
     {
-      bool result = ObjContents.IsMemberAssigned(MemberIndex);
-      return result;
+      return ObjContents.IsMemberAssigned(MemberIndex);
     }
     
     /// <summary>
@@ -255,8 +250,7 @@ namespace Eco.Internal
     /// </summary>
     public virtual bool ShouldFetch(ObjectContents ObjContents)
     {
-      bool result = true;
-      return result;
+      return true;
     }
     
     [Browsable(false)]
@@ -264,8 +258,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result = "";
-        return result;
+        return "";
       }
     }
     
@@ -444,8 +437,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fAllowNull;
-        return result;
+        return fAllowNull;
       }
     }
     
@@ -454,8 +446,7 @@ namespace Eco.Internal
     {
       get
       {
-        Type result = fContentType;
-        return result;
+        return fContentType;
       }
     }
     
@@ -464,8 +455,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fCustomCreateUpDate;
-        return result;
+        return fCustomCreateUpDate;
       }
     }
     
@@ -474,8 +464,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fCustomFetch;
-        return result;
+        return fCustomFetch;
       }
     }
     
@@ -484,8 +473,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fDelayedFetch;
-        return result;
+        return fDelayedFetch;
       }
     }
     
@@ -494,8 +482,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result = fExpressionname;
-        return result;
+        return fExpressionname;
       }
     }
     
@@ -504,8 +491,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIsStoredInObject;
-        return result;
+        return fIsStoredInObject;
       }
     }
     
@@ -514,8 +500,7 @@ namespace Eco.Internal
     {
       get
       {
-        int result = fMemberIndex;
-        return result;
+        return fMemberIndex;
       }
     }
     
@@ -524,8 +509,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIsInherited;
-        return result;
+        return fIsInherited;
       }
       set
       {
@@ -538,8 +522,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result = fModeledDefaultDbValue;
-        return result;
+        return fModeledDefaultDbValue;
       }
     }
     
@@ -548,8 +531,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapper result = fObjectPersistenceMapper;
-        return result;
+        return fObjectPersistenceMapper;
       }
     }
     
@@ -558,8 +540,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = GetSupportsPolymorphicFetch();
-        return result;
+        return GetSupportsPolymorphicFetch();
       }
     }
     
@@ -568,8 +549,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSystemPersistenceMapper result = GetSystemPersistenceMapper();
-        return result;
+        return GetSystemPersistenceMapper();
       }
     }
     
@@ -578,8 +558,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fHasMappingStruct;
-        return result;
+        return fHasMappingStruct;
       }
     }
     
@@ -588,8 +567,7 @@ namespace Eco.Internal
     {
       get
       {
-        AliasDefinition result = fAlias;
-        return result;
+        return fAlias;
       }
     }
     
@@ -601,8 +579,7 @@ namespace Eco.Internal
     {
       get
       {
-        ColumnReferenceCollection result = fColumnReferences;
-        return result;
+        return fColumnReferences;
       }
     }
     
@@ -611,8 +588,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fColumnsCoveredByKey;
-        return result;
+        return fColumnsCoveredByKey;
       }
     }
     
@@ -621,8 +597,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fColumnsCoveredByDiscriminator;
-        return result;
+        return fColumnsCoveredByDiscriminator;
       }
     }
     
@@ -631,8 +606,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIsDbAssigned;
-        return result;
+        return fIsDbAssigned;
       }
     }
     
@@ -641,8 +615,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIsFrozen;
-        return result;
+        return fIsFrozen;
       }
     }
     
@@ -651,8 +624,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = false;
-        return result;
+        return false;
       }
     }
     

@@ -47,8 +47,7 @@ namespace Eco.Internal
         /// </summary>
         private int GetClosestOtherEndMemberMapperIndex()
         {
-            int Result = this.ClosestOtherEndObjectMapper.GetMemberMapperIndexByMemberIndex(this.fClosestOtherEndMemberIndex);
-            return Result;
+            return this.ClosestOtherEndObjectMapper.GetMemberMapperIndexByMemberIndex(this.fClosestOtherEndMemberIndex);
         }
 
         /// <summary>
@@ -359,8 +358,7 @@ namespace Eco.Internal
 
         private Eco.Internal.TBoldObjectPersistenceMapper GetClosestOtherEndObjectMapper()
         {
-            Eco.Internal.TBoldObjectPersistenceMapper Result = this.ObjectPersistenceMapper.Mappers[this.ClosestOtherEndObjectMapperIndex];
-            return Result;
+            return this.ObjectPersistenceMapper.Mappers[this.ClosestOtherEndObjectMapperIndex];
         }
 
         /// <summary>
@@ -382,8 +380,7 @@ namespace Eco.Internal
         /// </summary>
         protected override Eco.Internal.TBoldObjectPersistenceMapper GetOtherEndObjectMapper()
         {
-            Eco.Internal.TBoldObjectPersistenceMapper Result = this.ObjectPersistenceMapper.Mappers[this.RemoteOtherEndObjectMapperIndex];
-            return Result;
+            return this.ObjectPersistenceMapper.Mappers[this.RemoteOtherEndObjectMapperIndex];
         }
 
         /// <summary>
@@ -392,8 +389,7 @@ namespace Eco.Internal
         /// </summary>
         protected override bool GetSupportsPolymorphicFetch()
         {
-            bool Result = false;
-            return Result;
+            return false;
         }
 
         /// <summary>
@@ -417,8 +413,7 @@ namespace Eco.Internal
 
         public string GetLinkClassTableName()
         {
-            string Result = this.LinkClassObjectMapper.MainAlias.Table.SqlName;
-            return Result;
+            return this.LinkClassObjectMapper.MainAlias.Table.SqlName;
         }
 
         [System.ComponentModel.Browsable(false)]

@@ -24,8 +24,7 @@ namespace Eco.Internal
       }
       public virtual object CreateInstance(string Name, System.Data.DbType FieldType)
       {
-        object result = new TBoldSqlQueryParameter(Name, FieldType);
-        return result;
+        return new TBoldSqlQueryParameter(Name, FieldType);
       }
     }
   }
@@ -48,8 +47,7 @@ namespace Eco.Internal
       }
       public virtual object CreateInstance(TBoldSQLQuery Query)
       {
-        object result = new TBoldSqlQueryParameterList(Query);
-        return result;
+        return new TBoldSqlQueryParameterList(Query);
       }
     }
   }
@@ -76,8 +74,7 @@ namespace Eco.Internal
       /// </summary>
       public virtual object CreateInstance(TBoldSQLQueryMode Mode, Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig, TBoldSQLNameSpace NameSpace)
       {
-        object result = new TBoldSQLQuery(Mode, SQLDatabaseConfig, NameSpace);
-        return result;
+        return new TBoldSQLQuery(Mode, SQLDatabaseConfig, NameSpace);
       }
     }
   }
@@ -104,8 +101,7 @@ namespace Eco.Internal
       /// </summary>
       public virtual object CreateInstance(Eco.Persistence.Connection.IDatabase Database)
       {
-        object result = new TBoldSQLNameSpace(Database);
-        return result;
+        return new TBoldSQLNameSpace(Database);
       }
     }
   }
@@ -132,18 +128,15 @@ namespace Eco.Internal
       /// </summary>
       public virtual object CreateInstance()
       {
-        object result = new TBoldSqlAliasReferenceList();
-        return result;
+        return new TBoldSqlAliasReferenceList();
       }
       public virtual object CreateInstance(int capacity)
       {
-        object result = new TBoldSqlAliasReferenceList(capacity);
-        return result;
+        return new TBoldSqlAliasReferenceList(capacity);
       }
       public virtual object CreateInstance(System.Collections.ICollection c)
       {
-        object result = new TBoldSqlAliasReferenceList(c);
-        return result;
+        return new TBoldSqlAliasReferenceList(c);
       }
     }
   }
@@ -166,8 +159,7 @@ namespace Eco.Internal
       }
       public virtual object CreateInstance(TBoldSQLQuery Query)
       {
-        object result = new TBoldSQLAliasReference(Query);
-        return result;
+        return new TBoldSQLAliasReference(Query);
       }
     }
   }
@@ -190,8 +182,7 @@ namespace Eco.Internal
       }
       public virtual object CreateInstance(TBoldSQLAliasReference AliasReference, Eco.Persistence.ORMapping.ColumnDefinition ColumnDescription)
       {
-        object result = new TBoldSQLColumnReference(AliasReference, ColumnDescription);
-        return result;
+        return new TBoldSQLColumnReference(AliasReference, ColumnDescription);
       }
     }
   }
@@ -218,8 +209,7 @@ namespace Eco.Internal
       /// </summary>
       public virtual object CreateInstance(TBoldSQLColumnReference ColumnRef1, TBoldSQLColumnReference ColumnRef2)
       {
-        object result = new TBoldSQLJoin(ColumnRef1, ColumnRef2);
-        return result;
+        return new TBoldSQLJoin(ColumnRef1, ColumnRef2);
       }
     }
   }
@@ -246,8 +236,7 @@ namespace Eco.Internal
       /// </summary>
       public virtual object CreateInstance()
       {
-        object result = null;
-        return result;
+        return null;
       }
     }
   }
@@ -270,8 +259,7 @@ namespace Eco.Internal
       }
       public virtual object CreateInstance(Eco.Ocl.Support.OclSortDirection Direction, TBoldSQLColumnReference ColumnRef)
       {
-        object result = new TBoldSqlOrderByColumn(Direction, ColumnRef);
-        return result;
+        return new TBoldSqlOrderByColumn(Direction, ColumnRef);
       }
     }
   }
@@ -303,8 +291,7 @@ namespace Eco.Internal
       /// </summary>
       public virtual object CreateInstance(TBoldSqlWCF arg1, TBoldSqlWCF arg2, string Symbol)
       {
-        object result = null;
-        return result;
+        return null;
       }
     }
   }

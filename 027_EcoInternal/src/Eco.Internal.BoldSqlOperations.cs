@@ -15,8 +15,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result = "MAX";
-        return result;
+        return "MAX";
       }
     }
     /// <summary>
@@ -48,8 +47,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new MaxSymbol();
-        return result;
+        return new MaxSymbol();
       }
     }
   }
@@ -96,8 +94,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new LengthSymbol();
-        return result;
+        return new LengthSymbol();
       }
     }
   }
@@ -142,8 +139,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new ExistsLoopSymbol();
-        return result;
+        return new ExistsLoopSymbol();
       }
     }
   }
@@ -190,8 +186,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new NotExistsLoopSymbol();
-        return result;
+        return new NotExistsLoopSymbol();
       }
     }
   }
@@ -230,8 +225,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new ExistsSymbol();
-        return result;
+        return new ExistsSymbol();
       }
     }
   }
@@ -271,8 +265,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new NotExistsSymbol();
-        return result;
+        return new NotExistsSymbol();
       }
     }
   }
@@ -315,8 +308,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new UpperCaseSymbol();
-        return result;
+        return new UpperCaseSymbol();
       }
     }
   }
@@ -330,8 +322,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result = "LOWER";
-        return result;
+        return "LOWER";
       }
     }
     public override void BuildWCFOrQuery(TBoldSqlOperation OperationNode, TBoldSQLNameSpace NameSpace)
@@ -367,8 +358,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new LowerCaseSymbol();
-        return result;
+        return new LowerCaseSymbol();
       }
     }
   }
@@ -412,8 +402,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new IdMatchOrSymbol();
-        return result;
+        return new IdMatchOrSymbol();
       }
     }
   }
@@ -424,8 +413,7 @@ namespace Eco.Internal
     /// </summary>
     protected TBoldSqlWCF CreateBoldIdMatchWCF(TBoldSqlOperation MainNode, TBoldSqlNode ArgNode)
     {
-      TBoldSqlWCF Result = BoldSqlSymbols.JoinNodesOnPrimaryKey(MainNode, ArgNode);
-      return Result;
+      return BoldSqlSymbols.JoinNodesOnPrimaryKey(MainNode, ArgNode);
     }
     
     /// <summary>
@@ -476,8 +464,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new IdMatchSymbolBase();
-        return result;
+        return new IdMatchSymbolBase();
       }
     }
   }
@@ -519,8 +506,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new IdMatchAndSymbol();
-        return result;
+        return new IdMatchAndSymbol();
       }
     }
   }
@@ -562,8 +548,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new IdMatchAndNotSymbol();
-        return result;
+        return new IdMatchAndNotSymbol();
       }
     }
   }
@@ -625,8 +610,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new VersionedRangeSymbol();
-        return result;
+        return new VersionedRangeSymbol();
       }
     }
   }
@@ -638,8 +622,7 @@ namespace Eco.Internal
     /// </summary>
     public override TBoldObjectPersistenceMapper ResolveObjectMapper(TBoldSqlOperation OperationNode)
     {
-      TBoldObjectPersistenceMapper Result = OperationNode.Args[1].ObjectMapper;
-      return Result;
+      return OperationNode.Args[1].ObjectMapper;
     }
 
     public override void BuildWCFOrQuery(TBoldSqlOperation OperationNode, TBoldSQLNameSpace NameSpace)
@@ -702,8 +685,7 @@ namespace Eco.Internal
       }
       public virtual object NewInstance()
       {
-        object result = new LoopVarJoinSymbol();
-        return result;
+        return new LoopVarJoinSymbol();
       }
     }
   }

@@ -26,8 +26,7 @@ namespace Eco.Internal
       }
       public virtual object CreateInstance()
       {
-        object result = new TBoldCreateDatabaseSupport();
-        return result;
+        return new TBoldCreateDatabaseSupport();
       }
     }
   }

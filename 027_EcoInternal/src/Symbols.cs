@@ -35,8 +35,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new BinaryPrefixSymbol();
-				return result;
+				return new BinaryPrefixSymbol();
 			}
 		}
 	}
@@ -54,8 +53,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new ExtendedBinaryPrefixSymbol();
-				return result;
+				return new ExtendedBinaryPrefixSymbol();
 			}
 		}
 	}
@@ -73,8 +71,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new PlaceholderSymbol();
-				return result;
+				return new PlaceholderSymbol();
 			}
 		}
 	}
@@ -92,8 +89,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new PlaceholderSymbolB();
-				return result;
+				return new PlaceholderSymbolB();
 			}
 		}
 	}
@@ -111,8 +107,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new PlaceholderSymbolC();
-				return result;
+				return new PlaceholderSymbolC();
 			}
 		}
 	}
@@ -137,8 +132,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new NotOrSymbol();
-				return result;
+				return new NotOrSymbol();
 			}
 		}
 	}
@@ -156,8 +150,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new UnaryPrefixVariantSymbol();
-				return result;
+				return new UnaryPrefixVariantSymbol();
 			}
 		}
 	}
@@ -184,8 +177,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new UnaryPrefixSymbol();
-				return result;
+				return new UnaryPrefixSymbol();
 			}
 		}
 	}
@@ -197,14 +189,12 @@ namespace Eco.Internal
 		/// </summary>
 		public override string SQLName { get
 		{
-			string result = "-";
-			return result;
+			return "-";
 		} }
 
 		public override string get_Name()
 		{
-			string result = "unary-";
-			return result;
+			return "unary-";
 		}
 
 		static NegationSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
@@ -218,8 +208,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new NegationSymbol();
-				return result;
+				return new NegationSymbol();
 			}
 		}
 	}
@@ -254,8 +243,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new IsNullSymbol();
-				return result;
+				return new IsNullSymbol();
 			}
 		}
 	}
@@ -281,8 +269,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new SizeSymbol();
-				return result;
+				return new SizeSymbol();
 			}
 		}
 	}
@@ -309,8 +296,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new IterationSymbol();
-				return result;
+				return new IterationSymbol();
 			}
 		}
 	}
@@ -323,8 +309,7 @@ namespace Eco.Internal
 		/// </summary>
 		public override TBoldObjectPersistenceMapper ResolveObjectMapper(TBoldSqlOperation OperationNode)
 		{
-			TBoldObjectPersistenceMapper result = OperationNode.Args[0].ObjectMapper;
-			return result;
+			return OperationNode.Args[0].ObjectMapper;
 		}
 
 		static IterationBaseSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
@@ -338,8 +323,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new IterationBaseSymbol();
-				return result;
+				return new IterationBaseSymbol();
 			}
 		}
 	}
@@ -366,8 +350,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new IterationNotSymbol();
-				return result;
+				return new IterationNotSymbol();
 			}
 		}
 	}
@@ -377,22 +360,19 @@ namespace Eco.Internal
 		public override Eco.Ocl.Support.OclSortDirection GetDirection(TBoldSqlNodeList Args, int index)
 		{
 			// Every key is sorted ascending, whatever the arguments hold.
-			Eco.Ocl.Support.OclSortDirection result = Eco.Ocl.Support.OclSortDirection.osdAscending;
-			return result;
+			return Eco.Ocl.Support.OclSortDirection.osdAscending;
 		}
 
 		public override TBoldSqlNode GetNode(TBoldSqlNodeList Args, int index)
 		{
 			// Args[0] is the loop variable, so sort key number index sits one position later.
-			TBoldSqlNode result = Args[index + 1];
-			return result;
+			return Args[index + 1];
 		}
 
 		public override int GetArgCount(TBoldSqlNodeList Args)
 		{
 			// Every argument after the loop variable is a sort key. With 3 args there are 2 keys.
-			int result = Args.Count - 1;
-			return result;
+			return Args.Count - 1;
 		}
 
 		static OrderByFixedSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
@@ -406,8 +386,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new OrderByFixedSymbol();
-				return result;
+				return new OrderByFixedSymbol();
 			}
 		}
 	}
@@ -466,8 +445,7 @@ namespace Eco.Internal
 			{
 				// This base class is abstract, so its factory creates no instance and only serves
 				// as the parent prototype for the concrete order-by factories.
-				object result = null;
-				return result;
+				return null;
 			}
 		}
 	}
@@ -477,20 +455,17 @@ namespace Eco.Internal
 		public override Eco.Ocl.Support.OclSortDirection GetDirection(TBoldSqlNodeList Args, int index)
 		{
 			// Every key is sorted descending, whatever the arguments hold.
-			Eco.Ocl.Support.OclSortDirection result = Eco.Ocl.Support.OclSortDirection.osdDescending;
-			return result;
+			return Eco.Ocl.Support.OclSortDirection.osdDescending;
 		}
 
 		public override TBoldSqlNode GetNode(TBoldSqlNodeList Args, int index)
 		{
-			TBoldSqlNode result = Args[index + 1];
-			return result;
+			return Args[index + 1];
 		}
 
 		public override int GetArgCount(TBoldSqlNodeList Args)
 		{
-			int result = Args.Count - 1;
-			return result;
+			return Args.Count - 1;
 		}
 
 		static OrderByFixedOneSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
@@ -504,8 +479,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new OrderByFixedOneSymbol();
-				return result;
+				return new OrderByFixedOneSymbol();
 			}
 		}
 	}
@@ -527,16 +501,14 @@ namespace Eco.Internal
 				throw new System.InvalidOperationException(string.Format((IFormatProvider)System.Globalization.CultureInfo.CurrentCulture, message, this.get_Name()));
 			}
 
-			Eco.Ocl.Support.OclSortDirection result = (Eco.Ocl.Support.OclSortDirection)direction;
-			return result;
+			return (Eco.Ocl.Support.OclSortDirection)direction;
 		}
 
 		public override TBoldSqlNode GetNode(TBoldSqlNodeList Args, int index)
 		{
 			// The member for pair number index is at position index*2+1. For index 0 that is
 			// position 1, and for index 2 it is position 5.
-			TBoldSqlNode result = Args[(index << 1) + 1];
-			return result;
+			return Args[(index << 1) + 1];
 		}
 
 		public override int GetArgCount(TBoldSqlNodeList Args)
@@ -544,8 +516,7 @@ namespace Eco.Internal
 			// Args holds the loop variable plus one member and one direction for each sort key.
 			// With 5 args the result is (5-1)/2 = 2 keys. With an even count the odd trailing
 			// argument is dropped by integer division.
-			int result = (Args.Count - 1) / 2;
-			return result;
+			return (Args.Count - 1) / 2;
 		}
 
 		static OrderByLiteralSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
@@ -559,8 +530,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new OrderByLiteralSymbol();
-				return result;
+				return new OrderByLiteralSymbol();
 			}
 		}
 	}
@@ -573,8 +543,7 @@ namespace Eco.Internal
 		/// </summary>
 		public override TBoldObjectPersistenceMapper ResolveObjectMapper(TBoldSqlOperation OperationNode)
 		{
-			TBoldObjectPersistenceMapper result = OperationNode.Args[0].ObjectMapper;
-			return result;
+			return OperationNode.Args[0].ObjectMapper;
 		}
 
 		public override void BuildWCFOrQuery(TBoldSqlOperation OperationNode, TBoldSQLNameSpace NameSpace)
@@ -593,8 +562,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new NewQuerySymbol();
-				return result;
+				return new NewQuerySymbol();
 			}
 		}
 	}
@@ -606,8 +574,7 @@ namespace Eco.Internal
 		/// </summary>
 		public override string SQLName { get
 		{
-			string result = "LIKE";
-			return result;
+			return "LIKE";
 		} }
 
 		static LikeSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
@@ -621,8 +588,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new LikeSymbol();
-				return result;
+				return new LikeSymbol();
 			}
 		}
 	}
@@ -670,8 +636,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new UpperCaseLikeSymbol();
-				return result;
+				return new UpperCaseLikeSymbol();
 			}
 		}
 	}
@@ -707,8 +672,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new IncludesSymbol();
-				return result;
+				return new IncludesSymbol();
 			}
 		}
 	}
@@ -726,8 +690,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new GroupFunctionVariantSymbol();
-				return result;
+				return new GroupFunctionVariantSymbol();
 			}
 		}
 	}
@@ -762,8 +725,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new GroupFunctionSymbol();
-				return result;
+				return new GroupFunctionSymbol();
 			}
 		}
 	}
@@ -775,8 +737,7 @@ namespace Eco.Internal
 		/// </summary>
 		public override string SQLName { get
 		{
-			string result = "AVG";
-			return result;
+			return "AVG";
 		} }
 
 		static AverageSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
@@ -790,8 +751,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new AverageSymbol();
-				return result;
+				return new AverageSymbol();
 			}
 		}
 	}
@@ -803,8 +763,7 @@ namespace Eco.Internal
 		/// </summary>
 		public override string SQLName { get
 		{
-			string result = "MIN";
-			return result;
+			return "MIN";
 		} }
 
 		static MinimumSymbol() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSqlSymbols).TypeHandle); }
@@ -818,8 +777,7 @@ namespace Eco.Internal
 
 			public override object NewInstance()
 			{
-				object result = new MinimumSymbol();
-				return result;
+				return new MinimumSymbol();
 			}
 		}
 	}

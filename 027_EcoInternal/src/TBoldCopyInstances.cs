@@ -174,8 +174,7 @@ namespace Eco.Internal
         {
             get
             {
-                string result = fExpressionName;
-                return result;
+                return fExpressionName;
             }
         }
 
@@ -184,8 +183,7 @@ namespace Eco.Internal
         {
             get
             {
-                ClassDefinition result = fTargetClassDef;
-                return result;
+                return fTargetClassDef;
             }
         }
 
@@ -194,8 +192,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldMoveData result = fMoveData;
-                return result;
+                return fMoveData;
             }
             set
             {

@@ -434,14 +434,12 @@ namespace Eco.Internal
 
         public Eco.Persistence.ORMapping.FormerNamesHandler GetFormerNamesHandler()
         {
-            Eco.Persistence.ORMapping.FormerNamesHandler TmpFormerNames = fFormerNames;
-            return TmpFormerNames;
+            return fFormerNames;
         }
 
         public Eco.Persistence.Connection.IDatabase get_Database()
         {
-            Eco.Persistence.Connection.IDatabase TmpDatabase = fDatabase;
-            return TmpDatabase;
+            return fDatabase;
         }
 
         /// <summary>
@@ -499,8 +497,7 @@ namespace Eco.Internal
 
         private ORMappingDefinition GetNewMapping()
         {
-            ORMappingDefinition TmpNewMapping = fNewMapping;
-            return TmpNewMapping;
+            return fNewMapping;
         }
 
         /// <summary>
@@ -983,8 +980,7 @@ namespace Eco.Internal
         {
             get
             {
-                ORMappingDefinition TmpOldMapping = fOldMapping;
-                return TmpOldMapping;
+                return fOldMapping;
             }
         }
 
@@ -992,8 +988,7 @@ namespace Eco.Internal
         {
             get
             {
-                ORMappingDefinition TmpNewMapping = GetNewMapping();
-                return TmpNewMapping;
+                return GetNewMapping();
             }
         }
 
@@ -1001,8 +996,7 @@ namespace Eco.Internal
         {
             get
             {
-                System.Collections.Specialized.StringCollection TmpErrors = fErrors;
-                return TmpErrors;
+                return fErrors;
             }
         }
 
@@ -1010,8 +1004,7 @@ namespace Eco.Internal
         {
             get
             {
-                Hashtable TmpOldTables = fOldTables;
-                return TmpOldTables;
+                return fOldTables;
             }
         }
 
@@ -1019,8 +1012,7 @@ namespace Eco.Internal
         {
             get
             {
-                Hashtable TmpNewTables = fNewTables;
-                return TmpNewTables;
+                return fNewTables;
             }
         }
 
@@ -1028,8 +1020,7 @@ namespace Eco.Internal
         {
             get
             {
-                Hashtable TmpNewColumns = fNewColumns;
-                return TmpNewColumns;
+                return fNewColumns;
             }
         }
 
@@ -1037,8 +1028,7 @@ namespace Eco.Internal
         {
             get
             {
-                Hashtable TmpOldColumns = fOldColumns;
-                return TmpOldColumns;
+                return fOldColumns;
             }
         }
 
@@ -1046,8 +1036,7 @@ namespace Eco.Internal
         {
             get
             {
-                Eco.Persistence.Configuration.SqlDatabaseConfig TmpSqlConfig = fSqlConfig;
-                return TmpSqlConfig;
+                return fSqlConfig;
             }
         }
 
@@ -1055,8 +1044,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldDataBaseEvolutorScript TmpScript = fScript;
-                return TmpScript;
+                return fScript;
             }
         }
 
@@ -1064,8 +1052,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldDataBaseEvolutorScript TmpPreScript = fPreScript;
-                return TmpPreScript;
+                return fPreScript;
             }
         }
 

@@ -76,8 +76,7 @@ namespace Eco.Internal
         {
             get
             {
-                ClassDefinition result = fClassDef;
-                return result;
+                return fClassDef;
             }
         }
 

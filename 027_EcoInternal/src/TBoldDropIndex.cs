@@ -34,8 +34,7 @@ namespace Eco.Internal
         {
             get
             {
-                string result = fIndexName;
-                return result;
+                return fIndexName;
             }
         }
 
@@ -44,8 +43,7 @@ namespace Eco.Internal
         {
             get
             {
-                string result = fTableName;
-                return result;
+                return fTableName;
             }
         }
 

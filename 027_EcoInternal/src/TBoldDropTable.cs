@@ -32,8 +32,7 @@ namespace Eco.Internal
         {
             get
             {
-                string result = fTableName;
-                return result;
+                return fTableName;
             }
         }
 

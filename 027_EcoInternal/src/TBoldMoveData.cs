@@ -175,8 +175,7 @@ namespace Eco.Internal
         {
             get
             {
-                ClassDefinition result = fTargetClassDef;
-                return result;
+                return fTargetClassDef;
             }
         }
 
@@ -186,8 +185,7 @@ namespace Eco.Internal
             // Rebuilt on every read by walking the chain, so a comparison costs a walk and a sort.
             get
             {
-                string result = GetSignature();
-                return result;
+                return GetSignature();
             }
         }
 
@@ -196,8 +194,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldMoveData result = fAlsoMoveData;
-                return result;
+                return fAlsoMoveData;
             }
             set
             {

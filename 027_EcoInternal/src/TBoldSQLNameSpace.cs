@@ -55,8 +55,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				IDatabase result = this.fDatabase;
-				return result;
+				return this.fDatabase;
 			}
 		}
 	}

@@ -46,27 +46,23 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSqlAliasReferenceList result = this.fAliasReferences;
-				return result;
+				return this.fAliasReferences;
 			}
 		}
 
 		private TBoldSQLColumnReference GetColumnToRetrieve(int Index)
 		{
-			TBoldSQLColumnReference result = this.fColumnsToRetrieve[Index] as TBoldSQLColumnReference;
-			return result;
+			return this.fColumnsToRetrieve[Index] as TBoldSQLColumnReference;
 		}
 
 		private TBoldSQLJoin GetJoin(int index)
 		{
-			TBoldSQLJoin result = this.fJoins[index] as TBoldSQLJoin;
-			return result;
+			return this.fJoins[index] as TBoldSQLJoin;
 		}
 
 		private TBoldSqlWCF GetWCF(int index)
 		{
-			TBoldSqlWCF result = this.fWhereClauseFragments[index] as TBoldSqlWCF;
-			return result;
+			return this.fWhereClauseFragments[index] as TBoldSqlWCF;
 		}
 
 		[IndexerName("Join")]
@@ -74,15 +70,13 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSQLJoin result = this.GetJoin(index);
-				return result;
+				return this.GetJoin(index);
 			}
 		}
 
 		protected TBoldSqlWCF get_WCF(int index)
 		{
-			TBoldSqlWCF result = this.GetWCF(index);
-			return result;
+			return this.GetWCF(index);
 		}
 
 		public TBoldSQLQuery(TBoldSQLQueryMode Mode, SqlDatabaseConfig SQLDatabaseConfig, TBoldSQLNameSpace NameSpace)
@@ -149,8 +143,7 @@ namespace Eco.Internal
 
 		public TBoldSQLColumnReference get_ColumnToRetrieve(int Index)
 		{
-			TBoldSQLColumnReference result = this.GetColumnToRetrieve(Index);
-			return result;
+			return this.GetColumnToRetrieve(Index);
 		}
 
 		public void AddColumnToOrderBy(TBoldSQLColumnReference Columnreference, OclSortDirection Direction)
@@ -304,8 +297,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSQLAliasReference result = this.fMainAlias;
-				return result;
+				return this.fMainAlias;
 			}
 		}
 
@@ -314,8 +306,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				SqlDatabaseConfig result = this.fSQLDatabaseConfig;
-				return result;
+				return this.fSQLDatabaseConfig;
 			}
 		}
 
@@ -340,8 +331,7 @@ namespace Eco.Internal
 			{
 				paramName = name;
 			}
-			TBoldSqlQueryParameter result = this.fParams.AddParam(paramName, FieldType);
-			return result;
+			return this.fParams.AddParam(paramName, FieldType);
 		}
 
 		[Browsable(false)]
@@ -349,15 +339,13 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSqlQueryParameterList result = this.fParams;
-				return result;
+				return this.fParams;
 			}
 		}
 
 		public bool HasAliasReferenceInList(TBoldSQLAliasReference AliasReference)
 		{
-			bool result = this.fAliasReferences.IndexOf(AliasReference) != -1;
-			return result;
+			return this.fAliasReferences.IndexOf(AliasReference) != -1;
 		}
 
 		public void RetrieveCountStar()
@@ -420,8 +408,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSQLQueryMode result = this.fMode;
-				return result;
+				return this.fMode;
 			}
 		}
 
@@ -430,8 +417,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				bool result = this.fIgnoreHistoricObjects;
-				return result;
+				return this.fIgnoreHistoricObjects;
 			}
 			set
 			{

@@ -11,8 +11,7 @@ namespace Eco.Internal
 		{
 			// The "as" cast turns an element of the wrong type into null instead of throwing an
 			// exception.
-			TBoldSQLAliasReference result = base[Index] as TBoldSQLAliasReference;
-			return result;
+			return base[Index] as TBoldSQLAliasReference;
 		}
 
 		private void Put(int Index, [In] TBoldSQLAliasReference Value)
@@ -22,8 +21,7 @@ namespace Eco.Internal
 
 		public int Add(TBoldSQLAliasReference Item)
 		{
-			int result = base.Add(Item);
-			return result;
+			return base.Add(Item);
 		}
 
 		public void Insert(int Index, TBoldSQLAliasReference Item)
@@ -37,8 +35,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSQLAliasReference result = this.Get(Index);
-				return result;
+				return this.Get(Index);
 			}
 			[param: In]
 			set

@@ -47,8 +47,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSqlQueryParameter result = (TBoldSqlQueryParameter)this.fList[i];
-				return result;
+				return (TBoldSqlQueryParameter)this.fList[i];
 			}
 		}
 
@@ -57,8 +56,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				int result = this.fList.Count;
-				return result;
+				return this.fList.Count;
 			}
 		}
 

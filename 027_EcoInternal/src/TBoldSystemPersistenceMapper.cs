@@ -1974,8 +1974,7 @@ namespace Eco.Internal
 
         private static TableDefinition EnsureTableDefinition(DatabaseDefinition db, string TableName, IDatabase Database)
         {
-            TableDefinition vResult = db.EnsureTable(Common.ExpandName(TableName, "", Database.Config.MaxDbIdentifierLength, Database.Config, ""));
-            return vResult;
+            return db.EnsureTable(Common.ExpandName(TableName, "", Database.Config.MaxDbIdentifierLength, Database.Config, ""));
         }
 
         private static ColumnDefinition EnsureColumnDefinition(TableDefinition Table, string ColumnName, string ColumnType, bool AllowNull, string DefaultDbValue)

@@ -24,8 +24,7 @@ namespace Eco.Internal
         {
             get
             {
-                AliasDefinition result = fAlias;
-                return result;
+                return fAlias;
             }
         }
 

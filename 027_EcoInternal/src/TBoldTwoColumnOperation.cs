@@ -29,8 +29,7 @@ namespace Eco.Internal
         {
             get
             {
-                string result = fSourceColumn;
-                return result;
+                return fSourceColumn;
             }
         }
 
@@ -39,8 +38,7 @@ namespace Eco.Internal
         {
             get
             {
-                string result = fTargetColumn;
-                return result;
+                return fTargetColumn;
             }
         }
 

@@ -27,8 +27,7 @@ namespace Eco.Internal
         {
             get
             {
-                AliasDefinition result = fSourceAlias;
-                return result;
+                return fSourceAlias;
             }
         }
 
@@ -37,8 +36,7 @@ namespace Eco.Internal
         {
             get
             {
-                AliasDefinition result = fTargetAlias;
-                return result;
+                return fTargetAlias;
             }
         }
 

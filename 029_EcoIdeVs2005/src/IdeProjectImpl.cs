@@ -154,8 +154,7 @@ namespace Eco.Ide.VS2005
             // requires.
             solution.GetProjectOfUniqueName(Project.UniqueName, out project);
 
-            ITypeResolutionService result = typeService.GetTypeResolutionService(project);
-            return result;
+            return typeService.GetTypeResolutionService(project);
         }
 
         /// <summary>

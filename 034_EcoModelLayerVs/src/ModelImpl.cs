@@ -220,8 +220,7 @@ namespace Eco.ModelLayer.Vs
 		public IEcoTypeSystem TypeSystem {
 			get {
 				ModelLayerToUmlRt converter = new ModelLayerToUmlRt();
-				IEcoTypeSystem theTypeSystem = converter.ConvertModel(Space, Dictionary);
-				return theTypeSystem;
+				return converter.ConvertModel(Space, Dictionary);
 			}
 		}
 		public bool NeedsRegen {

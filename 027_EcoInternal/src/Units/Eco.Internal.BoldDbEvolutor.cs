@@ -458,8 +458,7 @@ internal partial class AddSymbol : BinarySymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new AddSymbol();
-            return Result;
+            return new AddSymbol();
         }
     }
 }
@@ -549,8 +548,7 @@ internal partial class BinarySymbol : TBSS_Symbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new BinarySymbol();
-            return Result;
+            return new BinarySymbol();
         }
     }
 }
@@ -578,8 +576,7 @@ public partial class TBSS_Symbol : TBoldSqlSymbol
           if (i != -1)
             fName = fName.Substring(0, i);
         }
-        System.String Result = fName;
-        return Result;
+        return fName;
     }
 
     static TBSS_Symbol()
@@ -610,8 +607,7 @@ public partial class TBSS_Symbol : TBoldSqlSymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new TBSS_Symbol();
-            return Result;
+            return new TBSS_Symbol();
         }
     }
 }
@@ -649,8 +645,7 @@ internal partial class EqualSymbol : ComparisonSymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new EqualSymbol();
-            return Result;
+            return new EqualSymbol();
         }
     }
 }
@@ -686,8 +681,7 @@ internal partial class ComparisonSymbol : BinarySymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new ComparisonSymbol();
-            return Result;
+            return new ComparisonSymbol();
         }
     }
 }
@@ -725,8 +719,7 @@ internal partial class NotEqualSymbol : ComparisonSymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new NotEqualSymbol();
-            return Result;
+            return new NotEqualSymbol();
         }
     }
 }
@@ -764,8 +757,7 @@ internal partial class MinusSymbol : BinarySymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new MinusSymbol();
-            return Result;
+            return new MinusSymbol();
         }
     }
 }
@@ -803,8 +795,7 @@ internal partial class MultiplySymbol : BinarySymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new MultiplySymbol();
-            return Result;
+            return new MultiplySymbol();
         }
     }
 }
@@ -842,8 +833,7 @@ internal partial class DivideSymbol : BinarySymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new DivideSymbol();
-            return Result;
+            return new DivideSymbol();
         }
     }
 }
@@ -881,8 +871,7 @@ internal partial class LessThanSymbol : ComparisonSymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new LessThanSymbol();
-            return Result;
+            return new LessThanSymbol();
         }
     }
 }
@@ -920,8 +909,7 @@ internal partial class GreaterThanSymbol : ComparisonSymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new GreaterThanSymbol();
-            return Result;
+            return new GreaterThanSymbol();
         }
     }
 }
@@ -959,8 +947,7 @@ internal partial class LessOrEqualSymbol : ComparisonSymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new LessOrEqualSymbol();
-            return Result;
+            return new LessOrEqualSymbol();
         }
     }
 }
@@ -998,8 +985,7 @@ internal partial class GreaterOrEqualSymbol : ComparisonSymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new GreaterOrEqualSymbol();
-            return Result;
+            return new GreaterOrEqualSymbol();
         }
     }
 }
@@ -1034,8 +1020,7 @@ internal partial class LogicalSymbol : BinaryPrefixSymbol
 
         public virtual System.Object NewInstance()
         {
-            System.Object Result = new LogicalSymbol();
-            return Result;
+            return new LogicalSymbol();
         }
     }
 }

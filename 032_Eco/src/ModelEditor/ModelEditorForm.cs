@@ -506,8 +506,7 @@ namespace Eco.ModelEditor
     public IObject GetPopupObject()
     {
       DataBoundTreeNode DBNode = tv.GetNodeAt(lastx, lasty) as DataBoundTreeNode;
-      IObject io = GetObjectFromNode(DBNode);
-      return io;
+      return GetObjectFromNode(DBNode);
     }
 
     /// <summary>

@@ -280,8 +280,7 @@ namespace Eco.ModelLayer.Bds
 
 		internal ClassAndNamespace GetCodeClassWithId(string id)
 		{
-			ClassAndNamespace codeClass = (ClassAndNamespace)codeClassesWithId[id];
-			return codeClass;
+			return (ClassAndNamespace)codeClassesWithId[id];
 		}
 
 		private Hashtable packageMappings = new Hashtable();
