@@ -537,7 +537,7 @@ namespace Eco.Internal
                 if (!Self.CompareValuesToLists(CurrentObjectId, Association, c.ListOfClosestEnd, c.ListOfRemoteEnd, c.TranslationList))
                 {
                     Eco.Internal.Units.BoldPMappers.BoldPMLogFormatted(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Eco.Internal.Units.BoldPMConsts), "Eco.Internal.BoldPMConsts:sOptimisticLockingOnLinkFailed"), new object[] { Self.ObjectPersistenceMapper.ExpressionName, Self.ExpressionName });
-                    Eco.Internal.Units.BoldPMappers.BoldPMLog("Id: " + ((object)CurrentObjectId.Key).ToString());
+                    Eco.Internal.Units.BoldPMappers.BoldPMLog("Id: " + CurrentObjectId.Key.ToString());
                     // Recording the owner in FailureList is how a failed lock check is reported.
                     // No exception is raised here.
                     c.FailureList.GetEnsuredObjectContents(CurrentObjectId);

@@ -409,7 +409,7 @@ namespace Eco.Internal
 				TBoldSqlNode node = this.GetNode(OperationNode.Args, index);
 				// Only members can be sorted on, because the column is read from the member's
 				// mapper.
-				if (!((object)node is TBoldSqlMember))
+				if (!(node is TBoldSqlMember))
 					throw new Eco.Exceptions.EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldPMConsts), "Eco.Internal.BoldPMConsts:sOrderByArgumentMustBeMember"));
 				TBoldSqlMember member = (TBoldSqlMember)node;
 
@@ -493,7 +493,7 @@ namespace Eco.Internal
 			// symbol's name in the message; any other value is cast straight to the sort
 			// direction.
 			TBoldSqlNode node = Args[(index << 1) + 2];
-			int direction = ((object)node as TBoldSqlEnumLiteral).Intvalue;
+			int direction = (node as TBoldSqlEnumLiteral).Intvalue;
 
 			if (direction == -1)
 			{
@@ -620,7 +620,7 @@ namespace Eco.Internal
 		{
 			TBoldSqlWCF wcf = Node.RelinquishWCF();
 			TBoldSqlWCF result;
-			if ((object)wcf is TBoldSQLWCFString)
+			if (wcf is TBoldSQLWCFString)
 				result = new TBoldSQLWCFString(((TBoldSQLWCFString)wcf).Str.ToUpper());
 
 			else
@@ -706,7 +706,7 @@ namespace Eco.Internal
 			TBoldSqlWCF wcf = OperationNode.Args[0].RelinquishWCF();
 			// The aggregate is applied to a single column, so the argument must reduce to a column
 			// reference, for example MIN(col).
-			if (!((object)wcf is TBoldSQLWCFColumnRef))
+			if (!(wcf is TBoldSQLWCFColumnRef))
 				throw new Eco.Exceptions.EcoInternalErrorException(string.Format("Argument to {0} has has no ColumnRef WCF", this.get_Name()));
 
 			// The query is taken after the WCF. Both come from the same argument and end up inside

@@ -511,7 +511,7 @@ namespace Eco.Internal
             while (enumerator.MoveNext() && !target)
             {
                 if ((String.Compare
-                         (((AliasDefinition)enumerator.Current).Table.Name, Alias.Table.Name, ((bool)true),
+                         (((AliasDefinition)enumerator.Current).Table.Name, Alias.Table.Name, true,
                           (CultureInfo.InvariantCulture)) == 0))
                 {
                     target = true;
@@ -533,7 +533,7 @@ namespace Eco.Internal
             int stop;
 
             // Move data in columns
-            for (i = ((int)0), stop = Math.Min(NewMemberMapping.Columns.Count, OldMemberMapping.Columns.Count) - 1;
+            for (i = 0, stop = Math.Min(NewMemberMapping.Columns.Count, OldMemberMapping.Columns.Count) - 1;
                 i <= stop; ++i)
             {
                 Script.MoveData(OldMemberMapping.Alias, NewMemberMapping.Alias, OldMemberMapping.Columns[i].Name,
@@ -569,7 +569,7 @@ namespace Eco.Internal
                 {
                     int i;
                     int stop;
-                    for (i = ((int)0), stop = FormerClassNames.Count - 1; i <= stop; ++i)
+                    for (i = 0, stop = FormerClassNames.Count - 1; i <= stop; ++i)
                     {
                         if (target == null)
                             target = DestMapping.Classes[FormerClassNames[i]];
@@ -597,7 +597,7 @@ namespace Eco.Internal
                 {
                     int i;
                     int stop;
-                    for (i = ((int)0), stop = FormerMemberNames.Count - 1; i <= stop; ++i)
+                    for (i = 0, stop = FormerMemberNames.Count - 1; i <= stop; ++i)
                     {
                         if (target == null)
                             target = DestClass.AllFeatures[FormerMemberNames[i]];
@@ -642,7 +642,7 @@ namespace Eco.Internal
             // nothing.
             if (String.Compare((NewMemberMapping.Alias.Table.Name + "." + NewMemberMapping.ColumnsAsString),
                                (OldMemberMapping.Alias.Table.Name + "." + OldMemberMapping.ColumnsAsString),
-                               ((bool)true), (CultureInfo.InvariantCulture)) != 0)
+                               true, (CultureInfo.InvariantCulture)) != 0)
             {
                 MoveDataBetweenMappings(NewClassDef, OldClassDef, NewMemberMapping, OldMemberMapping);
             }
@@ -660,7 +660,7 @@ namespace Eco.Internal
                 if (DelphiSystem.CompareStrings(NewAttribute.AttributeMapper, OldAttribute.AttributeMapper) != 0 &&
                     DelphiSystem.CompareStrings(OldAttribute.AttributeMapper, "") != 0)
                 {
-                    for (int i = ((int)0), stop = ((AttributeDefinition)OldAttribute).Columns.Count - 1; i <= stop; ++i)
+                    for (int i = 0, stop = ((AttributeDefinition)OldAttribute).Columns.Count - 1; i <= stop; ++i)
                     {
                         // Drops go to the pre-script, so they run before any statement in the main
                         // script.
@@ -670,7 +670,7 @@ namespace Eco.Internal
                     // Drop column and replace with (set of) columns from new mapping
                     TableDefinition NewTableDef =
                         NewMapping.DefaultDatabase.Tables[NewMemberMapping.Alias.Table.Name];
-                    for (int i = ((int)0), stop = ((AttributeDefinition)NewAttribute).Columns.Count - 1; i <= stop; ++i)
+                    for (int i = 0, stop = ((AttributeDefinition)NewAttribute).Columns.Count - 1; i <= stop; ++i)
                     {
                         // The new column is looked up by name in the new mapping's default
                         // database table.
@@ -765,7 +765,7 @@ namespace Eco.Internal
                 foreach (StructuralFeatureDefinition feature in ClassDef.Features)
                 {
                     StructureDef = feature;
-                    for (i = ((int)0), stop = StructureDef.Columns.Count - 1; i <= stop; ++i)
+                    for (i = 0, stop = StructureDef.Columns.Count - 1; i <= stop; ++i)
                         AddKeyIfMissing(StructureDef.Alias.Table.Name + "." + StructureDef.Columns[i].Name, ColumnList);
                     
                     // A single link's order column is a real column too and must be tracked, or it
@@ -905,7 +905,7 @@ namespace Eco.Internal
         private void DropOldColumns()
         {
             DataTable LocalIndexData = null;
-            bool FirstTable = ((bool)true);
+            bool FirstTable = true;
             string TableName;
             string ColumnName;
             string LastTableName = null;
@@ -928,10 +928,10 @@ namespace Eco.Internal
                     }
                     if (LocalIndexData != null)
                     {
-                        for (int i = ((int)0), stop = LocalIndexData.Rows.Count - 1; i <= stop; ++i)
+                        for (int i = 0, stop = LocalIndexData.Rows.Count - 1; i <= stop; ++i)
                         {
                             // Index column names are compared case-insensitively.
-                            if (String.Compare(LocalIndexData.Rows[i]["ColumnName"].ToString(), ColumnName, ((bool)true)
+                            if (String.Compare(LocalIndexData.Rows[i]["ColumnName"].ToString(), ColumnName, true
                                                                                                      , (CultureInfo.
                                                                                                          InvariantCulture)
                                 ) == 0)
@@ -1171,7 +1171,7 @@ namespace Eco.Internal
         ///</summary>
         public object FieldAddress([In] string AName)
         {
-            return TObjectHelper.FieldAddress((object)(this), AName);
+            return TObjectHelper.FieldAddress(this, AName);
         }
 
         /// <summary>
@@ -1179,7 +1179,7 @@ namespace Eco.Internal
         ///</summary>
         public void Dispatch(ref object Message)
         {
-            TObjectHelper.Dispatch((object)(this), ref Message);
+            TObjectHelper.Dispatch(this, ref Message);
         }
 
         static TBoldDataBaseEvolutor()

@@ -88,7 +88,7 @@ namespace Eco.Internal
 			bool result;
 			// Compatible means the exact same runtime type; a subclass of the mapping's type does
 			// not count.
-			result = object.Equals(((object) fMapping).GetType(), ((object) Mapping).GetType());
+			result = object.Equals(fMapping.GetType(), Mapping.GetType());
 			return result;
 		}
 

@@ -196,7 +196,7 @@ namespace Eco.Internal
                         }
                         else
                         {
-                            throw new InvalidMappingException(InterfacesStringRes.sUnableToFindMapperForAttribute((object)ExpressionName, (object)attribute.Name, (object)mapperName, (object)attribute.Type_.ObjectType));
+                            throw new InvalidMappingException(InterfacesStringRes.sUnableToFindMapperForAttribute(ExpressionName, attribute.Name, mapperName, attribute.Type_.ObjectType));
                         }
                     }
                 }

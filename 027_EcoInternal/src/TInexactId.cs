@@ -38,7 +38,7 @@ namespace Eco.Internal
 			{
 				inexactId = (TInexactId) obj;
 				result = object.Equals(inexactId.KeyDef, KeyDef);
-				result = result && ((object) inexactId.InnerId.Key).Equals((object) InnerId.Key);
+				result = result && inexactId.InnerId.Key.Equals(InnerId.Key);
 				result = result && inexactId.InnerId.Timestamp == InnerId.Timestamp;
 				// The mapper lookups run only after the cheaper checks pass. Both class ids must
 				// be known to fSystemMapper.
@@ -59,7 +59,7 @@ namespace Eco.Internal
 			int result;
 			// The hash leaves out class and key definition so that ids equal across related
 			// classes hash alike. Example: int key 42, timestamp 3 gives 42 ^ 3 = 41.
-			result = ((object) InnerId.Key).GetHashCode() ^ InnerId.Timestamp;
+			result = InnerId.Key.GetHashCode() ^ InnerId.Timestamp;
 			return result;
 		}
 

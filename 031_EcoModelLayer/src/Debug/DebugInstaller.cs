@@ -33,7 +33,7 @@ namespace Eco.ModelLayer.Debug
             IModel model = ms.GetModelForProject(proj);
             // The object cast forces a reference comparison, so any overloaded equality on IModel
             // is not used for the null test.
-            menu.Enabled = ((object)model != null && model.Space.AllPackages.Length > 0);
+            menu.Enabled = (model != null && model.Space.AllPackages.Length > 0);
         }
 
         public static void InstallModelEditorPlugins()

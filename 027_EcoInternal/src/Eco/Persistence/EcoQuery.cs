@@ -55,8 +55,8 @@ namespace Eco.Persistence
       
       // The start time equality is added only when both aliases have a start time column, so
       // joining a versioned alias to an unversioned one links keys alone.
-      if (IncludeTimeStampInJoin && ((object) Key1.Alias.StartTimeColumn != null) 
-        && ((object) Key2.Alias.StartTimeColumn != null))
+      if (IncludeTimeStampInJoin && (Key1.Alias.StartTimeColumn != null) 
+        && (Key2.Alias.StartTimeColumn != null))
       {
         list.Add(string.Format(CultureInfo.InvariantCulture, "{0}.{1} = {2}.{3}"
           , config.QuoteName(Alias1EffectiveName), config.QuoteName(Key1.Alias.StartTimeColumn.Column.SqlName)
@@ -86,11 +86,11 @@ namespace Eco.Persistence
         {
           if (!KeyEnum.MoveNext())
             break;
-          key1 = ((object) KeyEnum.Current as KeyImplementation);
+          key1 = (KeyEnum.Current as KeyImplementation);
           // Keys are matched by name: a key of Alias1 only counts when Alias2 has a key of the
           // same name, and a miss there is skipped rather than failing.
           key2 = ((KeyImplementation) Alias2.Keys[key1.Key.Name]);
-          if (((object) key2 != null))
+          if ((key2 != null))
           {
             // A shared key replaces the current pick when none is held yet, when it is an identity
             // key and the held one is not, or when the held one is not an identity key and the new
@@ -111,7 +111,7 @@ namespace Eco.Persistence
       {
         // The enumerator is disposed only when it implements IDisposable, and this runs even if a
         // key lookup throws mid-loop.
-        Sy.IDisposable disposable = ((object) KeyEnum as Sy.IDisposable);
+        Sy.IDisposable disposable = (KeyEnum as Sy.IDisposable);
         if ((disposable != null))
           disposable.Dispose();
         disposable = null;

@@ -66,7 +66,7 @@ public class TSelectQuery
 				// is demoted to a join target.
 				if ( PrimaryAlias != null )
 				{
-					ToBeJoined.Add((object) PrimaryAlias);
+					ToBeJoined.Add(PrimaryAlias);
 				}
 				fPrimaryAlias = TempAlias1;
 			}
@@ -120,7 +120,7 @@ public class TSelectQuery
 					LJoiningPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.Instance, (Eco.Persistence.ORMapping.AliasDefinition)(LJoined[i]), TempAlias);
 					if ( LJoiningPair != null )
 					{
-						J.Add((object) LJoiningPair);
+						J.Add(LJoiningPair);
 						LJoined.Add(TempAlias);
 					}
 					i = i + 1;
@@ -244,7 +244,7 @@ public class TSelectQuery
 			// Timestamps are left out of this join because the secondary aliases get their own
 			// timestamp conditions further down.
 			SecondaryJoin.IncludeTimeStampInJoin = false;
-			ToBeJoined.Add((object) SecondaryJoin);
+			ToBeJoined.Add(SecondaryJoin);
 		}
 		SQL.Append(EcoSupport.SeparateStringCollection(WhereFragments, ", ", "SELECT ", " "));
 		i = 0;
@@ -261,7 +261,7 @@ public class TSelectQuery
 				if ( string.Compare(jp1.Alias1EffectiveName, jp2.Alias2EffectiveName) == 0 )
 				{
 					ToBeJoined.RemoveAt(i);
-					ToBeJoined.Insert(i2, (object) jp1);
+					ToBeJoined.Insert(i2, jp1);
 					break;
 				}
 			}
