@@ -36,11 +36,10 @@ namespace Eco.Internal
 
 				if(i != 0)
 				{
-					var _with = this;
-					TBoldDbValidator.ValidationLog(_with, String.Format(CultureInfo.InvariantCulture, typeof(Eco.Internal.Units.BoldPMConsts).GetResourceString("Eco.Internal.BoldPMConsts:sLogNullValuesFound"), i.ToString(), S, T));
+					TBoldDbValidator.ValidationLog(this, String.Format(CultureInfo.InvariantCulture, typeof(Eco.Internal.Units.BoldPMConsts).GetResourceString("Eco.Internal.BoldPMConsts:sLogNullValuesFound"), i.ToString(), S, T));
 					// The placeholder must be replaced with a real value before an administrator
 					// runs this statement.
-					_with.Remedy.Add(String.Format("UPDATE {0} SET {1} = <initial value> WHERE {1} IS NULL;", S, T));
+					this.Remedy.Add(String.Format("UPDATE {0} SET {1} = <initial value> WHERE {1} IS NULL;", S, T));
 				}
 			}
 			finally
@@ -85,9 +84,8 @@ namespace Eco.Internal
 			// a missing column would fail.
 			if(!ColumnExist)
 			{
-				var _with1 = this;
-				TBoldDbValidator.ValidationLog(_with1, String.Format(CultureInfo.InvariantCulture, typeof(Eco.Internal.Units.BoldPMConsts).GetResourceString("Eco.Internal.BoldPMConsts:sLogColumnMissing"), S, T, BoldSQLColumnDescription.SqlType));
-				_with1.Remedy.Add(String.Format("alter table {0} add {1};", S, DbMetaSupport.SqlForColumn(BoldSQLColumnDescription, DataBase.Config)));
+				TBoldDbValidator.ValidationLog(this, String.Format(CultureInfo.InvariantCulture, typeof(Eco.Internal.Units.BoldPMConsts).GetResourceString("Eco.Internal.BoldPMConsts:sLogColumnMissing"), S, T, BoldSQLColumnDescription.SqlType));
+				this.Remedy.Add(String.Format("alter table {0} add {1};", S, DbMetaSupport.SqlForColumn(BoldSQLColumnDescription, DataBase.Config)));
 			}
 			else
 			if(!BoldSQLColumnDescription.AllowNull)
@@ -141,9 +139,8 @@ namespace Eco.Internal
 			}
 			else
 			{
-				var _with2 = this;
-				TBoldDbValidator.ValidationLog(_with2, String.Format(CultureInfo.InvariantCulture, typeof(Eco.Internal.Units.BoldPMConsts).GetResourceString("Eco.Internal.BoldPMConsts:sLogTableDoesNotExist"), BoldSQLTableDescription.SqlName));
-				_with2.Remedy.Add(DbMetaSupport.SqlForCreateTable(BoldSQLTableDescription, DataBase.Config));
+				TBoldDbValidator.ValidationLog(this, String.Format(CultureInfo.InvariantCulture, typeof(Eco.Internal.Units.BoldPMConsts).GetResourceString("Eco.Internal.BoldPMConsts:sLogTableDoesNotExist"), BoldSQLTableDescription.SqlName));
+				this.Remedy.Add(DbMetaSupport.SqlForCreateTable(BoldSQLTableDescription, DataBase.Config));
 			}
 		}
 
@@ -171,8 +168,7 @@ namespace Eco.Internal
 				do
 				{
 					ValidateTable(SystemSQLMapper.Mapping.DefaultDatabase.Tables[tableIdx]);
-					var _with3 = this;
-					TBoldDbValidator.ValidationLog(_with3, String.Format(CultureInfo.InvariantCulture, typeof(Eco.Internal.Units.BoldPMConsts).GetResourceString("Eco.Internal.BoldPMConsts:sLogCheckingTable"), SystemSQLMapper.Mapping.DefaultDatabase.Tables[tableIdx].SqlName));
+					TBoldDbValidator.ValidationLog(this, String.Format(CultureInfo.InvariantCulture, typeof(Eco.Internal.Units.BoldPMConsts).GetResourceString("Eco.Internal.BoldPMConsts:sLogCheckingTable"), SystemSQLMapper.Mapping.DefaultDatabase.Tables[tableIdx].SqlName));
 					tableIdx ++;
 				}
 				while(!(tableIdx == stop_2 + 1));
