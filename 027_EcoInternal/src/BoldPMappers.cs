@@ -65,8 +65,8 @@ namespace Eco.Internal
 			base.BuildMappingStructs(def, Databases);
 			// The int32 mapper comes from the database this class maps to, so the stamp column
 			// uses that database's int conversion.
-			IDatabase c = Databases.GetDatabase(ObjectPersistenceMapper.DbName);
-			fInt32Mapper = c.Config.PersistenceMappers.GetMapperDictionary().FindEnsuredSingleColumnMappingByType(typeof(int));
+			IDatabase database = Databases.GetDatabase(ObjectPersistenceMapper.DbName);
+			fInt32Mapper = database.Config.PersistenceMappers.GetMapperDictionary().FindEnsuredSingleColumnMappingByType(typeof(int));
 		}
 
 		public override bool IsPseudoMember { get
@@ -94,19 +94,19 @@ namespace Eco.Internal
 		/// </summary>
 		public override void ValueToParams(ObjectContents ObjContents, Datablock ValueSpace, IDataParameter[] Params, IdTranslationList TranslationList, TDatabaseCollection Databases)
 		{
-			int c;
-			TDatabaseRT i = Databases.GetDatabaseRT(ObjectPersistenceMapper.DbName);
-			if (i.CurrentTimeStamp != -1)
+			int timestamp;
+			TDatabaseRT database = Databases.GetDatabaseRT(ObjectPersistenceMapper.DbName);
+			if (database.CurrentTimeStamp != -1)
 			{
-				c = i.CurrentTimeStamp;
+				timestamp = database.CurrentTimeStamp;
 			}
 			else
 			{
 				// No overflow check; a stamp of int.MaxValue wraps around to int.MinValue.
-				c = ObjContents.Timestamp + 1;
+				timestamp = ObjContents.Timestamp + 1;
 			}
-			fInt32Mapper.ValueToParameter(c, Params[0]);
-			TranslationList.AddTimestampTranslation(ObjContents.ObjectId, c);
+			fInt32Mapper.ValueToParameter(timestamp, Params[0]);
+			TranslationList.AddTimestampTranslation(ObjContents.ObjectId, timestamp);
 		}
 
 		/// <summary>
@@ -180,8 +180,8 @@ namespace Eco.Internal
 		/// </summary>
 		private int GetGeneration()
 		{
-			StaticDependencyEquivalenceGroup c;
-			int i, o;
+			StaticDependencyEquivalenceGroup subGroup;
+			int stop, index;
 			if (fGeneration == -1)
 			{
 				// fCalculatingGeneration is set while the work is in progress, but nothing here
@@ -192,22 +192,22 @@ namespace Eco.Internal
 				// 0 instead of starting again.
 				fGeneration = 0;
 
-				int s = 0;
-				i = fSubGroups.Count - 1;
-				o = s;
-				if (i >= o)
+				int start = 0;
+				stop = fSubGroups.Count - 1;
+				index = start;
+				if (stop >= index)
 				{
-					i++;
+					stop++;
 					do
 					{
-						c = (StaticDependencyEquivalenceGroup)fSubGroups[o];
-						if (c.Generation + 1 > fGeneration)
+						subGroup = (StaticDependencyEquivalenceGroup)fSubGroups[index];
+						if (subGroup.Generation + 1 > fGeneration)
 						{
-							fGeneration = c.Generation + 1;
+							fGeneration = subGroup.Generation + 1;
 						}
-						o++;
+						index++;
 					}
-					while (o != i);
+					while (index != stop);
 				}
 				fCalculatingGeneration = false;
 			}
@@ -236,53 +236,53 @@ namespace Eco.Internal
 		public void Merge(StaticDependencyEquivalenceGroup Group)
 		{
 			fGroupName = fGroupName + ", " + Group.GroupName;
-			StaticDependencyEquivalenceGroup c;
-			IEnumerator i = Group.fSubGroups.GetEnumerator();
+			StaticDependencyEquivalenceGroup relatedGroup;
+			IEnumerator subGroupEnumerator = Group.fSubGroups.GetEnumerator();
 			try
 			{
-				while (i.MoveNext())
+				while (subGroupEnumerator.MoveNext())
 				{
-					c = i.Current as StaticDependencyEquivalenceGroup;
+					relatedGroup = subGroupEnumerator.Current as StaticDependencyEquivalenceGroup;
 					// The back-link to Group is removed before the new edge is added, so the
 					// subgroup refers to this group and not to the absorbed one.
-					c.fSuperGroups.Remove(Group);
+					relatedGroup.fSuperGroups.Remove(Group);
 					// AddDependency does not check for duplicates, so a subgroup shared by both
 					// groups ends up listed twice. That does no harm to the generation result.
-					AddDependency(c);
+					AddDependency(relatedGroup);
 				}
 			}
 			finally
 			{
-				System.IDisposable IEnumeratorTemp = i as System.IDisposable;
-				if (IEnumeratorTemp != null)
+				System.IDisposable disposable = subGroupEnumerator as System.IDisposable;
+				if (disposable != null)
 				{
-					IEnumeratorTemp.Dispose();
+					disposable.Dispose();
 				}
-				IEnumeratorTemp = null;
-				i = null;
+				disposable = null;
+				subGroupEnumerator = null;
 			}
 
-			IEnumerator q = Group.fSuperGroups.GetEnumerator();
+			IEnumerator superGroupEnumerator = Group.fSuperGroups.GetEnumerator();
 			try
 			{
-				while (q.MoveNext())
+				while (superGroupEnumerator.MoveNext())
 				{
-					c = q.Current as StaticDependencyEquivalenceGroup;
-					c.fSubGroups.Remove(Group);
+					relatedGroup = superGroupEnumerator.Current as StaticDependencyEquivalenceGroup;
+					relatedGroup.fSubGroups.Remove(Group);
 					// If Group depended on this group, the edge becomes a self-dependency once the
 					// merge is done.
-					c.AddDependency(this);
+					relatedGroup.AddDependency(this);
 				}
 			}
 			finally
 			{
-				System.IDisposable IEnumeratorTemp = q as System.IDisposable;
-				if (IEnumeratorTemp != null)
+				System.IDisposable disposable = superGroupEnumerator as System.IDisposable;
+				if (disposable != null)
 				{
-					IEnumeratorTemp.Dispose();
+					disposable.Dispose();
 				}
-				IEnumeratorTemp = null;
-				q = null;
+				disposable = null;
+				superGroupEnumerator = null;
 			}
 
 			fContainsCycles = true;

@@ -20,29 +20,29 @@ namespace Eco.Internal
 		/// </summary>
 		public int Compare(Object Item1, Object Item2)
 		{
-			int c;
-			LinkIdInfo i = Item1 as LinkIdInfo;
-			LinkIdInfo o = Item2 as LinkIdInfo;
-			c = 0;
-			if (i.ObjectId != null && o.ObjectId != null)
+			int result;
+			LinkIdInfo left = Item1 as LinkIdInfo;
+			LinkIdInfo right = Item2 as LinkIdInfo;
+			result = 0;
+			if (left.ObjectId != null && right.ObjectId != null)
 			{
-				c = i.ObjectId.Compare(o.ObjectId);
+				result = left.ObjectId.Compare(right.ObjectId);
 			}
-			if (c == 0)
+			if (result == 0)
 			{
 				// Plain subtraction of two ints; if the order values are far apart (for example
 				// int.MaxValue and -1) the difference wraps around and the sign flips.
-				c = i.Ordervalue - o.Ordervalue;
+				result = left.Ordervalue - right.Ordervalue;
 			}
-			if (c == 0 && i.RemoteId != null && o.RemoteId != null)
+			if (result == 0 && left.RemoteId != null && right.RemoteId != null)
 			{
-				c = i.RemoteId.Compare(o.RemoteId);
+				result = left.RemoteId.Compare(right.RemoteId);
 			}
-			if (c == 0 && i.ClosestId != null && o.ClosestId != null)
+			if (result == 0 && left.ClosestId != null && right.ClosestId != null)
 			{
-				c = i.ClosestId.Compare(o.ClosestId);
+				result = left.ClosestId.Compare(right.ClosestId);
 			}
-			return c;
+			return result;
 		}
 
 		public void Free()
@@ -144,41 +144,41 @@ namespace Eco.Internal
 		/// </summary>
 		protected override bool CompareValuesToLists(ObjectId OwningId, AssociationEnd MemberInterface, ObjectIdList ListOfClosestEnd, ObjectIdList ListOfRemoteEnd, IdTranslationList TranslationList)
 		{
-			bool c;
-			int i;
-			ObjectIdList o = ((MultiAssociationEnd)MemberInterface).List;
-			c = ((System.Collections.CollectionBase)o).Count == ((System.Collections.CollectionBase)ListOfClosestEnd).Count;
-			if (c)
+			bool equal;
+			int found;
+			ObjectIdList storedIds = ((MultiAssociationEnd)MemberInterface).List;
+			equal = storedIds.Count == ListOfClosestEnd.Count;
+			if (equal)
 			{
-				int q;
-				int _para1;
-				int _para2;
-				int _incr;
-				_para1 = 0;
-				_para2 = ((System.Collections.CollectionBase)o).Count - 1;
-				_incr = +1;
-				q = _para1;
-				if (q <= _para2)
+				int index;
+				int first;
+				int last;
+				int step;
+				first = 0;
+				last = storedIds.Count - 1;
+				step = +1;
+				index = first;
+				if (index <= last)
 				{
 					do
 					{
-						// Once one id is missing, c stays false for the rest of the loop and
+						// Once one id is missing, equal stays false for the rest of the loop and
 						// Contains is no longer called, but the loop still runs to the end.
-						if (c && ListOfClosestEnd.Contains(TranslationList.TranslateToNewId(o[q])))
+						if (equal && ListOfClosestEnd.Contains(TranslationList.TranslateToNewId(storedIds[index])))
 						{
-							i = 1;
+							found = 1;
 						}
 						else
 						{
-							i = 0;
+							found = 0;
 						}
-						c = i != 0;
-						q += _incr;
+						equal = found != 0;
+						index += step;
 					}
-					while (q != (_para2 + _incr));
+					while (index != (last + step));
 				}
 			}
-			return c;
+			return equal;
 		}
 
 		/// <summary>
@@ -230,25 +230,25 @@ namespace Eco.Internal
 		/// </summary>
 		protected override bool CompareValuesToLists(ObjectId OwningId, AssociationEnd MemberInterface, ObjectIdList ListOfClosestEnd, ObjectIdList ListOfRemoteEnd, IdTranslationList TranslationList)
 		{
-			IndirectSingleAssociationEnd c;
-			bool i = true;
-			c = (IndirectSingleAssociationEnd)MemberInterface;
-			if (c.Id1 != null)
+			IndirectSingleAssociationEnd end;
+			bool equal = true;
+			end = (IndirectSingleAssociationEnd)MemberInterface;
+			if (end.Id1 != null)
 			{
-				if (((System.Collections.CollectionBase)ListOfClosestEnd).Count != 1 || !ListOfClosestEnd[0].Equals(TranslationList.TranslateToNewId(c.Id1)))
+				if (ListOfClosestEnd.Count != 1 || !ListOfClosestEnd[0].Equals(TranslationList.TranslateToNewId(end.Id1)))
 				{
-					i = false;
+					equal = false;
 				}
-				else if (((System.Collections.CollectionBase)ListOfRemoteEnd).Count != 1 || !ListOfRemoteEnd[0].Equals(TranslationList.TranslateToNewId(c.Id2)))
+				else if (ListOfRemoteEnd.Count != 1 || !ListOfRemoteEnd[0].Equals(TranslationList.TranslateToNewId(end.Id2)))
 				{
-					i = false;
+					equal = false;
 				}
 			}
-			else if (((System.Collections.CollectionBase)ListOfClosestEnd).Count != 0)
+			else if (ListOfClosestEnd.Count != 0)
 			{
-				i = false;
+				equal = false;
 			}
-			return i;
+			return equal;
 		}
 
 		/// <summary>
@@ -290,16 +290,16 @@ namespace Eco.Internal
 		/// </summary>
 		protected ObjectId FirstIdInList(ObjectIdList List)
 		{
-			ObjectId c;
-			if (((System.Collections.CollectionBase)List).Count == 0)
+			ObjectId result;
+			if (List.Count == 0)
 			{
-				c = null;
+				result = null;
 			}
 			else
 			{
-				c = List[0];
+				result = List[0];
 			}
-			return c;
+			return result;
 		}
 
 		/// <summary>
@@ -338,21 +338,21 @@ namespace Eco.Internal
 		/// </summary>
 		protected override bool CompareValuesToLists(ObjectId OwningId, AssociationEnd MemberInterface, ObjectIdList ListOfClosestEnd, ObjectIdList ListOfRemoteEnd, IdTranslationList TranslationList)
 		{
-			ObjectId c;
-			bool i = true;
-			c = ((SingleAssociationEnd)MemberInterface).Id;
-			if (c != null)
+			ObjectId storedId;
+			bool equal = true;
+			storedId = ((SingleAssociationEnd)MemberInterface).Id;
+			if (storedId != null)
 			{
-				if (((System.Collections.CollectionBase)ListOfClosestEnd).Count != 1 || !ListOfClosestEnd[0].Equals(TranslationList.TranslateToNewId(c)))
+				if (ListOfClosestEnd.Count != 1 || !ListOfClosestEnd[0].Equals(TranslationList.TranslateToNewId(storedId)))
 				{
-					i = false;
+					equal = false;
 				}
 			}
-			else if (((System.Collections.CollectionBase)ListOfClosestEnd).Count != 0)
+			else if (ListOfClosestEnd.Count != 0)
 			{
-				i = false;
+				equal = false;
 			}
-			return i;
+			return equal;
 		}
 
 		public TBoldDirectSingleLinkDefaultMapper(IClass umlClass, TBoldObjectPersistenceMapper Owner, [In] int MemberIndex, IAssociationEnd associationEnd) : base(umlClass, Owner, MemberIndex, associationEnd)

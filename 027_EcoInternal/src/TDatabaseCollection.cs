@@ -25,16 +25,16 @@ namespace Eco.Internal
 		{
 			fDatabases = databases;
 			fHashTable = new Hashtable();
-			System.Collections.Specialized.StringEnumerator _ienumb0;
+			System.Collections.Specialized.StringEnumerator enumerator;
 			{
 				string ItemName;
 				TDatabaseRT RT;
-				_ienumb0 = databases.GetNames().GetEnumerator();
+				enumerator = databases.GetNames().GetEnumerator();
 				try
 				{
-					while (_ienumb0.MoveNext())
+					while (enumerator.MoveNext())
 					{
-						ItemName = _ienumb0.Current;
+						ItemName = enumerator.Current;
 						RT = new TDatabaseRT();
 						RT.Name = ItemName;
 						RT.Database = databases.GetDatabase(ItemName);
@@ -45,9 +45,9 @@ namespace Eco.Internal
 				}
 				finally
 				{
-					if (_ienumb0 is IDisposable) 
-						((IDisposable) _ienumb0).Dispose();
-					_ienumb0 = null;
+					if (enumerator is IDisposable) 
+						((IDisposable) enumerator).Dispose();
+					enumerator = null;
 				}
 			}
 		}
@@ -82,23 +82,23 @@ namespace Eco.Internal
 		{
 			StringCollection result;
 			string ItemName;
-			System.Collections.IEnumerator _ienumb2;
+			System.Collections.IEnumerator enumerator;
 			result = new StringCollection();
 			// Names come back in hashtable order, not in the source's order.
-			_ienumb2 = fHashTable.Keys.GetEnumerator();
+			enumerator = fHashTable.Keys.GetEnumerator();
 			try
 			{
-				while (_ienumb2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					ItemName = _ienumb2.Current as string;
+					ItemName = enumerator.Current as string;
 					result.Add(ItemName);
 				}
 			}
 			finally
 			{
-				if (_ienumb2 is IDisposable) 
-					((IDisposable) _ienumb2).Dispose();
-				_ienumb2 = null;
+				if (enumerator is IDisposable) 
+					((IDisposable) enumerator).Dispose();
+				enumerator = null;
 			}
 			return result;
 		}

@@ -45,22 +45,22 @@ namespace Eco.Internal
 		{
 			TInexactIdList result;
 			TInexactId ItemOuter;
-			System.Collections.IEnumerator _ienumb1;
+			System.Collections.IEnumerator enumerator;
 			result = new TInexactIdList();
 			// Hashtable order is unspecified, so the clone's Any may differ from this list's Any.
-			_ienumb1 = Values.GetEnumerator();
+			enumerator = Values.GetEnumerator();
 			try
 			{
-				while (_ienumb1.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					ItemOuter = _ienumb1.Current as TInexactId;
+					ItemOuter = enumerator.Current as TInexactId;
 					result.Add(ItemOuter);
 				}
 			}
 			finally
 			{
-				if (_ienumb1 is IDisposable) ((IDisposable) _ienumb1).Dispose();
-				_ienumb1 = null;
+				if (enumerator is IDisposable) ((IDisposable) enumerator).Dispose();
+				enumerator = null;
 			}
 			return result;
 		}
@@ -69,22 +69,22 @@ namespace Eco.Internal
 		{
 			ObjectIdList result;
 			TInexactId ItemOuter;
-			System.Collections.IEnumerator _ienumb2;
+			System.Collections.IEnumerator enumerator;
 			result = new ObjectIdList();
-			_ienumb2 = Values.GetEnumerator();
+			enumerator = Values.GetEnumerator();
 			try
 			{
-				while (_ienumb2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					ItemOuter = _ienumb2.Current as TInexactId;
+					ItemOuter = enumerator.Current as TInexactId;
 					// Only the inner ids are kept, and entries may carry different class ids.
 					result.Add(ItemOuter.InnerId);
 				}
 			}
 			finally
 			{
-				if (_ienumb2 is IDisposable) ((IDisposable) _ienumb2).Dispose();
-				_ienumb2 = null;
+				if (enumerator is IDisposable) ((IDisposable) enumerator).Dispose();
+				enumerator = null;
 			}
 			return result;
 		}
@@ -93,21 +93,21 @@ namespace Eco.Internal
 		{
 			ObjectIdCollection result;
 			TInexactId ItemOuter;
-			System.Collections.IEnumerator _ienumb2;
+			System.Collections.IEnumerator enumerator;
 			result = new ObjectIdCollection();
-			_ienumb2 = Values.GetEnumerator();
+			enumerator = Values.GetEnumerator();
 			try
 			{
-				while (_ienumb2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					ItemOuter = _ienumb2.Current as TInexactId;
+					ItemOuter = enumerator.Current as TInexactId;
 					result.Add(ItemOuter.InnerId);
 				}
 			}
 			finally
 			{
-				if (_ienumb2 is IDisposable) ((IDisposable) _ienumb2).Dispose();
-				_ienumb2 = null;
+				if (enumerator is IDisposable) ((IDisposable) enumerator).Dispose();
+				enumerator = null;
 			}
 			return result;
 		}
@@ -133,14 +133,14 @@ namespace Eco.Internal
 			string result;
 			StringBuilder s;
 			TInexactId ItemOuter;
-			System.Collections.IEnumerator _ienumb4;
+			System.Collections.IEnumerator enumerator;
 			s = new StringBuilder();
-			_ienumb4 = Values.GetEnumerator();
+			enumerator = Values.GetEnumerator();
 			try
 			{
-				while (_ienumb4.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					ItemOuter = _ienumb4.Current as TInexactId;
+					ItemOuter = enumerator.Current as TInexactId;
 					if (s.Length > 0) s.Append(", ");
 					// Example: keys 5 and 7 give "5, 7" in table order. An empty list gives an
 					// empty string.
@@ -149,8 +149,8 @@ namespace Eco.Internal
 			}
 			finally
 			{
-				if (_ienumb4 is IDisposable) ((IDisposable) _ienumb4).Dispose();
-				_ienumb4 = null;
+				if (enumerator is IDisposable) ((IDisposable) enumerator).Dispose();
+				enumerator = null;
 			}
 			result = s.ToString();
 			return result;
