@@ -62,11 +62,11 @@ namespace Eco.Internal
 		public IDatabase GetDatabase(string name)
 		{
 			IDatabase result;
-			TDatabaseRT tmp;
+			TDatabaseRT databaseRT;
 			// An unknown name gives null rather than an exception, because the Hashtable indexer
 			// returns null for a missing key.
-			tmp = GetDatabaseRT(name);
-			if (tmp != null) result = tmp.Database;
+			databaseRT = GetDatabaseRT(name);
+			if (databaseRT != null) result = databaseRT.Database;
 			else result = null;
 			return result;
 		}

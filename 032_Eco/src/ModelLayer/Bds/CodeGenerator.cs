@@ -214,12 +214,12 @@ namespace Eco.ModelLayer.Bds
 									{
 										if (cad2.Name.Equals("Id"))
 										{
-											object xxx = MakeStringFromExpression(cad2.Value);
+											object elementId = MakeStringFromExpression(cad2.Value);
 											// The id is stored as a string, so lookups must use
 											// the same text that MakeStringFromExpression
 											// produces.
-											modulesByElementId[xxx] = moduleMgr.GetHandle(file);
-											namespaceNameByElementId[xxx] = cns.Name;
+											modulesByElementId[elementId] = moduleMgr.GetHandle(file);
+											namespaceNameByElementId[elementId] = cns.Name;
 										}
 									}
 								}
@@ -582,10 +582,10 @@ namespace Eco.ModelLayer.Bds
 								{
 									if (cad2.Name.Equals("Id"))
 									{
-										object xxx = MakeStringFromExpression(cad2.Value);
-										modulesByElementId[xxx] = file.module;
-										namespaceNameByElementId[xxx] = cns.Name;
-										codeClassesWithId[xxx] = new ClassAndNamespace(ctd, cns, file);
+										object elementId = MakeStringFromExpression(cad2.Value);
+										modulesByElementId[elementId] = file.module;
+										namespaceNameByElementId[elementId] = cns.Name;
+										codeClassesWithId[elementId] = new ClassAndNamespace(ctd, cns, file);
 										// Any file that holds a UML-tracked type is marked for
 										// writing back, even if no mapping changes it later.
 										file.needsPosting = true;
