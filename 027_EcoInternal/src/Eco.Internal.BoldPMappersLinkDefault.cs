@@ -94,7 +94,7 @@ namespace Eco.Internal
                 {
                     Eco.DataRepresentation.Datablock TempDatablock = new Eco.DataRepresentation.Datablock();
                     int[] TempListOfMapperIndices = new int[0];
-                    this.ObjectPersistenceMapper.PMFetchPolymorphIdList(Databases, IdList, TempDatablock, TempListOfMapperIndices, 0, TranslationList, Eco.Framework.FetchStrategy.Shallow);
+                    this.ObjectPersistenceMapper.PMFetchPolymorphIdList(Databases, IdList, TempDatablock, TempListOfMapperIndices, Eco.Internal.Units.BoldPMappers.fmNormal, TranslationList, Eco.Framework.FetchStrategy.Shallow);
                     FetchList = new Eco.DataRepresentation.ObjectIdCollection();
                     foreach (object IdItem in IdList)
                     {
@@ -138,7 +138,7 @@ namespace Eco.Internal
                 Eco.Persistence.TSelectQuery ChainQuery;
                 // Fields of the linked objects are loaded only in a deep fetch and only in plain
                 // mode 0. Optimistic-locking and other modes read link ids alone.
-                if (fetchStrategy == Eco.Framework.FetchStrategy.Deep && FetchMode == 0)
+                if (fetchStrategy == Eco.Framework.FetchStrategy.Deep && FetchMode == Eco.Internal.Units.BoldPMappers.fmNormal)
                 {
                     if (this.IsIndirect)
                     {

@@ -563,7 +563,7 @@ namespace Eco.Internal
       TBoldObjectPersistenceMapper ObjectMapper = OperationNode.Args[0].ObjectMapper;
       // Member index -2 picks the mapper for the time member; its first column reference gives
       // both the column and the alias.
-      TBoldMemberPersistenceMapper TimeMapper = ObjectMapper.MemberPersistenceMappers[ObjectMapper.GetMemberMapperIndexByMemberIndex(-2)];
+      TBoldMemberPersistenceMapper TimeMapper = ObjectMapper.MemberPersistenceMappers[ObjectMapper.GetMemberMapperIndexByMemberIndex(BoldPMappers.TIMESTAMPMEMBERINDEX)];
       string ColumnName = TimeMapper.ColumnReferences[0].Column.SqlName;
       // The argument's query is taken over here, and the alias lookups below resolve against it
       // without creating a new alias.

@@ -135,7 +135,7 @@ namespace Eco.Internal
                 }
                 int[] memberIdList = new int[memberIndexes.Count];
                 memberIndexes.CopyTo(memberIdList);
-                PMFetchExactIDList(Databases, idsToFetch, Old_Values, memberIdList, 0, null, FetchStrategy.Eager);
+                PMFetchExactIDList(Databases, idsToFetch, Old_Values, memberIdList, BoldPMappers.fmNormal, null, FetchStrategy.Eager);
             }
         }
 
@@ -334,7 +334,7 @@ namespace Eco.Internal
                     }
                     ObjectIdCollection singleId = new ObjectIdCollection();
                     singleId.Add(id);
-                    PMFetchExactIDList(Databases.Databases, singleId, ValueSpace, memberIdList, 0, TranslationList, FetchStrategy.Eager);
+                    PMFetchExactIDList(Databases.Databases, singleId, ValueSpace, memberIdList, BoldPMappers.fmNormal, TranslationList, FetchStrategy.Eager);
                 }
             }
             // Closing the open version must come before creating the new one; otherwise the new
@@ -904,7 +904,7 @@ namespace Eco.Internal
                         TSelectQuery selectQuery = new TSelectQuery(database.Config);
                         // In mode 2 with no member list, only existence is checked, so no member
                         // columns are selected.
-                        if (FetchMode != 2 || memberIdCount > 0)
+                        if (FetchMode != BoldPMappers.fmCompare || memberIdCount > 0)
                         {
                             for (int memberIndex = 0; memberIndex < defaultFetchMembers.Count(); memberIndex++)
                             {
@@ -950,14 +950,14 @@ namespace Eco.Internal
                                     // records a mismatch in FailureList. Mode 4 does the same on
                                     // every row and logs a timestamp locking failure. Any other
                                     // mode loads the values into Precondition.
-                                    if (FetchMode == 2)
+                                    if (FetchMode == BoldPMappers.fmCompare)
                                     {
                                         if (memberIdCount > 0 && !CompareFieldsToMembers(requestedId, Precondition, query, defaultFetchMembers, TranslationList, Databases, TimeStamp))
                                         {
                                             FailureList.GetEnsuredObjectContents(requestedId);
                                         }
                                     }
-                                    else if (FetchMode == 4)
+                                    else if (FetchMode == BoldPMappers.fmTimestampCompare)
                                     {
                                         if (!CompareFieldsToMembers(requestedId, Precondition, query, defaultFetchMembers, TranslationList, Databases, TimeStamp))
                                         {
@@ -991,7 +991,7 @@ namespace Eco.Internal
                         // missing and read-only.
                         if (missingIds != null && missingIds.Count > 0)
                         {
-                            if (FetchMode == 2)
+                            if (FetchMode == BoldPMappers.fmCompare)
                             {
                                 BoldPMappers.BoldPMLogFormatted(BoldPMConsts.sOptimisticLockingFailedOnMissing, new object[] { ExpressionName });
                             }
@@ -1003,7 +1003,7 @@ namespace Eco.Internal
                             {
                                 BoldPMappers.BoldPMLogFormatted(BoldPMConsts.sShortFailingIDs, new object[] { missingId.Key.ToString() });
                                 ObjectContents missingContents;
-                                if (FetchMode == 2)
+                                if (FetchMode == BoldPMappers.fmCompare)
                                 {
                                     missingContents = FailureList.GetEnsuredObjectContents(missingId);
                                     missingContents.ExistenceState = ExistenceState.tlMissing;
@@ -1206,7 +1206,7 @@ namespace Eco.Internal
             {
                 // The timestamp member uses member index -2, which lies outside the feature array,
                 // so GetMemberMapperIndexByMemberIndex finds it by a linear search.
-                MemberPersistenceMappers.Add(new TBoldTimeStampMember(UmlClass, this, -2, null));
+                MemberPersistenceMappers.Add(new TBoldTimeStampMember(UmlClass, this, BoldPMappers.TIMESTAMPMEMBERINDEX, null));
             }
         }
 

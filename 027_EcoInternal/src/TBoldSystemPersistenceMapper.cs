@@ -550,7 +550,7 @@ namespace Eco.Internal
                 MemberlistArr = new int[current.MemberList.Count];
                 current.MemberList.CopyTo(MemberlistArr);
                 CheckIdList = (ObjectIdCollection)ConflictCheckInfos[current];
-                current.Mapper.PMMultiPurposeRetrieveExactIdList(Databases, CheckIdList, Precondition.Datablock, MemberlistArr, 2, TranslationList, aResult.Conflicts, int.MaxValue, FetchStrategy.fsModifiedOnly);
+                current.Mapper.PMMultiPurposeRetrieveExactIdList(Databases, CheckIdList, Precondition.Datablock, MemberlistArr, BoldPMappers.fmCompare, TranslationList, aResult.Conflicts, int.MaxValue, FetchStrategy.fsModifiedOnly);
             }
 
             if (!UnassignedTimestampIds.IsEmpty)
@@ -562,7 +562,7 @@ namespace Eco.Internal
                 Memberlist.Add(i);
                 MemberlistArr = new int[Memberlist.Count];
                 Memberlist.CopyTo(MemberlistArr);
-                RootClassObjectPersistenceMapper.PMMultiPurposeRetrievePolymorphIdList(Databases, UnassignedTimestampIds, Precondition.Datablock, MemberlistArr, 4, TranslationList, aResult.Conflicts, int.MaxValue,
+                RootClassObjectPersistenceMapper.PMMultiPurposeRetrievePolymorphIdList(Databases, UnassignedTimestampIds, Precondition.Datablock, MemberlistArr, BoldPMappers.fmTimestampCompare, TranslationList, aResult.Conflicts, int.MaxValue,
                                                                                        FetchStrategy.fsModifiedOnly);
             }
             // Each conflicting object is fetched again with its own assigned members, so that the
@@ -586,7 +586,7 @@ namespace Eco.Internal
                     OPMapper = ObjectPersistenceMappers[OC.ObjectId.ClassId];
                     MemberlistArr = new int[Memberlist.Count];
                     Memberlist.CopyTo(MemberlistArr);
-                    OPMapper.PMMultiPurposeRetrieveExactIdList(Databases, CheckIdList, aResult.Conflicts, MemberlistArr, 0, TranslationList, aResult.Conflicts, int.MaxValue, FetchStrategy.fsModifiedOnly);
+                    OPMapper.PMMultiPurposeRetrieveExactIdList(Databases, CheckIdList, aResult.Conflicts, MemberlistArr, BoldPMappers.fmNormal, TranslationList, aResult.Conflicts, int.MaxValue, FetchStrategy.fsModifiedOnly);
                 }
             }
             return aResult;
@@ -1154,7 +1154,7 @@ namespace Eco.Internal
             }
             try
             {
-                RootClassObjectPersistenceMapper.PMFetchPolymorphIdList(Databases, unretrievedItems, ValueSpace, MemberIdList, 0, TranslationList, fetchStrategy);
+                RootClassObjectPersistenceMapper.PMFetchPolymorphIdList(Databases, unretrievedItems, ValueSpace, MemberIdList, BoldPMappers.fmNormal, TranslationList, fetchStrategy);
             }
             finally
             {
