@@ -537,7 +537,7 @@ namespace Eco.Internal
     private static void AddKeyJoins(TBoldSQLAliasReference Alias1, TBoldSQLAliasReference Alias2, TBoldSQLQuery Query)
     {
       TKeyJoinPair Pair;
-      Pair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.lt, Alias1.AliasDefinition, Alias2.AliasDefinition);
+      Pair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.KeyJoinPairPrototype, Alias1.AliasDefinition, Alias2.AliasDefinition);
       if (Pair != null)
       {
         for (int i = 0; i < Pair.Key1.KeyColumns.Count; i++)

@@ -142,11 +142,11 @@ namespace Eco.Persistence
 		public partial class KeyJoinPairFactory : DelphiClassType
 		{
 			/// <summary>The class reference of TKeyJoinPair (under both names the units use).</summary>
-			public static readonly KeyJoinPairFactory lt = new KeyJoinPairFactory();
+			public static readonly KeyJoinPairFactory KeyJoinPairPrototype = new KeyJoinPairFactory();
 
 			public static KeyJoinPairFactory Instance
 			{
-				get { return lt; }
+				get { return KeyJoinPairPrototype; }
 			}
 
 			public KeyJoinPairFactory() { this.FInstanceTypeHandle = typeof(TKeyJoinPair).TypeHandle; }

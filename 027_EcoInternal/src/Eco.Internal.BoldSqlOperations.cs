@@ -638,7 +638,7 @@ namespace Eco.Internal
 
         // The two aliases must share a key, and that key must be an id key; otherwise the join
         // cannot identify the same object and an exception is raised.
-        TKeyJoinPair aKeyPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.lt,
+        TKeyJoinPair aKeyPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.KeyJoinPairPrototype,
                                                                    MyMainAliasRef.AliasDefinition,
                                                                    LoopVarMainAliasRef.AliasDefinition);
         if (!(aKeyPair.Key1.Key.IsId))

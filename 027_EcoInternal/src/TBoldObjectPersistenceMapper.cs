@@ -571,7 +571,7 @@ namespace Eco.Internal
                 // delete subqueries compare one column.
                 if (!(Equals(alias, MainAlias)))
                 {
-                    TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.lt, MainAlias, alias);
+                    TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.KeyJoinPairPrototype, MainAlias, alias);
                     if (joinPair == null)
                     {
                         throw new InvalidMappingException(string.Format(BoldPMConsts.sInvalidMapping_UnableToFindJoinToMainAlias, alias.Name, MainAlias.Name, ExpressionName, alias.Name));
@@ -1582,7 +1582,7 @@ namespace Eco.Internal
                                         // An alias without an id key is reached through its join
                                         // key to the main alias; the subquery selects the join
                                         // column from the main table for this id.
-                                        TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.lt, MainAlias, alias);
+                                        TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.KeyJoinPairPrototype, MainAlias, alias);
                                         string idCondition = IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(id), execQuery, MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.amWithAlias, database.Config));
                                         clauses.Add(string.Format("({0} IN (SELECT {1} FROM {2} WHERE {3}))", database.Config.QuoteName(joinPair.Key2.KeyColumns[0].Column.SqlName), database.Config.QuoteName(joinPair.Key1.KeyColumns[0].Column.SqlName), database.Config.QuoteName(MainAlias.Table.SqlName), idCondition));
                                         keyImpl = joinPair.Key2;
@@ -2237,7 +2237,7 @@ namespace Eco.Internal
             }
             else
             {
-                TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.lt, Self.MainAlias, Alias);
+                TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.KeyJoinPairPrototype, Self.MainAlias, Alias);
                 string idCondition = Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Self.MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.amWithAlias, Config));
                 conditions.Add(string.Format("({0} IN (SELECT {1} FROM {2} WHERE {3}))", Config.QuoteName(joinPair.Key2.KeyColumns[0].Column.SqlName), Config.QuoteName(joinPair.Key1.KeyColumns[0].Column.SqlName), Config.QuoteName(Self.MainAlias.Table.SqlName), idCondition));
                 keyImpl = joinPair.Key2;

@@ -142,7 +142,7 @@ namespace Eco.Internal
             // reference, so it is tested as well.
             for (I = 0; (FkJoinPair == null) && (I < fAliasReferences.Count); I++)
             {
-               FkJoinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.lt, Alias, fAliasReferences[(I)].AliasDefinition);
+               FkJoinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.KeyJoinPairPrototype, Alias, fAliasReferences[(I)].AliasDefinition);
                if (FkJoinPair != null)
                {
                   S = fAliasReferences[(I)];
