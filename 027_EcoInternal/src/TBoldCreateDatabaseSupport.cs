@@ -205,8 +205,8 @@ namespace Eco.Internal
 		public static void CleanPersistentStorage ( CreateDatabaseSupportFactory Self, IDatabase db, IConfigureCleanPS configureCleanPS, DatabaseDefinition dbDef, SqlDatabaseConfig config, TableDefinition tableTable )
 		{
 			int i;
-			String s1;
-			String s2;
+			String tableName;
+			String physicalTableName;
 			StringCollection SourceTablesToDelete;
 			StringCollection Tables;
 			StringCollection PhysicalTables;
@@ -229,8 +229,8 @@ namespace Eco.Internal
 			{
 				while ( TableEnumerator.MoveNext() )
 				{
-					s1 = TableEnumerator.Current;
-					PhysicalTables.Add( s1 );
+					tableName = TableEnumerator.Current;
+					PhysicalTables.Add( tableName );
 				}
 			}
 			finally
@@ -256,16 +256,16 @@ namespace Eco.Internal
 				Query = db.GetExecQuery();
 				try
 				{
-					// Tables and PhysicalTables hold the same names at the same indices: s1 is
-					// used for matching and s2, the copy, is what gets dropped.
+					// Tables and PhysicalTables hold the same names at the same indices: tableName is
+					// used for matching and physicalTableName, the copy, is what gets dropped.
 					for( i = 0; i <= PhysicalTables.Count - 1; i ++ )
 					{
-						s1 = Tables[ i ];
-						s2 = PhysicalTables[ i ];
-						if ( SourceTablesToDelete.Contains( s1.ToUpper( CultureInfo.InvariantCulture ) ) )
-							DropTable( s2, Query, config );
+						tableName = Tables[ i ];
+						physicalTableName = PhysicalTables[ i ];
+						if ( SourceTablesToDelete.Contains( tableName.ToUpper( CultureInfo.InvariantCulture ) ) )
+							DropTable( physicalTableName, Query, config );
 						else
-							BoldPMDefs.SqlMetaLog( String.Format( CultureInfo.InvariantCulture, BoldPMConsts.sLogKeepingTable , s2 ) );
+							BoldPMDefs.SqlMetaLog( String.Format( CultureInfo.InvariantCulture, BoldPMConsts.sLogKeepingTable , physicalTableName ) );
 					}
 				}
 				finally
