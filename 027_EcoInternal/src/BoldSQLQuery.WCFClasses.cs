@@ -215,9 +215,9 @@ namespace Eco.Internal
 		internal		TBoldSQLQuery	fQuery;
 		protected string QueryAsString()
 		{
-			StringCollection c = new StringCollection();
-			Query.GenerateSQL(c);
-			return EcoSupport.StringsToLines(c);
+			StringCollection lines = new StringCollection();
+			Query.GenerateSQL(lines);
+			return EcoSupport.StringsToLines(lines);
 		}
 		/// <summary>
 		/// Copies every parameter of the subquery into the outer Query by name. A name already
@@ -281,9 +281,9 @@ namespace Eco.Internal
 		/// </summary>
 		public override string GetAsString(TBoldSQLQuery Query)
 		{
-			string c = "(" + QueryAsString() + ")";
+			string sql = "(" + QueryAsString() + ")";
 			CopyParams(Query);
-			return c;
+			return sql;
 		}
 
 		[BrowsableAttribute(false)]
@@ -314,9 +314,9 @@ namespace Eco.Internal
 		}
 		public override string GetAsString(TBoldSQLQuery Query)
 		{
-			string c = "EXISTS (" + QueryAsString() + ")";
+			string sql = "EXISTS (" + QueryAsString() + ")";
 			CopyParams(Query);
-			return c;
+			return sql;
 		}
 		static TBoldSQLWCFExists()
 		{
@@ -355,9 +355,9 @@ namespace Eco.Internal
 		{
 			// Arg1 is rendered first, so any parameters it creates are added to the outer query
 			// before the subquery's parameters are copied.
-			string c = "(" + Arg1.GetAsString(Query) + " IN (" + QueryAsString() + "))";
+			string sql = "(" + Arg1.GetAsString(Query) + " IN (" + QueryAsString() + "))";
 			CopyParams(Query);
-			return c;
+			return sql;
 		}
 
 		[BrowsableAttribute(false)]
@@ -394,9 +394,9 @@ namespace Eco.Internal
 		public override string GetAsString(TBoldSQLQuery Query)
 		{
 			PreGetAsString();
-			string c = "(" + QueryAsString() + ")";
+			string sql = "(" + QueryAsString() + ")";
 			CopyParams(Query);
-			return c;
+			return sql;
 		}
 		static TBoldSQLWCFGroupFunction()
 		{

@@ -385,9 +385,9 @@ namespace Eco.ModelLayer.Vs
         Association ass = (Association)o;
         associationsToRegen[ass] = ass;
 				foreach (AssociationEnd ae in ass.AssociationEnd) {
-					Class ctmp = ae.Participant;
-					if (ctmp != null) {
-						AddClassToRegen(ctmp);
+					Class participant = ae.Participant;
+					if (participant != null) {
+						AddClassToRegen(participant);
 					}
 				}
 			}
@@ -397,9 +397,9 @@ namespace Eco.ModelLayer.Vs
 				if (ass != null) {
 					associationsToRegen[ass] = ass;
 					foreach (AssociationEnd ae2 in ass.AssociationEnd) {
-						Class ctmp = ae2.Participant;
-						if (ctmp != null) {
-							AddClassToRegen(ctmp);
+						Class participant = ae2.Participant;
+						if (participant != null) {
+							AddClassToRegen(participant);
 						}
 					}
 				}

@@ -250,12 +250,12 @@ public sealed class BoldNameExpander
       // The prefix is carried in a struct passed by ref so that every recursive call of
       // ExpandPrefixTokens reads the same Prefix.
       PrefixStringReplacement.Prefix = Prefix;
-      InternalSupport c;
+      InternalSupport support;
       System.String Result = ExpandPrefixTokens(ref PrefixStringReplacement, value);
-      c = new InternalSupport();
+      support = new InternalSupport();
       // TruncateName runs on the fully expanded name. Whether it shortens anything for a given
       // limit depends on InternalSupport, not on this method.
-      Result = c.TruncateName(Result, MaxIdentifierLength);
+      Result = support.TruncateName(Result, MaxIdentifierLength);
       return Result;
     }
 
