@@ -51,9 +51,7 @@ namespace Eco.Internal
     
     private TBoldSystemPersistenceMapper GetSystemPersistenceMapper()
     {
-      TBoldSystemPersistenceMapper result;
-      result = ObjectPersistenceMapper.SystemPersistenceMapper;
-      return result;
+      return ObjectPersistenceMapper.SystemPersistenceMapper;
     }
     
     /// <summary>
@@ -640,73 +638,55 @@ namespace Eco.Internal
     [return: TAliasType(typeof(DelphiClassType))]
     public DelphiClassType ClassType()
     {
-      DelphiClassType result;
-      result = TObjectHelper.ClassType(this);
-      return result;
+      return TObjectHelper.ClassType(this);
     }
     
     [TMethod(4)]
     public static string ClassName(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self)
     {
-      string result;
-      result = TObjectHelper.ClassName((DelphiClassType)Self);
-      return result;
+      return TObjectHelper.ClassName((DelphiClassType)Self);
     }
     
     [TMethod(4)]
     public static bool ClassNameIs(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self, [global::System.Runtime.InteropServices.In] string Name)
     {
-      bool result;
-      result = TObjectHelper.ClassNameIs((DelphiClassType)Self, Name);
-      return result;
+      return TObjectHelper.ClassNameIs((DelphiClassType)Self, Name);
     }
     
     [TMethod(4)]
     [return: TAliasType(typeof(DelphiClassType))]
     public static DelphiClassType ClassParent(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self)
     {
-      DelphiClassType result;
-      result = TObjectHelper.ClassParent((DelphiClassType)Self);
-      return result;
+      return TObjectHelper.ClassParent((DelphiClassType)Self);
     }
     
     [TMethod(4)]
     public static Type ClassInfo(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self)
     {
-      Type result;
-      result = TObjectHelper.ClassInfo((DelphiClassType)Self);
-      return result;
+      return TObjectHelper.ClassInfo((DelphiClassType)Self);
     }
     
     [TMethod(4)]
     public static bool InheritsFrom(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self, DelphiClassType AClass)
     {
-      bool result;
-      result = TObjectHelper.InheritsFrom((DelphiClassType)Self, AClass);
-      return result;
+      return TObjectHelper.InheritsFrom((DelphiClassType)Self, AClass);
     }
     
     [TMethod(4)]
     public static MemberInfo MethodAddress(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self, [global::System.Runtime.InteropServices.In] string AName)
     {
-      MemberInfo result;
-      result = TObjectHelper.MethodAddress((DelphiClassType)Self, AName);
-      return result;
+      return TObjectHelper.MethodAddress((DelphiClassType)Self, AName);
     }
     
     [TMethod(4)]
     public static string MethodName(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self, MemberInfo ACode)
     {
-      string result;
-      result = TObjectHelper.MethodName((DelphiClassType)Self, ACode);
-      return result;
+      return TObjectHelper.MethodName((DelphiClassType)Self, ACode);
     }
     
     public object FieldAddress([global::System.Runtime.InteropServices.In] string AName)
     {
-      object result;
-      result = TObjectHelper.FieldAddress(this, AName);
-      return result;
+      return TObjectHelper.FieldAddress(this, AName);
     }
     
     public void Dispatch(ref object Message)

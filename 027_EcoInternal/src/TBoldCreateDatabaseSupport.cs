@@ -81,9 +81,7 @@ namespace Eco.Internal
 
 		protected static bool EffectiveUseTransactions ( CreateDatabaseSupportFactory Self, SqlDatabaseConfig config )
 		{
-			bool result;
-			result = config.AllowMetadataChangesInTransaction;
-			return result;
+			return config.AllowMetadataChangesInTransaction;
 		}
 
 		protected static void AddScriptSeparator ( CreateDatabaseSupportFactory Self, StringCollection Script, SqlDatabaseConfig config )

@@ -32,9 +32,7 @@ namespace Eco.Internal
             {
                 fQuery = DataBase.GetQuery();
             }
-            IQuery Result;
-            Result = fQuery;
-            return Result;
+            return fQuery;
         }
         
         /// <summary>
@@ -219,9 +217,7 @@ namespace Eco.Internal
         {
             get
             {
-                IQuery Result;
-                Result = GetQuery();
-                return Result;
+                return GetQuery();
             }
         }
 
@@ -229,9 +225,7 @@ namespace Eco.Internal
         {
             get
             {
-                StringCollection Result;
-                Result = fTypeTestedTables;
-                return Result;
+                return fTypeTestedTables;
             }
         }
         
@@ -239,9 +233,7 @@ namespace Eco.Internal
         {
             get
             {
-                StringCollection Result;
-                Result = fExistenceInParentTestedTables;
-                return Result;
+                return fExistenceInParentTestedTables;
             }
         }
         
@@ -299,9 +291,7 @@ namespace Eco.Internal
         {
             get
             {
-                string Result;
-                Result = fIdColumnName;
-                return Result;
+                return fIdColumnName;
             }
             set
             {

@@ -37,9 +37,7 @@ namespace Eco.Internal
         
         private TBoldSystemPersistenceMapper GetSystemSQLMapper()
         {
-            TBoldSystemPersistenceMapper Result;
-            Result = fSystemMapper;
-            return Result;
+            return fSystemMapper;
         }
 
 		[Elrevia.Delphi.TMethod(4u)]
@@ -52,9 +50,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldSystemPersistenceMapper Result;
-                Result = GetSystemSQLMapper();
-                return Result;
+                return GetSystemSQLMapper();
             }
         }
         
@@ -62,9 +58,7 @@ namespace Eco.Internal
         {
             get
             {
-                IDatabase Result;
-                Result = fDatabase;
-                return Result;
+                return fDatabase;
             }
         }
         
@@ -117,9 +111,7 @@ namespace Eco.Internal
         {
             get
             {
-                System.Collections.Specialized.StringCollection Result;
-                Result = fRemedy;
-                return Result;
+                return fRemedy;
             }
         }
 

@@ -120,9 +120,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				ISingleColumnAttributemapping result;
-				result = fMapping;
-				return result;
+				return fMapping;
 			}
 		}
 	}

@@ -17,9 +17,7 @@ namespace Eco.Internal
 
 		private TBoldMemberPersistenceMapper GetItem(int index)
 		{
-			TBoldMemberPersistenceMapper result;
-			result = fList[index] as TBoldMemberPersistenceMapper;
-			return result;
+			return fList[index] as TBoldMemberPersistenceMapper;
 		}
 
 		public TBoldMemberPersistenceMapperList()
@@ -34,9 +32,7 @@ namespace Eco.Internal
 
 		public int Count()
 		{
-			int result;
-			result = fList.Count;
-			return result;
+			return fList.Count;
 		}
 
 		[IndexerName("Items")]
@@ -45,9 +41,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldMemberPersistenceMapper result;
-				result = GetItem(index);
-				return result;
+				return GetItem(index);
 			}
 		}
 

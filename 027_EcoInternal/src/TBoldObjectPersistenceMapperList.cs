@@ -42,16 +42,12 @@ namespace Eco.Internal
 
 		public int Count()
 		{
-			int result;
-			result = fList.Count;
-			return result;
+			return fList.Count;
 		}
 
 		public int IndexOf(TBoldObjectPersistenceMapper Value)
 		{
-			int result;
-			result = fList.IndexOf(Value);
-			return result;
+			return fList.IndexOf(Value);
 		}
 
 		[IndexerName("Items")]
@@ -60,9 +56,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldObjectPersistenceMapper result;
-				result = GetItem(index);
-				return result;
+				return GetItem(index);
 			}
 		}
 	}

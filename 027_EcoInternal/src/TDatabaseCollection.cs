@@ -54,9 +54,7 @@ namespace Eco.Internal
 
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			System.Collections.IEnumerator result;
-			result = fHashTable.Values.GetEnumerator();
-			return result;
+			return fHashTable.Values.GetEnumerator();
 		}
 
 		public IDatabase GetDatabase(string name)
@@ -73,9 +71,7 @@ namespace Eco.Internal
 
 		public TDatabaseRT GetDatabaseRT(string name)
 		{
-			TDatabaseRT result;
-			result = (TDatabaseRT) fHashTable[name];
-			return result;
+			return (TDatabaseRT) fHashTable[name];
 		}
 
 		public StringCollection GetNames()
@@ -106,9 +102,7 @@ namespace Eco.Internal
 		
 		public int Count()
 		{
-			int result;
-			result = fHashTable.Count;
-			return result;
+			return fHashTable.Count;
 		}
 
 		[System.ComponentModel.Browsable(false)]
@@ -116,9 +110,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				IDatabaseCollection result;
-				result = fDatabases;
-				return result;
+				return fDatabases;
 			}
 		}
 
@@ -127,9 +119,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				object result;
-				result = fTransactionContext;
-				return result;
+				return fTransactionContext;
 			}
 			set
 			{

@@ -68,9 +68,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				ObjectId result;
-				result = fInnerId;
-				return result;
+				return fInnerId;
 			}
 		}
 
@@ -79,9 +77,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				KeyDefinition result;
-				result = fKeyDef;
-				return result;
+				return fKeyDef;
 			}
 		}
 	}

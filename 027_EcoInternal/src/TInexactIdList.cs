@@ -22,9 +22,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				bool result;
-				result = Count == 0;
-				return result;
+				return Count == 0;
 			}
 		}
 
@@ -114,9 +112,7 @@ namespace Eco.Internal
 
 		public TInexactId Any()
 		{
-			TInexactId result;
-			result = fFirstId;
-			return result;
+			return fFirstId;
 		}
 
 		public TInexactId FindId(TInexactId Id)

@@ -124,9 +124,7 @@ namespace Eco.Persistence
     {
       get
       {
-        Eco.Persistence.ORMapping.KeyImplementation result;
-        result = (Eco.Persistence.ORMapping.KeyImplementation) fKey1;
-        return result;
+        return (Eco.Persistence.ORMapping.KeyImplementation) fKey1;
       }
     }
     [Sy.ComponentModel.Browsable(false)]
@@ -134,9 +132,7 @@ namespace Eco.Persistence
     {
       get
       {
-        Eco.Persistence.ORMapping.KeyImplementation result;
-        result = (Eco.Persistence.ORMapping.KeyImplementation) fKey2;
-        return result;
+        return (Eco.Persistence.ORMapping.KeyImplementation) fKey2;
       }
     }
     [Sy.ComponentModel.Browsable(false)]
@@ -144,9 +140,7 @@ namespace Eco.Persistence
     {
       get
       {
-        bool result;
-        result = fIncludeTimeStampInJoin;
-        return result;
+        return fIncludeTimeStampInJoin;
       }
       set
       {
@@ -158,9 +152,7 @@ namespace Eco.Persistence
     {
       get
       {
-        string result;
-        result = fAlias1PostFix;
-        return result;
+        return fAlias1PostFix;
       }
       set
       {
@@ -172,9 +164,7 @@ namespace Eco.Persistence
     {
       get
       {
-        string result;
-        result = fAlias2PostFix;
-        return result;
+        return fAlias2PostFix;
       }
       set
       {
@@ -190,9 +180,7 @@ namespace Eco.Persistence
     {
       get
       {
-        string result;
-        result = string.Concat(((NamedDefinition) Key1.Alias).Name, Alias1PostFix);
-        return result;
+        return string.Concat(((NamedDefinition) Key1.Alias).Name, Alias1PostFix);
       }
     }
     [Sy.ComponentModel.Browsable(false)]
@@ -200,9 +188,7 @@ namespace Eco.Persistence
     {
       get
       {
-        string result;
-        result = string.Concat(((NamedDefinition) Key2.Alias).Name, Alias2PostFix);
-        return result;
+        return string.Concat(((NamedDefinition) Key2.Alias).Name, Alias2PostFix);
       }
     }
     public void Free()
@@ -280,9 +266,7 @@ namespace Eco.Internal
 
     private TBoldObjectPersistenceMapper GetObjectPersistenceMappers(int Index)
     {
-      TBoldObjectPersistenceMapper result;
-      result = SystemPersistenceMapper.ObjectPersistenceMappers[Index];
-      return result;
+      return SystemPersistenceMapper.ObjectPersistenceMappers[Index];
     }
 
 
@@ -291,9 +275,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapper result;
-        result = GetOtherEndObjectMapper();
-        return result;
+        return GetOtherEndObjectMapper();
       }
     }
 
@@ -306,9 +288,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapper result;
-        result = GetObjectPersistenceMappers(Index);
-        return result;
+        return GetObjectPersistenceMappers(Index);
       }
     }
     static TBoldLinkDefaultMapper()
