@@ -415,7 +415,7 @@ namespace Eco.Internal
 
 				// A member stored in zero columns or in several columns has no single column to
 				// sort by, so it is rejected.
-				if (((Eco.Collections.CollectionBase)member.MemberMapper.ColumnReferences).Count != 1)
+				if (member.MemberMapper.ColumnReferences.Count != 1)
 					throw new Eco.Exceptions.EcoException(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Eco.Internal.Units.BoldPMConsts), "Eco.Internal.BoldPMConsts:sOrderByArgumentMustHaveOneColumn"));
 				// The alias reference is resolved against the query taken from the loop variable.
 				// The column reference below then belongs to that query.

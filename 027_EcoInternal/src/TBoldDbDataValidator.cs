@@ -52,7 +52,7 @@ namespace Eco.Internal
             // The loop starts at column 2 because the first two columns are supplied from IdList
             // and TypeList, format arguments 2 and 3. Only NOT NULL columns are listed, since
             // nullable ones can be left out of an INSERT.
-            for (int i = 2,loopTo = ((Eco.Collections.CollectionBase)table.Columns).Count - 1; i <= loopTo; i++)
+            for (int i = 2,loopTo = table.Columns.Count - 1; i <= loopTo; i++)
             {
                 col = table.Columns[i];
                 if (!col.AllowNull)
@@ -184,7 +184,7 @@ namespace Eco.Internal
             }
             // Only adjacent pairs (i, i+1) are compared, so three tables give two pairs. With
             // fewer than two tables the loop does not run.
-            for (int i = 0,loopTo = ((Eco.Collections.CollectionBase)Tables).Count - 2; i <= loopTo; i++)
+            for (int i = 0,loopTo = Tables.Count - 2; i <= loopTo; i++)
             {
                 string childTable, parentTable;
                 childTable = Tables[i].SqlName;

@@ -43,7 +43,7 @@ namespace Eco.Persistence
       int lastIndex;
       // Columns are paired by position, so Key2 must have at least as many key columns as Key1 in
       // the same order; extra columns of Key2 are ignored.
-      lastIndex = ((CollectionBase) Key1.KeyColumns).Count - 1;
+      lastIndex = Key1.KeyColumns.Count - 1;
       for (i = 0; (i <= lastIndex); i++)
       {
         // Each pair becomes one equality, e.g. with aliases A and B and two key columns this adds
@@ -97,10 +97,10 @@ namespace Eco.Persistence
             // key has no more discriminator, key or constant columns than it. Once an identity key
             // is held only another identity key can win through the first two tests, so the last
             // qualifying key in enumeration order wins among ties.
-            if (((result == null) || (!result.Key1.Key.IsId && key1.Key.IsId) || ((!result.Key1.Key.IsId && (((CollectionBase) key2
-              .DiscriminatorColumns).Count <= ((CollectionBase) result.Key2.DiscriminatorColumns).Count)) 
-              && (((CollectionBase) key2.KeyColumns).Count <= ((CollectionBase) result.Key2.KeyColumns).Count) 
-              && (((CollectionBase) key2.ConstantColumns).Count <= ((CollectionBase) result.Key2.ConstantColumns).Count))))
+            if (((result == null) || (!result.Key1.Key.IsId && key1.Key.IsId) || ((!result.Key1.Key.IsId && (key2
+              .DiscriminatorColumns.Count <= result.Key2.DiscriminatorColumns.Count)) 
+              && (key2.KeyColumns.Count <= result.Key2.KeyColumns.Count) 
+              && (key2.ConstantColumns.Count <= result.Key2.ConstantColumns.Count))))
             {
               result = new TKeyJoinPair(key1, key2);
             }
@@ -124,7 +124,7 @@ namespace Eco.Persistence
     {
       get
       {
-        return (Eco.Persistence.ORMapping.KeyImplementation) fKey1;
+        return fKey1;
       }
     }
     [Sy.ComponentModel.Browsable(false)]
@@ -132,7 +132,7 @@ namespace Eco.Persistence
     {
       get
       {
-        return (Eco.Persistence.ORMapping.KeyImplementation) fKey2;
+        return fKey2;
       }
     }
     [Sy.ComponentModel.Browsable(false)]
@@ -180,7 +180,7 @@ namespace Eco.Persistence
     {
       get
       {
-        return string.Concat(((NamedDefinition) Key1.Alias).Name, Alias1PostFix);
+        return string.Concat(Key1.Alias.Name, Alias1PostFix);
       }
     }
     [Sy.ComponentModel.Browsable(false)]
@@ -188,7 +188,7 @@ namespace Eco.Persistence
     {
       get
       {
-        return string.Concat(((NamedDefinition) Key2.Alias).Name, Alias2PostFix);
+        return string.Concat(Key2.Alias.Name, Alias2PostFix);
       }
     }
     public void Free()
