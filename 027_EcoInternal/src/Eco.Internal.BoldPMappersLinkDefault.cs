@@ -47,8 +47,7 @@ namespace Eco.Internal
         /// </summary>
         private int GetClosestOtherEndMemberMapperIndex()
         {
-            int Result = this.ClosestOtherEndObjectMapper.GetMemberMapperIndexByMemberIndex(this.fClosestOtherEndMemberIndex);
-            return Result;
+            return this.ClosestOtherEndObjectMapper.GetMemberMapperIndexByMemberIndex(this.fClosestOtherEndMemberIndex);
         }
 
         /// <summary>
@@ -95,7 +94,7 @@ namespace Eco.Internal
                 {
                     Eco.DataRepresentation.Datablock TempDatablock = new Eco.DataRepresentation.Datablock();
                     int[] TempListOfMapperIndices = new int[0];
-                    this.ObjectPersistenceMapper.PMFetchPolymorphIdList(Databases, IdList, TempDatablock, TempListOfMapperIndices, 0, TranslationList, Eco.Framework.FetchStrategy.Shallow);
+                    this.ObjectPersistenceMapper.PMFetchPolymorphIdList(Databases, IdList, TempDatablock, TempListOfMapperIndices, Eco.Internal.Units.BoldPMappers.fmNormal, TranslationList, Eco.Framework.FetchStrategy.Shallow);
                     FetchList = new Eco.DataRepresentation.ObjectIdCollection();
                     foreach (object IdItem in IdList)
                     {
@@ -139,7 +138,7 @@ namespace Eco.Internal
                 Eco.Persistence.TSelectQuery ChainQuery;
                 // Fields of the linked objects are loaded only in a deep fetch and only in plain
                 // mode 0. Optimistic-locking and other modes read link ids alone.
-                if (fetchStrategy == Eco.Framework.FetchStrategy.Deep && FetchMode == 0)
+                if (fetchStrategy == Eco.Framework.FetchStrategy.Deep && FetchMode == Eco.Internal.Units.BoldPMappers.fmNormal)
                 {
                     if (this.IsIndirect)
                     {
@@ -359,8 +358,7 @@ namespace Eco.Internal
 
         private Eco.Internal.TBoldObjectPersistenceMapper GetClosestOtherEndObjectMapper()
         {
-            Eco.Internal.TBoldObjectPersistenceMapper Result = this.ObjectPersistenceMapper.Mappers[this.ClosestOtherEndObjectMapperIndex];
-            return Result;
+            return this.ObjectPersistenceMapper.Mappers[this.ClosestOtherEndObjectMapperIndex];
         }
 
         /// <summary>
@@ -382,8 +380,7 @@ namespace Eco.Internal
         /// </summary>
         protected override Eco.Internal.TBoldObjectPersistenceMapper GetOtherEndObjectMapper()
         {
-            Eco.Internal.TBoldObjectPersistenceMapper Result = this.ObjectPersistenceMapper.Mappers[this.RemoteOtherEndObjectMapperIndex];
-            return Result;
+            return this.ObjectPersistenceMapper.Mappers[this.RemoteOtherEndObjectMapperIndex];
         }
 
         /// <summary>
@@ -392,8 +389,7 @@ namespace Eco.Internal
         /// </summary>
         protected override bool GetSupportsPolymorphicFetch()
         {
-            bool Result = false;
-            return Result;
+            return false;
         }
 
         /// <summary>
@@ -417,8 +413,7 @@ namespace Eco.Internal
 
         public string GetLinkClassTableName()
         {
-            string Result = this.LinkClassObjectMapper.MainAlias.Table.SqlName;
-            return Result;
+            return this.LinkClassObjectMapper.MainAlias.Table.SqlName;
         }
 
         [System.ComponentModel.Browsable(false)]
@@ -542,7 +537,7 @@ namespace Eco.Internal
                 if (!Self.CompareValuesToLists(CurrentObjectId, Association, c.ListOfClosestEnd, c.ListOfRemoteEnd, c.TranslationList))
                 {
                     Eco.Internal.Units.BoldPMappers.BoldPMLogFormatted(Elrevia.Delphi.Units.System.LoadResourceString(typeof(Eco.Internal.Units.BoldPMConsts), "Eco.Internal.BoldPMConsts:sOptimisticLockingOnLinkFailed"), new object[] { Self.ObjectPersistenceMapper.ExpressionName, Self.ExpressionName });
-                    Eco.Internal.Units.BoldPMappers.BoldPMLog("Id: " + ((object)CurrentObjectId.Key).ToString());
+                    Eco.Internal.Units.BoldPMappers.BoldPMLog("Id: " + CurrentObjectId.Key.ToString());
                     // Recording the owner in FailureList is how a failed lock check is reported.
                     // No exception is raised here.
                     c.FailureList.GetEnsuredObjectContents(CurrentObjectId);

@@ -43,7 +43,7 @@ namespace Eco.Persistence
       int lastIndex;
       // Columns are paired by position, so Key2 must have at least as many key columns as Key1 in
       // the same order; extra columns of Key2 are ignored.
-      lastIndex = ((CollectionBase) Key1.KeyColumns).Count - 1;
+      lastIndex = Key1.KeyColumns.Count - 1;
       for (i = 0; (i <= lastIndex); i++)
       {
         // Each pair becomes one equality, e.g. with aliases A and B and two key columns this adds
@@ -55,8 +55,8 @@ namespace Eco.Persistence
       
       // The start time equality is added only when both aliases have a start time column, so
       // joining a versioned alias to an unversioned one links keys alone.
-      if (IncludeTimeStampInJoin && ((object) Key1.Alias.StartTimeColumn != null) 
-        && ((object) Key2.Alias.StartTimeColumn != null))
+      if (IncludeTimeStampInJoin && (Key1.Alias.StartTimeColumn != null) 
+        && (Key2.Alias.StartTimeColumn != null))
       {
         list.Add(string.Format(CultureInfo.InvariantCulture, "{0}.{1} = {2}.{3}"
           , config.QuoteName(Alias1EffectiveName), config.QuoteName(Key1.Alias.StartTimeColumn.Column.SqlName)
@@ -86,21 +86,21 @@ namespace Eco.Persistence
         {
           if (!KeyEnum.MoveNext())
             break;
-          key1 = ((object) KeyEnum.Current as KeyImplementation);
+          key1 = (KeyEnum.Current as KeyImplementation);
           // Keys are matched by name: a key of Alias1 only counts when Alias2 has a key of the
           // same name, and a miss there is skipped rather than failing.
           key2 = ((KeyImplementation) Alias2.Keys[key1.Key.Name]);
-          if (((object) key2 != null))
+          if ((key2 != null))
           {
             // A shared key replaces the current pick when none is held yet, when it is an identity
             // key and the held one is not, or when the held one is not an identity key and the new
             // key has no more discriminator, key or constant columns than it. Once an identity key
             // is held only another identity key can win through the first two tests, so the last
             // qualifying key in enumeration order wins among ties.
-            if (((result == null) || (!result.Key1.Key.IsId && key1.Key.IsId) || ((!result.Key1.Key.IsId && (((CollectionBase) key2
-              .DiscriminatorColumns).Count <= ((CollectionBase) result.Key2.DiscriminatorColumns).Count)) 
-              && (((CollectionBase) key2.KeyColumns).Count <= ((CollectionBase) result.Key2.KeyColumns).Count) 
-              && (((CollectionBase) key2.ConstantColumns).Count <= ((CollectionBase) result.Key2.ConstantColumns).Count))))
+            if (((result == null) || (!result.Key1.Key.IsId && key1.Key.IsId) || ((!result.Key1.Key.IsId && (key2
+              .DiscriminatorColumns.Count <= result.Key2.DiscriminatorColumns.Count)) 
+              && (key2.KeyColumns.Count <= result.Key2.KeyColumns.Count) 
+              && (key2.ConstantColumns.Count <= result.Key2.ConstantColumns.Count))))
             {
               result = new TKeyJoinPair(key1, key2);
             }
@@ -111,7 +111,7 @@ namespace Eco.Persistence
       {
         // The enumerator is disposed only when it implements IDisposable, and this runs even if a
         // key lookup throws mid-loop.
-        Sy.IDisposable disposable = ((object) KeyEnum as Sy.IDisposable);
+        Sy.IDisposable disposable = (KeyEnum as Sy.IDisposable);
         if ((disposable != null))
           disposable.Dispose();
         disposable = null;
@@ -124,9 +124,7 @@ namespace Eco.Persistence
     {
       get
       {
-        Eco.Persistence.ORMapping.KeyImplementation result;
-        result = (Eco.Persistence.ORMapping.KeyImplementation) fKey1;
-        return result;
+        return fKey1;
       }
     }
     [Sy.ComponentModel.Browsable(false)]
@@ -134,9 +132,7 @@ namespace Eco.Persistence
     {
       get
       {
-        Eco.Persistence.ORMapping.KeyImplementation result;
-        result = (Eco.Persistence.ORMapping.KeyImplementation) fKey2;
-        return result;
+        return fKey2;
       }
     }
     [Sy.ComponentModel.Browsable(false)]
@@ -144,9 +140,7 @@ namespace Eco.Persistence
     {
       get
       {
-        bool result;
-        result = fIncludeTimeStampInJoin;
-        return result;
+        return fIncludeTimeStampInJoin;
       }
       set
       {
@@ -158,9 +152,7 @@ namespace Eco.Persistence
     {
       get
       {
-        string result;
-        result = fAlias1PostFix;
-        return result;
+        return fAlias1PostFix;
       }
       set
       {
@@ -172,9 +164,7 @@ namespace Eco.Persistence
     {
       get
       {
-        string result;
-        result = fAlias2PostFix;
-        return result;
+        return fAlias2PostFix;
       }
       set
       {
@@ -190,9 +180,7 @@ namespace Eco.Persistence
     {
       get
       {
-        string result;
-        result = string.Concat(((NamedDefinition) Key1.Alias).Name, Alias1PostFix);
-        return result;
+        return string.Concat(Key1.Alias.Name, Alias1PostFix);
       }
     }
     [Sy.ComponentModel.Browsable(false)]
@@ -200,9 +188,7 @@ namespace Eco.Persistence
     {
       get
       {
-        string result;
-        result = string.Concat(((NamedDefinition) Key2.Alias).Name, Alias2PostFix);
-        return result;
+        return string.Concat(Key2.Alias.Name, Alias2PostFix);
       }
     }
     public void Free()
@@ -280,9 +266,7 @@ namespace Eco.Internal
 
     private TBoldObjectPersistenceMapper GetObjectPersistenceMappers(int Index)
     {
-      TBoldObjectPersistenceMapper result;
-      result = SystemPersistenceMapper.ObjectPersistenceMappers[Index];
-      return result;
+      return SystemPersistenceMapper.ObjectPersistenceMappers[Index];
     }
 
 
@@ -291,9 +275,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapper result;
-        result = GetOtherEndObjectMapper();
-        return result;
+        return GetOtherEndObjectMapper();
       }
     }
 
@@ -306,9 +288,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapper result;
-        result = GetObjectPersistenceMappers(Index);
-        return result;
+        return GetObjectPersistenceMappers(Index);
       }
     }
     static TBoldLinkDefaultMapper()
