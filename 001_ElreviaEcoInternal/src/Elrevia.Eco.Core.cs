@@ -33,7 +33,7 @@ InternalInit("including", argTypes, TBoldOclDeduceMethod.tbodLCC, null, true, 14
 	IElementCollection tmpResult;
 	list = XList(Params.Nodes[0]);
 	tmpResult = ((IElementCollection)(Help.CreateNewVariable(Params.Result.OCLType)));
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(tmpResult));
+	Params.Result.SetOwnedElement(tmpResult);
 	if (list != null)
 	{
 	  for (I = 0; I < list.Count; I++)
@@ -89,7 +89,7 @@ public ExcludingSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclOperationSymbol : TBoldOclSymbol // symmetricDifference
+    internal class SymmetricDifferenceSymbol : TBoldOclSymbol // symmetricDifference
     {
         protected override void  Init()
 {
@@ -139,19 +139,19 @@ InternalInit("symmetricDifference", argTypes, TBoldOclDeduceMethod.tbodLCC, null
 	      tmpResult.Add(List2[I]);
 	    }
 	  }
-	  Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(tmpResult));
+	  Params.Result.SetOwnedElement(tmpResult);
 	}
 }
 
-        static OclOperationSymbol()
+        static SymmetricDifferenceSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclOperationSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public SymmetricDifferenceSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclIteratorSymbol : TBoldOclSymbol // select
+    internal class SelectSymbol : TBoldOclSymbol // select
     {
         protected override void  Init()
 {
@@ -176,15 +176,15 @@ InternalInit("select", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, true, 
 	}
 }
 
-        static OclIteratorSymbol()
+        static SelectSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclIteratorSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public SelectSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclLetSymbol : TBoldOclSymbol // reject
+    internal class RejectSymbol : TBoldOclSymbol // reject
     {
         protected override void  Init()
 {
@@ -209,11 +209,11 @@ InternalInit("reject", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, true, 
 	}
 }
 
-        static OclLetSymbol()
+        static RejectSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclLetSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public RejectSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
@@ -285,7 +285,7 @@ public AsSequenceSymbol(TBoldOclSymbolHelp Help) : base(Help)
     {
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
+	Params.Result.SetOwnedElement(Help.CreateNewVariable(Params.Result.OCLType));
 	if (Params.Nodes[0].Element != null)
 	{
 	  Params.Result.Element.Assign(Params.Nodes[0].Element);
@@ -367,7 +367,7 @@ public AppendSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclIterateSymbol : TBoldOclSymbol // prepend
+    internal class PrependSymbol : TBoldOclSymbol // prepend
     {
         protected override void  Init()
 {
@@ -388,15 +388,15 @@ InternalInit("prepend", argTypes, TBoldOclDeduceMethod.tbodLCC, null, true, 156,
 	}
 }
 
-        static OclIterateSymbol()
+        static PrependSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclIterateSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public PrependSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclSelectSymbol : TBoldOclSymbol // subSequence
+    internal class SubSequenceSymbol : TBoldOclSymbol // subSequence
     {
         protected override void  Init()
 {
@@ -443,14 +443,14 @@ InternalInit("subSequence", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, t
 	{
 	  result.Add(List[I]);
 	}
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(result));
+	Params.Result.SetOwnedElement(result);
 }
 
-        static OclSelectSymbol()
+        static SubSequenceSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclSelectSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public SubSequenceSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
@@ -485,12 +485,12 @@ InternalInit("at", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, true, 
           // three-element list reads index -1, fails, and gives null.
           try
           {
-	    Value = (Eco.ObjectRepresentation.IElement)(list[Pos].CloneValue(false));
+	    Value = list[Pos].CloneValue(false);
           }
           catch (Exception)
           {
           }
-	  Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Value));
+	  Params.Result.SetOwnedElement(Value);
 	}
 }
 
@@ -527,7 +527,7 @@ InternalInit("first", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, tru
 	  element = list[0];
 	  if (element != null)
 	  {
-	    Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(element.CloneValue(false)));
+	    Params.Result.SetOwnedElement(element.CloneValue(false));
 	  }
 	  else
 	  {
@@ -569,7 +569,7 @@ InternalInit("last", argTypes, TBoldOclDeduceMethod.tbodCopyArg1Elem, null, true
 	  element = list[(list.Count - 1)];
 	  if (element != null)
 	  {
-	    Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(element.CloneValue(false)));
+	    Params.Result.SetOwnedElement(element.CloneValue(false));
 	  }
 	  else
 	  {
@@ -586,7 +586,7 @@ public LastSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclForAllSymbol : OclSumSymbol // orderby
+    internal class OrderBySymbol : OrderingSymbol // orderby
     {
         protected override void  Init()
 {
@@ -598,15 +598,15 @@ InternalInit("orderby", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, true,
 }
 }
 
-        static OclForAllSymbol()
+        static OrderBySymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclForAllSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public OrderBySymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal abstract class OclSumSymbol : TBoldOclSymbol
+    internal abstract class OrderingSymbol : TBoldOclSymbol
     {
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
@@ -625,21 +625,21 @@ public OclForAllSymbol(TBoldOclSymbolHelp Help) : base(Help)
 	  }
 	  else
 	  {
-	    tmpElement = (Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Nodes[0].OCLType));
+	    tmpElement = Help.CreateNewVariable(Params.Nodes[0].OCLType);
 	    list.Add(tmpElement);
 	  }
 	}
 }
 
-        static OclSumSymbol()
+        static OrderingSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclSumSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public OrderingSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclSizeSymbol : OclSumSymbol // orderdescending
+    internal class OrderDescendingSymbol : OrderingSymbol // orderdescending
     {
         protected override void  Init()
 {
@@ -651,11 +651,11 @@ InternalInit("orderdescending", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, nul
 }
 }
 
-        static OclSizeSymbol()
+        static OrderDescendingSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclSizeSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public OrderDescendingSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
@@ -697,7 +697,7 @@ InternalInit("asString", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 	    {
 	      case Eco.ObjectRepresentation.ContentType.Primitive:
 	      {
-	        result = ((object)(O.AsObject)).ToString();
+	        result = O.AsObject.ToString();
 	      }
 	      break;
 	      case Eco.ObjectRepresentation.ContentType.List:
@@ -757,7 +757,7 @@ public AsStringSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclLastSymbol : TBoldOclSymbol // taggedValue
+    internal class TaggedValueSymbol : TBoldOclSymbol // taggedValue
     {
         protected override void  Init()
 {
@@ -790,15 +790,15 @@ InternalInit("taggedValue", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringTy
 	  result);
 }
 
-        static OclLastSymbol()
+        static TaggedValueSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclLastSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public TaggedValueSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclUnionSymbol : TBoldOclSymbol // typename
+    internal class TypeNameSymbol : TBoldOclSymbol // typename
     {
         protected override void  Init()
 {
@@ -823,11 +823,11 @@ InternalInit("typename", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringType,
 	}
 }
 
-        static OclUnionSymbol()
+        static TypeNameSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclUnionSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public TypeNameSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
@@ -848,7 +848,7 @@ InternalInit("attributes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	Eco.UmlRt.IClass cls;
 	Eco.UmlRt.IFeature tmpFeature;
 	Eco.ObjectRepresentation.IElement tmpStr;
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
+	Params.Result.SetOwnedElement(Help.CreateNewVariable(Params.Result.OCLType));
 	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Eco.UmlRt.ClassifierType.Class)
 	{
 	  cls = (Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
@@ -857,7 +857,7 @@ InternalInit("attributes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	    tmpFeature = cls.EcoClass.AllStructuralFeatures[I];
 	    if (tmpFeature.FeatureType == Eco.UmlRt.FeatureType.Attribute)
 	    {
-	      tmpStr = (Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Help.StringType));
+	      tmpStr = Help.CreateNewVariable(Help.StringType);
 	      tmpStr.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(tmpFeature)).Name);
 	      ((IElementCollection)(Params.Result.Element)).Add(tmpStr);
 	    }
@@ -895,7 +895,7 @@ InternalInit("associationEnds", argTypes, TBoldOclDeduceMethod.tbodNo, Help.Stri
 	Eco.UmlRt.IClass cls;
 	Eco.UmlRt.IFeature tmpFeature;
 	Eco.ObjectRepresentation.IElement tmpStr;
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Params.Result.OCLType)));
+	Params.Result.SetOwnedElement(Help.CreateNewVariable(Params.Result.OCLType));
 	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Eco.UmlRt.ClassifierType.Class)
 	{
 	  cls = (Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
@@ -904,7 +904,7 @@ InternalInit("associationEnds", argTypes, TBoldOclDeduceMethod.tbodNo, Help.Stri
 	    tmpFeature = cls.EcoClass.AllStructuralFeatures[I];
 	    if (tmpFeature.FeatureType == Eco.UmlRt.FeatureType.AssociationEnd)
 	    {
-	      tmpStr = (Eco.ObjectRepresentation.IElement)(Help.CreateNewVariable(Help.StringType));
+	      tmpStr = Help.CreateNewVariable(Help.StringType);
 	      tmpStr.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(tmpFeature)).Name);
 	      ((IElementCollection)(Params.Result.Element)).Add(tmpStr);
 	    }
@@ -924,7 +924,7 @@ public AssociationEndsSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }
-    internal class OclIncludingSymbol : TBoldOclSymbol // superTypes
+    internal class SuperTypesSymbol : TBoldOclSymbol // superTypes
     {
         protected override void  Init()
 {
@@ -941,7 +941,7 @@ InternalInit("superTypes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	IElementCollection result;
 	Eco.UmlRt.IClassifier classifier;
 	result = ((IElementCollection)(Help.CreateNewVariable(Help.StringListType)));
-	Params.Result.SetOwnedElement((Eco.ObjectRepresentation.IElement)(result));
+	Params.Result.SetOwnedElement(result);
 	classifier = Params.Nodes[0].ClassifierValue;
         if (classifier != null)
         {
@@ -952,11 +952,11 @@ InternalInit("superTypes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 	}
 }
 
-        static OclIncludingSymbol()
+        static SuperTypesSymbol()
 {
   RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldOclSymbolImplementations).TypeHandle);
 }
-public OclIncludingSymbol(TBoldOclSymbolHelp Help) : base(Help)
+public SuperTypesSymbol(TBoldOclSymbolHelp Help) : base(Help)
 {
 }
     }

@@ -150,7 +150,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclSymbolThirtieth : TBoldOclSymbol {
+    internal class OclXor : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.BooleanType, Help.BooleanType };
@@ -163,7 +163,7 @@ namespace Eco.Internal {
             Help.MakeNewBoolean(Params.Result, XBoolean(Params.Nodes[0]) != XBoolean(Params.Nodes[1]));
         }
 
-        public OclSymbolThirtieth(TBoldOclSymbolHelp Help) : base(Help)
+        public OclXor(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -190,7 +190,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclCollectionSymbol : TBoldOclSymbol {
+    internal class OclIf : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.BooleanType, null, null };
@@ -218,14 +218,14 @@ namespace Eco.Internal {
             }
         }
 
-        public OclCollectionSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclIf(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
 }
 
 namespace Eco.Internal {
-    internal class OclSetSymbol : TBoldOclSymbol {
+    internal class OclSize : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType };
@@ -246,14 +246,14 @@ namespace Eco.Internal {
             }
         }
 
-        public OclSetSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclSize(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
 }
 
 namespace Eco.Internal {
-    internal class OclBagSymbol : TBoldOclSymbol {
+    internal class OclIncludes : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType, null };
@@ -267,8 +267,8 @@ namespace Eco.Internal {
             if (list != null)
             {
                 var index = 0;
-                var num = list.Count - 1;
-                for (var i = index; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = index; i <= lastIndex; i++)
                 {
                     // Once a match is found, the short-circuit skips further IsEqual calls, but
                     // the loop still runs to the end of the list.
@@ -279,7 +279,7 @@ namespace Eco.Internal {
             Help.MakeNewBoolean(Params.Result, Result);
         }
 
-        public OclBagSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclIncludes(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -305,8 +305,8 @@ namespace Eco.Internal {
 
             var element = Params.Nodes[1].Element;
             var index = 0;
-            var num2 = list.Count - 1;
-            for (var i = index; i <= num2; i++)
+            var lastIndex = list.Count - 1;
+            for (var i = index; i <= lastIndex; i++)
             {
                 if (list[i].IsEqual(element))
                 {
@@ -368,7 +368,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclIntegerSymbol : TBoldOclSymbol {
+    internal class OclIsEmpty : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType };
@@ -389,7 +389,7 @@ namespace Eco.Internal {
             }
         }
 
-        public OclIntegerSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclIsEmpty(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -445,7 +445,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclBooleanSymbol : TBoldOclSymbol {
+    internal class OclSum : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.NumericListType };
@@ -466,8 +466,8 @@ namespace Eco.Internal {
             else
             {
                 var index = 0;
-                var num = list.Count - 1;
-                for (var i = index; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = index; i <= lastIndex; i++)
                 {
                     Result += XNumeric(list[i]);
                     // Stops as soon as the running total becomes infinite or NaN. A single NaN
@@ -490,14 +490,14 @@ namespace Eco.Internal {
             Help.MakeNewNumeric(Params.Result, Result);
         }
 
-        public OclBooleanSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclSum(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
 }
 
 namespace Eco.Internal {
-    internal class OclEnumSymbol : TBoldOclSymbol {
+    internal class OclMaxValue : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.NumericListType };
@@ -518,8 +518,8 @@ namespace Eco.Internal {
             {
                 // Seeded from the first element, so negative-only lists give the correct maximum.
                 Result = XNumeric(list[0]);
-                var num = list.Count - 1;
-                for (var i = 1; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = 1; i <= lastIndex; i++)
                 {
                     if (Result < XNumeric(list[i]))
                     {
@@ -538,7 +538,7 @@ namespace Eco.Internal {
             Help.MakeNewNumeric(Params.Result, Result);
         }
 
-        public OclEnumSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclMaxValue(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -566,8 +566,8 @@ namespace Eco.Internal {
             {
                 // Seeded from the first element, so positive-only lists give the correct minimum.
                 Result = XNumeric(list[0]);
-                var num = list.Count - 1;
-                for (var i = 1; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = 1; i <= lastIndex; i++)
                 {
                     if (Result > XNumeric(list[i]))
                     {
@@ -606,8 +606,8 @@ namespace Eco.Internal {
             if (list != null && list.Count != 0)
             {
                 var index = 0;
-                var num = list.Count - 1;
-                for (var i = index; i <= num; i++)
+                var lastIndex = list.Count - 1;
+                for (var i = index; i <= lastIndex; i++)
                 {
                     Result += XNumeric(list[i]);
                     // Overflow is checked on the running total before dividing. For example, [1,
@@ -634,7 +634,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclAnySymbol : TBoldOclSymbol {
+    internal class OclExists : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType, Help.BooleanType };
@@ -648,7 +648,7 @@ namespace Eco.Internal {
             Params.Result.Element.AsObject = TBoxedBoolean.Box(XBoolean(Params.Result) || XBoolean(Params.Nodes[0]));
         }
 
-        public OclAnySymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclExists(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
     }
@@ -676,7 +676,7 @@ namespace Eco.Internal {
 }
 
 namespace Eco.Internal {
-    internal class OclUndefinedSymbol : TBoldOclSymbol {
+    internal class OclUnion : TBoldOclSymbol {
         protected override void Init()
         {
             var inParamTypes = new[] { Help.ListType, Help.ListType };
@@ -722,7 +722,7 @@ namespace Eco.Internal {
             }
         }
 
-        public OclUndefinedSymbol(TBoldOclSymbolHelp Help) : base(Help)
+        public OclUnion(TBoldOclSymbolHelp Help) : base(Help)
         {
         }
 
@@ -733,8 +733,8 @@ namespace Eco.Internal {
         /// </summary>
         private static void AddMissingElements(IElementCollection target, IElementCollection source)
         {
-            var num = source.Count - 1;
-            for (var i = 0; i <= num; i++)
+            var lastIndex = source.Count - 1;
+            for (var i = 0; i <= lastIndex; i++)
             {
                 if (!target.Contains(source[i]))
                 {
@@ -784,8 +784,8 @@ namespace Eco.Internal {
             }
 
             elementCollection = (IElementCollection)Help.CreateNewVariable(Params.Result.OCLType);
-            var num = list.Count - 1;
-            for (i = 0; i <= num; i++)
+            var lastIndex = list.Count - 1;
+            for (i = 0; i <= lastIndex; i++)
             {
                 if (list2.Contains(list[i]))
                 {
@@ -830,19 +830,19 @@ namespace Eco.Internal {
             Help.TransferOrClone(Params.Nodes[0], Params.Result);
             var ecoCollection = XList(Params.Nodes[1]);
             var ecoCollection2 = XList(Params.Result);
-            var num = ecoCollection.Count - 1;
-            int num2;
+            var lastIndex = ecoCollection.Count - 1;
+            int foundIndex;
             checked
             {
                 var index = 0;
-                for (var i = index; i <= num; i++)
+                for (var i = index; i <= lastIndex; i++)
                 {
                     // Each element of the second list removes at most one occurrence, the first
                     // match found. For example, [a, a, b] minus [a] gives [a, b].
-                    num2 = ecoCollection2.IndexOf(ecoCollection[i]);
-                    if (num2 != -1)
+                    foundIndex = ecoCollection2.IndexOf(ecoCollection[i]);
+                    if (foundIndex != -1)
                     {
-                        ecoCollection2.RemoveAt(num2);
+                        ecoCollection2.RemoveAt(foundIndex);
                     }
                 }
             }

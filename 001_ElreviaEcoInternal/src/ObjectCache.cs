@@ -63,8 +63,7 @@ namespace Eco.Internal
         /// </summary>
         public Eco.UmlRt.IClass GetUmlClass(Locator locator)
         {
-            Eco.UmlRt.IClass boldType = TLocatorHelper.GetExactBoldType((IDefaultCacheLocatorInternal)locator);
-            return boldType;
+            return TLocatorHelper.GetExactBoldType((IDefaultCacheLocatorInternal)locator);
         }
 
         /// <summary>
@@ -77,8 +76,7 @@ namespace Eco.Internal
 
         public ExistenceState GetExistenceState(Locator locator)
         {
-            ExistenceState get_BoldExistenceState = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldExistenceState;
-            return get_BoldExistenceState;
+            return TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldExistenceState;
         }
 
         public void SetPersistenceState(Locator locator, PersistenceState value)
@@ -88,8 +86,7 @@ namespace Eco.Internal
 
         public PersistenceState GetPersistenceState(Locator locator)
         {
-            PersistenceState get_BoldPersistenceState = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistenceState;
-            return get_BoldPersistenceState;
+            return TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistenceState;
         }
 
         /// <summary>
@@ -106,34 +103,32 @@ namespace Eco.Internal
         /// </summary>
         public void SetCurrentValue(Locator locator, int memberIndex, object value)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             member.SetCurrentValue_cache(ensuredBoldObjectWithoutFetching, value);
         }
 
         public object GetCurrentValue(Locator locator, int memberIndex)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
-            object currentValue_cache = member.GetCurrentValue_cache(ensuredBoldObjectWithoutFetching);
-            return currentValue_cache;
+            return member.GetCurrentValue_cache(ensuredBoldObjectWithoutFetching);
         }
 
         public PersistenceState GetMemberPersistenceState(Locator locator, int memberIndex)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
-            PersistenceState boldPersistenceState = member.GetBoldPersistenceState(ensuredBoldObjectWithoutFetching);
-            return boldPersistenceState;
+            return member.GetBoldPersistenceState(ensuredBoldObjectWithoutFetching);
         }
 
         public void SetMemberPersistenceState(Locator locator, int memberIndex, PersistenceState value)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             member.SetBoldPersistenceState(ensuredBoldObjectWithoutFetching, value);
         }
@@ -144,9 +139,8 @@ namespace Eco.Internal
         /// </summary>
         public Locator CreateNewObject(Eco.UmlRt.IClass class_)
         {
-            TBoldObject obj2 = new TBoldObject((TBoldClassTypeInfo)class_, ProxedSystem, true, 0);
-            Locator boldObjectLocator = (Locator)obj2.BoldObjectLocator;
-            return boldObjectLocator;
+            TBoldObject boldObject = new TBoldObject((TBoldClassTypeInfo)class_, ProxedSystem, true, 0);
+            return (Locator)boldObject.BoldObjectLocator;
         }
 
         /// <summary>
@@ -155,8 +149,8 @@ namespace Eco.Internal
         /// </summary>
         public void SetCurrentOrderNo(Locator locator, int memberIndex, int orderNo)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             if (!(member is TBoldObjectReference))
             {
@@ -171,8 +165,8 @@ namespace Eco.Internal
         /// </summary>
         public void SetCurrentAndFetchedOrderNo(Locator locator, int memberIndex, int orderNo)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             if (!(member is TBoldObjectReference))
             {
@@ -186,15 +180,14 @@ namespace Eco.Internal
         /// </summary>
         public int GetCurrentOrderNo(Locator locator, int memberIndex)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(memberIndex);
             if (!(member is TBoldObjectReference))
             {
                 throw new System.InvalidOperationException(Eco.Internal.Units.BORepresentationConst.sCannotSetOrderNo_NotAReference);
             }
-            int orderNo_fcache = ((member as TBoldObjectReference).LinkController).GetOrderNo_fcache(ensuredBoldObjectWithoutFetching);
-            return orderNo_fcache;
+            return ((member as TBoldObjectReference).LinkController).GetOrderNo_fcache(ensuredBoldObjectWithoutFetching);
         }
 
         /// <summary>
@@ -231,8 +224,7 @@ namespace Eco.Internal
         /// </summary>
         public Locator GetEnsuredLocatorById(ObjectId objectId)
         {
-            Locator locator = (Locator)ProxedSystem[objectId];
-            return locator;
+            return (Locator)ProxedSystem[objectId];
         }
 
         /// <summary>
@@ -240,20 +232,17 @@ namespace Eco.Internal
         /// </summary>
         public Locator GetLocatorById(ObjectId objectId)
         {
-            Locator locator = (Locator)ProxedSystem.Locators[objectId];
-            return locator;
+            return (Locator)ProxedSystem.Locators[objectId];
         }
 
         public ObjectId GetIdByLocator(Locator locator)
         {
-            ObjectId boldObjectId = TLocatorHelper.GetBoldObjectId((IDefaultCacheLocatorInternal)locator);
-            return boldObjectId;
+            return TLocatorHelper.GetBoldObjectId((IDefaultCacheLocatorInternal)locator);
         }
 
         public bool IsPersistent(Locator locator)
         {
-            bool boldPersistent = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistent;
-            return boldPersistent;
+            return TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).BoldPersistent;
         }
 
         /// <summary>
@@ -262,17 +251,16 @@ namespace Eco.Internal
         /// </summary>
         public bool Contains(Locator locator)
         {
-            int containerTitle;
+            int found;
             if ((!(locator is IDefaultCacheLocatorInternal)) || (!BoldSystem.Locators.Contains((IDefaultCacheLocatorInternal)locator)))
             {
-                containerTitle = 0;
+                found = 0;
             }
             else
             {
-                containerTitle = 1;
+                found = 1;
             }
-            bool flag = containerTitle != 0;
-            return flag;
+            return found != 0;
         }
 
         /// <summary>
@@ -280,8 +268,7 @@ namespace Eco.Internal
         /// </summary>
         public int GetTimestamp(Locator locator)
         {
-            int czs = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).InternalBoldGetTimeStamp();
-            return czs;
+            return TLocatorHelper.GetEnsuredBoldObjectWithoutFetching((IDefaultCacheLocatorInternal)locator).InternalBoldGetTimeStamp();
         }
 
         public void SetTimestamp(Locator locator, int value)
@@ -295,8 +282,8 @@ namespace Eco.Internal
         /// </summary>
         public void SetCurrentAndFetchedValue(Locator locator, int index, object value)
         {
-            IDefaultCacheLocatorInternal internal3 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internal3);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(index);
             member.SetCurrentAndFetchedValue(value, ensuredBoldObjectWithoutFetching);
         }
@@ -307,8 +294,8 @@ namespace Eco.Internal
         /// </summary>
         public object GetFetchedValue(Locator locator, int index)
         {
-            IDefaultCacheLocatorInternal locator2 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(locator2);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(index);
             object fetchedValue;
             if (member.GetHasOldValue(ensuredBoldObjectWithoutFetching))
@@ -327,8 +314,8 @@ namespace Eco.Internal
         /// </summary>
         public void SetFetchedValue(Locator locator, int index, object value)
         {
-            IDefaultCacheLocatorInternal internal3 = (IDefaultCacheLocatorInternal)locator;
-            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internal3);
+            IDefaultCacheLocatorInternal internalLocator = (IDefaultCacheLocatorInternal)locator;
+            TBoldObject ensuredBoldObjectWithoutFetching = TLocatorHelper.GetEnsuredBoldObjectWithoutFetching(internalLocator);
             TBoldMember member = ensuredBoldObjectWithoutFetching.get_BoldMembers(index);
             member.SetFetchedValue(ensuredBoldObjectWithoutFetching, value);
         }
@@ -340,8 +327,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldSystem proxedSystem = this.BoldSystem;
-                return proxedSystem;
+                return this.BoldSystem;
             }
         }
 

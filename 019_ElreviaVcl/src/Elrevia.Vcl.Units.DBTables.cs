@@ -57,16 +57,16 @@ namespace Elrevia.Vcl
 			{
 				int i = 0;
 				int j = this.BlobFieldCount - 1;
-				int num = i;
-				if (j >= num)
+				int slot = i;
+				if (j >= slot)
 				{
 					j++;
 					do
 					{
 						// Slot i sits at FBlobCacheOfs + i * pointer size. For example, with
 						// 4-byte pointers, slot 2 is 8 bytes past FBlobCacheOfs.
-						int num2 = num * sizeof(nint);
-						nint ptr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + num2);
+						int offset = slot * sizeof(nint);
+						nint ptr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + offset);
 						if (ptr != (nint)global::System.IntPtr.Zero)
 						{
 							// A non-zero slot holds a GCHandle. Its handle is freed before the
@@ -78,11 +78,11 @@ namespace Elrevia.Vcl
 							}
 							// The slot is zeroed even when the handle was already released, so a
 							// stale value is never cast back into a GCHandle.
-							global::System.Runtime.InteropServices.Marshal.WriteIntPtr(Buffer, (int)this.FBlobCacheOfs + num2, global::System.IntPtr.Zero);
+							global::System.Runtime.InteropServices.Marshal.WriteIntPtr(Buffer, (int)this.FBlobCacheOfs + offset, global::System.IntPtr.Zero);
 						}
-						num++;
+						slot++;
 					}
-					while (num != j);
+					while (slot != j);
 				}
 			}
 		}
@@ -434,27 +434,27 @@ namespace Elrevia.Vcl
 			global::Elrevia.Vcl.FLDDesc fLDDesc = default(global::Elrevia.Vcl.FLDDesc);
 			fLDDesc.__Initialize__();
 			fLDDesc = FieldDescs[DescNo];
-			fLDDesc.bm();
+			fLDDesc.EnsureName();
 			DescNo++;
-			string text = null;
-			global::Elrevia.Vcl.Units.DBTables.NativeToAnsi(this.Locale, fLDDesc.szName, ref text);
-			int num = 0;
-			string text2 = text;
+			string fieldName = null;
+			global::Elrevia.Vcl.Units.DBTables.NativeToAnsi(this.Locale, fLDDesc.szName, ref fieldName);
+			int suffix = 0;
+			string uniqueName = fieldName;
 			// Duplicate names get a numeric suffix: a second "NAME" becomes "NAME_1", a third
 			// becomes "NAME_2".
-			while (FieldDefs.IndexOf(text2) >= 0)
+			while (FieldDefs.IndexOf(uniqueName) >= 0)
 			{
-				num++;
-				text2 = global::Elrevia.Vcl.Units.SysUtils.Format("%s_%d", new object[]
+				suffix++;
+				uniqueName = global::Elrevia.Vcl.Units.SysUtils.Format("%s_%d", new object[]
 				{
-					text,
-					num
+					fieldName,
+					suffix
 				});
 			}
 			global::Elrevia.Vcl.TFieldType fieldType;
 			// Engine types beyond the 25-entry DataTypeMap map to ftUnknown instead of indexing
 			// out of range.
-			if (fLDDesc.iFldType < 25)
+			if (fLDDesc.iFldType < global::Elrevia.Vcl.Units.BDE.MAXLOGFLDTYPES)
 			{
 				fieldType = global::Elrevia.Vcl.Units.DBTables.DataTypeMap[(int)fLDDesc.iFldType];
 			}
@@ -462,27 +462,27 @@ namespace Elrevia.Vcl
 			{
 				fieldType = global::Elrevia.Vcl.TFieldType.ftUnknown;
 			}
-			ushort num2 = 0;
-			int num3 = 0;
-			bool flag;
+			ushort size = 0;
+			int precision = 0;
+			bool required;
 			// Required bits are only indexed below the bit set's size; field numbers past it count
 			// as not required.
 			if (RequiredFields.Size > FieldID)
 			{
-				flag = RequiredFields.get_Bits(FieldID);
+				required = RequiredFields.get_Bits(FieldID);
 			}
 			else
 			{
-				flag = false;
+				required = false;
 			}
 			switch (fLDDesc.iFldType)
 			{
-			case 1:
-			case 9:
-			case 15:
-			case 20:
-			case 21:
-			case 22:
+			case global::Elrevia.Vcl.Units.BDE.fldZSTRING:
+			case global::Elrevia.Vcl.Units.BDE.fldBYTES:
+			case global::Elrevia.Vcl.Units.BDE.fldVARBYTES:
+			case global::Elrevia.Vcl.Units.BDE.fldADT:
+			case global::Elrevia.Vcl.Units.BDE.fldARRAY:
+			case global::Elrevia.Vcl.Units.BDE.fldREF:
 				// For these types a zero iUnits1 leaves no usable size, so the field is marked
 				// unknown. Otherwise iUnits1 becomes the size.
 				if (fLDDesc.iUnits1 == 0)
@@ -491,11 +491,11 @@ namespace Elrevia.Vcl
 				}
 				else
 				{
-					num2 = (ushort)fLDDesc.iUnits1;
+					size = (ushort)fLDDesc.iUnits1;
 				}
 				break;
-			case 5:
-			case 12:
+			case global::Elrevia.Vcl.Units.BDE.fldINT16:
+			case global::Elrevia.Vcl.Units.BDE.fldUINT16:
 				// These types are mapped only when their length is 2. Any other length makes the
 				// field unknown.
 				if (fLDDesc.iLen != 2)
@@ -503,45 +503,45 @@ namespace Elrevia.Vcl
 					fieldType = global::Elrevia.Vcl.TFieldType.ftUnknown;
 				}
 				break;
-			case 6:
-				if (fLDDesc.iSubType == 29)
+			case global::Elrevia.Vcl.Units.BDE.fldINT32:
+				if (fLDDesc.iSubType == global::Elrevia.Vcl.Units.BDE.fldstAUTOINC)
 				{
 					fieldType = global::Elrevia.Vcl.TFieldType.ftAutoInc;
 					// Auto-increment fields are never flagged required, because the engine
 					// supplies their value.
-					flag = false;
+					required = false;
 				}
 				break;
-			case 7:
-				if (fLDDesc.iSubType == 21)
+			case global::Elrevia.Vcl.Units.BDE.fldFLOAT:
+				if (fLDDesc.iSubType == global::Elrevia.Vcl.Units.BDE.fldstMONEY)
 				{
 					fieldType = global::Elrevia.Vcl.TFieldType.ftCurrency;
 				}
 				break;
-			case 8:
+			case global::Elrevia.Vcl.Units.BDE.fldBCD:
 				// For this type, precision comes from iUnits1 and size from the absolute value of
 				// iUnits2.
-				num2 = (ushort)global::System.Math.Abs((int)fLDDesc.iUnits2);
-				num3 = fLDDesc.iUnits1;
+				size = (ushort)global::System.Math.Abs((int)fLDDesc.iUnits2);
+				precision = fLDDesc.iUnits1;
 				break;
-			case 3:
-				num2 = (ushort)fLDDesc.iUnits1;
+			case global::Elrevia.Vcl.Units.BDE.fldBLOB:
+				size = (ushort)fLDDesc.iUnits1;
 				// Blob subtypes 22 to 36 index BlobTypeMap from 0. For example, subtype 22 maps to
 				// entry 0.
-				if (fLDDesc.iSubType >= 22 && fLDDesc.iSubType <= 36)
+				if (fLDDesc.iSubType >= global::Elrevia.Vcl.Units.BDE.fldstMEMO && fLDDesc.iSubType <= global::Elrevia.Vcl.Units.BDE.fldstBFILE)
 				{
-					fieldType = global::Elrevia.Vcl.Units.DBTables.BlobTypeMap[fLDDesc.iSubType - 22];
+					fieldType = global::Elrevia.Vcl.Units.DBTables.BlobTypeMap[fLDDesc.iSubType - global::Elrevia.Vcl.Units.BDE.fldstMEMO];
 				}
 				break;
 			}
 			global::Elrevia.Vcl.TFieldDef tFieldDef = FieldDefs.AddFieldDef();
 			tFieldDef.FieldNo = FieldID;
 			FieldID++;
-			tFieldDef.Name = text2;
+			tFieldDef.Name = uniqueName;
 			tFieldDef.DataType = fieldType;
-			tFieldDef.Size = (int)num2;
-			tFieldDef.Precision = num3;
-			if (flag)
+			tFieldDef.Size = (int)size;
+			tFieldDef.Precision = precision;
+			if (required)
 			{
 				tFieldDef.Attributes = global::Elrevia.Vcl.TFieldAttributes.faRequired;
 			}
@@ -549,7 +549,7 @@ namespace Elrevia.Vcl
 			{
 				tFieldDef.Attributes = tFieldDef.Attributes | global::Elrevia.Vcl.TFieldAttributes.faReadonly;
 			}
-			if (fLDDesc.iSubType == 31)
+			if (fLDDesc.iSubType == global::Elrevia.Vcl.Units.BDE.fldstFIXED)
 			{
 				tFieldDef.Attributes = tFieldDef.Attributes | global::Elrevia.Vcl.TFieldAttributes.faFixed;
 			}
@@ -558,7 +558,7 @@ namespace Elrevia.Vcl
 			{
 			case global::Elrevia.Vcl.TFieldType.ftADT:
 			{
-				if (fLDDesc.iSubType == 35)
+				if (fLDDesc.iSubType == global::Elrevia.Vcl.Units.BDE.fldstADTNestedTable)
 				{
 					tFieldDef.Attributes = tFieldDef.Attributes | global::Elrevia.Vcl.TFieldAttributes.faUnNamed;
 				}
@@ -574,9 +574,9 @@ namespace Elrevia.Vcl
 			{
 				// Only the first array element is described, named with a "[0]" suffix. A copy of
 				// FieldID is used, and FieldID then skips iUnits2 numbers to cover every element.
-				int num5 = FieldID;
+				int arrayFieldID = FieldID;
 				FieldDescs[DescNo].szName = string.Concat(fLDDesc.szName, "[0]");
-				this.AddFieldDesc(FieldDescs, ref DescNo, ref num5, RequiredFields, tFieldDef.ChildDefs);
+				this.AddFieldDesc(FieldDescs, ref DescNo, ref arrayFieldID, RequiredFields, tFieldDef.ChildDefs);
 				FieldID += fLDDesc.iUnits2;
 				break;
 			}
@@ -1008,21 +1008,21 @@ namespace Elrevia.Vcl
 				if (Field.FieldNo > 0)
 				{
 					int i = 0;
-					int num = this.FIndexFieldCount - 1;
-					int num2 = i;
-					if (num >= num2)
+					int stop = this.FIndexFieldCount - 1;
+					int index = i;
+					if (stop >= index)
 					{
-						num++;
+						stop++;
 						do
 						{
-							if ((int)this.FIndexFieldMap[num2] == Field.FieldNo)
+							if ((int)this.FIndexFieldMap[index] == Field.FieldNo)
 							{
 								result = true;
 								break;
 							}
-							num2++;
+							index++;
 						}
-						while (num2 != num);
+						while (index != stop);
 					}
 				}
 			}
@@ -1048,8 +1048,7 @@ namespace Elrevia.Vcl
 		}
 		protected internal virtual nint GetLookupCursor([global::System.Runtime.InteropServices.In] string KeyFields, bool CaseInsensitive)
 		{
-			nint result = global::System.IntPtr.Zero;
-			return result;
+			return global::System.IntPtr.Zero;
 		}
 		/// <summary>
 		/// Fetches a record into Buffer and fills its TRecInfo. The record number depends on the
@@ -1057,42 +1056,42 @@ namespace Elrevia.Vcl
 		/// </summary>
 		protected internal override global::Elrevia.Vcl.TGetResult GetRecord(nint Buffer, global::Elrevia.Vcl.TGetMode GetMode, bool DoCheck)
 		{
-			ushort num;
+			ushort status;
 			switch (GetMode)
 			{
 			case global::Elrevia.Vcl.TGetMode.gmCurrent:
-				num = global::Elrevia.Vcl.Units.BDE.DbiGetRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
+				status = global::Elrevia.Vcl.Units.BDE.DbiGetRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
 				break;
 			case global::Elrevia.Vcl.TGetMode.gmNext:
-				num = global::Elrevia.Vcl.Units.BDE.DbiGetNextRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
+				status = global::Elrevia.Vcl.Units.BDE.DbiGetNextRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
 				break;
 			case global::Elrevia.Vcl.TGetMode.gmPrior:
-				num = global::Elrevia.Vcl.Units.BDE.DbiGetPriorRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
+				status = global::Elrevia.Vcl.Units.BDE.DbiGetPriorRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, Buffer, out this.FRecProps);
 				break;
 			// Any other mode is treated as success without touching the cursor.
 			default:
-				num = 0;
+				status = global::Elrevia.Vcl.Units.BDE.DBIERR_NONE;
 				break;
 			}
 			global::Elrevia.Vcl.TGetResult result;
-			switch (num)
+			switch (status)
 			{
-			case 0:
+			case global::Elrevia.Vcl.Units.BDE.DBIERR_NONE:
 			{
-				int num2;
+				int recNo;
 				if (this.FRecNoStatus == global::Elrevia.Vcl.TRecNoStatus.rnDbase)
 				{
-					num2 = this.FRecProps.iPhyRecNum;
+					recNo = this.FRecProps.iPhyRecNum;
 				}
 				else if (this.FRecNoStatus == global::Elrevia.Vcl.TRecNoStatus.rnParadox)
 				{
-					num2 = this.FRecProps.iSeqNum;
+					recNo = this.FRecProps.iSeqNum;
 				}
 				else
 				{
-					num2 = -1;
+					recNo = -1;
 				}
-				global::System.Runtime.InteropServices.Marshal.WriteInt32(Buffer, (int)this.FRecInfoOfs, num2);
+				global::System.Runtime.InteropServices.Marshal.WriteInt32(Buffer, (int)this.FRecInfoOfs, recNo);
 				global::System.Runtime.InteropServices.Marshal.WriteByte(Buffer, (int)this.FRecInfoOfs + 4, (byte)this.FRecProps.iRecStatus);
 				global::System.Runtime.InteropServices.Marshal.WriteByte(Buffer, (int)this.FRecInfoOfs + 5, 0);
 				// Blob values cached for the record that used this buffer before are released, so
@@ -1106,17 +1105,17 @@ namespace Elrevia.Vcl
 			}
 			// These two engine codes mean start and end of data and map to grBOF and grEOF. Every
 			// other failure becomes grError and raises only when DoCheck is set.
-			case 8705:
+			case global::Elrevia.Vcl.Units.BDE.DBIERR_BOF:
 				result = global::Elrevia.Vcl.TGetResult.grBOF;
 				break;
-			case 8706:
+			case global::Elrevia.Vcl.Units.BDE.DBIERR_EOF:
 				result = global::Elrevia.Vcl.TGetResult.grEOF;
 				break;
 			default:
 				result = global::Elrevia.Vcl.TGetResult.grError;
 				if (DoCheck)
 				{
-					global::Elrevia.Vcl.Units.DBTables.Check(num);
+					global::Elrevia.Vcl.Units.DBTables.Check(status);
 				}
 				break;
 			}
@@ -1323,15 +1322,15 @@ namespace Elrevia.Vcl
 			global::Elrevia.Vcl.CURProps cURProps = default(global::Elrevia.Vcl.CURProps);
 			cURProps.__Initialize__();
 			global::Elrevia.Vcl.Units.BDE.DbiGetCursorProps(this.FHandle, out cURProps);
-			int num = (int)cURProps.iFields;
-			int num2 = 0;
+			int fieldCount = (int)cURProps.iFields;
+			int hiddenCount = 0;
 			if (this.FieldDefs.HiddenFields && global::Elrevia.Vcl.Units.DBTables.SetBoolProp(this.Handle, 67436548, true))
 			{
 				global::Elrevia.Vcl.Units.BDE.DbiGetCursorProps(this.FHandle, out cURProps);
 				// Hidden columns are counted as the difference in field count after the property
 				// is enabled. They are assumed to come after the visible ones.
-				num2 = (int)cURProps.iFields - num;
-				num = (int)cURProps.iFields;
+				hiddenCount = (int)cURProps.iFields - fieldCount;
+				fieldCount = (int)cURProps.iFields;
 			}
 			global::Elrevia.Vcl.TBits tBits = new global::Elrevia.Vcl.TBits();
 			try
@@ -1345,7 +1344,7 @@ namespace Elrevia.Vcl
 				}
 				else
 				{
-					tBits.Size = num + 1;
+					tBits.Size = fieldCount + 1;
 				}
 				for (int i = 1; i <= (int)cURProps.iValChecks; i++)
 				{
@@ -1357,13 +1356,13 @@ namespace Elrevia.Vcl
 						tBits.set_Bits((int)vCHKDesc.iFldNum, true);
 					}
 				}
-				global::Elrevia.Vcl.FLDDesc[] array = new global::Elrevia.Vcl.FLDDesc[num];
-				for (int i = 0; i < num; i++)
+				global::Elrevia.Vcl.FLDDesc[] array = new global::Elrevia.Vcl.FLDDesc[fieldCount];
+				for (int i = 0; i < fieldCount; i++)
 				{
 					array[i].__Initialize__();
 				}
-				int num3 = global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.FLDDesc));
-				nint ptr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(num * num3);
+				int descSize = global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.FLDDesc));
+				nint ptr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(fieldCount * descSize);
 				try
 				{
 					global::Elrevia.Vcl.Units.BDE.DbiGetFieldDescs(this.FHandle, ptr);
@@ -1380,16 +1379,16 @@ namespace Elrevia.Vcl
 				this.FieldDefs.Clear();
 				// Each AddFieldDesc call consumes one or more descriptors, so the loop advances
 				// through descNo, not through its own counter.
-				while (descNo < num)
+				while (descNo < fieldCount)
 				{
 					this.AddFieldDesc(array, ref descNo, ref fieldNoOfs, tBits, this.FieldDefs);
 				}
 				if (this.FieldDefs.HiddenFields)
 				{
 					global::Elrevia.Vcl.Units.DBTables.SetBoolProp(this.Handle, 67436548, false);
-					if (num2 > 0)
+					if (hiddenCount > 0)
 					{
-						for (int i = num - num2; i < num; i++)
+						for (int i = fieldCount - hiddenCount; i < fieldCount; i++)
 						{
 							this.FieldDefs.get_Items(i).Attributes = this.FieldDefs.get_Items(i).Attributes | global::Elrevia.Vcl.TFieldAttributes.faHiddenCol;
 						}
@@ -1818,52 +1817,52 @@ namespace Elrevia.Vcl
 			{
 				// One scratch area holds both extracted keys: the start key at offset 0 and the
 				// end key at KeySize.
-				global::System.IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(this.KeySize * 2);
+				global::System.IntPtr keys = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(this.KeySize * 2);
 				try
 				{
-					bool flag = true;
-					bool flag2 = true;
-					global::System.IntPtr intPtr2 = this.FKeyBuffers[1];
-					global::System.IntPtr intPtr3;
-					if (global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr2) != 0)
+					bool startExtracted = true;
+					bool endExtracted = true;
+					global::System.IntPtr startBuf = this.FKeyBuffers[1];
+					global::System.IntPtr startKey;
+					if (global::System.Runtime.InteropServices.Marshal.ReadByte(startBuf) != 0)
 					{
-						intPtr3 = (global::System.IntPtr)(intPtr2.ToInt32() + global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)));
-						flag = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, intPtr3, intPtr) == 0);
+						startKey = (global::System.IntPtr)(startBuf.ToInt32() + global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)));
+						startExtracted = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, startKey, keys) == 0);
 					}
 					else
 					{
 						// A start or end buffer whose modified byte is 0 leaves that side of the
 						// range open.
-						intPtr3 = global::System.IntPtr.Zero;
+						startKey = global::System.IntPtr.Zero;
 					}
-					global::System.IntPtr intPtr4 = this.FKeyBuffers[2];
-					global::System.IntPtr intPtr5;
-					if (global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr4) != 0)
+					global::System.IntPtr endBuf = this.FKeyBuffers[2];
+					global::System.IntPtr endKey;
+					if (global::System.Runtime.InteropServices.Marshal.ReadByte(endBuf) != 0)
 					{
-						intPtr5 = (global::System.IntPtr)(intPtr4.ToInt32() + global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)));
-						flag2 = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, intPtr5, (global::System.IntPtr)((int)intPtr + this.KeySize)) == 0);
+						endKey = (global::System.IntPtr)(endBuf.ToInt32() + global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)));
+						endExtracted = (global::Elrevia.Vcl.Units.BDE.DbiExtractKey(this.Handle, endKey, (global::System.IntPtr)((int)keys + this.KeySize)) == 0);
 					}
 					else
 					{
-						intPtr5 = global::System.IntPtr.Zero;
+						endKey = global::System.IntPtr.Zero;
 					}
 					// If either key cannot be extracted, both sides are passed as record images
 					// instead of extracted keys.
-					bool flag3 = flag & flag2;
-					if (flag3)
+					bool keysExtracted = startExtracted & endExtracted;
+					if (keysExtracted)
 					{
-						if (intPtr3 != global::System.IntPtr.Zero)
+						if (startKey != global::System.IntPtr.Zero)
 						{
-							intPtr3 = intPtr;
+							startKey = keys;
 						}
-						if (intPtr5 != global::System.IntPtr.Zero)
+						if (endKey != global::System.IntPtr.Zero)
 						{
-							intPtr5 = (global::System.IntPtr)((int)intPtr + this.KeySize);
+							endKey = (global::System.IntPtr)((int)keys + this.KeySize);
 						}
 					}
 					// The field count is read from the Int32 at offset 2 of each header.
 					// Inclusiveness is the inverse of the exclusive byte at offset 1.
-					global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiSetRange(this.FHandle, flag3, (ushort)global::System.Runtime.InteropServices.Marshal.ReadInt32(intPtr2, 2), 0, intPtr3, global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr2, 1) == 0, (ushort)global::System.Runtime.InteropServices.Marshal.ReadInt32(intPtr4, 2), 0, intPtr5, global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr4, 1) == 0));
+					global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiSetRange(this.FHandle, keysExtracted, (ushort)global::System.Runtime.InteropServices.Marshal.ReadInt32(startBuf, 2), 0, startKey, global::System.Runtime.InteropServices.Marshal.ReadByte(startBuf, 1) == 0, (ushort)global::System.Runtime.InteropServices.Marshal.ReadInt32(endBuf, 2), 0, endKey, global::System.Runtime.InteropServices.Marshal.ReadByte(endBuf, 1) == 0));
 					global::Elrevia.Vcl.Units.DBCommon.CopyBuffer(this.FKeyBuffers[1], this.FKeyBuffers[3], (uint)(global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)) + this.FRecordSize));
 					global::Elrevia.Vcl.Units.DBCommon.CopyBuffer(this.FKeyBuffers[2], this.FKeyBuffers[4], (uint)(global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)) + this.FRecordSize));
 					this.DestroyLookupCursor();
@@ -1871,7 +1870,7 @@ namespace Elrevia.Vcl
 				}
 				finally
 				{
-					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(intPtr);
+					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(keys);
 				}
 			}
 			return result;
@@ -2371,7 +2370,7 @@ namespace Elrevia.Vcl
 			nint locale = global::Elrevia.Vcl.Units.DBTables.DefaultSession().Locale;
 			this.SetLocale(locale);
 			this.FCacheBlobs = true;
-			this.NestedDataSetClass = (global::Elrevia.Vcl.TDataSet.DataSetFactoryBase)global::Elrevia.Vcl.TNestedTable.NestedTableFactory.dg;
+			this.NestedDataSetClass = global::Elrevia.Vcl.TNestedTable.NestedTableFactory.Instance;
 		}
 		public override void Destroy()
 		{
@@ -2603,54 +2602,54 @@ namespace Elrevia.Vcl
 		/// </summary>
 		public override int GetBlobFieldData(int FieldNo, ref byte[] Buffer)
 		{
-			nint intPtr = default(nint);
-			int num = 0;
-			bool flag = this.BlockReadSize == 0;
+			nint recBuf = default(nint);
+			int size = 0;
+			bool checkErrors = this.BlockReadSize == 0;
 			if (this.BlockReadSize > 0)
 			{
-				intPtr = (global::System.IntPtr)((int)(global::System.IntPtr)this.FBlockReadBuf + this.FBlockBufOfs * (int)this.FRecordSize);
+				recBuf = (global::System.IntPtr)((int)(global::System.IntPtr)this.FBlockReadBuf + this.FBlockBufOfs * (int)this.FRecordSize);
 			}
-			else if (!this.GetActiveRecBuf(ref intPtr))
+			else if (!this.GetActiveRecBuf(ref recBuf))
 			{
-				return num;
+				return size;
 			}
-			ushort num2 = global::Elrevia.Vcl.Units.BDE.DbiOpenBlob(this.FHandle, intPtr, (ushort)FieldNo, global::Elrevia.Vcl.DBIOpenMode.dbiREADONLY);
-			if (num2 == 0)
+			ushort status = global::Elrevia.Vcl.Units.BDE.DbiOpenBlob(this.FHandle, recBuf, (ushort)FieldNo, global::Elrevia.Vcl.DBIOpenMode.dbiREADONLY);
+			if (status == 0)
 			{
 				try
 				{
-					num2 = global::Elrevia.Vcl.Units.BDE.DbiGetBlobSize(this.FHandle, intPtr, (ushort)FieldNo, out num);
-					if (num2 == 0 && num != 0)
+					status = global::Elrevia.Vcl.Units.BDE.DbiGetBlobSize(this.FHandle, recBuf, (ushort)FieldNo, out size);
+					if (status == 0 && size != 0)
 					{
 						int bufferLength = (Buffer != null) ? Buffer.Length : 0;
 						// The buffer is also regrown when its length equals the blob size exactly.
-						if (bufferLength <= num)
+						if (bufferLength <= size)
 						{
-							byte[] newBuffer = new byte[num + num / 4];
+							byte[] newBuffer = new byte[size + size / 4];
 							if (bufferLength > 0)
 							{
 								global::System.Array.Copy(Buffer, newBuffer, bufferLength);
 							}
 							Buffer = newBuffer;
 						}
-						num2 = global::Elrevia.Vcl.Units.BDE.DbiGetBlob(this.FHandle, intPtr, (ushort)FieldNo, 0, num, Buffer, out num);
+						status = global::Elrevia.Vcl.Units.BDE.DbiGetBlob(this.FHandle, recBuf, (ushort)FieldNo, 0, size, Buffer, out size);
 					}
 				}
 				finally
 				{
-					if (num2 != 0)
+					if (status != 0)
 					{
-						num = 0;
+						size = 0;
 					}
 					// The blob is always released, even after a failed read.
-					global::Elrevia.Vcl.Units.BDE.DbiFreeBlob(this.FHandle, intPtr, (ushort)FieldNo);
-					if (flag)
+					global::Elrevia.Vcl.Units.BDE.DbiFreeBlob(this.FHandle, recBuf, (ushort)FieldNo);
+					if (checkErrors)
 					{
-						global::Elrevia.Vcl.Units.DBTables.Check(num2);
+						global::Elrevia.Vcl.Units.DBTables.Check(status);
 					}
 				}
 			}
-			return num;
+			return size;
 		}
 		/// <summary>
 		/// Physical fields are read through the engine. Calculated fields come from the area after

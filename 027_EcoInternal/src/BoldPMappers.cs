@@ -27,8 +27,7 @@ namespace Eco.Internal
 			{
 				Fields = (IField[])Fields.Clone();
 			}
-			bool c = Fields[0].AsInt32 == ObjContents.Timestamp;
-			return c;
+			return Fields[0].AsInt32 == ObjContents.Timestamp;
 		}
 
 		/// <summary>
@@ -36,14 +35,12 @@ namespace Eco.Internal
 		/// </summary>
 		protected override bool SupportsComparingWithoutValue()
 		{
-			bool c = true;
-			return c;
+			return true;
 		}
 
 		protected override string InitialExpressionName(IStructuralFeature StructuralFeature)
 		{
-			string c = "_ECOTIMESTAMP";
-			return c;
+			return "_ECOTIMESTAMP";
 		}
 
 		protected override void Init3fields(IStructuralFeature StructuralFeature, IClass umlClass, out bool DelayedFetch, out bool IsStoredInObject, out System.Type ContentType)
@@ -60,8 +57,7 @@ namespace Eco.Internal
 
 		protected override string PesudoMemberRootColumnName()
 		{
-			string c = BoldPMDefs.TIMESTAMPCOLUMN_NAME;
-			return c;
+			return BoldPMDefs.TIMESTAMPCOLUMN_NAME;
 		}
 
 		public override void BuildMappingStructs(StructuralFeatureDefinition def, IDatabaseCollection Databases)
@@ -69,14 +65,13 @@ namespace Eco.Internal
 			base.BuildMappingStructs(def, Databases);
 			// The int32 mapper comes from the database this class maps to, so the stamp column
 			// uses that database's int conversion.
-			IDatabase c = Databases.GetDatabase(ObjectPersistenceMapper.DbName);
-			fInt32Mapper = c.Config.PersistenceMappers.GetMapperDictionary().FindEnsuredSingleColumnMappingByType(typeof(int));
+			IDatabase database = Databases.GetDatabase(ObjectPersistenceMapper.DbName);
+			fInt32Mapper = database.Config.PersistenceMappers.GetMapperDictionary().FindEnsuredSingleColumnMappingByType(typeof(int));
 		}
 
 		public override bool IsPseudoMember { get
 		{
-			bool c = true;
-			return c;
+			return true;
 		} }
 
 		/// <summary>
@@ -84,14 +79,12 @@ namespace Eco.Internal
 		/// </summary>
 		public override bool IsDirty(ObjectContents ObjContents)
 		{
-			bool c = true;
-			return c;
+			return true;
 		}
 
 		public override bool ShouldFetch(ObjectContents ObjContents)
 		{
-			bool c = ObjectPersistenceMapper.fOptimisticLockingMode == OptimisticLockingMode.Timestamp;
-			return c;
+			return ObjectPersistenceMapper.fOptimisticLockingMode == OptimisticLockingMode.Timestamp;
 		}
 
 		/// <summary>
@@ -101,19 +94,19 @@ namespace Eco.Internal
 		/// </summary>
 		public override void ValueToParams(ObjectContents ObjContents, Datablock ValueSpace, IDataParameter[] Params, IdTranslationList TranslationList, TDatabaseCollection Databases)
 		{
-			int c;
-			TDatabaseRT i = Databases.GetDatabaseRT(ObjectPersistenceMapper.DbName);
-			if (i.CurrentTimeStamp != -1)
+			int timestamp;
+			TDatabaseRT database = Databases.GetDatabaseRT(ObjectPersistenceMapper.DbName);
+			if (database.CurrentTimeStamp != -1)
 			{
-				c = i.CurrentTimeStamp;
+				timestamp = database.CurrentTimeStamp;
 			}
 			else
 			{
 				// No overflow check; a stamp of int.MaxValue wraps around to int.MinValue.
-				c = ObjContents.Timestamp + 1;
+				timestamp = ObjContents.Timestamp + 1;
 			}
-			fInt32Mapper.ValueToParameter(c, Params[0]);
-			TranslationList.AddTimestampTranslation(ObjContents.ObjectId, c);
+			fInt32Mapper.ValueToParameter(timestamp, Params[0]);
+			TranslationList.AddTimestampTranslation(ObjContents.ObjectId, timestamp);
 		}
 
 		/// <summary>
@@ -187,8 +180,8 @@ namespace Eco.Internal
 		/// </summary>
 		private int GetGeneration()
 		{
-			StaticDependencyEquivalenceGroup c;
-			int i, o;
+			StaticDependencyEquivalenceGroup subGroup;
+			int stop, index;
 			if (fGeneration == -1)
 			{
 				// fCalculatingGeneration is set while the work is in progress, but nothing here
@@ -199,27 +192,26 @@ namespace Eco.Internal
 				// 0 instead of starting again.
 				fGeneration = 0;
 
-				int s = 0;
-				i = fSubGroups.Count - 1;
-				o = s;
-				if (i >= o)
+				int start = 0;
+				stop = fSubGroups.Count - 1;
+				index = start;
+				if (stop >= index)
 				{
-					i++;
+					stop++;
 					do
 					{
-						c = (StaticDependencyEquivalenceGroup)fSubGroups[o];
-						if (c.Generation + 1 > fGeneration)
+						subGroup = (StaticDependencyEquivalenceGroup)fSubGroups[index];
+						if (subGroup.Generation + 1 > fGeneration)
 						{
-							fGeneration = c.Generation + 1;
+							fGeneration = subGroup.Generation + 1;
 						}
-						o++;
+						index++;
 					}
-					while (o != i);
+					while (index != stop);
 				}
 				fCalculatingGeneration = false;
 			}
-			int q = fGeneration;
-			return q;
+			return fGeneration;
 		}
 
 		public StaticDependencyEquivalenceGroup(string GroupName)
@@ -244,53 +236,53 @@ namespace Eco.Internal
 		public void Merge(StaticDependencyEquivalenceGroup Group)
 		{
 			fGroupName = fGroupName + ", " + Group.GroupName;
-			StaticDependencyEquivalenceGroup c;
-			IEnumerator i = Group.fSubGroups.GetEnumerator();
+			StaticDependencyEquivalenceGroup relatedGroup;
+			IEnumerator subGroupEnumerator = Group.fSubGroups.GetEnumerator();
 			try
 			{
-				while (i.MoveNext())
+				while (subGroupEnumerator.MoveNext())
 				{
-					c = i.Current as StaticDependencyEquivalenceGroup;
+					relatedGroup = subGroupEnumerator.Current as StaticDependencyEquivalenceGroup;
 					// The back-link to Group is removed before the new edge is added, so the
 					// subgroup refers to this group and not to the absorbed one.
-					c.fSuperGroups.Remove(Group);
+					relatedGroup.fSuperGroups.Remove(Group);
 					// AddDependency does not check for duplicates, so a subgroup shared by both
 					// groups ends up listed twice. That does no harm to the generation result.
-					AddDependency(c);
+					AddDependency(relatedGroup);
 				}
 			}
 			finally
 			{
-				System.IDisposable IEnumeratorTemp = i as System.IDisposable;
-				if (IEnumeratorTemp != null)
+				System.IDisposable disposable = subGroupEnumerator as System.IDisposable;
+				if (disposable != null)
 				{
-					IEnumeratorTemp.Dispose();
+					disposable.Dispose();
 				}
-				IEnumeratorTemp = null;
-				i = null;
+				disposable = null;
+				subGroupEnumerator = null;
 			}
 
-			IEnumerator q = Group.fSuperGroups.GetEnumerator();
+			IEnumerator superGroupEnumerator = Group.fSuperGroups.GetEnumerator();
 			try
 			{
-				while (q.MoveNext())
+				while (superGroupEnumerator.MoveNext())
 				{
-					c = q.Current as StaticDependencyEquivalenceGroup;
-					c.fSubGroups.Remove(Group);
+					relatedGroup = superGroupEnumerator.Current as StaticDependencyEquivalenceGroup;
+					relatedGroup.fSubGroups.Remove(Group);
 					// If Group depended on this group, the edge becomes a self-dependency once the
 					// merge is done.
-					c.AddDependency(this);
+					relatedGroup.AddDependency(this);
 				}
 			}
 			finally
 			{
-				System.IDisposable IEnumeratorTemp = q as System.IDisposable;
-				if (IEnumeratorTemp != null)
+				System.IDisposable disposable = superGroupEnumerator as System.IDisposable;
+				if (disposable != null)
 				{
-					IEnumeratorTemp.Dispose();
+					disposable.Dispose();
 				}
-				IEnumeratorTemp = null;
-				q = null;
+				disposable = null;
+				superGroupEnumerator = null;
 			}
 
 			fContainsCycles = true;
@@ -301,8 +293,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				int c = GetGeneration();
-				return c;
+				return GetGeneration();
 			}
 		}
 		[Browsable(false)]
@@ -310,8 +301,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				bool c = fContainsCycles;
-				return c;
+				return fContainsCycles;
 			}
 		}
 		[Browsable(false)]
@@ -319,8 +309,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				string c = fGroupName;
-				return c;
+				return fGroupName;
 			}
 		}
 		public void Free()
@@ -407,8 +396,7 @@ namespace Eco.Internal
 		/// </summary>
 		public int Compare(Object obj1, Object obj2)
 		{
-			int c = ((ObjectId)obj1).Timestamp - ((ObjectId)obj2).Timestamp;
-			return c;
+			return ((ObjectId)obj1).Timestamp - ((ObjectId)obj2).Timestamp;
 		}
 
 		public void Free()

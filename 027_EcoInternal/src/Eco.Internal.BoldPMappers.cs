@@ -51,9 +51,7 @@ namespace Eco.Internal
     
     private TBoldSystemPersistenceMapper GetSystemPersistenceMapper()
     {
-      TBoldSystemPersistenceMapper result;
-      result = ObjectPersistenceMapper.SystemPersistenceMapper;
-      return result;
+      return ObjectPersistenceMapper.SystemPersistenceMapper;
     }
     
     /// <summary>
@@ -61,14 +59,12 @@ namespace Eco.Internal
     /// </summary>
     protected virtual bool GetSupportsPolymorphicFetch()
     {
-      bool result = false;
-      return result;
+      return false;
     }
     
     protected virtual string InitialExpressionName(IStructuralFeature StructuralFeature)
     {
-      string result = ((IModelElement)StructuralFeature).Name;
-      return result;
+      return ((IModelElement)StructuralFeature).Name;
     }
     
     /// <summary>
@@ -76,8 +72,7 @@ namespace Eco.Internal
     /// </summary>
     protected virtual string PesudoMemberRootColumnName()
     {
-      string result = "";
-      return result;
+      return "";
     }
     
     /// <summary>
@@ -86,8 +81,7 @@ namespace Eco.Internal
     /// </summary>
     protected virtual bool SupportsComparingWithoutValue()
     {
-      bool result = false;
-      return result;
+      return false;
     }
     
     /// <summary>
@@ -245,8 +239,7 @@ namespace Eco.Internal
     /// </summary>
     public virtual bool IsDirty(ObjectContents ObjContents)
     {
-      bool result = ObjContents.IsMemberAssigned(MemberIndex);
-      return result;
+      return ObjContents.IsMemberAssigned(MemberIndex);
     }
     
     /// <summary>
@@ -255,8 +248,7 @@ namespace Eco.Internal
     /// </summary>
     public virtual bool ShouldFetch(ObjectContents ObjContents)
     {
-      bool result = true;
-      return result;
+      return true;
     }
     
     [Browsable(false)]
@@ -264,8 +256,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result = "";
-        return result;
+        return "";
       }
     }
     
@@ -444,8 +435,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fAllowNull;
-        return result;
+        return fAllowNull;
       }
     }
     
@@ -454,8 +444,7 @@ namespace Eco.Internal
     {
       get
       {
-        Type result = fContentType;
-        return result;
+        return fContentType;
       }
     }
     
@@ -464,8 +453,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fCustomCreateUpDate;
-        return result;
+        return fCustomCreateUpDate;
       }
     }
     
@@ -474,8 +462,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fCustomFetch;
-        return result;
+        return fCustomFetch;
       }
     }
     
@@ -484,8 +471,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fDelayedFetch;
-        return result;
+        return fDelayedFetch;
       }
     }
     
@@ -494,8 +480,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result = fExpressionname;
-        return result;
+        return fExpressionname;
       }
     }
     
@@ -504,8 +489,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIsStoredInObject;
-        return result;
+        return fIsStoredInObject;
       }
     }
     
@@ -514,8 +498,7 @@ namespace Eco.Internal
     {
       get
       {
-        int result = fMemberIndex;
-        return result;
+        return fMemberIndex;
       }
     }
     
@@ -524,8 +507,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIsInherited;
-        return result;
+        return fIsInherited;
       }
       set
       {
@@ -538,8 +520,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result = fModeledDefaultDbValue;
-        return result;
+        return fModeledDefaultDbValue;
       }
     }
     
@@ -548,8 +529,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapper result = fObjectPersistenceMapper;
-        return result;
+        return fObjectPersistenceMapper;
       }
     }
     
@@ -558,8 +538,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = GetSupportsPolymorphicFetch();
-        return result;
+        return GetSupportsPolymorphicFetch();
       }
     }
     
@@ -568,8 +547,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSystemPersistenceMapper result = GetSystemPersistenceMapper();
-        return result;
+        return GetSystemPersistenceMapper();
       }
     }
     
@@ -578,8 +556,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fHasMappingStruct;
-        return result;
+        return fHasMappingStruct;
       }
     }
     
@@ -588,8 +565,7 @@ namespace Eco.Internal
     {
       get
       {
-        AliasDefinition result = fAlias;
-        return result;
+        return fAlias;
       }
     }
     
@@ -601,8 +577,7 @@ namespace Eco.Internal
     {
       get
       {
-        ColumnReferenceCollection result = fColumnReferences;
-        return result;
+        return fColumnReferences;
       }
     }
     
@@ -611,8 +586,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fColumnsCoveredByKey;
-        return result;
+        return fColumnsCoveredByKey;
       }
     }
     
@@ -621,8 +595,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fColumnsCoveredByDiscriminator;
-        return result;
+        return fColumnsCoveredByDiscriminator;
       }
     }
     
@@ -631,8 +604,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIsDbAssigned;
-        return result;
+        return fIsDbAssigned;
       }
     }
     
@@ -641,8 +613,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIsFrozen;
-        return result;
+        return fIsFrozen;
       }
     }
     
@@ -651,8 +622,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = false;
-        return result;
+        return false;
       }
     }
     
@@ -668,73 +638,55 @@ namespace Eco.Internal
     [return: TAliasType(typeof(DelphiClassType))]
     public DelphiClassType ClassType()
     {
-      DelphiClassType result;
-      result = TObjectHelper.ClassType(this);
-      return result;
+      return TObjectHelper.ClassType(this);
     }
     
     [TMethod(4)]
     public static string ClassName(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self)
     {
-      string result;
-      result = TObjectHelper.ClassName((DelphiClassType)Self);
-      return result;
+      return TObjectHelper.ClassName((DelphiClassType)Self);
     }
     
     [TMethod(4)]
     public static bool ClassNameIs(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self, [global::System.Runtime.InteropServices.In] string Name)
     {
-      bool result;
-      result = TObjectHelper.ClassNameIs((DelphiClassType)Self, Name);
-      return result;
+      return TObjectHelper.ClassNameIs((DelphiClassType)Self, Name);
     }
     
     [TMethod(4)]
     [return: TAliasType(typeof(DelphiClassType))]
     public static DelphiClassType ClassParent(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self)
     {
-      DelphiClassType result;
-      result = TObjectHelper.ClassParent((DelphiClassType)Self);
-      return result;
+      return TObjectHelper.ClassParent((DelphiClassType)Self);
     }
     
     [TMethod(4)]
     public static Type ClassInfo(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self)
     {
-      Type result;
-      result = TObjectHelper.ClassInfo((DelphiClassType)Self);
-      return result;
+      return TObjectHelper.ClassInfo((DelphiClassType)Self);
     }
     
     [TMethod(4)]
     public static bool InheritsFrom(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self, DelphiClassType AClass)
     {
-      bool result;
-      result = TObjectHelper.InheritsFrom((DelphiClassType)Self, AClass);
-      return result;
+      return TObjectHelper.InheritsFrom((DelphiClassType)Self, AClass);
     }
     
     [TMethod(4)]
     public static MemberInfo MethodAddress(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self, [global::System.Runtime.InteropServices.In] string AName)
     {
-      MemberInfo result;
-      result = TObjectHelper.MethodAddress((DelphiClassType)Self, AName);
-      return result;
+      return TObjectHelper.MethodAddress((DelphiClassType)Self, AName);
     }
     
     [TMethod(4)]
     public static string MethodName(TBoldMemberPersistenceMapper.MemberPersistenceMapperFactory Self, MemberInfo ACode)
     {
-      string result;
-      result = TObjectHelper.MethodName((DelphiClassType)Self, ACode);
-      return result;
+      return TObjectHelper.MethodName((DelphiClassType)Self, ACode);
     }
     
     public object FieldAddress([global::System.Runtime.InteropServices.In] string AName)
     {
-      object result;
-      result = TObjectHelper.FieldAddress(this, AName);
-      return result;
+      return TObjectHelper.FieldAddress(this, AName);
     }
     
     public void Dispatch(ref object Message)

@@ -135,7 +135,7 @@ namespace Eco.Internal
                 }
                 int[] memberIdList = new int[memberIndexes.Count];
                 memberIndexes.CopyTo(memberIdList);
-                PMFetchExactIDList(Databases, idsToFetch, Old_Values, memberIdList, 0, null, FetchStrategy.Eager);
+                PMFetchExactIDList(Databases, idsToFetch, Old_Values, memberIdList, BoldPMappers.fmNormal, null, FetchStrategy.Eager);
             }
         }
 
@@ -196,7 +196,7 @@ namespace Eco.Internal
                         }
                         else
                         {
-                            throw new InvalidMappingException(InterfacesStringRes.sUnableToFindMapperForAttribute((object)ExpressionName, (object)attribute.Name, (object)mapperName, (object)attribute.Type_.ObjectType));
+                            throw new InvalidMappingException(InterfacesStringRes.sUnableToFindMapperForAttribute(ExpressionName, attribute.Name, mapperName, attribute.Type_.ObjectType));
                         }
                     }
                 }
@@ -334,7 +334,7 @@ namespace Eco.Internal
                     }
                     ObjectIdCollection singleId = new ObjectIdCollection();
                     singleId.Add(id);
-                    PMFetchExactIDList(Databases.Databases, singleId, ValueSpace, memberIdList, 0, TranslationList, FetchStrategy.Eager);
+                    PMFetchExactIDList(Databases.Databases, singleId, ValueSpace, memberIdList, BoldPMappers.fmNormal, TranslationList, FetchStrategy.Eager);
                 }
             }
             // Closing the open version must come before creating the new one; otherwise the new
@@ -571,7 +571,7 @@ namespace Eco.Internal
                 // delete subqueries compare one column.
                 if (!(Equals(alias, MainAlias)))
                 {
-                    TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.lt, MainAlias, alias);
+                    TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.KeyJoinPairPrototype, MainAlias, alias);
                     if (joinPair == null)
                     {
                         throw new InvalidMappingException(string.Format(BoldPMConsts.sInvalidMapping_UnableToFindJoinToMainAlias, alias.Name, MainAlias.Name, ExpressionName, alias.Name));
@@ -904,7 +904,7 @@ namespace Eco.Internal
                         TSelectQuery selectQuery = new TSelectQuery(database.Config);
                         // In mode 2 with no member list, only existence is checked, so no member
                         // columns are selected.
-                        if (FetchMode != 2 || memberIdCount > 0)
+                        if (FetchMode != BoldPMappers.fmCompare || memberIdCount > 0)
                         {
                             for (int memberIndex = 0; memberIndex < defaultFetchMembers.Count(); memberIndex++)
                             {
@@ -950,14 +950,14 @@ namespace Eco.Internal
                                     // records a mismatch in FailureList. Mode 4 does the same on
                                     // every row and logs a timestamp locking failure. Any other
                                     // mode loads the values into Precondition.
-                                    if (FetchMode == 2)
+                                    if (FetchMode == BoldPMappers.fmCompare)
                                     {
                                         if (memberIdCount > 0 && !CompareFieldsToMembers(requestedId, Precondition, query, defaultFetchMembers, TranslationList, Databases, TimeStamp))
                                         {
                                             FailureList.GetEnsuredObjectContents(requestedId);
                                         }
                                     }
-                                    else if (FetchMode == 4)
+                                    else if (FetchMode == BoldPMappers.fmTimestampCompare)
                                     {
                                         if (!CompareFieldsToMembers(requestedId, Precondition, query, defaultFetchMembers, TranslationList, Databases, TimeStamp))
                                         {
@@ -991,7 +991,7 @@ namespace Eco.Internal
                         // missing and read-only.
                         if (missingIds != null && missingIds.Count > 0)
                         {
-                            if (FetchMode == 2)
+                            if (FetchMode == BoldPMappers.fmCompare)
                             {
                                 BoldPMappers.BoldPMLogFormatted(BoldPMConsts.sOptimisticLockingFailedOnMissing, new object[] { ExpressionName });
                             }
@@ -1003,7 +1003,7 @@ namespace Eco.Internal
                             {
                                 BoldPMappers.BoldPMLogFormatted(BoldPMConsts.sShortFailingIDs, new object[] { missingId.Key.ToString() });
                                 ObjectContents missingContents;
-                                if (FetchMode == 2)
+                                if (FetchMode == BoldPMappers.fmCompare)
                                 {
                                     missingContents = FailureList.GetEnsuredObjectContents(missingId);
                                     missingContents.ExistenceState = ExistenceState.tlMissing;
@@ -1206,7 +1206,7 @@ namespace Eco.Internal
             {
                 // The timestamp member uses member index -2, which lies outside the feature array,
                 // so GetMemberMapperIndexByMemberIndex finds it by a linear search.
-                MemberPersistenceMappers.Add(new TBoldTimeStampMember(UmlClass, this, -2, null));
+                MemberPersistenceMappers.Add(new TBoldTimeStampMember(UmlClass, this, BoldPMappers.TIMESTAMPMEMBERINDEX, null));
             }
         }
 
@@ -1582,7 +1582,7 @@ namespace Eco.Internal
                                         // An alias without an id key is reached through its join
                                         // key to the main alias; the subquery selects the join
                                         // column from the main table for this id.
-                                        TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.lt, MainAlias, alias);
+                                        TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.KeyJoinPairPrototype, MainAlias, alias);
                                         string idCondition = IdMapper.IdToWhereFragment(TranslationList.TranslateToNewId(id), execQuery, MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.amWithAlias, database.Config));
                                         clauses.Add(string.Format("({0} IN (SELECT {1} FROM {2} WHERE {3}))", database.Config.QuoteName(joinPair.Key2.KeyColumns[0].Column.SqlName), database.Config.QuoteName(joinPair.Key1.KeyColumns[0].Column.SqlName), database.Config.QuoteName(MainAlias.Table.SqlName), idCondition));
                                         keyImpl = joinPair.Key2;
@@ -2237,7 +2237,7 @@ namespace Eco.Internal
             }
             else
             {
-                TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.lt, Self.MainAlias, Alias);
+                TKeyJoinPair joinPair = TKeyJoinPair.FindJoinKey(TKeyJoinPair.KeyJoinPairFactory.KeyJoinPairPrototype, Self.MainAlias, Alias);
                 string idCondition = Self.IdMapper.IdListToWhereFragment(IdListBlock, aQuery, Self.MainAlias.IdKey.KeyColumns.CreateStringCollection(AliasMode.amWithAlias, Config));
                 conditions.Add(string.Format("({0} IN (SELECT {1} FROM {2} WHERE {3}))", Config.QuoteName(joinPair.Key2.KeyColumns[0].Column.SqlName), Config.QuoteName(joinPair.Key1.KeyColumns[0].Column.SqlName), Config.QuoteName(Self.MainAlias.Table.SqlName), idCondition));
                 keyImpl = joinPair.Key2;

@@ -25,16 +25,16 @@ namespace Eco.Internal
 		{
 			fDatabases = databases;
 			fHashTable = new Hashtable();
-			System.Collections.Specialized.StringEnumerator _ienumb0;
+			System.Collections.Specialized.StringEnumerator enumerator;
 			{
 				string ItemName;
 				TDatabaseRT RT;
-				_ienumb0 = databases.GetNames().GetEnumerator();
+				enumerator = databases.GetNames().GetEnumerator();
 				try
 				{
-					while (_ienumb0.MoveNext())
+					while (enumerator.MoveNext())
 					{
-						ItemName = _ienumb0.Current;
+						ItemName = enumerator.Current;
 						RT = new TDatabaseRT();
 						RT.Name = ItemName;
 						RT.Database = databases.GetDatabase(ItemName);
@@ -45,60 +45,56 @@ namespace Eco.Internal
 				}
 				finally
 				{
-					if (_ienumb0 is IDisposable) 
-						((IDisposable) _ienumb0).Dispose();
-					_ienumb0 = null;
+					if (enumerator is IDisposable) 
+						((IDisposable) enumerator).Dispose();
+					enumerator = null;
 				}
 			}
 		}
 
 		public System.Collections.IEnumerator GetEnumerator()
 		{
-			System.Collections.IEnumerator result;
-			result = fHashTable.Values.GetEnumerator();
-			return result;
+			return fHashTable.Values.GetEnumerator();
 		}
 
 		public IDatabase GetDatabase(string name)
 		{
 			IDatabase result;
-			TDatabaseRT tmp;
+			TDatabaseRT databaseRT;
 			// An unknown name gives null rather than an exception, because the Hashtable indexer
 			// returns null for a missing key.
-			tmp = GetDatabaseRT(name);
-			if (tmp != null) result = tmp.Database;
+			databaseRT = GetDatabaseRT(name);
+			if (databaseRT != null) result = databaseRT.Database;
 			else result = null;
 			return result;
 		}
 
 		public TDatabaseRT GetDatabaseRT(string name)
 		{
-			TDatabaseRT result;
-			result = (TDatabaseRT) fHashTable[name];
-			return result;
+			return (TDatabaseRT) fHashTable[name];
 		}
 
 		public StringCollection GetNames()
 		{
 			StringCollection result;
 			string ItemName;
-			System.Collections.IEnumerator _ienumb2;
+			System.Collections.IEnumerator enumerator;
 			result = new StringCollection();
 			// Names come back in hashtable order, not in the source's order.
-			_ienumb2 = fHashTable.Keys.GetEnumerator();
+			enumerator = fHashTable.Keys.GetEnumerator();
 			try
 			{
-				while (_ienumb2.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					ItemName = _ienumb2.Current as string;
+					ItemName = enumerator.Current as string;
 					result.Add(ItemName);
 				}
 			}
 			finally
 			{
-				if (_ienumb2 is IDisposable) 
-					((IDisposable) _ienumb2).Dispose();
-				_ienumb2 = null;
+				if (enumerator is IDisposable) 
+					((IDisposable) enumerator).Dispose();
+				enumerator = null;
 			}
 			return result;
 		}
@@ -106,9 +102,7 @@ namespace Eco.Internal
 		
 		public int Count()
 		{
-			int result;
-			result = fHashTable.Count;
-			return result;
+			return fHashTable.Count;
 		}
 
 		[System.ComponentModel.Browsable(false)]
@@ -116,9 +110,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				IDatabaseCollection result;
-				result = fDatabases;
-				return result;
+				return fDatabases;
 			}
 		}
 
@@ -127,9 +119,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				object result;
-				result = fTransactionContext;
-				return result;
+				return fTransactionContext;
 			}
 			set
 			{

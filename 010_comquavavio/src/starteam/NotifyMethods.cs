@@ -27,7 +27,7 @@ namespace com.quavavio.starteam
             if (itemIDs == null)
                 com.quavavio.util.Assert.internalError("NotifyMethods.listSetRead()");
 
-            NotifyCommand cmd = new bc(this, type, itemIDs, readStatus);
+            NotifyCommand cmd = new ListSetReadCommand(this, type, itemIDs, readStatus);
 
 			cmd.invokeCommand();
 
@@ -39,7 +39,7 @@ namespace com.quavavio.starteam
 			// A one-element array lets the command write its result back into this method.
 			bool[] anyNew = new bool[]{false};
 
-            NotifyCommand cmd = new bd(this, type, anyNew);
+            NotifyCommand cmd = new ListAnyNewItemsCommand(this, type, anyNew);
 
 			cmd.invokeCommand();
 			
@@ -57,7 +57,7 @@ namespace com.quavavio.starteam
 			// A one-element array lets the command write its result back into this method.
 			NotificationItem[][] result = new NotificationItem[1][];
 
-            NotifyCommand cmd = new be(this, type, result);
+            NotifyCommand cmd = new ListGetNewItemsCommand(this, type, result);
 
 			cmd.invokeCommand();
 
@@ -108,7 +108,7 @@ namespace com.quavavio.starteam
 			internal override CommandRoute getCommandRoute()
 			{
 				// Routes the command by the subclass's own ID and name.
-				return new CommandRoute(System.Int32.MinValue, 65536, this.getCommandID(), this.getCommandName());
+				return new CommandRoute(Command.CMDFLAG_SECURE_PROJECT_COMMAND, com.quavavio.starteam.vts.commands.ServiceID.NOTIFY, this.getCommandID(), this.getCommandName());
 			}
 			
             [com.ms.vjsharp.cor.JavaFlags(32770)]

@@ -16,47 +16,47 @@ namespace RosePropertySupport {
         /// element.
         /// </summary>
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static void ImportDefaultedTaggedValues(TRosePropertySupport.d Self, Rose98.IRoseItem RoseItem, Eco.ModelLayer.ModelElement UMLElement, Eco.UmlRt.ITaggedValueCollection DefaultTVs, string DefaultTool, bool DoSetDefaultValue, bool force) {
+        public static void ImportDefaultedTaggedValues(TRosePropertySupport.MetaClass Self, Rose98.IRoseItem RoseItem, Eco.ModelLayer.ModelElement UMLElement, Eco.UmlRt.ITaggedValueCollection DefaultTVs, string DefaultTool, bool DoSetDefaultValue, bool force) {
             // A null default collection, which comes from an unknown element kind, makes this a
             // no-op.
             if ((object)DefaultTVs != null) {
-                string[] vL;
-                ITaggedValue vLR;
-                string vLTool;
-                string vLProperty;
-                System.Collections.IEnumerator GEV1 = ((System.Collections.IEnumerable)(DefaultTVs)).GetEnumerator();
+                string[] parts;
+                ITaggedValue taggedValue;
+                string tool;
+                string propertyName;
+                System.Collections.IEnumerator enumerator = ((System.Collections.IEnumerable)(DefaultTVs)).GetEnumerator();
                 try {
-                    while (GEV1.MoveNext()) {
-                        vLR = GEV1.Current as Eco.UmlRt.ITaggedValue;
+                    while (enumerator.MoveNext()) {
+                        taggedValue = enumerator.Current as Eco.UmlRt.ITaggedValue;
                         // Only the first two parts are used. "Bold.Ordered" gives tool "Bold" and
                         // property "Ordered"; any further parts are ignored.
-                        vL = vLR.Tag.Split(RosePropertySupport.Units.RosePropertySupport.splitchar);
+                        parts = taggedValue.Tag.Split(RosePropertySupport.Units.RosePropertySupport.splitchar);
                         // A one-part result means the tag has no separator. With "persistence",
                         // the tool becomes DefaultTool and the property is "persistence".
-                        if ((vL != null ? vL.Length : 0) == 1) {
-                            vLTool = DefaultTool;
-                            vLProperty = vL[0];
+                        if ((parts != null ? parts.Length : 0) == 1) {
+                            tool = DefaultTool;
+                            propertyName = parts[0];
                         } else {
-                            vLTool = vL[0];
-                            vLProperty = vL[1];
+                            tool = parts[0];
+                            propertyName = parts[1];
                         }
                         // Precedence: force, or a value overridden in Rose, takes the Rose value.
                         // Otherwise the default is written only when DoSetDefaultValue is set;
                         // else the element keeps what it has.
-                        if (force || RoseItem.IsOverriddenProperty(vLTool, vLProperty))
-                            UMLElement.SetTaggedValue(vLR.Tag, RoseItem.GetPropertyValue(vLTool, vLProperty));
+                        if (force || RoseItem.IsOverriddenProperty(tool, propertyName))
+                            UMLElement.SetTaggedValue(taggedValue.Tag, RoseItem.GetPropertyValue(tool, propertyName));
                         else 
                             if (DoSetDefaultValue)
-                                UMLElement.SetTaggedValue(vLR.Tag, vLR.Value);
+                                UMLElement.SetTaggedValue(taggedValue.Tag, taggedValue.Value);
                     }
                 } finally {
                     // The enumerator is disposed only if it implements IDisposable, and this runs
                     // even when SetTaggedValue throws partway through the loop.
-                    System.IDisposable disposeEnum = (GEV1 as System.IDisposable);
+                    System.IDisposable disposeEnum = (enumerator as System.IDisposable);
                     if (disposeEnum != null)
                         disposeEnum.Dispose();
                     disposeEnum = null;
-                    GEV1 = null;
+                    enumerator = null;
                 }
             }
         }
@@ -72,14 +72,14 @@ namespace RosePropertySupport {
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static string ClassName(TRosePropertySupport.d Self) {
+        public static string ClassName(TRosePropertySupport.MetaClass Self) {
             string result;
             result = TObjectHelper.ClassName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static bool ClassNameIs(TRosePropertySupport.d Self, [In] string Name) {
+        public static bool ClassNameIs(TRosePropertySupport.MetaClass Self, [In] string Name) {
             bool result;
             result = TObjectHelper.ClassNameIs(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), Name);
             return result;
@@ -87,34 +87,34 @@ namespace RosePropertySupport {
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
         [return: Elrevia.Delphi.TAliasType(typeof(__na21253d601aa31a4612b438b))]
-        public static __na21253d601aa31a4612b438b ClassParent(TRosePropertySupport.d Self) {
+        public static __na21253d601aa31a4612b438b ClassParent(TRosePropertySupport.MetaClass Self) {
             Elrevia.Delphi.__na21253d601aa31a4612b438b result = TObjectHelper.ClassParent(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static System.Type ClassInfo(TRosePropertySupport.d Self) {
+        public static System.Type ClassInfo(TRosePropertySupport.MetaClass Self) {
             System.Type result;
             result = TObjectHelper.ClassInfo(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)));
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static bool InheritsFrom(TRosePropertySupport.d Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
+        public static bool InheritsFrom(TRosePropertySupport.MetaClass Self, Elrevia.Delphi.__na21253d601aa31a4612b438b AClass) {
             bool result;
             result = TObjectHelper.InheritsFrom(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AClass);
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static System.Reflection.MemberInfo MethodAddress(TRosePropertySupport.d Self, [In] string AName) {
+        public static System.Reflection.MemberInfo MethodAddress(TRosePropertySupport.MetaClass Self, [In] string AName) {
             System.Reflection.MemberInfo result;
             result = TObjectHelper.MethodAddress(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), AName);
             return result;
         }
 
         [Elrevia.Delphi.TMethod((System.UInt32)(4))]
-        public static string MethodName(TRosePropertySupport.d Self, System.Reflection.MemberInfo ACode) {
+        public static string MethodName(TRosePropertySupport.MetaClass Self, System.Reflection.MemberInfo ACode) {
             string result;
             result = TObjectHelper.MethodName(((Elrevia.Delphi.__na21253d601aa31a4612b438b)(Self)), ACode);
             return result;

@@ -27,7 +27,7 @@ namespace com.quavavio.starteam.vts.pickle
 		private static IntegerFactory m_Integers;
 		private static OLEDate m_zeroDate;
 		private static java.lang.Double m_zeroDouble;
-		private int m_eType = 0;
+		private int m_eType = UNKNOWN;
 		private object m_data = null;
 
 		// The lost static initialiser: the shared integer factory, the zero values and the value
@@ -47,7 +47,7 @@ namespace com.quavavio.starteam.vts.pickle
 
 		public Variant()
 		{
-			this.m_eType = 0;
+			this.m_eType = UNKNOWN;
 			this.m_data = null;
 		}
 
@@ -91,47 +91,47 @@ namespace com.quavavio.starteam.vts.pickle
 			{
 				return new Variant((Variant) value);
 			}
-			string str = value.GetType().ToString();
-			string str2 = ResIDs.TYPE_NOT_SUPPORTED_FMT;
+			string typeName = value.GetType().ToString();
+			string format = ResIDs.TYPE_NOT_SUPPORTED_FMT;
 			object[] messageArgs = new object[1];
-			messageArgs[0] = str;
-			string str3 = Res.formatKey(str2, messageArgs);
-			throw new java.lang.IllegalArgumentException(str3);
+			messageArgs[0] = typeName;
+			string message = Res.formatKey(format, messageArgs);
+			throw new java.lang.IllegalArgumentException(message);
 		}
 
 		public Variant(int lValue)
 		{
-			this.m_eType = 1;
+			this.m_eType = LONG;
 			this.m_data = new java.lang.Integer(lValue);
 		}
 
 		public Variant(double fValue)
 		{
-			this.m_eType = 2;
+			this.m_eType = DOUBLE;
 			this.m_data = new java.lang.Double(fValue);
 		}
 
 		public Variant(OLEDate time)
 		{
-			this.m_eType = 3;
+			this.m_eType = TIME;
 			this.m_data = time;
 		}
 
 		public Variant(string str)
 		{
-			this.m_eType = 4;
+			this.m_eType = TEXT;
 			this.m_data = str;
 		}
 
 		public Variant(sbyte[] array)
 		{
-			this.m_eType = 5;
+			this.m_eType = BINARY;
 			this.m_data = array;
 		}
 
 		public Variant(int[] array)
 		{
-			this.m_eType = 6;
+			this.m_eType = IDARRAY;
 			this.m_data = array;
 		}
 
@@ -146,27 +146,27 @@ namespace com.quavavio.starteam.vts.pickle
 			// initializer.
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
 					this.m_data = new java.lang.Integer(aVariant.getLong());
 					return;
 				}
-				case 2:
+				case DOUBLE:
 				{
 					this.m_data = new java.lang.Double(aVariant.getDouble());
 					return;
 				}
-				case 3:
+				case TIME:
 				{
 					this.m_data = new OLEDate(aVariant.getTime());
 					return;
 				}
-				case 4:
+				case TEXT:
 				{
 					this.m_data = aVariant.getString();
 					return;
 				}
-				case 5:
+				case BINARY:
 				{
 					sbyte[] b = aVariant.getBytes();
 					sbyte[] bytesCopy = new sbyte[b.Length];
@@ -174,7 +174,7 @@ namespace com.quavavio.starteam.vts.pickle
 					this.m_data = bytesCopy;
 					return;
 				}
-				case 6:
+				case IDARRAY:
 				{
 					int[] iDArray = aVariant.getIDArray();
 					int[] idsCopy = new int[iDArray.Length];
@@ -204,27 +204,27 @@ namespace com.quavavio.starteam.vts.pickle
 			this.m_eType = aVariant.getType();
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
 					this.m_data = new java.lang.Integer(aVariant.getLong());
 					break;
 				}
-				case 2:
+				case DOUBLE:
 				{
 					this.m_data = new java.lang.Double(aVariant.getDouble());
 					break;
 				}
-				case 3:
+				case TIME:
 				{
 					this.m_data = new OLEDate(aVariant.getTime());
 					break;
 				}
-				case 4:
+				case TEXT:
 				{
 					this.m_data = aVariant.getString();
 					break;
 				}
-				case 5:
+				case BINARY:
 				{
 					sbyte[] b = aVariant.getBytes();
 					sbyte[] bytesCopy = new sbyte[b.Length];
@@ -232,7 +232,7 @@ namespace com.quavavio.starteam.vts.pickle
 					this.m_data = bytesCopy;
 					break;
 				}
-				case 6:
+				case IDARRAY:
 				{
 					int[] iDArray = aVariant.getIDArray();
 					int[] idsCopy = new int[iDArray.Length];
@@ -255,49 +255,49 @@ namespace com.quavavio.starteam.vts.pickle
 			}
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
 					// Plain int subtraction can overflow and flip the sign, e.g. int.MinValue - 1
 					// wraps to int.MaxValue and reports "greater".
 					return this.getLong() - aSrc.getLong();
 				}
-				case 2:
+				case DOUBLE:
 				{
-					double num = this.getDouble() - aSrc.getDouble();
-					if (num > 0.0)
+					double difference = this.getDouble() - aSrc.getDouble();
+					if (difference > 0.0)
 					{
 						return 1;
 					}
-					if (num == 0.0)
+					if (difference == 0.0)
 					{
 						return 0;
 					}
 					return -1;
 				}
-				case 3:
+				case TIME:
 				{
-					double num2;
+					double difference;
 					// With ignoreTime the day-number doubles are cut to whole days before
 					// subtracting, so two times on the same day compare equal.
 					if (ignoreTime)
 					{
-						num2 = com.ms.vjsharp.util.Utilities.doubleToLong(this.getTime().getDoubleValue()) - com.ms.vjsharp.util.Utilities.doubleToLong(aSrc.getTime().getDoubleValue());
+						difference = com.ms.vjsharp.util.Utilities.doubleToLong(this.getTime().getDoubleValue()) - com.ms.vjsharp.util.Utilities.doubleToLong(aSrc.getTime().getDoubleValue());
 					}
 					else
 					{
-						num2 = this.getTime().getDoubleValue() - aSrc.getTime().getDoubleValue();
+						difference = this.getTime().getDoubleValue() - aSrc.getTime().getDoubleValue();
 					}
-					if (num2 > 0.0)
+					if (difference > 0.0)
 					{
 						return 1;
 					}
-					if (num2 == 0.0)
+					if (difference == 0.0)
 					{
 						return 0;
 					}
 					return -1;
 				}
-				case 4:
+				case TEXT:
 				{
 					if (ignoreCase)
 					{
@@ -307,11 +307,11 @@ namespace com.quavavio.starteam.vts.pickle
 					}
 					return string.CompareOrdinal(this.getString(), aSrc.getString());
 				}
-				case 5:
+				case BINARY:
 				{
 					return compare(this.getBytes(), aSrc.getBytes());
 				}
-				case 6:
+				case IDARRAY:
 				{
 					return compare(this.getIDArray(), aSrc.getIDArray());
 				}
@@ -332,13 +332,13 @@ namespace com.quavavio.starteam.vts.pickle
 			{
 				return a.Length - b.Length;
 			}
-			int num = a.Length;
-			for (int i = 0; i < num; i++)
+			int length = a.Length;
+			for (int i = 0; i < length; i++)
 			{
-				int num2 = a[i] - b[i];
-				if (num2 != 0)
+				int difference = a[i] - b[i];
+				if (difference != 0)
 				{
-					return num2;
+					return difference;
 				}
 			}
 			return 0;
@@ -354,13 +354,13 @@ namespace com.quavavio.starteam.vts.pickle
 			{
 				return a.Length - b.Length;
 			}
-			int num = a.Length;
-			for (int i = 0; i < num; i++)
+			int length = a.Length;
+			for (int i = 0; i < length; i++)
 			{
-				int num2 = a[i] - b[i];
-				if (num2 != 0)
+				int difference = a[i] - b[i];
+				if (difference != 0)
 				{
-					return num2;
+					return difference;
 				}
 			}
 			return 0;
@@ -383,44 +383,44 @@ namespace com.quavavio.starteam.vts.pickle
 			}
 			if (aClass != DOUBLE_CLASS)
 			{
-				double num;
+				double timeDifference;
 				if (aClass == TIME_CLASS)
 				{
-					num = 0.0;
+					timeDifference = 0.0;
 					if (ignoreTime)
 					{
-						num = com.ms.vjsharp.util.Utilities.doubleToLong(((OLEDate) a).getDoubleValue()) - com.ms.vjsharp.util.Utilities.doubleToLong(((OLEDate) b).getDoubleValue());
+						timeDifference = com.ms.vjsharp.util.Utilities.doubleToLong(((OLEDate) a).getDoubleValue()) - com.ms.vjsharp.util.Utilities.doubleToLong(((OLEDate) b).getDoubleValue());
 					}
 					else
 					{
-						num = ((OLEDate) a).getDoubleValue() - ((OLEDate) b).getDoubleValue();
+						timeDifference = ((OLEDate) a).getDoubleValue() - ((OLEDate) b).getDoubleValue();
 					}
-					if (num == 0.0)
+					if (timeDifference == 0.0)
 					{
 						return 0;
 					}
-					return (num <= 0.0) ? -1 : 1;
+					return (timeDifference <= 0.0) ? -1 : 1;
 				}
 				if (aClass != TEXT_CLASS)
 				{
 					if (aClass == BINARY_CLASS)
 					{
-						sbyte[] a3 = (sbyte[]) a;
-						sbyte[] b3 = (sbyte[]) b;
-						return compare(a3, b3);
+						sbyte[] aBytes = (sbyte[]) a;
+						sbyte[] bBytes = (sbyte[]) b;
+						return compare(aBytes, bBytes);
 					}
 					if (aClass == IDARRAY_CLASS)
 					{
-						int[] a5 = (int[]) a;
-						int[] b5 = (int[]) b;
-						return compare(a5, b5);
+						int[] aIDs = (int[]) a;
+						int[] bIDs = (int[]) b;
+						return compare(aIDs, bIDs);
 					}
-					string str = aClass.getName();
+					string className = aClass.getName();
 					string s = ResIDs.TYPE_NOT_SUPPORTED_FMT;
 					object[] messageArgs = new object[1];
-					messageArgs[0] = str;
-					string str2 = Res.formatKey(s, messageArgs);
-					throw new java.lang.IllegalArgumentException(str2);
+					messageArgs[0] = className;
+					string message = Res.formatKey(s, messageArgs);
+					throw new java.lang.IllegalArgumentException(message);
 				}
 				if (ignoreCase)
 				{
@@ -428,12 +428,12 @@ namespace com.quavavio.starteam.vts.pickle
 				}
 				return string.CompareOrdinal((string) a, (string) b);
 			}
-			double num3 = ((java.lang.Double) a).doubleValue() - ((java.lang.Double) b).doubleValue();
-			if (num3 == 0.0)
+			double difference = ((java.lang.Double) a).doubleValue() - ((java.lang.Double) b).doubleValue();
+			if (difference == 0.0)
 			{
 				return 0;
 			}
-			return (num3 <= 0.0) ? -1 : 1;
+			return (difference <= 0.0) ? -1 : 1;
 		}
 
 		public virtual int getType()
@@ -461,41 +461,41 @@ namespace com.quavavio.starteam.vts.pickle
 		/// </summary>
 		public override int GetHashCode()
 		{
-			int num = this.m_eType;
+			int hash = this.m_eType;
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
-					num = num * 37 + this.getLong();
+					hash = hash * 37 + this.getLong();
 					break;
 				}
-				case 2:
+				case DOUBLE:
 				{
-					num = num * 37 + com.ms.vjsharp.util.Utilities.doubleToInt(this.getDouble());
+					hash = hash * 37 + com.ms.vjsharp.util.Utilities.doubleToInt(this.getDouble());
 					break;
 				}
-				case 3:
+				case TIME:
 				{
-					num = num * 37 + (int) this.getTime().getLongValue();
+					hash = hash * 37 + (int) this.getTime().getLongValue();
 					break;
 				}
-				case 4:
+				case TEXT:
 				{
-					num = num * 37 + (this.getString()).GetHashCode();
+					hash = hash * 37 + (this.getString()).GetHashCode();
 					break;
 				}
-				case 5:
+				case BINARY:
 				{
-					num = num * 37 + this.getBytes().Length;
+					hash = hash * 37 + this.getBytes().Length;
 					break;
 				}
-				case 6:
+				case IDARRAY:
 				{
-					num = num * 37 + this.getIDArray().Length;
+					hash = hash * 37 + this.getIDArray().Length;
 					break;
 				}
 			}
-			return num;
+			return hash;
 		}
 
 		public virtual int getLong()
@@ -557,7 +557,7 @@ namespace com.quavavio.starteam.vts.pickle
 		/// </summary>
 		public override string ToString()
 		{
-			if (this.m_eType == 5)
+			if (this.m_eType == BINARY)
 			{
 				sbyte[] bytes = this.getBytes();
 				int num = bytes.Length;
@@ -577,7 +577,7 @@ namespace com.quavavio.starteam.vts.pickle
 				}
 				return buffer.ToString();
 			}
-			if (this.m_eType == 6)
+			if (this.m_eType == IDARRAY)
 			{
 				int[] iDArray = this.getIDArray();
 				int num2 = iDArray.Length;
@@ -622,32 +622,32 @@ namespace com.quavavio.starteam.vts.pickle
 		{
 			switch (type)
 			{
-				case 1:
+				case LONG:
 				{
 					// Integers come through the shared factory, and zero doubles and times reuse
 					// one static instance, so read values may be shared objects and must not be
 					// mutated.
 					return m_Integers.get(store.readInt());
 				}
-				case 2:
+				case DOUBLE:
 				{
 					double num2 = store.readDouble();
 					return (num2 != 0.0) ? new java.lang.Double(num2) : m_zeroDouble;
 				}
-				case 3:
+				case TIME:
 				{
 					double num = store.readTime();
 					return (num != 0.0) ? new OLEDate(num) : m_zeroDate;
 				}
-				case 4:
+				case TEXT:
 				{
 					return store.readString();
 				}
-				case 5:
+				case BINARY:
 				{
 					return store.readVariantBytes();
 				}
-				case 6:
+				case IDARRAY:
 				{
 					return store.readVariantIDs();
 				}
@@ -664,32 +664,32 @@ namespace com.quavavio.starteam.vts.pickle
 		{
 			switch (type)
 			{
-				case 1:
+				case LONG:
 				{
 					store.readInt();
 					return;
 				}
-				case 2:
+				case DOUBLE:
 				{
 					store.readDouble();
 					return;
 				}
-				case 3:
+				case TIME:
 				{
 					store.readTime();
 					return;
 				}
-				case 4:
+				case TEXT:
 				{
 					store.readString();
 					return;
 				}
-				case 5:
+				case BINARY:
 				{
 					store.readVariantBytes();
 					return;
 				}
-				case 6:
+				case IDARRAY:
 				{
 					store.readVariantIDs();
 					return;
@@ -711,32 +711,32 @@ namespace com.quavavio.starteam.vts.pickle
 		{
 			switch (this.m_eType)
 			{
-				case 1:
+				case LONG:
 				{
 					store.writeInt(this.getLong());
 					break;
 				}
-				case 2:
+				case DOUBLE:
 				{
 					store.writeDouble(this.getDouble());
 					break;
 				}
-				case 3:
+				case TIME:
 				{
 					store.writeTime(this.getTime().getDoubleValue());
 					break;
 				}
-				case 4:
+				case TEXT:
 				{
 					store.writeString(this.getString());
 					break;
 				}
-				case 5:
+				case BINARY:
 				{
 					store.writeVariantBytes(this.getBytes());
 					break;
 				}
-				case 6:
+				case IDARRAY:
 				{
 					store.writeVariantIDs(this.getIDArray());
 					break;
