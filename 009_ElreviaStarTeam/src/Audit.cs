@@ -56,7 +56,7 @@ public class Audit : Item, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -71,7 +71,7 @@ public class Audit : Item, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -86,7 +86,7 @@ public class Audit : Item, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -101,7 +101,7 @@ public class Audit : Item, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -116,7 +116,7 @@ public class Audit : Item, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -131,7 +131,7 @@ public class Audit : Item, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }

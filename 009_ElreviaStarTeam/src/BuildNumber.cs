@@ -62,7 +62,7 @@ namespace Elrevia.StarTeam{
 				catch(Throwable e){
 					// Any Java Throwable is rethrown as the .NET exception that Wrapper.Wrap maps
 					// it to, so callers never catch Java types.
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -72,7 +72,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.BuildNumber.getMajorVersion();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -82,7 +82,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.BuildNumber.getProductName();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -92,7 +92,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.BuildNumber.getBuildString();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -102,7 +102,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.BuildNumber.getMinorVersion();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -112,7 +112,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.BuildNumber.getDisplayString();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -122,7 +122,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.BuildNumber.getDotRelease();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -132,7 +132,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.BuildNumber.getBuildNumber();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

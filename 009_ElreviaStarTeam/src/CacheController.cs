@@ -46,7 +46,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.CacheController.getMaxCaches();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set{
@@ -55,7 +55,7 @@ namespace Elrevia.StarTeam{
 				}
 				catch(Throwable e){
 					// A value the Java side rejects comes back as the wrapped .NET exception.
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -54,7 +54,7 @@ namespace Elrevia.StarTeam{
 				return m_impl.isRefreshIDsRequired(objIDs);
 			}
 			catch(Throwable e){
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		public virtual bool HasID(int id){
@@ -62,7 +62,7 @@ namespace Elrevia.StarTeam{
 				return m_impl.hasID(id);
 			}
 			catch(Throwable e){
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -74,7 +74,7 @@ namespace Elrevia.StarTeam{
 				return Wrapper.Wrap(m_impl.getPrimaryDescriptor(objectID));
 			}
 			catch(Throwable e){
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -85,7 +85,7 @@ namespace Elrevia.StarTeam{
 				return Wrapper.Wrap(m_impl.get(objectID, propertyID));
 			}
 			catch(Throwable e){
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		public virtual void Refresh(){
@@ -93,7 +93,7 @@ namespace Elrevia.StarTeam{
 				m_impl.refresh();
 			}
 			catch(Throwable e){
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		public virtual void Discard(){
@@ -101,7 +101,7 @@ namespace Elrevia.StarTeam{
 				m_impl.discard();
 			}
 			catch(Throwable e){
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		public virtual void RefreshIDs(int[] objectIDs){
@@ -109,7 +109,7 @@ namespace Elrevia.StarTeam{
 				m_impl.refreshIDs(objectIDs);
 			}
 			catch(Throwable e){
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		public virtual void Populate(){
@@ -117,7 +117,7 @@ namespace Elrevia.StarTeam{
 				m_impl.populate();
 			}
 			catch(Throwable e){
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -129,7 +129,7 @@ namespace Elrevia.StarTeam{
 					return m_impl.getAllIDs();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -139,7 +139,7 @@ namespace Elrevia.StarTeam{
 					return m_impl.getPropertyIDs();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -149,7 +149,7 @@ namespace Elrevia.StarTeam{
 					return m_impl.isRefreshRequired();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -60,7 +60,7 @@ namespace Elrevia.StarTeam
 			}
 			catch(Throwable e)
 			{
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		
@@ -75,7 +75,7 @@ namespace Elrevia.StarTeam
 			}
 			catch(Throwable e)
 			{
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		
@@ -90,7 +90,7 @@ namespace Elrevia.StarTeam
 			}
 			catch(Throwable e)
 			{
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		
@@ -105,7 +105,7 @@ namespace Elrevia.StarTeam
 			}
 			catch(Throwable e)
 			{
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		
@@ -120,7 +120,7 @@ namespace Elrevia.StarTeam
 			}
 			catch(Throwable e)
 			{
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -138,7 +138,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -149,7 +149,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -164,7 +164,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -175,7 +175,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -194,7 +194,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -205,7 +205,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -220,7 +220,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -231,7 +231,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -246,7 +246,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -257,7 +257,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -272,7 +272,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -283,7 +283,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -301,7 +301,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -319,7 +319,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -334,7 +334,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -349,7 +349,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -360,7 +360,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -375,7 +375,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -386,7 +386,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -401,7 +401,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -412,7 +412,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -427,7 +427,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -438,7 +438,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -453,7 +453,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -464,7 +464,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -479,7 +479,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -490,7 +490,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -505,7 +505,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -516,7 +516,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -531,7 +531,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -542,7 +542,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -561,7 +561,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -576,7 +576,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -587,7 +587,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -602,7 +602,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -613,7 +613,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -631,7 +631,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -646,7 +646,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -664,7 +664,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -679,7 +679,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -694,7 +694,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -705,7 +705,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -720,7 +720,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -731,7 +731,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -746,7 +746,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -46,7 +46,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -64,7 +64,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(Throwable e)
 				{
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -45,7 +45,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.ClientApplication.getName();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set{
@@ -53,7 +53,7 @@ namespace Elrevia.StarTeam{
 					com.quavavio.starteam.ClientApplication.setName(value);
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -66,7 +66,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.ClientApplication.getDescription();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -56,7 +56,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.ClientContext.EOL_CRLF;
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -66,7 +66,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.ClientContext.EOL_LF;
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -76,7 +76,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.ClientContext.EOL_CR;
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -86,7 +86,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.ClientContext.EOL_WINDOWS;
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -96,7 +96,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.ClientContext.EOL_UNIX;
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -106,7 +106,7 @@ namespace Elrevia.StarTeam{
 					return com.quavavio.starteam.ClientContext.EOL_MAC;
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -137,7 +137,7 @@ namespace Elrevia.StarTeam{
 					return GUID.Wrap(m_impl.getWorkStationID());
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -147,7 +147,7 @@ namespace Elrevia.StarTeam{
 					return m_impl.getEOL();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set{
@@ -155,7 +155,7 @@ namespace Elrevia.StarTeam{
 					m_impl.setEOL(value);
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -165,7 +165,7 @@ namespace Elrevia.StarTeam{
 					return m_impl.getCaseSensitiveFileNames();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set{
@@ -173,7 +173,7 @@ namespace Elrevia.StarTeam{
 					m_impl.setCaseSensitiveFileNames(value);
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -186,7 +186,7 @@ namespace Elrevia.StarTeam{
 					return m_impl.getHostName();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -196,7 +196,7 @@ namespace Elrevia.StarTeam{
 					return m_impl.getFilePathDelimiter();
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set{
@@ -204,7 +204,7 @@ namespace Elrevia.StarTeam{
 					m_impl.setFilePathDelimiter(value);
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -217,7 +217,7 @@ namespace Elrevia.StarTeam{
 					return DirectoryOverrides.Wrap(m_impl.getDirectoryOverrides());
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set{
@@ -225,7 +225,7 @@ namespace Elrevia.StarTeam{
 					m_impl.setDirectoryOverrides((com.quavavio.starteam.DirectoryOverrides)value);
 				}
 				catch(Throwable e){
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -47,19 +47,19 @@ namespace Elrevia.StarTeam
         {
 			// Library exceptions are rethrown as their .NET wrapper so callers never have to catch
 			// library throwable types.
-			get { try { return (System.Int32)( m_impl.getPropertyID() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
-			set { try { m_impl.setPropertyID( (int)value ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (System.Int32)( m_impl.getPropertyID() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
+			set { try { m_impl.setPropertyID( (int)value ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 
         public System.Int32 PixelWidth
         {
-			get { try { return (System.Int32)( m_impl.getPixelWidth() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
-			set { try { m_impl.setPixelWidth( (int)value ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (System.Int32)( m_impl.getPixelWidth() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
+			set { try { m_impl.setPixelWidth( (int)value ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 
         public System.String DebugString
         {
-			get { try { return (System.String)( m_impl.toDebugString() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (System.String)( m_impl.toDebugString() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 	}
 }

@@ -34,7 +34,7 @@ namespace Elrevia.StarTeam
         public System.IO.IOException IOException
         {
 			// The library IO exception is adapted into a .NET IOException on every read.
-			get { try { return (System.IO.IOException)new IOExceptionAdapter( m_impl.getIOException() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (System.IO.IOException)new IOExceptionAdapter( m_impl.getIOException() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 	}
 }

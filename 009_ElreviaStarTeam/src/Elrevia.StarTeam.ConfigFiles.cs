@@ -33,29 +33,29 @@ namespace Elrevia.StarTeam
         {
 			// Each getter returns a new FileInfo adapter over the location the library reports,
 			// and library errors surface as .NET exceptions.
-			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getNonWindowsConfig() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getNonWindowsConfig() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 
         public static FileInfo StarTeamINI
         {
-			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getStarTeamINI() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getStarTeamINI() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 
         public static FileInfo ConnectionManagerINI
         {
-			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getConnectionManagerINI() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getConnectionManagerINI() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 
         public static FileInfo ServerList
         {
-			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getServerList() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getServerList() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 
         public static FileInfo DefaultCentralStatusDirectory
         {
 			// Returned as FileInfo although the name refers to a directory, because the library
 			// hands back a file object.
-			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getDefaultCentralStatusDirectory() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (FileInfo)new FileAdapter( com.quavavio.starteam.ConfigFiles.getDefaultCentralStatusDirectory() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 	}
 }

@@ -28,13 +28,13 @@ namespace Elrevia.StarTeam
         {
 			// Library errors while reading are rethrown as .NET exceptions, like every other
 			// accessor here.
-			get { try { return (System.Int32)( m_impl.getReconnectAttemptCount() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (System.Int32)( m_impl.getReconnectAttemptCount() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 
         public IOExceptionCollection ReconnectExceptions
         {
 			// A null array from the library gives a null collection, not an empty one.
-			get { try { return IOExceptionCollection.Wrap( m_impl.getReconnectExceptions() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return IOExceptionCollection.Wrap( m_impl.getReconnectExceptions() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 	}
 }

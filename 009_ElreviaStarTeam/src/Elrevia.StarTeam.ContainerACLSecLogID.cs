@@ -35,17 +35,17 @@ namespace Elrevia.StarTeam
         {
 			// Each read calls the library, so a failure there surfaces as a .NET exception at read
 			// time.
-			get { try { return (System.Int32)( m_impl.getContainerID() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (System.Int32)( m_impl.getContainerID() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 
         public System.Int32 ClassID
         {
-			get { try { return (System.Int32)( m_impl.getClassID() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (System.Int32)( m_impl.getClassID() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 
         public System.Int32 ObjectID
         {
-			get { try { return (System.Int32)( m_impl.getObjectID() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (System.Int32)( m_impl.getObjectID() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 	}
 }

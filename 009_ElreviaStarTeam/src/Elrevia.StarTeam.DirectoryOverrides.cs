@@ -41,7 +41,7 @@ namespace Elrevia.StarTeam
 			// Leaves reloading to the library, so whether anything is reread depends on its own
 			// check.
 			try { m_impl.reloadIfNeeded(  ); } 
-			catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); }
 		}
 
 		/// <summary>
@@ -50,7 +50,7 @@ namespace Elrevia.StarTeam
 		public virtual void Reload()
 		{
 			try { m_impl.reload(  ); } 
-			catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); }
 		}
 
 		public virtual void Load( FileInfo iniFile )
@@ -58,19 +58,19 @@ namespace Elrevia.StarTeam
 			// The FileInfo is adapted into a library file object before loading; library failures
 			// come back as .NET exceptions.
 			try { m_impl.load( (java.io.File)new FileAdapter( iniFile ) ); } 
-			catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); }
 		}
 
 		public virtual void LoadDefault()
 		{
 			try { m_impl.loadDefault(  ); } 
-			catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); }
 		}
 
         public FileInfo SourceFile
         {
 			// Each read builds a new FileInfo adapter over the file the library last loaded from.
-			get { try { return (FileInfo)new FileAdapter( m_impl.getSourceFile() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return (FileInfo)new FileAdapter( m_impl.getSourceFile() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 	}
 }

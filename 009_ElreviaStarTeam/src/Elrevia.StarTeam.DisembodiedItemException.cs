@@ -49,7 +49,7 @@ namespace Elrevia.StarTeam
         public Item Item
         {
 			// Null from the library yields a null Item.
-			get { try { return Item.Wrap( m_impl.getItem() ); } catch (java.lang.Throwable e) { throw (System.Exception)Wrapper.Wrap( e ); } }
+			get { try { return Item.Wrap( m_impl.getItem() ); } catch (java.lang.Throwable e) { throw Wrapper.Wrap( e ); } }
         }
 	}
 }

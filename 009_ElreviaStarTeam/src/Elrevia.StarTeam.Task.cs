@@ -53,7 +53,7 @@ namespace Elrevia.StarTeam {
                 m_impl.removeResource(userID);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public virtual void AddResource(int userID) {
@@ -61,7 +61,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 m_impl.addResource(userID);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         /// <summary>
@@ -73,7 +73,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 m_impl.removeDependency(dependency);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         /// <summary>
@@ -84,7 +84,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 m_impl.addPredecessorLink(predecessorID, lagTime, depType);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         /// <summary>
@@ -95,7 +95,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 m_impl.removeWorkRecord(record);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public virtual void AddWorkRecord(WorkRecord record) {
@@ -103,7 +103,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 m_impl.addWorkRecord(record);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         /// <summary>
@@ -114,7 +114,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 return (string)m_impl.getStatusDisplayName(value);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public virtual string GetOriginDisplayName(int value) {
@@ -122,7 +122,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 return (string)m_impl.getOriginDisplayName(value);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public virtual string GetIsMyTaskDisplayName(int value) {
@@ -130,7 +130,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 return (string)m_impl.getIsMyTaskDisplayName(value);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public virtual string GetConstraintTypeDisplayName(int value) {
@@ -138,7 +138,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 return (string)m_impl.getConstraintTypeDisplayName(value);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public virtual string GetPriorityDisplayName(int value) {
@@ -146,7 +146,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 return (string)m_impl.getPriorityDisplayName(value);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public virtual string GetTaskTypeDisplayName(int value) {
@@ -154,7 +154,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 return (string)m_impl.getTaskTypeDisplayName(value);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public virtual string GetMilestoneDisplayName(int value) {
@@ -162,7 +162,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 return (string)m_impl.getMilestoneDisplayName(value);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public virtual string GetNeedsAttentionDisplayName(int value) {
@@ -170,7 +170,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 return (string)m_impl.getNeedsAttentionDisplayName(value);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -184,7 +184,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (WorkRecordCollection)WorkRecordCollection.Wrap(m_impl.getWorkRecords());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -194,7 +194,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getResponsibility();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -202,7 +202,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setResponsibility(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -212,7 +212,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getChildrenCount();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -225,7 +225,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getResourceNames();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -237,7 +237,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (System.DateTime)new OLEDateAdapter(m_impl.getDependencyLastUpdate());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -247,7 +247,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getResources();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -257,7 +257,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getTaskType();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -267,7 +267,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPossibleOrigin();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -277,7 +277,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPercentComplete();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -285,7 +285,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setPercentComplete(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -295,7 +295,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (System.DateTime)new OLEDateAdapter(m_impl.getActualStart());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -305,7 +305,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getNotes();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -313,7 +313,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setNotes(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -326,7 +326,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (TaskDependencyCollection)TaskDependencyCollection.Wrap(m_impl.getPredecessorLinks());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -336,7 +336,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getNumber();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -346,7 +346,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getEstimatedStartVariance();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -356,7 +356,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (System.DateTime)new OLEDateAdapter(m_impl.getEstimatedStart());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -366,7 +366,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setEstimatedStart((com.quavavio.util.OLEDate)new OLEDateAdapter(value));
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -376,7 +376,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getGUID();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -386,7 +386,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (System.DateTime)new OLEDateAdapter(m_impl.getConstraintDate());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -396,7 +396,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getMSProjectFileName();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -406,7 +406,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getStatus();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -414,7 +414,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setStatus(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -424,7 +424,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getNeedsAttention();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -432,7 +432,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setNeedsAttention(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -442,7 +442,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getUniqueID();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -452,7 +452,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPossibleStatus();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -462,7 +462,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getMilestone();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -470,7 +470,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setMilestone(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -480,7 +480,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (System.DateTime)new OLEDateAdapter(m_impl.getActualFinish());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -493,7 +493,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.isReplicated();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -501,7 +501,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setReplicated(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -511,7 +511,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getWorkRecordCount();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -521,7 +521,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPossiblePriority();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -531,7 +531,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getIsMyTask();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -541,7 +541,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (System.DateTime)new OLEDateAdapter(m_impl.getEstimatedFinish());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -549,7 +549,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setEstimatedFinish((com.quavavio.util.OLEDate)new OLEDateAdapter(value));
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -559,7 +559,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (System.DateTime)new OLEDateAdapter(m_impl.getMSProjectLastUpdate());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -569,7 +569,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getAttentionNotes();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -577,7 +577,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setAttentionNotes(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -587,7 +587,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPossibleNeedsAttention();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -597,7 +597,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getWBSCode();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -607,7 +607,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getOrigin();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -615,7 +615,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setOrigin(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -625,7 +625,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPossibleMilestone();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -635,7 +635,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getDuration();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -643,7 +643,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setDuration(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -653,7 +653,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getEstimatedHoursVariance();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -663,7 +663,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPriority();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -671,7 +671,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setPriority(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -681,7 +681,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getParentID();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -691,7 +691,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getName();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -699,7 +699,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setName(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -709,7 +709,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPossibleTaskType();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -719,7 +719,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getConstraintType();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -729,7 +729,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getEstimatedHours();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -739,7 +739,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPossibleConstraintType();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -749,7 +749,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getResourceCount();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -759,7 +759,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getActualHours();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -773,7 +773,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return (TaskDependencyCollection)TaskDependencyCollection.Wrap(m_impl.getSuccessorLinks());
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -783,7 +783,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getEstimatedFinishVariance();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -793,7 +793,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPossibleIsMyTask();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -832,7 +832,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 return (string)m_impl.getPredecessorTypeDisplayName(value);
             }
             catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         public int[] PossiblePredecessorType {
@@ -841,7 +841,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPossiblePredecessorType();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -851,7 +851,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getLagTime();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -859,7 +859,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setLagTime(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -873,7 +873,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.isDirty();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -883,7 +883,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPredecessorType();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
@@ -891,7 +891,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     m_impl.setPredecessorType(value);
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -901,7 +901,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getPredecessorID();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -911,7 +911,7 @@ throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                     return m_impl.getTaskID();
                 }
                 catch (java.lang.Throwable e) {
-throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }

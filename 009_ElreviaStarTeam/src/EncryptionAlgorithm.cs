@@ -60,7 +60,7 @@ namespace Elrevia.StarTeam
                 {
                     // Java throwables are turned into .NET exceptions so that callers only need to
                     // catch .NET types.
-                    throw (Exception)Wrapper.Wrap(e);
+                    throw Wrapper.Wrap(e);
                 }
             }
         }
@@ -78,7 +78,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (Throwable e)
                 {
-                    throw (Exception)Wrapper.Wrap(e);
+                    throw Wrapper.Wrap(e);
                 }
             }
         }
@@ -96,7 +96,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (Throwable e)
                 {
-                    throw (Exception)Wrapper.Wrap(e);
+                    throw Wrapper.Wrap(e);
                 }
             }
         }
@@ -114,7 +114,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (Throwable e)
                 {
-                    throw (Exception)Wrapper.Wrap(e);
+                    throw Wrapper.Wrap(e);
                 }
             }
         }
@@ -132,7 +132,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (Throwable e)
                 {
-                    throw (Exception)Wrapper.Wrap(e);
+                    throw Wrapper.Wrap(e);
                 }
             }
         }
@@ -153,7 +153,7 @@ namespace Elrevia.StarTeam
             }
             catch (Throwable e)
             {
-                throw (Exception)Wrapper.Wrap(e);
+                throw Wrapper.Wrap(e);
             }
         }
 
@@ -170,7 +170,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (Throwable e)
                 {
-                    throw (Exception)Wrapper.Wrap(e);
+                    throw Wrapper.Wrap(e);
                 }
             }
         }
@@ -188,7 +188,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (Throwable e)
                 {
-                    throw (Exception)Wrapper.Wrap(e);
+                    throw Wrapper.Wrap(e);
                 }
             }
         }

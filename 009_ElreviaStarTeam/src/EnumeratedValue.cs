@@ -97,7 +97,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable e)
 			{
-				throw (Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -116,7 +116,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -128,7 +128,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -147,7 +147,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -158,7 +158,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -177,7 +177,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -188,7 +188,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -207,7 +207,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -226,7 +226,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -237,7 +237,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

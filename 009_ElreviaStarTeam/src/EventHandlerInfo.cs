@@ -80,7 +80,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -91,7 +91,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable e)
 				{
-					throw (Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -110,7 +110,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -147,7 +147,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -202,7 +202,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -217,7 +217,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -234,7 +234,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable ex)
 				{
-					throw (Exception)Wrapper.Wrap(ex);
+					throw Wrapper.Wrap(ex);
 				}
 			}
 		}
@@ -251,7 +251,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable ex)
 				{
-					throw (Exception)Wrapper.Wrap(ex);
+					throw Wrapper.Wrap(ex);
 				}
 			}
 			set
@@ -262,7 +262,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable ex)
 				{
-					throw (Exception)Wrapper.Wrap(ex);
+					throw Wrapper.Wrap(ex);
 				}
 			}
 		}
@@ -282,7 +282,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable ex)
 				{
-					throw (Exception)Wrapper.Wrap(ex);
+					throw Wrapper.Wrap(ex);
 				}
 			}
 		}
@@ -301,7 +301,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable ex)
 				{
-					throw (Exception)Wrapper.Wrap(ex);
+					throw Wrapper.Wrap(ex);
 				}
 			}
 		}

@@ -94,7 +94,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -115,7 +115,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -133,7 +133,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -167,7 +167,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable ex)
 			{
-				throw (Exception)Wrapper.Wrap(ex);
+				throw Wrapper.Wrap(ex);
 			}
 		}
 
@@ -200,7 +200,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable ex)
 				{
-					throw (Exception)Wrapper.Wrap(ex);
+					throw Wrapper.Wrap(ex);
 				}
 			}
 		}
@@ -217,7 +217,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable ex)
 				{
-					throw (Exception)Wrapper.Wrap(ex);
+					throw Wrapper.Wrap(ex);
 				}
 			}
 			set
@@ -228,7 +228,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable ex)
 				{
-					throw (Exception)Wrapper.Wrap(ex);
+					throw Wrapper.Wrap(ex);
 				}
 			}
 		}
@@ -247,7 +247,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable ex)
 				{
-					throw (Exception)Wrapper.Wrap(ex);
+					throw Wrapper.Wrap(ex);
 				}
 			}
 		}

@@ -74,7 +74,7 @@ namespace Elrevia.StarTeam
 				}
 				catch(java.lang.Throwable e) {
 					// Toolkit Throwables are turned into .NET exceptions here.
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -47,7 +47,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -64,7 +64,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -81,7 +81,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -98,7 +98,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -115,7 +115,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -132,7 +132,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -172,7 +172,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 			return result;
 		}
@@ -187,7 +187,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 		}
 
@@ -202,7 +202,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 			return result;
 		}
@@ -215,7 +215,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 		}
 
@@ -227,7 +227,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 		}
 
@@ -240,7 +240,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 			return result;
 		}
@@ -257,7 +257,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 		}
 
@@ -269,7 +269,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 		}
 
@@ -282,7 +282,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 			return result;
 		}
@@ -296,7 +296,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 			return result;
 		}
@@ -312,7 +312,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 			return result;
 		}
@@ -326,7 +326,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 			return result;
 		}
@@ -340,7 +340,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (Throwable t)
 			{
-				throw (System.Exception)Wrapper.Wrap(t);
+				throw Wrapper.Wrap(t);
 			}
 			return result;
 		}
@@ -360,7 +360,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -377,7 +377,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -398,7 +398,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -415,7 +415,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -432,7 +432,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -444,7 +444,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -460,7 +460,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -477,7 +477,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -489,7 +489,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -505,7 +505,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -522,7 +522,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -539,7 +539,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -556,7 +556,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -573,7 +573,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -590,7 +590,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -602,7 +602,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -618,7 +618,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -630,7 +630,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -646,7 +646,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -658,7 +658,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -678,7 +678,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -690,7 +690,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -706,7 +706,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -718,7 +718,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -734,7 +734,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 				return result;
 			}
@@ -827,7 +827,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -839,7 +839,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -865,7 +865,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -877,7 +877,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -903,7 +903,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -915,7 +915,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -941,7 +941,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -953,7 +953,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -980,7 +980,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -992,7 +992,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -1016,7 +1016,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -1028,7 +1028,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -1052,7 +1052,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -1064,7 +1064,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -1088,7 +1088,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -1100,7 +1100,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -1125,7 +1125,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -1137,7 +1137,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}
@@ -1159,7 +1159,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 
@@ -1171,7 +1171,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (Throwable t)
 				{
-					throw (System.Exception)Wrapper.Wrap(t);
+					throw Wrapper.Wrap(t);
 				}
 			}
 		}

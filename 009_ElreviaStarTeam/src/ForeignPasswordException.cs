@@ -57,7 +57,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -72,7 +72,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -87,7 +87,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -102,7 +102,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}

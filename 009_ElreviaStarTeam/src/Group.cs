@@ -84,7 +84,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -96,7 +96,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -111,7 +111,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -127,7 +127,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -142,7 +142,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -156,7 +156,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -171,7 +171,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -186,7 +186,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -201,7 +201,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}

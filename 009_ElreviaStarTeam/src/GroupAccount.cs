@@ -93,7 +93,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -125,7 +125,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -141,7 +141,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -168,7 +168,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -183,7 +183,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -195,7 +195,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -207,7 +207,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -221,7 +221,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -236,7 +236,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -254,7 +254,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -269,7 +269,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -288,7 +288,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			} 
 			set
@@ -299,7 +299,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -317,7 +317,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -332,7 +332,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -347,7 +347,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -362,7 +362,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 			set
@@ -373,7 +373,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -388,7 +388,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -403,7 +403,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -418,7 +418,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 			set
@@ -429,7 +429,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -444,7 +444,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -459,7 +459,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}

@@ -94,7 +94,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -124,7 +124,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -139,7 +139,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -154,7 +154,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -169,7 +169,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -188,7 +188,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -203,7 +203,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 			// Changing this can alter NumVisibleLines, since that count comes from the client kit.
@@ -215,7 +215,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -230,7 +230,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -245,7 +245,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -260,7 +260,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -275,7 +275,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}

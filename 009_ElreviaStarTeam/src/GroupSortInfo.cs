@@ -112,7 +112,7 @@ namespace Elrevia.StarTeam
         catch(java.lang.Throwable e) {
           // Any exception from the delegate is rethrown as the .NET exception that Wrapper.Wrap
           // maps it to, so callers catch .NET types, not Java ones.
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -120,7 +120,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setByDateOnly(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -132,7 +132,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getPropertyID();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -140,7 +140,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setPropertyID(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -153,7 +153,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.isGroup();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -165,7 +165,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.isCaseSensitive();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -173,7 +173,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setCaseSensitive(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -185,7 +185,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.isAscending();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -193,7 +193,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setAscending(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -206,7 +206,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.isSort();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -218,7 +218,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.isByTextValue();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -226,7 +226,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setByTextValue(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -238,7 +238,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.toDebugString();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }

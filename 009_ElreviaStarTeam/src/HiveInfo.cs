@@ -104,7 +104,7 @@ namespace Elrevia.StarTeam
         return this.m_impl.isEqualTo(other);
       }
       catch(java.lang.Throwable e) {
-        throw (Exception) Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
 
@@ -115,7 +115,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getAllowNewArchives();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -123,7 +123,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setAllowNewArchives(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -135,7 +135,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getArchiveDirectory();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -143,7 +143,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setArchiveDirectory(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -155,7 +155,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getCacheCleanupInterval();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -163,7 +163,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setCacheCleanupInterval(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -176,7 +176,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getID();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -188,7 +188,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getCacheDirectory();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -196,7 +196,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setCacheDirectory(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -208,7 +208,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getMaxCacheSize();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -216,7 +216,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setMaxCacheSize(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -229,7 +229,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getType();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -241,7 +241,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getRootDirectory();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -249,7 +249,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setRootDirectory(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -261,7 +261,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getStorageLimitThreshold();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -269,7 +269,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setStorageLimitThreshold(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -281,7 +281,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getRootCacheAgentArchiveDirectory();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -289,7 +289,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setRootCacheAgentArchiveDirectory(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -301,7 +301,7 @@ namespace Elrevia.StarTeam
           return this.m_impl.getName();
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -309,7 +309,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setName(value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -394,7 +394,7 @@ namespace Elrevia.StarTeam
             return com.quavavio.starteam.HiveInfo.HiveType.eUNKNOWN;
           }
           catch(java.lang.Throwable e) {
-            throw (Exception) Wrapper.Wrap(e);
+            throw Wrapper.Wrap(e);
           }
         }
       }
@@ -406,7 +406,7 @@ namespace Elrevia.StarTeam
             return com.quavavio.starteam.HiveInfo.HiveType.ePVCS;
           }
           catch(java.lang.Throwable e) {
-            throw (Exception) Wrapper.Wrap(e);
+            throw Wrapper.Wrap(e);
           }
         }
       }
@@ -418,7 +418,7 @@ namespace Elrevia.StarTeam
             return com.quavavio.starteam.HiveInfo.HiveType.eVSS;
           }
           catch(java.lang.Throwable e) {
-            throw (Exception) Wrapper.Wrap(e);
+            throw Wrapper.Wrap(e);
           }
         }
       }
@@ -430,7 +430,7 @@ namespace Elrevia.StarTeam
             return com.quavavio.starteam.HiveInfo.HiveType.eNativeII;
           }
           catch(java.lang.Throwable e) {
-            throw (Exception) Wrapper.Wrap(e);
+            throw Wrapper.Wrap(e);
           }
         }
       }

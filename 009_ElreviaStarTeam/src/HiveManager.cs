@@ -102,7 +102,7 @@ namespace Elrevia.StarTeam
           return HiveInfoCollection.Wrap(this.m_impl.getHiveInfo());
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
       set {
@@ -112,7 +112,7 @@ namespace Elrevia.StarTeam
           this.m_impl.setHiveInfo((com.quavavio.starteam.HiveInfo[]) value);
         }
         catch(java.lang.Throwable e) {
-          throw (Exception) Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }

@@ -62,13 +62,13 @@ namespace Elrevia.StarTeam {
         try {
           return EncryptionAlgorithm.Wrap(m_impl.getAlgorithm());
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
       set {
         try {
           m_impl.setAlgorithm((com.quavavio.starteam.vts.comm.EncryptionAlgorithm)value);
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public System.String MaxIP {
@@ -76,13 +76,13 @@ namespace Elrevia.StarTeam {
         try {
           return m_impl.getMaxIP();
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
       set {
         try {
           m_impl.setMaxIP(value);
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public System.String MinIP {
@@ -90,13 +90,13 @@ namespace Elrevia.StarTeam {
         try {
           return m_impl.getMinIP();
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
       set {
         try {
           m_impl.setMinIP(value);
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     //

@@ -137,7 +137,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
         }
         catch (java.lang.Throwable e)
         {
-          throw (Exception)Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -153,7 +153,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
         }
         catch (java.lang.Throwable e)
         {
-          throw (Exception)Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -169,7 +169,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
         }
         catch (java.lang.Throwable e)
         {
-          throw (Exception)Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -185,7 +185,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
         }
         catch (java.lang.Throwable e)
         {
-          throw (Exception)Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -201,7 +201,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
         }
         catch (java.lang.Throwable e)
         {
-          throw (Exception)Wrapper.Wrap(e);
+          throw Wrapper.Wrap(e);
         }
       }
     }
@@ -215,7 +215,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -227,7 +227,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -243,7 +243,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -257,7 +257,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -272,7 +272,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -288,7 +288,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -303,7 +303,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -316,7 +316,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -328,7 +328,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -340,7 +340,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -352,7 +352,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -368,7 +368,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -385,7 +385,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -397,7 +397,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -411,7 +411,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -426,7 +426,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -441,7 +441,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -456,7 +456,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -471,7 +471,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -486,7 +486,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -501,7 +501,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -516,7 +516,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -531,7 +531,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -546,7 +546,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -559,7 +559,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -571,7 +571,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -583,7 +583,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -595,7 +595,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -607,7 +607,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -619,7 +619,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -631,7 +631,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -643,7 +643,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -655,7 +655,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -667,7 +667,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -679,7 +679,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -691,7 +691,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -703,7 +703,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -715,7 +715,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -731,7 +731,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -743,7 +743,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -759,7 +759,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -774,7 +774,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -786,7 +786,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -802,7 +802,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -814,7 +814,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -826,7 +826,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -841,7 +841,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -853,7 +853,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -866,7 +866,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -878,7 +878,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -894,7 +894,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
     set
@@ -906,7 +906,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -919,7 +919,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -931,7 +931,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -945,7 +945,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -960,7 +960,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -975,7 +975,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -990,7 +990,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1005,7 +1005,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1020,7 +1020,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1035,7 +1035,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1050,7 +1050,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1065,7 +1065,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1080,7 +1080,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1095,7 +1095,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1110,7 +1110,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1125,7 +1125,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1140,7 +1140,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1155,7 +1155,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1170,7 +1170,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1185,7 +1185,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1200,7 +1200,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1215,7 +1215,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1232,7 +1232,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -1246,7 +1246,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
     set
@@ -1257,7 +1257,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1272,7 +1272,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1287,7 +1287,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1302,7 +1302,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1317,7 +1317,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1334,7 +1334,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -1346,7 +1346,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -1360,7 +1360,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1375,7 +1375,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1390,7 +1390,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
       }
       catch (java.lang.Throwable e)
       {
-        throw (Exception)Wrapper.Wrap(e);
+        throw Wrapper.Wrap(e);
       }
     }
   }
@@ -1403,7 +1403,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 
@@ -1419,7 +1419,7 @@ public class Item : SimpleTypedResource, ISecurableObject, ISecurable
     }
     catch (java.lang.Throwable e)
     {
-      throw (Exception)Wrapper.Wrap(e);
+      throw Wrapper.Wrap(e);
     }
   }
 }

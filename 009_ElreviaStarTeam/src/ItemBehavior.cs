@@ -52,7 +52,7 @@ namespace Elrevia.StarTeam {
           // value always matches the loaded Java library.
           return com.quavavio.starteam.ItemBehavior.BRANCH_STATE_BRANCHABLE;
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public static System.Int32 BRANCH_STATE_BRANCHED {
@@ -60,7 +60,7 @@ namespace Elrevia.StarTeam {
         try {
           return com.quavavio.starteam.ItemBehavior.BRANCH_STATE_BRANCHED;
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public static System.Int32 BRANCH_STATE_ROOT {
@@ -68,7 +68,7 @@ namespace Elrevia.StarTeam {
         try {
           return com.quavavio.starteam.ItemBehavior.BRANCH_STATE_ROOT;
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public static System.Int32 BRANCH_STATE_NOT_SUPPORTED {
@@ -76,7 +76,7 @@ namespace Elrevia.StarTeam {
         try {
           return com.quavavio.starteam.ItemBehavior.BRANCH_STATE_NOT_SUPPORTED;
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     //
@@ -87,7 +87,7 @@ namespace Elrevia.StarTeam {
         try {
           return m_impl.getFixConfig();
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public System.Boolean BranchOnChange {
@@ -95,7 +95,7 @@ namespace Elrevia.StarTeam {
         try {
           return m_impl.getBranchOnChange();
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public System.Int32 BranchState {
@@ -105,7 +105,7 @@ namespace Elrevia.StarTeam {
           // Java class.
           return m_impl.getBranchState();
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public ViewConfiguration Config {
@@ -114,7 +114,7 @@ namespace Elrevia.StarTeam {
           // A null Java configuration is passed to ViewConfiguration.Wrap.
           return ViewConfiguration.Wrap(m_impl.getConfig());
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     //

@@ -47,7 +47,7 @@ namespace Elrevia.StarTeam {
           // to Item.Wrap.
           return Item.Wrap(m_impl.getNewItem());
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public Item OldItem {
@@ -55,7 +55,7 @@ namespace Elrevia.StarTeam {
         try {
           return Item.Wrap(m_impl.getOldItem());
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     //

@@ -46,7 +46,7 @@ namespace Elrevia.StarTeam {
           // The ID is returned as it is, with no lookup of the item.
           return m_impl.getItemID();
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     //

@@ -46,7 +46,7 @@ namespace Elrevia.StarTeam {
         try {
           return Elrevia.StarTeam.Type.Wrap(m_impl.getType());
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     public Folder Folder {
@@ -56,7 +56,7 @@ namespace Elrevia.StarTeam {
           // Folder.Wrap.
           return Elrevia.StarTeam.Folder.Wrap(m_impl.getFolder());
         }
-        catch(java.lang.Throwable _t) { throw (System.Exception)Wrapper.Wrap(_t); }
+        catch(java.lang.Throwable _t) { throw Wrapper.Wrap(_t); }
       }
     }
     //

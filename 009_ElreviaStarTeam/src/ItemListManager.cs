@@ -94,7 +94,7 @@ namespace Elrevia.StarTeam
 			// Each SDK call is wrapped so Java throwables surface as .NET exceptions through
 			// Wrapper.Wrap; the same pattern repeats in every member below.
 			try { return Item.Wrap(this.m_impl.getItemAtLine(line)); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 
 		/// <summary>
@@ -105,7 +105,7 @@ namespace Elrevia.StarTeam
 		public virtual GroupNode GetGroupNodeAtLine(int line)
 		{
 			try { return GroupNode.Wrap(this.m_impl.getGroupNodeAtLine(line)); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 
 		/// <summary>
@@ -115,7 +115,7 @@ namespace Elrevia.StarTeam
 		public virtual bool IsGroupNodeAtLine(int line)
 		{
 			try { return this.m_impl.isGroupNodeAtLine(line); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 
 		/// <summary>
@@ -126,7 +126,7 @@ namespace Elrevia.StarTeam
 			// The query is passed through Query and then cast to the SDK QueryInfo, so it has to
 			// be convertible along that path.
 			try { return (ItemCollection) new ItemsAdapter(this.m_impl.selectByQuery((com.quavavio.starteam.QueryInfo) (Query) query)); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 
 
@@ -136,7 +136,7 @@ namespace Elrevia.StarTeam
 		public virtual ItemCollection SelectByLabel(Label label)
 		{
 			try { return (ItemCollection) new ItemsAdapter(this.m_impl.selectByLabel((com.quavavio.starteam.Label) (Label) label)); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 
 		/// <summary>
@@ -145,7 +145,7 @@ namespace Elrevia.StarTeam
 		public virtual void Discard()
 		{
 			try { this.m_impl.discard(); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 
 		/// <summary>
@@ -154,7 +154,7 @@ namespace Elrevia.StarTeam
 		public virtual void Refresh()
 		{
 			try { this.m_impl.refresh(); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 
 		/// <summary>
@@ -166,7 +166,7 @@ namespace Elrevia.StarTeam
 		public virtual Item FindItem(int itemID)
 		{
 			try { return Item.Wrap(this.m_impl.findItem(itemID)); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 		
 		/// <summary>
@@ -179,7 +179,7 @@ namespace Elrevia.StarTeam
 		{
 			// The result array is adapted as an ItemsAdapter and exposed as an ItemCollection.
 			try { return (ItemCollection) new ItemsAdapter(this.m_impl.getItemsForFolder((com.quavavio.starteam.Folder) folder, bDescendants)); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 
 		/// <summary>
@@ -188,7 +188,7 @@ namespace Elrevia.StarTeam
 		public virtual int GetItemID(Item item)
 		{
 			try { return this.m_impl.getItemID((com.quavavio.starteam.Item) item); }
-			catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+			catch (Throwable x) { throw Wrapper.Wrap(x); }
 		}
 
 		/// <summary>
@@ -198,7 +198,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.isRefreshRequired(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -209,7 +209,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return Filter.Wrap(this.m_impl.getFilter()); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 
 			set {
@@ -217,7 +217,7 @@ namespace Elrevia.StarTeam
 					// The filter is unwrapped first; a null filter reaches the SDK as null.
 					this.m_impl.setFilter((com.quavavio.starteam.Filter) value);
 				}
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -230,7 +230,7 @@ namespace Elrevia.StarTeam
 			get {
 				// The SDK string array is cast straight to a .NET string array.
 				try { return (string[]) this.m_impl.getFullDisplay(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -241,7 +241,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return PropertyCollection.Wrap(this.m_impl.getAllCachedProperties()); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -256,7 +256,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return PropertyCollection.Wrap(this.m_impl.getExtraCachedProperties()); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 
 			set {
@@ -265,7 +265,7 @@ namespace Elrevia.StarTeam
 					// operator.
 					this.m_impl.setExtraCachedProperties((com.quavavio.starteam.Property[]) value);
 				}
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -276,7 +276,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return FolderListManager.Wrap(this.m_impl.getFolderListManager()); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -287,7 +287,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getVisibleLines(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -298,7 +298,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return (ItemCollection) new ItemsAdapter(this.m_impl.getItems()); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -309,7 +309,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return Elrevia.StarTeam.Type.Wrap(this.m_impl.getType()); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -323,7 +323,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.isGrouped(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -334,7 +334,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return GroupNodeCollection.Wrap(this.m_impl.getItemGroups()); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -345,7 +345,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return PropertyCollection.Wrap(this.m_impl.getCachedPropertiesForFilter()); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -356,12 +356,12 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getUserVisibleFoldersOnly(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 
 			set {
 				try { this.m_impl.setUserVisibleFoldersOnly(value); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -397,14 +397,14 @@ namespace Elrevia.StarTeam
 				// All four event sources register with the same addItemListener call, cast to
 				// IItemListener; only the listener type they accept differs.
 				try { ((com.quavavio.starteam.ItemListManager) (ItemListManager) this.Parent).addItemListener((com.quavavio.starteam.IItemListener) L); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 
 			internal override void removeListener(com.quavavio.starteam.ItemIDListener L)
 			{
 				// Removal has to be given the same listener object that was added.
 				try { ((com.quavavio.starteam.ItemListManager) (ItemListManager) this.Parent).removeItemListener((com.quavavio.starteam.IItemListener) L); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -415,13 +415,13 @@ namespace Elrevia.StarTeam
 			internal override void addListener(com.quavavio.starteam.ItemListener L)
 			{
 				try { ((com.quavavio.starteam.ItemListManager) (ItemListManager) this.Parent).addItemListener((com.quavavio.starteam.IItemListener) L); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 
 			internal override void removeListener(com.quavavio.starteam.ItemListener L)
 			{
 				try { ((com.quavavio.starteam.ItemListManager) (ItemListManager) this.Parent).removeItemListener((com.quavavio.starteam.IItemListener) L); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -432,13 +432,13 @@ namespace Elrevia.StarTeam
 			internal override void addListener(com.quavavio.starteam.ItemListListener L)
 			{
 				try { ((com.quavavio.starteam.ItemListManager) (ItemListManager) this.Parent).addItemListener((com.quavavio.starteam.IItemListener) L); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 
 			internal override void removeListener(com.quavavio.starteam.ItemListListener L)
 			{
 				try { ((com.quavavio.starteam.ItemListManager) (ItemListManager) this.Parent).removeItemListener((com.quavavio.starteam.IItemListener) L); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -449,13 +449,13 @@ namespace Elrevia.StarTeam
 			internal override void addListener(com.quavavio.starteam.NotificationListener L)
 			{
 				try { ((com.quavavio.starteam.ItemListManager) (ItemListManager) this.Parent).addItemListener((com.quavavio.starteam.IItemListener) L); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 
 			internal override void removeListener(com.quavavio.starteam.NotificationListener L)
 			{
 				try { ((com.quavavio.starteam.ItemListManager) (ItemListManager) this.Parent).removeItemListener((com.quavavio.starteam.IItemListener) L); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 

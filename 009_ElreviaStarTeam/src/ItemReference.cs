@@ -35,7 +35,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getDotNotation(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -43,7 +43,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getDeletedUserID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -51,7 +51,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getItemID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -62,7 +62,7 @@ namespace Elrevia.StarTeam
 		public System.DateTime DeletedTime
 		{
 			get {
-				try { return new OLEDateAdapter(this.m_impl.getDeletedTime()); } catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				try { return new OLEDateAdapter(this.m_impl.getDeletedTime()); } catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -70,7 +70,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getFolderPath(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -79,7 +79,7 @@ namespace Elrevia.StarTeam
 			get {
 				try {
 					return new OLEDateAdapter(this.m_impl.getCreatedTime());
-				} catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				} catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -87,7 +87,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getObjectID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -95,7 +95,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getViewID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -103,7 +103,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.isRelated(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -111,7 +111,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.isViewDeleted(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -119,7 +119,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getViewPath(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -127,7 +127,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getProjectName(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -137,7 +137,7 @@ namespace Elrevia.StarTeam
 				try {
 					return new OLEDateAdapter(this.m_impl.getEndModifiedTime()); 
 				}
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -145,7 +145,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getDerivedCount(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getCreatedUserID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -161,7 +161,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getFolderItemID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -169,7 +169,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getModifiedUserID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -177,7 +177,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getProjectID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -185,7 +185,7 @@ namespace Elrevia.StarTeam
 		{
 			get { 
 				try { return new OLEDateAdapter(this.m_impl.getModifiedTime()); } 
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -193,7 +193,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.isDeleted(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 	}

@@ -33,7 +33,7 @@ namespace Elrevia.StarTeam
 		public System.DateTime ObjectTime
 		{
 			get {
-				try { return new OLEDateAdapter(this.m_impl.getObjectTime()); } catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				try { return new OLEDateAdapter(this.m_impl.getObjectTime()); } catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -41,7 +41,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getUserID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -49,7 +49,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getProjectID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -60,7 +60,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getBranchFlag(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -68,7 +68,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getParentItemID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -76,7 +76,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getBranchState(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -84,7 +84,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getViewID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -92,7 +92,7 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getLocationItemID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
@@ -100,14 +100,14 @@ namespace Elrevia.StarTeam
 		{
 			get {
 				try { return this.m_impl.getObjectID(); }
-				catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 
 		public System.DateTime Time
 		{
 			get {
-				try { return new OLEDateAdapter(this.m_impl.getTime()); } catch (Throwable x) { throw (Exception) Wrapper.Wrap(x); }
+				try { return new OLEDateAdapter(this.m_impl.getTime()); } catch (Throwable x) { throw Wrapper.Wrap(x); }
 			}
 		}
 	}

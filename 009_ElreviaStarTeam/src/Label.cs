@@ -79,7 +79,7 @@ namespace Elrevia.StarTeam
 				// These scope values are the ones passed to AttachToFolder and DetachFromFolder.
 				// ITEM_ONLY is 0, ITEM_AND_CONTENTS is 1 and ITEM_TREE is 2.
 				try { return 0; }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -88,7 +88,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 1; }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -97,7 +97,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 2; }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace Elrevia.StarTeam
 				// NEXT_BUILD_ID is -2, a negative value that cannot clash with the non-negative
 				// scope values above.
 				try { return -2; }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -117,19 +117,19 @@ namespace Elrevia.StarTeam
 			// Cloning goes through the CacheRef view of the label, and the result is wrapped by
 			// the generic wrapper rather than Label.Wrap.
 			try { return Wrapper.Wrap(((System.ICloneable)m_impl).Clone()); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void Remove() 
 		{
 			try { m_impl.remove(); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void Update() 
 		{
 			try { m_impl.update(); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual int[] GetLabeledItemIDs(System.Int32[] itemIDs) 
@@ -137,25 +137,25 @@ namespace Elrevia.StarTeam
 			// Every Java Throwable in these members is rethrown as the .NET exception that
 			// Wrapper.Wrap produces, so callers only need to catch System.Exception types.
 			try { return m_impl.getLabeledItemIDs(itemIDs); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void DetachFromFolder(Folder item, int scope) 
 		{
 			try { m_impl.detachFromFolder((com.quavavio.starteam.Folder)item, scope); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void DetachItem(Item item) 
 		{
 			try { m_impl.detachItem((com.quavavio.starteam.Item)item); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void MoveItem(Item item) 
 		{
 			try { m_impl.moveItem((com.quavavio.starteam.Item)item); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void MoveItem(Item item, int objectID, System.DateTime revisionTime) 
@@ -164,44 +164,44 @@ namespace Elrevia.StarTeam
 			// it crosses over.
 			try { m_impl.moveItem((com.quavavio.starteam.Item)item, objectID, new OLEDateAdapter(revisionTime)); }
 
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void AttachToFolder(Folder folder, int scope) 
 		{
 			try { m_impl.attachToFolder((com.quavavio.starteam.Folder)folder, scope); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void DetachFromItems(System.Int32[] itemIDs) 
 		{
 			try { m_impl.detachFromItems(itemIDs); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void AttachToItems(System.Int32[] itemIDs, ViewConfiguration configuration) 
 		{
 			try { m_impl.attachToItems(itemIDs, (com.quavavio.starteam.ViewConfiguration)configuration); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual void AttachToItem(Item item) 
 		{
 			try { m_impl.attachToItem((com.quavavio.starteam.Item) item); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual bool IsEqualTo(Label label) 
 		{
 			try { return m_impl.isEqualTo((com.quavavio.starteam.Label)label); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public virtual Label Copy() 
 		{
 			// The copy is wrapped again, so callers get a new Label around a new Java label.
 			try { return Wrap((com.quavavio.starteam.Label)m_impl.copy()); }
-			catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+			catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 		}
 
 		public bool IsBuildLabel  
@@ -209,7 +209,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.isBuildLabel(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -218,7 +218,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.isViewLabel(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -227,7 +227,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.isModified(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -236,7 +236,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.isNew(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -245,7 +245,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getID(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -254,12 +254,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.isLocked(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 			set
 			{
 				try { m_impl.setLocked(value); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -268,12 +268,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDescription(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 			set
 			{
 				try { m_impl.setDescription(value); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -282,7 +282,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getOwningProjectID(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -291,7 +291,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getOwningViewID(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -300,7 +300,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.isRevisionLabel(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -309,12 +309,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getName(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 			set
 			{
 				try { m_impl.setName(value); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -325,7 +325,7 @@ namespace Elrevia.StarTeam
 				// The Java time is converted back to DateTime through OLEDateAdapter's explicit
 				// cast.
 				try { return (System.DateTime)new OLEDateAdapter(m_impl.getRevisionTime()); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 		public View View  
@@ -334,7 +334,7 @@ namespace Elrevia.StarTeam
 			{
 				// A new View wrapper is made on every read, and a null Java view gives null.
 				try { return Elrevia.StarTeam.View.Wrap((com.quavavio.starteam.View)m_impl.getView()); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -343,7 +343,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.toDebugString(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -352,7 +352,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.isDeleted(); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 
@@ -361,13 +361,13 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return (System.DateTime)new OLEDateAdapter(m_impl.getTime()); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 			set
 			{
 				// The setter converts the same way as MoveItem, through OLEDateAdapter.
 				try { m_impl.setTime(new OLEDateAdapter(value)); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 	}
@@ -703,7 +703,7 @@ namespace Elrevia.StarTeam
 			{
 				// Each read returns a new Label wrapper around the event's Java label.
 				try { return Elrevia.StarTeam.Label.Wrap((com.quavavio.starteam.Label)m_impl.getLabel()); }
-				catch (java.lang.Throwable e) { throw (System.Exception) Wrapper.Wrap(e); }
+				catch (java.lang.Throwable e) { throw Wrapper.Wrap(e); }
 			}
 		}
 	}

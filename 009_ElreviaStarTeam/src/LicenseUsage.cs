@@ -67,7 +67,7 @@ namespace Elrevia.StarTeam
 				{
 					// Every library call turns a Java Throwable into a .NET exception through
 					// Wrapper.Wrap, so callers only need to catch System.Exception types.
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -82,7 +82,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -79,7 +79,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -91,7 +91,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -103,7 +103,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -118,7 +118,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -145,7 +145,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -161,7 +161,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		public string Comment
@@ -174,7 +174,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 			set
@@ -185,7 +185,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -204,7 +204,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -219,7 +219,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -234,7 +234,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -253,7 +253,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -268,7 +268,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -283,7 +283,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -298,7 +298,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -313,7 +313,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -328,7 +328,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -347,7 +347,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -362,7 +362,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

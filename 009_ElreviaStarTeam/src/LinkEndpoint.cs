@@ -61,7 +61,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -80,7 +80,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -95,7 +95,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -110,7 +110,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -125,7 +125,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -140,7 +140,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -155,7 +155,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -170,7 +170,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -188,7 +188,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -203,7 +203,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -66,7 +66,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

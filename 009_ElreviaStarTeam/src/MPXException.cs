@@ -65,7 +65,7 @@ namespace Elrevia.StarTeam {
                     return 1;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -77,7 +77,7 @@ namespace Elrevia.StarTeam {
                     return 2;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -89,7 +89,7 @@ namespace Elrevia.StarTeam {
                     return 3;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -101,7 +101,7 @@ namespace Elrevia.StarTeam {
                     return 4;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -113,7 +113,7 @@ namespace Elrevia.StarTeam {
                     return 5;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -125,7 +125,7 @@ namespace Elrevia.StarTeam {
                     return 6;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -137,7 +137,7 @@ namespace Elrevia.StarTeam {
                     return 7;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -149,7 +149,7 @@ namespace Elrevia.StarTeam {
                     return 8;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace Elrevia.StarTeam {
                     return 10;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -173,7 +173,7 @@ namespace Elrevia.StarTeam {
                     return 11;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -185,7 +185,7 @@ namespace Elrevia.StarTeam {
                     return 12;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -199,7 +199,7 @@ namespace Elrevia.StarTeam {
                     return 1000;
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -213,7 +213,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getErrorCode();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }

@@ -53,7 +53,7 @@ namespace Elrevia.StarTeam {
                     return Server.Wrap(m_impl.getServer());
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -67,7 +67,7 @@ namespace Elrevia.StarTeam {
                     return MPXException.Wrap(m_impl.getException());
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }

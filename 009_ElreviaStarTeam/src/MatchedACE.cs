@@ -61,7 +61,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -79,7 +79,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -97,7 +97,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

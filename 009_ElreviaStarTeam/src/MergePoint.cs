@@ -73,7 +73,7 @@ namespace Elrevia.StarTeam {
                 catch (global::java.lang.Throwable _x) {
                     // Every Java Throwable is rethrown as the .NET exception produced by
                     // Wrapper.Wrap, so callers catch .NET types only.
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             set {
@@ -83,7 +83,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setSource((com.quavavio.starteam.RevisionID)value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -94,7 +94,7 @@ namespace Elrevia.StarTeam {
                     return RevisionID.Wrap(m_impl.getTarget());
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             set {
@@ -102,7 +102,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setTarget((com.quavavio.starteam.RevisionID)value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }

@@ -64,7 +64,7 @@ namespace Elrevia.StarTeam {
                 return m_impl.isEqualTo((com.quavavio.starteam.MyUserAccount)account);
             }
             catch (global::java.lang.Throwable _x) {
-                throw (Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
         
@@ -75,7 +75,7 @@ namespace Elrevia.StarTeam {
                 return Wrap(m_impl.copy());
             }
             catch (global::java.lang.Throwable _x) {
-                throw (Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
         
@@ -86,7 +86,7 @@ namespace Elrevia.StarTeam {
                 m_impl.update();
             }
             catch (global::java.lang.Throwable _x) {
-                throw (Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
         
@@ -96,7 +96,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getFaxNumber();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             set {
@@ -104,7 +104,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setFaxNumber(value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -117,7 +117,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getMinimumPasswordLength();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -129,7 +129,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getLogOnName();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -141,7 +141,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getPasswordChangeRequired();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getID();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -166,7 +166,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setPassword(value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -177,7 +177,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getPostalAddress();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             set {
@@ -185,7 +185,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setPostalAddress(value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -196,7 +196,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getPhoneNumber();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             set {
@@ -204,7 +204,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setPhoneNumber(value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -215,7 +215,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getVoiceMailNumber();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             set {
@@ -223,7 +223,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setVoiceMailNumber(value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -234,7 +234,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getEmailAddress();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             set {
@@ -242,7 +242,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setEmailAddress(value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -253,7 +253,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getPagerNumber();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             set {
@@ -261,7 +261,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setPagerNumber(value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -273,7 +273,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getPasswordDaysRemaining();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -285,7 +285,7 @@ namespace Elrevia.StarTeam {
                     return m_impl.getName();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             set {
@@ -293,7 +293,7 @@ namespace Elrevia.StarTeam {
                     m_impl.setName(value);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }

@@ -51,7 +51,7 @@ namespace Elrevia.StarTeam {
                 com.quavavio.starteam.vts.comm.NetMonitor.on();
             }
             catch (global::java.lang.Throwable _x) {
-                throw (Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
         
@@ -62,7 +62,7 @@ namespace Elrevia.StarTeam {
                 com.quavavio.starteam.vts.comm.NetMonitor.onConsole();
             }
             catch (global::java.lang.Throwable _x) {
-                throw (Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
         
@@ -72,7 +72,7 @@ namespace Elrevia.StarTeam {
                 com.quavavio.starteam.vts.comm.NetMonitor.onFile((java.io.File)new FileAdapter(file));
             }
             catch (global::java.lang.Throwable _x) {
-                throw (Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
         
@@ -83,7 +83,7 @@ namespace Elrevia.StarTeam {
                 com.quavavio.starteam.vts.comm.NetMonitor.kill();
             }
             catch (global::java.lang.Throwable _x) {
-                throw (Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
         
@@ -95,7 +95,7 @@ namespace Elrevia.StarTeam {
                 com.quavavio.starteam.vts.comm.NetMonitor.println(info);
             }
             catch (global::java.lang.Throwable _x) {
-                throw (Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
         
@@ -106,7 +106,7 @@ namespace Elrevia.StarTeam {
                     return com.quavavio.starteam.vts.comm.NetMonitor.getRunningCommandCount();
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -130,7 +130,7 @@ namespace Elrevia.StarTeam {
                     com.quavavio.starteam.vts.comm.NetMonitor.addServerCommandListener(L);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
             internal override void removeListener(com.quavavio.starteam.vts.comm.ServerCommandListener L) {
@@ -138,7 +138,7 @@ namespace Elrevia.StarTeam {
                     com.quavavio.starteam.vts.comm.NetMonitor.removeServerCommandListener(L);
                 }
                 catch (global::java.lang.Throwable _x) {
-                    throw (Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }

@@ -82,7 +82,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -101,7 +101,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -118,7 +118,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -132,7 +132,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -148,7 +148,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -161,7 +161,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -178,7 +178,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -194,7 +194,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -212,7 +212,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -227,7 +227,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			set
@@ -240,7 +240,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -259,7 +259,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -275,7 +275,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -294,7 +294,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -314,7 +314,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -334,7 +334,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -349,7 +349,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -370,7 +370,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -389,7 +389,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -405,7 +405,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -421,7 +421,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -444,7 +444,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			set
@@ -457,7 +457,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -476,7 +476,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -492,7 +492,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -508,7 +508,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			set
@@ -521,7 +521,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -537,7 +537,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -551,7 +551,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -566,7 +566,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			set
@@ -579,7 +579,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -595,7 +595,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			set
@@ -608,7 +608,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -624,7 +624,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			set
@@ -637,7 +637,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -653,7 +653,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -669,7 +669,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -685,7 +685,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			set
@@ -698,7 +698,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -714,7 +714,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -728,7 +728,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -760,7 +760,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			internal override void removeListener(
@@ -772,7 +772,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -796,7 +796,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			internal override void removeListener(
@@ -808,7 +808,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}

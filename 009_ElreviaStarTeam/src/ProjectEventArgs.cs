@@ -62,7 +62,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}

@@ -39,7 +39,7 @@ namespace Elrevia.StarTeam
 			}
 			catch ( java.lang.Throwable e )
 			{
-				throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+				throw Util.JSharp.Wrapper.Wrap( e );
 			}
 		}
 
@@ -58,7 +58,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -74,7 +74,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			set
@@ -87,7 +87,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -103,7 +103,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -119,7 +119,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			set
@@ -132,7 +132,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -148,7 +148,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -169,7 +169,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -190,7 +190,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 			// The collection's implicit conversion rebuilds the raw array when the collection has
@@ -206,7 +206,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -223,7 +223,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -239,7 +239,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}
@@ -255,7 +255,7 @@ namespace Elrevia.StarTeam
 				}
 				catch ( java.lang.Throwable e )
 				{
-					throw (Exception) Util.JSharp.Wrapper.Wrap( e );
+					throw Util.JSharp.Wrapper.Wrap( e );
 				}
 			}
 		}

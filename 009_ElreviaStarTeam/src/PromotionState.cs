@@ -57,7 +57,7 @@ namespace Elrevia.StarTeam
 				return m_impl.hasPermission (permissions);
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -68,7 +68,7 @@ namespace Elrevia.StarTeam
 				m_impl.acquireOwnership();
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -83,7 +83,7 @@ namespace Elrevia.StarTeam
 					return new ISecurableContainerAdapter( m_impl.getParentContainer() );
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -95,7 +95,7 @@ namespace Elrevia.StarTeam
 					return Elrevia.StarTeam.ACL.Wrap (m_impl.getACL());
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 			set {
@@ -105,7 +105,7 @@ namespace Elrevia.StarTeam
 					m_impl.setACL (((com.quavavio.starteam.AclEntry[]) value));
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -119,7 +119,7 @@ namespace Elrevia.StarTeam
 					return ((DateTime) new Elrevia.StarTeam.Util.OLEDateAdapter (m_impl.getCreatedOn()));
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -131,7 +131,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getCreatedBy();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -143,7 +143,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getDescription();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 			set {
@@ -151,7 +151,7 @@ namespace Elrevia.StarTeam
 					m_impl.setDescription (value);
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -163,7 +163,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getOwner();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -175,7 +175,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getDeletedBy();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -189,7 +189,7 @@ namespace Elrevia.StarTeam
 					return ((DateTime) new Elrevia.StarTeam.Util.OLEDateAdapter (m_impl.getDeletedOn()));
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -201,7 +201,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getName();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 			set {
@@ -209,7 +209,7 @@ namespace Elrevia.StarTeam
 					m_impl.setName (value);
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -221,7 +221,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getLabelID();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 			set {
@@ -229,7 +229,7 @@ namespace Elrevia.StarTeam
 					m_impl.setLabelID (value);
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -241,7 +241,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getObjectID();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -253,7 +253,7 @@ namespace Elrevia.StarTeam
 					return Elrevia.StarTeam.PromotionModel.Wrap (m_impl.getPromotionModel());
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}

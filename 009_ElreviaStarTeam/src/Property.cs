@@ -49,7 +49,7 @@ namespace Elrevia.StarTeam
 				return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (((System.ICloneable)m_impl).Clone());
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -62,7 +62,7 @@ namespace Elrevia.StarTeam
 				return m_impl.getDisplayValue (Elrevia.StarTeam.Util.JSharp.Wrapper.Unwrap (value));
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace Elrevia.StarTeam
 				return m_impl.isEqualTo (((com.quavavio.starteam.Property) property));
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -86,7 +86,7 @@ namespace Elrevia.StarTeam
 				return Elrevia.StarTeam.Property.Wrap (m_impl.copy());
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -99,7 +99,7 @@ namespace Elrevia.StarTeam
 				return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (m_impl.coerce (Elrevia.StarTeam.Util.JSharp.Wrapper.Unwrap (value)));
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace Elrevia.StarTeam
 				return m_impl.isInstance (Elrevia.StarTeam.Util.JSharp.Wrapper.Unwrap (_object));
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -123,7 +123,7 @@ namespace Elrevia.StarTeam
 				return m_impl.getEnumDisabled (code);
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -134,7 +134,7 @@ namespace Elrevia.StarTeam
 				return Elrevia.StarTeam.Translations.Wrap (m_impl.getEnumTranslations (code));
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -145,7 +145,7 @@ namespace Elrevia.StarTeam
 				return m_impl.getEnumDisplayName (code);
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -158,7 +158,7 @@ namespace Elrevia.StarTeam
 				return Elrevia.StarTeam.PropertyCollection.Wrap (com.quavavio.starteam.Property.resolveAllDependencies (((com.quavavio.starteam.Property[]) props)));
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -171,7 +171,7 @@ namespace Elrevia.StarTeam
 				return com.quavavio.starteam.Property.areValuesEqual (Elrevia.StarTeam.Util.JSharp.Wrapper.Unwrap (v1), Elrevia.StarTeam.Util.JSharp.Wrapper.Unwrap (v2));
 			}
 			catch(	java.lang.Throwable _ex) {
-				throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isHeader();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -196,7 +196,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isTimeTruncated();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -208,7 +208,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getTypeCode();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -220,7 +220,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isGenericCalculated();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -232,7 +232,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getDisplayName();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -244,7 +244,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isUserCustomized();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -256,7 +256,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isUserModifiable();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -268,7 +268,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isCalculated();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -280,7 +280,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isClientCalculated();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -292,7 +292,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getMaxLength();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -304,7 +304,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isAdvanced();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -317,7 +317,7 @@ namespace Elrevia.StarTeam
 					return Elrevia.StarTeam.PropertyCollection.Wrap (m_impl.getDependentProperties());
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -329,7 +329,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isRevisionIndependent();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -341,7 +341,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isUserDefined();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -353,7 +353,7 @@ namespace Elrevia.StarTeam
 					return Elrevia.StarTeam.Type.Wrap (m_impl.getType());
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -365,7 +365,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isServerCalculated();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -377,7 +377,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getClassIDOfValue();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -389,7 +389,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isStored();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -401,7 +401,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isRestricted();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -413,7 +413,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getName();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -425,7 +425,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getID();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -437,7 +437,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isDescriptor();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -449,7 +449,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isDisabled();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -461,7 +461,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isViewSpecific();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -473,7 +473,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isRequired();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -485,7 +485,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isSysDefined();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -497,7 +497,7 @@ namespace Elrevia.StarTeam
 					return Elrevia.StarTeam.EnumeratedValueCollection.Wrap(m_impl.getEnumeratedValues());
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -509,7 +509,7 @@ namespace Elrevia.StarTeam
 					return m_impl.toDebugString();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -521,7 +521,7 @@ namespace Elrevia.StarTeam
 					return m_impl.isPrimaryDescriptor();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -535,7 +535,7 @@ namespace Elrevia.StarTeam
 					return m_impl.getEnumValues();
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -547,7 +547,7 @@ namespace Elrevia.StarTeam
 					return Elrevia.StarTeam.Translations.Wrap (m_impl.getTranslations());
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}
@@ -561,7 +561,7 @@ namespace Elrevia.StarTeam
 					return Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (m_impl.getDefaultValue());
 				}
 				catch(	java.lang.Throwable _ex) {
-					throw (System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap (_ex);
 				}
 			}
 		}

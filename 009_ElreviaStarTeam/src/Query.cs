@@ -63,7 +63,7 @@ namespace Elrevia.StarTeam
 			catch (java.lang.Throwable except)
 			{
 				// The cast fails if Wrapper.Wrap returns something that is not a System.Exception.
-				throw (System.Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		public virtual bool HasPermission( System.Int32 permissions )
@@ -74,7 +74,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (System.Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		public virtual bool Evaluate( Item item )
@@ -85,7 +85,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (System.Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		public virtual void  Delete()
@@ -96,7 +96,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (System.Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (System.Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		
 		}
@@ -121,7 +121,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (System.Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		
 		}
@@ -136,7 +136,7 @@ namespace Elrevia.StarTeam
 	        }
 	        catch ( java.lang.Throwable e )
 	        {
-	            throw (System.Exception) Wrapper.Wrap(e);
+	            throw Wrapper.Wrap(e);
 	        }
 	    }
 
@@ -149,7 +149,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -163,7 +163,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -180,7 +180,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -195,7 +195,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 			set
@@ -207,7 +207,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -222,7 +222,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 			set
@@ -233,7 +233,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -248,7 +248,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -263,7 +263,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -278,7 +278,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -293,7 +293,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -308,7 +308,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -323,7 +323,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -339,7 +339,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 			set
@@ -351,7 +351,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -366,7 +366,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -381,7 +381,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (System.Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}	

@@ -55,7 +55,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}

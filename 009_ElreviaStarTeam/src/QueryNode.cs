@@ -78,7 +78,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -93,7 +93,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -108,7 +108,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -130,7 +130,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		
@@ -142,7 +142,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		
@@ -154,7 +154,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		
@@ -167,7 +167,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		
@@ -179,7 +179,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		
@@ -191,7 +191,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		
@@ -204,7 +204,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable except)
 			{
-				throw (Exception) Wrapper.Wrap(except);
+				throw Wrapper.Wrap(except);
 			}
 		}
 		
@@ -220,7 +220,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 
@@ -234,7 +234,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -249,7 +249,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 			set
@@ -260,7 +260,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -275,7 +275,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 			set
@@ -287,7 +287,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}
@@ -303,7 +303,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable except)
 				{
-					throw (Exception) Wrapper.Wrap(except);
+					throw Wrapper.Wrap(except);
 				}
 			}
 		}	

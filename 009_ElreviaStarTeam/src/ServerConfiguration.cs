@@ -92,7 +92,7 @@ namespace Elrevia.StarTeam
 				// The try/catch keeps the same shape as every other member. A constant return
 				// cannot throw here.
 				try { return 0; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int DBTYPE_MSACCESS 
@@ -100,7 +100,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 1; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int DBTYPE_SQLSERVER 
@@ -108,7 +108,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 2; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int DBTYPE_ORACLE 
@@ -116,7 +116,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 3; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int DBTYPE_SYBASE 
@@ -124,7 +124,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 4; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int DBTYPE_INFORMIX 
@@ -132,7 +132,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 5; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int DBTYPE_DB2 
@@ -140,7 +140,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 6; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		/// <summary>
@@ -152,7 +152,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 1; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int PROTOCOL_NETBIOS 
@@ -160,7 +160,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 2; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int PROTOCOL_IPX 
@@ -168,7 +168,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 3; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int PROTOCOL_NAMED_PIPE 
@@ -176,7 +176,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 4; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int PROTOCOL_TCP_IP_RPC 
@@ -184,7 +184,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 5; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int PROTOCOL_TCP_IP_SOCKETS 
@@ -192,7 +192,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 6; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int PROTOCOL_TCP_IP_SOCKETS_XML 
@@ -200,7 +200,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 7; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		/// <summary>
@@ -211,7 +211,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 1; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public static int NOTIFICATION_TYPE_EMAIL 
@@ -219,7 +219,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 2; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		/// <summary>
@@ -230,7 +230,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return 3; }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		#endregion //Properties
@@ -243,7 +243,7 @@ namespace Elrevia.StarTeam
 		public virtual bool IsProtocolAvailable( int protocol )
 		{
 			try { return m_impl.isProtocolAvailable( protocol );}
-			catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+			catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 		}
 
 
@@ -255,7 +255,7 @@ namespace Elrevia.StarTeam
 		public virtual String GetEndPoint( int protocol )
 		{
 			try { return m_impl.getEndPoint( protocol );}
-			catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+			catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 		}
 
 
@@ -268,7 +268,7 @@ namespace Elrevia.StarTeam
 		public virtual void SetEndPoint( int protocol, String endpoint )
 		{
 			try { m_impl.setEndPoint( protocol, endpoint );}
-			catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+			catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 		}
 
 
@@ -277,7 +277,7 @@ namespace Elrevia.StarTeam
 		public virtual bool GetEnabled( int protocol )
 		{
 			try { return m_impl.getEnabled( protocol );}
-			catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+			catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 		}
 
 
@@ -289,7 +289,7 @@ namespace Elrevia.StarTeam
 		public virtual void SetEnabled( int protocol, bool enabled )
 		{
 			try { m_impl.setEnabled( protocol, enabled );}
-			catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+			catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 		}
 
 
@@ -305,12 +305,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getMultiPartDirectory(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setMultiPartDirectory(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String CacheDirectory 
@@ -318,12 +318,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getCacheDirectory(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setCacheDirectory(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool EnableDiagnostics 
@@ -331,12 +331,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getEnableDiagnostics(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setEnableDiagnostics(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		/// <summary>
@@ -348,12 +348,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDirectoryServicePort(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDirectoryServicePort(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String DirectoryServiceHost 
@@ -361,12 +361,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDirectoryServiceHost(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDirectoryServiceHost(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool NoTimeoutNamedLicenses 
@@ -374,12 +374,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getNoTimeoutNamedLicenses(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setNoTimeoutNamedLicenses(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String LogFile 
@@ -387,12 +387,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getLogFile(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setLogFile(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		/// <summary>
@@ -403,12 +403,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDBType(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDBType(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String Cipher 
@@ -416,12 +416,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getCipher(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setCipher(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int VaultLockTimeLimit 
@@ -429,12 +429,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getVaultLockTimeLimit(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setVaultLockTimeLimit(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String AttachmentDirectory 
@@ -442,12 +442,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getAttachmentDirectory(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setAttachmentDirectory(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool DumpAsserts 
@@ -455,12 +455,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDumpAsserts(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDumpAsserts(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int FileStatusAutoPurgeDays 
@@ -468,12 +468,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getFileStatusAutoPurgeDays(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setFileStatusAutoPurgeDays(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String ArchiveDirectory 
@@ -481,12 +481,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getArchiveDirectory(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setArchiveDirectory(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int SMTPPort 
@@ -494,12 +494,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getSMTPPort(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setSMTPPort(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int VaultCacheMaxSize 
@@ -507,12 +507,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getVaultCacheMaxSize(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setVaultCacheMaxSize(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public IPRangeCollection EncryptionRequirements 
@@ -523,14 +523,14 @@ namespace Elrevia.StarTeam
 				// collection does not change the settings until it is assigned back through the
 				// setter.
 				try { return IPRangeCollection.Wrap(m_impl.getEncryptionRequirements()); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				// The explicit cast turns the collection into the IPRange array the Java setter
 				// takes. The setter receives an array, not this wrapper collection.
 				try { m_impl.setEncryptionRequirements((com.quavavio.starteam.IPRange[])value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int LogonTimeout 
@@ -538,12 +538,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getLogonTimeout(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setLogonTimeout(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		/// <summary>
@@ -554,12 +554,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getServerGUID(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setServerGUID(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int DBPooledConnections 
@@ -567,12 +567,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDBPooledConnections(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDBPooledConnections(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool TraceExpensiveOperations 
@@ -580,12 +580,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getTraceExpensiveOperations(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setTraceExpensiveOperations(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool DBTransactionsEnabled 
@@ -593,12 +593,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDBTransactionsEnabled(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDBTransactionsEnabled(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool UsingSecureDirectoryService 
@@ -606,12 +606,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getUsingSecureDirectoryService(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setUsingSecureDirectoryService(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool DumpErrors 
@@ -619,12 +619,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDumpErrors(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDumpErrors(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String SMTPAddress 
@@ -632,12 +632,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getSMTPAddress(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setSMTPAddress(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool DirectoryServiceEnabled 
@@ -645,12 +645,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDirectoryServiceEnabled(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDirectoryServiceEnabled(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		/// <summary>
@@ -661,12 +661,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getNotifyBy(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setNotifyBy(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String DBDSN 
@@ -674,12 +674,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDBDSN(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDBDSN(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int ForeignRefreshRate 
@@ -687,12 +687,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getForeignRefreshRate(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setForeignRefreshRate(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool MailEnabled 
@@ -700,12 +700,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getMailEnabled(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setMailEnabled(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int ExpensiveOperationMinimum 
@@ -713,12 +713,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getExpensiveOperationMinimum(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setExpensiveOperationMinimum(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool AuditsEnabled 
@@ -726,12 +726,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getAuditsEnabled(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setAuditsEnabled(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool DBVerifyOnStartup 
@@ -739,12 +739,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDBVerifyOnStartup(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDBVerifyOnStartup(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool StopServerOnErrors 
@@ -752,12 +752,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getStopServerOnErrors(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setStopServerOnErrors(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int ReconnectTimeout 
@@ -765,12 +765,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getReconnectTimeout(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setReconnectTimeout(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int InactivityTimeout 
@@ -778,12 +778,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getInactivityTimeout(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setInactivityTimeout(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String VaultDirectory 
@@ -791,12 +791,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getVaultDirectory(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setVaultDirectory(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public bool DBAutoRecovery 
@@ -804,12 +804,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getDBAutoRecovery(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setDBAutoRecovery(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int AuditsAutoPurgeDays 
@@ -817,12 +817,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getAuditsAutoPurgeDays(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setAuditsAutoPurgeDays(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public String RepositoryPath 
@@ -830,12 +830,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getRepositoryPath(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setRepositoryPath(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		public int VaultCacheRefreshInterval 
@@ -843,12 +843,12 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return m_impl.getVaultCacheRefreshInterval(); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 			set
 			{
 				try { m_impl.setVaultCacheRefreshInterval(value); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		#endregion //Instance Properties

@@ -55,7 +55,7 @@ namespace Elrevia.StarTeam
 			get
 			{
 				try { return Server.Wrap(m_impl.getServer()); }
-				catch( java.lang.Throwable ex ) {throw (Exception)Wrapper.Wrap(ex);}
+				catch( java.lang.Throwable ex ) {throw Wrapper.Wrap(ex);}
 			}
 		}
 		#endregion

@@ -94,7 +94,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -110,7 +110,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable thr)
 			{
-				throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+				throw JSharp.Wrapper.Wrap(thr);
 			}
 		}
 
@@ -124,7 +124,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -139,7 +139,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -154,7 +154,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -171,7 +171,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -186,7 +186,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -201,7 +201,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -216,7 +216,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -231,7 +231,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 			// Replaces the message held by the wrapped error.
@@ -243,7 +243,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}
@@ -258,7 +258,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable thr)
 				{
-					throw (System.Exception)JSharp.Wrapper.Wrap(thr);
+					throw JSharp.Wrapper.Wrap(thr);
 				}
 			}
 		}

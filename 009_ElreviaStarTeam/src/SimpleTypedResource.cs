@@ -56,7 +56,7 @@ namespace Elrevia.StarTeam {
 				return Wrapper.Wrap(m_impl.putByPropertyID(propertyID, Wrapper.Unwrap(value)));
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -70,7 +70,7 @@ namespace Elrevia.StarTeam {
 					return m_impl.getID();
 				}
 				catch(java.lang.Throwable e) {
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -132,7 +132,7 @@ using vjslib = java.lang;
                 // Wrapper.Wrap maps the Java throwable to a .NET object. The cast requires that
                 // object to derive from Exception, otherwise an InvalidCastException is thrown
                 // instead. The rethrow starts a new .NET stack trace at this line.
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -143,7 +143,7 @@ using vjslib = java.lang;
 
                 return result;
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -155,7 +155,7 @@ using vjslib = java.lang;
 
                 return result;
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -166,7 +166,7 @@ using vjslib = java.lang;
 
                 return result;
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -177,7 +177,7 @@ using vjslib = java.lang;
 
                 return result;
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -188,7 +188,7 @@ using vjslib = java.lang;
                 // SaveTo is called afterwards.
                 m_impl.setFolderUserVisible(folder, visible);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -197,7 +197,7 @@ using vjslib = java.lang;
             try {
                 m_impl.setFolderAlternatePathEnabled(folder, enabled);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -208,7 +208,7 @@ using vjslib = java.lang;
                 // there.
                 m_impl.setFolderAlternatePath(folder, path);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -217,7 +217,7 @@ using vjslib = java.lang;
             try {
                 m_impl.setViewAlternatePathEnabled(view, enabled);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -226,7 +226,7 @@ using vjslib = java.lang;
             try {
                 m_impl.setViewAlternatePath(view, path);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -252,7 +252,7 @@ using vjslib = java.lang;
 
                 return @value;
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -269,7 +269,7 @@ using vjslib = java.lang;
 
                 return result;
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -281,7 +281,7 @@ using vjslib = java.lang;
             try {
                 m_impl.clearProcessItem(view);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -296,7 +296,7 @@ using vjslib = java.lang;
                 // this wrapper.
                 m_impl.setProcessItem(item);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -311,7 +311,7 @@ using vjslib = java.lang;
 
                 return result;
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -324,7 +324,7 @@ using vjslib = java.lang;
                 // conversion must accept whatever "not set" value the caller passes.
                 m_impl.setViewStatusMethodOverride(view, method);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -335,7 +335,7 @@ using vjslib = java.lang;
                 // at the bottom of the class supply the names the typed properties use.
                 m_impl.setOption(optionName, value);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -348,7 +348,7 @@ using vjslib = java.lang;
 
                 return result;
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -359,7 +359,7 @@ using vjslib = java.lang;
                 // option name can hold different values per component.
                 m_impl.setComponentOption(componentName, optionName, value);
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -370,7 +370,7 @@ using vjslib = java.lang;
 
                 return result;
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -384,7 +384,7 @@ using vjslib = java.lang;
                 // forwards the call.
                 m_impl.reloadIfNeeded();
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -399,7 +399,7 @@ using vjslib = java.lang;
                 // Unsaved changes made through this object are discarded by the reload.
                 m_impl.reload();
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -414,7 +414,7 @@ using vjslib = java.lang;
                 // file type. A null FileInfo is passed into the adapter unchecked.
                 m_impl.load(new Elrevia.StarTeam.Util.JSharp.FileAdapter(file));
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -429,7 +429,7 @@ using vjslib = java.lang;
                 // untouched.
                 m_impl.saveTo(new Elrevia.StarTeam.Util.JSharp.FileAdapter(file));
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -445,7 +445,7 @@ using vjslib = java.lang;
                 // different file.
                 m_impl.save();
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
 
@@ -456,7 +456,7 @@ using vjslib = java.lang;
                 // if the result should persist.
                 m_impl.loadDefault();
             } catch (vjslib.Throwable e) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
         }
         #endregion
@@ -484,14 +484,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileDefaultEOL(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -506,7 +506,7 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
 
@@ -530,14 +530,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileEditorPath(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -559,14 +559,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileUseAlternateCompare(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -590,14 +590,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setChangeSelectedItemTimerInterval(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -619,14 +619,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileMarkUnlockedFilesReadOnly(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -648,14 +648,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceShowStatusBar(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -678,14 +678,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setDefaultStatusMethod(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -708,14 +708,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTaskCheckNewItemInterval(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -737,14 +737,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceShowToolbars(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -766,14 +766,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileMergePath(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -795,14 +795,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileLocalDirectoryWatch(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -825,14 +825,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceHistoryUTC(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -854,14 +854,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceReportOutputPath(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -885,14 +885,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileUseMD5ToCalculateStatus(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -915,14 +915,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTaskSelectedItemTimerActivated(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -944,14 +944,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileMergeOptions(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -964,14 +964,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceAutoRefresh(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -993,14 +993,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setChangeReadOnSelectChangeActivated(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1026,14 +1026,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceInstantRefreshMinTime(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1056,14 +1056,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTopicSelectedItemTimerInterval(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1085,14 +1085,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceWarnings(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1116,14 +1116,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceRefreshTime(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1146,14 +1146,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceLogCommands(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1175,14 +1175,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTaskReadOnSelectChangeActivated(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1204,14 +1204,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTaskCheckNewItemActivated(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1228,7 +1228,7 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1251,14 +1251,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceShowVirtualMeetingOptions(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1280,14 +1280,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceFalcon(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1309,14 +1309,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileEditorOptions(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1341,14 +1341,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileOptimizeForSlowConnections(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1371,14 +1371,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTopicSelectedItemTimerActivated(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1401,14 +1401,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setChangeCheckNewItemInterval(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1431,14 +1431,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceFolderContext(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1461,14 +1461,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceRestoreShortcuts(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1491,14 +1491,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFilePerformEOLConversion(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1521,14 +1521,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceLogEvents(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1550,14 +1550,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setChangeCheckNewItemActivated(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1580,14 +1580,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceChangeScopeFolder(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1610,14 +1610,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceConfirmDelete(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1640,14 +1640,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFilePopupVisMergeAlways(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1670,14 +1670,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTaskSelectedItemTimerInterval(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1700,14 +1700,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileUseModifiedTimeStamp(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1730,14 +1730,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTopicCheckNewItemInterval(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1760,14 +1760,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceLogCommandDetails(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1789,14 +1789,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileUseAlternateMerge(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1818,14 +1818,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileClearLocksOnCheckIn(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1848,14 +1848,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setChangeSelectedItemTimerActivated(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1878,14 +1878,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceLogThreshold(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1907,14 +1907,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileUseNonExclusiveLocksInIntegrations(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1940,14 +1940,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceMaintainGroupState(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1969,14 +1969,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTopicCheckNewItemActivated(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -1998,14 +1998,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceLogOutputPath(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2028,14 +2028,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceLogUIOperations(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2057,14 +2057,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileComparePath(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2087,14 +2087,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceLogErrors(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2116,14 +2116,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setTopicReadOnSelectChangeActivated(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2146,14 +2146,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceConfirmMove(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2175,14 +2175,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileCompareOptions(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2208,14 +2208,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceInstantRefreshMaxTime(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2237,14 +2237,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileUseAlternateEditor(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2266,14 +2266,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setWorkspaceInstantRefresh(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2295,14 +2295,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileLockFilesExclusivelyOnCheckOut(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2324,14 +2324,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setCentralStatusDirectory(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2353,14 +2353,14 @@ using vjslib = java.lang;
 
                     return result;
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
             set {
                 try {
                     m_impl.setFileDefaultEncoding(value);
                 } catch (vjslib.Throwable e) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2392,7 +2392,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2417,7 +2417,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2442,7 +2442,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2469,7 +2469,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2494,7 +2494,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2518,7 +2518,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2543,7 +2543,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2568,7 +2568,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2593,7 +2593,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2618,7 +2618,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2643,7 +2643,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2667,7 +2667,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2691,7 +2691,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2716,7 +2716,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2741,7 +2741,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2771,7 +2771,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2796,7 +2796,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2820,7 +2820,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2844,7 +2844,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2868,7 +2868,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2895,7 +2895,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2921,7 +2921,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2946,7 +2946,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2967,7 +2967,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -2987,7 +2987,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3012,7 +3012,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3039,7 +3039,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3063,7 +3063,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3088,7 +3088,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3113,7 +3113,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3138,7 +3138,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3163,7 +3163,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3188,7 +3188,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3213,7 +3213,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3238,7 +3238,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3263,7 +3263,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3288,7 +3288,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3313,7 +3313,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3337,7 +3337,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3362,7 +3362,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3386,7 +3386,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3410,7 +3410,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3434,7 +3434,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3459,7 +3459,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3483,7 +3483,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3507,7 +3507,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3533,7 +3533,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3559,7 +3559,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3586,7 +3586,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3611,7 +3611,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3635,7 +3635,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3659,7 +3659,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3682,7 +3682,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3709,7 +3709,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3733,7 +3733,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3762,7 +3762,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3788,7 +3788,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3811,7 +3811,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3836,7 +3836,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3860,7 +3860,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3884,7 +3884,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3909,7 +3909,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }
@@ -3934,7 +3934,7 @@ using vjslib = java.lang;
                 }
                 catch (vjslib.Throwable e)
                 {
-                    throw (Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
             }
         }

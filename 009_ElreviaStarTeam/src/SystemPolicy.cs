@@ -86,7 +86,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -107,7 +107,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -125,7 +125,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -143,7 +143,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -163,7 +163,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -183,7 +183,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -203,7 +203,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
             
@@ -217,7 +217,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }
@@ -235,7 +235,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
             
@@ -247,7 +247,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }
@@ -265,7 +265,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
             
@@ -278,7 +278,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }
@@ -296,7 +296,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
             
@@ -308,7 +308,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }
@@ -326,7 +326,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
             
@@ -339,7 +339,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }
@@ -357,7 +357,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
             
@@ -369,7 +369,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }
@@ -387,7 +387,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
             
@@ -401,7 +401,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }
@@ -419,7 +419,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
             
@@ -431,7 +431,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }
@@ -449,7 +449,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
             
@@ -461,7 +461,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }
@@ -481,7 +481,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
             }
         }

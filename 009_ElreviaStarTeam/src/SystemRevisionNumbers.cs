@@ -71,7 +71,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -89,7 +89,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -107,7 +107,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -127,7 +127,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -145,7 +145,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -163,7 +163,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -181,7 +181,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -199,7 +199,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -218,7 +218,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -236,7 +236,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -254,7 +254,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -272,7 +272,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -290,7 +290,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -309,7 +309,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -327,7 +327,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -345,7 +345,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -363,7 +363,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -383,7 +383,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }
@@ -402,7 +402,7 @@ namespace Elrevia.StarTeam {
             } 
             catch (java.lang.Throwable exception)
             {
-                throw (Exception)Wrapper.Wrap(exception);
+                throw Wrapper.Wrap(exception);
             }
         }
 
@@ -421,7 +421,7 @@ namespace Elrevia.StarTeam {
             } 
             catch (java.lang.Throwable exception)
             {
-                throw (Exception)Wrapper.Wrap(exception);
+                throw Wrapper.Wrap(exception);
             }
         }
 
@@ -439,7 +439,7 @@ namespace Elrevia.StarTeam {
         		} 
         		catch (java.lang.Throwable exception)
         		{
-        		    throw (Exception)Wrapper.Wrap(exception);
+        		    throw Wrapper.Wrap(exception);
         		}
         	}
         }

@@ -107,7 +107,7 @@ namespace Elrevia.StarTeam
                 return Translations.Wrap(m_impl.copy());
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 134 "SDKWrap.jsl"
@@ -121,7 +121,7 @@ namespace Elrevia.StarTeam
                 return m_impl.isEqualTo((com.quavavio.starteam.Translations) other);
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 145 "SDKWrap.jsl"
@@ -133,7 +133,7 @@ namespace Elrevia.StarTeam
                 return m_impl.toDebugString();
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 157 "SDKWrap.jsl"
@@ -145,7 +145,7 @@ namespace Elrevia.StarTeam
                 return m_impl.translate();
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 169 "SDKWrap.jsl"
@@ -157,7 +157,7 @@ namespace Elrevia.StarTeam
                 return m_impl.translate(System.Convert.ToString(locale));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 180 "SDKWrap.jsl"
@@ -173,7 +173,7 @@ namespace Elrevia.StarTeam
                 return (System.Globalization.CultureInfo) new Elrevia.StarTeam.Util.JSharp.LocaleAdapter(m_impl.closestDefined((java.util.Locale) new Elrevia.StarTeam.Util.JSharp.LocaleAdapter(locale)));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 192 "SDKWrap.jsl"
@@ -185,7 +185,7 @@ namespace Elrevia.StarTeam
                 return m_impl.translate((java.util.Locale) new Elrevia.StarTeam.Util.JSharp.LocaleAdapter(locale));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 203 "SDKWrap.jsl"
@@ -197,7 +197,7 @@ namespace Elrevia.StarTeam
                 return m_impl.getTranslation(System.Convert.ToString(locale));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 214 "SDKWrap.jsl"
@@ -209,7 +209,7 @@ namespace Elrevia.StarTeam
                 return m_impl.getTranslation((java.util.Locale) new Elrevia.StarTeam.Util.JSharp.LocaleAdapter(locale));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 225 "SDKWrap.jsl"
@@ -225,7 +225,7 @@ namespace Elrevia.StarTeam
                 return m_impl.setTranslation(System.Convert.ToString(locale), System.Convert.ToString(value));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 236 "SDKWrap.jsl"
@@ -237,7 +237,7 @@ namespace Elrevia.StarTeam
                 return m_impl.setTranslation((java.util.Locale) new Elrevia.StarTeam.Util.JSharp.LocaleAdapter(locale), System.Convert.ToString(value));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 247 "SDKWrap.jsl"
@@ -249,7 +249,7 @@ namespace Elrevia.StarTeam
                 m_impl.removeLocale(System.Convert.ToString(locale));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 258 "SDKWrap.jsl"
@@ -261,7 +261,7 @@ namespace Elrevia.StarTeam
                 m_impl.removeLocale((java.util.Locale) new Elrevia.StarTeam.Util.JSharp.LocaleAdapter(locale));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 270 "SDKWrap.jsl"
@@ -277,7 +277,7 @@ namespace Elrevia.StarTeam
                 return com.quavavio.starteam.Translations.toString((java.util.Locale) new Elrevia.StarTeam.Util.JSharp.LocaleAdapter(locale));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 286 "SDKWrap.jsl"
@@ -293,7 +293,7 @@ namespace Elrevia.StarTeam
                 return (System.Globalization.CultureInfo) new Elrevia.StarTeam.Util.JSharp.LocaleAdapter(com.quavavio.starteam.Translations.parseLocale(System.Convert.ToString(pattern)));
             }
             catch (java.lang.Throwable jsex) {
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 296 "SDKWrap.jsl"
@@ -305,7 +305,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getDefault();
                 }
                 catch (java.lang.Throwable jsex) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
 #line 307 "SDKWrap.jsl"
@@ -315,7 +315,7 @@ namespace Elrevia.StarTeam
                     m_impl.setDefault(System.Convert.ToString(value));
                 }
                 catch (java.lang.Throwable jsex) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -331,7 +331,7 @@ namespace Elrevia.StarTeam
                     return CultureInfoCollection.Wrap(m_impl.getLocales());
                 }
                 catch (java.lang.Throwable jsex) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -344,7 +344,7 @@ namespace Elrevia.StarTeam
                     return m_impl.getLocaleNames();
                 }
                 catch (java.lang.Throwable jsex) {
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }

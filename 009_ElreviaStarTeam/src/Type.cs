@@ -63,7 +63,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 154 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -82,7 +82,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 167 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -101,7 +101,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 180 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -116,7 +116,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 193 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -131,7 +131,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 206 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 219 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -165,7 +165,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 232 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -180,7 +180,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 245 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -195,7 +195,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 258 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -210,7 +210,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 271 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -225,7 +225,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 284 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -240,7 +240,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 297 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -255,7 +255,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 310 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -274,7 +274,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 323 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -293,7 +293,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 336 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -308,7 +308,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 349 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -323,7 +323,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 362 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -338,7 +338,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 375 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -353,7 +353,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 388 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -368,7 +368,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 401 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -386,7 +386,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 414 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -400,7 +400,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 425 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 
@@ -419,7 +419,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable jsex) {
 #line 438 "SDKWrap.jsl"
-                throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
             }
         }
 #line 443 "SDKWrap.jsl"
@@ -433,7 +433,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 451 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
 #line 458 "SDKWrap.jsl"
@@ -445,7 +445,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 466 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -460,7 +460,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 479 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -475,7 +475,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 493 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -490,7 +490,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 505 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -505,7 +505,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 516 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
 #line 523 "SDKWrap.jsl"
@@ -517,7 +517,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 531 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -532,7 +532,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 543 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -551,7 +551,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 555 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -566,7 +566,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 567 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -581,7 +581,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 577 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -596,7 +596,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 591 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -611,7 +611,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 602 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -626,7 +626,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 614 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -641,7 +641,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 626 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
 #line 633 "SDKWrap.jsl"
@@ -653,7 +653,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 641 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -668,7 +668,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 653 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -683,7 +683,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 665 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -698,7 +698,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 679 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -713,7 +713,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 690 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -728,7 +728,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 702 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -743,7 +743,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 716 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -758,7 +758,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 727 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -794,7 +794,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 766 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
 
@@ -809,7 +809,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 780 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -840,7 +840,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 806 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
 
@@ -855,7 +855,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 820 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }
@@ -885,7 +885,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 846 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
 
@@ -900,7 +900,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable jsex) {
 #line 860 "SDKWrap.jsl"
-                    throw ((System.Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex));
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(jsex);
                 }
             }
         }

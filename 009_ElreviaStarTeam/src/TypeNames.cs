@@ -81,7 +81,7 @@ namespace Elrevia.StarTeam
 				{
 					// Every property uses this pattern: the Java throwable is converted to its
 					// .NET counterpart and rethrown.
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //AUDIT
@@ -99,7 +99,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //CHANGEREQUEST
@@ -117,7 +117,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //FILE
@@ -135,7 +135,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //FOLDER
@@ -153,7 +153,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //ITEM
@@ -171,7 +171,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //ITEM_REFERENCE
@@ -189,7 +189,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //ITEM_REVISION
@@ -207,7 +207,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //LABEL
@@ -225,7 +225,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //LINK
@@ -243,7 +243,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //PROJECT
@@ -261,7 +261,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //PROMOTIONMODEL
@@ -279,7 +279,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //PROMOTIONSTATE
@@ -297,7 +297,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //REQUIREMENT
@@ -316,7 +316,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //TYPE
@@ -334,7 +334,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //TASK
@@ -352,7 +352,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //TASKDEPENDENCY
@@ -370,7 +370,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //TOPIC
@@ -388,7 +388,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //USER
@@ -406,7 +406,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //USERACCOUNT
@@ -425,7 +425,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //VIEW
@@ -443,7 +443,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //WORKRECORD
@@ -467,7 +467,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //getMappedValues

@@ -98,7 +98,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //getTypeID
@@ -120,7 +120,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //getTypeName

@@ -65,7 +65,7 @@ namespace Elrevia.StarTeam {
 				return Wrapper.Wrap(((System.ICloneable)m_impl).Clone());
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -89,7 +89,7 @@ namespace Elrevia.StarTeam {
 					value);
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -110,7 +110,7 @@ namespace Elrevia.StarTeam {
 				m_impl.addToIntArray(countProperty, dataProperty, value);
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -124,7 +124,7 @@ namespace Elrevia.StarTeam {
 					return TypeNames.Wrap(m_impl.getTypeNames());
 				}
 				catch(java.lang.Throwable e) {
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -139,7 +139,7 @@ namespace Elrevia.StarTeam {
 				return m_impl.getEnumDisplayName(propertyName, value);
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -152,7 +152,7 @@ namespace Elrevia.StarTeam {
 				return m_impl.getPossibleValues(propertyName);
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -169,7 +169,7 @@ namespace Elrevia.StarTeam {
 				return m_impl.getIntArray(propertyName);
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -187,7 +187,7 @@ namespace Elrevia.StarTeam {
 				return (byte[]) new SByteArrayAdapter(m_impl.getByteArray(propertyName));
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -204,7 +204,7 @@ namespace Elrevia.StarTeam {
 				return m_impl.getDouble(propertyName);
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -222,7 +222,7 @@ namespace Elrevia.StarTeam {
 				return (DateTime) new OLEDateAdapter(m_impl.getOLEDate(propertyName));
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 
@@ -236,7 +236,7 @@ namespace Elrevia.StarTeam {
 					return PropertyNames.Wrap(m_impl.getPropertyNames());
 				}
 				catch(java.lang.Throwable e) {
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}
@@ -254,7 +254,7 @@ namespace Elrevia.StarTeam {
 				return m_impl.getString(propertyName);
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -271,7 +271,7 @@ namespace Elrevia.StarTeam {
 				return m_impl.getInt(propertyName);
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -288,7 +288,7 @@ namespace Elrevia.StarTeam {
 				return Wrapper.Wrap(m_impl.put(propertyName, Wrapper.Unwrap(value)));
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -305,7 +305,7 @@ namespace Elrevia.StarTeam {
 				return Wrapper.Wrap(m_impl.get(propertyName));
 			}
 			catch(java.lang.Throwable e) {
-				throw (System.Exception) Wrapper.Wrap(e);
+				throw Wrapper.Wrap(e);
 			}
 		}
 		/// <summary>
@@ -318,7 +318,7 @@ namespace Elrevia.StarTeam {
 					return Type.Wrap(m_impl.getType());
 				}
 				catch(java.lang.Throwable e) {
-					throw (System.Exception) Wrapper.Wrap(e);
+					throw Wrapper.Wrap(e);
 				}
 			}
 		}

@@ -68,7 +68,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 			}
 		} //clone method
 
@@ -86,7 +86,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 			}
 		} // isEqualTo method
 
@@ -103,7 +103,7 @@ namespace Elrevia.StarTeam
 			}
 			catch (java.lang.Throwable e)
 			{
-				throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+				throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 			}
 		} //copy method
 
@@ -123,7 +123,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //getServer method
@@ -143,7 +143,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //getID method
@@ -164,7 +164,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //isDeleted method
@@ -185,7 +185,7 @@ namespace Elrevia.StarTeam
 				}
 				catch (java.lang.Throwable e)
 				{
-					throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
+					throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
 				}
 			} //get
 		} //getName method

@@ -149,7 +149,7 @@ namespace Elrevia.StarTeam
                 {
                      // Java throwables are converted to .NET exceptions here so callers only have
                      // to handle System.Exception types.
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -170,7 +170,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -348,7 +348,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -373,7 +373,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -401,7 +401,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -424,7 +424,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -447,7 +447,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -773,7 +773,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -793,7 +793,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -874,7 +874,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -892,7 +892,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -910,7 +910,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -928,7 +928,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -946,7 +946,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -964,7 +964,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -982,7 +982,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1003,7 +1003,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1021,7 +1021,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1039,7 +1039,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1057,7 +1057,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1075,7 +1075,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1093,7 +1093,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1111,7 +1111,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1129,7 +1129,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1147,7 +1147,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1165,7 +1165,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1183,7 +1183,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1201,7 +1201,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1219,7 +1219,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1237,7 +1237,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1256,7 +1256,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1277,7 +1277,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1296,7 +1296,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1316,7 +1316,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1336,7 +1336,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1355,7 +1355,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1375,7 +1375,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1395,7 +1395,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1414,7 +1414,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1433,7 +1433,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1452,7 +1452,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1471,7 +1471,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1490,7 +1490,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1509,7 +1509,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1527,7 +1527,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1547,7 +1547,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1565,7 +1565,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1585,7 +1585,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1605,7 +1605,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1623,7 +1623,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1642,7 +1642,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1660,7 +1660,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1680,7 +1680,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1698,7 +1698,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1717,7 +1717,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1735,7 +1735,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1753,7 +1753,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1772,7 +1772,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1790,7 +1790,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1808,7 +1808,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1827,7 +1827,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1845,7 +1845,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1866,7 +1866,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1885,7 +1885,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1963,7 +1963,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1977,7 +1977,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -1991,7 +1991,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -2005,7 +2005,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -2019,7 +2019,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -2033,7 +2033,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -2047,7 +2047,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }
@@ -2064,7 +2064,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable E)
                 {
-                     throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
+                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(E);
                 }
             }
         }

@@ -65,22 +65,22 @@ namespace Elrevia.StarTeam.Diff {
         public static int UNCHANGED { get {
                 try {
                     return 0;
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public static int INSERT { get {
                 try {
                     return 1;
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public static int DELETE { get {
                 try {
                     return 2;
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public static int REPLACE { get {
                 try {
                     return 3;
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         /// <summary>
         /// The start and end indexes are handed to the engine unchanged. Any range checking is left
@@ -92,17 +92,17 @@ namespace Elrevia.StarTeam.Diff {
         public int SourceChanges { get {
                 try {
                     return m_impl.getSourceChanges();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public int EndSource { get {
                 try {
                     return m_impl.endSource();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public int StartSource { get {
                 try {
                     return m_impl.startSource();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         /// <summary>
         /// NumTargetChanges and TargetChanges call different engine getters, so they are not
@@ -111,32 +111,32 @@ namespace Elrevia.StarTeam.Diff {
         public int NumTargetChanges { get {
                 try {
                     return m_impl.getNumTargetChanges();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public int Action { get {
                 try {
                     return m_impl.getAction();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public int TargetChanges { get {
                 try {
                     return m_impl.getTargetChanges();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public int EndTarget { get {
                 try {
                     return m_impl.endTarget();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public int NumSourceChanges { get {
                 try {
                     return m_impl.getNumSourceChanges();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public int StartTarget { get {
                 try {
                     return m_impl.startTarget();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
     }
 
     /// <summary>  A collection of Edit instances. </summary>
@@ -347,14 +347,14 @@ namespace Elrevia.StarTeam.Diff {
                 // A null change is converted to a null engine Edit and passed on. Whether that is
                 // accepted is up to the engine.
                 m_impl.addChange((com.quavavio.diff.Edit)change);
-            } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } 
+            } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } 
         }
         
         /// <summary> Returns the number of edits. </summary>
         public int Length { get {
                 try {
                     return m_impl.length();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         /// <summary> Returns the edit changes. </summary>
         public EditCollection Changes { get {
@@ -363,7 +363,7 @@ namespace Elrevia.StarTeam.Diff {
                     // The returned collection wraps the engine array directly, so it is not a
                     // snapshot.
                     return EditCollection.Wrap(m_impl.getChanges());
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
     }
 
     /// <summary> Performs the core diff and writes the output
@@ -398,7 +398,7 @@ namespace Elrevia.StarTeam.Diff {
         public static int DEFAULT_SPACES_PER_TAB { get {
                 try {
                     return 4;
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } } }
         
         public HTMLDiffWriter(ParsedCharSequence source, ParsedCharSequence target, System.IO.FileInfo output)
          : this(new com.quavavio.diff.HTMLDiffWriter((com.quavavio.diff.ParsedCharSequence)source, (com.quavavio.diff.ParsedCharSequence)target, new FileAdapter(output))) {}
@@ -411,19 +411,19 @@ namespace Elrevia.StarTeam.Diff {
                 // This is a one-shot static helper that builds its own writer. None of the
                 // instance settings on this class apply to it.
                 com.quavavio.diff.HTMLDiffWriter.simpleDiff(new FileAdapter(source), new FileAdapter(target), new FileAdapter(output));
-            } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } 
+            } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } 
         }
         
         public bool NavigateOnEveryChangedLine { 
             get {
                 try {
                     return m_impl.getNavigateOnEveryChangedLine();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setNavigateOnEveryChangedLine(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -431,12 +431,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getGotoFirstDiffHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setGotoFirstDiffHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -444,12 +444,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getCRHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setCRHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -457,12 +457,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getShowLineNumbers();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setShowLineNumbers(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -470,12 +470,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getGotoPrevDiffHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setGotoPrevDiffHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -483,12 +483,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getSourceFileHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setSourceFileHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -496,12 +496,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getUnchangedSymbolHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setUnchangedSymbolHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -509,12 +509,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getStyleSheetURL();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setStyleSheetURL(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -522,12 +522,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getShowUnchangedLines();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setShowUnchangedLines(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -535,12 +535,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getPageTitle();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setPageTitle(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -548,12 +548,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getEmbedDefaultStyles();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setEmbedDefaultStyles(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -561,12 +561,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getTargetFileURL();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setTargetFileURL(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -574,12 +574,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getApplicationFooterHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setApplicationFooterHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -587,12 +587,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getDeletedSymbolHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setDeletedSymbolHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -604,12 +604,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getNumContextLines();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setNumContextLines(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -617,12 +617,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getGotoBlankHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setGotoBlankHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -630,12 +630,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getSourceFileURL();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setSourceFileURL(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -643,12 +643,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getGotoNextDiffHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setGotoNextDiffHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -656,12 +656,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getApplicationHeaderHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setApplicationHeaderHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -669,12 +669,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getShowInlineDiffs();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setShowInlineDiffs(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -682,12 +682,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getReplacedSymbolHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setReplacedSymbolHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -695,12 +695,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getPageBaseURL();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setPageBaseURL(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -708,12 +708,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getAddedSymbolHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setAddedSymbolHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -721,12 +721,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getShowEOLs();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setShowEOLs(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -734,12 +734,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getGotoTopHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setGotoTopHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -747,12 +747,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getGotoBottomHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setGotoBottomHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -763,12 +763,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getSpacesPerTab();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setSpacesPerTab(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -776,12 +776,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getLFHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setLFHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -789,12 +789,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getInlineDeleteMarkHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setInlineDeleteMarkHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -802,12 +802,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getInlineInsertMarkHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setInlineInsertMarkHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -815,12 +815,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getTargetFileHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setTargetFileHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
         
@@ -828,12 +828,12 @@ namespace Elrevia.StarTeam.Diff {
             get {
                 try {
                     return m_impl.getGotoLastDiffHTML();
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } }
         
             set {
                 try {
                     m_impl.setGotoLastDiffHTML(value);
-                } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); }
+                } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); }
             }
         }
     }
@@ -898,7 +898,7 @@ namespace Elrevia.StarTeam.Diff {
         public static void Diff(System.IO.FileInfo source, System.IO.FileInfo target, System.IO.FileInfo output) {
             try {
                 com.quavavio.diff.HTMLInterleavedDiffWriter.diff(new FileAdapter(source), new FileAdapter(target), new FileAdapter(output));
-            } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } 
+            } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } 
         }
         
         public static void Diff(System.IO.FileInfo source, System.IO.FileInfo target, int compareFlags, System.IO.FileInfo output) {
@@ -906,7 +906,7 @@ namespace Elrevia.StarTeam.Diff {
                 // compareFlags is passed to the engine as is. Its bit meanings are defined by the
                 // engine.
                 com.quavavio.diff.HTMLInterleavedDiffWriter.diff(new FileAdapter(source), new FileAdapter(target), compareFlags, new FileAdapter(output));
-            } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } 
+            } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } 
         }
         
         public static void Diff(System.IO.FileInfo source, System.IO.FileInfo target, DiffCompare compare, System.IO.FileInfo output) {
@@ -914,7 +914,7 @@ namespace Elrevia.StarTeam.Diff {
                 // The managed comparer is adapted so the engine can call back into it during the
                 // diff. Exceptions thrown inside it travel back through the engine.
                 com.quavavio.diff.HTMLInterleavedDiffWriter.diff(new FileAdapter(source), new FileAdapter(target), (com.quavavio.diff.DiffCompare)new DiffCompareAdapter(compare), new FileAdapter(output));
-            } catch(java.lang.Throwable ex) { throw (System.Exception) JSharp.Wrapper.Wrap(ex); } 
+            } catch(java.lang.Throwable ex) { throw JSharp.Wrapper.Wrap(ex); } 
         }
     }
 

@@ -106,7 +106,7 @@ namespace Elrevia.StarTeam.Util {
                 // Java side expects; the bit patterns are the same, so 255 comes through as -1.
                 return com.quavavio.util.Base64.encode(new Elrevia.StarTeam.Util.JSharp.SByteArrayAdapter(data));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -119,7 +119,7 @@ namespace Elrevia.StarTeam.Util {
             try {
                 return com.quavavio.util.Base64.decodeAsString(data);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -134,7 +134,7 @@ namespace Elrevia.StarTeam.Util {
                 // so values such as -1 reach the caller as 255.
                 return new Elrevia.StarTeam.Util.JSharp.SByteArrayAdapter(com.quavavio.util.Base64.decode(data));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -149,7 +149,7 @@ namespace Elrevia.StarTeam.Util {
                 // that path by the Java side.
                 com.quavavio.util.Base64.decodeToFile(data, new Elrevia.StarTeam.Util.JSharp.FileAdapter(outFile));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -164,7 +164,7 @@ namespace Elrevia.StarTeam.Util {
                 // the caller's stream, which this method does not close or flush.
                 com.quavavio.util.Base64.decodeToStream(data, new Elrevia.StarTeam.Util.JSharp.OutputStreamAdapter(_out));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -180,7 +180,7 @@ namespace Elrevia.StarTeam.Util {
                 // encoded and are passed on unchecked.
                 return new Elrevia.StarTeam.Util.JSharp.SByteArrayAdapter(com.quavavio.util.Base64.encodeBytes(new Elrevia.StarTeam.Util.JSharp.SByteArrayAdapter(data), pos, len));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
     }

@@ -96,7 +96,7 @@ namespace Elrevia.StarTeam.Util {
                 // and build the report text.
                 return com.quavavio.util.Diagnostics.createBugReport(new Elrevia.StarTeam.Util.JSharp.ThrowableAdapter(err));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -111,7 +111,7 @@ namespace Elrevia.StarTeam.Util {
                     // The text comes from the Java side at each read; nothing is cached here.
                     return com.quavavio.util.Diagnostics.getSystemInfo();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }

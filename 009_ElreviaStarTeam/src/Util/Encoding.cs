@@ -112,7 +112,7 @@ namespace Elrevia.StarTeam.Util {
                     // here is seen by every caller in the process, on the Java side too.
                     return com.elrevia.starteam.util.Encoding.STARTEAM_PROPERTY;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
 
@@ -120,7 +120,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     com.elrevia.starteam.util.Encoding.STARTEAM_PROPERTY = value;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -136,7 +136,7 @@ namespace Elrevia.StarTeam.Util {
                     // with Equals, not with reference equality.
                     return Encoding.Wrap(com.elrevia.starteam.util.Encoding.US_ASCII);
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
 
@@ -146,7 +146,7 @@ namespace Elrevia.StarTeam.Util {
                     // every later US_ASCII read returns in this process.
                     com.elrevia.starteam.util.Encoding.US_ASCII = (com.elrevia.starteam.util.Encoding) value;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -160,7 +160,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return Encoding.Wrap(com.elrevia.starteam.util.Encoding.ISO_8859_1);
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
 
@@ -170,7 +170,7 @@ namespace Elrevia.StarTeam.Util {
                     // new value.
                     com.elrevia.starteam.util.Encoding.ISO_8859_1 = (com.elrevia.starteam.util.Encoding) value;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -187,7 +187,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return Encoding.Wrap(com.elrevia.starteam.util.Encoding.UTF_8);
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
 
@@ -197,7 +197,7 @@ namespace Elrevia.StarTeam.Util {
                     // return it.
                     com.elrevia.starteam.util.Encoding.UTF_8 = (com.elrevia.starteam.util.Encoding) value;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -211,7 +211,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return Encoding.Wrap(com.elrevia.starteam.util.Encoding.UTF_16BE);
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
 
@@ -220,7 +220,7 @@ namespace Elrevia.StarTeam.Util {
                     // Replaces the shared Java static for UTF_16BE.
                     com.elrevia.starteam.util.Encoding.UTF_16BE = (com.elrevia.starteam.util.Encoding) value;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -234,7 +234,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return Encoding.Wrap(com.elrevia.starteam.util.Encoding.UTF_16LE);
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
 
@@ -243,7 +243,7 @@ namespace Elrevia.StarTeam.Util {
                     // Replaces the shared Java static for UTF_16LE.
                     com.elrevia.starteam.util.Encoding.UTF_16LE = (com.elrevia.starteam.util.Encoding) value;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -258,7 +258,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return Encoding.Wrap(com.elrevia.starteam.util.Encoding.UTF_16);
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
 
@@ -267,7 +267,7 @@ namespace Elrevia.StarTeam.Util {
                     // Replaces the shared Java static for UTF_16.
                     com.elrevia.starteam.util.Encoding.UTF_16 = (com.elrevia.starteam.util.Encoding) value;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -282,7 +282,7 @@ namespace Elrevia.StarTeam.Util {
                     // A fixed -1 defined here, not read from the Java class.
                     return -1;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -297,7 +297,7 @@ namespace Elrevia.StarTeam.Util {
                     // A fixed -1 defined here, not read from the Java class.
                     return -1;
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -310,7 +310,7 @@ namespace Elrevia.StarTeam.Util {
             try {
                 return m_impl.isNamed(name);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -325,7 +325,7 @@ namespace Elrevia.StarTeam.Util {
                 // check the result before use.
                 return Encoding.Wrap(com.elrevia.starteam.util.Encoding.forName(name));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -341,7 +341,7 @@ namespace Elrevia.StarTeam.Util {
                 // unknown id that may be an object marked unsupported, so check IsSupported.
                 return Encoding.Wrap(com.elrevia.starteam.util.Encoding.forID(id));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -355,7 +355,7 @@ namespace Elrevia.StarTeam.Util {
                 // A codepage the Java side does not support yields null through Wrap.
                 return Encoding.Wrap(com.elrevia.starteam.util.Encoding.forCodePage(cp));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -368,7 +368,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.isReadingSupported();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -385,7 +385,7 @@ namespace Elrevia.StarTeam.Util {
                     // side returns null, not an empty collection.
                     return EncodingCollection.Wrap(com.elrevia.starteam.util.Encoding.getWritableEncodings());
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -399,7 +399,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.getRegisteredName();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -415,7 +415,7 @@ namespace Elrevia.StarTeam.Util {
                     // May return null when this encoding cannot be read on the local platform.
                     return m_impl.getPlatformNameForReading();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -429,7 +429,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.getCodePage();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -447,7 +447,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.getPlatformName();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -463,7 +463,7 @@ namespace Elrevia.StarTeam.Util {
                     // here.
                     return m_impl.getAllNames();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -479,7 +479,7 @@ namespace Elrevia.StarTeam.Util {
                     // Wrapped the same way as WritableEncodings: no copy, and null stays null.
                     return EncodingCollection.Wrap(com.elrevia.starteam.util.Encoding.getSupportedEncodings());
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -494,7 +494,7 @@ namespace Elrevia.StarTeam.Util {
                     // The platform default is looked up on the Java side at each read.
                     return Encoding.Wrap(com.elrevia.starteam.util.Encoding.getDefaultPlatformEncoding());
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -512,7 +512,7 @@ namespace Elrevia.StarTeam.Util {
                     // reading or writing.
                     return EncodingCollection.Wrap(com.elrevia.starteam.util.Encoding.getAllKnownEncodings());
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -528,7 +528,7 @@ namespace Elrevia.StarTeam.Util {
                     // Wrapped the same way as WritableEncodings; order carries no meaning.
                     return EncodingCollection.Wrap(com.elrevia.starteam.util.Encoding.getReadableEncodings());
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -542,7 +542,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.getRegisteredID();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -556,7 +556,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.getName();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -570,7 +570,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.getMimeName();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -584,7 +584,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.isWritingSupported();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -599,7 +599,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.isSupported();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -616,7 +616,7 @@ namespace Elrevia.StarTeam.Util {
                     // shows up here at once.
                     return Encoding.Wrap(com.elrevia.starteam.util.Encoding.getDefaultStarTeamEncoding());
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
 
@@ -626,7 +626,7 @@ namespace Elrevia.StarTeam.Util {
                     // what it does with null is decided there.
                     com.elrevia.starteam.util.Encoding.setDefaultStarTeamEncoding((com.elrevia.starteam.util.Encoding) value);
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -641,7 +641,7 @@ namespace Elrevia.StarTeam.Util {
                     // The name used when writing, which may differ from PlatformNameForReading.
                     return m_impl.getPlatformNameForWriting();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }

@@ -106,7 +106,7 @@ namespace Elrevia.StarTeam.Util {
                 // result carries meaning, with 0 meaning equal contents.
                 return com.quavavio.util.FileUtils.cmp(new Elrevia.StarTeam.Util.JSharp.FileAdapter(f1), new Elrevia.StarTeam.Util.JSharp.FileAdapter(f2));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -121,7 +121,7 @@ namespace Elrevia.StarTeam.Util {
                 // readable.
                 return com.quavavio.util.FileUtils.isBinary(new Elrevia.StarTeam.Util.JSharp.FileAdapter(f));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -139,7 +139,7 @@ namespace Elrevia.StarTeam.Util {
                 // The result is an int, not a long.
                 return com.quavavio.util.FileUtils.getFileLength(new Elrevia.StarTeam.Util.JSharp.FileAdapter(f));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -158,7 +158,7 @@ namespace Elrevia.StarTeam.Util {
                 // shows how it is split.
                 return com.quavavio.util.FileUtils.matchPatternList(filename, patternList, caseSensitive);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -174,7 +174,7 @@ namespace Elrevia.StarTeam.Util {
                 // nothing to match.
                 return com.quavavio.util.FileUtils.matchesAnyPattern(filename, patterns, caseSensitive);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -189,7 +189,7 @@ namespace Elrevia.StarTeam.Util {
                 // Use this to see how a pattern string handed to MatchPatternList will be split.
                 return com.quavavio.util.FileUtils.parsePatternList(patternList);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -205,7 +205,7 @@ namespace Elrevia.StarTeam.Util {
                 // MatchPatternList and MatchesAnyPattern.
                 return com.quavavio.util.FileUtils.match(pattern, @file, caseSensitive);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -238,7 +238,7 @@ namespace Elrevia.StarTeam.Util {
                 // result depends on where the process runs.
                 return com.quavavio.util.FileUtils.fullyResolvedPath(name, pathDelim);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -267,7 +267,7 @@ namespace Elrevia.StarTeam.Util {
                 // so do not assume it shares a parent with aPathName.
                 return com.quavavio.util.FileUtils.getCanonicalPathName(aPathName, bCaseSensitive);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -293,7 +293,7 @@ namespace Elrevia.StarTeam.Util {
                 // "foo/bar" gives "foo".
                 return com.quavavio.util.FileUtils.getParent(path, pathDelim);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -310,7 +310,7 @@ namespace Elrevia.StarTeam.Util {
                 // give "".
                 return com.quavavio.util.FileUtils.getName(path, pathDelim);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -337,7 +337,7 @@ namespace Elrevia.StarTeam.Util {
                 // runs on.
                 return com.quavavio.util.FileUtils.isAbsolute(path);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -359,7 +359,7 @@ namespace Elrevia.StarTeam.Util {
                 // on the current directory.
                 return com.quavavio.util.FileUtils.getAbsolutePath(path);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -393,7 +393,7 @@ namespace Elrevia.StarTeam.Util {
                 // path is joined with delimiter.
                 return com.quavavio.util.FileUtils.condenseFilePaths(parentFolderPath, childFolderPath, caseSensitive, delimiter);
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
     }

@@ -136,7 +136,7 @@ namespace Elrevia.StarTeam.Util {
                 // taken earlier.
                 m_impl.create();
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -150,7 +150,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.canonicalFormat();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -167,7 +167,7 @@ namespace Elrevia.StarTeam.Util {
                     // so -1 reads as 255.
                     return new Elrevia.StarTeam.Util.JSharp.SByteArrayAdapter(m_impl.getData());
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -183,7 +183,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.debugDump();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }
@@ -199,7 +199,7 @@ namespace Elrevia.StarTeam.Util {
                 try {
                     return m_impl.byteString();
                 } catch (java.lang.Throwable __throwable) {
-                    throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
                 }
             }
         }

@@ -94,7 +94,7 @@ namespace Elrevia.StarTeam.Util {
                 // call.
                 return new Elrevia.StarTeam.Util.JSharp.ReaderAdapter(m_impl.endofInput());
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
 
@@ -109,7 +109,7 @@ namespace Elrevia.StarTeam.Util {
                 // reader result is adapted to a TextReader.
                 return new Elrevia.StarTeam.Util.JSharp.ReaderAdapter(m_impl.processLine(line, eol));
             } catch (java.lang.Throwable __throwable) {
-                throw (Exception) Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(__throwable);
             }
         }
     }

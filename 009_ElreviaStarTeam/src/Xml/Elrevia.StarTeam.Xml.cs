@@ -340,7 +340,7 @@ namespace Elrevia.StarTeam.Xml
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
@@ -361,7 +361,7 @@ namespace Elrevia.StarTeam.Xml
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -377,7 +377,7 @@ namespace Elrevia.StarTeam.Xml
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -398,7 +398,7 @@ namespace Elrevia.StarTeam.Xml
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -418,7 +418,7 @@ namespace Elrevia.StarTeam.Xml
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -434,7 +434,7 @@ namespace Elrevia.StarTeam.Xml
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
     }
@@ -513,7 +513,7 @@ namespace Elrevia.StarTeam.Xml
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -533,7 +533,7 @@ namespace Elrevia.StarTeam.Xml
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -549,7 +549,7 @@ namespace Elrevia.StarTeam.Xml
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -567,7 +567,7 @@ namespace Elrevia.StarTeam.Xml
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
@@ -582,7 +582,7 @@ namespace Elrevia.StarTeam.Xml
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
@@ -597,7 +597,7 @@ namespace Elrevia.StarTeam.Xml
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
@@ -612,7 +612,7 @@ namespace Elrevia.StarTeam.Xml
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
@@ -627,7 +627,7 @@ namespace Elrevia.StarTeam.Xml
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
@@ -936,7 +936,7 @@ namespace Elrevia.StarTeam.Xml
                 }
                 catch (java.lang.Throwable _x)
                 {
-                    throw (System.Exception)Wrapper.Wrap(_x);
+                    throw Wrapper.Wrap(_x);
                 }
             }
         }
@@ -993,7 +993,7 @@ namespace Elrevia.StarTeam.Xml
                 }
                 catch (java.lang.Throwable _x)
                 {
-                    throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
                 }
             }
         }
@@ -1008,7 +1008,7 @@ namespace Elrevia.StarTeam.Xml
                 }
                 catch (java.lang.Throwable _x)
                 {
-                    throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
                 }
             }
         }
@@ -1084,7 +1084,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable _x)
                 {
-                    throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
                 }
             }
         }
@@ -1099,7 +1099,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable _x)
                 {
-                    throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
                 }
             }
         }
@@ -1192,7 +1192,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
 
@@ -1213,7 +1213,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
 
@@ -1229,7 +1229,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
 
@@ -1249,7 +1249,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
 
@@ -1266,7 +1266,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
 
@@ -1282,7 +1282,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
 
@@ -1300,7 +1300,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
 
@@ -1314,7 +1314,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
 
@@ -1330,7 +1330,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
 
@@ -1342,7 +1342,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
             }
         }
     }
@@ -1420,7 +1420,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable _x)
                 {
-                    throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
                 }
             }
         }
@@ -1435,7 +1435,7 @@ namespace Elrevia.StarTeam
                 }
                 catch (java.lang.Throwable _x)
                 {
-                    throw (System.Exception)Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
+                    throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(_x);
                 }
             }
         }
@@ -1527,7 +1527,7 @@ namespace Elrevia.StarTeam
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -1545,7 +1545,7 @@ namespace Elrevia.StarTeam
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -1559,7 +1559,7 @@ namespace Elrevia.StarTeam
         }
         catch (java.lang.Throwable _x)
         {
-            throw (System.Exception)Wrapper.Wrap(_x);
+            throw Wrapper.Wrap(_x);
         }
     }
 
@@ -1573,7 +1573,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
@@ -1591,7 +1591,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
@@ -1606,7 +1606,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
@@ -1621,7 +1621,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
         // Switches the entry between grant and deny in place. The change applies to the shared
@@ -1636,7 +1636,7 @@ namespace Elrevia.StarTeam
             }
             catch (java.lang.Throwable _x)
             {
-                throw (System.Exception)Wrapper.Wrap(_x);
+                throw Wrapper.Wrap(_x);
             }
         }
     }
