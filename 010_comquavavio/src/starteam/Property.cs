@@ -101,19 +101,19 @@ namespace com.quavavio.starteam {
 		public virtual string getEnumDisplayName(int code)
 		{
 			Property property = this;
-			enum_t enum_t_0 = this.getEnumForCode(code);
-			if (enum_t_0 != null)
+			enum_t entry = this.getEnumForCode(code);
+			if (entry != null)
 			{
 				// Translations are filled in before the display name is read, so the name can come
 				// from them.
 				property.cacheOldTranslationsIfNeeded();
-				return enum_t_0.getDisplayName();
+				return entry.getDisplayName();
 			}
-			string text = ResIDs.INVALID_ENUM_CODE_FMT;
-			object[] array = new object[2];
-			array[0] = new java.lang.Integer(code);
-			array[1] = this.getName();
-			throw new java.lang.IllegalArgumentException(Res.formatKey(text, array));
+			string formatKey = ResIDs.INVALID_ENUM_CODE_FMT;
+			object[] args = new object[2];
+			args[0] = new java.lang.Integer(code);
+			args[1] = this.getName();
+			throw new java.lang.IllegalArgumentException(Res.formatKey(formatKey, args));
 		}
 
 		public virtual Translations getEnumTranslations(int code)
@@ -121,38 +121,38 @@ namespace com.quavavio.starteam {
 			Property property = this;
 			// The first lookup only checks the code; it is looked up again after caching because
 			// caching may replace the enum entries.
-			enum_t enum_t_0 = this.getEnumForCode(code);
-			if (enum_t_0 != null)
+			enum_t entry = this.getEnumForCode(code);
+			if (entry != null)
 			{
 				property.cacheTranslationsIfNeeded();
-				enum_t_0 = this.getEnumForCode(code);
-				if (enum_t_0 != null)
+				entry = this.getEnumForCode(code);
+				if (entry != null)
 				{
-					Translations translations_0 = enum_t_0.getTranslationCache().getTranslations();
+					Translations translations = entry.getTranslationCache().getTranslations();
 					// A null translation set gives null; otherwise the caller gets a copy and
 					// cannot change the cache.
-					return translations_0?.copy();
+					return translations?.copy();
 				}
 			}
-			string text = ResIDs.INVALID_ENUM_CODE_FMT;
-			object[] array = new object[2];
-			array[0] = new java.lang.Integer(code);
-			array[1] = this.getName();
-			throw new java.lang.IllegalArgumentException(Res.formatKey(text, array));
+			string formatKey = ResIDs.INVALID_ENUM_CODE_FMT;
+			object[] args = new object[2];
+			args[0] = new java.lang.Integer(code);
+			args[1] = this.getName();
+			throw new java.lang.IllegalArgumentException(Res.formatKey(formatKey, args));
 		}
 
 		public virtual bool getEnumDisabled(int code)
 		{
-			enum_t enum_t_0 = this.getEnumForCode(code);
-			if (enum_t_0 != null)
+			enum_t entry = this.getEnumForCode(code);
+			if (entry != null)
 			{
-				return enum_t_0.isDisabled();
+				return entry.isDisabled();
 			}
-			string text = ResIDs.INVALID_ENUM_CODE_FMT;
-			object[] array = new object[2];
-			array[0] = new java.lang.Integer(code);
-			array[1] = this.getName();
-			throw new java.lang.IllegalArgumentException(Res.formatKey(text, array));
+			string formatKey = ResIDs.INVALID_ENUM_CODE_FMT;
+			object[] args = new object[2];
+			args[0] = new java.lang.Integer(code);
+			args[1] = this.getName();
+			throw new java.lang.IllegalArgumentException(Res.formatKey(formatKey, args));
 		}
 
 		[JavaFlags(0)]
@@ -166,19 +166,19 @@ namespace com.quavavio.starteam {
 				int len = enums.Length;
 				for (int i = 0; i < len; i++)
 				{
-					enum_t enum_0 = enums[i];
-					if (code == enum_0.m_code)
+					enum_t entry = enums[i];
+					if (code == entry.m_code)
 					{
-						return enum_0;
+						return entry;
 					}
 				}
 			}
 			else
 			{
-				string text = ResIDs.INVALID_ENUM_PROPERTY_FMT;
-				object[] array = new object[1];
-				array[0] = this.getName();
-				throw new java.lang.RuntimeException(Res.formatKey(text, array));
+				string formatKey = ResIDs.INVALID_ENUM_PROPERTY_FMT;
+				object[] args = new object[1];
+				args[0] = this.getName();
+				throw new java.lang.RuntimeException(Res.formatKey(formatKey, args));
 			}
 			// Null means the property is an enum but has no entry for this code.
 			return null;
@@ -188,46 +188,46 @@ namespace com.quavavio.starteam {
 		{
 			if (this.getTypeCode() != 2)
 			{
-				string text = ResIDs.INVALID_ENUM_PROPERTY_FMT;
-				object[] array = new object[1];
-				array[0] = this.getName();
-				throw new java.lang.RuntimeException(Res.formatKey(text, array));
+				string formatKey = ResIDs.INVALID_ENUM_PROPERTY_FMT;
+				object[] args = new object[1];
+				args[0] = this.getName();
+				throw new java.lang.RuntimeException(Res.formatKey(formatKey, args));
 			}
 			enum_t[] enums = this.getData().getEnums();
 			int count = enums.Length;
-			int[] array2 = new int[count];
+			int[] codes = new int[count];
 			for (int i = 0; i < count; i++)
 			{
-				array2[i] = enums[i].m_code;
+				codes[i] = enums[i].m_code;
 			}
-			return array2;
+			return codes;
 		}
 
 		public virtual EnumeratedValue[] getEnumeratedValues()
 		{
 			// XOR with true inverts the flag, so enabled is the opposite of disabled.
-			bool flag = true;
+			bool invert = true;
 			Property property = this;
 			if (this.getTypeCode() != 2)
 			{
-				string text = ResIDs.INVALID_ENUM_PROPERTY_FMT;
-				object[] array = new object[1];
-				array[0] = this.getName();
-				throw new java.lang.RuntimeException(Res.formatKey(text, array));
+				string formatKey = ResIDs.INVALID_ENUM_PROPERTY_FMT;
+				object[] args = new object[1];
+				args[0] = this.getName();
+				throw new java.lang.RuntimeException(Res.formatKey(formatKey, args));
 			}
 			property.cacheTranslationsIfNeeded();
 			enum_t[] enums = this.getData().getEnums();
 			int count = enums.Length;
-			EnumeratedValue[] array2 = new EnumeratedValue[count];
+			EnumeratedValue[] values = new EnumeratedValue[count];
 			for (int i = 0; i < count; i++)
 			{
-				enum_t enum_t_0 = enums[i];
+				enum_t entry = enums[i];
 				// Translations are cached first so that getTranslations is not null here.
-				Translations translations_0 = enum_t_0.getTranslationCache().getTranslations().copy();
-				array2[i] = new EnumeratedValue(enum_t_0.m_code, translations_0);
-				array2[i].setEnabled(enum_t_0.isDisabled() ^ flag);
+				Translations translations = entry.getTranslationCache().getTranslations().copy();
+				values[i] = new EnumeratedValue(entry.m_code, translations);
+				values[i].setEnabled(entry.isDisabled() ^ invert);
 			}
-			return array2;
+			return values;
 		}
 
 		public override int getID()
@@ -298,15 +298,15 @@ namespace com.quavavio.starteam {
 					int len = enums.Length;
 					for (int i = 0; i < len; i++)
 					{
-						enum_t enum_0 = enums[i];
-						if (enum_0.getTranslationCache().getTranslations() == null)
+						enum_t entry = enums[i];
+						if (entry.getTranslationCache().getTranslations() == null)
 						{
-							int num = enum_0.m_code;
+							int code = entry.m_code;
 							// The fallback text is used when no localized name exists for the
 							// code.
-							string fallBack = enum_0.getTranslationCache().getFallBack();
-							Translations translations2 = NameUtils.getLocalizedEnumName(this, num, fallBack);
-							enum_0.setTranslationCache(new com.quavavio.starteam.vts.pickle.TranslationCache(translations2));
+							string fallBack = entry.getTranslationCache().getFallBack();
+							Translations enumTranslations = NameUtils.getLocalizedEnumName(this, code, fallBack);
+							entry.setTranslationCache(new com.quavavio.starteam.vts.pickle.TranslationCache(enumTranslations));
 						}
 					}
 				}
@@ -467,11 +467,11 @@ namespace com.quavavio.starteam {
 		public virtual Property[] getDependentProperties()
 		{
 			int length = this.m_dependents.Length;
-			Property[] array = new Property[length];
+			Property[] copy = new Property[length];
 			// Callers get a copy, so changing the returned array leaves the dependents as they
 			// are.
-			java.lang.System.arraycopy(this.m_dependents, 0, array, 0, this.m_dependents.Length);
-			return array;
+			java.lang.System.arraycopy(this.m_dependents, 0, copy, 0, this.m_dependents.Length);
+			return copy;
 		}
 
 		/// <summary>
@@ -484,9 +484,9 @@ namespace com.quavavio.starteam {
 			java.util.Vector vector = new java.util.Vector();
 			Property.resolveDependencies(hashtable, vector, props);
 			int count = vector.size();
-			Property[] array = new Property[count];
-			vector.copyInto(array);
-			return array;
+			Property[] resolved = new Property[count];
+			vector.copyInto(resolved);
+			return resolved;
 		}
 
 		private static void resolveDependencies(java.util.Hashtable seen, java.util.Vector result, Property[] props)
@@ -565,12 +565,12 @@ namespace com.quavavio.starteam {
 			}
 			// Any other pairing throws ClassCastException naming the property, the source class
 			// and the target class.
-			string text = ResIDs.PROPERTY_CANNOT_CONVERT_VALUE_OF_TYPE_FMT;
-			object[] array = new object[3];
-			array[0] = strName;
-			array[1] = ObjectImpl.getClass(value).getName();
-			array[2] = desired.getName();
-			throw new java.lang.ClassCastException(Res.formatKey(text, array));
+			string formatKey = ResIDs.PROPERTY_CANNOT_CONVERT_VALUE_OF_TYPE_FMT;
+			object[] args = new object[3];
+			args[0] = strName;
+			args[1] = ObjectImpl.getClass(value).getName();
+			args[2] = desired.getName();
+			throw new java.lang.ClassCastException(Res.formatKey(formatKey, args));
 		}
 
 		public override string ToString()
@@ -581,15 +581,15 @@ namespace com.quavavio.starteam {
 		public virtual string toDebugString()
 		{
 			java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer();
-			string text = java.lang.System.getProperty("line.separator");
+			string lineSeparator = java.lang.System.getProperty("line.separator");
 			stringBuffer.append("Property:");
-			stringBuffer.append(text + "   id: " + this.getID());
-			stringBuffer.append(text + "   name: " + this.getName());
-			stringBuffer.append(text + "   display name: " + this.getDisplayName());
-			stringBuffer.append(text + "   type: " + this.getTypeCode());
-			stringBuffer.append(text + "   class ID: " + this.getClassIDOfValue());
-			stringBuffer.append(text + "   default: " + this.getData().getDefault());
-			stringBuffer.append(text);
+			stringBuffer.append(lineSeparator + "   id: " + this.getID());
+			stringBuffer.append(lineSeparator + "   name: " + this.getName());
+			stringBuffer.append(lineSeparator + "   display name: " + this.getDisplayName());
+			stringBuffer.append(lineSeparator + "   type: " + this.getTypeCode());
+			stringBuffer.append(lineSeparator + "   class ID: " + this.getClassIDOfValue());
+			stringBuffer.append(lineSeparator + "   default: " + this.getData().getDefault());
+			stringBuffer.append(lineSeparator);
 			return stringBuffer.ToString();
 		}
 
@@ -671,18 +671,18 @@ namespace com.quavavio.starteam {
 
 		public static bool areValuesEqual(object v1, object v2)
 		{
-			bool ok1 = false;
+			bool v1IsNull = false;
 			if (v1 == null)
-				ok1 = true;
-			bool flag3 = false;
+				v1IsNull = true;
+			bool v2IsNull = false;
 			if (v2 == null)
-				flag3 = true;
-			if (ok1 != flag3)
+				v2IsNull = true;
+			if (v1IsNull != v2IsNull)
 			{
 				return false;
 			}
 			// Both values are null here, which counts as equal.
-			if (ok1 == true)
+			if (v1IsNull == true)
 			{
 				return true;
 			}
@@ -754,26 +754,26 @@ namespace com.quavavio.starteam {
 				}
 				case 4:
 				{
-					int num = ((java.lang.Integer)value).intValue();
+					int objectID = ((java.lang.Integer)value).intValue();
 					// The value -2 on a property pointing to labels shows a text resource instead
 					// of a catalog lookup.
-					if (num == -2 && this.getClassIDOfValue() == server.typeForName(server.getTypeNames().LABEL).getClassID())
+					if (objectID == -2 && this.getClassIDOfValue() == server.typeForName(server.getTypeNames().LABEL).getClassID())
 					{
 						return Res.getString(ResIDs.NEXT_BUILD);
 					}
 					string result2 = "";
-					if (num != -1)
+					if (objectID != -1)
 					{
 						Type t = server.typeForClassID(this.getClassIDOfValue());
 						Catalog catalog = t.getCatalog();
 						// A missing ID is fetched into the catalog before its primary descriptor
 						// is read.
-						if (!catalog.hasID(num))
+						if (!catalog.hasID(objectID))
 						{
 							Catalog catalog_ = catalog;
-							int[] array = new int[1];
-							array[0] = num;
-							catalog_.refreshIDs(array);
+							int[] ids = new int[1];
+							ids[0] = objectID;
+							catalog_.refreshIDs(ids);
 						}
 						Property prop = property.getPrimaryDescriptor(t);
 						if (prop == null)
@@ -782,7 +782,7 @@ namespace com.quavavio.starteam {
 						}
 						else
 						{
-							object display = catalog.getPrimaryDescriptor(num);
+							object display = catalog.getPrimaryDescriptor(objectID);
 							// Recurses so the referenced object is shown using its own primary
 							// descriptor property's format.
 							return prop.getDisplayValue(display);
@@ -792,12 +792,12 @@ namespace com.quavavio.starteam {
 				}
 				case 10:
 				{
-					int num2 = ((java.lang.Integer)value).intValue();
+					int viewID = ((java.lang.Integer)value).intValue();
 					string result3 = "";
-					if (num2 != -1)
+					if (viewID != -1)
 					{
 						string viewTypeName = server.getTypeNames().VIEW;
-						result3 = ObjectImpl.toString(server.typeForName(viewTypeName).getCatalog().getPrimaryDescriptor(num2));
+						result3 = ObjectImpl.toString(server.typeForName(viewTypeName).getCatalog().getPrimaryDescriptor(viewID));
 					}
 					return result3;
 				}
@@ -858,9 +858,9 @@ namespace com.quavavio.starteam {
 				case 6:
 					{
 						string format = "{0}";
-						object[] array2 = new object[1];
-						array2[0] = value;
-						return java.text.MessageFormat.format(format, array2);
+						object[] args = new object[1];
+						args[0] = value;
+						return java.text.MessageFormat.format(format, args);
 					}
 
 			    case 8:
