@@ -169,8 +169,8 @@ namespace com.quavavio.starteam.vts.pickle
 		{
 			Translations translations = new Translations();
 			translations.setDefault(cmd.readString());
-			int num = cmd.readInt();
-			for (int i = 0; i < num; i++)
+			int count = cmd.readInt();
+			for (int i = 0; i < count; i++)
 			{
 				Locale locale = cmd.readLocale();
 				string translation = cmd.readString();
@@ -200,14 +200,14 @@ namespace com.quavavio.starteam.vts.pickle
 		{
 			if (store.supports((short)100, "1.9"))
 			{
-				Translations translations = (old == null) ? null : old.getTranslations();
-				Translations translations2 = this.getTranslations();
-				if (translations2 == null)
+				Translations oldTranslations = (old == null) ? null : old.getTranslations();
+				Translations newTranslations = this.getTranslations();
+				if (newTranslations == null)
 				{
 					// Without a translation set the single value becomes the default, and no added
 					// locales are sent (the first zero).
-					string text = (this.m_fallback != null) ? this.m_fallback : this.m_localized;
-					store.writeString(text);
+					string defaultText = (this.m_fallback != null) ? this.m_fallback : this.m_localized;
+					store.writeString(defaultText);
 					store.writeInt(0);
 					// The invariant locale sends no modified and no new entries, so only the
 					// default is stored.
@@ -233,7 +233,7 @@ namespace com.quavavio.starteam.vts.pickle
 					store.writeString(this.m_localized);
 					return;
 				}
-				TranslationCache.saveTranslations(store, translations, translations2);
+				TranslationCache.saveTranslations(store, oldTranslations, newTranslations);
 				return;
 			}
 			else
@@ -325,16 +325,16 @@ namespace com.quavavio.starteam.vts.pickle
 		public static void saveTranslations(Command cmd, Translations oldt, Translations newt)
 		{
 			cmd.writeString(newt.getDefault());
-			Locale[] array = newt.getLocales();
-			Locale[] array2 = ((oldt == null) ? new Locale[0] : oldt.getLocales());
+			Locale[] newLocales = newt.getLocales();
+			Locale[] oldLocales = ((oldt == null) ? new Locale[0] : oldt.getLocales());
 			// The argument order is reversed, so this finds locales that old has and new lacks.
-			Locale[] added = TranslationCache.getAdded(array2, array);
+			Locale[] added = TranslationCache.getAdded(oldLocales, newLocales);
 			cmd.writeInt(added.Length);
 			for (int i = 0; i < added.Length; i++)
 			{
 				cmd.writeLocale(added[i]);
 			}
-			Locale[] modified = TranslationCache.getModified(newt, array, oldt, array2);
+			Locale[] modified = TranslationCache.getModified(newt, newLocales, oldt, oldLocales);
 			cmd.writeInt(modified.Length);
 			for (int j = 0; j < modified.Length; j++)
 			{
@@ -342,7 +342,7 @@ namespace com.quavavio.starteam.vts.pickle
 				string translation = newt.getTranslation(modified[j]);
 				cmd.writeString(translation);
 			}
-			Locale[] added2 = TranslationCache.getAdded(array, array2);
+			Locale[] added2 = TranslationCache.getAdded(newLocales, oldLocales);
 			cmd.writeInt(added2.Length);
 			for (int k = 0; k < added2.Length; k++)
 			{
@@ -372,15 +372,15 @@ namespace com.quavavio.starteam.vts.pickle
 			{
 				Locale locale = newlist[i];
 				string translation = newt.getTranslation(locale);
-				string translation2 = (oldt != null) ? oldt.getTranslation(locale) : null;
-				if (translation2 != null && translation != null && !translation.Equals(translation2))
+				string oldTranslation = (oldt != null) ? oldt.getTranslation(locale) : null;
+				if (oldTranslation != null && translation != null && !translation.Equals(oldTranslation))
 				{
 					vector.addElement(locale);
 				}
 			}
-			Locale[] array = new Locale[vector.size()];
-			vector.copyInto(array);
-			return array;
+			Locale[] modified = new Locale[vector.size()];
+			vector.copyInto(modified);
+			return modified;
 		}
 
 		private static Locale[] getAdded(Locale[] newlist, Locale[] oldlist)
@@ -394,9 +394,9 @@ namespace com.quavavio.starteam.vts.pickle
 					vector.addElement(newlist[i]);
 				}
 			}
-			Locale[] array = new Locale[vector.size()];
-			vector.copyInto(array);
-			return array;
+			Locale[] added = new Locale[vector.size()];
+			vector.copyInto(added);
+			return added;
 		}
 
 		private static bool isMember(Locale l, Locale[] list)
