@@ -22,13 +22,13 @@ namespace com.quavavio.starteam
 			this.m_dir = dir;
 			// list() returns null when the path is not a readable directory; that case is treated
 			// as an empty folder, so the enumeration finishes at once.
-			string[] array = dir.list();
-			if (array == null)
+			string[] names = dir.list();
+			if (names == null)
 			{
-				int num = 0;
-				if (num >= 0)
+				int length = 0;
+				if (length >= 0)
 				{
-					array = new string[num];
+					names = new string[length];
 				}
 				else
 				{
@@ -37,11 +37,11 @@ namespace com.quavavio.starteam
 			}
 			
 			this.m_hashDirs = new java.util.Vector();
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < names.Length; i++)
 			{
-				if (StatusMethod.validDirName(array[i]))
+				if (StatusMethod.validDirName(names[i]))
 				{
-					this.m_hashDirs.addElement(array[i]);
+					this.m_hashDirs.addElement(names[i]);
 				}
 			}
 			// Positions on the first file up front so hasMoreElements is accurate before the first
@@ -94,13 +94,13 @@ namespace com.quavavio.starteam
 			this.m_dirIndex = index;
 			this.m_syncFiles = new java.util.Vector();
 			this.m_currentDir = new java.io.File(this.m_dir, (string) this.m_hashDirs.elementAt(this.m_dirIndex));
-			string[] array = this.m_currentDir.list();
-			if (array == null)
+			string[] names = this.m_currentDir.list();
+			if (names == null)
 			{
-				int num = 0;
-				if (num >= 0)
+				int length = 0;
+				if (length >= 0)
 				{
-					array = new string[num];
+					names = new string[length];
 				}
 				else
 				{
@@ -108,12 +108,12 @@ namespace com.quavavio.starteam
 				}
 			}
 			
-			for (int i = 0; i < array.Length; i++)
+			for (int i = 0; i < names.Length; i++)
 			{
-				string text = array[i];
-				if (StatusMethod.validDBName(text))
+				string name = names[i];
+				if (StatusMethod.validDBName(name))
 				{
-					this.m_syncFiles.addElement(text);
+					this.m_syncFiles.addElement(name);
 				}
 			}
 			syncDirsEnumeration.setFile(0);
