@@ -542,11 +542,11 @@ namespace com.quavavio.starteam.vts.pickle
 		{
 			if (this.m_eType != type)
 			{
-				string str = ResIDs.CLASS_CAST_EXCEPTION_FMT;
+				string formatKey = ResIDs.CLASS_CAST_EXCEPTION_FMT;
 				object[] messageArgs = new object[1];
 				messageArgs[0] = strTypeName;
-				string str2 = Res.formatKey(str, messageArgs);
-				throw new java.lang.ClassCastException(str2);
+				string message = Res.formatKey(formatKey, messageArgs);
+				throw new java.lang.ClassCastException(message);
 			}
 		}
 
@@ -560,13 +560,13 @@ namespace com.quavavio.starteam.vts.pickle
 			if (this.m_eType == BINARY)
 			{
 				sbyte[] bytes = this.getBytes();
-				int num = bytes.Length;
+				int count = bytes.Length;
 				System.Text.StringBuilder buffer = new System.Text.StringBuilder();
 				buffer.Append("[");
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < count; i++)
 				{
 					buffer.Append(new System.Text.StringBuilder().Append("0x").Append((bytes[i] & 0xFF).ToString("x")).ToString());
-					if (i == num - 1)
+					if (i == count - 1)
 					{
 						buffer.Append("]");
 					}
@@ -580,13 +580,13 @@ namespace com.quavavio.starteam.vts.pickle
 			if (this.m_eType == IDARRAY)
 			{
 				int[] iDArray = this.getIDArray();
-				int num2 = iDArray.Length;
+				int count = iDArray.Length;
 				System.Text.StringBuilder buffer2 = new System.Text.StringBuilder();
 				buffer2.Append("[");
-				for (int j = 0; j < num2; j++)
+				for (int j = 0; j < count; j++)
 				{
 					buffer2.Append(iDArray[j]);
-					if (j == num2 - 1)
+					if (j == count - 1)
 					{
 						buffer2.Append("]");
 					}
@@ -631,13 +631,13 @@ namespace com.quavavio.starteam.vts.pickle
 				}
 				case DOUBLE:
 				{
-					double num2 = store.readDouble();
-					return (num2 != 0.0) ? new java.lang.Double(num2) : m_zeroDouble;
+					double value = store.readDouble();
+					return (value != 0.0) ? new java.lang.Double(value) : m_zeroDouble;
 				}
 				case TIME:
 				{
-					double num = store.readTime();
-					return (num != 0.0) ? new OLEDate(num) : m_zeroDate;
+					double time = store.readTime();
+					return (time != 0.0) ? new OLEDate(time) : m_zeroDate;
 				}
 				case TEXT:
 				{
