@@ -375,8 +375,8 @@ namespace com.quavavio.starteam
          {
             tokenizer.nextToken();
             string token = tokenizer.nextToken();
-            int num = java.lang.Integer.parseInt(token);
-            viewVersion += 1 + num;
+            int revision = java.lang.Integer.parseInt(token);
+            viewVersion += 1 + revision;
          }
          return viewVersion;
       }
@@ -1008,11 +1008,11 @@ namespace com.quavavio.starteam
          if (this.getServer().getRevisionLevel() >= 72)
          {
             object value = this.get(this.getPropertyNames().READ_STATUS_USER_LIST);
-            int[] array = (int[]) value;
+            int[] unreadUserIDs = (int[]) value;
             int userID = this.getServer().getSession().getUserID();
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < unreadUserIDs.Length; i++)
             {
-               if (array[i] == userID)
+               if (unreadUserIDs[i] == userID)
                {
                   return this.getServer().getPropertyEnums().READ_STATUS_UNREAD;
                }
@@ -1048,11 +1048,11 @@ namespace com.quavavio.starteam
          if (this.getServer().getRevisionLevel() >= 72)
          {
             object value = this.get(this.getPropertyNames().FLAG_USER_LIST);
-            int[] array = (int[]) value;
+            int[] flagUserIDs = (int[]) value;
             int userID = this.getServer().getSession().getUserID();
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < flagUserIDs.Length; i++)
             {
-               if (array[i] == userID)
+               if (flagUserIDs[i] == userID)
                {
                   return this.getServer().getPropertyEnums().FLAG_YES;
                }
@@ -1278,8 +1278,8 @@ namespace com.quavavio.starteam
       {
          Property property = this.getType().propertyForName(propertyName);
          this.validateForPut(propertyName, property);
-         object obj = this.adjustDateOnlyValue(property, propertyValue);
-         return this.setCachedValue(property, obj);
+         object adjustedValue = this.adjustDateOnlyValue(property, propertyValue);
+         return this.setCachedValue(property, adjustedValue);
       }
       
       /// <summary>
@@ -1781,9 +1781,9 @@ namespace com.quavavio.starteam
       internal virtual Property[] getDirtyProperties()
       {
          Property[] properties = this.getType().getProperties();
-         int num = properties.Length;
+         int count = properties.Length;
          java.util.Vector vector = new java.util.Vector();
-         for (int i = 0; i < num; i++)
+         for (int i = 0; i < count; i++)
          {
             Property property = properties[i];
             if (!property.isClientCalculated() && !property.isServerCalculated() && this.isDirty(property.getCacheIndex()))

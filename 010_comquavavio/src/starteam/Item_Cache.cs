@@ -46,11 +46,11 @@ namespace com.quavavio.starteam
 			java.util.Enumeration e = items.elements();
 			while (e.hasMoreElements())
 			{
-				Item obj = (Item) e.nextElement();
-				Item_Data pCachedItem = (Item_Data) obj.getCachedObject();
+				Item item = (Item) e.nextElement();
+				Item_Data pCachedItem = (Item_Data) item.getCachedObject();
 				if (!(pCachedItem).hasValues(bits))
 				{
-					refreshThese.addElement(obj);
+					refreshThese.addElement(item);
 				}
 			}
 			if (refreshThese.size() > 0)
@@ -77,8 +77,8 @@ namespace com.quavavio.starteam
 			// the vector is taken to share that type. An empty vector does nothing.
 			if (items.size() > 0)
 			{
-				Item obj = (Item) items.elementAt(0);
-				java.util.BitSet bits = getBitsForPropertyNames(obj.getType(), propertyNames);
+				Item firstItem = (Item) items.elementAt(0);
+				java.util.BitSet bits = getBitsForPropertyNames(firstItem.getType(), propertyNames);
 				populate(view, items, bits);
 			}
 		}
@@ -112,8 +112,8 @@ namespace com.quavavio.starteam
 			// An empty vector never needs a refresh, even when MPX is unavailable.
 			if (items.size() > 0)
 			{
-				Item obj = (Item) items.elementAt(0);
-				java.util.BitSet bits = getBitsForPropertyNames(obj.getType(), propertyNames);
+				Item firstItem = (Item) items.elementAt(0);
+				java.util.BitSet bits = getBitsForPropertyNames(firstItem.getType(), propertyNames);
 				return isRefreshRequired(items, bits);
 			}
 			return false;
@@ -165,8 +165,8 @@ namespace com.quavavio.starteam
 		{
 			if (items.size() > 0)
 			{
-				Item obj = (Item) items.elementAt(0);
-				java.util.BitSet bits = getBitsForPropertyNames(obj.getType(), propertyNames);
+				Item firstItem = (Item) items.elementAt(0);
+				java.util.BitSet bits = getBitsForPropertyNames(firstItem.getType(), propertyNames);
 				refresh(view, items, bits);
 			}
 		}
