@@ -215,8 +215,8 @@ namespace com.quavavio.starteam {
         protected internal virtual void setAllDirty() {
             java.util.Enumeration e = m_contents.elements();
             while (e.hasMoreElements()) {
-                Cacheable obj = ((Cacheable)(e.nextElement()));
-                obj.setDirty(true);
+                Cacheable cacheable = ((Cacheable)(e.nextElement()));
+                cacheable.setDirty(true);
             }
             // The timestamp is bumped even when the cache is empty.
             setModified();

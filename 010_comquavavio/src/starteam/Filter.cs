@@ -85,18 +85,18 @@ namespace com.quavavio.starteam
 		{
 			// The new object shares the same cached data but gets its own deep copy of any pending
 			// edits, so changes to one never leak into the other.
-			com.quavavio.starteam.Filter obj = new com.quavavio.starteam.Filter(m_type, ((com.quavavio.starteam.Filter_Data)this.getCachedObject()));
+			com.quavavio.starteam.Filter filter = new com.quavavio.starteam.Filter(m_type, ((com.quavavio.starteam.Filter_Data)this.getCachedObject()));
 			if (m_newData != null)
 			{
-				obj.m_newData = ((com.quavavio.starteam.Filter_Data)m_newData.copy());
+				filter.m_newData = ((com.quavavio.starteam.Filter_Data)m_newData.copy());
 			}
 			else
 			{
-				obj.m_newData = null;
+				filter.m_newData = null;
 			}
-			obj.m_deleted = m_deleted;
-			obj.m_bDirty = m_bDirty;
-			return obj;
+			filter.m_deleted = m_deleted;
+			filter.m_bDirty = m_bDirty;
+			return filter;
 		}
 		
 		public virtual bool isEqualTo(com.quavavio.starteam.Filter filter)

@@ -98,9 +98,9 @@ namespace com.quavavio.starteam {
         private void invokeMPXQueryEventMarshalers(MPXEventQueue Q, MPXQueryEvent @event) {
             // The list is locked while being walked, so adding or removing a marshaler cannot
             // change it mid-loop.
-            object local = m_MPXQueryEventMarshalers;
+            object lockObject = m_MPXQueryEventMarshalers;
 
-            global::System.Threading.Monitor.Enter(local);
+            global::System.Threading.Monitor.Enter(lockObject);
 
             try {
                 java.util.Enumeration listeners = m_MPXQueryEventMarshalers.elements();
@@ -114,31 +114,31 @@ namespace com.quavavio.starteam {
                         l.handleMPXQueryEvent(@event);
                 }
             } finally {
-                global::System.Threading.Monitor.Exit(local);
+                global::System.Threading.Monitor.Exit(lockObject);
             }
         }
 
         public virtual void addMPXQueryEventMarshaler(MPXQueryEvent_Marshaler m) {
-            object local = m_MPXQueryEventMarshalers;
+            object lockObject = m_MPXQueryEventMarshalers;
 
-            global::System.Threading.Monitor.Enter(local);
+            global::System.Threading.Monitor.Enter(lockObject);
 
             try {
                 m_MPXQueryEventMarshalers.addElement(m);
             } finally {
-                global::System.Threading.Monitor.Exit(local);
+                global::System.Threading.Monitor.Exit(lockObject);
             }
         }
 
         public virtual void removeMPXQueryEventMarshaler(MPXQueryEvent_Marshaler m) {
-            object local = m_MPXQueryEventMarshalers;
+            object lockObject = m_MPXQueryEventMarshalers;
 
-            global::System.Threading.Monitor.Enter(local);
+            global::System.Threading.Monitor.Enter(lockObject);
 
             try {
                 m_MPXQueryEventMarshalers.removeElement(m);
             } finally {
-                global::System.Threading.Monitor.Exit(local);
+                global::System.Threading.Monitor.Exit(lockObject);
             }
         }
 

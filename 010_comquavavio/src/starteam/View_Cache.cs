@@ -33,8 +33,8 @@ namespace com.quavavio.starteam
 		[MethodImpl(MethodImplOptions.Synchronized), JavaFlags(36)]
 		protected internal override void discard(int id)
 		{
-			object obj = this.getCached(id);
-			if (obj != null)
+			object cached = this.getCached(id);
+			if (cached != null)
 			{
 				TypedResource_Data typedResource_Data = new TypedResource_Data(this.getTypeData());
 				typedResource_Data.setID(id);
@@ -53,14 +53,14 @@ namespace com.quavavio.starteam
 			Project project = (Project)repository;
 			Server server = project.getServer();
 			int count = ids.Length;
-			TypedResource_Data[] array = new TypedResource_Data[ids.Length];
+			TypedResource_Data[] entries = new TypedResource_Data[ids.Length];
 			for (int i = 0; i < count; i++)
 			{
-				array[i] = (TypedResource_Data)this.getCached(ids[i]);
-				View view = new View(server, project, array[i]);
+				entries[i] = (TypedResource_Data)this.getCached(ids[i]);
+				View view = new View(server, project, entries[i]);
 				View_Cmd_GetProperties.execute(server, view);
 			}
-			return array;
+			return entries;
 		}
 		[JavaFlags(4)]
 		protected internal override CacheRef newCacheRef(object repository, Cacheable obj)
