@@ -97,16 +97,16 @@ namespace com.quavavio.starteam
         [JavaFlags(4)]
         protected internal virtual bool hasID(int id)
         {
-            int num;
+            int found;
             if (this.m_descriptorRefs.getByID(id) != null)
             {
-                num = 1;
+                found = 1;
             }
             else
             {
-                num = 0;
+                found = 0;
             }
-            return num != 0;
+            return found != 0;
         }
 
         /// <summary>

@@ -55,16 +55,16 @@ namespace com.quavavio.starteam
 				if (other != null && other is MultiKey)
 				{
 					MultiKey multiKey = (MultiKey)other;
-					int num;
+					int equal;
 					if (m_vmid != multiKey.m_vmid || m_objid != multiKey.m_objid || m_rev != multiKey.m_rev)
 					{
-						num = 0;
+						equal = 0;
 					}
 					else
 					{
-						num = 1;
+						equal = 1;
 					}
-					result = (num != 0);
+					result = (equal != 0);
 				}
 				else
 				{

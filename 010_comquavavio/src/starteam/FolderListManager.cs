@@ -368,11 +368,11 @@ namespace com.quavavio.starteam
             {
                 return;
             }
-            int num3 = (depth != -1) ? (depth - 1) : -1;
+            int subDepth = (depth != -1) ? (depth - 1) : -1;
             Folder[] subFolders = folder.getSubFolders();
             for (int i = 0; i < subFolders.Length; i++)
             {
-                this.runOperation(subFolders[i], num3, bExcluded);
+                this.runOperation(subFolders[i], subDepth, bExcluded);
             }
         }
 
@@ -445,8 +445,8 @@ namespace com.quavavio.starteam
             }
             ExcludableFolder excludable = (ExcludableFolder) this.m_excludableFolderList.get(new java.lang.Integer(folder.getItemID()));
             // A folder absent from every operation counts as not included.
-            int num = (excludable == null) || excludable.isExcluded() ? 0 : 1;
-            return (num != 0);
+            int included = (excludable == null) || excludable.isExcluded() ? 0 : 1;
+            return (included != 0);
         }
 
         /// <summary>

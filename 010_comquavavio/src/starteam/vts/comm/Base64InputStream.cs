@@ -80,25 +80,25 @@ namespace com.quavavio.starteam.vts.comm
                 {
                     return -1;
                 }
-                int num = 0;
+                int total = 0;
                 while (this.m_outBufInx < this.m_outBufLen)
                 {
                     b[off++] = this.m_outBuf[this.m_outBufInx++];
-                    num++;
+                    total++;
                     if (this.m_blockSize != -1)
                     {
                         this.m_blockSize--;
                     }
                     // Stops early when the block budget runs out, so bytes beyond the block are
                     // left in the stream.
-                    if ((this.m_blockSize == 0) || (num == len))
+                    if ((this.m_blockSize == 0) || (total == len))
                     {
-                        return num;
+                        return total;
                     }
                 }
                 // Caps the request at the remaining block budget so decoding never reads past the
                 // block end.
-                int bytes = len - num;
+                int bytes = len - total;
                 if ((this.m_blockSize != -1) && (bytes > this.m_blockSize))
                 {
                     bytes = this.m_blockSize;
@@ -112,17 +112,17 @@ namespace com.quavavio.starteam.vts.comm
                 int count = this.base64Decode(b, off, bytes);
                 if (count != 0)
                 {
-                    num += count;
+                    total += count;
                     if (this.m_blockSize != -1)
                     {
                         this.m_blockSize -= count;
                     }
                 }
-                else if (num == 0)
+                else if (total == 0)
                 {
                     return -1;
                 }
-                return num;
+                return total;
             }
             throw new IndexOutOfBoundsException();
         }
@@ -135,12 +135,12 @@ namespace com.quavavio.starteam.vts.comm
         {
             if ((this.m_inBuf == null) || (this.m_inBuf.Length < bytes))
             {
-                int num = bytes;
-                if (num < 0)
+                int size = bytes;
+                if (size < 0)
                 {
                     throw new NegativeArraySizeException();
                 }
-                this.m_inBuf = new sbyte[num];
+                this.m_inBuf = new sbyte[size];
             }
             this.m_inBufLen = this.m_wrappedStream.read(this.m_inBuf, 0, bytes);
             this.m_inBufInx = 0;
