@@ -32,9 +32,9 @@ namespace com.quavavio.starteam
 		/// </summary>
 		protected internal override void pop(Command cmd)
 		{
-			int num = cmd.readInt();
-			this.m_UserAccounts = new UserAccount_Data[num];
-			for (int i = 0; i < num; i++)
+			int count = cmd.readInt();
+			this.m_UserAccounts = new UserAccount_Data[count];
+			for (int i = 0; i < count; i++)
 			{
 				UserAccount_Data userAccount_Data = new UserAccount_Data();
 				userAccount_Data.readUserInfo(cmd);

@@ -85,8 +85,8 @@ namespace com.quavavio.starteam
 		/// </summary>
 		protected internal override void pop(Command cmd)
 		{
-			int num = cmd.readInt();
-			for (int i = 0; i < num; i++)
+			int count = cmd.readInt();
+			for (int i = 0; i < count; i++)
 			{
 				int uniqueID = cmd.readInt();
 				StStatusData statusData = StStatusData.read(m_serverID, cmd);

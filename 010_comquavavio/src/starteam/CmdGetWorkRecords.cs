@@ -47,8 +47,8 @@ namespace com.quavavio.starteam
 		protected internal override void pop(Command cmd)
 		{
 			m_records = new Vector();
-			int num = cmd.readInt();
-			for (int i = 0; i < num; i++)
+			int count = cmd.readInt();
+			for (int i = 0; i < count; i++)
 			{
 				WorkRecord value = WorkRecord.read(cmd, m_task);
 				m_records.addElement(value);

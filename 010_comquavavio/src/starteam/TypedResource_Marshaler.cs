@@ -84,9 +84,9 @@ namespace com.quavavio.starteam
 		[com.ms.vjsharp.cor.JavaThrownExceptions("1;java/io/IOException;")]
 		public virtual void writeItemProperties(TypedResource item, Property[] properties, com.quavavio.starteam.vts.comm.Command cmd)
 		{
-			int num = properties.Length;
-			cmd.writeInt(num);
-			for (int i = 0; i < num; i++)
+			int count = properties.Length;
+			cmd.writeInt(count);
+			for (int i = 0; i < count; i++)
 			{
 				Property property = properties[i];
 				cmd.writeInt(property.getID());
