@@ -464,9 +464,9 @@ namespace com.quavavio.starteam.vts.comm
                 if (this.m_checkingParameters)
                 {
                     this.m_aReceiveFile.read(this.m_parameterTypeBuffer, 4);
-                    int num = com.quavavio.util.ByteOrder.readInt(this.m_parameterTypeBuffer);
-                    int num2 = (num & ~typeExpected) & 0xffffff;
-                    if (num2 != nBytes)
+                    int tag = com.quavavio.util.ByteOrder.readInt(this.m_parameterTypeBuffer);
+                    int bytesReceived = (tag & ~typeExpected) & 0xffffff;
+                    if (bytesReceived != nBytes)
                     {
                         com.quavavio.util.Assert.internalError("Command.op(), bytesReceived != nBytes");
                     }
@@ -482,11 +482,11 @@ namespace com.quavavio.starteam.vts.comm
         [JavaFlags(0), JavaThrownExceptions("1;java/io/IOException;")]
         internal virtual void popIDs()
         {
-            short num = this.readShort();
+            short revisionLevel = this.readShort();
             // The echoed revision must match the one sent; any mismatch is an internal error.
-            if (num != this.getRevisionLevel())
+            if (revisionLevel != this.getRevisionLevel())
             {
-                com.quavavio.util.Assert.internalError(new StringBuffer().append(" Command.popIDs(), nCommandID=".Substring(1)).append((int) num).ToString());
+                com.quavavio.util.Assert.internalError(new StringBuffer().append(" Command.popIDs(), nCommandID=".Substring(1)).append((int) revisionLevel).ToString());
             }
             this.m_ClientID = this.readGUID();
             this.m_nConnectID = this.readInt();

@@ -664,11 +664,11 @@ namespace com.quavavio.starteam.vts.comm
             {
                 throw new ProtocolException(3);
             }
-            int num = 0;
+            int bytesRead = 0;
             // readRawData either fills the whole count or throws, so the short-read check below
             // only guards against that contract changing.
-            num = this.readRawData(this.m_aBuf, this.m_header.m_packetSize);
-            if (num < this.m_header.m_packetSize)
+            bytesRead = this.readRawData(this.m_aBuf, this.m_header.m_packetSize);
+            if (bytesRead < this.m_header.m_packetSize)
             {
                 throw new ProtocolException(5);
             }
@@ -821,8 +821,8 @@ namespace com.quavavio.starteam.vts.comm
                 {
                     if (aPacketHeader.isEncrypted())
                     {
-                        int num = this.m_aCipher.decrypt(pPacketData, aPacketHeader.m_packetSize);
-                        aPacketHeader.m_packetSize = num;
+                        int decryptedSize = this.m_aCipher.decrypt(pPacketData, aPacketHeader.m_packetSize);
+                        aPacketHeader.m_packetSize = decryptedSize;
                     }
                 }
             }
