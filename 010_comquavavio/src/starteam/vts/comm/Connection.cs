@@ -538,14 +538,14 @@ namespace com.quavavio.starteam.vts.comm
 
 			EncryptContext context = EncryptFactory.getContext();
 			context.beginKeyExchange(algid, keyBitCount);
-			int num1 = -1;
+			int handle = -1;
 			CmdKeyExchangeA cmdKeyExchangeA = new CmdKeyExchangeA(loginID, context.exportPublicKeyToCAPI(), algid);
 			cmdKeyExchangeA.execute(this, null, 0, 0);
 			sbyte[] serverPublicKey = cmdKeyExchangeA.getServerPublicKey();
-			num1 = cmdKeyExchangeA.getHandle();
+			handle = cmdKeyExchangeA.getHandle();
 			context.importCAPIPublicKey(serverPublicKey);
 			context.generateSessionKey();
-			CmdKeyExchangeB cmdKeyExchangeB = new CmdKeyExchangeB(loginID, num1, context.exportSessionKeyToCAPI());
+			CmdKeyExchangeB cmdKeyExchangeB = new CmdKeyExchangeB(loginID, handle, context.exportSessionKeyToCAPI());
 			cmdKeyExchangeB.execute(this, null, 0, 0);
 			sbyte[] serverSessionKey = cmdKeyExchangeB.getServerSessionKey();
 			sbyte[] hash = cmdKeyExchangeB.getHash();
@@ -554,7 +554,7 @@ namespace com.quavavio.starteam.vts.comm
 			{
 				Assert.internalError("Connection.enableEncryption()");
 			}
-			CmdKeyExchangeC cmdKeyExchangeC = new CmdKeyExchangeC(loginID, num1, context.getClientHash());
+			CmdKeyExchangeC cmdKeyExchangeC = new CmdKeyExchangeC(loginID, handle, context.getClientHash());
 			cmdKeyExchangeC.execute(this, null, 0, 0);
 			int serverCipherId = cmdKeyExchangeC.getServerCipherID();
 			context.endKeyExchange();
