@@ -426,11 +426,9 @@ namespace com.quavavio.starteam.vts.comm
 			if (m_AutoReconnectPausedUntil != 0)
 			{
 				long l = java.lang.System.currentTimeMillis();
-				bool flag;
 				if (l < m_AutoReconnectPausedUntil)
 				{
-					flag = false;
-					return flag;
+					return false;
 				}
 				m_AutoReconnectPausedUntil = 0L;
 			}
