@@ -89,15 +89,15 @@ namespace com
 						{
 							// Revisions run from m_maxRevision down to m_oldestSupported, newest
 							// first; for example max 84 and oldest 80 give 84, 83, 82, 81, 80.
-							int num = m_maxRevision - m_oldestSupported + 1;
+							int count = m_maxRevision - m_oldestSupported + 1;
 							
-							int tmp1 = num;
+							int tmp1 = count;
 							// With no revisions added m_maxRevision is 0, below the oldest of 80,
 							// so the count is negative and this throws.
 							if (tmp1 < 0)
 								throw new java.lang.NegativeArraySizeException();
 							short[] revs = new short[tmp1];
-							for (int i = 0; i < num; i++)
+							for (int i = 0; i < count; i++)
 								revs[i] = (short) (m_maxRevision - i);
 							
 							return revs;

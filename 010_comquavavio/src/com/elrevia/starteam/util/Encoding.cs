@@ -238,8 +238,8 @@ namespace com.elrevia.starteam.util
 			if (m_all == null)
 			{
 				// Create the array that will be returned.
-				int num = m_allEncodings.size();
-				Encoding[] result = new Encoding[num];
+				int count = m_allEncodings.size();
+				Encoding[] result = new Encoding[count];
 
 				// Copy the encodings into the array.
 				java.util.Enumeration list = m_allEncodings.elements();
@@ -268,19 +268,19 @@ namespace com.elrevia.starteam.util
 			if (m_supported == null)
 			{
 				// Determine how many name are supported.
-				int num = 0;
+				int count = 0;
 				java.util.Enumeration list = m_allEncodings.elements();
 				while (list.hasMoreElements())
 				{
 					Encoding e = (Encoding)list.nextElement();
 					if (e.isSupported())
 					{
-						num++;
+						count++;
 					}
 				}
 
 				// Create the array that will be returned.
-				Encoding[] result = new Encoding[num];
+				Encoding[] result = new Encoding[count];
 
 				// Copy the encodings into the array.
 				int k = 0;
@@ -312,19 +312,19 @@ namespace com.elrevia.starteam.util
 			if (m_readable == null)
 			{
 				// Determine how many name are readable.
-				int num = 0;
+				int count = 0;
 				java.util.Enumeration list = m_allEncodings.elements();
 				while (list.hasMoreElements())
 				{
 					Encoding e = (Encoding)list.nextElement();
 					if (e.isReadingSupported())
 					{
-						num++;
+						count++;
 					}
 				}
 
 				// Create the array that will be returned.
-				Encoding[] result = new Encoding[num];
+				Encoding[] result = new Encoding[count];
 
 				// Copy the encodings into the array.
 				int k = 0;
@@ -352,19 +352,19 @@ namespace com.elrevia.starteam.util
 			if (m_writable == null)
 			{
 				// Determine how many name are writable.
-				int num = 0;
+				int count = 0;
 				java.util.Enumeration list = m_allEncodings.elements();
 				while (list.hasMoreElements())
 				{
 					Encoding e = (Encoding)list.nextElement();
 					if (e.isWritingSupported())
 					{
-						num++;
+						count++;
 					}
 				}
 
 				// Create the array that will be returned.
-				Encoding[] result = new Encoding[num];
+				Encoding[] result = new Encoding[count];
 
 				// Copy the encodings into the array.
 				int k = 0;
