@@ -210,19 +210,19 @@ namespace com.quavavio.starteam.vts.pickle {
 					{
 						// A negative count is rejected before allocation. A count of zero yields
 						// an empty array and reads nothing more.
-						int num = cmd.readInt();
+						int count = cmd.readInt();
 						PropertyInfo property;
 						PropertyInfo[] propertyList;
-						int num2;
-						if (num < 0)
+						int i;
+						if (count < 0)
 							throw new java.lang.NegativeArraySizeException();
-						propertyList = new PropertyInfo[num];
-						for (num2 = 0; num2 < num; ++num2)
+						propertyList = new PropertyInfo[count];
+						for (i = 0; i < count; ++i)
 						{
 							// Each entry is read in full before the next one starts, so one
 							// malformed entry shifts every later read.
 							property = read(cmd);
-							propertyList[num2] = property;
+							propertyList[i] = property;
 						}
 						return propertyList;
 					}
@@ -318,7 +318,7 @@ namespace com.quavavio.starteam.vts.pickle {
 						store.writeString(m_displayName);
 						store.writeString(m_internalName);
 						store.writeInt(m_eType);
-						int num;
+						int present;
 						int type = m_eType;
 						switch (type)
 						{
@@ -336,15 +336,15 @@ namespace com.quavavio.starteam.vts.pickle {
 							case 10:
 								if (m_pObjInfoList == null)
 								{
-									num = 0;
+									present = 0;
 								}
 								else
 								{
-									num = 1;
+									present = 1;
 								}
 								// The presence marker is written as an int (0 or 1), while
 								// readGuts reads presence as a boolean.
-								store.writeInt(num);
+								store.writeInt(present);
 								if (m_pObjInfoList != null)
 								{
 									m_pObjInfoList.writeGuts(store);

@@ -61,8 +61,8 @@ namespace com.quavavio.starteam.vts.pickle
 			}
 			m_accessPolicyTimeZoneShift = store.readInt();
 			// A zero count gives an empty array rather than null, so ToString can loop over it.
-			int num = store.readInt();
-			m_groupIDs = new int[num];
+			int count = store.readInt();
+			m_groupIDs = new int[count];
 			int j = 0;
 			while (j < m_groupIDs.Length)
 			{
@@ -70,8 +70,8 @@ namespace com.quavavio.starteam.vts.pickle
 				j++;
 			}
 			m_logOnCount = store.readInt();
-			num = store.readInt();
-			m_workstations = new string[num];
+			count = store.readInt();
+			m_workstations = new string[count];
 			int k = 0;
 			while (k < m_workstations.Length)
 			{
