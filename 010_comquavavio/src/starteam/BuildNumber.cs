@@ -143,11 +143,11 @@ namespace com.quavavio.starteam
 			System.String ver = getProductName() + ' ' + USER_VERSION_STRING;
 			// The format resource receives the product name with the version string as argument 0
 			// and the build number as argument 1.
-			java.lang.Integer num = new java.lang.Integer(BUILD_NUMBER);
+			java.lang.Integer buildNumber = new java.lang.Integer(BUILD_NUMBER);
 			System.String key = ResIDs.BUILD_NUMBER_DISPLAY_FMT;
             object[] args = new object[2];
 			args[0] = ver;
-			args[1] = num;
+			args[1] = buildNumber;
 			return Res.formatKey(key, args);
 		}
 		

@@ -265,11 +265,11 @@ namespace com.quavavio.starteam {
 	  public virtual string resolveExcludeList()
 	  {
 		verifyNotDisembodied();
-		var flag = getExcludeFlags();
+		var excludeFlags = getExcludeFlags();
 		// 0 means no exclusions, 1 means use only this folder's list, and 2 means this folder's
 		// list followed by the parent's resolved list. Any other value is reported as an internal
 		// error and treated as empty.
-		switch (flag)
+		switch (excludeFlags)
 		{
 		case 0:
 		  return "";
@@ -427,10 +427,10 @@ namespace com.quavavio.starteam {
 		{
 		  Item next = (Item)it.Current;
 		  string name = next.getString(getServer().getPropertyNames().FILE_NAME);
-		  java.io.File local = new java.io.File(dir, name);
-		  if (local.exists())
+		  java.io.File localFile = new java.io.File(dir, name);
+		  if (localFile.exists())
 		  {
-			java.io.File f = new java.io.File(local.getCanonicalPath());
+			java.io.File f = new java.io.File(localFile.getCanonicalPath());
 			string canName = f.getName();
 			canonicalNamesInView.put(canName, canName);
 		  }

@@ -763,9 +763,9 @@ namespace com.quavavio.starteam
 		/// </summary>
 		private string commentString(string header, int prefixlen, string prefix, string eol)
 		{
-			string text = new java.lang.StringBuffer().append(header).append(m_Comment).ToString();
-			java.util.StringTokenizer tokens = new java.util.StringTokenizer(text, WHITE, true);
-			java.lang.StringBuffer buffer = new java.lang.StringBuffer(com.ms.vjsharp.lang.StringImpl.length(text));
+			string fullText = new java.lang.StringBuffer().append(header).append(m_Comment).ToString();
+			java.util.StringTokenizer tokens = new java.util.StringTokenizer(fullText, WHITE, true);
+			java.lang.StringBuffer buffer = new java.lang.StringBuffer(com.ms.vjsharp.lang.StringImpl.length(fullText));
 			int indent = this.commentIndent();
 			int[] maxWidth = new int[1];
 			maxWidth[0] = m_firstCommentWidth;

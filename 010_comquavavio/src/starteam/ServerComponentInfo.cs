@@ -1226,8 +1226,8 @@ namespace com.quavavio.starteam
          {
             // Stored as a decimal string, so getExpensiveOperationMinimum parses it back to the
             // same number, for example 250 becomes "250".
-            string obj = new java.lang.Integer(milliseconds).ToString();
-            getNamedOptions().put((object)EXPENSIVE_OP_MIN, (object)obj);
+            string value = new java.lang.Integer(milliseconds).ToString();
+            getNamedOptions().put((object)EXPENSIVE_OP_MIN, (object)value);
             m_bNamedOptionsModified = true;
          }
       }

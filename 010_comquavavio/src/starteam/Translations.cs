@@ -178,29 +178,29 @@ namespace com.quavavio.starteam
 		
 		public virtual java.util.Locale closestDefined(java.util.Locale locale)
 		{
-			java.util.Locale locale2 = locale;
-			if (locale2 == null)
+			java.util.Locale candidate = locale;
+			if (candidate == null)
 			{
 				return Translations.INVARIANT;
 			}
-			string text = (string) this.m_values.get(locale2);
-			if (text != null)
+			string translation = (string) this.m_values.get(candidate);
+			if (translation != null)
 			{
-				return locale2;
+				return candidate;
 			}
 			// The variant is dropped. If the locale had no variant this lookup repeats the first
 			// one, which is harmless.
-			locale2 = new java.util.Locale(locale.getLanguage(), locale.getCountry(), "");
-			text = (string) this.m_values.get(locale2);
-			if (text != null)
+			candidate = new java.util.Locale(locale.getLanguage(), locale.getCountry(), "");
+			translation = (string) this.m_values.get(candidate);
+			if (translation != null)
 			{
-				return locale2;
+				return candidate;
 			}
-			locale2 = new java.util.Locale(locale.getLanguage(), "", "");
-			text = (string) this.m_values.get(locale2);
-			if (text != null)
+			candidate = new java.util.Locale(locale.getLanguage(), "", "");
+			translation = (string) this.m_values.get(candidate);
+			if (translation != null)
 			{
-				return locale2;
+				return candidate;
 			}
 			return Translations.INVARIANT;
 		}

@@ -60,11 +60,11 @@ namespace com.quavavio.starteam
 			// to mark dirty.
 			if (m_labelCache != null)
 				((GlobalCache) m_labelCache).setAllDirty();
-            System.Collections.IDictionaryEnumerator enumerator2 = m_viewConfigCacheManagers.GetEnumerator();
-            while (enumerator2.MoveNext())
+            System.Collections.IDictionaryEnumerator enumerator = m_viewConfigCacheManagers.GetEnumerator();
+            while (enumerator.MoveNext())
             {
-                ViewConfiguration_CacheManager next2 = (ViewConfiguration_CacheManager)enumerator2.Value;
-                next2.setAllDirty();
+                ViewConfiguration_CacheManager manager = (ViewConfiguration_CacheManager)enumerator.Value;
+                manager.setAllDirty();
             }
 		}
 
