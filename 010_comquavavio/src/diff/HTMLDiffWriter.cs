@@ -401,7 +401,7 @@ namespace com.quavavio.diff
 						// Compares the two lines character-wise. The returned markup is already
 						// HTML-escaped, with tabs expanded.
 						IntralineDiff intralineDiff = new IntralineDiff(this, sourceLine, targetLine);
-						string text = intralineDiff.getCombinedMarkupText();
+						string markup = intralineDiff.getCombinedMarkupText();
 						writeNav(nl);
 						write(getFormattedReplacedSymbol());
 						writeLineNumbers(iSource, iTarget);
@@ -410,7 +410,7 @@ namespace com.quavavio.diff
 						// writeln ends the row here, since the combined markup carries no row
 						// terminator. Any CR or LF inside the text shows as an EOL marker through
 						// makeHTMLChar.
-						writeln(text);
+						writeln(markup);
 						endSpan();
 						nl = this.getNavigateOnEveryChangedLine();
 					}

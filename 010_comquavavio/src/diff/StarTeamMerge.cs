@@ -331,11 +331,11 @@ namespace com.quavavio.diff
 		/// any mine or yours change, there is a DiffEdit and vice versa.
 		/// 
 		/// </summary>
-		private static void  copyLines(System.Object[] from, System.Object[] to, int offset, int num)
+		private static void  copyLines(System.Object[] from, System.Object[] to, int offset, int count)
 		{
 			// A slot may already hold a line from another edit; only a different object there is
 			// reported.
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < count; i++)
 			{
 				if (to[offset + i] != null)
 				{

@@ -44,19 +44,19 @@ namespace com.quavavio.util
 				bos = new java.io.BufferedOutputStream(to, bufSize);
 			
 			sbyte[] buf = new sbyte[bufSize];
-			int num;
+			int bytesRead;
 			
 			if (md5 != null)
 				md5.reset();
 			
 			// The source is read to end of stream; neither stream is closed here.
-			while ((num = bis.read(buf, 0, bufSize)) != - 1)
+			while ((bytesRead = bis.read(buf, 0, bufSize)) != - 1)
 			{
-				xfer += num;
+				xfer += bytesRead;
 				if (bos != null)
-					bos.write(buf, 0, num);
+					bos.write(buf, 0, bytesRead);
 				if (md5 != null)
-					md5.update(buf, 0, num);
+					md5.update(buf, 0, bytesRead);
 			}
 			
 			// Flushes the wrapper so buffered bytes reach the target before returning.

@@ -16,15 +16,15 @@ namespace com.elrevia.starteam.xml
 		
 		public static void  write(XMLDocument doc, OutputStream s)
 		{
-			System.Object obj = doc.getImplementation();
-			if (obj is System.Xml.XmlDocument)
+			System.Object implementation = doc.getImplementation();
+			if (implementation is System.Xml.XmlDocument)
 			{
 				try
 				{
 					MSXMLWriter writer = new MSXMLWriter();
 					// The adapter is never closed here, so the caller keeps ownership of s.
 					System.IO.Stream sAdapter = new OutputStreamAdapter(s);
-					writer.write((System.Xml.XmlDocument) obj, sAdapter);
+					writer.write((System.Xml.XmlDocument) implementation, sAdapter);
 				}
 				catch (System.IO.IOException e)
 				{
@@ -39,7 +39,7 @@ namespace com.elrevia.starteam.xml
 			{
 				// Reaching here reports an internal error that names the unexpected implementation
 				// type.
-				com.quavavio.util.Assert.internalError(new System.String(("com.elrevia.starteam.xml.Writer.write(), type=" + obj.GetType().FullName).ToCharArray()));
+				com.quavavio.util.Assert.internalError(new System.String(("com.elrevia.starteam.xml.Writer.write(), type=" + implementation.GetType().FullName).ToCharArray()));
 			}
 		}
 	}
