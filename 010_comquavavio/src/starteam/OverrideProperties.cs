@@ -36,8 +36,8 @@ namespace com.quavavio.starteam
         /// </summary>
         public virtual bool getHasPathOverride()
         {
-            int JSLR00000 = (((m_pathEnabled && (m_path != null))) ? 1 : 0);
-            return (JSLR00000 != 0);
+            int hasOverride = (((m_pathEnabled && (m_path != null))) ? 1 : 0);
+            return (hasOverride != 0);
         }
         
         /// <summary>
@@ -69,8 +69,8 @@ namespace com.quavavio.starteam
         /// </summary>
         public virtual bool getHasEOLOverride()
         {
-            int JSLR00001 = (((m_eolEnabled && (m_eol != null))) ? 1 : 0);
-            return (JSLR00001 != 0);
+            int hasOverride = (((m_eolEnabled && (m_eol != null))) ? 1 : 0);
+            return (hasOverride != 0);
         }
         
         public virtual string getEOLOverride()
@@ -100,8 +100,8 @@ namespace com.quavavio.starteam
         /// </summary>
         public virtual bool getHasCaseSensitivityOverride()
         {
-            int JSLR00002 = (((m_caseSensitiveEnabled && !(m_caseSensitive == null))) ? 1 : 0);
-            return (JSLR00002 != 0);
+            int hasOverride = (((m_caseSensitiveEnabled && !(m_caseSensitive == null))) ? 1 : 0);
+            return (hasOverride != 0);
         }
         
         /// <summary>

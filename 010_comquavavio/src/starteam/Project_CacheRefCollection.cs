@@ -68,8 +68,8 @@ namespace com.quavavio.starteam
         [MethodImpl(MethodImplOptions.Synchronized)]
         public virtual bool isRefreshRequired()
         {
-            int JSLR00000 = (((isRefreshProjectsRequired() || isRefreshPropertiesRequired())) ? 1 : 0);
-            return (JSLR00000 != 0);
+            int required = (((isRefreshProjectsRequired() || isRefreshPropertiesRequired())) ? 1 : 0);
+            return (required != 0);
         }
         
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -146,8 +146,8 @@ namespace com.quavavio.starteam
         [JavaFlags(4)]
         protected internal virtual bool isRefreshProjectsRequired()
         {
-            int JSLR00001 = (((m_timestampIDs == 0L || !((Cache)m_cache).isMPXAvailable() || m_cache.isRefreshIDsRequired(m_timestampIDs))) ? 1 : 0);
-            return (JSLR00001 != 0);
+            int required = (((m_timestampIDs == 0L || !((Cache)m_cache).isMPXAvailable() || m_cache.isRefreshIDsRequired(m_timestampIDs))) ? 1 : 0);
+            return (required != 0);
         }
         
         [JavaFlags(4)]
