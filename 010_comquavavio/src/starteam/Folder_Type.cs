@@ -64,8 +64,8 @@ namespace com.quavavio.starteam
 			Folder.flattenFolderTree(folder, v, depth);
 			for (int i = 0; i < v.size(); i++)
 			{
-				Folder temp_loc_1 = (Folder) v.elementAt(i);
-				temp_loc_1.discard();
+				Folder treeFolder = (Folder) v.elementAt(i);
+				treeFolder.discard();
 			}
 			folder.getView().clearItemsForType(this.getName());
 		}

@@ -434,10 +434,10 @@ namespace com.quavavio.starteam
 			{
 				Item item = m_items.getAt(i);
 				{
-					Label[] tmpLabel_1 = item.getAllLabels();
-					for (int tmpI_1 = 0; tmpI_1 < tmpLabel_1.Length; tmpI_1++)
+					Label[] labels = item.getAllLabels();
+					for (int j = 0; j < labels.Length; j++)
 					{
-						Label lbl = tmpLabel_1[tmpI_1];
+						Label lbl = labels[j];
 						if (lbl.getID() == label.getID())
 						{
 							selection.addItem(item);

@@ -133,18 +133,18 @@ namespace com.quavavio.starteam
 			// to the front of ids and new ids fill from the end, so ids ends as refs order
 			// followed by the new ids.
 			int k = ids.Length;
-			int index_0 = 0;
-			java.util.Enumeration enum_Renamed_0 = refs.elements();
-			while (enum_Renamed_0.hasMoreElements())
+			int front = 0;
+			java.util.Enumeration e = refs.elements();
+			while (e.hasMoreElements())
 			{
-				CacheRef ref_Renamed = (CacheRef) enum_Renamed_0.nextElement();
+				CacheRef ref_Renamed = (CacheRef) e.nextElement();
 				int id = ref_Renamed.getCachedObject().getID();
-				ids[index_0++] = id;
+				ids[front++] = id;
 			}
-			enum_Renamed_0 = map.elements();
-			while (enum_Renamed_0.hasMoreElements())
+			e = map.elements();
+			while (e.hasMoreElements())
 			{
-				java.lang.Integer val = (java.lang.Integer) enum_Renamed_0.nextElement();
+				java.lang.Integer val = (java.lang.Integer) e.nextElement();
 				int id = val.intValue();
 				ids[--k] = id;
 			}
