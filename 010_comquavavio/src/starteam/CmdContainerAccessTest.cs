@@ -23,9 +23,9 @@ namespace com.quavavio.starteam
 			// request is built.
 			if (m_type != 0 && m_type != 1 && m_type != 2)
 			{
-				System.Object[] tempObject;
-				tempObject = new System.Object[]{ new java.lang.Integer(m_type) };
-				throw new java.lang.IllegalArgumentException((String) Res.formatKey(ResIDs.INVALID_CONTAINER_TYPE_FMT, tempObject));
+				System.Object[] args;
+				args = new System.Object[]{ new java.lang.Integer(m_type) };
+				throw new java.lang.IllegalArgumentException((String) Res.formatKey(ResIDs.INVALID_CONTAINER_TYPE_FMT, args));
 			}
 		}
 		

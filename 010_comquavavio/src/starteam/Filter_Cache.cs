@@ -87,9 +87,9 @@ namespace com.quavavio.starteam
 		
 		private void invokeMPXFilterEventMarshalers(MPXEventQueue Q, MPXFilterEvent @event)
 		{
-			System.Object tempObject = this.m_MPXFilterEventMarshalers;
+			System.Object lockObject = this.m_MPXFilterEventMarshalers;
 			// The marshaler vector is also the lock, so add, remove and dispatch never overlap.
-			System.Threading.Monitor.Enter(tempObject);
+			System.Threading.Monitor.Enter(lockObject);
 			try
 			{
 				java.util.Enumeration e = this.m_MPXFilterEventMarshalers.elements();
@@ -106,35 +106,35 @@ namespace com.quavavio.starteam
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(tempObject);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 		
 		public virtual void  addMPXFilterEventMarshaler(MPXFilterEvent_Marshaler m)
 		{
-			System.Object tempObject = this.m_MPXFilterEventMarshalers;
-			System.Threading.Monitor.Enter(tempObject);
+			System.Object lockObject = this.m_MPXFilterEventMarshalers;
+			System.Threading.Monitor.Enter(lockObject);
 			try
 			{
 				this.m_MPXFilterEventMarshalers.addElement(m);
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(tempObject);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 		
 		public virtual void  removeMPXFilterEventMarshaler(MPXFilterEvent_Marshaler m)
 		{
-			System.Object tempObject = this.m_MPXFilterEventMarshalers;
-			System.Threading.Monitor.Enter(tempObject);
+			System.Object lockObject = this.m_MPXFilterEventMarshalers;
+			System.Threading.Monitor.Enter(lockObject);
 			try
 			{
 				this.m_MPXFilterEventMarshalers.removeElement(m);
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(tempObject);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 		
