@@ -47,8 +47,8 @@ namespace com.quavavio.diff
             break;
           
           default: 
-            string str = "EditListWriter.write(), action=" + change.getAction();
-            quavavio.util.Assert.internalError(str);
+            string message = "EditListWriter.write(), action=" + change.getAction();
+            quavavio.util.Assert.internalError(message);
             break;
         
         }
@@ -89,8 +89,8 @@ namespace com.quavavio.diff
             break;
           
           default: 
-            string str = "EditListWriter.write(), action2=" + change.getAction();
-            quavavio.util.Assert.internalError(str);
+            string message = "EditListWriter.write(), action2=" + change.getAction();
+            quavavio.util.Assert.internalError(message);
             break;
         }
       }

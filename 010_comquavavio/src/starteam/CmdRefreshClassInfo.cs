@@ -72,8 +72,8 @@ namespace com.quavavio.starteam
 				// An int comes before each property record; it is read and dropped so the stream
 				// stays aligned.
 				var value = cmd.readInt();
-				var propertyinfo2 = com.quavavio.starteam.vts.pickle.PropertyInfo2.read(cmd, m_flag);
-				m_properties[i] = propertyinfo2;
+				var propertyInfo = com.quavavio.starteam.vts.pickle.PropertyInfo2.read(cmd, m_flag);
+				m_properties[i] = propertyInfo;
 			}
 		}
 		

@@ -113,10 +113,10 @@ namespace com.quavavio.starteam
         private void discardFileSyncInfo(Folder folder, File f)
         {
             FileSyncCache fileSyncCache = this;
-            string str = new java.io.File(f.getFullName()).getPath();
-            int destID = fileSyncCache.getFileDestID(folder, str);
+            string path = new java.io.File(f.getFullName()).getPath();
+            int destID = fileSyncCache.getFileDestID(folder, path);
             ClientContext clientContext = ((Item) folder).getServer().getClientContext();
-            string name = FileUtils.getName(str, clientContext.getFilePathDelimiter());
+            string name = FileUtils.getName(path, clientContext.getFilePathDelimiter());
             bool caseSensitive = clientContext.getCaseSensitiveFileNames();
             fileSyncCache.removeCache(destID, name, caseSensitive);
         }
@@ -210,11 +210,11 @@ namespace com.quavavio.starteam
             getSyncInfo.execute(m_server.useConnection(), m_server.getSession().getID(), m_server.getViewSession(folder2.getView()).getID(), m_server.getComponentID(ServerComponentInfo.FILE));
         }
 
-        private StatusDataImpl lookup(Folder folder, string str)
+        private StatusDataImpl lookup(Folder folder, string path)
         {
             FileSyncCache fileSyncCache = this;
             ClientContext clientContext = folder.getServer().getClientContext();
-            return fileSyncCache.lookup(fileSyncCache.getFileDestID(folder, str), FileUtils.getName(str, clientContext.getFilePathDelimiter()), clientContext.getCaseSensitiveFileNames());
+            return fileSyncCache.lookup(fileSyncCache.getFileDestID(folder, path), FileUtils.getName(path, clientContext.getFilePathDelimiter()), clientContext.getCaseSensitiveFileNames());
         }
 
         /// <summary>
@@ -267,21 +267,21 @@ namespace com.quavavio.starteam
             {
                 return;
             }
-            string str = name;
+            string key = name;
             if (!bCaseSensitive)
             {
-                str = StringImpl.toLowerCase(str);
+                key = StringImpl.toLowerCase(key);
             }
-            tb.remove(str);
+            tb.remove(key);
         }
 
-        private void cache(Folder folder, string str, StatusDataImpl value)
+        private void cache(Folder folder, string path, StatusDataImpl value)
         {
             FileSyncCache fileSyncCache = this;
             if (value.isValid())
             {
                 ClientContext clientContext = folder.getServer().getClientContext();
-                fileSyncCache.cache(fileSyncCache.getFileDestID(folder, str), FileUtils.getName(str, clientContext.getFilePathDelimiter()), clientContext.getCaseSensitiveFileNames(), value);
+                fileSyncCache.cache(fileSyncCache.getFileDestID(folder, path), FileUtils.getName(path, clientContext.getFilePathDelimiter()), clientContext.getCaseSensitiveFileNames(), value);
             }
         }
 
@@ -312,10 +312,10 @@ namespace com.quavavio.starteam
         /// The destination ID is that of the file's parent directory, made absolute, so every file
         /// in one directory shares an ID.
         /// </summary>
-        private int getFileDestID(Folder folder, string str)
+        private int getFileDestID(Folder folder, string path)
         {
             ClientContext clientContext = ((Item) folder).getServer().getClientContext();
-            string parent = FileUtils.getParent(str, clientContext.getFilePathDelimiter());
+            string parent = FileUtils.getParent(path, clientContext.getFilePathDelimiter());
             string absolutePath = FileUtils.getAbsolutePath(parent);
             return DestIDCache.getID(this.m_server, folder, absolutePath);
         }

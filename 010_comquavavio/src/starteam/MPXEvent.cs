@@ -153,9 +153,9 @@ namespace com.quavavio.starteam
         }
         protected internal static string getRequiredStringAttribute(XMLElement node, string name)
         {
-            string str = getAttributeValue(node, name);
-            if (str != null)
-                return str;
+            string value = getAttributeValue(node, name);
+            if (value != null)
+                return value;
             throwParseException("MPXEvent.getRequiredStringAttribute(), node=" + node.getName() + ", =" + name);
             // Reached only if the error report returns; the empty string keeps the compiler
             // satisfied.

@@ -1176,10 +1176,10 @@ namespace com.quavavio.starteam
          // contact it.
          if (m_supportsNamedOptions)
          {
-            string str = (string)getNamedOptions().get((object)TRACE_OPS_NAME);
+            string value = (string)getNamedOptions().get((object)TRACE_OPS_NAME);
             // Only the exact string "1" counts as on; "0", a missing entry or any other value
             // reads as off.
-            return (com.ms.vjsharp.lang.StringImpl.equals(str, "1") ? 1 : 0) != 0;
+            return (com.ms.vjsharp.lang.StringImpl.equals(value, "1") ? 1 : 0) != 0;
          }
          return false;
       }
@@ -1208,10 +1208,10 @@ namespace com.quavavio.starteam
       {
          if (m_supportsNamedOptions)
          {
-            string str = (string)getNamedOptions().get((object)EXPENSIVE_OP_MIN);
+            string value = (string)getNamedOptions().get((object)EXPENSIVE_OP_MIN);
             // An empty string maps to -1, the same value as for no support. A non-numeric value
             // throws from Integer.valueOf.
-            return !com.ms.vjsharp.lang.StringImpl.equals(str, "") ? java.lang.Integer.valueOf(str).intValue() : -1;
+            return !com.ms.vjsharp.lang.StringImpl.equals(value, "") ? java.lang.Integer.valueOf(value).intValue() : -1;
          }
          return -1;
       }
