@@ -32,22 +32,19 @@ namespace com
 						
 						public virtual bool isInputNeeded()
 						{
-							bool tmp = m_Inflater.needsInput();
-							return tmp;
+							return m_Inflater.needsInput();
 						}
 						
 						public virtual bool isFinished()
 						{
-							bool tmp = m_Inflater.finished();
-							return tmp;
+							return m_Inflater.finished();
 						}
 						
 						public virtual int getTotalBytesOut()
 						{
 							// Returns the count of compressed bytes read, not bytes produced,
 							// despite the name.
-							int tmp = m_Inflater.getTotalIn();
-							return tmp;
+							return m_Inflater.getTotalIn();
 						}
 						
 						public virtual void  setInput(sbyte[] bytes, int start, int len)
@@ -71,8 +68,7 @@ namespace com
 						{
 							try
 							{
-								int temp = m_Inflater.inflate(bytes, start, len);
-								return temp;
+								return m_Inflater.inflate(bytes, start, len);
 							}
 							catch (DataFormatException e)
 							{
