@@ -651,8 +651,7 @@ namespace com.quavavio.starteam
 		/// </summary>
 		public virtual bool isAccessGranted(int userID, int permissions, EffectiveACE[] acl)
 		{
-			bool granted = accessTest(userID, permissions, acl, null);
-			return granted;
+			return accessTest(userID, permissions, acl, null);
 		}
 		
 		/// <summary>

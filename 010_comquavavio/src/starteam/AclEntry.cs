@@ -227,8 +227,7 @@ namespace com.quavavio.starteam
 		
 		internal virtual com.quavavio.starteam.vts.pickle.ACE createRaw()
 		{
-			com.quavavio.starteam.vts.pickle.ACE r = new com.quavavio.starteam.vts.pickle.ACE(m_id, m_perms, m_flags);
-			return r;
+			return new com.quavavio.starteam.vts.pickle.ACE(m_id, m_perms, m_flags);
 		}
 		
 		internal static AclEntry[] fromRaw(com.quavavio.starteam.vts.pickle.ACE[] list)

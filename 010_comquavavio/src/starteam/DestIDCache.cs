@@ -125,8 +125,7 @@ namespace com.quavavio.starteam
 			{
 				return - 1;
 			}
-			int id = ((java.lang.Integer) o).intValue();
-			return id;
+			return ((java.lang.Integer) o).intValue();
 		}
 		
 		/// <summary>

@@ -2546,8 +2546,7 @@ namespace com.quavavio.starteam
             Folder parent = getParentFolder();
             parent.refreshSyncInfo(getTypeNames().FILE);
 			// Returns null when no sync record exists for the path.
-			FileSyncInfo syncInfo = getServer().getFileSyncInfo(parent, strPath);
-			return syncInfo;
+			return getServer().getFileSyncInfo(parent, strPath);
 		}
 
 		/// <summary>

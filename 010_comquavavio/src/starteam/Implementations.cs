@@ -65,8 +65,7 @@ namespace com.quavavio.starteam
 				factory = (ItemFactory)m_itemImpls.get(type.getComponentGUID());
 				if (factory != null)
 				{
-					Item result = factory.createItem(type, view);
-					return result;
+					return factory.createItem(type, view);
 				}
 			}
 			Integer index = (Integer)m_indices.get(type.getName());

@@ -1317,8 +1317,7 @@ namespace com.quavavio.starteam
 			else
 				m_clientContext = new ClientContext();
 			
-			int userID = logOnImpl(logOnName, password);
-			return userID;
+			return logOnImpl(logOnName, password);
 		}
 		
 		public virtual int logOnWithClientContext(System.String logOnName, System.String password, ClientContext context)
@@ -1334,8 +1333,7 @@ namespace com.quavavio.starteam
 			
 			m_clientContext = context;
 			
-			int userID = logOnImpl(logOnName, password);
-			return userID;
+			return logOnImpl(logOnName, password);
 		}
 		
 		/// <summary> Restart a connection on a network restart, where .ClientGuid == .LastClientGuid</summary>
