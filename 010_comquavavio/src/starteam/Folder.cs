@@ -1323,8 +1323,7 @@ namespace com.quavavio.starteam {
 			// Two scopes are equal only when they watch the same folder instance (compared by
 			// reference, not by item ID) with the same depth, so removing a listener needs the
 			// same folder object and depth used to add it.
-			bool b = (object)m_parent != (object)that.m_parent ? false : (m_depth != that.m_depth ? false : true);
-			return b;
+			return (object)m_parent != (object)that.m_parent ? false : (m_depth != that.m_depth ? false : true);
 		  }
 		  else
 		  {
@@ -1354,8 +1353,7 @@ namespace com.quavavio.starteam {
 		{
 		  // An item event matches when its parent folder lies within this folder's scope; an item
 		  // with no parent never matches.
-		  bool b = parent == null || !m_scope.isMyEvent(parent) ? false : true;
-		  return b;
+		  return parent == null || !m_scope.isMyEvent(parent) ? false : true;
 		}
 
 		public virtual bool isEqualTo(ItemEventScope scope)

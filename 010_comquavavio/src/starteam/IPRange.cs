@@ -177,8 +177,7 @@ namespace com.quavavio.starteam
         
         public override string ToString()
         {
-            string result = "[" + getMinIP() + " to " + getMaxIP() + " requires: " + m_alg + "]";
-            return result;
+            return "[" + getMinIP() + " to " + getMaxIP() + " requires: " + m_alg + "]";
         }
         
         protected internal virtual object MemberwiseClone()

@@ -79,8 +79,7 @@ namespace com.quavavio.starteam
         /// </summary>
         private string makeKey(string componentName, string option)
         {
-            string key = componentName + "::" + option;
-            return key;
+            return componentName + "::" + option;
         }
         
         /// <summary>

@@ -106,8 +106,7 @@ namespace com.quavavio.starteam
 		{
 			// Checking items first skips the property check, and the lock it takes on the item
 			// cache, whenever the list itself is stale.
-			bool bRefreshRequired = (isRefreshItemsRequired() || isRefreshPropertiesRequired(propertyNames))?true:false;
-			return bRefreshRequired;
+			return (isRefreshItemsRequired() || isRefreshPropertiesRequired(propertyNames))?true:false;
 		}
 
 		/// <summary>Indicates if the server may contain newer item or item properties
@@ -119,8 +118,7 @@ namespace com.quavavio.starteam
 			{
 				// True if any one collection needs either kind of refresh; callers are expected to
 				// refresh the whole set.
-				bool bRefreshRequired = (isRefreshItemsRequired(collections) || isRefreshPropertiesRequired(collections, propertyNames))?true:false;
-				return bRefreshRequired;
+				return (isRefreshItemsRequired(collections) || isRefreshPropertiesRequired(collections, propertyNames))?true:false;
 			}
 			return false;
 		}

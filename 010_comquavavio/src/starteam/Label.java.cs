@@ -698,8 +698,7 @@ namespace com.quavavio.starteam
 			// can itself spill onto a continuation line.
 			line.append(this.commentString(header.ToString(), prefixLength, prefix, eol));
 			line.append(eol);
-			string result = line.ToString();
-			return result;
+			return line.ToString();
 		}
 
 		private string dateString(bool utcDates)

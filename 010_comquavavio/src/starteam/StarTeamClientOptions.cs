@@ -45,8 +45,7 @@ public partial class StarTeamClientOptions
     {
         // The default location is always the INI path from ConfigFiles, even though load() can
         // read XML from it.
-        java.io.File iniFile = ConfigFiles.getStarTeamINI();
-        return iniFile;
+        return ConfigFiles.getStarTeamINI();
     }
 
     #endregion Public Static Methods
@@ -234,8 +233,7 @@ public partial class StarTeamClientOptions
     {
         string category = getCategoryPart(optionName);
         string option = getOptionPart(optionName);
-        string result = this.getComponentOption(category, option, defaultValue);
-        return result;
+        return this.getComponentOption(category, option, defaultValue);
     }
 
     public virtual void setOption(string optionName, string value)
@@ -318,8 +316,7 @@ public partial class StarTeamClientOptions
     {
         // The fallback directory is computed on each call while the option is absent, and it is
         // not written back.
-        string result = getOption("File Component::CentralStatusDir", ConfigFiles.getDefaultCentralStatusDirectory().getPath());
-        return result;
+        return getOption("File Component::CentralStatusDir", ConfigFiles.getDefaultCentralStatusDirectory().getPath());
     }
 
     /// <exception cref="T:java.lang.IllegalArgumentException"></exception>
@@ -506,14 +503,12 @@ public partial class StarTeamClientOptions
 
     private string getViewKey(View view)
     {
-        string key = VIEWKEY + view.getServer().getRepositoryID().ToString().ToLower() + '\\' + view.getID();
-        return key;
+        return VIEWKEY + view.getServer().getRepositoryID().ToString().ToLower() + '\\' + view.getID();
     }
 
     private string getFolderKey(string prefix, Folder folder)
     {
-        string key = prefix + folder.getServer().getRepositoryID().ToString().ToLower() + '\\' + folder.getItemID();
-        return key;
+        return prefix + folder.getServer().getRepositoryID().ToString().ToLower() + '\\' + folder.getItemID();
     }
 
     public virtual bool getChangeCheckNewItemActivated()
