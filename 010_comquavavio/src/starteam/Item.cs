@@ -704,15 +704,15 @@ namespace com.quavavio.starteam
          // Any failure while creating the attachment is passed on to the caller. The stream
          // is always closed.
          FileInputStream inputStream = new FileInputStream(source);
-         BufferedInputStream inputStream2 = new BufferedInputStream(inputStream);
+         BufferedInputStream bufferedStream = new BufferedInputStream(inputStream);
          int result = -1;
          try
          {
-            result = this.createAttachment(name, inputStream2);
+            result = this.createAttachment(name, bufferedStream);
          }
          finally
          {
-            inputStream2.close();
+            bufferedStream.close();
          }
          return result;
       }
@@ -1429,27 +1429,27 @@ namespace com.quavavio.starteam
          }
          lock (this)
          {
-            Vector vector = Item.getTruncatedHistory(this);
-            Vector vector2 = Item.getTruncatedHistory(other);
-            java.util.Enumeration elements = vector.elements();
-            java.util.Enumeration elements2 = vector2.elements();
-            Item item = (Item)null;
+            Vector history = Item.getTruncatedHistory(this);
+            Vector otherHistory = Item.getTruncatedHistory(other);
+            java.util.Enumeration revisions = history.elements();
+            java.util.Enumeration otherRevisions = otherHistory.elements();
+            Item ancestor = (Item)null;
             // Stops at the shorter history; the common ancestor can be no newer than the older of
             // the two items.
-            while (elements.hasMoreElements() && elements2.hasMoreElements())
+            while (revisions.hasMoreElements() && otherRevisions.hasMoreElements())
             {
-               Item item2 = (Item)elements.nextElement();
-               Item item3 = (Item)elements2.nextElement();
-               if (Item.sameRevisions(item2, item3))
+               Item revision = (Item)revisions.nextElement();
+               Item otherRevision = (Item)otherRevisions.nextElement();
+               if (Item.sameRevisions(revision, otherRevision))
                {
-                  item = item2;
+                  ancestor = revision;
                }
                else
                {
                   break;
                }
             }
-            return item;
+            return ancestor;
          }
       }
       
@@ -1467,14 +1467,14 @@ namespace com.quavavio.starteam
             bool idReached = false;
             for (int i = 0; i < history.Length; i++)
             {
-               Item item2 = history[i];
-               if (!idReached && Item.sameRevisions(item, item2))
+               Item entry = history[i];
+               if (!idReached && Item.sameRevisions(item, entry))
                {
                   idReached = true;
                }
                if (idReached)
                {
-                  vector.insertElementAt(item2, 0);
+                  vector.insertElementAt(entry, 0);
                }
             }
             return vector;
