@@ -49,14 +49,14 @@ namespace com.quavavio.starteam
 			cmd.writeInt(size);
 			for (int k = 0; k < size; k++)
 			{
-				int uniqueID2 = m_syncinfos.getUniqueID(k);
-				cmd.writeBoolean(m_syncinfos.getSyncInfo(uniqueID2).getSyncAndTipDiffer());
+				int uniqueID = m_syncinfos.getUniqueID(k);
+				cmd.writeBoolean(m_syncinfos.getSyncInfo(uniqueID).getSyncAndTipDiffer());
 			}
 			cmd.writeInt(size);
 			for (int l = 0; l < size; l++)
 			{
-				int uniqueID3 = m_syncinfos.getUniqueID(l);
-				SyncInfo syncInfo = m_syncinfos.getSyncInfo(uniqueID3);
+				int uniqueID = m_syncinfos.getUniqueID(l);
+				SyncInfo syncInfo = m_syncinfos.getSyncInfo(uniqueID);
 				cmd.writeString(syncInfo.getFileName());
 				cmd.writeInt(syncInfo.getTipObjectID());
 				cmd.writeInt(syncInfo.getTipRevision());
@@ -65,14 +65,14 @@ namespace com.quavavio.starteam
 			cmd.writeInt(size);
 			for (int m = 0; m < size; m++)
 			{
-				int uniqueID4 = m_syncinfos.getUniqueID(m);
-				cmd.writeTime(m_syncinfos.getSyncInfo(uniqueID4).getModifiedTime());
+				int uniqueID = m_syncinfos.getUniqueID(m);
+				cmd.writeTime(m_syncinfos.getSyncInfo(uniqueID).getModifiedTime());
 			}
 			cmd.writeInt(size);
 			for (int n = 0; n < size; n++)
 			{
-				int uniqueID5 = m_syncinfos.getUniqueID(n);
-				cmd.writeInt(m_syncinfos.getSyncInfo(uniqueID5).getDestID());
+				int uniqueID = m_syncinfos.getUniqueID(n);
+				cmd.writeInt(m_syncinfos.getSyncInfo(uniqueID).getDestID());
 			}
 			// The final flag is always written as true.
 			cmd.writeBoolean(m_caseSensitive);
