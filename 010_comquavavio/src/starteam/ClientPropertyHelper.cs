@@ -41,7 +41,7 @@ namespace com.quavavio.starteam
         internal static void addClientProperties(Type type)
         {
             TypeNames names = type.getServer().getTypeNames();
-            PropertyNames names2 = type.getServer().getPropertyNames();
+            PropertyNames propertyNames = type.getServer().getPropertyNames();
             if (StringImpl.equals(type.getName(), names.FILE))
             {
                 addFileProperties(type, Class.FromType(typeof(File)));
@@ -68,11 +68,11 @@ namespace com.quavavio.starteam
                 // Read status and flag are only added when this type already has the user-list
                 // field each one is computed from. Without that field the dependency lookup would
                 // have nothing to point at.
-                if (type.hasPropertyForName(names2.READ_STATUS_USER_LIST))
+                if (type.hasPropertyForName(propertyNames.READ_STATUS_USER_LIST))
                 {
                     addReadStatusProperty(type, Class.FromType(typeof(Item)));
                 }
-                if (type.hasPropertyForName(names2.FLAG_USER_LIST))
+                if (type.hasPropertyForName(propertyNames.FLAG_USER_LIST))
                 {
                     addFlagProperty(type, Class.FromType(typeof(Item)));
                 }

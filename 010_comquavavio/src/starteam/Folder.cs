@@ -936,9 +936,9 @@ namespace com.quavavio.starteam {
 	  {
 		int tmpLen;
 		tmpLen = 1;
-		string[] tmp2 = new string[tmpLen];
-		tmp2[0] = getPropertyNames().FILE_NAME;
-		populateNow(getTypeNames().FILE, tmp2, 0);
+		string[] propertyNames = new string[tmpLen];
+		propertyNames[0] = getPropertyNames().FILE_NAME;
+		populateNow(getTypeNames().FILE, propertyNames, 0);
 	  }
 
 	  internal virtual void setSyncAvailable(bool val)

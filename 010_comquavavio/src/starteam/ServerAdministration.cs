@@ -435,23 +435,23 @@ namespace com.quavavio.starteam
 			for (int e = 0; e < size; e++)
 			{
 				Enum origEnum = original[e];
-				EnumeratedValue tmp1 = find(origEnum.m_code, newEnums);
+				EnumeratedValue match = find(origEnum.m_code, newEnums);
 				Enum newEnum = null;
-				if (tmp1 != null)
+				if (match != null)
 				{
 					TranslationCache cache = null;
 					// Old-style values carry only a description, so just the default-locale text
 					// is replaced and the other translations of the original entry are kept;
 					// otherwise the given Translations replace them all.
-					if (tmp1.isOldStyle())
+					if (match.isOldStyle())
 					{
-						cache = origEnum.getTranslationCache().copyForModify(java.util.Locale.getDefault(), tmp1.getDescription());
+						cache = origEnum.getTranslationCache().copyForModify(java.util.Locale.getDefault(), match.getDescription());
 					}
 					else
 					{
-						cache = new TranslationCache(tmp1.getTranslations());
+						cache = new TranslationCache(match.getTranslations());
 					}
-					if (tmp1.getEnabled())
+					if (match.getEnabled())
 					{
 						//check/set bit
 						newEnum = new Enum(origEnum.m_id, origEnum.m_code, cache, origEnum.m_flags & ~0x10000);
