@@ -967,11 +967,11 @@ namespace com.quavavio.starteam
             setContentModificationTime(new OLEDate(timestamp));
 
             bool binary = FileUtils.isBinary(file);
-            bool keywords2 = usesKeywords();
+            bool keywordsUsed = usesKeywords();
 
             // Size and MD5 are precomputed only when there is no keyword expansion and status is
             // wanted, since expansion changes the file after the add.
-            if (!keywords2)
+            if (!keywordsUsed)
             {
                 if (updateStatus)
                 {
@@ -980,7 +980,7 @@ namespace com.quavavio.starteam
                 }
             }
 
-            FileStream.Sender fileSender = FileStream.getSender(file, binary, keywords2, eol);
+            FileStream.Sender fileSender = FileStream.getSender(file, binary, keywordsUsed, eol);
 
             StStatusData returnedStatus = null;
             Keywords kw = null;
@@ -993,13 +993,13 @@ namespace com.quavavio.starteam
                 CmdFileAdd add = new CmdFileAdd(this, parentID, fileComment, fileSender,
                     lockStatus, getDirtyProperties(), -1, syncTypeToUse,
                     validTimeStampFlag, isCaseSensitive, timestamp, fileSize, fileMD5, 
-                    keywords2, new TypedResource_Marshaler(), getServer().getRepositoryID());
+                    keywordsUsed, new TypedResource_Marshaler(), getServer().getRepositoryID());
                 add.execute(getServer().useConnection(), getServer().getSession().getID(),
                     getServer().getViewSession(getView()).getID(), getRoutingClassID());
 
                 returnedStatus = add.getStatusData();
 
-                if (keywords2)
+                if (keywordsUsed)
                 {
                     kw = new Keywords();
                     kw.setFrom(this, add.getKeywordValues(), add.getHistory(), getViews());
@@ -1015,7 +1015,7 @@ namespace com.quavavio.starteam
                 fileSender.close();
             }
 
-            if (keywords2)
+            if (keywordsUsed)
             {
                 // Expansion rewrites the local file, so the local-status branch recomputes the MD5
                 // afterwards.
@@ -1030,7 +1030,7 @@ namespace com.quavavio.starteam
                     rawStatus.initFromFile(this);
                     rawStatus.setDotNotation(getDotNotation());
                     rawStatus.setFileSize(file.length());
-                    if (keywords2)
+                    if (keywordsUsed)
                     {
                         fileMD5.computeFileMD5(file);
                     }
@@ -1267,7 +1267,7 @@ namespace com.quavavio.starteam
                 file = new java.io.File(getFullName());
             System.String reason = checkinReason == null ? "" : checkinReason;
             bool binary = FileUtils.isBinary(file);
-            bool keywords2 = usesKeywords();
+            bool keywordsUsed = usesKeywords();
             bool eolflag = eol;
             if (binary)
             {
@@ -1275,7 +1275,7 @@ namespace com.quavavio.starteam
             }
             // The sender is opened before the try, and the finally block closes it whether or not
             // the command succeeds.
-            FileStream.Sender fileSender = FileStream.getSender(file, binary, keywords2, eolflag);
+            FileStream.Sender fileSender = FileStream.getSender(file, binary, keywordsUsed, eolflag);
             System.String fileNameOnServer = getName();
             CmdFileCheckin checkin = null;
             Keywords kw = null;
@@ -1297,7 +1297,7 @@ namespace com.quavavio.starteam
 			// With keyword expansion the bytes sent differ from the bytes on disk, so size and MD5
 			// are not precomputed here. They stay 0 and empty, and the local-status path computes
 			// the MD5 after expansion.
-			if (!keywords2)
+			if (!keywordsUsed)
             {
                 if (updateStatus)
                 {
@@ -1342,7 +1342,7 @@ namespace com.quavavio.starteam
                 checkin = new CmdFileCheckin(this, reason,
                     fileSender, lockStatus, getDirtyProperties(),
                     forceCheckin, -1, syncTypeToUse, validTimeStampFlag, cs, lastModified,
-                    fileSize, fileMD5, keywords2, new TypedResource_Marshaler(), getServer().getRepositoryID(),
+                    fileSize, fileMD5, keywordsUsed, new TypedResource_Marshaler(), getServer().getRepositoryID(),
                     revisionID, needReplace);
                 checkin.execute(getServer().useConnection(), getServer().getSession().getID(),
                     getServer().getViewSession(getView()).getID(), getRoutingClassID());
@@ -1383,7 +1383,7 @@ namespace com.quavavio.starteam
             // Keyword expansion runs after the checkin and rewrites the local file in place. Any
             // size or MD5 computed earlier no longer matches the file on disk, which is why the
             // local-status branch below recomputes the MD5 when keywords are used.
-            if (keywords2)
+            if (keywordsUsed)
             {
                 kw = new Keywords();
                 kw.setFrom(this, checkin.getKeywordValues(), checkin.getHistory(), self.getViews());
@@ -1401,7 +1401,7 @@ namespace com.quavavio.starteam
 					// Size and time are read from disk after expansion, so the cached record
 					// describes the file as it now sits locally.
 					rawStatus.setFileSize(file.length());
-					if (keywords2)
+					if (keywordsUsed)
 						fileMD5.computeFileMD5(file);
 					rawStatus.setFileMD5(fileMD5);
 					rawStatus.setFileTime(Platform.getFileLastModified(file));
@@ -1771,7 +1771,7 @@ namespace com.quavavio.starteam
                 if (isBinary())
                     eolString = null;
 
-                bool keywords2 = usesKeywords();
+                bool keywordsUsed = usesKeywords();
 
                 CheckOutStream streamFromServer = null;
 
@@ -1784,7 +1784,7 @@ namespace com.quavavio.starteam
                     java.io.FileOutputStream fileForWriting = null;
                     try
                     {
-                        streamFromServer = new CheckOutStream(this, lockStatus, eolString, keywords2);
+                        streamFromServer = new CheckOutStream(this, lockStatus, eolString, keywordsUsed);
                         fileForWriting = new java.io.FileOutputStream(file);
                         // The MD5 is not computed during the transfer (null is passed); it is
                         // decided after the stream closes, from the server's sync MD5 or a
