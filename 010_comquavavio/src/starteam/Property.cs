@@ -761,7 +761,7 @@ namespace com.quavavio.starteam {
 					{
 						return Res.getString(ResIDs.NEXT_BUILD);
 					}
-					string result2 = "";
+					string result = "";
 					if (objectID != -1)
 					{
 						Type t = server.typeForClassID(this.getClassIDOfValue());
@@ -788,18 +788,18 @@ namespace com.quavavio.starteam {
 							return prop.getDisplayValue(display);
 						}
 					}
-					return result2;
+					return result;
 				}
 				case 10:
 				{
 					int viewID = ((java.lang.Integer)value).intValue();
-					string result3 = "";
+					string result = "";
 					if (viewID != -1)
 					{
 						string viewTypeName = server.getTypeNames().VIEW;
-						result3 = ObjectImpl.toString(server.typeForName(viewTypeName).getCatalog().getPrimaryDescriptor(viewID));
+						result = ObjectImpl.toString(server.typeForName(viewTypeName).getCatalog().getPrimaryDescriptor(viewID));
 					}
-					return result3;
+					return result;
 				}
 				case 2:
 				{
@@ -839,19 +839,19 @@ namespace com.quavavio.starteam {
 				}
 				case 11:
 				{
-					int[] elts2 = (int[])value;
-					java.lang.StringBuffer stringBuffer2 = new java.lang.StringBuffer(elts2.Length * 4);
-					stringBuffer2.append("[");
-					for (int j = 0; j < elts2.Length; j++)
+					int[] elts = (int[])value;
+					java.lang.StringBuffer stringBuffer = new java.lang.StringBuffer(elts.Length * 4);
+					stringBuffer.append("[");
+					for (int j = 0; j < elts.Length; j++)
 					{
 						if (j != 0)
 						{
-							stringBuffer2.append(" ");
+							stringBuffer.append(" ");
 						}
-						stringBuffer2.append(java.lang.Integer.toString(elts2[j]));
+						stringBuffer.append(java.lang.Integer.toString(elts[j]));
 					}
-					stringBuffer2.append("]");
-					return stringBuffer2.ToString();
+					stringBuffer.append("]");
+					return stringBuffer.ToString();
 				}
 				case 1:
 				case 5:

@@ -172,8 +172,8 @@ namespace com.quavavio.starteam
 		/// </summary>
 		public virtual string translate(java.util.Locale locale)
 		{
-			java.util.Locale locale2 = this.closestDefined(locale);
-			return this.getTranslation(locale2);
+			java.util.Locale closest = this.closestDefined(locale);
+			return this.getTranslation(closest);
 		}
 		
 		public virtual java.util.Locale closestDefined(java.util.Locale locale)

@@ -347,8 +347,8 @@ namespace com.quavavio.starteam.vts.pickle
 			for (int k = 0; k < added2.Length; k++)
 			{
 				cmd.writeLocale(added2[k]);
-				string translation2 = newt.getTranslation(added2[k]);
-				cmd.writeString(translation2);
+				string translation = newt.getTranslation(added2[k]);
+				cmd.writeString(translation);
 			}
 		}
 

@@ -581,21 +581,21 @@ namespace com.quavavio.starteam.vts.pickle
 			{
 				int[] iDArray = this.getIDArray();
 				int count = iDArray.Length;
-				System.Text.StringBuilder buffer2 = new System.Text.StringBuilder();
-				buffer2.Append("[");
+				System.Text.StringBuilder buffer = new System.Text.StringBuilder();
+				buffer.Append("[");
 				for (int j = 0; j < count; j++)
 				{
-					buffer2.Append(iDArray[j]);
+					buffer.Append(iDArray[j]);
 					if (j == count - 1)
 					{
-						buffer2.Append("]");
+						buffer.Append("]");
 					}
 					else
 					{
-						buffer2.Append(",");
+						buffer.Append(",");
 					}
 				}
-				return buffer2.ToString();
+				return buffer.ToString();
 			}
 			// For an UNKNOWN Variant m_data is null, so this throws.
 			return this.m_data.ToString();
