@@ -204,10 +204,10 @@ namespace com.quavavio.starteam
                 }
             }
             SyncInfoCollectionImpl syncInfoCollection = new SyncInfoCollectionImpl(this, vector);
-            Folder folder2 = (Folder) folderList.elementAt(0);
+            Folder firstFolder = (Folder) folderList.elementAt(0);
             CmdGetSyncInfo getSyncInfo = new CmdGetSyncInfo(syncInfoCollection, bCaseSensitive, this.m_server.getRepositoryID());
             // Results come back through SyncInfoImpl.setData, which writes them into this cache.
-            getSyncInfo.execute(m_server.useConnection(), m_server.getSession().getID(), m_server.getViewSession(folder2.getView()).getID(), m_server.getComponentID(ServerComponentInfo.FILE));
+            getSyncInfo.execute(m_server.useConnection(), m_server.getSession().getID(), m_server.getViewSession(firstFolder.getView()).getID(), m_server.getComponentID(ServerComponentInfo.FILE));
         }
 
         private StatusDataImpl lookup(Folder folder, string path)

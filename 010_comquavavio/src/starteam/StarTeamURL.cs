@@ -262,11 +262,11 @@ namespace com.quavavio.starteam
 				if (StringImpl.length(url) > StringImpl.length(URL_PREFIX))
 				{
 					// get everything after starteam:
-					string url2 = StringImpl.substring(url, StringImpl.length(URL_PREFIX));
-					// Worked example: in "starteam:xml//h:1780/P", url2 is "xml//h:1780/P",
-					// slashIndex is 3 and the scheme is "xml". rightSplit(url2, 4) returns from
+					string afterPrefix = StringImpl.substring(url, StringImpl.length(URL_PREFIX));
+					// Worked example: in "starteam:xml//h:1780/P", afterPrefix is "xml//h:1780/P",
+					// slashIndex is 3 and the scheme is "xml". rightSplit(afterPrefix, 4) returns from
 					// index 5, which is "h:1780/P".
-					int slashIndex = StringImpl.indexOf(url2, "//");
+					int slashIndex = StringImpl.indexOf(afterPrefix, "//");
 
 					// got a "//" in our URL, may or may not have an XML/MPX Scheme
 					string scheme = null;
@@ -275,19 +275,19 @@ namespace com.quavavio.starteam
 					if (slashIndex > 0)
 					{
 						// grab from 0 to (slashIndex - 1)
-						scheme = _this.leftSplit(url2, slashIndex);
+						scheme = _this.leftSplit(afterPrefix, slashIndex);
 
 						// grab everything after the "//".  we could have more slashes added on 
 						// the end if the user specified a project in the URL , what we want to do
 						// is trim off any extra slashes added at the end of this string  
-						_this.parseFromHost(_this.trimFrontSlash(_this.rightSplit(url2, (slashIndex + 1))));
+						_this.parseFromHost(_this.trimFrontSlash(_this.rightSplit(afterPrefix, (slashIndex + 1))));
 					}
 					else
 					{
 						scheme = "";
 
 						// so that we dont' start parsing the URL '//'
-						_this.parseFromHost(_this.trimFrontSlash(url2));
+						_this.parseFromHost(_this.trimFrontSlash(afterPrefix));
 					}
 
 					// The protocol is set only inside the prefixed branch. Unprefixed URLs keep

@@ -819,8 +819,8 @@ namespace com.quavavio.starteam
 			// The new link names this task as its successor. For an item that is not yet saved
 			// this id may be unset, so it is read straight from the property.
 			int myID = getInt(getPropertyNames().OBJECT_ID);
-			Type depType2 = getServer().typeForName(getTypeNames().TASKDEPENDENCY);
-			TaskDependency newDep = new TaskDependency(predecessorID, myID, lagTime, depType, depType2);
+			Type taskDependencyType = getServer().typeForName(getTypeNames().TASKDEPENDENCY);
+			TaskDependency newDep = new TaskDependency(predecessorID, myID, lagTime, depType, taskDependencyType);
 			// Adding a link does not load the server links first. If it is called before
 			// getPredecessorLinks, the later fetch adds the server links alongside it.
 			m_predecessorLinks.addElement(newDep);

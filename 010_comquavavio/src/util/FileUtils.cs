@@ -1078,12 +1078,12 @@ namespace com.quavavio.util
                     v.addElement(files[i]);
                 }
             }
-            String[] files2 = new String[v.size()];
+            String[] wildCards = new String[v.size()];
             for (int i = 0; i < v.size(); ++i)
             {
-                files2[i] = (String) v.elementAt(i);
+                wildCards[i] = (String) v.elementAt(i);
             }
-            return files2;
+            return wildCards;
         }
 
 
@@ -1105,12 +1105,12 @@ namespace com.quavavio.util
                     v.addElement(files[i]);
                 }
             }
-            String[] files2 = new String[v.size()];
+            String[] nonWildCards = new String[v.size()];
             for (int i = 0; i < v.size(); ++i)
             {
-                files2[i] = (String) v.elementAt(i);
+                nonWildCards[i] = (String) v.elementAt(i);
             }
-            return files2;
+            return nonWildCards;
         }
 
 
@@ -1176,11 +1176,11 @@ namespace com.quavavio.util
                 throw new java.lang.IllegalArgumentException(Res.getString(ResIDs.CAN_ONLY_MATCH));
             }
             java.util.Vector v = new java.util.Vector();
-            java.io.File path2 = new java.io.File(path);
+            java.io.File dir = new java.io.File(path);
             for (int i = 0; i < files.Length; ++i)
             {
                 java.io.File maybe;
-                maybe = new java.io.File(path2, files[i]);
+                maybe = new java.io.File(dir, files[i]);
                 // An entry that is a directory is never added as a file, even when wantDirs is
                 // false.
                 if (wantDirs && maybe.isDirectory())
@@ -1193,9 +1193,9 @@ namespace com.quavavio.util
                     v.addElement(files[i]);
                 }
             }
-            String[] files2 = new String[v.size()];
-            v.copyInto(files2);
-            return files2;
+            String[] matches = new String[v.size()];
+            v.copyInto(matches);
+            return matches;
         }
     }
 }
