@@ -137,16 +137,16 @@ namespace com.quavavio.util
                     varValue = null;
                     break;
                 }
-                int size2 = result.intValue();
+                int returnedLength = result.intValue();
                 // A returned length larger than the buffer means the value did not fit, so the
                 // loop tries again at that size.
-                if (size2 > initSize)
+                if (returnedLength > initSize)
                 {
-                    initSize = size2;
+                    initSize = returnedLength;
                     continue;
                 }
                 // A result of zero or less ends the loop with null.
-                if (size2 < 1)
+                if (returnedLength < 1)
                 {
                     // variable not found or other error.
                     break;
@@ -159,14 +159,11 @@ namespace com.quavavio.util
         [JavaThrownExceptions("1;java/io/IOException;")]
         private static string getEnvViaNative(string varName)
         {
-            string value;
             if (!m_isNativeGood)
             {
                 return null;
             }
-            value = getWin32Env(varName);
-
-            return value;
+            return getWin32Env(varName);
         }
 
         [JavaFlags(266)]
