@@ -32,13 +32,11 @@ namespace com.quavavio.starteam
 		/// </summary>
 		private QueryInfo_Data getNewData()
 		{
-			QueryInfo_Data newData;
 			if (m_newData == null)
 			{
 				m_newData = (QueryInfo_Data) getData().copy();
 			}
-			newData = m_newData;
-			return newData;
+			return m_newData;
 		}
 		protected internal override System.String getRefName()
 		{
