@@ -62,10 +62,10 @@ namespace com.quavavio.util
 
 		public static void internalError(string strContext)
 		{
-			string str = ResIDs.INTERNAL_ERROR_FMT;
+			string formatKey = ResIDs.INTERNAL_ERROR_FMT;
 			object[] messageArgs = new object[1];
 			messageArgs[0] = strContext;
-			throw new java.lang.RuntimeException(Res.formatKey(str, messageArgs));
+			throw new java.lang.RuntimeException(Res.formatKey(formatKey, messageArgs));
 		}
 
 		/// <summary>
@@ -73,27 +73,27 @@ namespace com.quavavio.util
 		/// </summary>
 		public static void internalError(string strContext, java.lang.Exception e)
 		{
-			string str = ResIDs.INTERNAL_ERROR_FMT;
+			string formatKey = ResIDs.INTERNAL_ERROR_FMT;
 			object[] messageArgs = new object[1];
 			messageArgs[0] = strContext;
-			throw new SDKRuntimeException(Res.formatKey(str, messageArgs), e);
+			throw new SDKRuntimeException(Res.formatKey(formatKey, messageArgs), e);
 		}
 
 		public static void nullArgument(string strClassName)
 		{
-			string str = ResIDs.NULL_ARGUMENT_FMT;
+			string formatKey = ResIDs.NULL_ARGUMENT_FMT;
 			object[] messageArgs = new object[1];
 			messageArgs[0] = strClassName;
-			throw new java.lang.IllegalArgumentException(Res.formatKey(str, messageArgs));
+			throw new java.lang.IllegalArgumentException(Res.formatKey(formatKey, messageArgs));
 		}
 
 		public static void nullArgument(string strClassName, string strArgName)
 		{
-			string str = ResIDs.NULL_NAMED_ARGUMENT_FMT;
+			string formatKey = ResIDs.NULL_NAMED_ARGUMENT_FMT;
 			object[] messageArgs = new object[2];
 			messageArgs[0] = strClassName;
 			messageArgs[1] = strArgName;
-			throw new java.lang.IllegalArgumentException(Res.formatKey(str, messageArgs));
+			throw new java.lang.IllegalArgumentException(Res.formatKey(formatKey, messageArgs));
 		}
 
 		public Assert()

@@ -47,10 +47,10 @@ namespace com.quavavio.util
 			}
 			catch (IOException exc)
 			{
-				string str = ResIDs.ERROR_IN_BASE64_DECODE_FMT;
+				string formatKey = ResIDs.ERROR_IN_BASE64_DECODE_FMT;
 				object[] messageArgs = new object[1];
 				messageArgs[0] = data;
-				throw new SDKRuntimeException(Res.formatKey(str, messageArgs), exc);
+				throw new SDKRuntimeException(Res.formatKey(formatKey, messageArgs), exc);
 			}
 		}
 
@@ -141,10 +141,10 @@ namespace com.quavavio.util
 			{
 				return 63;
 			}
-			string str = ResIDs.INVALID_BASE64_CHARACTER_FMT;
+			string formatKey = ResIDs.INVALID_BASE64_CHARACTER_FMT;
 			object[] messageArgs = new object[1];
 			messageArgs[0] = new java.lang.Integer(ch);
-			throw new java.lang.IllegalArgumentException(Res.formatKey(str, messageArgs));
+			throw new java.lang.IllegalArgumentException(Res.formatKey(formatKey, messageArgs));
 		}
 
 		/// <summary>
