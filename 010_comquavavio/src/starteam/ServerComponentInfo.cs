@@ -1239,8 +1239,8 @@ namespace com.quavavio.starteam
       {
          if (m_supportsNamedOptions)
          {
-            string str = (string)getNamedOptions().get((object)DUMP_ASSERTS);
-            return (com.ms.vjsharp.lang.StringImpl.equals(str, "1") ? 1 : 0) != 0;
+            string value = (string)getNamedOptions().get((object)DUMP_ASSERTS);
+            return (com.ms.vjsharp.lang.StringImpl.equals(value, "1") ? 1 : 0) != 0;
          }
          return false;
       }
@@ -1265,8 +1265,8 @@ namespace com.quavavio.starteam
       {
          if (m_supportsNamedOptions)
          {
-            string str = (string)getNamedOptions().get((object)DUMP_ERRORS);
-            return (com.ms.vjsharp.lang.StringImpl.equals(str, "1") ? 1 : 0) != 0;
+            string value = (string)getNamedOptions().get((object)DUMP_ERRORS);
+            return (com.ms.vjsharp.lang.StringImpl.equals(value, "1") ? 1 : 0) != 0;
          }
          return false;
       }

@@ -183,15 +183,15 @@ namespace com.quavavio.starteam.vts.comm
                     // The revision goes in as a string so MessageFormat does not apply number
                     // grouping to it.
                     object[] args = new object[] { java.lang.Short.toString(revisionLevel), classname };
-                    string str = "Start: (rev {0}) {1} ";
-                    str = java.text.MessageFormat.format(str, args);
+                    string message = "Start: (rev {0}) {1} ";
+                    message = java.text.MessageFormat.format(message, args);
                     NetMonitorImpl mImpl = m_delegate;
                     if (mImpl != null)
                     {
                         lock (mImpl)
                         {
                             mImpl.showVM();
-                            mImpl.display(str);
+                            mImpl.display(message);
                         }
                     }
                     // Called under this instance's lock, so overrides see a consistent set of
@@ -451,9 +451,9 @@ namespace com.quavavio.starteam.vts.comm
 
         public override string ToString()
         {
-            string str = java.lang.System.getProperty("line.separator");
+            string lineSeparator = java.lang.System.getProperty("line.separator");
             // Diagnostic dump that shows the expected signature next to the one received.
-            return str + "Signature : " + this.m_signature + " (should be: " + ST_PACKET_SIGNATURE + ")" + str + "PacketSize: " + this.m_packetSize + str + "Data Size : " + this.m_dataSize + str + "Flags     : " + this.m_flags + str;
+            return lineSeparator + "Signature : " + this.m_signature + " (should be: " + ST_PACKET_SIGNATURE + ")" + lineSeparator + "PacketSize: " + this.m_packetSize + lineSeparator + "Data Size : " + this.m_dataSize + lineSeparator + "Flags     : " + this.m_flags + lineSeparator;
         }
     }
 
