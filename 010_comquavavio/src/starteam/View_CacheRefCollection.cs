@@ -186,8 +186,8 @@ namespace com.quavavio.starteam
 		{
 			View_Cache cache = getCache();
 			long lastTimestamp;
-			System.Object tempObjectA = cache;
-			System.Threading.Monitor.Enter(tempObjectA);
+			System.Object lockObject = cache;
+			System.Threading.Monitor.Enter(lockObject);
 			try
 			{
 				if (!cache.isMPXAvailable())
@@ -202,14 +202,14 @@ namespace com.quavavio.starteam
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(tempObjectA);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 
 		protected internal virtual void  refreshProperties()
 		{
-			System.Object tempObjectA = m_cache;
-			System.Threading.Monitor.Enter(tempObjectA);
+			System.Object lockObject = m_cache;
+			System.Threading.Monitor.Enter(lockObject);
 			try
 			{
 				bool mpx = m_cache.isMPXAvailable();
@@ -227,7 +227,7 @@ namespace com.quavavio.starteam
 			}
 			finally
 			{
-				System.Threading.Monitor.Exit(tempObjectA);
+				System.Threading.Monitor.Exit(lockObject);
 			}
 		}
 
