@@ -50,11 +50,11 @@ namespace com
 							if (rev >= 100)
 								return "5.3+";
 							
-							System.Object tmp = (System.Object) m_revinfo.get(new java.lang.Short(rev));
-							if (tmp == null)
+							System.Object name = (System.Object) m_revinfo.get(new java.lang.Short(rev));
+							if (name == null)
 								return null;
 							else
-								return (System.String) tmp;
+								return (System.String) name;
 						}
 						
 						/// <param name="rev">The revision</param>

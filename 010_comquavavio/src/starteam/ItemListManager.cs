@@ -529,8 +529,8 @@ namespace com.quavavio.starteam
 		public virtual bool isGroupNodeAtLine(int line)
 		{
 			ItemListManager _ = this;
-			object tmp = _.getObjectAtLine(line);
-			return (tmp is GroupNode);
+			object lineObject = _.getObjectAtLine(line);
+			return (lineObject is GroupNode);
 		}
 /// <summary>
 /// The method to obtain the <code>GroupNode</code> (or <code>null</code>) at the supplied line.
@@ -541,8 +541,8 @@ namespace com.quavavio.starteam
 		public virtual GroupNode getGroupNodeAtLine(int line)
 		{
 			ItemListManager _ = this;
-			object tmp = _.getObjectAtLine(line);
-			return (tmp is GroupNode)?(GroupNode) tmp:null;
+			object lineObject = _.getObjectAtLine(line);
+			return (lineObject is GroupNode)?(GroupNode) lineObject:null;
 		}
 /// <summary>
 /// The method to obtain the
@@ -564,8 +564,8 @@ namespace com.quavavio.starteam
 		public virtual Item getItemAtLine(int line)
 		{
 			ItemListManager _ = this;
-			object tmp = _.getObjectAtLine(line);
-			return (tmp is Item)?(Item) tmp:null;
+			object lineObject = _.getObjectAtLine(line);
+			return (lineObject is Item)?(Item) lineObject:null;
 		}
 /// <summary>
 /// The method to produce a string array that represents a textual view of the ItemListManager's contents, including hierarchy where appropriate.

@@ -18,8 +18,8 @@ public class LabelEvent : java.util.EventObject
 	
 	public override string ToString()
 	{
-		Label tmpVar = getLabel();
-		return ("LabelEvent(\"" + tmpVar.getName()) + "\")";
+		Label label = getLabel();
+		return ("LabelEvent(\"" + label.getName()) + "\")";
 	}
 }
 }

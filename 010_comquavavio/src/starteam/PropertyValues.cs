@@ -151,14 +151,14 @@ namespace com.quavavio.starteam
 		}
 		public override string ToString()
 		{
-			System.String tmp = "";
+			System.String text = "";
 			for (java.util.Enumeration names = this.m_keyedValueTable.keys(); names.hasMoreElements(); )
 			{
 				System.String key = ((System.String) names.nextElement());
-				tmp += "\n Key: \"" + key + "\"";
-				tmp += ", Value: " + ObjectImpl.toString(this.m_keyedValueTable.get(key));
+				text += "\n Key: \"" + key + "\"";
+				text += ", Value: " + ObjectImpl.toString(this.m_keyedValueTable.get(key));
 			}
-			return tmp;
+			return text;
 		}
 		[JavaFlags(32772), JavaThrownExceptions(("1;java/lang/CloneNotSupportedException;"))]
 		protected internal virtual object MemberwiseClone()

@@ -589,17 +589,17 @@ namespace com.quavavio.starteam
 		[JavaFlags(0)] internal virtual Property[] getDescriptors()
 		{
 			Vector v = new Vector();
-			Property[] tmp = getProperties();
-			for (int i=0; i < tmp.Length; i++)
+			Property[] properties = getProperties();
+			for (int i=0; i < properties.Length; i++)
 			{
-				if (tmp[i].isPrimaryDescriptor())
+				if (properties[i].isPrimaryDescriptor())
 				{
-					v.insertElementAt(tmp[i], 0);
+					v.insertElementAt(properties[i], 0);
 				}
 				else
-				if (tmp[i].isDescriptor())
+				if (properties[i].isDescriptor())
 				{
-					v.addElement(tmp[i]);
+					v.addElement(properties[i]);
 				}
 			}
 

@@ -225,9 +225,9 @@ namespace com.quavavio.starteam
 		
 		internal virtual System.String[] getStringArray(System.String countProperty, System.String dataProperty, System.String delimiter, bool bTrim)
 		{
-			System.Object tmp = get(countProperty);
-			tmp = get(dataProperty);
-			System.String cur = (tmp == null)?"":(System.String)tmp;
+			System.Object value = get(countProperty);
+			value = get(dataProperty);
+			System.String cur = (value == null)?"":(System.String)value;
 			// StringTokenizer skips empty tokens, so "a,,b" with delimiter "," yields two entries.
 			// A null data value yields an empty array.
 			java.util.StringTokenizer parser = new java.util.StringTokenizer(cur, delimiter);

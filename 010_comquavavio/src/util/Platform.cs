@@ -53,16 +53,16 @@ namespace com.quavavio.util
 		{
 			// Falls back to the literal "unknownhost" when the local host name cannot be resolved,
 			// so callers never get null here.
-			System.String str = null;
+			System.String hostName = null;
 			try
 			{
-				str = java.net.InetAddress.getLocalHost().getHostName();
+				hostName = java.net.InetAddress.getLocalHost().getHostName();
 			}
 			catch (java.net.UnknownHostException)
 			{
-				str = "unknownhost";
+				hostName = "unknownhost";
 			}
-			return str;
+			return hostName;
 		}
 		
 		[vjcor.JavaFlags(25)]

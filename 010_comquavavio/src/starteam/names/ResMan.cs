@@ -100,8 +100,8 @@ namespace com.quavavio.starteam.names
 			System.Collections.IEnumerator eCacheKeys = m_map.Keys.GetEnumerator();
 			while (eCacheKeys.MoveNext())
 			{
-				System.String str = (System.String) eCacheKeys.Current;
-				names[k++]=str;
+				System.String name = (System.String) eCacheKeys.Current;
+				names[k++]=name;
 			}
 			
 			return names;
