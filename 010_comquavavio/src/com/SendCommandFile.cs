@@ -166,10 +166,10 @@ namespace com
 							
 							if (compressingData())
 							{
-								int numIn1 = m_zipper.getTotalBytesIn();
+								int totalInBefore = m_zipper.getTotalBytesIn();
 								
 								nNumBytesRemoved = m_zipper.zip(pDest, destPos, destLen);
-								nNumBytesAdded = (int) (m_zipper.getTotalBytesIn() - numIn1);
+								nNumBytesAdded = (int) (m_zipper.getTotalBytesIn() - totalInBefore);
 							}
 							
 							// Don't need to compress (store as is)
@@ -200,10 +200,10 @@ namespace com
 							
 							if (compressingData())
 							{
-								int numIn1 = m_zipper.getTotalBytesIn();
+								int totalInBefore = m_zipper.getTotalBytesIn();
 								
 								nNumBytesAdded = m_zipper.zip(pDst, nDstPos[0], nDstLen);
-								nNumBytesRemoved = (int) (m_zipper.getTotalBytesIn() - numIn1);
+								nNumBytesRemoved = (int) (m_zipper.getTotalBytesIn() - totalInBefore);
 								nDstPos[0] += nNumBytesAdded;
 							}
 						}
