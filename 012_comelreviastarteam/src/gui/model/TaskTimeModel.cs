@@ -227,92 +227,92 @@ namespace com.elrevia.starteam.gui.model
 		{
 			bool modified = false;
 
-			Object obj = m_planStart;
-			if(obj != null)
+			Object edit = m_planStart;
+			if(edit != null)
 			{
 				if(doChange)
 				{
-					m_task.put(m_propNames.TASK_ESTIMATED_START, obj);
+					m_task.put(m_propNames.TASK_ESTIMATED_START, edit);
 				}
 				modified = true;
 			}
 
-			obj = m_planEnd;
-			if(obj != null)
+			edit = m_planEnd;
+			if(edit != null)
 			{
 				if(doChange)
 				{
-					m_task.put(m_propNames.TASK_ESTIMATED_FINISH, obj);
+					m_task.put(m_propNames.TASK_ESTIMATED_FINISH, edit);
 				}
 				modified = true;
 			}
 
-			obj = m_planHours;
-			if(obj != null)
+			edit = m_planHours;
+			if(edit != null)
 			{
 				if(doChange)
 				{
-					m_task.put(m_propNames.TASK_ESTIMATED_HOURS, obj);
+					m_task.put(m_propNames.TASK_ESTIMATED_HOURS, edit);
 				}
 				modified = true;
 			}
 
-			obj = m_actualStart;
-			if(obj != null)
+			edit = m_actualStart;
+			if(edit != null)
 			{
 				if(doChange)
 				{
-					m_task.put(m_propNames.TASK_ACTUAL_START, obj);
+					m_task.put(m_propNames.TASK_ACTUAL_START, edit);
 				}
 				modified = true;
 			}
 			
-			obj = m_actualEnd;
-			if(obj != null)
+			edit = m_actualEnd;
+			if(edit != null)
 			{
 				if(doChange)
 				{
-					m_task.put(m_propNames.TASK_ACTUAL_FINISH, obj);
+					m_task.put(m_propNames.TASK_ACTUAL_FINISH, edit);
 				}
 				modified = true;
 			}
 			
-			obj = m_actualHours;
-			if(obj != null)
+			edit = m_actualHours;
+			if(edit != null)
 			{
 				if(doChange)
 				{
-					m_task.put(m_propNames.TASK_ACTUAL_HOURS, obj);
+					m_task.put(m_propNames.TASK_ACTUAL_HOURS, edit);
 				}
 				modified = true;
 			}
 
-			obj = m_varStart;
-			if(obj != null)
+			edit = m_varStart;
+			if(edit != null)
 			{
 				if(doChange)
 				{
-					m_task.put(m_propNames.TASK_ESTIMATED_START_VARIANCE, obj);
+					m_task.put(m_propNames.TASK_ESTIMATED_START_VARIANCE, edit);
 				}
 				modified = true;
 			}
 
-			obj = m_varEnd;
-			if(obj != null)
+			edit = m_varEnd;
+			if(edit != null)
 			{
 				if(doChange)
 				{
-					m_task.put(m_propNames.TASK_ESTIMATED_FINISH_VARIANCE, obj);
+					m_task.put(m_propNames.TASK_ESTIMATED_FINISH_VARIANCE, edit);
 				}
 				modified = true;
 			}
 
-			obj = m_varHours;
-			if(obj != null)
+			edit = m_varHours;
+			if(edit != null)
 			{
 				if(doChange)
 				{
-					m_task.put(m_propNames.TASK_ESTIMATED_HOURS_VARIANCE, obj);
+					m_task.put(m_propNames.TASK_ESTIMATED_HOURS_VARIANCE, edit);
 				}
 				modified = true;
 			}
