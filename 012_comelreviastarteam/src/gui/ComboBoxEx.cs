@@ -53,8 +53,8 @@ namespace com.elrevia.starteam.gui
 			// so item index equals row index.
 			if (m_model != null) 
 			{
-				int num = m_model.getRowCount();
-				for (int i = 0; i < num; i++)
+				int rowCount = m_model.getRowCount();
+				for (int i = 0; i < rowCount; i++)
 					Items.Add(m_model.getRowObject(i));
 			}
 			EndUpdate();		 

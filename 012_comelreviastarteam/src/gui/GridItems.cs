@@ -318,8 +318,8 @@ namespace com.elrevia.starteam.gui
         
         public virtual void CopyTo(System.Array a, int start)
         {
-            int num = m_items.size();
-            for (int ix = 0; (ix < num); ix++)
+            int count = m_items.size();
+            for (int ix = 0; (ix < count); ix++)
             {
                 a.SetValue(m_items.getAt(ix), (start + ix));
             }
@@ -335,8 +335,8 @@ namespace com.elrevia.starteam.gui
             {
                 return false;
             }
-            int num = m_items.size();
-            for (int ix = 0; (ix < num); ix++)
+            int count = m_items.size();
+            for (int ix = 0; (ix < count); ix++)
             {
                 com.quavavio.starteam.Item next = m_items.getAt(ix);
                 if ((o.Equals(next) != false))
@@ -353,8 +353,8 @@ namespace com.elrevia.starteam.gui
             {
                 return -1;
             }
-            int num = m_items.size();
-            for (int ix = 0; (ix < num); ix++)
+            int count = m_items.size();
+            for (int ix = 0; (ix < count); ix++)
             {
                 com.quavavio.starteam.Item next = m_items.getAt(ix);
                 if ((o == next))
@@ -609,10 +609,10 @@ namespace com.elrevia.starteam.gui
             }
             // Inverts the numbering used in findGroupNode. For example, handle -3 means the third
             // node in depth-first order, counting from 1.
-            int num = (0 - rowHandle);
+            int nodeNumber = (0 - rowHandle);
             int[] visited = new int[1];
             visited[0] = 1;
-            return this.walkForNode(m_groups, visited, num);
+            return this.walkForNode(m_groups, visited, nodeNumber);
         }
         
         private com.elrevia.starteam.gui.model.GroupNode walkForNode(com.elrevia.starteam.gui.model.GroupNode[] nodes, int[] visited, int count)
