@@ -805,26 +805,26 @@ namespace com.elrevia.starteam.gui {
 				gv.ClearSelection();
 				java.util.ArrayList list = ( java.util.ArrayList ) info;
 				for (int i = 0; i < list.size(); i++) {
-					System.Object obj = list.get(i);
-					if (obj is java.lang.Integer) {
-						java.lang.Integer iobj = ( java.lang.Integer ) obj;
-						int row = m_gridItems.findItemByID(iobj.intValue());
+					System.Object rowObject = list.get(i);
+					if (rowObject is java.lang.Integer) {
+						java.lang.Integer itemID = ( java.lang.Integer ) rowObject;
+						int row = m_gridItems.findItemByID(itemID.intValue());
 						if (row >= 0) {
 							gv.SelectRow(row);
 							expandToRow(gv, row);
 						}
 					}
-					else if (obj is NIVFile) {
-						NIVFile niv = ( NIVFile ) obj;
+					else if (rowObject is NIVFile) {
+						NIVFile niv = ( NIVFile ) rowObject;
 						int row = m_gridItems.findNIVFile(niv);
 						if (row >= 0) {
 							gv.SelectRow(row);
 							expandToRow(gv, row);
 						}
 					}
-					else if (obj is System.Object[]) {
+					else if (rowObject is System.Object[]) {
 						// group row
-						int row = m_gridItems.getRowHandleForGroupNode(( System.Object[] ) obj);
+						int row = m_gridItems.getRowHandleForGroupNode(( System.Object[] ) rowObject);
 						if (row < 0)
 							gv.SelectRow(row);
 					}
@@ -848,10 +848,10 @@ namespace com.elrevia.starteam.gui {
 			GridView gv = ( GridView ) m_grid.MainView;
 			java.util.ArrayList list = ( java.util.ArrayList ) info;
 			for (int i = 0; i < list.size(); i++) {
-				System.Object obj = list.get(i);
-				if (obj is System.Object[]) {
+				System.Object rowObject = list.get(i);
+				if (rowObject is System.Object[]) {
 					// group row
-					int row = m_gridItems.getRowHandleForGroupNode(( System.Object[] ) obj);
+					int row = m_gridItems.getRowHandleForGroupNode(( System.Object[] ) rowObject);
 					if (row < 0)
 						expandToRow(gv, row);
 				}
@@ -880,9 +880,9 @@ namespace com.elrevia.starteam.gui {
 			for (int i = 0; i < cnt; i++) {
 				int handle = rows[i];
 				if (handle >= 0) {
-					System.Object obj = m_gridItems.GetRow(handle);
-					if (obj != null && obj is Item) {
-						com.quavavio.starteam.Item item = ( com.quavavio.starteam.Item ) obj;
+					System.Object rowObject = m_gridItems.GetRow(handle);
+					if (rowObject != null && rowObject is Item) {
+						com.quavavio.starteam.Item item = ( com.quavavio.starteam.Item ) rowObject;
 						// A file with item ID -1 is identified by an NIVFile, because a numeric ID
 						// would not find it again later.
 						if (item.getItemID() == - 1 && item is com.quavavio.starteam.File) {
