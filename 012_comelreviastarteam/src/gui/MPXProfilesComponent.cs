@@ -59,8 +59,8 @@ public class MPXProfilesComponent : UserControl
         // Button initial states
         if (m_profileNames != null)
         {
-            Object obj = m_table.getSingleSelection();
-            if (obj != null)
+            Object selection = m_table.getSingleSelection();
+            if (selection != null)
             {
                 m_properties.Enabled = true;
                 m_set.Enabled = true;
@@ -153,11 +153,11 @@ public class MPXProfilesComponent : UserControl
         // setEventHandlerInfo sets the two together.
         if (m_profileNames != null)
         {
-            Object obj = m_table.getSingleSelection();
-            if (obj != null)
+            Object selection = m_table.getSingleSelection();
+            if (selection != null)
             {
                 EventHandlerProfile profile =
-                    m_info.getProfile(obj.ToString());
+                    m_info.getProfile(selection.ToString());
                 if (profile != null)
                 {
                     MPXProfileViewerComponent viewer =
@@ -186,15 +186,15 @@ public class MPXProfilesComponent : UserControl
     {
         if (m_profileNames != null)
         {
-            Object obj = m_table.getSingleSelection();
-            if (obj != null)
+            Object selection = m_table.getSingleSelection();
+            if (selection != null)
             {
                 // m_current holds the row object's text, while the icon test compares it with
                 // profile.getName(); the two have to match for the mark to move.
-                m_current = obj.ToString();
+                m_current = selection.ToString();
                 // The rebuild drops the selection, so the same row is selected again afterwards.
                 m_table.fireStructureChanged();
-                m_table.selectObject(obj);
+                m_table.selectObject(selection);
             }
         }
     }
@@ -309,8 +309,8 @@ public class MPXProfilesComponent : UserControl
         // Without profile names the button states stay as they are.
         if (m_profileNames != null)
         {
-            Object obj = m_table.getSingleSelection();
-            if (obj != null)
+            Object selection = m_table.getSingleSelection();
+            if (selection != null)
             {
                 m_properties.Enabled = true;
                 m_set.Enabled = true;
@@ -327,8 +327,8 @@ public class MPXProfilesComponent : UserControl
     {
         if (m_profileNames != null)
         {
-            Object obj = m_table.getSingleSelection();
-            if (obj != null)
+            Object selection = m_table.getSingleSelection();
+            if (selection != null)
             {
                 m_properties.Enabled = true;
                 m_set.Enabled = true;
