@@ -164,10 +164,10 @@ namespace com.elrevia.starteam.gui
 			Control extension = null;
 			if (control is com.elrevia.starteam.gui.model.IButtonExtension)
 			{
-				System.Object obj = ((com.elrevia.starteam.gui.model.IButtonExtension)control).getButtonExtension();
+				System.Object buttonExtension = ((com.elrevia.starteam.gui.model.IButtonExtension)control).getButtonExtension();
 				// An extension that is null or is not a Control is ignored.
-				if (obj != null && obj is Control)
-					extension = (Control) obj;
+				if (buttonExtension != null && buttonExtension is Control)
+					extension = (Control) buttonExtension;
 			}
 
 			// add buttons
@@ -232,9 +232,9 @@ namespace com.elrevia.starteam.gui
 			Control extension = null;
 			if (control is com.elrevia.starteam.gui.model.IButtonExtension)
 			{
-				System.Object obj = ((com.elrevia.starteam.gui.model.IButtonExtension)control).getButtonExtension();
-				if (obj != null && obj is Control)
-					extension = (Control) obj;
+				System.Object buttonExtension = ((com.elrevia.starteam.gui.model.IButtonExtension)control).getButtonExtension();
+				if (buttonExtension != null && buttonExtension is Control)
+					extension = (Control) buttonExtension;
 			}
 
 			// add buttons
