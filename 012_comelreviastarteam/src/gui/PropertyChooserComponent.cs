@@ -233,11 +233,11 @@ namespace  com.elrevia.starteam.gui
          System.Windows.Forms.ListBox.SelectedObjectCollection vector = availableList.SelectedItems;
          
          // Items that aren't a ComboDisplay wrapping a Property are skipped without notice.
-         foreach (Object obj in vector)
+         foreach (Object entry in vector)
          {
-            if (obj is ComboDisplay)
+            if (entry is ComboDisplay)
             {
-               Object objectVal = ((ComboDisplay)obj).getObject();
+               Object objectVal = ((ComboDisplay)entry).getObject();
                if (objectVal != null && objectVal is Property)
                {
                   Property property = (Property)objectVal;
@@ -252,11 +252,11 @@ namespace  com.elrevia.starteam.gui
 		{
          System.Windows.Forms.ListBox.SelectedObjectCollection vector = selectedList.SelectedItems;
 
-         foreach (Object obj in vector)
+         foreach (Object entry in vector)
          {
-            if (obj is ComboDisplay)
+            if (entry is ComboDisplay)
             {
-               Object objectVal = ((ComboDisplay)obj).getObject();
+               Object objectVal = ((ComboDisplay)entry).getObject();
                if (objectVal != null && objectVal is Property)
                {
                   Property property = (Property)objectVal;
@@ -273,10 +273,10 @@ namespace  com.elrevia.starteam.gui
 		/// </summary>
 		private void  availableList_DoubleClick(System.Object sender, System.EventArgs e)
 		{
-         Object obj = availableList.SelectedItem;
-         if (obj != null && obj is ComboDisplay)
+         Object selected = availableList.SelectedItem;
+         if (selected != null && selected is ComboDisplay)
          {
-            Object objectVal = ((ComboDisplay)obj).getObject();
+            Object objectVal = ((ComboDisplay)selected).getObject();
             if (objectVal != null && objectVal is Property)
             {
                Property property = (Property)objectVal;
@@ -288,10 +288,10 @@ namespace  com.elrevia.starteam.gui
 
 		private void  selectedList_DoubleClick(System.Object sender, System.EventArgs e)
 		{
-         Object obj = selectedList.SelectedItem;
-         if (obj != null && obj is ComboDisplay)
+         Object selected = selectedList.SelectedItem;
+         if (selected != null && selected is ComboDisplay)
          {
-            Object objectVal = ((ComboDisplay)obj).getObject();
+            Object objectVal = ((ComboDisplay)selected).getObject();
             if (objectVal != null && objectVal is Property)
             {
                Property property = (Property)objectVal;
