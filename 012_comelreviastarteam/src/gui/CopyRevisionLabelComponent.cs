@@ -140,12 +140,12 @@ namespace com.elrevia.starteam.gui
 		
 		private com.quavavio.starteam.Project getSelectedProject()
 		{
-			object obj = m_projectBox.SelectedItem;
-			if (obj != null)
+			object selected = m_projectBox.SelectedItem;
+			if (selected != null)
 			{
 				com.quavavio.starteam.Project[] projs = m_view.getServer().getProjects();
 				for (int i = 0; i < projs.Length; i++)
-					if (String.Equals(projs[i].getName(), ObjectImpl.toString(obj)))
+					if (String.Equals(projs[i].getName(), ObjectImpl.toString(selected)))
 						return projs[i];
 			}
 			return null;

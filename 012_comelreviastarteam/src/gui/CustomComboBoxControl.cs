@@ -126,9 +126,9 @@ namespace com.elrevia.starteam.gui {
 			int[] val = new int[values.Length];
 			for (int i = 0 ; i < values.Length ; i++) {
 				object o = values[i];
-				java.lang.Integer num = (java.lang.Integer)o;
-				if (num != null)
-					val[i] = num.intValue();
+				java.lang.Integer value = (java.lang.Integer)o;
+				if (value != null)
+					val[i] = value.intValue();
 				else
 					val[i] = -1;
 			} // end for loop

@@ -41,8 +41,8 @@ namespace com.elrevia.starteam.gui
 			m_handler = new ErrorHandlerImpl( this );
 			initComponent();
 
-			int num = 3;
-			Control[] cons = new Control[num];
+			int checkboxCount = 3;
+			Control[] cons = new Control[checkboxCount];
 			cons[0] = editorBtn;
 			cons[1] = mergeBtn;
 			cons[2] = diffBtn;
