@@ -152,10 +152,10 @@ namespace com.elrevia.starteam.gui.model {
                     if (j > 0 && j < files[i].Length) {
                         String x = files[i].Substring(j + 1);
                         if (x.ToLower().StartsWith(REPORT_GROUP.ToLower())) {
-                           int num = this.getInt(x.Substring(REPORT_GROUP.Length));
+                           int groupNumber = this.getInt(x.Substring(REPORT_GROUP.Length));
                             // A result of zero or less means the suffix after "Group" did not
                             // parse as a positive number, so the file is left out.
-                            if (num > 0) { // parse worked correctly
+                            if (groupNumber > 0) { // parse worked correctly
                                 // shift all groups based on this group number
                                 for (int k = index; k < list.Count - 1; k++) {
                                     if (null == list[k]) {
@@ -166,7 +166,7 @@ namespace com.elrevia.starteam.gui.model {
                                         // Only one dot is allowed in a name, so the extension is
                                         // the whole text after the dot. Taking it past "Group"
                                         // gives the number of the group already placed.
-                                        if (num < this.getInt(name.Substring(REPORT_GROUP.Length))) {
+                                        if (groupNumber < this.getInt(name.Substring(REPORT_GROUP.Length))) {
                                             // Moves the later entries one slot to the right. A
                                             // null source slot is not copied, so an entry already
                                             // there stays in place.
