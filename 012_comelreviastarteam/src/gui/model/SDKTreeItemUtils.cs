@@ -29,8 +29,8 @@ namespace com.elrevia.starteam.gui.model
       Enumeration enumeration = vector.elements();
       while (enumeration.hasMoreElements())
       {
-        Item obj = (Item) enumeration.nextElement();
-        obj.remove();
+        Item treeItem = (Item) enumeration.nextElement();
+        treeItem.remove();
       }
     }
 
@@ -51,11 +51,11 @@ namespace com.elrevia.starteam.gui.model
       vector.addElement(root);
       SDKTreeItemUtils.getDescendants(root, items, vector);
       ItemCollection wholeTree = new ItemCollection();
-      int num = vector.size();
-      for (int index = 0; index < num; ++index)
+      int count = vector.size();
+      for (int index = 0; index < count; ++index)
       {
-        Item obj = (Item) vector.elementAt(index);
-        wholeTree.add(obj);
+        Item treeItem = (Item) vector.elementAt(index);
+        wholeTree.add(treeItem);
       }
       return (Items) wholeTree;
     }
@@ -74,12 +74,12 @@ namespace com.elrevia.starteam.gui.model
       // The item itself comes first, so a childless item yields a collection holding only itself.
       vector.addElement(item);
       SDKTreeItemUtils.getDescendants(item, items, vector);
-      int num = vector.size();
+      int count = vector.size();
       ItemCollection childrenOnlyTree = new ItemCollection();
-      for (int index = 0; index < num; ++index)
+      for (int index = 0; index < count; ++index)
       {
-        Item obj = (Item) vector.elementAt(index);
-        childrenOnlyTree.add(obj);
+        Item treeItem = (Item) vector.elementAt(index);
+        childrenOnlyTree.add(treeItem);
       }
       return (Items) childrenOnlyTree;
     }

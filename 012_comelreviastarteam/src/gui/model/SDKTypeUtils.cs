@@ -209,17 +209,17 @@ namespace com.elrevia.starteam.gui.model
     {
       if (parent == null || type == null)
         return null;
-      Item obj = Item.createItem(type.getName(), parent);
-      if (obj == null)
+      Item newItem = Item.createItem(type.getName(), parent);
+      if (newItem == null)
         return null;
       if (SDKTypeUtils.isTask(type))
       {
         // New tasks get an estimated start and finish set to the same freshly created date.
         OLEDate oleDate = new OLEDate();
-        obj.put(obj.getPropertyNames().TASK_ESTIMATED_START, oleDate);
-        obj.put(obj.getPropertyNames().TASK_ESTIMATED_FINISH, oleDate);
+        newItem.put(newItem.getPropertyNames().TASK_ESTIMATED_START, oleDate);
+        newItem.put(newItem.getPropertyNames().TASK_ESTIMATED_FINISH, oleDate);
       }
-      return obj;
+      return newItem;
     }
 
     /// <summary>
