@@ -208,7 +208,7 @@ public class FileAddOp : MultiItemsOperation
 	[JavaFlags(4)]
 	public override int performSingleItemAction(Item item, bool last, ItemContainer container, OperationControl progress, ErrorHandler h)
 	{
-		bool flag = false;
+		bool succeeded = false;
 		if (item == null || !(item is File))
 		{
 			return 1;
@@ -230,8 +230,8 @@ public class FileAddOp : MultiItemsOperation
 			// Returns 0 when FileUtils.add succeeds and 2 when it reports failure, so the base
 			// class counts the item as done or skipped.
 			File info = (File)item;
-			flag = FileUtils.add(m_context, info, m_reasonContext, getProgressMeter());
-			return (!flag) ? 2 : 0;
+			succeeded = FileUtils.add(m_context, info, m_reasonContext, getProgressMeter());
+			return (!succeeded) ? 2 : 0;
 		}
 		catch (java.io.IOException nested)
 		{

@@ -210,7 +210,7 @@ public class FileCheckinOp : MultiItemsOperation
 	[JavaFlags(4)]
 	public override int performSingleItemAction(Item item, bool last, ItemContainer container, OperationControl progress, ErrorHandler h)
 	{
-		bool flag = false;
+		bool succeeded = false;
 		if (item == null || !(item is File))
 		{
 			return 1;
@@ -224,10 +224,10 @@ public class FileCheckinOp : MultiItemsOperation
 			File file = (File)item;
 			// Items that are still new are added, not checked in, via an adapter that presents the
 			// check-in context as an add context, so one selection can mix new and existing files.
-			flag = ((!item.isNew()) ? FileUtils.checkin(m_context, file, m_reasonContext, getProgressMeter()) : FileUtils.add(new AddContextAdapter(m_context), file, m_reasonContext, getProgressMeter()));
+			succeeded = ((!item.isNew()) ? FileUtils.checkin(m_context, file, m_reasonContext, getProgressMeter()) : FileUtils.add(new AddContextAdapter(m_context), file, m_reasonContext, getProgressMeter()));
 			// 0 means success and 2 means the item was skipped; 1 is kept for null or non-File
 			// items.
-			return (!flag) ? 2 : 0;
+			return (!succeeded) ? 2 : 0;
 		}
 		catch (java.io.IOException nested)
 		{
