@@ -83,8 +83,8 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 			owner = op;
 			m_sdkFile = file;
 			java.io.File alternateLocation = op.m_context.getAlternateLocation();
-			bool flag = alternateLocation != null;
-			if (flag)
+			bool useAlternateLocation = alternateLocation != null;
+			if (useAlternateLocation)
 			{
 				m_file = new java.io.File(op.m_context.getAlternateLocation(), m_sdkFile.getName());
 			}
@@ -98,7 +98,7 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 				// yet.
 				if (!m_file.exists())
 				{
-					if (flag)
+					if (useAlternateLocation)
 					{
 						java.io.File alternateLocation2 = op.m_context.getAlternateLocation();
 						if (!alternateLocation2.exists())
@@ -435,11 +435,11 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 	{
 		FileCheckoutAllOp fileCheckoutAllOp = this;
 		Item[] items = root.getItems(root.getServer().getTypeNames().FILE);
-		for (int num = 0; num < items.Length; num++)
+		for (int i = 0; i < items.Length; i++)
 		{
-			if (query == null || query.evaluate(items[num]))
+			if (query == null || query.evaluate(items[i]))
 			{
-				list.add(items[num]);
+				list.add(items[i]);
 			}
 		}
 		Folder[] subFolders = root.getSubFolders();
@@ -514,10 +514,10 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 		}
 		com.quavavio.starteam.Property[] properties = new com.quavavio.starteam.Property[hashtable.size()];
 		java.util.Enumeration enumeration = hashtable.elements();
-		int num = 0;
+		int index = 0;
 		while (enumeration.hasMoreElements())
 		{
-			properties[num++] = (com.quavavio.starteam.Property)enumeration.nextElement();
+			properties[index++] = (com.quavavio.starteam.Property)enumeration.nextElement();
 		}
 		// Dependencies are resolved before client-calculated properties are dropped, so
 		// server-side properties that those need are still requested.
@@ -638,12 +638,12 @@ public class FileCheckoutAllOp : MultiItemsOperation, CacheClientCallback
 	{
 		string name = file.getName();
 		object obj = new object();
-		long num = java.lang.System.currentTimeMillis();
+		long now = java.lang.System.currentTimeMillis();
 		string parent = file.getParent();
 		// Builds a name in the target's folder, for example "st-" + 12345 + "-" + 1700000000000 +
 		// "a.txt". The same folder keeps the rename on one volume. Only a path is returned;
 		// nothing is created on disk.
-		return new java.io.File(parent, "st-" + obj.GetHashCode() + "-" + num + name);
+		return new java.io.File(parent, "st-" + obj.GetHashCode() + "-" + now + name);
 	}
 
 	/// <summary>

@@ -314,12 +314,12 @@ namespace com.elrevia.starteam.gui.model.action  {
                 if (m_outStream == null)
                     return;
                 try  {
-                    bool flag = false;
+                    bool eolConverted = false;
                     // When line endings were converted the bytes differ from the server copy, so
                     // the MD5 is computed from the written file instead of being taken from the
                     // server.
                     if(m_outStream is com.elrevia.starteam.cacheagent.EOLOutputStream)
-                        flag = true;
+                        eolConverted = true;
                     m_outStream.close();
                     if (!tempFile.renameTo(m_file))  {
                         if (m_file.exists())  {
@@ -330,7 +330,7 @@ namespace com.elrevia.starteam.gui.model.action  {
                             throw new java.io.IOException("Unable to rename " + tempFile + " to " + m_file);
                     }
                     com.quavavio.util.MD5 md5 = new com.quavavio.util.MD5();
-                    if(flag)
+                    if(eolConverted)
                         md5.computeFileMD5(m_file);
                     else
                         md5.setData(m_sdkFile.getMD5());
@@ -401,11 +401,11 @@ namespace com.elrevia.starteam.gui.model.action  {
         /// with the clock makes a clash unlikely but not impossible.
         /// </summary>
         public static java.io.File createTempFile(java.io.File file)  {
-            string s = file.getName();
+            string name = file.getName();
             object obj = new object();
-            long l = java.lang.System.currentTimeMillis();
-            string s1 = file.getParent();
-            return new java.io.File(s1, "st-" + obj.GetHashCode() + "-" + l + s);
+            long now = java.lang.System.currentTimeMillis();
+            string parent = file.getParent();
+            return new java.io.File(parent, "st-" + obj.GetHashCode() + "-" + now + name);
         }
 
         public FileCheckoutOp()  {
