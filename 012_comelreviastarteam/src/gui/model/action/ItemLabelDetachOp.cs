@@ -20,10 +20,10 @@ namespace com.elrevia.starteam.gui.model.action
 		public override Items getValidItems(Items selection, ItemCollection skipped)
 		{
 			ItemCollection validItems = new ItemCollection();
-			int num = selection.size();
-			if (num > 0)
+			int count = selection.size();
+			if (count > 0)
 			{
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < count; i++)
 				{
 					Item item = selection.getAt(i);
 					if (item.isNew())
@@ -40,8 +40,8 @@ namespace com.elrevia.starteam.gui.model.action
 				return false;
 			if (isViewRO(list.getAt(0).getView()))
 				return false;
-			int num = list.size();
-			for (int i = 0; i < num; i++)
+			int count = list.size();
+			for (int i = 0; i < count; i++)
 			{
 				if (!list.getAt(i).isNew())
 					return true;

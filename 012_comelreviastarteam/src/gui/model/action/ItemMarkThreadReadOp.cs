@@ -37,10 +37,10 @@ namespace com.elrevia.starteam.gui.model.action
 		public override Items getValidItems(Items selection, ItemCollection skipped)
 		{
 			ItemCollection validItems = new ItemCollection();
-			int num = selection.size();
-			if (num > 0)
+			int count = selection.size();
+			if (count > 0)
 			{
-				for (int i = 0; i < num; i++)
+				for (int i = 0; i < count; i++)
 				{
 					Item item = selection.getAt(i);
 					if (item.isNew())
