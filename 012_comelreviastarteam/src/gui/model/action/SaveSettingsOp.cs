@@ -28,13 +28,13 @@ namespace com.elrevia.starteam.gui.model.action
             }
             if (source is IFilteredItems)
             {
-                IFilteredItems obj = (IFilteredItems)source;
-                Filter fltr = obj.getFilter();
+                IFilteredItems filteredItems = (IFilteredItems)source;
+                Filter fltr = filteredItems.getFilter();
                 // Without a filter there is nothing to save, so the command does nothing and
                 // reports no error.
                 if (fltr != null)
                 {
-                    obj.saveCurrentFilter();
+                    filteredItems.saveCurrentFilter();
                 }
             }
         }

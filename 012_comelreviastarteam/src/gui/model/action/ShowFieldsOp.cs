@@ -24,8 +24,8 @@ namespace com.elrevia.starteam.gui.model.action
             }
             if (source is IFilteredItems)
             {
-                IFilteredItems obj = (IFilteredItems)source;
-                Filter fltr = obj.getFilter();
+                IFilteredItems filteredItems = (IFilteredItems)source;
+                Filter fltr = filteredItems.getFilter();
                 if (fltr != null)
                 {
                     PropertyChooserComponent comp = new PropertyChooserComponent();
@@ -37,7 +37,7 @@ namespace com.elrevia.starteam.gui.model.action
                         comp.updateFilter(fltr);
                         // After the filter is changed in place, the list has to be told so that it
                         // redraws with the new columns.
-                        obj.filterChanged();
+                        filteredItems.filterChanged();
                     }
                 }
             }
