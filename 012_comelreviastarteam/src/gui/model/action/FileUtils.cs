@@ -676,13 +676,13 @@ namespace com.elrevia.starteam.gui.model.action {
         }
 
         private static void handleOpenEdit(File file, ErrorHandler handler, bool open) {
-            java.io.File local = new java.io.File(file.getFullName());
+            java.io.File localFile = new java.io.File(file.getFullName());
             var useTimeStampNow = getClientTimestampNow();
             var hasCheckoutEOL = getClientAutoEOL() != null;
 
             // If the file is not local, offer the user the chance to check it out
             if (file.getStatus() == STATUS_MISSING) {
-                System.String msg = Res.formatKey(ResIDs.CHECKOUT_MISSING_FILE_QUESTION, new object[] { local.getCanonicalPath() });
+                System.String msg = Res.formatKey(ResIDs.CHECKOUT_MISSING_FILE_QUESTION, new object[] { localFile.getCanonicalPath() });
                 if (ErrorHandlerOption.YES.Equals(UserInput.yesNoCancel(handler, msg, DEFAULT_OPTION_CANCEL))) {
                     firePreCheckout(file);
                     // A null target checks out to the file's own working path, leaving its lock
@@ -693,7 +693,7 @@ namespace com.elrevia.starteam.gui.model.action {
                     return;//user does not wish to check it out
                 }
             } else if (file.getStatus() == STATUS_OUT_OF_DATE) {
-                System.String msg = Res.formatKey(ResIDs.CHECKOUT_OUTOFDATE_FILE_QUESTION, new object[] { local.getCanonicalPath() });
+                System.String msg = Res.formatKey(ResIDs.CHECKOUT_OUTOFDATE_FILE_QUESTION, new object[] { localFile.getCanonicalPath() });
                 ErrorHandlerOption option = UserInput.yesNoCancel(handler, msg, DEFAULT_OPTION_CANCEL);
                 if (ErrorHandlerOption.YES.Equals(option)) {
                     firePreCheckout(file);
@@ -707,10 +707,10 @@ namespace com.elrevia.starteam.gui.model.action {
             }
 
             if (open) {
-                RuntimeEnvironment.launchFile(local, handler);
+                RuntimeEnvironment.launchFile(localFile, handler);
             } else {
                 try {
-                    editLocalFile(local);
+                    editLocalFile(localFile);
                 } catch (java.io.IOException) {
                     UserInput.showError(handler, Res.getString(ResIDs.OPEN_EDIT_CANNOT_EXECUTE_EDITOR_ERROR_MSG));
                 }

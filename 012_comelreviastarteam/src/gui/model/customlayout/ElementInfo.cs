@@ -378,9 +378,9 @@ namespace com.elrevia.starteam.gui.model.customlayout
 				if (str != null)
 				{
 					// The attribute's parse may throw on a value it does not accept.
-					System.Object obj = attrib.parse(str);
+					System.Object value = attrib.parse(str);
 					
-					m_Attributes.put(attrib, obj);
+					m_Attributes.put(attrib, value);
 				}
 			}
 		}
