@@ -78,9 +78,7 @@ namespace com.elrevia.starteam.gui.model.action
 			if (o == null)
 				return 0;
 
-			object obj = o;
-
-			return o is string ? ((string)obj).GetHashCode() : obj.GetHashCode();
+			return o is string ? ((string)o).GetHashCode() : o.GetHashCode();
 		}
 		
 		private bool objectsEqual(System.Object a, System.Object b)
