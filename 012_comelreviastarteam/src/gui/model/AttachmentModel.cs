@@ -64,9 +64,9 @@ namespace com.elrevia.starteam.gui.model
 		
 		public virtual System.Object[] getAttachmentArray()
 		{
-			System.Object[] array = new System.Object[m_data.size()];
-			m_data.copyInto(array);
-			return array;
+			System.Object[] attachments = new System.Object[m_data.size()];
+			m_data.copyInto(attachments);
+			return attachments;
 		}
 		
 		public static System.String getAttachmentName(System.Object att)

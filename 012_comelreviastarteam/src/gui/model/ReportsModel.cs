@@ -1000,19 +1000,19 @@ namespace com.elrevia.starteam.gui.model
 						var keyWord = getKeyWord(r);
 						if (StringImpl.equals(keyWord, TOTAL_RECORD_COUNT_TAG))
 						{
-							var s1 = StringImpl.valueOf(recordCount);
-							w.write(s1, 0, StringImpl.length(s1));
+							var countText = StringImpl.valueOf(recordCount);
+							w.write(countText, 0, StringImpl.length(countText));
 						}
 						else if (StringImpl.equals(keyWord, TOTAL_HISTORY_COUNT_TAG))
 						{
-							var s1 = StringImpl.valueOf(historyCount);
-							w.write(s1, 0, StringImpl.length(s1));
+							var countText = StringImpl.valueOf(historyCount);
+							w.write(countText, 0, StringImpl.length(countText));
 						}
 						
 						else if (StringImpl.equals(keyWord, TOTAL_LINK_COUNT_TAG))
 						{
-							var s1 = StringImpl.valueOf(linkCount);
-							w.write(s1, 0, StringImpl.length(s1));
+							var countText = StringImpl.valueOf(linkCount);
+							w.write(countText, 0, StringImpl.length(countText));
 						}
 					}
 				}
