@@ -64,10 +64,10 @@ namespace com.elrevia.starteam.gui.model.customlayout
 			m_ruleDoc = null;
 			// The type is placed into the attribute text unescaped, so a type holding a quote or
 			// angle bracket yields XML that fails to parse.
-			string str = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + "<propertyDialog version=\"1.0\" item-type=\"" + type + "\"/>";
+			string xmlText = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + "<propertyDialog version=\"1.0\" item-type=\"" + type + "\"/>";
 			try
 			{
-				loadSource(new java.io.ByteArrayInputStream(com.ms.vjsharp.lang.StringImpl.getBytes(str, EncodingSupport.getUTF8())));
+				loadSource(new java.io.ByteArrayInputStream(com.ms.vjsharp.lang.StringImpl.getBytes(xmlText, EncodingSupport.getUTF8())));
 			}
 			catch (com.elrevia.starteam.xml.XMLException ex)
 			{

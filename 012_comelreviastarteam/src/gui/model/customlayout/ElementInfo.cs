@@ -374,11 +374,11 @@ namespace com.elrevia.starteam.gui.model.customlayout
 
 				// Throws if a required attribute is absent; an optional absent one is simply not
 				// stored.
-				string str = getAttribString(node, attrib.getName(), info.isRequired());
-				if (str != null)
+				string attribString = getAttribString(node, attrib.getName(), info.isRequired());
+				if (attribString != null)
 				{
 					// The attribute's parse may throw on a value it does not accept.
-					System.Object value = attrib.parse(str);
+					System.Object value = attrib.parse(attribString);
 					
 					m_Attributes.put(attrib, value);
 				}
@@ -394,10 +394,10 @@ namespace com.elrevia.starteam.gui.model.customlayout
 		[com.ms.vjsharp.cor.JavaFlags(4)]
 		public virtual string getAttribString(XMLElement node, string name, bool required)
 		{
-			string str = node.getAttributeValue(name);
-			if (required && str == null)
+			string value = node.getAttributeValue(name);
+			if (required && value == null)
                 throw new java.lang.RuntimeException(java.text.MessageFormat.format(MISSING_REQUIRED_FORMAT, new object[] { node.getName(), name }));
-			return str;
+			return value;
 		}
 		
 		[com.ms.vjsharp.cor.JavaFlags(4)]

@@ -50,10 +50,10 @@ namespace com.elrevia.starteam.gui.model.customlayout
 			{
 				throw new java.lang.RuntimeException(java.text.MessageFormat.format(ATTRIBUTE_STRING_FORMAT, new System.Object[] { getName() }));
 			}
-			string str = com.ms.vjsharp.lang.StringImpl.toLowerCase((string) value);
+			string lowerValue = com.ms.vjsharp.lang.StringImpl.toLowerCase((string) value);
 			for (int i = 0; i < m_possible.Length; i++)
 			{
-				if (com.ms.vjsharp.lang.StringImpl.equals(str, m_possible[i]))
+				if (com.ms.vjsharp.lang.StringImpl.equals(lowerValue, m_possible[i]))
 				{
 					return ;
 				}
