@@ -56,8 +56,7 @@ namespace com.elrevia.starteam.gui.model
 			// Requires setItem or a constructor to have supplied an item; the property itself is
 			// not consulted here.
 			com.quavavio.starteam.Catalog catalog = m_item.getType().getCatalog();
-			int[] ids = catalog.getAllIDs();
-			return ids;
+			return catalog.getAllIDs();
 		}
 		
 		public override System.String getValueDisplay(int value)

@@ -115,8 +115,7 @@ namespace com.elrevia.starteam.gui.view {
 					if (item is Folder) {
 						string readOnlyState = isEditable ? "" : Res.getString(ResIDs.READ_ONLY_STRING);
 						// Folders show only the read-only state; their lock state is never shown.
-						string title = Res.formatKey(ResIDs.FOLDER_PROPS_DIALOG_TITLE, new object[]{readOnlyState});
-						return title;
+						return Res.formatKey(ResIDs.FOLDER_PROPS_DIALOG_TITLE, new object[]{readOnlyState});
 					} else {
 						if (item is Task) {
 							Task task = (Task)item;

@@ -168,8 +168,7 @@ namespace com.elrevia.starteam.gui.model.action
                     // An empty or missing result file is never saved.
                     if ( resultFile.exists() && resultFile.length() > 0)
                     {
-                        bool saveResult = UserInput.yesNoWarn(handler, Res.getString(ResIDs.FILE_METHOD_SAVE_MERGED_FILE_CONFIRM_MSG), Res.getString(ResIDs.VISUAL_MERGE_TITLE) );
-                        return saveResult;
+                        return UserInput.yesNoWarn(handler, Res.getString(ResIDs.FILE_METHOD_SAVE_MERGED_FILE_CONFIRM_MSG), Res.getString(ResIDs.VISUAL_MERGE_TITLE) );
                     }
                     else
                         return false;
