@@ -114,9 +114,9 @@ namespace com.elrevia.starteam.gui.model.action  {
         }
 
         public override com.quavavio.starteam.Items[] segregate(com.quavavio.starteam.Items selection)  {
-            com.quavavio.starteam.Items[] array = new com.quavavio.starteam.Items[1];
-            array[0] = selection;
-            return array;
+            com.quavavio.starteam.Items[] groups = new com.quavavio.starteam.Items[1];
+            groups[0] = selection;
+            return groups;
         }
 
         private bool m_convertEOL;

@@ -49,12 +49,12 @@ namespace com.elrevia.starteam.gui.model.action
 		public override Items[] segregate(Items selection)
 		{
 			// The whole selection always goes into a single group.
-			int num = 1;
-			if (num >= 0)
+			int groupCount = 1;
+			if (groupCount >= 0)
 			{
-				Items[] array = new Items[num];
-				array[0] = selection;
-				return array;
+				Items[] groups = new Items[groupCount];
+				groups[0] = selection;
+				return groups;
 			}
 			throw new java.lang.NegativeArraySizeException();
 		}
