@@ -102,8 +102,8 @@ namespace com.elrevia.starteam.gui {
 			int[] codes=new int[values.Length];
 			int j=0;
 			for (int i=0; i < values.Length; i++) {
-				System.Object obj=values[i];
-				java.lang.Integer asNum=(java.lang.Integer)obj;
+				System.Object value=values[i];
+				java.lang.Integer asNum=(java.lang.Integer)value;
 				if (asNum!=null)
 					codes[j]=asNum.intValue();
 				else codes[j]=-1;
