@@ -655,57 +655,57 @@ namespace Eco.Internal
 			}
 			if (SuperClass != null)
 			{
-				foreach (TKeyDefinition oi1 in SuperClass.KeyDefinitions)
+				foreach (TKeyDefinition inheritedKeyDefinition in SuperClass.KeyDefinitions)
 				{
 					// A class may not redeclare a key name that its superclass already has.
-					if (KeyDefinitions[oi1.Name] != null)
+					if (KeyDefinitions[inheritedKeyDefinition.Name] != null)
 					{
-						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_DuplicateKeyDefs, new object[] {oi1.Name, ExpressionName}));
+						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_DuplicateKeyDefs, new object[] {inheritedKeyDefinition.Name, ExpressionName}));
 					}
-					KeyDefinitions.Add(oi1);
+					KeyDefinitions.Add(inheritedKeyDefinition);
 				}
 			}
 			if (ClassDef != null)
 			{
-				foreach (TypeDiscriminator oi2 in ClassDef.TypeDiscriminators)
+				foreach (TypeDiscriminator discriminatorDef in ClassDef.TypeDiscriminators)
 				{
-					TTypeDiscriminator tTypeDiscriminator = new TTypeDiscriminator(oi2.Name, SystemPersistenceMapper.SingleColumnAttributeMapperForName(oi2.Signature, true), oi2.Signature);
+					TTypeDiscriminator tTypeDiscriminator = new TTypeDiscriminator(discriminatorDef.Name, SystemPersistenceMapper.SingleColumnAttributeMapperForName(discriminatorDef.Signature, true), discriminatorDef.Signature);
 					TypeDiscriminators.Add(tTypeDiscriminator);
 				}
 			}
 			if (SuperClass != null)
 			{
-				foreach (TTypeDiscriminator oi3 in SuperClass.TypeDiscriminators)
+				foreach (TTypeDiscriminator inheritedDiscriminator in SuperClass.TypeDiscriminators)
 				{
 					// A discriminator name defined here may not repeat one inherited from the
 					// superclass.
-					if (TypeDiscriminators[oi3.Name] != null)
+					if (TypeDiscriminators[inheritedDiscriminator.Name] != null)
 					{
-						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_DuplicateDiscriminatorDefs, new object[] {oi3.Name, ExpressionName}));
+						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_DuplicateDiscriminatorDefs, new object[] {inheritedDiscriminator.Name, ExpressionName}));
 					}
-					TypeDiscriminators.Add(oi3);
+					TypeDiscriminators.Add(inheritedDiscriminator);
 				}
 			}
 			if (ClassDef != null)
 			{
-				foreach (TypeCondition oi4 in ClassDef.TypeConditions)
+				foreach (TypeCondition conditionDef in ClassDef.TypeConditions)
 				{
 					// The discriminator for a type condition is looked up through the whole
 					// superclass chain.
-					TTypeDiscriminator tTypeDiscriminator = FindTypeDiscriminator(this, oi4.Name);
+					TTypeDiscriminator tTypeDiscriminator = FindTypeDiscriminator(this, conditionDef.Name);
 					if (tTypeDiscriminator == null)
 					{
-						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_TypeCondHasInvalidName, new object[] {oi4.Name, ExpressionName}));
+						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_TypeCondHasInvalidName, new object[] {conditionDef.Name, ExpressionName}));
 					}
-					if (SameStr(oi4.Value, ""))
+					if (SameStr(conditionDef.Value, ""))
 					{
-						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_TypeCondHasNoValue, new object[] {oi4.Name, ExpressionName}));
+						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_TypeCondHasNoValue, new object[] {conditionDef.Name, ExpressionName}));
 					}
 					// Two classes may not use the same value for one discriminator, or loaded rows
 					// could not be told apart.
-					if (tTypeDiscriminator.DiscriminatorValues[oi4.Value] != null)
+					if (tTypeDiscriminator.DiscriminatorValues[conditionDef.Value] != null)
 					{
-						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_TypeCondHasDuplicateValue, new object[] {oi4.Name, oi4.Value, ExpressionName, SystemPersistenceMapper.ObjectPersistenceMappers[tTypeDiscriminator.DiscriminatorValues[oi4.Value].TopSortedIndex].ExpressionName}));
+						throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_TypeCondHasDuplicateValue, new object[] {conditionDef.Name, conditionDef.Value, ExpressionName, SystemPersistenceMapper.ObjectPersistenceMappers[tTypeDiscriminator.DiscriminatorValues[conditionDef.Value].TopSortedIndex].ExpressionName}));
 					}
 					if (SuperClass != null)
 					{
@@ -713,10 +713,10 @@ namespace Eco.Internal
 						// A value the superclass marked final cannot be overridden in a subclass.
 						if (ttc != null && ttc.IsFinal)
 						{
-							throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_TypeCondOverridesFinalValue, new object[] {oi4.Name, ExpressionName}));
+							throw new InvalidMappingException(BoldUtils.Format(BoldPMConsts.sInvalidMapping_TypeCondOverridesFinalValue, new object[] {conditionDef.Name, ExpressionName}));
 						}
 					}
-					TTypeCondition typeCondition = new TTypeCondition(tTypeDiscriminator, oi4.Value, oi4.IsFinal, TopSortedIndex);
+					TTypeCondition typeCondition = new TTypeCondition(tTypeDiscriminator, conditionDef.Value, conditionDef.IsFinal, TopSortedIndex);
 					tTypeDiscriminator.DiscriminatorValues.Add(typeCondition);
 					tTypeDiscriminator.SetDiscriminatorValuesByClassId(TopSortedIndex, typeCondition);
 				}
@@ -1121,10 +1121,10 @@ namespace Eco.Internal
 		{
 			if (Condition.MemberIds != null)
 			{
-				int tempVar24 = 0;
-				int tempVar25;
+				int firstIndex = 0;
+				int lastIndex;
 				int i;
-				for (tempVar25 = (Condition.MemberIds!=null ? Condition.MemberIds.Length : 0) - 1, i = tempVar24; i <= tempVar25; i++)
+				for (lastIndex = (Condition.MemberIds!=null ? Condition.MemberIds.Length : 0) - 1, i = firstIndex; i <= lastIndex; i++)
 					MemberPersistenceMappers[this[Condition.MemberIds[i]]].GetChangePoints(Database, IdList, ChangePoints, Condition, NameSpace);
 			}
 		}
@@ -1185,23 +1185,23 @@ namespace Eco.Internal
 
 		public BoldObjectIdList GetIdListSegment(BoldObjectIdList IdList, int start, int stop)
 		{
-			int tempVar29;
+			int lastIndex;
 			int j;
 			BoldObjectIdList result = new BoldObjectIdList();
 			BoldMemberIndex count = start;
-			tempVar29 = stop;
+			lastIndex = stop;
 			j = count;
 			// Copies an inclusive range from start to stop. For example, start 0 and stop 2 give
 			// three ids. When stop is less than start the result is empty.
-			if ((tempVar29>=j))
+			if ((lastIndex>=j))
 			{
-				tempVar29++;
+				lastIndex++;
 				do
 				{
 					result.Add(IdList[j]);
 					j++;
 				}
-				while (j != tempVar29);
+				while (j != lastIndex);
       
 			}
 			return result;
@@ -1272,10 +1272,10 @@ namespace Eco.Internal
 		{
 			if (!Disposed_)
 			{
-				Object tempVar30 = fMemberPersistenceMappers;
-				BoldUtils.FreeAndNil(ref tempVar30);
+				Object mappers = fMemberPersistenceMappers;
+				BoldUtils.FreeAndNil(ref mappers);
 				// FreeAndNil leaves the field null after the list is freed.
-				fMemberPersistenceMappers = tempVar30 as TBoldMemberPersistenceMapperList;
+				fMemberPersistenceMappers = mappers as TBoldMemberPersistenceMapperList;
 				Disposed_ = true;
 			}
 		}
@@ -1352,19 +1352,19 @@ namespace Eco.Internal
 					}
 				}
 			}
-			int tempVar37 = 0;
-			int tempVar38 = MemberPersistenceMappers.Count - 1;
-			int i = tempVar37;
-			if (tempVar38>=i)
+			int firstIndex = 0;
+			int lastIndex = MemberPersistenceMappers.Count - 1;
+			int i = firstIndex;
+			if (lastIndex>=i)
 			{
-				tempVar38++;
+				lastIndex++;
 				do
 				{
 					if (MemberPersistenceMappers[i] != null)
 						MemberPersistenceMappers[i].CreatePersistentStorage(Database);
 					i++;
 				}
-				while (i != tempVar38);
+				while (i != lastIndex);
 			}
 		}
 
@@ -1376,19 +1376,19 @@ namespace Eco.Internal
 				if (SuperClass == null || SuperClass.IdMapper == null)
 					IdMapper.InitializeDatabaseScript(Script);
 			}
-			int tempVar39 = 0;
-			int tempVar40 = MemberPersistenceMappers.Count - 1;
-			int i = tempVar39;
-			if (tempVar40>=i)
+			int firstIndex = 0;
+			int lastIndex = MemberPersistenceMappers.Count - 1;
+			int i = firstIndex;
+			if (lastIndex>=i)
 			{
-				tempVar40++;
+				lastIndex++;
 				do
 				{
 					if (MemberPersistenceMappers[i] != null)
 						MemberPersistenceMappers[i].GenerateDatabaseScript(Script);
 					i++;
 				}
-				while (i != tempVar40);
+				while (i != lastIndex);
 			}
 		}
 
@@ -1715,71 +1715,71 @@ namespace Eco.Internal
 
 		public void ValuesFromFieldsByMemberList(BoldContents ObjContents, TInexactIdList RequiresExactification, IDataSet DataSet, TBoldMemberPersistenceMapperList MemberList)
 		{
-			int tempVar62 = 0;
-			int tempVar63 = MemberList.Count - 1;
-			int j = tempVar62;
-			if (tempVar63>=j)
+			int firstIndex = 0;
+			int lastIndex = MemberList.Count - 1;
+			int j = firstIndex;
+			if (lastIndex>=j)
 			{
-				tempVar63++;
+				lastIndex++;
 				do
 				{
 					MemberList[j].ValueFromQuery(ObjContents, RequiresExactification, DataSet);
 					j++;
 				}
-				while (j != tempVar63);
+				while (j != lastIndex);
 			}
 		}
 
 		public void ValuesToParamsByMemberList(BoldObjectId Id, Datablock ValueSpace, IExecQuery Query, TBoldMemberPersistenceMapperList memberList, BoldIdTranslationList TranslationList, int CurrentTimeStamp)
 		{
-			int tempVar64 = 0;
-			int tempVar65 = memberList.Count - 1;
-			int j = tempVar64;
-			if (tempVar65>=j)
+			int firstIndex = 0;
+			int lastIndex = memberList.Count - 1;
+			int j = firstIndex;
+			if (lastIndex>=j)
 			{
-				tempVar65++;
+				lastIndex++;
 				do
 				{
 					memberList[j].ValueToQuery(ValueSpace.GetObjectContents(Id), ValueSpace, Query, TranslationList, CurrentTimeStamp);
 					j++;
 				}
-				while (j != tempVar65);
+				while (j != lastIndex);
 			}
 		}
 
 		public int GetMemberMapperIndexByMemberIndex([In] BoldMemberIndex MemberIndex)
 		{
-			int j, tempVar66, tempVar67;
+			int j, mapperIndex, lastIndex;
 			// Indexes inside the model member range use the table. Negative indexes are searched
 			// for among the mappers. Anything else returns -1.
 			if (MemberIndex >= 0 && MemberIndex < (fMemberIndexMapping!=null ? fMemberIndexMapping.Length : 0))
 			{
-				tempVar66 = fMemberIndexMapping[MemberIndex];
+				mapperIndex = fMemberIndexMapping[MemberIndex];
 			}
 			else if (MemberIndex < 0)
 			{
-				tempVar66 = -1;
-				int tempVar68 = 0;
-				tempVar67 = MemberPersistenceMappers.Count - 1;
-				j = tempVar68;
-				if (tempVar67>=j)
+				mapperIndex = -1;
+				int firstIndex = 0;
+				lastIndex = MemberPersistenceMappers.Count - 1;
+				j = firstIndex;
+				if (lastIndex>=j)
 				{
-					tempVar67++;
+					lastIndex++;
 					do
 					{
 						if (MemberPersistenceMappers[j].MemberIndex == MemberIndex)
 						{
-							tempVar66 = j;
+							mapperIndex = j;
 							break;
 						}
 						j++;
 					}
-					while (j != tempVar67);
+					while (j != lastIndex);
 				}
 			}
 			else
-				tempVar66 = -1;
-			return tempVar66;
+				mapperIndex = -1;
+			return mapperIndex;
 		}
 
 		public IKeyMapper GetKeyMapperForKeyDefinition(TKeyDefinition KeyDef)
@@ -2066,13 +2066,13 @@ namespace Eco.Internal
     private static TKeyDefinition FindKeyDefinition(TBoldObjectPersistenceMapper Mapper, String Name)
     {
       TBoldObjectPersistenceMapper l = Mapper;
-      TKeyDefinition result15 = null;
-      while (result15 == null && l != null)
+      TKeyDefinition keyDefinition = null;
+      while (keyDefinition == null && l != null)
       {
-        result15 = l.KeyDefinitions[Name];
+        keyDefinition = l.KeyDefinitions[Name];
         l = l.SuperClass;
       }
-      return result15;
+      return keyDefinition;
     }
 
     private static TBoldSQLColumnDescription EnsureColumn(TBoldObjectPersistenceMapper Mapper, TAliasDefinition Alias, String ColumnName, String ColumnType)
@@ -2084,14 +2084,14 @@ namespace Eco.Internal
     private static TTypeDiscriminator FindTypeDiscriminator(TBoldObjectPersistenceMapper Mapper, String Name)
     {
       TBoldObjectPersistenceMapper l = Mapper;
-      TTypeDiscriminator result16 = null;
-      while (result16 == null && l != null)
+      TTypeDiscriminator discriminator = null;
+      while (discriminator == null && l != null)
       {
-        result16 = l.TypeDiscriminators[Name];
+        discriminator = l.TypeDiscriminators[Name];
         l = l.SuperClass;
       }
 
-      return result16;
+      return discriminator;
     }
 
     private static TBoldObjectPersistenceMapper MapperForId(TBoldObjectPersistenceMapper Mapper, BoldObjectId Id)
@@ -2129,7 +2129,7 @@ namespace Eco.Internal
       StringCollection updList = new StringCollection();
       StringCollection tableColumns;
       IDataParameter[] longColumnsParams;
-      IDataParameter tempVar88;
+      IDataParameter parameter;
       TBoldMemberPersistenceMapperList updatedMembers = new TBoldMemberPersistenceMapperList();
       updatedMembers.OwnsEntries = false;
       for (int p = 0; p < ObjectMapper.MemberPersistenceMappers.Count; p++)
@@ -2158,10 +2158,10 @@ namespace Eco.Internal
       {
         tableColumns.Add(tdi.Column.SQLName);
       }
-      for (int i0 = 0; i0 < updatedMembers.Count; i0++)
+      for (int memberIndex = 0; memberIndex < updatedMembers.Count; memberIndex++)
       {
-        for (int k0 = 0; k0 < updatedMembers[i0].ColumnReferences.Count; k0++)
-          tableColumns.Add(updatedMembers[i0].ColumnReferences[k0].Column.SQLName);
+        for (int columnIndex = 0; columnIndex < updatedMembers[memberIndex].ColumnReferences.Count; columnIndex++)
+          tableColumns.Add(updatedMembers[memberIndex].ColumnReferences[columnIndex].Column.SQLName);
       }
       if (Alias.ContainsStartTime)
         tableColumns.Add(BoldPMDefs.TIMESTAMPSTARTCOLUMNNAME);
@@ -2169,14 +2169,14 @@ namespace Eco.Internal
         tableColumns.Add(BoldPMDefs.TIMESTAMPSTOPCOLUMNNAME);
       updList.Add(BoldUtils.Format("INSERT INTO %s (%s) ", new object[] {Alias.Table.SQLName, BoldUtils.BoldSeparateStringCollection(tableColumns, ", ", "", "")}));
       // Parameters take the same names as their columns.
-      for (int i3 = 0; i3 < tableColumns.Count; i3++)
-        tableColumns[i3] = BoldUtils.Format(":%s", new object[] {tableColumns[i3]});
+      for (int columnIndex = 0; columnIndex < tableColumns.Count; columnIndex++)
+        tableColumns[columnIndex] = BoldUtils.Format(":%s", new object[] {tableColumns[columnIndex]});
       updList.Add(BoldUtils.Format("VALUES (%s) ", new object[] {BoldUtils.BoldSeparateStringCollection(tableColumns, ", ", "", "")}));
       Query.AssignSqlText(BoldUtils.StringCollectionToString(updList));
       Query.StartSqlBatch();
       try
       {
-        for (int i3 = 0; i3 < State.IdList.Count; i3++)
+        for (int idIndex = 0; idIndex < State.IdList.Count; idIndex++)
         {
           foreach (TKeyImplementation keyImpl in Alias.Keys)
           {
@@ -2186,20 +2186,20 @@ namespace Eco.Internal
               IKeyMapper keyMapper;
               if (Alias.HasIdKey() && object.Equals(keyImpl, Alias.IdKey))
               {
-                ourNewId = State.TranslationList.TranslateToNewId(State.IdList[i3]);
+                ourNewId = State.TranslationList.TranslateToNewId(State.IdList[idIndex]);
                 keyMapper = ObjectMapper.IdMapper;
               }
               else
               {
-                BoldContents contents = State.ValueSpace.GetObjectContents(State.IdList[i3]);
+                BoldContents contents = State.ValueSpace.GetObjectContents(State.IdList[idIndex]);
                 keyMapper = ObjectMapper.GetKeyMapperForKeyDefinition(keyImpl.KeyDefinition);
                 ourNewId = keyMapper.NewIdFromAttributes(contents, ObjectMapper.MemberIndexListForKeyDefinition(keyImpl.KeyDefinition), State.TranslationList);
               }
               longColumnsParams = new IDataParameter[keyImpl.KeyColumns.Count];
               for (int p = 0; p < keyImpl.KeyColumns.Count; p++)
               {
-                tempVar88 = Query.ParamByName(keyImpl.KeyColumns[p].Column.SQLName);
-                longColumnsParams[p] = tempVar88;
+                parameter = Query.ParamByName(keyImpl.KeyColumns[p].Column.SQLName);
+                longColumnsParams[p] = parameter;
               }
               keyMapper.IdToParameters(ourNewId, longColumnsParams);
             }
@@ -2212,30 +2212,30 @@ namespace Eco.Internal
           {
             foreach (TConstantColumn cc in keyImpl.ConstantColumns)
             {
-              tempVar88 = Query.ParamByName(cc.Column.SQLName);
-              cc.Mapper.StringToParameter(cc.Value, tempVar88);
+              parameter = Query.ParamByName(cc.Column.SQLName);
+              cc.Mapper.StringToParameter(cc.Value, parameter);
             }
           }
-          ObjectMapper.ValuesToParamsByMemberList(State.IdList[i3], State.ValueSpace, Query, updatedMembers, State.TranslationList, State.CurrentTimeStamp);
+          ObjectMapper.ValuesToParamsByMemberList(State.IdList[idIndex], State.ValueSpace, Query, updatedMembers, State.TranslationList, State.CurrentTimeStamp);
           if (Alias.ContainsStartTime)
           {
-            tempVar88 = Query.ParamByName(BoldPMDefs.TIMESTAMPSTARTCOLUMNNAME);
-            tempVar88.DbType = DbType.Int32;
+            parameter = Query.ParamByName(BoldPMDefs.TIMESTAMPSTARTCOLUMNNAME);
+            parameter.DbType = DbType.Int32;
             // Non-versioned rows get start time 0. The stop time int.MaxValue marks the version as
             // open.
             if (ObjectMapper.Versioned)
             {
-              tempVar88.Value = TBoxedInteger.Box(State.CurrentTimeStamp);
+              parameter.Value = TBoxedInteger.Box(State.CurrentTimeStamp);
             }
             else
             {
-              tempVar88.Value = TBoxedInteger.Box(0);
+              parameter.Value = TBoxedInteger.Box(0);
             }
             if (Alias.ContainsStopTime)
             {
-              tempVar88 = Query.ParamByName(BoldPMDefs.TIMESTAMPSTOPCOLUMNNAME);
-              tempVar88.DbType = DbType.Int32;
-              tempVar88.Value = TBoxedInteger.Box(int.MaxValue);
+              parameter = Query.ParamByName(BoldPMDefs.TIMESTAMPSTOPCOLUMNNAME);
+              parameter.DbType = DbType.Int32;
+              parameter.Value = TBoxedInteger.Box(int.MaxValue);
             }
           }
           Query.ExecSql();
@@ -2253,7 +2253,7 @@ namespace Eco.Internal
                 IField[] fields = new IField[1];
                 fields[0] = q[0];
                 BoldObjectId newId = ObjectMapper.IdMapper.IdFromFields(fields, ObjectMapper.IdKey.KeyMappers, ObjectMapper.TopSortedIndex, int.MaxValue);
-                State.TranslationList.AddTranslation(State.IdList[i3], newId);
+                State.TranslationList.AddTranslation(State.IdList[idIndex], newId);
               }
               finally
               {
