@@ -125,9 +125,7 @@ using vjslib = java.lang;
             try {
                 // Every method below uses the same shape: forward to the SDK, and convert any Java
                 // Throwable into a .NET exception.
-                System.Boolean result = m_impl.getFolderUserVisible(folder);
-
-                return result;
+                return m_impl.getFolderUserVisible(folder);
             } catch (vjslib.Throwable e) {
                 // Wrapper.Wrap maps the Java throwable to a .NET object. The cast requires that
                 // object to derive from Exception, otherwise an InvalidCastException is thrown
@@ -139,9 +137,7 @@ using vjslib = java.lang;
 
         public virtual Boolean GetFolderAlternatePathEnabled(Folder folder) {
             try {
-                System.Boolean result = m_impl.getFolderAlternatePathEnabled(folder);
-
-                return result;
+                return m_impl.getFolderAlternatePathEnabled(folder);
             } catch (vjslib.Throwable e) {
                 throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
@@ -151,9 +147,7 @@ using vjslib = java.lang;
         public virtual String GetFolderAlternatePath(Folder folder) {
             // A null from the SDK is passed back unchanged.
             try {
-                System.String result = m_impl.getFolderAlternatePath(folder);
-
-                return result;
+                return m_impl.getFolderAlternatePath(folder);
             } catch (vjslib.Throwable e) {
                 throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
@@ -162,9 +156,7 @@ using vjslib = java.lang;
 
         public virtual Boolean GetViewAlternatePathEnabled(View view) {
             try {
-                System.Boolean result = m_impl.getViewAlternatePathEnabled(view);
-
-                return result;
+                return m_impl.getViewAlternatePathEnabled(view);
             } catch (vjslib.Throwable e) {
                 throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
@@ -173,9 +165,7 @@ using vjslib = java.lang;
 
         public virtual String GetViewAlternatePath(View view) {
             try {
-                System.String result = m_impl.getViewAlternatePath(view);
-
-                return result;
+                return m_impl.getViewAlternatePath(view);
             } catch (vjslib.Throwable e) {
                 throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
@@ -265,9 +255,7 @@ using vjslib = java.lang;
         /// </summary>
         public virtual Int32 GetProcessItemID(View view) {
             try {
-                System.Int32 result = m_impl.getProcessItemID(view);
-
-                return result;
+                return m_impl.getProcessItemID(view);
             } catch (vjslib.Throwable e) {
                 throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
@@ -307,9 +295,7 @@ using vjslib = java.lang;
             try {
             // The raw SDK status method is re-wrapped, so callers get a StatusMethod and never the
             // SDK type.
-            StatusMethod result = StatusMethod.Wrap(m_impl.getViewStatusMethodOverride(view));
-
-                return result;
+            return StatusMethod.Wrap(m_impl.getViewStatusMethodOverride(view));
             } catch (vjslib.Throwable e) {
                 throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
@@ -344,9 +330,7 @@ using vjslib = java.lang;
             try {
                 // The caller's default is returned by the SDK when the option is absent. This
                 // wrapper adds no fallback of its own.
-                System.String result = m_impl.getOption(optionName, defaultValue);
-
-                return result;
+                return m_impl.getOption(optionName, defaultValue);
             } catch (vjslib.Throwable e) {
                 throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
@@ -366,9 +350,7 @@ using vjslib = java.lang;
 
         public virtual String GetComponentOption(String componentName, String optionName, String defaultValue) {
             try {
-                System.String result = m_impl.getComponentOption(componentName, optionName, defaultValue);
-
-                return result;
+                return m_impl.getComponentOption(componentName, optionName, defaultValue);
             } catch (vjslib.Throwable e) {
                 throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
             }
@@ -480,9 +462,7 @@ using vjslib = java.lang;
             // by the SDK.
             get {
                 try {
-                    System.String result = m_impl.getFileDefaultEOL();
-
-                    return result;
+                    return m_impl.getFileDefaultEOL();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -502,9 +482,7 @@ using vjslib = java.lang;
                 try {
                     // Each read builds a new FileAdapter around the SDK's default file. Repeated
                     // reads return distinct FileInfo objects for the same path.
-                    System.IO.FileInfo result = new Elrevia.StarTeam.Util.JSharp.FileAdapter(com.quavavio.starteam.StarTeamClientOptions.getDefaultFile());
-
-                    return result;
+                    return new Elrevia.StarTeam.Util.JSharp.FileAdapter(com.quavavio.starteam.StarTeamClientOptions.getDefaultFile());
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -526,9 +504,7 @@ using vjslib = java.lang;
         public System.String FileEditorPath {
             get {
                 try {
-                    System.String result = m_impl.getFileEditorPath();
-
-                    return result;
+                    return m_impl.getFileEditorPath();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -555,9 +531,7 @@ using vjslib = java.lang;
         public System.Boolean FileUseAlternateCompare {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileUseAlternateCompare();
-
-                    return result;
+                    return m_impl.getFileUseAlternateCompare();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -586,9 +560,7 @@ using vjslib = java.lang;
             get {
                 try {
                     // Measured in seconds. The summary's range of 1 to 9999 is not checked here.
-                    System.Int32 result = m_impl.getChangeSelectedItemTimerInterval();
-
-                    return result;
+                    return m_impl.getChangeSelectedItemTimerInterval();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -615,9 +587,7 @@ using vjslib = java.lang;
         public System.Boolean FileMarkUnlockedFilesReadOnly {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileMarkUnlockedFilesReadOnly();
-
-                    return result;
+                    return m_impl.getFileMarkUnlockedFilesReadOnly();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -644,9 +614,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceShowStatusBar {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceShowStatusBar();
-
-                    return result;
+                    return m_impl.getWorkspaceShowStatusBar();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -674,9 +642,7 @@ using vjslib = java.lang;
         public StatusMethod DefaultStatusMethod {
             get {
                 try {
-                    StatusMethod result = StatusMethod.Wrap(m_impl.getDefaultStatusMethod());
-
-                    return result;
+                    return StatusMethod.Wrap(m_impl.getDefaultStatusMethod());
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -704,9 +670,7 @@ using vjslib = java.lang;
         public System.Int32 TaskCheckNewItemInterval {
             get {
                 try {
-                    System.Int32 result = m_impl.getTaskCheckNewItemInterval();
-
-                    return result;
+                    return m_impl.getTaskCheckNewItemInterval();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -733,9 +697,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceShowToolbars {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceShowToolbars();
-
-                    return result;
+                    return m_impl.getWorkspaceShowToolbars();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -762,9 +724,7 @@ using vjslib = java.lang;
         public System.String FileMergePath {
             get {
                 try {
-                    System.String result = m_impl.getFileMergePath();
-
-                    return result;
+                    return m_impl.getFileMergePath();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -791,9 +751,7 @@ using vjslib = java.lang;
         public System.Boolean FileLocalDirectoryWatch {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileLocalDirectoryWatch();
-
-                    return result;
+                    return m_impl.getFileLocalDirectoryWatch();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -821,9 +779,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceHistoryUTC {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceHistoryUTC();
-
-                    return result;
+                    return m_impl.getWorkspaceHistoryUTC();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -850,9 +806,7 @@ using vjslib = java.lang;
         public System.String WorkspaceReportOutputPath {
             get {
                 try {
-                    System.String result = m_impl.getWorkspaceReportOutputPath();
-
-                    return result;
+                    return m_impl.getWorkspaceReportOutputPath();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -881,9 +835,7 @@ using vjslib = java.lang;
         public System.Boolean FileUseMD5ToCalculateStatus {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileUseMD5ToCalculateStatus();
-
-                    return result;
+                    return m_impl.getFileUseMD5ToCalculateStatus();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -911,9 +863,7 @@ using vjslib = java.lang;
         public System.Boolean TaskSelectedItemTimerActivated {
             get {
                 try {
-                    System.Boolean result = m_impl.getTaskSelectedItemTimerActivated();
-
-                    return result;
+                    return m_impl.getTaskSelectedItemTimerActivated();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -940,9 +890,7 @@ using vjslib = java.lang;
         public System.String FileMergeOptions {
             get {
                 try {
-                    System.String result = m_impl.getFileMergeOptions();
-
-                    return result;
+                    return m_impl.getFileMergeOptions();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -960,9 +908,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceAutoRefresh {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceAutoRefresh();
-
-                    return result;
+                    return m_impl.getWorkspaceAutoRefresh();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -989,9 +935,7 @@ using vjslib = java.lang;
         public System.Boolean ChangeReadOnSelectChangeActivated {
             get {
                 try {
-                    System.Boolean result = m_impl.getChangeReadOnSelectChangeActivated();
-
-                    return result;
+                    return m_impl.getChangeReadOnSelectChangeActivated();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1022,9 +966,7 @@ using vjslib = java.lang;
                 try {
                     // Measured in milliseconds. For example, 500 means half a second before a
                     // workspace refresh.
-                    System.Int32 result = m_impl.getWorkspaceInstantRefreshMinTime();
-
-                    return result;
+                    return m_impl.getWorkspaceInstantRefreshMinTime();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1052,9 +994,7 @@ using vjslib = java.lang;
         public System.Int32 TopicSelectedItemTimerInterval {
             get {
                 try {
-                    System.Int32 result = m_impl.getTopicSelectedItemTimerInterval();
-
-                    return result;
+                    return m_impl.getTopicSelectedItemTimerInterval();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1081,9 +1021,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceWarnings {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceWarnings();
-
-                    return result;
+                    return m_impl.getWorkspaceWarnings();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1112,9 +1050,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceRefreshTime {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceRefreshTime();
-
-                    return result;
+                    return m_impl.getWorkspaceRefreshTime();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1142,9 +1078,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceLogCommands {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceLogCommands();
-
-                    return result;
+                    return m_impl.getWorkspaceLogCommands();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1171,9 +1105,7 @@ using vjslib = java.lang;
         public System.Boolean TaskReadOnSelectChangeActivated {
             get {
                 try {
-                    System.Boolean result = m_impl.getTaskReadOnSelectChangeActivated();
-
-                    return result;
+                    return m_impl.getTaskReadOnSelectChangeActivated();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1200,9 +1132,7 @@ using vjslib = java.lang;
         public System.Boolean TaskCheckNewItemActivated {
             get {
                 try {
-                    System.Boolean result = m_impl.getTaskCheckNewItemActivated();
-
-                    return result;
+                    return m_impl.getTaskCheckNewItemActivated();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1224,9 +1154,7 @@ using vjslib = java.lang;
                     // Each read makes a new wrapper around the SDK default. Because Equals
                     // compares wrapped objects, two reads compare equal whenever the SDK returns
                     // the same instance. A null from the SDK yields null.
-                    StarTeamClientOptions result = StarTeamClientOptions.Wrap(com.quavavio.starteam.StarTeamClientOptions.getDefault());
-
-                    return result;
+                    return StarTeamClientOptions.Wrap(com.quavavio.starteam.StarTeamClientOptions.getDefault());
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1247,9 +1175,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceShowVirtualMeetingOptions {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceShowVirtualMeetingOptions();
-
-                    return result;
+                    return m_impl.getWorkspaceShowVirtualMeetingOptions();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1276,9 +1202,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceFalcon {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceFalcon();
-
-                    return result;
+                    return m_impl.getWorkspaceFalcon();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1305,9 +1229,7 @@ using vjslib = java.lang;
         public System.String FileEditorOptions {
             get {
                 try {
-                    System.String result = m_impl.getFileEditorOptions();
-
-                    return result;
+                    return m_impl.getFileEditorOptions();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1337,9 +1259,7 @@ using vjslib = java.lang;
         public System.Boolean FileOptimizeForSlowConnections {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileOptimizeForSlowConnections();
-
-                    return result;
+                    return m_impl.getFileOptimizeForSlowConnections();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1367,9 +1287,7 @@ using vjslib = java.lang;
         public System.Boolean TopicSelectedItemTimerActivated {
             get {
                 try {
-                    System.Boolean result = m_impl.getTopicSelectedItemTimerActivated();
-
-                    return result;
+                    return m_impl.getTopicSelectedItemTimerActivated();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1397,9 +1315,7 @@ using vjslib = java.lang;
         public System.Int32 ChangeCheckNewItemInterval {
             get {
                 try {
-                    System.Int32 result = m_impl.getChangeCheckNewItemInterval();
-
-                    return result;
+                    return m_impl.getChangeCheckNewItemInterval();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1427,9 +1343,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceFolderContext {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceFolderContext();
-
-                    return result;
+                    return m_impl.getWorkspaceFolderContext();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1457,9 +1371,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceRestoreShortcuts {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceRestoreShortcuts();
-
-                    return result;
+                    return m_impl.getWorkspaceRestoreShortcuts();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1487,9 +1399,7 @@ using vjslib = java.lang;
         public System.Boolean FilePerformEOLConversion {
             get {
                 try {
-                    System.Boolean result = m_impl.getFilePerformEOLConversion();
-
-                    return result;
+                    return m_impl.getFilePerformEOLConversion();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1517,9 +1427,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceLogEvents {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceLogEvents();
-
-                    return result;
+                    return m_impl.getWorkspaceLogEvents();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1546,9 +1454,7 @@ using vjslib = java.lang;
         public System.Boolean ChangeCheckNewItemActivated {
             get {
                 try {
-                    System.Boolean result = m_impl.getChangeCheckNewItemActivated();
-
-                    return result;
+                    return m_impl.getChangeCheckNewItemActivated();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1576,9 +1482,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceChangeScopeFolder {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceChangeScopeFolder();
-
-                    return result;
+                    return m_impl.getWorkspaceChangeScopeFolder();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1606,9 +1510,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceConfirmDelete {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceConfirmDelete();
-
-                    return result;
+                    return m_impl.getWorkspaceConfirmDelete();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1636,9 +1538,7 @@ using vjslib = java.lang;
         public System.Boolean FilePopupVisMergeAlways {
             get {
                 try {
-                    System.Boolean result = m_impl.getFilePopupVisMergeAlways();
-
-                    return result;
+                    return m_impl.getFilePopupVisMergeAlways();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1666,9 +1566,7 @@ using vjslib = java.lang;
         public System.Int32 TaskSelectedItemTimerInterval {
             get {
                 try {
-                    System.Int32 result = m_impl.getTaskSelectedItemTimerInterval();
-
-                    return result;
+                    return m_impl.getTaskSelectedItemTimerInterval();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1696,9 +1594,7 @@ using vjslib = java.lang;
         public System.Boolean FileUseModifiedTimeStamp {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileUseModifiedTimeStamp();
-
-                    return result;
+                    return m_impl.getFileUseModifiedTimeStamp();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1726,9 +1622,7 @@ using vjslib = java.lang;
         public System.Int32 TopicCheckNewItemInterval {
             get {
                 try {
-                    System.Int32 result = m_impl.getTopicCheckNewItemInterval();
-
-                    return result;
+                    return m_impl.getTopicCheckNewItemInterval();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1756,9 +1650,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceLogCommandDetails {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceLogCommandDetails();
-
-                    return result;
+                    return m_impl.getWorkspaceLogCommandDetails();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1785,9 +1677,7 @@ using vjslib = java.lang;
         public System.Boolean FileUseAlternateMerge {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileUseAlternateMerge();
-
-                    return result;
+                    return m_impl.getFileUseAlternateMerge();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1814,9 +1704,7 @@ using vjslib = java.lang;
         public System.Boolean FileClearLocksOnCheckIn {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileClearLocksOnCheckIn();
-
-                    return result;
+                    return m_impl.getFileClearLocksOnCheckIn();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1844,9 +1732,7 @@ using vjslib = java.lang;
         public System.Boolean ChangeSelectedItemTimerActivated {
             get {
                 try {
-                    System.Boolean result = m_impl.getChangeSelectedItemTimerActivated();
-
-                    return result;
+                    return m_impl.getChangeSelectedItemTimerActivated();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1874,9 +1760,7 @@ using vjslib = java.lang;
             get {
                 try {
                     // Range checking of the threshold is left to the SDK.
-                    System.Int32 result = m_impl.getWorkspaceLogThreshold();
-
-                    return result;
+                    return m_impl.getWorkspaceLogThreshold();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1903,9 +1787,7 @@ using vjslib = java.lang;
         public System.Boolean FileUseNonExclusiveLocksInIntegrations {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileUseNonExclusiveLocksInIntegrations();
-
-                    return result;
+                    return m_impl.getFileUseNonExclusiveLocksInIntegrations();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1936,9 +1818,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceMaintainGroupState {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceMaintainGroupState();
-
-                    return result;
+                    return m_impl.getWorkspaceMaintainGroupState();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1965,9 +1845,7 @@ using vjslib = java.lang;
         public System.Boolean TopicCheckNewItemActivated {
             get {
                 try {
-                    System.Boolean result = m_impl.getTopicCheckNewItemActivated();
-
-                    return result;
+                    return m_impl.getTopicCheckNewItemActivated();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -1994,9 +1872,7 @@ using vjslib = java.lang;
         public System.String WorkspaceLogOutputPath {
             get {
                 try {
-                    System.String result = m_impl.getWorkspaceLogOutputPath();
-
-                    return result;
+                    return m_impl.getWorkspaceLogOutputPath();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2024,9 +1900,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceLogUIOperations {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceLogUIOperations();
-
-                    return result;
+                    return m_impl.getWorkspaceLogUIOperations();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2053,9 +1927,7 @@ using vjslib = java.lang;
         public System.String FileComparePath {
             get {
                 try {
-                    System.String result = m_impl.getFileComparePath();
-
-                    return result;
+                    return m_impl.getFileComparePath();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2083,9 +1955,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceLogErrors {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceLogErrors();
-
-                    return result;
+                    return m_impl.getWorkspaceLogErrors();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2112,9 +1982,7 @@ using vjslib = java.lang;
         public System.Boolean TopicReadOnSelectChangeActivated {
             get {
                 try {
-                    System.Boolean result = m_impl.getTopicReadOnSelectChangeActivated();
-
-                    return result;
+                    return m_impl.getTopicReadOnSelectChangeActivated();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2142,9 +2010,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceConfirmMove {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceConfirmMove();
-
-                    return result;
+                    return m_impl.getWorkspaceConfirmMove();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2171,9 +2037,7 @@ using vjslib = java.lang;
         public System.String FileCompareOptions {
             get {
                 try {
-                    System.String result = m_impl.getFileCompareOptions();
-
-                    return result;
+                    return m_impl.getFileCompareOptions();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2204,9 +2068,7 @@ using vjslib = java.lang;
                 try {
                     // Measured in milliseconds. For example, 10000 gives a ten-second upper bound
                     // for the refresh wait.
-                    System.Int32 result = m_impl.getWorkspaceInstantRefreshMaxTime();
-
-                    return result;
+                    return m_impl.getWorkspaceInstantRefreshMaxTime();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2233,9 +2095,7 @@ using vjslib = java.lang;
         public System.Boolean FileUseAlternateEditor {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileUseAlternateEditor();
-
-                    return result;
+                    return m_impl.getFileUseAlternateEditor();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2262,9 +2122,7 @@ using vjslib = java.lang;
         public System.Boolean WorkspaceInstantRefresh {
             get {
                 try {
-                    System.Boolean result = m_impl.getWorkspaceInstantRefresh();
-
-                    return result;
+                    return m_impl.getWorkspaceInstantRefresh();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2291,9 +2149,7 @@ using vjslib = java.lang;
         public System.Boolean FileLockFilesExclusivelyOnCheckOut {
             get {
                 try {
-                    System.Boolean result = m_impl.getFileLockFilesExclusivelyOnCheckOut();
-
-                    return result;
+                    return m_impl.getFileLockFilesExclusivelyOnCheckOut();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2320,9 +2176,7 @@ using vjslib = java.lang;
         public System.String CentralStatusDirectory {
             get {
                 try {
-                    System.String result = m_impl.getCentralStatusDirectory();
-
-                    return result;
+                    return m_impl.getCentralStatusDirectory();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
@@ -2349,9 +2203,7 @@ using vjslib = java.lang;
         public System.String FileDefaultEncoding {
             get {
                 try {
-                    System.String result = m_impl.getFileDefaultEncoding();
-
-                    return result;
+                    return m_impl.getFileDefaultEncoding();
                 } catch (vjslib.Throwable e) {
                     throw Elrevia.StarTeam.Util.JSharp.Wrapper.Wrap(e);
                 }
