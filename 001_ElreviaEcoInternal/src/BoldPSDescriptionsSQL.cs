@@ -16,8 +16,7 @@ namespace Eco.Internal
 		internal TBoldSQLDescriptionElement ElementByIndex(int index)
 		{
             // Yields null when the item at this position is not a TBoldSQLDescriptionElement.
-            TBoldSQLDescriptionElement Result = base[index] as TBoldSQLDescriptionElement;
-			return Result;
+            return base[index] as TBoldSQLDescriptionElement;
 		}
 
         [System.Runtime.CompilerServices.IndexerName("Items")]
@@ -26,8 +25,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSQLDescriptionElement Result = ElementByIndex(index);
-				return Result;
+				return ElementByIndex(index);
 			}
 		}
 
@@ -36,14 +34,12 @@ namespace Eco.Internal
             // Looks the name up in the index whose slot number the constructor stored in
             // BoldPSDescriptionsSQL.IndexSqlName, and yields null when the found item is not a description
             // element.
-            TBoldSQLDescriptionElement Result = ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.IndexSqlName] as SqlNameIndex).FindByString(SQLName) as TBoldSQLDescriptionElement;
-			return Result;
+            return ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.IndexSqlName] as SqlNameIndex).FindByString(SQLName) as TBoldSQLDescriptionElement;
 		}
         [System.Runtime.CompilerServices.SpecialName]
         public TBoldSQLDescriptionElement get_ItemsBySQLName(string SQLName)
 		{
-			TBoldSQLDescriptionElement Result = ElementBySqlName(SQLName);
-			return Result;
+			return ElementBySqlName(SQLName);
 		}
 
         internal TBoldSQLSystemDescription SystemDescription;
@@ -67,8 +63,7 @@ namespace Eco.Internal
 		protected internal override string ItemAsKeyString(object Item)
 		{
             // Every item added must be a TBoldSQLDescriptionElement, or this dereference throws.
-            string Result = (Item as TBoldSQLDescriptionElement).SQLName;
-			return Result;
+            return (Item as TBoldSQLDescriptionElement).SQLName;
 		}
 
 		public SqlNameIndex()
@@ -83,8 +78,7 @@ namespace Eco.Internal
         internal new TBoldSQLTableDescription ElementByIndex(int index)
 		{
             // Yields null when the entry at this position is not a table description.
-            TBoldSQLTableDescription Result = (object)base[index] as TBoldSQLTableDescription;
-			return Result;
+            return (object)base[index] as TBoldSQLTableDescription;
 		}
 
 		[System.Runtime.CompilerServices.IndexerName("Items")]
@@ -93,22 +87,19 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSQLTableDescription Result = ElementByIndex(index);
-				return Result;
+				return ElementByIndex(index);
 			}
 		}
 
 		internal new TBoldSQLTableDescription ElementBySqlName(string SQLName)
 		{
             // Uses the same index slot as the base class and casts the hit to a table description.
-            TBoldSQLTableDescription Result = ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.IndexSqlName] as SqlNameIndex).FindByString(SQLName) as TBoldSQLTableDescription;
-			return Result;
+            return ((object)((TBoldUnOrderedIndexableList)(this))[Eco.Internal.Units.BoldPSDescriptionsSQL.IndexSqlName] as SqlNameIndex).FindByString(SQLName) as TBoldSQLTableDescription;
 		}
         [System.Runtime.CompilerServices.SpecialName]
         public new TBoldSQLTableDescription get_ItemsBySQLName(string SQLName)
 		{
-			TBoldSQLTableDescription Result = ElementBySqlName(SQLName);
-			return Result;
+			return ElementBySqlName(SQLName);
 		}
 
 		/// <summary>

@@ -40,14 +40,12 @@ namespace Eco.Internal
     }
     private TBoldSQLTableDescriptionList GetTables()
     {
-      TBoldSQLTableDescriptionList tables = (PSSystemDescription).SQLTablesList;
-      return tables;
+      return (PSSystemDescription).SQLTablesList;
     }
     private TBoldSQLSystemDescription GetSystemDescription()
     {
       EnsureSystemDescription();
-      TBoldSQLSystemDescription description = systemDescription;
-      return description;
+      return systemDescription;
     }
     /// <summary>
     /// The four basic mappers are loaded together, and stringMapper stands for all of them. Every
@@ -535,8 +533,7 @@ namespace Eco.Internal
     }
     private TBoldSQLSystemDescription CreateSystemDescription()
     {
-      TBoldSQLSystemDescription description = new TBoldSQLSystemDescription(SQLDataBaseConfig);
-      return description;
+      return new TBoldSQLSystemDescription(SQLDataBaseConfig);
     }
     /// <summary>
     /// Fetches the current database values for every member the client has assigned, plus the
@@ -1046,8 +1043,7 @@ namespace Eco.Internal
     }
     public string ColumnTypeForId()
     {
-      string columnType = (int32Mapper).ColumnType(0);
-      return columnType;
+      return (int32Mapper).ColumnType(0);
     }
     /// <summary>
     /// Folds the mappers of all ids into their nearest common ancestor. An empty list has no
@@ -1126,8 +1122,7 @@ namespace Eco.Internal
     public object MapperForName(string Name)
     {
       InitializeMapperLookups();
-      object mapper = mapperByName[Name];
-      return mapper;
+      return mapperByName[Name];
     }
     /// <summary>
     /// When Mandatory is false, a missing or non-single-column mapper gives null instead of an
@@ -1157,8 +1152,7 @@ namespace Eco.Internal
     {
       get
       {
-        Eco.Persistence.Configuration.SqlDatabaseConfig config = sqlDataBaseConfig;
-        return config;
+        return sqlDataBaseConfig;
       }
     }
     /// <summary>
@@ -1766,36 +1760,30 @@ namespace Eco.Internal
     }
     public string ColumnTypeForDateTime()
     {
-      string columnType = (dateTimeMapper).ColumnType(0);
-      return columnType;
+      return (dateTimeMapper).ColumnType(0);
     }
     public string ColumnTypeForInt32()
     {
-      string columnType = (int32Mapper).ColumnType(0);
-      return columnType;
+      return (int32Mapper).ColumnType(0);
     }
     public string ColumnTypeForString(int Length)
     {
-      string columnType = (stringMapper).ColumnType(Length);
-      return columnType;
+      return (stringMapper).ColumnType(Length);
     }
     public string ColumnTypeForType()
     {
-      string columnType = (int16Mapper).ColumnType(0);
-      return columnType;
+      return (int16Mapper).ColumnType(0);
     }
     public string ColumnTypeForint16()
     {
-      string columnType = (int16Mapper).ColumnType(0);
-      return columnType;
+      return (int16Mapper).ColumnType(0);
     }
     [System.ComponentModel.BrowsableAttribute(false)]
     public TBoldSQLTableDescriptionList AllTables
     {
       get
       {
-        TBoldSQLTableDescriptionList tables = GetTables();
-        return tables;
+        return GetTables();
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1803,8 +1791,7 @@ namespace Eco.Internal
     {
       get
       {
-        System.TimeSpan granularity = clockLogGranularity;
-        return granularity;
+        return clockLogGranularity;
       }
       set
       {
@@ -1816,8 +1803,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSQLColumnDescription column = clockLogLastClockColumn;
-        return column;
+        return clockLogLastClockColumn;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1825,8 +1811,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSQLColumnDescription column = clockLogLastTimeStampColumn;
-        return column;
+        return clockLogLastTimeStampColumn;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1834,8 +1819,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSQLColumnDescription column = clockLogThisClockColumn;
-        return column;
+        return clockLogThisClockColumn;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1843,8 +1827,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSQLColumnDescription column = clockLogThisTimeStampColumn;
-        return column;
+        return clockLogThisTimeStampColumn;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1852,8 +1835,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSQLColumnDescription column = lastClockTableLastClockColumn;
-        return column;
+        return lastClockTableLastClockColumn;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1861,8 +1843,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSQLColumnDescription column = lastClockTableLastTimeStampColumn;
-        return column;
+        return lastClockTableLastTimeStampColumn;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1870,15 +1851,13 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapperList mappers = objectPersistenceMappers;
-        return mappers;
+        return objectPersistenceMappers;
       }
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public Eco.Internal.DefaultImpl.GetDateTimeDelegate get_OnGetCurrentTime()
     {
-      Eco.Internal.DefaultImpl.GetDateTimeDelegate handler = onGetCurrentTime;
-      return handler;
+      return onGetCurrentTime;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public void set_OnGetCurrentTime(Eco.Internal.DefaultImpl.GetDateTimeDelegate Value)
@@ -1909,8 +1888,7 @@ namespace Eco.Internal
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public TBoldPreInitializeBoldDbType get_OnPreInitializeBoldDbType()
     {
-      TBoldPreInitializeBoldDbType handler = onPreInitializeBoldDbType;
-      return handler;
+      return onPreInitializeBoldDbType;
     }
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
     public void set_OnPreInitializeBoldDbType(TBoldPreInitializeBoldDbType Value)
@@ -1942,8 +1920,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSQLSystemDescription description = GetSystemDescription();
-        return description;
+        return GetSystemDescription();
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1951,8 +1928,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapper mapper = rootClassObjectPersistenceMapper;
-        return mapper;
+        return rootClassObjectPersistenceMapper;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1960,8 +1936,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSQLColumnDescription column = timeStampTableTimeStampColumn;
-        return column;
+        return timeStampTableTimeStampColumn;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1969,8 +1944,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool value = useClockLog;
-        return value;
+        return useClockLog;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1978,8 +1952,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool value = useTimestamp;
-        return value;
+        return useTimestamp;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1987,8 +1960,7 @@ namespace Eco.Internal
     {
       get
       {
-        Eco.Persistence.ISingleColumnAttributemapping mapper = int32Mapper;
-        return mapper;
+        return int32Mapper;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -1996,8 +1968,7 @@ namespace Eco.Internal
     {
       get
       {
-        TAliasCollection collection = aliases;
-        return collection;
+        return aliases;
       }
     }
     [System.ComponentModel.BrowsableAttribute(false)]
@@ -2005,8 +1976,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool value = hasSecondaryKeyLinks;
-        return value;
+        return hasSecondaryKeyLinks;
       }
       set
       {

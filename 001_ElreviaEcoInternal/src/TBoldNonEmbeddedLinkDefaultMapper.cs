@@ -48,8 +48,7 @@ namespace Eco.Internal
         public TBoldEmbeddedSingleLinkDefaultMapper RemoteInnerLinkMapper
         {
             get {
-                TBoldEmbeddedSingleLinkDefaultMapper result = GetRemoteInnerLinkMapper();
-                return result;
+                return GetRemoteInnerLinkMapper();
             }
         }
 
@@ -57,23 +56,20 @@ namespace Eco.Internal
         public TBoldObjectPersistenceMapper ClosestOtherEndObjectMapper
         {
             get {
-                TBoldObjectPersistenceMapper result = GetClosestOtherEndMapper();
-                return result;
+                return GetClosestOtherEndMapper();
             }
         }
 
         internal int GetClosestEndMemberIndex()
         {
-            int result = this.ClosestOtherEndObjectMapper[this.ClosestEndMemberIndex];
-            return result;
+            return this.ClosestOtherEndObjectMapper[this.ClosestEndMemberIndex];
         }
 
         [Browsable(false)]
         public bool IsIndirect
         {
             get {
-                bool result = this.IndirectFlag;
-                return result;
+                return this.IndirectFlag;
             }
         }
 
@@ -81,8 +77,7 @@ namespace Eco.Internal
         public string LinkClassTablename
         {
             get {
-                string result = this.GetLinkClassTableName();
-                return result;
+                return this.GetLinkClassTableName();
             }
         }
 
@@ -90,8 +85,7 @@ namespace Eco.Internal
         public TBoldObjectPersistenceMapper LinkClassObjectMapper
         {
             get {
-                TBoldObjectPersistenceMapper result = this.GetLinkClassObjectMapper();
-                return result;
+                return this.GetLinkClassObjectMapper();
             }
         }
 
@@ -99,8 +93,7 @@ namespace Eco.Internal
         public bool Ordered
         {
             get {
-                bool result = this.GetIsOrdered();
-                return result;
+                return this.GetIsOrdered();
             }
         }
 
@@ -449,26 +442,22 @@ namespace Eco.Internal
 
         internal string GetLinkClassTableName()
         {
-            string result = this.LinkClassObjectMapper.MainAlias.Table.SQLName;
-            return result;
+            return this.LinkClassObjectMapper.MainAlias.Table.SQLName;
         }
 
         internal int GetLinkClassIndex()
         {
-            int result = this.LinkClassIndex;
-            return result;
+            return this.LinkClassIndex;
         }
 
         internal int GetClosestMemberIndex()
         {
-            int result = this.GetClosestEndMemberIndex();
-            return result;
+            return this.GetClosestEndMemberIndex();
         }
 
         internal int GetOtherEndIndex()
         {
-            int result = this.OtherEndIndex;
-            return result;
+            return this.OtherEndIndex;
         }
 
         internal TBoldEmbeddedSingleLinkDefaultMapper GetRemoteInnerLinkMapper()
@@ -506,8 +495,7 @@ namespace Eco.Internal
 
         internal TBoldObjectPersistenceMapper GetClosestOtherEndMapper()
         {
-            TBoldObjectPersistenceMapper result = this[this.GetLinkClassIndex()];
-            return result;
+            return this[this.GetLinkClassIndex()];
         }
 
         static TBoldNonEmbeddedLinkDefaultMapper()
@@ -518,8 +506,7 @@ namespace Eco.Internal
 
         protected internal override bool GetSupportsPolymorphicFetch()
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         private static void TranslateLinkIds(IdTranslationList translation, System.Collections.ArrayList links)
@@ -535,8 +522,7 @@ namespace Eco.Internal
 
         protected internal override TBoldObjectPersistenceMapper GetOtherEndObjectMapper()
         {
-            TBoldObjectPersistenceMapper result = this[this.GetOtherEndIndex()];
-            return result;
+            return this[this.GetOtherEndIndex()];
         }
     }
 }

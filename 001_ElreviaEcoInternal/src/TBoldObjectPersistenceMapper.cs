@@ -1326,8 +1326,7 @@ namespace Eco.Internal
 
 		public ArrayList MemberIndexListForKeyDefinition(TKeyDefinition KeyDef)
 		{
-			ArrayList result = (ArrayList)memberIndexListsByKey[KeyDef];
-			return result;
+			return (ArrayList)memberIndexListsByKey[KeyDef];
 		}
 
 		public void CreatePersistentStorage(IBoldDatabase Database)
@@ -1784,8 +1783,7 @@ namespace Eco.Internal
 
 		public IKeyMapper GetKeyMapperForKeyDefinition(TKeyDefinition KeyDef)
 		{
-			IKeyMapper result = (IKeyMapper)fKeyDefToMapper[KeyDef];
-			return result;
+			return (IKeyMapper)fKeyDefToMapper[KeyDef];
 		}
 
     [Browsable(false)]
@@ -1793,8 +1791,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result = fExpressionName;
-        return result;
+        return fExpressionName;
       }
     }
 
@@ -1803,8 +1800,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fHasSubClasses;
-        return result;
+        return fHasSubClasses;
       }
     }
 
@@ -1813,8 +1809,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIsLinkClass;
-        return result;
+        return fIsLinkClass;
       }
     }
 
@@ -1823,8 +1818,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldMemberPersistenceMapper result = GetLinkClassRole1();
-        return result;
+        return GetLinkClassRole1();
       }
     }
 
@@ -1833,8 +1827,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldMemberPersistenceMapper result = GetLinkClassRole2();
-        return result;
+        return GetLinkClassRole2();
       }
     }
 
@@ -1843,8 +1836,7 @@ namespace Eco.Internal
     {
       get
       {
-        TAliasDefinition result = fMainAlias;
-        return result;
+        return fMainAlias;
       }
     }
 
@@ -1864,8 +1856,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldMemberPersistenceMapperList result = fMemberPersistenceMappers;
-        return result;
+        return fMemberPersistenceMappers;
       }
     }
 
@@ -1874,8 +1865,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapper result = fSuperClass;
-        return result;
+        return fSuperClass;
       }
     }
 
@@ -1884,8 +1874,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldObjectPersistenceMapperList result = fDirectSubClasses;
-        return result;
+        return fDirectSubClasses;
       }
     }
 
@@ -1894,8 +1883,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldSystemPersistenceMapper result = fSystemPersistenceMapper;
-        return result;
+        return fSystemPersistenceMapper;
       }
     }
 
@@ -1904,8 +1892,7 @@ namespace Eco.Internal
     {
       get
       {
-        int result = fTopSortedIndex;
-        return result;
+        return fTopSortedIndex;
       }
     }
 
@@ -1914,8 +1901,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fVersioned;
-        return result;
+        return fVersioned;
       }
     }
 
@@ -1924,8 +1910,7 @@ namespace Eco.Internal
     {
       get
       {
-        TAliasCollection result = fAliases;
-        return result;
+        return fAliases;
       }
     }
 
@@ -1934,8 +1919,7 @@ namespace Eco.Internal
     {
       get
       {
-        TTypeDiscriminatorCollection result = fTypeDiscriminators;
-        return result;
+        return fTypeDiscriminators;
       }
     }
 
@@ -1944,8 +1928,7 @@ namespace Eco.Internal
     {
       get
       {
-        TKeyDefinitionCollection result = fKeyDefinitions;
-        return result;
+        return fKeyDefinitions;
       }
     }
 
@@ -1954,8 +1937,7 @@ namespace Eco.Internal
     {
       get
       {
-        TKeyDefinition result = fIdKey;
-        return result;
+        return fIdKey;
       }
     }
 
@@ -1964,8 +1946,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fAbstract;
-        return result;
+        return fAbstract;
       }
     }
 
@@ -1974,8 +1955,7 @@ namespace Eco.Internal
     {
       get
       {
-        TAliasDefinition result = fStartTimeAlias;
-        return result;
+        return fStartTimeAlias;
       }
     }
 
@@ -1984,8 +1964,7 @@ namespace Eco.Internal
     {
       get
       {
-        TAliasDefinition result = fStopTimeAlias;
-        return result;
+        return fStopTimeAlias;
       }
     }
 
@@ -1994,8 +1973,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = hasAbstractMembersFlag;
-        return result;
+        return hasAbstractMembersFlag;
       }
     }
 
@@ -2004,8 +1982,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fIntroducesIdMapper;
-        return result;
+        return fIntroducesIdMapper;
       }
     }
 
@@ -2014,8 +1991,7 @@ namespace Eco.Internal
     {
       get
       {
-        StaticDependencyEquivalenceGroup result = fEquivalenceGroup;
-        return result;
+        return fEquivalenceGroup;
       }
       set { fEquivalenceGroup = value; }
     }
@@ -2025,8 +2001,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fHasEmbeddedSingleLinks;
-        return result;
+        return fHasEmbeddedSingleLinks;
       }
     }
 
@@ -2035,8 +2010,7 @@ namespace Eco.Internal
     {
       get
       {
-        bool result = fHasSecondaryKeyLinks;
-        return result;
+        return fHasSecondaryKeyLinks;
       }
       set { fHasSecondaryKeyLinks = value; }
     }
@@ -2077,8 +2051,7 @@ namespace Eco.Internal
 
     private static TBoldSQLColumnDescription EnsureColumn(TBoldObjectPersistenceMapper Mapper, TAliasDefinition Alias, String ColumnName, String ColumnType)
     {
-      TBoldSQLColumnDescription result = Mapper.SystemPersistenceMapper.EnsureColumn(Alias.Table, ColumnName, ColumnType, false, "");
-      return result;
+      return Mapper.SystemPersistenceMapper.EnsureColumn(Alias.Table, ColumnName, ColumnType, false, "");
     }
 
     private static TTypeDiscriminator FindTypeDiscriminator(TBoldObjectPersistenceMapper Mapper, String Name)
@@ -2096,8 +2069,7 @@ namespace Eco.Internal
 
     private static TBoldObjectPersistenceMapper MapperForId(TBoldObjectPersistenceMapper Mapper, BoldObjectId Id)
     {
-      TBoldObjectPersistenceMapper result = Mapper.SystemPersistenceMapper.ObjectPersistenceMappers[Id.ClassId];
-      return result;
+      return Mapper.SystemPersistenceMapper.ObjectPersistenceMappers[Id.ClassId];
     }
 
     private static void AddToFetchList(ref FetchListState State, TBoldMemberPersistenceMapper Member)

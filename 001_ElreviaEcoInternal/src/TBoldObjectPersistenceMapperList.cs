@@ -13,8 +13,7 @@ namespace Eco.Internal
     {
 		private TBoldObjectPersistenceMapper get_ItemsByIndex(int index)
 		{
-			TBoldObjectPersistenceMapper Result = base[index] as TBoldObjectPersistenceMapper;
-			return Result;
+			return base[index] as TBoldObjectPersistenceMapper;
 		}
 
 		[System.Runtime.CompilerServices.IndexerName("Items")]
@@ -23,8 +22,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldObjectPersistenceMapper Result = get_ItemsByIndex(index);
-				return Result;
+				return get_ItemsByIndex(index);
 			}
 		}
 
@@ -32,14 +30,12 @@ namespace Eco.Internal
 		{
             // The hard cast throws an InvalidCastException when the index finds an entry that is
             // not a TBoldObjectPersistenceMapper.
-            TBoldObjectPersistenceMapper Result = (TBoldObjectPersistenceMapper)(((TBoldObjectMapperIndex)(object)base[Eco.Internal.Units.BoldPMappers.b]).FindByString(ExpressionName)); 
-			return Result;
+            return (TBoldObjectPersistenceMapper)(((TBoldObjectMapperIndex)(object)base[Eco.Internal.Units.BoldPMappers.b]).FindByString(ExpressionName));
 		}
         [System.Runtime.CompilerServices.SpecialName]
         public TBoldObjectPersistenceMapper get_MapperByExpressionName(string ExpressionName)
 		{
-			TBoldObjectPersistenceMapper Result = FindMapperByExpressionName(ExpressionName);
-			return Result;
+			return FindMapperByExpressionName(ExpressionName);
 		}
 
 		public TBoldObjectPersistenceMapperList() : base()

@@ -23,8 +23,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				IDatabase Result = DatabaseConnection;
-				return Result;
+				return DatabaseConnection;
 			}
 		}
 
@@ -33,8 +32,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				IConfigureCleanPS Result = CleanPSConfigurer;
-				return Result;
+				return CleanPSConfigurer;
 			}
 		}
 

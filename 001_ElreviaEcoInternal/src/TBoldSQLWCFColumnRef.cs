@@ -17,8 +17,7 @@ namespace Eco.Internal {
         /// must be non-null here.
         /// </summary>
         public override string GetAsString(TBoldSQLQuery Query) {
-            string result = this.ColumnReference.PrefixedColumnName;
-            return result;
+            return this.ColumnReference.PrefixedColumnName;
         }
         
         /// <summary>
@@ -27,8 +26,7 @@ namespace Eco.Internal {
         [BrowsableAttribute(false)]
         public TBoldSQLColumnReference ColumnRef {
             get {
-                TBoldSQLColumnReference result = this.ColumnReference;
-                return result;
+                return this.ColumnReference;
             }
         }
         /// <summary>
