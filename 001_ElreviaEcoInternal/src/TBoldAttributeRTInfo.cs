@@ -19,40 +19,33 @@ namespace Eco.Internal
         {
             get    
             {
-                Eco.UmlRt.IExpression rtnValue__Anonymous = new ExpressionElement(this);
-                return rtnValue__Anonymous;
+                return new ExpressionElement(this);
             }
         }
         
         public override Eco.UmlRt.FeatureType FeatureType { get {
-            Eco.UmlRt.FeatureType rtnValue__Anonymous = Eco.UmlRt.FeatureType.ftAttribute;
-            return rtnValue__Anonymous;
+            return Eco.UmlRt.FeatureType.ftAttribute;
         } }
         
         public Eco.UmlRt.IEcoAttribute EcoAttribute { get {
-            Eco.UmlRt.IEcoAttribute rtnValue__Anonymous = this;
-            return rtnValue__Anonymous;
+            return this;
         } }
         
         public bool AllowNull { get {
-            bool rtnValue__Anonymous = this.InternalAllowNull;
-            return rtnValue__Anonymous;
+            return this.InternalAllowNull;
         } }
         
         public object InitialValueAsObject { get {
-            object rtnValue__Anonymous = this.FInitialValueAsObject;
-            return rtnValue__Anonymous;
+            return this.FInitialValueAsObject;
         } }
 
         protected override Type GetBoxedContentType()
         {
-            Type rtnValue__Anonymous = this.BoldType.ObjectType;
-            return rtnValue__Anonymous;
+            return this.BoldType.ObjectType;
         }
         
         public override Eco.UmlRt.IClassifier Type_ { get {
-            Eco.UmlRt.IClassifier rtnValue__Anonymous = this.BoldType;
-            return rtnValue__Anonymous;
+            return this.BoldType;
         } }
         
         /// <summary>
@@ -120,8 +113,7 @@ namespace Eco.Internal
         {
             get    
             {
-                bool rtnValue = this.GetElementFlag(InternalAllowNullFlag);
-                return rtnValue;
+                return this.GetElementFlag(InternalAllowNullFlag);
             }
         }
         
@@ -142,8 +134,7 @@ namespace Eco.Internal
         {
             get    
             {
-                int rtnValue = this.FLength;
-                return rtnValue;
+                return this.FLength;
             }
         }
         
@@ -156,8 +147,7 @@ namespace Eco.Internal
         {
             get    
             {
-                string rtnValue = this.FInitialValue;
-                return rtnValue;
+                return this.FInitialValue;
             }
         }
 
@@ -175,124 +165,101 @@ namespace Eco.Internal
 
         public bool IsSame(Eco.UmlRt.IModelElement Value)
         {
-            bool rtnValue = base.IsSame(Value);
-            return rtnValue;
+            return base.IsSame(Value);
         }
         
         public int GetIsSameHashCode()
         {
-            int rtnValue = base.GetIsSameHashCode();
-            return rtnValue;
+            return base.GetIsSameHashCode();
         }
         
         public string Name { get {          
-            string rtnValue = base.Name;          
-            return rtnValue;
+            return base.Name;
         } }
         
         public Eco.UmlRt.IConstraintCollection Constraints { get {
-            Eco.UmlRt.IConstraintCollection rtnValue = base.Constraints;
-            return rtnValue;
+            return base.Constraints;
         } }
         
         public Eco.UmlRt.ITaggedValueCollection TaggedValues { get {
-            Eco.UmlRt.ITaggedValueCollection rtnValue = base.TaggedValues;
-            return rtnValue;
+            return base.TaggedValues;
         } }
         
         public Eco.UmlRt.ScopeKind OwnerScope { get {
-            Eco.UmlRt.ScopeKind rtnValue = base.OwnerScope;
-            return rtnValue;
+            return base.OwnerScope;
         } }
         
         Eco.UmlRt.VisibilityKind Eco.UmlRt.IFeature.Visibility
         {
             get    
             {
-                Eco.UmlRt.VisibilityKind rtnValue = base.IFeature_get_Visibility();
-                return rtnValue;
+                return base.IFeature_get_Visibility();
             }
         }
         
         public Eco.UmlRt.IClassifier Owner { get {
-            Eco.UmlRt.IClassifier rtnValue = base.Owner;
-            return rtnValue;
+            return base.Owner;
         } }
         
        protected internal override Eco.UmlRt.IMultiplicity IStructuralFeature_get_Multiplicity()
         {
-            Eco.UmlRt.IMultiplicity rtnValue = base.IStructuralFeature_get_Multiplicity();
-            return rtnValue;
+            return base.IStructuralFeature_get_Multiplicity();
         }
         
         public Eco.UmlRt.ChangeableKind Changeability { get {
-            Eco.UmlRt.ChangeableKind rtnValue = base.Changeability;
-            return rtnValue;
+            return base.Changeability;
         } }
         
         public Eco.UmlRt.IEcoStructuralFeature EcoStructuralFeature { get {
-            Eco.UmlRt.IEcoStructuralFeature rtnValue = base.EcoStructuralFeature;
-            return rtnValue;
+            return base.EcoStructuralFeature;
         } }
         
         public int IndexInAllStructuralFeatures { get {
-            int rtnValue = base.IndexInAllStructuralFeatures;
-            return rtnValue;
+            return base.IndexInAllStructuralFeatures;
         } }
         
         public bool IsStoredInObject { get {
-            bool rtnValue = base.IsStoredInObject;
-            return rtnValue;
+            return base.IsStoredInObject;
         } }
         
         public bool Persistent { get {
-            bool rtnValue = base.Persistent;
-            return rtnValue;
+            return base.Persistent;
         } }
         
         public bool IsDerived { get {
-            bool rtnValue = base.IsDerived;
-            return rtnValue;
+            return base.IsDerived;
         } }
         
         public bool IsReverseDerived { get {
-            bool rtnValue = base.IsReverseDerived;
-            return rtnValue;
+            return base.IsReverseDerived;
         } }
         
         public bool IsDelayedFetch { get {
-            bool rtnValue = base.IsDelayedFetch;
-            return rtnValue;
+            return base.IsDelayedFetch;
         } }
         
         public override bool CanHaveOldValue { get {
-            bool rtnValue = base.CanHaveOldValue;
-            return rtnValue;
+            return base.CanHaveOldValue;
         } }
         
         public override bool EncouragesOptimisticLockingOnDeletedOnly { get {
-            bool rtnValue = base.EncouragesOptimisticLockingOnDeletedOnly;
-            return rtnValue;
+            return base.EncouragesOptimisticLockingOnDeletedOnly;
         } }
         
         public string DerivationOcl { get {
-            string rtnValue = base.DerivationOcl;
-            return rtnValue;
+            return base.DerivationOcl;
         } }
         
         public int LoopbackIndex { get {
-            int rtnValue = base.LoopbackIndex;
-            return rtnValue;
+            return base.LoopbackIndex;
         } }
         
         public Type StreamType { get {
-            Type rtnValue = base.StreamType;
-            return rtnValue;
+            return base.StreamType;
         } }
         
         public Eco.UmlRt.SaveAction SaveAction { get {
-            Eco.UmlRt.SaveAction rtnValue = base.SaveAction;
-            return rtnValue;
+            return base.SaveAction;
         } }
         
 
@@ -326,8 +293,7 @@ namespace Eco.Internal
             /// </summary>
             protected internal override object CreateInstance(TBoldClassTypeInfo ClassTypeInfo, TMoldAttribute MoldAttribute)
             {
-                object rtnValue__Anonymous = new TBoldAttributeRTInfo(ClassTypeInfo, MoldAttribute);
-                return rtnValue__Anonymous;
+                return new TBoldAttributeRTInfo(ClassTypeInfo, MoldAttribute);
             }
         }
     }

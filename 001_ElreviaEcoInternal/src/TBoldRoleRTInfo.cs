@@ -70,8 +70,7 @@ namespace Eco.Internal {
 
 		public AssociationEndKind AssociationEndKind {
 			get {
-				AssociationEndKind result = FAssociationEndKind;
-				return result;
+				return FAssociationEndKind;
 			}
 		}
 
@@ -83,8 +82,7 @@ namespace Eco.Internal {
 		/// Returns the class this end leads to, not the class that owns it.
 		/// </summary>
 		public IClass Class_ { get {
-			IClass result = ClassTypeInfoOfOtherEnd;
-			return result;
+			return ClassTypeInfoOfOtherEnd;
 		} }
 
 		#endregion IAssociationEnd Members
@@ -92,8 +90,7 @@ namespace Eco.Internal {
 		#region IFeature Members
 
 		public override FeatureType FeatureType { get {
-			FeatureType result = FeatureType.ftAssociationEnd;
-			return result;
+			return FeatureType.ftAssociationEnd;
 		} }
 
 		#endregion IFeature Members
@@ -101,8 +98,7 @@ namespace Eco.Internal {
 		#region IEcoAssociationEnd Members
 
 		public IEcoAssociationEnd EcoAssociationEnd { get {
-			IEcoAssociationEnd result = this;
-			return result;
+			return this;
 		} }
 
 		#endregion IEcoAssociationEnd Members
@@ -111,16 +107,14 @@ namespace Eco.Internal {
 
 		AggregationKind IAssociationEnd.Aggregation {
 			get {
-				AggregationKind result = FAggregation;
-				return result;
+				return FAggregation;
 			}
 		}
 
 		IStructuralFeatureCollection IAssociationEnd.Qualifiers {
 			get {
 				// A new wrapper is built on every read. With no qualifiers it wraps a null list.
-				IStructuralFeatureCollection result = new QualifierCollection(FQualifierList, this);
-				return result;
+				return new QualifierCollection(FQualifierList, this);
 			}
 		}
 
@@ -129,8 +123,7 @@ namespace Eco.Internal {
 		#region IAssociationEnd Members
 
 		public IClass AssociationClass { get {
-			IClass result = LinkClassTypeInfo;
-			return result;
+			return LinkClassTypeInfo;
 		} }
 
 		public IAssociationEnd AssociationClassEndPointingHere { get {
@@ -164,13 +157,11 @@ namespace Eco.Internal {
 		} }
 
 		public DeleteAction DeleteAction { get {
-			DeleteAction result = FDeleteAction;
-			return result;
+			return FDeleteAction;
 		} }
 
 		public AssociationEndDefaultRegionMode DefaultRegionMode { get {
-			AssociationEndDefaultRegionMode result = FDefaultRegionMode;
-			return result;
+			return FDefaultRegionMode;
 		} }
 
 		#endregion IAssociationEnd Members
@@ -201,8 +192,7 @@ namespace Eco.Internal {
 			} else {
 				tmpInt = 1;
 			}
-			bool result = (tmpInt != 0);
-			return result;
+			return (tmpInt != 0);
 		} }
 		#endregion IEcoStructuralFeature Members
 
@@ -644,8 +634,7 @@ namespace Eco.Internal {
 
 		VisibilityKind IFeature.Visibility {
 			get {
-				VisibilityKind result = base.IFeature_get_Visibility();
-				return result;
+				return base.IFeature_get_Visibility();
 			}
 		}
 
