@@ -103,8 +103,7 @@ internal class AllInstancesSymbol : TBoldOclSymbol {
     /// This always reports the operation as not read-only, whatever operation is passed.
     /// </summary>
     public override bool IsReadOnly(TBoldOclOperation Operation) {
-        bool result = false;
-        return result;
+        return false;
     }
     public override void Evaluate([In] TBoldOclSymbolParameters Params) {
         TOclType oclType;

@@ -50,20 +50,17 @@ namespace Eco.Internal
 		
 		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
-			Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, null, null, expression, reevaluateSubscriber, resubscribeSubscriber);
-			return result;
+			return EvaluateAndSubscribe(root, null, null, expression, reevaluateSubscriber, resubscribeSubscriber);
 		}
 		
 		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, Eco.ObjectRepresentation.IExternalVariableList vars, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
-			Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, null, vars, expression, reevaluateSubscriber, resubscribeSubscriber);
-			return result;
+			return EvaluateAndSubscribe(root, null, vars, expression, reevaluateSubscriber, resubscribeSubscriber);
 		}
 		
 		public Eco.ObjectRepresentation.IElement EvaluateAndSubscribe(Eco.ObjectRepresentation.IElement root, Eco.UmlRt.IClassifier Context, string expression, Eco.Subscription.ISubscriber reevaluateSubscriber, Eco.Subscription.ISubscriber resubscribeSubscriber)
 		{
-			Eco.ObjectRepresentation.IElement result = EvaluateAndSubscribe(root, Context, null, expression, reevaluateSubscriber, resubscribeSubscriber);
-			return result;
+			return EvaluateAndSubscribe(root, Context, null, expression, reevaluateSubscriber, resubscribeSubscriber);
 		}
 		
 		public Eco.UmlRt.IClassifier ExpressionType([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.ObjectRepresentation.IExternalVariableList VariableList)
@@ -137,14 +134,12 @@ namespace Eco.Internal
 		
 		public Eco.UmlRt.IClassifier ExpressionType([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise)
 		{
-			Eco.UmlRt.IClassifier result = ExpressionType(Expression, Context, ReRaise, null);
-			return result;
+			return ExpressionType(Expression, Context, ReRaise, null);
 		}
 		
 		public Eco.UmlRt.IStructuralFeature ExpressionModelInfo([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise)
 		{
-			Eco.UmlRt.IStructuralFeature result = ExpressionModelInfo(Expression, Context, ReRaise, null);
-			return result;
+			return ExpressionModelInfo(Expression, Context, ReRaise, null);
 		}
 		
 		public Eco.UmlRt.IStructuralFeature ExpressionModelInfo([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.ObjectRepresentation.IExternalVariableList VariableList)
@@ -212,8 +207,7 @@ namespace Eco.Internal
 		
 		public bool ExpressionIsReadOnly([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise)
 		{
-			bool result = ExpressionIsReadOnly(Expression, Context, ReRaise, null);
-			return result;
+			return ExpressionIsReadOnly(Expression, Context, ReRaise, null);
 		}
 		
 		public bool ExpressionIsReadOnly([In] string Expression, Eco.UmlRt.IClassifier Context, bool ReRaise, [In] Eco.ObjectRepresentation.IExternalVariableList VariableList)
@@ -281,14 +275,12 @@ namespace Eco.Internal
 		
 		public Eco.ObjectRepresentation.IElement GetDerivedElement(Eco.ObjectRepresentation.IElement root, string expression)
 		{
-			Eco.ObjectRepresentation.IElement result = new DerivedElement(root, this, expression);
-			return result;
+			return new DerivedElement(root, this, expression);
 		}
 		
 		public Eco.Ocl.Support.IOclOperationCollection InstalledOclOperations()
 		{
-			Eco.Ocl.Support.IOclOperationCollection result = SymbolTable;
-			return result;
+			return SymbolTable;
 		}
 		
 		public Eco.Persistence.AbstractCondition CreateRetrieveCondition(Eco.ObjectRepresentation.IElement root, Eco.ObjectRepresentation.IExternalVariableList vars, string expression)
@@ -379,15 +371,13 @@ namespace Eco.Internal
 		
 		public Eco.Ocl.Support.IOclType TypeForClassifier(Eco.UmlRt.IClassifier classifier)
 		{
-			Eco.Ocl.Support.IOclType result = new TOclType(classifier);
-			return result;
+			return new TOclType(classifier);
 		}
 		
 		public Eco.Ocl.Support.IOclType TypeType
 		{
 			get {
-			Eco.Ocl.Support.IOclType result = TOclType.TypeType();
-			return result;
+			return TOclType.TypeType();
 			}
 		}
 		
@@ -554,8 +544,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				Eco.Services.IVariableFactoryService result = this.SymbolTable.help.VariableFactory;
-				return result;
+				return this.SymbolTable.help.VariableFactory;
 			}
 			set
 			{
@@ -566,8 +555,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				Eco.Services.IExternalIdService result = this.SymbolTable.help.ExternalIdService;
-				return result;
+				return this.SymbolTable.help.ExternalIdService;
 			}
 			set
 			{
@@ -578,8 +566,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				Eco.Services.IExtentService result = this.SymbolTable.help.ExtentService;
-				return result;
+				return this.SymbolTable.help.ExtentService;
 			}
 			set
 			{
@@ -590,8 +577,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				Eco.Services.IVersionService result = this.SymbolTable.help.VersionService;
-				return result;
+				return this.SymbolTable.help.VersionService;
 			}
 			set
 			{
@@ -602,8 +588,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				Eco.Cache.ICache result = CacheStore;
-				return result;
+				return CacheStore;
 			}
 			set
 			{
@@ -614,8 +599,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				Eco.Framework.IObjectRepresentationProvider result = RepresentationSource;
-				return result;
+				return RepresentationSource;
 			}
 			set
 			{
@@ -626,8 +610,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				Eco.Services.IOclService result = this;
-				return result;
+				return this;
 			}
 		}
 		
@@ -639,8 +622,7 @@ namespace Eco.Internal
 			{
 				LexTableInstance = new Eco.Ocl.ParserCore.BoldOclLexTable();
 			}
-			Eco.Ocl.ParserCore.SSLexTable result = LexTableInstance;
-			return result;
+			return LexTableInstance;
 		}
 		
 		internal static Eco.Ocl.ParserCore.SSYaccTable GetYaccTable()
@@ -649,8 +631,7 @@ namespace Eco.Internal
 			{
 				YaccTableInstance = new Eco.Ocl.ParserCore.BoldOclYaccTable();
 			}
-			Eco.Ocl.ParserCore.SSYaccTable result = YaccTableInstance;
-			return result;
+			return YaccTableInstance;
 		}
 		
 		public TBoldOcl(Eco.UmlRt.IEcoTypeSystem Model)
@@ -681,8 +662,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSymbolDictionary result = Symbols;
-				return result;
+				return Symbols;
 			}
 		}
 		

@@ -45,8 +45,7 @@ namespace Eco.Internal {
     [Browsable(false)]
     public TBoldOclNode MemberOf {
       get {
-        TBoldOclNode result = memberOf;
-        return result;
+        return memberOf;
       }
       set { memberOf = value; }
     }
@@ -182,8 +181,7 @@ namespace Eco.Internal {
     #region Private fields
     private DateTime dateValue;
     private DateTime GetDateValue() {
-      DateTime result = dateValue;
-      return result;
+      return dateValue;
     }
     private void SetDateValue(DateTime value) {
       dateValue = value;
@@ -202,8 +200,7 @@ namespace Eco.Internal {
     [Browsable(false)]
     public DateTime DateValue {
       get {
-        DateTime result = GetDateValue();
-        return result;
+        return GetDateValue();
       }
       set { SetDateValue(value); }
     }
@@ -215,8 +212,7 @@ namespace Eco.Internal {
     #region Private fields
     private TimeSpan timeValue;
     private TimeSpan GetTimeValue() {
-      TimeSpan result = timeValue;
-      return result;
+      return timeValue;
     }
     private void SetTimeValue(TimeSpan value) {
       timeValue = value;
@@ -237,8 +233,7 @@ namespace Eco.Internal {
     [Browsable(false)]
     public TimeSpan TimeValue {
       get {
-        TimeSpan result = GetTimeValue();
-        return result;
+        return GetTimeValue();
       }
       set { SetTimeValue(value); }
     }

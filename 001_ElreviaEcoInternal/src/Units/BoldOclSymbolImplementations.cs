@@ -42,8 +42,7 @@ namespace Eco.Internal.Units {
                 throw new EBoldOCLError(Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(BoldOclConst), "Elrevia.Eco.Internal.BoldOclConst:sIComparableNotImplemented"));
             }
             else {
-                int result = comparable.CompareTo(right);
-                return result;
+                return comparable.CompareTo(right);
             }
         }
         
