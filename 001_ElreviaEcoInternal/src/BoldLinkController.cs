@@ -37,8 +37,7 @@ namespace Eco.Internal
             {
                 // The cast throws if the proxied controller is not a direct single link
                 // controller.
-                TBoldDirectSingleLinkController result = (TBoldDirectSingleLinkController)ProxedController;
-                return result;
+                return (TBoldDirectSingleLinkController)ProxedController;
             }
         }
 

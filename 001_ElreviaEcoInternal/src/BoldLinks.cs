@@ -174,8 +174,7 @@ namespace Eco.Internal
         
         protected internal override IBoldValue GetProxyObject(TBoldObject OwningObject, TBoldDomainElementProxyMode Mode)
         {
-            IBoldValue result = new ProxiedListValue(OwningObject, base.OwningList, Mode);
-            return result;
+            return new ProxiedListValue(OwningObject, base.OwningList, Mode);
         }
         
         /// <summary>
@@ -380,8 +379,7 @@ namespace Eco.Internal
         /// </summary>
         public override int GetCount(TBoldObject OwningObject)
         {
-            int result = this.LinkLocatorList().Count;
-            return result;
+            return this.LinkLocatorList().Count;
         }
         
         /// <summary>
@@ -390,8 +388,7 @@ namespace Eco.Internal
         public override IDefaultCacheLocatorInternal GetLocator(int index, TBoldObject OwningObject)
         {
             this.EnsureOrder(OwningObject);
-            IDefaultCacheLocatorInternal result = this.OtherEndLocatorList()[index];
-            return result;
+            return this.OtherEndLocatorList()[index];
         }
         
         /// <summary>
@@ -416,15 +413,13 @@ namespace Eco.Internal
         
         public override bool IncludesLocator(IDefaultCacheLocatorInternal Locator, TBoldObject OwningObject)
         {
-            bool result = this.OtherEndLocatorList().get_LocatorInList(Locator);
-            return result;
+            return this.OtherEndLocatorList().get_LocatorInList(Locator);
         }
         
         public override int IndexOfLocator(IDefaultCacheLocatorInternal Locator, TBoldObject OwningObject)
         {
             this.EnsureOrder(OwningObject);
-            int result = this.OtherEndLocatorList().IndexOf(Locator);
-            return result;
+            return this.OtherEndLocatorList().IndexOf(Locator);
         }
         
         public override void FreeContent()

@@ -93,8 +93,7 @@ namespace Eco.Internal
         {
             get
             {
-                IClassifier result = this.memberRTInfo.BoldType;
-                return result;
+                return this.memberRTInfo.BoldType;
             }
 
         }
@@ -104,24 +103,21 @@ namespace Eco.Internal
         {
             get
             {
-                IStructuralFeature result = this.memberRTInfo;
-                return result;
+                return this.memberRTInfo;
             }
 
         }
 
         internal TBoldMemberRTInfo GetRTInfo()
         {
-            TBoldMemberRTInfo result = this.memberRTInfo;
-            return result;
+            return this.memberRTInfo;
         }
 
         internal bool IsStoredOrFlagged(TBoldObject OwningObject, int Flag)
         {
             // A member counts as stored when the flag is set, or when the feature is stored in the
             // object and the owning object is in the store.
-            bool result = GetElementFlag(Flag) || (this.StructuralFeature.EcoStructuralFeature.IsStoredInObject && OwningObject.IsInStore());
-            return result;
+            return GetElementFlag(Flag) || (this.StructuralFeature.EcoStructuralFeature.IsStoredInObject && OwningObject.IsInStore());
         }
 
         /// <summary>
@@ -181,8 +177,7 @@ namespace Eco.Internal
 
         protected internal string GetDisplayName()
         {
-            string result = ((IModelElement)this.StructuralFeature.Owner).Name + "." + ((IModelElement)this.StructuralFeature).Name;
-            return result;
+            return ((IModelElement)this.StructuralFeature.Owner).Name + "." + ((IModelElement)this.StructuralFeature).Name;
         }
 
         protected internal abstract void SetCurrentAndFetchedValue(object Value, TBoldObject OwningObject);
@@ -219,8 +214,7 @@ namespace Eco.Internal
 
         public bool GetBoldDirty(TBoldObject OwningObject)
         {
-            bool result = GetBoldPersistenceState(OwningObject) == PersistenceState.Modified;
-            return result;
+            return GetBoldPersistenceState(OwningObject) == PersistenceState.Modified;
         }
 
         public virtual bool IsEqualToValue(TBoldObject OwningObject, IBoldValue Value)
@@ -386,8 +380,7 @@ namespace Eco.Internal
         {
             get
             {
-                bool result = GetElementFlag(8);
-                return result;
+                return GetElementFlag(8);
             }
 
         }
@@ -397,8 +390,7 @@ namespace Eco.Internal
         {
             get
             {
-                bool result = GetElementFlag(4);
-                return result;
+                return GetElementFlag(4);
             }
 
         }
@@ -414,8 +406,7 @@ namespace Eco.Internal
         /// </summary>
         private IDefaultCacheLocatorInternal FindLocator(ObjectId Id)
         {
-            IDefaultCacheLocatorInternal result = this.locatorTable[Id] as IDefaultCacheLocatorInternal;
-            return result;
+            return this.locatorTable[Id] as IDefaultCacheLocatorInternal;
         }
 
         /// <summary>
@@ -465,14 +456,12 @@ namespace Eco.Internal
         /// </summary>
         public ICollection GetIds()
         {
-            ICollection result = this.locatorTable.Keys;
-            return result;
+            return this.locatorTable.Keys;
         }
 
         public ICollection GetLocators()
         {
-            ICollection result = this.locatorTable.Values;
-            return result;
+            return this.locatorTable.Values;
         }
 
         /// <summary>
@@ -512,16 +501,14 @@ namespace Eco.Internal
         {
             get
             {
-                IDefaultCacheLocatorInternal result = FindLocator(ObjectID);
-                return result;
+                return FindLocator(ObjectID);
             }
 
         }
 
         public TBoldObject get_ObjectByID(ObjectId ObjectID)
         {
-            TBoldObject result = FindObjectById(ObjectID);
-            return result;
+            return FindObjectById(ObjectID);
         }
 
         public void Free()

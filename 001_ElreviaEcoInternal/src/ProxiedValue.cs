@@ -38,8 +38,7 @@ namespace Eco.Internal
         {
             get
             {
-                Eco.Cache.PersistenceState result = this.GetProxedMember().GetBoldPersistenceState(this.OwningObject);
-                return result;
+                return this.GetProxedMember().GetBoldPersistenceState(this.OwningObject);
             }
             set
             {
@@ -60,8 +59,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldObject result = this.owningObject;
-                return result;
+                return this.owningObject;
             }
         }
         
@@ -81,8 +79,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldDomainElementProxyMode result = this.fMode;
-                return result;
+                return this.fMode;
             }
         }
         

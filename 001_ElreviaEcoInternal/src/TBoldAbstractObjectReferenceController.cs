@@ -24,8 +24,7 @@ public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbst
   /// The owning member of this controller is always the object reference passed to the constructor.
   /// </summary>
   protected internal override TBoldMember GetOwningMember() {
-    TBoldMember result = OwningReference;
-    return  result;
+    return OwningReference;
   }
 
   // Gets the controller for the objectreference at the other end of the link object

@@ -20,8 +20,7 @@ namespace Eco.Internal
 		{
 			get
 			{
-				TBoldSystem result = boldSystem;
-				return result;
+				return boldSystem;
 			}
 		}
 	}

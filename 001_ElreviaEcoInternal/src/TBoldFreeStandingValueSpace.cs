@@ -26,8 +26,7 @@ namespace Eco.Internal {
         }
         
         public TBoldFreeStandingObjectContents GetFSObjectContentsByObjectId(Eco.DataRepresentation.ObjectId ObjectId) {
-            TBoldFreeStandingObjectContents result = (contentsById[ObjectId] as TBoldFreeStandingObjectContents);
-            return result;
+            return (contentsById[ObjectId] as TBoldFreeStandingObjectContents);
         }
         
         public void RemoveFSObjectContentsByObjectId(Eco.DataRepresentation.ObjectId ObjectId) {

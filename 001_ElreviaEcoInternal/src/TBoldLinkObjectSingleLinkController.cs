@@ -21,8 +21,7 @@ namespace Eco.Internal
         /// </summary>
         private TBoldLinkObjectSingleLinkController OtherLinkController(TBoldObject linkObject)
         {
-            TBoldLinkObjectSingleLinkController otherController = (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(linkObject.get_BoldMembers(this.OwningReference.BoldRoleRTInfo.RoleRTInfoOfOtherEnd.OtherIndexInLinkClass));
-            return otherController;
+            return (TBoldLinkObjectSingleLinkController)TBoldAbstractController.GetControllerForMember(linkObject.get_BoldMembers(this.OwningReference.BoldRoleRTInfo.RoleRTInfoOfOtherEnd.OtherIndexInLinkClass));
         }
 
 
@@ -248,8 +247,7 @@ namespace Eco.Internal
             /// </summary>
             public override object Create(TBoldObjectReference Owner)
             {
-                object rtnValue = new TBoldLinkObjectSingleLinkController(Owner);
-                return rtnValue;
+                return new TBoldLinkObjectSingleLinkController(Owner);
             }
         }
     }

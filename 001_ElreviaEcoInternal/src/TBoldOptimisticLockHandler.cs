@@ -522,8 +522,7 @@ namespace Eco.Internal
         
         internal TBoldRegionFactory GetRegionFactory()
         {
-            TBoldRegionFactory factory = (TBoldRegionFactory)BoldSystem.RegionFactory;
-            return factory;
+            return (TBoldRegionFactory)BoldSystem.RegionFactory;
         }
         
         public override void AddOptimisticLocks(global::Eco.ObjectRepresentation.IObjectList ObjectList, global::Eco.Persistence.OptimisticLockingPrecondition PreCondition)
@@ -560,8 +559,7 @@ namespace Eco.Internal
         {
             get
             {
-                TBoldRegionFactory factory = GetRegionFactory();
-                return factory;
+                return GetRegionFactory();
             }
         }
 

@@ -47,8 +47,7 @@ namespace Eco.Internal
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBoldSystemPersistenceHandler).TypeHandle);
 			}
 			public override object Create() {
-				object result = new TBoldSystemPersistenceHandler();
-				return result;
+				return new TBoldSystemPersistenceHandler();
 			}
 		}
 		
@@ -443,8 +442,7 @@ namespace Eco.Internal
 					}
 				}
 			}
-			bool tmpEnclosure = ObjectsToEnsure.ListIsEnclosure;
-			return tmpEnclosure;
+			return ObjectsToEnsure.ListIsEnclosure;
 		}
 		
 		
@@ -630,8 +628,7 @@ namespace Eco.Internal
 					Result.RemoveAt(i);
 				}
 			}
-			__ObjectRepresentation.IObjectList ObjectList = System.IdListToIObjectList(Result, (Eco.UmlRt.IClass)System.BoldSystemTypeInfo.TopSortedClasses[Condition.ClassId]);
-			return ObjectList;
+			return System.IdListToIObjectList(Result, (Eco.UmlRt.IClass)System.BoldSystemTypeInfo.TopSortedClasses[Condition.ClassId]);
 		}
 
 		public override DateTime GetTimeForTimestamp(int Timestamp) {
@@ -869,8 +866,7 @@ namespace Eco.Internal
 		}
 
 		protected internal override int GetTimeStampOfLatestUpdate() {
-			int Result = latestTimestamp;
-			return Result;
+			return latestTimestamp;
 		}
 
 		/// <summary>

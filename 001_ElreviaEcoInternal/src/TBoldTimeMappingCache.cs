@@ -620,14 +620,12 @@ namespace Eco.Internal {
         internal object locatorOwner;
 
         public override Eco.Internal.CoreGate.IDefaultCacheLocatorInternal CreateLocator() {
-            Eco.Internal.CoreGate.IDefaultCacheLocatorInternal createLocator = new TLocatorImpl(locatorOwner);
-            return createLocator;
+            return new TLocatorImpl(locatorOwner);
         }
 
         public object LocatorOwner {
             get {
-                object returnValue = locatorOwner;
-                return returnValue;
+                return locatorOwner;
             }
             set {
                 locatorOwner = value;
@@ -636,8 +634,7 @@ namespace Eco.Internal {
 
         public Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory Factory {
             get {
-                Eco.Internal.CoreGate.AbstractDefaultCacheLocatorFactory returnValue = this;
-                return returnValue;
+                return this;
             }
         }
 
@@ -655,8 +652,7 @@ namespace Eco.Internal {
 
         public object System {
             get {
-                object returnValue = system;
-                return returnValue;
+                return system;
             }
             set {
                 system = value;
@@ -665,8 +661,7 @@ namespace Eco.Internal {
 
         public object Object_ {
             get {
-                object returnValue = objectRef;
-                return returnValue;
+                return objectRef;
             }
             set {
                 objectRef = value;
@@ -675,8 +670,7 @@ namespace Eco.Internal {
 
         public object ObjectId {
             get {
-                object returnValue = objectId;
-                return returnValue;
+                return objectId;
             }
             set {
                 objectId = value;
@@ -685,8 +679,7 @@ namespace Eco.Internal {
 
         public System.Collections.ArrayList EmbeddedSingleLinks {
             get {
-                System.Collections.ArrayList returnValue = embeddedSingleLinks;
-                return returnValue;
+                return embeddedSingleLinks;
             }
             set {
                 embeddedSingleLinks = value;

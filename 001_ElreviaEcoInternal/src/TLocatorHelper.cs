@@ -62,22 +62,19 @@ namespace Eco.Internal
 		public static bool GetObjectIsPersistent(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
         {
 			// A locator with no loaded object counts as persistent.
-			bool Result = ((GetBoldObject(Locator) == null) || GetBoldObject(Locator).BoldPersistent);
-			return Result;
+			return ((GetBoldObject(Locator) == null) || GetBoldObject(Locator).BoldPersistent);
         }
 		
 		public static TBoldClassTypeInfo GetExactBoldType(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
         {
             // ClassId is used as an index into TopSortedClasses, so it must lie within that list's
             // bounds.
-            TBoldClassTypeInfo Result = GetBoldSystem(Locator).BoldSystemTypeInfo.TopSortedClasses[GetBoldObjectId(Locator).ClassId];
-			return Result;
+            return GetBoldSystem(Locator).BoldSystemTypeInfo.TopSortedClasses[GetBoldObjectId(Locator).ClassId];
         }
 
         public static TBoldSystem GetBoldSystem(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)
         {
-			TBoldSystem Result = (TBoldSystem)Locator.System;
-			return Result;
+			return (TBoldSystem)Locator.System;
         }
 		
 		public static Eco.DataRepresentation.ObjectId GetBoldObjectId(Eco.Internal.CoreGate.IDefaultCacheLocatorInternal Locator)

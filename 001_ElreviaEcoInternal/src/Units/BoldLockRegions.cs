@@ -46,8 +46,7 @@ namespace Eco.Internal.Units
         /// </summary>
         internal static Eco.ObjectRepresentation.IObjectList GetAssociatedObjects(Eco.ObjectRepresentation.IObject obj, Eco.UmlRt.IAssociationEnd associationEnd, Eco.Subscription.ISubscriber subscriber)
         {
-            Eco.ObjectRepresentation.IObjectList result = GetAssociatedObjectList(obj, associationEnd, subscriber);
-            return result;
+            return GetAssociatedObjectList(obj, associationEnd, subscriber);
         }
         public static void InitializeLockRegions()
         {
