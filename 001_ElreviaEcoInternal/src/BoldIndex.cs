@@ -34,9 +34,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldHashIndexItemEntry).TypeHandle);
 			}
 			public virtual System.Object CreateInstance(System.Object Item) {
-				object instance;
-				instance = new TBoldHashIndexItemEntry(Item);
-				return instance;
+				return new TBoldHashIndexItemEntry(Item);
 			}
 		}
 	}
@@ -62,9 +60,7 @@ namespace Eco.Internal {
 			/// factories that override it produce usable objects.
 			/// </summary>
 			public virtual System.Object CreateInstance() {
-				object instance;
-				instance = Activator.CreateInstance(typeof(TBoldIndexTraverser), true);
-				return instance;
+				return Activator.CreateInstance(typeof(TBoldIndexTraverser), true);
 			}
 		}
 	}
@@ -85,9 +81,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldIndex).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
-				object instance;
-				instance = Activator.CreateInstance(typeof(TBoldIndex), true);
-				return instance;
+				return Activator.CreateInstance(typeof(TBoldIndex), true);
 			}
 		}
 	}
@@ -116,9 +110,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldIntegerIndex).TypeHandle);
 			}
 			public override System.Object CreateInstance() {
-				object instance;
-				instance = new TBoldIntegerIndex();
-				return instance;
+				return new TBoldIntegerIndex();
 			}
 		}
 	}
@@ -146,9 +138,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoxedCardinal).TypeHandle);
 			}
 			public override System.Object CreateInstance() {
-				object instance;
-				instance = new TBoxedCardinal();
-				return instance;
+				return new TBoxedCardinal();
 			}
 		}
 	}
@@ -173,9 +163,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoxed).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
-				object instance;
-				instance = new TBoxed();
-				return instance;
+				return new TBoxed();
 			}
 		}
 	}
@@ -200,32 +188,22 @@ namespace Eco.Internal {
 			/// are passed on unchanged.
 			/// </summary>
 			protected internal virtual System.Object CreateFromSerialization(SerializationInfo info, StreamingContext context) {
-				object instance;
-				instance = new EcoException(info, context);
-				return instance;
+				return new EcoException(info, context);
 			}
 			public virtual System.Object CreateWithMessage(System.String msg) {
-				object instance;
-				instance = new EcoException(msg);
-				return instance;
+				return new EcoException(msg);
 			}
 			/// <summary>
 			/// When no flags are supplied, the default enumeration value is used.
 			/// </summary>
 			public virtual System.Object CreateWithMessageArgs([System.Runtime.InteropServices.InAttribute()] System.String msg, System.Object[] args, [System.Runtime.InteropServices.InAttribute()] [System.Runtime.InteropServices.DefaultParameterValueAttribute(default(EcoExceptionFlags))] EcoExceptionFlags flags) {
-				object instance;
-				instance = new EcoException(msg, args, flags);
-				return instance;
+				return new EcoException(msg, args, flags);
 			}
 			public virtual System.Object CreateDefault() {
-				object instance;
-				instance = new EcoException();
-				return instance;
+				return new EcoException();
 			}
 			public virtual System.Object CreateWithInner(System.String message, System.Exception inner) {
-				object instance;
-				instance = new EcoException(message, inner);
-				return instance;
+				return new EcoException(message, inner);
 			}
 		}
 	}
@@ -249,9 +227,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoxedString).TypeHandle);
 			}
 			public override System.Object CreateInstance() {
-				object instance;
-				instance = new TBoxedString();
-				return instance;
+				return new TBoxedString();
 			}
 		}
 	}
@@ -278,9 +254,7 @@ namespace Eco.Internal {
 			/// CreateInstance rather than replacing it.
 			/// </summary>
 			public virtual System.Object CreateInstance(TBoldHashIndex HashIndex) {
-				object instance;
-				instance = new TBoldHashIndexTraverser(HashIndex);
-				return instance;
+				return new TBoldHashIndexTraverser(HashIndex);
 			}
 		}
 	}
@@ -305,9 +279,7 @@ namespace Eco.Internal {
 			/// The type is abstract, so only descendant factories can create usable instances.
 			/// </summary>
 			public override System.Object CreateInstance() {
-				object instance;
-				instance = Activator.CreateInstance(typeof(TBoldHashIndex), true);
-				return instance;
+				return Activator.CreateInstance(typeof(TBoldHashIndex), true);
 			}
 		}
 	}
@@ -330,9 +302,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(CompilerSettings).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
-				object instance;
-				instance = new CompilerSettings();
-				return instance;
+				return new CompilerSettings();
 			}
 		}
 	}
@@ -352,9 +322,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldLogHandler).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
-				object instance;
-				instance = new TBoldLogHandler();
-				return instance;
+				return new TBoldLogHandler();
 			}
 		}
 	}
@@ -379,9 +347,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLColumnDescription).TypeHandle);
 			}
 			public virtual System.Object CreateInstance(TBoldSQLTableDescription aOwner, System.String ColumnName) {
-				object instance;
-				instance = new TBoldSQLColumnDescription(aOwner, ColumnName);
-				return instance;
+				return new TBoldSQLColumnDescription(aOwner, ColumnName);
 			}
 		}
 	}
@@ -402,11 +368,9 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLDescriptionElement).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
-				object instance;
 				// The true argument allows a non-public constructor to be used. The type is still
 				// abstract, so the call cannot produce an instance.
-				instance = Activator.CreateInstance(typeof(TBoldSQLDescriptionElement), true);
-				return instance;
+				return Activator.CreateInstance(typeof(TBoldSQLDescriptionElement), true);
 			}
 		}
 	}
@@ -427,9 +391,7 @@ namespace Eco.Internal {
 				RuntimeHelpers.RunClassConstructor(typeof(TBoldSQLSystemDescription).TypeHandle);
 			}
 			public virtual System.Object CreateInstance(Eco.Persistence.Configuration.SqlDatabaseConfig SQLDatabaseConfig) {
-				object instance;
-				instance = new TBoldSQLSystemDescription(SQLDatabaseConfig);
-				return instance;
+				return new TBoldSQLSystemDescription(SQLDatabaseConfig);
 			}
 		}
 	}
@@ -455,9 +417,7 @@ namespace Eco.Internal {
 			/// The owner is passed to the new table description together with the table name.
 			/// </summary>
 			public virtual System.Object CreateInstance(TBoldSQLSystemDescription aOwner, System.String TableName) {
-				object instance;
-				instance = new TBoldSQLTableDescription(aOwner, TableName);
-				return instance;
+				return new TBoldSQLTableDescription(aOwner, TableName);
 			}
 		}
 	}
