@@ -143,9 +143,7 @@ namespace Eco.Internal {
       }
     }
     protected internal override IBoldValue GetProxyObject (TBoldObject OwningObject, TBoldDomainElementProxyMode Mode) {
-      IBoldValue result;
-      result = new SingleLinkProxy(OwningObject, OwningReference, Mode);
-      return result;
+      return new SingleLinkProxy(OwningObject, OwningReference, Mode);
     }
     public TBoldAbstractController GetOtherEndController (IDefaultCacheLocatorInternal aLocator, TBoldObject OwningObject, out TBoldObject OtherEndObject) {
       TBoldAbstractController result;
@@ -238,9 +236,7 @@ namespace Eco.Internal {
       Changed(OwningObject);
     }
     public override IDefaultCacheLocatorInternal GetLocator (TBoldObject OwningObject) {
-      IDefaultCacheLocatorInternal result;
-      result = FLocator;
-      return result;
+      return FLocator;
     }
     /// <summary>
     /// Only links stored in the owning object's own row may be set straight from the cache; others
@@ -283,16 +279,12 @@ namespace Eco.Internal {
       }
     }
     public override int GetOrderNo_fcache (TBoldObject OwningObject) {
-      int result;
-      result = OrderNo;
-      return result;
+      return OrderNo;
     }
     [System.ComponentModel.BrowsableAttribute(false)]
     public int OrderNo {
       get {
-        int result;
-        result = _OrderNo;
-        return result;
+        return _OrderNo;
       }
     }
     public override void SetOrderNo_cache (int NewOrderNo, TBoldObject OwningObject) {
@@ -375,9 +367,7 @@ namespace Eco.Internal {
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof (TBoldDirectSingleLinkController).TypeHandle);
       }
       public override object Create (TBoldObjectReference Owner) {
-        object result;
-        result = new TBoldDirectSingleLinkController(Owner);
-        return result;
+        return new TBoldDirectSingleLinkController(Owner);
       }
     }
   }
@@ -385,30 +375,22 @@ namespace Eco.Internal {
     internal TBoldObjectReference FProxedObjectReference;
     protected TBoldObjectReference ProxedObjectReference {
       get {
-        TBoldObjectReference result;
-        result = FProxedObjectReference;
-        return result;
+        return FProxedObjectReference;
       }
     }
     protected override TBoldMember GetProxedMember () {
-      TBoldMember result;
-      result = ProxedObjectReference;
-      return result;
+      return ProxedObjectReference;
     }
     /// <summary>
     /// The controller is looked up on each call instead of being stored, so the proxy follows any
     /// controller swap on the reference.
     /// </summary>
     protected TBoldAbstractController GetProxedController () {
-      TBoldAbstractController result;
-      result = ProxedObjectReference.GetController();
-      return result;
+      return ProxedObjectReference.GetController();
     }
     protected TBoldAbstractController ProxedController {
       get {
-        TBoldAbstractController result;
-        result = GetProxedController();
-        return result;
+        return GetProxedController();
       }
     }
     public ObjectReferenceProxy (TBoldObject OwningObject, TBoldObjectReference ProxedObjectReference, TBoldDomainElementProxyMode Mode) : base(Mode, OwningObject) {
@@ -436,9 +418,7 @@ namespace Eco.Internal {
       /// factories override this to build concrete proxies.
       /// </summary>
       public virtual object CreateInstance (TBoldObject OwningObject, TBoldObjectReference ProxedObjectReference, TBoldDomainElementProxyMode Mode) {
-        object result;
-        result = System.Activator.CreateInstance(typeof (ObjectReferenceProxy), new object [] {OwningObject, ProxedObjectReference, Mode});
-        return result;
+        return System.Activator.CreateInstance(typeof (ObjectReferenceProxy), new object [] {OwningObject, ProxedObjectReference, Mode});
       }
     }
   }

@@ -41,15 +41,11 @@ namespace Eco.Internal
         internal TBoldListTypeInfo listTypeInfo;
         private TBoldAttributeTypeInfo GetAttributeTypeInfo(
                 [In] string AExpressionName) {
-            TBoldAttributeTypeInfo tempResult;
-            tempResult = attributeTypeList.GetAttributeTypeInfoByName(AExpressionName);
-            return tempResult;
+            return attributeTypeList.GetAttributeTypeInfoByName(AExpressionName);
         }
         private TBoldClassTypeInfo GetClassTypeInfoByExpressionName(
                 [In] string AExpressionName) {
-            TBoldClassTypeInfo tempResult;
-            tempResult = classTypeList.get_ItemsByExpressionName(AExpressionName);
-            return tempResult;
+            return classTypeList.get_ItemsByExpressionName(AExpressionName);
         }
         private void InstallStandardConverters() {
             // The ShortString and Delphi boolean types are optional, so their converters are
@@ -319,17 +315,13 @@ namespace Eco.Internal
         /// IClassifier.
         /// </summary>
         public IClassifier GetClassifierByName(string Name) {
-            IClassifier tempResult;
             // A model with errors has no name index, so every name is unknown.
-            tempResult = classifierByName == null ? null : classifierByName[Name] as IClassifier;
-            return tempResult;
+            return classifierByName == null ? null : classifierByName[Name] as IClassifier;
         }
         public IClassifier GetClassifierByType(Type t) {
-            IClassifier tempResult;
             // This table is only built when the model has no errors; otherwise it is null and this
             // call throws.
-            tempResult = GetObjectTypeTable()[t] as IClassifier;
-            return tempResult;
+            return GetObjectTypeTable()[t] as IClassifier;
         }
         public IClass GetClassByType(Type t) {
             return GetClassifierByType(t) as IClass;
@@ -364,21 +356,15 @@ namespace Eco.Internal
             return GetItemByName(Name);
         }
         public IClass GetItemByName(string Name) {
-            IClass tempResult;
-            tempResult = get_ItemsByExpressionName(Name);
-            return tempResult;
+            return get_ItemsByExpressionName(Name);
         }
         private TBoldClassTypeInfo GetClassTypeInfoAt(
                 int Index) {
-            TBoldClassTypeInfo tempResult;
-            tempResult = BaseGetItem(Index) as TBoldClassTypeInfo;
-            return tempResult;
+            return BaseGetItem(Index) as TBoldClassTypeInfo;
         }
         private TBoldClassTypeInfo LookupClassTypeInfo(
                 [In] string ExpressionName) {
-            TBoldClassTypeInfo tempResult;
-            tempResult = BaseGetItemByExpressionName(ExpressionName) as TBoldClassTypeInfo;
-            return tempResult;
+            return BaseGetItemByExpressionName(ExpressionName) as TBoldClassTypeInfo;
         }
         [System.Runtime.CompilerServices.IndexerName("Items")]
         [System.ComponentModel.BrowsableAttribute(false)]

@@ -16,16 +16,12 @@ public class TBoldObjectList : TBoldMember {
 			Eco.Subscription.SubscriberPair SubscriberBlock,
 			Eco.Internal.TBoldObject OwningObject
 			) {
-			Eco.ObjectRepresentation.IObject result;
-			result = this.MarkDirty().GetLocatorByQualifiersAndSubscribe(MemberList, SubscriberBlock, OwningObject);
-			return result;
+			return this.MarkDirty().GetLocatorByQualifiersAndSubscribe(MemberList, SubscriberBlock, OwningObject);
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
 		internal new TBoldListController GetRTInfo() {
-			TBoldListController ecoVar0;
-			ecoVar0 = this.listController;
-			return ecoVar0;
+			return this.listController;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
@@ -34,10 +30,8 @@ public class TBoldObjectList : TBoldMember {
 		}
 
 		internal Eco.Internal.TBoldRoleRTInfo GetRoleRTInfo() {
-			Eco.Internal.TBoldRoleRTInfo result;
 			// This is null when the member's runtime info is not role info.
-			result = this.BoldMemberRTInfo as TBoldRoleRTInfo;
-			return result;
+			return this.BoldMemberRTInfo as TBoldRoleRTInfo;
 		}
 
 		/// <summary>
@@ -52,16 +46,12 @@ public class TBoldObjectList : TBoldMember {
 		}
 
 		internal Eco.Internal.TBoldAbstractObjectListController GetObjectListController() {
-			Eco.Internal.TBoldAbstractObjectListController result;
-			result = this.GetRTInfo() as TBoldAbstractObjectListController;
-			return result;
+			return this.GetRTInfo() as TBoldAbstractObjectListController;
 		}
 
 		[System.Runtime.CompilerServices.SpecialName]
 		internal new Eco.Internal.TBoldAbstractObjectListController MarkDirty() {
-			Eco.Internal.TBoldAbstractObjectListController ecoVar0;
-			ecoVar0 = this.GetObjectListController();
-			return ecoVar0;
+			return this.GetObjectListController();
 		}
 
 		/// <summary>
@@ -82,9 +72,7 @@ public class TBoldObjectList : TBoldMember {
 		}
 
 		protected internal override Eco.DataRepresentation.IBoldValue GetProxyObject(Eco.Internal.TBoldObject OwningObject, Eco.Internal.TBoldDomainElementProxyMode Mode) {
-			Eco.DataRepresentation.IBoldValue result;
-			result = this.MarkDirty().GetProxyObject(OwningObject, Mode);
-			return result;
+			return this.MarkDirty().GetProxyObject(OwningObject, Mode);
 		}
 		protected internal override void FreeContent() {
 		//Not allowed
@@ -102,9 +90,7 @@ public class TBoldObjectList : TBoldMember {
 		/// not a stored copy.
 		/// </summary>
 		protected internal override object GetCurrentValue_cache(Eco.Internal.TBoldObject OwningObject) {
-			object result;
-			result = new Eco.Internal.CacheMultilinkAdapter(OwningObject, this);
-			return result;
+			return new Eco.Internal.CacheMultilinkAdapter(OwningObject, this);
 		}
 
 		protected internal override void SetBoxedContent(Eco.Internal.TBoldObject OwningObject, object Value) {
@@ -156,9 +142,7 @@ public class TBoldObjectList : TBoldMember {
 		}
 
 		public override object GetBoxedContent(Eco.Internal.TBoldObject OwningObject) {
-			object result;
-			result = this.MarkDirty().GetBoxedContent(OwningObject);
-			return result;
+			return this.MarkDirty().GetBoxedContent(OwningObject);
 		}
 		/// <summary>
 		/// The contents are brought current before counting, for the same reason as the index
@@ -188,18 +172,14 @@ public class TBoldObjectList : TBoldMember {
 		[System.ComponentModel.BrowsableAttribute(false)]
 		public Eco.Internal.TBoldRoleRTInfo BoldRoleRTInfo {
 			get {
-				Eco.Internal.TBoldRoleRTInfo result;
-				result = this.GetRoleRTInfo();
-				return result;
+				return this.GetRoleRTInfo();
 			}
 		}
 
 		[System.ComponentModel.BrowsableAttribute(false)]
 		public Eco.UmlRt.IAssociationEnd AssociationEnd {
 			get {
-				Eco.UmlRt.IAssociationEnd result;
-				result = this.BoldRoleRTInfo;
-				return result;
+				return this.BoldRoleRTInfo;
 			}
 		}
 
@@ -207,9 +187,7 @@ public class TBoldObjectList : TBoldMember {
 		/// This returns the same field as GetRTInfo, typed as the base controller.
 		/// </summary>
 		public Eco.Internal.TBoldAbstractController GetController() {
-			Eco.Internal.TBoldAbstractController result;
-			result = this.listController;
-			return result;
+			return this.listController;
 		}
 		/* unit initialization: */
 		static TBoldObjectList() { System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Eco.Internal.Units.BoldSystem).TypeHandle); }
@@ -222,16 +200,12 @@ public class TBoldObjectList : TBoldMember {
 public abstract class TBoldListController : TBoldAbstractController {
 		internal TBoldObjectList owningList;
 		protected internal override Eco.Internal.TBoldMember GetOwningMember() {
-			Eco.Internal.TBoldMember result;
-			result = this.OwningList;
-			return result;
+			return this.OwningList;
 		}
 
 		protected internal Eco.Internal.TBoldObjectList OwningList {
 			get {
-				Eco.Internal.TBoldObjectList result;
-				result = this.owningList;
-				return result;
+				return this.owningList;
 			}
 		}
 

@@ -11,11 +11,9 @@ namespace Eco.Internal
     {
 	    public override string GetAsString(Eco.Internal.TBoldSQLQuery Query)
 		{
-			System.String Result;
 			// The operand and the whole expression are each put in parentheses, so the operator
 			// binds to the operand alone. With operand x and symbol s the result is "((x) s)".
-			Result = "((" + this.fArg1.GetAsString(Query) + ") " + this.fSymbol + ")";
-			return Result;
+			return "((" + this.fArg1.GetAsString(Query) + ") " + this.fSymbol + ")";
 		}
         /// <summary>
         /// Runs the unit's class constructor before this class is used.

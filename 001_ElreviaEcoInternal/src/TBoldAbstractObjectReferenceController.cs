@@ -33,9 +33,7 @@ public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbst
     // The cast assumes the member at OtherIndexInLinkClass on the link object is always an object
     // reference.
     _Member1113 = Obj.get_BoldMembers(OwningReference.BoldRoleRTInfo.OtherIndexInLinkClass);
-    TBoldAbstractObjectReferenceController result;
-    result = ((TBoldObjectReference)(_Member1113)).get_Controller();
-    return  result;
+    return ((TBoldObjectReference)(_Member1113)).get_Controller();
   }
 
   // Gets the controller for the link role.
@@ -44,18 +42,14 @@ public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbst
     // The link role member is assumed to sit directly after this role in the owning object's
     // member list, at role index plus one.
     _Member1114 = OwningObject.get_BoldMembers((OwningReference.BoldRoleRTInfo.index + 1));
-    TBoldAbstractObjectReferenceController result;
-    result = ((TBoldObjectReference)(_Member1114)).get_Controller();
-    return  result;
+    return ((TBoldObjectReference)(_Member1114)).get_Controller();
   }
 
   // Gets the controller for the main role.
   protected internal TBoldAbstractObjectReferenceController ControllerForMainRole(TBoldObject OwningObject) {
     TBoldMember _Member1115;
     _Member1115 = OwningObject.get_BoldMembers(OwningReference.BoldRoleRTInfo.IndexOfMainRole);
-    TBoldAbstractObjectReferenceController result;
-    result = ((TBoldObjectReference)(_Member1115)).get_Controller();
-    return  result;
+    return ((TBoldObjectReference)(_Member1115)).get_Controller();
   }
 
   public TBoldAbstractObjectReferenceController(TBoldObjectReference Owner) : base() {
@@ -75,16 +69,12 @@ public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbst
   /// setters.
   /// </summary>
   public virtual int GetOrderNo_fcache(TBoldObject OwningObject) {
-    int result;
-    result =  -1;
-    return  result;
+    return -1;
   }
 
   [BrowsableAttribute(false)]
   public TBoldObjectReference OwningReference { get {
-    TBoldObjectReference result;
-    result = fOwner;
-    return  result;
+    return fOwner;
   } }
 
   /// <summary>

@@ -183,9 +183,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result;
-        result = fExpressionName;
-        return result;
+        return fExpressionName;
       }
     }
 
@@ -194,9 +192,7 @@ namespace Eco.Internal
     {
       get
       {
-        ClassDefinition result;
-        result = fTargetClassDef;
-        return result;
+        return fTargetClassDef;
       }
     }
 
@@ -205,9 +201,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldMoveData result;
-        result = fMoveData;
-        return result;
+        return fMoveData;
       }
       set
       {

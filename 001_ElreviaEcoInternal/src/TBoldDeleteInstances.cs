@@ -59,9 +59,7 @@ namespace Eco.Internal
     {
       get
       {
-        ClassDefinition result;
-        result = fClassDef;
-        return result;
+        return fClassDef;
       }
     }
   }

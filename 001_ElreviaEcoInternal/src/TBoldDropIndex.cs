@@ -32,9 +32,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result;
-        result = fIndexName;
-        return result;
+        return fIndexName;
       }
     }
 
@@ -43,9 +41,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result;
-        result = fTableName;
-        return result;
+        return fTableName;
       }
     }
   }

@@ -28,9 +28,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result;
-        result = fTableName;
-        return result;
+        return fTableName;
       }
     }
   }

@@ -86,15 +86,11 @@ namespace Eco.Internal {
         }
         
         public static TBoldFreeStandingValue CreateFSObjectId() {
-            TBoldFreeStandingValue result;
-            result = new TBoldFreeStandingValue(typeof(Eco.DataRepresentation.SingleAssociationEnd));
-            return result;
+            return new TBoldFreeStandingValue(typeof(Eco.DataRepresentation.SingleAssociationEnd));
         }
         
         public static TBoldFreeStandingValue NilIdValue() {
-            TBoldFreeStandingValue result;
-            result = nilIdValue;
-            return result;
+            return nilIdValue;
         }
         
         /// <summary>

@@ -209,9 +209,7 @@ namespace Eco.Internal
     {
       get
       {
-        ClassDefinition result;
-        result = fTargetClassDef;
-        return result;
+        return fTargetClassDef;
       }
     }
 
@@ -224,9 +222,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result;
-        result = CalculateSignatureString();
-        return result;
+        return CalculateSignatureString();
       }
     }
 
@@ -235,9 +231,7 @@ namespace Eco.Internal
     {
       get
       {
-        TBoldMoveData result;
-        result = fAlsoMoveData;
-        return result;
+        return fAlsoMoveData;
       }
       set
       {

@@ -20,20 +20,16 @@ namespace Eco.Internal
 
 		protected internal override uint HashItem(object Item)
 		{
-			uint result;
 			// Hashing an item and hashing a lookup key must give equal values for equal keys,
 			// which is why both paths use the same formula.
-			result = TBoldObjectHashIndex.HashObject(ItemAsKeyObject(Item));
-			return result;
+			return TBoldObjectHashIndex.HashObject(ItemAsKeyObject(Item));
 		}
 
 		protected internal override bool Match(object Key, object Item)
 		{
-			bool result;
 			// Object.Equals treats two null references as equal, so a null key matches an item
 			// whose key object is null.
-			result = (global::System.Object.Equals(Key, ItemAsKeyObject(Item)));
-			return result;
+			return (global::System.Object.Equals(Key, ItemAsKeyObject(Item)));
 		}
 
 		protected internal override uint Hash(object Key)
@@ -64,9 +60,7 @@ namespace Eco.Internal
 
 		protected internal object FindByObject(object KeyObject)
 		{
-			object result;
-			result = base.Find(KeyObject);
-			return result;
+			return base.Find(KeyObject);
 		}
 
 		/// <summary>

@@ -13,10 +13,8 @@ namespace Eco.Internal {
     public partial class TBoldObjectReference : TBoldMember {
         
         public IAssociationEnd get_AssocationEnd() {
-            IAssociationEnd result;
             // The cast throws if the structural feature is not an association end.
-            result = ((IAssociationEnd)(this.StructuralFeature));
-            return result;
+            return ((IAssociationEnd)(this.StructuralFeature));
         }
         
         [
@@ -24,9 +22,7 @@ namespace Eco.Internal {
         ]
         public IAssociationEnd AssociationEnd {
             get {
-                IAssociationEnd result;
-                result = this.get_AssocationEnd();
-                return result;
+                return this.get_AssocationEnd();
             }
         }
         
@@ -97,9 +93,7 @@ namespace Eco.Internal {
             /// Each owning object gets its own reference instance for the given member info.
             /// </summary>
             public override object CreateInstance(TBoldObject OwningObject, TBoldMemberRTInfo MemberRTInfo) {
-                object result;
-                result = new TBoldObjectReference(OwningObject, MemberRTInfo);
-                return result;
+                return new TBoldObjectReference(OwningObject, MemberRTInfo);
             }
         }
         
@@ -158,19 +152,15 @@ namespace Eco.Internal {
         }
         
         internal TBoldRoleRTInfo GetRoleRTInfo() {
-            TBoldRoleRTInfo result;
             // This is null when the member's runtime info is not role info.
-            result = base.GetRTInfo() as TBoldRoleRTInfo;
-            return result;
+            return base.GetRTInfo() as TBoldRoleRTInfo;
         }
         
         [
         System.Runtime.CompilerServices.SpecialName,
         ]
         internal TBoldAbstractObjectReferenceController GetRTInfo() {
-            TBoldAbstractObjectReferenceController result;
-            result = this.controller;
-            return result;
+            return this.controller;
         }
         
         protected internal override void InitializeMember(TBoldObject OwningObject) {
@@ -193,9 +183,7 @@ namespace Eco.Internal {
         }
         
         protected internal override IBoldValue GetProxyObject(TBoldObject OwningObject, TBoldDomainElementProxyMode Mode) {
-            IBoldValue result;
-            result = this.GetRTInfo().GetProxyObject(OwningObject, Mode);
-            return result;
+            return this.GetRTInfo().GetProxyObject(OwningObject, Mode);
         }
         
         /// <summary>
@@ -208,9 +196,7 @@ namespace Eco.Internal {
         }
         
         protected internal override object GetCurrentValue_cache(TBoldObject OwningObject) {
-            object result;
-            result = this.GetRTInfo().GetLocator(OwningObject);
-            return result;
+            return this.GetRTInfo().GetLocator(OwningObject);
         }
         
         protected internal override void SetBoxedContent(TBoldObject OwningObject, object Value) {
@@ -276,9 +262,7 @@ namespace Eco.Internal {
         }
         
         public override object GetBoxedContent(TBoldObject OwningObject) {
-            object result;
-            result = this.GetRTInfo().GetBoxedContent(OwningObject);
-            return result;
+            return this.GetRTInfo().GetBoxedContent(OwningObject);
         }
         
         /// <summary>
@@ -287,9 +271,7 @@ namespace Eco.Internal {
         /// </summary>
         public IDefaultCacheLocatorInternal GetLocator(TBoldObject OwningObject) {
             this.EnsureContentsCurrent(OwningObject);
-            IDefaultCacheLocatorInternal result;
-            result = this.GetRTInfo().GetLocator(OwningObject);
-            return result;
+            return this.GetRTInfo().GetLocator(OwningObject);
         }
         
         /// <summary>
@@ -342,9 +324,7 @@ namespace Eco.Internal {
         ]
         public TBoldRoleRTInfo BoldRoleRTInfo {
             get {
-                TBoldRoleRTInfo result;
-                result = this.GetRoleRTInfo();
-                return result;
+                return this.GetRoleRTInfo();
             }
         }
         
@@ -370,10 +350,8 @@ namespace Eco.Internal {
         ]
         public bool HasOldValues {
             get {
-                bool result;
                 // HasOldValues is stored as element flag 1024 rather than in a field.
-                result = GetElementFlag(1024);
-                return result;
+                return GetElementFlag(1024);
             }
             set {
                 this.SetElementFlag(1024, value);
@@ -381,9 +359,7 @@ namespace Eco.Internal {
         }
         
         public TBoldAbstractController GetController() {
-            TBoldAbstractController result;
-            result = this.controller;
-            return result;
+            return this.controller;
         }
     }
 }

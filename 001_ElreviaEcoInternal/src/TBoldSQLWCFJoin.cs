@@ -20,10 +20,8 @@ namespace Eco.Internal {
 			RightColumn = ColumnRef2;
 		}
 		public override String GetAsString(TBoldSQLQuery Query) {
-			String s;
 			// No spaces around "=": prefixed names "x" and "y" give "x=y".
-			s = LeftColumn.PrefixedColumnName+"=" + RightColumn.PrefixedColumnName;
-			return s;
+			return LeftColumn.PrefixedColumnName+"=" + RightColumn.PrefixedColumnName;
 		}
 	}
 }

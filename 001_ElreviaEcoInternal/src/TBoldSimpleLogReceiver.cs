@@ -37,9 +37,7 @@ namespace Eco.Internal {
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBoldSimpleLogReceiver).TypeHandle);
 			}
 			public virtual System.Object CreateInstance() {
-				object instance;
-				instance = new TBoldSimpleLogReceiver();
-				return instance;
+				return new TBoldSimpleLogReceiver();
 			}
 		}
 		

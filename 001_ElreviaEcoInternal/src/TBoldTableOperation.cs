@@ -23,9 +23,7 @@ namespace Eco.Internal
     {
       get
       {
-        AliasDefinition result;
-        result = fAlias;
-        return result;
+        return fAlias;
       }
     }
   }

@@ -285,9 +285,7 @@ namespace Eco.Internal {
         [System.ComponentModel.Browsable(false)]
         public TBoldRegion FirstRegion {
             get {
-                TBoldRegion retval;
-                retval = this.GetFirstIndexedRegion();
-                return retval;
+                return this.GetFirstIndexedRegion();
             }
         }
 
@@ -575,9 +573,7 @@ namespace Eco.Internal {
         [System.ComponentModel.Browsable(false)]
         public TBoldTransactionState TransactionState {
             get {
-                TBoldTransactionState retval;
-                retval = this.GetTransactionState();
-                return retval;
+                return this.GetTransactionState();
             }
         }
 
@@ -608,9 +604,7 @@ namespace Eco.Internal {
         [System.ComponentModel.Browsable(false)]
         public Eco.ObjectRepresentation.IObjectList ObjectList {
             get {
-                Eco.ObjectRepresentation.IObjectList result;
-                result = failedObjects;
-                return result;
+                return failedObjects;
             }
         }
     }

@@ -30,9 +30,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result;
-        result = fSourceColumn;
-        return result;
+        return fSourceColumn;
       }
     }
 
@@ -41,9 +39,7 @@ namespace Eco.Internal
     {
       get
       {
-        string result;
-        result = fTargetColumn;
-        return result;
+        return fTargetColumn;
       }
     }
   }

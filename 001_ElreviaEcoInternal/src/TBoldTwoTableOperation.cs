@@ -26,9 +26,7 @@ namespace Eco.Internal
     {
       get
       {
-        AliasDefinition result;
-        result = fSourceAlias;
-        return result;
+        return fSourceAlias;
       }
     }
 
@@ -37,9 +35,7 @@ namespace Eco.Internal
     {
       get
       {
-        AliasDefinition result;
-        result = fTargetAlias;
-        return result;
+        return fTargetAlias;
       }
     }
   }

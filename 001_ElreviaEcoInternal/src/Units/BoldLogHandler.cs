@@ -33,9 +33,7 @@ public sealed class BoldLogHandler {
     if (Instance == null) {
       Instance = new TBoldLogHandler();
     }
-    TBoldLogHandler result;
-    result = Instance;
-    return result;
+    return Instance;
   }
   public static void InitializeLogHandler() {
   }

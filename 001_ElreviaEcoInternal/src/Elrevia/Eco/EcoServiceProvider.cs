@@ -35,9 +35,7 @@ namespace Eco
 		{
 			get
 			{
-				TMoldModel result;
-				result = SourceMoldModel;
-				return result;
+				return SourceMoldModel;
 			}
 		}
 
