@@ -185,14 +185,14 @@ namespace Eco.Internal {
 		} }
 
 		public override bool EncouragesOptimisticLockingOnDeletedOnly { get {
-			int tmpInt;
+			int encourages;
 			// True only for a persistent back-aggregation end that is not stored in the object.
 			if (IsStoredInObject || !Persistent || AssociationEndKind != AssociationEndKind.akBackAggregation) {
-				tmpInt = 0;
+				encourages = 0;
 			} else {
-				tmpInt = 1;
+				encourages = 1;
 			}
-			return (tmpInt != 0);
+			return (encourages != 0);
 		} }
 		#endregion IEcoStructuralFeature Members
 
@@ -245,15 +245,15 @@ namespace Eco.Internal {
 			int i;
 			if (MoldQualifierList.Count > 0) {
 				FQualifierList = new TBoldMemberRTInfoList();
-				int tmpInt_2 = 0;
-				int tmpInt_1 = (MoldQualifierList.Count - 1);
-				i = tmpInt_2;
-				if (tmpInt_1 >= tmpInt_2) {
-					tmpInt_1 = (tmpInt_1 + 1);
+				int firstIndex = 0;
+				int lastIndex = (MoldQualifierList.Count - 1);
+				i = firstIndex;
+				if (lastIndex >= firstIndex) {
+					lastIndex = (lastIndex + 1);
 					do {
 						FQualifierList.Add((TModelElementWithSystem)ClassTypeInfoOfOtherEnd.AllMembers.GetItemByName(MoldQualifierList[i].Name));
 						++i;
-					} while (!(i == tmpInt_1));
+					} while (!(i == lastIndex));
 				}
 			}
 		}
@@ -363,18 +363,18 @@ namespace Eco.Internal {
 			// but the lists are not.
 			if (OriginalRole.FQualifierList != null) {
 				int i;
-				int tmpInt_2 = 0;
-				int tmpInt_1 = (OriginalRole.FQualifierList.Count - 1);
-				i = tmpInt_2;
-				if (tmpInt_1 >= tmpInt_2) {
-					tmpInt_1 = (tmpInt_1 + 1);
+				int firstIndex = 0;
+				int lastIndex = (OriginalRole.FQualifierList.Count - 1);
+				i = firstIndex;
+				if (lastIndex >= firstIndex) {
+					lastIndex = (lastIndex + 1);
 					do {
 						if (NewRole.FQualifierList == null) {
 							NewRole.FQualifierList = new TBoldMemberRTInfoList();
 						}
 						NewRole.FQualifierList.Add((TModelElementWithSystem)OriginalRole.FQualifierList[i]);
 						++i;
-					} while (!(i == tmpInt_1));
+					} while (!(i == lastIndex));
 				}
 			}
 			NewRole.SetBoldType(OriginalRole.BoldType);
@@ -415,24 +415,24 @@ namespace Eco.Internal {
 			// null.
 			if (OriginalRoleA != null) {
 				int i;
-				int tmpInt_2 = 0;
-				int tmpInt_1 = (SubjectClass.SubClasses.Count - 1);
-				i = tmpInt_2;
-				if (tmpInt_1 >= tmpInt_2) {
-					tmpInt_1 = (tmpInt_1 + 1);
+				int firstIndex = 0;
+				int lastIndex = (SubjectClass.SubClasses.Count - 1);
+				i = firstIndex;
+				if (lastIndex >= firstIndex) {
+					lastIndex = (lastIndex + 1);
 					do {
-						TMoldClass newVar_1;
-						newVar_1 = SubjectClass.SubClasses[i];
-						TBoldClassTypeInfo ClassTypeInfoSubClass = Context.SystemTypeInfo.TopSortedClasses.get_ItemsByExpressionName(newVar_1.Name);
+						TMoldClass subClass;
+						subClass = SubjectClass.SubClasses[i];
+						TBoldClassTypeInfo ClassTypeInfoSubClass = Context.SystemTypeInfo.TopSortedClasses.get_ItemsByExpressionName(subClass.Name);
 						TBoldRoleRTInfo tmpRoleRTInfoA = (TBoldRoleRTInfo)ClassTypeInfoSubClass.AllMembers.GetItemByName(OriginalRoleA.ExpressionName);
 						DoNowCopyRoleInformation(OriginalRoleA, tmpRoleRTInfoA);
 						if (OriginalRoleB != null) {
-							TBoldRoleRTInfo tmpRoleRTInfoB = (TBoldRoleRTInfo)Context.SystemTypeInfo.TopSortedClasses.get_ItemsByExpressionName(newVar_1.Name).AllMembers.GetItemByName(OriginalRoleB.ExpressionName);
+							TBoldRoleRTInfo tmpRoleRTInfoB = (TBoldRoleRTInfo)Context.SystemTypeInfo.TopSortedClasses.get_ItemsByExpressionName(subClass.Name).AllMembers.GetItemByName(OriginalRoleB.ExpressionName);
 							DoNowCopyRoleInformation(OriginalRoleB, tmpRoleRTInfoB);
 						}
-						DoNowMakeSureRoleHasSubClassesWithCompatibleTypes(ref Context, OriginalRoleA, OriginalRoleB, newVar_1);
+						DoNowMakeSureRoleHasSubClassesWithCompatibleTypes(ref Context, OriginalRoleA, OriginalRoleB, subClass);
 						++i;
-					} while (!(i == tmpInt_1));
+					} while (!(i == lastIndex));
 				}
 			}
 		}
@@ -472,27 +472,27 @@ namespace Eco.Internal {
 				SetElementFlag(8, true);
 			}
 			SetElementFlag(16384, MoldRole.Mandatory);
-			int tmpInt_1 = 16;
-			int tmpInt_2;
+			int storedInObjectFlag = 16;
+			int storedInObject;
 			// Flag 16 is set only for an end that is both effectively embedded and single.
 			if (!MoldRole.EffectiveEmbedded || MoldRole.Multi) {
-				tmpInt_2 = 0;
+				storedInObject = 0;
 			} else {
-				tmpInt_2 = 1;
+				storedInObject = 1;
 			}
-			SetElementFlag(tmpInt_1, (tmpInt_2 != 0));
+			SetElementFlag(storedInObjectFlag, (storedInObject != 0));
 			SetElementFlag(4096, MoldRole.EffectiveOrdered);
 			SetElementFlag(2048, MoldRole.Navigable);
-			int tmpInt_3 = 1024;
-			int tmpInt_4;
+			int indirectFlag = 1024;
+			int indirect;
 			// The end is indirect only when the association has a link class and this end is a
 			// back aggregation.
 			if (MoldRole.Association.LinkClass == null || MoldRole.RoleType != AssociationEndKind.akBackAggregation) {
-				tmpInt_4 = 0;
+				indirect = 0;
 			} else {
-				tmpInt_4 = 1;
+				indirect = 1;
 			}
-			SetElementFlag(tmpInt_3, (tmpInt_4 != 0));
+			SetElementFlag(indirectFlag, (indirect != 0));
 			FDefaultRegionMode = MoldRole.EffectiveDefaultRegionMode;
 			// Each end stored in the object takes the next embedded slot of its class, in
 			// construction order. The first such end gets 0 and the second gets 1.
@@ -507,16 +507,16 @@ namespace Eco.Internal {
 			} else {
 				OtherEnd = MoldRole.OtherEnd;
 			}
-			int tmpInt_6 = 512;
-			int tmpInt_7;
+			int nonVersionedInVersionedClassFlag = 512;
+			int nonVersionedInVersionedClass;
 			// Flag 512 is set only for an end that is not embedded, sits on a versioned class, and
 			// has an other end whose class is not versioned.
 			if (MoldRole.EffectiveEmbedded || !MoldRole.MoldClass.Versioned || OtherEnd.MoldClass.Versioned) {
-				tmpInt_7 = 0;
+				nonVersionedInVersionedClass = 0;
 			} else {
-				tmpInt_7 = 1;
+				nonVersionedInVersionedClass = 1;
 			}
-			SetElementFlag(tmpInt_6, (tmpInt_7 != 0));
+			SetElementFlag(nonVersionedInVersionedClassFlag, (nonVersionedInVersionedClass != 0));
 			FInternalMultiplicity = MoldRole.Multiplicity;
 			FAssociationEndKind = MoldRole.RoleType;
 			FAggregation = MoldRole.Aggregation;
