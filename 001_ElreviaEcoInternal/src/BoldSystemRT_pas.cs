@@ -230,24 +230,24 @@ namespace Eco.Internal
         /// it to AttributeTypes.
         /// </summary>
         public ISimpleType GetEnsuredAttributeType(string name, Type Type_, object DefaultContent) {
-            ISimpleType tempResult;
-            tempResult = this[name];
-            if (tempResult == null) {
+            ISimpleType attributeType;
+            attributeType = this[name];
+            if (attributeType == null) {
                 // A null default is replaced by the empty boxed value of Type_.
                 if (DefaultContent == null) {
                     DefaultContent = TBoxed.CreateEmpty(Type_);
                 }
                 if (Type_.IsEnum) {
-                    tempResult = new TBoldValueReflectedEnumTypeInfo(name, Type_, this, DefaultContent);
+                    attributeType = new TBoldValueReflectedEnumTypeInfo(name, Type_, this, DefaultContent);
                 }
                 else {
-                    tempResult = new TBoldPrimitiveTypeInfo(name, Type_, this, DefaultContent);
+                    attributeType = new TBoldPrimitiveTypeInfo(name, Type_, this, DefaultContent);
                 }
                 // A type added after construction is not put into the name or runtime type
                 // indexes, so GetClassifierByName and GetClassifierByType will not find it.
-                AttributeTypes.Add((TBoldAttributeTypeInfo) tempResult);
+                AttributeTypes.Add((TBoldAttributeTypeInfo) attributeType);
             }
-            return tempResult;
+            return attributeType;
         }
         [System.Runtime.CompilerServices.IndexerName("AttributeTypeInfoByExpressionName")]
         [System.ComponentModel.BrowsableAttribute(false)]

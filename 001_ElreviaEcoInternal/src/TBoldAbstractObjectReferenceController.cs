@@ -29,27 +29,27 @@ public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbst
 
   // Gets the controller for the objectreference at the other end of the link object
   protected internal TBoldAbstractObjectReferenceController OtherEndControllerForLinkObject(TBoldObject Obj, TBoldObject OwningObject) {
-    TBoldMember _Member1113;
+    TBoldMember otherEndMember;
     // The cast assumes the member at OtherIndexInLinkClass on the link object is always an object
     // reference.
-    _Member1113 = Obj.get_BoldMembers(OwningReference.BoldRoleRTInfo.OtherIndexInLinkClass);
-    return ((TBoldObjectReference)(_Member1113)).get_Controller();
+    otherEndMember = Obj.get_BoldMembers(OwningReference.BoldRoleRTInfo.OtherIndexInLinkClass);
+    return ((TBoldObjectReference)(otherEndMember)).get_Controller();
   }
 
   // Gets the controller for the link role.
   protected internal TBoldAbstractObjectReferenceController ControllerForLinkRole(TBoldObject OwningObject) {
-    TBoldMember _Member1114;
+    TBoldMember linkRoleMember;
     // The link role member is assumed to sit directly after this role in the owning object's
     // member list, at role index plus one.
-    _Member1114 = OwningObject.get_BoldMembers((OwningReference.BoldRoleRTInfo.index + 1));
-    return ((TBoldObjectReference)(_Member1114)).get_Controller();
+    linkRoleMember = OwningObject.get_BoldMembers((OwningReference.BoldRoleRTInfo.index + 1));
+    return ((TBoldObjectReference)(linkRoleMember)).get_Controller();
   }
 
   // Gets the controller for the main role.
   protected internal TBoldAbstractObjectReferenceController ControllerForMainRole(TBoldObject OwningObject) {
-    TBoldMember _Member1115;
-    _Member1115 = OwningObject.get_BoldMembers(OwningReference.BoldRoleRTInfo.IndexOfMainRole);
-    return ((TBoldObjectReference)(_Member1115)).get_Controller();
+    TBoldMember mainRoleMember;
+    mainRoleMember = OwningObject.get_BoldMembers(OwningReference.BoldRoleRTInfo.IndexOfMainRole);
+    return ((TBoldObjectReference)(mainRoleMember)).get_Controller();
   }
 
   public TBoldAbstractObjectReferenceController(TBoldObjectReference Owner) : base() {

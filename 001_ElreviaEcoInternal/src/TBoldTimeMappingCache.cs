@@ -334,8 +334,8 @@ namespace Eco.Internal {
         public bool TimeForTimestamp(int Timestamp, ref System.DateTime ClockTime) {
             int LoopBound;
             int LoopCounter;
-            bool retval;
-            retval = false;
+            bool found;
+            found = false;
             LoopBound = System.Math.Min(((timestamps != null) ? (timestamps.Length - 1) : -1), (storedCount - 1));
             LoopCounter = 0;
             if (LoopBound >= LoopCounter) {
@@ -343,21 +343,21 @@ namespace Eco.Internal {
                 do {
                     if ((timestamps[LoopCounter] == Timestamp)) {
                         ClockTime = clockTimes[LoopCounter];
-                        retval = true;
+                        found = true;
                         break;
                     }
                     LoopCounter = (LoopCounter + 1);
                 }
                 while (!(LoopCounter == LoopBound));
             }
-            return retval;
+            return found;
         }
 
         public bool TimestampForTime(System.DateTime ClockTime, ref int Timestamp) {
             int LoopBound;
             int LoopCounter;
-            bool retval;
-            retval = false;
+            bool found;
+            found = false;
             LoopBound = System.Math.Min(((clockTimes != null) ? (clockTimes.Length - 1) : -1), (storedCount - 1));
             LoopCounter = 0;
             if (LoopBound >= LoopCounter) {
@@ -365,14 +365,14 @@ namespace Eco.Internal {
                 do {
                     if ((clockTimes[LoopCounter] == ClockTime)) {
                         Timestamp = timestamps[LoopCounter];
-                        retval = true;
+                        found = true;
                         break;
                     }
                     LoopCounter = (LoopCounter + 1);
                 }
                 while (!(LoopCounter == LoopBound));
             }
-            return retval;
+            return found;
         }
 
         public void Add(int Timestamp, System.DateTime ClockTime) {
@@ -460,17 +460,17 @@ namespace Eco.Internal {
             System.Runtime.Serialization.Formatters.Soap.SoapFormatter SoapFormatter_;
             System.IO.MemoryStream stream;
             System.IO.StreamReader streamReader;
-            string retval;
+            string externalId;
 
             locator = ((Eco.Internal.CoreGate.IDefaultCacheLocatorInternal)(BoldSystem.ObjectRepresentationProvider.LocatorForIObject(obj)));
             if ((locator == null)) {
-                retval = "<null>";
+                externalId = "<null>";
             }
             else {
                 id = TLocatorHelper.GetBoldObjectId(locator);
                 if ((id is Eco.DataRepresentation.DefaultId)) {
                     if ((id.Key is int)) {
-                        retval = (id.ClassId.ToString() + (":" + ((int)(id.Key)).ToString()));
+                        externalId = (id.ClassId.ToString() + (":" + ((int)(id.Key)).ToString()));
                     }
                     else {
                         SoapFormatter_ = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter();
@@ -481,15 +481,15 @@ namespace Eco.Internal {
                         SoapFormatter_.Serialize(stream, id.Key);
                         stream.Seek(0, System.IO.SeekOrigin.Begin);
                         streamReader = new System.IO.StreamReader(stream);
-                        retval = (id.ClassId.ToString() + (":C:" + streamReader.ReadToEnd()));
+                        externalId = (id.ClassId.ToString() + (":C:" + streamReader.ReadToEnd()));
                     }
                 }
                 else {
-                    retval = (spaceId.ToString() + (":" + locators.Count.ToString()));
+                    externalId = (spaceId.ToString() + (":" + locators.Count.ToString()));
                     locators.Add(locator);
                 }
             }
-            return retval;
+            return externalId;
         }
 
         public Eco.ObjectRepresentation.IObject ObjectForId(string id) {
@@ -499,19 +499,19 @@ namespace Eco.Internal {
             string[] pairs;
             Eco.DataRepresentation.ObjectId boldObjectId;
             Eco.Cache.Locator locator;
-            Eco.ObjectRepresentation.IObject retval;
+            Eco.ObjectRepresentation.IObject foundObject;
             System.IO.StreamWriter streamWriter;
-            System.Guid tempGuid;
-            string[] tempArray;
+            System.Guid spaceGuid;
+            string[] parts;
 
             pairs = new string[3];
             if (id == "<null>") {
-                retval = null;
+                foundObject = null;
             }
             else {
-                tempArray = id.Split(new char[] {
+                parts = id.Split(new char[] {
                         ':'}, 3);
-                System.Array.Copy(tempArray, 0, pairs, 0, ((tempArray.Length > 3) ? 3 : tempArray.Length));
+                System.Array.Copy(parts, 0, pairs, 0, ((parts.Length > 3) ? 3 : parts.Length));
                 if (pairs[1] == "C") {
                     SoapFormatter_ = new System.Runtime.Serialization.Formatters.Soap.SoapFormatter();
                     stream = new System.IO.MemoryStream();
@@ -524,34 +524,34 @@ namespace Eco.Internal {
                     stream.Seek(0, System.IO.SeekOrigin.Begin);
                     boldId = SoapFormatter_.Deserialize(stream);
                     boldObjectId = new Eco.DataRepresentation.DefaultId((int)boldId, int.Parse(pairs[0]));
-                    retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
-                    if ((retval == null)) {
+                    foundObject = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
+                    if ((foundObject == null)) {
                         locator = BoldSystem.AsIEcoCacheSpace.GetEnsuredLocatorById(boldObjectId);
                         BoldSystem.SystemPersistenceHandler.Fetch(locator);
-                        retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(locator);
+                        foundObject = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(locator);
                     }
                 }
                 else {
                     string rawId = pairs[0];
                     if (((rawId != null) ? rawId.Length : 0) > 10) {
-                        tempGuid = new System.Guid(pairs[0]);
-                        if (!(tempGuid.Equals(spaceId))) {
+                        spaceGuid = new System.Guid(pairs[0]);
+                        if (!(spaceGuid.Equals(spaceId))) {
                             throw new System.ArgumentException(Eco.Internal.Units.BORepresentationConst.sInternalIDFromOtherEcoSpace);
                         }
-                        retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(locators[int.Parse(pairs[1])])));
+                        foundObject = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(((Eco.Cache.Locator)(locators[int.Parse(pairs[1])])));
                     }
                     else {
                         boldObjectId = new Eco.DataRepresentation.DefaultId(int.Parse(pairs[1]), int.Parse(pairs[0]));
-                        retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
-                        if ((retval == null)) {
+                        foundObject = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(BoldSystem.AsIEcoCacheSpace.GetLocatorById(boldObjectId));
+                        if ((foundObject == null)) {
                             locator = BoldSystem.AsIEcoCacheSpace.GetEnsuredLocatorById(boldObjectId);
                             BoldSystem.SystemPersistenceHandler.Fetch(locator);
-                            retval = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(locator);
+                            foundObject = BoldSystem.ObjectRepresentationProvider.IObjectForLocator(locator);
                         }
                     }
                 }
             }
-            return retval;
+            return foundObject;
         }
 
         static TBoldExternalIdServiceImpl() {
