@@ -30,20 +30,20 @@ InternalInit("including", argTypes, TBoldOclDeduceMethod.tbodLCC, null, true, 14
 {
 	int I;
 	IElementCollection list;
-	IElementCollection tmpResult;
+	IElementCollection resultList;
 	list = XList(Params.Nodes[0]);
-	tmpResult = ((IElementCollection)(Help.CreateNewVariable(Params.Result.OCLType)));
-	Params.Result.SetOwnedElement(tmpResult);
+	resultList = ((IElementCollection)(Help.CreateNewVariable(Params.Result.OCLType)));
+	Params.Result.SetOwnedElement(resultList);
 	if (list != null)
 	{
 	  for (I = 0; I < list.Count; I++)
 	  {
-	    tmpResult.Add(list[I]);
+	    resultList.Add(list[I]);
 	  }
 	}
 	if (Params.Nodes[1].Element != null)
 	{
-	  tmpResult.Add(Params.Nodes[1].Element);
+	  resultList.Add(Params.Nodes[1].Element);
 	}
 }
 
@@ -71,13 +71,13 @@ InternalInit("excluding", argTypes, TBoldOclDeduceMethod.tbodCopyArg1, null, tru
 
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
-	IElementCollection tmpList;
+	IElementCollection resultList;
 	Help.TransferOrClone(Params.Nodes[0], Params.Result);
-	tmpList = XList(Params.Result);
+	resultList = XList(Params.Result);
 	 // Only one occurrence is removed, even when the item appears more than once.
-	 if ((tmpList != null) && tmpList.Contains(Params.Nodes[1].Element))
+	 if ((resultList != null) && resultList.Contains(Params.Nodes[1].Element))
 	{
-	  tmpList.Remove(Params.Nodes[1].Element);
+	  resultList.Remove(Params.Nodes[1].Element);
 	}
 }
 
@@ -104,7 +104,7 @@ InternalInit("symmetricDifference", argTypes, TBoldOclDeduceMethod.tbodLCC, null
         public override void  Evaluate([System.Runtime.InteropServices.In] TBoldOclSymbolParameters Params)
 {
 	int I;
-	IElementCollection tmpResult;
+	IElementCollection resultList;
 	IElementCollection List1;
 	IElementCollection List2;
 	List1 = XList(Params.Nodes[0]);
@@ -124,22 +124,22 @@ InternalInit("symmetricDifference", argTypes, TBoldOclDeduceMethod.tbodLCC, null
 	{
 	  // Entries unique to List1 come first, in their original order, followed by those unique to
 	  // List2.
-	  tmpResult = ((IElementCollection)(Help.CreateNewVariable(Params.Result.OCLType)));
+	  resultList = ((IElementCollection)(Help.CreateNewVariable(Params.Result.OCLType)));
 	  for (I = 0; I < List1.Count; I++)
 	  {
 	    if (!List2.Contains(List1[I]))
 	    {
-	      tmpResult.Add(List1[I]);
+	      resultList.Add(List1[I]);
 	    }
 	  }
 	  for (I = 0; I < List2.Count; I++)
 	  {
 	    if (!List1.Contains(List2[I]))
 	    {
-	      tmpResult.Add(List2[I]);
+	      resultList.Add(List2[I]);
 	    }
 	  }
-	  Params.Result.SetOwnedElement(tmpResult);
+	  Params.Result.SetOwnedElement(resultList);
 	}
 }
 
@@ -614,7 +614,7 @@ public OrderBySymbol(TBoldOclSymbolHelp Help) : base(Help)
 	// collects that element's sort key into the result list. A null key is replaced by a fresh
 	// variable of the key's type, so the key list always has one entry per element and stays
 	// aligned with the source.
-	Eco.ObjectRepresentation.IElement tmpElement;
+	Eco.ObjectRepresentation.IElement emptyKey;
 	IElementCollection list;
 	list = XList(Params.Result);
 	if (list != null)
@@ -625,8 +625,8 @@ public OrderBySymbol(TBoldOclSymbolHelp Help) : base(Help)
 	  }
 	  else
 	  {
-	    tmpElement = Help.CreateNewVariable(Params.Nodes[0].OCLType);
-	    list.Add(tmpElement);
+	    emptyKey = Help.CreateNewVariable(Params.Nodes[0].OCLType);
+	    list.Add(emptyKey);
 	  }
 	}
 }
@@ -846,20 +846,20 @@ InternalInit("attributes", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringLis
 {
 	int I;
 	Eco.UmlRt.IClass cls;
-	Eco.UmlRt.IFeature tmpFeature;
-	Eco.ObjectRepresentation.IElement tmpStr;
+	Eco.UmlRt.IFeature feature;
+	Eco.ObjectRepresentation.IElement nameElement;
 	Params.Result.SetOwnedElement(Help.CreateNewVariable(Params.Result.OCLType));
 	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Eco.UmlRt.ClassifierType.Class)
 	{
 	  cls = (Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
 	  for (I = 0; I < cls.EcoClass.AllStructuralFeatures.Count; I++)
 	  {
-	    tmpFeature = cls.EcoClass.AllStructuralFeatures[I];
-	    if (tmpFeature.FeatureType == Eco.UmlRt.FeatureType.Attribute)
+	    feature = cls.EcoClass.AllStructuralFeatures[I];
+	    if (feature.FeatureType == Eco.UmlRt.FeatureType.Attribute)
 	    {
-	      tmpStr = Help.CreateNewVariable(Help.StringType);
-	      tmpStr.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(tmpFeature)).Name);
-	      ((IElementCollection)(Params.Result.Element)).Add(tmpStr);
+	      nameElement = Help.CreateNewVariable(Help.StringType);
+	      nameElement.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(feature)).Name);
+	      ((IElementCollection)(Params.Result.Element)).Add(nameElement);
 	    }
 	  }
 	}
@@ -893,20 +893,20 @@ InternalInit("associationEnds", argTypes, TBoldOclDeduceMethod.tbodNo, Help.Stri
 {
 	int I;
 	Eco.UmlRt.IClass cls;
-	Eco.UmlRt.IFeature tmpFeature;
-	Eco.ObjectRepresentation.IElement tmpStr;
+	Eco.UmlRt.IFeature feature;
+	Eco.ObjectRepresentation.IElement nameElement;
 	Params.Result.SetOwnedElement(Help.CreateNewVariable(Params.Result.OCLType));
 	 if (Params.Nodes[0].ClassifierValue.ClassifierType == Eco.UmlRt.ClassifierType.Class)
 	{
 	  cls = (Eco.UmlRt.IClass)(Params.Nodes[0].ClassifierValue);
 	  for (I = 0; I < cls.EcoClass.AllStructuralFeatures.Count; I++)
 	  {
-	    tmpFeature = cls.EcoClass.AllStructuralFeatures[I];
-	    if (tmpFeature.FeatureType == Eco.UmlRt.FeatureType.AssociationEnd)
+	    feature = cls.EcoClass.AllStructuralFeatures[I];
+	    if (feature.FeatureType == Eco.UmlRt.FeatureType.AssociationEnd)
 	    {
-	      tmpStr = Help.CreateNewVariable(Help.StringType);
-	      tmpStr.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(tmpFeature)).Name);
-	      ((IElementCollection)(Params.Result.Element)).Add(tmpStr);
+	      nameElement = Help.CreateNewVariable(Help.StringType);
+	      nameElement.AsObject = TBoxedString.Box(((Eco.UmlRt.IModelElement)(feature)).Name);
+	      ((IElementCollection)(Params.Result.Element)).Add(nameElement);
 	    }
 	  }
 	}

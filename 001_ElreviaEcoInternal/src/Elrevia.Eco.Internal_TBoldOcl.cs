@@ -645,13 +645,13 @@ namespace Eco.Internal
 			IsEvaluatorFit = true;
 			Symbols = new TBoldSymbolDictionary(Model, this, ref IsEvaluatorFit);
 			TBoldDefaultOclSymbolFactory.InstallSymbols(Symbols);
-			Eco.ObjectRepresentation.IElement tempElement = new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Eco.UmlRt.IDataType) Symbols.help.BooleanType.UMLType, TBoxedBoolean.Box(true));
-			DefineVariable("true", tempElement, Symbols.help.BooleanType.UMLType, true);
-			Eco.ObjectRepresentation.IElement tempElement1 = new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Eco.UmlRt.IDataType) Symbols.help.BooleanType.UMLType, TBoxedBoolean.Box(false));
-			DefineVariable("false", tempElement1, Symbols.help.BooleanType.UMLType, true);
-			Eco.ObjectRepresentation.IElement tempElement2 = new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Eco.UmlRt.IDataType) Symbols.help.IntegerType.UMLType, TBoxedInteger.Box(Int32.MaxValue));
+			Eco.ObjectRepresentation.IElement trueConstant = new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Eco.UmlRt.IDataType) Symbols.help.BooleanType.UMLType, TBoxedBoolean.Box(true));
+			DefineVariable("true", trueConstant, Symbols.help.BooleanType.UMLType, true);
+			Eco.ObjectRepresentation.IElement falseConstant = new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Eco.UmlRt.IDataType) Symbols.help.BooleanType.UMLType, TBoxedBoolean.Box(false));
+			DefineVariable("false", falseConstant, Symbols.help.BooleanType.UMLType, true);
+			Eco.ObjectRepresentation.IElement timeStampNowConstant = new Eco.ObjectRepresentation.Impl.PrimitiveConstantImpl((Eco.UmlRt.IDataType) Symbols.help.IntegerType.UMLType, TBoxedInteger.Box(Int32.MaxValue));
 			// timeStampNow is bound to Int32.MaxValue as a constant owned by the binding.
-			DefineVariable("timeStampNow", tempElement2, Symbols.help.IntegerType.UMLType, true);
+			DefineVariable("timeStampNow", timeStampNowConstant, Symbols.help.IntegerType.UMLType, true);
 			// nil is typed by the null type with no value. OwnValue does not matter when the value
 			// is null.
 			DefineVariable("nil", null, Model.PredefinedTypes.NullType, false);
