@@ -66,12 +66,12 @@ public partial class TBoldObjectLocatorList
 
   public void Remove(IDefaultCacheLocatorInternal Locator)
   {
-    int tempIndex = 0;
-    tempIndex = IndexOf(Locator);
-    if (tempIndex != -1)
+    int index = 0;
+    index = IndexOf(Locator);
+    if (index != -1)
     {
       // Removes only the first occurrence; a missing locator is a no-op.
-      locators.RemoveAt(tempIndex);
+      locators.RemoveAt(index);
       if (locatorLookup != null)
       {
         locatorLookup.Remove(Locator);

@@ -18,19 +18,19 @@ namespace Eco.Internal
         public override object BoxedContent { get 
         {
             int i;
-            ObjectIdList v1;
-            ObjectIdList v2;
+            ObjectIdList linkIds;
+            ObjectIdList otherEndIds;
 
-            v1 = new ObjectIdList();
-            v2 = new ObjectIdList();
+            linkIds = new ObjectIdList();
+            otherEndIds = new ObjectIdList();
             // Entry i of both lists comes from the same index, so link id and far-end id stay
             // paired by position. A count of zero gives two empty lists.
             for (i = 0; i <= (InDirectMultiLinkController.GetCount(OwningObject) - 1); i += 1)
             {
-                v1.Add(TLocatorHelper.GetBoldObjectId(InDirectMultiLinkController.LinkLocatorList()[i]));
-                v2.Add(TLocatorHelper.GetBoldObjectId(InDirectMultiLinkController.OtherEndLocatorList()[i]));
+                linkIds.Add(TLocatorHelper.GetBoldObjectId(InDirectMultiLinkController.LinkLocatorList()[i]));
+                otherEndIds.Add(TLocatorHelper.GetBoldObjectId(InDirectMultiLinkController.OtherEndLocatorList()[i]));
             }
-            return new IndirectMultiAssociationEnd(v1, v2);
+            return new IndirectMultiAssociationEnd(linkIds, otherEndIds);
         }
         
         set {

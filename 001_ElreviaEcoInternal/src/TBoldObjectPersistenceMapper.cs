@@ -1214,14 +1214,14 @@ namespace Eco.Internal
 		public IKeyMapper IdMapper
 		{
 			// Falls back to the superclass's id mapper and caches it in this instance.
-			get { IKeyMapper tempResult1 = fIdMapper;
-				if ((tempResult1 == null) && (SuperClass != null))
+			get { IKeyMapper idMapper = fIdMapper;
+				if ((idMapper == null) && (SuperClass != null))
 				{
-					tempResult1 = SuperClass.IdMapper;
-					if (tempResult1 != null)
-						fIdMapper = tempResult1;
+					idMapper = SuperClass.IdMapper;
+					if (idMapper != null)
+						fIdMapper = idMapper;
 				}
-				return tempResult1; }
+				return idMapper; }
 		}
 
 		public TBoldObjectPersistenceMapper(TMoldClass MoldClass, IClass UmlClass, ClassDefinition classDef, TBoldSystemPersistenceMapper Owner)
