@@ -808,13 +808,13 @@ namespace Elrevia.StarTeam
 		{
 			get
 			{
-				int num = 0;
+				int handlerCount = 0;
 				// GetInvocationList counts each subscription, so a delegate added twice counts as
 				// 2 and needs two removals.
-				if(m_LabelDeletedHandler != null) num += m_LabelDeletedHandler.GetInvocationList().Length;
-				if(m_LabelChangedHandler != null) num += m_LabelChangedHandler.GetInvocationList().Length;
-				if(m_LabelAddedHandler != null) num += m_LabelAddedHandler.GetInvocationList().Length;
-				return num;
+				if(m_LabelDeletedHandler != null) handlerCount += m_LabelDeletedHandler.GetInvocationList().Length;
+				if(m_LabelChangedHandler != null) handlerCount += m_LabelChangedHandler.GetInvocationList().Length;
+				if(m_LabelAddedHandler != null) handlerCount += m_LabelAddedHandler.GetInvocationList().Length;
+				return handlerCount;
 			}
 		}
 		private void attach()

@@ -128,9 +128,9 @@ namespace Elrevia.StarTeam.Util {
         public static implicit operator Encoding[](EncodingCollection arg)
         {
             // Always a new array, so changing it does not affect this collection.
-            Encoding[] retval = new Encoding[((int) (arg).Count)];
-            arg.CopyTo(retval, 0);
-            return retval;
+            Encoding[] encodings = new Encoding[((int) (arg).Count)];
+            arg.CopyTo(encodings, 0);
+            return encodings;
         }
 
         /// <param name="array">
@@ -369,9 +369,9 @@ namespace Elrevia.StarTeam.Util {
             /// </summary>
             public int Compare(Object x, Object y)
             {
-                String tmpVal1 = ((Encoding) x).Name;
-                String tmpVal2 = ((Encoding) y).Name;
-                return String.Compare(tmpVal1, tmpVal2, m_bIgnoreCase);
+                String xName = ((Encoding) x).Name;
+                String yName = ((Encoding) y).Name;
+                return String.Compare(xName, yName, m_bIgnoreCase);
             }
 
             private Boolean m_bIgnoreCase = false;
