@@ -72,7 +72,7 @@ namespace Eco.Internal
         internal void CollectReferenceRegions(global::Eco.ObjectRepresentation.IObjectList objects, TBoldRegionLookup lookup)
         {
             int firstObject = 0;
-            TBoldObject obj;
+            TBoldObject boldObject;
             int memberIndex;
             int memberLimit;
             TBoldMember member;
@@ -88,10 +88,10 @@ namespace Eco.Internal
                 objectLimit++;
                 do
                 {
-                    obj = TLocatorHelper.GetBoldObject((IDataDefaultCacheLocatorInternal)BoldSystem.ObjectRepresentationProvider.LocatorForIObject(objects[objectIndex]));
+                    boldObject = TLocatorHelper.GetBoldObject((IDataDefaultCacheLocatorInternal)BoldSystem.ObjectRepresentationProvider.LocatorForIObject(objects[objectIndex]));
                     {
                         int firstMember = 0;
-                        memberLimit = obj.BoldMemberCount - 1;
+                        memberLimit = boldObject.BoldMemberCount - 1;
                         memberIndex = firstMember;
                         if (memberLimit >= memberIndex)
                         {
@@ -101,20 +101,20 @@ namespace Eco.Internal
                                 // The indexer tells whether the member is instantiated;
                                 // uninstantiated members cannot be dirty and are skipped before
                                 // get_BoldMembers.
-                                if (obj[memberIndex])
+                                if (boldObject[memberIndex])
                                 {
-                                    member = obj.get_BoldMembers(memberIndex);
-                                    if ((member.StructuralFeature).FeatureType == global::Eco.UmlRt.FeatureType.ftAssociation && member.StructuralFeature.Multiplicity.IsSingle && (bool)member.GetBoldDirty(obj) && member is TBoldObjectReference)
+                                    member = boldObject.get_BoldMembers(memberIndex);
+                                    if ((member.StructuralFeature).FeatureType == global::Eco.UmlRt.FeatureType.ftAssociation && member.StructuralFeature.Multiplicity.IsSingle && (bool)member.GetBoldDirty(boldObject) && member is TBoldObjectReference)
                                     {
                                         reference = (TBoldObjectReference)member;
-                                        if (reference.GetHasOldValue(obj))
+                                        if (reference.GetHasOldValue(boldObject))
                                         {
-                                            oldId = GetOldAssociationEndId((global::Eco.DataRepresentation.AssociationEnd)reference.GetOldBoxedValue(obj));
+                                            oldId = GetOldAssociationEndId((global::Eco.DataRepresentation.AssociationEnd)reference.GetOldBoxedValue(boldObject));
                                             AddOppositeRegions(oldId, lookup, reference.AssociationEnd);
                                         }
-                                        if (reference.GetLocator(obj) != null)
+                                        if (reference.GetLocator(boldObject) != null)
                                         {
-                                            AddOppositeRegions(TLocatorHelper.GetBoldObjectId(reference.GetLocator(obj)), lookup, reference.AssociationEnd);
+                                            AddOppositeRegions(TLocatorHelper.GetBoldObjectId(reference.GetLocator(boldObject)), lookup, reference.AssociationEnd);
                                         }
                                     }
                                 }
@@ -136,7 +136,7 @@ namespace Eco.Internal
         internal void WriteOptimisticLockData(global::Eco.ObjectRepresentation.IObjectList objects, global::Eco.Persistence.OptimisticLockingPrecondition precondition)
         {
             int firstObject = 0;
-            TBoldObject obj;
+            TBoldObject boldObject;
             int memberIndex;
             int memberLimit;
             object value;
@@ -157,35 +157,35 @@ namespace Eco.Internal
                 objectLimit++;
                 do
                 {
-                    obj = TLocatorHelper.GetBoldObject((IDataDefaultCacheLocatorInternal)BoldSystem.ObjectRepresentationProvider.LocatorForIObject(objects[objectIndex]));
-                    lockingMode = obj.BoldClassTypeInfo.OptimisticLocking;
+                    boldObject = TLocatorHelper.GetBoldObject((IDataDefaultCacheLocatorInternal)BoldSystem.ObjectRepresentationProvider.LocatorForIObject(objects[objectIndex]));
+                    lockingMode = boldObject.BoldClassTypeInfo.OptimisticLocking;
                     contents = (global::Eco.DataRepresentation.ObjectContents)null;
-                    id = TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator);
+                    id = TLocatorHelper.GetBoldObjectId(boldObject.BoldObjectLocator);
                     // Old values are looked up by the object's id; null when none were recorded,
                     // in which case current values may be used instead.
                     oldContents = OldValues.GetObjectContents(id);
                     {
                         int firstMember = 0;
-                        memberLimit = obj.BoldMemberCount - 1;
+                        memberLimit = boldObject.BoldMemberCount - 1;
                         memberIndex = firstMember;
                         if (memberLimit >= memberIndex)
                         {
                             memberLimit++;
                             do
                             {
-                                feature = obj.BoldClassTypeInfo.AllMembers[memberIndex];
+                                feature = boldObject.BoldClassTypeInfo.AllMembers[memberIndex];
                                 if (feature is global::Eco.UmlRt.IAssociationEnd)
                                 {
                                     associationEnd = (global::Eco.UmlRt.IAssociationEnd)feature;
                                     // A dirty stored reference to an existing object still ensures
                                     // an entry for the referenced id, so the referenced row takes
                                     // part in the precondition even without members.
-                                    if (associationEnd.Multiplicity.IsSingle && associationEnd.EcoAssociationEnd.Persistent && associationEnd.EcoAssociationEnd.IsStoredInObject && obj[memberIndex] && (bool)obj.get_BoldMembers(memberIndex).GetBoldDirty(obj))
+                                    if (associationEnd.Multiplicity.IsSingle && associationEnd.EcoAssociationEnd.Persistent && associationEnd.EcoAssociationEnd.IsStoredInObject && boldObject[memberIndex] && (bool)boldObject.get_BoldMembers(memberIndex).GetBoldDirty(boldObject))
                                     {
-                                        reference = (TBoldObjectReference)obj.get_BoldMembers(memberIndex);
-                                        if (reference.GetLocator(obj) != null && !reference.GetBoldObject(obj).BoldObjectIsNew)
+                                        reference = (TBoldObjectReference)boldObject.get_BoldMembers(memberIndex);
+                                        if (reference.GetLocator(boldObject) != null && !reference.GetBoldObject(boldObject).BoldObjectIsNew)
                                         {
-                                            global::Eco.DataRepresentation.ObjectId referencedId = TLocatorHelper.GetBoldObjectId(reference.GetLocator(obj));
+                                            global::Eco.DataRepresentation.ObjectId referencedId = TLocatorHelper.GetBoldObjectId(reference.GetLocator(boldObject));
                                             precondition.Datablock.GetEnsuredObjectContents(referencedId);
                                         }
                                     }
@@ -196,18 +196,18 @@ namespace Eco.Internal
                         }}
                     // Only the modified-members, all-members and timestamp modes lock member
                     // values or timestamps; other modes skip this block.
-                    if (!obj.BoldObjectIsNew && lockingMode != global::Eco.UmlRt.OptimisticLockingMode.Off)
+                    if (!boldObject.BoldObjectIsNew && lockingMode != global::Eco.UmlRt.OptimisticLockingMode.Off)
                     {
                         {
                             int firstLockedMember = 0;
-                            int lockedMemberLimit = obj.BoldMemberCount - 1;
+                            int lockedMemberLimit = boldObject.BoldMemberCount - 1;
                             memberIndex = firstLockedMember;
                             if (lockedMemberLimit >= memberIndex)
                             {
                                 lockedMemberLimit++;
                                 do
                                 {
-                                    feature = obj.BoldClassTypeInfo.AllMembers[memberIndex];
+                                    feature = boldObject.BoldClassTypeInfo.AllMembers[memberIndex];
                                     if (feature.EcoStructuralFeature.CanHaveOldValue)
                                     {
                                         value = (object)null;
@@ -227,16 +227,16 @@ namespace Eco.Internal
                                         // when loaded and unchanged, and only for all-members
                                         // mode, deletes in modified-members mode, or delete-only
                                         // features.
-                                        if (value == null && obj[memberIndex] && obj.get_BoldMembers(memberIndex).GetBoldPersistenceState(obj) == global::Eco.Cache.PersistenceState.Current)
+                                        if (value == null && boldObject[memberIndex] && boldObject.get_BoldMembers(memberIndex).GetBoldPersistenceState(boldObject) == global::Eco.Cache.PersistenceState.Current)
                                         {
-                                            if (lockingMode == global::Eco.UmlRt.OptimisticLockingMode.ModifiedMembers && obj.BoldObjectIsDeleted || (lockingMode == global::Eco.UmlRt.OptimisticLockingMode.AllMembers || (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly))
+                                            if (lockingMode == global::Eco.UmlRt.OptimisticLockingMode.ModifiedMembers && boldObject.BoldObjectIsDeleted || (lockingMode == global::Eco.UmlRt.OptimisticLockingMode.AllMembers || (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly))
                                             {
-                                                value = obj.get_BoldMemberIValue(memberIndex, TBoldDomainElementProxyMode.bdepContents).BoxedContent;
+                                                value = boldObject.get_BoldMemberIValue(memberIndex, TBoldDomainElementProxyMode.bdepContents).BoxedContent;
                                             }
                                         }
                                         // Features marked for locking on delete only are compared
                                         // only when the object is being deleted.
-                                        if (value != null && (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly && !obj.BoldObjectIsDeleted)
+                                        if (value != null && (bool)feature.EcoStructuralFeature.EncouragesOptimisticLockingOnDeletedOnly && !boldObject.BoldObjectIsDeleted)
                                         {
                                             value = null;
                                         }
@@ -247,7 +247,7 @@ namespace Eco.Internal
                                             contents = precondition.Datablock.GetEnsuredObjectContents(id);
                                             value = null;
                                         }
-                                        if (!obj.BoldObjectIsNew && value != null)
+                                        if (!boldObject.BoldObjectIsNew && value != null)
                                         {
                                             if (contents == (global::Eco.DataRepresentation.ObjectContents)null)
                                             {
@@ -262,9 +262,9 @@ namespace Eco.Internal
                                         if (feature.FeatureType == global::Eco.UmlRt.FeatureType.ftAssociation && feature.Multiplicity.IsSingle && (bool)feature.EcoStructuralFeature.IsStoredInObject)
                                         {
                                             associationEnd = (global::Eco.UmlRt.IAssociationEnd)feature;
-                                            if (associationEnd.AssociationEndKind == global::Eco.UmlRt.AssociationEndKind.Normal && obj[memberIndex] && (bool)obj.get_BoldMembers(memberIndex).GetBoldDirty(obj))
+                                            if (associationEnd.AssociationEndKind == global::Eco.UmlRt.AssociationEndKind.Normal && boldObject[memberIndex] && (bool)boldObject.get_BoldMembers(memberIndex).GetBoldDirty(boldObject))
                                             {
-                                                opposite = ((TBoldObjectReference)obj.get_BoldMembers(memberIndex)).GetBoldObject(obj);
+                                                opposite = ((TBoldObjectReference)boldObject.get_BoldMembers(memberIndex)).GetBoldObject(boldObject);
                                                 if (opposite != (TBoldObject)null && !opposite.BoldObjectIsNew)
                                                 {
                                                     oppositeContents = precondition.Datablock.GetEnsuredObjectContents(TLocatorHelper.GetBoldObjectId(opposite.BoldObjectLocator));
@@ -283,13 +283,13 @@ namespace Eco.Internal
                         }
                         // In timestamp mode the loaded timestamp is recorded, so the row must be
                         // unchanged since it was read.
-                        if (!obj.BoldObjectIsNew && lockingMode == global::Eco.UmlRt.OptimisticLockingMode.Timestamp)
+                        if (!boldObject.BoldObjectIsNew && lockingMode == global::Eco.UmlRt.OptimisticLockingMode.Timestamp)
                         {
                             if (contents == (global::Eco.DataRepresentation.ObjectContents)null)
                             {
                                 contents = precondition.Datablock.GetEnsuredObjectContents(id);
                             }
-                            contents.Timestamp = obj.get_AsIBoldObjectContents(TBoldDomainElementProxyMode.bdepContents).TimeStamp;
+                            contents.Timestamp = boldObject.get_AsIBoldObjectContents(TBoldDomainElementProxyMode.bdepContents).TimeStamp;
                         }
                     }
                     objectIndex++;
@@ -299,15 +299,15 @@ namespace Eco.Internal
         }
         
         /// <summary>
-        /// Adds the regions of obj to lookup, skipping regions whose AsString is already present so
+        /// Adds the regions of boldObject to lookup, skipping regions whose AsString is already present so
         /// each region is kept once.
         /// </summary>
-        internal void AddObjectRegions(TBoldObject obj, TBoldRegionLookup lookup)
+        internal void AddObjectRegions(TBoldObject boldObject, TBoldRegionLookup lookup)
         {
             int index;
             int limit;
             System.Collections.ArrayList regions = new System.Collections.ArrayList();
-            BoldSystem.RegionFactory.GetRegionsForObject(obj, regions);
+            BoldSystem.RegionFactory.GetRegionsForObject(boldObject, regions);
             int first = 0;
             limit = regions.Count - 1;
             index = first;
@@ -331,12 +331,12 @@ namespace Eco.Internal
         /// Same deduplication by AsString as AddObjectRegions, for the regions a single member
         /// belongs to.
         /// </summary>
-        internal void AddMemberRegions(TBoldObject obj, global::Eco.UmlRt.IStructuralFeature feature, TBoldRegionLookup lookup)
+        internal void AddMemberRegions(TBoldObject boldObject, global::Eco.UmlRt.IStructuralFeature feature, TBoldRegionLookup lookup)
         {
             TBoldRegion region;
             int limit;
             int index;
-            System.Collections.ArrayList regions = BoldSystem.RegionFactory.GetRegionsForMember(obj, feature);
+            System.Collections.ArrayList regions = BoldSystem.RegionFactory.GetRegionsForMember(boldObject, feature);
             int first = 0;
             limit = regions.Count - 1;
             index = first;
@@ -377,27 +377,27 @@ namespace Eco.Internal
         /// Modified (new or changed) objects and objects with a modified member contribute their
         /// object regions; the lookup's deduplication keeps repeated adds from duplicating entries.
         /// </summary>
-        internal void CollectDirtyRegions(TBoldObject obj, TBoldRegionLookup lookup)
+        internal void CollectDirtyRegions(TBoldObject boldObject, TBoldRegionLookup lookup)
         {
-            if (obj.BoldPersistenceState == global::Eco.Cache.PersistenceState.Modified)
+            if (boldObject.BoldPersistenceState == global::Eco.Cache.PersistenceState.Modified)
             {
-                AddObjectRegions(obj, lookup);
+                AddObjectRegions(boldObject, lookup);
             }
             int first = 0;
             int index;
-            int limit = obj.BoldMemberCount - 1;
+            int limit = boldObject.BoldMemberCount - 1;
             index = first;
             if (limit >= index)
             {
                 limit++;
                 do
                 {
-                    if (obj[index])
+                    if (boldObject[index])
                     {
-                        TBoldMember member = obj.get_BoldMembers(index);
-                        if (member.GetBoldPersistenceState(obj) == global::Eco.Cache.PersistenceState.Modified)
+                        TBoldMember member = boldObject.get_BoldMembers(index);
+                        if (member.GetBoldPersistenceState(boldObject) == global::Eco.Cache.PersistenceState.Modified)
                         {
-                            AddObjectRegions(obj, lookup);
+                            AddObjectRegions(boldObject, lookup);
                         }
                     }
                     index++;
@@ -428,7 +428,7 @@ namespace Eco.Internal
         internal void LockRegionElements(TBoldRegion region, global::Eco.Persistence.OptimisticLockingPrecondition precondition)
         {
             uint featureIndex;
-            TBoldObject obj;
+            TBoldObject boldObject;
             TBoldMember member;
             uint elementIndex;
             TRegionElement element;
@@ -438,34 +438,34 @@ namespace Eco.Internal
             for (elementIndex = 0; (int)elementIndex < (elements != null ? elements.Length : 0); elementIndex++)
             {
                 element = elements[(int)elementIndex];
-                obj = element.BoldObject;
-                if (!obj.BoldObjectIsNew)
+                boldObject = element.BoldObject;
+                if (!boldObject.BoldObjectIsNew)
                 {
                     {
-                        precondition.Datablock.GetEnsuredObjectContents(TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator));
+                        precondition.Datablock.GetEnsuredObjectContents(TLocatorHelper.GetBoldObjectId(boldObject.BoldObjectLocator));
                     }
                 }
                 global::Eco.UmlRt.IStructuralFeature[] features = element.Members;
                 for (featureIndex = 0; (int)featureIndex < (features != null ? features.Length : 0); featureIndex++)
                 {
                     feature = features[(int)featureIndex];
-                    member = obj.get_BoldMembers(feature.EcoStructuralFeature.IndexInAllStructuralFeatures);
-                    if (!obj.BoldObjectIsNew && feature.EcoStructuralFeature.CanHaveOldValue && member.GetBoldPersistenceState(obj) != global::Eco.Cache.PersistenceState.Invalid)
+                    member = boldObject.get_BoldMembers(feature.EcoStructuralFeature.IndexInAllStructuralFeatures);
+                    if (!boldObject.BoldObjectIsNew && feature.EcoStructuralFeature.CanHaveOldValue && member.GetBoldPersistenceState(boldObject) != global::Eco.Cache.PersistenceState.Invalid)
                     {
-                        id = TLocatorHelper.GetBoldObjectId(obj.BoldObjectLocator);
+                        id = TLocatorHelper.GetBoldObjectId(boldObject.BoldObjectLocator);
                         // A member stored in the object of a timestamp-locked class is covered by
                         // the row timestamp, so no value is written for it.
-                        if (feature.EcoStructuralFeature.IsStoredInObject && obj.BoldClassTypeInfo.OptimisticLocking == global::Eco.UmlRt.OptimisticLockingMode.Timestamp)
+                        if (feature.EcoStructuralFeature.IsStoredInObject && boldObject.BoldClassTypeInfo.OptimisticLocking == global::Eco.UmlRt.OptimisticLockingMode.Timestamp)
                         {
-                            precondition.Datablock.GetEnsuredObjectContents(id).Timestamp = obj.get_AsIBoldObjectContents(TBoldDomainElementProxyMode.bdepContents).TimeStamp;
+                            precondition.Datablock.GetEnsuredObjectContents(id).Timestamp = boldObject.get_AsIBoldObjectContents(TBoldDomainElementProxyMode.bdepContents).TimeStamp;
                         }
-                        else if (member.GetHasOldValue(obj))
+                        else if (member.GetHasOldValue(boldObject))
                         {
-                            precondition.Datablock.GetEnsuredObjectContents(id).SetMember(feature.EcoStructuralFeature.IndexInAllStructuralFeatures, member.GetOldBoxedValue(obj));
+                            precondition.Datablock.GetEnsuredObjectContents(id).SetMember(feature.EcoStructuralFeature.IndexInAllStructuralFeatures, member.GetOldBoxedValue(boldObject));
                         }
-                        else if (member.GetBoldPersistenceState(obj) == global::Eco.Cache.PersistenceState.Current)
+                        else if (member.GetBoldPersistenceState(boldObject) == global::Eco.Cache.PersistenceState.Current)
                         {
-                            precondition.Datablock.GetEnsuredObjectContents(id).SetMember(feature.EcoStructuralFeature.IndexInAllStructuralFeatures, member.GetBoxedContent(obj));
+                            precondition.Datablock.GetEnsuredObjectContents(id).SetMember(feature.EcoStructuralFeature.IndexInAllStructuralFeatures, member.GetBoxedContent(boldObject));
                         }
                     }}
                 features = null;
