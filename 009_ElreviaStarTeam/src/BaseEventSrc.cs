@@ -147,11 +147,11 @@ namespace Elrevia.StarTeam
 			// while one is already held.
 			if (m_listener == null)
 			{
-				MyListener tmp = new MyListener(this);
+				MyListener listener = new MyListener(this);
 				// The listener is registered before it is stored, so if addListener throws,
 				// m_listener stays null and the next subscriber tries again.
-				this.addListener(tmp);
-				m_listener = tmp;
+				this.addListener(listener);
+				m_listener = listener;
 			}
 		}
 
@@ -323,11 +323,11 @@ namespace Elrevia.StarTeam
 		{
 			if (m_listener == null)
 			{
-				MyListener tmp = new MyListener(this);
+				MyListener listener = new MyListener(this);
 				// Registered before being stored, so a throwing addListener leaves m_listener null
 				// and a later subscriber retries.
-				this.addListener(tmp);
-				m_listener = tmp;
+				this.addListener(listener);
+				m_listener = listener;
 			}
 		}
 
@@ -503,11 +503,11 @@ namespace Elrevia.StarTeam
 		{
 			if (m_listener == null)
 			{
-				MyListener tmp = new MyListener(this);
+				MyListener listener = new MyListener(this);
 				// Registered before being stored, so if addListener throws, attach is retried by
 				// the next subscriber.
-				this.addListener(tmp);
-				m_listener = tmp;
+				this.addListener(listener);
+				m_listener = listener;
 			}
 		}
 

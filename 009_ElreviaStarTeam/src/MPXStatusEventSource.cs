@@ -161,9 +161,9 @@ namespace Elrevia.StarTeam {
             // The listener field is assigned only after addListener returns, so if registration
             // throws, the listener is not recorded.
             if ((null == m_listener)) {
-                MyListener tmp = new MyListener(this);
-                addListener(tmp);
-                m_listener = tmp;
+                MyListener listener = new MyListener(this);
+                addListener(listener);
+                m_listener = listener;
             }
         }
         private void detach() {

@@ -109,9 +109,9 @@ namespace Elrevia.StarTeam {
             // The field is set only after addListener succeeds, so a failed registration leaves
             // the source detached.
             if ((null == m_listener)) {
-                MyListener tmp = new MyListener(this);
-                addListener(tmp);
-                m_listener = tmp;
+                MyListener listener = new MyListener(this);
+                addListener(listener);
+                m_listener = listener;
             }
         }
         private void detach() {
