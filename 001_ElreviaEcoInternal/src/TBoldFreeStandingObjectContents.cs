@@ -172,7 +172,7 @@ namespace Eco.Internal {
             int i;
             object value;
             Eco.DataRepresentation.ObjectId id;
-            IBoldValue v;
+            IBoldValue memberValue;
             Eco.UmlRt.IStructuralFeatureCollection flist = Cache.GetUmlClass(locator).EcoClass.AllStructuralFeatures;
             if (ApplyValues) {
                 i = 0;
@@ -203,12 +203,12 @@ namespace Eco.Internal {
 
                             // The slot type is the feature's StreamType, so the boxed value must
                             // match it exactly or set_BoxedContent throws.
-                            v = EnsureMemberByType(i, f.EcoStructuralFeature.StreamType);
-                            v.BoxedContent = value;
+                            memberValue = EnsureMemberByType(i, f.EcoStructuralFeature.StreamType);
+                            memberValue.BoxedContent = value;
                             // When ignored, the member's persistence state stays as it was, which
                             // is Invalid for a freshly created slot.
                             if (!IgnorePersistenceState) {
-                                v.BoldPersistenceState = Cache.GetMemberPersistenceState(locator, i);
+                                memberValue.BoldPersistenceState = Cache.GetMemberPersistenceState(locator, i);
                             }
 
                         }
