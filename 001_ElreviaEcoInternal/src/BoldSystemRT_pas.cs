@@ -41,15 +41,11 @@ namespace Eco.Internal
         internal TBoldListTypeInfo listTypeInfo;
         private TBoldAttributeTypeInfo GetAttributeTypeInfo(
                 [In] string AExpressionName) {
-            TBoldAttributeTypeInfo tempResult;
-            tempResult = attributeTypeList.GetAttributeTypeInfoByName(AExpressionName);
-            return tempResult;
+            return attributeTypeList.GetAttributeTypeInfoByName(AExpressionName);
         }
         private TBoldClassTypeInfo GetClassTypeInfoByExpressionName(
                 [In] string AExpressionName) {
-            TBoldClassTypeInfo tempResult;
-            tempResult = classTypeList.get_ItemsByExpressionName(AExpressionName);
-            return tempResult;
+            return classTypeList.get_ItemsByExpressionName(AExpressionName);
         }
         private void InstallStandardConverters() {
             // The ShortString and Delphi boolean types are optional, so their converters are
@@ -234,24 +230,24 @@ namespace Eco.Internal
         /// it to AttributeTypes.
         /// </summary>
         public ISimpleType GetEnsuredAttributeType(string name, Type Type_, object DefaultContent) {
-            ISimpleType tempResult;
-            tempResult = this[name];
-            if (tempResult == null) {
+            ISimpleType attributeType;
+            attributeType = this[name];
+            if (attributeType == null) {
                 // A null default is replaced by the empty boxed value of Type_.
                 if (DefaultContent == null) {
                     DefaultContent = TBoxed.CreateEmpty(Type_);
                 }
                 if (Type_.IsEnum) {
-                    tempResult = new TBoldValueReflectedEnumTypeInfo(name, Type_, this, DefaultContent);
+                    attributeType = new TBoldValueReflectedEnumTypeInfo(name, Type_, this, DefaultContent);
                 }
                 else {
-                    tempResult = new TBoldPrimitiveTypeInfo(name, Type_, this, DefaultContent);
+                    attributeType = new TBoldPrimitiveTypeInfo(name, Type_, this, DefaultContent);
                 }
                 // A type added after construction is not put into the name or runtime type
                 // indexes, so GetClassifierByName and GetClassifierByType will not find it.
-                AttributeTypes.Add((TBoldAttributeTypeInfo) tempResult);
+                AttributeTypes.Add((TBoldAttributeTypeInfo) attributeType);
             }
-            return tempResult;
+            return attributeType;
         }
         [System.Runtime.CompilerServices.IndexerName("AttributeTypeInfoByExpressionName")]
         [System.ComponentModel.BrowsableAttribute(false)]
@@ -319,17 +315,13 @@ namespace Eco.Internal
         /// IClassifier.
         /// </summary>
         public IClassifier GetClassifierByName(string Name) {
-            IClassifier tempResult;
             // A model with errors has no name index, so every name is unknown.
-            tempResult = classifierByName == null ? null : classifierByName[Name] as IClassifier;
-            return tempResult;
+            return classifierByName == null ? null : classifierByName[Name] as IClassifier;
         }
         public IClassifier GetClassifierByType(Type t) {
-            IClassifier tempResult;
             // This table is only built when the model has no errors; otherwise it is null and this
             // call throws.
-            tempResult = GetObjectTypeTable()[t] as IClassifier;
-            return tempResult;
+            return GetObjectTypeTable()[t] as IClassifier;
         }
         public IClass GetClassByType(Type t) {
             return GetClassifierByType(t) as IClass;
@@ -364,21 +356,15 @@ namespace Eco.Internal
             return GetItemByName(Name);
         }
         public IClass GetItemByName(string Name) {
-            IClass tempResult;
-            tempResult = get_ItemsByExpressionName(Name);
-            return tempResult;
+            return get_ItemsByExpressionName(Name);
         }
         private TBoldClassTypeInfo GetClassTypeInfoAt(
                 int Index) {
-            TBoldClassTypeInfo tempResult;
-            tempResult = BaseGetItem(Index) as TBoldClassTypeInfo;
-            return tempResult;
+            return BaseGetItem(Index) as TBoldClassTypeInfo;
         }
         private TBoldClassTypeInfo LookupClassTypeInfo(
                 [In] string ExpressionName) {
-            TBoldClassTypeInfo tempResult;
-            tempResult = BaseGetItemByExpressionName(ExpressionName) as TBoldClassTypeInfo;
-            return tempResult;
+            return BaseGetItemByExpressionName(ExpressionName) as TBoldClassTypeInfo;
         }
         [System.Runtime.CompilerServices.IndexerName("Items")]
         [System.ComponentModel.BrowsableAttribute(false)]

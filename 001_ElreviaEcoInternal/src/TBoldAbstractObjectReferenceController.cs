@@ -24,39 +24,32 @@ public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbst
   /// The owning member of this controller is always the object reference passed to the constructor.
   /// </summary>
   protected internal override TBoldMember GetOwningMember() {
-    TBoldMember result = OwningReference;
-    return  result;
+    return OwningReference;
   }
 
   // Gets the controller for the objectreference at the other end of the link object
   protected internal TBoldAbstractObjectReferenceController OtherEndControllerForLinkObject(TBoldObject Obj, TBoldObject OwningObject) {
-    TBoldMember _Member1113;
+    TBoldMember otherEndMember;
     // The cast assumes the member at OtherIndexInLinkClass on the link object is always an object
     // reference.
-    _Member1113 = Obj.get_BoldMembers(OwningReference.BoldRoleRTInfo.OtherIndexInLinkClass);
-    TBoldAbstractObjectReferenceController result;
-    result = ((TBoldObjectReference)(_Member1113)).get_Controller();
-    return  result;
+    otherEndMember = Obj.get_BoldMembers(OwningReference.BoldRoleRTInfo.OtherIndexInLinkClass);
+    return ((TBoldObjectReference)(otherEndMember)).get_Controller();
   }
 
   // Gets the controller for the link role.
   protected internal TBoldAbstractObjectReferenceController ControllerForLinkRole(TBoldObject OwningObject) {
-    TBoldMember _Member1114;
+    TBoldMember linkRoleMember;
     // The link role member is assumed to sit directly after this role in the owning object's
     // member list, at role index plus one.
-    _Member1114 = OwningObject.get_BoldMembers((OwningReference.BoldRoleRTInfo.index + 1));
-    TBoldAbstractObjectReferenceController result;
-    result = ((TBoldObjectReference)(_Member1114)).get_Controller();
-    return  result;
+    linkRoleMember = OwningObject.get_BoldMembers((OwningReference.BoldRoleRTInfo.index + 1));
+    return ((TBoldObjectReference)(linkRoleMember)).get_Controller();
   }
 
   // Gets the controller for the main role.
   protected internal TBoldAbstractObjectReferenceController ControllerForMainRole(TBoldObject OwningObject) {
-    TBoldMember _Member1115;
-    _Member1115 = OwningObject.get_BoldMembers(OwningReference.BoldRoleRTInfo.IndexOfMainRole);
-    TBoldAbstractObjectReferenceController result;
-    result = ((TBoldObjectReference)(_Member1115)).get_Controller();
-    return  result;
+    TBoldMember mainRoleMember;
+    mainRoleMember = OwningObject.get_BoldMembers(OwningReference.BoldRoleRTInfo.IndexOfMainRole);
+    return ((TBoldObjectReference)(mainRoleMember)).get_Controller();
   }
 
   public TBoldAbstractObjectReferenceController(TBoldObjectReference Owner) : base() {
@@ -76,16 +69,12 @@ public abstract partial class TBoldAbstractObjectReferenceController : TBoldAbst
   /// setters.
   /// </summary>
   public virtual int GetOrderNo_fcache(TBoldObject OwningObject) {
-    int result;
-    result =  -1;
-    return  result;
+    return -1;
   }
 
   [BrowsableAttribute(false)]
   public TBoldObjectReference OwningReference { get {
-    TBoldObjectReference result;
-    result = fOwner;
-    return  result;
+    return fOwner;
   } }
 
   /// <summary>
