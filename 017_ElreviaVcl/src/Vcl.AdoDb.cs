@@ -123,14 +123,12 @@ namespace Elrevia.Vcl
 			{
 				FCacheSize = Recordset.CacheSize;
 			}
-			int Result = FCacheSize;
-			return Result;
+			return FCacheSize;
 		}
 
 		internal int GetCommandTimeout()
 		{
-			int Result = Command.CommandTimeout;
-			return Result;
+			return Command.CommandTimeout;
 		}
 
 		internal TCommandType GetCommandType()
@@ -163,8 +161,7 @@ namespace Elrevia.Vcl
 
 		internal string GetConnectionString()
 		{
-			string Result = Command.ConnectionString;
-			return Result;
+			return Command.ConnectionString;
 		}
 
 		internal TCursorLocation GetCursorLocation()
@@ -173,8 +170,7 @@ namespace Elrevia.Vcl
 			{
 				FCursorLocation = (TCursorLocation)BitConverter.GetBytes(OleEnumToOrd(CursorLocationValues, Recordset.CursorLocation))[0];
 			}
-			TCursorLocation Result = FCursorLocation;
-			return Result;
+			return FCursorLocation;
 		}
 
 		internal TCursorType GetCursorType()
@@ -183,27 +179,23 @@ namespace Elrevia.Vcl
 			{
 				FCursorType = (TCursorType)BitConverter.GetBytes(OleEnumToOrd(CursorTypeValues, Recordset.CursorType))[0];
 			}
-			TCursorType Result = FCursorType;
-			return Result;
+			return FCursorType;
 		}
 
 		internal TExecuteOptions GetExecuteOptions()
 		{
-			TExecuteOptions Result = Command.ExecuteOptions;
-			return Result;
+			return Command.ExecuteOptions;
 		}
 
 		internal TField GetIndexField(int Index)
 		{
-			TField Result = FIndexFields[Index] as TField;
-			return Result;
+			return FIndexFields[Index] as TField;
 		}
 
 		internal int GetIndexFieldCount()
 		{
 			RefreshIndexFields();
-			int Result = FIndexFields.Count;
-			return Result;
+			return FIndexFields.Count;
 		}
 
 		internal string GetIndexFieldNames()
@@ -222,8 +214,7 @@ namespace Elrevia.Vcl
 					FIndexFieldNames = StringReplace(Sort, ",", ";", TReplaceFlags.rfReplaceAll);
 				}
 			}
-			string Result = FIndexFieldNames;
-			return Result;
+			return FIndexFieldNames;
 		}
 
 		internal string GetIndexName()
@@ -234,8 +225,7 @@ namespace Elrevia.Vcl
 			{
 				FIndexName = Recordset.Index;
 			}
-			string Result = FIndexName;
-			return Result;
+			return FIndexName;
 		}
 
 		internal TADOLockType GetLockType()
@@ -244,8 +234,7 @@ namespace Elrevia.Vcl
 			{
 				FLockType = (TADOLockType)BitConverter.GetBytes(OleEnumToOrd(LockTypeValues, Recordset.LockType))[0];
 			}
-			TADOLockType Result = FLockType;
-			return Result;
+			return FLockType;
 		}
 
 		internal TMarshalOption GetMarshalOptions()
@@ -254,14 +243,12 @@ namespace Elrevia.Vcl
 			{
 				FMarshalOptions = (TMarshalOption)BitConverter.GetBytes(OleEnumToOrd(MarshalOptionValues, Recordset.MarshalOptions))[0];
 			}
-			TMarshalOption Result = FMarshalOptions;
-			return Result;
+			return FMarshalOptions;
 		}
 
 		internal string GetMasterFields()
 		{
-			string Result = MasterDataLink.FieldNames;
-			return Result;
+			return MasterDataLink.FieldNames;
 		}
 
 		internal int GetMaxRecords()
@@ -270,26 +257,22 @@ namespace Elrevia.Vcl
 			{
 				FMaxRecords = Recordset.MaxRecords;
 			}
-			int Result = FMaxRecords;
-			return Result;
+			return FMaxRecords;
 		}
 
 		internal bool GetParamCheck()
 		{
-			bool Result = Command.ParamCheck;
-			return Result;
+			return Command.ParamCheck;
 		}
 
 		internal TParameters GetParameters()
 		{
-			TParameters Result = Command.Parameters;
-			return Result;
+			return Command.Parameters;
 		}
 
 		internal bool GetPrepared()
 		{
-			bool Result = Command.Prepared;
-			return Result;
+			return Command.Prepared;
 		}
 
 		internal Properties GetProperties()
@@ -836,14 +819,12 @@ namespace Elrevia.Vcl
 				FParams = new TParams(this);
 			}
 			FParams.Assign(Parameters);
-			TParams Result = FParams;
-			return Result;
+			return FParams;
 		}
 
 		protected internal override string PSGetQuoteChar()
 		{
-			string Result = "";
-			return Result;
+			return "";
 		}
 
 		protected internal override string PSGetTableName()
@@ -870,8 +851,7 @@ namespace Elrevia.Vcl
 
 		protected internal override TIndexDefs PSGetIndexDefs(TIndexOptions IndexTypes = TIndexOptions.ixPrimary | TIndexOptions.ixUnique | TIndexOptions.ixDescending | TIndexOptions.ixCaseInsensitive | TIndexOptions.ixExpression | TIndexOptions.ixNonMaintained)
 		{
-			TIndexDefs Result = GetIndexDefs(IndexDefs, IndexTypes);
-			return Result;
+			return GetIndexDefs(IndexDefs, IndexTypes);
 		}
 
 		protected internal override EUpdateError PSGetUpdateException(Exception E, EUpdateError Prev)
@@ -920,14 +900,12 @@ namespace Elrevia.Vcl
 
 		protected internal override bool PSIsSQLBased()
 		{
-			bool Result = true;
-			return Result;
+			return true;
 		}
 
 		protected internal override bool PSIsSQLSupported()
 		{
-			bool Result = true;
-			return Result;
+			return true;
 		}
 
 		protected internal override void PSReset()
@@ -984,8 +962,7 @@ namespace Elrevia.Vcl
 
 		protected internal override bool PSUpdateRecord(TUpdateKind UpdateKind, TDataSet Delta)
 		{
-			bool Result = false;
-			return Result;
+			return false;
 		}
 
 		protected internal void ActivateTextFilter(string FilterText)
@@ -1275,8 +1252,7 @@ namespace Elrevia.Vcl
 			}
 			// False means there is no buffer for the current state, and callers then treat the
 			// field as null.
-			bool Result = (RecBuf != IntPtr.Zero);
-			return Result;
+			return (RecBuf != IntPtr.Zero);
 		}
 
 		protected internal unsafe override void GetBookmarkData(IntPtr Buffer, ref IntPtr Data)
@@ -1288,26 +1264,22 @@ namespace Elrevia.Vcl
 		{
 			// The bookmark flag is the single byte at offset 16. SetBookmarkFlag and
 			// InternalSetToRecord use the same offset.
-			TBookmarkFlag Result = (TBookmarkFlag)Marshal.ReadByte(Buffer, 16);
-			return Result;
+			return (TBookmarkFlag)Marshal.ReadByte(Buffer, 16);
 		}
 
 		protected internal override bool GetCanModify()
 		{
-			bool Result = Recordset.Supports(adUpdate) != 0;
-			return Result;
+			return Recordset.Supports(adUpdate) != 0;
 		}
 
 		protected internal string GetCommandText()
 		{
-			string Result = Command.CommandText;
-			return Result;
+			return Command.CommandText;
 		}
 
 		protected internal override TDataSource GetDataSource()
 		{
-			TDataSource Result = MasterDataLink.DataSource;
-			return Result;
+			return MasterDataLink.DataSource;
 		}
 
 		protected internal override int GetRecNo()
@@ -1393,8 +1365,7 @@ namespace Elrevia.Vcl
 		protected internal override int GetRecordCount()
 		{
 			CheckActive();
-			int Result = Recordset.RecordCount;
-			return Result;
+			return Recordset.RecordCount;
 		}
 
 		protected internal override int GetRecordSize()
@@ -1839,8 +1810,7 @@ namespace Elrevia.Vcl
 
 		protected internal override bool IsCursorOpen()
 		{
-			bool Result = ((RecordsetState & TObjectStates.stOpen) != 0);
-			return Result;
+			return ((RecordsetState & TObjectStates.stOpen) != 0);
 		}
 
 		protected internal override void Loaded()
@@ -2230,8 +2200,7 @@ namespace Elrevia.Vcl
 
 		protected internal virtual bool SetConnectionFlag(int Flag, bool Value)
 		{
-			bool Result = Command.SetConnectionFlag(Flag, Value);
-			return Result;
+			return Command.SetConnectionFlag(Flag, Value);
 		}
 
 		protected internal virtual void SetDataSource(TDataSource Value)
@@ -2516,8 +2485,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TMasterDataLink Result = FMasterDataLink;
-				return Result;
+				return FMasterDataLink;
 			}
 		}
 
@@ -2525,8 +2493,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TADOCommand Result = FCommand;
-				return Result;
+				return FCommand;
 			}
 		}
 
@@ -2534,8 +2501,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string Result = GetCommandText();
-				return Result;
+				return GetCommandText();
 			}
 			set
 			{
@@ -2547,8 +2513,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = GetCommandTimeout();
-				return Result;
+				return GetCommandTimeout();
 			}
 			set
 			{
@@ -2560,8 +2525,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TCommandType Result = GetCommandType();
-				return Result;
+				return GetCommandType();
 			}
 			set
 			{
@@ -2573,8 +2537,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDataSource Result = GetDataSource();
-				return Result;
+				return GetDataSource();
 			}
 			set
 			{
@@ -2586,8 +2549,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TFieldDefs Result = base.FieldDefs;
-				return Result;
+				return base.FieldDefs;
 			}
 			set
 			{
@@ -2597,16 +2559,14 @@ namespace Elrevia.Vcl
 
 		protected internal bool stored_FieldDefs()
 		{
-			bool Result = FStoreDefs;
-			return Result;
+			return FStoreDefs;
 		}
 
 		protected internal TIndexDefs IndexDefs
 		{
 			get
 			{
-				TIndexDefs Result = FIndexDefs;
-				return Result;
+				return FIndexDefs;
 			}
 			set
 			{
@@ -2618,8 +2578,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string Result = GetIndexFieldNames();
-				return Result;
+				return GetIndexFieldNames();
 			}
 			set
 			{
@@ -2631,8 +2590,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string Result = GetMasterFields();
-				return Result;
+				return GetMasterFields();
 			}
 			set
 			{
@@ -2644,8 +2602,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = GetParamCheck();
-				return Result;
+				return GetParamCheck();
 			}
 			set
 			{
@@ -2657,8 +2614,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TParameters Result = GetParameters();
-				return Result;
+				return GetParameters();
 			}
 			set
 			{
@@ -2670,8 +2626,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = GetPrepared();
-				return Result;
+				return GetPrepared();
 			}
 			set
 			{
@@ -2683,8 +2638,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = FStoreDefs;
-				return Result;
+				return FStoreDefs;
 			}
 			set
 			{
@@ -3078,8 +3032,7 @@ namespace Elrevia.Vcl
 
 		public override TStream CreateBlobStream(TField Field, TBlobStreamMode Mode)
 		{
-			TStream Result = new TADOBlobStream((TBlobField)Field, Mode);
-			return Result;
+			return new TADOBlobStream((TBlobField)Field, Mode);
 		}
 
 		public void DeleteRecords(TAffectRecords AffectRecords = TAffectRecords.arAll)
@@ -3096,8 +3049,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = FEnableBCD;
-				return Result;
+				return FEnableBCD;
 			}
 			set
 			{
@@ -3138,8 +3090,7 @@ namespace Elrevia.Vcl
 
 		public override int GetBlobFieldData(int FieldNo, ref byte[] Buffer)
 		{
-			int Result = base.GetBlobFieldData(FieldNo, ref Buffer);
-			return Result;
+			return base.GetBlobFieldData(FieldNo, ref Buffer);
 		}
 
 		public override void GetDetailLinkFields(TObjectList MasterFields, TObjectList DetailFields)
@@ -3199,8 +3150,7 @@ namespace Elrevia.Vcl
 
 		public override bool GetFieldData(TField Field, IntPtr Buffer)
 		{
-			bool Result = GetFieldData(Field, Buffer, true);
-			return Result;
+			return GetFieldData(Field, Buffer, true);
 		}
 
 		public unsafe override bool GetFieldData(TField Field, IntPtr Buffer, bool NativeFormat)
@@ -3260,16 +3210,14 @@ namespace Elrevia.Vcl
 
 		public override bool GetFieldData(int FieldNo, IntPtr Buffer)
 		{
-			bool Result = GetFieldData(FieldByNumber(FieldNo), Buffer);
-			return Result;
+			return GetFieldData(FieldByNumber(FieldNo), Buffer);
 		}
 
 		public override bool IsSequenced()
 		{
 			// The record number is only reliable with approximate positioning on a client cursor
 			// without a filter.
-			bool Result = ((Recordset != null) && ((Recordset.Supports(adApproxPosition) != 0) && ((CursorLocation != TCursorLocation.clUseServer) && (Filtered == false))));
-			return Result;
+			return ((Recordset != null) && ((Recordset.Supports(adApproxPosition) != 0) && ((CursorLocation != TCursorLocation.clUseServer) && (Filtered == false))));
 		}
 
 		public void LoadFromFile(string FileName)
@@ -3407,8 +3355,7 @@ namespace Elrevia.Vcl
 					adIndex += CursorOptionValues[(int)CO];
 				}
 			}
-			bool Result = Recordset.Supports(adIndex) != 0;
-			return Result;
+			return Recordset.Supports(adIndex) != 0;
 		}
 
 		public void UpdateBatch(TAffectRecords AffectRecords = TAffectRecords.arAll)
@@ -3450,8 +3397,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string Result = FDesignerData;
-				return Result;
+				return FDesignerData;
 			}
 			set
 			{
@@ -3464,8 +3410,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string Result = GetIndexName();
-				return Result;
+				return GetIndexName();
 			}
 			set
 			{
@@ -3478,8 +3423,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = GetIndexFieldCount();
-				return Result;
+				return GetIndexFieldCount();
 			}
 		}
 
@@ -3489,8 +3433,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TField Result = GetIndexField(Index);
-				return Result;
+				return GetIndexField(Index);
 			}
 			set
 			{
@@ -3503,8 +3446,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TFilterGroup Result = GetFilterGroup();
-				return Result;
+				return GetFilterGroup();
 			}
 			set
 			{
@@ -3517,8 +3459,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				Properties Result = GetProperties();
-				return Result;
+				return GetProperties();
 			}
 		}
 
@@ -3527,8 +3468,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				_Recordset Result = FRecordsetObject;
-				return Result;
+				return FRecordsetObject;
 			}
 			set
 			{
@@ -3541,8 +3481,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TObjectStates Result = GetRecordsetState();
-				return Result;
+				return GetRecordsetState();
 			}
 		}
 
@@ -3560,8 +3499,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string Result = GetSort();
-				return Result;
+				return GetSort();
 			}
 			set
 			{
@@ -3583,8 +3521,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = GetCacheSize();
-				return Result;
+				return GetCacheSize();
 			}
 			set
 			{
@@ -3597,8 +3534,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TADOConnection Result = GetConnection();
-				return Result;
+				return GetConnection();
 			}
 			set
 			{
@@ -3611,8 +3547,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				string Result = GetConnectionString();
-				return Result;
+				return GetConnectionString();
 			}
 			set
 			{
@@ -3626,8 +3561,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TCursorLocation Result = GetCursorLocation();
-				return Result;
+				return GetCursorLocation();
 			}
 			set
 			{
@@ -3641,8 +3575,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TCursorType Result = GetCursorType();
-				return Result;
+				return GetCursorType();
 			}
 			set
 			{
@@ -3656,8 +3589,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TExecuteOptions Result = GetExecuteOptions();
-				return Result;
+				return GetExecuteOptions();
 			}
 			set
 			{
@@ -3678,8 +3610,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TADOLockType Result = GetLockType();
-				return Result;
+				return GetLockType();
 			}
 			set
 			{
@@ -3693,8 +3624,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TMarshalOption Result = GetMarshalOptions();
-				return Result;
+				return GetMarshalOptions();
 			}
 			set
 			{
@@ -3708,8 +3638,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = GetMaxRecords();
-				return Result;
+				return GetMaxRecords();
 			}
 			set
 			{
@@ -3768,8 +3697,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TWillChangeFieldEvent get_OnWillChangeField()
 		{
-			TWillChangeFieldEvent Result = FOnWillChangeField;
-			return Result;
+			return FOnWillChangeField;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -3798,8 +3726,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TFieldChangeCompleteEvent get_OnFieldChangeComplete()
 		{
-			TFieldChangeCompleteEvent Result = FOnFieldChangeComplete;
-			return Result;
+			return FOnFieldChangeComplete;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -3828,8 +3755,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TWillChangeRecordEvent get_OnWillChangeRecord()
 		{
-			TWillChangeRecordEvent Result = FOnWillChangeRecord;
-			return Result;
+			return FOnWillChangeRecord;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -3858,8 +3784,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TRecordChangeCompleteEvent get_OnRecordChangeComplete()
 		{
-			TRecordChangeCompleteEvent Result = FOnRecordChangeComplete;
-			return Result;
+			return FOnRecordChangeComplete;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -3888,8 +3813,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TRecordsetReasonEvent get_OnWillChangeRecordset()
 		{
-			TRecordsetReasonEvent Result = FOnWillChangeRecordset;
-			return Result;
+			return FOnWillChangeRecordset;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -3918,8 +3842,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TRecordsetErrorEvent get_OnRecordsetChangeComplete()
 		{
-			TRecordsetErrorEvent Result = FOnRecordsetChangeComplete;
-			return Result;
+			return FOnRecordsetChangeComplete;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -3948,8 +3871,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TRecordsetReasonEvent get_OnWillMove()
 		{
-			TRecordsetReasonEvent Result = FOnWillMove;
-			return Result;
+			return FOnWillMove;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -3978,8 +3900,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TRecordsetErrorEvent get_OnMoveComplete()
 		{
-			TRecordsetErrorEvent Result = FOnMoveComplete;
-			return Result;
+			return FOnMoveComplete;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -4008,8 +3929,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TEndOfRecordsetEvent get_OnEndOfRecordset()
 		{
-			TEndOfRecordsetEvent Result = FOnEndOfRecordset;
-			return Result;
+			return FOnEndOfRecordset;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -4038,8 +3958,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TRecordsetEvent get_OnFetchComplete()
 		{
-			TRecordsetEvent Result = FOnFetchComplete;
-			return Result;
+			return FOnFetchComplete;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -4068,8 +3987,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TFetchProgressEvent get_OnFetchProgress()
 		{
-			TFetchProgressEvent Result = FOnFetchProgress;
-			return Result;
+			return FOnFetchProgress;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -4098,8 +4016,7 @@ namespace Elrevia.Vcl
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TRecordsetCreate get_OnRecordsetCreate()
 		{
-			TRecordsetCreate Result = FOnRecordsetCreate;
-			return Result;
+			return FOnRecordsetCreate;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -4585,8 +4502,7 @@ namespace Elrevia.Vcl
 			{
 				List.Add(Field);
 			}
-			bool Result = (Field != null);
-			return Result;
+			return (Field != null);
 		}
 	}
 }
