@@ -556,8 +556,7 @@ namespace Elrevia.Vcl {
 				
 		public override bool ExecuteAction(TBasicAction Action)
 		{
-			bool Result = base.ExecuteAction(Action) || FDataLink != null && FDataLink.ExecuteAction(Action);
-			return Result;
+			return base.ExecuteAction(Action) || FDataLink != null && FDataLink.ExecuteAction(Action);
 		}
 		
 		public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
@@ -569,14 +568,12 @@ namespace Elrevia.Vcl {
 				
 		public override bool UpdateAction(TBasicAction Action)
 		{
-            bool Result = base.UpdateAction(Action) || FDataLink != null && FDataLink.UpdateAction(Action);
-			return Result;
+			return base.UpdateAction(Action) || FDataLink != null && FDataLink.UpdateAction(Action);
 		}
 		
 		public override bool UseRightToLeftAlignment()
 		{
-			bool Result = DBCtrls.DBUseRightToLeftAlignment(this, this.Field);
-			return Result;
+			return DBCtrls.DBUseRightToLeftAlignment(this, this.Field);
 		}
 		
 		[System.ComponentModel.BrowsableAttribute(false)]
@@ -585,8 +582,7 @@ namespace Elrevia.Vcl {
 			[return: Variant]get
 			
 			{
-				object Result = base.KeyValue;
-				return Result;
+				return base.KeyValue;
 			}
 			
 			[param: System.Runtime.InteropServices.In]
@@ -613,8 +609,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TAnchors Result = base.Anchors;
-				return Result;
+				return base.Anchors;
 			}
 
 			set
@@ -625,8 +620,7 @@ namespace Elrevia.Vcl {
 
 		public bool stored_Anchors()
 		{
-			bool Result = base.stored_Anchors();
-			return Result;
+			return base.stored_Anchors();
 		}
 		[System.ComponentModel.BrowsableAttribute(true)]
 		[DefaultValue((short)15)]
@@ -634,8 +628,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TBevelEdges Result = base.BevelEdges;
-				return Result;
+				return base.BevelEdges;
 			}
 
 			[param: System.Runtime.InteropServices.In]
@@ -650,8 +643,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TBevelCut Result = base.BevelInner;
-				return Result;
+				return base.BevelInner;
 			}
 
 			[param: System.Runtime.InteropServices.In]
@@ -666,8 +658,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TBevelCut Result = base.BevelOuter;
-				return Result;
+				return base.BevelOuter;
 			}
 
 			[param: System.Runtime.InteropServices.In]
@@ -682,8 +673,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TBevelKind Result = base.BevelKind;
-				return Result;
+				return base.BevelKind;
 			}
 
 			[param: System.Runtime.InteropServices.In]
@@ -698,8 +688,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TBevelWidth Result = base.BevelWidth;
-				return Result;
+				return base.BevelWidth;
 			}
 
 			[param: System.Runtime.InteropServices.In]
@@ -713,8 +702,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TBiDiMode Result = base.BiDiMode;
-				return Result;
+				return base.BiDiMode;
 			}
 
 			set
@@ -725,8 +713,7 @@ namespace Elrevia.Vcl {
 
 		public bool stored_BiDiMode()
 		{
-			bool Result = base.stored_BiDiMode();
-			return Result;
+			return base.stored_BiDiMode();
 		}
 
 		[System.ComponentModel.BrowsableAttribute(true)]
@@ -734,8 +721,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TColor Result = base.Color;
-				return Result;
+				return base.Color;
 			}
 
 			set
@@ -746,16 +732,14 @@ namespace Elrevia.Vcl {
 
 		public bool stored_Color()
 		{
-			bool Result = base.stored_Color();
-			return Result;
+			return base.stored_Color();
 		}
 		[System.ComponentModel.BrowsableAttribute(true)]
 		public TSizeConstraints Constraints
 		{
 			get
 			{
-				TSizeConstraints Result = base.Constraints;
-				return Result;
+				return base.Constraints;
 			}
 
 			[param: System.Runtime.InteropServices.In]
@@ -769,8 +753,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				bool Result = base.Ctl3D;
-				return Result;
+				return base.Ctl3D;
 			}
 
 			set
@@ -781,16 +764,14 @@ namespace Elrevia.Vcl {
 
 		public bool stored_Ctl3D()
 		{
-			bool Result = base.stored_Ctl3D();
-			return Result;
+			return base.stored_Ctl3D();
 		}
 		[System.ComponentModel.BrowsableAttribute(true)]
 		public string DataField
 		{
 			get
 			{
-				string Result = base.DataField;
-				return Result;
+				return base.DataField;
 			}
 
 			[param: System.Runtime.InteropServices.In]
@@ -804,8 +785,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TDataSource Result = base.DataSource;
-				return Result;
+				return base.DataSource;
 			}
 
 			set
@@ -819,8 +799,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TCursor Result = base.DragCursor;
-				return Result;
+				return base.DragCursor;
 			}
 
 			set
@@ -834,8 +813,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TDragKind Result = base.DragKind;
-				return Result;
+				return base.DragKind;
 			}
 
 			set
@@ -849,8 +827,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TDragMode Result = base.DragMode;
-				return Result;
+				return base.DragMode;
 			}
 
 			set
@@ -891,8 +868,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				bool Result = base.Enabled;
-				return Result;
+				return base.Enabled;
 			}
 
 			set
@@ -903,8 +879,7 @@ namespace Elrevia.Vcl {
 
 		public bool stored_Enabled()
 		{
-			bool Result = base.stored_Enabled();
-			return Result;
+			return base.stored_Enabled();
 		}
 
 		[System.ComponentModel.BrowsableAttribute(true)]
@@ -912,8 +887,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TFont Result = base.Font;
-				return Result;
+				return base.Font;
 			}
 
 			set
@@ -924,8 +898,7 @@ namespace Elrevia.Vcl {
 
 		public bool stored_Font()
 		{
-			bool Result = base.stored_Font();
-			return Result;
+			return base.stored_Font();
 		}
 		[System.ComponentModel.BrowsableAttribute(true)]
 		[DefaultValue((short)3)]
@@ -933,8 +906,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				TImeMode Result = base.ImeMode;
-				return Result;
+				return base.ImeMode;
 			}
 
 			set
@@ -949,8 +921,7 @@ namespace Elrevia.Vcl {
 			[return: TImeNameAttribute]get
 			
 			{
-				string Result = base.ImeName;
-				return Result;
+				return base.ImeName;
 			}
 
 			[param: TImeNameAttribute]set
@@ -1083,8 +1054,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				bool Result = base.ShowHint;
-				return Result;
+				return base.ShowHint;
 			}
 
 			set
@@ -1095,8 +1065,7 @@ namespace Elrevia.Vcl {
 
 		public bool stored_ShowHint()
 		{
-			bool Result = base.stored_ShowHint();
-			return Result;
+			return base.stored_ShowHint();
 		}
 		[System.ComponentModel.BrowsableAttribute(true)]
 		[DefaultValue((short) - 1)]
@@ -1123,8 +1092,7 @@ namespace Elrevia.Vcl {
 		{
 			get
 			{
-				bool Result = base.Visible;
-				return Result;
+				return base.Visible;
 			}
 
 			set
@@ -1135,15 +1103,13 @@ namespace Elrevia.Vcl {
 
 		public bool stored_Visible()
 		{
-			bool Result = base.stored_Visible();
-			return Result;
+			return base.stored_Visible();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent Result = base.OnClick;
-			return Result;
+			return base.OnClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1155,15 +1121,13 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public bool stored_OnClick()
 		{
-			bool Result = base.stored_OnClick();
-			return Result;
+			return base.stored_OnClick();
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnCloseUp()
 		{
-			TNotifyEvent Result = FOnCloseUp;
-			return Result;
+			return FOnCloseUp;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1192,8 +1156,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TContextPopupEvent get_OnContextPopup()
 		{
-			TContextPopupEvent Result = base.OnContextPopup;
-			return Result;
+			return base.OnContextPopup;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1205,8 +1168,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDragDropEvent get_OnDragDrop()
 		{
-			TDragDropEvent Result = base.OnDragDrop;
-			return Result;
+			return base.OnDragDrop;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1218,8 +1180,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TDragOverEvent get_OnDragOver()
 		{
-			TDragOverEvent Result = base.OnDragOver;
-			return Result;
+			return base.OnDragOver;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1231,8 +1192,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnDropDown()
 		{
-			TNotifyEvent Result = FOnDropDown;
-			return Result;
+			return FOnDropDown;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1259,8 +1219,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TEndDragEvent get_OnEndDock()
 		{
-			TEndDragEvent Result = base.OnEndDock;
-			return Result;
+			return base.OnEndDock;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1272,8 +1231,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TEndDragEvent get_OnEndDrag()
 		{
-			TEndDragEvent Result = base.OnEndDrag;
-			return Result;
+			return base.OnEndDrag;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1285,8 +1243,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnEnter()
 		{
-			TNotifyEvent Result = base.OnEnter;
-			return Result;
+			return base.OnEnter;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1298,8 +1255,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TNotifyEvent get_OnExit()
 		{
-			TNotifyEvent Result = base.OnExit;
-			return Result;
+			return base.OnExit;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1311,8 +1267,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyEvent get_OnKeyDown()
 		{
-			TKeyEvent Result = base.OnKeyDown;
-			return Result;
+			return base.OnKeyDown;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1324,8 +1279,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyPressEvent get_OnKeyPress()
 		{
-			TKeyPressEvent Result = base.OnKeyPress;
-			return Result;
+			return base.OnKeyPress;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1337,8 +1291,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TKeyEvent get_OnKeyUp()
 		{
-			TKeyEvent Result = base.OnKeyUp;
-			return Result;
+			return base.OnKeyUp;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1350,8 +1303,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseActivateEvent get_OnMouseActivate()
 		{
-			TMouseActivateEvent Result = base.OnMouseActivate;
-			return Result;
+			return base.OnMouseActivate;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1363,8 +1315,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent Result = base.OnMouseDown;
-			return Result;
+			return base.OnMouseDown;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1376,8 +1327,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent Result = base.OnMouseMove;
-			return Result;
+			return base.OnMouseMove;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1389,8 +1339,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent Result = base.OnMouseUp;
-			return Result;
+			return base.OnMouseUp;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1402,8 +1351,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TStartDockEvent get_OnStartDock()
 		{
-			TStartDockEvent Result = base.OnStartDock;
-			return Result;
+			return base.OnStartDock;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1415,8 +1363,7 @@ namespace Elrevia.Vcl {
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TStartDragEvent get_OnStartDrag()
 		{
-			TStartDragEvent Result = base.OnStartDrag;
-			return Result;
+			return base.OnStartDrag;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -95,26 +95,22 @@ namespace Elrevia.Vcl
 
 		internal  System.String GetDataField()
 		{
-			System.String Result = FDataLink.FieldName;
-			return Result;
+			return FDataLink.FieldName;
 		}
 
 		internal TDataSource GetDataSource()
 		{
-			TDataSource Result = FDataLink.DataSource;
-			return Result;
+			return FDataLink.DataSource;
 		}
 
 		internal TField GetField()
 		{
-			TField Result = FDataLink.Field;
-			return Result;
+			return FDataLink.Field;
 		}
 
 		internal bool GetReadOnly()
 		{
-			bool Result = FDataLink.ReadOnly;
-			return Result;
+			return FDataLink.ReadOnly;
 		}
 
 		internal TPoint GetTextMargins()
@@ -470,8 +466,7 @@ namespace Elrevia.Vcl
 
 		protected internal TDataLink GetDataLink()
 		{
-			TDataLink Result = FDataLink;
-			return Result;
+			return FDataLink;
 		}
 
 		TDataLink IDataControl.GetDataLink() { return this.GetDataLink(); }
@@ -488,8 +483,7 @@ namespace Elrevia.Vcl
 		{
 			// Typing is allowed only if the link could enter edit mode. A false result rejects the
 			// keystroke.
-			bool Result = FDataLink.Edit();
-			return Result;
+			return FDataLink.Edit();
 		}
 
 		protected internal override void KeyDown(ref ushort Key, TShiftState Shift)
@@ -599,20 +593,17 @@ namespace Elrevia.Vcl
 		{
 			// The base handles the action first, and the data link is asked only when the base
 			// declines.
-			bool Result = base.ExecuteAction(Action) || (FDataLink != null) && FDataLink.ExecuteAction(Action);
-			return Result;
+			return base.ExecuteAction(Action) || (FDataLink != null) && FDataLink.ExecuteAction(Action);
 		}
 
 		public override bool UpdateAction(TBasicAction Action)
 		{
-			bool Result = base.UpdateAction(Action) || (FDataLink != null) && FDataLink.UpdateAction(Action);
-			return Result;
+			return base.UpdateAction(Action) || (FDataLink != null) && FDataLink.UpdateAction(Action);
 		}
 
 		public override bool UseRightToLeftAlignment()
 		{
-			bool Result = DBCtrls.DBUseRightToLeftAlignment(this, Field);
-			return Result;
+			return DBCtrls.DBUseRightToLeftAlignment(this, Field);
 		}
 
 		[System.ComponentModel.Browsable(false)]
@@ -624,8 +615,7 @@ namespace Elrevia.Vcl
 		//Anchors
 		public TAnchors get_Anchors()
 		{
-			TAnchors Result = base.Anchors;
-			return Result;
+			return base.Anchors;
 		}
 
 		public void set_Anchors(TAnchors Value)
@@ -635,8 +625,7 @@ namespace Elrevia.Vcl
 
 		public bool stored_Anchors()
 		{
-			bool Result = base.stored_Anchors();
-			return Result;
+			return base.stored_Anchors();
 		}
 
 		//AutoSelect
@@ -685,8 +674,7 @@ namespace Elrevia.Vcl
 		//BiDiMode
 		public TBiDiMode get_BiDiMode()
 		{
-			TBiDiMode Result = base.BiDiMode;
-			return Result;
+			return base.BiDiMode;
 		}
 
 		public void set_BiDiMode(TBiDiMode Value)
@@ -696,8 +684,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_BiDiMode()
 		{
-			bool Result = base.stored_BiDiMode();
-			return Result;
+			return base.stored_BiDiMode();
 		}
 
 		///BorderStyle
@@ -721,8 +708,7 @@ namespace Elrevia.Vcl
 		//Color
 		public TColor get_Color()
 		{
-			TColor Result = base.Color;
-			return Result;
+			return base.Color;
 		}
 
 		public void set_Color(TColor Value)
@@ -732,8 +718,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Color()
 		{
-			bool Result = base.stored_Color();
-			return Result;
+			return base.stored_Color();
 		}
 
 		//Constraints
@@ -748,8 +733,7 @@ namespace Elrevia.Vcl
 		//Ctl3D
 		public bool get_Ctl3D()
 		{
-			bool Result = base.Ctl3D;
-			return Result;
+			return base.Ctl3D;
 		}
 
 		public void set_Ctl3D(bool Value)
@@ -759,8 +743,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Ctl3D()
 		{
-			bool Result = base.stored_Ctl3D();
-			return Result;
+			return base.stored_Ctl3D();
 		}
 
 		//DataField
@@ -805,8 +788,7 @@ namespace Elrevia.Vcl
 		//Enabled
 		public bool get_Enabled()
 		{
-			bool Result = base.Enabled;
-			return Result;
+			return base.Enabled;
 		}
 
 		public void set_Enabled(bool Value)
@@ -816,15 +798,13 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Enabled()
 		{
-			bool Result = base.stored_Enabled();
-			return Result;
+			return base.stored_Enabled();
 		}
 
 		//Font
 		public TFont get_Font()
 		{
-			TFont Result = base.Font;
-			return Result;
+			return base.Font;
 		}
 
 		public void set_Font(TFont Value)
@@ -834,8 +814,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Font()
 		{
-			bool Result = base.stored_Font();
-			return Result;
+			return base.stored_Font();
 		}
 
 		//ImeMode
@@ -941,8 +920,7 @@ namespace Elrevia.Vcl
 		//ShowHint
 		public bool get_ShowHint()
 		{
-			bool Result = base.ShowHint;
-			return Result;
+			return base.ShowHint;
 		}
 
 		public void set_ShowHint(bool Value)
@@ -952,8 +930,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_ShowHint()
 		{
-			bool Result = base.stored_ShowHint();
-			return Result;
+			return base.stored_ShowHint();
 		}
 
 		//TabOrder
@@ -977,8 +954,7 @@ namespace Elrevia.Vcl
 		//Visible
 		public bool get_Visible()
 		{
-			bool Result = base.Visible;
-			return Result;
+			return base.Visible;
 		}
 
 		public void set_Visible(bool Value)
@@ -988,8 +964,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Visible()
 		{
-			bool Result = base.stored_Visible();
-			return Result;
+			return base.stored_Visible();
 		}
 
 		//OnChange
@@ -1009,8 +984,7 @@ namespace Elrevia.Vcl
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-			bool Result = base.stored_OnClick();
-			return Result;
+			return base.stored_OnClick();
 		}
 
 		//OnContextPopup

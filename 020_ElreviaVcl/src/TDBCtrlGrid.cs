@@ -373,9 +373,7 @@ namespace Elrevia.Vcl
 
         internal TDataSource GetDataSource()
 		{
-			TDataSource Result = FDataLink.DataSource;
-			
-			return Result;
+			return FDataLink.DataSource;
 		}
 
         internal bool GetEditMode()
@@ -393,9 +391,7 @@ namespace Elrevia.Vcl
 				Temp_0 = 1;
 			}
 			
-			bool Result = Temp_0 != 0;
-			
-			return Result;
+			return Temp_0 != 0;
 		}
 
         internal TRect GetPanelBounds(int Index)
@@ -1166,9 +1162,7 @@ namespace Elrevia.Vcl
 
         protected internal override System.ComponentModel.Component GetChildParent()
 		{
-			System.ComponentModel.Component Result = FPanel;
-			
-			return Result;
+			return FPanel;
 		}
 
         protected internal virtual void PaintPanel(int Index)
@@ -1422,9 +1416,7 @@ namespace Elrevia.Vcl
 				Temp_1 = 1;
 			}
 			
-			bool Result = Temp_1 != 0;
-			
-			return Result;
+			return Temp_1 != 0;
 		}
 
         public override void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
@@ -1506,8 +1498,7 @@ namespace Elrevia.Vcl
 				Temp_6 = 1;
 			}
 			
-			bool Result = Temp_6 != 0;
-			return Result;
+			return Temp_6 != 0;
 		}
 	
 		[Browsable(false)]
@@ -1515,8 +1506,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TCanvas Result = FCanvas;
-				return Result;
+				return FCanvas;
 			}
 		}
 		
@@ -1525,9 +1515,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = GetEditMode();
-				
-				return Result;
+				return GetEditMode();
 			}
 			set
 			{
@@ -1540,8 +1528,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FPanelCount;
-				return Result;
+				return FPanelCount;
 			}
 		}
 		
@@ -1550,8 +1537,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FPanelIndex;
-				return Result;
+				return FPanelIndex;
 			}
 			set
 			{
@@ -1565,8 +1551,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TAlign Result = base.Align;
-				return Result;
+				return base.Align;
 			}
 			set
 			{
@@ -1580,8 +1565,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = FAllowDelete;
-				return Result;
+				return FAllowDelete;
 			}
 			set
 			{
@@ -1595,8 +1579,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = FAllowInsert;
-				return Result;
+				return FAllowInsert;
 			}
 			set
 			{
@@ -1609,8 +1592,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TAnchors Result = base.Anchors;
-				return Result;
+				return base.Anchors;
 			}
 			set
 			{
@@ -1620,8 +1602,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Anchors()
 		{
-			bool Result = base.stored_Anchors();
-			return Result;
+			return base.stored_Anchors();
 		}
 
 		[DefaultValue(1)]
@@ -1630,8 +1611,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FColCount;
-				return Result;
+				return FColCount;
 			}
 			set
 			{
@@ -1644,8 +1624,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TColor Result = base.Color;
-				return Result;
+				return base.Color;
 			}
 			set
 			{
@@ -1655,8 +1634,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Color()
 		{
-			bool Result = base.stored_Color();
-			return Result;
+			return base.stored_Color();
 		}
 
 		[Browsable(true)]
@@ -1664,8 +1642,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TSizeConstraints Result = base.Constraints;
-				return Result;
+				return base.Constraints;
 			}
 			set
 			{
@@ -1678,8 +1655,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDataSource Result = GetDataSource();
-				return Result;
+				return GetDataSource();
 			}
 			set
 			{
@@ -1693,8 +1669,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TCursor Result = base.DragCursor;
-				return Result;
+				return base.DragCursor;
 			}
 			set
 			{
@@ -1708,8 +1683,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDragMode Result = base.DragMode;
-				return Result;
+				return base.DragMode;
 			}
 			set
 			{
@@ -1722,8 +1696,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.Enabled;
-				return Result;
+				return base.Enabled;
 			}
 			set
 			{
@@ -1733,16 +1706,14 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Enabled()
 		{
-			bool Result = base.stored_Enabled();
-			return Result;
+			return base.stored_Enabled();
 		}
 
         public new TFont Font
 		{
 			get
 			{
-				TFont Result = base.Font;
-				return Result;
+				return base.Font;
 			}
 			set
 			{
@@ -1752,8 +1723,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Font()
 		{
-			bool Result = base.stored_Font();
-			return Result;
+			return base.stored_Font();
 		}
 
 		[Browsable(true)]
@@ -1762,8 +1732,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDBCtrlGridOrientation Result = FOrientation;
-				return Result;
+				return FOrientation;
 			}
 			set
 			{
@@ -1777,8 +1746,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDBCtrlGridBorder Result = FPanelBorder;
-				return Result;
+				return FPanelBorder;
 			}
 			set
 			{
@@ -1792,8 +1760,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FPanelHeight;
-				return Result;
+				return FPanelHeight;
 			}
 			set
 			{
@@ -1807,8 +1774,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FPanelWidth;
-				return Result;
+				return FPanelWidth;
 			}
 			set
 			{
@@ -1822,8 +1788,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.ParentColor;
-				return Result;
+				return base.ParentColor;
 			}
 			set
 			{
@@ -1837,8 +1802,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.ParentFont;
-				return Result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -1852,8 +1816,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.ParentShowHint;
-				return Result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -1866,8 +1829,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TPopupMenu Result = base.PopupMenu;
-				return Result;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -1881,8 +1843,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TTabOrder Result = base.TabOrder;
-				return Result;
+				return base.TabOrder;
 			}
 			set
 			{
@@ -1896,8 +1857,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.TabStop;
-				return Result;
+				return base.TabStop;
 			}
 			set
 			{
@@ -1911,8 +1871,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FRowCount;
-				return Result;
+				return FRowCount;
 			}
 			set
 			{
@@ -1925,8 +1884,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TColor Result = FSelectedColor;
-				return Result;
+				return FSelectedColor;
 			}
 			set
 			{
@@ -1936,8 +1894,7 @@ namespace Elrevia.Vcl
 
 		public bool stored_SelectedColor()
 		{
-			bool Result = FSelColorChanged;
-			return Result;
+			return FSelColorChanged;
 		}
 
 		[DefaultValue(true)]
@@ -1946,8 +1903,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = FShowFocus;
-				return Result;
+				return FShowFocus;
 			}
 			set
 			{
@@ -1960,8 +1916,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.ShowHint;
-				return Result;
+				return base.ShowHint;
 			}
 			set
 			{
@@ -1972,8 +1927,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_ShowHint()
 		{
-			bool Result = base.stored_ShowHint();
-			return Result;
+			return base.stored_ShowHint();
 		}
 		
 		[Browsable(true)]
@@ -1981,8 +1935,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.Visible;
-				return Result;
+				return base.Visible;
 			}
 			set
 			{
@@ -1992,8 +1945,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Visible()
 		{
-			bool Result = base.stored_Visible();
-			return Result;
+			return base.stored_Visible();
 		}
 
         public new TNotifyEvent OnClick
@@ -2001,8 +1953,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnClick;
-				return Result;
+				return base.OnClick;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2014,8 +1965,7 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-			bool Result = base.stored_OnClick();
-			return Result;
+			return base.stored_OnClick();
 		}
 
 		public new TNotifyEvent OnDblClick
@@ -2023,8 +1973,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnDblClick;
-				return Result;
+				return base.OnDblClick;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2038,8 +1987,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TDragDropEvent Result = base.OnDragDrop;
-				return Result;
+				return base.OnDragDrop;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2053,8 +2001,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TDragOverEvent Result = base.OnDragOver;
-				return Result;
+				return base.OnDragOver;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2068,8 +2015,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TEndDragEvent Result = base.OnEndDrag;
-				return Result;
+				return base.OnEndDrag;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2083,8 +2029,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnEnter;
-				return Result;
+				return base.OnEnter;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2098,8 +2043,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnExit;
-				return Result;
+				return base.OnExit;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2113,8 +2057,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TKeyEvent Result = base.OnKeyDown;
-				return Result;
+				return base.OnKeyDown;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2128,8 +2071,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TKeyPressEvent Result = base.OnKeyPress;
-				return Result;
+				return base.OnKeyPress;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2143,8 +2085,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TKeyEvent Result = base.OnKeyUp;
-				return Result;
+				return base.OnKeyUp;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2158,8 +2099,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseActivateEvent Result = base.OnMouseActivate;
-				return Result;
+				return base.OnMouseActivate;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2173,8 +2113,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseEvent Result = base.OnMouseDown;
-				return Result;
+				return base.OnMouseDown;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2188,8 +2127,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseMoveEvent Result = base.OnMouseMove;
-				return Result;
+				return base.OnMouseMove;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2203,8 +2141,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseEvent Result = base.OnMouseUp;
-				return Result;
+				return base.OnMouseUp;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2216,8 +2153,7 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.Synchronized)]
 		public TPaintPanelEvent get_OnPaintPanel()
 		{
-			TPaintPanelEvent Result = FOnPaintPanel;
-			return Result;
+			return FOnPaintPanel;
 		}
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2250,8 +2186,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TStartDragEvent Result = base.OnStartDrag;
-				return Result;
+				return base.OnStartDrag;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
