@@ -155,8 +155,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result = this.FHasFailed;
-                return result;
+                return this.FHasFailed;
             }
             set
             {
@@ -169,8 +168,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                string result = this.FComputerName;
-                return result;
+                return this.FComputerName;
             }
             set
             {
@@ -184,8 +182,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                int result = this.FPort;
-                return result;
+                return this.FPort;
             }
             set
             {
@@ -199,8 +196,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result = this.FEnabled;
-                return result;
+                return this.FEnabled;
             }
             set
             {
@@ -219,8 +215,7 @@ namespace Elrevia.Vcl
     {
         internal TServerItem GetItem(int Index)
         {
-            TServerItem result = base.GetItem(Index) as TServerItem;
-            return result;
+            return base.GetItem(Index) as TServerItem;
         }
 
         internal void SetItem(int Index, TServerItem Value)
@@ -331,8 +326,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TServerItem result = this.GetItem(Index);
-                return result;
+                return this.GetItem(Index);
             }
             set
             {
@@ -354,8 +348,7 @@ namespace Elrevia.Vcl
 
         internal int GetProviderCount()
         {
-            int result = this.FProviders.Count;
-            return result;
+            return this.FProviders.Count;
         }
 
         /// <summary>
@@ -450,8 +443,7 @@ namespace Elrevia.Vcl
         /// </summary>
         protected internal override bool GetConnected()
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         /// <summary>
@@ -523,15 +515,13 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.IAppServer result = this.FAppServer;
-                return result;
+                return this.FAppServer;
             }
         }
 
         public override Elrevia.Vcl.IAppServer GetServer()
         {
-            Elrevia.Vcl.IAppServer result = this.FAppServer;
-            return result;
+            return this.FAppServer;
         }
 
         /// <summary>
@@ -578,8 +568,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TCustomProvider result = this.GetProvider(ProviderName);
-                return result;
+                return this.GetProvider(ProviderName);
             }
         }
 
@@ -701,8 +690,7 @@ namespace Elrevia.Vcl
 
         protected internal override bool GetConnected()
         {
-            bool result = this.AppServer != null;
-            return result;
+            return this.AppServer != null;
         }
 
         /// <summary>
