@@ -66,12 +66,12 @@ namespace Elrevia.Vcl
 						// Slot i sits at FBlobCacheOfs + i * pointer size. For example, with
 						// 4-byte pointers, slot 2 is 8 bytes past FBlobCacheOfs.
 						int offset = slot * sizeof(nint);
-						nint ptr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + offset);
-						if (ptr != (nint)global::System.IntPtr.Zero)
+						nint handlePtr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + offset);
+						if (handlePtr != (nint)global::System.IntPtr.Zero)
 						{
 							// A non-zero slot holds a GCHandle. Its handle is freed before the
 							// slot is cleared so the pinned array can be collected.
-							global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+							global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)handlePtr;
 							if (gCHandle.IsAllocated)
 							{
 								gCHandle.Free();
@@ -97,16 +97,16 @@ namespace Elrevia.Vcl
 			{
 				int i = 0;
 				int j = this.BlobFieldCount - 1;
-				int num = i;
-				if (j >= num)
+				int slot = i;
+				if (j >= slot)
 				{
 					j++;
 					do
 					{
-						global::System.Runtime.InteropServices.Marshal.WriteIntPtr(Buffer, (int)this.FBlobCacheOfs + num * sizeof(nint), global::System.IntPtr.Zero);
-						num++;
+						global::System.Runtime.InteropServices.Marshal.WriteIntPtr(Buffer, (int)this.FBlobCacheOfs + slot * sizeof(nint), global::System.IntPtr.Zero);
+						slot++;
 					}
-					while (num != j);
+					while (slot != j);
 				}
 			}
 		}
@@ -186,17 +186,17 @@ namespace Elrevia.Vcl
 		/// </summary>
 		internal unsafe byte[] GetBlobData(global::Elrevia.Vcl.TField Field, nint Buffer)
 		{
-			byte[] array = null;
-			nint ptr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + Field.Offset * sizeof(nint));
-			if (ptr != (nint)global::System.IntPtr.Zero)
+			byte[] blob = null;
+			nint handlePtr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + Field.Offset * sizeof(nint));
+			if (handlePtr != (nint)global::System.IntPtr.Zero)
 			{
-				global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+				global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)handlePtr;
 				if (gCHandle.IsAllocated)
 				{
-					array = (gCHandle.Target as byte[]);
+					blob = (gCHandle.Target as byte[]);
 				}
 			}
-			return array;
+			return blob;
 		}
 		/// <summary>
 		/// Returns the length of the cached blob array. The result is 0 when nothing is cached or
@@ -205,18 +205,18 @@ namespace Elrevia.Vcl
 		internal unsafe int GetBlobDataSize(global::Elrevia.Vcl.TField Field, nint Buffer)
 		{
 			int result = 0;
-			nint ptr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + Field.Offset * sizeof(nint));
+			nint handlePtr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + Field.Offset * sizeof(nint));
 			// A default GCHandle reports IsAllocated as false, so an empty slot falls through to a
 			// size of 0.
 			global::System.Runtime.InteropServices.GCHandle gCHandle = default(global::System.Runtime.InteropServices.GCHandle);
-			if (ptr != (nint)global::System.IntPtr.Zero)
+			if (handlePtr != (nint)global::System.IntPtr.Zero)
 			{
-				gCHandle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+				gCHandle = (global::System.Runtime.InteropServices.GCHandle)handlePtr;
 			}
 			if (gCHandle.IsAllocated)
 			{
-				byte[] array = gCHandle.Target as byte[];
-				result = ((array != null) ? array.Length : 0);
+				byte[] blob = gCHandle.Target as byte[];
+				result = ((blob != null) ? blob.Length : 0);
 			}
 			return result;
 		}
@@ -284,8 +284,8 @@ namespace Elrevia.Vcl
 		/// </summary>
 		internal unsafe bool IsBlobDataCached(global::Elrevia.Vcl.TField Field, nint Buffer)
 		{
-			nint ptr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + Field.Offset * sizeof(nint));
-			return ptr != (nint)global::System.IntPtr.Zero;
+			nint handlePtr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + Field.Offset * sizeof(nint));
+			return handlePtr != (nint)global::System.IntPtr.Zero;
 		}
 		/// <summary>
 		/// Engine filter callback for OnFilterRecord. It exposes the candidate record through the
@@ -295,12 +295,12 @@ namespace Elrevia.Vcl
 		{
 			global::Elrevia.Vcl.TDataSetState tempState = this.SetTempState(global::Elrevia.Vcl.TDataSetState.dsFilter);
 			this.FFilterBuffer = RecBuf;
-			bool flag = false;
+			bool accept = false;
 			try
 			{
 				// The flag is preset to true so the row is accepted unless the handler clears it.
-				flag = true;
-				this.OnFilterRecord(this, ref flag);
+				accept = true;
+				this.OnFilterRecord(this, ref accept);
 			}
 			catch (global::System.Exception)
 			{
@@ -312,7 +312,7 @@ namespace Elrevia.Vcl
 			// The previous state is restored even after a handler exception, because the catch
 			// above swallows it.
 			this.RestoreState(tempState);
-			return (short)(flag ? 1 : 0);
+			return (short)(accept ? 1 : 0);
 		}
 		/// <summary>
 		/// Replaces the cached blob for a field, but only in the active record buffer. Writes
@@ -322,10 +322,10 @@ namespace Elrevia.Vcl
 		{
 			if (Buffer == this.ActiveBuffer())
 			{
-				nint ptr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + Field.Offset * sizeof(nint));
-				if (ptr != (nint)global::System.IntPtr.Zero)
+				nint handlePtr = global::System.Runtime.InteropServices.Marshal.ReadIntPtr(Buffer, (int)this.FBlobCacheOfs + Field.Offset * sizeof(nint));
+				if (handlePtr != (nint)global::System.IntPtr.Zero)
 				{
-					global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)ptr;
+					global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)handlePtr;
 					if (gCHandle.IsAllocated)
 					{
 						// The old handle is freed before a new one is stored, so each slot owns
@@ -342,28 +342,28 @@ namespace Elrevia.Vcl
 		/// </summary>
 		internal bool HasConstraints()
 		{
-			bool flag = true;
+			bool hasConstraints = true;
 			if (this.Constraints.Count <= 0)
 			{
 				int i = 0;
 				int j = this.FieldCount - 1;
-				int num = i;
-				if (j >= num)
+				int fieldIndex = i;
+				if (j >= fieldIndex)
 				{
 					j++;
 					do
 					{
-						if (this.Fields.get_Fields(num).HasConstraints)
+						if (this.Fields.get_Fields(fieldIndex).HasConstraints)
 						{
-							return flag;
+							return hasConstraints;
 						}
-						num++;
+						fieldIndex++;
 					}
-					while (num != j);
+					while (fieldIndex != j);
 				}
-				flag = false;
+				hasConstraints = false;
 			}
-			return flag;
+			return hasConstraints;
 		}
 		protected internal override bool PSIsSQLSupported()
 		{
@@ -616,8 +616,8 @@ namespace Elrevia.Vcl
 				global::Elrevia.Vcl.TKeyIndex tKeyIndex = global::Elrevia.Vcl.TKeyIndex.kiLookup;
 				do
 				{
-					ref nint ptr = ref this.FKeyBuffers[(int)tKeyIndex];
-					ptr = this.InitKeyBuffer(global::Elrevia.Vcl.Units.DBTables.BDEBuffers.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)) + this.FRecordSize));
+					ref nint keyBuffer = ref this.FKeyBuffers[(int)tKeyIndex];
+					keyBuffer = this.InitKeyBuffer(global::Elrevia.Vcl.Units.DBTables.BDEBuffers.AllocHGlobal(global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.TKeyBuffer)) + this.FRecordSize));
 					tKeyIndex++;
 				}
 				while (tKeyIndex <= global::Elrevia.Vcl.TKeyIndex.kiSave);
@@ -660,16 +660,16 @@ namespace Elrevia.Vcl
 		{
 			int i = 0;
 			int j = this.CalcFieldsSize - 1;
-			int num = i;
-			if (j >= num)
+			int offset = i;
+			if (j >= offset)
 			{
 				j++;
 				do
 				{
-					global::System.Runtime.InteropServices.Marshal.WriteByte(Buffer, num + this.RecordSize, 0);
-					num++;
+					global::System.Runtime.InteropServices.Marshal.WriteByte(Buffer, offset + this.RecordSize, 0);
+					offset++;
 				}
-				while (num != j);
+				while (offset != j);
 			}
 		}
 		/// <summary>
@@ -831,7 +831,7 @@ namespace Elrevia.Vcl
 			{
 				this.ActivateFilters();
 			}
-			ushort num;
+			ushort dbiResult;
 			try
 			{
 				if (GoForward)
@@ -840,7 +840,7 @@ namespace Elrevia.Vcl
 					{
 						global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiSetToBegin(this.FHandle));
 					}
-					num = global::Elrevia.Vcl.Units.BDE.DbiGetNextRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, global::System.IntPtr.Zero, global::System.IntPtr.Zero);
+					dbiResult = global::Elrevia.Vcl.Units.BDE.DbiGetNextRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, global::System.IntPtr.Zero, global::System.IntPtr.Zero);
 				}
 				else
 				{
@@ -848,7 +848,7 @@ namespace Elrevia.Vcl
 					{
 						global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiSetToEnd(this.FHandle));
 					}
-					num = global::Elrevia.Vcl.Units.BDE.DbiGetPriorRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, global::System.IntPtr.Zero, global::System.IntPtr.Zero);
+					dbiResult = global::Elrevia.Vcl.Units.BDE.DbiGetPriorRecord(this.FHandle, global::Elrevia.Vcl.DBILockType.dbiNOLOCK, global::System.IntPtr.Zero, global::System.IntPtr.Zero);
 				}
 			}
 			finally
@@ -860,7 +860,7 @@ namespace Elrevia.Vcl
 			}
 			// Only a status of 0 counts as found. End-of-data and other errors leave Found false
 			// without raising.
-			if (num == 0)
+			if (dbiResult == 0)
 			{
 				this.Resync(global::Elrevia.Vcl.TResyncMode.rmExact | global::Elrevia.Vcl.TResyncMode.rmCenter);
 				this.SetFound(true);
@@ -945,10 +945,10 @@ namespace Elrevia.Vcl
 				objAttrDesc.pszAttributeName = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(1025);
 				try
 				{
-					ushort num;
-					global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiGetProp(this.Handle, 327696, out objAttrDesc, 1025, out num));
-					string text = global::System.Runtime.InteropServices.Marshal.PtrToStringAnsi(objAttrDesc.pszAttributeName);
-					global::Elrevia.Vcl.Units.DBTables.NativeToAnsi(this.Locale, text, ref result);
+					ushort length;
+					global::Elrevia.Vcl.Units.DBTables.Check(global::Elrevia.Vcl.Units.BDE.DbiGetProp(this.Handle, 327696, out objAttrDesc, 1025, out length));
+					string attributeName = global::System.Runtime.InteropServices.Marshal.PtrToStringAnsi(objAttrDesc.pszAttributeName);
+					global::Elrevia.Vcl.Units.DBTables.NativeToAnsi(this.Locale, attributeName, ref result);
 				}
 				finally
 				{
@@ -974,14 +974,14 @@ namespace Elrevia.Vcl
 				global::Elrevia.Vcl.Units.Db.DatabaseError(global::Elrevia.Vcl.Units.DBConsts.SFieldIndexError, this);
 			}
 			// FIndexFieldMap holds 1-based field numbers, so the error message reads FieldDefs at
-			// num - 1.
-			int num = this.FIndexFieldMap[Index];
-			global::Elrevia.Vcl.TField tField = this.FieldByNumber(num);
+			// fieldNo - 1.
+			int fieldNo = this.FIndexFieldMap[Index];
+			global::Elrevia.Vcl.TField tField = this.FieldByNumber(fieldNo);
 			if (tField == null)
 			{
 				global::Elrevia.Vcl.Units.Db.DatabaseErrorFmt(global::Elrevia.Vcl.Units.DBConsts.SIndexFieldMissing, new object[]
 				{
-					this.FieldDefs.get_Items(num - 1).Name
+					this.FieldDefs.get_Items(fieldNo - 1).Name
 				}, this);
 			}
 			return tField;
@@ -1168,8 +1168,8 @@ namespace Elrevia.Vcl
 					global::Elrevia.Vcl.TObjectField tObjectField = Fields.get_Fields(i) as global::Elrevia.Vcl.TObjectField;
 					global::Elrevia.Vcl.ObjTypeDesc objTypeDesc = default(global::Elrevia.Vcl.ObjTypeDesc);
 					objTypeDesc.iFldNum = (ushort)tObjectField.FieldNo;
-					ushort num;
-					if (global::Elrevia.Vcl.Units.BDE.DbiGetProp(this.Handle, 327697, out objTypeDesc, (ushort)global::System.Runtime.InteropServices.Marshal.SizeOf(((object)objTypeDesc).GetType()), out num) == 0 && num > 0)
+					ushort length;
+					if (global::Elrevia.Vcl.Units.BDE.DbiGetProp(this.Handle, 327697, out objTypeDesc, (ushort)global::System.Runtime.InteropServices.Marshal.SizeOf(((object)objTypeDesc).GetType()), out length) == 0 && length > 0)
 					{
 						tObjectField.ObjectType = objTypeDesc.szTypeName;
 					}
@@ -1283,10 +1283,10 @@ namespace Elrevia.Vcl
 		/// </summary>
 		protected internal override void InternalDelete()
 		{
-			ushort num = global::Elrevia.Vcl.Units.BDE.DbiDeleteRecord(this.FHandle, null);
-			if (num != 0 && global::Elrevia.Vcl.Units.BDE.ErrCat(num) != 34)
+			ushort status = global::Elrevia.Vcl.Units.BDE.DbiDeleteRecord(this.FHandle, null);
+			if (status != 0 && global::Elrevia.Vcl.Units.BDE.ErrCat(status) != 34)
 			{
-				global::Elrevia.Vcl.Units.DBTables.Check(num);
+				global::Elrevia.Vcl.Units.DBTables.Check(status);
 			}
 		}
 		protected internal override void InternalEdit()
@@ -1356,21 +1356,21 @@ namespace Elrevia.Vcl
 						tBits.set_Bits((int)vCHKDesc.iFldNum, true);
 					}
 				}
-				global::Elrevia.Vcl.FLDDesc[] array = new global::Elrevia.Vcl.FLDDesc[fieldCount];
+				global::Elrevia.Vcl.FLDDesc[] fieldDescs = new global::Elrevia.Vcl.FLDDesc[fieldCount];
 				for (int i = 0; i < fieldCount; i++)
 				{
-					array[i].__Initialize__();
+					fieldDescs[i].__Initialize__();
 				}
 				int descSize = global::System.Runtime.InteropServices.Marshal.SizeOf(typeof(global::Elrevia.Vcl.FLDDesc));
-				nint ptr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(fieldCount * descSize);
+				nint descBuffer = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(fieldCount * descSize);
 				try
 				{
-					global::Elrevia.Vcl.Units.BDE.DbiGetFieldDescs(this.FHandle, ptr);
-					array = (global::Elrevia.Vcl.Units.WinUtils.NativeBufToArray(ptr, array) as global::Elrevia.Vcl.FLDDesc[]);
+					global::Elrevia.Vcl.Units.BDE.DbiGetFieldDescs(this.FHandle, descBuffer);
+					fieldDescs = (global::Elrevia.Vcl.Units.WinUtils.NativeBufToArray(descBuffer, fieldDescs) as global::Elrevia.Vcl.FLDDesc[]);
 				}
 				finally
 				{
-					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr);
+					global::System.Runtime.InteropServices.Marshal.FreeHGlobal(descBuffer);
 				}
 				int fieldNoOfs = this.FieldNoOfs;
 				// Descriptor scanning starts at FieldNoOfs - 1, so field numbering and array
@@ -1381,7 +1381,7 @@ namespace Elrevia.Vcl
 				// through descNo, not through its own counter.
 				while (descNo < fieldCount)
 				{
-					this.AddFieldDesc(array, ref descNo, ref fieldNoOfs, tBits, this.FieldDefs);
+					this.AddFieldDesc(fieldDescs, ref descNo, ref fieldNoOfs, tBits, this.FieldDefs);
 				}
 				if (this.FieldDefs.HiddenFields)
 				{
@@ -1723,8 +1723,8 @@ namespace Elrevia.Vcl
 				}
 				else
 				{
-					ushort num = global::Elrevia.Vcl.Units.BDE.DbiReadBlock(this.FHandle, ref this.FBlockBufCount, this.FBlockReadBuf);
-					switch (num)
+					ushort status = global::Elrevia.Vcl.Units.BDE.DbiReadBlock(this.FHandle, ref this.FBlockBufCount, this.FBlockReadBuf);
+					switch (status)
 					{
 					case 0:
 					// End of data is not an error here; the zero-count check that follows handles
@@ -1732,10 +1732,10 @@ namespace Elrevia.Vcl
 					case 8706:
 						break;
 					default:
-						global::Elrevia.Vcl.Units.DBTables.Check(num);
+						global::Elrevia.Vcl.Units.DBTables.Check(status);
 						break;
 					}
-					if (this.FBlockBufCount == 0 && num == 8706)
+					if (this.FBlockBufCount == 0 && status == 8706)
 					{
 						this.Last();
 					}
@@ -2313,12 +2313,12 @@ namespace Elrevia.Vcl
 		{
 			this.ResetCursorRange();
 			this.UpdateCursorPos();
-			ushort num = global::Elrevia.Vcl.Units.BDE.DbiSwitchToIndex(ref this.FHandle, IndexName, TagName, 0, true);
-			if (num == 8709)
+			ushort status = global::Elrevia.Vcl.Units.BDE.DbiSwitchToIndex(ref this.FHandle, IndexName, TagName, 0, true);
+			if (status == 8709)
 			{
-				num = global::Elrevia.Vcl.Units.BDE.DbiSwitchToIndex(ref this.FHandle, IndexName, TagName, 0, false);
+				status = global::Elrevia.Vcl.Units.BDE.DbiSwitchToIndex(ref this.FHandle, IndexName, TagName, 0, false);
 			}
-			global::Elrevia.Vcl.Units.DBTables.Check(num);
+			global::Elrevia.Vcl.Units.DBTables.Check(status);
 			this.FKeySize = 0;
 			this.FExpIndex = false;
 			this.FCaseInsIndex = false;
@@ -2396,15 +2396,15 @@ namespace Elrevia.Vcl
 			{
 				this.Post();
 			}
-			ushort num = this.ProcessUpdates(global::Elrevia.Vcl.DBIDelayedUpdCmd.dbiDelayedUpdPrepare);
-			if (num != 0)
+			ushort status = this.ProcessUpdates(global::Elrevia.Vcl.DBIDelayedUpdCmd.dbiDelayedUpdPrepare);
+			if (status != 0)
 			{
-				if (num == 13062)
+				if (status == 13062)
 				{
 					global::Elrevia.Vcl.Units.SysUtils.Abort();
 					return;
 				}
-				global::Elrevia.Vcl.Units.DBTables.DbiError(num);
+				global::Elrevia.Vcl.Units.DBTables.DbiError(status);
 			}
 		}
 		/// <summary>
@@ -2464,19 +2464,19 @@ namespace Elrevia.Vcl
 		/// </summary>
 		public override int CompareBookmarks([global::System.Runtime.InteropServices.In] nint Bookmark1, [global::System.Runtime.InteropServices.In] nint Bookmark2)
 		{
-			int num = global::Elrevia.Vcl.Units.DBTables.RetCodes[(Bookmark1 == (nint)global::System.IntPtr.Zero) ? 1 : 0, (Bookmark2 == (nint)global::System.IntPtr.Zero) ? 1 : 0];
-			if (num == 2)
+			int comparison = global::Elrevia.Vcl.Units.DBTables.RetCodes[(Bookmark1 == (nint)global::System.IntPtr.Zero) ? 1 : 0, (Bookmark2 == (nint)global::System.IntPtr.Zero) ? 1 : 0];
+			if (comparison == 2)
 			{
 				if (this.Handle != (nint)global::System.IntPtr.Zero)
 				{
-					global::Elrevia.Vcl.Units.BDE.DbiCompareBookMarks(this.Handle, Bookmark1, Bookmark2, ref num);
+					global::Elrevia.Vcl.Units.BDE.DbiCompareBookMarks(this.Handle, Bookmark1, Bookmark2, ref comparison);
 				}
-				if (num == 2)
+				if (comparison == 2)
 				{
-					num = 0;
+					comparison = 0;
 				}
 			}
-			return num;
+			return comparison;
 		}
 		public void CommitUpdates()
 		{
@@ -2659,37 +2659,37 @@ namespace Elrevia.Vcl
 		public override bool GetFieldData(global::Elrevia.Vcl.TField Field, nint Buffer)
 		{
 			nint intPtr = default(nint);
-			bool flag = false;
+			bool hasData = false;
 			if (Field.FieldNo > 0)
 			{
-				flag = this.GetFieldData(Field.FieldNo, Buffer);
+				hasData = this.GetFieldData(Field.FieldNo, Buffer);
 			}
 			else
 			{
 				if (this.State == global::Elrevia.Vcl.TDataSetState.dsBlockRead)
 				{
 					intPtr = this.TempBuffer();
-					flag = true;
+					hasData = true;
 				}
 				else
 				{
-					flag = this.GetActiveRecBuf(ref intPtr);
+					hasData = this.GetActiveRecBuf(ref intPtr);
 				}
-				if (flag)
+				if (hasData)
 				{
 					global::Elrevia.Vcl.TDataSetState state = this.State;
 					if (state >= global::Elrevia.Vcl.TDataSetState.dsBrowse && (state < global::Elrevia.Vcl.TDataSetState.dsSetKey || state == global::Elrevia.Vcl.TDataSetState.dsCalcFields || state == global::Elrevia.Vcl.TDataSetState.dsBlockRead))
 					{
 						intPtr = (global::System.IntPtr)((long)intPtr + (int)this.FRecordSize + Field.Offset);
-						flag = (global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr) != 0);
-						if (flag && Buffer != (nint)global::System.IntPtr.Zero)
+						hasData = (global::System.Runtime.InteropServices.Marshal.ReadByte(intPtr) != 0);
+						if (hasData && Buffer != (nint)global::System.IntPtr.Zero)
 						{
 							global::Elrevia.Vcl.Units.DBCommon.CopyBuffer((global::System.IntPtr)((long)intPtr + 1), Buffer, (uint)Field.DataSize);
 						}
 					}
 				}
 			}
-			return flag;
+			return hasData;
 		}
 		/// <summary>
 		/// In block-read mode an engine error reads as null instead of raising.
@@ -2701,8 +2701,8 @@ namespace Elrevia.Vcl
 			nint intPtr = default(nint);
 			if (this.BlockReadSize > 0)
 			{
-				ushort num = global::Elrevia.Vcl.Units.BDE.DbiGetField(this.FHandle, (ushort)FieldNo, (global::System.IntPtr)((int)(global::System.IntPtr)this.FBlockReadBuf + this.FBlockBufOfs * (int)this.FRecordSize), Buffer, out longBool);
-				result = num == 0 && !longBool;
+				ushort status = global::Elrevia.Vcl.Units.BDE.DbiGetField(this.FHandle, (ushort)FieldNo, (global::System.IntPtr)((int)(global::System.IntPtr)this.FBlockReadBuf + this.FBlockBufOfs * (int)this.FRecordSize), Buffer, out longBool);
+				result = status == 0 && !longBool;
 			}
 			else
 			{
@@ -2796,14 +2796,14 @@ namespace Elrevia.Vcl
 			{
 				this.Cancel();
 			}
-			ushort num = this.ProcessUpdates(global::Elrevia.Vcl.DBIDelayedUpdCmd.dbiDelayedUpdCancelCurrent);
-			switch (num)
+			ushort status = this.ProcessUpdates(global::Elrevia.Vcl.DBIDelayedUpdCmd.dbiDelayedUpdCancelCurrent);
+			switch (status)
 			{
 			case 0:
 			case 12289:
 				break;
 			default:
-				global::Elrevia.Vcl.Units.DBTables.Check(num);
+				global::Elrevia.Vcl.Units.DBTables.Check(status);
 				break;
 			}
 			this.Resync(default(global::Elrevia.Vcl.TResyncMode));
@@ -3268,8 +3268,8 @@ namespace Elrevia.Vcl
 		/// </summary>
 		private static bool IsBlockReadAllowed([global::System.Runtime.InteropServices.In] global::Elrevia.Vcl.TBDEDataSet Self)
 		{
-			bool flag = Self.BufferCount <= 1 && Self.DataSetField == null;
-			if (flag)
+			bool allowed = Self.BufferCount <= 1 && Self.DataSetField == null;
+			if (allowed)
 			{
 				for (int i = 0; i < Self.FieldCount; i++)
 				{
@@ -3280,7 +3280,7 @@ namespace Elrevia.Vcl
 					}
 				}
 			}
-			return flag;
+			return allowed;
 		}
 		private static void FreeBlockReadBuffer([global::System.Runtime.InteropServices.In] global::Elrevia.Vcl.TBDEDataSet Self)
 		{
@@ -3357,19 +3357,19 @@ namespace Elrevia.Vcl
 		/// </summary>
 		private static void SyncWithParentPosition([global::System.Runtime.InteropServices.In] global::Elrevia.Vcl.TBDEDataSet Self)
 		{
-			int num = 0;
+			int bookmarkSum = 0;
 			global::Elrevia.Vcl.TBDEDataSet fParentDataSet = Self.FParentDataSet;
 			if (!fParentDataSet.IsEmpty())
 			{
 				for (int i = 0; i < fParentDataSet.BookmarkSize; i++)
 				{
-					num += (int)global::System.Runtime.InteropServices.Marshal.ReadByte(fParentDataSet.ActiveBuffer(), (int)fParentDataSet.FBookmarkOfs + i);
+					bookmarkSum += (int)global::System.Runtime.InteropServices.Marshal.ReadByte(fParentDataSet.ActiveBuffer(), (int)fParentDataSet.FBookmarkOfs + i);
 				}
 			}
-			if (Self.FLastParentPos == 0 || num != Self.FLastParentPos)
+			if (Self.FLastParentPos == 0 || bookmarkSum != Self.FLastParentPos)
 			{
 				Self.First();
-				Self.FLastParentPos = num;
+				Self.FLastParentPos = bookmarkSum;
 				return;
 			}
 			Self.UpdateCursorPos();

@@ -407,7 +407,7 @@ namespace Elrevia.Vcl
 
         protected internal void EncodeIndexDesc(ref IDXDesc IndexDesc, string Name, string FieldExpression, TIndexOptions Options, [DefaultParameterValue("")] string DescFields)
         {
-            bool flag;
+            bool isDescending;
             // Option bits: 1 primary, 2 unique, 4 descending, 8 case-insensitive, 0x10 expression,
             // 0x20 non-maintained. The engine's boolean true is -1, not 1.
             IndexDesc.bPrimary = ((Options & TIndexOptions.ixPrimary) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
@@ -416,13 +416,13 @@ namespace Elrevia.Vcl
             // one is given, it sets descending per field further down.
             if (((Options & TIndexOptions.ixDescending) != 0) && string.IsNullOrEmpty(DescFields))
             {
-                flag = true;
+                isDescending = true;
             }
             else
             {
-                flag = false;
+                isDescending = false;
             }
-            IndexDesc.bDescending = flag ? unchecked((WordBool) (-1)) : (WordBool) 0;
+            IndexDesc.bDescending = isDescending ? unchecked((WordBool) (-1)) : (WordBool) 0;
             IndexDesc.bMaintained = !((Options & TIndexOptions.ixNonMaintained) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
             IndexDesc.bCaseInsensitive = ((Options & TIndexOptions.ixCaseInsensitive) != 0) ? unchecked((WordBool) (-1)) : (WordBool) 0;
             // For xBase tables a maintained index is a tag inside the production index file, so
