@@ -238,30 +238,30 @@ namespace Elrevia.Vcl
         public string GetBalancedName()
         {
             var index = 0;
-            var list = new TServerItem[0];
+            var candidates = new TServerItem[0];
             {
                 // Sizes the candidate buffer to Count up front. The copy from the empty starting
                 // array moves nothing, so the buffer starts with every slot unset and only the
                 // first index slots are filled.
-                var arr1 = new TServerItem[this.Count];
-                var arr2 = list;
+                var resized = new TServerItem[this.Count];
+                var previous = candidates;
                 var count = this.Count;
-                if (this.Count > 0 && arr2 != null)
+                if (this.Count > 0 && previous != null)
                 {
-                    var limit = arr2.Length;
+                    var limit = previous.Length;
                     if (limit > count)
                         limit = count;
                     if (limit > 0)
-                        Array.Copy((Array) arr2, (Array) arr1, limit);
+                        Array.Copy((Array) previous, (Array) resized, limit);
                 }
 
-                list = arr1;
+                candidates = resized;
             }
             for (var index1 = 0; index1 <= this.Count - 1; ++index1)
             {
                 if (!this[index1].HasFailed && this[index1].Enabled)
                 {
-                    list[index] = this[index1];
+                    candidates[index] = this[index1];
                     ++index;
                 }
             }
@@ -270,10 +270,9 @@ namespace Elrevia.Vcl
             if (index == 0)
                 throw new EBrokerException((string) Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.MidConst), "Elrevia.Vcl.MidConst:SNoServers"));
             // Reseeds on every call. The pick is Random(index), which falls in 0..index-1, so with
-            // three usable servers one of list[0], list[1] or list[2] is returned.
+            // three usable servers one of candidates[0], candidates[1] or candidates[2] is returned.
             Elrevia.Delphi.Units.System.Randomize();
-            var result = list[Elrevia.Delphi.Units.System.Random(index)].ComputerName;
-            return result;
+            return candidates[Elrevia.Delphi.Units.System.Random(index)].ComputerName;
         }
 
         /// <summary>
@@ -501,9 +500,9 @@ namespace Elrevia.Vcl
         {
             if (!this.Disposed_)
             {
-                object obj = this.FProviders;
-                SysUtils.FreeAndNil(ref obj);
-                this.FProviders = obj as TList;
+                object providers = this.FProviders;
+                SysUtils.FreeAndNil(ref providers);
+                this.FProviders = providers as TList;
                 this.FAppServer = null;
                 base.Destroy();
                 this.Disposed_ = true;
@@ -531,10 +530,10 @@ namespace Elrevia.Vcl
         public override void GetProviderNames(TGetStrProc Proc)
         {
             this.Connected = true;
-            object obj = null;
+            object providerNames = null;
             try
             {
-                obj = (object) OleVariantHelper.op_Implicit((object) this.AppServer.AS_GetProviderNames());
+                providerNames = (object) OleVariantHelper.op_Implicit((object) this.AppServer.AS_GetProviderNames());
             }
             catch (Exception exception)
             {
@@ -545,17 +544,17 @@ namespace Elrevia.Vcl
             // Only a one-dimensional variant array is walked, over its own bounds. highBound is
             // raised by one so the do-while loop covers lowBound..highBound inclusive. For
             // example, bounds 0..2 give three calls to Proc.
-            if (Variants.VarIsArray(obj) && Variants.VarArrayDimCount(obj) == 1)
+            if (Variants.VarIsArray(providerNames) && Variants.VarArrayDimCount(providerNames) == 1)
             {
-                var lowBound = Variants.VarArrayLowBound(obj, 1);
-                var highBound = Variants.VarArrayHighBound(obj, 1);
+                var lowBound = Variants.VarArrayLowBound(providerNames, 1);
+                var highBound = Variants.VarArrayHighBound(providerNames, 1);
                 var index = lowBound;
                 if (highBound >= index)
                 {
                     ++highBound;
                     do
                     {
-                        Proc((string) VariantHelper.op_Implicit(VariantHelper.get_Items(obj, new int[1] { index })));
+                        Proc((string) VariantHelper.op_Implicit(VariantHelper.get_Items(providerNames, new int[1] { index })));
                         ++index;
                     } while (index != highBound);
                 }
@@ -699,16 +698,16 @@ namespace Elrevia.Vcl
         /// </summary>
         protected internal override void SetConnected(bool Value)
         {
-            bool flag = this.LoginPrompt & Value && !this.Connected && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0;
-            string empty = null;
+            bool loginNeeded = this.LoginPrompt & Value && !this.Connected && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0;
+            string userName = null;
             string password = null;
-            if (flag)
+            if (loginNeeded)
             {
                 if (this.OnGetUsername != null)
                 {
-                    this.OnGetUsername(this, ref empty);
+                    this.OnGetUsername(this, ref userName);
                 }
-                if (Db.RemoteLoginDialogProc != null && !Db.RemoteLoginDialogProc(ref empty, ref password))
+                if (Db.RemoteLoginDialogProc != null && !Db.RemoteLoginDialogProc(ref userName, ref password))
                 {
                     SysUtils.Abort();
                 }
@@ -716,7 +715,7 @@ namespace Elrevia.Vcl
             base.SetConnected(Value);
             // OnLogin fires only after the base connect succeeded, and receives the user name and
             // password gathered above.
-            if (flag && this.Connected && this.OnLogin != null)
+            if (loginNeeded && this.Connected && this.OnLogin != null)
             {
                 this.OnLogin(this, empty, password);
             }
@@ -805,18 +804,18 @@ namespace Elrevia.Vcl
                 MConnect.GetMIDASAppServerList(tStringList, "");
                 if (tStringList.Count > 0)
                 {
-                    int[] array = new int[2] { 0, tStringList.Count - 1 };
-                    result = (object) OleVariantHelper.op_Implicit((object) Variants.VarArrayCreate(array, 8));
+                    int[] bounds = new int[2] { 0, tStringList.Count - 1 };
+                    result = (object) OleVariantHelper.op_Implicit((object) Variants.VarArrayCreate(bounds, 8));
                     var index = 0;
-                    var num = tStringList.Count - 1;
-                    if (num >= index)
+                    var highBound = tStringList.Count - 1;
+                    if (highBound >= index)
                     {
-                        ++num;
+                        ++highBound;
                         do
                         {
                             OleVariantHelper.set_Items(result, new int[1] { index }, (object) OleVariantHelper.op_Implicit(tStringList.get_Strings(index)));
                             ++index;
-                        } while (index != num);
+                        } while (index != highBound);
                     }
                 }
             }
