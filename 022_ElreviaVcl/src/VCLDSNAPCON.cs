@@ -717,7 +717,7 @@ namespace Elrevia.Vcl
             // password gathered above.
             if (loginNeeded && this.Connected && this.OnLogin != null)
             {
-                this.OnLogin(this, empty, password);
+                this.OnLogin(this, userName, password);
             }
         }
 
