@@ -71,18 +71,18 @@ namespace Elrevia.Vcl
 
 		public override void Destroy()
 		{
-			object Temp_0;
-			object Temp_1;
+			object canvas;
+			object dataLink;
 
 			if (!Disposed_)
 			{
-				Temp_0 = FCanvas;
-				SysUtils.FreeAndNil(ref Temp_0);
-				FCanvas = Temp_0 as TCanvas;
+				canvas = FCanvas;
+				SysUtils.FreeAndNil(ref canvas);
+				FCanvas = canvas as TCanvas;
 
-				Temp_1 = FDataLink;
-				SysUtils.FreeAndNil(ref Temp_1);
-				FDataLink = Temp_1 as TDBCtrlGridLink;
+				dataLink = FDataLink;
+				SysUtils.FreeAndNil(ref dataLink);
+				FDataLink = dataLink as TDBCtrlGridLink;
 
 				base.Destroy();
 				Disposed_ = true;
@@ -283,8 +283,8 @@ namespace Elrevia.Vcl
 			
 			if (FPanelBorder == TDBCtrlGridBorder.gbRaised)
 			{
-				TRect Temp_0 = R;
-				Windows.DrawEdge(DC, ref Temp_0, Windows.BDR_RAISEDINNER, Windows.BF_RECT);
+				TRect edgeRect = R;
+				Windows.DrawEdge(DC, ref edgeRect, Windows.BDR_RAISEDINNER, Windows.BF_RECT);
 			}
 		}
 
@@ -378,20 +378,20 @@ namespace Elrevia.Vcl
 
         internal bool GetEditMode()
 		{
-			int Temp_0;
+			int editMode;
 			
 			// Edit mode means focus sits on some control inside the grid other than the grid
 			// itself.
 			if (Focused() || !ContainsControl(Controls.FindControl(Windows.GetFocus())))
 			{
-				Temp_0 = 0;
+				editMode = 0;
 			}
 			else
 			{
-				Temp_0 = 1;
+				editMode = 1;
 			}
 			
-			return Temp_0 != 0;
+			return editMode != 0;
 		}
 
         internal TRect GetPanelBounds(int Index)
@@ -1405,18 +1405,18 @@ namespace Elrevia.Vcl
 
         public override bool ExecuteAction(TBasicAction Action)
 		{
-			int Temp_1;
+			int handled;
 			
 			if (!base.ExecuteAction(Action) && (FDataLink == null || !FDataLink.ExecuteAction(Action)))
 			{
-				Temp_1 = 0;
+				handled = 0;
 			}
 			else
 			{
-				Temp_1 = 1;
+				handled = 1;
 			}
 			
-			return Temp_1 != 0;
+			return handled != 0;
 		}
 
         public override void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
@@ -1439,31 +1439,31 @@ namespace Elrevia.Vcl
         /// </summary>
         public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
 		{
-			int Temp_3;
-			int Temp_4;
-			int Sub0;
-			int Sub1;
+			int available;
+			int panelCount;
+			int scrollBarWidth;
+			int scrollBarHeight;
 			int NewPanelWidth;
 			int NewPanelHeight;
 			
 			if (FOrientation == TDBCtrlGridOrientation.goVertical)
 			{
-				Sub0 = Windows.GetSystemMetrics(Windows.SM_CXVSCROLL);
-				Sub1 = 0;
+				scrollBarWidth = Windows.GetSystemMetrics(Windows.SM_CXVSCROLL);
+				scrollBarHeight = 0;
 			}
 			else
 			{
-				Sub0 = 0;
-				Sub1 = Windows.GetSystemMetrics(Windows.SM_CYHSCROLL);
+				scrollBarWidth = 0;
+				scrollBarHeight = Windows.GetSystemMetrics(Windows.SM_CYHSCROLL);
 			}
 			
-			Temp_3 = AWidth - Sub0;
-			Temp_4 = FColCount;
+			available = AWidth - scrollBarWidth;
+			panelCount = FColCount;
 
-			NewPanelWidth = Temp_3 / Temp_4;
-			Temp_3 = AHeight - Sub1;
-			Temp_4 = FRowCount;
-			NewPanelHeight = Temp_3 / Temp_4;
+			NewPanelWidth = available / panelCount;
+			available = AHeight - scrollBarHeight;
+			panelCount = FRowCount;
+			NewPanelHeight = available / panelCount;
 			
 			if (NewPanelWidth < 1)
 			{
@@ -1487,18 +1487,18 @@ namespace Elrevia.Vcl
 
         public override bool UpdateAction(TBasicAction Action)
 		{
-			int Temp_6;
+			int handled;
 			
 			if (!base.UpdateAction(Action) && (FDataLink == null || !FDataLink.UpdateAction(Action)))
 			{
-				Temp_6 = 0;
+				handled = 0;
 			}
 			else
 			{
-				Temp_6 = 1;
+				handled = 1;
 			}
 			
-			return Temp_6 != 0;
+			return handled != 0;
 		}
 	
 		[Browsable(false)]
