@@ -254,8 +254,7 @@ namespace Elrevia.Vcl {
 					FSQLConnection.GetProcedureParams(CommandText, FSchemaInfo.PackageName, FSchemaName, FProcParams);
 				}
 			}
-			Elrevia.Vcl.TList Result = FProcParams;
-			return Result;
+			return FProcParams;
 		}
 		internal Elrevia.Vcl.TSQLConnection GetInternalConnection() {
 			Elrevia.Vcl.TSQLConnection Result;
@@ -991,8 +990,7 @@ namespace Elrevia.Vcl {
 			InternalExecSQL( false);
 		}
 		protected internal override int PSExecuteStatement(string ASQL, Elrevia.Vcl.TParams AParams, ref object ResultSet) {
-			int Result = FSQLConnection.Execute(ASQL, AParams, ref ResultSet);
-			return Result;
+			return FSQLConnection.Execute(ASQL, AParams, ref ResultSet);
 		}
 		protected internal override void PSGetAttributes(Elrevia.Vcl.TList List) {
 			base.PSGetAttributes(List);
@@ -1128,12 +1126,10 @@ namespace Elrevia.Vcl {
 					}
 				}
 			}
-			Elrevia.Vcl.TIndexDefs Result = base.GetIndexDefs(IndexDefs, IndexTypes);
-			return Result;
+			return base.GetIndexDefs(IndexDefs, IndexTypes);
 		}
 		protected internal override Elrevia.Vcl.TParams PSGetParams() {
-			Elrevia.Vcl.TParams Result = Params;
-			return Result;
+			return Params;
 		}
 		protected internal override string PSGetQuoteChar() {
 			string Result = "";
@@ -1166,8 +1162,7 @@ namespace Elrevia.Vcl {
 					E = new Elrevia.Vcl.EDatabaseError(((string)(typeof(Elrevia.Vcl.Units.SqlConst).GetField("SErrorMappingError").GetValue(null))));
 				}
 			}
-			Elrevia.Vcl.EUpdateError Result = base.PSGetUpdateException(E, Prev);
-			return Result;
+			return base.PSGetUpdateException(E, Prev);
 		}
 		protected internal override bool PSInTransaction() {
 			int LInTransaction;
@@ -1179,16 +1174,13 @@ namespace Elrevia.Vcl {
 			else {
 				LInTransaction = 1;
 			}
-			bool Result = (LInTransaction != 0);
-			return Result;
+			return (LInTransaction != 0);
 		}
 		protected internal override bool PSIsSQLBased() {
-			bool Result = true;
-			return Result;
+			return true;
 		}
 		protected internal override bool PSIsSQLSupported() {
-			bool Result = true;
-			return Result;
+			return true;
 		}
 		protected internal override void PSReset() {
 			base.PSReset();
@@ -1232,8 +1224,7 @@ namespace Elrevia.Vcl {
 			FSQLConnection.StartTransaction(TD);
 		}
 		protected internal override bool PSUpdateRecord(Elrevia.Vcl.TUpdateKind UpdateKind, Elrevia.Vcl.TDataSet Delta) {
-			bool Result = false;
-			return Result;
+			return false;
 		}
 		/// <summary>
 		/// Closing also closes and unprepares every detail SQL data set. The statement stays
@@ -1351,8 +1342,7 @@ namespace Elrevia.Vcl {
 			InitBuffers();
 		}
 		protected internal override bool IsCursorOpen() {
-			bool Result = !(FSQLCursor == System.IntPtr.Zero);
-			return Result;
+			return !(FSQLCursor == System.IntPtr.Zero);
 		}
 		/// <summary>
 		/// Converts one driver column description into a TFieldDef. FieldID is passed by ref and
@@ -1591,8 +1581,7 @@ namespace Elrevia.Vcl {
 					SQLError(status, eType);
 				}
 			}
-			ushort Result = status;
-			return Result;
+			return status;
 		}
 		/// <summary>
 		/// Called right after SetPrepared(true), which swallows prepare errors and leaves
@@ -1888,12 +1877,10 @@ namespace Elrevia.Vcl {
 			ClearIndexDefs();
 		}
 		protected internal override bool GetCanModify() {
-			bool Result = false;
-			return Result;
+			return false;
 		}
 		protected internal override Elrevia.Vcl.TDataSource GetDataSource() {
-			Elrevia.Vcl.TDataSource Result = FDataLink.DataSource;
-			return Result;
+			return FDataLink.DataSource;
 		}
 		protected internal void GetObjectTypeNames(Elrevia.Vcl.TFields Fields) {
 			int I, LLast;
@@ -2010,8 +1997,7 @@ namespace Elrevia.Vcl {
 			return Result;
 		}
 		protected internal string GetSortFieldNames() {
-			string Result = FSortFieldNames;
-			return Result;
+			return FSortFieldNames;
 		}
 		protected internal override void InitRecord(System.IntPtr Buffer) {
 		}
@@ -2473,8 +2459,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal byte[] BlobBuffer {
 			get {
-				byte[] Result = FBlobBuffer;
-				return Result;
+				return FBlobBuffer;
 			}
 			set {
 				FBlobBuffer = value;
@@ -2482,8 +2467,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal uint CurrentBlobSize {
 			get {
-				uint Result = FCurrentBlobSize;
-				return Result;
+				return FCurrentBlobSize;
 			}
 			set {
 				SetCurrentBlobSize(value);
@@ -2491,20 +2475,17 @@ namespace Elrevia.Vcl {
 		}
 		protected internal Elrevia.Vcl.TDataLink DataLink {
 			get {
-				Elrevia.Vcl.TDataLink Result = FDataLink;
-				return Result;
+				return FDataLink;
 			}
 		}
 		protected internal Elrevia.Vcl.TSQLConnection InternalConnection {
 			get {
-				Elrevia.Vcl.TSQLConnection Result = GetInternalConnection();
-				return Result;
+				return GetInternalConnection();
 			}
 		}
 		protected internal string LastError {
 			get {
-				string Result = FLastError;
-				return Result;
+				return FLastError;
 			}
 			set {
 				FLastError = value;
@@ -2512,8 +2493,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal string NativeCommand {
 			get {
-				string Result = FNativeCommand;
-				return Result;
+				return FNativeCommand;
 			}
 			set {
 				FNativeCommand = value;
@@ -2521,8 +2501,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal Elrevia.Vcl.TList ProcParams {
 			get {
-				Elrevia.Vcl.TList Result = GetProcParams();
-				return Result;
+				return GetProcParams();
 			}
 			set {
 				FProcParams = value;
@@ -2530,8 +2509,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal int RowsAffected {
 			get {
-				int Result = GetRowsAffected();
-				return Result;
+				return GetRowsAffected();
 			}
 		}
 		/// <summary>
@@ -2556,14 +2534,12 @@ namespace Elrevia.Vcl {
 		}
 		protected internal int ParamCount {
 			get {
-				int Result = GetParamCount();
-				return Result;
+				return GetParamCount();
 			}
 		}
 		protected internal Elrevia.Vcl.TSQLSchemaInfo SchemaInfo {
 			get {
-				Elrevia.Vcl.TSQLSchemaInfo Result = FSchemaInfo;
-				return Result;
+				return FSchemaInfo;
 			}
 			set {
 				FSchemaInfo = value;
@@ -2571,8 +2547,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal Elrevia.Vcl.TSQLCommandType CommandType {
 			get {
-				Elrevia.Vcl.TSQLCommandType Result = FCommandType;
-				return Result;
+				return FCommandType;
 			}
 			set {
 				SetCommandType(value);
@@ -2580,8 +2555,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal Elrevia.Vcl.TDataSource DataSource {
 			get {
-				Elrevia.Vcl.TDataSource Result = GetDataSource();
-				return Result;
+				return GetDataSource();
 			}
 			set {
 				SetDataSource(value);
@@ -2589,8 +2563,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal int MaxBlobSize {
 			get {
-				int Result = FMaxBlobSize;
-				return Result;
+				return FMaxBlobSize;
 			}
 			set {
 				SetMaxBlobSize(value);
@@ -2717,8 +2690,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal Elrevia.Vcl.TParams Params {
 			get {
-				Elrevia.Vcl.TParams Result = FParams;
-				return Result;
+				return FParams;
 			}
 			set {
 				SetParameters(value);
@@ -2726,8 +2698,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal bool ParamCheck {
 			get {
-				bool Result = FParamCheck;
-				return Result;
+				return FParamCheck;
 			}
 			set {
 				FParamCheck = value;
@@ -2735,8 +2706,7 @@ namespace Elrevia.Vcl {
 		}
 		protected internal string SortFieldNames {
 			get {
-				string Result = GetSortFieldNames();
-				return Result;
+				return GetSortFieldNames();
 			}
 			set {
 				SetSortFieldNames(value);
@@ -2790,16 +2760,14 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.Browsable(false)]
 		public string CommandText {
 			get {
-				string Result = FCommandText;
-				return Result;
+				return FCommandText;
 			}
 			set {
 				SetCommandText(value);
 			}
 		}
 		public override Elrevia.Vcl.TStream CreateBlobStream(Elrevia.Vcl.TField Field, Elrevia.Vcl.TBlobStreamMode Mode) {
-			Elrevia.Vcl.TStream Result = new Elrevia.Vcl.TSQLBlobStream(Field as Elrevia.Vcl.TBlobField, Mode);
-			return Result;
+			return new Elrevia.Vcl.TSQLBlobStream(Field as Elrevia.Vcl.TBlobField, Mode);
 		}
 		/// <summary>
 		/// Returns the blob length, or 0 when null. Buffer grows to fit the blob and is never
@@ -3011,12 +2979,10 @@ namespace Elrevia.Vcl {
 			return Result;
 		}
 		public virtual string GetQuoteChar() {
-			string Result = PSGetQuoteChar();
-			return Result;
+			return PSGetQuoteChar();
 		}
 		public Elrevia.Vcl.TParam ParamByName(string Value) {
-			Elrevia.Vcl.TParam Result = FParams.ParamByName(Value);
-			return Result;
+			return FParams.ParamByName(Value);
 		}
 		/// <summary>
 		/// Prepares CommandText after turning it into the final SQL for the command type. The
@@ -3058,16 +3024,14 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.Browsable(false)]
 		public Elrevia.Vcl.TIndexDefs IndexDefs {
 			get {
-				Elrevia.Vcl.TIndexDefs Result = FIndexDefs;
-				return Result;
+				return FIndexDefs;
 			}
 			set {
 				FIndexDefs = value;
 			}
 		}
 		public override bool IsSequenced() {
-			bool Result = false;
-			return Result;
+			return false;
 		}
 		/// <summary>
 		/// Scroll events fire only around a successful locate.
@@ -3113,8 +3077,7 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.Browsable(false)]
 		public bool Prepared {
 			get {
-				bool Result = FPrepared;
-				return Result;
+				return FPrepared;
 			}
 			set {
 				SetPrepared(value);
@@ -3123,8 +3086,7 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.Browsable(false)]
 		public string DesignerData {
 			get {
-				string Result = FDesignerData;
-				return Result;
+				return FDesignerData;
 			}
 			set {
 				FDesignerData = value;
@@ -3133,15 +3095,13 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.Browsable(false)]
 		public new int RecordCount {
 			get {
-				int Result = GetRecordCount();
-				return Result;
+				return GetRecordCount();
 			}
 		}
 		[System.ComponentModel.Browsable(false)]
 		public Elrevia.Vcl.TSQLConnection SQLConnection {
 			get {
-				Elrevia.Vcl.TSQLConnection Result = FSQLConnection;
-				return Result;
+				return FSQLConnection;
 			}
 			set {
 				SetConnection(value);
@@ -3150,8 +3110,7 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.Browsable(false)]
 		public short TransactionLevel {
 			get {
-				short Result = FTransactionLevel;
-				return Result;
+				return FTransactionLevel;
 			}
 			set {
 				FTransactionLevel = value;
@@ -3159,8 +3118,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TParseSqlEvent get_ParseSelectSql() {
-			Elrevia.Vcl.TParseSqlEvent Result = FParseSelectSql;
-			return Result;
+			return FParseSelectSql;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_ParseSelectSql(Elrevia.Vcl.TParseSqlEvent Value) {
@@ -3180,8 +3138,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TParseSqlEvent get_ParseDeleteSql() {
-			Elrevia.Vcl.TParseSqlEvent Result = FParseDeleteSql;
-			return Result;
+			return FParseDeleteSql;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_ParseDeleteSql(Elrevia.Vcl.TParseSqlEvent Value) {
@@ -3201,8 +3158,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TParseSqlEvent get_ParseUpdateSql() {
-			Elrevia.Vcl.TParseSqlEvent Result = FParseUpdateSql;
-			return Result;
+			return FParseUpdateSql;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_ParseUpdateSql(Elrevia.Vcl.TParseSqlEvent Value) {
@@ -3222,8 +3178,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TParseInsertSqlEvent get_ParseInsertSql() {
-			Elrevia.Vcl.TParseInsertSqlEvent Result = FParseInsertSql;
-			return Result;
+			return FParseInsertSql;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_ParseInsertSql(Elrevia.Vcl.TParseInsertSqlEvent Value) {
@@ -3244,8 +3199,7 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.Browsable(true)]
 		public string SchemaName {
 			get {
-				string Result = FSchemaName;
-				return Result;
+				return FSchemaName;
 			}
 			set {
 				SetSchemaName(value);
@@ -3255,8 +3209,7 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.DefaultValue((short)(-1))]
 		public bool GetMetadata {
 			get {
-				bool Result = FGetMetadata;
-				return Result;
+				return FGetMetadata;
 			}
 			set {
 				FGetMetadata = value;
@@ -3266,8 +3219,7 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.Browsable(true)]
 		public bool NumericMapping {
 			get {
-				bool Result = FNumericMapping;
-				return Result;
+				return FNumericMapping;
 			}
 			set {
 				FNumericMapping = value;
@@ -3277,8 +3229,7 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.DefaultValue((short)0)]
 		public new bool ObjectView {
 			get {
-				bool Result = base.ObjectView;
-				return Result;
+				return base.ObjectView;
 			}
 			set {
 				base.ObjectView = value;
@@ -3286,8 +3237,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TDataSetNotifyEvent get_BeforeOpen() {
-			Elrevia.Vcl.TDataSetNotifyEvent Result = base.BeforeOpen;
-			return Result;
+			return base.BeforeOpen;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_BeforeOpen(Elrevia.Vcl.TDataSetNotifyEvent Value) {
@@ -3295,8 +3245,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TDataSetNotifyEvent get_AfterOpen() {
-			Elrevia.Vcl.TDataSetNotifyEvent Result = base.AfterOpen;
-			return Result;
+			return base.AfterOpen;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_AfterOpen(Elrevia.Vcl.TDataSetNotifyEvent Value) {
@@ -3304,8 +3253,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TDataSetNotifyEvent get_BeforeClose() {
-			Elrevia.Vcl.TDataSetNotifyEvent Result = base.BeforeClose;
-			return Result;
+			return base.BeforeClose;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_BeforeClose(Elrevia.Vcl.TDataSetNotifyEvent Value) {
@@ -3313,8 +3261,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TDataSetNotifyEvent get_AfterClose() {
-			Elrevia.Vcl.TDataSetNotifyEvent Result = base.AfterClose;
-			return Result;
+			return base.AfterClose;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_AfterClose(Elrevia.Vcl.TDataSetNotifyEvent Value) {
@@ -3322,8 +3269,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TDataSetNotifyEvent get_BeforeScroll() {
-			Elrevia.Vcl.TDataSetNotifyEvent Result = base.BeforeScroll;
-			return Result;
+			return base.BeforeScroll;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_BeforeScroll(Elrevia.Vcl.TDataSetNotifyEvent Value) {
@@ -3331,8 +3277,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TDataSetNotifyEvent get_AfterScroll() {
-			Elrevia.Vcl.TDataSetNotifyEvent Result = base.AfterScroll;
-			return Result;
+			return base.AfterScroll;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_AfterScroll(Elrevia.Vcl.TDataSetNotifyEvent Value) {
@@ -3340,8 +3285,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TDataSetNotifyEvent get_BeforeRefresh() {
-			Elrevia.Vcl.TDataSetNotifyEvent Result = base.BeforeRefresh;
-			return Result;
+			return base.BeforeRefresh;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_BeforeRefresh(Elrevia.Vcl.TDataSetNotifyEvent Value) {
@@ -3349,8 +3293,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TDataSetNotifyEvent get_AfterRefresh() {
-			Elrevia.Vcl.TDataSetNotifyEvent Result = base.AfterRefresh;
-			return Result;
+			return base.AfterRefresh;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_AfterRefresh(Elrevia.Vcl.TDataSetNotifyEvent Value) {
@@ -3358,8 +3301,7 @@ namespace Elrevia.Vcl {
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public Elrevia.Vcl.TDataSetNotifyEvent get_OnCalcFields() {
-			Elrevia.Vcl.TDataSetNotifyEvent Result = base.OnCalcFields;
-			return Result;
+			return base.OnCalcFields;
 		}
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void set_OnCalcFields(Elrevia.Vcl.TDataSetNotifyEvent Value) {
@@ -3369,8 +3311,7 @@ namespace Elrevia.Vcl {
 		[System.ComponentModel.Browsable(true)]
 		public new bool Active {
 			get {
-				bool Result = base.Active;
-				return Result;
+				return base.Active;
 			}
 			set {
 				base.Active = value;

@@ -248,15 +248,13 @@ namespace Elrevia.Vcl.Units {
         public static string GetDriverRegistryFile([DefaultParameterValue(false)] bool DesignMode) {
             
             
-            string ReturnValue = SqlExpr.GetRegistryFile("Driver Registry File", "dbxdrivers.ini", DesignMode);
-            return ReturnValue;
+            return SqlExpr.GetRegistryFile("Driver Registry File", "dbxdrivers.ini", DesignMode);
         }
         
         public static string GetConnectionRegistryFile([DefaultParameterValue(false)] bool DesignMode) {
             
             
-            string ReturnValue = SqlExpr.GetRegistryFile("Connection Registry File", "dbxconnections.ini", DesignMode);
-            return ReturnValue;
+            return SqlExpr.GetRegistryFile("Connection Registry File", "dbxconnections.ini", DesignMode);
         }
         
         /// <summary>
@@ -489,8 +487,7 @@ namespace Elrevia.Vcl.Units {
             
             byte[] BcdBytes = new byte[34];
             Marshal.Copy(Buffer, BcdBytes, 0, 34);
-            Elrevia.Vcl.TBcd ReturnValue = Elrevia.Vcl.TBcd.FromBytes(BcdBytes);
-            return ReturnValue;
+            return Elrevia.Vcl.TBcd.FromBytes(BcdBytes);
         }
         
         /// <summary>
