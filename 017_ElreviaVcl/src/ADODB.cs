@@ -12,20 +12,17 @@ namespace Elrevia.Vcl
     {
         internal TADOCommand GetCommand()
         {
-            TADOCommand command = (TADOCommand) (object) base.GetOwner();
-            return command;
+            return (TADOCommand) (object) base.GetOwner();
         }
 
         internal TParameter GetItem(int Index)
         {
-            TParameter item = base.get_Items(Index) as TParameter;
-            return item;
+            return base.get_Items(Index) as TParameter;
         }
 
         internal Parameters GetParamCollection()
         {
-            Parameters parameters = this.Command.CommandObject.Parameters;
-            return parameters;
+            return this.Command.CommandObject.Parameters;
         }
 
         /// <summary>
@@ -113,8 +110,7 @@ namespace Elrevia.Vcl
         /// </summary>
         protected internal _Parameter Create_Parameter([In] string Name, TFieldType DataType, [DefaultParameterValue(TParameterDirection.pdInput)] TParameterDirection Direction, [DefaultParameterValue(0)] int Size)
         {
-            _Parameter parameter = this.Command.CommandObject.CreateParameter(Name, Elrevia.Vcl.Units.ADODB.DataTypeValues[(int) DataType], ADODBInternal.ValidDirectionValues[(int) ((byte) Direction)], Size, (object) OleVariantHelper.op_Implicit((object) Elrevia.Vcl.Units.Variants.Null()));
-            return parameter;
+            return this.Command.CommandObject.CreateParameter(Name, Elrevia.Vcl.Units.ADODB.DataTypeValues[(int) DataType], ADODBInternal.ValidDirectionValues[(int) ((byte) Direction)], Size, (object) OleVariantHelper.op_Implicit((object) Elrevia.Vcl.Units.Variants.Null()));
         }
 
         protected internal override int GetAttrCount()
@@ -258,8 +254,7 @@ namespace Elrevia.Vcl
 
         public TParameter AddParameter()
         {
-            TParameter parameter = (TParameter) base.Add();
-            return parameter;
+            return (TParameter) base.Add();
         }
 
         /// <summary>

@@ -1891,8 +1891,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TField Result = this.GetIndexField(Index);
-				return Result;
+				return this.GetIndexField(Index);
 			}
 			[param: In]
 			set

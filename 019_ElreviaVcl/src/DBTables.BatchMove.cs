@@ -510,8 +510,7 @@ namespace Elrevia.Vcl
     [return: TComponentName()]
     public System.String get_Name()
     {
-      System.String ret = this.GetName();
-      return ret;
+      return this.GetName();
     }
 
     protected internal virtual void  SetName([In()] [TComponentName()] System.String  NewName)
@@ -537,8 +536,7 @@ namespace Elrevia.Vcl
       [return: Variant()]
       get
       {
-        object  ret = this.GetTag();
-        return ret;
+        return this.GetTag();
       }
       [param: Variant()]
       set

@@ -20,8 +20,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        UInt16 __o = FTimerID;
-        return __o;
+        return FTimerID;
       }
       set
       {

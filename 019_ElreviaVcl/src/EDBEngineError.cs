@@ -33,21 +33,18 @@ namespace Elrevia.Vcl
     }
     internal TDBError GetError(int Index)
     {
-      TDBError __o = FErrors.get_Items(Index) as TDBError;
-      return __o;
+      return FErrors.get_Items(Index) as TDBError;
     }
     internal int GetErrorCount()
     {
-      int __o = FErrors.Count;
-      return __o;
+      return FErrors.Count;
     }
     private static string GetErrorText(UInt16 Code)
     {
       // The buffer starts at 127 characters; the engine writes into it, and the result is trimmed.
       StringBuilder StatusMsg = new StringBuilder(127);
       BDE.DbiGetErrorString(Code, StatusMsg);
-      string __o = SysUtils.Trim(StatusMsg.ToString());
-      return __o;
+      return SysUtils.Trim(StatusMsg.ToString());
     }
 
     /// <summary>
@@ -73,8 +70,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        int __o = GetErrorCount();
-        return __o;
+        return GetErrorCount();
       }
     }
     [System.Runtime.CompilerServices.IndexerName("Errors")]
@@ -83,8 +79,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        TDBError __o = GetError(Index);
-        return __o;
+        return GetError(Index);
       }
     }
   }

@@ -367,8 +367,7 @@ namespace Elrevia.Vcl
 		}
 		protected internal override bool PSIsSQLSupported()
 		{
-			bool result = true;
-			return result;
+			return true;
 		}
 		/// <summary>
 		/// Drops the engine's cached rows so provider resolving sees current data. It is skipped

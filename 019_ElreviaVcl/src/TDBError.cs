@@ -20,16 +20,14 @@ namespace Elrevia.Vcl
     /// </summary>
     internal Byte GetCategory()
     {
-      Byte __o = (Byte)(FErrorCode >> 8);
-      return __o;
+      return (Byte)(FErrorCode >> 8);
     }
     /// <summary>
     /// The low byte of the code is the subcode. Example: 0x2604 gives subcode 0x04.
     /// </summary>
     internal Byte GetSubCode()
     {
-      Byte __o = (Byte)(FErrorCode & 0xff);
-      return __o;
+      return (Byte)(FErrorCode & 0xff);
     }
 
     /// <summary>
@@ -49,8 +47,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        Byte __o = GetCategory();
-        return __o;
+        return GetCategory();
       }
     }
     [System.ComponentModel.Browsable(false)]
@@ -58,8 +55,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        UInt16 __o = FErrorCode;
-        return __o;
+        return FErrorCode;
       }
     }
     [System.ComponentModel.Browsable(false)]
@@ -67,8 +63,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        Byte __o = GetSubCode();
-        return __o;
+        return GetSubCode();
       }
     }
     [System.ComponentModel.Browsable(false)]
@@ -76,8 +71,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        String __o = FMessage;
-        return __o;
+        return FMessage;
       }
     }
     [System.ComponentModel.Browsable(false)]
@@ -85,8 +79,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        Int32 __o = FNativeError;
-        return __o;
+        return FNativeError;
       }
     }
     public void Free() {TObjectHelper.Free(this);}

@@ -985,8 +985,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDBDataSet __result = GetDataSet(Index);
-				return __result;
+				return GetDataSet(Index);
 			}
 		}
 

@@ -1837,8 +1837,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TDatabase Result = GetDatabase(Index);
-                return Result;
+                return GetDatabase(Index);
             }
         }
 

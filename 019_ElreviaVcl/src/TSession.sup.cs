@@ -40,8 +40,7 @@ namespace Elrevia.Vcl
             /// </summary>
             public virtual object CreateInstance(Component AOwner)
             {
-                object Result = new TSession(AOwner);
-                return Result;
+                return new TSession(AOwner);
             }
 
             protected internal virtual void UpdateRegistry(bool Register, [In] string ClassID, [In] string ProgID)
@@ -62,8 +61,7 @@ namespace Elrevia.Vcl
             [return: TComponentName]
             get
             {
-                string Result = GetName();
-                return Result;
+                return GetName();
             }
             [param: In]
             [param: TComponentName]
@@ -91,8 +89,7 @@ namespace Elrevia.Vcl
             [return: Variant]
             get
             {
-                object Result = GetTag();
-                return Result;
+                return GetTag();
             }
             [param: Variant]
             set

@@ -151,8 +151,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        TSession __o = GetCurrentSession();
-        return __o;
+        return GetCurrentSession();
       }
       set
       {
@@ -275,8 +274,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        int __o = GetCount();
-        return __o;
+        return GetCount();
       }
     }
     [System.Runtime.CompilerServices.IndexerName("Sessions")]
@@ -285,15 +283,13 @@ namespace Elrevia.Vcl
     {
       get
       {
-        TSession __o = GetSession(Index);
-        return __o;
+        return GetSession(Index);
       }
     }
     [System.Runtime.CompilerServices.SpecialName]
     public TSession get_List([In] string SessionName)
     {
-      TSession __o = GetSessionByName(SessionName);
-      return __o;
+      return GetSessionByName(SessionName);
     }
 
     public void Free() {TObjectHelper.Free(this);}

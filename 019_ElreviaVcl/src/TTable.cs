@@ -519,8 +519,7 @@ namespace Elrevia.Vcl
 
         protected internal override TDataSource GetDataSource()
         {
-            TDataSource sourceR2 = this.FMasterLink.DataSource;
-            return sourceR2;
+            return this.FMasterLink.DataSource;
         }
 
         public override void GetDetailLinkFields(TObjectList MasterFields, TObjectList DetailFields)
@@ -915,8 +914,7 @@ namespace Elrevia.Vcl
 
         internal string GetMasterFields()
         {
-            string result = this.FMasterLink.FieldNames;
-            return result;
+            return this.FMasterLink.FieldNames;
         }
 
         internal int GetTableLevel()
@@ -1426,8 +1424,7 @@ namespace Elrevia.Vcl
         {
             // The master range is set again after an index change, because the key fields of the
             // range depend on the active index.
-            TIndexDefs defs = base.GetIndexDefs(this.IndexDefs, IndexTypes);
-            return defs;
+            return base.GetIndexDefs(this.IndexDefs, IndexTypes);
         }
 
         protected internal override string PSGetKeyFields()
@@ -1474,8 +1471,7 @@ namespace Elrevia.Vcl
 
         protected internal override string PSGetTableName()
         {
-            string result = this.TableName;
-            return result;
+            return this.TableName;
         }
 
         protected internal override void PSSetCommandText(string CommandText)

@@ -720,8 +720,7 @@ Initialization();
    /// </summary>
    internal static bool CompareOleVariantData(Elrevia.Vcl.TOleVarData OleVar1, IntPtr OleVar2)
    {
-      bool result = OleVar1.Reserved1 == Marshal.ReadInt64(OleVar2) && OleVar1.Reserved2 == Marshal.ReadInt64(OleVar2, 8);
-      return result;
+      return OleVar1.Reserved1 == Marshal.ReadInt64(OleVar2) && OleVar1.Reserved2 == Marshal.ReadInt64(OleVar2, 8);
    }
 
    /// <summary>

@@ -1976,8 +1976,7 @@ public sealed class BDE
     {
         // The high byte of a result code is its error category. Example: DBIERR_EOF is 8706
         // (0x2202), and 8706 >> 8 = 34, which is ERRCAT_NOTFOUND.
-        ushort ErrCat = (ushort) (rslt >> 8);
-        return ErrCat;
+        return (ushort) (rslt >> 8);
     }
 
     public static ushort ErrCode(ushort rslt)
@@ -1985,8 +1984,7 @@ public sealed class BDE
         // The low byte of a result code is the code within its category. Example: 8706 & 255 = 2,
         // which is ERRCODE_EOF. ErrCat and ErrCode together rebuild the code: (34 << 8) | 2 =
         // 8706.
-        ushort ErrCode = (ushort) (rslt & 255);
-        return ErrCode;
+        return (ushort) (rslt & 255);
     }
 
     /// <summary>
@@ -1995,8 +1993,7 @@ public sealed class BDE
     /// </summary>
     public static ushort DbiQExec(IntPtr hStmt)
     {
-        ushort DbiQExec = _DbiQExec(hStmt, 0);
-        return DbiQExec;
+        return _DbiQExec(hStmt, 0);
     }
 
     [DllImport("idapi32.dll", EntryPoint = "DbiExit", CharSet = CharSet.Ansi)]
@@ -2007,8 +2004,7 @@ public sealed class BDE
     /// </summary>
     public static ushort DbiDLLExit()
     {
-        ushort DbiDLLExit = (ushort) (0);
-        return DbiDLLExit;
+        return (ushort) (0);
     }
 
     [DllImport("idapi32.dll", EntryPoint = "DbiInitFn", CharSet = CharSet.Ansi)]
