@@ -295,8 +295,7 @@ namespace Elrevia.Vcl
             // qualifies but has a blank ComputerName is treated the same as no server.
             if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(result1, "") == 0)
                 throw new EBrokerException((string) Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.MidConst), "Elrevia.Vcl.MidConst:SNoServers"));
-            string result2 = result1;
-            return result2;
+            return result1;
         }
 
         /// <summary>
@@ -376,8 +375,7 @@ namespace Elrevia.Vcl
             }
             if (tCustomProvider == null)
                 throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.MidConst), "Elrevia.Vcl.MidConst:SProviderNotExported"), new object[] { ProviderName });
-            TCustomProvider result2 = tCustomProvider;
-            return result2;
+            return tCustomProvider;
         }
 
         /// <summary>
@@ -576,8 +574,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                int providerCount = this.GetProviderCount();
-                return providerCount;
+                return this.GetProviderCount();
             }
         }
 
@@ -765,8 +762,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TCustomObjectBroker objectBroker = this.FObjectBroker;
-                return objectBroker;
+                return this.FObjectBroker;
             }
             set
             {
@@ -785,8 +781,7 @@ namespace Elrevia.Vcl
         public override Elrevia.Vcl.IAppServer GetServer()
         {
             this.Connected = true;
-            Elrevia.Vcl.IAppServer appServer = this.AppServer;
-            return appServer;
+            return this.AppServer;
         }
 
         /// <summary>
@@ -832,8 +827,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool connected = base.Connected;
-                return connected;
+                return base.Connected;
             }
             set
             {
@@ -847,8 +841,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool loginPrompt = base.LoginPrompt;
-                return loginPrompt;
+                return base.LoginPrompt;
             }
             set
             {
@@ -861,8 +854,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                string serverGUID = this.GetServerGUID();
-                return serverGUID;
+                return this.GetServerGUID();
             }
             [param: In]
             set
@@ -876,8 +868,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                string from = this.FServerName;
-                return from;
+                return this.FServerName;
             }
             [param: In]
             set
@@ -889,8 +880,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_AfterConnect()
         {
-            TNotifyEvent afterConnect = base.AfterConnect;
-            return afterConnect;
+            return base.AfterConnect;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -902,8 +892,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_AfterDisconnect()
         {
-            TNotifyEvent afterDisconnect = base.AfterDisconnect;
-            return afterDisconnect;
+            return base.AfterDisconnect;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -915,8 +904,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_BeforeConnect()
         {
-            TNotifyEvent beforeConnect = base.BeforeConnect;
-            return beforeConnect;
+            return base.BeforeConnect;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -928,8 +916,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_BeforeDisconnect()
         {
-            TNotifyEvent beforeDisconnect = base.BeforeDisconnect;
-            return beforeDisconnect;
+            return base.BeforeDisconnect;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -941,8 +928,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TGetUsernameEvent get_OnGetUsername()
         {
-            TGetUsernameEvent onGetUsername = base.OnGetUsername;
-            return onGetUsername;
+            return base.OnGetUsername;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -954,8 +940,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TLoginEvent get_OnLogin()
         {
-            TLoginEvent onLogin = base.OnLogin;
-            return onLogin;
+            return base.OnLogin;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

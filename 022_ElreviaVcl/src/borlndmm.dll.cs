@@ -29,8 +29,7 @@ namespace Elrevia.Vcl {
             else {
                 storedFlag = 1;
             }
-            bool isStored = (storedFlag != 0);
-            return isStored;
+            return (storedFlag != 0);
         }
         
         protected internal override void DoConnect() {
@@ -88,8 +87,7 @@ namespace Elrevia.Vcl {
         
         public string ComputerName {
             get {
-                string computerName = FComputerName;
-                return computerName;
+                return FComputerName;
             }
             set {
                 this.SetComputerName(value);
@@ -97,15 +95,13 @@ namespace Elrevia.Vcl {
         }
         
         public bool stored_ComputerName() {
-            bool isStored = this.IsComputerNameStored();
-            return isStored;
+            return this.IsComputerNameStored();
         }
         
         [System.ComponentModel.BrowsableAttribute(true)]
         public TCustomObjectBroker ObjectBroker {
             get {
-                TCustomObjectBroker broker = base.ObjectBroker;
-                return broker;
+                return base.ObjectBroker;
             }
             set {
                 base.ObjectBroker = value;
@@ -202,8 +198,7 @@ namespace Elrevia.Vcl {
             else {
                 connectedFlag = 1;
             }
-            bool isConnected = (connectedFlag != 0);
-            return isConnected;
+            return (connectedFlag != 0);
         }
         
         /// <summary>
@@ -250,8 +245,7 @@ namespace Elrevia.Vcl {
         [System.ComponentModel.BrowsableAttribute(true)]
         public TDispatchConnection ParentConnection {
             get {
-                TDispatchConnection parent = FParentConnection;
-                return parent;
+                return FParentConnection;
             }
             set {
                 this.SetParentConnection(value);
@@ -273,8 +267,7 @@ namespace Elrevia.Vcl {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_AfterConnect() {
-            TNotifyEvent handler = base.AfterConnect;
-            return handler;
+            return base.AfterConnect;
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -284,8 +277,7 @@ namespace Elrevia.Vcl {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_AfterDisconnect() {
-            TNotifyEvent handler = base.AfterDisconnect;
-            return handler;
+            return base.AfterDisconnect;
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -295,8 +287,7 @@ namespace Elrevia.Vcl {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_BeforeConnect() {
-            TNotifyEvent handler = base.BeforeConnect;
-            return handler;
+            return base.BeforeConnect;
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -306,8 +297,7 @@ namespace Elrevia.Vcl {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_BeforeDisconnect() {
-            TNotifyEvent handler = base.BeforeDisconnect;
-            return handler;
+            return base.BeforeDisconnect;
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

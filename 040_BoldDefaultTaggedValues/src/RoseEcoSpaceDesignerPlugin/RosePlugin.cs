@@ -25,8 +25,7 @@ public class RosePlugin: IOTAProjectFileStorageNotifier
     public string GetName()
     {
       // Execute registers the project section under this same name, so both places must agree.
-      string __result = "RoseImport";
-      return __result;
+      return "RoseImport";
     }
 
     public void ProjectLoaded(IOTAModule ProjectOrGroup, string Data)
