@@ -39,30 +39,22 @@ using Elrevia.Vcl.Units;
 		
 		internal string GetDataField()
 		{
-			string Result;
-			Result = FDataLink.FieldName;
-			return Result;
+			return FDataLink.FieldName;
 		}
 		
 		internal TDataSource GetDataSource()
 		{
-			TDataSource Result;
-			Result = FDataLink.DataSource;
-			return Result;
+			return FDataLink.DataSource;
 		}
 		
 		internal TField GetField()
 		{
-			TField Result;
-			Result = FDataLink.Field;
-			return Result;
+			return FDataLink.Field;
 		}
 		
 		internal bool GetReadOnly()
 		{
-			bool Result;
-			Result = FDataLink.ReadOnly;
-			return Result;
+			return FDataLink.ReadOnly;
 		}
 		
 		/// <summary>
@@ -273,9 +265,7 @@ using Elrevia.Vcl.Units;
 		
 		protected internal TDataLink GetDataLink()
 		{
-			TDataLink Result;
-			Result = FDataLink;
-			return Result;
+			return FDataLink;
 		}
 		
 		/// <summary>
@@ -589,9 +579,7 @@ using Elrevia.Vcl.Units;
 		/// </summary>
 		public override bool ExecuteAction(TBasicAction Action)
 		{
-			bool Result;
-			Result = (base.ExecuteAction(Action)) || ((FDataLink != null) && (FDataLink.ExecuteAction(Action)));
-			return Result;
+			return (base.ExecuteAction(Action)) || ((FDataLink != null) && (FDataLink.ExecuteAction(Action)));
 		}
 		
 		/// <summary>
@@ -622,9 +610,7 @@ using Elrevia.Vcl.Units;
 		
 		public override bool UpdateAction(TBasicAction Action)
 		{
-			bool Result;
-			Result = (base.UpdateAction(Action)) || ((FDataLink != null) && (FDataLink.UpdateAction(Action)));
-			return Result;
+			return (base.UpdateAction(Action)) || ((FDataLink != null) && (FDataLink.UpdateAction(Action)));
 		}
 		
 		[System.ComponentModel.Browsable(false)]
@@ -632,9 +618,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TField Result;
-				Result = GetField();
-				return Result;
+				return GetField();
 			}
 		}
 		
@@ -643,9 +627,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TPicture Result;
-				Result = FPicture;
-				return Result;
+				return FPicture;
 			}
 			set
 			{
@@ -658,9 +640,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TAlign Result;
-				Result = base.Align;
-				return Result;
+				return base.Align;
 			}
 			set
 			{
@@ -670,9 +650,7 @@ using Elrevia.Vcl.Units;
 		
 		public new TAnchors get_Anchors()
 		{
-			TAnchors Result;
-			Result = base.Anchors;
-			return Result;
+			return base.Anchors;
 		}
 		
 		public new void set_Anchors(TAnchors Value)
@@ -682,9 +660,7 @@ using Elrevia.Vcl.Units;
 		
 		public new bool stored_Anchors()
 		{
-			bool Result;
-			Result = base.stored_Anchors();
-			return Result;
+			return base.stored_Anchors();
 		}
 		
 		[System.ComponentModel.DefaultValue((short) -1), System.ComponentModel.Browsable(true)]
@@ -692,9 +668,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = FAutoDisplay;
-				return Result;
+				return FAutoDisplay;
 			}
 			set
 			{
@@ -707,9 +681,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TBorderStyle Result;
-				Result = FBorderStyle;
-				return Result;
+				return FBorderStyle;
 			}
 			set
 			{
@@ -722,9 +694,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = FCenter;
-				return Result;
+				return FCenter;
 			}
 			set
 			{
@@ -734,9 +704,7 @@ using Elrevia.Vcl.Units;
 		
 		public new TColor get_Color()
 		{
-			TColor Result;
-			Result = base.Color;
-			return Result;
+			return base.Color;
 		}
 		
 		public new void set_Color(TColor Value)
@@ -746,9 +714,7 @@ using Elrevia.Vcl.Units;
 		
 		public new bool stored_Color()
 		{
-			bool Result;
-			Result = base.stored_Color();
-			return Result;
+			return base.stored_Color();
 		}
 		
 		[System.ComponentModel.Browsable(true)]
@@ -756,9 +722,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TSizeConstraints Result;
-				Result = base.Constraints;
-				return Result;
+				return base.Constraints;
 			}
 			[param: In]
 			set
@@ -769,9 +733,7 @@ using Elrevia.Vcl.Units;
 		
 		public new bool get_Ctl3D()
 		{
-			bool Result;
-			Result = base.Ctl3D;
-			return Result;
+			return base.Ctl3D;
 		}
 		
 		public new void set_Ctl3D(bool Value)
@@ -781,9 +743,7 @@ using Elrevia.Vcl.Units;
 		
 		public new bool stored_Ctl3D()
 		{
-			bool Result;
-			Result = base.stored_Ctl3D();
-			return Result;
+			return base.stored_Ctl3D();
 		}
 		
 		[System.ComponentModel.Browsable(true)]
@@ -791,9 +751,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				string Result;
-				Result = GetDataField();
-				return Result;
+				return GetDataField();
 			}
 			[param: In]
 			set
@@ -807,9 +765,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TDataSource Result;
-				Result = GetDataSource();
-				return Result;
+				return GetDataSource();
 			}
 			set
 			{
@@ -822,9 +778,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TCursor Result;
-				Result = base.DragCursor;
-				return Result;
+				return base.DragCursor;
 			}
 			set
 			{
@@ -837,9 +791,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TDragKind Result;
-				Result = base.DragKind;
-				return Result;
+				return base.DragKind;
 			}
 			set
 			{
@@ -852,9 +804,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TDragMode Result;
-				Result = base.DragMode;
-				return Result;
+				return base.DragMode;
 			}
 			set
 			{
@@ -864,9 +814,7 @@ using Elrevia.Vcl.Units;
 		
 		public new bool get_Enabled()
 		{
-			bool Result;
-			Result = base.Enabled;
-			return Result;
+			return base.Enabled;
 		}
 		
 		public new void set_Enabled(bool Value)
@@ -876,16 +824,12 @@ using Elrevia.Vcl.Units;
 		
 		public new bool stored_Enabled()
 		{
-			bool Result;
-			Result = base.stored_Enabled();
-			return Result;
+			return base.stored_Enabled();
 		}
 		
 		public new TFont get_Font()
 		{
-			TFont Result;
-			Result = base.Font;
-			return Result;
+			return base.Font;
 		}
 		
 		public new void set_Font(TFont Value)
@@ -895,9 +839,7 @@ using Elrevia.Vcl.Units;
 		
 		public new bool stored_Font()
 		{
-			bool Result;
-			Result = base.stored_Font();
-			return Result;
+			return base.stored_Font();
 		}
 		
 		[System.ComponentModel.Browsable(true), System.ComponentModel.DefaultValue((short) 0)]
@@ -905,9 +847,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = base.ParentColor;
-				return Result;
+				return base.ParentColor;
 			}
 			set
 			{
@@ -920,9 +860,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = base.ParentCtl3D;
-				return Result;
+				return base.ParentCtl3D;
 			}
 			set
 			{
@@ -935,9 +873,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = base.ParentFont;
-				return Result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -950,9 +886,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = base.ParentShowHint;
-				return Result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -965,9 +899,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TPopupMenu Result;
-				Result = base.PopupMenu;
-				return Result;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -980,9 +912,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = GetReadOnly();
-				return Result;
+				return GetReadOnly();
 			}
 			set
 			{
@@ -995,9 +925,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = FQuickDraw;
-				return Result;
+				return FQuickDraw;
 			}
 			set
 			{
@@ -1007,9 +935,7 @@ using Elrevia.Vcl.Units;
 		
 		public new bool get_ShowHint()
 		{
-			bool Result;
-			Result = base.ShowHint;
-			return Result;
+			return base.ShowHint;
 		}
 		
 		public new void set_ShowHint(bool Value)
@@ -1019,9 +945,7 @@ using Elrevia.Vcl.Units;
 		
 		public new bool stored_ShowHint()
 		{
-			bool Result;
-			Result = base.stored_ShowHint();
-			return Result;
+			return base.stored_ShowHint();
 		}
 		
 		[System.ComponentModel.DefaultValue((short) 0), System.ComponentModel.Browsable(true)]
@@ -1029,9 +953,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = FStretch;
-				return Result;
+				return FStretch;
 			}
 			set
 			{
@@ -1044,9 +966,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				TTabOrder Result;
-				Result = base.TabOrder;
-				return Result;
+				return base.TabOrder;
 			}
 			set
 			{
@@ -1059,9 +979,7 @@ using Elrevia.Vcl.Units;
 		{
 			get
 			{
-				bool Result;
-				Result = base.TabStop;
-				return Result;
+				return base.TabStop;
 			}
 			set
 			{
@@ -1071,9 +989,7 @@ using Elrevia.Vcl.Units;
 		
 		public new bool get_Visible()
 		{
-			bool Result;
-			Result = base.Visible;
-			return Result;
+			return base.Visible;
 		}
 		
 		public new void set_Visible(bool Value)
@@ -1083,17 +999,13 @@ using Elrevia.Vcl.Units;
 		
 		public new bool stored_Visible()
 		{
-			bool Result;
-			Result = base.stored_Visible();
-			return Result;
+			return base.stored_Visible();
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnClick()
 		{
-			TNotifyEvent Result;
-			Result = base.OnClick;
-			return Result;
+			return base.OnClick;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1105,17 +1017,13 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-			bool Result;
-			Result = base.stored_OnClick();
-			return Result;
+			return base.stored_OnClick();
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TContextPopupEvent get_OnContextPopup()
 		{
-			TContextPopupEvent Result;
-			Result = base.OnContextPopup;
-			return Result;
+			return base.OnContextPopup;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1127,9 +1035,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnDblClick()
 		{
-			TNotifyEvent Result;
-			Result = base.OnDblClick;
-			return Result;
+			return base.OnDblClick;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1141,9 +1047,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TDragDropEvent get_OnDragDrop()
 		{
-			TDragDropEvent Result;
-			Result = base.OnDragDrop;
-			return Result;
+			return base.OnDragDrop;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1155,9 +1059,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TDragOverEvent get_OnDragOver()
 		{
-			TDragOverEvent Result;
-			Result = base.OnDragOver;
-			return Result;
+			return base.OnDragOver;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1169,9 +1071,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TEndDragEvent get_OnEndDock()
 		{
-			TEndDragEvent Result;
-			Result = base.OnEndDock;
-			return Result;
+			return base.OnEndDock;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1183,9 +1083,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TEndDragEvent get_OnEndDrag()
 		{
-			TEndDragEvent Result;
-			Result = base.OnEndDrag;
-			return Result;
+			return base.OnEndDrag;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1197,9 +1095,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnEnter()
 		{
-			TNotifyEvent Result;
-			Result = base.OnEnter;
-			return Result;
+			return base.OnEnter;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1211,9 +1107,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TNotifyEvent get_OnExit()
 		{
-			TNotifyEvent Result;
-			Result = base.OnExit;
-			return Result;
+			return base.OnExit;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1225,9 +1119,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TKeyEvent get_OnKeyDown()
 		{
-			TKeyEvent Result;
-			Result = base.OnKeyDown;
-			return Result;
+			return base.OnKeyDown;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1239,9 +1131,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TKeyPressEvent get_OnKeyPress()
 		{
-			TKeyPressEvent Result;
-			Result = base.OnKeyPress;
-			return Result;
+			return base.OnKeyPress;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1253,9 +1143,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TKeyEvent get_OnKeyUp()
 		{
-			TKeyEvent Result;
-			Result = base.OnKeyUp;
-			return Result;
+			return base.OnKeyUp;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1267,9 +1155,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseActivateEvent get_OnMouseActivate()
 		{
-			TMouseActivateEvent Result;
-			Result = base.OnMouseActivate;
-			return Result;
+			return base.OnMouseActivate;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1281,9 +1167,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseEvent get_OnMouseDown()
 		{
-			TMouseEvent Result;
-			Result = base.OnMouseDown;
-			return Result;
+			return base.OnMouseDown;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1295,9 +1179,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseMoveEvent get_OnMouseMove()
 		{
-			TMouseMoveEvent Result;
-			Result = base.OnMouseMove;
-			return Result;
+			return base.OnMouseMove;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1309,9 +1191,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TMouseEvent get_OnMouseUp()
 		{
-			TMouseEvent Result;
-			Result = base.OnMouseUp;
-			return Result;
+			return base.OnMouseUp;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1323,9 +1203,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TStartDockEvent get_OnStartDock()
 		{
-			TStartDockEvent Result;
-			Result = base.OnStartDock;
-			return Result;
+			return base.OnStartDock;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -1337,9 +1215,7 @@ using Elrevia.Vcl.Units;
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new TStartDragEvent get_OnStartDrag()
 		{
-			TStartDragEvent Result;
-			Result = base.OnStartDrag;
-			return Result;
+			return base.OnStartDrag;
 		}
 		
 		[MethodImpl(MethodImplOptions.Synchronized)]

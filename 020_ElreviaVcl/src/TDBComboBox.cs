@@ -59,30 +59,22 @@ namespace Elrevia.Vcl
         
         internal string GetDataField()
         {
-            string result;
-            result = FDataLink.FieldName;
-            return result;
+            return FDataLink.FieldName;
         }
         
         internal Elrevia.Vcl.TDataSource GetDataSource()
         {
-            Elrevia.Vcl.TDataSource result;
-            result = FDataLink.DataSource;
-            return result;
+            return FDataLink.DataSource;
         }
         
         internal Elrevia.Vcl.TField GetField()
         {
-            Elrevia.Vcl.TField result;
-            result = FDataLink.Field;
-            return result;
+            return FDataLink.Field;
         }
         
         internal bool GetReadOnly()
         {
-            bool result;
-            result = FDataLink.ReadOnly;
-            return result;
+            return FDataLink.ReadOnly;
         }
         
         internal void SetComboText(
@@ -551,9 +543,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TField result;
-                result = GetField();
-                return result;
+                return GetField();
             }
         }
         
@@ -563,9 +553,7 @@ namespace Elrevia.Vcl
             [return: Elrevia.Vcl.TCaptionAttribute()]
             get
             {
-                string result;
-                result = base.Text;
-                return result;
+                return base.Text;
             }
             [param: System.Runtime.InteropServices.In()]
             [param: Elrevia.Vcl.TCaptionAttribute()]
@@ -582,9 +570,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TComboBoxStyle result;
-                result = base.Style;
-                return result;
+                return base.Style;
             }
             set
             {
@@ -595,9 +581,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.SpecialName]
         public Elrevia.Vcl.TAnchors get_Anchors()
         {
-            Elrevia.Vcl.TAnchors result;
-            result = base.Anchors;
-            return result;
+            return base.Anchors;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -609,9 +593,7 @@ namespace Elrevia.Vcl
         
         public bool stored_Anchors()
         {
-            bool result;
-            result = base.stored_Anchors();
-            return result;
+            return base.stored_Anchors();
         }
         
         [BrowsableAttribute(true)]
@@ -621,9 +603,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = base.AutoComplete;
-                return result;
+                return base.AutoComplete;
             }
             set
             {
@@ -638,9 +618,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = base.AutoDropDown;
-                return result;
+                return base.AutoDropDown;
             }
             set
             {
@@ -655,9 +633,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TBevelEdges result;
-                result = base.BevelEdges;
-                return result;
+                return base.BevelEdges;
             }
             [param: System.Runtime.InteropServices.In()]
             set
@@ -673,9 +649,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TBevelCut result;
-                result = base.BevelInner;
-                return result;
+                return base.BevelInner;
             }
             [param: System.Runtime.InteropServices.In()]
             set
@@ -691,9 +665,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TBevelCut result;
-                result = base.BevelOuter;
-                return result;
+                return base.BevelOuter;
             }
             [param: System.Runtime.InteropServices.In()]
             set
@@ -709,9 +681,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TBevelKind result;
-                result = base.BevelKind;
-                return result;
+                return base.BevelKind;
             }
             [param: System.Runtime.InteropServices.In()]
             set
@@ -727,9 +697,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TBevelWidth result;
-                result = base.BevelWidth;
-                return result;
+                return base.BevelWidth;
             }
             [param: System.Runtime.InteropServices.In()]
             set
@@ -741,9 +709,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.SpecialName]
         public Elrevia.Vcl.TBiDiMode get_BiDiMode()
         {
-            Elrevia.Vcl.TBiDiMode result;
-            result = base.BiDiMode;
-            return result;
+            return base.BiDiMode;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -755,9 +721,7 @@ namespace Elrevia.Vcl
         
         public bool stored_BiDiMode()
         {
-            bool result;
-            result = base.stored_BiDiMode();
-            return result;
+            return base.stored_BiDiMode();
         }
         
         [BrowsableAttribute(true)]
@@ -767,9 +731,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TEditCharCase result;
-                result = base.CharCase;
-                return result;
+                return base.CharCase;
             }
             set
             {
@@ -780,9 +742,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.SpecialName]
         public Elrevia.Vcl.TColor get_Color()
         {
-            Elrevia.Vcl.TColor result;
-            result = base.Color;
-            return result;
+            return base.Color;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -794,9 +754,7 @@ namespace Elrevia.Vcl
         
         public bool stored_Color()
         {
-            bool result;
-            result = base.stored_Color();
-            return result;
+            return base.stored_Color();
         }
         
         [BrowsableAttribute(true)]
@@ -804,9 +762,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TSizeConstraints result;
-                result = base.Constraints;
-                return result;
+                return base.Constraints;
             }
             [param: System.Runtime.InteropServices.In()]
             set
@@ -818,9 +774,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.SpecialName]
         public bool get_Ctl3D()
         {
-            bool result;
-            result = base.Ctl3D;
-            return result;
+            return base.Ctl3D;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -832,9 +786,7 @@ namespace Elrevia.Vcl
         
         public bool stored_Ctl3D()
         {
-            bool result;
-            result = base.stored_Ctl3D();
-            return result;
+            return base.stored_Ctl3D();
         }
         
         [BrowsableAttribute(true)]
@@ -842,9 +794,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                string result;
-                result = GetDataField();
-                return result;
+                return GetDataField();
             }
             [param: System.Runtime.InteropServices.In()]
             set
@@ -858,9 +808,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TDataSource result;
-                result = GetDataSource();
-                return result;
+                return GetDataSource();
             }
             set
             {
@@ -875,9 +823,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TCursor result;
-                result = base.DragCursor;
-                return result;
+                return base.DragCursor;
             }
             set
             {
@@ -892,9 +838,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TDragKind result;
-                result = base.DragKind;
-                return result;
+                return base.DragKind;
             }
             set
             {
@@ -909,9 +853,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TDragMode result;
-                result = base.DragMode;
-                return result;
+                return base.DragMode;
             }
             set
             {
@@ -926,9 +868,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                int result;
-                result = base.DropDownCount;
-                return result;
+                return base.DropDownCount;
             }
             [param: System.Runtime.InteropServices.In()]
             set
@@ -940,9 +880,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.SpecialName]
         public bool get_Enabled()
         {
-            bool result;
-            result = base.Enabled;
-            return result;
+            return base.Enabled;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -954,17 +892,13 @@ namespace Elrevia.Vcl
         
         public bool stored_Enabled()
         {
-            bool result;
-            result = base.stored_Enabled();
-            return result;
+            return base.stored_Enabled();
         }
         
         [System.Runtime.CompilerServices.SpecialName]
         public Elrevia.Vcl.TFont get_Font()
         {
-            Elrevia.Vcl.TFont result;
-            result = base.Font;
-            return result;
+            return base.Font;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -976,9 +910,7 @@ namespace Elrevia.Vcl
         
         public bool stored_Font()
         {
-            bool result;
-            result = base.stored_Font();
-            return result;
+            return base.stored_Font();
         }
         
         [BrowsableAttribute(true)]
@@ -988,9 +920,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TImeMode result;
-                result = base.ImeMode;
-                return result;
+                return base.ImeMode;
             }
             set
             {
@@ -1005,9 +935,7 @@ namespace Elrevia.Vcl
             [return: Elrevia.Vcl.TImeName()]
             get
             {
-                string result;
-                result = base.ImeName;
-                return result;
+                return base.ImeName;
             }
             [param: Elrevia.Vcl.TImeName()]
             set
@@ -1021,9 +949,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                int result;
-                result = base.ItemHeight;
-                return result;
+                return base.ItemHeight;
             }
             set
             {
@@ -1036,9 +962,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TStrings result;
-                result = base.Items;
-                return result;
+                return base.Items;
             }
             [param: System.Runtime.InteropServices.In()]
             set
@@ -1054,9 +978,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = base.ParentBiDiMode;
-                return result;
+                return base.ParentBiDiMode;
             }
             set
             {
@@ -1071,9 +993,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = base.ParentColor;
-                return result;
+                return base.ParentColor;
             }
             set
             {
@@ -1088,9 +1008,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = base.ParentCtl3D;
-                return result;
+                return base.ParentCtl3D;
             }
             set
             {
@@ -1105,9 +1023,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = base.ParentFont;
-                return result;
+                return base.ParentFont;
             }
             set
             {
@@ -1122,9 +1038,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = base.ParentShowHint;
-                return result;
+                return base.ParentShowHint;
             }
             set
             {
@@ -1137,9 +1051,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TPopupMenu result;
-                result = base.PopupMenu;
-                return result;
+                return base.PopupMenu;
             }
             set
             {
@@ -1154,9 +1066,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = GetReadOnly();
-                return result;
+                return GetReadOnly();
             }
             set
             {
@@ -1167,9 +1077,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.SpecialName]
         public bool get_ShowHint()
         {
-            bool result;
-            result = base.ShowHint;
-            return result;
+            return base.ShowHint;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -1181,9 +1089,7 @@ namespace Elrevia.Vcl
         
         public bool stored_ShowHint()
         {
-            bool result;
-            result = base.stored_ShowHint();
-            return result;
+            return base.stored_ShowHint();
         }
         
         [BrowsableAttribute(true)]
@@ -1193,9 +1099,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = base.Sorted;
-                return result;
+                return base.Sorted;
             }
             set
             {
@@ -1210,9 +1114,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.TTabOrder result;
-                result = base.TabOrder;
-                return result;
+                return base.TabOrder;
             }
             set
             {
@@ -1227,9 +1129,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result;
-                result = base.TabStop;
-                return result;
+                return base.TabStop;
             }
             set
             {
@@ -1240,9 +1140,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.SpecialName]
         public bool get_Visible()
         {
-            bool result;
-            result = base.Visible;
-            return result;
+            return base.Visible;
         }
         
         [System.Runtime.CompilerServices.SpecialName]
@@ -1254,17 +1152,13 @@ namespace Elrevia.Vcl
         
         public bool stored_Visible()
         {
-            bool result;
-            result = base.stored_Visible();
-            return result;
+            return base.stored_Visible();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TNotifyEvent get_OnChange()
         {
-            Elrevia.Vcl.TNotifyEvent result;
-            result = base.OnChange;
-            return result;
+            return base.OnChange;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1277,9 +1171,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TNotifyEvent get_OnClick()
         {
-            Elrevia.Vcl.TNotifyEvent result;
-            result = base.OnClick;
-            return result;
+            return base.OnClick;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1292,17 +1184,13 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public bool stored_OnClick()
         {
-            bool result;
-            result = base.stored_OnClick();
-            return result;
+            return base.stored_OnClick();
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TContextPopupEvent get_OnContextPopup()
         {
-            Elrevia.Vcl.TContextPopupEvent result;
-            result = base.OnContextPopup;
-            return result;
+            return base.OnContextPopup;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1315,9 +1203,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TNotifyEvent get_OnDblClick()
         {
-            Elrevia.Vcl.TNotifyEvent result;
-            result = base.OnDblClick;
-            return result;
+            return base.OnDblClick;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1330,9 +1216,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TDragDropEvent get_OnDragDrop()
         {
-            Elrevia.Vcl.TDragDropEvent result;
-            result = base.OnDragDrop;
-            return result;
+            return base.OnDragDrop;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1345,9 +1229,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TDragOverEvent get_OnDragOver()
         {
-            Elrevia.Vcl.TDragOverEvent result;
-            result = base.OnDragOver;
-            return result;
+            return base.OnDragOver;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1360,9 +1242,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TDrawItemEvent get_OnDrawItem()
         {
-            Elrevia.Vcl.TDrawItemEvent result;
-            result = base.OnDrawItem;
-            return result;
+            return base.OnDrawItem;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1375,9 +1255,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TNotifyEvent get_OnDropDown()
         {
-            Elrevia.Vcl.TNotifyEvent result;
-            result = base.OnDropDown;
-            return result;
+            return base.OnDropDown;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1390,9 +1268,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TEndDragEvent get_OnEndDock()
         {
-            Elrevia.Vcl.TEndDragEvent result;
-            result = base.OnEndDock;
-            return result;
+            return base.OnEndDock;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1405,9 +1281,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TEndDragEvent get_OnEndDrag()
         {
-            Elrevia.Vcl.TEndDragEvent result;
-            result = base.OnEndDrag;
-            return result;
+            return base.OnEndDrag;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1420,9 +1294,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TNotifyEvent get_OnEnter()
         {
-            Elrevia.Vcl.TNotifyEvent result;
-            result = base.OnEnter;
-            return result;
+            return base.OnEnter;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1435,9 +1307,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TNotifyEvent get_OnExit()
         {
-            Elrevia.Vcl.TNotifyEvent result;
-            result = base.OnExit;
-            return result;
+            return base.OnExit;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1450,9 +1320,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TKeyEvent get_OnKeyDown()
         {
-            Elrevia.Vcl.TKeyEvent result;
-            result = base.OnKeyDown;
-            return result;
+            return base.OnKeyDown;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1465,9 +1333,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TKeyPressEvent get_OnKeyPress()
         {
-            Elrevia.Vcl.TKeyPressEvent result;
-            result = base.OnKeyPress;
-            return result;
+            return base.OnKeyPress;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1480,9 +1346,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TKeyEvent get_OnKeyUp()
         {
-            Elrevia.Vcl.TKeyEvent result;
-            result = base.OnKeyUp;
-            return result;
+            return base.OnKeyUp;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1495,9 +1359,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TMeasureItemEvent get_OnMeasureItem()
         {
-            Elrevia.Vcl.TMeasureItemEvent result;
-            result = base.OnMeasureItem;
-            return result;
+            return base.OnMeasureItem;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1510,9 +1372,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TStartDockEvent get_OnStartDock()
         {
-            Elrevia.Vcl.TStartDockEvent result;
-            result = base.OnStartDock;
-            return result;
+            return base.OnStartDock;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -1525,9 +1385,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public Elrevia.Vcl.TStartDragEvent get_OnStartDrag()
         {
-            Elrevia.Vcl.TStartDragEvent result;
-            result = base.OnStartDrag;
-            return result;
+            return base.OnStartDrag;
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

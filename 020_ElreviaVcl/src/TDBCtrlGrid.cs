@@ -39,9 +39,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDBCtrlPanel result;
-				result = FPanel;
-				return result;
+				return FPanel;
 			}
 		}
 
