@@ -63,16 +63,12 @@ Initialization();
 }
    internal static string OleVarToStr(Elrevia.Vcl.TOleVarData OleVarData)
    {
-      string result;
-      result = Marshal.PtrToStringUni(OleVarData.bStrVal);
-      return result;
+      return Marshal.PtrToStringUni(OleVarData.bStrVal);
    }
 
    internal static bool OleVarToBool(Elrevia.Vcl.TOleVarData OleVarData)
    {
-      bool result;
-      result = OleVarData.vBool != ((ushort)0);
-      return result;
+      return OleVarData.vBool != ((ushort)0);
    }
 
    /// <summary>
@@ -334,9 +330,7 @@ Initialization();
    [return: OleVariant]
    internal static object StringToVarArray([In] string Value)
    {
-      object result;
-      result = Elrevia.Delphi.Units.System.BytesOf(Value);
-      return result;
+      return Elrevia.Delphi.Units.System.BytesOf(Value);
    }
 
    /// <summary>
