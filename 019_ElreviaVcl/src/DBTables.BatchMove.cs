@@ -252,9 +252,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        int ChangedCount_result;
-        ChangedCount_result = FChangedCount;
-        return ChangedCount_result;
+        return FChangedCount;
       }
     }
 
@@ -263,9 +261,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        int KeyViolCount_result;
-        KeyViolCount_result = FKeyViolCount;
-        return KeyViolCount_result;
+        return FKeyViolCount;
       }
     }
 
@@ -278,9 +274,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        bool AbortOnKeyViol_result;
-        AbortOnKeyViol_result = FAbortOnKeyViol;
-        return AbortOnKeyViol_result;
+        return FAbortOnKeyViol;
       }
       set
       {
@@ -294,9 +288,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        bool AbortOnProblem_result;
-        AbortOnProblem_result = FAbortOnProblem;
-        return AbortOnProblem_result;
+        return FAbortOnProblem;
       }
       set
       {
@@ -313,9 +305,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        int CommitCount_result;
-        CommitCount_result = FCommitCount;
-        return CommitCount_result;
+        return FCommitCount;
       }
       set
       {
@@ -330,9 +320,7 @@ namespace Elrevia.Vcl
       [return: TFileName()]
       get
       {
-        string ChangedTableName_result;
-        ChangedTableName_result = FChangedTableName;
-        return ChangedTableName_result;
+        return FChangedTableName;
       }
       [param: TFileName()]
       set
@@ -346,9 +334,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        TTable Destination_result;
-        Destination_result = FDestination;
-        return Destination_result;
+        return FDestination;
       }
       set
       {
@@ -363,9 +349,7 @@ namespace Elrevia.Vcl
       [return: TFileName()]
       get
       {
-        string KeyViolTableName_result;
-        KeyViolTableName_result = FKeyViolTableName;
-        return KeyViolTableName_result;
+        return FKeyViolTableName;
       }
       [param: TFileName()]
       set
@@ -379,9 +363,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        TStrings Mappings_result;
-        Mappings_result = FMappings;
-        return Mappings_result;
+        return FMappings;
       }
       set
       {
@@ -395,9 +377,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        TBatchMode Mode_result;
-        Mode_result = FMode;
-        return Mode_result;
+        return FMode;
       }
       set
       {
@@ -412,9 +392,7 @@ namespace Elrevia.Vcl
       [return: TFileName()]
       get
       {
-        string ProblemTableName_result;
-        ProblemTableName_result = FProblemTableName;
-        return ProblemTableName_result;
+        return FProblemTableName;
       }
       [param: TFileName()]
       set
@@ -432,9 +410,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        int RecordCount_result;
-        RecordCount_result = FRecordCount;
-        return RecordCount_result;
+        return FRecordCount;
       }
       set
       {
@@ -447,9 +423,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        TBDEDataSet Source_result;
-        Source_result = FSource;
-        return Source_result;
+        return FSource;
       }
       set
       {
@@ -463,9 +437,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        bool Transliterate_result;
-        Transliterate_result = FTransliterate;
-        return Transliterate_result;
+        return FTransliterate;
       }
       set
       {
@@ -482,9 +454,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        int MovedCount_result;
-        MovedCount_result = FMovedCount;
-        return MovedCount_result;
+        return FMovedCount;
       }
     }
 
@@ -493,9 +463,7 @@ namespace Elrevia.Vcl
     {
       get
       {
-        int ProblemCount_result;
-        ProblemCount_result = FProblemCount;
-        return ProblemCount_result;
+        return FProblemCount;
       }
     }
     #endregion
@@ -919,9 +887,7 @@ namespace Elrevia.Vcl
 
       public virtual object CreateInstance(System.ComponentModel.Component AOwner)
       {
-        object CreateInstance_result;
-        CreateInstance_result = new TBatchMove(AOwner);
-        return CreateInstance_result;
+        return new TBatchMove(AOwner);
       }
 
       protected internal virtual void UpdateRegistry(bool Register, [In()] System.String ClassID, [In()] System.String ProgID)

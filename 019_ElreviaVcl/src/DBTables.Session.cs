@@ -31,9 +31,7 @@ namespace Elrevia.Vcl
 
       public virtual object CreateInstance(TSessionList SessionList)
       {
-        object CreateInstance_result;
-        CreateInstance_result = new TSessionFinalizer(SessionList);
-        return CreateInstance_result;
+        return new TSessionFinalizer(SessionList);
       }
     }
   }
@@ -62,9 +60,7 @@ namespace Elrevia.Vcl
 
       public virtual object CreateInstance()
       {
-        object CreateInstance_result;
-        CreateInstance_result = new TSessionList();
-        return CreateInstance_result;
+        return new TSessionList();
       }
     }
   }

@@ -34,9 +34,7 @@ namespace Elrevia.Vcl
       /// </summary>
       public virtual object CreateInstance(ushort ErrorCode)
       {
-        object CreateInstance_result;
-        CreateInstance_result = new EDBEngineError(ErrorCode);
-        return CreateInstance_result;
+        return new EDBEngineError(ErrorCode);
       }
     }
   }

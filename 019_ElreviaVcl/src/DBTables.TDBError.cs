@@ -33,9 +33,7 @@ namespace Elrevia.Vcl
       /// </summary>
       public virtual object CreateInstance(EDBEngineError Owner, ushort ErrorCode, int NativeError, string Message)
       {
-        object CreateInstance_result;
-        CreateInstance_result = new TDBError(Owner, ErrorCode, NativeError, Message);
-        return CreateInstance_result;
+        return new TDBError(Owner, ErrorCode, NativeError, Message);
       }
     }
   }

@@ -29,9 +29,7 @@ namespace Elrevia.Vcl
 
       public virtual object CreateInstance()
       {
-        object CreateInstance_result;
-        CreateInstance_result = new DbErrorInfo();
-        return CreateInstance_result;
+        return new DbErrorInfo();
       }
     }
   }

@@ -36,9 +36,7 @@ namespace Elrevia.Vcl
       /// </summary>
       public override object CreateInstance(System.ComponentModel.Component AOwner)
       {
-        object CreateInstance_result;
-        CreateInstance_result = new TDatabase(AOwner);
-        return CreateInstance_result;
+        return new TDatabase(AOwner);
       }
     }
   }

@@ -30,9 +30,7 @@ namespace Elrevia.Vcl
 
       public virtual object CreateInstance()
       {
-        object CreateInstance_result;
-        CreateInstance_result = new TDatabaseFinalizer();
-        return CreateInstance_result;
+        return new TDatabaseFinalizer();
       }
     }
   }

@@ -20,9 +20,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TDataSet result;
-                result = GetDataSet();
-                return result;
+                return GetDataSet();
             }
 
             set
@@ -40,9 +38,7 @@ namespace Elrevia.Vcl
         public string Name { [return: TComponentName()]
             get
             {
-                string result;
-                result = GetName();
-                return result;
+                return GetName();
             }
             [param: TComponentName()]
             set
@@ -81,9 +77,7 @@ namespace Elrevia.Vcl
         public object Tag { [return: Variant()]
             get
             {
-                object result;
-                result = GetTag();
-                return result;
+                return GetTag();
             }
             [param: Variant()]
             set
@@ -505,16 +499,12 @@ namespace Elrevia.Vcl
 
             public virtual System.Object CreateInstance()
             {
-                System.Object result;
-                result = Activator.CreateInstance(typeof(TDataSetUpdateObject));
-                return result;
+                return Activator.CreateInstance(typeof(TDataSetUpdateObject));
             }
 
             public virtual System.Object CreateInstance(System.ComponentModel.Component AOwner)
             {
-                System.Object result;
-                result = Activator.CreateInstance(typeof(TDataSetUpdateObject), AOwner);
-                return result;
+                return Activator.CreateInstance(typeof(TDataSetUpdateObject), AOwner);
             }
 
         }
@@ -555,9 +545,7 @@ namespace Elrevia.Vcl
                     FQueries[(int)UpdateKind].DatabaseName = DatabaseName;
                 }
             }
-            TQuery result;
-            result = FQueries[(int)UpdateKind];
-            return result;
+            return FQueries[(int)UpdateKind];
         }
 
         /// <summary>
@@ -566,9 +554,7 @@ namespace Elrevia.Vcl
         /// </summary>
         internal TStrings GetSQLIndex(System.Int32 Index)
         {
-            TStrings result;
-            result = FSQLText[Index];
-            return result;
+            return FSQLText[Index];
         }
 
         /// <summary>
@@ -593,16 +579,12 @@ namespace Elrevia.Vcl
 
         protected internal override TStrings GetSQL(TUpdateKind UpdateKind)
         {
-            TStrings result;
-            result = FSQLText[(int)UpdateKind];
-            return result;
+            return FSQLText[(int)UpdateKind];
         }
 
         protected internal override TDataSet GetDataSet()
         {
-            TDataSet result;
-            result = FDataSet;
-            return result;
+            return FDataSet;
         }
 
         protected internal override void SetDataSet(TDataSet ADataSet)
@@ -721,9 +703,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                System.String result;
-                result = FDatabaseName;
-                return result;
+                return FDatabaseName;
             }
 
             set
@@ -741,9 +721,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TDataSet result;
-                result = base.DataSet;
-                return result;
+                return base.DataSet;
             }
 
             set
@@ -760,17 +738,13 @@ namespace Elrevia.Vcl
         public TQuery this[TUpdateKind UpdateKind]{
         get
             {
-                TQuery result;
-                result = GetQuery(UpdateKind);
-                return result;
+                return GetQuery(UpdateKind);
             }
         }
 
         public TStrings get_SQL(TUpdateKind UpdateKind)
         {
-            TStrings result;
-            result = GetSQL(UpdateKind);
-            return result;
+            return GetSQL(UpdateKind);
         }
 
         public void set_SQL(TUpdateKind UpdateKind, TStrings Value)
@@ -783,9 +757,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                System.String result;
-                result = FSessionName;
-                return result;
+                return FSessionName;
             }
 
             set
@@ -802,9 +774,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TStrings result;
-                result = GetSQLIndex(0);
-                return result;
+                return GetSQLIndex(0);
             }
 
             set
@@ -821,9 +791,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TStrings result;
-                result = GetSQLIndex(1);
-                return result;
+                return GetSQLIndex(1);
             }
 
             set
@@ -840,9 +808,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TStrings result;
-                result = GetSQLIndex(2);
-                return result;
+                return GetSQLIndex(2);
             }
 
             set
@@ -872,16 +838,12 @@ namespace Elrevia.Vcl
 
             public override System.Object CreateInstance()
             {
-                System.Object result;
-                result = new TUpdateSQL();
-                return result;
+                return new TUpdateSQL();
             }
 
             public override System.Object CreateInstance(System.ComponentModel.Component AOwner)
             {
-                System.Object result;
-                result = new TUpdateSQL(AOwner);
-                return result;
+                return new TUpdateSQL(AOwner);
             }
 
         }
@@ -918,16 +880,12 @@ namespace Elrevia.Vcl
 
             public override System.Object CreateInstance()
             {
-                System.Object result;
-                result = Activator.CreateInstance(typeof(TSQLUpdateObject));
-                return result;
+                return Activator.CreateInstance(typeof(TSQLUpdateObject));
             }
 
             public override System.Object CreateInstance(System.ComponentModel.Component AOwner)
             {
-                System.Object result;
-                result = Activator.CreateInstance(typeof(TSQLUpdateObject), AOwner);
-                return result;
+                return Activator.CreateInstance(typeof(TSQLUpdateObject), AOwner);
             }
 
         }
