@@ -39,9 +39,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDBCtrlPanel result;
-				result = FPanel;
-				return result;
+				return FPanel;
 			}
 		}
 
@@ -71,18 +69,18 @@ namespace Elrevia.Vcl
 
 		public override void Destroy()
 		{
-			object Temp_0;
-			object Temp_1;
+			object canvas;
+			object dataLink;
 
 			if (!Disposed_)
 			{
-				Temp_0 = FCanvas;
-				SysUtils.FreeAndNil(ref Temp_0);
-				FCanvas = Temp_0 as TCanvas;
+				canvas = FCanvas;
+				SysUtils.FreeAndNil(ref canvas);
+				FCanvas = canvas as TCanvas;
 
-				Temp_1 = FDataLink;
-				SysUtils.FreeAndNil(ref Temp_1);
-				FDataLink = Temp_1 as TDBCtrlGridLink;
+				dataLink = FDataLink;
+				SysUtils.FreeAndNil(ref dataLink);
+				FDataLink = dataLink as TDBCtrlGridLink;
 
 				base.Destroy();
 				Disposed_ = true;
@@ -283,8 +281,8 @@ namespace Elrevia.Vcl
 			
 			if (FPanelBorder == TDBCtrlGridBorder.gbRaised)
 			{
-				TRect Temp_0 = R;
-				Windows.DrawEdge(DC, ref Temp_0, Windows.BDR_RAISEDINNER, Windows.BF_RECT);
+				TRect edgeRect = R;
+				Windows.DrawEdge(DC, ref edgeRect, Windows.BDR_RAISEDINNER, Windows.BF_RECT);
 			}
 		}
 
@@ -373,29 +371,25 @@ namespace Elrevia.Vcl
 
         internal TDataSource GetDataSource()
 		{
-			TDataSource Result = FDataLink.DataSource;
-			
-			return Result;
+			return FDataLink.DataSource;
 		}
 
         internal bool GetEditMode()
 		{
-			int Temp_0;
+			int editMode;
 			
 			// Edit mode means focus sits on some control inside the grid other than the grid
 			// itself.
 			if (Focused() || !ContainsControl(Controls.FindControl(Windows.GetFocus())))
 			{
-				Temp_0 = 0;
+				editMode = 0;
 			}
 			else
 			{
-				Temp_0 = 1;
+				editMode = 1;
 			}
 			
-			bool Result = Temp_0 != 0;
-			
-			return Result;
+			return editMode != 0;
 		}
 
         internal TRect GetPanelBounds(int Index)
@@ -1166,9 +1160,7 @@ namespace Elrevia.Vcl
 
         protected internal override System.ComponentModel.Component GetChildParent()
 		{
-			System.ComponentModel.Component Result = FPanel;
-			
-			return Result;
+			return FPanel;
 		}
 
         protected internal virtual void PaintPanel(int Index)
@@ -1411,20 +1403,18 @@ namespace Elrevia.Vcl
 
         public override bool ExecuteAction(TBasicAction Action)
 		{
-			int Temp_1;
+			int handled;
 			
 			if (!base.ExecuteAction(Action) && (FDataLink == null || !FDataLink.ExecuteAction(Action)))
 			{
-				Temp_1 = 0;
+				handled = 0;
 			}
 			else
 			{
-				Temp_1 = 1;
+				handled = 1;
 			}
 			
-			bool Result = Temp_1 != 0;
-			
-			return Result;
+			return handled != 0;
 		}
 
         public override void GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
@@ -1447,31 +1437,31 @@ namespace Elrevia.Vcl
         /// </summary>
         public override void SetBounds(int ALeft, int ATop, int AWidth, int AHeight)
 		{
-			int Temp_3;
-			int Temp_4;
-			int Sub0;
-			int Sub1;
+			int available;
+			int panelCount;
+			int scrollBarWidth;
+			int scrollBarHeight;
 			int NewPanelWidth;
 			int NewPanelHeight;
 			
 			if (FOrientation == TDBCtrlGridOrientation.goVertical)
 			{
-				Sub0 = Windows.GetSystemMetrics(Windows.SM_CXVSCROLL);
-				Sub1 = 0;
+				scrollBarWidth = Windows.GetSystemMetrics(Windows.SM_CXVSCROLL);
+				scrollBarHeight = 0;
 			}
 			else
 			{
-				Sub0 = 0;
-				Sub1 = Windows.GetSystemMetrics(Windows.SM_CYHSCROLL);
+				scrollBarWidth = 0;
+				scrollBarHeight = Windows.GetSystemMetrics(Windows.SM_CYHSCROLL);
 			}
 			
-			Temp_3 = AWidth - Sub0;
-			Temp_4 = FColCount;
+			available = AWidth - scrollBarWidth;
+			panelCount = FColCount;
 
-			NewPanelWidth = Temp_3 / Temp_4;
-			Temp_3 = AHeight - Sub1;
-			Temp_4 = FRowCount;
-			NewPanelHeight = Temp_3 / Temp_4;
+			NewPanelWidth = available / panelCount;
+			available = AHeight - scrollBarHeight;
+			panelCount = FRowCount;
+			NewPanelHeight = available / panelCount;
 			
 			if (NewPanelWidth < 1)
 			{
@@ -1495,19 +1485,18 @@ namespace Elrevia.Vcl
 
         public override bool UpdateAction(TBasicAction Action)
 		{
-			int Temp_6;
+			int handled;
 			
 			if (!base.UpdateAction(Action) && (FDataLink == null || !FDataLink.UpdateAction(Action)))
 			{
-				Temp_6 = 0;
+				handled = 0;
 			}
 			else
 			{
-				Temp_6 = 1;
+				handled = 1;
 			}
 			
-			bool Result = Temp_6 != 0;
-			return Result;
+			return handled != 0;
 		}
 	
 		[Browsable(false)]
@@ -1515,8 +1504,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TCanvas Result = FCanvas;
-				return Result;
+				return FCanvas;
 			}
 		}
 		
@@ -1525,9 +1513,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = GetEditMode();
-				
-				return Result;
+				return GetEditMode();
 			}
 			set
 			{
@@ -1540,8 +1526,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FPanelCount;
-				return Result;
+				return FPanelCount;
 			}
 		}
 		
@@ -1550,8 +1535,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FPanelIndex;
-				return Result;
+				return FPanelIndex;
 			}
 			set
 			{
@@ -1565,8 +1549,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TAlign Result = base.Align;
-				return Result;
+				return base.Align;
 			}
 			set
 			{
@@ -1580,8 +1563,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = FAllowDelete;
-				return Result;
+				return FAllowDelete;
 			}
 			set
 			{
@@ -1595,8 +1577,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = FAllowInsert;
-				return Result;
+				return FAllowInsert;
 			}
 			set
 			{
@@ -1609,8 +1590,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TAnchors Result = base.Anchors;
-				return Result;
+				return base.Anchors;
 			}
 			set
 			{
@@ -1620,8 +1600,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Anchors()
 		{
-			bool Result = base.stored_Anchors();
-			return Result;
+			return base.stored_Anchors();
 		}
 
 		[DefaultValue(1)]
@@ -1630,8 +1609,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FColCount;
-				return Result;
+				return FColCount;
 			}
 			set
 			{
@@ -1644,8 +1622,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TColor Result = base.Color;
-				return Result;
+				return base.Color;
 			}
 			set
 			{
@@ -1655,8 +1632,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Color()
 		{
-			bool Result = base.stored_Color();
-			return Result;
+			return base.stored_Color();
 		}
 
 		[Browsable(true)]
@@ -1664,8 +1640,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TSizeConstraints Result = base.Constraints;
-				return Result;
+				return base.Constraints;
 			}
 			set
 			{
@@ -1678,8 +1653,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDataSource Result = GetDataSource();
-				return Result;
+				return GetDataSource();
 			}
 			set
 			{
@@ -1693,8 +1667,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TCursor Result = base.DragCursor;
-				return Result;
+				return base.DragCursor;
 			}
 			set
 			{
@@ -1708,8 +1681,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDragMode Result = base.DragMode;
-				return Result;
+				return base.DragMode;
 			}
 			set
 			{
@@ -1722,8 +1694,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.Enabled;
-				return Result;
+				return base.Enabled;
 			}
 			set
 			{
@@ -1733,16 +1704,14 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Enabled()
 		{
-			bool Result = base.stored_Enabled();
-			return Result;
+			return base.stored_Enabled();
 		}
 
         public new TFont Font
 		{
 			get
 			{
-				TFont Result = base.Font;
-				return Result;
+				return base.Font;
 			}
 			set
 			{
@@ -1752,8 +1721,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Font()
 		{
-			bool Result = base.stored_Font();
-			return Result;
+			return base.stored_Font();
 		}
 
 		[Browsable(true)]
@@ -1762,8 +1730,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDBCtrlGridOrientation Result = FOrientation;
-				return Result;
+				return FOrientation;
 			}
 			set
 			{
@@ -1777,8 +1744,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TDBCtrlGridBorder Result = FPanelBorder;
-				return Result;
+				return FPanelBorder;
 			}
 			set
 			{
@@ -1792,8 +1758,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FPanelHeight;
-				return Result;
+				return FPanelHeight;
 			}
 			set
 			{
@@ -1807,8 +1772,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FPanelWidth;
-				return Result;
+				return FPanelWidth;
 			}
 			set
 			{
@@ -1822,8 +1786,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.ParentColor;
-				return Result;
+				return base.ParentColor;
 			}
 			set
 			{
@@ -1837,8 +1800,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.ParentFont;
-				return Result;
+				return base.ParentFont;
 			}
 			set
 			{
@@ -1852,8 +1814,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.ParentShowHint;
-				return Result;
+				return base.ParentShowHint;
 			}
 			set
 			{
@@ -1866,8 +1827,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TPopupMenu Result = base.PopupMenu;
-				return Result;
+				return base.PopupMenu;
 			}
 			set
 			{
@@ -1881,8 +1841,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TTabOrder Result = base.TabOrder;
-				return Result;
+				return base.TabOrder;
 			}
 			set
 			{
@@ -1896,8 +1855,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.TabStop;
-				return Result;
+				return base.TabStop;
 			}
 			set
 			{
@@ -1911,8 +1869,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				int Result = FRowCount;
-				return Result;
+				return FRowCount;
 			}
 			set
 			{
@@ -1925,8 +1882,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				TColor Result = FSelectedColor;
-				return Result;
+				return FSelectedColor;
 			}
 			set
 			{
@@ -1936,8 +1892,7 @@ namespace Elrevia.Vcl
 
 		public bool stored_SelectedColor()
 		{
-			bool Result = FSelColorChanged;
-			return Result;
+			return FSelColorChanged;
 		}
 
 		[DefaultValue(true)]
@@ -1946,8 +1901,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = FShowFocus;
-				return Result;
+				return FShowFocus;
 			}
 			set
 			{
@@ -1960,8 +1914,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.ShowHint;
-				return Result;
+				return base.ShowHint;
 			}
 			set
 			{
@@ -1972,8 +1925,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_ShowHint()
 		{
-			bool Result = base.stored_ShowHint();
-			return Result;
+			return base.stored_ShowHint();
 		}
 		
 		[Browsable(true)]
@@ -1981,8 +1933,7 @@ namespace Elrevia.Vcl
 		{
 			get
 			{
-				bool Result = base.Visible;
-				return Result;
+				return base.Visible;
 			}
 			set
 			{
@@ -1992,8 +1943,7 @@ namespace Elrevia.Vcl
 
 		public new bool stored_Visible()
 		{
-			bool Result = base.stored_Visible();
-			return Result;
+			return base.stored_Visible();
 		}
 
         public new TNotifyEvent OnClick
@@ -2001,8 +1951,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnClick;
-				return Result;
+				return base.OnClick;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2014,8 +1963,7 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-			bool Result = base.stored_OnClick();
-			return Result;
+			return base.stored_OnClick();
 		}
 
 		public new TNotifyEvent OnDblClick
@@ -2023,8 +1971,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnDblClick;
-				return Result;
+				return base.OnDblClick;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2038,8 +1985,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TDragDropEvent Result = base.OnDragDrop;
-				return Result;
+				return base.OnDragDrop;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2053,8 +1999,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TDragOverEvent Result = base.OnDragOver;
-				return Result;
+				return base.OnDragOver;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2068,8 +2013,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TEndDragEvent Result = base.OnEndDrag;
-				return Result;
+				return base.OnEndDrag;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2083,8 +2027,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnEnter;
-				return Result;
+				return base.OnEnter;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2098,8 +2041,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TNotifyEvent Result = base.OnExit;
-				return Result;
+				return base.OnExit;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2113,8 +2055,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TKeyEvent Result = base.OnKeyDown;
-				return Result;
+				return base.OnKeyDown;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2128,8 +2069,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TKeyPressEvent Result = base.OnKeyPress;
-				return Result;
+				return base.OnKeyPress;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2143,8 +2083,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TKeyEvent Result = base.OnKeyUp;
-				return Result;
+				return base.OnKeyUp;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2158,8 +2097,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseActivateEvent Result = base.OnMouseActivate;
-				return Result;
+				return base.OnMouseActivate;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2173,8 +2111,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseEvent Result = base.OnMouseDown;
-				return Result;
+				return base.OnMouseDown;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2188,8 +2125,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseMoveEvent Result = base.OnMouseMove;
-				return Result;
+				return base.OnMouseMove;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2203,8 +2139,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TMouseEvent Result = base.OnMouseUp;
-				return Result;
+				return base.OnMouseUp;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
@@ -2216,8 +2151,7 @@ namespace Elrevia.Vcl
         [MethodImpl(MethodImplOptions.Synchronized)]
 		public TPaintPanelEvent get_OnPaintPanel()
 		{
-			TPaintPanelEvent Result = FOnPaintPanel;
-			return Result;
+			return FOnPaintPanel;
 		}
 
         [MethodImpl(MethodImplOptions.Synchronized)]
@@ -2250,8 +2184,7 @@ namespace Elrevia.Vcl
             [MethodImpl(MethodImplOptions.Synchronized)]
 			get
 			{
-				TStartDragEvent Result = base.OnStartDrag;
-				return Result;
+				return base.OnStartDrag;
 			}
             [MethodImpl(MethodImplOptions.Synchronized)]
 			set
