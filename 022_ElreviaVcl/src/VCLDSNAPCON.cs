@@ -155,8 +155,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result = this.FHasFailed;
-                return result;
+                return this.FHasFailed;
             }
             set
             {
@@ -169,8 +168,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                string result = this.FComputerName;
-                return result;
+                return this.FComputerName;
             }
             set
             {
@@ -184,8 +182,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                int result = this.FPort;
-                return result;
+                return this.FPort;
             }
             set
             {
@@ -199,8 +196,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool result = this.FEnabled;
-                return result;
+                return this.FEnabled;
             }
             set
             {
@@ -219,8 +215,7 @@ namespace Elrevia.Vcl
     {
         internal TServerItem GetItem(int Index)
         {
-            TServerItem result = base.GetItem(Index) as TServerItem;
-            return result;
+            return base.GetItem(Index) as TServerItem;
         }
 
         internal void SetItem(int Index, TServerItem Value)
@@ -243,30 +238,30 @@ namespace Elrevia.Vcl
         public string GetBalancedName()
         {
             var index = 0;
-            var list = new TServerItem[0];
+            var candidates = new TServerItem[0];
             {
                 // Sizes the candidate buffer to Count up front. The copy from the empty starting
                 // array moves nothing, so the buffer starts with every slot unset and only the
                 // first index slots are filled.
-                var arr1 = new TServerItem[this.Count];
-                var arr2 = list;
+                var resized = new TServerItem[this.Count];
+                var previous = candidates;
                 var count = this.Count;
-                if (this.Count > 0 && arr2 != null)
+                if (this.Count > 0 && previous != null)
                 {
-                    var limit = arr2.Length;
+                    var limit = previous.Length;
                     if (limit > count)
                         limit = count;
                     if (limit > 0)
-                        Array.Copy((Array) arr2, (Array) arr1, limit);
+                        Array.Copy((Array) previous, (Array) resized, limit);
                 }
 
-                list = arr1;
+                candidates = resized;
             }
             for (var index1 = 0; index1 <= this.Count - 1; ++index1)
             {
                 if (!this[index1].HasFailed && this[index1].Enabled)
                 {
-                    list[index] = this[index1];
+                    candidates[index] = this[index1];
                     ++index;
                 }
             }
@@ -275,10 +270,9 @@ namespace Elrevia.Vcl
             if (index == 0)
                 throw new EBrokerException((string) Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.MidConst), "Elrevia.Vcl.MidConst:SNoServers"));
             // Reseeds on every call. The pick is Random(index), which falls in 0..index-1, so with
-            // three usable servers one of list[0], list[1] or list[2] is returned.
+            // three usable servers one of candidates[0], candidates[1] or candidates[2] is returned.
             Elrevia.Delphi.Units.System.Randomize();
-            var result = list[Elrevia.Delphi.Units.System.Random(index)].ComputerName;
-            return result;
+            return candidates[Elrevia.Delphi.Units.System.Random(index)].ComputerName;
         }
 
         /// <summary>
@@ -301,8 +295,7 @@ namespace Elrevia.Vcl
             // qualifies but has a blank ComputerName is treated the same as no server.
             if (Elrevia.Delphi.Units.System.__n5c13c701d68c16d38d30a747(result1, "") == 0)
                 throw new EBrokerException((string) Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.MidConst), "Elrevia.Vcl.MidConst:SNoServers"));
-            string result2 = result1;
-            return result2;
+            return result1;
         }
 
         /// <summary>
@@ -331,8 +324,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TServerItem result = this.GetItem(Index);
-                return result;
+                return this.GetItem(Index);
             }
             set
             {
@@ -354,8 +346,7 @@ namespace Elrevia.Vcl
 
         internal int GetProviderCount()
         {
-            int result = this.FProviders.Count;
-            return result;
+            return this.FProviders.Count;
         }
 
         /// <summary>
@@ -384,8 +375,7 @@ namespace Elrevia.Vcl
             }
             if (tCustomProvider == null)
                 throw ExceptionHelper.CreateFmt(Elrevia.Delphi.Units.System.__nd4cd7ea24a2e75b168225417(typeof(Exception).TypeHandle), Elrevia.Delphi.Units.System.__n1ed976cf218efd4876055e6d(typeof(Elrevia.Vcl.Units.MidConst), "Elrevia.Vcl.MidConst:SProviderNotExported"), new object[] { ProviderName });
-            TCustomProvider result2 = tCustomProvider;
-            return result2;
+            return tCustomProvider;
         }
 
         /// <summary>
@@ -450,8 +440,7 @@ namespace Elrevia.Vcl
         /// </summary>
         protected internal override bool GetConnected()
         {
-            bool result = true;
-            return result;
+            return true;
         }
 
         /// <summary>
@@ -509,9 +498,9 @@ namespace Elrevia.Vcl
         {
             if (!this.Disposed_)
             {
-                object obj = this.FProviders;
-                SysUtils.FreeAndNil(ref obj);
-                this.FProviders = obj as TList;
+                object providers = this.FProviders;
+                SysUtils.FreeAndNil(ref providers);
+                this.FProviders = providers as TList;
                 this.FAppServer = null;
                 base.Destroy();
                 this.Disposed_ = true;
@@ -523,15 +512,13 @@ namespace Elrevia.Vcl
         {
             get
             {
-                Elrevia.Vcl.IAppServer result = this.FAppServer;
-                return result;
+                return this.FAppServer;
             }
         }
 
         public override Elrevia.Vcl.IAppServer GetServer()
         {
-            Elrevia.Vcl.IAppServer result = this.FAppServer;
-            return result;
+            return this.FAppServer;
         }
 
         /// <summary>
@@ -541,10 +528,10 @@ namespace Elrevia.Vcl
         public override void GetProviderNames(TGetStrProc Proc)
         {
             this.Connected = true;
-            object obj = null;
+            object providerNames = null;
             try
             {
-                obj = (object) OleVariantHelper.op_Implicit((object) this.AppServer.AS_GetProviderNames());
+                providerNames = (object) OleVariantHelper.op_Implicit((object) this.AppServer.AS_GetProviderNames());
             }
             catch (Exception exception)
             {
@@ -555,17 +542,17 @@ namespace Elrevia.Vcl
             // Only a one-dimensional variant array is walked, over its own bounds. highBound is
             // raised by one so the do-while loop covers lowBound..highBound inclusive. For
             // example, bounds 0..2 give three calls to Proc.
-            if (Variants.VarIsArray(obj) && Variants.VarArrayDimCount(obj) == 1)
+            if (Variants.VarIsArray(providerNames) && Variants.VarArrayDimCount(providerNames) == 1)
             {
-                var lowBound = Variants.VarArrayLowBound(obj, 1);
-                var highBound = Variants.VarArrayHighBound(obj, 1);
+                var lowBound = Variants.VarArrayLowBound(providerNames, 1);
+                var highBound = Variants.VarArrayHighBound(providerNames, 1);
                 var index = lowBound;
                 if (highBound >= index)
                 {
                     ++highBound;
                     do
                     {
-                        Proc((string) VariantHelper.op_Implicit(VariantHelper.get_Items(obj, new int[1] { index })));
+                        Proc((string) VariantHelper.op_Implicit(VariantHelper.get_Items(providerNames, new int[1] { index })));
                         ++index;
                     } while (index != highBound);
                 }
@@ -578,8 +565,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TCustomProvider result = this.GetProvider(ProviderName);
-                return result;
+                return this.GetProvider(ProviderName);
             }
         }
 
@@ -588,8 +574,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                int providerCount = this.GetProviderCount();
-                return providerCount;
+                return this.GetProviderCount();
             }
         }
 
@@ -701,8 +686,7 @@ namespace Elrevia.Vcl
 
         protected internal override bool GetConnected()
         {
-            bool result = this.AppServer != null;
-            return result;
+            return this.AppServer != null;
         }
 
         /// <summary>
@@ -711,16 +695,16 @@ namespace Elrevia.Vcl
         /// </summary>
         protected internal override void SetConnected(bool Value)
         {
-            bool flag = this.LoginPrompt & Value && !this.Connected && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0;
-            string empty = null;
+            bool loginNeeded = this.LoginPrompt & Value && !this.Connected && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0;
+            string userName = null;
             string password = null;
-            if (flag)
+            if (loginNeeded)
             {
                 if (this.OnGetUsername != null)
                 {
-                    this.OnGetUsername(this, ref empty);
+                    this.OnGetUsername(this, ref userName);
                 }
-                if (Db.RemoteLoginDialogProc != null && !Db.RemoteLoginDialogProc(ref empty, ref password))
+                if (Db.RemoteLoginDialogProc != null && !Db.RemoteLoginDialogProc(ref userName, ref password))
                 {
                     SysUtils.Abort();
                 }
@@ -728,9 +712,9 @@ namespace Elrevia.Vcl
             base.SetConnected(Value);
             // OnLogin fires only after the base connect succeeded, and receives the user name and
             // password gathered above.
-            if (flag && this.Connected && this.OnLogin != null)
+            if (loginNeeded && this.Connected && this.OnLogin != null)
             {
-                this.OnLogin(this, empty, password);
+                this.OnLogin(this, userName, password);
             }
         }
 
@@ -778,8 +762,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                TCustomObjectBroker objectBroker = this.FObjectBroker;
-                return objectBroker;
+                return this.FObjectBroker;
             }
             set
             {
@@ -798,8 +781,7 @@ namespace Elrevia.Vcl
         public override Elrevia.Vcl.IAppServer GetServer()
         {
             this.Connected = true;
-            Elrevia.Vcl.IAppServer appServer = this.AppServer;
-            return appServer;
+            return this.AppServer;
         }
 
         /// <summary>
@@ -817,18 +799,18 @@ namespace Elrevia.Vcl
                 MConnect.GetMIDASAppServerList(tStringList, "");
                 if (tStringList.Count > 0)
                 {
-                    int[] array = new int[2] { 0, tStringList.Count - 1 };
-                    result = (object) OleVariantHelper.op_Implicit((object) Variants.VarArrayCreate(array, 8));
+                    int[] bounds = new int[2] { 0, tStringList.Count - 1 };
+                    result = (object) OleVariantHelper.op_Implicit((object) Variants.VarArrayCreate(bounds, 8));
                     var index = 0;
-                    var num = tStringList.Count - 1;
-                    if (num >= index)
+                    var highBound = tStringList.Count - 1;
+                    if (highBound >= index)
                     {
-                        ++num;
+                        ++highBound;
                         do
                         {
                             OleVariantHelper.set_Items(result, new int[1] { index }, (object) OleVariantHelper.op_Implicit(tStringList.get_Strings(index)));
                             ++index;
-                        } while (index != num);
+                        } while (index != highBound);
                     }
                 }
             }
@@ -845,8 +827,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool connected = base.Connected;
-                return connected;
+                return base.Connected;
             }
             set
             {
@@ -860,8 +841,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                bool loginPrompt = base.LoginPrompt;
-                return loginPrompt;
+                return base.LoginPrompt;
             }
             set
             {
@@ -874,8 +854,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                string serverGUID = this.GetServerGUID();
-                return serverGUID;
+                return this.GetServerGUID();
             }
             [param: In]
             set
@@ -889,8 +868,7 @@ namespace Elrevia.Vcl
         {
             get
             {
-                string from = this.FServerName;
-                return from;
+                return this.FServerName;
             }
             [param: In]
             set
@@ -902,8 +880,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_AfterConnect()
         {
-            TNotifyEvent afterConnect = base.AfterConnect;
-            return afterConnect;
+            return base.AfterConnect;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -915,8 +892,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_AfterDisconnect()
         {
-            TNotifyEvent afterDisconnect = base.AfterDisconnect;
-            return afterDisconnect;
+            return base.AfterDisconnect;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -928,8 +904,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_BeforeConnect()
         {
-            TNotifyEvent beforeConnect = base.BeforeConnect;
-            return beforeConnect;
+            return base.BeforeConnect;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -941,8 +916,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TNotifyEvent get_BeforeDisconnect()
         {
-            TNotifyEvent beforeDisconnect = base.BeforeDisconnect;
-            return beforeDisconnect;
+            return base.BeforeDisconnect;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -954,8 +928,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TGetUsernameEvent get_OnGetUsername()
         {
-            TGetUsernameEvent onGetUsername = base.OnGetUsername;
-            return onGetUsername;
+            return base.OnGetUsername;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
@@ -967,8 +940,7 @@ namespace Elrevia.Vcl
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public TLoginEvent get_OnLogin()
         {
-            TLoginEvent onLogin = base.OnLogin;
-            return onLogin;
+            return base.OnLogin;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]

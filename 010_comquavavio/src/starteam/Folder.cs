@@ -265,11 +265,11 @@ namespace com.quavavio.starteam {
 	  public virtual string resolveExcludeList()
 	  {
 		verifyNotDisembodied();
-		var flag = getExcludeFlags();
+		var excludeFlags = getExcludeFlags();
 		// 0 means no exclusions, 1 means use only this folder's list, and 2 means this folder's
 		// list followed by the parent's resolved list. Any other value is reported as an internal
 		// error and treated as empty.
-		switch (flag)
+		switch (excludeFlags)
 		{
 		case 0:
 		  return "";
@@ -427,10 +427,10 @@ namespace com.quavavio.starteam {
 		{
 		  Item next = (Item)it.Current;
 		  string name = next.getString(getServer().getPropertyNames().FILE_NAME);
-		  java.io.File local = new java.io.File(dir, name);
-		  if (local.exists())
+		  java.io.File localFile = new java.io.File(dir, name);
+		  if (localFile.exists())
 		  {
-			java.io.File f = new java.io.File(local.getCanonicalPath());
+			java.io.File f = new java.io.File(localFile.getCanonicalPath());
 			string canName = f.getName();
 			canonicalNamesInView.put(canName, canName);
 		  }
@@ -936,9 +936,9 @@ namespace com.quavavio.starteam {
 	  {
 		int tmpLen;
 		tmpLen = 1;
-		string[] tmp2 = new string[tmpLen];
-		tmp2[0] = getPropertyNames().FILE_NAME;
-		populateNow(getTypeNames().FILE, tmp2, 0);
+		string[] propertyNames = new string[tmpLen];
+		propertyNames[0] = getPropertyNames().FILE_NAME;
+		populateNow(getTypeNames().FILE, propertyNames, 0);
 	  }
 
 	  internal virtual void setSyncAvailable(bool val)
@@ -1323,8 +1323,7 @@ namespace com.quavavio.starteam {
 			// Two scopes are equal only when they watch the same folder instance (compared by
 			// reference, not by item ID) with the same depth, so removing a listener needs the
 			// same folder object and depth used to add it.
-			bool b = (object)m_parent != (object)that.m_parent ? false : (m_depth != that.m_depth ? false : true);
-			return b;
+			return (object)m_parent != (object)that.m_parent ? false : (m_depth != that.m_depth ? false : true);
 		  }
 		  else
 		  {
@@ -1354,8 +1353,7 @@ namespace com.quavavio.starteam {
 		{
 		  // An item event matches when its parent folder lies within this folder's scope; an item
 		  // with no parent never matches.
-		  bool b = parent == null || !m_scope.isMyEvent(parent) ? false : true;
-		  return b;
+		  return parent == null || !m_scope.isMyEvent(parent) ? false : true;
 		}
 
 		public virtual bool isEqualTo(ItemEventScope scope)

@@ -375,8 +375,8 @@ namespace com.quavavio.starteam
          {
             tokenizer.nextToken();
             string token = tokenizer.nextToken();
-            int num = java.lang.Integer.parseInt(token);
-            viewVersion += 1 + num;
+            int revision = java.lang.Integer.parseInt(token);
+            viewVersion += 1 + revision;
          }
          return viewVersion;
       }
@@ -704,15 +704,15 @@ namespace com.quavavio.starteam
          // Any failure while creating the attachment is passed on to the caller. The stream
          // is always closed.
          FileInputStream inputStream = new FileInputStream(source);
-         BufferedInputStream inputStream2 = new BufferedInputStream(inputStream);
+         BufferedInputStream bufferedStream = new BufferedInputStream(inputStream);
          int result = -1;
          try
          {
-            result = this.createAttachment(name, inputStream2);
+            result = this.createAttachment(name, bufferedStream);
          }
          finally
          {
-            inputStream2.close();
+            bufferedStream.close();
          }
          return result;
       }
@@ -1008,11 +1008,11 @@ namespace com.quavavio.starteam
          if (this.getServer().getRevisionLevel() >= 72)
          {
             object value = this.get(this.getPropertyNames().READ_STATUS_USER_LIST);
-            int[] array = (int[]) value;
+            int[] unreadUserIDs = (int[]) value;
             int userID = this.getServer().getSession().getUserID();
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < unreadUserIDs.Length; i++)
             {
-               if (array[i] == userID)
+               if (unreadUserIDs[i] == userID)
                {
                   return this.getServer().getPropertyEnums().READ_STATUS_UNREAD;
                }
@@ -1048,11 +1048,11 @@ namespace com.quavavio.starteam
          if (this.getServer().getRevisionLevel() >= 72)
          {
             object value = this.get(this.getPropertyNames().FLAG_USER_LIST);
-            int[] array = (int[]) value;
+            int[] flagUserIDs = (int[]) value;
             int userID = this.getServer().getSession().getUserID();
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < flagUserIDs.Length; i++)
             {
-               if (array[i] == userID)
+               if (flagUserIDs[i] == userID)
                {
                   return this.getServer().getPropertyEnums().FLAG_YES;
                }
@@ -1278,8 +1278,8 @@ namespace com.quavavio.starteam
       {
          Property property = this.getType().propertyForName(propertyName);
          this.validateForPut(propertyName, property);
-         object obj = this.adjustDateOnlyValue(property, propertyValue);
-         return this.setCachedValue(property, obj);
+         object adjustedValue = this.adjustDateOnlyValue(property, propertyValue);
+         return this.setCachedValue(property, adjustedValue);
       }
       
       /// <summary>
@@ -1429,27 +1429,27 @@ namespace com.quavavio.starteam
          }
          lock (this)
          {
-            Vector vector = Item.getTruncatedHistory(this);
-            Vector vector2 = Item.getTruncatedHistory(other);
-            java.util.Enumeration elements = vector.elements();
-            java.util.Enumeration elements2 = vector2.elements();
-            Item item = (Item)null;
+            Vector history = Item.getTruncatedHistory(this);
+            Vector otherHistory = Item.getTruncatedHistory(other);
+            java.util.Enumeration revisions = history.elements();
+            java.util.Enumeration otherRevisions = otherHistory.elements();
+            Item ancestor = (Item)null;
             // Stops at the shorter history; the common ancestor can be no newer than the older of
             // the two items.
-            while (elements.hasMoreElements() && elements2.hasMoreElements())
+            while (revisions.hasMoreElements() && otherRevisions.hasMoreElements())
             {
-               Item item2 = (Item)elements.nextElement();
-               Item item3 = (Item)elements2.nextElement();
-               if (Item.sameRevisions(item2, item3))
+               Item revision = (Item)revisions.nextElement();
+               Item otherRevision = (Item)otherRevisions.nextElement();
+               if (Item.sameRevisions(revision, otherRevision))
                {
-                  item = item2;
+                  ancestor = revision;
                }
                else
                {
                   break;
                }
             }
-            return item;
+            return ancestor;
          }
       }
       
@@ -1467,14 +1467,14 @@ namespace com.quavavio.starteam
             bool idReached = false;
             for (int i = 0; i < history.Length; i++)
             {
-               Item item2 = history[i];
-               if (!idReached && Item.sameRevisions(item, item2))
+               Item entry = history[i];
+               if (!idReached && Item.sameRevisions(item, entry))
                {
                   idReached = true;
                }
                if (idReached)
                {
-                  vector.insertElementAt(item2, 0);
+                  vector.insertElementAt(entry, 0);
                }
             }
             return vector;
@@ -1781,9 +1781,9 @@ namespace com.quavavio.starteam
       internal virtual Property[] getDirtyProperties()
       {
          Property[] properties = this.getType().getProperties();
-         int num = properties.Length;
+         int count = properties.Length;
          java.util.Vector vector = new java.util.Vector();
-         for (int i = 0; i < num; i++)
+         for (int i = 0; i < count; i++)
          {
             Property property = properties[i];
             if (!property.isClientCalculated() && !property.isServerCalculated() && this.isDirty(property.getCacheIndex()))
