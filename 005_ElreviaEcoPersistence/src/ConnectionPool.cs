@@ -106,6 +106,10 @@ namespace Eco.Persistence
                 if (database.InTransaction)
                 {
                     owner.PoolReturnDatabase(database);
+                    if (waiting > 0)
+                    {
+                        Monitor.Pulse(this);
+                    }
                     throw new ArgumentException(ResManager.GetString(this, "sTransactionNotFinished"));
                 }
 

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using Eco.DataRepresentation;
 using Eco.Handles;
+using Eco.Internal.DefaultImpl;
 using Eco.ObjectRepresentation;
 using Eco.Persistence;
 using Eco.Persistence.Configuration;
+using Eco.Persistence.Connection;
 using Eco.Services;
 using Eco.UmlRt;
 using Elrevia.Data.Provider;
@@ -170,6 +173,17 @@ namespace Tests.Eco
             reread.Active = false;
         }
 
+        [Fact]
+        public void ConnectionGivenBackInATransactionWakesTheCallerWaitingForOne()
+        {
+            LeavesTransactionOpen inner = new LeavesTransactionOpen();
+            IPersistenceMapper adapter = new PersistenceMapperAdapter(inner, Mapper());
+            System.Threading.Tasks.Task second = null;
+            inner.During = () => { second = System.Threading.Tasks.Task.Run(() => adapter.VersionForTime(DateTime.Now, out int v)); System.Threading.Thread.Sleep(500); };
+            Assert.Throws<ArgumentException>(() => adapter.VersionForTime(DateTime.Now, out int version));
+            Assert.True(second.Wait(10000));
+        }
+
         private static long ColumnCount(string column)
         {
             using (MySqlConnector.MySqlConnection con = new MySqlConnector.MySqlConnection("Server=127.0.0.1;Database=ecotest;User ID=ecotest;Password=ecotest"))
@@ -195,6 +209,29 @@ namespace Tests.Eco
                 db.Close();
             }
         }
+    }
+
+    /// <summary>A mapper that leaves a transaction open on the connection it is lent, once, and meanwhile runs During.</summary>
+    internal class LeavesTransactionOpen : IPersistenceMapperWithIDatabase
+    {
+        public Action During;
+        public void VersionForTime(IDatabase database, DateTime clockTime, out int version)
+        {
+            version = 0;
+            Action during = During;
+            During = null;
+            if (during == null)
+                return;
+            database.StartTransaction();
+            during();
+        }
+        public void Fetch(IDatabase database, ObjectIdList idList, out Datablock datablock, int[] memberIdList) { throw new NotSupportedException(); }
+        public void FetchIDListWithCondition(IDatabase database, AbstractCondition condition, out ObjectIdList idList, int maxResults, int offset) { throw new NotSupportedException(); }
+        public void TimeForVersion(IDatabase database, int version, out DateTime clockTime) { throw new NotSupportedException(); }
+        public void Update(IDatabase database, Datablock datablock, UpdatePrecondition precondition, out IdTranslationList translationList, out int version, out UpdateResult result, out SyncVersion syncVersion, ISyncSink syncSink) { throw new NotSupportedException(); }
+        public void Fetch(IDatabaseCollection databases, ObjectIdList idList, out Datablock datablock, int[] memberIdList, global::Eco.Framework.FetchStrategy fetchStrategy) { throw new NotSupportedException(); }
+        public void FetchIDListWithCondition(IDatabaseCollection databases, AbstractCondition condition, out ObjectIdList idList, int maxResults, int offset) { throw new NotSupportedException(); }
+        public void Update(IDatabaseCollection databases, Datablock datablock, UpdatePrecondition precondition, out IdTranslationList translationList, out int version, out UpdateResult result, out SyncVersion syncVersion, ISyncSink syncSink) { throw new NotSupportedException(); }
     }
 
     /// <summary>The framework's SQL building, without a database.</summary>
