@@ -229,12 +229,12 @@ namespace Eco.Persistence
             IPersistenceMapper result;
             lock(this)
             {
-                // Counted before the call, so the count is already raised if the provider lookup
-                // or GetPersistenceMapper throws.
-                opencount ++;
+                // Counted after the call, so a provider lookup or GetPersistenceMapper that throws
+                // leaves the count as it was.
                 result =
                     PersistenceMapperProvider.GetInstance(MapperProviderType).
                     GetPersistenceMapper(typeSystemService);
+                opencount ++;
             }
             return result;
         }

@@ -184,6 +184,14 @@ namespace Tests.Eco
             Assert.True(second.Wait(10000));
         }
 
+        [Fact]
+        public void SharerWhoseProviderFailedCanBeGivenAnotherProvider()
+        {
+            PersistenceMapperSharer sharer = new PersistenceMapperSharer();
+            Assert.ThrowsAny<Exception>(() => sharer.GetPersistenceMapper(null));
+            sharer.MapperProviderType = typeof(PersistenceMapperProvider);
+        }
+
         private static long ColumnCount(string column)
         {
             using (MySqlConnector.MySqlConnection con = new MySqlConnector.MySqlConnection("Server=127.0.0.1;Database=ecotest;User ID=ecotest;Password=ecotest"))
