@@ -489,10 +489,10 @@ namespace Eco.Internal {
         /// </summary>
         public void UpdateDatabase(IDatabase DataBase, SqlDatabaseConfig SQLDataBaseConfig)
         {
-            fDataBase = DataBase;
             fSQLDataBaseConfig = SQLDataBaseConfig;
             if (!DataBase.Connected)
                 throw new ArgumentException(InterfacesStringRes.sConnectionNotOpen);
+            fDataBase = DataBase;
 
             try
             {

@@ -16,7 +16,7 @@ using Xunit;
 namespace Tests.Eco
 {
     /// <summary>The framework's persistence on MariaDB (started on 127.0.0.1 by .ci/mariadb).</summary>
-    public class DatabaseTests
+    public partial class DatabaseTests
     {
         private const string Connection = "provider=MySQL;hostname=127.0.0.1;database=ecotest;username=ecotest;password=ecotest";
 

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Specialized;
+using Eco.Handles;
+using Eco.Internal;
+using Eco.Persistence;
+using Eco.Persistence.Configuration;
+using Eco.Persistence.Connection;
+using Eco.Services;
+using Elrevia.Data.Provider;
+using Tests.Eco.Demo;
+using Xunit;
+
+namespace Tests.Eco
+{
+    /// <summary>The SQL mappers, evolution and validation of the framework's core, on MariaDB.</summary>
+    public partial class DatabaseTests
+    {
+        [Fact]
+        public void ScriptWrittenAfterAnUpdateOnAClosedConnectionIsOnlyWritten()
+        {
+            TBoldDataBaseEvolutorScript script = new TBoldDataBaseEvolutorScript();
+            script.AddSQLStatement("SELECT 1");
+            IDatabase closed = new BdpIDatabaseImpl(new BdpConnection(Connection), new SqlDatabaseConfig());
+            Assert.Throws<ArgumentException>(() => script.UpdateDatabase(closed, new SqlDatabaseConfig()));
+            StringCollection lines = new StringCollection();
+            script.GenerateScript(lines, new SqlDatabaseConfig());
+            Assert.Contains("SELECT 1", string.Join("\n", System.Linq.Enumerable.Cast<string>(lines)));
+        }
+    }
+}
