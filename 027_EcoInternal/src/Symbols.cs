@@ -252,9 +252,8 @@ namespace Eco.Internal
 	{
 		public override void BuildWCFOrQuery(TBoldSqlOperation OperationNode, TBoldSQLNameSpace NameSpace)
 		{
-			// Any query on the argument moves up to this node, as in the unary prefix case.
-			if (OperationNode.Args[0].HasQuery)
-				OperationNode.Query = OperationNode.Args[0].RelinquishQuery();
+			// The argument's query becomes the count subquery; unlike the unary prefix case it does
+			// not also move up to this node, since the count fragment holds it whole.
 			OperationNode.WCF = new TBoldSQLWCFSize(OperationNode.Args[0].RelinquishQuery());
 		}
 

@@ -26,5 +26,22 @@ namespace Tests.Eco
             script.GenerateScript(lines, new SqlDatabaseConfig());
             Assert.Contains("SELECT 1", string.Join("\n", System.Linq.Enumerable.Cast<string>(lines)));
         }
+
+        [Fact]
+        public void SizeOfAnAssociationIsCountedInTheDatabase()
+        {
+            PersistenceMapperBdp mapper = Mapper();
+            SaveAnnWithCar(mapper);
+            DemoSpace space = Open<DemoSpace>(mapper, false);
+            ReferenceHandle root = new ReferenceHandle();
+            root.EcoSpace = space;
+            OclPSHandle inDatabase = new OclPSHandle();
+            inDatabase.RootHandle = root;
+            inDatabase.Expression = "Person.allInstances->select(Cars->size = 1)";
+            inDatabase.Execute();
+            Assert.Equal(1, inDatabase.Element.GetAsCollection().Count);
+            Assert.Equal("Ann", ((global::Eco.ObjectRepresentation.IObjectInstance)inDatabase.Element.GetAsCollection()[0].AsObject).Properties["Name"].AsObject);
+            space.Active = false;
+        }
     }
 }
