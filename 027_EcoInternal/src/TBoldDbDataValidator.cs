@@ -125,10 +125,10 @@ namespace Eco.Internal
                 {
                     while (!Query.Eof)
                     {
-                        IdList.Add(Query.FieldByName(IdColumnName).Value as string);
+                        IdList.Add(Convert.ToString(Query.FieldByName(IdColumnName).Value, CultureInfo.InvariantCulture));
 						if ( TypeList != null )
 						{
-                        	TypeList.Add(Query.FieldByName(IdColumnName).Value as string);
+                        	TypeList.Add(Convert.ToString(Query.FieldByName("BOLD_TYPE").Value, CultureInfo.InvariantCulture));
 						}
                         Query.Next();
                     }

@@ -43,5 +43,25 @@ namespace Tests.Eco
             Assert.Equal("Ann", ((global::Eco.ObjectRepresentation.IObjectInstance)inDatabase.Element.GetAsCollection()[0].AsObject).Properties["Name"].AsObject);
             space.Active = false;
         }
+
+        [Fact]
+        public void DataValidatorSuggestsTheIdAndTypeOfARowMissingInItsParentTable()
+        {
+            PersistenceMapperBdp mapper = Mapper();
+            SaveAnnWithCar(mapper);
+            using (MySqlConnector.MySqlConnection con = new MySqlConnector.MySqlConnection("Server=127.0.0.1;Database=ecotest;User ID=ecotest;Password=ecotest"))
+            using (MySqlConnector.MySqlCommand delete = new MySqlConnector.MySqlCommand("DELETE FROM Root WHERE BOLD_ID = 3", con))
+            {
+                con.Open();
+                delete.ExecuteNonQuery();
+            }
+            IDatabase db = new BdpIDatabaseImpl(new BdpConnection(Connection), mapper.SqlDatabaseConfig);
+            db.Open();
+            global::Eco.Internal.DefaultImpl.PersistenceMapperWithIDatabase pm = (global::Eco.Internal.DefaultImpl.PersistenceMapperWithIDatabase)new global::Eco.Internal.DefaultImpl.PersistenceHandleDbImpl().GetPersistenceMapper((ITypeSystemService)new DemoSpace().GetEcoService(typeof(ITypeSystemService)), db, mapper.SqlDatabaseConfig, mapper.EffectiveRunTimeMappingProvider, TimeSpan.Zero, null);
+            TBoldDbDataValidator validator = new TBoldDbDataValidator(db, pm.SystemPersistenceMapper);
+            Assert.False(validator.Execute());
+            db.Close();
+            Assert.Contains("INSERT INTO Root (BOLD_ID, BOLD_TYPE) VALUES (3, 2)", string.Join("\n", System.Linq.Enumerable.Cast<string>(validator.Remedy)));
+        }
     }
 }
