@@ -298,6 +298,15 @@ namespace Tests.ElreviaStarTeamIDE
         }
 
         [Fact]
+        public void MergeCopiesAKeywordFileWithItsKeywordsCollapsed()
+        {
+            string source = Path.Combine(NewDir(), "a.pas"), target = Path.Combine(NewDir(), "b.pas");
+            System.IO.File.WriteAllText(source, "one $Revision: 1.2 $\ntwo\n");
+            FileMethods.expandKeywords(new java.io.File(source), new java.io.File(target), new Keywords().getKeywords(), false);
+            Assert.Equal("one $Revision$\ntwo\n", System.IO.File.ReadAllText(target));
+        }
+
+        [Fact]
         public void ItemsPaneAndItemEditorShowAFolder()
         {
             Folder root = NewServerProject("Pane", "app.bdsproj", "unit1.pas");

@@ -790,14 +790,14 @@ namespace Elrevia.StarTeam.IDE.Utils
 
 			try
 			{
-
+				isource = new TextInputStream(new KeywordReader(new LineReader(new IdentityReader(new java.io.FileInputStream(source))), keywords, expand));
 				fout = new FileOutputStream(target);
-
+				StreamUtils.bufferedTransfer(isource, fout, 1024);
 			}
 			finally
 			{
-				isource.close();
-				fout.close();
+				if (isource != null) isource.close();
+				if (fout != null) fout.close();
 			}
 		} // expandKeywords
 
