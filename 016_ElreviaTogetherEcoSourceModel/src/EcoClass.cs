@@ -2288,15 +2288,16 @@ namespace Elrevia.Together.EcoSourceModel
             }
             foreach (EcoAssociationEnd ae in _assocEnds)
             {
-                // An association end whose name matches an attribute is not added; an operation
-                // with a name already present makes Hashtable.Add throw.
+                // An association end or operation whose name is already present (an overload) is
+                // not added.
                 if (occ[ae.Name] == null)
                     occ.Add(ae.Name, ae);
             }
 
             foreach (EcoOperation eo in _operations)
             {
-                occ.Add(eo.Name, eo);
+                if (occ[eo.Name] == null)
+                    occ.Add(eo.Name, eo);
             }
 
             return occ;
