@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Windows.Forms;
 using Eco.ModelEditor;
 using Eco.ModelLayer;
@@ -64,6 +65,29 @@ namespace Tests.ModelLayerCode
 				name.Text = "Customer";
 				name.DataBindings["Text"].WriteValue();
 				Assert.Equal("Customer", person.Name);
+			}
+		}
+
+		[Fact]
+		public void AListNoLongerShownDoesNotChangeTheTree()
+		{
+			DataTable kids = new DataTable();
+			kids.Columns.Add("Name");
+			kids.Rows.Add("Ann");
+			DataTable top = new DataTable();
+			top.Columns.Add("Name");
+			top.Columns.Add("Kids", typeof(object));
+			top.Rows.Add("Shop", kids.DefaultView);
+			using (DataBoundTreeView tree = new DataBoundTreeView())
+			{
+				tree.CreateControl();
+				tree.DataSource = top.DefaultView;
+				tree.Nodes[0].Expand();
+				tree.DataSource = kids.DefaultView;
+				top.Rows.Add("Bank", kids.DefaultView);
+				kids.Rows.Add("Bob");
+				Assert.Equal(2, tree.Nodes.Count);
+				Assert.Equal("Bob", tree.Nodes[1].Text);
 			}
 		}
 	}

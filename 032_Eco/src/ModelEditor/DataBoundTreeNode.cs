@@ -48,6 +48,12 @@ namespace Eco.ModelEditor
 
         internal void ListChanged(object sender, ListChangedEventArgs e)
         {
+            // A node dropped from the tree (its list replaced or rebuilt) stops listening.
+            if (this.TreeView == null)
+            {
+                BindingList.ListChanged -= new ListChangedEventHandler(this.ListChanged);
+                return;
+            }
             this.TreeView.BeginUpdate();
             try
             {
@@ -91,7 +97,7 @@ namespace Eco.ModelEditor
 
         public new DataBoundTreeView TreeView
         {
-            // Null when the node is not in a DataBoundTreeView, and the list handlers then throw.
+            // Null when the node is not in a DataBoundTreeView.
             get { return base.TreeView as DataBoundTreeView; }
         }
 

@@ -26,8 +26,8 @@ namespace Eco.ModelEditor
         private IBindingList bindingList = null;
 
         /// <summary>
-        /// A new list is subscribed to but a replaced list is not unsubscribed, so it still raises
-        /// ListChanged into this tree.
+        /// A new list is subscribed to and a replaced list is unsubscribed, so only the current
+        /// list raises ListChanged into this tree.
         /// </summary>
         [Category("Data")]
         public IBindingList DataSource
@@ -37,6 +37,8 @@ namespace Eco.ModelEditor
             {
                 if (this.bindingList != value)
                 {
+                    if (this.bindingList != null)
+                        this.bindingList.ListChanged -= new ListChangedEventHandler(this.ListChanged);
                     if (value == null)
                     {
                         this.bindingList = null;
