@@ -30,12 +30,12 @@ namespace Eco.Vcl
         }
 
         /// <summary>
-        /// This tells editors to treat the expression as a plain string literal.
+        /// This tells editors to treat the expression as OCL, as DeriveAndSubscribe evaluates it.
         /// </summary>
         public Eco.Handles.ExpressionKind get_ExpressionKind()
         {
             Eco.Handles.ExpressionKind Result;
-            Result = ExpressionKind.ppk_StringLiteral;
+            Result = ExpressionKind.Ocl;
             return Result;
         }
         
