@@ -2319,7 +2319,7 @@ namespace Elrevia.Vcl
         /// <summary>
         /// Orders by sign first, then by the count of significant integer digits, and only then by
         /// the digits themselves after normalizing. For two negatives the result is flipped.
-        /// Because the sign bit is compared directly, zero and negative zero compare unequal.
+        /// Zero and negative zero compare equal.
         /// </summary>
         public static int Compare([In()] TBcd Left, [In()] TBcd Right)
         {
@@ -2328,7 +2328,7 @@ namespace Elrevia.Vcl
             normalized1.__Initialize__();
             TBcd normalized2 = default(TBcd);
             normalized2.__Initialize__();
-            if ((Left.FSignSpecialPlaces & 128) != (Right.FSignSpecialPlaces & 128))
+            if ((Left.FSignSpecialPlaces & 128) != (Right.FSignSpecialPlaces & 128) && !(Left.IsZero() && Right.IsZero()))
             {
                 if ((Left.FSignSpecialPlaces & 128) != 0)
                 {

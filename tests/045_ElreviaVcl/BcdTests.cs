@@ -19,5 +19,11 @@ namespace Tests.Vcl
             Assert.Equal(0, TBcd.Compare(TBcd.Parse("2.50"), TBcd.Parse("2.5")));
             Assert.True(TBcd.Parse("3").Equals(TBcd.Parse("3.0")));
         }
+
+        [Fact]
+        public void ASumOfOppositesThatStartsNegativeEqualsZero()
+        {
+            Assert.True(TBcd.Parse("-1.5") + TBcd.Parse("1.5") == TBcd.Parse("0"));
+        }
     }
 }
