@@ -111,14 +111,14 @@ InternalInit("symmetricDifference", argTypes, TBoldOclDeduceMethod.tbodLCC, null
 	List2 = XList(Params.Nodes[1]);
 	if (List1 == null)
 	{
-	  // List1 is null here, so the first operand is passed through as it is.
-	  Help.TransferOrClone(Params.Nodes[0], Params.Result);
+	  // List1 is null here, so the second operand is passed through as it is.
+	  Help.TransferOrClone(Params.Nodes[1], Params.Result);
 	}
 	else
 	if (List2 == null)
 	{
-	  // List2 is null here, so the second operand is passed through as it is.
-	  Help.TransferOrClone(Params.Nodes[1], Params.Result);
+	  // List2 is null here, so the first operand is passed through as it is.
+	  Help.TransferOrClone(Params.Nodes[0], Params.Result);
 	}
 	else
 	{

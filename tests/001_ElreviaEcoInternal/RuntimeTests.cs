@@ -96,6 +96,19 @@ namespace Tests.Eco
         }
 
         [Fact]
+        public void SymmetricDifferenceWithAnEmptyOperandGivesTheOther()
+        {
+            DemoSpace space = new DemoSpace();
+            space.Active = true;
+            IObjectInstance ann = NewPerson(space, "Ann", 40);
+            NewCar(space, "Volvo", null);
+            NewCar(space, "Saab", ann);
+            IOclService ocl = (IOclService)space.GetEcoService(typeof(IOclService));
+            Assert.Equal(1, ocl.Evaluate(null, "Car.allInstances->select(Make = 'Volvo')->first.Owner.Cars->symmetricDifference(Person.allInstances->first.Cars)->size").AsObject);
+            Assert.Equal(1, ocl.Evaluate(null, "Person.allInstances->first.Cars->symmetricDifference(Car.allInstances->select(Make = 'Volvo')->first.Owner.Cars)->size").AsObject);
+        }
+
+        [Fact]
         public void DerivedMembersFollowWhatTheyAreDerivedFrom()
         {
             DemoSpace space = new DemoSpace();
