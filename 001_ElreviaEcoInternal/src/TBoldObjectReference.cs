@@ -30,7 +30,7 @@ namespace Eco.Internal {
                 base(OwningObject, MemberRTInfo) {
         }
         
-        private static void RemoveFromAssociationEnd(TBoldObjectReference self, ObjectId idToBeRemoved, AssociationEnd assocliststruct) {
+        private static AssociationEnd RemoveFromAssociationEnd(TBoldObjectReference self, ObjectId idToBeRemoved, AssociationEnd assocliststruct) {
             // The two lists of an indirect multi end are parallel by index, so an entry is removed
             // from both at the same position.
             if ((assocliststruct is IndirectMultiAssociationEnd)) {
@@ -54,6 +54,7 @@ namespace Eco.Internal {
                 throw new EBoldInternal(lmsg, new object[] {
                             self.GetType().Name}, EcoExceptionFlags.NONE);
             }
+            return assocliststruct;
         }
         
         private static void AddToAssociationEnd(TBoldObjectReference self, ObjectId idToAdd, ObjectId id2, AssociationEnd assocliststruct) {
@@ -120,7 +121,7 @@ namespace Eco.Internal {
                     oldoldobj = datablock.GetObjectContents(id2);
                     if ((oldoldobj != null)) {
                         if (oldoldobj.IsMemberAssigned(BoldRoleRTInfo.IndexOfOtherEnd)) {
-                            TBoldObjectReference.RemoveFromAssociationEnd(this, TLocatorHelper.GetBoldObjectId(self.BoldObjectLocator), (AssociationEnd)(oldoldobj.GetMember(BoldRoleRTInfo.IndexOfOtherEnd)));
+                            oldoldobj.SetMember(BoldRoleRTInfo.IndexOfOtherEnd, TBoldObjectReference.RemoveFromAssociationEnd(this, TLocatorHelper.GetBoldObjectId(self.BoldObjectLocator), (AssociationEnd)(oldoldobj.GetMember(BoldRoleRTInfo.IndexOfOtherEnd))));
                         }
                     }
                 }

@@ -76,3 +76,30 @@ namespace Tests.Eco.Bad
     [EcoSpacePackage(typeof(BadPackage))]
     public class BadSpace : DefaultEcoSpace { }
 }
+
+namespace Tests.Eco.Dance
+{
+    // A one-to-one link: both ends are single.
+    [UmlElement("Package")] public class DancePackage { }
+    [UmlElement("Association")] public class Pairing { }
+
+    [UmlElement]
+    public class Dancer
+    {
+        [UmlElement("AssociationEnd")]
+        [UmlMetaAttribute("association", typeof(Pairing), Index = 0)]
+        [UmlMetaAttribute("multiplicity", "0..1")]
+        public Dancer Lead { get; set; }
+        [UmlElement("AssociationEnd")]
+        [UmlMetaAttribute("association", typeof(Pairing), Index = 1)]
+        [UmlMetaAttribute("multiplicity", "0..1")]
+        public Dancer Follower { get; set; }
+    }
+
+    [EcoSpace]
+    [EcoSpacePackage(typeof(DancePackage))]
+    public class DanceSpace : DefaultEcoSpace
+    {
+        protected override ITypeSystemService GetTypeSystemProvider() { return MakeTypeService(typeof(DanceSpace)); }
+    }
+}

@@ -109,6 +109,27 @@ namespace Tests.Eco
         }
 
         [Fact]
+        public void AFetchedOneToOneLinkMovesTheSavedPartnerValues()
+        {
+            Tests.Eco.Dance.DanceSpace space = new Tests.Eco.Dance.DanceSpace();
+            space.Active = true;
+            IClass dancer = (IClass)space.TypeSystem.GetClassifierByName("Dancer");
+            IObjectFactoryService factory = (IObjectFactoryService)space.GetEcoService(typeof(IObjectFactoryService));
+            global::Eco.Internal.TBoldSystem system = (global::Eco.Internal.TBoldSystem)space.GetEcoService(typeof(IStateService));
+            global::Eco.Cache.ICache cache = system.AsIEcoCacheSpace;
+            global::Eco.Cache.Locator[] l = new global::Eco.Cache.Locator[3];
+            for (int i = 0; i < 3; i++)
+                l[i] = system.ObjectRepresentationProvider.LocatorForIObject(factory.CreateNewObject(dancer));
+            int lead = dancer.EcoClass.AllStructuralFeatures.GetItemByName("Lead").EcoStructuralFeature.IndexInAllStructuralFeatures;
+            int follower = dancer.EcoClass.AllStructuralFeatures.GetItemByName("Follower").EcoStructuralFeature.IndexInAllStructuralFeatures;
+            cache.SetFetchedValue(l[1], lead, l[0]);
+            cache.SetFetchedValue(l[0], follower, l[1]);
+            // Moving the fetched follower from l[1] to l[2] moves l[0] off l[1]'s saved lead.
+            cache.SetFetchedValue(l[0], follower, l[2]);
+            Assert.Null(cache.GetFetchedValue(l[1], lead));
+        }
+
+        [Fact]
         public void DerivedMembersFollowWhatTheyAreDerivedFrom()
         {
             DemoSpace space = new DemoSpace();
