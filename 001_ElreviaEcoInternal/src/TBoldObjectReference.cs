@@ -57,7 +57,7 @@ namespace Eco.Internal {
             return assocliststruct;
         }
         
-        private static void AddToAssociationEnd(TBoldObjectReference self, ObjectId idToAdd, ObjectId id2, AssociationEnd assocliststruct) {
+        private static AssociationEnd AddToAssociationEnd(TBoldObjectReference self, ObjectId idToAdd, ObjectId id2, AssociationEnd assocliststruct) {
             // Both lists grow together, which keeps the index pairing intact.
             if ((assocliststruct is IndirectMultiAssociationEnd)) {
                 ((IndirectMultiAssociationEnd)(assocliststruct)).List1.Add(idToAdd);
@@ -78,6 +78,7 @@ namespace Eco.Internal {
                 throw new EBoldInternal(lmsg, new object[] {
                             self.GetType().Name}, EcoExceptionFlags.NONE);
             }
+            return assocliststruct;
         }
         
         [
@@ -145,7 +146,7 @@ namespace Eco.Internal {
                                     }
                                 }
                             }
-                            TBoldObjectReference.AddToAssociationEnd(this, TLocatorHelper.GetBoldObjectId(self.BoldObjectLocator), id3, (AssociationEnd)(oldobj.GetMember(BoldRoleRTInfo.IndexOfOtherEnd)));
+                            oldobj.SetMember(BoldRoleRTInfo.IndexOfOtherEnd, TBoldObjectReference.AddToAssociationEnd(this, TLocatorHelper.GetBoldObjectId(self.BoldObjectLocator), id3, (AssociationEnd)(oldobj.GetMember(BoldRoleRTInfo.IndexOfOtherEnd))));
                         }
                     }
                 }

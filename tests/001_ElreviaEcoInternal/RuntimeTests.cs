@@ -123,10 +123,12 @@ namespace Tests.Eco
             int lead = dancer.EcoClass.AllStructuralFeatures.GetItemByName("Lead").EcoStructuralFeature.IndexInAllStructuralFeatures;
             int follower = dancer.EcoClass.AllStructuralFeatures.GetItemByName("Follower").EcoStructuralFeature.IndexInAllStructuralFeatures;
             cache.SetFetchedValue(l[1], lead, l[0]);
+            cache.SetFetchedValue(l[2], lead, null);
             cache.SetFetchedValue(l[0], follower, l[1]);
-            // Moving the fetched follower from l[1] to l[2] moves l[0] off l[1]'s saved lead.
+            // Moving the fetched follower from l[1] to l[2] moves l[0] from l[1]'s saved lead to l[2]'s.
             cache.SetFetchedValue(l[0], follower, l[2]);
             Assert.Null(cache.GetFetchedValue(l[1], lead));
+            Assert.NotNull(cache.GetFetchedValue(l[2], lead));
         }
 
         [Fact]
