@@ -2203,12 +2203,12 @@ namespace Eco.Internal
             {
               parameter.Value = TBoxedInteger.Box(0);
             }
-            if (Alias.ContainsStopTime)
-            {
-              parameter = Query.ParamByName(BoldPMDefs.TIMESTAMPSTOPCOLUMNNAME);
-              parameter.DbType = DbType.Int32;
-              parameter.Value = TBoxedInteger.Box(int.MaxValue);
-            }
+          }
+          if (Alias.ContainsStopTime)
+          {
+            parameter = Query.ParamByName(BoldPMDefs.TIMESTAMPSTOPCOLUMNNAME);
+            parameter.DbType = DbType.Int32;
+            parameter.Value = TBoxedInteger.Box(int.MaxValue);
           }
           Query.ExecSql();
           foreach (TKeyImplementation keyImpl in Alias.Keys)
