@@ -827,16 +827,16 @@ namespace Eco.Internal
 					// none.
 					if ((fMainAlias == null) || aliasDefinition.IsMainAlias || ((!fMainAlias.HasIdKey()) && alias.HasIdKey()))
 						fMainAlias = alias;
+					foreach (TypeDiscriminatorImplementation timpl in aliasDefinition.TypeDiscriminators)
+					{
+						TTypeDiscriminator td = FindTypeDiscriminator(this, timpl.Name);
+						TBoldSQLColumnDescription tCol = EnsureColumn(this, alias, timpl.ColumnName, td.Mapper.ColumnType(0));
+						TTypeDiscriminatorImplementation tDisImpl = new TTypeDiscriminatorImplementation(td, tCol, alias);
+						alias.Discriminators.Add(tDisImpl);
+					}
 					foreach (KeyImplementation keyImpl in aliasDefinition.Keys)
 					{
 						TKeyDefinition keyDef = FindKeyDefinition(this, keyImpl.Name);
-						foreach (TypeDiscriminatorImplementation timpl in aliasDefinition.TypeDiscriminators)
-						{
-							TTypeDiscriminator td = FindTypeDiscriminator(this, timpl.Name);
-							TBoldSQLColumnDescription tCol = EnsureColumn(this, alias, timpl.ColumnName, td.Mapper.ColumnType(0));
-							TTypeDiscriminatorImplementation tDisImpl = new TTypeDiscriminatorImplementation(td, tCol, alias);
-							alias.Discriminators.Add(tDisImpl);
-						}
 						String lstCols = "";
 						// A key definition may be auto-incremented in only one alias.
 						if ((keyImpl.AutoInc) && (keyDef.AutoIncImpl != null))
