@@ -774,13 +774,14 @@ InternalInit("taggedValue", argTypes, TBoldOclDeduceMethod.tbodNo, Help.StringTy
 	Eco.ObjectRepresentation.IObject obj;
 	string Tag;
 	string result;
-	if (Params.Nodes[0].Element.ContentType == Eco.ObjectRepresentation.ContentType.Object)
+	if ((Params.Nodes[0].Element != null) && (Params.Nodes[0].Element.ContentType == Eco.ObjectRepresentation.ContentType.Object))
 	{
 	  obj = (Eco.ObjectRepresentation.IObject)(Params.Nodes[0].Element);
 	  Tag = XString(Params.Nodes[1]);
 	  // The tag is looked up on the object's UML class, not on the object itself, so every
-	  // instance of a class gives the same value.
-	  result = ((Eco.UmlRt.IModelElement)(((Eco.ObjectRepresentation.IObjectContainer)(obj)).UmlClass)).TaggedValues.GetItemByTag(Tag).Value;
+	  // instance of a class gives the same value. A tag the class lacks gives "".
+	  Eco.UmlRt.ITaggedValue taggedValue = ((Eco.UmlRt.IModelElement)(((Eco.ObjectRepresentation.IObjectContainer)(obj)).UmlClass)).TaggedValues.GetItemByTag(Tag);
+	  result = (taggedValue == null) ? "" : taggedValue.Value;
 	}
 	else
 	{

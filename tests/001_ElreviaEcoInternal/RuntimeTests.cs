@@ -96,6 +96,18 @@ namespace Tests.Eco
         }
 
         [Fact]
+        public void TaggedValueOfAMissingTagOrObjectIsEmpty()
+        {
+            DemoSpace space = new DemoSpace();
+            space.Active = true;
+            IObjectInstance ann = NewPerson(space, "Ann", 40);
+            IOclService ocl = (IOclService)space.GetEcoService(typeof(IOclService));
+            Assert.Equal("ModifiedMembers", ocl.Evaluate(ann, "taggedValue('OptimisticLocking')").AsObject);
+            Assert.Equal("", ocl.Evaluate(ann, "taggedValue('NoSuchTag')").AsObject);
+            Assert.Equal("", ocl.Evaluate(ann, "Cars->first.Owner.taggedValue('OptimisticLocking')").AsObject);
+        }
+
+        [Fact]
         public void SymmetricDifferenceWithAnEmptyOperandGivesTheOther()
         {
             DemoSpace space = new DemoSpace();
