@@ -255,6 +255,14 @@ namespace Tests.StarTeamGui
         }
 
         [Fact]
+        public void CheckoutPanelMarksUnlockedFilesReadOnlyWhenTheProjectAsks()
+        {
+            Folder root = NewProject("MarkRO", out _);
+            root.getView().getProject().setRequireLockForCheckin(true);
+            Assert.True(new CheckoutFileComponent(root.getView()).getMarkUnlockedFilesReadOnly());
+        }
+
+        [Fact]
         public void LogOnThroughTheConnectionsModel()
         {
             ServerInfo info = new ServerInfo("bench", 6, "127.0.0.1", "" + port, false, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL);

@@ -58,7 +58,7 @@ public class CheckoutFileComponent : com.elrevia.starteam.gui.FormLayoutControl,
         try {
             // True when either the project or the client setting asks for unlocked files to be
             // marked read-only. If reading either setting throws, the flag stays false.
-            this.m_markUnlockedFilesRO = !(!com.elrevia.starteam.gui.model.action.FileUtils.getProjectMarkUnlockedFilesReadOnly(view.getProject()) && !com.elrevia.starteam.gui.model.action.FileUtils.getClientMarkUnlockedFilesReadOnly())?false:true;
+            this.m_markUnlockedFilesRO = !(!com.elrevia.starteam.gui.model.action.FileUtils.getProjectMarkUnlockedFilesReadOnly(view.getProject()) && !com.elrevia.starteam.gui.model.action.FileUtils.getClientMarkUnlockedFilesReadOnly())?true:false;
         }
         catch (System.Exception) {}
         // InitializeAdvanced must run after InitializeComponent and before the defaults below,
