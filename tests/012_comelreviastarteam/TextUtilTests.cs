@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests.StarTeamGui
 {
-    /// <summary>012's text helpers: the check-out line-ending stream and the editor command line.</summary>
+    /// <summary>012's helpers: the check-out line-ending stream, the editor command line and the layout helper.</summary>
     public class TextUtilTests
     {
         [Fact]
@@ -16,6 +16,16 @@ namespace Tests.StarTeamGui
                 eol.write(c);
             eol.close();
             Assert.Equal("a\r\n\r\nb", bytes.ToString());
+        }
+
+        [Fact]
+        public void LayoutHelperPlacesTheChildByTheGivenRules()
+        {
+            System.Windows.Forms.Panel panel = new System.Windows.Forms.Panel();
+            System.Windows.Forms.Button b = new System.Windows.Forms.Button { Name = "b" };
+            panel.Controls.Add(b);
+            com.elrevia.starteam.gui.FormLayoutEngine.layoutControl(panel, "b.left=form.left+20,b.top=form.top+30");
+            Assert.Equal(new System.Drawing.Point(20, 30), b.Location);
         }
 
         [Fact]

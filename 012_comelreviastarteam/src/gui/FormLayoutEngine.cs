@@ -86,8 +86,8 @@ public class FormLayoutEngine : LayoutEngine
   public static void layoutControl(Control control, String constraints)
   {
     FormLayoutEngine fle = new FormLayoutEngine();
-    fle.SetEnabled(control, true);
     fle.setConstraints(constraints);
+    fle.SetEnabled(control, true);
   }
 }
 }
