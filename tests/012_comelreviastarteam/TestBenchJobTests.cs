@@ -263,6 +263,19 @@ namespace Tests.StarTeamGui
         }
 
         [Fact]
+        public void UnlockingWithoutPromptMarksTheWorkingFileReadOnlyAsTheProjectAsks()
+        {
+            Folder root = NewProject("LockRO", out string dir);
+            root.getView().getProject().setRequireLockForCheckin(true);
+            Item a = Array.Find(root.getItems("File"), i => ((File)i).getName() == "a.txt");
+            FileActionUtils.ListItemContainer list = new FileActionUtils.ListItemContainer(new ItemCollection(new[] { a }));
+            ItemLockOp op = new ItemLockOp(false, 0);
+            Assert.True(op.actionStarted(list, new Recorder()));
+            Assert.Equal(0, op.performSingleItemAction(a, true, list, null, new Recorder()));
+            Assert.True(new FileInfo(Path.Combine(dir, "a.txt")).IsReadOnly);
+        }
+
+        [Fact]
         public void LogOnThroughTheConnectionsModel()
         {
             ServerInfo info = new ServerInfo("bench", 6, "127.0.0.1", "" + port, false, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL);

@@ -59,20 +59,19 @@ namespace com.elrevia.starteam.gui.model.action
 			// Options are reset each run so a cancelled or earlier choice is not carried over.
 			m_breakLock = false;
 			m_lockType = m_defaultLockType;
+			Item item = items.getAt(0);
+			try
+			{
+				// The read-only setting is read once per run from the first item's project or
+				// the client settings, with or without prompting.
+				m_markRO = FileUtils.getProjectMarkUnlockedFilesReadOnly(item.getView().getProject()) || FileUtils.getClientMarkUnlockedFilesReadOnly();
+			}
+			catch (java.io.IOException e)
+			{
+				throw new NestedException(e);
+			}
 			if (m_prompt)
 			{
-				Item item = items.getAt(0);
-				try
-				{
-					// The read-only setting is read once per run from the first item's project or
-					// the client settings; it is used only when prompting.
-					m_markRO = FileUtils.getProjectMarkUnlockedFilesReadOnly(item.getView().getProject()) || FileUtils.getClientMarkUnlockedFilesReadOnly();
-				}
-				catch (java.io.IOException e)
-				{
-					throw new NestedException(e);
-				}
-				
 				LockOptionsComponent lockOptions = new LockOptionsComponent();
 				lockOptions.setLockType(m_defaultLockType);
 				lockOptions.setBreakLock(false);
