@@ -163,6 +163,17 @@ namespace Tests.StarTeamGui
         }
 
         [Fact]
+        public void LabelsControlShowsTheItemsLabelsOnTheFirstLoad()
+        {
+            Folder root = NewProject("Labels", out _);
+            Item b = Array.Find(root.getItems("File"), i => ((File)i).getName() == "b.txt");
+            ItemLabelModel.attachItemToNewLabel(root.getView(), b, "Release 2", "", false);
+            CustomItemLabelsControl control = new CustomItemLabelsControl();
+            control.setControlValue(b, true);
+            Assert.NotEmpty(((ItemLabelTree)control.getControl()).Nodes);
+        }
+
+        [Fact]
         public void SelectByQueryPicksTheMatchingFiles()
         {
             Folder root = NewProject("Query", out _);

@@ -15,7 +15,7 @@ namespace com.elrevia.starteam.gui {
 		}
 
 		/// <summary>
-		/// Unlike the other read-only viewers, this one sets the item on the initial load as well.
+		/// Sets the item on the initial load as well as on each reload.
 		/// </summary>
 		public override void setControlValue(com.quavavio.starteam.Item it,bool init) {
 			((LinkComponent)getControl()).setItem(it);

@@ -15,11 +15,10 @@ namespace com.elrevia.starteam.gui {
 		}
 
 		/// <summary>
-		/// Only reloads after the first load. No item is set on the initial call.
+		/// Sets the item on the initial load and on each reload.
 		/// </summary>
 		public override void setControlValue(com.quavavio.starteam.Item it,bool init) {
-			if (!init)
-				((ItemReferenceTree)getControl()).setItem(it);
+			((ItemReferenceTree)getControl()).setItem(it);
 		}
 
 		public override bool doUpdateOfValue(com.quavavio.starteam.Item it,bool doChange) {
