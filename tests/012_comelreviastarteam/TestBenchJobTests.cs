@@ -286,6 +286,24 @@ namespace Tests.StarTeamGui
             Assert.True(new FileInfo(Path.Combine(dir, "a.txt")).IsReadOnly);
         }
 
+        /// <summary>Requirement 1, disabled: the server replacement lists neither property, so each whole number read is 1.</summary>
+        private sealed class DisabledRequirement : Requirement
+        {
+            public DisabledRequirement(Folder f) : base("Requirement", f.getServer(), f.getView()) { }
+
+            public override int getInt(string name) => 1;
+        }
+
+        [Fact]
+        public void AddPanelKeepsFinishOffForADisabledRequirement()
+        {
+            Folder root = NewProject("Req", out _);
+            AddFileComponent component = new AddFileComponent(root.getView());
+            component.setProcessRules(true);
+            component.setProcessItem(new DisabledRequirement(root));
+            Assert.False(component.Controls["chkFinish"].Enabled);
+        }
+
         [Fact]
         public void LogOnThroughTheConnectionsModel()
         {

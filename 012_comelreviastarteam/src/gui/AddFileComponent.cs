@@ -132,7 +132,7 @@ namespace com.elrevia.starteam.gui
 			m_processItem = processItem;
 			// Only requirement items are checked for the disabled flag. For other types, and for
 			// null, m_processRO keeps its previous value.
-			if(processItem != null && processItem.getType().Equals(m_server.getTypeNames().REQUIREMENT) == true)
+			if(processItem != null && processItem.getType().getName().Equals(m_server.getTypeNames().REQUIREMENT) == true)
 			{
 				m_processRO = isRequirementDisabled(processItem);
 				// A disabled requirement cannot be marked finished. chkLinkAndPin_CheckedChanged
