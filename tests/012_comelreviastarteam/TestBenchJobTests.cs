@@ -163,6 +163,17 @@ namespace Tests.StarTeamGui
         }
 
         [Fact]
+        public void LabelsControlShowsTheItemsLabelsOnTheFirstLoad()
+        {
+            Folder root = NewProject("Labels", out _);
+            Item b = Array.Find(root.getItems("File"), i => ((File)i).getName() == "b.txt");
+            ItemLabelModel.attachItemToNewLabel(root.getView(), b, "Release 2", "", false);
+            CustomItemLabelsControl control = new CustomItemLabelsControl();
+            control.setControlValue(b, true);
+            Assert.NotEmpty(((ItemLabelTree)control.getControl()).Nodes);
+        }
+
+        [Fact]
         public void SelectByQueryPicksTheMatchingFiles()
         {
             Folder root = NewProject("Query", out _);
@@ -252,6 +263,45 @@ namespace Tests.StarTeamGui
             Assert.Equal(file.getItemID(), Assert.Single(server.findLinks(readBack)).getChildEndpoint().getItemID());
             com.quavavio.starteam.Label label = Array.Find(other.getView().fetchAllLabels(), l => l.getName() == "Build 7");
             Assert.Equal(new[] { file.getItemID() }, label.getLabeledItemIDs(new[] { file.getItemID() }));
+        }
+
+        [Fact]
+        public void CheckoutPanelMarksUnlockedFilesReadOnlyWhenTheProjectAsks()
+        {
+            Folder root = NewProject("MarkRO", out _);
+            root.getView().getProject().setRequireLockForCheckin(true);
+            Assert.True(new CheckoutFileComponent(root.getView()).getMarkUnlockedFilesReadOnly());
+        }
+
+        [Fact]
+        public void UnlockingWithoutPromptMarksTheWorkingFileReadOnlyAsTheProjectAsks()
+        {
+            Folder root = NewProject("LockRO", out string dir);
+            root.getView().getProject().setRequireLockForCheckin(true);
+            Item a = Array.Find(root.getItems("File"), i => ((File)i).getName() == "a.txt");
+            FileActionUtils.ListItemContainer list = new FileActionUtils.ListItemContainer(new ItemCollection(new[] { a }));
+            ItemLockOp op = new ItemLockOp(false, 0);
+            Assert.True(op.actionStarted(list, new Recorder()));
+            Assert.Equal(0, op.performSingleItemAction(a, true, list, null, new Recorder()));
+            Assert.True(new FileInfo(Path.Combine(dir, "a.txt")).IsReadOnly);
+        }
+
+        /// <summary>Requirement 1, disabled: the server replacement lists neither property, so each whole number read is 1.</summary>
+        private sealed class DisabledRequirement : Requirement
+        {
+            public DisabledRequirement(Folder f) : base("Requirement", f.getServer(), f.getView()) { }
+
+            public override int getInt(string name) => 1;
+        }
+
+        [Fact]
+        public void AddPanelKeepsFinishOffForADisabledRequirement()
+        {
+            Folder root = NewProject("Req", out _);
+            AddFileComponent component = new AddFileComponent(root.getView());
+            component.setProcessRules(true);
+            component.setProcessItem(new DisabledRequirement(root));
+            Assert.False(component.Controls["chkFinish"].Enabled);
         }
 
         [Fact]
