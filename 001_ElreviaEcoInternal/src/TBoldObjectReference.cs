@@ -30,7 +30,7 @@ namespace Eco.Internal {
                 base(OwningObject, MemberRTInfo) {
         }
         
-        private static void RemoveFromAssociationEnd(TBoldObjectReference self, ObjectId idToBeRemoved, AssociationEnd assocliststruct) {
+        private static AssociationEnd RemoveFromAssociationEnd(TBoldObjectReference self, ObjectId idToBeRemoved, AssociationEnd assocliststruct) {
             // The two lists of an indirect multi end are parallel by index, so an entry is removed
             // from both at the same position.
             if ((assocliststruct is IndirectMultiAssociationEnd)) {
@@ -54,9 +54,10 @@ namespace Eco.Internal {
                 throw new EBoldInternal(lmsg, new object[] {
                             self.GetType().Name}, EcoExceptionFlags.NONE);
             }
+            return assocliststruct;
         }
         
-        private static void AddToAssociationEnd(TBoldObjectReference self, ObjectId idToAdd, ObjectId id2, AssociationEnd assocliststruct) {
+        private static AssociationEnd AddToAssociationEnd(TBoldObjectReference self, ObjectId idToAdd, ObjectId id2, AssociationEnd assocliststruct) {
             // Both lists grow together, which keeps the index pairing intact.
             if ((assocliststruct is IndirectMultiAssociationEnd)) {
                 ((IndirectMultiAssociationEnd)(assocliststruct)).List1.Add(idToAdd);
@@ -77,6 +78,7 @@ namespace Eco.Internal {
                 throw new EBoldInternal(lmsg, new object[] {
                             self.GetType().Name}, EcoExceptionFlags.NONE);
             }
+            return assocliststruct;
         }
         
         [
@@ -120,7 +122,7 @@ namespace Eco.Internal {
                     oldoldobj = datablock.GetObjectContents(id2);
                     if ((oldoldobj != null)) {
                         if (oldoldobj.IsMemberAssigned(BoldRoleRTInfo.IndexOfOtherEnd)) {
-                            TBoldObjectReference.RemoveFromAssociationEnd(this, TLocatorHelper.GetBoldObjectId(self.BoldObjectLocator), (AssociationEnd)(oldoldobj.GetMember(BoldRoleRTInfo.IndexOfOtherEnd)));
+                            oldoldobj.SetMember(BoldRoleRTInfo.IndexOfOtherEnd, TBoldObjectReference.RemoveFromAssociationEnd(this, TLocatorHelper.GetBoldObjectId(self.BoldObjectLocator), (AssociationEnd)(oldoldobj.GetMember(BoldRoleRTInfo.IndexOfOtherEnd))));
                         }
                     }
                 }
@@ -144,7 +146,7 @@ namespace Eco.Internal {
                                     }
                                 }
                             }
-                            TBoldObjectReference.AddToAssociationEnd(this, TLocatorHelper.GetBoldObjectId(self.BoldObjectLocator), id3, (AssociationEnd)(oldobj.GetMember(BoldRoleRTInfo.IndexOfOtherEnd)));
+                            oldobj.SetMember(BoldRoleRTInfo.IndexOfOtherEnd, TBoldObjectReference.AddToAssociationEnd(this, TLocatorHelper.GetBoldObjectId(self.BoldObjectLocator), id3, (AssociationEnd)(oldobj.GetMember(BoldRoleRTInfo.IndexOfOtherEnd))));
                         }
                     }
                 }

@@ -96,6 +96,54 @@ namespace Tests.Eco
         }
 
         [Fact]
+        public void TaggedValueOfAMissingTagOrObjectIsEmpty()
+        {
+            DemoSpace space = new DemoSpace();
+            space.Active = true;
+            IObjectInstance ann = NewPerson(space, "Ann", 40);
+            IOclService ocl = (IOclService)space.GetEcoService(typeof(IOclService));
+            Assert.Equal("ModifiedMembers", ocl.Evaluate(ann, "taggedValue('OptimisticLocking')").AsObject);
+            Assert.Equal("", ocl.Evaluate(ann, "taggedValue('NoSuchTag')").AsObject);
+            Assert.Equal("", ocl.Evaluate(ann, "Cars->first.Owner.taggedValue('OptimisticLocking')").AsObject);
+        }
+
+        [Fact]
+        public void SymmetricDifferenceWithAnEmptyOperandGivesTheOther()
+        {
+            DemoSpace space = new DemoSpace();
+            space.Active = true;
+            IObjectInstance ann = NewPerson(space, "Ann", 40);
+            NewCar(space, "Volvo", null);
+            NewCar(space, "Saab", ann);
+            IOclService ocl = (IOclService)space.GetEcoService(typeof(IOclService));
+            Assert.Equal(1, ocl.Evaluate(null, "Car.allInstances->select(Make = 'Volvo')->first.Owner.Cars->symmetricDifference(Person.allInstances->first.Cars)->size").AsObject);
+            Assert.Equal(1, ocl.Evaluate(null, "Person.allInstances->first.Cars->symmetricDifference(Car.allInstances->select(Make = 'Volvo')->first.Owner.Cars)->size").AsObject);
+        }
+
+        [Fact]
+        public void AFetchedOneToOneLinkMovesTheSavedPartnerValues()
+        {
+            Tests.Eco.Dance.DanceSpace space = new Tests.Eco.Dance.DanceSpace();
+            space.Active = true;
+            IClass dancer = (IClass)space.TypeSystem.GetClassifierByName("Dancer");
+            IObjectFactoryService factory = (IObjectFactoryService)space.GetEcoService(typeof(IObjectFactoryService));
+            global::Eco.Internal.TBoldSystem system = (global::Eco.Internal.TBoldSystem)space.GetEcoService(typeof(IStateService));
+            global::Eco.Cache.ICache cache = system.AsIEcoCacheSpace;
+            global::Eco.Cache.Locator[] l = new global::Eco.Cache.Locator[3];
+            for (int i = 0; i < 3; i++)
+                l[i] = system.ObjectRepresentationProvider.LocatorForIObject(factory.CreateNewObject(dancer));
+            int lead = dancer.EcoClass.AllStructuralFeatures.GetItemByName("Lead").EcoStructuralFeature.IndexInAllStructuralFeatures;
+            int follower = dancer.EcoClass.AllStructuralFeatures.GetItemByName("Follower").EcoStructuralFeature.IndexInAllStructuralFeatures;
+            cache.SetFetchedValue(l[1], lead, l[0]);
+            cache.SetFetchedValue(l[2], lead, null);
+            cache.SetFetchedValue(l[0], follower, l[1]);
+            // Moving the fetched follower from l[1] to l[2] moves l[0] from l[1]'s saved lead to l[2]'s.
+            cache.SetFetchedValue(l[0], follower, l[2]);
+            Assert.Null(cache.GetFetchedValue(l[1], lead));
+            Assert.NotNull(cache.GetFetchedValue(l[2], lead));
+        }
+
+        [Fact]
         public void DerivedMembersFollowWhatTheyAreDerivedFrom()
         {
             DemoSpace space = new DemoSpace();
