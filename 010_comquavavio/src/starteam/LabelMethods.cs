@@ -695,9 +695,8 @@ namespace com.quavavio.starteam
         /// <param name="fullTree">Indication whether folder labels are to be included, ignored in generic view labeling.</param>
         public virtual void detachLabelOld(int labelID, int itemID, bool fullTree)
         {
-            // This older variant sends command 10225, the same ID and name as detachLabel, but
-            // with a different argument layout (item, label, boolean). The server has to be able
-            // to read both layouts under that ID.
+            // This older variant sends command 10209 with its own argument layout (item, label,
+            // boolean), as attachLabelOld and moveLabelOld send their own older commands.
             LabelCommand cmd = new DetachLabelOldCommand(this, itemID, labelID, fullTree);
             cmd.execute();
         }
@@ -727,12 +726,12 @@ namespace com.quavavio.starteam
 
             protected internal override int getCommandID()
             {
-                return ProjectCommands.PROJ_CMD_LABEL_DETACH_EX;
+                return ProjectCommands.PROJ_CMD_LABEL_DETACH;
             }
 
             protected internal override string getCommandName()
             {
-                return "PROJ_CMD_LABEL_DETACH_EX";
+                return "PROJ_CMD_LABEL_DETACH";
             }
 
             private LabelMethods enclosingInstance;
