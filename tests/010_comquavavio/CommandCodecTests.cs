@@ -27,5 +27,26 @@ namespace Tests.Quavavio
             Assert.Equal("admin", server.readString());
             Assert.Equal(new sbyte[] { 1, -2, 3 }, server.readRawLoginInfo());
         }
+
+        private class Quiet : ServerCommandListener
+        {
+            public void start(ServerCommandEvent e) { }
+            public void end(ServerCommandEvent e) { }
+            public void error(ServerCommandEvent e) { }
+        }
+
+        [Fact]
+        public void MonitoringTurnsOffWhenTheLastListenerGoesAfterKill()
+        {
+            NetMonitor.onFile(new java.io.File(System.IO.Path.GetTempFileName()));
+            NetMonitor.kill();
+            Quiet listener = new Quiet();
+            NetMonitor.addServerCommandListener(listener);
+            NetMonitor.removeServerCommandListener(listener);
+            NetMonitor monitor = new NetMonitor(null);
+            monitor.start(14, "CmdTest", 1);
+            monitor.end();
+            Assert.Equal(0, monitor.getCommandNumber());
+        }
     }
 }

@@ -55,9 +55,10 @@ namespace com.quavavio.starteam.vts.comm
             if (m_delegate != null)
             {
                 m_delegate.destroy();
+                m_delegate = null;
             }
             // After destroying the display, monitoring stays on only while a listener is still
-            // registered; m_delegate itself is not cleared here.
+            // registered.
             m_On = m_listeners.size() > 0;
         }
 
