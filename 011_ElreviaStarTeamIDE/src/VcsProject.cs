@@ -806,10 +806,13 @@ namespace Elrevia.StarTeam.IDE
 				if (vcsProject.isAssociated() && !vcsProject.UsesParent)
 				{
 					com.quavavio.starteam.Folder folder = vcsProject.getStRootFolder();
+					if (folder == null)
+					{
+						continue;
+					}
 					com.quavavio.starteam.View   view   = folder.getView();
 
 					// Several projects can share one view; each view is refreshed only once.
-					// Callers must ensure getStRootFolder is non-null for associated projects.
 					if (!views.Contains(view))
 					{
 						vcsProject.RefreshFolders();
@@ -834,7 +837,11 @@ namespace Elrevia.StarTeam.IDE
 
 		public void RefreshFiles()
 		{
-			Utils.StarTeamUtils.updateFolder(getRootWorkingFolder(), true, true);
+			com.quavavio.starteam.Folder rootFolder = getRootWorkingFolder();
+			if (rootFolder != null)
+			{
+				Utils.StarTeamUtils.updateFolder(rootFolder, true, true);
+			}
 			/*
 			 * Also update any non-relative files.
 			 */

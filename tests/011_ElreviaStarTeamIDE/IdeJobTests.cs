@@ -156,6 +156,28 @@ namespace Tests.ElreviaStarTeamIDE
         }
 
         [Fact]
+        public void GroupFolderRefreshPassesOverAProjectWhoseFolderIsGone()
+        {
+            Folder root = NewServerProject("Lost", "a.txt");
+            new Folder(root, "src", "src").update();
+            root.refresh();
+            VcsProject vcsProject = Associate(StarTeamFinder.findFolder(root, "src"), "app.bdsproj");
+            // The associated folder no longer stands on the server under that path.
+            StarTeamAssociation a = vcsProject.Association;
+            a.Init(a.ServerDescription, a.ProjectName, a.ViewPath, a.FolderPath.Replace("src", "gone"), a.RootWorkingPath, null);
+
+            StarTeamUtils.StartMessageOperation(vcsProject);
+            try
+            {
+                VcsProject.RefreshFoldersForGroup();
+                VcsProject.RefreshFilesForGroup();
+            }
+            finally { StarTeamUtils.EndMessageOperation("update"); }
+            Assert.Contains("STARTEAMUTILS_FOLDER_PATH_NOT_EXISTS", ui.GetLastError());
+            IdeHost.Host.Messages.ClearMessageGroup(IdeHost.Host.Messages.GetGroup("StarTeam"));
+        }
+
+        [Fact]
         public void PullFetchesTheProjectFilesIntoAnEmptyWorkingFolder()
         {
             Folder root = NewServerProject("Pull", "app.bdsproj", "unit1.pas");
