@@ -502,12 +502,16 @@ namespace Elrevia.Together.EcoSourceModel
 			{
 				IOTAProject iterator = moduleservices.MainProjectGroup[i];
 				// Matches a project whose file name without extension equals the SCI project name;
-				// with no match, project stays null.
+				// with no match, no package unit is made.
 				if (Path.GetFileNameWithoutExtension(iterator.FileName)==SciProject.Name)
 				{
 					project = iterator;
 					break;
 				}
+			}
+			if (project == null)
+			{
+				return null;
 			}
 			string basepath = Path.GetDirectoryName(project.FileName)+Path.DirectorySeparatorChar;
 			string fileType=null;

@@ -691,6 +691,10 @@ namespace Elrevia.Together.EcoSourceModel
 			try
 			{				
 				result = this.Model.FillPackage(this.MakeFieldName(this.Name + "_Sub", false), this);
+				if (result == null)
+				{
+					return null;
+				}
 
 				// create the class-name atribute		
 				DomHelper dh = new DomHelper(this.GetScisPackage(), Model.Project);

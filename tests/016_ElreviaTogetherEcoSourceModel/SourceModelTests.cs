@@ -44,6 +44,31 @@ namespace Tests.Together
         }
 
         [Fact]
+        public void NoPackageUnitIsMadeWhenNoProjectBearsTheModelsName()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "EcoTaggedValues.xml"), "<TagDefinitions><MetaClasses/></TagDefinitions>");
+            HostProject host = new HostProject(Path.Combine(dir, "Shop.bdsproj"), dir);
+            System.IServiceProvider savedHost = ElreviaIDE.Services;
+            ElreviaIDE.Services = host;
+            try
+            {
+                EcoModel model = new EcoModel(host.Sci, delegate(EcoElement e) { });
+                EcoPackage package = model.AddNewPackage();
+                // The project file now has another name than the project's source model.
+                host.FileName = Path.Combine(dir, "Store.bdsproj");
+                Assert.Null(model.AddNewPackage());
+                Assert.Null(package.AddNewPackage());
+                Assert.Single(Directory.GetFiles(dir, "*.cs"));
+            }
+            finally
+            {
+                ElreviaIDE.Services = savedHost;
+            }
+        }
+
+        [Fact]
         public void TaggedValueDefinitionsWithACommentAmongThemAreRead()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
