@@ -148,6 +148,20 @@ namespace Tests.Together
         }
 
         [Fact]
+        public void AnInitialValueDeletedFromTheAttributeTextIsRemoved()
+        {
+            Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));
+            Entity customer = Run("$diagram.class.tbx.create_class", new ActionContext(package, null));
+            Entity attribute = Run("$diagram.class.tbx.create_attribute", new ActionContext(customer, null));
+            Reference shown = new Reference { Entity = attribute };
+
+            Elrevia.Together.EcoDiagram.Viewmap.AttributeTranslator.parseDisplayString("+count: int=5", shown, null);
+            Assert.Equal("5", ((EcoAttribute)Eco(attribute)).InitialValue);
+            Elrevia.Together.EcoDiagram.Viewmap.AttributeTranslator.parseDisplayString("+count: int", shown, null);
+            Assert.Equal("", ((EcoAttribute)Eco(attribute)).InitialValue);
+        }
+
+        [Fact]
         public void AClassMadeOnAClassDiagramGoesIntoTheDiagramsPackage()
         {
             Entity package = Run("$diagram.class.tbx.create_package", new ActionContext(project, null));

@@ -81,11 +81,13 @@ namespace Elrevia.Together.EcoDiagram.Viewmap {
 			string [] parts;
 
 			// The initial value is split off first, so a ':' inside it does not end up in the
-			// type.
+			// type; text without '=' clears it.
 			if (display.IndexOf('=') != -1) {
 				parts = display.Split(new char[]{'='}, 2);
 				reference.getEntity().setPropertyValue("InitialValue", parts[1]);
 				display = parts[0];
+			} else {
+				reference.getEntity().setPropertyValue("InitialValue", "");
 			}
 
 			parts = display.Split(new char[]{':'}, 2);
