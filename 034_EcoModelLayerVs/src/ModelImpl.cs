@@ -528,7 +528,7 @@ namespace Eco.ModelLayer.Vs
           // Only names that still exist as project items are kept; stale entries are dropped
           // silently.
           if (fileNames.Contains(item.get_FileNames(1)))
-            ecoCodeModules.Add(item.get_FileNames(1));
+            ecoCodeModules.Add(new IdeFileImpl(item, m_Package));
         }
       }
     }

@@ -93,6 +93,16 @@ namespace Tests.ModelLayerVs
 		}
 
 		[Fact]
+		public void StoredCodeFileNamesOfProjectItemsAreRestored()
+		{
+			global::Eco.ModelLayer.Vs.ModelImpl model = (global::Eco.ModelLayer.Vs.ModelImpl)ActiveModel();
+			File.WriteAllText(Path.Combine(dir, "Code.cs"), "");
+
+			model.SetEcoCodeFilesStorage("Code.cs;Gone.cs;");
+			Assert.Equal("Code.cs;", model.GetEcoCodeFilesStorage());
+		}
+
+		[Fact]
 		public void CodeIsGeneratedFromTheModel()
 		{
 			IModel model = ActiveModel();
