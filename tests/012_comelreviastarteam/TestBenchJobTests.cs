@@ -305,6 +305,17 @@ namespace Tests.StarTeamGui
         }
 
         [Fact]
+        public void AddPanelClearsAFinishCheckedBeforeADisabledRequirementIsPicked()
+        {
+            Folder root = NewProject("ReqChecked", out _);
+            AddFileComponent component = new AddFileComponent(root.getView());
+            component.setProcessRules(true);
+            ((CheckBox)component.Controls["chkFinish"]).Checked = true;
+            component.setProcessItem(new DisabledRequirement(root));
+            Assert.False(component.getMarkProcessItemFixed());
+        }
+
+        [Fact]
         public void LogOnThroughTheConnectionsModel()
         {
             ServerInfo info = new ServerInfo("bench", 6, "127.0.0.1", "" + port, false, com.quavavio.starteam.vts.comm.EncryptionAlgorithm.NULL);

@@ -135,10 +135,10 @@ namespace com.elrevia.starteam.gui
 			if(processItem != null && processItem.getType().getName().Equals(m_server.getTypeNames().REQUIREMENT) == true)
 			{
 				m_processRO = isRequirementDisabled(processItem);
-				// A disabled requirement cannot be marked finished. chkLinkAndPin_CheckedChanged
-				// also reads m_processRO so the box stays off.
+				// A disabled requirement cannot be marked finished, so the box is turned off and
+				// cleared. chkLinkAndPin_CheckedChanged also reads m_processRO so the box stays off.
 				if(m_processRO == true)
-    				chkFinish.Enabled = false;					
+    				chkFinish.Enabled = chkFinish.Checked = false;					
 			}
 				
 			// This also runs when processItem is null, so the name shown is whatever
@@ -638,8 +638,7 @@ namespace com.elrevia.starteam.gui
                     // The chosen item is also handed to ProcessItem.setProcessItem, which is the
                     // call that can raise the IOException caught below.
                     com.elrevia.starteam.gui.model.ProcessItem.setProcessItem(processItem);
-                    m_processItem = processItem;
-                    txtProcess.Text = com.elrevia.starteam.gui.model.ProcessItem.getProcessItemName(m_processItem);                   
+                    setProcessItem(processItem);
                 }
                 catch(java.io.IOException e0)
                 {
