@@ -429,7 +429,7 @@ public class CheckoutFileComponent : com.elrevia.starteam.gui.FormLayoutControl,
         fileChooser.Description = Res.getString(ResIDs.CHECKOUT_CONTEXT_SELECT_DIRECTORY_TITLE);
         // Browsing starts at the desktop, and the chosen folder replaces the path text only when
         // the user confirms with OK.
-        fileChooser.RootFolder = System.Environment.SpecialFolder.DesktopDirectory;
+        fileChooser.RootFolder = System.Environment.SpecialFolder.Desktop;
         System.Windows.Forms.DialogResult returnValue = fileChooser.ShowDialog(this);
         if (returnValue.Equals(System.Windows.Forms.DialogResult.OK)) {
             this.overrideText.Text = fileChooser.SelectedPath;
