@@ -274,8 +274,7 @@ namespace com.elrevia.starteam.gui.model
             "{AB5C3430-313F-43B4-8216-B113549EFA9A}";
 
         /// <summary>
-        /// This field has no initializer and stays null. Passing it to Res.getString passes a null
-        /// key.
+        /// This field has no initializer, so the static constructor sets it to its own name.
         /// </summary>
         public static readonly System.String LINKS_COMPONENT_FOLDER_PATH_UNAVAILABLE;
 
