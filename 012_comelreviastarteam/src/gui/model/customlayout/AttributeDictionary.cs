@@ -23,13 +23,13 @@ public class AttributeDictionary
 	/// <summary>
 	/// Filled once by initAttribTagMap. It is read only through getAttribByTag.
 	/// </summary>
-	static public java.util.Hashtable m_AttribsByTags; // key = tag value = ElementAttribute
-	static public java.util.Hashtable m_TypesByTags; // key = tag value = ElementType
+	static public java.util.Hashtable m_AttribsByTags = new java.util.Hashtable(); // key = tag value = ElementAttribute
+	static public java.util.Hashtable m_TypesByTags = new java.util.Hashtable(); // key = tag value = ElementType
 	/// <summary>
 	/// Each value holds both the required and optional attributes of one type, and each entry
 	/// carries its own flag.
 	/// </summary>
-	static public java.util.Hashtable m_AttribsByTypes; // key = ElementType value = Hashtable of ElementAttribute to ElementAttributeInfo
+	static public java.util.Hashtable m_AttribsByTypes = new java.util.Hashtable(); // key = ElementType value = Hashtable of ElementAttribute to ElementAttributeInfo
 	/// <summary>
 	/// Public and writable. Setting it to true before initialization makes the lookups skip
 	/// building the maps.
