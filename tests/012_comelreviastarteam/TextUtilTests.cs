@@ -29,6 +29,17 @@ namespace Tests.StarTeamGui
         }
 
         [Fact]
+        public void CustomLayoutReadsTheFormsCaption()
+        {
+            string path = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(path, "<?xml version=\"1.0\" encoding=\"UTF-8\"?><propertyDialog version=\"1.0\" item-type=\"Task\">"
+                + "<form name=\"f\" width=\"200\" height=\"100\" caption=\"Task form\" sizable=\"Yes\"/></propertyDialog>");
+            com.elrevia.starteam.gui.model.customlayout.ElementInfo form = new com.elrevia.starteam.gui.model.customlayout.DialogRuntimeInfo(new java.io.File(path)).getLayoutInfo();
+            Assert.Equal("Task form", form.getAttribute(com.elrevia.starteam.gui.model.customlayout.ElementInfo.ElementAttribute.CAPTION));
+            Assert.Equal("yes", form.getAttribute(com.elrevia.starteam.gui.model.customlayout.ElementInfo.ElementAttribute.SIZABLE));
+        }
+
+        [Fact]
         public void SubstituteReplacesEachPatternOnce()
         {
             string result = null;

@@ -201,6 +201,45 @@ namespace com.elrevia.starteam.gui.model.customlayout
             public static readonly ElementAttribute IMAGEDATA;
 
             /// <summary>
+            /// Each name is the XML attribute it is read from (LayoutSyntax); the word lists hold
+            /// the values ElementInfoConverter knows for them.
+            /// </summary>
+            static ElementAttribute()
+            {
+                AUTO_MOVE = new EnumAttribute("auto-move", new string[] { "none", "horizontal", "vertical", "both" });
+                AUTO_SIZE = new EnumAttribute("auto-size", new string[] { "none", "horizontal", "vertical", "both" });
+                ACCESSKEY = new TextAttribute("accesskey");
+                BORDER = new EnumAttribute("border", new string[] { "none", "solid", "etched" });
+                CAPTION = new TextAttribute("caption");
+                CHECKED = new TextAttribute("checked");
+                COLUMNS = new NumberAttribute("columns", 0, int.MaxValue);
+                CONTROL = new TextAttribute("control");
+                H_ALIGN = new EnumAttribute("h-align", new string[] { "left", "center", "right" });
+                HEIGHT = new NumberAttribute("height", 0, int.MaxValue);
+                HEIGHTEX = new NumberAttribute("heightEx", 0, int.MaxValue);
+                LEFT = new NumberAttribute("left", 0, int.MaxValue);
+                LENGTHPROPERTY = new TextAttribute("lengthProperty");
+                MULTI_LINE = new EnumAttribute("multi-line", new string[] { "yes", "no" });
+                NAME = new TextAttribute("name");
+                POSITION = new EnumAttribute("position", new string[] { "above", "below", "left", "right", "top", "bottom" });
+                PROPERTY = new TextAttribute("property");
+                ROWS = new NumberAttribute("rows", 0, int.MaxValue);
+                SIZABLE = new EnumAttribute("sizable", new string[] { "yes", "no" });
+                SORT = new EnumAttribute("sort", new string[] { "yes", "no" });
+                TABINDEX = new NumberAttribute("tabindex", 0, int.MaxValue);
+                TEXT_ALIGN = new EnumAttribute("text-align", new string[] { "left", "center", "right" });
+                TOOLTIP = new TextAttribute("tooltip");
+                TOP = new NumberAttribute("top", 0, int.MaxValue);
+                UNCHECKED = new TextAttribute("unchecked");
+                VALUE = new TextAttribute("value");
+                V_ALIGN = new EnumAttribute("v-align", new string[] { "top", "middle", "bottom" });
+                WIDTH = new NumberAttribute("width", 0, int.MaxValue);
+                CONTENT_TYPE = new TextAttribute("content-type");
+                PROPERTYLIST = new PropertyListAttribute("propertyList");
+                IMAGEDATA = new ImageDataAttribute("");
+            }
+
+            /// <summary>
             /// False means parseAtrributes skips the attribute and a subclass must read it in
             /// parseSpecial.
             /// </summary>
