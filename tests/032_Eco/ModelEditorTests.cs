@@ -90,5 +90,34 @@ namespace Tests.ModelLayerCode
 				Assert.Equal("Bob", tree.Nodes[1].Text);
 			}
 		}
+
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void AChangedItemLoadsAnExpandedListOnceWhenItIsExpandedAgain(bool twoLists)
+		{
+			DataTable kids = new DataTable();
+			kids.Columns.Add("Name");
+			kids.Rows.Add("Ann");
+			DataTable top = new DataTable();
+			top.Columns.Add("Name");
+			top.Columns.Add("Kids", typeof(object));
+			top.Columns.Add("More", typeof(object));
+			top.Rows.Add("Shop", kids.DefaultView, twoLists ? kids.DefaultView : null);
+			using (DataBoundTreeView tree = new DataBoundTreeView())
+			{
+				tree.CreateControl();
+				tree.DataSource = top.DefaultView;
+				tree.Nodes[0].Expand();
+				// With two lists each is a folder of its own; with one the item's node holds it.
+				TreeNode branch = twoLists ? tree.Nodes[0].Nodes[0] : tree.Nodes[0];
+				branch.Expand();
+				top.Rows[0]["Name"] = "Store";
+				branch.Collapse();
+				branch.Expand();
+				kids.Rows.Add("Bob");
+				Assert.Equal(2, branch.Nodes.Count);
+			}
+		}
 	}
 }

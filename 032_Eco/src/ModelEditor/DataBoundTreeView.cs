@@ -190,6 +190,9 @@ namespace Eco.ModelEditor
                             newNode.ImageIndex = EmptyImageIndex;
                             newNode.SelectedImageIndex = EmptyImageIndex;
                             newNode.value = valueFromProperty;
+                            // Set back to load on expand, the folder stops listening until then.
+                            if (newNode.bindingList != null)
+                                newNode.bindingList.ListChanged -= new ListChangedEventHandler(newNode.ListChanged);
                             newNode.bindingList = valueAsBindingList;
                         }
                         else
@@ -204,7 +207,9 @@ namespace Eco.ModelEditor
                                 dummyNode.isDummyNode = true;
                             }
                             // With a single child list the node itself holds the list that fills
-                            // it on expand.
+                            // it on expand, and stops listening to it until then.
+                            if (node.bindingList != null)
+                                node.bindingList.ListChanged -= new ListChangedEventHandler(node.ListChanged);
                             node.bindingList = valueAsBindingList;
                         }
                         counter++;
