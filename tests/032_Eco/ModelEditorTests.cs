@@ -119,5 +119,22 @@ namespace Tests.ModelLayerCode
 				Assert.Equal(2, branch.Nodes.Count);
 			}
 		}
+
+		public class Item
+		{
+			public string Name { get; set; }
+			public string ImageKey { get; set; }
+		}
+
+		[Fact]
+		public void AnItemWithoutNameOrImageKeyIsShownWithEmptyText()
+		{
+			using (DataBoundTreeView tree = new DataBoundTreeView())
+			{
+				tree.CreateControl();
+				tree.DataSource = new BindingSource(new[] { new Item() }, null);
+				Assert.Equal("", tree.Nodes[0].Text);
+			}
+		}
 	}
 }

@@ -231,17 +231,17 @@ namespace Eco.ModelEditor
                     }
                     else if (property.Name == "ImageKey")
                     {
-                        node.ImageKey = valueFromProperty.ToString();
+                        node.ImageKey = Convert.ToString(valueFromProperty);
                         if (properties.Find("SelectedImageKey", true) == null)
-                            node.SelectedImageKey = valueFromProperty.ToString();
+                            node.SelectedImageKey = Convert.ToString(valueFromProperty);
                     }
                     else if (property.Name == "SelectedImageKey")
                     {
-                        node.SelectedImageKey = valueFromProperty.ToString();
+                        node.SelectedImageKey = Convert.ToString(valueFromProperty);
                     }
                     else if (text == "" || property.Name == "Name")
                     {
-                        text = valueFromProperty.ToString();
+                        text = Convert.ToString(valueFromProperty);
                     }
                 }
             }
