@@ -155,6 +155,19 @@ namespace Tests.ModelImport
             Assert.Equal(new[] { "age >= 18", "name <> ''" }, person.Constraint.Select(c => c.Body.Body).ToArray());
         }
 
+        [Fact]
+        public void UnBoldifySkipsAnEmptyLineBetweenConstraints()
+        {
+            EcoModelLayerSpace space = NewSpace();
+            Class person = new Class(space);
+            person.Name = "Person";
+            person.SetTaggedValue("Bold.Constraints", "Adult=age >= 18\r\n\r\nNamed=name <> ''");
+
+            new TUnBoldify().ProcessClass(person);
+
+            Assert.Equal(new[] { "Adult", "Named" }, person.Constraint.Select(c => c.Name).ToArray());
+        }
+
         /// <summary>As the loader registers the plug-in after its licence check, into the ECO menu the open ECO project shows.</summary>
         private static void RegisterRosePlugin()
         {

@@ -50,8 +50,8 @@ namespace ModelTraverser
 		/// <summary>
 		/// Each CRLF-separated line becomes one Constraint named by the text before the first '='
 		/// and with the text after it as body, for example "MaxAge=age &lt; 10" gives name "MaxAge"
-		/// and body "age &lt; 10". A line with no '=' throws IndexOutOfRangeException, and text
-		/// after a second '=' stays part of the body.
+		/// and body "age &lt; 10". An empty line is skipped, any other line with no '=' throws
+		/// IndexOutOfRangeException, and text after a second '=' stays part of the body.
 		/// </summary>
 		protected internal void ConvertConstraints(Class c, string constraintString)
 		{
@@ -72,6 +72,8 @@ namespace ModelTraverser
 					// stays in one line.
 					constraintString = constraintString.Substring(lineEnd + 2);
 				}
+				if (line.Length == 0)
+					continue;
 				Constraint constraint = new Constraint(c.AsIObject().ServiceProvider);
 				c.Constraint.Add(constraint);
 				string[] parts = line.Split(separator, 2);
