@@ -168,6 +168,30 @@ namespace Tests.ModelImport
             Assert.Equal(new[] { "Adult", "Named" }, person.Constraint.Select(c => c.Name).ToArray());
         }
 
+        [Fact]
+        public void UnBoldifyCopiesAMethodWithItsParametersToEverySubclass()
+        {
+            EcoModelLayerSpace space = NewSpace();
+            Class person = new Class(space);
+            person.Name = "Person";
+            Class customer = new Class(space);
+            customer.Name = "Customer";
+            customer.Superclass = person;
+            Method total = new Method(space);
+            total.Name = "Total";
+            total.Owner = person;
+            Parameter rate = new Parameter(space);
+            rate.Name = "rate";
+            total.Parameter.Add(rate);
+            total.SetTaggedValue("Bold.OverrideInAllSubclasses", "True");
+
+            new TUnBoldify().ProcessMethod(total);
+
+            Method copy = customer.Feature.OfType<Method>().Single();
+            Assert.Equal("rate", copy.Parameter.Single().Name);
+            Assert.Equal("rate", total.Parameter.Single().Name);
+        }
+
         /// <summary>As the loader registers the plug-in after its licence check, into the ECO menu the open ECO project shows.</summary>
         private static void RegisterRosePlugin()
         {

@@ -216,10 +216,9 @@ namespace UnBoldify {
         copy.ReturnParameter = new Eco.ModelLayer.Parameter(serviceProvider);
         CopyParameter(m.ReturnParameter, copy.ReturnParameter);
       }
-      // The parameter copies are created and filled but never given an owner here, so the copied
-      // method receives no parameters from this loop.
       foreach (Eco.ModelLayer.Parameter parameter in m.Parameter) {
         parameterCopy = new Eco.ModelLayer.Parameter(serviceProvider);
+        copy.Parameter.Add(parameterCopy);
         CopyParameter(parameter, parameterCopy);
       }
       // Recursion walks the whole subtree, so a class two levels below the owner also gets its own
