@@ -814,15 +814,15 @@ namespace Elrevia.Vcl
         }
 
         /// <summary>
-        /// Counts how many times DValue[Digit + 10] fits into V and subtracts it. Digits outside
-        /// -10..20 and zero table entries give 0.
+        /// Counts how many times DValue[Digit + 9] fits into V and subtracts it; Digit 1 is the
+        /// units place. Digits outside -9..21 and zero table entries give 0.
         /// </summary>
         private static byte GetCurrencyDigit(ref Currency V, int Digit)
         {
             byte result = 0;
-            if (Digit >= -10 && Digit <= 20)
+            if (Digit >= -9 && Digit <= 21)
             {
-                Currency power = FMTBcd.DValue[Digit + 10];
+                Currency power = FMTBcd.DValue[Digit + 9];
                 if (!(power == (Currency)0))
                 {
                     byte count = 0;
@@ -1404,7 +1404,7 @@ namespace Elrevia.Vcl
 
         private static Currency PutCurrencyDigit(byte Value, int Digit)
         {
-            Currency result = FMTBcd.DValue[Digit + 10] * (Currency)Value;
+            Currency result = FMTBcd.DValue[Digit + 9] * (Currency)Value;
             return result;
         }
 

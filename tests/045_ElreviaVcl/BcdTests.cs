@@ -1,3 +1,4 @@
+using Elrevia.Delphi;
 using Elrevia.Vcl;
 using Xunit;
 
@@ -24,6 +25,13 @@ namespace Tests.Vcl
         public void ASumOfOppositesThatStartsNegativeEqualsZero()
         {
             Assert.True(TBcd.Parse("-1.5") + TBcd.Parse("1.5") == TBcd.Parse("0"));
+        }
+
+        [Fact]
+        public void CurrencyConversionKeepsEachDigitInItsPlace()
+        {
+            Assert.Equal("2.5", ((Currency)TBcd.Parse("2.5")).ToString());
+            Assert.Equal("123.4567", ((TBcd)(Currency)123.4567m).ToString());
         }
     }
 }
