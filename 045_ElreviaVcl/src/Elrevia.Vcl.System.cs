@@ -1404,7 +1404,12 @@ namespace Elrevia.Vcl
 
         private static Currency PutCurrencyDigit(byte Value, int Digit)
         {
-            Currency result = FMTBcd.DValue[Digit + 9] * (Currency)Value;
+            // Digits below the table's range are far under Currency's four decimals and add 0.
+            Currency result = (Currency)0;
+            if (Digit >= -9)
+            {
+                result = FMTBcd.DValue[Digit + 9] * (Currency)Value;
+            }
             return result;
         }
 

@@ -33,5 +33,11 @@ namespace Tests.Vcl
             Assert.Equal("2.5", ((Currency)TBcd.Parse("2.5")).ToString());
             Assert.Equal("123.4567", ((TBcd)(Currency)123.4567m).ToString());
         }
+
+        [Fact]
+        public void CurrencyConversionOfManyDecimalsRoundsAtTheFourth()
+        {
+            Assert.Equal("0.1235", ((Currency)TBcd.Parse("0.123456789012")).ToString());
+        }
     }
 }
