@@ -662,7 +662,7 @@ namespace Elrevia.Vcl
                     while (true)
                     {
                         position++;
-                        if (position >= (HoldFormat?.Length ?? 0) || HoldFormat[position - 1] == '"' || HoldFormat[position - 1] == '\'')
+                        if (position > (HoldFormat?.Length ?? 0) || HoldFormat[position - 1] == '"' || HoldFormat[position - 1] == '\'')
                         {
                             inQuote = false;
                             break;

@@ -39,5 +39,11 @@ namespace Tests.Vcl
         {
             Assert.Equal("0.1235", ((Currency)TBcd.Parse("0.123456789012")).ToString());
         }
+
+        [Fact]
+        public void AMaskEndingInAWordKeepsTheWholeWord()
+        {
+            Assert.Equal("1234.50 kr", TBcd.Parse("1234.5").Format("0.00 kr"));
+        }
     }
 }
