@@ -1956,10 +1956,6 @@ namespace Elrevia.Vcl
                 }
                 while (carry)
                 {
-                    if (charPos >= separatorPos)
-                    {
-                        Position = checked((short)(Position - 1));
-                    }
                     charPos = checked((short)(charPos - 1));
                     if (charPos == 0)
                     {

@@ -45,5 +45,12 @@ namespace Tests.Vcl
         {
             Assert.Equal("1234.50 kr", TBcd.Parse("1234.5").Format("0.00 kr"));
         }
+
+        [Fact]
+        public void RoundingKeepsTheDecimalsACarryPassesThrough()
+        {
+            Assert.Equal("2.00", TBcd.RoundAt("1.995", 2));
+            Assert.Equal("1.20", TBcd.Parse("1.195").Format("0.00"));
+        }
     }
 }
