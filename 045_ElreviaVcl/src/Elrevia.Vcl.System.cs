@@ -2607,7 +2607,9 @@ namespace Elrevia.Vcl
         {
             TBcd result = default(TBcd);
             result.__Initialize__();
-            result = Parse(AValue.ToString());
+            // A digit pattern keeps very small and very large values out of exponent notation,
+            // which Parse rejects; up to 63 decimals, the most a scale holds.
+            result = Parse(AValue.ToString("0." + DelphiSystem.StringOfChar('#', 63)));
             result.CloneFraction();
             return result;
         }

@@ -52,5 +52,13 @@ namespace Tests.Vcl
             Assert.Equal("2.00", TBcd.RoundAt("1.995", 2));
             Assert.Equal("1.20", TBcd.Parse("1.195").Format("0.00"));
         }
+
+        [Fact]
+        public void DoublesOfAnySizeConvert()
+        {
+            Assert.Equal(TBcd.Parse("0.00001"), (TBcd)0.00001);
+            Assert.Equal(TBcd.Parse("100000000000000000000"), (TBcd)1e20);
+            Assert.Equal(TBcd.Parse("12.5"), (TBcd)12.5);
+        }
     }
 }
