@@ -2854,7 +2854,7 @@ namespace Elrevia.Vcl
                 {
                     if (digit == intDigits)
                     {
-                        if (digit == 0)
+                        if (CompareStr(result, "") == 0)
                         {
                             result = "0" + separator;
                         }

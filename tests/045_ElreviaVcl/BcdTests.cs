@@ -60,5 +60,12 @@ namespace Tests.Vcl
             Assert.Equal(TBcd.Parse("100000000000000000000"), (TBcd)1e20);
             Assert.Equal(TBcd.Parse("12.5"), (TBcd)12.5);
         }
+
+        [Fact]
+        public void AFractionBelowOneIsWrittenWithItsLeadingZero()
+        {
+            Assert.Equal("0.5", TBcd.Parse("0.5").ToString());
+            Assert.Equal("1", TBcd.Parse("0.5").Format("0"));
+        }
     }
 }
