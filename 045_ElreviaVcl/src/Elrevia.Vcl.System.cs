@@ -814,15 +814,15 @@ namespace Elrevia.Vcl
         }
 
         /// <summary>
-        /// Counts how many times DValue[Digit + 9] fits into V and subtracts it; Digit 1 is the
-        /// units place. Digits outside -9..21 and zero table entries give 0.
+        /// Counts how many times DValue[Digit + 10] fits into V and subtracts it. Digits outside
+        /// -10..20 and zero table entries give 0.
         /// </summary>
         private static byte GetCurrencyDigit(ref Currency V, int Digit)
         {
             byte result = 0;
-            if (Digit >= -9 && Digit <= 21)
+            if (Digit >= -10 && Digit <= 20)
             {
-                Currency power = FMTBcd.DValue[Digit + 9];
+                Currency power = FMTBcd.DValue[Digit + 10];
                 if (!(power == (Currency)0))
                 {
                     byte count = 0;
@@ -1406,9 +1406,9 @@ namespace Elrevia.Vcl
         {
             // Digits below the table's range are far under Currency's four decimals and add 0.
             Currency result = (Currency)0;
-            if (Digit >= -9)
+            if (Digit >= -10)
             {
-                result = FMTBcd.DValue[Digit + 9] * (Currency)Value;
+                result = FMTBcd.DValue[Digit + 10] * (Currency)Value;
             }
             return result;
         }

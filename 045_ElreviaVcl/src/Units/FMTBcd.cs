@@ -9,7 +9,8 @@ namespace Elrevia.Vcl.Units
     public sealed class FMTBcd
     {
         /// <summary>
-        /// Powers of ten as Currency: DValue[i] is 10^(i - 10) for i in 0..30. Currency keeps four
+        /// Powers of ten as Currency: DValue[i] is 10^(i - 11) for i in 0..30, so DValue[Digit + 10]
+        /// is the value of digit place Digit, where place 1 is the units. Currency keeps four
         /// decimals and about 9.2E14 whole units, so the entries outside 10^-4..10^14 are 0.
         /// </summary>
         public static readonly Currency[] DValue = BuildDValue();
@@ -19,7 +20,7 @@ namespace Elrevia.Vcl.Units
             Currency[] result = new Currency[31];
             for (int index = 0; index <= 30; index++)
             {
-                int exponent = index - 10;
+                int exponent = index - 11;
                 if (exponent >= -4 && exponent <= 14)
                 {
                     result[index] = (Currency)(decimal)Math.Pow(10, exponent);
