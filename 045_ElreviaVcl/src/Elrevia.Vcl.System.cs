@@ -662,7 +662,7 @@ namespace Elrevia.Vcl
                     while (true)
                     {
                         position++;
-                        if (position >= (HoldFormat?.Length ?? 0) || HoldFormat[position - 1] == '"' || HoldFormat[position - 1] == '\'')
+                        if (position > (HoldFormat?.Length ?? 0) || HoldFormat[position - 1] == '"' || HoldFormat[position - 1] == '\'')
                         {
                             inQuote = false;
                             break;
@@ -1404,7 +1404,12 @@ namespace Elrevia.Vcl
 
         private static Currency PutCurrencyDigit(byte Value, int Digit)
         {
-            Currency result = FMTBcd.DValue[Digit + 10] * (Currency)Value;
+            // Digits below the table's range are far under Currency's four decimals and add 0.
+            Currency result = (Currency)0;
+            if (Digit >= -10)
+            {
+                result = FMTBcd.DValue[Digit + 10] * (Currency)Value;
+            }
             return result;
         }
 
@@ -1951,10 +1956,6 @@ namespace Elrevia.Vcl
                 }
                 while (carry)
                 {
-                    if (charPos >= separatorPos)
-                    {
-                        Position = checked((short)(Position - 1));
-                    }
                     charPos = checked((short)(charPos - 1));
                     if (charPos == 0)
                     {
@@ -2606,7 +2607,9 @@ namespace Elrevia.Vcl
         {
             TBcd result = default(TBcd);
             result.__Initialize__();
-            result = Parse(AValue.ToString());
+            // A digit pattern keeps very small and very large values out of exponent notation,
+            // which Parse rejects; up to 63 decimals, the most a scale holds.
+            result = Parse(AValue.ToString("0." + DelphiSystem.StringOfChar('#', 63)));
             result.CloneFraction();
             return result;
         }
@@ -2851,7 +2854,7 @@ namespace Elrevia.Vcl
                 {
                     if (digit == intDigits)
                     {
-                        if (digit == 0)
+                        if (CompareStr(result, "") == 0)
                         {
                             result = "0" + separator;
                         }
