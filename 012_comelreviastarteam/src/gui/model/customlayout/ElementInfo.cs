@@ -206,37 +206,37 @@ namespace com.elrevia.starteam.gui.model.customlayout
             /// </summary>
             static ElementAttribute()
             {
-                AUTO_MOVE = new EnumAttribute("auto-move", new string[] { "none", "horizontal", "vertical", "both" });
-                AUTO_SIZE = new EnumAttribute("auto-size", new string[] { "none", "horizontal", "vertical", "both" });
-                ACCESSKEY = new TextAttribute("accesskey");
+                AUTO_MOVE = new EnumAttribute(LayoutSyntax.DLGXML_ATTR_AutoMove, new string[] { "none", LayoutSyntax.DLGXML_ATTR_VAL_AutoMoveHorz, LayoutSyntax.DLGXML_ATTR_VAL_AutoMoveVert, LayoutSyntax.DLGXML_ATTR_VAL_AutoMoveBoth });
+                AUTO_SIZE = new EnumAttribute(LayoutSyntax.DLGXML_ATTR_AutoSize, new string[] { "none", LayoutSyntax.DLGXML_ATTR_VAL_AutoSizeHorz, LayoutSyntax.DLGXML_ATTR_VAL_AutoSizeVert, LayoutSyntax.DLGXML_ATTR_VAL_AutoSizeBoth });
+                ACCESSKEY = new TextAttribute(LayoutSyntax.DLGXML_ATTR_AccessKey);
                 BORDER = new EnumAttribute("border", new string[] { "none", "solid", "etched" });
-                CAPTION = new TextAttribute("caption");
-                CHECKED = new TextAttribute("checked");
+                CAPTION = new TextAttribute(LayoutSyntax.DLGXML_ATTR_Caption);
+                CHECKED = new TextAttribute(LayoutSyntax.DLGXML_ATTR_Checkbox_CheckedValue);
                 COLUMNS = new NumberAttribute("columns", 0, int.MaxValue);
-                CONTROL = new TextAttribute("control");
-                H_ALIGN = new EnumAttribute("h-align", new string[] { "left", "center", "right" });
-                HEIGHT = new NumberAttribute("height", 0, int.MaxValue);
-                HEIGHTEX = new NumberAttribute("heightEx", 0, int.MaxValue);
-                LEFT = new NumberAttribute("left", 0, int.MaxValue);
-                LENGTHPROPERTY = new TextAttribute("lengthProperty");
-                MULTI_LINE = new EnumAttribute("multi-line", new string[] { "yes", "no" });
-                NAME = new TextAttribute("name");
+                CONTROL = new TextAttribute(LayoutSyntax.DLGXML_ATTR_Label_Control);
+                H_ALIGN = new EnumAttribute(LayoutSyntax.DLGXML_ATTR_HorzAlign, new string[] { LayoutSyntax.DLGXML_ATTR_VAL_HorzAlignLeft, LayoutSyntax.DLGXML_ATTR_VAL_HorzAlignCenter, LayoutSyntax.DLGXML_ATTR_VAL_HorzAlignRight });
+                HEIGHT = new NumberAttribute(LayoutSyntax.DLGXML_ATTR_Height, 0, int.MaxValue);
+                HEIGHTEX = new NumberAttribute(LayoutSyntax.DLGXML_ATTR_DropList_DroppedHeight, 0, int.MaxValue);
+                LEFT = new NumberAttribute(LayoutSyntax.DLGXML_ATTR_Left, 0, int.MaxValue);
+                LENGTHPROPERTY = new TextAttribute(LayoutSyntax.DLGXML_ATTR_UserList_CountProperty);
+                MULTI_LINE = new EnumAttribute(LayoutSyntax.DLGXML_ATTR_MultiLine, new string[] { LayoutSyntax.DLGXML_ATTR_VAL_BoolTrue, LayoutSyntax.DLGXML_ATTR_VAL_BoolFalse });
+                NAME = new TextAttribute(LayoutSyntax.DLGXML_ATTR_Name);
                 POSITION = new EnumAttribute("position", new string[] { "above", "below", "left", "right", "top", "bottom" });
-                PROPERTY = new TextAttribute("property");
+                PROPERTY = new TextAttribute(LayoutSyntax.DLGXML_ATTR_Property);
                 ROWS = new NumberAttribute("rows", 0, int.MaxValue);
-                SIZABLE = new EnumAttribute("sizable", new string[] { "yes", "no" });
-                SORT = new EnumAttribute("sort", new string[] { "yes", "no" });
-                TABINDEX = new NumberAttribute("tabindex", 0, int.MaxValue);
-                TEXT_ALIGN = new EnumAttribute("text-align", new string[] { "left", "center", "right" });
-                TOOLTIP = new TextAttribute("tooltip");
-                TOP = new NumberAttribute("top", 0, int.MaxValue);
-                UNCHECKED = new TextAttribute("unchecked");
-                VALUE = new TextAttribute("value");
-                V_ALIGN = new EnumAttribute("v-align", new string[] { "top", "middle", "bottom" });
-                WIDTH = new NumberAttribute("width", 0, int.MaxValue);
+                SIZABLE = new EnumAttribute(LayoutSyntax.DLGXML_ATTR_Form_Sizable, new string[] { LayoutSyntax.DLGXML_ATTR_VAL_BoolTrue, LayoutSyntax.DLGXML_ATTR_VAL_BoolFalse });
+                SORT = new EnumAttribute(LayoutSyntax.DLGXML_ATTR_Sort, new string[] { LayoutSyntax.DLGXML_ATTR_VAL_BoolTrue, LayoutSyntax.DLGXML_ATTR_VAL_BoolFalse });
+                TABINDEX = new NumberAttribute(LayoutSyntax.DLGXML_ATTR_TabIndex, 0, int.MaxValue);
+                TEXT_ALIGN = new EnumAttribute(LayoutSyntax.DLGXML_ATTR_TextAlign, new string[] { LayoutSyntax.DLGXML_ATTR_VAL_TextAlignLeft, LayoutSyntax.DLGXML_ATTR_VAL_TextAlignCenter, LayoutSyntax.DLGXML_ATTR_VAL_TextAlignRight });
+                TOOLTIP = new TextAttribute(LayoutSyntax.DLGXML_ATTR_Help);
+                TOP = new NumberAttribute(LayoutSyntax.DLGXML_ATTR_Top, 0, int.MaxValue);
+                UNCHECKED = new TextAttribute(LayoutSyntax.DLGXML_ATTR_Checkbox_UncheckedValue);
+                VALUE = new TextAttribute(LayoutSyntax.DLGXML_ATTR_RadioButton_Value);
+                V_ALIGN = new EnumAttribute(LayoutSyntax.DLGXML_ATTR_VertAlign, new string[] { LayoutSyntax.DLGXML_ATTR_VAL_VertAlignTop, LayoutSyntax.DLGXML_ATTR_VAL_VertAlignMiddle, LayoutSyntax.DLGXML_ATTR_VAL_VertAlignBottom });
+                WIDTH = new NumberAttribute(LayoutSyntax.DLGXML_ATTR_Width, 0, int.MaxValue);
                 CONTENT_TYPE = new TextAttribute("content-type");
                 PROPERTYLIST = new PropertyListAttribute("propertyList");
-                IMAGEDATA = new ImageDataAttribute("");
+                IMAGEDATA = new ImageDataAttribute(LayoutSyntax.DLGXML_ATTR_Image_ImageData);
             }
 
             /// <summary>
